@@ -1,0 +1,150 @@
+using System;
+using System.Threading;
+using CYVADEX.Forms;
+using cyvadex.core.Utils;
+using cyvadex.core.Enums;
+
+namespace CYVADEX.App
+{
+    ///<summary>
+    /// Splasher для комманд
+	///</summary>
+	public static class SplasherAction
+	{
+        private static FormSplashAction mySplashForm = null;
+        private static System.Threading.Thread mySplashThread = null;
+        /// <summary>
+        /// The event starts signalled and acts as a lock. Show and Close wait on it, and the splash
+        /// thread releases it once the form exists or the thread ends.
+        /// </summary>
+        static readonly AutoResetEvent autoEvent = new AutoResetEvent(true);
+
+        /// <summary>
+        /// Сообщение
+        /// </summary>
+        static string sMsg = "";
+
+        /// <summary>
+        /// Форма
+        /// </summary>
+        static FMain formMain;
+
+        /// <summary>
+        /// Старт формы splash
+        /// </summary>
+        private static void ShowThread()
+        {
+            try
+            {
+                mySplashForm = new FormSplashAction(sMsg);
+                if (formMain != null)
+                {
+                    mySplashForm._OnMouseMove += new System.Windows.Forms.MouseEventHandler(formMain._OnSplashMouseMove);
+                }
+                // This lets a waiting Close go ahead, since the form field is now set.
+                autoEvent.Set();
+                mySplashForm.ShowDialog();
+            }
+            catch (ThreadAbortException)
+            {
+                Thread.ResetAbort();
+                if (mySplashForm != null)
+                {
+                    if (formMain != null)
+                    {
+                        mySplashForm._OnMouseMove -= new System.Windows.Forms.MouseEventHandler(formMain._OnSplashMouseMove);
+                    }
+                    mySplashForm.Close();
+                    mySplashForm.Dispose();
+                    mySplashForm = null;
+                }
+            }
+            catch (Exception ex)
+            {
+                _T_Log._SetLastAction(EnumLogType.ERROR, "SplasherAction::ShowThread::[<" + ex.Message + ">]");
+            }
+            finally
+            {
+                mySplashForm = null;
+                mySplashThread = null;
+                // Whatever way the thread ends, the lock is released and the state reset, so Show
+                // can start again.
+                autoEvent.Set();
+            }
+        }
+
+        /// <summary>
+        /// Отобразить Splash в отдельном потоке.
+        /// </summary>
+        public static void Show(string _sMsg = "")
+        {
+            // Shown shows what was last requested, not whether the form is visible.
+            bShown = true;
+            autoEvent.WaitOne();
+            if (mySplashThread != null)
+            {
+                autoEvent.Set();
+                // A splash is already running. The lock is released so it is not held.
+                return;
+            }
+            sMsg = _sMsg;
+            mySplashThread = new Thread(new ThreadStart(ShowThread));
+            mySplashThread.IsBackground = true;
+            mySplashThread.SetApartmentState(ApartmentState.STA);
+            CultureManager.SetThreadCulture(mySplashThread);
+            // The lock is not released here. The new thread releases it at line 1210.
+            mySplashThread.Start();
+        }
+
+        /// <summary>
+        /// Закрыть Splash
+        /// </summary>
+        public static void Close()
+        {
+            bShown = false;
+            autoEvent.WaitOne();
+            if (mySplashThread == null)
+            {
+                autoEvent.Set();
+                return;
+            }
+            if (mySplashForm == null)
+            {
+                autoEvent.Set();
+                return;
+            }
+            try
+            {
+                // Closing is queued asynchronously and the lock stays held. It is released by the
+                // finally block when ShowThread ends, and the fields are cleared there too.
+                mySplashForm.BeginInvoke(new System.Windows.Forms.MethodInvoker(mySplashForm.MyClose));
+            }
+            catch (Exception ex)
+            {
+                _T_Log._SetLastAction(EnumLogType.ERROR, "SplasherAction::Close::[<" + ex.Message + ">]");
+            }
+        }
+
+        static bool bShown = false;
+
+        /// <summary>
+        /// Показана форма?
+        /// </summary>
+        public static bool Shown
+        {
+            get
+            {
+                return bShown;
+            }
+        }
+
+        /// <summary>
+        /// Передать в переменную главную форму
+        /// </summary>
+        /// <param name="form"></param>
+        public static void SetFormMain(CYVADEX.Forms.FMain form)
+        {
+            formMain = form;
+        }
+    }
+}

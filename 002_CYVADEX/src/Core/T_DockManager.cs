@@ -1,0 +1,122 @@
+using System.Windows.Forms;
+using cyvadex.core.Data;
+using cyvadex.core.Events;
+using CYVADEX.UserControls;
+
+namespace CYVADEX.Core
+{
+    /// <summary>
+    /// Dock Panels Manager
+    /// </summary>
+    public class T_DockManager
+    {
+        Control _mainControl;
+
+        UC_UserControlPW _panelRight;
+        UC_UserControlPW _panelBottom;
+
+        public T_DockManager(Control mainControl)
+        {
+            _mainControl = mainControl;
+            Init();
+        }
+
+        private void Init()
+        {
+        }
+
+        /// <summary>
+        /// The panel for the given side is created again each time, and the previous one is
+        /// replaced. Sides other than Right and Bottom are ignored.
+        /// </summary>
+        public void InitPanel(ET_Align align, ET_PanelControlState state, Control parentControl, EH_OrdersByDriverHandler_OnPopup popupOrdersByDriver)
+        {
+            switch (align)
+            {
+                case ET_Align.Right:
+                    _panelRight = new UC_UserControlPW(state, ET_Align.Right, parentControl,_mainControl);
+                    if (popupOrdersByDriver != null)
+                    {
+                        _panelRight._PopupOrdersByDriver += popupOrdersByDriver;
+                    }
+                    break;
+                case ET_Align.Bottom:
+                    _panelBottom = new UC_UserControlPW(state, ET_Align.Bottom, parentControl,_mainControl);
+                    if (popupOrdersByDriver != null)
+                    {
+                        _panelBottom._PopupOrdersByDriver += popupOrdersByDriver;
+                    }
+                    break;
+            }
+        }
+
+        public UserControl Add(ET_UserContolType type, ET_Align align)
+        {
+            UC_UserControlPW panel = null;
+            switch (align)
+            {
+                case ET_Align.Right:
+                    panel = _panelRight; break;
+                case ET_Align.Bottom:
+                    panel = _panelBottom; break;
+            }
+            // InitPanel must have been called for this side first. Otherwise panel is null and
+            // this throws.
+            UserControl uc1 = panel._Add(type); return uc1;
+        }
+
+        /// <summary>
+        /// This returns null if the panel for that side was never initialised, or if the side is
+        /// not Right or Bottom.
+        /// </summary>
+        internal UserControl Get(ET_Align align)
+        {
+            UserControl ctrl = null;
+            switch (align)
+            {
+                case ET_Align.Right:
+                    ctrl = _panelRight; break;
+                case ET_Align.Bottom:
+                    ctrl = _panelBottom; break;
+            }
+            return ctrl;
+        }
+    }
+
+    /// <summary>
+    /// UserControl
+    /// </summary>
+    public class T_UserControl
+    {
+        private UserControl userControl;
+        private ET_Align _align = ET_Align.None;
+
+        public T_UserControl(UserControl _userControl, ET_Align align)
+        {
+            userControl = _userControl;
+            _align = align;
+            Init();
+        }
+
+        private void Init()
+        {
+        }
+
+        /// <summary>
+        /// UserControl
+        /// </summary>
+        public UserControl UserControl
+        {
+            get { return userControl; }
+        }
+
+        /// <summary>
+        /// Выравнивание
+        /// </summary>
+        public ET_Align EtAlign
+        {
+            get { return _align; }
+        }
+    }
+
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Windows.Forms;
+using CYVADEX.UserControls;
+
+namespace CYVADEX.ESTControls
+{
+    /// <summary>
+    /// Calls straight through to the base; only adds an override point for OnClick.
+    /// </summary>
+    public class EST_ToolStripMenuItem : ToolStripMenuItem
+    {
+        #region virtual methods
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,94 @@
+using CYVADEX;
+using EST.Phone;
+using NLog;
+using Sipek.Configuration;
+using Sipek.Configuration.Sections;
+using Sipek.Logger;
+using Sipek.Phone;
+using Sipek.Sdk.Phone;
+using Sipek.Sdk.Service;
+using System.Windows.Forms;
+using WPFElements;
+using EST.Data;
+
+namespace CYVADEX.EST_Phone
+{
+    /// <summary>
+    /// Direction of a single call, with no value for none or both.
+    /// </summary>
+    public enum CallDirection
+    {
+        Incoming,
+        Outgoing
+    }
+
+    public enum AccountStatus
+    { Register, RegisterFailed, RegisterTimeout }
+
+    public delegate void CallStatusHandle(Line _line);
+
+    public delegate void IncomCallHandle(Line _line);
+
+    public delegate void CallAcceptHandle(Line _line);
+
+    public delegate void SpeakerVolumeChangedHandle(int _volume);
+
+    public delegate void SpeakerLevelChangedHandle(int _level);
+
+    public delegate void MicrophoneVolumeChangedHandle(int _volume);
+
+    public delegate void MicrophoneLevelChangedHandle(int _level);
+
+    public delegate void AccountStatusHandle(AccountStatus _status);
+
+    // тип телефонного номера
+    public enum ETypePhoneNumber
+    {
+        Unknown,
+
+        InternalThisOrganization,
+
+        InternalHomeNet,
+
+        ExternalOrganization,
+
+        External
+    }
+
+    // тип звукового оповещения
+    public enum SoundType
+    {
+        None,
+
+        // звук входящего сигнала
+        Ring,
+
+        // звук исходящего сигнала
+        Dial,
+
+        // звук сигнала "занято"
+        Busy
+    }
+
+    /// <summary>
+    /// Call states, where integer values follow member order; PreHangup is last, so its value is
+    /// higher than Hangup's although it comes before it in a call.
+    /// </summary>
+    public enum LineState
+    {
+        None,
+
+        Ringing,
+
+        Connected,
+
+        Hold,
+
+        HoldOff,
+
+        Hangup,
+
+        // По логике должен быть до Hangup, но так как решение хардкодить стейты CallState кодом было принято после запила продакшна, было принято решение дописать стейт как крайний
+        PreHangup,
+    }
+}

@@ -1,0 +1,26 @@
+using System.IO.Ports;
+using Est.DataStructures;
+using CYVADEX;
+using EST.Base;
+using EST.Data;
+
+namespace CYVADEX.EST_Phone
+{
+    /// <summary>
+    /// Direction of calls a port handles; Both covers incoming and outgoing.
+    /// </summary>
+    public enum _ET_CallDirection
+    {
+        None,
+        In,
+        Out,
+        Both
+    }
+
+    public enum _e_TypeLineCall
+    {
+        Unknown,
+        Digital,
+        Analog
+    }
+}

@@ -1,0 +1,306 @@
+#region Using directives
+
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+using DevComponents.DotNetBar;
+using DevComponents.Editors.DateTimeAdv;
+
+using CYVADEX.CYVADEXControls;
+using CYVADEX.Core;
+using CYVADEX.Core.Commands;
+
+using cyvadex.core.Data;
+using cyvadex.core.Enums;
+using cyvadex.core.Enums.AbstractEnum;
+using cyvadex.core.Commands;
+using cyvadex.core.Storages;
+using cyvadex.core.Utils;
+
+#endregion
+
+namespace CYVADEX.UserControls
+{
+  public partial class UCOrderTake : System.Windows.Forms.UserControl
+  {
+    private void ucOrderList_evKeyUp( object sender, KeyEventArgs e )
+    {
+      switch( e.KeyCode & Keys.KeyCode )
+      {
+        case Keys.Tab:
+          setFocus();
+          break;
+
+        case Keys.Escape:
+          ucOrderList_evClose( sender, EventArgs.Empty );
+          setFocus();
+          break;
+      }
+    }
+    private void ucOrderList_evSelectedChanged( object sender, Order _stOrder )
+    {
+      if( ucOrderList.ContainsFocus
+       && _stOrder!=null )
+      {
+        Forms.FMain fMain = TopLevelControl!=null
+                             && TopLevelControl.GetType()==typeof(Forms.FMain) ? (Forms.FMain)TopLevelControl : null;
+        if( fMain!=null )
+        {
+          Order stOrderSelected = _stOrder.Clone();
+          fMain.TopInfo.Init( Forms._ET_MainFormMode.ViewOrders, stOrderSelected, null );
+        }
+      }
+    }
+    private void ucOrderList_evClose( object sender, EventArgs e )
+    {
+      ucOrderList._Clear();
+      ucOrderList._Filter = null;
+      panelOrderList.Height= 0;
+    }
+    private void ucOrderList_evOrderListChanged( object sender )
+    {
+      panelOrderList.Height = ucOrderList.RowCount>0 ? 117 : 0;
+    }
+
+
+    // Дополнительные функции
+    private void Init_Controls()
+    {
+      panel_MousePark.MouseHover                    += new EventHandler(panel_MousePark_MouseHover);    // Наведение мыши на кнопку "Поить за клиента"
+      panel_MousePark.MouseLeave                    += new EventHandler(panel_MousePark_MouseLeave);    // Увод мыши с кнопки "Поить за клиента"
+
+
+      chB_Advance.Tag                     = new CYVADEX_ObjectTag( _ET_OrderComponents.Advance_CheckBox ); chB_Advance.Enter                         += CYVADEX_control_FocusEnter; chB_Advance.Leave                           += CYVADEX_control_Leave; chB_Advance.KeyDown                         += control_KeyDown;
+      chB_InterCity.Tag                   = new CYVADEX_ObjectTag( _ET_OrderComponents.IsInterCity );      chB_InterCity.Enter                       += CYVADEX_control_FocusEnter; chB_InterCity.Leave                         += CYVADEX_control_Leave; chB_InterCity.KeyDown                       += control_KeyDown;
+      checkBox_InterCityFrom.Tag          = new CYVADEX_ObjectTag( _ET_OrderComponents.IsInterCityFrom );  checkBox_InterCityFrom.Enter              += CYVADEX_control_FocusEnter; checkBox_InterCityFrom.Leave                += CYVADEX_control_Leave; checkBox_InterCityFrom.KeyDown              += control_KeyDown;
+      checkBox_InterCityTo.Tag            = new CYVADEX_ObjectTag( _ET_OrderComponents.IsInterCityTo );    checkBox_InterCityTo.Enter                += CYVADEX_control_FocusEnter; checkBox_InterCityTo.Leave                  += CYVADEX_control_Leave; checkBox_InterCityTo.KeyDown                += control_KeyDown;
+
+      chB_OnlyWoman.Tag                   = new CYVADEX_ObjectTag( _ET_OrderComponents.OnlyWoman );        chB_OnlyWoman.Enter                       += CYVADEX_control_FocusEnter; chB_OnlyWoman.Leave                         += CYVADEX_control_Leave; chB_OnlyWoman.KeyDown                       += control_KeyDown;  chB_OnlyWoman.Enabled = true;
+
+      checkBox_IsSpam.Enter                                                                           += CYVADEX_control_FocusEnter; checkBox_IsSpam.Leave                                                       += CYVADEX_control_Leave; checkBox_IsSpam.KeyDown                                                     += control_KeyDown;  checkBox_IsSpam.Visible = false;   // Пока скроем этот чекбокс
+
+      comboBoxEx_PhoneName.Tag            = new CYVADEX_ObjectTag( _ET_OrderComponents.PhoneName );  comboBoxEx_PhoneName.KeyDown  += control_KeyDown;  comboBoxEx_PhoneName.SelectedIndexChanged      += comboBoxEx_PhoneName_SelectedIndexChanged;
+  
+      CYVADEX_tB_PhoneNameLastName.Tag        = new CYVADEX_ObjectTag( _ET_OrderComponents.PhoneName );  CYVADEX_tB_PhoneNameLastName.Enter += CYVADEX_control_FocusEnter;  CYVADEX_tB_PhoneNameLastName.Leave += CYVADEX_control_Leave;  CYVADEX_tB_PhoneNameLastName.KeyDown += control_KeyDown;  CYVADEX_tB_PhoneNameLastName.evChoiceComplete   += CYVADEX_control_ChoiceComplete;
+      CYVADEX_tB_PhoneNameFirstName.Tag       = new CYVADEX_ObjectTag( _ET_OrderComponents.PhoneName );  CYVADEX_tB_PhoneNameFirstName.Enter += CYVADEX_control_FocusEnter;  CYVADEX_tB_PhoneNameFirstName.Leave += CYVADEX_control_Leave;  CYVADEX_tB_PhoneNameFirstName.KeyDown += control_KeyDown;  CYVADEX_tB_PhoneNameFirstName.evChoiceComplete  += CYVADEX_control_ChoiceComplete;
+      CYVADEX_tB_PhoneNameMiddleName.Tag      = new CYVADEX_ObjectTag( _ET_OrderComponents.PhoneName );  CYVADEX_tB_PhoneNameMiddleName.Enter += CYVADEX_control_FocusEnter; CYVADEX_tB_PhoneNameMiddleName.Leave += CYVADEX_control_Leave; CYVADEX_tB_PhoneNameMiddleName.KeyDown += control_KeyDown; CYVADEX_tB_PhoneNameMiddleName.evChoiceComplete += CYVADEX_control_ChoiceComplete;
+
+      CB_District.KeyDown                          += new KeyEventHandler(control_KeyDown);
+      CB_District.Enter                            += new EventHandler(CYVADEX_control_FocusEnter);
+      CB_District.Leave                            += new EventHandler(CYVADEX_control_Leave);
+      CB_District.SelectionChangeCommitted         += new EventHandler(CB_District_SelectionChangeCommitted);
+
+      CB_Stand.KeyDown                             += new KeyEventHandler(control_KeyDown);
+      CB_Stand.Enter                               += new EventHandler(CYVADEX_control_FocusEnter);
+      CB_Stand.Leave                               += new EventHandler(CYVADEX_control_Leave);
+      CB_Stand.SelectionChangeCommitted            += new EventHandler(CB_Stand_SelectionChangeCommitted);
+
+      buttonMoreAdditionalService.Click            += new EventHandler(buttonMoreAdditionalService_Click);
+      timerClientUsesTransferSum.Interval=500;
+      timerClientUsesTransferSum.Tick              += new EventHandler(timerClientUsesTransferSum_Tick);
+      timerClientUsesTransferSum.Start();
+
+      List<PhoneNumberPattern>                   PhList = new List<PhoneNumberPattern>{ new PhoneNumberPattern( "", 0, "Time and Date", @"^([01]\d|2[0-3])\:([0-5]\d)\ ([0-2]\d|3[01])\.(0\d|1[0-2])\.20\d{2}$", @"^\d{0,12}$", "00:00 00\\.00\\.0000", ": ." ) };
+      cyvadex_AdvanceTime.PhList                     = PhList;
+      cyvadex_AdvanceTime.Tag                        = new CYVADEX_ObjectTag( _ET_OrderComponents.Advance_Date );      cyvadex_AdvanceTime.Enter                                += CYVADEX_control_FocusEnter;  cyvadex_AdvanceTime.Leave                      += CYVADEX_control_Leave;  cyvadex_AdvanceTime.KeyDown                    += control_KeyDown;  cyvadex_AdvanceTime.TextChanged            += new EventHandler(cyvadex_AdvanceTime_TextChanged);
+
+      cyvadex_AdvanceTime.Value                      = null!=stOrder ? Clock.DBDateTimeLast.AddHours(null==stOrder.City ? 0 : stOrder.City.TimeZoneOffset) : Clock.DBDateTimeLast;
+      cyvadex_AdvanceTime.Value                      = cyvadex_AdvanceTime.Value.Subtract(new TimeSpan( 0, 0, 0, cyvadex_AdvanceTime.Value.Second, cyvadex_AdvanceTime.Value.Millisecond ));      // Обнулим секунды в предзаказе
+      cyvadex_AdvanceTime.Value                      = cyvadex_AdvanceTime.Value.AddMinutes( 20 );
+
+      CYVADEX_TB_AdditionalService.Tag               = new CYVADEX_ObjectTag( _ET_OrderComponents.AdditionalService );  CYVADEX_TB_AdditionalService.KeyDown                     += control_KeyDown; buttonMoreAdditionalService.KeyDown       += control_KeyDown;
+
+      CYVADEX_tb_ContractorCard.Tag                  = new CYVADEX_ObjectTag( _ET_OrderComponents.ContractorCard );     CYVADEX_tb_ContractorCard.Enter                          += CYVADEX_control_FocusEnter;  CYVADEX_tb_ContractorCard.Leave                += CYVADEX_control_Leave;  CYVADEX_tb_ContractorCard.KeyDown              += control_KeyDown;  CYVADEX_tb_ContractorCard.evChoiceComplete        += CYVADEX_control_ChoiceComplete; CYVADEX_tb_ContractorCard.RxList = new List<_ST_Regex> { new _ST_Regex("[0-9]", false) };
+    }
+
+    private void comboBoxEx_PhoneName_SelectedIndexChanged( object sender, EventArgs e )
+    {
+      if( comboBoxEx_PhoneName.SelectedItem!=null )
+      {
+        PhoneName phoneName                    = (PhoneName)comboBoxEx_PhoneName.SelectedItem;
+        CYVADEX_tB_PhoneNameLastName.Text          = phoneName.LastName;
+        CYVADEX_tB_PhoneNameFirstName.Text         = phoneName.FirstName;
+        CYVADEX_tB_PhoneNameMiddleName.Text        = phoneName.MiddleName;
+        stOrder.PhoneName.PhoneNameId          = phoneName.PhoneNameId;
+        stOrder.PhoneName.LastName             = CYVADEX_tB_PhoneNameLastName.Text;
+        stOrder.PhoneName.FirstName            = CYVADEX_tB_PhoneNameFirstName.Text;
+        stOrder.PhoneName.MiddleName           = CYVADEX_tB_PhoneNameMiddleName.Text;
+      }
+      System.Console.WriteLine("UC_OrderTake::comboBoxEx_PhoneName_SelectedIndexChanged");
+    }
+
+    private void timerClientUsesTransferSum_Tick( object sender, EventArgs e )
+    {
+      if( panel_ClientUseTransferSum.Visible )
+      {
+        foreach( Button button in transferSumButtons )
+        {       
+          if( null!=button
+           && button.Visible)
+          {
+            if( button.ForeColor==System.Drawing.Color.Red )
+            {
+              button.ForeColor  = System.Drawing.Color.Pink;
+            }
+            else if( button.ForeColor == System.Drawing.Color.Pink )
+            {
+              button.ForeColor  = System.Drawing.Color.Red;
+            }
+          }
+        }
+      }
+    }
+
+    #region Выбор адреса: район и стоянка
+
+    private void CB_Stand_SelectionChangeCommitted( object sender, EventArgs e )
+    {
+      if( CB_Stand.SelectedItem!=null
+       && !string.IsNullOrEmpty(((Area)CB_Stand.SelectedItem ).ParentAreaId) )
+      {
+        CB_District.SelectedItem   = ListArea.Find(((Area)CB_Stand.SelectedItem).ParentAreaId);
+      }
+      if( bShowArea )
+        return;
+      string strNullOrNewAreaId    = stOrder.AddressFrom.AreaId;
+      string address_from_area_id  = (strNullOrNewAreaId==null) ? "" :  strNullOrNewAreaId;
+      String selectedArea          = null!=CB_Stand.SelectedItem ? ((Area)CB_Stand.SelectedItem).Id : "";
+      if( selectedArea.Length==0 )
+        selectedArea               = null!=CB_District.SelectedItem ? ((Area)CB_District.SelectedItem).Id : "";
+      if( address_from_area_id!=selectedArea )
+      {
+        stOrder.AddressFrom.AreaId       = selectedArea;
+        stOrder.AddressFrom.AreaIdManual = selectedArea;
+        RefreshAddressAreaList();
+        OnEvChangeOrderProperty( stOrder, ChangeOrderFlag.FromInt64( 33554432L ) );
+      }
+    }
+
+    /// <summary>
+    /// После выбора списка района адреса
+    /// В гриде обновим стоянки
+    /// </summary>
+    /// <param name="sender"></param>
+    /// <param name="e"></param>
+    private void CB_District_SelectionChangeCommitted( object sender, EventArgs e )
+    {
+      String               selectedDistrict= CB_District.SelectedItem != null ? ((Area)CB_District.SelectedItem).Id : "";
+      String               selectedStand   = CB_Stand.SelectedItem    != null ? ((Area)CB_Stand.SelectedItem).Id : "";
+
+      // Перезагружаем список стоянок из загрузки районов
+      CB_Stand.Items.Clear();
+      CB_Stand.Items.Add( new Area() );    // нулевой пункт выбора адреса - нету
+      // Получить только стоянки относящиея к району
+      List<Area>   ListAreaWithTypeStand = ListArea.FindAll( EnumAreaType.STAND, selectedDistrict, stOrder.CityId );
+      foreach( Area tmpArea in ListAreaWithTypeStand )
+      {
+        CB_Stand.Items.Add( tmpArea );
+      }
+      // Попробуем найти ранее выбранную стоянку, если она отсутствует, то выбор
+      bool bIsFind  = false;
+      for( int iCurIdx=0; iCurIdx<CB_Stand.Items.Count; iCurIdx++ )
+      {
+        if( ((Area)CB_Stand.Items[iCurIdx]).Id==selectedStand )
+        {
+          CB_Stand.SelectedIndex = iCurIdx;
+          bIsFind                = true;
+          break;
+        }
+      }
+      if( !bIsFind )
+      {
+        CB_Stand.SelectedIndex   = 0;
+        return;
+      }
+
+      // Записать ordersFrom (области) в Поле класса Order
+      if( !bShowArea )
+      {
+        string   ls_orderAreaFrom     = stOrder.AddressFrom.AreaId;
+        string   address_from_area_id = (ls_orderAreaFrom==null) ? "" :  ls_orderAreaFrom;
+        String   selectedArea         = null!=CB_Stand.SelectedItem ? ((Area)CB_Stand.SelectedItem).Id : "";
+        if( selectedArea.Length==0 )
+          selectedArea                = null!=CB_District.SelectedItem ? ((Area)CB_District.SelectedItem).Id : "";
+        if( (address_from_area_id!=selectedArea)
+         && (0==stOrder.AddressFromParentId.Length /* пустышка */) )
+        {
+          stOrder.AddressFrom.AreaId       = selectedArea;
+          stOrder.AddressFrom.AreaIdManual = selectedArea;
+          RefreshAddressAreaList();
+          OnEvChangeOrderProperty( stOrder, ChangeOrderFlag.FromInt64( 33554432L ) );
+        }
+      }
+    }
+
+    #endregion
+
+    /// <summary>
+    /// Обновить список регионов адреса
+    /// </summary>
+    private void RefreshAddressAreaList()
+    {
+      _List_Orders._RefreshAddressAreas( stOrder );
+    }
+
+    
+    /// <summary>
+    /// Инициализация реагирования и зон действия клавиш Enter/Ctrl+Enter для контролов
+    /// </summary>
+    private void Init_CYVADEX_Controls()
+    {
+      CYVADEX_CB_Street.Tag                     = new CYVADEX_ObjectTag( _ET_OrderComponents.from_Address_Street );        CYVADEX_CB_Street.AutoShow                          = true;  CYVADEX_CB_Street.MaxTextLength                               = 50;  CYVADEX_CB_Street.RxList                            = new List<_ST_Regex> { new _ST_Regex(@"^[\w\s\,\-\(\)\.\\\/'`]{0,50}$",      false) };   CYVADEX_CB_Street.Enter                                += CYVADEX_control_FocusEnter;   CYVADEX_CB_Street.Leave                     += CYVADEX_control_Leave;   CYVADEX_CB_Street.TextChanged               += CYVADEX_control_TextChanged;  CYVADEX_CB_Street.KeyDown                     += CYVADEX_control_KeyDown;  CYVADEX_CB_Street.evChoiceComplete               += CYVADEX_control_ChoiceComplete;  CYVADEX_CB_Street.evSelectedIndexChanged         += CYVADEX_control_evSelectedIndexChanged;
+      CYVADEX_CB_House.Tag                      = new CYVADEX_ObjectTag( _ET_OrderComponents.from_Address_House );         CYVADEX_CB_House.AutoShow                           = true;  CYVADEX_CB_House.MaxTextLength                                =  20;  
+      CYVADEX_CB_House.Enter                       += CYVADEX_control_FocusEnter;   CYVADEX_CB_House.Leave                      += CYVADEX_control_Leave;   CYVADEX_CB_House.TextChanged                += CYVADEX_control_TextChanged;  CYVADEX_CB_House.KeyDown                      += CYVADEX_control_KeyDown;  CYVADEX_CB_House.evChoiceComplete                += CYVADEX_control_ChoiceComplete;
+      CYVADEX_tB_Flat.Tag                       = new CYVADEX_ObjectTag( _ET_OrderComponents.from_Address_Flat );                                                                                                                                                         CYVADEX_tB_Flat.Enter                               += CYVADEX_control_FocusEnter;   CYVADEX_tB_Flat.Leave                           += CYVADEX_control_Leave;   CYVADEX_tB_Flat.KeyDown                            += CYVADEX_control_KeyDown;  CYVADEX_tB_Flat.evChoiceComplete                 += CYVADEX_control_ChoiceComplete;
+      CYVADEX_CB_House.RxList                      = CYVADEX.App.LocalizedValues.HouseRegex(  null!=stOrder && null!=stOrder.City ? stOrder.City.CountryId : "");
+      CYVADEX_tB_Flat.RxList                       = CYVADEX.App.LocalizedValues.FlatRegex(   null!=stOrder && null!=stOrder.City ? stOrder.City.CountryId : "");
+      CYVADEX_tB_Porch.Tag                      = new CYVADEX_ObjectTag( _ET_OrderComponents.from_Address_Porch );                                                                                                                                                        CYVADEX_tB_Porch.Enter                              += CYVADEX_control_FocusEnter;   CYVADEX_tB_Porch.Leave                          += CYVADEX_control_Leave;   CYVADEX_tB_Porch.KeyDown                           += CYVADEX_control_KeyDown;  CYVADEX_tB_Porch.evChoiceComplete                += CYVADEX_control_ChoiceComplete;  CYVADEX_tB_Porch.PhList     = new List<PhoneNumberPattern>{ new PhoneNumberPattern("1",  1, "nomer1",  @"^\d{1}$",   @"^\d{0,1}$", "0", "" ),
+                                                                                                                                                                                                                                                                                                                                                                                                                                                                       new PhoneNumberPattern("2",  2, "nomer2",  @"^\d{2}$",   @"^\d{0,2}$", "00", "" ),
+                                                                                                                                                                                                                                                                                                                                                                                                                                                                       new PhoneNumberPattern("3",  3, "poslednij", @"^п$",       @"^п$", "L", "" ),
+                                                                                                                                                                                                                                                                                                                                                                                                                                                                       new PhoneNumberPattern("4",  4, "predposlednij",@"^п-п$",    @"^пп$", "L-L", "-" ),
+                                                                                                                                                                                                                                                                                                                                                                                                                                                                       new PhoneNumberPattern("5",  5, "uglovoj",    @"^у$",       @"^у$", "L", "" )};
+      CYVADEX_CB_Street_to.Tag                  = new CYVADEX_ObjectTag( _ET_OrderComponents.to_Address_Street );          CYVADEX_CB_Street_to.AutoShow                       = true;  CYVADEX_CB_Street_to.MaxTextLength                            = 50;  CYVADEX_CB_Street_to.RxList                         = new List<_ST_Regex> { new _ST_Regex(@"^[\w\s\,\-\(\)\.\\\/'`]{0,50}$",      false) };   CYVADEX_CB_Street_to.Enter                             += CYVADEX_control_FocusEnter;   CYVADEX_CB_Street_to.Leave                  += CYVADEX_control_Leave;   CYVADEX_CB_Street_to.TextChanged            += CYVADEX_control_TextChanged;  CYVADEX_CB_Street_to.KeyDown                  += CYVADEX_control_KeyDown;  CYVADEX_CB_Street_to.evChoiceComplete            += CYVADEX_control_ChoiceComplete;  CYVADEX_CB_Street_to.evSelectedIndexChanged      += CYVADEX_control_evSelectedIndexChanged;
+      CYVADEX_CB_House_to.Tag                   = new CYVADEX_ObjectTag( _ET_OrderComponents.to_Address_House );          CYVADEX_CB_House_to.AutoShow                        = true;  CYVADEX_CB_House_to.MaxTextLength                             =  20;  
+      CYVADEX_CB_House_to.RxList                   = CYVADEX.App.LocalizedValues.HouseRegex(  null!=stOrder && null!=stOrder.City ? stOrder.City.CountryId :"" );
+      CYVADEX_CB_House_to.Enter                    += CYVADEX_control_FocusEnter;   CYVADEX_CB_House_to.Leave                   += CYVADEX_control_Leave;    CYVADEX_CB_House_to.TextChanged             += CYVADEX_control_TextChanged;  CYVADEX_CB_House_to.KeyDown                   += CYVADEX_control_KeyDown;  CYVADEX_CB_House_to.evChoiceComplete             += CYVADEX_control_ChoiceComplete;  CYVADEX_CB_House_to.KeyPress                        += CYVADEX_CB_House_to_KeyPress;
+
+      CYVADEX_tB_AddressInfo.MaxTextLength      = 100; CYVADEX_tB_AddressInfo.Tag                         = new CYVADEX_ObjectTag( _ET_OrderComponents.from_Address_Info );    CYVADEX_tB_AddressInfo.RxList                       = new List<_ST_Regex> { new _ST_Regex(@"^[\w\s\,\-\(\)\.\\\/'`]{0,100}$",     false) };  CYVADEX_tB_AddressInfo.Enter                        += CYVADEX_control_FocusEnter;  CYVADEX_tB_AddressInfo.Leave                       += CYVADEX_control_Leave;  CYVADEX_tB_AddressInfo.KeyDown                       += CYVADEX_control_KeyDown;  CYVADEX_tB_AddressInfo.evChoiceComplete      += CYVADEX_control_ChoiceComplete;
+
+      CYVADEX_tB_Info.Tag                       = new CYVADEX_ObjectTag( _ET_OrderComponents.Info );                      CYVADEX_tB_Info.Enter                               += CYVADEX_control_FocusEnter;   CYVADEX_tB_Info.Leave                           += CYVADEX_control_Leave;    CYVADEX_tB_Info.KeyDown                            += CYVADEX_control_KeyDown;  CYVADEX_tB_Info.evChoiceComplete                 += CYVADEX_control_ChoiceComplete;  CYVADEX_tB_Info.MaxTextLength                     = 100; CYVADEX_tB_Info.RxList                        = new List<_ST_Regex> { new _ST_Regex(@"^[\w\s\,\-\(\)\.\\\/'`]{0,100}$",     false) };
+
+      CYVADEX_CB_Service.Tag                    = new CYVADEX_ObjectTag( _ET_OrderComponents.Service );                   CYVADEX_CB_Service.Enter                            += CYVADEX_control_FocusEnter;   CYVADEX_CB_Service.Leave                       += CYVADEX_control_Leave;    CYVADEX_CB_Service.KeyDown                      += CYVADEX_control_KeyDown;     CYVADEX_CB_Service.evChoiceComplete              += CYVADEX_control_ChoiceComplete;  CYVADEX_CB_Service.evSelectedIndexChanged        += CYVADEX_control_evSelectedIndexChanged;
+      bralaFen_ServiceLevel.Tag         = new CYVADEX_ObjectTag( _ET_OrderComponents.ServiceLevel );              bralaFen_ServiceLevel.Enter                 += CYVADEX_control_FocusEnter;   bralaFen_ServiceLevel.Leave             += CYVADEX_control_Leave;    bralaFen_ServiceLevel.KeyDown            += CYVADEX_control_KeyDown;     bralaFen_ServiceLevel.evChoiceComplete   += CYVADEX_control_ChoiceComplete;   bralaFen_ServiceLevel.evSelectedIndexChanged    += CYVADEX_control_evSelectedIndexChanged;
+
+      CYVADEX_CB_CarKind.Tag                    = new CYVADEX_ObjectTag( _ET_OrderComponents.CarKind );                    CYVADEX_CB_CarKind.Enter                            += CYVADEX_control_FocusEnter;   CYVADEX_CB_CarKind.Leave                          += CYVADEX_control_Leave;     CYVADEX_CB_CarKind.KeyDown                        += CYVADEX_control_KeyDown;     CYVADEX_CB_CarKind.evChoiceComplete               += CYVADEX_control_ChoiceComplete;     CYVADEX_CB_CarKind.evSelectedIndexChanged         += CYVADEX_control_evSelectedIndexChanged;
+      CYVADEX_CB_CarClass.Tag                   = new CYVADEX_ObjectTag( _ET_OrderComponents.CarClass );                   CYVADEX_CB_CarClass.Enter                           += CYVADEX_control_FocusEnter;   CYVADEX_CB_CarClass.Leave                         += CYVADEX_control_Leave;     CYVADEX_CB_CarClass.KeyDown                       += CYVADEX_control_KeyDown;     CYVADEX_CB_CarClass.evChoiceComplete           += CYVADEX_control_ChoiceComplete;     CYVADEX_CB_CarClass.evSelectedIndexChanged         += CYVADEX_control_evSelectedIndexChanged;
+
+      //Доп телефон
+      CYVADEX_tB_AdditionalPhone.Tag            = new CYVADEX_ObjectTag( _ET_OrderComponents.PhoneAdditional );  CYVADEX_tB_AdditionalPhone.Enter += CYVADEX_control_FocusEnter;  CYVADEX_tB_AdditionalPhone.Leave += CYVADEX_control_Leave;  CYVADEX_tB_AdditionalPhone.KeyDown += CYVADEX_control_KeyDown;  CYVADEX_tB_AdditionalPhone.evChoiceComplete += CYVADEX_control_ChoiceComplete;
+      CYVADEX_tB_AdditionalPhone.PhList         = ListPhoneNumberPattern.getList(EnumPhoneType.INPHONE   , ListOffice.CurrentOffice.Organization.TownId, ListOffice.CurrentOffice.Organization.CityId);
+      CYVADEX_tB_AdditionalPhone.PhList.AddRange( ListPhoneNumberPattern.getList(EnumPhoneType.OUTPHONE  , ListOffice.CurrentOffice.Organization.TownId, ListOffice.CurrentOffice.Organization.CityId) );
+      CYVADEX_tB_AdditionalPhone.PhList.Sort(new PhonePatternComparer());
+
+      CYVADEX_tB_IdleTime.Tag                   = new CYVADEX_ObjectTag( _ET_OrderComponents.IdleTime );                  CYVADEX_tB_IdleTime.Enter                           += CYVADEX_control_FocusEnter;   CYVADEX_tB_IdleTime.Leave                        += CYVADEX_control_Leave;    CYVADEX_tB_IdleTime.KeyDown                       += CYVADEX_control_KeyDown;    CYVADEX_tB_IdleTime.evChoiceComplete              += CYVADEX_control_ChoiceComplete;
+      CYVADEX_tB_IdleTime.RxList = new List<_ST_Regex> { new _ST_Regex(@"^\d{1,2}$", false) };
+
+      CYVADEX_tB_Transfer_Summ.Tag = new CYVADEX_ObjectTag(_ET_OrderComponents.BonusSumm); CYVADEX_tB_Transfer_Summ.Enter += CYVADEX_control_FocusEnter; CYVADEX_tB_Transfer_Summ.Leave += CYVADEX_control_Leave; CYVADEX_tB_Transfer_Summ.KeyDown += CYVADEX_control_KeyDown; CYVADEX_tB_Transfer_Summ.evChoiceComplete += CYVADEX_control_ChoiceComplete;
+      CYVADEX_tB_Transfer_Summ.RxList = new List<_ST_Regex> { new _ST_Regex(@"^$", false), new _ST_Regex(@"^0\d$", false), new _ST_Regex(@"^00,0$", false), new _ST_Regex(@"^[1-9]\d{1,3},\d{1,2}$", false), new _ST_Regex(@"^[1-9]\d{1,3},$", false), new _ST_Regex(@"^[1-9]\d{1,4}$", false), new _ST_Regex(@"^\d$", false), new _ST_Regex(@"^\d,$", false), new _ST_Regex(@"^\d,\d{1,2}$", false) };
+    }
+
+
+    /// <summary>
+    /// Запрет ввода знака +
+    /// </summary>
+    /// <param name="sender"></param>
+    /// <param name="e"></param>
+    private void CYVADEX_CB_House_to_KeyPress( object sender, KeyPressEventArgs e )
+    {
+      if( '+' == e.KeyChar )
+      {
+        e.Handled = true;
+      }
+    }
+  }
+}

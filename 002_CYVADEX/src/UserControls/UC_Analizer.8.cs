@@ -1,0 +1,122 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using CYVADEX.UserControls.Analysis;
+using CYVADEX.UserControls.Dialog;
+using cyvadex.core.Data;
+using cyvadex.core.Enums;
+using cyvadex.core.NewAnalyzer;
+using cyvadex.core.Utils;
+using MessageBox = System.Windows.Forms.MessageBox;
+using cyvadex.core.Data.Request.City;
+using cyvadex.core.Localize;
+using cyvadex.core.Localize.Mui.CmdResources;
+using cyvadex.core.NewAnalizer;
+using cyvadex.core.NewAnalizer.Requests.OrganizationGraphics;
+using cyvadex.core.NewAnalizer.Response;
+using cyvadex.core.Storages;
+using CYVADEX.Dialog;
+using CYVADEX.UserControls.Analysis.Interface;
+using CYVADEX.Utils;
+using cyvadex.core.NewAnalizer.RequestToServer;
+using cyvadex.core.NewAnalizer.Requests.BarterOrderGraphics;
+using cyvadex.core.NewAnalizer.Requests.OrderMonitorReport;
+using cyvadex.core.NewAnalizer.Requests.OrderMonitorReport.CanceledOrder;
+using cyvadex.core.NewAnalizer.Response.OrderMonitoringReport;
+using cyvadex.core.NewAnalizer.Response.OrderMonitoringReport.CanceledOrders;
+using cyvadex.core.NewAnalizer.Interface;
+
+namespace CYVADEX.UserControls
+{
+    public partial class UC_Analizer : UserControl
+    {
+        /// <summary>
+        /// Decides whether the signed-in user may open a report mode. Every mode must have a case
+        /// here; unlisted modes fall to the default, which logs a debug line and denies access.
+        /// </summary>
+        private static bool IsAllowedReport(_ET_AnalizerMode typeReport)
+        {
+            switch (typeReport)
+            {
+                case _ET_AnalizerMode.None: return false;
+                case _ET_AnalizerMode.ClientPayCount: return Access.CheckAction(EnumDBAction.ViewClientPayBIReport);
+                case _ET_AnalizerMode.ReportPartnerProgram: return Access.CheckAction(EnumDBAction.ViewPartnerProgramBIReport);
+                case _ET_AnalizerMode.TopActivityClient: return Access.CheckAction(EnumDBAction.ViewTopActivityClientReport);
+                case _ET_AnalizerMode.DriverOrderCount: return Access.CheckAction(EnumDBAction.ViewDriverOrderCountData);
+                case _ET_AnalizerMode.DriverOrder: return Access.CheckAction(EnumDBAction.ViewDriverOrderData);
+                case _ET_AnalizerMode.OrgSellOrderCount: return Access.CheckAction(EnumDBAction.ViewOrgSellDataCount);
+                case _ET_AnalizerMode.OrgBuyOrderCount: return Access.CheckAction(EnumDBAction.ViewOrgBuyDataCount);
+                case _ET_AnalizerMode.OrgSellOrder: return Access.CheckAction(EnumDBAction.ViewOrgSellData);
+                // These three modes share one permission, so granting ViewOrgBuyData opens all of
+                // them together.
+                case _ET_AnalizerMode.OrgBuyOrder:
+                case _ET_AnalizerMode.OrgBuyUnsetDriver:
+                case _ET_AnalizerMode.OrgBuyCancelOrder: return Access.CheckAction(EnumDBAction.ViewOrgBuyData);
+                case _ET_AnalizerMode.DispatcherAction: return Access.CheckAction(EnumDBAction.ViewDispatcherActionReport);
+                case _ET_AnalizerMode.StaffPaying: return Access.CheckAction(EnumDBAction.ViewStaffPayingReport);
+                case _ET_AnalizerMode.DriverBarterOrderCount: return Access.CheckAction(EnumDBAction.ViewDriverBarterOrderCountData);
+                case _ET_AnalizerMode.DriverBarterOrder: return Access.CheckAction(EnumDBAction.ViewDriverBarterOrderData);
+                case _ET_AnalizerMode.ContractorOrderCount: return Access.CheckAction(EnumDBAction.ViewContractorOrderCountData);
+                case _ET_AnalizerMode.ContractorOrder: return Access.CheckAction(EnumDBAction.ViewContractorOrderData);
+                case _ET_AnalizerMode.OrgMultiCashPayStaff:
+                case _ET_AnalizerMode.OrgMultiCashPay:
+                    return Access.CheckAction(EnumDBAction.MultiOrgCashPaymentMonitoring);
+                // Always denied, whatever permissions the user holds.
+                case _ET_AnalizerMode.CanceledOrderCount: return false;
+                case _ET_AnalizerMode.OrderCount: return Access.CheckAction(EnumDBAction.ViewOrderCountReport);
+                case _ET_AnalizerMode.SMSReaction: return Access.CheckAction(EnumDBAction.ViewSMSReactionReport);
+                // Shares the permission of DriverOrderCount, so revoking ViewDriverOrderCountData
+                // closes both reports.
+                case _ET_AnalizerMode.CountActiveDriver: return Access.CheckAction(EnumDBAction.ViewDriverOrderCountData);
+                case _ET_AnalizerMode.InexPayCount: return Access.CheckAction(EnumDBAction.ViewInexPayReport);
+                case _ET_AnalizerMode.DriverCar: return Access.CheckAction(EnumDBAction.ViewDriverCarData);
+                case _ET_AnalizerMode.InterParamValues: return Access.CheckAction(EnumDBAction.ViewInterParamValues);
+                case _ET_AnalizerMode.Driver: return Access.CheckAction(EnumDBAction.Driver);
+                // Requires both the DialPrefix action permission and a user ID of exactly "1" or
+                // "4"; the ID comparison is ordinal string equality, so "01" or " 1" does not
+                // match.
+                case _ET_AnalizerMode.DialPrefix: return Access.CheckAction(EnumDBAction.DialPrefix) && (Global.UserId == "1" || Global.UserId == "4");
+                case _ET_AnalizerMode.StaffPeriodPayment: return Access.CheckAction(EnumDBAction.StaffPeriodPayment);
+                case _ET_AnalizerMode.StaffRent: return Access.CheckAction(EnumDBAction.StaffRent);
+                // These modes ignore action permissions and depend only on staff roles; a user
+                // missing from the staff list is denied.
+                case _ET_AnalizerMode.CallStat:
+                case _ET_AnalizerMode.AutoassignOffers:
+                case _ET_AnalizerMode.AutoassignOffersByOrganization:
+                case _ET_AnalizerMode.AutoassignOffersByDriver:
+                    var staff = ListStaff.Get().Find(Global.UserId);
+                    // Role "1" or "16" grants access. Contains is checked as the code calls it, so
+                    // whether it matches whole role IDs depends on the Roles type.
+                    return staff != null && (staff.Roles.Contains("1") || staff.Roles.Contains("16"));
+                default:
+                    // Reached for a mode with no case above, so newly added modes stay closed
+                    // until a check is written.
+                    Global.Logger.MessageDebug("\t\t\tУ нас новый отчет? '" + typeReport + "' Не написана проверка доступа к отчету");
+                    return false;
+            }
+        }
+
+        /// <summary>
+        /// Releases the designer components and the wait handle only on an explicit Dispose, not on
+        /// finalization.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            // The handle is nulled after Close so a second Dispose skips it instead of closing it
+            // twice.
+            if (disposing && jsonAutoResetEvent != null)
+            {
+                jsonAutoResetEvent.Close();
+                jsonAutoResetEvent = null;
+            }
+            // Runs last so the base control tears down after this control's own resources are
+            // released.
+            base.Dispose(disposing);
+        }
+    }
+}

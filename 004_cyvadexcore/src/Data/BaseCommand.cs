@@ -1,0 +1,69 @@
+using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Interfaces;
+using cyvadex.core.Utils;
+using System.Threading.Tasks;
+
+namespace cyvadex.core.Data
+{
+    /// <summary>
+    /// Base class for server commands; subclasses override AuthenticationRequired and TimeOut (30
+    /// by default).
+    /// </summary>
+    public class BaseCommand : BaseObject
+    {
+        /// <summary>
+        /// Тип возвращаемого результата
+        /// </summary>
+        public EnumCommandResultType ResultType { get; protected set; }
+
+        /// <summary>
+        /// Требуется ли авторизация на сервере
+        /// </summary>
+        public virtual bool AuthenticationRequired
+        {
+            get { return true; }
+        }
+
+        public virtual int TimeOut
+        {
+            get { return 30; }
+        }
+
+        public BaseCommand()
+        {
+        }
+
+        public BaseCommand(string json)
+            : base(json)
+        {
+        }
+
+        /// <summary>
+        /// Отправка синхронного запроса
+        /// </summary>
+        public CommanderResult Send(delegate_JSON_ActionResult callback = null)
+        {
+            object resObj = null;
+
+            JsonCommandResult res;
+            // The delegate chain adds a handler that captures the response object; if callback is
+            // null, the combine still gives just this handler.
+            var result = Global.Commander.action(this, true, callback + (o => resObj = o), out res);
+
+            // Wraps the raw JSON result, the action's return value and the captured object into
+            // one result.
+            return new CommanderResult(res, result, resObj);
+        }
+
+        /// <summary>
+        /// Отправка ассинхронного запроса
+        /// </summary>
+        public Task<CommanderResult> SendAsync(delegate_JSON_ActionResult callback = null)
+        {
+            // The caller's callback is passed as is; the response object is not captured here.
+            return Global.Commander.AsyncAction(this, callback);
+        }
+
+    }
+}

@@ -1,0 +1,37 @@
+namespace cyvadex.core.Data
+{
+    public enum _ET_OrderListType
+    {
+        /// <summary>
+        /// The values are explicit and match the list kinds.
+        /// </summary>
+        None = 0,
+        Accepted = 1,
+
+        OnSale_Accepted = 2,
+
+        Sold = 3,
+
+        Advance = 4,
+
+        DriverAssign = 5,
+
+        Execute = 6,
+
+        AllByDriver = 7,
+
+        AllByFilter = 8,
+
+        AllByExtFilter = 9,
+
+        /// <summary>
+        /// LastByPhoneId is 10 and is the last member.
+        /// </summary>
+        LastByPhoneId = 10,
+    }
+
+    /// <summary>
+    /// This receives the processing result of an order list operation.
+    /// </summary>
+    public delegate void delegate_OL_ProcessResult(_ST_ProcessResult _stPR); 
+}

@@ -1,0 +1,10 @@
+namespace cyvadex.core.Data
+{
+    /// <summary>
+    /// Holds one untyped result of a process.
+    /// </summary>
+    public class _ST_ProcessResult
+    {
+        public object obj = null;
+    }
+}

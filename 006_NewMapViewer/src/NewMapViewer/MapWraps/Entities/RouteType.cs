@@ -1,0 +1,17 @@
+using System.Drawing.Drawing2D;
+
+namespace NewMapViewer.MapWraps.Entities
+{
+    /// <summary>
+    /// Route kinds, each drawn with its own style.
+    /// </summary>
+    public enum RouteType
+    {
+        RouteToStart,
+        AllOptimalRoute,
+        DriverOptimalRoute,
+        DriverDeviationRoute,
+        TempColor,
+        RouteToFinish
+    }
+}

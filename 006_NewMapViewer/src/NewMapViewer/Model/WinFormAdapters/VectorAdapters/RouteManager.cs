@@ -1,0 +1,9 @@
+namespace NewMapViewer.Model.WinFormAdapters.VectorAdapters
+{
+    /// <summary>
+    /// Has no members, so nothing depends on its state.
+    /// </summary>
+    internal class RouteManager
+    {
+    }
+}
