@@ -2,7 +2,6 @@ using System;
 using Newtonsoft.Json;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
-using cyvadex.core.helpers;
 
 namespace cyvadex.core.Commands
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using cyvadex.core.Commands;
-using cyvadex.core.DataObject;
 using cyvadex.core.Enums;
 using cyvadex.core.Interfaces;
 using cyvadex.core.Storages;

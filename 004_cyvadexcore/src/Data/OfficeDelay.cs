@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using cyvadex.core.Interfaces;
-using cyvadex.core.Utility;
 using cyvadex.core.Storages;
 using cyvadex.core.Enums;
 

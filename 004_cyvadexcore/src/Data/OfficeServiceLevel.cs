@@ -3,11 +3,9 @@ using System;
 using Newtonsoft.Json;
 
 using cyvadex.core.Interfaces;
-using cyvadex.core.Utility;
 using cyvadex.core.Storages;
 using cyvadex.core.Enums;
 
-using est.localize;
 
 namespace cyvadex.core.Data
 {

@@ -7,7 +7,6 @@ using Newtonsoft.Json;
 
 using cyvadex.core.Enums;
 using cyvadex.core.Utils;
-using cyvadex.core.Structs;
 using cyvadex.core.Helpers;
 using cyvadex.core.Storages;
 using LocalizationStrings;

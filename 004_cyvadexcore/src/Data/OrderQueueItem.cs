@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using cyvadex.core.Storages;
-using cyvadex.json;
 
 namespace cyvadex.core.Data
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using cyvadex.core.Enums;
 using cyvadex.core.Interfaces;
-using cyvadex.core.SharedData;
 using cyvadex.core.Storages;
 using cyvadex.core.Commands;
 using cyvadex.core.Utils;

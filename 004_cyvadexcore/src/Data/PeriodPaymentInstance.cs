@@ -3,7 +3,6 @@ using Newtonsoft.Json;
 using cyvadex.core.Enums;
 using cyvadex.core.Interfaces;
 using cyvadex.core.Storages;
-using cyvadex.core.Utilities;
 
 namespace cyvadex.core.Data
 {

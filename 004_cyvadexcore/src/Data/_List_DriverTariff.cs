@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using cyvadex.core.Data;
-using cyvadex.core.SharedData;
 using cyvadex.core.Enums;
 using cyvadex.core.Storages;
 using cyvadex.core.Events;

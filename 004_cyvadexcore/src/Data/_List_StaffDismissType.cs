@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using cyvadex.core.Interfaces;
 using cyvadex.core.Commands;
 using cyvadex.core.Storages;
-using cyvadex.core.DataObject;
 using cyvadex.core.Enums;
 using cyvadex.core.Utils;
 

@@ -2,7 +2,6 @@ using System;
 using Newtonsoft.Json;
 using cyvadex.core.Enums;
 using cyvadex.core.Interfaces;
-using cyvadex.core.SharedData;
 
 namespace cyvadex.core.Data
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.OleDb;
 using cyvadex.core.Commands;
-using cyvadex.core.Commands.Procedure;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Interfaces;

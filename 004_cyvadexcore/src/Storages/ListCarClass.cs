@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using cyvadex.core.Data;
-using cyvadex.core.Commands.Procedure;
 using cyvadex.core.Enums;
 using cyvadex.core.Utils;
 

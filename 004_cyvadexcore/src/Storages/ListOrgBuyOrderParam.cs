@@ -1,6 +1,5 @@
 using cyvadex.core.Data;
 using cyvadex.core.Commands;
-using cyvadex.core.Base;
 using Newtonsoft.Json.Linq;
 using cyvadex.core.Utils;
 

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using cyvadex.core.Data;
 using cyvadex.core.Commands;
-using cyvadex.core.Base;
 using cyvadex.core.Interfaces;
 using Newtonsoft.Json.Linq;
 using cyvadex.core.Utils;
-using est_localize;
 
 namespace cyvadex.core.Storages
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using cyvadex.core.Data;
 using cyvadex.core.Commands;
-using cyvadex.core.Base;
 using cyvadex.core.Interfaces;
 using cyvadex.core.Utils;
 using Newtonsoft.Json.Linq;

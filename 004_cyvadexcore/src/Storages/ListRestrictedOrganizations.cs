@@ -1,6 +1,5 @@
 using cyvadex.core.Data;
 using cyvadex.core.Commands;
-using cyvadex.core.Base;
 
 namespace cyvadex.core.Storages
 {

@@ -4,7 +4,6 @@ using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Commands;
 using cyvadex.core.Utils;
-using cyvadex.core.Commands.Procedure;
 
 namespace cyvadex.core.Storages
 {

@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+
+namespace cyvadex.core.Data
+{
+    [JsonObject(Id = "car-brand", MemberSerialization = MemberSerialization.OptIn)]
+    public class CarBrand : CYVADEX_BASE
+    {
+        [JsonProperty("car-brand-id")]
+        public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        public CarBrand() { }
+        public CarBrand(string json) : base(json) { }
+
+        public override void CopyOf(BaseObject _obj)
+        {
+            var st = (CarBrand)_obj;
+            base.CopyOf(st);
+        }
+
+        public override BaseObject CopyOf()
+        {
+            var st = new CarBrand();
+            st.CopyOf(this);
+            return st;
+        }
+    }
+}

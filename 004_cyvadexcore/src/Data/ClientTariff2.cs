@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+
+namespace cyvadex.core.Data
+{
+    [JsonObject(Id = "client-tariff2", MemberSerialization = MemberSerialization.OptIn)]
+    public class ClientTariff2 : CYVADEX_BASE
+    {
+        [JsonProperty("client-tariff2-id")]
+        public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        public ClientTariff2() { }
+        public ClientTariff2(string json) : base(json) { }
+
+        public override void CopyOf(BaseObject _obj)
+        {
+            var st = (ClientTariff2)_obj;
+            base.CopyOf(st);
+        }
+
+        public override BaseObject CopyOf()
+        {
+            var st = new ClientTariff2();
+            st.CopyOf(this);
+            return st;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+
+namespace cyvadex.core.Data
+{
+    [JsonObject(Id = "config-parameters-list", MemberSerialization = MemberSerialization.OptIn)]
+    public class ConfigParametersList : CYVADEX_BASE
+    {
+        [JsonProperty("config-parameters-list-id")]
+        public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        public ConfigParametersList() { }
+        public ConfigParametersList(string json) : base(json) { }
+
+        public override void CopyOf(BaseObject _obj)
+        {
+            var st = (ConfigParametersList)_obj;
+            base.CopyOf(st);
+        }
+
+        public override BaseObject CopyOf()
+        {
+            var st = new ConfigParametersList();
+            st.CopyOf(this);
+            return st;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+
+namespace cyvadex.core.Data
+{
+    [JsonObject(Id = "contractor109", MemberSerialization = MemberSerialization.OptIn)]
+    public class Contractor109 : CYVADEX_BASE
+    {
+        [JsonProperty("contractor109-id")]
+        public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        public Contractor109() { }
+        public Contractor109(string json) : base(json) { }
+
+        public override void CopyOf(BaseObject _obj)
+        {
+            var st = (Contractor109)_obj;
+            base.CopyOf(st);
+        }
+
+        public override BaseObject CopyOf()
+        {
+            var st = new Contractor109();
+            st.CopyOf(this);
+            return st;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+
+namespace cyvadex.core.Data
+{
+    [JsonObject(Id = "contractor110", MemberSerialization = MemberSerialization.OptIn)]
+    public class Contractor110 : CYVADEX_BASE
+    {
+        [JsonProperty("contractor110-id")]
+        public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        public Contractor110() { }
+        public Contractor110(string json) : base(json) { }
+
+        public override void CopyOf(BaseObject _obj)
+        {
+            var st = (Contractor110)_obj;
+            base.CopyOf(st);
+        }
+
+        public override BaseObject CopyOf()
+        {
+            var st = new Contractor110();
+            st.CopyOf(this);
+            return st;
+        }
+    }
+}

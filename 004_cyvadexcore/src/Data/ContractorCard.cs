@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+
+namespace cyvadex.core.Data
+{
+    [JsonObject(Id = "contractor-card", MemberSerialization = MemberSerialization.OptIn)]
+    public class ContractorCard : CYVADEX_BASE
+    {
+        [JsonProperty("contractor-card-id")]
+        public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        public ContractorCard() { }
+        public ContractorCard(string json) : base(json) { }
+
+        public override void CopyOf(BaseObject _obj)
+        {
+            var st = (ContractorCard)_obj;
+            base.CopyOf(st);
+        }
+
+        public override BaseObject CopyOf()
+        {
+            var st = new ContractorCard();
+            st.CopyOf(this);
+            return st;
+        }
+    }
+}

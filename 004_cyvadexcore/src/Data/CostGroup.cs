@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+
+namespace cyvadex.core.Data
+{
+    [JsonObject(Id = "cost-group", MemberSerialization = MemberSerialization.OptIn)]
+    public class CostGroup : CYVADEX_BASE
+    {
+        [JsonProperty("cost-group-id")]
+        public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        public CostGroup() { }
+        public CostGroup(string json) : base(json) { }
+
+        public override void CopyOf(BaseObject _obj)
+        {
+            var st = (CostGroup)_obj;
+            base.CopyOf(st);
+        }
+
+        public override BaseObject CopyOf()
+        {
+            var st = new CostGroup();
+            st.CopyOf(this);
+            return st;
+        }
+    }
+}

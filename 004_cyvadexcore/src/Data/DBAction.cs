@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+
+namespace cyvadex.core.Data
+{
+    [JsonObject(Id = "d-b-action", MemberSerialization = MemberSerialization.OptIn)]
+    public class DBAction : CYVADEX_BASE
+    {
+        [JsonProperty("d-b-action-id")]
+        public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        public DBAction() { }
+        public DBAction(string json) : base(json) { }
+
+        public override void CopyOf(BaseObject _obj)
+        {
+            var st = (DBAction)_obj;
+            base.CopyOf(st);
+        }
+
+        public override BaseObject CopyOf()
+        {
+            var st = new DBAction();
+            st.CopyOf(this);
+            return st;
+        }
+    }
+}

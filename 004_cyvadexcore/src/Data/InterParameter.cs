@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+
+namespace cyvadex.core.Data
+{
+    [JsonObject(Id = "inter-parameter", MemberSerialization = MemberSerialization.OptIn)]
+    public class InterParameter : CYVADEX_BASE
+    {
+        [JsonProperty("inter-parameter-id")]
+        public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        public InterParameter() { }
+        public InterParameter(string json) : base(json) { }
+
+        public override void CopyOf(BaseObject _obj)
+        {
+            var st = (InterParameter)_obj;
+            base.CopyOf(st);
+        }
+
+        public override BaseObject CopyOf()
+        {
+            var st = new InterParameter();
+            st.CopyOf(this);
+            return st;
+        }
+    }
+}

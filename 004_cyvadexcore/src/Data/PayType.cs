@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+
+namespace cyvadex.core.Data
+{
+    [JsonObject(Id = "pay-type", MemberSerialization = MemberSerialization.OptIn)]
+    public class PayType : CYVADEX_BASE
+    {
+        [JsonProperty("pay-type-id")]
+        public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        public PayType() { }
+        public PayType(string json) : base(json) { }
+
+        public override void CopyOf(BaseObject _obj)
+        {
+            var st = (PayType)_obj;
+            base.CopyOf(st);
+        }
+
+        public override BaseObject CopyOf()
+        {
+            var st = new PayType();
+            st.CopyOf(this);
+            return st;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+
+namespace cyvadex.core.Data
+{
+    [JsonObject(Id = "period-payment", MemberSerialization = MemberSerialization.OptIn)]
+    public class PeriodPayment : CYVADEX_BASE
+    {
+        [JsonProperty("period-payment-id")]
+        public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        public PeriodPayment() { }
+        public PeriodPayment(string json) : base(json) { }
+
+        public override void CopyOf(BaseObject _obj)
+        {
+            var st = (PeriodPayment)_obj;
+            base.CopyOf(st);
+        }
+
+        public override BaseObject CopyOf()
+        {
+            var st = new PeriodPayment();
+            st.CopyOf(this);
+            return st;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+
+namespace cyvadex.core.Data
+{
+    [JsonObject(Id = "period-payment-function", MemberSerialization = MemberSerialization.OptIn)]
+    public class PeriodPaymentFunction : CYVADEX_BASE
+    {
+        [JsonProperty("period-payment-function-id")]
+        public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        public PeriodPaymentFunction() { }
+        public PeriodPaymentFunction(string json) : base(json) { }
+
+        public override void CopyOf(BaseObject _obj)
+        {
+            var st = (PeriodPaymentFunction)_obj;
+            base.CopyOf(st);
+        }
+
+        public override BaseObject CopyOf()
+        {
+            var st = new PeriodPaymentFunction();
+            st.CopyOf(this);
+            return st;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+
+namespace cyvadex.core.Data
+{
+    [JsonObject(Id = "quick-address-ban", MemberSerialization = MemberSerialization.OptIn)]
+    public class QuickAddressBan : CYVADEX_BASE
+    {
+        [JsonProperty("quick-address-ban-id")]
+        public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        public QuickAddressBan() { }
+        public QuickAddressBan(string json) : base(json) { }
+
+        public override void CopyOf(BaseObject _obj)
+        {
+            var st = (QuickAddressBan)_obj;
+            base.CopyOf(st);
+        }
+
+        public override BaseObject CopyOf()
+        {
+            var st = new QuickAddressBan();
+            st.CopyOf(this);
+            return st;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+
+namespace cyvadex.core.Data
+{
+    [JsonObject(Id = "rent-unit", MemberSerialization = MemberSerialization.OptIn)]
+    public class RentUnit : CYVADEX_BASE
+    {
+        [JsonProperty("rent-unit-id")]
+        public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        public RentUnit() { }
+        public RentUnit(string json) : base(json) { }
+
+        public override void CopyOf(BaseObject _obj)
+        {
+            var st = (RentUnit)_obj;
+            base.CopyOf(st);
+        }
+
+        public override BaseObject CopyOf()
+        {
+            var st = new RentUnit();
+            st.CopyOf(this);
+            return st;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+
+namespace cyvadex.core.Data
+{
+    [JsonObject(Id = "staff-status", MemberSerialization = MemberSerialization.OptIn)]
+    public class StaffStatus : CYVADEX_BASE
+    {
+        [JsonProperty("staff-status-id")]
+        public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        public StaffStatus() { }
+        public StaffStatus(string json) : base(json) { }
+
+        public override void CopyOf(BaseObject _obj)
+        {
+            var st = (StaffStatus)_obj;
+            base.CopyOf(st);
+        }
+
+        public override BaseObject CopyOf()
+        {
+            var st = new StaffStatus();
+            st.CopyOf(this);
+            return st;
+        }
+    }
+}

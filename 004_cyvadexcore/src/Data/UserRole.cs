@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+
+namespace cyvadex.core.Data
+{
+    [JsonObject(Id = "user-role", MemberSerialization = MemberSerialization.OptIn)]
+    public class UserRole : CYVADEX_BASE
+    {
+        [JsonProperty("user-role-id")]
+        public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        public UserRole() { }
+        public UserRole(string json) : base(json) { }
+
+        public override void CopyOf(BaseObject _obj)
+        {
+            var st = (UserRole)_obj;
+            base.CopyOf(st);
+        }
+
+        public override BaseObject CopyOf()
+        {
+            var st = new UserRole();
+            st.CopyOf(this);
+            return st;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+
+namespace cyvadex.core.Data
+{
+    [JsonObject(Id = "tariff-type", MemberSerialization = MemberSerialization.OptIn)]
+    public class _ST_TariffType : CYVADEX_BASE
+    {
+        [JsonProperty("tariff-type-id")]
+        public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        public _ST_TariffType() { }
+        public _ST_TariffType(string json) : base(json) { }
+
+        public override void CopyOf(BaseObject _obj)
+        {
+            var st = (_ST_TariffType)_obj;
+            base.CopyOf(st);
+        }
+
+        public override BaseObject CopyOf()
+        {
+            var st = new _ST_TariffType();
+            st.CopyOf(this);
+            return st;
+        }
+    }
+}

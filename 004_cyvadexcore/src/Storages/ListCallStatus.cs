@@ -1,0 +1,30 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using cyvadex.core.Commands;
+using cyvadex.core.Data;
+using cyvadex.core.Interfaces;
+using LocalizationStrings;
+
+namespace cyvadex.core.Storages
+{
+    public class ListCallStatus : ListBase<CallStatus>, IReference
+    {
+        public static ListCallStatus Get()
+        {
+            return ListCollection.Instance.Get().CallStatusList;
+        }
+
+        #region IReference:
+
+        public void Subscribe()
+        {
+            Get().RemoveAll();
+            var resultCommand = new PCGetReference(JsonReferenceType.CallStatus).Send();
+            if (resultCommand.ResultStatusCode != 0)
+                throw new Exception(CommonStrings.ERROR_CONNECTION);
+        }
+
+        #endregion IReference:
+    }
+}

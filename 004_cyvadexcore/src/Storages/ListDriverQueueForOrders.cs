@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using cyvadex.core.Commands;
+using cyvadex.core.Data;
+using cyvadex.core.Interfaces;
+using LocalizationStrings;
+
+namespace cyvadex.core.Storages
+{
+    public class ListDriverQueueForOrders : ListBase<DriverQueue>
+    {
+        public static ListDriverQueueForOrders Get()
+        {
+            return ListCollection.Instance.Get().ListDriverQueueForOrders;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using cyvadex.core.Commands;
+using cyvadex.core.Data;
+using cyvadex.core.Interfaces;
+using LocalizationStrings;
+
+namespace cyvadex.core.Storages
+{
+    public class ListPeriodPaymentFunction : ListBase<PeriodPaymentFunction>
+    {
+        public static ListPeriodPaymentFunction Get()
+        {
+            return ListCollection.Instance.Get().PeriodPaymentFunctionList;
+        }
+    }
+}
