@@ -1,7 +1,6 @@
 using System;
 using Newtonsoft.Json;
 using cyvadex.core.Data;
-using est.localize.Resources;
 
 namespace cyvadex.core.Commands
 {

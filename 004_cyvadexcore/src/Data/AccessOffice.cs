@@ -1,7 +1,6 @@
 using System;
 using cyvadex.core.Enums;
 using Newtonsoft.Json;
-using est.Localization;
 
 namespace cyvadex.core.Data
 {

@@ -1,7 +1,6 @@
 using cyvadex.core.Interfaces;
 using Newtonsoft.Json;
 using cyvadex.core.Storages;
-using Localization;
 
 namespace cyvadex.core.Data
 {

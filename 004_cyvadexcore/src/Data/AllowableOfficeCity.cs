@@ -1,6 +1,5 @@
 using cyvadex.core.Enums;
 using Newtonsoft.Json;
-using est.Localization;
 
 namespace cyvadex.core.Data
 {

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using cyvadex.core.Enums;
 using System;
-using Localization;
 using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data

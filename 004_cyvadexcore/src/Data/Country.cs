@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Resources;
-using cyvadex.Localization.LocalizationStrings;
 using cyvadex.core.Storages;
 using Newtonsoft.Json;
 

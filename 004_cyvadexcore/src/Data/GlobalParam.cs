@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Localization;
 using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data

@@ -7,7 +7,6 @@ using cyvadex.core.Utility;
 using cyvadex.core.Storages;
 using cyvadex.core.Enums;
 
-using est.localize;
 
 namespace cyvadex.core.Data
 {

@@ -1,7 +1,6 @@
 using cyvadex.core.Enums;
 using cyvadex.core.Interfaces;
 using cyvadex.core.Storages;
-using est.localize;
 using Newtonsoft.Json;
 using System;
 

@@ -1,7 +1,6 @@
 using System;
 using cyvadex.core.Commands;
 using cyvadex.core.Storages;
-using cyvadex.localize;
 using Newtonsoft.Json;
 
 namespace cyvadex.core.Data {

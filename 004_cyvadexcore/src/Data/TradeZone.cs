@@ -5,7 +5,6 @@ using cyvadex.core.Commands;
 using cyvadex.core.Enums;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;
-using cyvadex.localize;
 using Newtonsoft.Json;
 
 namespace cyvadex.core.Data {

@@ -1,7 +1,6 @@
 using cyvadex.core.Commands;
 using cyvadex.core.Enums;
 using cyvadex.core.Interfaces;
-using est.localize;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using cyvadex.core.Enums;
 using cyvadex.core.Interfaces;
-using est.localize;
 using Newtonsoft.Json;
 using System;
 

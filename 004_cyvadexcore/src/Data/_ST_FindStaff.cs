@@ -7,7 +7,6 @@ using cyvadex.core.Utils;
 using cyvadex.core.Commands;
 using cyvadex.core.Interfaces;
 using cyvadex.core.Storages;
-using cyvadex.localize;
 
 namespace cyvadex.core.Data {
     /// <summary>

@@ -7,7 +7,6 @@ using cyvadex.core.Base;
 using cyvadex.core.Interfaces;
 using Newtonsoft.Json.Linq;
 using cyvadex.core.Utils;
-using est_localize;
 
 namespace cyvadex.core.Storages
 {

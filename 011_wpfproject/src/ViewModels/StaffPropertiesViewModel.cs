@@ -6,7 +6,6 @@ using System.Collections.ObjectModel;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.XDIServices;
-using est.localize;
 using Phone = cyvadex.core.PhoneServices.Phone;
 using wpf_project.Models;
 
