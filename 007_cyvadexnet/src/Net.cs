@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Threading;
 using cyvadex.core.log;
-using cyvadex.core.http;
 using cyvadex.core.math;
 using System.IO.Compression;
 using System.IO;

@@ -3948,7 +3948,7 @@ namespace CYVADEX.Core
 
                 if (tah.cmdVal.async_() != 0)
                 {
-                    tah.pid = this.net_.sendReqest(strErr.Length > 100 ? cyvadex.net.PacketDataType.PDT_GZIP : cyvadex.net.PacketDataType.PDT_PLAIN, strErr);
+                    tah.pid = this.net_.sendReqest(strErr.Length > 100 ? cyvadex.net.PacketDataType.Compress : cyvadex.net.PacketDataType.Text, strErr);
                     System.Threading.Monitor.Enter(this.listAsyncCallback);
                     try
                     {
@@ -3962,7 +3962,7 @@ namespace CYVADEX.Core
                 else
                 {
                     int iTimeOut = (tah.cmdVal as cyvadex.core.Data.BaseCommand).TimeOut;
-                    p = this.net_.sendAndWaitAnswer(strErr.Length > 100 ? cyvadex.net.PacketDataType.PDT_GZIP : cyvadex.net.PacketDataType.PDT_PLAIN, strErr, iTimeOut * 1000);
+                    p = this.net_.sendAndWaitAnswer(strErr.Length > 100 ? cyvadex.net.PacketDataType.Compress : cyvadex.net.PacketDataType.Text, strErr, iTimeOut * 1000);
                     if (p != null)
                     {
                         string strInt = p.getAsString();
@@ -3970,7 +3970,7 @@ namespace CYVADEX.Core
                         if (typeof(cyvadex.core.Commands.PCGetMapFile) == tah.cmdVal.GetType()) //если читаем картинки
                         {
                             List<object> listOut = null;
-                            if ((p.header.dataType & cyvadex.net.PacketDataType.PDT_ERROR) != cyvadex.net.PacketDataType.PDT_ERROR)
+                            if ((p.header.dataType & cyvadex.net.PacketDataType.UnknownError) != cyvadex.net.PacketDataType.UnknownError)
                             {
                                 cyvadex.core.Data.JSONFile imgTmp = new cyvadex.core.Data.JSONFile();
                                 imgTmp.File = p.getDataBytes();
@@ -4184,8 +4184,8 @@ namespace CYVADEX.Core
                                     if (p.header.id == ta.pid
                                         && typeof(cyvadex.core.Commands.PCGetMapFile) == ta.cmdVal.GetType())
                                     {
-                                        if ((p.header.dataType & cyvadex.net.PacketDataType.PDT_ERROR) !=
-                                            cyvadex.net.PacketDataType.PDT_ERROR)
+                                        if ((p.header.dataType & cyvadex.net.PacketDataType.UnknownError) !=
+                                            cyvadex.net.PacketDataType.UnknownError)
                                         {
                                             cyvadex.core.Data.JSONFile imgTmp = new cyvadex.core.Data.JSONFile();
                                             imgTmp.File = p.getDataBytes();

@@ -9,7 +9,7 @@ namespace cyvadex.core.Data
     /// Base of accounts with a balance in one currency; the account number and names are set only
     /// by subclasses.
     /// </summary>
-    public abstract class Account : CYVADEX_BASE
+    public abstract class Account : EST_BASE
     {
         public new string Id { get { return base.Id; } set { base.Id = value; } }
         public string StaffId { get; protected set; }

@@ -241,14 +241,14 @@ namespace cyvadex.core.Data
     /// <summary>
     /// Signatures for object-level events. The object is passed as the base type.
     /// </summary>
-    public delegate void ST_ObjectEventHandler(CYVADEX_BASE _oObject);
+    public delegate void ST_ObjectEventHandler(EST_BASE _oObject);
 
-    public delegate void ST_BaseActionEventHandler(ET_ActionType _oActionType, CYVADEX_BASE _stBase);
+    public delegate void ST_BaseActionEventHandler(ET_ActionType _oActionType, EST_BASE _stBase);
 
     /// <summary>
     /// The mouse button and the location come from Windows Forms.
     /// </summary>
-    public delegate void ST_ObjectMouseClickEventHandler(CYVADEX_BASE _stBase, System.Windows.Forms.MouseButtons _button, System.Drawing.Point _location);
+    public delegate void ST_ObjectMouseClickEventHandler(EST_BASE _stBase, System.Windows.Forms.MouseButtons _button, System.Drawing.Point _location);
 
     public delegate void EH_Complete(StCompleted stCompl);
 

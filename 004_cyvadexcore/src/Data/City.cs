@@ -13,7 +13,7 @@ using cyvadex.core.Utils;
 
 namespace cyvadex.core.Data {
     [JsonObject(Id = "allowable-city", MemberSerialization = MemberSerialization.OptIn)]
-    public class City : CYVADEX_BASE, IComparable<City> {
+    public class City : EST_BASE, IComparable<City> {
         /// <summary>
         /// Matches offsets such as "+03:00". Group 1 captures only the hour digits, so the sign and
         /// the minutes are dropped.
@@ -295,7 +295,7 @@ namespace cyvadex.core.Data {
         /// <summary>
         /// A null value sorts first. Names are compared with ordinal order.
         /// </summary>
-        public static int CompareByName(CYVADEX_BASE cyvadexObj, CYVADEX_BASE cyvadexObj2)
+        public static int CompareByName(EST_BASE cyvadexObj, EST_BASE cyvadexObj2)
         {
             if (cyvadexObj == null)
             {

@@ -9,7 +9,7 @@ using System.Collections.Generic;
 namespace cyvadex.core.Data
 {
     [JsonObject("config-value", MemberSerialization.OptIn)]
-    public class ConfigValue : CYVADEX_BASE
+    public class ConfigValue : EST_BASE
     {
         /// <summary>
         /// Setting ids whose values are absolute driver fees; "70" is listed twice, which Contains

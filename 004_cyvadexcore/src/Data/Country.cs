@@ -15,7 +15,7 @@ namespace cyvadex.core.Data
     /// The "country" id is the wrapper key used by Serialize and Deserialize.
     /// </summary>
     [JsonObject(Id = "country", MemberSerialization = MemberSerialization.OptIn)]
-    public class Country : CYVADEX_BASE, IComparable<Country>
+    public class Country : EST_BASE, IComparable<Country>
     {
         private bool bDisposed;
         private string sCountryName = "";
@@ -106,7 +106,7 @@ namespace cyvadex.core.Data
         /// A null value sorts before a non-null one. A null CountryName on the first argument
         /// throws.
         /// </summary>
-        public static int CompareByName(CYVADEX_BASE cyvadexObj, CYVADEX_BASE cyvadexObj2)
+        public static int CompareByName(EST_BASE cyvadexObj, EST_BASE cyvadexObj2)
         {
             if (cyvadexObj == null)
             {

@@ -7,7 +7,7 @@ namespace cyvadex.core.Data
     /// Currency reference record; ToString gives the code and sign, e.g. "USD $".
     /// </summary>
     [JsonObject( Id = "currency", MemberSerialization = MemberSerialization.OptIn )]
-    public class Currency : CYVADEX_BASE
+    public class Currency : EST_BASE
     {
         //----------------------------------------
         private bool bDisposed;
@@ -64,7 +64,7 @@ namespace cyvadex.core.Data
 
         #region Функции сравнения
         //----------------------------------------
-        public static int CompareByName( CYVADEX_BASE cyvadexObj, CYVADEX_BASE cyvadexObj2 )
+        public static int CompareByName( EST_BASE cyvadexObj, EST_BASE cyvadexObj2 )
         {
             // Null entries sort first.
             if ( cyvadexObj == null )

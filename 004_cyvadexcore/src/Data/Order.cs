@@ -21,7 +21,7 @@ namespace cyvadex.core.Data
 	/// properties push values into the nested phone, address and tariff objects.
 	/// </summary>
 	[JsonObject(Id = "order", MemberSerialization = MemberSerialization.OptIn)]
-	public class Order : CYVADEX_BASE
+	public class Order : EST_BASE
 	{
 		bool? _isTradeOrder;
 		List<OrderHistory> _listOh;

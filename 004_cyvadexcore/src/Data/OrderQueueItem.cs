@@ -7,7 +7,7 @@ using cyvadex.json;
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "pc-helper-order-driver-parking", MemberSerialization = MemberSerialization.OptOut)]
-    public class _ST_DriverParking : CYVADEX_BASE, _I_OrderDriverParking
+    public class _ST_DriverParking : EST_BASE, _I_OrderDriverParking
 	{
         private string sOrderId = "";
         private string sDriverId = "";
@@ -276,8 +276,8 @@ namespace cyvadex.core.Data
 
     public class _List_DriverParking : ListBaseOld, Interfaces.IRefreshObject
     {
-        private static SortedList<string, CYVADEX_BASE> list = new SortedList<string, CYVADEX_BASE>();
-        private static SortedList<string, CYVADEX_BASE> listJSON = new SortedList<string, CYVADEX_BASE>();
+        private static SortedList<string, EST_BASE> list = new SortedList<string, EST_BASE>();
+        private static SortedList<string, EST_BASE> listJSON = new SortedList<string, EST_BASE>();
         protected static string sSCN = "";
         private static object thisLock = new Object();
         public static string sOrganizationId = "";
@@ -291,7 +291,7 @@ namespace cyvadex.core.Data
             RefreshList();
         }
 
-        public override void _Add(CYVADEX_BASE _stBase)
+        public override void _Add(EST_BASE _stBase)
         {
             lock (thisLock)
             {
@@ -300,7 +300,7 @@ namespace cyvadex.core.Data
                 list[((_ST_DriverParking)_stBase).Id] = _stBase;
             }
         }
-        public static void Add(CYVADEX_BASE _stBase)
+        public static void Add(EST_BASE _stBase)
         {
             new _List_DriverParking()._Add(_stBase);
         }
@@ -321,7 +321,7 @@ namespace cyvadex.core.Data
             }
         }
 
-        public override void _Remove(CYVADEX_BASE _stBase)
+        public override void _Remove(EST_BASE _stBase)
         {
             lock (thisLock)
             {
@@ -329,12 +329,12 @@ namespace cyvadex.core.Data
             }
         }
 
-        public static void Remove(CYVADEX_BASE _stBase)
+        public static void Remove(EST_BASE _stBase)
         {
             new _List_DriverParking()._Remove(_stBase);
         }
 
-        public override System.Collections.Generic.IEnumerator<CYVADEX_BASE> _GetEnumerator()
+        public override System.Collections.Generic.IEnumerator<EST_BASE> _GetEnumerator()
         {
             lock (thisLock)
             {
@@ -342,7 +342,7 @@ namespace cyvadex.core.Data
             }
         }
 
-        public System.Collections.Generic.List<CYVADEX_BASE> GetList015863()
+        public System.Collections.Generic.List<EST_BASE> GetList015863()
         {
             return FindAll();
         }
@@ -363,18 +363,18 @@ namespace cyvadex.core.Data
             }
         }
 
-        public override void _Delete(CYVADEX_BASE _stBase)
+        public override void _Delete(EST_BASE _stBase)
         {
             _Remove(_stBase);
         }
 
-        public static List<CYVADEX_BASE> FindAll()
+        public static List<EST_BASE> FindAll()
         {
             lock (thisLock)
             {
                 // Snapshot under the lock, so callers can iterate the copy without holding it or
                 // seeing later changes.
-                List<CYVADEX_BASE> rt = new List<CYVADEX_BASE>(list.Values);
+                List<EST_BASE> rt = new List<EST_BASE>(list.Values);
                 return rt;
             }
         }
@@ -383,7 +383,7 @@ namespace cyvadex.core.Data
         {
             lock (thisLock)
             {
-                CYVADEX_BASE hit;
+                EST_BASE hit;
                 if (list.TryGetValue(_sDriverParkingId, out hit))
                     return (_ST_DriverParking)hit;
             }

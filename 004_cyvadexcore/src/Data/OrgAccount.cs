@@ -10,7 +10,7 @@ namespace cyvadex.core.Data
     /// access.
     /// </summary>
     [JsonObject( Id = "organization-account", MemberSerialization = MemberSerialization.OptIn )]
-    public class OrgAccount : CYVADEX_BASE, IComparable<OrgAccount>
+    public class OrgAccount : EST_BASE, IComparable<OrgAccount>
     {
         [JsonProperty( "organization-account-saldo" )]
         private string _saldo;

@@ -14,7 +14,7 @@ namespace cyvadex.core.Data
     /// Характеристика блокировки воділя
     /// </summary>
     [JsonObject(Id = "driver-lock-type", MemberSerialization = MemberSerialization.OptIn)]
-    public class _ST_DriverLockType : CYVADEX_BASE
+    public class _ST_DriverLockType : EST_BASE
     {
         // Фери имя
         string sName = "";
@@ -90,7 +90,7 @@ namespace cyvadex.core.Data
         /// One cache shared by every instance; the instances are only short-lived handles for
         /// calling the instance members.
         /// </summary>
-        static protected List<CYVADEX_BASE> list = new List<CYVADEX_BASE>();
+        static protected List<EST_BASE> list = new List<EST_BASE>();
         /// <summary>
         /// Runs once, on first use of the type, and blocks that first use until the server answer
         /// arrives and the list is sorted.
@@ -107,11 +107,11 @@ namespace cyvadex.core.Data
             }
             return -1;
         }
-        public override void _Add(CYVADEX_BASE _stBase)
+        public override void _Add(EST_BASE _stBase)
         {
             list.Add(_stBase);
         }
-        public override void _Remove(CYVADEX_BASE _stBase)
+        public override void _Remove(EST_BASE _stBase)
         {
             // Matches by id rather than by reference, so a copy of an entry removes the cached
             // original; only the first match is removed.
@@ -119,11 +119,11 @@ namespace cyvadex.core.Data
             if (iIndex == -1) return;
             list.RemoveAt(iIndex);
         }
-        public override void _Delete(CYVADEX_BASE _stBase)
+        public override void _Delete(EST_BASE _stBase)
         {
             _Remove(_stBase);
         }
-        static public void Delete(CYVADEX_BASE _stBase)
+        static public void Delete(EST_BASE _stBase)
         {
             new _List_DriverLockType()._Delete(_stBase);
         }
@@ -131,7 +131,7 @@ namespace cyvadex.core.Data
         /// Получить перечислитель элементов
         /// </summary>
         /// <returns></returns>
-        public override IEnumerator<CYVADEX_BASE> _GetEnumerator()
+        public override IEnumerator<EST_BASE> _GetEnumerator()
         {
             return list.GetEnumerator();
         }
@@ -141,7 +141,7 @@ namespace cyvadex.core.Data
         /// Получить список
         /// </summary>
         /// <returns></returns>
-        public List<CYVADEX_BASE> GetList015863()
+        public List<EST_BASE> GetList015863()
         {
             return FindAll();
         }
@@ -199,22 +199,22 @@ namespace cyvadex.core.Data
         /// Поиск-все
         /// </summary>
         /// <returns></returns>
-        static public List<CYVADEX_BASE> FindAll()
+        static public List<EST_BASE> FindAll()
         {
             // Returns a copy so callers can change their list without touching the cache; the
             // entries themselves are shared.
-            List<CYVADEX_BASE> listR = new List<CYVADEX_BASE>(list);
+            List<EST_BASE> listR = new List<EST_BASE>(list);
             return listR;
         }
         static void Sort()
         {
-            list.Sort(new Comparison<CYVADEX_BASE>(CompareDriverLockType));
+            list.Sort(new Comparison<EST_BASE>(CompareDriverLockType));
         }
         /// <summary>
         /// Null entries come first; other entries are ordered by name with culture-sensitive string
         /// comparison, which throws if a name is null.
         /// </summary>
-        static private int CompareDriverLockType(CYVADEX_BASE stDriverLockType1, CYVADEX_BASE stDriverLockType2)
+        static private int CompareDriverLockType(EST_BASE stDriverLockType1, EST_BASE stDriverLockType2)
         {
             if (stDriverLockType1 == null)
             {

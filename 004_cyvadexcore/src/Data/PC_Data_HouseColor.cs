@@ -14,7 +14,7 @@ namespace cyvadex.core.Data
     /// Цвет
     /// </summary>
     [JsonObject(Id = "house-color", MemberSerialization = MemberSerialization.OptIn)]
-    public class _ST_HouseColor : CYVADEX_BASE
+    public class _ST_HouseColor : EST_BASE
     {
         // Фери имя
         string sName = "";
@@ -88,7 +88,7 @@ namespace cyvadex.core.Data
         /// One cache shared by every instance; the instances are only handles for calling the
         /// instance members.
         /// </summary>
-        static protected List<CYVADEX_BASE> list = new List<CYVADEX_BASE>();
+        static protected List<EST_BASE> list = new List<EST_BASE>();
         /// <summary>
         /// Runs once, on first use of the type, and blocks that first use until the server answer
         /// arrives and the list is sorted.
@@ -105,22 +105,22 @@ namespace cyvadex.core.Data
             }
             return -1;
         }
-        public override void _Add(CYVADEX_BASE _stBase)
+        public override void _Add(EST_BASE _stBase)
         {
             list.Add(_stBase);
         }
-        public override void _Remove(CYVADEX_BASE _stBase)
+        public override void _Remove(EST_BASE _stBase)
         {
             // Matches by id rather than by reference; only the first match is removed.
             int iIndex = IndexOf(_stBase.Id);
             if (iIndex == -1) return;
             list.RemoveAt(iIndex);
         }
-        public override void _Delete(CYVADEX_BASE _stBase)
+        public override void _Delete(EST_BASE _stBase)
         {
             _Remove(_stBase);
         }
-        static public void Delete(CYVADEX_BASE _stBase)
+        static public void Delete(EST_BASE _stBase)
         {
             new _List_HouseColor()._Delete(_stBase);
         }
@@ -128,7 +128,7 @@ namespace cyvadex.core.Data
         /// Получить перечислитель элементов
         /// </summary>
         /// <returns></returns>
-        public override IEnumerator<CYVADEX_BASE> _GetEnumerator()
+        public override IEnumerator<EST_BASE> _GetEnumerator()
         {
             return list.GetEnumerator();
         }
@@ -138,7 +138,7 @@ namespace cyvadex.core.Data
         /// Получить список
         /// </summary>
         /// <returns></returns>
-        public List<CYVADEX_BASE> GetList015863()
+        public List<EST_BASE> GetList015863()
         {
             return FindAll();
         }
@@ -196,21 +196,21 @@ namespace cyvadex.core.Data
         /// Поиск-все
         /// </summary>
         /// <returns></returns>
-        static public List<CYVADEX_BASE> FindAll()
+        static public List<EST_BASE> FindAll()
         {
             // Returns a copy of the list; the entries themselves are shared with the cache.
-            List<CYVADEX_BASE> listR = new List<CYVADEX_BASE>(list);
+            List<EST_BASE> listR = new List<EST_BASE>(list);
             return listR;
         }
         static void Sort()
         {
-            list.Sort(new Comparison<CYVADEX_BASE>(CompareHouseColor));
+            list.Sort(new Comparison<EST_BASE>(CompareHouseColor));
         }
         /// <summary>
         /// Null entries come first; other entries are ordered by name with culture-sensitive
         /// comparison.
         /// </summary>
-        static private int CompareHouseColor(CYVADEX_BASE stHouseColor1, CYVADEX_BASE stHouseColor2)
+        static private int CompareHouseColor(EST_BASE stHouseColor1, EST_BASE stHouseColor2)
         {
             if (stHouseColor1 == null)
             {

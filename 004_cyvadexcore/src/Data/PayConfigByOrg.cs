@@ -10,7 +10,7 @@ namespace cyvadex.core.Data
     /// split into bit arrays so single bits can be tested.
     /// </summary>
     [JsonObject("pay-config-by-organization", MemberSerialization.OptIn)]
-    public class PayConfigByOrg: CYVADEX_BASE
+    public class PayConfigByOrg: EST_BASE
     {
         private bool bDisposed;
         /// <summary>

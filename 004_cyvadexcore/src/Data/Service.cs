@@ -5,7 +5,7 @@ namespace cyvadex.core.Data {
     /// The "service" id is the wrapper key used by Serialize and Deserialize.
     /// </summary>
     [JsonObject(Id = "service", MemberSerialization = MemberSerialization.OptIn)]
-    public class Service : CYVADEX_BASE {
+    public class Service : EST_BASE {
         private bool bDisposed = false;
         private string sName = "";
         private string sParentId = "";

@@ -9,7 +9,7 @@ namespace cyvadex.core.Data {
 	/// Settlement directory entry. The JSON key "settlement-id" is mapped onto the base Id.
 	/// </summary>
 	[JsonObject (Id = "settlement", MemberSerialization = MemberSerialization.OptIn)]
-	public class Settlement : CYVADEX_BASE
+	public class Settlement : EST_BASE
 	{
 		private bool bDisposed;
 
@@ -102,7 +102,7 @@ namespace cyvadex.core.Data {
 		/// Sorts null entries first, then compares SettlementName by ordinal, so letter case and
 		/// culture rules are not applied.
 		/// </summary>
-		public static int CompareByName(CYVADEX_BASE cyvadexObj, CYVADEX_BASE cyvadexObj2)
+		public static int CompareByName(EST_BASE cyvadexObj, EST_BASE cyvadexObj2)
 		{
 			if (cyvadexObj == null)
 			{
@@ -127,38 +127,38 @@ namespace cyvadex.core.Data {
 	/// </summary>
 	public class ListSettlement : ListBaseOld
 	{
-		protected static System.Collections.Generic.SortedList<string, CYVADEX_BASE> list;
-		protected static System.Collections.Generic.SortedList<string, System.Collections.Generic.SortedList<string, CYVADEX_BASE>> listByMainSettlementId;
+		protected static System.Collections.Generic.SortedList<string, EST_BASE> list;
+		protected static System.Collections.Generic.SortedList<string, System.Collections.Generic.SortedList<string, EST_BASE>> listByMainSettlementId;
 		static ListSettlement()
 		{
-			list = new System.Collections.Generic.SortedList<string, CYVADEX_BASE>();
-			listByMainSettlementId = new System.Collections.Generic.SortedList<string, System.Collections.Generic.SortedList<string, CYVADEX_BASE>>();
+			list = new System.Collections.Generic.SortedList<string, EST_BASE>();
+			listByMainSettlementId = new System.Collections.Generic.SortedList<string, System.Collections.Generic.SortedList<string, EST_BASE>>();
 		}
 
-		public override System.Collections.Generic.IEnumerator<CYVADEX_BASE> _GetEnumerator()
+		public override System.Collections.Generic.IEnumerator<EST_BASE> _GetEnumerator()
 		{
 			return list.Values.GetEnumerator();
 		}
 
-		public System.Collections.Generic.List<CYVADEX_BASE> GetList015863()
+		public System.Collections.Generic.List<EST_BASE> GetList015863()
 		{
 			return FindAll();
 		}
 
 
-		public override void _Add(CYVADEX_BASE _stBase)
+		public override void _Add(EST_BASE _stBase)
 		{
 			ListSettlement.Add(_stBase);
 		}
 
-		public static void Remove(CYVADEX_BASE _stBase)
+		public static void Remove(EST_BASE _stBase)
 		{
 			if (_stBase == null)
 				return;
 			// The stored entry is looked up so the entry is removed from the group of its stored
 			// MainSettlementId, not from the group of the object passed in.
 			Settlement settlement = ListSettlement.Find(_stBase.Id);
-			System.Collections.Generic.SortedList<string, CYVADEX_BASE> listSett;
+			System.Collections.Generic.SortedList<string, EST_BASE> listSett;
 			if (settlement != null && listByMainSettlementId.TryGetValue(settlement.MainSettlementId, out listSett))
 			{
 				listSett.Remove(settlement.Id);
@@ -166,7 +166,7 @@ namespace cyvadex.core.Data {
 			list.Remove(_stBase.Id);
 		}
 
-		public static void Add(CYVADEX_BASE _stSettlement)
+		public static void Add(EST_BASE _stSettlement)
 		{
 			if (_stSettlement == null)
 				return;
@@ -175,28 +175,28 @@ namespace cyvadex.core.Data {
 			list[_stSettlement.Id] = _stSettlement;
 			if (String.IsNullOrEmpty(((Settlement)_stSettlement).MainSettlementId))
 				return;
-			System.Collections.Generic.SortedList<string, CYVADEX_BASE> listSett;
+			System.Collections.Generic.SortedList<string, EST_BASE> listSett;
 			if (!listByMainSettlementId.TryGetValue(((Settlement)_stSettlement).MainSettlementId, out listSett))
 			{
-				listSett = new System.Collections.Generic.SortedList<string, CYVADEX_BASE>();
+				listSett = new System.Collections.Generic.SortedList<string, EST_BASE>();
 				listByMainSettlementId[((Settlement)_stSettlement).MainSettlementId] = listSett;
 			}
 			listSett[((Settlement)_stSettlement).Id] = _stSettlement;
 		}
 
-		public override void _Remove(CYVADEX_BASE _stBase)
+		public override void _Remove(EST_BASE _stBase)
 		{
 			ListSettlement.Remove(_stBase);
 		}
 
-		public override void _Delete(CYVADEX_BASE _stBase)
+		public override void _Delete(EST_BASE _stBase)
 		{
 			ListSettlement.Remove(_stBase);
 		}
 
 		public static Settlement Find(string _sId)
 		{
-			CYVADEX_BASE settlement;
+			EST_BASE settlement;
 			if (list.TryGetValue(_sId, out settlement))
 				return (Settlement)settlement;
 			return null;
@@ -206,14 +206,14 @@ namespace cyvadex.core.Data {
 		/// An empty or null filter returns every settlement. An unknown main settlement id returns
 		/// an empty list, never null. Either way the caller gets a new list.
 		/// </summary>
-		public static System.Collections.Generic.List<CYVADEX_BASE> FindAll(string _sMainSettlementId = null)
+		public static System.Collections.Generic.List<EST_BASE> FindAll(string _sMainSettlementId = null)
 		{
 			if (String.IsNullOrEmpty(_sMainSettlementId))
-				return new System.Collections.Generic.List<CYVADEX_BASE>(list.Values);
+				return new System.Collections.Generic.List<EST_BASE>(list.Values);
 			else
 			{
-				System.Collections.Generic.SortedList<string, CYVADEX_BASE> listSett;
-				return listByMainSettlementId.TryGetValue(_sMainSettlementId, out listSett) ? new System.Collections.Generic.List<CYVADEX_BASE>(listSett.Values) : new System.Collections.Generic.List<CYVADEX_BASE>();
+				System.Collections.Generic.SortedList<string, EST_BASE> listSett;
+				return listByMainSettlementId.TryGetValue(_sMainSettlementId, out listSett) ? new System.Collections.Generic.List<EST_BASE>(listSett.Values) : new System.Collections.Generic.List<EST_BASE>();
 			}
 		}
 

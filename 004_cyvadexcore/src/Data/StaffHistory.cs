@@ -13,7 +13,7 @@ namespace cyvadex.core.Data {
     /// Сведения о приеме и увольнении сотрудника
     /// </summary>
     [JsonObject(Id="staff-history", MemberSerialization=MemberSerialization.OptIn)]
-    public class _ST_StaffHistory : CYVADEX_BASE {
+    public class _ST_StaffHistory : EST_BASE {
         private bool bDisposed = false;
 
         /// <summary>
@@ -111,7 +111,7 @@ namespace cyvadex.core.Data {
     }
 
     [JsonObject(Id="staff-dismiss-type", MemberSerialization=MemberSerialization.OptIn)]
-    public class _ST_StaffDismissType : CYVADEX_BASE {
+    public class _ST_StaffDismissType : EST_BASE {
 
         /// <summary>
         /// Конструктор

@@ -14,7 +14,7 @@ namespace cyvadex.core.Data {
 	/// "5:12", and is rebuilt by both setters whatever order they run in.
 	/// </summary>
 	[JsonObject (Id = "trade-zone", MemberSerialization = MemberSerialization.OptIn)]
-	public class TradeZone : CYVADEX_BASE {
+	public class TradeZone : EST_BASE {
 		private string sOrganizationId;
 		private string sSettlementId;
 		private Settlement settlement;
@@ -84,38 +84,38 @@ namespace cyvadex.core.Data {
 	/// keyed by organisation.
 	/// </summary>
 	public class ListTradeZone : ListBaseOld {
-		protected static SortedList<string, CYVADEX_BASE> list;
-		protected static SortedList<string, SortedList<string, CYVADEX_BASE>> listByOrgId;
-		protected static SortedList<string, SortedList<string, CYVADEX_BASE>> listByOrgIdEx;
+		protected static SortedList<string, EST_BASE> list;
+		protected static SortedList<string, SortedList<string, EST_BASE>> listByOrgId;
+		protected static SortedList<string, SortedList<string, EST_BASE>> listByOrgIdEx;
 		static ListTradeZone()
 		{
-			list = new SortedList<string, CYVADEX_BASE>();
-			listByOrgId = new SortedList<string, SortedList<string, CYVADEX_BASE>>();
-			listByOrgIdEx = new SortedList<string, SortedList<string, CYVADEX_BASE>>();
+			list = new SortedList<string, EST_BASE>();
+			listByOrgId = new SortedList<string, SortedList<string, EST_BASE>>();
+			listByOrgIdEx = new SortedList<string, SortedList<string, EST_BASE>>();
 		}
 
-		public override IEnumerator<CYVADEX_BASE> _GetEnumerator()
+		public override IEnumerator<EST_BASE> _GetEnumerator()
 		{
 			return list.Values.GetEnumerator();
 		}
 
-		public List<CYVADEX_BASE> GetList015863()
+		public List<EST_BASE> GetList015863()
 		{
 			return FindAll ();
 		}
 
-		public override void _Add(CYVADEX_BASE _stBase)
+		public override void _Add(EST_BASE _stBase)
 		{
 			ListTradeZone.Add(_stBase);
 		}
 		
-		public static void Remove(CYVADEX_BASE _stBase)
+		public static void Remove(EST_BASE _stBase)
 		{
 			if (_stBase == null)
 				return;
 			TradeZone tradeZone = ListTradeZone.Find(_stBase.Id);
 			if (tradeZone != null) {
-				SortedList<string, CYVADEX_BASE> listTZ;
+				SortedList<string, EST_BASE> listTZ;
 				if (listByOrgId.TryGetValue(tradeZone.OrganizationId, out listTZ))
 				{
 					listTZ.Remove(tradeZone.Id);
@@ -124,7 +124,7 @@ namespace cyvadex.core.Data {
 				{
 					// Every settlement under this zone's settlement is removed from the second
 					// index. If it has none, the zone's own settlement is removed instead.
-					List<CYVADEX_BASE> listSett = ListSettlement.FindAll(tradeZone.SettlementId);
+					List<EST_BASE> listSett = ListSettlement.FindAll(tradeZone.SettlementId);
 					if (listSett.Count == 0 && tradeZone.Settlement != null)
 						listSett.Add (tradeZone.Settlement);
 					foreach (Settlement sett in listSett) {
@@ -135,7 +135,7 @@ namespace cyvadex.core.Data {
 			list.Remove (_stBase.Id);
 		}
 
-		public static void Add(CYVADEX_BASE _stTradeZone)
+		public static void Add(EST_BASE _stTradeZone)
 		{
 			// Existing ids are kept, not replaced. Zones without an organisation go only into the
 			// main list.
@@ -148,35 +148,35 @@ namespace cyvadex.core.Data {
 				TradeZone tradeZone = (TradeZone)_stTradeZone;
 				if (String.IsNullOrEmpty(tradeZone.OrganizationId))
 					return;
-				SortedList<string, CYVADEX_BASE> listTZ;
+				SortedList<string, EST_BASE> listTZ;
 				if (!listByOrgId.TryGetValue(tradeZone.OrganizationId, out listTZ))
 				{
-					listTZ = new SortedList<string, CYVADEX_BASE>();
+					listTZ = new SortedList<string, EST_BASE>();
 					listByOrgId[tradeZone.OrganizationId] = listTZ;
 				}
 				if (!listTZ.ContainsKey(_stTradeZone.Id))
 					listTZ.Add (_stTradeZone.Id, _stTradeZone);
 				if (!listByOrgIdEx.TryGetValue(tradeZone.OrganizationId, out listTZ))
 				{
-					listTZ = new SortedList<string, CYVADEX_BASE>();
+					listTZ = new SortedList<string, EST_BASE>();
 					listByOrgIdEx[tradeZone.OrganizationId] = listTZ;
 				}
 			}
 		}
 
-		public override void _Remove(CYVADEX_BASE _stBase)
+		public override void _Remove(EST_BASE _stBase)
 		{
 			ListTradeZone.Remove(_stBase);
 		}
 
-		public override void _Delete(CYVADEX_BASE _stBase)
+		public override void _Delete(EST_BASE _stBase)
 		{
 			ListTradeZone.Remove(_stBase);
 		}
 
 		public static TradeZone Find(string _sId)
 		{
-			CYVADEX_BASE tradeZone;
+			EST_BASE tradeZone;
 			if (list.TryGetValue(_sId, out tradeZone))
 				return (TradeZone)tradeZone;
 			return null;
@@ -189,20 +189,20 @@ namespace cyvadex.core.Data {
 		public static TradeZone Find(string _sOrganizationId, string _sSettlementId, string _sCityId)
 		{
 			TradeZone tradeZone = new TradeZone { OrganizationId = _sOrganizationId, SettlementId = _sSettlementId, CityId = _sCityId };
-			CYVADEX_BASE tradeZoneBase;
+			EST_BASE tradeZoneBase;
 			if (list.TryGetValue(tradeZone.Id, out tradeZoneBase))
 				return (TradeZone)tradeZoneBase;
 			return null;
 		}
 
-		public static List<CYVADEX_BASE> FindAll(string _sOrganizationId = null)
+		public static List<EST_BASE> FindAll(string _sOrganizationId = null)
 		{
 			if (String.IsNullOrEmpty(_sOrganizationId))
-				return new List<CYVADEX_BASE>(list.Values);
+				return new List<EST_BASE>(list.Values);
 			else
 			{
-				SortedList<string, CYVADEX_BASE> listTZ;
-				return listByOrgId.TryGetValue(_sOrganizationId, out listTZ) ? new List<CYVADEX_BASE>(listTZ.Values) : new List<CYVADEX_BASE>();
+				SortedList<string, EST_BASE> listTZ;
+				return listByOrgId.TryGetValue(_sOrganizationId, out listTZ) ? new List<EST_BASE>(listTZ.Values) : new List<EST_BASE>();
 			}
 		}
 
@@ -255,7 +255,7 @@ namespace cyvadex.core.Data {
 		{
 			if (Find(_sOrganizationId, _sSettlementId, _sCityId) != null || Find(_sOrganizationId, _sMainSettlementId, _sCityId) != null)
 				return true;
-			SortedList<string, CYVADEX_BASE> listTZ;
+			SortedList<string, EST_BASE> listTZ;
 			if (!listByOrgId.TryGetValue(_sOrganizationId, out listTZ) || listTZ.Count == 0)
 				return true;
 			List<TradeZone> list = new List<TradeZone>();
@@ -266,7 +266,7 @@ namespace cyvadex.core.Data {
 			}
 			if (list.Count == 0)
 				return true;
-			CYVADEX_BASE ret;
+			EST_BASE ret;
 			// This repeats the direct lookup against the organisation's own index.
 			return listTZ.TryGetValue(new TradeZone { OrganizationId = _sOrganizationId, SettlementId = _sSettlementId, CityId = _sCityId }.Id, out ret) ||
 				listTZ.TryGetValue(new TradeZone { OrganizationId = _sOrganizationId, SettlementId = _sMainSettlementId, CityId = _sCityId }.Id, out ret);

@@ -20,7 +20,7 @@ namespace cyvadex.core.Data
         /// <summary>
         /// One cache shared by every instance, filled only through _Refresh.
         /// </summary>
-        static List<CYVADEX_BASE> list = new List<CYVADEX_BASE>();
+        static List<EST_BASE> list = new List<EST_BASE>();
         /// <summary>
         /// Guards against nested refreshes, for example from an OnChange handler that calls
         /// RefreshList again.
@@ -40,7 +40,7 @@ namespace cyvadex.core.Data
         /// Получить перечислитель элементов
         /// </summary>
         /// <returns></returns>
-        public override IEnumerator<CYVADEX_BASE> _GetEnumerator()
+        public override IEnumerator<EST_BASE> _GetEnumerator()
         {
             return list.GetEnumerator();
         }
@@ -48,7 +48,7 @@ namespace cyvadex.core.Data
         /// Получить список
         /// </summary>
         /// <returns></returns>
-        public List<CYVADEX_BASE> GetList015863()
+        public List<EST_BASE> GetList015863()
         {
             return FindAll();
         }
@@ -60,23 +60,23 @@ namespace cyvadex.core.Data
             sSCN = "";
             list.Clear();
         }
-        public override void _Add(CYVADEX_BASE _stBase)
+        public override void _Add(EST_BASE _stBase)
         {
             list.Add(_stBase);
         }
-        public override void _Remove(CYVADEX_BASE _stBase)
+        public override void _Remove(EST_BASE _stBase)
         {
             int iIndex = IndexOf(_stBase.Id);
             if (iIndex == -1) return;
             list.RemoveAt(iIndex);
         }
-        public override void _Delete(CYVADEX_BASE _stBase)
+        public override void _Delete(EST_BASE _stBase)
         {
             _Remove(_stBase);
         }
-        static public List<CYVADEX_BASE> FindAll()
+        static public List<EST_BASE> FindAll()
         {
-            List<CYVADEX_BASE> listR = new List<CYVADEX_BASE>(list);
+            List<EST_BASE> listR = new List<EST_BASE>(list);
             return listR;
         }
         protected int IndexOf(string _sDriverTariffId)

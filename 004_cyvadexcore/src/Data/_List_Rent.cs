@@ -15,43 +15,43 @@ namespace cyvadex.core.Data {
     /// </summary>
     public class _List_Rent : ListBaseOld, IRefreshObject {
         protected static string sSCN;
-        private static List<CYVADEX_BASE> list;
+        private static List<EST_BASE> list;
 
         /// <summary>
         /// The list is static, so every _List_Rent instance shares it. The first touch of the type
         /// fills it from the server.
         /// </summary>
         static _List_Rent() {
-            list = new List<CYVADEX_BASE>();
+            list = new List<EST_BASE>();
             sSCN = "";
             RefreshList();
         }
 
-        public override IEnumerator<CYVADEX_BASE> _GetEnumerator() {
+        public override IEnumerator<EST_BASE> _GetEnumerator() {
             return list.GetEnumerator();
         }
 
         /// <summary>
         /// Returns a copy, so callers may change the result without touching the shared list.
         /// </summary>
-        public List<CYVADEX_BASE> GetList015863() {
+        public List<EST_BASE> GetList015863() {
             return FindAll();
         }
 
         // язык C# не поддерживает статические методы в интерфейсах
 
-        public static List<CYVADEX_BASE> FindAll() {
+        public static List<EST_BASE> FindAll() {
             // Shallow copy: the list object is new, but it holds the same record objects as the
             // shared list.
-            List<CYVADEX_BASE> returnList = new List<CYVADEX_BASE>(list);
+            List<EST_BASE> returnList = new List<EST_BASE>(list);
             return returnList;
         }
 
-        public override void _Add(CYVADEX_BASE _stBase) {
+        public override void _Add(EST_BASE _stBase) {
             list.Add(_stBase);
         }
 
-        public override void _Remove(CYVADEX_BASE _stBase) {
+        public override void _Remove(EST_BASE _stBase) {
             // Matching is by Id only, so a different object with the same Id is removed too. An Id
             // that is not present changes nothing.
             int iIdx = IndexOf(_stBase.Id);
@@ -328,7 +328,7 @@ namespace cyvadex.core.Data {
         /// Установка значения даты окончания аренды при возврате автомобиля
         /// </summary>
         /// <param name="_dtEndDate">Дата окончания аренды</param>
-        public static void _SetEndDate(CYVADEX_BASE _stBase, DateTime? _dtEndDate) {
+        public static void _SetEndDate(EST_BASE _stBase, DateTime? _dtEndDate) {
             new _List_Rent().SetEndDate(_stBase, _dtEndDate);
         }
 
@@ -336,7 +336,7 @@ namespace cyvadex.core.Data {
         /// Установка значения даты окончания аренды
         /// </summary>
         /// <param name="_dtEndDate">Дата окончания аренды</param>
-        private void SetEndDate(CYVADEX_BASE _stBase, DateTime? _dtEndDate) {
+        private void SetEndDate(EST_BASE _stBase, DateTime? _dtEndDate) {
             if (!Access.CheckAction(EnumDBAction.STAFF_RENT_SET))
                 return;
 
@@ -389,11 +389,11 @@ namespace cyvadex.core.Data {
         /// Удаление записи о сотруднике, сдавшем авто в аренду
         /// </summary>
         /// <param name="_stBase">Запись о сотруднике, сдавшем авто в аренду</param>
-        public static void Delete(CYVADEX_BASE _stBase) {
+        public static void Delete(EST_BASE _stBase) {
             new _List_Rent()._Delete(_stBase);
         }
 
-        public override void _Delete(CYVADEX_BASE _stBase) {
+        public override void _Delete(EST_BASE _stBase) {
             if (!Access.CheckAction(EnumDBAction.STAFF_RENT_SET))
                 return;
 

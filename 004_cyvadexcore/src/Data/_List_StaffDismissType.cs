@@ -16,13 +16,13 @@ namespace cyvadex.core.Data
     public class _List_StaffDismissType : ListBaseOld
     {
         //----------------------------------------------
-        protected static List<CYVADEX_BASE> list;
+        protected static List<EST_BASE> list;
         //----------------------------------------------
         static _List_StaffDismissType()
         {
             // The list must exist before Init, because Refresh and the callback both clear and
             // fill it.
-            list = new List<CYVADEX_BASE>();
+            list = new List<EST_BASE>();
             // Runs once per process on first use of the type, so a failing server call here
             // surfaces as a TypeInitializationException and later uses fail too.
             Init();
@@ -37,12 +37,12 @@ namespace cyvadex.core.Data
             return -1;
         }
         //----------------------------------------------
-        public override void _Add( CYVADEX_BASE _stBase )
+        public override void _Add( EST_BASE _stBase )
         {
             list.Add( _stBase );
         }
         //----------------------------------------------
-        public override void _Remove( CYVADEX_BASE _stBase )
+        public override void _Remove( EST_BASE _stBase )
         {
             // Removal goes by Id, not by reference, so a copy of a cached record removes the
             // cached one.
@@ -51,24 +51,24 @@ namespace cyvadex.core.Data
                 list.RemoveAt( iIndex );
         }
         //----------------------------------------------
-        public override void _Delete( CYVADEX_BASE _stBase )
+        public override void _Delete( EST_BASE _stBase )
         {
             _Remove( _stBase );
         }
         //----------------------------------------------
-        public static void Delete( CYVADEX_BASE _stBase )
+        public static void Delete( EST_BASE _stBase )
         {
             // Instance methods are reached from static ones through a throwaway instance; state
             // lives in the static list.
             new _List_StaffDismissType()._Delete( _stBase );
         }
         //----------------------------------------------
-        public override IEnumerator<CYVADEX_BASE> _GetEnumerator()
+        public override IEnumerator<EST_BASE> _GetEnumerator()
         {
             return list.GetEnumerator();
         }
         //----------------------------------------------
-        public List<CYVADEX_BASE> GetList015863()
+        public List<EST_BASE> GetList015863()
         {
             return FindAll();
         }
@@ -111,10 +111,10 @@ namespace cyvadex.core.Data
             Sort();
         }
         //----------------------------------------------
-        public static List<CYVADEX_BASE> FindAll()
+        public static List<EST_BASE> FindAll()
         {
             // Returns a copy so callers can iterate or change it while the cache is refreshed.
-            List<CYVADEX_BASE> result = new List<CYVADEX_BASE>( list );
+            List<EST_BASE> result = new List<EST_BASE>( list );
             return result;
         }
         //----------------------------------------------
@@ -123,7 +123,7 @@ namespace cyvadex.core.Data
             list.Sort( CompareStaffDismissType );
         }
         //----------------------------------------------
-        private static int CompareStaffDismissType( CYVADEX_BASE stStaffDismissType1, CYVADEX_BASE stStaffDismissType2 )
+        private static int CompareStaffDismissType( EST_BASE stStaffDismissType1, EST_BASE stStaffDismissType2 )
         {
             // Null entries sort first. Name is not null-checked, so a record without a name throws
             // here.

@@ -15,14 +15,14 @@ namespace cyvadex.core.Data
     /// </summary>
     public class _List_TariffType : ListBaseOld
     {
-        protected static List<CYVADEX_BASE> list;
-        protected static List<CYVADEX_BASE> listJSON;
+        protected static List<EST_BASE> list;
+        protected static List<EST_BASE> listJSON;
 
         //----------------------------------------------
         static _List_TariffType()
         {
-            list = new List<CYVADEX_BASE>();
-            listJSON = new List<CYVADEX_BASE>();
+            list = new List<EST_BASE>();
+            listJSON = new List<EST_BASE>();
             // Called once from the static constructor; if the user lacks CONTRACTOR_GET the cache
             // stays empty.
             Refresh();
@@ -30,12 +30,12 @@ namespace cyvadex.core.Data
 
         #region IEnumerable!
         //----------------------------------------------
-        public override IEnumerator<CYVADEX_BASE> _GetEnumerator()
+        public override IEnumerator<EST_BASE> _GetEnumerator()
         {
             return list.GetEnumerator();
         }
         //----------------------------------------------
-        public List<CYVADEX_BASE> GetList015863()
+        public List<EST_BASE> GetList015863()
         {
             return FindAll();
         }
@@ -48,19 +48,19 @@ namespace cyvadex.core.Data
             return -1;
         }
         //----------------------------------------------
-        public override void _Add( CYVADEX_BASE _stBase )
+        public override void _Add( EST_BASE _stBase )
         {
             list.Add(_stBase);
         }
         //----------------------------------------------
-        public override void _Remove( CYVADEX_BASE _stBase )
+        public override void _Remove( EST_BASE _stBase )
         {
             int iIndex = IndexOf(_stBase.Id);
             if ( iIndex != -1 )
                 list.RemoveAt( iIndex );
         }
         //----------------------------------------------
-        public override void _Delete( CYVADEX_BASE _stBase )
+        public override void _Delete( EST_BASE _stBase )
         {
             _Remove( _stBase );
         }
@@ -77,15 +77,15 @@ namespace cyvadex.core.Data
             return null;
         }
         //------------------------------------------------------
-        public static List<CYVADEX_BASE> FindAll()
+        public static List<EST_BASE> FindAll()
         {
-            List<CYVADEX_BASE> result = new List<CYVADEX_BASE>( list );
+            List<EST_BASE> result = new List<EST_BASE>( list );
             return result;
         }
         //----------------------------------------------
-        public static List<CYVADEX_BASE> FindAll(int _iTariffClass)
+        public static List<EST_BASE> FindAll(int _iTariffClass)
         {
-            List<CYVADEX_BASE> result = new List<CYVADEX_BASE>();
+            List<EST_BASE> result = new List<EST_BASE>();
             foreach (_ST_TariffType item in list)
                 if ( ( item.TariffClass & _iTariffClass) != 0 )
                     result.Add(item);

@@ -11,7 +11,7 @@ namespace cyvadex.core.Data {
 	/// Building type reference entry. Its id and name come from the JSON keys shown.
 	/// </summary>
 	[JsonObject(Id = "building-type", MemberSerialization = MemberSerialization.OptIn)]
-	public class _ST_BuildingType : CYVADEX_BASE {
+	public class _ST_BuildingType : EST_BASE {
 		string sName = "";
 
 		public _ST_BuildingType() {}

@@ -10,7 +10,7 @@ namespace cyvadex.core.Data
     /// Вид пользования
     /// </summary>
     [JsonObject(Id = "house-use-type", MemberSerialization = MemberSerialization.OptIn)]
-    public class _ST_HouseUseType : CYVADEX_BASE
+    public class _ST_HouseUseType : EST_BASE
     {
         // Фери имя
         public string sName = "";

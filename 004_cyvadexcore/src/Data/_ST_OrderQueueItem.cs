@@ -8,7 +8,7 @@ namespace cyvadex.core.Data
     /// One driver's place in the queue for an order, with distance, zone and delay.
     /// </summary>
     [JsonObject("order-queue-item", MemberSerialization.OptIn)]
-    public class _ST_OrderQueueItem : CYVADEX_BASE
+    public class _ST_OrderQueueItem : EST_BASE
     {
         private string sOrderId = "";
         private string sDriverId = "";

@@ -13,7 +13,7 @@ namespace cyvadex.core.Data {
     /// Сотрудник сдает автомобиль в аренду
     /// </summary>
     [JsonObject(Id="staff-rent", MemberSerialization=MemberSerialization.OptIn)]
-    public class _ST_StaffRent : CYVADEX_BASE {
+    public class _ST_StaffRent : EST_BASE {
         private bool bDisposed = false;  
 
         /// <summary>

@@ -62,14 +62,14 @@ namespace cyvadex.core.Storages
         /// 
         /// </summary>
         /// <returns></returns>
-        public static List<CYVADEX_BASE> FindAll(bool _bIsOffice, bool _bIsOfficeCall)
+        public static List<EST_BASE> FindAll(bool _bIsOffice, bool _bIsOfficeCall)
         {
             return Get()._FindAll(_bIsOffice, _bIsOfficeCall);
         }
 
-        protected List<CYVADEX_BASE> _FindAll(bool _bIsOffice, bool _bIsOfficeCall)
+        protected List<EST_BASE> _FindAll(bool _bIsOffice, bool _bIsOfficeCall)
         {
-            List<CYVADEX_BASE> list1 = new List<CYVADEX_BASE>();
+            List<EST_BASE> list1 = new List<EST_BASE>();
             foreach (City city in Get())
             {
                 // A city is included when it matches either requested flag; with both flags false

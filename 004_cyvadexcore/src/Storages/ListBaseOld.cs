@@ -11,12 +11,12 @@ namespace cyvadex.core.Storages
    {
 	    #region implement IList
 
-		public abstract IEnumerator<CYVADEX_BASE> _GetEnumerator();
+		public abstract IEnumerator<EST_BASE> _GetEnumerator();
 
 
-		public abstract void _Add(CYVADEX_BASE _stBase);
-		public abstract void _Delete(CYVADEX_BASE _stBase);
-		public abstract void _Remove(CYVADEX_BASE _stBase);
+		public abstract void _Add(EST_BASE _stBase);
+		public abstract void _Delete(EST_BASE _stBase);
+		public abstract void _Remove(EST_BASE _stBase);
 
 		#endregion implement IList
 

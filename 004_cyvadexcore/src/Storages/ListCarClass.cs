@@ -16,7 +16,7 @@ namespace cyvadex.core.Storages
         /// <summary>
         /// Static and unlocked, shared by all instances; not safe for concurrent writes.
         /// </summary>
-        protected static List<CYVADEX_BASE> list;
+        protected static List<EST_BASE> list;
 
         #region static constructor
 
@@ -25,7 +25,7 @@ namespace cyvadex.core.Storages
         /// </summary>
         static ListCarClass()
         {
-            list = new List<CYVADEX_BASE>();
+            list = new List<EST_BASE>();
 
             Init();
         }
@@ -75,7 +75,7 @@ namespace cyvadex.core.Storages
         /// 
         /// </summary>
         /// <param name="_stBase"></param>
-        public override void _Add(CYVADEX_BASE _stBase)
+        public override void _Add(EST_BASE _stBase)
         {
             list.Add(_stBase);
         }
@@ -84,7 +84,7 @@ namespace cyvadex.core.Storages
         /// 
         /// </summary>
         /// <param name="_stBase"></param>
-        public static void Add(CYVADEX_BASE _stBase)
+        public static void Add(EST_BASE _stBase)
         {
             new ListCarClass()._Add(_stBase);
         }
@@ -114,7 +114,7 @@ namespace cyvadex.core.Storages
         /// 
         /// </summary>
         /// <param name="_stBase"></param>
-        public override void _Remove(CYVADEX_BASE _stBase)
+        public override void _Remove(EST_BASE _stBase)
         {
             int iIndex = IndexOf(_stBase.Id);
             if (iIndex != -1)
@@ -127,7 +127,7 @@ namespace cyvadex.core.Storages
         /// 
         /// </summary>
         /// <param name="_stBase"></param>
-        public static void Remove(CYVADEX_BASE _stBase)
+        public static void Remove(EST_BASE _stBase)
         {
             new ListCarClass()._Remove(_stBase);
         }
@@ -144,7 +144,7 @@ namespace cyvadex.core.Storages
         /// 
         /// </summary>
         /// <param name="_stBase"></param>
-        public override void _Delete(CYVADEX_BASE _stBase)
+        public override void _Delete(EST_BASE _stBase)
         {
         }
 
@@ -152,7 +152,7 @@ namespace cyvadex.core.Storages
         /// 
         /// </summary>
         /// <param name="_stBase"></param>
-        public static void Delete(CYVADEX_BASE _stBase)
+        public static void Delete(EST_BASE _stBase)
         {
             new ListCarClass()._Delete(_stBase);
 
@@ -160,7 +160,7 @@ namespace cyvadex.core.Storages
         }
 
 
-        public override IEnumerator<CYVADEX_BASE> _GetEnumerator()
+        public override IEnumerator<EST_BASE> _GetEnumerator()
         {
             return list.GetEnumerator();
         }
@@ -169,7 +169,7 @@ namespace cyvadex.core.Storages
         /// 
         /// </summary>
         /// <returns></returns>
-        public List<CYVADEX_BASE> GetList015863()
+        public List<EST_BASE> GetList015863()
         {
             return FindAll();
         }
@@ -235,9 +235,9 @@ namespace cyvadex.core.Storages
         /// 
         /// </summary>
         /// <returns></returns>
-        public static List<CYVADEX_BASE> FindAll()
+        public static List<EST_BASE> FindAll()
         {
-            List<CYVADEX_BASE> list1 = new List<CYVADEX_BASE>(list);
+            List<EST_BASE> list1 = new List<EST_BASE>(list);
             return list1;
         }
 

@@ -17,7 +17,7 @@ namespace cyvadex.core.Storages
 		/// Keyed by office Id, so adding the same Id again replaces the entry instead of adding a
 		/// duplicate.
 		/// </summary>
-		protected static SortedList<string, CYVADEX_BASE> list;
+		protected static SortedList<string, EST_BASE> list;
 
 		#region static constructor
 		
@@ -26,8 +26,8 @@ namespace cyvadex.core.Storages
 		/// </summary>
 		static ListMainOffice()
 		{
-			list = new SortedList<string, CYVADEX_BASE>();
-            listJSON = new List<CYVADEX_BASE>();
+			list = new SortedList<string, EST_BASE>();
+            listJSON = new List<EST_BASE>();
 
             Init();
 		}
@@ -43,7 +43,7 @@ namespace cyvadex.core.Storages
 		/// <returns></returns>
         public static MainOffice Find(string _sId)
 		{
-			CYVADEX_BASE objectOut;
+			EST_BASE objectOut;
 			// A null id throws ArgumentNullException from SortedList.
 			if (list.TryGetValue(_sId, out objectOut))
 				return (MainOffice)objectOut;
@@ -54,7 +54,7 @@ namespace cyvadex.core.Storages
 		/// 
 		/// </summary>
 		/// <param name="_stBase"></param>
-		public static void Add(CYVADEX_BASE _stBase)
+		public static void Add(EST_BASE _stBase)
 		{
 			new ListMainOffice()._Add(_stBase);
 		}
@@ -62,7 +62,7 @@ namespace cyvadex.core.Storages
 
 		#region others
 
-        public override IEnumerator<CYVADEX_BASE> _GetEnumerator()
+        public override IEnumerator<EST_BASE> _GetEnumerator()
 		{
 			return list.Values.GetEnumerator();
 		}
@@ -72,7 +72,7 @@ namespace cyvadex.core.Storages
 		/// 
 		/// </summary>
 		/// <param name="_stBase"></param>
-		public override void _Add(CYVADEX_BASE _stBase)
+		public override void _Add(EST_BASE _stBase)
 		{
 			list[_stBase.Id] = _stBase;
 		}
@@ -82,7 +82,7 @@ namespace cyvadex.core.Storages
 		/// 
 		/// </summary>
 		/// <param name="_stBase"></param>
-		public override void _Remove(CYVADEX_BASE _stBase)
+		public override void _Remove(EST_BASE _stBase)
 		{
 			list.Remove(_stBase.Id);
 		}
@@ -96,7 +96,7 @@ namespace cyvadex.core.Storages
 		/// 
 		/// </summary>
 		/// <param name="_stBase"></param>
-		public override void _Delete(CYVADEX_BASE _stBase)
+		public override void _Delete(EST_BASE _stBase)
 		{
 			_Remove(_stBase);
 		}
@@ -113,9 +113,9 @@ namespace cyvadex.core.Storages
 		/// 
 		/// </summary>
 		/// <returns></returns>
-		public static List<CYVADEX_BASE> FindAll()
+		public static List<EST_BASE> FindAll()
 		{
-			List<CYVADEX_BASE> list1 = new List<CYVADEX_BASE>(list.Values);
+			List<EST_BASE> list1 = new List<EST_BASE>(list.Values);
 			// Sorted by name with ordinal comparison, so upper case sorts before lower case; the
 			// key order by Id is not kept.
 			list1.Sort(CompareMainOffice);
@@ -123,7 +123,7 @@ namespace cyvadex.core.Storages
 		}
 
 
-        private static int CompareMainOffice(CYVADEX_BASE stMainOffice1, CYVADEX_BASE stMainOffice2)
+        private static int CompareMainOffice(EST_BASE stMainOffice1, EST_BASE stMainOffice2)
         {
             if (stMainOffice1 == null)
             {
@@ -223,7 +223,7 @@ namespace cyvadex.core.Storages
             }
         }
 
-        private static readonly List<CYVADEX_BASE> listJSON;
+        private static readonly List<EST_BASE> listJSON;
 
         /// <summary>
         /// 
@@ -245,7 +245,7 @@ namespace cyvadex.core.Storages
                 // A new list replaces the old one, so readers holding the old reference are not
                 // disturbed while it is filled; the old list is cleared afterwards.
                 var newList = list;
-                list = new SortedList<string, CYVADEX_BASE>();
+                list = new SortedList<string, EST_BASE>();
 
                 foreach (var mo in listJSON)
                     list[mo.Id] = mo;

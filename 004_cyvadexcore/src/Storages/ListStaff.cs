@@ -145,7 +145,7 @@ namespace cyvadex.core.Storages
                                 Get().Where(staff => !String.IsNullOrEmpty(staff.Id) && staff.Id.Length > 1));            
         }
 
-        public static List<Staff> FindAll(Comparison<CYVADEX_BASE> comparison )
+        public static List<Staff> FindAll(Comparison<EST_BASE> comparison )
         {
             var stRes = FindAll();
             stRes.Sort(comparison);

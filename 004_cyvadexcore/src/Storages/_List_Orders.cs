@@ -143,7 +143,7 @@ namespace cyvadex.core.Storages
         /// Добавляет новое значение данных, заменяя старое, если оно уже было
         /// </summary>
         /// <param name="_stBase">Данные</param>
-        public static void Add(CYVADEX_BASE _stBase)
+        public static void Add(EST_BASE _stBase)
         {
             (new _List_Orders())._Add(_stBase);
         }
@@ -151,7 +151,7 @@ namespace cyvadex.core.Storages
         /// Добавляет новое значение данных, заменяя старое, если оно уже было
         /// </summary>
         /// <param name="_stBase">Данные</param>
-        public override void _Add(CYVADEX_BASE _stBase)
+        public override void _Add(EST_BASE _stBase)
         {
             // SortedList.Add throws ArgumentException when the id is already present, so an
             // existing order must be removed before it is added again.
@@ -165,7 +165,7 @@ namespace cyvadex.core.Storages
         /// Добавляет новое значение данных, заменяя старое, если оно уже было
         /// </summary>
         /// <param name="_stBase">Данные</param>
-        public static void AddSale(CYVADEX_BASE _stBase)
+        public static void AddSale(EST_BASE _stBase)
         {
             (new _List_Orders())._AddSale(_stBase);
         }
@@ -173,7 +173,7 @@ namespace cyvadex.core.Storages
         /// Добавляет новое значение данных, заменяя старое, если оно уже было
         /// </summary>
         /// <param name="_stBase">Данные</param>
-        public void _AddSale(CYVADEX_BASE _stBase)
+        public void _AddSale(EST_BASE _stBase)
         {
             // Same rule as _Add: a duplicate id throws, so the caller removes the old entry first.
             lock (thisLock)
@@ -203,7 +203,7 @@ namespace cyvadex.core.Storages
         /// Удаляет данные по id
         /// </summary>
         /// <param name="_stBase">Данные</param>
-        public static void Remove(CYVADEX_BASE _stBase)
+        public static void Remove(EST_BASE _stBase)
         {
             (new _List_Orders())._Remove(_stBase);
         }
@@ -211,7 +211,7 @@ namespace cyvadex.core.Storages
         /// Удаляет данные по id
         /// </summary>
         /// <param name="_stBase">Данные</param>
-        public override void _Remove(CYVADEX_BASE _stBase)
+        public override void _Remove(EST_BASE _stBase)
         {
             lock (thisLock)
             {
@@ -223,7 +223,7 @@ namespace cyvadex.core.Storages
         /// Удаляет данные по id
         /// </summary>
         /// <param name="_stBase">Данные</param>
-        public static void RemoveSale(CYVADEX_BASE _stBase)
+        public static void RemoveSale(EST_BASE _stBase)
         {
             (new _List_Orders())._RemoveSale(_stBase);
         }
@@ -231,7 +231,7 @@ namespace cyvadex.core.Storages
         /// Удаляет данные по id
         /// </summary>
         /// <param name="_stBase">Данные</param>
-        public void _RemoveSale(CYVADEX_BASE _stBase)
+        public void _RemoveSale(EST_BASE _stBase)
         {
             lock (thisLock)
             {
@@ -259,7 +259,7 @@ namespace cyvadex.core.Storages
         /// Удаляет данные по id
         /// </summary>
         /// <param name="_stBase">Данные</param>
-        internal static void Delete(CYVADEX_BASE _stBase)
+        internal static void Delete(EST_BASE _stBase)
         {
             (new _List_Orders())._Delete(_stBase);
         }
@@ -267,7 +267,7 @@ namespace cyvadex.core.Storages
         /// Удаляет данные по id
         /// </summary>
         /// <param name="_stBase">Данные</param>
-        public override void _Delete(CYVADEX_BASE _stBase)
+        public override void _Delete(EST_BASE _stBase)
         {
             // Deleting is the same as removing from the current list. The sale list is untouched.
             this._Remove(_stBase);
@@ -276,12 +276,12 @@ namespace cyvadex.core.Storages
         /// Перечислитель
         /// </summary>
         /// <returns>Перечислитель данных</returns>
-        public override System.Collections.Generic.IEnumerator<CYVADEX_BASE> _GetEnumerator()
+        public override System.Collections.Generic.IEnumerator<EST_BASE> _GetEnumerator()
         {
             // Enumerates a snapshot copy, so the lock is not held while the caller iterates.
             return this.GetList015863().GetEnumerator();
         }
-        public System.Collections.Generic.List<CYVADEX_BASE> GetList015863()
+        public System.Collections.Generic.List<EST_BASE> GetList015863()
         {
             // FindAll copies under the lock, so later list changes do not affect the result.
             return FindAll();
@@ -513,14 +513,14 @@ namespace cyvadex.core.Storages
         /// Возвращает полный список данных
         /// </summary>
         /// <returns>список данных</returns>
-        public static System.Collections.Generic.List<CYVADEX_BASE> FindAll()
+        public static System.Collections.Generic.List<EST_BASE> FindAll()
         {
-            System.Collections.Generic.List<CYVADEX_BASE> list1 = new System.Collections.Generic.List<CYVADEX_BASE>();
+            System.Collections.Generic.List<EST_BASE> list1 = new System.Collections.Generic.List<EST_BASE>();
             lock (thisLock)
             {
                 foreach (Order val in list.Values)
                 {
-                    list1.Add((CYVADEX_BASE)val);
+                    list1.Add((EST_BASE)val);
                 }
             }
             return list1;

@@ -17,7 +17,7 @@ namespace cyvadex.core.Storages
         /// All instances share this one static list, so each static helper can construct a
         /// throwaway instance and still act on the same data.
         /// </summary>
-        private static List<CYVADEX_BASE> list;
+        private static List<EST_BASE> list;
         protected static string sSCN;
         private static object thisLock;
 
@@ -26,7 +26,7 @@ namespace cyvadex.core.Storages
         /// </summary>
         static _List_UserShift()
         {
-            list = new List<CYVADEX_BASE>();
+            list = new List<EST_BASE>();
             sSCN = "";
             thisLock = new object();
             // Runs once when the type is first touched; the shown refresh only sets the thread
@@ -40,7 +40,7 @@ namespace cyvadex.core.Storages
         /// 
         /// </summary>
         /// <returns></returns>
-        public override IEnumerator<CYVADEX_BASE> _GetEnumerator()
+        public override IEnumerator<EST_BASE> _GetEnumerator()
         {
             // The lock covers only fetching the enumerator, not iterating it, so a concurrent Add
             // or Remove will make the enumeration throw; use FindAll for a stable copy.
@@ -51,7 +51,7 @@ namespace cyvadex.core.Storages
         /// 
         /// </summary>
         /// <returns></returns>
-        public List<CYVADEX_BASE> GetList015863()
+        public List<EST_BASE> GetList015863()
         {
             return FindAll();
         }
@@ -62,7 +62,7 @@ namespace cyvadex.core.Storages
         /// 
         /// </summary>
         /// <param name="_stBase"></param>
-        public override void _Add(CYVADEX_BASE _stBase)
+        public override void _Add(EST_BASE _stBase)
         {
             lock (thisLock)
                 list.Add(_stBase);
@@ -74,7 +74,7 @@ namespace cyvadex.core.Storages
         /// 
         /// </summary>
         /// <param name="_stBase"></param>
-        public static void Add(CYVADEX_BASE _stBase)
+        public static void Add(EST_BASE _stBase)
         {
             new _List_UserShift()._Add(_stBase);
         }
@@ -106,7 +106,7 @@ namespace cyvadex.core.Storages
         /// 
         /// </summary>
         /// <param name="_stBase"></param>
-        public override void _Remove(CYVADEX_BASE _stBase)
+        public override void _Remove(EST_BASE _stBase)
         {
             // The index is looked up under one lock and used under another, so a removal by
             // another thread in between can shift the list and RemoveAt may drop the wrong entry
@@ -125,7 +125,7 @@ namespace cyvadex.core.Storages
         /// 
         /// </summary>
         /// <param name="_stBase"></param>
-        public static void Remove(CYVADEX_BASE _stBase)
+        public static void Remove(EST_BASE _stBase)
         {
             new _List_UserShift()._Remove(_stBase);
         }
@@ -139,7 +139,7 @@ namespace cyvadex.core.Storages
         /// 
         /// </summary>
         /// <param name="_stBase"></param>
-        public override void _Delete(CYVADEX_BASE _stBase)
+        public override void _Delete(EST_BASE _stBase)
         {
             _Remove(_stBase);
         }
@@ -150,13 +150,13 @@ namespace cyvadex.core.Storages
         /// 
         /// </summary>
         /// <returns></returns>
-        public static List<CYVADEX_BASE> FindAll()
+        public static List<EST_BASE> FindAll()
         {
-            List<CYVADEX_BASE> list1;
+            List<EST_BASE> list1;
             // Returns a snapshot copy taken under the lock, so callers can iterate it while other
             // threads change the list.
             lock (thisLock)
-                list1 = new List<CYVADEX_BASE>(list);
+                list1 = new List<EST_BASE>(list);
             return list1;
         }
 
@@ -249,9 +249,9 @@ namespace cyvadex.core.Storages
             try
             {
                 // Iterates a snapshot so that cloning and comparing happen outside the lock.
-                List<CYVADEX_BASE> list1;
+                List<EST_BASE> list1;
                 lock (thisLock)
-                    list1 = new List<CYVADEX_BASE>(list);
+                    list1 = new List<EST_BASE>(list);
                 foreach (_ST_UserShift us in list1)
                 {
                     // An empty office or role id acts as a wildcard; a null argument throws and is

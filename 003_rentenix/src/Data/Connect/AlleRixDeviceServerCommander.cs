@@ -686,7 +686,7 @@ namespace rentenix.Data.Connect
                                 if (objdel.Ids.Length == 0) break;
                                 for (int i = 0; i < objdel.Ids.Length; i++)
                                 {
-                                    CYVADEX_BASE cyvaDexBase = new CYVADEX_BASE();
+                                    EST_BASE cyvaDexBase = new EST_BASE();
                                     string strid = objdel.Ids[i];
                                     string strscn = "";
 
@@ -2223,7 +2223,7 @@ namespace rentenix.Data.Connect
                 reqStr = tActArg.cmdVal.Serialize();
                 if (tActArg.cmdVal.async_() != 0)//асинхронный вызов
                 {
-                    tActArg.pid = net_.sendReqest(reqStr.Length > 100 ? cyvadex.net.PacketDataType.Compressed : cyvadex.net.PacketDataType.Normal, reqStr);
+                    tActArg.pid = net_.sendReqest(reqStr.Length > 100 ? cyvadex.net.PacketDataType.Compress : cyvadex.net.PacketDataType.Text, reqStr);
 
                     lock (listAsyncCallback)
                     {
@@ -2235,7 +2235,7 @@ namespace rentenix.Data.Connect
                 {
                     int timeout = ((BaseCommand)tActArg.cmdVal).TimeOut;
                     //синхронный вызов
-                    p = net_.sendAndWaitAnswer(reqStr.Length > 100 ? cyvadex.net.PacketDataType.Compressed : cyvadex.net.PacketDataType.Normal, reqStr, timeout * 1000);
+                    p = net_.sendAndWaitAnswer(reqStr.Length > 100 ? cyvadex.net.PacketDataType.Compress : cyvadex.net.PacketDataType.Text, reqStr, timeout * 1000);
                 }
                 if (p != null)
                 {
@@ -2245,7 +2245,7 @@ namespace rentenix.Data.Connect
                     if (typeof(PCGetMapFile) == tActArg.cmdVal.GetType())
                     {
                         listRet = null;
-                        if ((p.header.dataType & cyvadex.net.PacketDataType.Exception) == 0)
+                        if ((p.header.dataType & cyvadex.net.PacketDataType.UnknownError) == 0)
                         {
                             JSONFile fd = new JSONFile
                             {
@@ -2415,7 +2415,7 @@ namespace rentenix.Data.Connect
                                         tact = (ThreadActionArg)listAsyncCallback.Values[i];
                                         if (p.header.id == tact.pid && typeof(PCGetMapFile) == tact.cmdVal.GetType())
                                         {
-                                            if ((p.header.dataType & cyvadex.net.PacketDataType.Exception) == 0)
+                                            if ((p.header.dataType & cyvadex.net.PacketDataType.UnknownError) == 0)
                                             {
                                                 JSONFile fd = new JSONFile
                                                 {
