@@ -6,7 +6,7 @@ using cyvadex.core.Storages;
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "pc-helper-order-driver-parking", MemberSerialization = MemberSerialization.OptOut)]
-    public class _ST_DriverParking : CYVADEX_BASE, _I_OrderDriverParking
+    public class _ST_DriverParking : EST_BASE, _I_OrderDriverParking
 	{
         private string sOrderId = "";
         private string sDriverId = "";
@@ -275,8 +275,8 @@ namespace cyvadex.core.Data
 
     public class _List_DriverParking : ListBaseOld, Interfaces.IRefreshObject
     {
-        private static SortedList<string, CYVADEX_BASE> list = new SortedList<string, CYVADEX_BASE>();
-        private static SortedList<string, CYVADEX_BASE> listJSON = new SortedList<string, CYVADEX_BASE>();
+        private static SortedList<string, EST_BASE> list = new SortedList<string, EST_BASE>();
+        private static SortedList<string, EST_BASE> listJSON = new SortedList<string, EST_BASE>();
         protected static string sSCN = "";
         private static object thisLock = new Object();
         public static string sOrganizationId = "";
@@ -290,7 +290,7 @@ namespace cyvadex.core.Data
             RefreshList();
         }
 
-        public override void _Add(CYVADEX_BASE _stBase)
+        public override void _Add(EST_BASE _stBase)
         {
             lock (thisLock)
             {
@@ -299,7 +299,7 @@ namespace cyvadex.core.Data
                 list[((_ST_DriverParking)_stBase).Id] = _stBase;
             }
         }
-        public static void Add(CYVADEX_BASE _stBase)
+        public static void Add(EST_BASE _stBase)
         {
             new _List_DriverParking()._Add(_stBase);
         }
@@ -320,7 +320,7 @@ namespace cyvadex.core.Data
             }
         }
 
-        public override void _Remove(CYVADEX_BASE _stBase)
+        public override void _Remove(EST_BASE _stBase)
         {
             lock (thisLock)
             {
@@ -328,12 +328,12 @@ namespace cyvadex.core.Data
             }
         }
 
-        public static void Remove(CYVADEX_BASE _stBase)
+        public static void Remove(EST_BASE _stBase)
         {
             new _List_DriverParking()._Remove(_stBase);
         }
 
-        public override System.Collections.Generic.IEnumerator<CYVADEX_BASE> _GetEnumerator()
+        public override System.Collections.Generic.IEnumerator<EST_BASE> _GetEnumerator()
         {
             lock (thisLock)
             {
@@ -341,7 +341,7 @@ namespace cyvadex.core.Data
             }
         }
 
-        public System.Collections.Generic.List<CYVADEX_BASE> GetList015863()
+        public System.Collections.Generic.List<EST_BASE> GetList015863()
         {
             return FindAll();
         }
@@ -362,18 +362,18 @@ namespace cyvadex.core.Data
             }
         }
 
-        public override void _Delete(CYVADEX_BASE _stBase)
+        public override void _Delete(EST_BASE _stBase)
         {
             _Remove(_stBase);
         }
 
-        public static List<CYVADEX_BASE> FindAll()
+        public static List<EST_BASE> FindAll()
         {
             lock (thisLock)
             {
                 // Snapshot under the lock, so callers can iterate the copy without holding it or
                 // seeing later changes.
-                List<CYVADEX_BASE> rt = new List<CYVADEX_BASE>(list.Values);
+                List<EST_BASE> rt = new List<EST_BASE>(list.Values);
                 return rt;
             }
         }
@@ -382,7 +382,7 @@ namespace cyvadex.core.Data
         {
             lock (thisLock)
             {
-                CYVADEX_BASE hit;
+                EST_BASE hit;
                 if (list.TryGetValue(_sDriverParkingId, out hit))
                     return (_ST_DriverParking)hit;
             }
