@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
-    [JsonObject(Id = "call-status", MemberSerialization = MemberSerialization.OptIn)]
-    public class CallStatus : CYVADEX_BASE
+    [JsonObject(Id = "call-status-reference", MemberSerialization = MemberSerialization.OptIn)]
+    public class CallStatus : EST_BASE
     {
         [JsonProperty("call-status-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }

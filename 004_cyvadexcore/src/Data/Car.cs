@@ -1,14 +1,32 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "car", MemberSerialization = MemberSerialization.OptIn)]
-    public class Car : CYVADEX_BASE
+    public class Car : EST_BASE
     {
         [JsonProperty("car-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("car-model-id")]
+        public string CarModelId { get; set; } = "";
+
+        [JsonProperty("car-color-short-name")]
+        public string CarColorShortName { get; set; } = "";
+
+        [JsonProperty("car-kind-id")]
+        public string CarKindId { get; set; } = "";
+
+        public CarModel Model => ListCarModel.Get().Find(ModelId);
+
+        [JsonProperty("regnum-frendly")]
+        public string RegnumFrendly { get; set; } = "";
+
+        public List<Staff> listDriver { get; set; } = new List<Staff>();
 
         public Car() { }
         public Car(string json) : base(json) { }
@@ -17,6 +35,10 @@ namespace cyvadex.core.Data
         {
             var st = (Car)_obj;
             base.CopyOf(st);
+            CarModelId = st.CarModelId;
+            CarColorShortName = st.CarColorShortName;
+            CarKindId = st.CarKindId;
+            RegnumFrendly = st.RegnumFrendly;
         }
 
         public override BaseObject CopyOf()

@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "car-brand", MemberSerialization = MemberSerialization.OptIn)]
-    public class CarBrand : CYVADEX_BASE
+    public class CarBrand : EST_BASE
     {
         [JsonProperty("car-brand-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }

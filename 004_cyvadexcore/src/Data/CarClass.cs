@@ -1,14 +1,25 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "car-class", MemberSerialization = MemberSerialization.OptIn)]
-    public class CarClass : CYVADEX_BASE
+    public class CarClass : EST_BASE
     {
         [JsonProperty("car-class-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("car-class-id")]
+        public long? CarClassId { get; set; }
+
+        [JsonProperty("is-hidden")]
+        public bool IsHidden { get; set; }
+
+        [JsonProperty("name")]
+        public string Name { get; set; } = "";
 
         public CarClass() { }
         public CarClass(string json) : base(json) { }
@@ -17,6 +28,9 @@ namespace cyvadex.core.Data
         {
             var st = (CarClass)_obj;
             base.CopyOf(st);
+            CarClassId = st.CarClassId;
+            IsHidden = st.IsHidden;
+            Name = st.Name;
         }
 
         public override BaseObject CopyOf()

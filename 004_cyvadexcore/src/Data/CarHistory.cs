@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "car-history", MemberSerialization = MemberSerialization.OptIn)]
-    public class CarHistory : CYVADEX_BASE
+    public class CarHistory : EST_BASE
     {
         [JsonProperty("car-history-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }

@@ -1,14 +1,40 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "car-model", MemberSerialization = MemberSerialization.OptIn)]
-    public class CarModel : CYVADEX_BASE
+    public class CarModel : EST_BASE
     {
         [JsonProperty("car-model-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("brand-id")]
+        public string BrandId { get; set; } = "";
+
+        [JsonProperty("car-class-id")]
+        public long? CarClassId { get; set; }
+
+        [JsonProperty("car-name-type-id")]
+        public string CarNameTypeId { get; set; } = "";
+
+        [JsonProperty("category-id")]
+        public string CategoryId { get; set; } = "";
+
+        [JsonProperty("name")]
+        public string Name { get; set; } = "";
+
+        [JsonProperty("pic")]
+        public byte[] Pic { get; set; }
+
+        [JsonProperty("short-name")]
+        public string ShortName { get; set; } = "";
+
+        [JsonProperty("type-id")]
+        public string TypeId { get; set; } = "";
 
         public CarModel() { }
         public CarModel(string json) : base(json) { }
@@ -17,6 +43,13 @@ namespace cyvadex.core.Data
         {
             var st = (CarModel)_obj;
             base.CopyOf(st);
+            BrandId = st.BrandId;
+            CarClassId = st.CarClassId;
+            CarNameTypeId = st.CarNameTypeId;
+            CategoryId = st.CategoryId;
+            Name = st.Name;
+            ShortName = st.ShortName;
+            TypeId = st.TypeId;
         }
 
         public override BaseObject CopyOf()

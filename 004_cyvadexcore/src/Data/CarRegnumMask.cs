@@ -1,14 +1,33 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "car-regnum-mask", MemberSerialization = MemberSerialization.OptIn)]
-    public class CarRegnumMask : CYVADEX_BASE
+    public class CarRegnumMask : EST_BASE
     {
         [JsonProperty("car-regnum-mask-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("country-id")]
+        public string CountryId { get; set; } = "";
+
+        [JsonProperty("filter")]
+        public string Filter { get; set; } = "";
+
+        [JsonProperty("mask")]
+        public string Mask { get; set; } = "";
+
+        [JsonProperty("name")]
+        public string Name { get; set; } = "";
+
+        [JsonProperty("priority")]
+        public int Priority { get; set; }
+
+        public System.Text.RegularExpressions.Regex Regex => new System.Text.RegularExpressions.Regex(string.IsNullOrEmpty(Filter) ? ".*" : Filter);
 
         public CarRegnumMask() { }
         public CarRegnumMask(string json) : base(json) { }
@@ -17,6 +36,11 @@ namespace cyvadex.core.Data
         {
             var st = (CarRegnumMask)_obj;
             base.CopyOf(st);
+            CountryId = st.CountryId;
+            Filter = st.Filter;
+            Mask = st.Mask;
+            Name = st.Name;
+            Priority = st.Priority;
         }
 
         public override BaseObject CopyOf()

@@ -1,14 +1,19 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "car-type", MemberSerialization = MemberSerialization.OptIn)]
-    public class CarType : CYVADEX_BASE
+    public class CarType : EST_BASE
     {
         [JsonProperty("car-type-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("name")]
+        public string Name { get; set; } = "";
 
         public CarType() { }
         public CarType(string json) : base(json) { }
@@ -17,6 +22,7 @@ namespace cyvadex.core.Data
         {
             var st = (CarType)_obj;
             base.CopyOf(st);
+            Name = st.Name;
         }
 
         public override BaseObject CopyOf()

@@ -1,14 +1,22 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "client-tariff2", MemberSerialization = MemberSerialization.OptIn)]
-    public class ClientTariff2 : CYVADEX_BASE
+    public class ClientTariff2 : EST_BASE
     {
         [JsonProperty("client-tariff2-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("client-tariff-name")]
+        public string ClientTariffName { get; set; } = "";
+
+        [JsonProperty("organization-id")]
+        public string OrganizationId { get; set; } = "";
 
         public ClientTariff2() { }
         public ClientTariff2(string json) : base(json) { }
@@ -17,6 +25,8 @@ namespace cyvadex.core.Data
         {
             var st = (ClientTariff2)_obj;
             base.CopyOf(st);
+            ClientTariffName = st.ClientTariffName;
+            OrganizationId = st.OrganizationId;
         }
 
         public override BaseObject CopyOf()

@@ -1,14 +1,19 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "config-parameters-list", MemberSerialization = MemberSerialization.OptIn)]
-    public class ConfigParametersList : CYVADEX_BASE
+    public class ConfigParametersList : EST_BASE
     {
         [JsonProperty("config-parameters-list-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("config-id")]
+        public string ConfigId { get; set; } = "";
 
         public ConfigParametersList() { }
         public ConfigParametersList(string json) : base(json) { }
@@ -17,6 +22,7 @@ namespace cyvadex.core.Data
         {
             var st = (ConfigParametersList)_obj;
             base.CopyOf(st);
+            ConfigId = st.ConfigId;
         }
 
         public override BaseObject CopyOf()

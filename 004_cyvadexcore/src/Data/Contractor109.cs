@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "contractor109", MemberSerialization = MemberSerialization.OptIn)]
-    public class Contractor109 : CYVADEX_BASE
+    public class Contractor109 : EST_BASE
     {
         [JsonProperty("contractor109-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }

@@ -1,14 +1,19 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "contractor-card", MemberSerialization = MemberSerialization.OptIn)]
-    public class ContractorCard : CYVADEX_BASE
+    public class ContractorCard : EST_BASE
     {
         [JsonProperty("contractor-card-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("card-num")]
+        public string CardNum { get; set; } = "";
 
         public ContractorCard() { }
         public ContractorCard(string json) : base(json) { }
@@ -17,6 +22,7 @@ namespace cyvadex.core.Data
         {
             var st = (ContractorCard)_obj;
             base.CopyOf(st);
+            CardNum = st.CardNum;
         }
 
         public override BaseObject CopyOf()

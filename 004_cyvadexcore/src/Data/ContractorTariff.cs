@@ -1,14 +1,62 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "contractor-tariff", MemberSerialization = MemberSerialization.OptIn)]
-    public class ContractorTariff : CYVADEX_BASE
+    public class ContractorTariff : EST_BASE
     {
         [JsonProperty("contractor-tariff-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        public Contractor Contractor => ListContractor.Get().Find(ContractorId);
+
+        [JsonProperty("contractor-id")]
+        public string ContractorId { get; set; } = "";
+
+        [JsonProperty("contractor-name")]
+        public string ContractorName { get; set; } = "";
+
+        public DateTime? CustomerBirthDate { get; set; }
+
+        [JsonProperty("customer-birth-date-string")]
+        public string CustomerBirthDateString { get; set; } = "";
+
+        [JsonProperty("customer-first-name")]
+        public string CustomerFirstName { get; set; } = "";
+
+        [JsonProperty("customer-last-name")]
+        public string CustomerLastName { get; set; } = "";
+
+        [JsonProperty("customer-middle-name")]
+        public string CustomerMiddleName { get; set; } = "";
+
+        [JsonProperty("is-unbound")]
+        public bool IsUnbound { get; set; }
+
+        public DateTime? LockDate { get; set; }
+
+        [JsonProperty("lock-date")]
+        public string LockDateString
+        {
+            get { return datetime_to_string(LockDate); }
+            set { LockDate = string_to_datetime_nullable(value); }
+        }
+
+        [JsonProperty("lock-description")]
+        public string LockDescription { get; set; } = "";
+
+        [JsonProperty("lock-user-id")]
+        public string LockUserId { get; set; } = "";
+
+        [JsonProperty("name")]
+        public string Name { get; set; } = "";
+
+        [JsonProperty("no-sell")]
+        public bool NoSell { get; set; }
 
         public ContractorTariff() { }
         public ContractorTariff(string json) : base(json) { }
@@ -17,6 +65,19 @@ namespace cyvadex.core.Data
         {
             var st = (ContractorTariff)_obj;
             base.CopyOf(st);
+            ContractorId = st.ContractorId;
+            ContractorName = st.ContractorName;
+            CustomerBirthDate = st.CustomerBirthDate;
+            CustomerBirthDateString = st.CustomerBirthDateString;
+            CustomerFirstName = st.CustomerFirstName;
+            CustomerLastName = st.CustomerLastName;
+            CustomerMiddleName = st.CustomerMiddleName;
+            IsUnbound = st.IsUnbound;
+            LockDate = st.LockDate;
+            LockDescription = st.LockDescription;
+            LockUserId = st.LockUserId;
+            Name = st.Name;
+            NoSell = st.NoSell;
         }
 
         public override BaseObject CopyOf()

@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "d-b-action", MemberSerialization = MemberSerialization.OptIn)]
-    public class DBAction : CYVADEX_BASE
+    public class DBAction : EST_BASE
     {
         [JsonProperty("d-b-action-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }

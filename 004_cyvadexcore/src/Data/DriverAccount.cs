@@ -1,14 +1,19 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "driver-account", MemberSerialization = MemberSerialization.OptIn)]
-    public class DriverAccount : CYVADEX_BASE
+    public class DriverAccount : EST_BASE
     {
         [JsonProperty("driver-account-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("staff-id")]
+        public string StaffId { get; set; } = "";
 
         public DriverAccount() { }
         public DriverAccount(string json) : base(json) { }
@@ -17,6 +22,7 @@ namespace cyvadex.core.Data
         {
             var st = (DriverAccount)_obj;
             base.CopyOf(st);
+            StaffId = st.StaffId;
         }
 
         public override BaseObject CopyOf()

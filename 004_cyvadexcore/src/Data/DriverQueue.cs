@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "driver-queue", MemberSerialization = MemberSerialization.OptIn)]
-    public class DriverQueue : CYVADEX_BASE
+    public class DriverQueue : EST_BASE
     {
         [JsonProperty("driver-queue-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }

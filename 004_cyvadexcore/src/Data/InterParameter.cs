@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "inter-parameter", MemberSerialization = MemberSerialization.OptIn)]
-    public class InterParameter : CYVADEX_BASE
+    public class InterParameter : EST_BASE
     {
         [JsonProperty("inter-parameter-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }

@@ -1,14 +1,66 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "message", MemberSerialization = MemberSerialization.OptIn)]
-    public class Message : CYVADEX_BASE
+    public class Message : EST_BASE
     {
         [JsonProperty("message-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        public DateTime? ActionDate { get; set; }
+
+        [JsonProperty("action-date")]
+        public string ActionDateString
+        {
+            get { return datetime_to_string(ActionDate); }
+            set { ActionDate = string_to_datetime_nullable(value); }
+        }
+
+        public DateTime? CreateDate { get; set; }
+
+        [JsonProperty("create-date")]
+        public string CreateDateString
+        {
+            get { return datetime_to_string(CreateDate); }
+            set { CreateDate = string_to_datetime_nullable(value); }
+        }
+
+        [JsonProperty("driver-from-id")]
+        public string DriverFromId { get; set; } = "";
+
+        [JsonProperty("driver-to-id")]
+        public string DriverToId { get; set; } = "";
+
+        [JsonProperty("order-id")]
+        public string OrderId { get; set; } = "";
+
+        [JsonProperty("phone-number-from")]
+        public string PhoneNumberFrom { get; set; } = "";
+
+        [JsonProperty("phone-number-to")]
+        public string PhoneNumberTo { get; set; } = "";
+
+        public EnumMessageStatus Status => (EnumMessageStatus)StatusId;
+
+        [JsonProperty("status-id")]
+        public int StatusId { get; set; }
+
+        [JsonProperty("status-sms-id")]
+        public int StatusSMSId { get; set; }
+
+        [JsonProperty("text")]
+        public string Text { get; set; } = "";
+
+        [JsonProperty("user-from-id")]
+        public string UserFromId { get; set; } = "";
+
+        [JsonProperty("user-to-id")]
+        public string UserToId { get; set; } = "";
 
         public Message() { }
         public Message(string json) : base(json) { }
@@ -17,6 +69,18 @@ namespace cyvadex.core.Data
         {
             var st = (Message)_obj;
             base.CopyOf(st);
+            ActionDate = st.ActionDate;
+            CreateDate = st.CreateDate;
+            DriverFromId = st.DriverFromId;
+            DriverToId = st.DriverToId;
+            OrderId = st.OrderId;
+            PhoneNumberFrom = st.PhoneNumberFrom;
+            PhoneNumberTo = st.PhoneNumberTo;
+            StatusId = st.StatusId;
+            StatusSMSId = st.StatusSMSId;
+            Text = st.Text;
+            UserFromId = st.UserFromId;
+            UserToId = st.UserToId;
         }
 
         public override BaseObject CopyOf()

@@ -1,14 +1,47 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "office", MemberSerialization = MemberSerialization.OptIn)]
-    public class Office : CYVADEX_BASE
+    public class Office : EST_BASE
     {
         [JsonProperty("office-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("advance-order-delay")]
+        public int? AdvanceOrderDelay { get; set; }
+
+        [JsonProperty("city-id")]
+        public string CityId { get; set; } = "";
+
+        [JsonProperty("is-call-office")]
+        public bool IsCallOffice { get; set; }
+
+        public List<string> ListPhone { get; set; } = new List<string>();
+
+        [JsonProperty("mandatory-distance")]
+        public double? MandatoryDistance { get; set; }
+
+        [JsonProperty("mandatory-sum")]
+        public double? MandatorySum { get; set; }
+
+        [JsonProperty("name")]
+        public string Name { get; set; } = "";
+
+        public Organization Organization => ListOrganization.Get().Find(OrganizationId);
+
+        [JsonProperty("organization-id")]
+        public string OrganizationId { get; set; } = "";
+
+        [JsonProperty("organization-receiver-id")]
+        public string OrganizationReceiverId { get; set; } = "";
+
+        [JsonProperty("short-name")]
+        public string ShortName { get; set; } = "";
 
         public Office() { }
         public Office(string json) : base(json) { }
@@ -17,6 +50,15 @@ namespace cyvadex.core.Data
         {
             var st = (Office)_obj;
             base.CopyOf(st);
+            AdvanceOrderDelay = st.AdvanceOrderDelay;
+            CityId = st.CityId;
+            IsCallOffice = st.IsCallOffice;
+            MandatoryDistance = st.MandatoryDistance;
+            MandatorySum = st.MandatorySum;
+            Name = st.Name;
+            OrganizationId = st.OrganizationId;
+            OrganizationReceiverId = st.OrganizationReceiverId;
+            ShortName = st.ShortName;
         }
 
         public override BaseObject CopyOf()

@@ -1,14 +1,19 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "order-cancel-type", MemberSerialization = MemberSerialization.OptIn)]
-    public class OrderCancelType : CYVADEX_BASE
+    public class OrderCancelType : EST_BASE
     {
         [JsonProperty("order-cancel-type-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("name")]
+        public string Name { get; set; } = "";
 
         public OrderCancelType() { }
         public OrderCancelType(string json) : base(json) { }
@@ -17,6 +22,7 @@ namespace cyvadex.core.Data
         {
             var st = (OrderCancelType)_obj;
             base.CopyOf(st);
+            Name = st.Name;
         }
 
         public override BaseObject CopyOf()

@@ -1,14 +1,19 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "order-history", MemberSerialization = MemberSerialization.OptIn)]
-    public class OrderHistory : CYVADEX_BASE
+    public class OrderHistory : EST_BASE
     {
         [JsonProperty("order-history-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("user-id")]
+        public string UserId { get; set; } = "";
 
         public OrderHistory() { }
         public OrderHistory(string json) : base(json) { }
@@ -17,6 +22,7 @@ namespace cyvadex.core.Data
         {
             var st = (OrderHistory)_obj;
             base.CopyOf(st);
+            UserId = st.UserId;
         }
 
         public override BaseObject CopyOf()

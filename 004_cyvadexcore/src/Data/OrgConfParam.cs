@@ -1,14 +1,30 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "org-conf-param", MemberSerialization = MemberSerialization.OptIn)]
-    public class OrgConfParam : CYVADEX_BASE
+    public class OrgConfParam : EST_BASE
     {
         [JsonProperty("org-conf-param-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("config-class-flag")]
+        public int ConfigClassFlag { get; set; }
+
+        [JsonProperty("config-id")]
+        public string ConfigId { get; set; } = "";
+
+        [JsonProperty("config-value")]
+        public string ConfigValue { get; set; } = "";
+
+        public Organization Organization => ListOrganization.Get().Find(OrganizationId);
+
+        [JsonProperty("organization-id")]
+        public string OrganizationId { get; set; } = "";
 
         public OrgConfParam() { }
         public OrgConfParam(string json) : base(json) { }
@@ -17,6 +33,10 @@ namespace cyvadex.core.Data
         {
             var st = (OrgConfParam)_obj;
             base.CopyOf(st);
+            ConfigClassFlag = st.ConfigClassFlag;
+            ConfigId = st.ConfigId;
+            ConfigValue = st.ConfigValue;
+            OrganizationId = st.OrganizationId;
         }
 
         public override BaseObject CopyOf()

@@ -1,14 +1,22 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "org-country", MemberSerialization = MemberSerialization.OptIn)]
-    public class OrgCountry : CYVADEX_BASE
+    public class OrgCountry : EST_BASE
     {
         [JsonProperty("org-country-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("country-id")]
+        public string CountryId { get; set; } = "";
+
+        [JsonProperty("org-id")]
+        public string OrgId { get; set; } = "";
 
         public OrgCountry() { }
         public OrgCountry(string json) : base(json) { }
@@ -17,6 +25,8 @@ namespace cyvadex.core.Data
         {
             var st = (OrgCountry)_obj;
             base.CopyOf(st);
+            CountryId = st.CountryId;
+            OrgId = st.OrgId;
         }
 
         public override BaseObject CopyOf()

@@ -1,14 +1,28 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "organization-currency", MemberSerialization = MemberSerialization.OptIn)]
-    public class OrganizationCurrency : CYVADEX_BASE
+    public class OrganizationCurrency : EST_BASE
     {
-        [JsonProperty("organization-currency-id")]
+        [JsonProperty("organization-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("precision")]
+        public decimal Precision { get; set; }
+
+        [JsonProperty("currency-short-name")]
+        public string CurrencyShortName { get; set; } = "";
+
+        [JsonProperty("full-name")]
+        public string FullName { get; set; } = "";
+
+        [JsonProperty("name")]
+        public string Name { get; set; } = "";
 
         public OrganizationCurrency() { }
         public OrganizationCurrency(string json) : base(json) { }
@@ -17,6 +31,10 @@ namespace cyvadex.core.Data
         {
             var st = (OrganizationCurrency)_obj;
             base.CopyOf(st);
+            Precision = st.Precision;
+            CurrencyShortName = st.CurrencyShortName;
+            FullName = st.FullName;
+            Name = st.Name;
         }
 
         public override BaseObject CopyOf()

@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "p-c-message", MemberSerialization = MemberSerialization.OptIn)]
-    public class PCMessage : CYVADEX_BASE
+    public class PCMessage : EST_BASE
     {
         [JsonProperty("p-c-message-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }

@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "p-d-a-profile", MemberSerialization = MemberSerialization.OptIn)]
-    public class PDAProfile : CYVADEX_BASE
+    public class PDAProfile : EST_BASE
     {
         [JsonProperty("p-d-a-profile-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }

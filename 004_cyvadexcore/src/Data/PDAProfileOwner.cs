@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "p-d-a-profile-owner", MemberSerialization = MemberSerialization.OptIn)]
-    public class PDAProfileOwner : CYVADEX_BASE
+    public class PDAProfileOwner : EST_BASE
     {
         [JsonProperty("p-d-a-profile-owner-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }

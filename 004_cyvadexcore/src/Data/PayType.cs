@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "pay-type", MemberSerialization = MemberSerialization.OptIn)]
-    public class PayType : CYVADEX_BASE
+    public class PayType : EST_BASE
     {
         [JsonProperty("pay-type-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }

@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "period-payment", MemberSerialization = MemberSerialization.OptIn)]
-    public class PeriodPayment : CYVADEX_BASE
+    public class PeriodPayment : EST_BASE
     {
         [JsonProperty("period-payment-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }

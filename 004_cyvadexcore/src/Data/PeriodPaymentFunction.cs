@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "period-payment-function", MemberSerialization = MemberSerialization.OptIn)]
-    public class PeriodPaymentFunction : CYVADEX_BASE
+    public class PeriodPaymentFunction : EST_BASE
     {
         [JsonProperty("period-payment-function-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }

@@ -1,14 +1,31 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "phone-name", MemberSerialization = MemberSerialization.OptIn)]
-    public class PhoneName : CYVADEX_BASE
+    public class PhoneName : EST_BASE
     {
         [JsonProperty("phone-name-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("first-name")]
+        public string FirstName { get; set; } = "";
+
+        [JsonProperty("last-name")]
+        public string LastName { get; set; } = "";
+
+        [JsonProperty("middle-name")]
+        public string MiddleName { get; set; } = "";
+
+        [JsonProperty("phone-id")]
+        public string PhoneId { get; set; } = "";
+
+        [JsonProperty("phone-name-id")]
+        public string PhoneNameId { get; set; } = "";
 
         public PhoneName() { }
         public PhoneName(string json) : base(json) { }
@@ -17,6 +34,11 @@ namespace cyvadex.core.Data
         {
             var st = (PhoneName)_obj;
             base.CopyOf(st);
+            FirstName = st.FirstName;
+            LastName = st.LastName;
+            MiddleName = st.MiddleName;
+            PhoneId = st.PhoneId;
+            PhoneNameId = st.PhoneNameId;
         }
 
         public override BaseObject CopyOf()

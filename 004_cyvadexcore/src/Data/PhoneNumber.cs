@@ -1,14 +1,46 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "phone-number", MemberSerialization = MemberSerialization.OptIn)]
-    public class PhoneNumber : CYVADEX_BASE
+    public class PhoneNumber : EST_BASE
     {
         [JsonProperty("phone-number-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        public DateTime? BirthDate { get; set; }
+
+        [JsonProperty("birth-date")]
+        public string BirthDateString
+        {
+            get { return datetime_to_string(BirthDate); }
+            set { BirthDate = string_to_datetime_nullable(value); }
+        }
+
+        [JsonProperty("client-email")]
+        public string ClientEmail { get; set; } = "";
+
+        [JsonProperty("client-first-name")]
+        public string ClientFirstName { get; set; } = "";
+
+        [JsonProperty("client-last-name")]
+        public string ClientLastName { get; set; } = "";
+
+        [JsonProperty("client-middle-name")]
+        public string ClientMiddleName { get; set; } = "";
+
+        [JsonProperty("gender")]
+        public EnumStaffGender? Gender { get; set; }
+
+        [JsonProperty("number")]
+        public string Number { get; set; } = "";
+
+        [JsonProperty("organization-name")]
+        public string OrganizationName { get; set; } = "";
 
         public PhoneNumber() { }
         public PhoneNumber(string json) : base(json) { }
@@ -17,6 +49,14 @@ namespace cyvadex.core.Data
         {
             var st = (PhoneNumber)_obj;
             base.CopyOf(st);
+            BirthDate = st.BirthDate;
+            ClientEmail = st.ClientEmail;
+            ClientFirstName = st.ClientFirstName;
+            ClientLastName = st.ClientLastName;
+            ClientMiddleName = st.ClientMiddleName;
+            Gender = st.Gender;
+            Number = st.Number;
+            OrganizationName = st.OrganizationName;
         }
 
         public override BaseObject CopyOf()

@@ -1,14 +1,45 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "phone-number-pattern", MemberSerialization = MemberSerialization.OptIn)]
-    public class PhoneNumberPattern : CYVADEX_BASE
+    public class PhoneNumberPattern : EST_BASE
     {
         [JsonProperty("phone-number-pattern-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("algorythm-type-id")]
+        public string AlgorythmTypeId { get; set; } = "";
+
+        [JsonProperty("city-id")]
+        public string CityId { get; set; } = "";
+
+        [JsonProperty("country-id")]
+        public string CountryId { get; set; } = "";
+
+        [JsonProperty("filter")]
+        public string Filter { get; set; } = "";
+
+        [JsonProperty("mask")]
+        public string Mask { get; set; } = "";
+
+        [JsonProperty("mask-separator")]
+        public string MaskSeparator { get; set; } = "";
+
+        [JsonProperty("name")]
+        public string Name { get; set; } = "";
+
+        [JsonProperty("phone-type")]
+        public EnumPhoneType PhoneType { get; set; }
+
+        [JsonProperty("priority")]
+        public int Priority { get; set; }
+
+        public System.Text.RegularExpressions.Regex Regex => new System.Text.RegularExpressions.Regex(string.IsNullOrEmpty(Filter) ? ".*" : Filter);
 
         public PhoneNumberPattern() { }
         public PhoneNumberPattern(string json) : base(json) { }
@@ -17,6 +48,15 @@ namespace cyvadex.core.Data
         {
             var st = (PhoneNumberPattern)_obj;
             base.CopyOf(st);
+            AlgorythmTypeId = st.AlgorythmTypeId;
+            CityId = st.CityId;
+            CountryId = st.CountryId;
+            Filter = st.Filter;
+            Mask = st.Mask;
+            MaskSeparator = st.MaskSeparator;
+            Name = st.Name;
+            PhoneType = st.PhoneType;
+            Priority = st.Priority;
         }
 
         public override BaseObject CopyOf()

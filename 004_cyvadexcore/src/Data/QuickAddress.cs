@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "quick-address", MemberSerialization = MemberSerialization.OptIn)]
-    public class QuickAddress : CYVADEX_BASE
+    public class QuickAddress : EST_BASE
     {
         [JsonProperty("quick-address-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }

@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "quick-address-ban", MemberSerialization = MemberSerialization.OptIn)]
-    public class QuickAddressBan : CYVADEX_BASE
+    public class QuickAddressBan : EST_BASE
     {
         [JsonProperty("quick-address-ban-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }

@@ -1,14 +1,22 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "quick-address-type", MemberSerialization = MemberSerialization.OptIn)]
-    public class QuickAddressType : CYVADEX_BASE
+    public class QuickAddressType : EST_BASE
     {
         [JsonProperty("quick-address-type-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("class")]
+        public int Class { get; set; }
+
+        [JsonProperty("name")]
+        public string Name { get; set; } = "";
 
         public QuickAddressType() { }
         public QuickAddressType(string json) : base(json) { }
@@ -17,6 +25,8 @@ namespace cyvadex.core.Data
         {
             var st = (QuickAddressType)_obj;
             base.CopyOf(st);
+            Class = st.Class;
+            Name = st.Name;
         }
 
         public override BaseObject CopyOf()

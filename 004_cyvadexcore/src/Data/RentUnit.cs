@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "rent-unit", MemberSerialization = MemberSerialization.OptIn)]
-    public class RentUnit : CYVADEX_BASE
+    public class RentUnit : EST_BASE
     {
         [JsonProperty("rent-unit-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }

@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "restricted-organization", MemberSerialization = MemberSerialization.OptIn)]
-    public class RestrictedOrganization : CYVADEX_BASE
+    public class RestrictedOrganization : EST_BASE
     {
         [JsonProperty("restricted-organization-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }

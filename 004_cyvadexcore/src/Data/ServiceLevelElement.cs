@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "service-level-element", MemberSerialization = MemberSerialization.OptIn)]
-    public class ServiceLevelElement : CYVADEX_BASE
+    public class ServiceLevelElement : EST_BASE
     {
         [JsonProperty("service-level-element-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }

@@ -1,14 +1,309 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "staff", MemberSerialization = MemberSerialization.OptIn)]
-    public class Staff : CYVADEX_BASE
+    public class Staff : EST_BASE
     {
         [JsonProperty("staff-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        public DateTime? AcceptDate { get; set; }
+
+        [JsonProperty("accept-date")]
+        public string AcceptDateString
+        {
+            get { return datetime_to_string(AcceptDate); }
+            set { AcceptDate = string_to_datetime_nullable(value); }
+        }
+
+        [JsonProperty("addr-fact-building")]
+        public string AddrFactBuilding { get; set; } = "";
+
+        [JsonProperty("addr-fact-city")]
+        public string AddrFactCity { get; set; } = "";
+
+        [JsonProperty("addr-fact-flat")]
+        public string AddrFactFlat { get; set; } = "";
+
+        [JsonProperty("addr-fact-house")]
+        public string AddrFactHouse { get; set; } = "";
+
+        [JsonProperty("addr-fact-street")]
+        public string AddrFactStreet { get; set; } = "";
+
+        [JsonProperty("addr-reg-building")]
+        public string AddrRegBuilding { get; set; } = "";
+
+        [JsonProperty("addr-reg-city")]
+        public string AddrRegCity { get; set; } = "";
+
+        [JsonProperty("addr-reg-flat")]
+        public string AddrRegFlat { get; set; } = "";
+
+        [JsonProperty("addr-reg-house")]
+        public string AddrRegHouse { get; set; } = "";
+
+        [JsonProperty("addr-reg-street")]
+        public string AddrRegStreet { get; set; } = "";
+
+        public DateTime? BirthDate { get; set; }
+
+        [JsonProperty("birth-date")]
+        public string BirthDateString
+        {
+            get { return datetime_to_string(BirthDate); }
+            set { BirthDate = string_to_datetime_nullable(value); }
+        }
+
+        [JsonProperty("birth-place")]
+        public string BirthPlace { get; set; } = "";
+
+        [JsonProperty("callsign-name")]
+        public string CallsignName { get; set; } = "";
+
+        [JsonProperty("changed-columns")]
+        public string[] ChangedColumns { get; set; }
+
+        [JsonProperty("city-id")]
+        public string CityId { get; set; } = "";
+
+        public DateTime? DismissDate { get; set; }
+
+        [JsonProperty("dismiss-date")]
+        public string DismissDateString
+        {
+            get { return datetime_to_string(DismissDate); }
+            set { DismissDate = string_to_datetime_nullable(value); }
+        }
+
+        [JsonProperty("dismiss-info")]
+        public string DismissInfo { get; set; } = "";
+
+        [JsonProperty("dismiss-type")]
+        public string DismissType { get; set; } = "";
+
+        public DateTime? DocDate { get; set; }
+
+        [JsonProperty("doc-date")]
+        public string DocDateString
+        {
+            get { return datetime_to_string(DocDate); }
+            set { DocDate = string_to_datetime_nullable(value); }
+        }
+
+        [JsonProperty("doc-place")]
+        public string DocPlace { get; set; } = "";
+
+        [JsonProperty("doc-place-code")]
+        public string DocPlaceCode { get; set; } = "";
+
+        [JsonProperty("driver-add-service")]
+        public List<string> DriverAddService { get; set; }
+
+        public DriverShift DriverShift => ListDriverShift.Get().Find(Id);
+
+        [JsonProperty("email")]
+        public string Email { get; set; } = "";
+
+        [JsonProperty("exist-photo")]
+        public bool ExistPhoto { get; set; }
+
+        [JsonProperty("first-name")]
+        public string FirstName { get; set; } = "";
+
+        [JsonProperty("gender")]
+        public EnumStaffGender Gender { get; set; }
+
+        [JsonProperty("has-radio")]
+        public bool HasRadio { get; set; }
+
+        [JsonProperty("hide-yandex-order")]
+        public bool? HideYandexOrder { get; set; }
+
+        [JsonProperty("hide-yandex-order")]
+        public bool HideYandexOrder_ { get; set; }
+
+        [JsonProperty("is-dismissed")]
+        public bool IsDismissed { get; set; }
+
+        [JsonProperty("is-driver")]
+        public bool IsDriver { get; set; }
+
+        [JsonProperty("is-driver-locked")]
+        public bool IsDriverLocked { get; set; }
+
+        [JsonProperty("is-has-unconfirmed-changes")]
+        public bool IsHasUnconfirmedChanges { get; set; }
+
+        [JsonProperty("is-pda-locked")]
+        public bool IsPDALocked { get; set; }
+
+        [JsonProperty("is-without-car")]
+        public bool IsWithoutCar { get; set; }
+
+        [JsonProperty("last-name")]
+        public string LastName { get; set; } = "";
+
+        public DateTime? LicenseBegin { get; set; }
+
+        [JsonProperty("license-begin")]
+        public string LicenseBeginString
+        {
+            get { return datetime_to_string(LicenseBegin); }
+            set { LicenseBegin = string_to_datetime_nullable(value); }
+        }
+
+        [JsonProperty("license-category")]
+        public string LicenseCategory { get; set; } = "";
+
+        public DateTime? LicenseEnd { get; set; }
+
+        [JsonProperty("license-end")]
+        public string LicenseEndString
+        {
+            get { return datetime_to_string(LicenseEnd); }
+            set { LicenseEnd = string_to_datetime_nullable(value); }
+        }
+
+        [JsonProperty("license-num")]
+        public string LicenseNum { get; set; } = "";
+
+        [JsonProperty("license-place")]
+        public string LicensePlace { get; set; } = "";
+
+        [JsonProperty("license-ser")]
+        public string LicenseSer { get; set; } = "";
+
+        public DateTime? MedicalCertificateDate { get; set; }
+
+        [JsonProperty("medical-certificate-date")]
+        public string MedicalCertificateDateString
+        {
+            get { return datetime_to_string(MedicalCertificateDate); }
+            set { MedicalCertificateDate = string_to_datetime_nullable(value); }
+        }
+
+        [JsonProperty("medical-certificate-ser-num")]
+        public string MedicalCertificateSerNum { get; set; } = "";
+
+        [JsonProperty("medical-certificate-year")]
+        public int? MedicalCertificateYear { get; set; }
+
+        [JsonProperty("middle-name")]
+        public string MiddleName { get; set; } = "";
+
+        [JsonProperty("ogrn")]
+        public string OGRN { get; set; } = "";
+
+        public DateTime? OGRNDate { get; set; }
+
+        [JsonProperty("o-g-r-n-date")]
+        public string OGRNDateString
+        {
+            get { return datetime_to_string(OGRNDate); }
+            set { OGRNDate = string_to_datetime_nullable(value); }
+        }
+
+        public Office Office => ListOffice.Get().Find(OfficeId);
+
+        [JsonProperty("office-id")]
+        public string OfficeId { get; set; } = "";
+
+        public Organization Organization => ListOrganization.Get().Find(OrganizationId);
+
+        [JsonProperty("organization-id")]
+        public string OrganizationId { get; set; } = "";
+
+        [JsonProperty("pin")]
+        public string PIN { get; set; } = "";
+
+        [JsonProperty("passport-num")]
+        public string PassportNum { get; set; } = "";
+
+        [JsonProperty("passport-ser")]
+        public string PassportSer { get; set; } = "";
+
+        [JsonProperty("pension-insurance")]
+        public string PensionInsurance { get; set; } = "";
+
+        [JsonProperty("phone-home")]
+        public string PhoneHome { get; set; } = "";
+
+        [JsonProperty("phone-home-db")]
+        public string PhoneHomeDB { get; set; } = "";
+
+        [JsonProperty("phone-mobile")]
+        public string PhoneMobile { get; set; } = "";
+
+        [JsonProperty("phone-mobile-alternative")]
+        public string PhoneMobileAlternative { get; set; } = "";
+
+        [JsonProperty("phone-mobile-alternative-db")]
+        public string PhoneMobileAlternativeDB { get; set; } = "";
+
+        [JsonProperty("phone-mobile-db")]
+        public string PhoneMobileDB { get; set; } = "";
+
+        [JsonProperty("roles")]
+        public List<string> Roles { get; set; } = new List<string>();
+
+        [JsonProperty("staff-info")]
+        public string StaffInfo { get; set; } = "";
+
+        [JsonProperty("tax-num")]
+        public string TaxNum { get; set; } = "";
+
+        [JsonProperty("user-locked")]
+        public bool UserLocked { get; set; }
+
+        [JsonProperty("user-name")]
+        public string UserName { get; set; } = "";
+
+        [JsonProperty("user-name")]
+        public string UserName_ { get; set; } = "";
+
+        [JsonProperty("user-phone-number")]
+        public string UserPhoneNumber { get; set; } = "";
+
+        [JsonProperty("user-phone-number")]
+        public string UserPhoneNumber_ { get; set; } = "";
+
+        public bool bPhotoLoaded { get; set; }
+
+        public byte[] bytePhoto { get; set; }
+
+        public List<Car> listCar { get; set; } = new List<Car>();
+
+        public List<DriverLock> listDriverLock { get; set; } = new List<DriverLock>();
+
+        [JsonProperty("callsign-name")]
+        public string prpCallsignName { get; set; } = "";
+
+        [JsonProperty("full-name")]
+        public string prpFullName { get; set; } = "";
+
+        [JsonProperty("is-car-owner")]
+        public bool prpIsCarOwner { get; set; }
+
+        [JsonProperty("is-user")]
+        public bool prpIsUser { get; set; }
+
+        [JsonProperty("office-callsign")]
+        public string prpOfficeCallsign { get; set; } = "";
+
+        [JsonProperty("driver-state")]
+        public EnumDriverState prpState { get; set; }
+
+        public string sCarId { get; set; } = "";
+
+        public string sPassword { get; set; } = "";
+
+        public string sPasswordReply { get; set; } = "";
 
         public Staff() { }
         public Staff(string json) : base(json) { }
@@ -17,6 +312,82 @@ namespace cyvadex.core.Data
         {
             var st = (Staff)_obj;
             base.CopyOf(st);
+            AcceptDate = st.AcceptDate;
+            AddrFactBuilding = st.AddrFactBuilding;
+            AddrFactCity = st.AddrFactCity;
+            AddrFactFlat = st.AddrFactFlat;
+            AddrFactHouse = st.AddrFactHouse;
+            AddrFactStreet = st.AddrFactStreet;
+            AddrRegBuilding = st.AddrRegBuilding;
+            AddrRegCity = st.AddrRegCity;
+            AddrRegFlat = st.AddrRegFlat;
+            AddrRegHouse = st.AddrRegHouse;
+            AddrRegStreet = st.AddrRegStreet;
+            BirthDate = st.BirthDate;
+            BirthPlace = st.BirthPlace;
+            CallsignName = st.CallsignName;
+            CityId = st.CityId;
+            DismissDate = st.DismissDate;
+            DismissInfo = st.DismissInfo;
+            DismissType = st.DismissType;
+            DocDate = st.DocDate;
+            DocPlace = st.DocPlace;
+            DocPlaceCode = st.DocPlaceCode;
+            Email = st.Email;
+            ExistPhoto = st.ExistPhoto;
+            FirstName = st.FirstName;
+            Gender = st.Gender;
+            HasRadio = st.HasRadio;
+            HideYandexOrder = st.HideYandexOrder;
+            HideYandexOrder_ = st.HideYandexOrder_;
+            IsDismissed = st.IsDismissed;
+            IsDriver = st.IsDriver;
+            IsDriverLocked = st.IsDriverLocked;
+            IsHasUnconfirmedChanges = st.IsHasUnconfirmedChanges;
+            IsPDALocked = st.IsPDALocked;
+            IsWithoutCar = st.IsWithoutCar;
+            LastName = st.LastName;
+            LicenseBegin = st.LicenseBegin;
+            LicenseCategory = st.LicenseCategory;
+            LicenseEnd = st.LicenseEnd;
+            LicenseNum = st.LicenseNum;
+            LicensePlace = st.LicensePlace;
+            LicenseSer = st.LicenseSer;
+            MedicalCertificateDate = st.MedicalCertificateDate;
+            MedicalCertificateSerNum = st.MedicalCertificateSerNum;
+            MedicalCertificateYear = st.MedicalCertificateYear;
+            MiddleName = st.MiddleName;
+            OGRN = st.OGRN;
+            OGRNDate = st.OGRNDate;
+            OfficeId = st.OfficeId;
+            OrganizationId = st.OrganizationId;
+            PIN = st.PIN;
+            PassportNum = st.PassportNum;
+            PassportSer = st.PassportSer;
+            PensionInsurance = st.PensionInsurance;
+            PhoneHome = st.PhoneHome;
+            PhoneHomeDB = st.PhoneHomeDB;
+            PhoneMobile = st.PhoneMobile;
+            PhoneMobileAlternative = st.PhoneMobileAlternative;
+            PhoneMobileAlternativeDB = st.PhoneMobileAlternativeDB;
+            PhoneMobileDB = st.PhoneMobileDB;
+            StaffInfo = st.StaffInfo;
+            TaxNum = st.TaxNum;
+            UserLocked = st.UserLocked;
+            UserName = st.UserName;
+            UserName_ = st.UserName_;
+            UserPhoneNumber = st.UserPhoneNumber;
+            UserPhoneNumber_ = st.UserPhoneNumber_;
+            bPhotoLoaded = st.bPhotoLoaded;
+            prpCallsignName = st.prpCallsignName;
+            prpFullName = st.prpFullName;
+            prpIsCarOwner = st.prpIsCarOwner;
+            prpIsUser = st.prpIsUser;
+            prpOfficeCallsign = st.prpOfficeCallsign;
+            prpState = st.prpState;
+            sCarId = st.sCarId;
+            sPassword = st.sPassword;
+            sPasswordReply = st.sPasswordReply;
         }
 
         public override BaseObject CopyOf()

@@ -1,14 +1,22 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "staff-account", MemberSerialization = MemberSerialization.OptIn)]
-    public class StaffAccount : CYVADEX_BASE
+    public class StaffAccount : EST_BASE
     {
         [JsonProperty("staff-account-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("account-id")]
+        public string AccountId { get; set; } = "";
+
+        [JsonProperty("staff-id")]
+        public string StaffId { get; set; } = "";
 
         public StaffAccount() { }
         public StaffAccount(string json) : base(json) { }
@@ -17,6 +25,8 @@ namespace cyvadex.core.Data
         {
             var st = (StaffAccount)_obj;
             base.CopyOf(st);
+            AccountId = st.AccountId;
+            StaffId = st.StaffId;
         }
 
         public override BaseObject CopyOf()

@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "staff-status", MemberSerialization = MemberSerialization.OptIn)]
-    public class StaffStatus : CYVADEX_BASE
+    public class StaffStatus : EST_BASE
     {
         [JsonProperty("staff-status-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }

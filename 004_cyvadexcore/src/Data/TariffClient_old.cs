@@ -1,14 +1,34 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "tariff-client_old", MemberSerialization = MemberSerialization.OptIn)]
-    public class TariffClient_old : CYVADEX_BASE
+    public class TariffClient_old : EST_BASE
     {
         [JsonProperty("tariff-client_old-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("cost-additional-address")]
+        public decimal? CostAdditionalAddress { get; set; }
+
+        [JsonProperty("cost-km")]
+        public decimal? CostKM { get; set; }
+
+        [JsonProperty("cost-time")]
+        public decimal? CostTime { get; set; }
+
+        [JsonProperty("minimum-km")]
+        public double? MinimumKM { get; set; }
+
+        [JsonProperty("minimum-sum")]
+        public decimal? MinimumSum { get; set; }
+
+        [JsonProperty("minimum-time")]
+        public double? MinimumTime { get; set; }
 
         public TariffClient_old() { }
         public TariffClient_old(string json) : base(json) { }
@@ -17,6 +37,12 @@ namespace cyvadex.core.Data
         {
             var st = (TariffClient_old)_obj;
             base.CopyOf(st);
+            CostAdditionalAddress = st.CostAdditionalAddress;
+            CostKM = st.CostKM;
+            CostTime = st.CostTime;
+            MinimumKM = st.MinimumKM;
+            MinimumSum = st.MinimumSum;
+            MinimumTime = st.MinimumTime;
         }
 
         public override BaseObject CopyOf()

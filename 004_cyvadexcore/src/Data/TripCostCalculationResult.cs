@@ -1,14 +1,19 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "trip-cost-calculation-result", MemberSerialization = MemberSerialization.OptIn)]
-    public class TripCostCalculationResult : CYVADEX_BASE
+    public class TripCostCalculationResult : EST_BASE
     {
-        [JsonProperty("trip-cost-calculation-result-id")]
-        public new string Id { get { return base.Id; } set { base.Id = value; } }
+        [JsonProperty("trip-details")]
+        public TripDetails TripDetails { get; set; }
+
+        [JsonProperty("organization-currency")]
+        public OrganizationCurrency OrganizationCurrency { get; set; }
 
         public TripCostCalculationResult() { }
         public TripCostCalculationResult(string json) : base(json) { }

@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "user-action", MemberSerialization = MemberSerialization.OptIn)]
-    public class UserAction : CYVADEX_BASE
+    public class UserAction : EST_BASE
     {
         [JsonProperty("user-action-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }

@@ -1,14 +1,19 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "user-role", MemberSerialization = MemberSerialization.OptIn)]
-    public class UserRole : CYVADEX_BASE
+    public class UserRole : EST_BASE
     {
         [JsonProperty("user-role-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("name")]
+        public string Name { get; set; } = "";
 
         public UserRole() { }
         public UserRole(string json) : base(json) { }
@@ -17,6 +22,7 @@ namespace cyvadex.core.Data
         {
             var st = (UserRole)_obj;
             base.CopyOf(st);
+            Name = st.Name;
         }
 
         public override BaseObject CopyOf()

@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "driver-tariff", MemberSerialization = MemberSerialization.OptIn)]
-    public class _ST_DriverTariff : CYVADEX_BASE
+    public class _ST_DriverTariff : EST_BASE
     {
         [JsonProperty("driver-tariff-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }

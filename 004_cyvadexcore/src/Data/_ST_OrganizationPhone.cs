@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "organization-phone", MemberSerialization = MemberSerialization.OptIn)]
-    public class _ST_OrganizationPhone : CYVADEX_BASE
+    public class _ST_OrganizationPhone : EST_BASE
     {
         [JsonProperty("organization-phone-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }

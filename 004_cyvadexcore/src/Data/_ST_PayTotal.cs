@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "pay-total", MemberSerialization = MemberSerialization.OptIn)]
-    public class _ST_PayTotal : CYVADEX_BASE
+    public class _ST_PayTotal : EST_BASE
     {
         [JsonProperty("pay-total-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }

@@ -1,14 +1,19 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "tariff-type", MemberSerialization = MemberSerialization.OptIn)]
-    public class _ST_TariffType : CYVADEX_BASE
+    public class _ST_TariffType : EST_BASE
     {
         [JsonProperty("tariff-type-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("tariff-class")]
+        public int TariffClass { get; set; }
 
         public _ST_TariffType() { }
         public _ST_TariffType(string json) : base(json) { }
@@ -17,6 +22,7 @@ namespace cyvadex.core.Data
         {
             var st = (_ST_TariffType)_obj;
             base.CopyOf(st);
+            TariffClass = st.TariffClass;
         }
 
         public override BaseObject CopyOf()

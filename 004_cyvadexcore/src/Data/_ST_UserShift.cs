@@ -1,14 +1,30 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "user-shift", MemberSerialization = MemberSerialization.OptIn)]
-    public class _ST_UserShift : CYVADEX_BASE
+    public class _ST_UserShift : EST_BASE
     {
         [JsonProperty("user-shift-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        public Office Office => ListOffice.Get().Find(OfficeId);
+
+        [JsonProperty("office-id")]
+        public string OfficeId { get; set; } = "";
+
+        [JsonProperty("role-id")]
+        public string RoleId { get; set; } = "";
+
+        [JsonProperty("user-id")]
+        public string UserId { get; set; } = "";
+
+        [JsonProperty("user-shift-status")]
+        public _ET_UserShiftStatus UserShiftStatus { get; set; }
 
         public _ST_UserShift() { }
         public _ST_UserShift(string json) : base(json) { }
@@ -17,6 +33,10 @@ namespace cyvadex.core.Data
         {
             var st = (_ST_UserShift)_obj;
             base.CopyOf(st);
+            OfficeId = st.OfficeId;
+            RoleId = st.RoleId;
+            UserId = st.UserId;
+            UserShiftStatus = st.UserShiftStatus;
         }
 
         public override BaseObject CopyOf()
