@@ -922,7 +922,7 @@ namespace CYVADEX.Core
                                 case "org-buy-order-param":
                                     var orgBuyOrderParam = new cyvadex.core.Data.OrgBuyOrderParam(item.val);
                                     id = orgBuyOrderParam.Id;
-                                    if (cyvadex.core.Utils.VersionControl.EST_6171.IsValid())
+                                    if (cyvadex.core.Utils.VersionControl.CYVADEX_6171.IsValid())
                                     {
                                         cyvadex.core.Storages.ListOrganization.ClearCacheTariffDelay(orgBuyOrderParam.IdCity);
                                     }

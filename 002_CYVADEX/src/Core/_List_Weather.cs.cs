@@ -441,7 +441,7 @@ namespace CYVADEX.Core
         {
             // The version check and thread culture are set before the request, because the request
             // runs from this thread.
-            VersionControl.EST_3870.IsValid(null);
+            VersionControl.CYVADEX_3870.IsValid(null);
             CultureManager.SetCurrentThreadCulture();
             listJSON.Clear();
             // The call is asynchronous. The cache changes only when the callback fires, after this

@@ -411,9 +411,9 @@ namespace CYVADEX.Forms
 				if (0 != Commander.Instance.action(new PCGetReference(JsonReferenceType.AllowableService), true))
 					throw new Exception(CommonStrings.ERROR_CONNECTION);
 
-				// The staff balance is requested only while the EST_3870 version check is not
+				// The staff balance is requested only while the CYVADEX_3870 version check is not
 				// valid.
-				if (VersionControl.EST_3870.IsNotValid())
+				if (VersionControl.CYVADEX_3870.IsNotValid())
 				{
 					SplasherStartup.Status = CommonStrings.FMAIN_LOAD + " " + CommonStrings.FMAIN_LOAD_STAFF_BALANCE + " (" + CommonStrings.FMAIN_REFRESH_SUBSCRIBE + ")";
 					if (0 != Commander.Instance.action(new PCGetReference(JsonReferenceType.StaffBalance), true))
@@ -439,8 +439,8 @@ namespace CYVADEX.Forms
 				if (0 != Commander.Instance.action(new PCGetReference(JsonReferenceType.Contractor), true))
 					throw new Exception(CommonStrings.ERROR_CONNECTION);
 
-				// Contractor2 refills ListContractor110 only when EST_1058 is valid.
-				if (VersionControl.EST_1058.IsValid())
+				// Contractor2 refills ListContractor110 only when CYVADEX_1058 is valid.
+				if (VersionControl.CYVADEX_1058.IsValid())
 				{
 					ListContractor110.Get().RemoveAll();
 					SplasherStartup.Status = CommonStrings.FMAIN_LOAD_LIST + " " + CommonStrings.FMAIN_LOAD_LIST_CONTRACTOR + " (" + CommonStrings.FMAIN_REFRESH_SUBSCRIBE + ")";

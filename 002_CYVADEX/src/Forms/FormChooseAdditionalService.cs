@@ -109,7 +109,7 @@ namespace CYVADEX.Forms
 
             // With a city given, the list is replaced by one limited to that city, in the same
             // order.
-            if (!string.IsNullOrEmpty(_cityId) && VersionControl.EST_3870.IsValid())
+            if (!string.IsNullOrEmpty(_cityId) && VersionControl.CYVADEX_3870.IsValid())
             {
                 serviceLevelElements = ListServiceLevelElement.Get()
                     .Where(_serviceLevelElement => _serviceLevelElement.IdServiceLevel.Equals(_IdServiceLevel) && _serviceLevelElement.CityId == _cityId)

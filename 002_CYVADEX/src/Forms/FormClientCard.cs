@@ -154,7 +154,7 @@ namespace CYVADEX.Forms
 
 			// Without this feature the account selector is hidden and the pay controls are moved
 			// up to fill its space.
-			if (VersionControl.EST_3870.IsNotValid())
+			if (VersionControl.CYVADEX_3870.IsNotValid())
 			{
 				label2.Location = new System.Drawing.Point(-3, 0);
 				cB_Operation.Location = new System.Drawing.Point(0, 16);
@@ -610,7 +610,7 @@ namespace CYVADEX.Forms
 				RefreshPhoneOrderCount(); 
 				RefreshPhoneOrder();
 
-				if (VersionControl.EST_3870.IsValid())
+				if (VersionControl.CYVADEX_3870.IsValid())
 				{
 					var account = (this.cb_Account.SelectedItem as ClientAccount);
 					this.panel_ClientPay.Enabled = account != null;
@@ -749,14 +749,14 @@ namespace CYVADEX.Forms
 				_JSON_PCClientStimul cklientStimul = new _JSON_PCClientStimul();
 				// _JSON_PCClientStimulv2 is assigned to a _JSON_PCClientStimul variable, so it
 				// must derive from it. Both paths set the same fields through the base type.
-				if (VersionControl.EST_3870.IsValid())
+				if (VersionControl.CYVADEX_3870.IsValid())
 				{
 					cklientStimul = new _JSON_PCClientStimulv2();
 				}
 
 
 				var account = (this.cb_Account.SelectedItem as ClientAccount);
-				if (VersionControl.EST_3870.IsValid() && account != null)
+				if (VersionControl.CYVADEX_3870.IsValid() && account != null)
 				{
 					cklientStimul.ClientAccountId = account.ClientAccountId;
 					// Operation index 0 sends pay type "54" and any other index sends "59". The
@@ -830,7 +830,7 @@ namespace CYVADEX.Forms
 		/// </summary>
 		private void RefreshAccounts(int selectedIndex = -1)
 		{
-			if (VersionControl.EST_3870.IsNotValid())
+			if (VersionControl.CYVADEX_3870.IsNotValid())
 				return;
 
 			try
@@ -897,7 +897,7 @@ namespace CYVADEX.Forms
 				{
 					int iResult = -1;
 					dBalance = 0;
-					if (VersionControl.EST_3870.IsValid())
+					if (VersionControl.CYVADEX_3870.IsValid())
 					{
 						// On the account-based path the balance is the selected account's Saldo.
 						// The account list is re-read first so the shown Saldo is current.
@@ -955,7 +955,7 @@ namespace CYVADEX.Forms
 			{
 				JsonCommandResult cmdResult;
 				int iResult = -1;
-				if (VersionControl.EST_3870.IsValid())
+				if (VersionControl.CYVADEX_3870.IsValid())
 				{
 					listPay.Clear();
 
@@ -1036,7 +1036,7 @@ namespace CYVADEX.Forms
 				label_PayFilter.Text = LocalizationStrings.CommonStrings.PAY_TYPE + ": " + (_sPayTypeId.Length == 0 ?
 					LocalizationStrings.CommonStrings.OPERATION_ALL : ListPayType.Find(_sPayTypeId).Name);
 
-				if (VersionControl.EST_3870.IsValid())
+				if (VersionControl.CYVADEX_3870.IsValid())
 				{
 					foreach (Pay pay in this.listPay)
 					{
@@ -1184,7 +1184,7 @@ namespace CYVADEX.Forms
 		{
 			double result;
 			var resparse = double.TryParse(tB_Sum.Text, System.Globalization.NumberStyles.Number, Global.Provider, out result);
-			if (VersionControl.EST_3870.IsValid())
+			if (VersionControl.CYVADEX_3870.IsValid())
 			{
 				var account = (this.cb_Account.SelectedItem as ClientAccount);
 				this.button_Make.Enabled = account != null && resparse;
@@ -1396,7 +1396,7 @@ namespace CYVADEX.Forms
 			{
 				JsonCommandResult cmdResult;
 				int iResult = -1;
-				if (VersionControl.EST_3870.IsValid())
+				if (VersionControl.CYVADEX_3870.IsValid())
 				{
 					this.listPayTotal.Clear();
 
@@ -1459,7 +1459,7 @@ namespace CYVADEX.Forms
 				dGV_ClientPayTotal.Rows[iRow].DividerHeight = 2;
 				dGV_ClientPayTotal.Rows[iRow].Tag = LocalizationStrings.CommonStrings.TOTAL;
 				dGV_ClientPayTotal[App._T_Options.CN_ACCOUNT_PAY_PAY_TYPE.Name, iRow].Value = LocalizationStrings.CommonStrings.OPERATION_ALL;
-				if (VersionControl.EST_3870.IsValid())
+				if (VersionControl.CYVADEX_3870.IsValid())
 				{
 					foreach (_ST_PayTotal payTotal in this.listPayTotal)
 					{
@@ -1644,7 +1644,7 @@ namespace CYVADEX.Forms
 			if (hit.Type == DataGridViewHitTestType.Cell)
 				dGV.Rows[hit.RowIndex].Selected = true;
 
-			if (e.Button == MouseButtons.Right && VersionControl.EST_3870.IsValid())
+			if (e.Button == MouseButtons.Right && VersionControl.CYVADEX_3870.IsValid())
 			{
 				// hit.RowIndex is -1 when the click lands outside the rows. The index is used here
 				// before the >= 0 check on the next line.

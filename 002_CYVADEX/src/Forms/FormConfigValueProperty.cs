@@ -101,7 +101,7 @@ namespace CYVADEX.Forms
             // agent and config assigned above.
             InitializeComponent();
             InitControls();
-            _isEnabledCity = configValue.PayConfigByOrg.IsCitySet && VersionControl.EST_6171.IsValid();
+            _isEnabledCity = configValue.PayConfigByOrg.IsCitySet && VersionControl.CYVADEX_6171.IsValid();
 
             // Agents and storage are stored after InitControls because only the Shown handler and
             // the combo handlers read them.
@@ -125,7 +125,7 @@ namespace CYVADEX.Forms
 
             InitializeComponent();
             InitControls();
-            _isEnabledCity = configValue.PayConfigByOrg.IsCitySet && VersionControl.EST_6171.IsValid();
+            _isEnabledCity = configValue.PayConfigByOrg.IsCitySet && VersionControl.CYVADEX_6171.IsValid();
 
             _agents = agents;
             _selectedCountry = selectedCountry;
@@ -140,7 +140,7 @@ namespace CYVADEX.Forms
             {
                 // Hidden entirely when the feature is off or the config has no country or city
                 // level.
-                if (VersionControl.EST_3870.IsNotValid() || !_configValue.PayConfigByOrg.IsCountryOrCitySet)
+                if (VersionControl.CYVADEX_3870.IsNotValid() || !_configValue.PayConfigByOrg.IsCountryOrCitySet)
                 {
                     labelCbCountry.Visible = false;
                     cbCountry.Visible = false;
@@ -223,7 +223,7 @@ namespace CYVADEX.Forms
 
                 // Items are cleared first so a hidden combo or a switched-off feature never shows
                 // stale cities.
-                if (VersionControl.EST_3870.IsNotValid() || !cbCity.Visible)
+                if (VersionControl.CYVADEX_3870.IsNotValid() || !cbCity.Visible)
                     return;
 
                 // With no Country selected, for example "Все" or nothing, the city list stays
@@ -574,7 +574,7 @@ namespace CYVADEX.Forms
                 // Text that does not parse is saved as 0.
                 _configValue.Value = double.TryParse(tB_ConfigValue.Text, System.Globalization.NumberStyles.Number, Global.Provider, out var value) ? value : 0;
 
-                if (VersionControl.EST_3870.IsValid())
+                if (VersionControl.CYVADEX_3870.IsValid())
                 {
                     if (cB_Agent.Enabled)
                     {
@@ -745,7 +745,7 @@ namespace CYVADEX.Forms
                 this.Height = tB_ConfigValue.Location.Y + tB_ConfigValue.Height + 9 + // 9 - (т.к. высота tB_ConfigValue у нормальных настроек без выбора страны, города)
                     buttonOk.Height + 50;
 
-                if (VersionControl.EST_3870.IsNotValid())
+                if (VersionControl.CYVADEX_3870.IsNotValid())
                     return;
 
                 cbCountry.DisplayMember = "CountryName";
@@ -814,7 +814,7 @@ namespace CYVADEX.Forms
         {
             try
             {
-                if (VersionControl.EST_3870.IsNotValid())
+                if (VersionControl.CYVADEX_3870.IsNotValid())
                     return;
 
                 var orgId = GetOrgIdFromCbAgent();

@@ -419,7 +419,7 @@ namespace CYVADEX.Forms
                 {
                     command.CorrectSaldo = true;
                 }
-                if (VersionControl.EST_1392.IsValid(stOrder.OrganizationId))
+                if (VersionControl.CYVADEX_1392.IsValid(stOrder.OrganizationId))
                 {
                     // In order and driver modes the contractor part is sent as recomputed trip
                     // details; in the other modes it is sent as a manual sum and comment. The

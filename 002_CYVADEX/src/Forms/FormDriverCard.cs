@@ -164,7 +164,7 @@ namespace CYVADEX.Forms
             // In account mode the account selector is shown and the fields below move down, so the
             // comment box shrinks to 27 px. Without it the fields move up into the selector's
             // space and the comment box is 59 px tall.
-            if (VersionControl.EST_3870.IsValid())
+            if (VersionControl.CYVADEX_3870.IsValid())
             {
                 labelAccounts.Visible = true;
                 cbAccounts.Visible = true;
@@ -1411,7 +1411,7 @@ namespace CYVADEX.Forms
                     sResult = Propis.ToString((long)Math.Floor(dSum));
 
 
-                    if (VersionControl.EST_3870.IsNotValid() || sProp == "RUB" || sProp == "BYR")
+                    if (VersionControl.CYVADEX_3870.IsNotValid() || sProp == "RUB" || sProp == "BYR")
                     {
                         if (sResult.Length > 0)
                         {
@@ -1700,7 +1700,7 @@ namespace CYVADEX.Forms
 
             // In account mode rows carry Pay; otherwise they carry StaffPay, which is then read
             // through Pay.
-            Type payType = VersionControl.EST_3870.IsValid() ? typeof(Pay) : typeof(StaffPay);
+            Type payType = VersionControl.CYVADEX_3870.IsValid() ? typeof(Pay) : typeof(StaffPay);
             object tag = dGV.Rows[hit.RowIndex].Tag;
             if (tag == null
                 || tag.GetType() != payType
@@ -1792,7 +1792,7 @@ namespace CYVADEX.Forms
                     return;
                 }
 
-                Type payType = VersionControl.EST_3870.IsValid() ? typeof(Pay) : typeof(StaffPay);
+                Type payType = VersionControl.CYVADEX_3870.IsValid() ? typeof(Pay) : typeof(StaffPay);
                 object tag = (hit.RowIndex >= 0) ? dGV.Rows[hit.RowIndex].Tag : null;
                 if (tag != null
                     && tag.GetType() == payType
@@ -1955,7 +1955,7 @@ namespace CYVADEX.Forms
             // Runs only with the DriverPayCash right and account mode on, and only while a staff
             // is selected on the form. This check uses stStaff even when another staff was passed
             // in.
-            if (!Access.CheckAction(EnumDBAction.DriverPayCash) || VersionControl.EST_3870.IsNotValid() || stStaff == null) return;
+            if (!Access.CheckAction(EnumDBAction.DriverPayCash) || VersionControl.CYVADEX_3870.IsNotValid() || stStaff == null) return;
             // _init suppresses cbAccounts_SelectedIndexChanged while items are replaced. Otherwise
             // every Items.Clear and SelectedIndex change would trigger a full refresh, which calls
             // back into this method.
@@ -2085,7 +2085,7 @@ namespace CYVADEX.Forms
                 }
                 else
                 {
-                    if (VersionControl.EST_3870.IsValid())
+                    if (VersionControl.CYVADEX_3870.IsValid())
                     {
                         // RefreshAccounts is called first so the selection below matches the
                         // current list.
@@ -2130,7 +2130,7 @@ namespace CYVADEX.Forms
                        )
                         {
                             tB_Balance.Text = String.Format("{0:N} ", stStaff.StaffBalance.AccountSaldo);
-                            if (VersionControl.EST_3870.IsValid())
+                            if (VersionControl.CYVADEX_3870.IsValid())
                             {
                                 label_Account.Text = LocalizationStrings.CommonStrings.BALANCE + ":";
                             }
@@ -2245,7 +2245,7 @@ namespace CYVADEX.Forms
 
                 int error;
                 JsonCommandResult command;
-                if (VersionControl.EST_3870.IsValid())
+                if (VersionControl.CYVADEX_3870.IsValid())
                 {
                     String accountId = "";
 
@@ -2332,7 +2332,7 @@ namespace CYVADEX.Forms
             {
                 // In account mode, when the grid already holds just its summary row and nothing
                 // was loaded, the rebuild is skipped.
-                if (VersionControl.EST_3870.IsValid() && dGV_StaffPay.Rows.Count == 1 && listPay.Count == 0)
+                if (VersionControl.CYVADEX_3870.IsValid() && dGV_StaffPay.Rows.Count == 1 && listPay.Count == 0)
                 {
                     return;
                 }
@@ -2351,7 +2351,7 @@ namespace CYVADEX.Forms
                 // sPayTypeId is empty.
                 dGV_StaffPay[App._T_Options.CN_STAFF_PAY_PAY_TYPE.Name, iRow].Value = ((sPayTypeId.Length == 0) ? LocalizationStrings.CommonStrings.OPERATION_ALL : ListPayType.Find(sPayTypeId).Name);
 
-                if (VersionControl.EST_3870.IsValid())
+                if (VersionControl.CYVADEX_3870.IsValid())
                 {
                     foreach (Pay _staffPay in listPay)
                     {
@@ -2633,7 +2633,7 @@ namespace CYVADEX.Forms
                     int error = -1;
                     JsonCommandResult command;
 
-                    if (VersionControl.EST_3870.IsValid())
+                    if (VersionControl.CYVADEX_3870.IsValid())
                     {
                         if (cbAccounts.SelectedItem == null)
                         {
@@ -2735,7 +2735,7 @@ namespace CYVADEX.Forms
 
                 Decimal? saldo1 = null;
                 Decimal? saldo2 = null;
-                if (VersionControl.EST_3870.IsValid())
+                if (VersionControl.CYVADEX_3870.IsValid())
                 {
                     saldo1 = _List_PayClass.get_AccountBalance(1, stStaff.OrganizationId, stStaff.Id, idAccount, dTP_Start.Value);
                     saldo2 = _List_PayClass.get_AccountBalance(1, stStaff.OrganizationId, stStaff.Id, idAccount, dTP_End.Value);
@@ -2833,7 +2833,7 @@ namespace CYVADEX.Forms
             {
                 // Same skip rule as LoadTables: a grid holding only its totals row and an empty
                 // account-mode result is left as is.
-                if (dGV_PayTotal.Rows.Count == 1 && VersionControl.EST_3870.IsValid() && listPayTotal.Count == 0)
+                if (dGV_PayTotal.Rows.Count == 1 && VersionControl.CYVADEX_3870.IsValid() && listPayTotal.Count == 0)
                 {
                     return;
                 }
@@ -2849,7 +2849,7 @@ namespace CYVADEX.Forms
                 dGV_PayTotal.Rows[iRow].Tag = LocalizationStrings.CommonStrings.TOTAL;
                 dGV_PayTotal[App._T_Options.CN_ACCOUNT_PAY_PAY_TYPE.Name, iRow].Value = LocalizationStrings.CommonStrings.OPERATION_ALL;
 
-                if (VersionControl.EST_3870.IsValid() && listPayTotal.Count > 0)
+                if (VersionControl.CYVADEX_3870.IsValid() && listPayTotal.Count > 0)
                 {
                     foreach (_ST_PayTotal _staffPayTotal in listPayTotal)
                     {
@@ -3197,7 +3197,7 @@ namespace CYVADEX.Forms
                 }
                 else
                 {
-                    if (VersionControl.EST_3870.IsValid())
+                    if (VersionControl.CYVADEX_3870.IsValid())
                     {
                         // RefreshAccounts marshals the combo refill onto the UI thread with
                         // Invoke. Invoke is synchronous, so the SelectedItem read below sees the
@@ -3445,7 +3445,7 @@ namespace CYVADEX.Forms
                         int error = -1;
                         JsonCommandResult command;
 
-                        if (VersionControl.EST_3870.IsValid())
+                        if (VersionControl.CYVADEX_3870.IsValid())
                         {
                             if (cbAccounts.SelectedItem == null)
                             {
@@ -3536,7 +3536,7 @@ namespace CYVADEX.Forms
 
                     Decimal? saldo1 = null;
                     Decimal? saldo2 = null;
-                    if (VersionControl.EST_3870.IsValid())
+                    if (VersionControl.CYVADEX_3870.IsValid())
                     {
                         // Account balances are taken at the period start and at the period end.
                         // When a lookup returns null, the older per-staff balance lookup below is
@@ -3637,7 +3637,7 @@ namespace CYVADEX.Forms
                 // account-based query returned nothing. In that case the existing single row is
                 // kept.
                 if (dGV_PayTotal.Rows.Count != 1
-                    || !VersionControl.EST_3870.IsValid()
+                    || !VersionControl.CYVADEX_3870.IsValid()
                     || listPayTotal.Count != 0
                 )
                 {
@@ -3670,7 +3670,7 @@ namespace CYVADEX.Forms
                         dGV_PayTotal[App._T_Options.CN_ACCOUNT_PAY_PAY_TYPE.Name, iRow].Value = LocalizationStrings.CommonStrings.OPERATION_ALL;
                     }
 
-                    if (VersionControl.EST_3870.IsValid() && listPayTotal.Count > 0)
+                    if (VersionControl.CYVADEX_3870.IsValid() && listPayTotal.Count > 0)
                     {
                         if (dGV_PayTotal.InvokeRequired)
                         {

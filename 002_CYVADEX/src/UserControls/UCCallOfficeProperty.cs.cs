@@ -743,7 +743,7 @@ namespace CYVADEX.UserControls
                     domainMsg = domain.ConfigValue;
                 // The link is built from the domain parameter and RefCode when all checks pass;
                 // otherwise it is requested from the server.
-                if (allowed && cyvadex.core.Utils.VersionControl.EST_3870.IsValid(null) && !String.IsNullOrEmpty(office.RefCode) && !String.IsNullOrEmpty(domainMsg))
+                if (allowed && cyvadex.core.Utils.VersionControl.CYVADEX_3870.IsValid(null) && !String.IsNullOrEmpty(office.RefCode) && !String.IsNullOrEmpty(domainMsg))
                 {
                     textBoxX_Link.Text = domainMsg + office.RefCode;
                 }
@@ -1136,12 +1136,12 @@ namespace CYVADEX.UserControls
                     break;
                 case cyvadex.core.Enums.EnumOfficeProperties.INVITE:
                     // Turning the invite on with an empty template fills in the stock template,
-                    // but only when the EST_3870 check is not valid. Setting Text raises
+                    // but only when the CYVADEX_3870 check is not valid. Setting Text raises
                     // INVITE_TEXT for the new text.
                     if (((CheckBox)sender).Checked)
                     {
                         office.SendInviteToCaller = true;
-                        if (textBoxX_InviteTemplate.Text.Length == 0 && cyvadex.core.Utils.VersionControl.EST_3870.IsNotValid(null))
+                        if (textBoxX_InviteTemplate.Text.Length == 0 && cyvadex.core.Utils.VersionControl.CYVADEX_3870.IsNotValid(null))
                             textBoxX_InviteTemplate.Text = LocalizationStrings.CommonStrings.INVITE_TEMPLATE;
                     }
                     else

@@ -27,7 +27,7 @@ namespace CYVADEX.UserControls
             {
                 // The whole highlighting step is turned off when this version check fails; nothing
                 // is coloured and no tab is marked.
-                if (VersionControl.EST_3870.IsNotValid()) return;
+                if (VersionControl.CYVADEX_3870.IsNotValid()) return;
                 var car = _stBase as Car;
                 if (car == null) return;
                 // A record with no changed columns returns early, so no tab switches to owner

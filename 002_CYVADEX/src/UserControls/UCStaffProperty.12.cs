@@ -131,7 +131,7 @@ namespace CYVADEX.UserControls
         {
             try
             {
-                if (VersionControl.EST_3870.IsNotValid() || cbAccount.Items.Count < 1)
+                if (VersionControl.CYVADEX_3870.IsNotValid() || cbAccount.Items.Count < 1)
                 {
                     //на старых серверных версиях поддерживается только одна валюта
                     //соответственно пользователь не может выбирать счета

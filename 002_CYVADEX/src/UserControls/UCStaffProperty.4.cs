@@ -635,7 +635,7 @@ namespace CYVADEX.UserControls
 
                 label_Balance.Text = "";
 
-                if (util.VersionControl.EST_3870.IsNotValid())
+                if (util.VersionControl.CYVADEX_3870.IsNotValid())
                 {
                     label_Account.Text = "";
                 }

@@ -31,7 +31,7 @@ namespace CYVADEX.UserControls
 			try
 			{
 				// The whole highlight is skipped when this version check fails.
-				if (VersionControl.EST_3870.IsNotValid(null))
+				if (VersionControl.CYVADEX_3870.IsNotValid(null))
 					return;
 
 				var _city = _stBase as Staff;

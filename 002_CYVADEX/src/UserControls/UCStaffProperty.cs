@@ -50,10 +50,10 @@ namespace CYVADEX.UserControls {
             _InitDefaultSettings();
             Init();
 
-            // When feature EST_3870 is on, the editable call-sign box replaces the plain combo
+            // When feature CYVADEX_3870 is on, the editable call-sign box replaces the plain combo
             // box. When it is off, only the plain combo box is shown. This block is repeated in
             // both constructors, so a change to one must be copied to the other.
-            if (VersionControl.EST_3870.IsValid()) {
+            if (VersionControl.CYVADEX_3870.IsValid()) {
                 cB_2Callsign.Visible = false;
                 // The editable box takes the plain box's position on the form, so the swap leaves
                 // no gap in the layout.
@@ -85,7 +85,7 @@ namespace CYVADEX.UserControls {
             _InitDefaultSettings();
             Init();
 
-            if (VersionControl.EST_3870.IsValid()) {
+            if (VersionControl.CYVADEX_3870.IsValid()) {
                 cB_2Callsign.Visible = false;
                 // The editable box takes the plain box's position on the form, so the swap leaves
                 // no gap in the layout.
@@ -128,7 +128,7 @@ namespace CYVADEX.UserControls {
 
             // The account selector depends on the same feature as the editable call-sign box. It
             // is hidden whenever that feature is off.
-            if (VersionControl.EST_3870.IsNotValid()) {
+            if (VersionControl.CYVADEX_3870.IsNotValid()) {
                 cbAccount.Visible = false;
             }
 

@@ -384,7 +384,7 @@ namespace CYVADEX.UserControls
 						// that case contextMenuStrip1 goes to the code column and
 						// contextMenuStrip2 to the link column. Otherwise there is no code column,
 						// and the link column gets contextMenuStrip1.
-						if (VersionControl.EST_3870.IsValid() && _isEnableRef2_0) {
+						if (VersionControl.CYVADEX_3870.IsValid() && _isEnableRef2_0) {
 							referrerIndex = my_dGV_ObjectList.Columns.Add(_T_Options.PR_CN_REFERRER_CODE, _T_Options.PR_CN_REFERRER_CODE);
 							my_dGV_ObjectList.Columns[referrerIndex].Width = _T_Options.PR_CN_REFERRER_CODE_WIDTH;
                             my_dGV_ObjectList.Columns[referrerIndex].ContextMenuStrip = contextMenuStrip1;

@@ -782,10 +782,10 @@ namespace CYVADEX.UserControls
                                             }
                                         }
 
-                                        // When VersionControl.EST_6171.IsNotValid() holds, auto
+                                        // When VersionControl.CYVADEX_6171.IsNotValid() holds, auto
                                         // organisations show the organisation-wide BuyOrderParam,
                                         // overwriting the city-specific values written just above.
-                                        if (VersionControl.EST_6171.IsNotValid() && org.IsAuto)
+                                        if (VersionControl.CYVADEX_6171.IsNotValid() && org.IsAuto)
                                         {
                                             my_dGV_ObjectList.Rows[i].Cells[App._T_Options.PR_CN_ORGANIZATION_ORDER_BUY_COST].Value = org.BuyOrderParam.CostPercents;
                                             my_dGV_ObjectList.Rows[i].Cells[App._T_Options.PR_CN_ORGANIZATION_TARIFF_DELAY].Value = org.BuyOrderParam.DelaySeconds;
@@ -2302,7 +2302,7 @@ namespace CYVADEX.UserControls
                                         }
 
                                         // c 6.0.1.71 тарифы добавились организации, из централизованной таблице теперь не берем
-                                        if (VersionControl.EST_6171.IsNotValid() && org.IsAuto)
+                                        if (VersionControl.CYVADEX_6171.IsNotValid() && org.IsAuto)
                                         {
                                             rowCurrent.Cells[App._T_Options.PR_CN_ORGANIZATION_ORDER_BUY_COST].Value = org.BuyOrderParam.CostPercents;
                                             rowCurrent.Cells[App._T_Options.PR_CN_ORGANIZATION_TARIFF_DELAY].Value = org.BuyOrderParam.DelaySeconds;

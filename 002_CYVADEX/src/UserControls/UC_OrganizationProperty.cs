@@ -525,7 +525,7 @@ namespace CYVADEX.UserControls {
 
 			// Each early return below removes the invite tab and leaves the link untouched. The
 			// tab is added again further down only when all three checks pass.
-			if (!VersionControl.EST_3870.IsValid(null))
+			if (!VersionControl.CYVADEX_3870.IsValid(null))
 			{
 				tabControl1.TabPages.Remove(this.tabPageSendInvite);
 				return;

@@ -15,13 +15,19 @@ namespace cyvadex.core.Data
         [JsonProperty("car-model-id")]
         public string CarModelId { get; set; } = "";
 
+        [JsonProperty("car-class-id")]
+        public long? CarClassId { get; set; }
+
+        [JsonProperty("is-public")]
+        public bool? IsPublic { get; set; }
+
         [JsonProperty("car-color-short-name")]
         public string CarColorShortName { get; set; } = "";
 
         [JsonProperty("car-kind-id")]
         public string CarKindId { get; set; } = "";
 
-        public CarModel Model => ListCarModel.Get().Find(ModelId);
+        public CarModel Model => ListCarModel.Get().Find(CarModelId);
 
         [JsonProperty("regnum-frendly")]
         public string RegnumFrendly { get; set; } = "";
@@ -31,11 +37,23 @@ namespace cyvadex.core.Data
         public Car() { }
         public Car(string json) : base(json) { }
 
+        public long CarClassId_()
+        {
+            return CarClassId.GetValueOrDefault();
+        }
+
+        public bool IsPublic_()
+        {
+            return IsPublic.HasValue && IsPublic.Value;
+        }
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (Car)_obj;
             base.CopyOf(st);
             CarModelId = st.CarModelId;
+            CarClassId = st.CarClassId;
+            IsPublic = st.IsPublic;
             CarColorShortName = st.CarColorShortName;
             CarKindId = st.CarKindId;
             RegnumFrendly = st.RegnumFrendly;

@@ -24,6 +24,11 @@ namespace cyvadex.core.Data
         public CarClass() { }
         public CarClass(string json) : base(json) { }
 
+        public long CarClassId_()
+        {
+            return CarClassId.GetValueOrDefault();
+        }
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (CarClass)_obj;

@@ -12,6 +12,9 @@ namespace cyvadex.core.Data
         [JsonProperty("config-parameters-list-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
+        [JsonProperty("config-value")]
+        public string ConfigValue { get; set; } = "";
+
         [JsonProperty("config-id")]
         public string ConfigId { get; set; } = "";
 
@@ -22,6 +25,7 @@ namespace cyvadex.core.Data
         {
             var st = (ConfigParametersList)_obj;
             base.CopyOf(st);
+            ConfigValue = st.ConfigValue;
             ConfigId = st.ConfigId;
         }
 

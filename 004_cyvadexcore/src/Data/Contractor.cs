@@ -6,11 +6,59 @@ using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
-    [JsonObject(Id = "contractor", MemberSerialization = MemberSerialization.OptIn)]
+    [JsonObject(Id = "contractor-merged", MemberSerialization = MemberSerialization.OptIn)]
     public class Contractor : EST_BASE
     {
         [JsonProperty("contractor-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("default-arrive-minute")]
+        public double? DefaultArriveMinute { get; set; }
+
+        [JsonProperty("is-cashless")]
+        public bool? IsCashless { get; set; }
+
+        [JsonProperty("min-minute")]
+        public double? MinMinute { get; set; }
+
+        [JsonProperty("no-sell")]
+        public bool NoSell { get; set; }
+
+        [JsonProperty("pay-sum-hour")]
+        public decimal? PaySumHour { get; set; }
+
+        [JsonProperty("pay-sum-idle-time")]
+        public decimal? PaySumIdleTime { get; set; }
+
+        [JsonProperty("pay-sum-km")]
+        public decimal? PaySumKM { get; set; }
+
+        [JsonProperty("pay-sum-min-km")]
+        public decimal? PaySumMinKM { get; set; }
+
+        [JsonProperty("pay-sum-min-minute")]
+        public decimal? PaySumMinMinute { get; set; }
+
+        [JsonProperty("round-sum")]
+        public decimal? RoundSum { get; set; }
+
+        [JsonProperty("tariff-cost-type")]
+        public EnumTariffCostType TariffCostType { get; set; }
+
+        [JsonProperty("tariff-pay-type")]
+        public EnumTariffPayType TariffPayType { get; set; }
+
+        [JsonProperty("service-id")]
+        public string ServiceId { get; set; } = "";
+
+        [JsonProperty("unbound-phone")]
+        public bool? UnboundPhone { get; set; }
+
+        [JsonProperty("list-phone")]
+        public List<string> ListPhone { get; set; } = new List<string>();
+
+        [JsonProperty("tariff-id")]
+        public string TariffId { get; set; } = "";
 
         [JsonProperty("id-contractor-client-tariff")]
         public string IdContractorClientTariff { get; set; } = "";
@@ -42,16 +90,33 @@ namespace cyvadex.core.Data
         [JsonProperty("organization-id")]
         public string OrganizationId { get; set; } = "";
 
-        [JsonProperty("tariff-id")]
-        public string TariffId { get; set; } = "";
-
         public Contractor() { }
         public Contractor(string json) : base(json) { }
+
+        public bool UnboundPhone_()
+        {
+            return UnboundPhone.HasValue && UnboundPhone.Value;
+        }
 
         public override void CopyOf(BaseObject _obj)
         {
             var st = (Contractor)_obj;
             base.CopyOf(st);
+            DefaultArriveMinute = st.DefaultArriveMinute;
+            IsCashless = st.IsCashless;
+            MinMinute = st.MinMinute;
+            NoSell = st.NoSell;
+            PaySumHour = st.PaySumHour;
+            PaySumIdleTime = st.PaySumIdleTime;
+            PaySumKM = st.PaySumKM;
+            PaySumMinKM = st.PaySumMinKM;
+            PaySumMinMinute = st.PaySumMinMinute;
+            RoundSum = st.RoundSum;
+            TariffCostType = st.TariffCostType;
+            TariffPayType = st.TariffPayType;
+            ServiceId = st.ServiceId;
+            UnboundPhone = st.UnboundPhone;
+            TariffId = st.TariffId;
             IdContractorClientTariff = st.IdContractorClientTariff;
             IdDriverClientTariff = st.IdDriverClientTariff;
             IdServiceLevel = st.IdServiceLevel;
@@ -60,7 +125,6 @@ namespace cyvadex.core.Data
             LockUserId = st.LockUserId;
             Name = st.Name;
             OrganizationId = st.OrganizationId;
-            TariffId = st.TariffId;
         }
 
         public override BaseObject CopyOf()

@@ -12,6 +12,9 @@ namespace cyvadex.core.Data
         [JsonProperty("driver-account-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
+        [JsonProperty("account-id")]
+        public string AccountId { get; set; } = "";
+
         [JsonProperty("staff-id")]
         public string StaffId { get; set; } = "";
 
@@ -22,6 +25,7 @@ namespace cyvadex.core.Data
         {
             var st = (DriverAccount)_obj;
             base.CopyOf(st);
+            AccountId = st.AccountId;
             StaffId = st.StaffId;
         }
 

@@ -45,13 +45,13 @@ namespace cyvadex.core.Data
         [JsonProperty("phone-number-to")]
         public string PhoneNumberTo { get; set; } = "";
 
-        public EnumMessageStatus Status => (EnumMessageStatus)StatusId;
+        public EnumMessageStatus Status => new MessageStatus { Id = StatusId }.EnumMessageStatus;
 
         [JsonProperty("status-id")]
-        public int StatusId { get; set; }
+        public string StatusId { get; set; } = "";
 
         [JsonProperty("status-sms-id")]
-        public int StatusSMSId { get; set; }
+        public string StatusSMSId { get; set; } = "";
 
         [JsonProperty("text")]
         public string Text { get; set; } = "";
@@ -64,6 +64,13 @@ namespace cyvadex.core.Data
 
         public Message() { }
         public Message(string json) : base(json) { }
+
+        public Message(string _sId, string _sSCN)
+        {
+            Id = _sId;
+            long l;
+            if (long.TryParse(_sSCN, out l)) SCN = l;
+        }
 
         public override void CopyOf(BaseObject _obj)
         {

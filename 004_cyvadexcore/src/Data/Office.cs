@@ -12,6 +12,15 @@ namespace cyvadex.core.Data
         [JsonProperty("office-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
+        [JsonProperty("phone-prefix")]
+        public string PhonePrefix { get; set; } = "";
+
+        [JsonProperty("allowable-service-list")]
+        public string[] AllowableServiceList { get; set; }
+
+        [JsonProperty("minimum-transfer-sum")]
+        public decimal? MinimumTransfer { get; set; }
+
         [JsonProperty("advance-order-delay")]
         public int? AdvanceOrderDelay { get; set; }
 
@@ -46,10 +55,34 @@ namespace cyvadex.core.Data
         public Office() { }
         public Office(string json) : base(json) { }
 
+        public string PhonePrefix_()
+        {
+            return PhonePrefix ?? "";
+        }
+
+        /// <summary>
+        /// True when the office offers the service (in any city); an office with no list offers every
+        /// service.
+        /// </summary>
+        public bool IsServiceAllowable(string _sServiceId, string _sCityId)
+        {
+            return AllowableServiceList == null || AllowableServiceList.Length == 0 || Array.IndexOf(AllowableServiceList, _sServiceId) >= 0;
+        }
+
+        /// <summary>
+        /// The least sum a client may transfer to the driver; the same in every city.
+        /// </summary>
+        public decimal MinimumTransferSum(string _sCityId)
+        {
+            return MinimumTransfer.GetValueOrDefault();
+        }
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (Office)_obj;
             base.CopyOf(st);
+            PhonePrefix = st.PhonePrefix;
+            MinimumTransfer = st.MinimumTransfer;
             AdvanceOrderDelay = st.AdvanceOrderDelay;
             CityId = st.CityId;
             IsCallOffice = st.IsCallOffice;

@@ -828,35 +828,35 @@ namespace cyvadex.core.Data
 				{
 					case EnumServiceType.Taxi:
 						if(IsAdvance)
-							return EnumServiceImageType.Taxi_Adv;
+							return EnumServiceImageType.Taxi_Preliminary;
 						else
 							return EnumServiceImageType.Taxi;
 					case EnumServiceType.TaxiEconom:
 						if(IsAdvance)
-							return EnumServiceImageType.EconomTaxi_Adv;
+							return EnumServiceImageType.Taxi_Econom_Advance;
 						else
-							return EnumServiceImageType.EconomTaxi;
+							return EnumServiceImageType.Taxi_Econom;
 					case EnumServiceType.TaxiVIP:
 						if(IsAdvance)
-							return EnumServiceImageType.VIPTaxi_Adv;
+							return EnumServiceImageType.Taxi_Vip_Advance;
 						else
-							return EnumServiceImageType.VIPTaxi;
+							return EnumServiceImageType.Taxi_Vip;
 
 					case EnumServiceType.Evacuater:
 						if(IsAdvance)
-							return EnumServiceImageType.Evacuator_Adv;
+							return EnumServiceImageType.Evacuater_Advance;
 						else
-							return EnumServiceImageType.Evacuator;
+							return EnumServiceImageType.Evacuater;
 					case EnumServiceType.Cargo:
 						if(IsAdvance)
-							return EnumServiceImageType.Cargo_Adv;
+							return EnumServiceImageType.Cargo_Advance;
 						else
 							return EnumServiceImageType.Cargo;
 					case EnumServiceType.Passenger:
 						if(IsAdvance)
-							return EnumServiceImageType.Shutle_Adv;
+							return EnumServiceImageType.Passanger_Advance;
 						else
-							return EnumServiceImageType.Shutle;
+							return EnumServiceImageType.Passanger;
 					case EnumServiceType.Office:
 						return EnumServiceImageType.tmp_Office;
 					case EnumServiceType.Tourism:
@@ -865,39 +865,39 @@ namespace cyvadex.core.Data
 						return EnumServiceImageType.tmp_Premises;
 					case EnumServiceType.AdvertAction:
 						if (IsAdvance)
-							return EnumServiceImageType.Action_Adv;
+							return EnumServiceImageType.AdvertAction_Advance;
 						else
-							return EnumServiceImageType.Action;
+							return EnumServiceImageType.AdvertAction;
 
 					case EnumServiceType.Bucket:
 						if (IsAdvance)
-							return EnumServiceImageType.Ведро_Adv;
+							return EnumServiceImageType.Bucket_Advance;
 						else
-							return EnumServiceImageType.Ведро;
+							return EnumServiceImageType.Bucket;
 					
 					case EnumServiceType.Three:
 						if (IsAdvance)
-							return EnumServiceImageType.Три_Adv;
+							return EnumServiceImageType.Three_Advance;
 						else
-							return EnumServiceImageType.Три;
+							return EnumServiceImageType.Three;
 					
 					case EnumServiceType.Two:
 						if (IsAdvance)
-							return EnumServiceImageType.Два_Adv;
+							return EnumServiceImageType.Two_Advance;
 						else
-							return EnumServiceImageType.Два;
+							return EnumServiceImageType.Two;
 					
 					case EnumServiceType.Deshevoe:
 						if (IsAdvance)
-							return EnumServiceImageType.Дешевое_Adv;
+							return EnumServiceImageType.Deshevoe_Advance;
 						else
-							return EnumServiceImageType.Дешевое;
+							return EnumServiceImageType.Deshevoe;
 					
 					case EnumServiceType.Super:
 						if (IsAdvance)
-							return EnumServiceImageType.Супер_Adv;
+							return EnumServiceImageType.Super_Advance;
 						else
-							return EnumServiceImageType.Супер;
+							return EnumServiceImageType.Super;
 				}
 				
 				return EnumServiceImageType.None;

@@ -155,7 +155,7 @@ namespace cyvadex.core.Data
 
         public bool IsCorrectCoords => Math.Abs(Coords.Latitude) > 0.000001 && Math.Abs(Coords.Longitude) > 0.000001;
 
-        public Area Area => string.IsNullOrEmpty(AreaId) ? null : ListArea.Get().Find(AreaId);
+        public Area Area => string.IsNullOrEmpty(AreaId) ? null : ListArea.Find(AreaId);
 
         public OrderAddress() { }
         public OrderAddress(string json) : base(json) { }

@@ -27,7 +27,7 @@ namespace cyvadex.core.Data
         public string ClientFirstName { get; set; } = "";
 
         [JsonProperty("client-gender")]
-        public EnumStaffGender? ClientGender { get; set; }
+        public int ClientGender { get; set; }
 
         [JsonProperty("client-last-name")]
         public string ClientLastName { get; set; } = "";

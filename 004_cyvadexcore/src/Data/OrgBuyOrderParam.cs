@@ -12,13 +12,13 @@ namespace cyvadex.core.Data
 		public string IdOrg
 		{
 			get => _idOrg;
-			// Id is recomputed on each set; with EST_6171 valid it is "org:city", for example org
+			// Id is recomputed on each set; with CYVADEX_6171 valid it is "org:city", for example org
 			// 5 in city 12 gives "5:12".
 			private set
 			{
 				_idOrg = value;
 
-				if (Utils.VersionControl.EST_6171.IsValid())
+				if (Utils.VersionControl.CYVADEX_6171.IsValid())
 				{
 					Id = $"{_idOrg}:{_idCity}";
 				}
@@ -47,7 +47,7 @@ namespace cyvadex.core.Data
 				// Setting the city also refreshes the cached City.
 				_city = ListAllowableCity.Get().Find(_idCity);
 
-				if (Utils.VersionControl.EST_6171.IsValid())
+				if (Utils.VersionControl.CYVADEX_6171.IsValid())
 				{
 					Id = $"{_idOrg}:{_idCity}";
 				}

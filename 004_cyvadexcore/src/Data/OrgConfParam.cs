@@ -12,6 +12,9 @@ namespace cyvadex.core.Data
         [JsonProperty("org-conf-param-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
+        [JsonProperty("config-name")]
+        public string ConfigName { get; set; } = "";
+
         [JsonProperty("config-class-flag")]
         public int ConfigClassFlag { get; set; }
 
@@ -33,6 +36,7 @@ namespace cyvadex.core.Data
         {
             var st = (OrgConfParam)_obj;
             base.CopyOf(st);
+            ConfigName = st.ConfigName;
             ConfigClassFlag = st.ConfigClassFlag;
             ConfigId = st.ConfigId;
             ConfigValue = st.ConfigValue;

@@ -21,6 +21,11 @@ namespace cyvadex.core.Data
         public OrgCountry() { }
         public OrgCountry(string json) : base(json) { }
 
+        public static int CompareBy(EST_BASE _st1, EST_BASE _st2)
+        {
+            return string.Compare(((OrgCountry)_st1).CountryId, ((OrgCountry)_st2).CountryId, StringComparison.Ordinal);
+        }
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (OrgCountry)_obj;

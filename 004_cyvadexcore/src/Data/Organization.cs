@@ -12,14 +12,32 @@ namespace cyvadex.core.Data
         [JsonProperty("organization-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
+        [JsonProperty("inter-param-interact")]
+        public List<OrgTradeParameter> InterParamInteract { get; set; } = new List<OrgTradeParameter>();
+
+        [JsonProperty("inter-param-all")]
+        public List<OrgTradeParameter> InterParamAll { get; set; } = new List<OrgTradeParameter>();
+
+        [JsonProperty("show-trade-contractor-order")]
+        public bool ShowTradeContractorOrder { get; set; }
+
+        [JsonProperty("show-trade-yandex-order")]
+        public bool ShowTradeYandexOrder { get; set; }
+
+        [JsonProperty("organization-level")]
+        public EnumOrganizationLevel OrganizationLevel { get; set; }
+
+        [JsonProperty("is-sale-locked")]
+        public bool IsSaleLocked { get; set; }
+
+        [JsonProperty("tariff-delay")]
+        public long TariffDelay { get; set; }
+
         [JsonProperty("callsign")]
         public string Callsign { get; set; } = "";
 
         [JsonProperty("city-id")]
         public string CityId { get; set; } = "";
-
-        [JsonProperty("inter-param-interact")]
-        public InterParameter InterParamInteract { get; set; }
 
         [JsonProperty("is-double-tariff")]
         public bool IsDoubleTariff { get; set; }
@@ -27,7 +45,7 @@ namespace cyvadex.core.Data
         [JsonProperty("name")]
         public string Name { get; set; } = "";
 
-        public string NameWithCity => Name + (string.IsNullOrEmpty(CityName) ? "" : " (" + CityName + ")");
+        public string NameWithCity => Name;
 
         [JsonProperty("settlement-id")]
         public string SettlementId { get; set; } = "";
@@ -47,10 +65,57 @@ namespace cyvadex.core.Data
         public Organization() { }
         public Organization(string json) : base(json) { }
 
+        /// <summary>
+        /// The seconds an order waits before it goes on sale; the same in every city.
+        /// </summary>
+        public long GetTariffDelayByCity(string _sCityId)
+        {
+            return TariffDelay;
+        }
+
+        /// <summary>
+        /// True in the organization's own city and in the cities it was given.
+        /// </summary>
+        public bool IsWorkingInThisCity(string _sCityId)
+        {
+            if (string.IsNullOrEmpty(_sCityId) || _sCityId == CityId) return true;
+            return ListOrganizationCity.GetCityOrg(Id).Exists(c => c.Id == _sCityId);
+        }
+
+        private Dictionary<string, string> dictConfParam;
+
+        /// <summary>
+        /// The value of one of the organization's settings, read from the settings list once and
+        /// kept until the list changes.
+        /// </summary>
+        public string ConfigParameterValue(string _sConfigId)
+        {
+            var dict = dictConfParam;
+            if (dict == null)
+            {
+                dict = new Dictionary<string, string>();
+                foreach (var p in ListOrgConfParam.Get())
+                    if (p.OrganizationId == Id) dict[p.ConfigId] = p.ConfigValue;
+                dictConfParam = dict;
+            }
+            string s;
+            return dict.TryGetValue(_sConfigId ?? "", out s) ? s : null;
+        }
+
+        public void ClearOrgConfParam()
+        {
+            dictConfParam = null;
+        }
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (Organization)_obj;
             base.CopyOf(st);
+            ShowTradeContractorOrder = st.ShowTradeContractorOrder;
+            ShowTradeYandexOrder = st.ShowTradeYandexOrder;
+            OrganizationLevel = st.OrganizationLevel;
+            IsSaleLocked = st.IsSaleLocked;
+            TariffDelay = st.TariffDelay;
             Callsign = st.Callsign;
             CityId = st.CityId;
             IsDoubleTariff = st.IsDoubleTariff;

@@ -12,6 +12,15 @@ namespace cyvadex.core.Data
         [JsonProperty("phone-customer-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
+        public DateTime? BirthDate { get; set; }
+
+        [JsonProperty("birth-date")]
+        public string BirthDateString
+        {
+            get { return datetime_to_string(BirthDate); }
+            set { BirthDate = string_to_datetime_nullable(value); }
+        }
+
         public DateTime? CustomerBirthDate { get; set; }
 
         [JsonProperty("customer-birth-date")]
@@ -58,6 +67,7 @@ namespace cyvadex.core.Data
         {
             var st = (PhoneCustomer)_obj;
             base.CopyOf(st);
+            BirthDate = st.BirthDate;
             CustomerBirthDate = st.CustomerBirthDate;
             CustomerFirstName = st.CustomerFirstName;
             CustomerLastName = st.CustomerLastName;

@@ -9,8 +9,11 @@ namespace cyvadex.core.Data
     [JsonObject(Id = "phone-number", MemberSerialization = MemberSerialization.OptIn)]
     public class PhoneNumber : EST_BASE
     {
-        [JsonProperty("phone-number-id")]
+        [JsonProperty("phone-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("gender")]
+        public int? Gender { get; set; }
 
         public DateTime? BirthDate { get; set; }
 
@@ -33,9 +36,6 @@ namespace cyvadex.core.Data
         [JsonProperty("client-middle-name")]
         public string ClientMiddleName { get; set; } = "";
 
-        [JsonProperty("gender")]
-        public EnumStaffGender? Gender { get; set; }
-
         [JsonProperty("number")]
         public string Number { get; set; } = "";
 
@@ -49,12 +49,12 @@ namespace cyvadex.core.Data
         {
             var st = (PhoneNumber)_obj;
             base.CopyOf(st);
+            Gender = st.Gender;
             BirthDate = st.BirthDate;
             ClientEmail = st.ClientEmail;
             ClientFirstName = st.ClientFirstName;
             ClientLastName = st.ClientLastName;
             ClientMiddleName = st.ClientMiddleName;
-            Gender = st.Gender;
             Number = st.Number;
             OrganizationName = st.OrganizationName;
         }

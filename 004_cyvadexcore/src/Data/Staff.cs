@@ -12,6 +12,12 @@ namespace cyvadex.core.Data
         [JsonProperty("staff-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
+        [JsonProperty("addr-reg-building-title-type")]
+        public EnumAddressBuildingTitleType? AddrRegBuildingTitleType { get; set; }
+
+        [JsonProperty("addr-fact-building-title-type")]
+        public EnumAddressBuildingTitleType? AddrFactBuildingTitleType { get; set; }
+
         public DateTime? AcceptDate { get; set; }
 
         [JsonProperty("accept-date")]
@@ -102,10 +108,9 @@ namespace cyvadex.core.Data
         [JsonProperty("doc-place-code")]
         public string DocPlaceCode { get; set; } = "";
 
-        [JsonProperty("driver-add-service")]
-        public List<string> DriverAddService { get; set; }
+        public DriverAddService DriverAddService { get; set; }
 
-        public DriverShift DriverShift => ListDriverShift.Get().Find(Id);
+        public DriverShift DriverShift { get; set; }
 
         [JsonProperty("email")]
         public string Email { get; set; } = "";
@@ -277,7 +282,7 @@ namespace cyvadex.core.Data
 
         public byte[] bytePhoto { get; set; }
 
-        public List<Car> listCar { get; set; } = new List<Car>();
+        public List<string> listCar { get; set; } = new List<string>();
 
         public List<DriverLock> listDriverLock { get; set; } = new List<DriverLock>();
 
@@ -308,10 +313,22 @@ namespace cyvadex.core.Data
         public Staff() { }
         public Staff(string json) : base(json) { }
 
+        public EnumAddressBuildingTitleType AddrRegBuildingTitleType_()
+        {
+            return AddrRegBuildingTitleType ?? EnumAddressBuildingTitleType.None;
+        }
+
+        public EnumAddressBuildingTitleType AddrFactBuildingTitleType_()
+        {
+            return AddrFactBuildingTitleType ?? EnumAddressBuildingTitleType.None;
+        }
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (Staff)_obj;
             base.CopyOf(st);
+            AddrRegBuildingTitleType = st.AddrRegBuildingTitleType;
+            AddrFactBuildingTitleType = st.AddrFactBuildingTitleType;
             AcceptDate = st.AcceptDate;
             AddrFactBuilding = st.AddrFactBuilding;
             AddrFactCity = st.AddrFactCity;

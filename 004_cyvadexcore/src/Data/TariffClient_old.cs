@@ -6,11 +6,20 @@ using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
-    [JsonObject(Id = "tariff-client_old", MemberSerialization = MemberSerialization.OptIn)]
+    [JsonObject(Id = "tariff-client", MemberSerialization = MemberSerialization.OptIn)]
     public class TariffClient_old : EST_BASE
     {
-        [JsonProperty("tariff-client_old-id")]
+        [JsonProperty("tariff-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("organization-id")]
+        public string OrganizationId { get; set; } = "";
+
+        [JsonProperty("service-type")]
+        public EnumServiceType? ServiceType { get; set; }
+
+        [JsonProperty("city-id")]
+        public string CityId { get; set; } = "";
 
         [JsonProperty("cost-additional-address")]
         public decimal? CostAdditionalAddress { get; set; }
@@ -22,13 +31,13 @@ namespace cyvadex.core.Data
         public decimal? CostTime { get; set; }
 
         [JsonProperty("minimum-km")]
-        public double? MinimumKM { get; set; }
+        public int? MinimumKM { get; set; }
 
         [JsonProperty("minimum-sum")]
         public decimal? MinimumSum { get; set; }
 
         [JsonProperty("minimum-time")]
-        public double? MinimumTime { get; set; }
+        public int? MinimumTime { get; set; }
 
         public TariffClient_old() { }
         public TariffClient_old(string json) : base(json) { }
@@ -37,6 +46,9 @@ namespace cyvadex.core.Data
         {
             var st = (TariffClient_old)_obj;
             base.CopyOf(st);
+            OrganizationId = st.OrganizationId;
+            ServiceType = st.ServiceType;
+            CityId = st.CityId;
             CostAdditionalAddress = st.CostAdditionalAddress;
             CostKM = st.CostKM;
             CostTime = st.CostTime;

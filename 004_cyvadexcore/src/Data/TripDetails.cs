@@ -16,7 +16,10 @@ namespace cyvadex.core.Data
         public TripDetail[] TripDetailArray { get; set; }
 
         [JsonProperty("total-cost")]
-        public decimal TotalCost { get; set; }
+        public decimal? TotalCost { get; set; }
+
+        [JsonProperty("discount")]
+        public decimal? Discount { get; set; }
 
         public TripDetails() { }
         public TripDetails(string json) : base(json) { }
@@ -33,7 +36,7 @@ namespace cyvadex.core.Data
                 if (d == null || !d.Sum.HasValue) continue;
                 sb.AppendLine(d.Code + ": " + FormatSum(d.Sum.Value, _currency));
             }
-            sb.Append("total-cost: " + FormatSum(TotalCost, _currency));
+            sb.Append("total-cost: " + FormatSum(TotalCost.GetValueOrDefault(), _currency));
             return sb.ToString();
         }
 
@@ -49,6 +52,7 @@ namespace cyvadex.core.Data
             var st = (TripDetails)_obj;
             base.CopyOf(st);
             TotalCost = st.TotalCost;
+            Discount = st.Discount;
         }
 
         public override BaseObject CopyOf()

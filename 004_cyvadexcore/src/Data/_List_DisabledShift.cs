@@ -215,7 +215,7 @@ namespace cyvadex.core.Data
             if (!Access.CheckAction(EnumDBAction.SHIFT_GET))
                 return;
 
-            Commander commander = Global.Commander;
+            ICommander commander = Global.Commander;
             // The reply is applied by the command layer, not inside this method.
             commander.action(new PCGetReference(JsonReferenceType.DisabledShifts), true);
         }

@@ -193,7 +193,7 @@ namespace cyvadex.core.Data
 			};
 
 			// When this version check fails, the older command type is used.
-			if (VersionControl.EST_3870.IsNotValid())
+			if (VersionControl.CYVADEX_3870.IsNotValid())
 			{
 				command = new PCGetAccountBalance()
 				{
@@ -226,7 +226,7 @@ namespace cyvadex.core.Data
 				AccountQueryType = _iAccountQueryType
 			};
 
-			if (VersionControl.EST_3870.IsNotValid())
+			if (VersionControl.CYVADEX_3870.IsNotValid())
 			{
 				command = new PCGetAccountBalance()
 				{

@@ -12,7 +12,7 @@ namespace cyvadex.core.Data
         [JsonProperty("order-filter-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
-        public string[] OrderArray { get; set; }
+        public Order[] OrderArray { get; set; }
 
         public bool bCancelOrders { get; set; }
 

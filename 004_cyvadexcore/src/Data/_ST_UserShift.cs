@@ -29,6 +29,11 @@ namespace cyvadex.core.Data
         public _ST_UserShift() { }
         public _ST_UserShift(string json) : base(json) { }
 
+        public _ST_UserShift Clone()
+        {
+            return (_ST_UserShift)CopyOf();
+        }
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (_ST_UserShift)_obj;

@@ -130,6 +130,8 @@ namespace cyvadex.core.Enums
         , Copy
         // Новый заказ
         , New
+        // Новый заказ по образцу другого
+        , NewFromOrder
     };
 
 
@@ -266,6 +268,7 @@ namespace cyvadex.core.Enums
         , Recieved       = 2
         , DoNotSend      = 4
         , Read           = 8
+        , All            = Send | Recieved | DoNotSend | Read
     }
 
 
@@ -626,6 +629,7 @@ namespace cyvadex.core.Enums
         , MustSent           = 100 // Сообщение должно быть отправлено
         , SentError          = 101 // Ошибка при отослке сообщений - сообщение должно быть отправлено позже, через некоторое время
         , Disabled           = 102 // Все условия для отправки СМС есть, но отправка запрещена
+        , Error              = 103 // Ошибка отправки
     }
 
     public enum EnumOrderTimeType
@@ -1098,6 +1102,10 @@ namespace cyvadex.core.Enums
         , Closed        = 0x4
          // Водитель занят
          , Working      = 0x8
+        // Водитель заблокирован
+        , Locked        = 0x10
+        // Водитель назначен на заказ
+        , AssignedForOrder = 0x20
     }
 
     public enum _ET_UserShiftStatus

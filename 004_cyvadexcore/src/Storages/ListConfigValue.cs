@@ -25,7 +25,7 @@ namespace cyvadex.core.Storages
         {
             // Read once in the static constructor, so a change to this flag takes effect only
             // after the app restarts.
-            IsEnabledCityFiltering = EST_6171.IsValid();
+            IsEnabledCityFiltering = CYVADEX_6171.IsValid();
 
             list = new List<EST_BASE>();
         }
@@ -138,7 +138,7 @@ namespace cyvadex.core.Storages
 
                 // The flag decides whether flags are read from PayConfigByOrg or PayConfig; with a
                 // nonzero filter, a value missing the chosen object is always dropped.
-                if (EST_3870.IsValid())
+                if (CYVADEX_3870.IsValid())
                 {
                     // All requested bits must be set: with filter 6 (bits 2 and 4), ClassFlag 7
                     // passes and ClassFlag 2 fails.

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using cyvadex.core.Commands;
 using cyvadex.core.Data;
+using cyvadex.core.Utils;
 
 namespace cyvadex.core.Storages
 {

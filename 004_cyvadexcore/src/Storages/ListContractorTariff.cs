@@ -323,7 +323,7 @@ namespace cyvadex.core.Storages
                     && _tripDetails.TripDetails != null)
                 {
                     _tripDetails.OrganizationCurrency = _List_Orders.getOrderCurrency(_stOrder);
-                    _tripDetails.TripDetails.Discount = _stOrder.ClientTransferSum.HasValue ? _stOrder.ClientTransferSum.Value : Decimal.Zero;
+                    _tripDetails.TripDetails.Discount = _stOrder.ClientTransferSum.HasValue ? (decimal)_stOrder.ClientTransferSum.Value : Decimal.Zero;
                     return _tripDetails.TripDetails.TotalCost.GetValueOrDefault();
                 }
                 else

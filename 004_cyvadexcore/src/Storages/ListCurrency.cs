@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using cyvadex.core.Commands;
 using cyvadex.core.Data;
+using cyvadex.core.Enums;
 using cyvadex.core.Interfaces;
+using cyvadex.core.Utils;
 using LocalizationStrings;
 
 namespace cyvadex.core.Storages
@@ -26,5 +28,10 @@ namespace cyvadex.core.Storages
         }
 
         #endregion IReference:
+
+        public static Currency GetCurrencyByCode(string _sCode)
+        {
+            return Get().FirstOrDefault(c => c.CurrencyCode == _sCode);
+        }
     }
 }

@@ -182,7 +182,7 @@ namespace cyvadex.core.Storages
                         // Status is a flag set. A message passes when its status bits are all
                         // inside _etStatus. For example, a filter of A|B passes a message with
                         // status A, but not one with status A|C.
-                        if (_etStatus != EnumMessageStatus.NONE && (_etStatus & stMessage.Status) != stMessage.Status) continue;
+                        if (_etStatus != EnumMessageStatus.None && (_etStatus & stMessage.Status) != stMessage.Status) continue;
                         findResult.Add(stMessage);
                     }
                 }

@@ -334,7 +334,7 @@ namespace cyvadex.core.Storages
                     // case clears both referrer fields before saving.
                     if (type == UpdateListOfficePhoneType.Refferer && _stOfficePhone.ReferrerPhoneNumber != null)
                     {
-                        if (Utils.VersionControl.EST_3870.IsNotValid())
+                        if (Utils.VersionControl.CYVADEX_3870.IsNotValid())
                         {
                             _JSON_PCSetClientAccount setClientAccount = new _JSON_PCSetClientAccount()
                             {
@@ -463,7 +463,7 @@ namespace cyvadex.core.Storages
                 // account id exists yet; otherwise both referrer fields are cleared.
                 if (string.IsNullOrEmpty(_stOfficePhone.IdReferrerAccount) && _stOfficePhone.ReferrerPhoneNumber != null) // referrer
                 {
-                    if (Utils.VersionControl.EST_3870.IsNotValid())
+                    if (Utils.VersionControl.CYVADEX_3870.IsNotValid())
                     {
                         _JSON_PCSetClientAccount setClientAccount = new _JSON_PCSetClientAccount();
                         setClientAccount.IdOfficeCall = _stOfficePhone.OfficeId;

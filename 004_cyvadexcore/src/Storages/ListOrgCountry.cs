@@ -178,7 +178,7 @@ namespace cyvadex.core.Storages
         {
             try
             {
-                if (EST_3870.IsNotValid()) return;
+                if (CYVADEX_3870.IsNotValid()) return;
 
                 bRefresh = true;
 

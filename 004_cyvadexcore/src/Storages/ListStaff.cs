@@ -418,8 +418,8 @@ namespace cyvadex.core.Storages
 
 
                 EnumDriverState etStaffState = stStaff.prpState;
-                if (((EnumDriverState.Free & _etDriverState) != EnumDriverState.Free || (EnumDriverState.Free & etStaffState) != EnumDriverState.Free) &&
-                    ((EnumDriverState.Busy & _etDriverState) != EnumDriverState.Busy || (EnumDriverState.Busy & etStaffState) != EnumDriverState.Busy) &&
+                if (((EnumDriverState.Closed & _etDriverState) != EnumDriverState.Closed || (EnumDriverState.Closed & etStaffState) != EnumDriverState.Closed) &&
+                    ((EnumDriverState.Working & _etDriverState) != EnumDriverState.Working || (EnumDriverState.Working & etStaffState) != EnumDriverState.Working) &&
                     ((EnumDriverState.Locked & _etDriverState) != EnumDriverState.Locked || (EnumDriverState.Locked & etStaffState) != EnumDriverState.Locked) &&
                     ((EnumDriverState.AssignedForOrder & _etDriverState) != EnumDriverState.AssignedForOrder || (EnumDriverState.AssignedForOrder & etStaffState) != EnumDriverState.AssignedForOrder))
                 {
@@ -1594,7 +1594,7 @@ int pos, posDot;
 
                         if (!String.IsNullOrEmpty(_stStaff.AddrRegBuilding))
                         {
-                            bRet = bRet && (_stStaff.AddrRegBuildingTitleType_() != EnumBuildingTitleType.None);
+                            bRet = bRet && (_stStaff.AddrRegBuildingTitleType_() != EnumAddressBuildingTitleType.None);
                         }
                     }
                     break;
@@ -1621,7 +1621,7 @@ int pos, posDot;
 
                         if (!String.IsNullOrEmpty(_stStaff.AddrFactBuilding))
                         {
-                            bRet = bRet && (_stStaff.AddrFactBuildingTitleType_() != EnumBuildingTitleType.None);
+                            bRet = bRet && (_stStaff.AddrFactBuildingTitleType_() != EnumAddressBuildingTitleType.None);
                         }
                     }                    
                     break;

@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using cyvadex.core.Commands;
 using cyvadex.core.Data;
+using cyvadex.core.Enums;
 using cyvadex.core.Interfaces;
+using cyvadex.core.Utils;
 using LocalizationStrings;
 
 namespace cyvadex.core.Storages
@@ -26,5 +28,13 @@ namespace cyvadex.core.Storages
         }
 
         #endregion IReference:
+
+        /// <summary>
+        /// The towns of a city; a null or empty city gives all.
+        /// </summary>
+        public static List<Town> FindAll(string _sCityId)
+        {
+            return Get().Where(t => string.IsNullOrEmpty(_sCityId) || t.CityId == _sCityId).ToList();
+        }
     }
 }

@@ -327,7 +327,7 @@ namespace cyvadex.core.Storages
 
                     // A shift is skipped unless it is NoActive, or the ignore-status option is on
                     // and the status is none of Busy, Dinner or NotAvailable.
-                    if (((_ST_UserShift)list[i]).UserShiftStatus != _ET_UserShiftStatus.NoActive
+                    if (((_ST_UserShift)list[i]).UserShiftStatus != _ET_UserShiftStatus.None
                         && !((Global.IgnoreUserShiftStatus)
                         && (((_ST_UserShift)list[i]).UserShiftStatus != _ET_UserShiftStatus.Busy)
                         && (((_ST_UserShift)list[i]).UserShiftStatus != _ET_UserShiftStatus.Dinner)
@@ -379,7 +379,7 @@ namespace cyvadex.core.Storages
                     if (((_ST_UserShift)list[i]).UserId != _stOrder.OperatorId)
                         continue;
 
-                    if (((_ST_UserShift)list[i]).UserShiftStatus != _ET_UserShiftStatus.NoActive
+                    if (((_ST_UserShift)list[i]).UserShiftStatus != _ET_UserShiftStatus.None
                         && !((Global.IgnoreUserShiftStatus)
                         && (((_ST_UserShift)list[i]).UserShiftStatus != _ET_UserShiftStatus.Busy)
                         && (((_ST_UserShift)list[i]).UserShiftStatus != _ET_UserShiftStatus.Dinner)
@@ -424,7 +424,7 @@ namespace cyvadex.core.Storages
                     if (((_ST_UserShift)list[i]).UserId != _stOrder.OperatorId)
                         continue;
 
-                    if (((_ST_UserShift)list[i]).UserShiftStatus != _ET_UserShiftStatus.NoActive
+                    if (((_ST_UserShift)list[i]).UserShiftStatus != _ET_UserShiftStatus.None
                         && !((Global.IgnoreUserShiftStatus)
                         && (((_ST_UserShift)list[i]).UserShiftStatus != _ET_UserShiftStatus.Busy)
                         && (((_ST_UserShift)list[i]).UserShiftStatus != _ET_UserShiftStatus.Dinner)
@@ -479,7 +479,7 @@ namespace cyvadex.core.Storages
                 if (_sUserShiftId.Length > 0)
                     jsSetDriverState.UserShiftId = _sUserShiftId;
 
-                if (_etUserShiftStatus != _ET_UserShiftStatus.NoActive)
+                if (_etUserShiftStatus != _ET_UserShiftStatus.None)
                     jsSetDriverState.UserShiftStatus = _etUserShiftStatus;
 
                 Interfaces.CommanderResult cr = await jsSetDriverState.SendAsync();

@@ -815,7 +815,7 @@ namespace wpf_project.gui.ViewModels
 			{
 				// While this check holds, the fixed sign "р." is shown and Tariff.Currency is
 				// ignored. Without a currency the sign is empty.
-				if (VersionControl.EST_3870.IsNotValid(null))
+				if (VersionControl.CYVADEX_3870.IsNotValid(null))
 					return "р.";
 				if (Tariff.Currency != null)
 				{
@@ -833,7 +833,7 @@ namespace wpf_project.gui.ViewModels
 			{
 				// While this check holds, the fixed "км" label is used instead of the tariff's
 				// distance unit.
-				if (VersionControl.EST_3870.IsNotValid(null))
+				if (VersionControl.CYVADEX_3870.IsNotValid(null))
 					return "Включено, км";
 				var name = "";
 				if (Tariff != null)
