@@ -83,7 +83,7 @@ namespace cyvadex.core.Data
         }
     }
 
-    [JsonObject("access-user-role", MemberSerialization.OptIn)]
+    [JsonObject("access-user-role", MemberSerialization = MemberSerialization.OptIn)]
     public class AccessUserRole : BaseObject
     {
         private string sRoleId;
@@ -99,7 +99,7 @@ namespace cyvadex.core.Data
         #endregion
     }
 
-    [JsonObject("additional-service", MemberSerialization.OptIn)]
+    [JsonObject("additional-service", MemberSerialization = MemberSerialization.OptIn)]
     public class AdditionalService : BaseObject
     {
         //============ PROPERTY =============

@@ -82,7 +82,7 @@ namespace cyvadex.core.Data
         public override string ToString() => this.Name;
     }
 
-    [JsonObject("special-org-account", MemberSerialization.OptIn)]
+    [JsonObject("special-org-account", MemberSerialization = MemberSerialization.OptIn)]
     public class SpecialOrgAccount : CreditOrgAccount
     {
         #region CONSTRUCTORS
@@ -91,7 +91,7 @@ namespace cyvadex.core.Data
         #endregion
     }
 
-    [JsonObject("credit-org-account", MemberSerialization.OptIn)]
+    [JsonObject("credit-org-account", MemberSerialization = MemberSerialization.OptIn)]
     public class CreditOrgAccount : _ST_Account
     {
         #region Property

@@ -6,7 +6,7 @@ namespace cyvadex.core.Data
     /// Payment totals for a client office and pay type; the short JSON names come from the server
     /// list.
     /// </summary>
-    [JsonObject("client-pay-count", MemberSerialization.OptIn)]
+    [JsonObject("client-pay-count", MemberSerialization = MemberSerialization.OptIn)]
     public class ClientPayCount : BaseObject
     {
         #region ====================  ÏÐÎÏÅÐÒÈ  ====================

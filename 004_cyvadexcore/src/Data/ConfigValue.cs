@@ -8,7 +8,7 @@ using System.Collections.Generic;
 
 namespace cyvadex.core.Data
 {
-    [JsonObject("config-value", MemberSerialization.OptIn)]
+    [JsonObject("config-value", MemberSerialization = MemberSerialization.OptIn)]
     public class ConfigValue : EST_BASE
     {
         /// <summary>

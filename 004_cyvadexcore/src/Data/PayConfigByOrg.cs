@@ -9,7 +9,7 @@ namespace cyvadex.core.Data
     /// Maps a pay setting owned by one organization; the two int flags arrive from JSON and are
     /// split into bit arrays so single bits can be tested.
     /// </summary>
-    [JsonObject("pay-config-by-organization", MemberSerialization.OptIn)]
+    [JsonObject("pay-config-by-organization", MemberSerialization = MemberSerialization.OptIn)]
     public class PayConfigByOrg: EST_BASE
     {
         private bool bDisposed;
@@ -132,7 +132,7 @@ namespace cyvadex.core.Data
     /// <summary>
     /// One level that a setting can apply at; Bit is a single power of two and doubles as the Id.
     /// </summary>
-    [JsonObject("config-level", MemberSerialization.OptIn)]
+    [JsonObject("config-level", MemberSerialization = MemberSerialization.OptIn)]
     public class ConfigLevel : BaseObject
     {
         #region PROPERTIES
@@ -194,7 +194,7 @@ namespace cyvadex.core.Data
     /// <summary>
     /// One setting class; its level flag lists which levels the class may be set at.
     /// </summary>
-    [JsonObject("config-class", MemberSerialization.OptIn)]
+    [JsonObject("config-class", MemberSerialization = MemberSerialization.OptIn)]
     public class ConfigClass : BaseObject
     {
         #region PROPERTIES

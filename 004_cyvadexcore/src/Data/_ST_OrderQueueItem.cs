@@ -7,7 +7,7 @@ namespace cyvadex.core.Data
     /// <summary>
     /// One driver's place in the queue for an order, with distance, zone and delay.
     /// </summary>
-    [JsonObject("order-queue-item", MemberSerialization.OptIn)]
+    [JsonObject("order-queue-item", MemberSerialization = MemberSerialization.OptIn)]
     public class _ST_OrderQueueItem : EST_BASE
     {
         private string sOrderId = "";

@@ -4,7 +4,7 @@ using cyvadex.core.Data;
 using cyvadex.core.Utils;
 using cyvadex.core.Commands;
 using cyvadex.core.Enums;
-using cyvadex.core.Utils.VersionControl;
+using static cyvadex.core.Utils.VersionControl;
 
 namespace cyvadex.core.Storages
 {

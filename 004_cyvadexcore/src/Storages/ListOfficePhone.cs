@@ -7,7 +7,7 @@ using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Commands;
 using cyvadex.core.Utils;
-using cyvadex.core.Utils.Global;
+using static cyvadex.core.Utils.Global;
 using cyvadex.core.Interfaces;
 
 namespace cyvadex.core.Storages

@@ -6,7 +6,7 @@ using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Interfaces;
 using cyvadex.core.Utils;
-using cyvadex.core.Utils.VersionControl;
+using static cyvadex.core.Utils.VersionControl;
 
 namespace cyvadex.core.Storages
 {

@@ -1,7 +1,5 @@
-using cyvadex.core.Types;
 using cyvadex.core.Enums;
 using cyvadex.core.Data;
-using cyvadex.core.Data.Common;
 
 namespace cyvadex.core.Storages
 {

@@ -15,13 +15,17 @@ using System.Globalization;
 using System.Drawing;
 using System.Drawing.Text;
 
-using DevComponents.DotNetBar;
 using cyvadex.core.Storages;
 
 namespace cyvadex.core.Utils
 {
     public static class Global
     {
+        /// <summary> Уровни отладочных сообщений </summary>
+        public enum EnumDebugTypeMessage
+        {
+            THREAD = 1
+        }
 
         /// <summary> Работает в автономном режиме </summary>
         public static bool IsOffline { get; set; } = true;
