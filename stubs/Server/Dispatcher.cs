@@ -1,0 +1,295 @@
+// Stands in for the dispatch server (which commands drivers' devices and is not rebuilt): the
+// commands. An in-memory store seeded from demo.json answers the client's requests: each request is
+// {"<command id>":{...,"_CID_":n}}, each answer a sequence of one-key objects carrying that _CID_
+// and ending with {"cmd-result":{"cmd-name","ok","state","err","result"}} (state 0: finished).
+// Changed objects are also pushed, without a _CID_, to every connected client.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace TelteRioServer
+{
+    public class Dispatcher
+    {
+        // Order state commands and the status (004's EnumOrderStatus) they give the order;
+        // null keeps the status and only takes the fields sent.
+        private static readonly Dictionary<string, int?> OrderCommands = new Dictionary<string, int?>
+        {
+            { "pc-close-order", 100 },        // Close
+            { "pc-cancel-order", 99 },        // Cancel
+            { "pc-set-driver", 2 },           // SetDriver
+            { "pc-unset-driver", 1 },         // back to Accepted
+            { "pc-sell-order", 11 },          // Sold
+            { "pc-unsell-order", 1 },         // sold back: Accepted
+            { "pc-buy-order", 12 },           // AcceptedToBuy
+            { "pc-set-for-sale", 13 },        // AcceptedToSale
+            { "pc-reset-for-sale", 1 },
+            { "pc-driver-arrive", 3 },        // DriverArrive
+            { "pc-execute-order", 8 },        // Execute
+            { "pc-call-driver-arrive", null },
+            { "pc-set-order-idle-time", null },
+            { "pc-structured-change-order", null },
+        };
+
+        private readonly JObject data;
+        private readonly object sync = new object();
+        private long nextId = 1000;
+
+        /// <summary>Sends a text to every connected client (set by the Server).</summary>
+        public Action<string> Push = _ => { };
+
+        public Dispatcher(string _json)
+        {
+            data = JObject.Parse(_json);
+        }
+
+        private JObject References { get { return (JObject)data["references"]; } }
+
+        /// <summary>Answers one request; prints the command it received.</summary>
+        public string Handle(SessionState _s, string _request)
+        {
+            JObject req;
+            try { req = JObject.Parse(_request); }
+            catch (JsonException) { Console.WriteLine("<< unreadable: " + _request); return ""; }
+            var cmd = req.Properties().First();
+            var body = cmd.Value as JObject ?? new JObject();
+            int cid = (int?)body["_CID_"] ?? 0;
+            Console.WriteLine("<< " + cmd.Name + " " + body.ToString(Formatting.None));
+            var answer = new Answer(cmd.Name, cid);
+            lock (sync)
+            {
+                try { Run(_s, cmd.Name, body, answer); }
+                catch (Exception e) { answer.Fail(e.Message); }
+            }
+            return answer.ToString();
+        }
+
+        private void Run(SessionState _s, string _cmd, JObject _body, Answer _a)
+        {
+            switch (_cmd)
+            {
+                case "pc-get-salt":
+                    _s.Salt = Guid.NewGuid().ToString("N").Substring(0, 16);
+                    _a.Item("user-name-salt", new JObject { ["salt"] = _s.Salt });
+                    return;
+                case "pc-login":
+                    Login(_s, _body, _a);
+                    return;
+                case "java-server-info":
+                    _a.Item("java-server-info", (JObject)data["server-info"]);
+                    return;
+                case "pc-ses-params":
+                    _a.Item("pc-ses-params", SessionParams());
+                    return;
+                case "pc-get-id-user":
+                    _a.Result = (string)_s.User?["user-id"] ?? "";
+                    return;
+                case "pc-get-user-role":
+                    foreach (JObject r in (JArray)_s.User?["roles"] ?? new JArray())
+                        _a.Item("access-user-role", r);
+                    return;
+                case "get-access-office":
+                    foreach (var o in Items("office"))
+                        _a.Item("access-office", new JObject { ["office-id"] = o.Value["office-id"], ["office-name"] = o.Value["office-name"] });
+                    return;
+                case "get-reference":
+                    foreach (var o in Items((string)_body["ref-name"]))
+                        _a.Item(o.Name, (JObject)o.Value);
+                    return;
+                case "pc-take-order":
+                    TakeOrder(_s, _body, _a);
+                    return;
+            }
+            if (OrderCommands.TryGetValue(_cmd, out int? status))
+            {
+                ChangeOrder(_body, status, _a);
+                return;
+            }
+            // A write that carries an object under a key the store knows: store it and push it.
+            foreach (var p in _body.Properties().Where(p => p.Value is JObject).ToList())
+            {
+                string refName = References.Properties().FirstOrDefault(r => r.Value.Any(i => ((JObject)i)[p.Name] != null))?.Name;
+                if (refName == null) continue;
+                Upsert(refName, p.Name, (JObject)p.Value);
+                _a.Item(p.Name, (JObject)p.Value);
+                PushObject(p.Name, (JObject)p.Value);
+            }
+        }
+
+        private void Login(SessionState _s, JObject _body, Answer _a)
+        {
+            string login = (string)(_body["user"] ?? _body["login"]) ?? "";
+            var user = data["users"].Children<JObject>().FirstOrDefault(u => (string)u["login"] == login);
+            if (user == null || !string.Equals((string)_body["passwd-hash"], PasswordHash((string)user["password"], _s.Salt), StringComparison.Ordinal))
+            {
+                _a.Fail("Wrong user name or password");
+                return;
+            }
+            _s.User = user;
+            _s.OfficeId = (string)_body["office-id"] ?? "";
+            _a.Item("java-server-info", (JObject)data["server-info"]);
+            _a.Item("pc-ses-params", SessionParams());
+        }
+
+        /// <summary>UPPER(hex(MD5(UTF8(password + salt)))), as the client computes it.</summary>
+        public static string PasswordHash(string _password, string _salt)
+        {
+            using (var md5 = MD5.Create())
+                return string.Concat(md5.ComputeHash(Encoding.UTF8.GetBytes(_password + _salt)).Select(b => b.ToString("X2")));
+        }
+
+        private static JObject SessionParams()
+        {
+            return new JObject
+            {
+                ["is-offline"] = 0,
+                ["db-time"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
+                ["zmq-router-port"] = 0,
+                ["local-schema"] = ""
+            };
+        }
+
+        private void TakeOrder(SessionState _s, JObject _b, Answer _a)
+        {
+            string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            var order = new JObject
+            {
+                ["order-id"] = (nextId++).ToString(),
+                ["order-dt"] = now,
+                ["last-change-status-dt"] = now,
+                // advance orders (a time type other than 0) are AcceptedAdvance, the others Accepted
+                ["order-status-id"] = ((int?)_b["order-time-type-id"] ?? 0) != 0 ? 14 : 1,
+                ["office-id"] = _s.OfficeId,
+                ["dispatcher-id"] = _s.User?["user-id"],
+                ["operator-id"] = _s.User?["user-id"],
+            };
+            Copy(_b, order, "city-id", "city-id");
+            Copy(_b, order, "client-tariff-id", "client-tariff-id");
+            Copy(_b, order, "id-service-level", "id-service-level");
+            Copy(_b, order, "order-info", "info");
+            Copy(_b, order, "order-time", "time");
+            Copy(_b, order, "order-time-type-id", "time-type");
+            Copy(_b, order, "service-id", "service");
+            Copy(_b, order, "pay-sum", "pay-sum");
+            Copy(_b, order, "distance", "distance");
+            Copy(_b, order, "no-sell", "no-sell");
+            Copy(_b, order, "car-class-id", "car-class");
+            Copy(_b, order, "car-kind-id", "car-kind-id");
+            Copy(_b, order, "phone-prefix", "phone-prefix");
+            Copy(_b, order, "office-call-id", "office-call-id");
+            Copy(_b, order, "contractor-tariff-id", "contractor-tariff-id");
+            Copy(_b, order, "add-services", "add-services");
+            var phone = _b["phone"] as JObject;
+            if (phone != null) Copy(phone, order, phone["number"] != null ? "number" : "phone-number", "phone-number");
+            // address fields take the order's "-from" / "-to" suffix (street-name -> street-name-from)
+            foreach (var side in new[] { "from", "to" })
+                if (_b["address-" + side] is JObject addr)
+                    foreach (var p in addr.Properties().Where(p => p.Value is JValue && p.Name != "_CID_"))
+                        order[p.Name + "-" + side] = p.Value;
+            Upsert("order", "order", order);
+            _a.Item("order", order);
+            PushObject("order", order);
+        }
+
+        private void ChangeOrder(JObject _b, int? _status, Answer _a)
+        {
+            string id = (string)_b["order-id"];
+            var order = Items("order").Select(p => (JObject)p.Value).FirstOrDefault(o => (string)o["order-id"] == id);
+            if (order == null)
+            {
+                _a.Fail("Order " + id + " not found");
+                return;
+            }
+            if (_status.HasValue)
+            {
+                order["order-status-id"] = _status.Value;
+                order["last-change-status-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            }
+            if (_status == 1) { order.Remove("driver-shift-id"); order.Remove("callsign-name"); }
+            foreach (var p in _b.Properties().Where(p => p.Value is JValue && p.Name != "_CID_" && p.Name != "_ASYNC_"))
+                order[p.Name] = p.Value;
+            _a.Item("order", order);
+            PushObject("order", order);
+        }
+
+        private static void Copy(JObject _from, JObject _to, string _src, string _dst)
+        {
+            var v = _from[_src];
+            if (v != null && v.Type != JTokenType.Null) _to[_dst] = v.DeepClone();
+        }
+
+        /// <summary>The objects of a reference (each a one-key object, key = the client's wrapper).</summary>
+        private IEnumerable<JProperty> Items(string _refName)
+        {
+            var list = _refName == null ? null : References[_refName] as JArray;
+            return list == null ? Enumerable.Empty<JProperty>() : list.Children<JObject>().Select(o => o.Properties().First());
+        }
+
+        private static string IdOf(string _key, JObject _o)
+        {
+            var p = _o.Property(_key + "-id") ?? _o.Property("id") ?? _o.Properties().FirstOrDefault(x => x.Name.EndsWith("-id"));
+            return p == null ? null : (string)p.Value;
+        }
+
+        /// <summary>Adds the object to the reference, or replaces the one with its id.</summary>
+        private void Upsert(string _refName, string _key, JObject _o)
+        {
+            var list = References[_refName] as JArray;
+            if (list == null) References[_refName] = list = new JArray();
+            string id = IdOf(_key, _o);
+            var old = list.Children<JObject>().FirstOrDefault(i => i[_key] is JObject x && id != null && IdOf(_key, x) == id);
+            if (old != null) old[_key] = _o;
+            else list.Add(new JObject { [_key] = _o });
+        }
+
+        private void PushObject(string _key, JObject _o)
+        {
+            var copy = (JObject)_o.DeepClone();
+            copy.Remove("_CID_");
+            Push(new JObject { [_key] = copy }.ToString(Formatting.None) + "\n");
+        }
+
+        /// <summary>The answer to one command: its objects, then its cmd-result.</summary>
+        private class Answer
+        {
+            private readonly string cmd;
+            private readonly int cid;
+            private readonly StringBuilder text = new StringBuilder();
+            private bool ok = true;
+            private string err = "";
+            public string Result = "";
+
+            public Answer(string _cmd, int _cid)
+            {
+                cmd = _cmd;
+                cid = _cid;
+            }
+
+            public void Item(string _key, JObject _o)
+            {
+                var copy = (JObject)_o.DeepClone();
+                copy["_CID_"] = cid;
+                text.Append(new JObject { [_key] = copy }.ToString(Formatting.None)).Append('\n');
+            }
+
+            public void Fail(string _err)
+            {
+                ok = false;
+                err = _err;
+            }
+
+            public override string ToString()
+            {
+                var r = new JObject
+                {
+                    ["cmd-name"] = cmd, ["ok"] = ok ? 1 : 0, ["state"] = 0, ["err"] = err, ["result"] = Result, ["_CID_"] = cid
+                };
+                return text + new JObject { ["cmd-result"] = r }.ToString(Formatting.None) + "\n";
+            }
+        }
+    }
+}
