@@ -1,0 +1,67 @@
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using cyvadex.net;
+using ICSharpCode.SharpZipLib.Zip.Compression.Streams;
+using Xunit;
+
+namespace Tests.Core
+{
+    public class NetTests
+    {
+        static byte[] ReadExactly(Stream s, int n)
+        {
+            var buf = new byte[n];
+            for (int pos = 0, r; pos < n; pos += r)
+                if ((r = s.Read(buf, pos, n - pos)) <= 0) throw new EndOfStreamException();
+            return buf;
+        }
+
+        [Fact]
+        public void RequestAndCompressedAnswerRoundTripOverLoopback()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var client = new TcpClient();
+            client.Connect(IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port);
+            var server = listener.AcceptTcpClient();
+            var net = new Net(new TcpSocket(client));
+            try
+            {
+                string request = "{\"pc-get-salt\":{\"user-name\":\"ivanov\",\"_CID_\":1}}";
+                string answer = "{\"user-name-salt\":{\"salt\":\"" + new string('a', 300) + "\",\"_CID_\":1}}";
+                var serverSide = Task.Run(() =>
+                {
+                    var s = server.GetStream();
+                    byte[] h = ReadExactly(s, 7);
+                    Assert.Equal((byte)PacketType.Request, h[0]);
+                    Assert.Equal((byte)PacketDataType.Text, h[1]);
+                    string got = Encoding.UTF8.GetString(ReadExactly(s, (h[3] << 24) | (h[4] << 16) | (h[5] << 8) | h[6]));
+
+                    var ms = new MemoryStream();
+                    using (var z = new DeflaterOutputStream(ms)) { var a = Encoding.UTF8.GetBytes(answer); z.Write(a, 0, a.Length); }
+                    byte[] body = ms.ToArray();
+                    int n = body.Length;
+                    s.Write(new byte[] { (byte)PacketType.Answer, (byte)PacketDataType.Compress, h[2], (byte)(n >> 24), (byte)(n >> 16), (byte)(n >> 8), (byte)n }, 0, 7);
+                    s.Write(body, 0, n);
+                    return got;
+                });
+
+                Packet p = net.sendAndWaitAnswer(PacketDataType.Text, request, 10000);
+
+                Assert.Equal(request, serverSide.Result);
+                Assert.NotNull(p);
+                Assert.Equal(PacketType.Answer, p.header.type);
+                Assert.Equal(answer, p.getAsString());
+            }
+            finally
+            {
+                net.socketClose();
+                server.Close();
+                listener.Stop();
+            }
+        }
+    }
+}
