@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics.Contracts;
+using JetBrains.Annotations;
 
 namespace wpf_project.Annotations {
     /// <summary>

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Threading.Tasks;
 using System.Windows.Media;
 using System.Windows.Threading;
-using rentenix.Annotations;
+using JetBrains.Annotations;
 using rentenix.Data.Connect;
 using Color = System.Windows.Media.Color;
 using ConnectionState = System.Data.ConnectionState;

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.IO;
 using System.Runtime.CompilerServices;
-using rentenix.Annotations;
+using JetBrains.Annotations;
 using Newtonsoft.Json;
 
 namespace rentenix.UI.Model

@@ -11,7 +11,7 @@ using cyvadex.core.Commands;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Storages;
-using rentenix.Annotations;
+using JetBrains.Annotations;
 using rentenix.Data.Connect;
 using rentenix.Service;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using rentenix.Annotations;
+using JetBrains.Annotations;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using rentenix.Service;

@@ -7,7 +7,6 @@ using System.Windows.Input;
 using wpf_project.core.mvvm.model;
 using wpf_project.core.utils;
 using wpf_project.core.interfaces;
-using wpf_project.core.common;
 using wpf_project.gui.Views;
 using wpf_project.Controls.behaviors;
 using System.Windows.Data;

@@ -1,0 +1,54 @@
+using System;
+using System.IO;
+using cyvadex.core.Enums;
+
+namespace rentenix.Service
+{
+    /// <summary>
+    /// The client's log: each message goes as one dated line into Call-exchange.log; the last
+    /// action is kept for the status line.
+    /// </summary>
+    public class AlleRixLogger
+    {
+        private static readonly AlleRixLogger _instance = new AlleRixLogger("Call-exchange.log");
+        private readonly string _fileName;
+        private readonly object _locker = new object();
+
+        public static AlleRixLogger Instance
+        {
+            get { return _instance; }
+        }
+
+        public AlleRixLogger(string fileName)
+        {
+            _fileName = fileName;
+        }
+
+        public string LastAction { get; private set; }
+
+        public void Console(string text) { Write("CONSOLE", text); }
+        public void MessageDebug(string text) { Write(EnumLogType.Debug.ToString(), text); }
+        public void MessageInfo(string text) { Write(EnumLogType.Info.ToString(), text); }
+        public void MessageWarning(string text) { Write(EnumLogType.Warn.ToString(), text); }
+        public void MessageError(string text) { Write(EnumLogType.Error.ToString(), text); }
+
+        public void MessageException(EnumLogType type, Exception ex)
+        {
+            Write(type.ToString(), ex.Message + Environment.NewLine + ex.StackTrace);
+        }
+
+        public void SetLastAction(EnumLogType type, string text)
+        {
+            LastAction = text;
+            Write(type.ToString(), text);
+        }
+
+        private void Write(string level, string text)
+        {
+            lock (_locker)
+            {
+                File.AppendAllText(_fileName, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " [" + level + "] " + text + Environment.NewLine);
+            }
+        }
+    }
+}
