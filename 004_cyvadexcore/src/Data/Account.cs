@@ -9,7 +9,7 @@ namespace cyvadex.core.Data
     /// Base of accounts with a balance in one currency; the account number and names are set only
     /// by subclasses.
     /// </summary>
-    public abstract class Account : CYVADEX_BASE
+    public abstract class Account : EST_BASE
     {
         public new string Id { get { return base.Id; } set { base.Id = value; } }
         public string StaffId { get; protected set; }
@@ -82,7 +82,7 @@ namespace cyvadex.core.Data
         public override string ToString() => this.Name;
     }
 
-    [JsonObject("special-org-account", MemberSerialization.OptIn)]
+    [JsonObject("special-org-account", MemberSerialization = MemberSerialization.OptIn)]
     public class SpecialOrgAccount : CreditOrgAccount
     {
         #region CONSTRUCTORS
@@ -91,7 +91,7 @@ namespace cyvadex.core.Data
         #endregion
     }
 
-    [JsonObject("credit-org-account", MemberSerialization.OptIn)]
+    [JsonObject("credit-org-account", MemberSerialization = MemberSerialization.OptIn)]
     public class CreditOrgAccount : _ST_Account
     {
         #region Property
