@@ -188,7 +188,7 @@ namespace cyvadex.core.Commands
 
             set
             {
-                dtBeginDate = this.string_to_datetime_nullable(value);
+                dtBeginDate = string_to_datetime_nullable(value);
             }
         }
 

@@ -1,3 +1,4 @@
+using System;
 using Newtonsoft.Json;
 using cyvadex.core.Enums;
 using cyvadex.core.Interfaces;
@@ -32,6 +33,28 @@ namespace cyvadex.core.Data
 
         public BaseCommand()
         {
+        }
+
+        /// <summary>
+        /// BaseObject's date helpers in the static form the commands call (BaseCommand.datetime_to_string).
+        /// </summary>
+        protected new static string datetime_to_string(DateTime? _dt)
+        {
+            return _dt.HasValue ? _dt.Value.ToString("yyyy-MM-dd HH:mm:ss") : null;
+        }
+
+        protected new static DateTime string_to_datetime(string _string)
+        {
+            DateTime stDateTime;
+            var stDtfi = (System.Globalization.DateTimeFormatInfo) System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.Clone();
+            stDtfi.FullDateTimePattern = "yyyy-MM-dd";
+            return DateTime.TryParse(_string, stDtfi, System.Globalization.DateTimeStyles.None, out stDateTime) ? stDateTime : DateTime.MinValue;
+        }
+
+        protected new static DateTime? string_to_datetime_nullable(string _string)
+        {
+            DateTime stDateTime;
+            return DateTime.TryParse(_string, out stDateTime) ? stDateTime : (DateTime?)null;
         }
 
         public BaseCommand(string json)
