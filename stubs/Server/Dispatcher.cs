@@ -88,13 +88,21 @@ namespace TelteRioServer
                 case "pc-get-id-user":
                     _a.Result = (string)_s.User?["user-id"] ?? "";
                     return;
+                case "pc-get-user-action":
+                    // "all": every action 004's EnumDBAction names; else the listed action ids
+                    var actions = _s.User?["actions"];
+                    var ids = actions is JArray list ? list.Select(a => (string)a)
+                        : Enum.GetValues(typeof(cyvadex.core.Enums.EnumDBAction)).Cast<object>().Select(a => ((int)a).ToString());
+                    foreach (var id in ids.Distinct())
+                        _a.Item("user-action", new JObject { ["user-action-id"] = id });
+                    return;
                 case "pc-get-user-role":
                     foreach (JObject r in (JArray)_s.User?["roles"] ?? new JArray())
                         _a.Item("access-user-role", r);
                     return;
                 case "get-access-office":
                     foreach (var o in Items("office"))
-                        _a.Item("access-office", new JObject { ["office-id"] = o.Value["office-id"], ["office-name"] = o.Value["office-name"] });
+                        _a.Item("access-office", new JObject { ["office-id"] = o.Value["office-id"], ["office-name"] = o.Value["name"] });
                     return;
                 case "get-reference":
                     foreach (var o in Items((string)_body["ref-name"]))
@@ -210,6 +218,8 @@ namespace TelteRioServer
                 order["last-change-status-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             }
             if (_status == 1) { order.Remove("driver-shift-id"); order.Remove("callsign-name"); }
+            var driver = Items("staff").Select(p => (JObject)p.Value).FirstOrDefault(d => _b["driver-id"] != null && (string)d["staff-id"] == (string)_b["driver-id"]);
+            if (driver != null && _status == 2) order["callsign-name"] = driver["callsign-name"];
             foreach (var p in _b.Properties().Where(p => p.Value is JValue && p.Name != "_CID_" && p.Name != "_ASYNC_"))
                 order[p.Name] = p.Value;
             _a.Item("order", order);
