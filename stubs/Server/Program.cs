@@ -1,6 +1,7 @@
 // Stands in for the dispatch server (which commands drivers' devices and is not rebuilt): a plain
 // console program that lets TelteRio log in, load its reference lists and work with orders.
-// Usage: mono TelteRioServer.exe [port [demo-data.json]]  (listens on 127.0.0.1 only)
+// Usage: mono TelteRioServer.exe [port | TelteRio.exe.settings.xml [demo-data.json]]
+// (listens on 127.0.0.1 only; from a settings file it takes the port the program connects to, JSON_Port)
 using System;
 using System.IO;
 
@@ -16,8 +17,9 @@ namespace TelteRioServer
             int port = DefaultPort;
             if (args.Length > 0 && !int.TryParse(args[0], out port))
             {
-                Console.Error.WriteLine("usage: TelteRioServer.exe [port [demo-data.json]]");
-                return 1;
+                var settings = new System.Xml.XmlDocument();
+                settings.Load(args[0]);
+                port = int.Parse(settings.GetElementsByTagName("JSON_Port")[0].InnerText);
             }
             string data = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo.json");
             var server = new Server(new Dispatcher(File.ReadAllText(data)));
