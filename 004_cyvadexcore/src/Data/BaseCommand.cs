@@ -89,4 +89,18 @@ namespace cyvadex.core.Data
         }
 
     }
+
+    /// <summary>
+    /// Sending through a given commander rather than Global.Commander (rentenix keeps its own).
+    /// </summary>
+    public static class BaseCommandExtensions
+    {
+        public static CommanderResult Send(this BaseCommand _command, ICommander _commander, delegate_JSON_ActionResult callback = null)
+        {
+            object resObj = null;
+            JsonCommandResult res;
+            var result = _commander.action(_command, true, callback + (o => resObj = o), out res);
+            return new CommanderResult(res, result, resObj);
+        }
+    }
 }

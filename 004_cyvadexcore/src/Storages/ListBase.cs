@@ -51,8 +51,8 @@ namespace cyvadex.core.Storages
             bool modified;
             lock (items)
             {
-                modified = items.ContainsKey(_item.Id);
-                items[_item.Id] = _item;
+                modified = items.ContainsKey(_item.Id ?? "");
+                items[_item.Id ?? ""] = _item;
             }
             (modified ? OnReceiveModify : OnReceiveAdd)?.Invoke(this, new ListBaseUpdatedEventArgs(_item.Id, _item, modified ? ListBaseUpdateMode.Modified : ListBaseUpdateMode.Added));
             return _item;
