@@ -15,23 +15,23 @@ namespace CysaVel
         /// <summary>
         /// Zero means no fill, which is also the default value of the enum.
         /// </summary>
-        SimpleFillStyleNull = 0,
+        Null = 0,
         
-        SimpleFillStyleSolid = 1,
+        Solid = 1,
         
-        SimpleFillStylePattern = 2,
+        Pattern = 2,
         
-        SimpleFillStyleHatchedCross = 3,
+        HatchedCross = 3,
         
-        SimpleFillStyleHatchedDiagCross = 4,
+        HatchedDiagCross = 4,
         
-        SimpleFillStyleHatchedHorizontal = 5,
+        HatchedHorizontal = 5,
         
-        SimpleFillStyleHatchedVertical = 6,
+        HatchedVertical = 6,
         
-        SimpleFillStyleHatchedBDiagonal = 7,
+        HatchedBDiagonal = 7,
         
-        SimpleFillStyleHatchedFDiagonal = 8,
+        HatchedFDiagonal = 8,
     }
 }
 // END OF FILE

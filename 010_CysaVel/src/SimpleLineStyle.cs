@@ -12,17 +12,17 @@ namespace CysaVel
     public enum SimpleLineStyle
     {
         
-        SimpleLineStyleNull = 0,
+        Null = 0,
         
-        SimpleLineStyleSolid = 1,
+        Solid = 1,
         
-        SimpleLineStyleDot = 2,
+        Dot = 2,
         
-        SimpleLineStyleDash = 3,
+        Dash = 3,
         
-        SimpleLineStyleDashDot = 4,
+        DashDot = 4,
         
-        SimpleLineStyleDashDotDot = 5,
+        DashDotDot = 5,
     }
 }
 // END OF FILE

@@ -12,7 +12,7 @@ namespace CysaVel
     [Guid("44B559CF-9019-42D9-BD8C-7F163CD0A4B5")]
     [TypeLibType(((short)4096))]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface _ITaldelixControlAutoSuggestionComboBoxEvents
+    public interface _IGrymControlAutoSuggestionComboBoxEvents
     {
         
         /// <summary>
@@ -37,12 +37,12 @@ namespace CysaVel
     }
 
     [ComVisible(false)]
-    public delegate void _ITaldelixControlAutoSuggestionComboBoxEvents_OnEditChangedEventHandler();
+    public delegate void _IGrymControlAutoSuggestionComboBoxEvents_OnEditChangedEventHandler();
 
     [ComVisible(false)]
-    public delegate void _ITaldelixControlAutoSuggestionComboBoxEvents_OnKeyDownEventHandler([In()] int nChar, [In()] [MarshalAs(UnmanagedType.Interface)] IStatusFeedback pHandled);
+    public delegate void _IGrymControlAutoSuggestionComboBoxEvents_OnKeyDownEventHandler([In()] int nChar, [In()] [MarshalAs(UnmanagedType.Interface)] IStatusFeedback pHandled);
 
     [ComVisible(false)]
-    public delegate void _ITaldelixControlAutoSuggestionComboBoxEvents_OnSelChangedEventHandler([In()] [MarshalAs(UnmanagedType.Struct)] object varItemData);
+    public delegate void _IGrymControlAutoSuggestionComboBoxEvents_OnSelChangedEventHandler([In()] [MarshalAs(UnmanagedType.Struct)] object varItemData);
 }
 // END OF FILE

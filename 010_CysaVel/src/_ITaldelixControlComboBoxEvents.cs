@@ -12,7 +12,7 @@ namespace CysaVel
     [Guid("B80D4D83-8141-43A6-9DEC-9D0AC0777583")]
     [TypeLibType(((short)4096))]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface _ITaldelixControlComboBoxEvents
+    public interface _IGrymControlComboBoxEvents
     {
         
         [PreserveSig()]
@@ -43,18 +43,18 @@ namespace CysaVel
     /// Delegates hidden from COM; one for each event in the sink.
     /// </summary>
     [ComVisible(false)]
-    public delegate void _ITaldelixControlComboBoxEvents_OnCloseUpEventHandler();
+    public delegate void _IGrymControlComboBoxEvents_OnCloseUpEventHandler();
 
     [ComVisible(false)]
-    public delegate void _ITaldelixControlComboBoxEvents_OnDropDownEventHandler();
+    public delegate void _IGrymControlComboBoxEvents_OnDropDownEventHandler();
 
     [ComVisible(false)]
-    public delegate void _ITaldelixControlComboBoxEvents_OnEditChangedEventHandler();
+    public delegate void _IGrymControlComboBoxEvents_OnEditChangedEventHandler();
 
     [ComVisible(false)]
-    public delegate void _ITaldelixControlComboBoxEvents_OnKeyDownEventHandler([In()] int nChar, [In()] [MarshalAs(UnmanagedType.Interface)] IStatusFeedback pHandled);
+    public delegate void _IGrymControlComboBoxEvents_OnKeyDownEventHandler([In()] int nChar, [In()] [MarshalAs(UnmanagedType.Interface)] IStatusFeedback pHandled);
 
     [ComVisible(false)]
-    public delegate void _ITaldelixControlComboBoxEvents_OnSelChangedEventHandler();
+    public delegate void _IGrymControlComboBoxEvents_OnSelChangedEventHandler();
 }
 // END OF FILE

@@ -12,7 +12,7 @@ namespace CysaVel
     [Guid("5CE773A6-9501-4ECB-B98E-66E9D70E0085")]
     [TypeLibType(((short)4096))]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface _ITaldelixControlEditEvents
+    public interface _IGrymControlEditEvents
     {
         
         [PreserveSig()]
@@ -28,10 +28,10 @@ namespace CysaVel
         void OnKeyDown([In()] int nChar, [In()] [MarshalAs(UnmanagedType.Interface)] IStatusFeedback pHandled);
     }
 
-    /// <summary>
-    /// Only the edit-changed event has a delegate here.
-    /// </summary>
     [ComVisible(false)]
-    public delegate void _ITaldelixControlEditEvents_OnEditChangedEventHandler();
+    public delegate void _IGrymControlEditEvents_OnEditChangedEventHandler();
+
+    [ComVisible(false)]
+    public delegate void _IGrymControlEditEvents_OnKeyDownEventHandler([In()] int nChar, [In()] [MarshalAs(UnmanagedType.Interface)] IStatusFeedback pHandled);
 }
 // END OF FILE
