@@ -1,5 +1,4 @@
 using System.Drawing;
-using CacheMap.WindowsForms;
 
 namespace CacheHandling
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using CacheMap.WindowsForms;
-using CacheMapCore;
 
 namespace CacheHandling
 {

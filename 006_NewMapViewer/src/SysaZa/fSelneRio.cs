@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using cyvadex.core.Controls.Utils;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Storages;
@@ -17,8 +16,6 @@ using SysaZa.Controls.Containers;
 using SysaZa.Controls.InfoPanels;
 using SysaZa.Orders;
 using SysaZa.Properties;
-using SysaZa.Wraps;
-using SysaZa.Wraps.Diode;
 using Global = cyvadex.core.Utils.Global;
 
 namespace SysaZa

@@ -1,4 +1,3 @@
-using LocalCache.Abstract;
 using NewMapViewer.Abstract;
 
 namespace NewMapViewer.View

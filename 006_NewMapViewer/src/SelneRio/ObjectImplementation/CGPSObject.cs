@@ -1,5 +1,4 @@
 using System;
-using CacheMap.Abstract;
 using NewMapViewer.Abstract;
 using SelneRio;
 using SelneRio.GraphicImplementation;

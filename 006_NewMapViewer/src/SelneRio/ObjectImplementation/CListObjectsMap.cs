@@ -8,7 +8,6 @@ using SelneRio.CoordinateScale;
 using SelneRio.GraphicImplementation;
 using SelneRio.MathLibrary;
 
-using CacheMap.WindowsForms.Map.GraphicsAssist;
 
 namespace SelneRio.ObjectImplementation
 {

@@ -2,7 +2,6 @@ using System;
 
 using SelneRio.MathLibrary;
 using SelneRio.CoordinateScale;
-using CacheMap.WindowsForms.Map;
 using SelneRio.GraphicImplementation;
 using SelneRio.ConvertLibrary;
 

@@ -5,7 +5,6 @@ using SelneRio.GraphicImplementation;
 using SelneRio.Map;
 using SelneRio.MathLibrary;
 using SelneRio.CoordinateScale;
-using CacheMap.WindowsForms.Map;
 
 namespace SelneRio.ObjectImplementation
 {

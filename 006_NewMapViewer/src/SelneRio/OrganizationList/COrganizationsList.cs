@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-using EMotion_Spatio_Temporal_Data_Model;
 
 namespace SelneRio.OrganizationList
 {

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using ZalleNex.ObjectViewer.DrawableControls;
 
 namespace SysaZa.Controls
 {

@@ -3,7 +3,6 @@ using System;
 
 using System.Drawing;
 using System.Windows.Forms;
-using SysaZa.Orders.ControlPanel;
 
 using SelneRio;
 using SelneRio.AddressList;

@@ -4,7 +4,6 @@ using System.IO;
 using System.Net;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
-using System.Windows.Forms.WindowsForms;
 using NewMapViewer.Abstract;
 using NewMapViewer.Facade;
 using NewMapViewer.MapWraps;

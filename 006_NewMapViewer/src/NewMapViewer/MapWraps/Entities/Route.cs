@@ -6,7 +6,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing;
 using NewMapViewer.MapWraps.Abstract;
 using NewMapViewer.Model.VectorMap.CYVADEX.Projection;
-using NewMapViewer.Model.VectorMap.CYVADEX.Geometry;
 
 namespace NewMapViewer.MapWraps.Entities
 {

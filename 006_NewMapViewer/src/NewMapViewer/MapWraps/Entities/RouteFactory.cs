@@ -4,7 +4,6 @@ using NewMapViewer.MapWraps.Entities;
 using NewMapViewer.Model.VectorMap.CYVADEX.Projection;
 using System.Drawing;
 using NewMapViewer.Abstract;
-using NewMapViewer.Model.VectorMap.CYVADEX.Geometry;
 
 namespace NewMapViewer.MapWraps.Entities
 {

@@ -1,4 +1,4 @@
-using NewMapViewer.Model.WellKnow;
+using WellKnow;
 
 namespace NewMapViewer.Model.Data
 {

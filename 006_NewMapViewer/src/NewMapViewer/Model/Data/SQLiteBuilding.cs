@@ -1,5 +1,5 @@
 using System;
-using NewMapViewer.Model.WellKnow;
+using WellKnow;
 
 namespace NewMapViewer.Model.Data
 {

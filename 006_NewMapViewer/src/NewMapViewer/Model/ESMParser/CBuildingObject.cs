@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-using CacheMap;
 
 // Пространство имен родительского объекта
 using NewMapViewer.Model.ESM;

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 
-using CacheMap;
 
 namespace NewMapViewer.Model.ESMParser
 {

@@ -1,6 +1,5 @@
 using System.Drawing;
 
-using CacheMap;
 
 namespace NewMapViewer.Model.ESMParser
 {

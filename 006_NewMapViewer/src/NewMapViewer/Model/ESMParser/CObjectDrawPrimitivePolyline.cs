@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 
-using CacheMap;
 
 namespace NewMapViewer.Model.ESMParser
 {

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 
-using SysaZa.Vehicles;
 using SysaZa.Orders;
 
-using CommonLib.Areas;
-using CommonLib.ClientCards;
 
 namespace SysaZa.Controls.Containers
 {

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using SelneRio.Utils.BoundsObject;
 
 
 namespace SysaZa.Controls.Containers

@@ -1,5 +1,3 @@
-using CYVADEXCore;
-using ESTAPI;
 
 
 namespace SysaZa.Controls.Containers

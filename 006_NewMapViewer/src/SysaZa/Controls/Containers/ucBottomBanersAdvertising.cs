@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using SelneRio.Advertising;
-using SysaZa.Functions.Modules;
 
 namespace SysaZa.Controls.Containers
 {

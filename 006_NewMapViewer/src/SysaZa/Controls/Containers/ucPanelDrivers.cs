@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using SelneRio.ObjectImplementation;
 
-using SysaZa.Functions.Modules;
 
 namespace SysaZa.Controls.Containers
 {

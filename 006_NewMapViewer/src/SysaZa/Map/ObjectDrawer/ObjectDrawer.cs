@@ -1,10 +1,8 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using SelneRio;
-using SelneRio.ConvertCoordinates;
 using SelneRio.CoordinateScale;
 using SelneRio.MathLibrary;
-using SysaZa.Map.Graph;
 using SysaZa.Map.QuadTree;
 
 namespace SysaZa.Map.ObjectDrawer

@@ -1,5 +1,4 @@
 using SelneRio;
-using SelneRio.Edge;
 using SelneRio.MathLibrary;
 using System.Drawing.Imaging;
 

@@ -3,8 +3,6 @@ using System.Drawing;
 using NewMapViewer.Abstract;
 using NewMapViewer.Model.QTree;
 using NewMapViewer.Model.Storage.CYVADEX;
-using NewMapViewer.Model.Storage.WKT;
-using NewMapViewer.Model.VectorElements;
 using NewMapViewer.Model.VectorMap.CYVADEX;
 using NewMapViewer.Model.VectorMap.CYVADEX.Projection;
 using NewMapViewer.Model.Projection;
