@@ -273,7 +273,7 @@ namespace SelneRio.OrganizationList
             ObjectImplementation.CObjectMap pTemp = _pMap.GetObjectByID(iBuildingID);
             if (pTemp != null)
             {
-                if (pTemp.TypeObject == SelneRio.ObjectImplementation.EnumTypeObject.BuildingObject)
+                if (pTemp.TypeObject == SelneRio.ObjectImplementation._e_TypesObjectsMap.Building)
                 {
                     try
                     {
@@ -329,7 +329,7 @@ namespace SelneRio.OrganizationList
                     pAdr.AddBranch(pTemporary);
             }
             int iLengthContacts = 0;
-            Contacts.CContactList pContact = Contacts.CContactList.LoadFromBuffer(_bBuffer, intPos, out iLengthContacts);
+            SelneRio.Contacts.CContactList pContact = SelneRio.Contacts.CContactList.LoadFromBuffer(_bBuffer, intPos, out iLengthContacts);
             intPos += iLengthContacts;
             pTemporary.pContacts = pContact;
             _iLengthBuffer = intPos - _iOffset;
@@ -750,7 +750,7 @@ namespace SelneRio.OrganizationList
             uint id = BitConverter.ToUInt32(_bBuffer, _iOffset);
             _iOffset += 4;
             int iLenContacts = 0;
-            Contacts.CContactList pContacts = Contacts.CContactList.LoadFromBuffer(_bBuffer, _iOffset, out iLenContacts);
+            SelneRio.Contacts.CContactList pContacts = SelneRio.Contacts.CContactList.LoadFromBuffer(_bBuffer, _iOffset, out iLenContacts);
             _iOffset += iLenContacts;
             int Count = BitConverter.ToInt32(_bBuffer, _iOffset);
             _iOffset += 4;
