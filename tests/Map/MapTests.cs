@@ -1,0 +1,52 @@
+using System;
+using System.Data.SQLite;
+using System.IO;
+using NewMapViewer.MapWraps.Entities;
+using WellKnow;
+using Xunit;
+
+namespace Tests.Map
+{
+    public class MapTests
+    {
+        [Fact]
+        public void WktTextRoundTrips()
+        {
+            string multiLine = "MULTILINESTRING((1 2, 3 4), (5 6, 7 8))";
+            string multiPolygon = "MULTIPOLYGON(((0 0, 4 0, 4 4, 0 0), (1 1, 2 1, 1 1)), ((10 10, 11 10, 10 10)))";
+            Assert.Equal(multiLine, WktEncoder.Encode(WktDecoder.Parse(multiLine)));
+            Assert.Equal(multiPolygon, WktEncoder.Encode(WktDecoder.Parse(multiPolygon)));
+        }
+
+        /// <summary>A SQLite map with its start info and a two-edge road network.</summary>
+        internal static string WriteSQLiteMap()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
+            using (var connection = new SQLiteConnection("Data Source=" + path))
+            {
+                connection.Open();
+                var command = connection.CreateCommand();
+                command.CommandText = @"CREATE TABLE start_info (info TEXT);
+                    CREATE TABLE transport_net_vertex (id INTEGER, x INTEGER, y INTEGER);
+                    CREATE TABLE transport_net_edge (id INTEGER, start_id INTEGER, finish_id INTEGER, cost INTEGER, road_type INTEGER);
+                    INSERT INTO transport_net_vertex VALUES (1, 1000, -1000), (2, 5000, -1000), (3, 5000, -6000);
+                    INSERT INTO transport_net_edge VALUES (1, 1, 2, 40, 104), (2, 2, 3, 50, 104);
+                    INSERT INTO start_info VALUES (@info);";
+                command.Parameters.AddWithValue("@info", "{\"MapId\":\"55\",\"MapName\":\"Testcity\",\"MapVersion\":\"1.2\",\"UTMZone\":43,"
+                    + "\"MinX\":1000,\"MaxX\":5000,\"MinY\":-6000,\"MaxY\":-1000}");
+                command.ExecuteNonQuery();
+            }
+            return path;
+        }
+
+        [Fact]
+        public void SQLiteMapFileIsRegisteredWithItsInfo()
+        {
+            var manager = new MapManager();
+            manager.Register("55", new MapFileInfo { Id = "55", Name = WriteSQLiteMap(), Key = "" });
+
+            Assert.True(manager.IsRegistered("55"));
+            Assert.Equal("Testcity ver.1.2", manager.GetMapInfo("55").ToString());
+        }
+    }
+}
