@@ -23,22 +23,22 @@ namespace cyvadex.core.Data
 	public class Order : EST_BASE
 	{
 		bool? _isTradeOrder;
-		List<OrderHistory> _listOh;
-		string _organizationId;
+		List<OrderHistory> _listOh = new List<OrderHistory>();
+		string _organizationId = "";
 		Organization _organization;
 		Organization _organizationSeller;
-		string _caption;
-		string _clientNameReply;
-		string _callsignName;
-		string sOfficeId;
+		string _caption = "";
+		string _clientNameReply = "";
+		string _callsignName = "";
+		string sOfficeId = "";
 		Office office;
-		string sOfficeName;
+		string sOfficeName = "";
 		OrderCancelType stCancelType;
 		bool bIsInterCity;
 		MainOffice officeCall;
-		protected string sOfficeCallName;
+		protected string sOfficeCallName = "";
 		EnumOrderFlag etOrderFlag;
-		string sCityId;
+		string sCityId = "";
 		City stCity;
 		bool bIsBadStory;
 		bool bOnlyWoman;
@@ -46,6 +46,10 @@ namespace cyvadex.core.Data
 		bool bAddressListLoaded;
 		bool? isAllowedCity;
 		TripCostCalculationResult _tripCostCalculationResult;
+
+		public Order() { }
+
+		public Order(string json) : base(json) { }
 
 
 		/// <summary>
@@ -741,14 +745,14 @@ namespace cyvadex.core.Data
 			}
 		}
 		
-		public OrderPhone Phone { get; }
-		public OrderPhone PhoneReply { get; }
+		public OrderPhone Phone { get; } = new OrderPhone();
+		public OrderPhone PhoneReply { get; } = new OrderPhone();
 		
-		public OrderPhone PhoneReplyAlternative { get; }
+		public OrderPhone PhoneReplyAlternative { get; } = new OrderPhone();
 		
-		public OrderAddress AddressFrom { get; }
+		public OrderAddress AddressFrom { get; } = new OrderAddress();
 		
-		public OrderAddress AddressTo { get; }
+		public OrderAddress AddressTo { get; } = new OrderAddress();
 		
 		/// <summary>
 		/// When the service is not found, Find returns null and the exception is caught, which
@@ -815,7 +819,7 @@ namespace cyvadex.core.Data
 		public string CarId { get; set;}
 		public string CarName { get; set;}
 
-		public ContractorTariff Tariff { get; }
+		public ContractorTariff Tariff { get; } = new ContractorTariff();
 
 		/// <summary>
 		/// Advance orders get the "_Adv" variant of the image. Office, tourism and premises
@@ -1274,7 +1278,7 @@ namespace cyvadex.core.Data
 	{
 		get;
 		set;
-	}
+	} = new List<OrderAddress>();
 	#endregion
     #region Data of order
 	[JsonProperty("order-id")]
@@ -1404,13 +1408,13 @@ namespace cyvadex.core.Data
 		}
 	}
 
-	public ChangeOrderFlag ChangeFlag { get; set; }
+	public ChangeOrderFlag ChangeFlag { get; set; } = new ChangeOrderFlag();
 	
 	[JsonProperty("lock-user-id")]
 	public string LockUserId
 	{
 		get; set;
-	}
+	} = "";
 	
 	[JsonProperty("lock-type")]
 	public EnumOrderLockType LockType
@@ -1432,19 +1436,19 @@ namespace cyvadex.core.Data
 	public string XOfficePhoneNumber
 	{
 		get; set;
-	}
+	} = "";
 
     [JsonProperty("dispatcher-id")]
     public string DispatcherId
     {
         get; set;
-    }
+    } = "";
     
     [JsonProperty("operator-id")]
     public string OperatorId
     {
         get; set;
-    }
+    } = "";
 
 	[JsonProperty("add-services")]
 	public AdditionalServiceWithNumber[] AdditionalServicesWithNumbers
@@ -1456,26 +1460,26 @@ namespace cyvadex.core.Data
 	public string ContractorTariffId
 	{
 		get; set;
-	}
+	} = "";
 
 	[JsonProperty("contractor-card-id")]
 	public string ContractorCardId
 	{
 		get; set;
-	}
+	} = "";
 
 	#region Параметры, которые проставляются в MS SQL 2005 (по приоритетам)
 	[JsonProperty("org-buyer-id")] // equally to childOrganizationID from DataAboutOrderList
 	public string OrganizationBuyerId
 	{
 		get; set;
-	}
+	} = "";
 	
 	[JsonProperty("org-seller-id")] // parentOrganizationID from DataAboutOrderList
 	public string OrganizationSellerId
 	{
 		get; set;
-	}
+	} = "";
 	
 	[JsonProperty("pay-sum")]
     public decimal PaySum
@@ -1592,7 +1596,7 @@ namespace cyvadex.core.Data
 	public string IdExtern
 	{
 		get; set;
-	}
+	} = "";
 
 	[JsonProperty("client-balance-with-order")]
 	public decimal ClientBalanceWithOrder
@@ -1611,13 +1615,13 @@ namespace cyvadex.core.Data
 	public string OfficeCallId
 	{
 		get; set;
-	}
+	} = "";
 	
 	[JsonProperty("user-cancel-order-id")]
 	public string CancelOrderUserId
 	{
 		get; set;
-	}
+	} = "";
 	#endregion
 	#region Ответ 57x62.xml
 	[JsonProperty("distance-close")]
@@ -1683,7 +1687,7 @@ namespace cyvadex.core.Data
     public string IdClientTariff
     {
         get; set;
-    }
+    } = "";
     [JsonProperty("client-birth-date")]
 	public string ClientBirthDateString
 	{
@@ -1784,13 +1788,13 @@ namespace cyvadex.core.Data
 	public string DriverShiftId
 	{
 		get; set;
-	}
+	} = "";
 	
 	[JsonProperty("phone-prefix")]
 	public string PhonePrefix
 	{
 		get; set;
-	}
+	} = "";
 	
 	[JsonProperty("phone-addr-from-id")]
 	public string PhoneAddressFromId
@@ -1819,18 +1823,18 @@ namespace cyvadex.core.Data
 	public string TradeInfo
 	{
 		get; set;
-	}
+	} = "";
 	[JsonProperty("order-cancel-type-id")]
 	public string CancelTypeId
 	{
 		get; set;
-	}
+	} = "";
 	
 	[JsonProperty("cancel-desc")]
 	public string CancelDescription
 	{
 		get; set;
-	}
+	} = "";
 	
 	// Car
 	public long CarClassId_()
@@ -1847,7 +1851,7 @@ namespace cyvadex.core.Data
 	public string CarKindId
 	{
 		get; set;
-	}
+	} = "";
 	#endregion
 	
 	#region Service
@@ -1919,7 +1923,7 @@ namespace cyvadex.core.Data
 	public string Info
 	{
 		get; set;
-	}
+	} = "";
 	
 	
 	/// <summary>
@@ -2007,32 +2011,32 @@ namespace cyvadex.core.Data
 	public string PhoneNameId
 	{
 		get; set;
-	}
+	} = "";
 
 	[JsonProperty("passenger-last-name")]
 	public string PassengerLastName
 	{
 		get; set;
-	}
+	} = "";
 
 	[JsonProperty("passenger-first-name")]
 	public string PassengerFirstName
 	{
 		get; set;
-	}
+	} = "";
 
 	[JsonProperty("passenger-middle-name")]
 	public string PassengerMiddleName
 	{
 		get; set;
-	}
+	} = "";
 	public string SPassengerMiddleName
 	{
 		get { return PassengerMiddleName; }
 		set { PassengerMiddleName = value; }
 	}
 
-	public PhoneName PhoneName { get; set; }
+	public PhoneName PhoneName { get; set; } = new PhoneName();
 
 	[JsonProperty("star-rate")]
 	public int StarRate
@@ -2050,7 +2054,7 @@ namespace cyvadex.core.Data
 	public string IdContractorClientTariff
 	{
 		get; set;
-	}
+	} = "";
 	[JsonProperty("contractor-pay-sum-close")]
 	public decimal ContractorPaySumClose
 
@@ -2062,7 +2066,7 @@ namespace cyvadex.core.Data
 	public string IdServiceLevel
 	{
 		get; set;
-	}
+	} = "";
 
 	/// <summary>
 	/// Private, so it is reached only through JSON. It also sets the contractor on the tariff.
@@ -2076,7 +2080,7 @@ namespace cyvadex.core.Data
 	public string IdContractor
 	{
 		get; set;
-	}
+	} = "";
 	#endregion
 
 	#region 61x64

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using cyvadex.core.Base;
 using cyvadex.core.Data;
 using cyvadex.core.Commands;
 using cyvadex.core.Interfaces;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using cyvadex.core.Base;
 using cyvadex.core.Data;
 using cyvadex.core.Commands;
 using cyvadex.core.Interfaces;

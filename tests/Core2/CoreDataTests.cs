@@ -1,0 +1,60 @@
+using cyvadex.core.Commands;
+using cyvadex.core.Data;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
+using Xunit;
+
+namespace Tests.Core2
+{
+    public class CoreDataTests
+    {
+        [Fact]
+        public void AListFillsFromAPushedObjectAndFollowsObjDel()
+        {
+            ListCollection.Instance.Get().GetList("car-model").Add("{\"car-model\":{\"car-model-id\":\"7\",\"name\":\"Lada\"}}");
+            Assert.Equal("Lada", ListCarModel.Get().Find("7").Name);
+
+            var del = new _JSON_PCObjectDel("{\"obj-del\":{\"obj-name\":\"car-model\",\"ids\":[\"7\"]}}");
+            ListCollection.Instance.Get().GetList(del.Name).Remove(del.Ids[0]);
+            Assert.Null(ListCarModel.Get().Find("7"));
+        }
+
+        [Fact]
+        public void AnOrderRoundTripsThroughItsJson()
+        {
+            var order = new Order("{\"order\":{\"order-id\":\"12\",\"street-name-from\":\"Lenina\",\"house-from\":\"5\",\"phone-number\":\"+79001234567\",\"change-order-flag\":3}}");
+            var copy = new Order(order.Serialize());
+
+            Assert.Equal("12", copy.Id);
+            Assert.Equal("Lenina", copy.AddressFrom.Street);
+            Assert.Equal("5", copy.AddressFrom.House);
+            Assert.Equal("+79001234567", copy.Phone.Number);
+            Assert.True(copy.ChangeFlag.IsSetFlag(ChangeOrderFlag.ALERT_FLAG_ACTIVE_FOR_CLIENT));
+        }
+
+        [Fact]
+        public void AChangeFlagSetKeepsAndDropsBits()
+        {
+            var flag = ChangeOrderFlag.Empty;
+            flag.Append(ChangeOrderFlag.ADDRESS_FLAG_HOUSE | ChangeOrderFlag.ADDRESS_FLAG_FLAT);
+            flag.Remove(ChangeOrderFlag.ADDRESS_FLAG_HOUSE);
+
+            Assert.False(flag.IsSetFlag(ChangeOrderFlag.ADDRESS_FLAG_HOUSE));
+            Assert.True(flag.IsSetFlag(ChangeOrderFlag.ADDRESS_FLAG_FLAT));
+            Assert.True(ChangeOrderFlag.Empty.IsEmpty);
+        }
+
+        [Fact]
+        public void AnAddressIsReadyForAnOrderOnlyWhenItNamesAPlace()
+        {
+            var street = new OrderAddress { AddressType = EnumAddressType.Street, StreetId = "3" };
+            Assert.False(ListQuickAddress.check_IsReadyToCreate(street, EnumPhoneAddressType.From));
+            street.ParseHouse = "12 к2";
+            Assert.True(ListQuickAddress.check_IsReadyToCreate(street, EnumPhoneAddressType.From));
+            Assert.Equal("12 к2", street.HouseFull);
+
+            Assert.True(ListQuickAddress.check_IsReadyToCreate(new OrderAddress(), EnumPhoneAddressType.To));
+            Assert.False(ListQuickAddress.check_IsReadyToCreate(new OrderAddress(), EnumPhoneAddressType.From));
+        }
+    }
+}
