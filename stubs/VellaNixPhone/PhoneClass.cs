@@ -1,7 +1,8 @@
 // Stand-in for the VellaNix SIP softphone engine (the COM coclass PhoneClass that `new VellaNix.Phone()`
 // creates). There is no COM here and no SIP stack: accounts register at once when their settings are
 // complete, calls change state as they are dialled, answered, held, transferred and hung up, and
-// Ring() (or a datagram on the ring port, see the README) makes an incoming call. Built into
+// Ring() (or a datagram on the ring port, see the README) makes an incoming call. As from the engine,
+// events come afterwards, one at a time and in order, on a thread of their own. Built into
 // VellaNix.dll by 008_VellaNix/VellaNix.csproj, beside the engine's interop declarations.
 namespace VellaNix
 {
@@ -12,6 +13,7 @@ namespace VellaNix
     using System.Net.Sockets;
     using System.Text;
     using System.Threading;
+    using System.Threading.Tasks;
 
     public class PhoneClass : IPhone, Phone, _IPhoneEvents_Event
     {
@@ -22,6 +24,7 @@ namespace VellaNix
         private readonly SoundClipList soundClips = new SoundClipList();
         private readonly AudioCodecList audioCodecs = new AudioCodecList();
         private UdpClient ringPort;
+        private Task events = Task.FromResult(0);
 
         public PhoneClass()
         {
@@ -52,7 +55,7 @@ namespace VellaNix
                 ringPort = new UdpClient(new IPEndPoint(IPAddress.Loopback, port));
                 new Thread(ListenRing) { IsBackground = true }.Start(ringPort);
             }
-            OnPhoneStarted?.Invoke();
+            Raise(() => OnPhoneStarted?.Invoke());
         }
 
         public void Stop()
@@ -78,7 +81,7 @@ namespace VellaNix
                 return null;
             Call call = calls.AddCall();
             call.Incoming(remoteAddress);
-            OnIncomingCall?.Invoke(call, new SipSignal(sipMessage ?? ""));
+            Raise(() => OnIncomingCall?.Invoke(call, new SipSignal(sipMessage ?? "")));
             return call;
         }
 
@@ -98,19 +101,25 @@ namespace VellaNix
             catch (SocketException) { }
         }
 
+        private void Raise(Action raise)
+        {
+            lock (this)
+                events = events.ContinueWith(done => raise());
+        }
+
         internal void RaiseAccountStatus(IAccount account, EAccountStatus status, int code, string reason)
         {
-            OnAccountStatus?.Invoke(account, status, code, reason);
+            Raise(() => OnAccountStatus?.Invoke(account, status, code, reason));
         }
 
         internal void RaiseCallStatus(ICall call, ECallStatus status)
         {
-            OnCallStatus?.Invoke(call, status);
+            Raise(() => OnCallStatus?.Invoke(call, status));
         }
 
-        internal void RaiseSpeakerVolume(int volume) { OnSpeakerVolumeChange?.Invoke(volume); }
+        internal void RaiseSpeakerVolume(int volume) { Raise(() => OnSpeakerVolumeChange?.Invoke(volume)); }
 
-        internal void RaiseMicrophoneVolume(int volume) { OnMicrophoneVolumeChange?.Invoke(volume); }
+        internal void RaiseMicrophoneVolume(int volume) { Raise(() => OnMicrophoneVolumeChange?.Invoke(volume)); }
 
         public event _IPhoneEvents_OnPhoneStartedEventHandler OnPhoneStarted;
         public event _IPhoneEvents_OnDhcpOptionsResultEventHandler OnDhcpOptionsResult;

@@ -11,7 +11,7 @@ using System.Windows.Forms;
 using WPFElements;
 using EST.Data;
 
-namespace CYVADEX.EST_Phone
+namespace CYVADEX.CYVADEX_Phone
 {
     /// <summary>
     /// Direction of a single call, with no value for none or both.
@@ -25,21 +25,7 @@ namespace CYVADEX.EST_Phone
     public enum AccountStatus
     { Register, RegisterFailed, RegisterTimeout }
 
-    public delegate void CallStatusHandle(Line _line);
-
-    public delegate void IncomCallHandle(Line _line);
-
     public delegate void CallAcceptHandle(Line _line);
-
-    public delegate void SpeakerVolumeChangedHandle(int _volume);
-
-    public delegate void SpeakerLevelChangedHandle(int _level);
-
-    public delegate void MicrophoneVolumeChangedHandle(int _volume);
-
-    public delegate void MicrophoneLevelChangedHandle(int _level);
-
-    public delegate void AccountStatusHandle(AccountStatus _status);
 
     // тип телефонного номера
     public enum ETypePhoneNumber

@@ -11,7 +11,7 @@ using System.Diagnostics;
 using VellaNix;
 using CYVADEX.App;
 
-namespace CYVADEX.EST_Phone
+namespace CYVADEX.CYVADEX_Phone
 {
     public class  MeltaFenPhone : BasePhone 
     {
@@ -30,6 +30,33 @@ namespace CYVADEX.EST_Phone
         /// and existConnectedLine until register clears it.
         /// </summary>
         private Boolean unregistering = false;
+
+        /// <summary>
+        /// Takes the SDK object made by `new VellaNix.Phone()`, subscribes the client_On* handlers
+        /// to its events and starts it. False when it is no VellaNix phone or does not start.
+        /// </summary>
+        public override Boolean init(object _obj)
+        {
+            try
+            {
+                client = (VellaNix.Phone)_obj;
+                client.OnAccountStatus += client_OnAccountStatus;
+                client.OnIncomingCall += client_OnIncomingCall;
+                client.OnCallStatus += client_OnCallStatus;
+                client.OnMicrophoneLevelChanged += client_OnMicrophoneLevelChanged;
+                client.OnSpeakerLevelChanged += client_OnSpeakerLevelChanged;
+                client.OnMicrophoneVolumeChange += client_OnMicrophoneVolumeChange;
+                client.OnSpeakerVolumeChange += client_OnSpeakerVolumeChange;
+                client.Start();
+                return true;
+            }
+            catch (Exception e)
+            {
+                client = null;
+                App._T_Log._MessageError("MeltaFenPhone:init:" + e.Message);
+                return false;
+            }
+        }
 
         public override Boolean shutdown()
         {
