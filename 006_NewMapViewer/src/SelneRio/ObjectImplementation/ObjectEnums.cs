@@ -140,7 +140,8 @@ namespace SelneRio.ObjectImplementation
         Unknown = 0,
         None = 1,
         NoActual = 2,
-        Actual = 3
+        Actual = 3,
+        Absent = 4
     }
     //---------------------------------------------------------------------------------------------------
 

@@ -95,7 +95,7 @@ namespace NewMapViewer.MapWraps.Entities
         {
             // Any kind other than Vector gives the one shared tile map, whatever the id. The id is
             // still checked against the registered vector maps first.
-            if (mapType == MapType.Vector) { return maps[id]; }
+            if (mapType == MapType.VectorESM) { return maps[id]; }
 
             return tileMap;
         }
