@@ -8,7 +8,8 @@ namespace CysaVel
 
     /// <summary>
     /// The visible rectangle is a window of 800 x 600 pixels at 96 dpi around a centre, at a scale of
-    /// 1:Scale; Invalidate asks every visible plugin layer for the shapes in it and keeps them in Drawn.
+    /// 1:Scale; Invalidate asks every visible plugin layer for the shapes in it and keeps them in Drawn
+    /// (a layer whose calls fail is left out, as the map skips a plugin that returns an error).
     /// </summary>
     public class MapClass : IMap2, IMapGraphics
     {
@@ -35,14 +36,24 @@ namespace CysaVel
                 IPluginShapeLayer plugin = layer as IPluginShapeLayer;
                 if (plugin == null || !layer.VisibleState || !layer.CheckVisible(Scale, default(DeviceType)))
                     continue;
-                IPluginShapeCursor cursor = plugin.QueryShapes(GetMapVisibleRect());
-                Shape shape = new Shape();
-                while (cursor != null && cursor.Next(shape))
+                List<Shape> layerShapes = new List<Shape>();
+                try
                 {
-                    shape.Info = cursor.ShapeInfo;
-                    shapes.Add(shape);
-                    shape = new Shape();
+                    IPluginShapeCursor cursor = plugin.QueryShapes(GetMapVisibleRect());
+                    Shape shape = new Shape();
+                    while (cursor != null && cursor.Next(shape))
+                    {
+                        shape.Info = cursor.ShapeInfo;
+                        layerShapes.Add(shape);
+                        shape = new Shape();
+                    }
                 }
+                catch (Exception)
+                {
+                    // A failing plugin call reaches the map as an error result: the layer is skipped.
+                    continue;
+                }
+                shapes.AddRange(layerShapes);
             }
             Drawn = shapes;
         }
