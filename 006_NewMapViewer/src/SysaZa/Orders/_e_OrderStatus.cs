@@ -23,6 +23,7 @@ namespace SysaZa.Orders
         Accepted_Advance = 14,
         SoldCancel = 15,
         Cancel = 99,
-        Close = 100
+        Close = 100,
+        NoOrders = 101
     }
 }
