@@ -5,19 +5,13 @@ using System.ComponentModel;
 using System.Drawing;
 
 using cyvadex.core.Enums;
-using cyvadex.core.Cultures;
 using cyvadex.core.Data;
 
-using SharpRaven;
-using SharpRaven.Data;
 
 using CYVADEX.Core;
-using CYVADEX.App.Classes;
 
-using LocalizationStrings = cyvadex.app.locale.LocalizationStrings;
 
 using Cultures = CYVADEX.App.Cultures;
-using CYVADEX.App.Current;
 using cyvadex.core.Gui;
 
 namespace CYVADEX.App

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using CYVADEX.LOCATIONS;
 
 namespace CYVADEX.CYVADEX_MAP_CLIENT
 {

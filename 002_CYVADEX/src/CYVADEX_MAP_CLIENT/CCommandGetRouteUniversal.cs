@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-using CYVADEX.LOCATIONS;
 
 namespace CYVADEX.CYVADEX_MAP_CLIENT
 {

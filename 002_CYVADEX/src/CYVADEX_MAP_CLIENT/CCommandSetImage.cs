@@ -1,6 +1,5 @@
 using System.IO;
 using CYVADEX;
-using CYVADEX.LOCATIONS;
 namespace CYVADEX.CYVADEX_MAP_CLIENT
 {
     /// <summary>

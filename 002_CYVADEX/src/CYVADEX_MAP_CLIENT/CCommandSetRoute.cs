@@ -1,5 +1,4 @@
 using CYVADEX;
-using CYVADEX.LOCATIONS;
 
 namespace CYVADEX.CYVADEX_MAP_CLIENT
 {

@@ -1,5 +1,3 @@
-using cyvadex.core.Collection;
-using cyvadex.core.Core;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Storages;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Sipek.Common;
-using Sipek.Common.CallControl;
-using Sipek.Contacts;
 using System.ComponentModel;
 using System.Windows.Forms;
 

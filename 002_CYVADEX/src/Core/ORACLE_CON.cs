@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading;
 
 using cyvadex.core.Data;
-using cyvadex.core.Data.Settings;
 using cyvadex.core.Commands;
 using cyvadex.core.Interfaces;
 using cyvadex.core.Storages;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 
 using cyvadex.core.Data;
-using cyvadex.core.Data.Settings;
 
 using cyvadex.core.Utils;
 

@@ -1,15 +1,6 @@
 using CYVADEX;
-using EST.Phone;
 using NLog;
-using Sipek.Configuration;
-using Sipek.Configuration.Sections;
-using Sipek.Logger;
-using Sipek.Phone;
-using Sipek.Sdk.Phone;
-using Sipek.Sdk.Service;
 using System.Windows.Forms;
-using WPFElements;
-using EST.Data;
 
 namespace CYVADEX.EST_Phone
 {

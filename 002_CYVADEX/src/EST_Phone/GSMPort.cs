@@ -1,8 +1,5 @@
 using System.IO.Ports;
-using Est.DataStructures;
 using CYVADEX;
-using EST.Base;
-using EST.Data;
 
 namespace CYVADEX.EST_Phone
 {

@@ -1,6 +1,3 @@
-using EST.EST_CustomDataGrid;
-using EST.EST_CustomDataGrid.Extended;
-using EST.Data;
 using System.Collections.Generic;
 using System.Windows.Forms;
 

@@ -5,32 +5,19 @@ using System.Threading;
 
 using System.Windows.Forms;
 
-using EST._HelperClasses;
-using EST.Controls;
-using EST.Classes;
-using EST.Controls.SMS;
 using CYVADEX.Core;
-using EST.Emails;
-using EST.Enums;
-using EST.Report;
 
 using cyvadex.core.Data;
 using cyvadex.core;
 using cyvadex.core.Commands;
 using cyvadex.core.Enums;
 using cyvadex.core.Helpers;
-using cyvadex.core.Interconnection;
-using cyvadex.core.Interconnection.Journal.Notification;
-using cyvadex.core.Localization.LocalizationStrings;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;
-using cyvadex.core.Utils.Telephony.CallHistoryModule;
 
 using Service = cyvadex.core.Data.Service;
 using CYVADEX.App;
-using cyvadex.core.Data.Providers.RabbitMQ;
 using System.Timers;
-using cyvadex.core.Data.Journal;
 
 namespace CYVADEX.Forms
 {

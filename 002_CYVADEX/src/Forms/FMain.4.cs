@@ -9,21 +9,16 @@ namespace CYVADEX.Forms
     using global::CYVADEX.UserControls;
 
     using cyvadex.core.Data;
-    using cyvadex.core.Data.Objects;
     using cyvadex.core.Enums;
     using cyvadex.core.Storages;
     using cyvadex.core.Utils;
     using cyvadex.core.Utils.VersionControl;
-    using cyvadex.core.Utils.Reports;
 
-    using est.EstLog.Client.SipekSystemLog;
 
     using CYVADEX.Core;
     using CYVADEX.Core.Extentions;
-    using SipekSdk;
     using DevComponents.DotNetBar;
 
-    using est.localize;
     
     using LocalizationStrings;
 

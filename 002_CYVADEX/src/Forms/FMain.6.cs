@@ -8,29 +8,22 @@ using System.Threading;
 using System.Diagnostics;
 
 using CYVADEX.Core;
-using CYVADEX.Core.Properties;
 using CYVADEX.CYVADEXControls;
 using CYVADEX.App;
 using CYVADEX.UserControls;
 using CYVADEX.Forms;
-using CYVADEX.MapViewer;
 
 using cyvadex.core.Storages;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Utils;
-using cyvadex.core.Reports;
-using cyvadex.core.Communication;
 using cyvadex.core.Commands;
 
 using CYVADEX;
 
-using CYVADEXCore.Controls;
 
 using LocalizationStrings;
 
-using CYVADEXNetLib.Net;
-using cyvadex.core.Utils.Settings;
 
 namespace CYVADEX.Forms
 {

@@ -1,7 +1,4 @@
 using CYVADEX.CYVADEXControls;
-using CYVADEX.Forms.ConfigDialog;
-using CYVADEX.Forms.FilterDialog;
-using CYVADEX.Forms.ReportDialog;
 using CYVADEX.UserControls;
 using System;
 using System.Data;

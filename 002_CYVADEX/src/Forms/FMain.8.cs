@@ -8,7 +8,6 @@ using cyvadex.core.Interfaces;
 using CYVADEX.App;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;
-using cyvadex.core.Utils.Common;
 using CYVADEX.Forms;
 using CYVADEX.UserControls.ContextMenu;
 using System;

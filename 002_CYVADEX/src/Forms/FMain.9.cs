@@ -22,7 +22,6 @@ using CYVADEX.ESTControls;
 using CYVADEX.UserControls;
 using CYVADEX.Forms;
 using DevComponents.DotNetBar;
-using CYVADEX.EST_MAP_Dispatcher.CS;
 using LocalizationStrings;
 
 namespace CYVADEX.Forms

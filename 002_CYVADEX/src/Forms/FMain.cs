@@ -11,10 +11,7 @@ using cyvadex.core.Storages;
 using cyvadex.core.Utils;
 using CYVADEX.Core;
 using CYVADEX.Core.Interfaces;
-using CYVADEX.Forms.Collumns;
-using CYVADEX.Forms.PCOrder;
 using CYVADEX.UserControls;
-using cyvadex.core.Utils.Localize;
 using LocalizationStrings;
 using SysaZa;
 

@@ -18,7 +18,6 @@ using ComboBox = System.Windows.Forms.ComboBox;
 using Keys = System.Windows.Forms.Keys;
 using IProperty = CYVADEX.Core.Interfaces.IProperty;
 using LocalizationStrings;
-using LocalizationStrings.admin;
 
 namespace CYVADEX.Forms
 {

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using EST.Controls;
 using CYVADEX.ESTControls;
 using CYVADEX;
 using cyvadex.core.Commands;
 using cyvadex.core.Data;
-using cyvadex.core.Data.Common;
 using cyvadex.core.Enums;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;

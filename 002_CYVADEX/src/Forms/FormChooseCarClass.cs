@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using cyvadex.core.Data;
 using cyvadex.core.Storages;
 
-using cyvadex.localize;
 
 using DevComponents.DotNetBar.Controls;
 

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Rendering;
-using CYVADEX.Classes;
 using DevComponents.DotNetBar.Controls;
 using CYVADEX.UserControls;
 

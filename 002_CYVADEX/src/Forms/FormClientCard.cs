@@ -9,14 +9,12 @@ using System.Globalization;
 using CYVADEX.Core;
 using CYVADEX.ESTControls;
 using CYVADEX.Forms;
-using CYVADEX.Core.BOBasket_Ex;
 using cyvadex.core.Storages;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Commands;
 using cyvadex.core.Utils;
 using cyvadex.core.Gui;
-using cyvadex.core.CommonInterfaces;
 using cyvadex.core.Interfaces;
 using CYVADEX.UserControls;
 

@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using EST.Classes;
 using cyvadex.core;
-using EST.Settings;
 using cyvadex.core.Data;
 using cyvadex.core.Utils;
 using cyvadex.core.Commands;
 using cyvadex.core.Storages;
-using EST.Properties;
+using CYVADEX.Properties;
 
 namespace CYVADEX.Forms
 {

@@ -4,7 +4,6 @@ using CYVADEX.ESTControls;
 using cyvadex.core.Data;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;
-using cyvadex.core.Utils.Extensions;
 using CYVADEX.App;
 using LocalizationStrings;
 using System;

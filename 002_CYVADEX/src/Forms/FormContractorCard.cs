@@ -43,11 +43,11 @@ namespace CYVADEX.Forms
         private void InitCMenu() {
             cmenu.Items.Clear();
             ToolStripMenuItem menuItem = null;
-            menuItem = new ToolStripMenuItem(CYVADEX.LocalizationStrings.CommonStrings.PAY_STORNO);
+            menuItem = new ToolStripMenuItem(LocalizationStrings.CommonStrings.PAY_STORNO);
             menuItem.Click += new EventHandler(cMenuItem_Click);
             menuItem.Tag = 0;
             cmenu.Items.Add(menuItem);
-            menuItem = new ToolStripMenuItem(CYVADEX.LocalizationStrings.CommonStrings.PAY_STORNO_INFO);
+            menuItem = new ToolStripMenuItem(LocalizationStrings.CommonStrings.PAY_STORNO_INFO);
             menuItem.Click += new EventHandler(cMenuItem_Click);
             menuItem.Tag = 1;
             cmenu.Items.Add(menuItem);
@@ -72,7 +72,7 @@ namespace CYVADEX.Forms
                 dGV_Pay.SelectedRows[0].Tag != null && dGV_Pay.SelectedRows[0].Tag.GetType() == typeof(Pay)) {
                 if ((int)((ToolStripMenuItem)sender).Tag == 0) {
                     if (!Access.CheckAction(EnumDBAction.DI_PAY_STORNO)) {
-                        MessageBox.Show(this, CYVADEX.LocalizationStrings.CommonStrings.ACCESS_DENIED, CYVADEX.LocalizationStrings.CommonStrings.PAY_STORNO, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(this, LocalizationStrings.CommonStrings.ACCESS_DENIED, LocalizationStrings.CommonStrings.PAY_STORNO, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
 
@@ -96,11 +96,11 @@ namespace CYVADEX.Forms
                         }
                         catch (InternalException _ie)  {
                             CYVADEX.App._T_Log._SetLastAction(EnumLogType.ERROR, "PayStorno <" + Global.get_OracleErrorText(_ie) + ">");
-                            MessageBox.Show(this, Global.get_OracleErrorText(_ie), CYVADEX.LocalizationStrings.CommonStrings.PAY_STORNO, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(this, Global.get_OracleErrorText(_ie), LocalizationStrings.CommonStrings.PAY_STORNO, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                         catch (Exception _e) {
                             CYVADEX.App._T_Log._SetLastAction(EnumLogType.ERROR, "PayStorno <" + _e.Message + ">");
-                            MessageBox.Show(this, _e.Message, CYVADEX.LocalizationStrings.CommonStrings.PAY_STORNO, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(this, _e.Message, LocalizationStrings.CommonStrings.PAY_STORNO, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
                 }
@@ -128,25 +128,25 @@ namespace CYVADEX.Forms
                     catch (InternalException _ie)
                     {
                         CYVADEX.App._T_Log._SetLastAction(EnumLogType.ERROR, "PayStornoInfo <" + Global.get_OracleErrorText(_ie) + ">");
-                        MessageBox.Show(this, Global.get_OracleErrorText(_ie), CYVADEX.LocalizationStrings.CommonStrings.PAY_STORNO_INFO, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(this, Global.get_OracleErrorText(_ie), LocalizationStrings.CommonStrings.PAY_STORNO_INFO, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     catch (Exception _e)
                     {
                         CYVADEX.App._T_Log._SetLastAction(EnumLogType.ERROR, "PayStornoInfo <" + _e.Message + ">");
-                        MessageBox.Show(this, _e.Message, CYVADEX.LocalizationStrings.CommonStrings.PAY_STORNO_INFO, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(this, _e.Message, LocalizationStrings.CommonStrings.PAY_STORNO_INFO, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
 
                     // When the lookup failed or returned nothing, no information box is shown
                     // after the error.
                     if (payInfo != null) {
                         string info = "";
-                        info += CYVADEX.LocalizationStrings.CommonStrings.PAY_TYPE + ": \t" + (payInfo.PayType == null ? "" : payInfo.PayType.Name) + "\n";
-                        info += CYVADEX.LocalizationStrings.CommonStrings.PAY_DATE + ": \t" + payInfo.PayDateTime.ToString("dd.MM.yyyy HH:mm:ss") + "\n";
-                        info += CYVADEX.LocalizationStrings.CommonStrings.PAY_SUM + ": \t" + payInfo.Sum.ToString("N") + "\n";
-                        info += CYVADEX.LocalizationStrings.CommonStrings.USER + ": \t" + (payInfo.User == null ? "" : payInfo.User.prpFullName) + "\n";
-                        info += CYVADEX.LocalizationStrings.CommonStrings.COMMENT + ": \t" + payInfo.Text + "\n";
+                        info += LocalizationStrings.CommonStrings.PAY_TYPE + ": \t" + (payInfo.PayType == null ? "" : payInfo.PayType.Name) + "\n";
+                        info += LocalizationStrings.CommonStrings.PAY_DATE + ": \t" + payInfo.PayDateTime.ToString("dd.MM.yyyy HH:mm:ss") + "\n";
+                        info += LocalizationStrings.CommonStrings.PAY_SUM + ": \t" + payInfo.Sum.ToString("N") + "\n";
+                        info += LocalizationStrings.CommonStrings.USER + ": \t" + (payInfo.User == null ? "" : payInfo.User.prpFullName) + "\n";
+                        info += LocalizationStrings.CommonStrings.COMMENT + ": \t" + payInfo.Text + "\n";
 
-                        MessageBox.Show(this, info, CYVADEX.LocalizationStrings.CommonStrings.PAY_STORNO_INFO, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show(this, info, LocalizationStrings.CommonStrings.PAY_STORNO_INFO, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
             }
@@ -382,7 +382,7 @@ namespace CYVADEX.Forms
             }
             else if (Contractor == null)
             {
-                MessageBox.Show(this, CYVADEX.LocalizationStrings.CommonStrings.CONTRACTOR_REQUIRED, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, LocalizationStrings.CommonStrings.CONTRACTOR_REQUIRED, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 cB_Contractor.Select();
                 cB_Contractor.DroppedDown = true;
                 return;
@@ -398,7 +398,7 @@ namespace CYVADEX.Forms
 
             if (!Access.CheckAction(EnumDBAction.BN_PAY))
             {
-                MessageBox.Show(this, CYVADEX.LocalizationStrings.CommonStrings.ACCESS_DENIED, button_Make.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, LocalizationStrings.CommonStrings.ACCESS_DENIED, button_Make.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
@@ -451,24 +451,24 @@ namespace CYVADEX.Forms
                 label_Result.BackColor = SystemColors.Control;
                 // The success message repeats the operation and the sum, formatted with
                 // currencyProvider: a space as group separator and two decimals.
-                label_Result.Text = CYVADEX.LocalizationStrings.CommonStrings.PAY_COMPLETE + "\r\n(" + cB_Operation.SelectedItem + ": " + sum.ToString(currencyProvider) + ")";
+                label_Result.Text = LocalizationStrings.CommonStrings.PAY_COMPLETE + "\r\n(" + cB_Operation.SelectedItem + ": " + sum.ToString(currencyProvider) + ")";
                 tB_Sum.Text = "";
                 tB_Sum.Select();
                 tB_Comment.Text = "";
             }
             catch (InternalException ie)
             {
-                CYVADEX.App._T_Log._SetLastAction(EnumLogType.ERROR, CYVADEX.LocalizationStrings.CommonStrings.PAY_NOT_COMPLETE + " (" + cB_Operation.SelectedItem + ": " + sum.ToString(currencyProvider) + ") <" + Global.get_OracleErrorText(ie) + ">");
+                CYVADEX.App._T_Log._SetLastAction(EnumLogType.ERROR, LocalizationStrings.CommonStrings.PAY_NOT_COMPLETE + " (" + cB_Operation.SelectedItem + ": " + sum.ToString(currencyProvider) + ") <" + Global.get_OracleErrorText(ie) + ">");
                 // A failed post is written to the log and shown in red in label_Result instead of
                 // a dialog, so the entered sum and comment stay in place for another try.
                 label_Result.BackColor = Color.Red;
-                label_Result.Text = CYVADEX.LocalizationStrings.CommonStrings.PAY_NOT_COMPLETE + "\r\n(" + cB_Operation.SelectedItem + ": " + sum.ToString(currencyProvider) + ")\r\n<" + Global.get_OracleErrorText(ie) + ">";
+                label_Result.Text = LocalizationStrings.CommonStrings.PAY_NOT_COMPLETE + "\r\n(" + cB_Operation.SelectedItem + ": " + sum.ToString(currencyProvider) + ")\r\n<" + Global.get_OracleErrorText(ie) + ">";
             }
             catch (Exception ex)
             {
-                CYVADEX.App._T_Log._SetLastAction(EnumLogType.ERROR, CYVADEX.LocalizationStrings.CommonStrings.PAY_NOT_COMPLETE + " (" + cB_Operation.SelectedItem + ": " + sum.ToString(currencyProvider) + ") <" + ex.Message + ">");
+                CYVADEX.App._T_Log._SetLastAction(EnumLogType.ERROR, LocalizationStrings.CommonStrings.PAY_NOT_COMPLETE + " (" + cB_Operation.SelectedItem + ": " + sum.ToString(currencyProvider) + ") <" + ex.Message + ">");
                 label_Result.BackColor = Color.Red;
-                label_Result.Text = CYVADEX.LocalizationStrings.CommonStrings.PAY_NOT_COMPLETE + "\r\n(" + cB_Operation.SelectedItem + ": " + sum.ToString(currencyProvider) + ")\r\n<" + ex.Message + ">";
+                label_Result.Text = LocalizationStrings.CommonStrings.PAY_NOT_COMPLETE + "\r\n(" + cB_Operation.SelectedItem + ": " + sum.ToString(currencyProvider) + ")\r\n<" + ex.Message + ">";
             }
         }
 
@@ -581,8 +581,8 @@ namespace CYVADEX.Forms
                 rowIndex = dGV_Pay.Rows.Add();
                 dGV_Pay.Rows[rowIndex].Frozen = true;
                 dGV_Pay.Rows[rowIndex].DividerHeight = 2;
-                dGV_Pay[CYVADEX.App._T_Options.CN_ACCOUNT_PAY_PAY_TYPE.Name, rowIndex].Value = _sPayTypeId.Length == 0 ? CYVADEX.LocalizationStrings.CommonStrings.OPERATION_ALL : ListPayType.Find(_sPayTypeId).Name;
-                label_PayFilter.Text = CYVADEX.LocalizationStrings.CommonStrings.PAY_TYPE + ": " + (_sPayTypeId.Length == 0 ? CYVADEX.LocalizationStrings.CommonStrings.OPERATION_ALL : ListPayType.Find(_sPayTypeId).Name);
+                dGV_Pay[CYVADEX.App._T_Options.CN_ACCOUNT_PAY_PAY_TYPE.Name, rowIndex].Value = _sPayTypeId.Length == 0 ? LocalizationStrings.CommonStrings.OPERATION_ALL : ListPayType.Find(_sPayTypeId).Name;
+                label_PayFilter.Text = LocalizationStrings.CommonStrings.PAY_TYPE + ": " + (_sPayTypeId.Length == 0 ? LocalizationStrings.CommonStrings.OPERATION_ALL : ListPayType.Find(_sPayTypeId).Name);
 
                 foreach (Pay pay in listContractorPay) {
                     rowIndex = dGV_Pay.Rows.Add();
@@ -627,7 +627,7 @@ namespace CYVADEX.Forms
                 // the double-click handlers all recognise the total row by this Tag. Data rows
                 // carry their Pay object instead.
                 if (dGV_Pay.Rows.Count > 0) {
-                    dGV_Pay.Rows[0].Tag = CYVADEX.LocalizationStrings.CommonStrings.TOTAL;
+                    dGV_Pay.Rows[0].Tag = LocalizationStrings.CommonStrings.TOTAL;
                 }
 
                 // Builds the total row (row 0) by summing every later row, column by column. Only
@@ -721,7 +721,7 @@ namespace CYVADEX.Forms
             DataGridView dgv = (DataGridView)sender; 
 
             //Check row is Total
-            if (dgv.Rows[e.RowIndex1].Tag != null && dgv.Rows[e.RowIndex1].Tag.GetType() == typeof(string) && (string)dgv.Rows[e.RowIndex1].Tag == CYVADEX.LocalizationStrings.CommonStrings.TOTAL) {
+            if (dgv.Rows[e.RowIndex1].Tag != null && dgv.Rows[e.RowIndex1].Tag.GetType() == typeof(string) && (string)dgv.Rows[e.RowIndex1].Tag == LocalizationStrings.CommonStrings.TOTAL) {
                 // The grid reverses SortResult for a descending sort, so returning -1 for
                 // ascending and 1 for descending keeps the total row first in both cases.
                 e.SortResult = dgv.SortOrder == SortOrder.Ascending ? -1 : 1;
@@ -731,7 +731,7 @@ namespace CYVADEX.Forms
 
             // Same pinning when the total row is the second operand; the signs are the mirror of
             // the branch above.
-            if (dgv.Rows[e.RowIndex2].Tag != null && dgv.Rows[e.RowIndex2].Tag.GetType() == typeof(string) && (string)dgv.Rows[e.RowIndex2].Tag == CYVADEX.LocalizationStrings.CommonStrings.TOTAL) {
+            if (dgv.Rows[e.RowIndex2].Tag != null && dgv.Rows[e.RowIndex2].Tag.GetType() == typeof(string) && (string)dgv.Rows[e.RowIndex2].Tag == LocalizationStrings.CommonStrings.TOTAL) {
                 e.SortResult = dgv.SortOrder == SortOrder.Ascending ? 1 : -1;
                 e.Handled = true;
                 return;
@@ -805,7 +805,7 @@ namespace CYVADEX.Forms
             DateTime dt = dTP_Start.Value;
             DateTime dt2 = dTP_End.Value;
 
-            caption += " " + CYVADEX.LocalizationStrings.CommonStrings.DATE_FROM + " " + dt.ToShortDateString() + " " + dt.ToShortTimeString() + " " + CYVADEX.LocalizationStrings.CommonStrings.DATE_TO + " " + dt2.ToShortDateString() + " " + dt2.ToShortTimeString() + " ";
+            caption += " " + LocalizationStrings.CommonStrings.DATE_FROM + " " + dt.ToShortDateString() + " " + dt.ToShortTimeString() + " " + LocalizationStrings.CommonStrings.DATE_TO + " " + dt2.ToShortDateString() + " " + dt2.ToShortTimeString() + " ";
 
             caption = caption.Trim();
 
@@ -861,7 +861,7 @@ namespace CYVADEX.Forms
         {
             if (Contractor == null)
             {
-                MessageBox.Show(this, CYVADEX.LocalizationStrings.CommonStrings.CONTRACTOR_REQUIRED, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(this, LocalizationStrings.CommonStrings.CONTRACTOR_REQUIRED, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 cB_Contractor.Select();
                 cB_Contractor.DroppedDown = true;
                 return;
@@ -944,8 +944,8 @@ namespace CYVADEX.Forms
                 rowIndex = dGV_PayTotal.Rows.Add();
                 dGV_PayTotal.Rows[rowIndex].Frozen = true;
                 dGV_PayTotal.Rows[rowIndex].DividerHeight = 2;
-                dGV_PayTotal.Rows[rowIndex].Tag = CYVADEX.LocalizationStrings.CommonStrings.TOTAL;
-                dGV_PayTotal[CYVADEX.App._T_Options.CN_ACCOUNT_PAY_PAY_TYPE.Name, rowIndex].Value = CYVADEX.LocalizationStrings.CommonStrings.OPERATION_ALL;
+                dGV_PayTotal.Rows[rowIndex].Tag = LocalizationStrings.CommonStrings.TOTAL;
+                dGV_PayTotal[CYVADEX.App._T_Options.CN_ACCOUNT_PAY_PAY_TYPE.Name, rowIndex].Value = LocalizationStrings.CommonStrings.OPERATION_ALL;
 
                 foreach (_ST_PayTotal payTotal in listPayTotal) {
                     rowIndex = dGV_PayTotal.Rows.Add();
@@ -1150,7 +1150,7 @@ namespace CYVADEX.Forms
                         LoadPay(((_ST_PayTotal)dgv.Rows[hit.RowIndex].Tag).PayTypeId, payDirectionType);
                         PayRefresh(((_ST_PayTotal)dgv.Rows[hit.RowIndex].Tag).PayTypeId);
                     }
-                    else if (dgv.Rows[hit.RowIndex].Tag.GetType() == typeof(string) && (string)dgv.Rows[hit.RowIndex].Tag == CYVADEX.LocalizationStrings.CommonStrings.TOTAL) { 
+                    else if (dgv.Rows[hit.RowIndex].Tag.GetType() == typeof(string) && (string)dgv.Rows[hit.RowIndex].Tag == LocalizationStrings.CommonStrings.TOTAL) { 
                         PayDirectionType payDirectionType = PayDirectionType._NULL;
 
                         if (dgv.Columns[hit.ColumnIndex].Name == CYVADEX.App._T_Options.CN_ACCOUNT_PAY_PAY_SUM_DB.Name) payDirectionType = PayDirectionType.DB;
@@ -1168,7 +1168,7 @@ namespace CYVADEX.Forms
         /// </summary>
         private void button2_Click(object sender, EventArgs e)
         {
-            String caption = CYVADEX.LocalizationStrings.CommonStrings.CONTRACTOR_CARD_GROUPED + " (";
+            String caption = LocalizationStrings.CommonStrings.CONTRACTOR_CARD_GROUPED + " (";
 
             caption += textBox_IdAccount.Text;
             caption += ")";
@@ -1176,7 +1176,7 @@ namespace CYVADEX.Forms
             DateTime dt = dTP_Start.Value;
             DateTime dt2 = dTP_End.Value;
 
-            caption += " " + CYVADEX.LocalizationStrings.CommonStrings.DATE_FROM + " " + dt.ToShortDateString() + " " + dt.ToShortTimeString() + " " + CYVADEX.LocalizationStrings.CommonStrings.DATE_TO + " " + dt2.ToShortDateString() + " " + dt2.ToShortTimeString() + " ";
+            caption += " " + LocalizationStrings.CommonStrings.DATE_FROM + " " + dt.ToShortDateString() + " " + dt.ToShortTimeString() + " " + LocalizationStrings.CommonStrings.DATE_TO + " " + dt2.ToShortDateString() + " " + dt2.ToShortTimeString() + " ";
 
             caption = caption.Trim();
 
@@ -1251,7 +1251,7 @@ namespace CYVADEX.Forms
             }
 
             if (!Access.CheckAction(EnumDBAction.RF_D_CONTRACTOR_CORRECT_BALANCE)) {
-                MessageBox.Show(this, CYVADEX.LocalizationStrings.CommonStrings.ACCESS_DENIED, toolTip1.GetToolTip(button_CorrectBalance), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(this, LocalizationStrings.CommonStrings.ACCESS_DENIED, toolTip1.GetToolTip(button_CorrectBalance), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 

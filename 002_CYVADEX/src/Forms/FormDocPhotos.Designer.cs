@@ -8,7 +8,6 @@ using cyvadex.core.Utils;
 using cyvadex.core.Data;
 using cyvadex.core.Storages;
 using cyvadex.core.Commands;
-using CYVADEX.Forms.Documents;
 using System.Linq;
 using Color = System.Drawing.Color;
 using Keys = System.Windows.Forms.Keys;

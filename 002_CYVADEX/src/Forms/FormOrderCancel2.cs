@@ -9,7 +9,6 @@ using cyvadex.core.Enums;
 using cyvadex.core.Gui;
 using cyvadex.core.Storages;
 
-using cyvadex.globals;
 
 namespace CYVADEX.Forms
 {

@@ -8,7 +8,6 @@ using System.Drawing;
 
 using CYVADEX.UserControls;
 using CYVADEX.CYVADEXControls;
-using CYVADEX.Localization;
 
 using cyvadex.core.Enums;
 using cyvadex.core.Data;

@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using cyvadex.core.Data;
-using CYVADEX.Configuration;
-using CYVADEX.Components;
 using cyvadex.core.Enums;
-using CYVADEX.Components.Enums;
 using CYVADEX.CYVADEXControls;
 using DevComponents.DotNetBar;
 

@@ -14,7 +14,6 @@ using cyvadex.core.Storages;
 using cyvadex.core.Utils;
 
 using est = cyvadex.core;
-using EST.Properties;
 
 namespace CYVADEX.Forms
 {

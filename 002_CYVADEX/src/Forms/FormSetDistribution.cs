@@ -13,7 +13,6 @@ using cyvadex.core.Enums;
 using cyvadex.core.Interfaces;
 using cyvadex.core.Utils;
 using cyvadex.core.Commands;
-using CYVADEX.Localization;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors;

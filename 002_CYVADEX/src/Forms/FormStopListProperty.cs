@@ -7,12 +7,8 @@ using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Storages;
 using CYVADEX.Core;
-using CYVADEX.Core.Data;
-using CYVADEX.Core.Services;
 using CYVADEX.CYVADEXControls;
 using CYVADEX.UserControls;
-using CYVADEX.Services;
-using CYVADEX_WPF.UserControls.UserReports;
 using FilterOperator = cyvadex.core.Enums.FilterOperator;
 
 namespace CYVADEX.Forms

@@ -16,7 +16,6 @@ using CYVADEX.App;
 using CYVADEX.ESTControls;
 using CYVADEX.UserControls;
 
-using EST.Properties;
 
 namespace CYVADEX.Forms
 {

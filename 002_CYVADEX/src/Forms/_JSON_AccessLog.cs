@@ -1,6 +1,5 @@
 using System;
 
-using en = est.localize.Localize;             // Localize 를 en 으로 사용해도 된다..
 
 namespace CYVADEX.Forms
 {

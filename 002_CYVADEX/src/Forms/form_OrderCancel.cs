@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using cyvadex.core.Data;
-using cyvadex.core.Data.Adapters;
 using cyvadex.core.Enums;
 using cyvadex.core.Storages;
 using CYVADEX.Core;

@@ -4,7 +4,6 @@ using Microsoft.Threading.Tasks;
 using Newtonsoft.Json;
 
 using cyvadex.core.Data;
-using cyvadex.core.Network;
 
 namespace CYVADEX.Reports
 {

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 
 using cyvadex.core.Data;
-using cyvadex.core.Tables;
 
 namespace CYVADEX.Reports
 {

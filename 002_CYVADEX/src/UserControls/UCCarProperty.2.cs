@@ -11,7 +11,6 @@ using CYVADEX.App;
 using CYVADEX.Core.Interfaces;
 using CYVADEX.ESTControls;
 using LocalizationStrings;
-using XmlWorker;
 
 namespace CYVADEX.UserControls
 {

@@ -9,10 +9,8 @@ using cyvadex.core.Interfaces;
 using cyvadex.core.Storages;
 using cyvadex.core.Enums;
 using cyvadex.core.Utils;
-using cyvadex.core.Const;
 
 using CYVADEX.Core.Interfaces;
-using EST.Interfaces;
 using CYVADEX.ESTControls;
 
 namespace CYVADEX.UserControls

@@ -8,13 +8,9 @@ namespace CYVADEX.UserControls
     using System.Drawing;
     using System.Windows.Forms;
     using cyvadex.core.Data;
-    using EST_Timer = cyvadex.core.Data.@object.timer.Implement;
-    using EST_ObjMgr = cyvadex.core.Data.@object.Manager;
-    using EST_TblMgr = cyvadex.core.db.TableManager;
     using CYVADEX.Forms;
     using CYVADEX.ESTControls;
     using EST_App = CYVADEX.App;
-    using EST.LocalRes;
     using EST_UC = CYVADEX.UserControls;
     using EST_C0 = CYVADEX.App._T_Options;
 

@@ -1,7 +1,5 @@
 using cyvadex.core.Data;
-using EST.Classes.Storage;
 using CYVADEX.ESTControls;
-using EST.ESTManagers;
 using CYVADEX.Forms;
 using cyvadex.core.Enums;
 using cyvadex.core.Storages;

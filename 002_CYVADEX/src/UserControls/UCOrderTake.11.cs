@@ -1,4 +1,3 @@
-using est;
 using cyvadex.core;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;

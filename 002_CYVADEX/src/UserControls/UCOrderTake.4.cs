@@ -7,17 +7,13 @@ using cyvadex.core.Storages;
 using cyvadex.core.Utils;
 using System.Data;
 using cyvadex.core.Data;
-using cyvadex.core.Storages.CoreObject;
 using cyvadex.core.Enums;
 using CYVADEX.App;
 using CYVADEX.Core;
-using CYVADEX.Core.CoreObject;
 using cyvadex.core.Commands;
 using cyvadex.core.Interfaces;
-using CYVADEX.ESTControls.Tools;
 using Newtonsoft.Json.Linq;
 using LocalizationStrings;
-using cyvadex.core.Utils.Exceptions;
 using cyvadex.core.Helpers;
 
 namespace CYVADEX.UserControls

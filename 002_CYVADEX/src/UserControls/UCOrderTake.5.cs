@@ -17,7 +17,6 @@ using CYVADEX.App;
 using CYVADEX.Core;
 using CYVADEX.ESTControls;
 using CYVADEX.Forms;
-using CYVADEX.ESTControls.Extensions;
 
 using LocalizationStrings;
 

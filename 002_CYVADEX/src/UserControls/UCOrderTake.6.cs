@@ -11,16 +11,12 @@ using cyvadex.core.Commands;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Helpers;
-using cyvadex.core.Internals;
 using cyvadex.core.Interfaces;
-using cyvadex.core.Services;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;
 using CYVADEX.App;
 using CYVADEX.Core;
 using CYVADEX.CYVADEX_MAP_Dispatcher;
-using CYVADEX.Interfaces;
-using Grym;
 
 #endregion
 

@@ -3,20 +3,12 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using CYVADEX.ESTControls;
 using cyvadex.core.Data;
-using est;
 using CYVADEX.Core;
-using EST.Office.Utils;
 using cyvadex.core.Enums;
-using EST.Office.Toolkit;
 using cyvadex.core.Storages;
 using cyvadex.core.Helpers;
 using cyvadex.core.Utils;
 using System.Linq;
-using WPF.Common.Helpers;
-using WPF.Common.Resources;
-using WPF.Common.ExtApiHelper.NominatimGeocode;
-using WPF.Common.ExtApiHelper.YandexGeocode;
-using EST.Office.UserControls;
 
 namespace CYVADEX.UserControls
 {

@@ -12,7 +12,6 @@ using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;
-using EST.Classes;
 
 namespace CYVADEX.UserControls
 {

@@ -10,11 +10,9 @@ using DevComponents.Editors.DateTimeAdv;
 
 using CYVADEX.CYVADEXControls;
 using CYVADEX.Core;
-using CYVADEX.Core.Commands;
 
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
-using cyvadex.core.Enums.AbstractEnum;
 using cyvadex.core.Commands;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;

@@ -11,25 +11,13 @@ using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
 using CYVADEX.Core;
-using EST.Dialogs;
 using CYVADEX.ESTControls;
-using EST.Properties;
-using EST.Proxies;
 using cyvadex.core.Commands;
-using cyvadex.core.Commands.OrderViewModels;
 using cyvadex.core.Data;
-using cyvadex.core.Data.Dispetcher;
-using cyvadex.core.Data.OrderEntitys;
-using cyvadex.core.Data.Organizations;
 using cyvadex.core.Enums;
-using cyvadex.core.Facades;
 using cyvadex.core.Helpers;
-using cyvadex.core.Localize;
 using cyvadex.core.Storages;
-using cyvadex.core.Tariffs;
 using cyvadex.core.Utils;
-using cyvadex.core.Utils.Converters;
-using est_localize.Helpers;
 
 #endregion
 

@@ -6,7 +6,6 @@ using CYVADEX.ESTControls;
 using cyvadex.core.Commands;
 using cyvadex.core.Data;
 using LocalizationStrings;
-using cyvadex.core.Controls;
 using CYVADEX.Core;
 using CYVADEX.Core.Interfaces;
 using CYVADEX.Forms;

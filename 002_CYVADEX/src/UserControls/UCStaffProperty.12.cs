@@ -15,7 +15,6 @@ using CYVADEX.Core.Interfaces;
 
 using NLog;
 
-using est.localize;
 
 
 namespace CYVADEX.UserControls

@@ -5,15 +5,11 @@ namespace CYVADEX.UserControls
     using System.Windows.Forms;
 
     using App;
-    using App.DB;
-    using App.Licensing;
 
-    using DB;
 
     using ESTControls;
 
     using Core.Interfaces;
-    using UserControls.CarRentPayment;
 
     public partial class UCStaffProperty : UserControl, IProperty
     {

@@ -7,12 +7,9 @@ using Microsoft.Win32;
 
 using CYVADEX.Core.Interfaces;
 
-using SipekSdk;
 
 using cyvadex.core;
 using cyvadex.core.Data;
-using cyvadex.core.Data.Event;
-using cyvadex.core.Data.Navigation;
 using cyvadex.core.Enums;
 
 namespace CYVADEX.UserControls

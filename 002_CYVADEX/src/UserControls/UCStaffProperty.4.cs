@@ -12,13 +12,11 @@ using util = cyvadex.core.Utils;
 using cyvadex.core.Utils;
 using cyvadex.core.Storages;
 using cyvadex.core.Enums;
-using cyvadex.core.Forms;
 
 using CYVADEX.Core;
 using CYVADEX.UserControls;
 using CYVADEX.Forms;
 using CYVADEX.ESTControls;
-using cyvadex.core.Utils.DB;
 using Newtonsoft.Json;
 
 namespace CYVADEX.UserControls

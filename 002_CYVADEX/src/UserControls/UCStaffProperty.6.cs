@@ -3,16 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.ComponentModel;
-using CYVADEX.Core.Loggers;
 using CYVADEX.Core.Interfaces;
 using cyvadex.core.Data;
 using CYVADEX;
 using CYVADEX.Core;
-using CYVADEX.Core.Helpers;
+using cyvadex.core.Helpers;
 using cyvadex.core.Storages;
-using cyvadex.core.Data.BLL;
 using cyvadex.core.Utils;
-using EST.Utils.Extensions;
 
 namespace CYVADEX.UserControls
 {

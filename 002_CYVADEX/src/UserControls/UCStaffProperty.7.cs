@@ -8,14 +8,12 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 using cyvadex.core.Data;
-using cyvadex.core.DynamicReports;
 using cyvadex.core.Enums;
 using CYVADEX.Core.Interfaces;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;
 using CYVADEX.ESTControls;
 using CYVADEX.Forms;
-using est.localize;
 
 #endregion
 

@@ -7,15 +7,12 @@ using CYVADEX.ESTControls;
 using CYVADEX.Core;
 using CYVADEX.Core.Interfaces;
 using cyvadex.core.Data;
-using cyvadex.core.DB;
 using cyvadex.core.Enums;
 using System.Drawing;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;
 using CYVADEX.Forms;
 using CYVADEX.App;
-using EST.Utils;
-using cyvadex.core.OKRDB;
 using System.Text.RegularExpressions;
 using cyvadex.core.Commands;
 

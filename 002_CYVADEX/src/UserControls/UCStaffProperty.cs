@@ -8,27 +8,14 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
 using CYVADEX.Core;
 using CYVADEX.Core.Interfaces;
-using CYVADEX.Core.Utils.Location;
 using CYVADEX.ESTControls;
 using CYVADEX.Forms;
-using EST.RegionInfo;
-using EST.api.Models.Common;
-using EST.api.Models.Response;
 using cyvadex.core;
-using cyvadex.core.Cache.Services;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Utils;
-using cyvadex.core.Utils.Json;
-using cyvadex.core.Utils.Regular;
-using EST.API.HTTPClient;
-using CYVADEX.Core.API;
-using cyvadex.core.Cache;
 using CYVADEX.App;
 using cyvadex.core.Utils.VersionControl;
-using cyvadex.core.Utils.Constants;
-using CYVADEX.Core.Utils.NLog;
-using CYVADEX.Core.Utils.NLog.DataContracts;
 
 namespace CYVADEX.UserControls {
     public partial class UCStaffProperty : UserControl, IProperty {

@@ -3,7 +3,6 @@ namespace CYVADEX.UserControls
     using System.ComponentModel;
     using System.Windows.Forms;
     using System.Drawing;
-    using Tools;
     using LocalizationStrings;
     partial class UCStaffPropertyPDA
     {

@@ -14,7 +14,6 @@ using cyvadex.core.Commands;
 using cyvadex.core.Storages;
 using CYVADEX.ESTControls;
 using CYVADEX.Core;
-using CYVADEX.Core.Utils;
 
 namespace CYVADEX.UserControls
 {

@@ -8,17 +8,12 @@ using System.Threading;
 using cyvadex.core.Storages;
 using cyvadex.core.Data;
 using CYVADEX.Forms;
-using cyvadex.core.Data.Json;
 using DevComponents.DotNetBar;
-using EST.ConstValues;
 using CYVADEX.App;
-using EST.Properties;
 using cyvadex.core.Enums;
 using cyvadex.core.Utils;
 using cyvadex.core.Commands;
-using EST.Static;
 using Point = System.Drawing.Point;
-using cyvadex.core.Utils.WinApi;
 namespace CYVADEX.UserControls
 {
 	public partial class UCTopInfo : UserControl

@@ -7,21 +7,15 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Media;
 
-using est;
 using cyvadex.core;
 using cyvadex.core.Utils;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Gui;
-using cyvadex.core.Managers;
 using cyvadex.core.Storages;
 using CYVADEX.ESTControls;
 using LocalizationStrings;
-using IESTControls;
-using PCSession;
-using EST.Utils;
 
-using cyvadex.core.Commands.Client;
 using cyvadex.core.Commands;
 
 namespace CYVADEX.UserControls

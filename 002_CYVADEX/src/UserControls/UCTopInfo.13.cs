@@ -16,7 +16,6 @@ using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Commands;
 using utils = cyvadex.core.Utils.Global;
-using core_bl = cyvadex.core.BLL;
 using cyvadex.core.Storages;
 using static cyvadex.core.Data.ChangeOrderFlag;
 

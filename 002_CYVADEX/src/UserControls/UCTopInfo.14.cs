@@ -14,8 +14,6 @@ using CYVADEX.Core;
 using CYVADEX.CYVADEXControls;
 using CYVADEX.Forms;
 using cyvadex.core.Storages;
-using cyvadex.core.WebServices.Json3;
-using cyvadex.core.WebServices.Protocol.Json3;
 
 namespace CYVADEX.UserControls
 {

@@ -3,9 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using DevComponents.DotNetBar;
-using EST.Presenters;
-using EST.Properties;
-using EST.Repositories;
+using CYVADEX.Properties;
 using LocalizationStrings;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;

@@ -5,14 +5,11 @@ using System.Windows.Forms;
 using cyvadex.core.Commands;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
-using cyvadex.core.Extensions;
 using cyvadex.core.Interfaces;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;
 using CYVADEX.Forms;
-using EST.Utils;
 using System.Threading.Tasks;
-using cyvadex.core.Modules.Controls;
 
 namespace CYVADEX.UserControls
 {

@@ -15,14 +15,11 @@ using CYVADEX.Forms;
 using cyvadex.core.Commands;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
-using cyvadex.core.Network.Messages;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;
-using cyvadex.core.Commands.EST_GeoTarif;
 
 
 using DevComponents.DotNetBar;
-using cyvadex.core.Network;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 

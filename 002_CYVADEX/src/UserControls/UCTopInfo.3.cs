@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Diagnostics;
 using System.Net.NetworkInformation;
 
-using est.client.ESTLocalize;
 using cyvadex.core.Data;
 using cyvadex.core.Commands;
 using cyvadex.core.Enums;

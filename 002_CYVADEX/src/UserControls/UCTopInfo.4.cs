@@ -9,11 +9,9 @@ using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Gui;
 using cyvadex.core.Helpers;
-using cyvadex.core.Lists;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;
 using CYVADEX.App;
-using EST_GUI_BASE;
 using CYVADEX.ESTControls;
 
 namespace CYVADEX.UserControls

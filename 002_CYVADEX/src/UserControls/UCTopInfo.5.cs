@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using CYVADEX.Parking;
-using CYVADEX.Printers;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
-using cyvadex.core.Enums.EventArgs;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;
-using CYVADEX.UserControls.TopBar;
 using CYVADEX.CYVADEXControls;
 using LocalizationStrings;
 

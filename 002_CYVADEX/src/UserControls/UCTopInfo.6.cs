@@ -15,7 +15,6 @@ using cyvadex.core.Events;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Storages;
-using cyvadex.core.Collections;
 using cyvadex.core.Utils;
 using cyvadex.core.Commands;
 using cyvadex.core.Gui;
@@ -25,8 +24,6 @@ using CYVADEX.Core;
 using CYVADEX.ESTControls;
 
 
-using EST.DevComponents;
-using SharpRaven;
 namespace CYVADEX.UserControls
 {
     public partial class UCTopInfo : UserControl

@@ -9,27 +9,18 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Microsoft.Win32;
 
-using EST.Client.Admin;
 using CYVADEX.ESTControls;
-using EST.Classes;
 using CYVADEX.Core;
 using CYVADEX.Forms;
-using EST.Properties;
-using EST.ESTForms;
-using EST.Settings;
+using CYVADEX.Properties;
 
-using cyvadex.core.Classes;
 using cyvadex.core.Commands;
 using cyvadex.core.Data;
-using cyvadex.core.Data.MessageSender;
 using cyvadex.core.Enums;
 using cyvadex.core.Gui;
-using cyvadex.core.Parsers;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;
-using cyvadex.core.Utils.Config;
 
-using EST.ApplicationCore.Communication;
 
 
 namespace CYVADEX.UserControls

@@ -10,8 +10,6 @@ using cyvadex.core.Helpers;
 using CYVADEX.App;
 using CYVADEX.ESTControls;
 using CYVADEX.Forms;
-using EST.TaxiService.TaxiCtrlWS;
-using InformTable;
 using Storages = cyvadex.core.Storages;
 
 namespace CYVADEX.UserControls

@@ -5,9 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.SuperGrid;
 using SysaZa;
-using CYVADEXNetLib;
 using CYVADEX.Core;
 using CYVADEX.App;
 using cyvadex.core.Commands;
@@ -15,15 +13,10 @@ using cyvadex.core.Data;
 using cyvadex.core.Storages;
 using cyvadex.core.Events;
 using CYVADEX.Forms;
-using CYVADEX.Tables;
 using Microsoft.Win32;
-using SipekSdk;
-using cyvadex.core.engine;
-using CYVADEX.LegacyForms;
 
 using System.Windows;
 
-using cyvadex.core.Utagent;
 
 using CYVADEX.UserControls;
 using PhonePatternComparer = cyvadex.core.Data.PhonePatternComparer;

@@ -4,17 +4,13 @@ using System.Linq;
 using System.Windows.Forms;
 
 using cyvadex.core.Utils;
-using cyvadex.core.App;
 using cyvadex.core.Data;
 using cyvadex.core.Gui;
 using cyvadex.core.Enums;
 using cyvadex.core.Storages;
 using System.Drawing;
-using cyvadex.core.Enums.Analizys;
 using DevComponents.DotNetBar.Controls;
 using CYVADEX.ESTControls;
-using EST.Localization;
-using EST.Sip;
 using System.Data.OleDb;
 using System.ComponentModel;
 using CYVADEX.Forms;

@@ -8,35 +8,19 @@ using System.Windows.Forms;
 using cyvadex.core.Utils;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
-using cyvadex.core.Sync;
-using cyvadex.core.Service;
 using cyvadex.core.Storages;
-using cyvadex.core.DataFilter;
-using cyvadex.core.Comparers;
 using CYVADEX.Forms;
 
 using ListDataGridView = System.Windows.Forms.DataGridView;
-using ESTCaliberlist = cyvadex.core.Data.CalibrationList;
-using FormatExcell = cyvadex.core.Report.SOExcel.ExportExcell;
 
-using est.localization.Localization;
-using EST.Utils;
 using DevComponents.DotNetBar.Controls;
 
-using CYVADEX.ESTControls.Grid;
 using CYVADEX.ESTControls;
-using EST.cTypes;
 
-using CalibrationBatchRecord = EST.TblCalibList.CalibrationBatchRecord;
 
-using projects.analyMessage;
-using projects.analyMessage.Enums;
 using CYVADEX;
 using CYVADEX.App;
-using EST.DataGridView.Join;
-using CYVADEX.UserControls.DataSet;
 using DevComponents.DotNetBar;
-using EST.DataGridView.TableMode;
 #endregion
 namespace CYVADEX.UserControls
 {

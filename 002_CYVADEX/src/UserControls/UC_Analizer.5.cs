@@ -12,10 +12,8 @@ using cyvadex.core.Commands;
 using cyvadex.core.Storages;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
-using cyvadex.core.Forms;
 using cyvadex.core.Interfaces;
 using CYVADEX.CYVADEXControls;
-using CYVADEX.SettingsManager;
 using CYVADEX.Reports;
 using CYVADEX.App;
 

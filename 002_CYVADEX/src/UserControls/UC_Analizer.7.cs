@@ -6,13 +6,8 @@ using DevComponents.DotNetBar;
 using CYVADEX;
 using CYVADEX.Reports;
 using LocalizationStrings;
-using cyvadex.core.Network;
 using cyvadex.core.Data;
 using cyvadex.core.Storages;
-using cyvadex.core.Sync;
-using cyvadex.core.Data.Audit;
-using cyvadex.core.Journal;
-using cyvadex.core.Journal.Filters;
 
 namespace CYVADEX.UserControls
 {

@@ -2,30 +2,11 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using CYVADEX.UserControls.Analysis;
-using CYVADEX.UserControls.Dialog;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
-using cyvadex.core.NewAnalyzer;
 using cyvadex.core.Utils;
 using MessageBox = System.Windows.Forms.MessageBox;
-using cyvadex.core.Data.Request.City;
-using cyvadex.core.Localize;
-using cyvadex.core.Localize.Mui.CmdResources;
-using cyvadex.core.NewAnalizer;
-using cyvadex.core.NewAnalizer.Requests.OrganizationGraphics;
-using cyvadex.core.NewAnalizer.Response;
 using cyvadex.core.Storages;
-using CYVADEX.Dialog;
-using CYVADEX.UserControls.Analysis.Interface;
-using CYVADEX.Utils;
-using cyvadex.core.NewAnalizer.RequestToServer;
-using cyvadex.core.NewAnalizer.Requests.BarterOrderGraphics;
-using cyvadex.core.NewAnalizer.Requests.OrderMonitorReport;
-using cyvadex.core.NewAnalizer.Requests.OrderMonitorReport.CanceledOrder;
-using cyvadex.core.NewAnalizer.Response.OrderMonitoringReport;
-using cyvadex.core.NewAnalizer.Response.OrderMonitoringReport.CanceledOrders;
-using cyvadex.core.NewAnalizer.Interface;
 
 namespace CYVADEX.UserControls
 {

@@ -6,30 +6,7 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.Rendering;
-using DevComponents.DotNetBar.Keyboard;
-using DevComponents.DotNetBar.Metro;
-using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.Editors.DateTimeAdv;
-using CYVADEX.DataTransferObjects;
-using CYVADEX.Location.Common;
-using CYVADEX.Location.UserControls;
-using CYVADEX.Location.Common.Helper;
-using CYVADEX.Location.Common.gui;
-using CYVADEX.Location.GIS;
-using CYVADEX.Location.GIS.GeoObjects.HandlerGeoObject;
-using CYVADEX.Location.Structure;
-using CYVADEX.Location.Tables;
-using CYVADEX.Location.Tables.Additional;
-using CYVADEX.Location.GIS.GeoObjects;
-using CYVADEX.UserControl.User_control;
-using Trans.ClientWCF;
-using Trans.ClientWCF.Client;
-using CYVADEX.NMS.CounterStatusParameterService;
-using CounterStatusParameters = CYVADEX.DataTransferObjects.CounterStatusParameters;
-using DevComponents.DotNetBar.Menu2014.Rendering;
-using DevComponents.DotNetBar.Menu2014;
-using CYVADEX.UserControl.User_control.Analytic;
-using CYVADEX.UserControl.User_control.Analytic.ReportObjects;
 
 namespace CYVADEX.UserControls
 {

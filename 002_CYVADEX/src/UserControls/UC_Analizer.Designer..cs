@@ -2,7 +2,6 @@ using System;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using SysaZa;
-using WaveLibMixer;
 using ZedGraph;
 
 namespace CYVADEX.UserControls

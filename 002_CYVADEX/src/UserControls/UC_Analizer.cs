@@ -3,29 +3,20 @@ using System.Threading;
 using System.Windows.Forms;
 
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Charting;
 using DevComponents.Editors.DateTimeAdv;
 
 using cyvadex.core;
 using cyvadex.core.Data;
-using cyvadex.core.Service;
-using cyvadex.net.Data;
 
-using SipekSdk;
 
 using ZedGraph;
 
 using CYVADEX.App;
-using CYVADEX.Client;
 using CYVADEX.CYVADEXControls;
-using CYVADEX.CYVADEXControls.CustomControls;
 using CYVADEX.Reports;
-using CYVADEX.Settings;
-using CYVADEX.Station;
 using CYVADEX.UserControls;
 
 
-using Resource = CYVADEX.Localization.Resource;
 
 namespace CYVADEX.UserControls
 {

@@ -1,17 +1,11 @@
-using CYVADEX.kernels;
 using CYVADEX.Properties;
 using ZedGraph;
 using cyvadex.core.Commands;
 using cyvadex.core.Data;
 using cyvadex.core.Interfaces;
-using cyvadex.core.json;
-using cyvadex.core.json.controller;
 using CYVADEX.Reports;
 using cyvadex.core.Events;
 using cyvadex.core.Enums;
-using cyvadex.core.Log;
-using cyvadex.core.Lib;
-using cyvadex.core.Lib.Crypto;
 using cyvadex.core.Storages;
 using System;
 using System.Collections;

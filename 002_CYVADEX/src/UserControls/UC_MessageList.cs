@@ -4,12 +4,8 @@ using System.ComponentModel;
 using System.Text;
 using System.Windows.Forms;
 
-using CYVADEX.Core.Configuration;
-using CYVADEX.Core.Data;
+using cyvadex.core.Data;
 using CYVADEX.Core.Interfaces;
-using CYVADEX.Core.Communication.Helpers;
-using EST.Security;
-using CYVADEX.Core.Repository;
 using DevComponents.DotNetBar.Controls;
 
 namespace CYVADEX.UserControls

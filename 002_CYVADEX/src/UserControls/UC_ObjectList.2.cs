@@ -5,23 +5,13 @@ using System.Media;
 using System.Collections.Generic;
 using CYVADEX;
 using CYVADEX.App;
-using EST.Settings;
 using CYVADEX.Core;
-using EST.Notifications;
-using CYVADEX.Core.Extensions;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Storages;
-using cyvadex.core.PublicInterfaces;
 using cyvadex.core.Utils;
-using est.common.Utils;
 using System.Windows.Forms.Integration;
-using EST.Map;
-using EST.Web.Driverinfo;
-using EST.Network;
 using cyvadex.core;
-using est.protocol.driver.Sipek;
-using LordeTix.TimeManager;
 using CYVADEX.UserControls;
 
 namespace CYVADEX.UserControls

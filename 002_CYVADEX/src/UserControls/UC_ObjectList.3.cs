@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
-using cyvadex.core.Security;
 using cyvadex.core.Storages;
 
 namespace CYVADEX.UserControls

@@ -15,11 +15,8 @@ using cyvadex.core.Utils;
 using cyvadex.core.Commands;
 using cyvadex.core.Storages;
 using cyvadex.core.Interfaces;
-using cyvadex.core.Models.PhoneCall.Data;
 
 using CYVADEX.ESTControls;
-using EST.ArgsClassLibrary;
-using EST.Models.PhoneCall;
 using DevComponents.DotNetBar.Controls;
 
 namespace CYVADEX.UserControls

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using cyvadex.core.Storages;
 using DevComponents.DotNetBar.Controls;
-using TblProc;
 using CYVADEX.Core.Interfaces;
 using CYVADEX.ESTControls;
 using cyvadex.core.Data;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Data;
-using est;
 using cyvadex.core;
 using cyvadex.core.Data;
 using CYVADEX.ESTControls;

@@ -14,12 +14,8 @@ using cyvadex.core.Interfaces;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;
 using CYVADEX.Core;
-using CYVADEX.Core.EST_Utils;
 using CYVADEX.Core.Interfaces;
-using EST.User.Desktop;
-using EST.LangLib;
 using cyvadex.core.Commands;
-using CYVADEX.Core.Localization;
 using IUserControl = CYVADEX.Core.Interfaces.IUserControl;
 using CYVADEX.App;
 

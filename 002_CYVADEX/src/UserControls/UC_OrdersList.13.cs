@@ -4,22 +4,17 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using cyvadex.core.Settings;
 using cyvadex.core.Utils;
 using CYVADEX.App;
 using CYVADEX.Core;
-using CYVADEX.Core.Controllers;
 using CYVADEX.Core.Interfaces;
-using EST.CustomColumns;
 using CYVADEX.ESTControls;
-using EST.EventsConfig;
 using CYVADEX.Forms;
 using LocalizationStrings;
 using cyvadex.core.Enums;
 using cyvadex.core.Data;
 using cyvadex.core.Storages;
 using cyvadex.core.Interfaces;
-using CYVADEX.Forms.Filters;
 
 namespace CYVADEX.UserControls
 {

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using cyvadex.core.Interfaces;
 using CYVADEX.App;
 using CYVADEX.ESTControls;
-using CYVADEX.Forms.PersonalControls;
 
 #endregion
 

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using CYVADEX.App;
 using CYVADEX.Core;
 using CYVADEX.Core.Interfaces;
-using CYVADEX.LocalizationStrings;
+using LocalizationStrings;
 using cyvadex.core.Data;
 using cyvadex.core.Interfaces;
 

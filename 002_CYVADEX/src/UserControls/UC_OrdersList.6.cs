@@ -8,16 +8,13 @@ using CYVADEX.ESTControls;
 
 using CYVADEX.Core;
 using CYVADEX.Core.Interfaces;
-using EST.Printing.ReportTypes;
 
 using cyvadex.core.Data;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;
 using cyvadex.core.Enums;
-using cyvadex.core.Localization;
 using cyvadex.core.Interfaces;
 
-using cyvadex.core.Controls;
 
 using NLog;
 

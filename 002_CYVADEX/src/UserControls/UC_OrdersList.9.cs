@@ -11,7 +11,6 @@ using cyvadex.core.Data;
 using CYVADEX.Core.Interfaces;
 using CYVADEX.ESTControls;
 using LocalizationStrings;
-using LocalizationControls;
 using System.Runtime.Remoting.Messaging;
 
 namespace CYVADEX.UserControls

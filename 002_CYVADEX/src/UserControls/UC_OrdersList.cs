@@ -3,10 +3,7 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 
 using CYVADEX;
-using Params;
-using TblProc;
 using cyvadex.core.Interfaces;
-using CommonUtilites = cyvadex.core.CommonUtilites;
 using cyvadex.core.Data;
 using System.Drawing.Drawing2D;
 using CYVADEX.Core;

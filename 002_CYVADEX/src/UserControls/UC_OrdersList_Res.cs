@@ -1,22 +1,13 @@
 using System;
-using CYVADEX.Core.Gui;
 using cyvadex.core.Gui;
 using cyvadex.core.Interfaces;
 using System.Windows.Forms;
-using cyvadex.core.Controls.AutocompleteMenuNS;
-using CYVADEX.Core.DBLLinq;
 using cyvadex.core.Data;
-using cyvadex.core.Data.Messages;
 using cyvadex.core.Storages;
-using ES_EST_core;
-using WindowsFormsApplication1.Core.Enums;
 using CYVADEX.Core.Interfaces;
 using CYVADEX.UserControls;
-using ESTLocalize;
-using cyvadex.core.Localize;
 using cyvadex.core.Enums;
 using CYVADEX.App;
-using CYVADEX.Core.Storages;
 
 
 namespace CYVADEX.UserControls {

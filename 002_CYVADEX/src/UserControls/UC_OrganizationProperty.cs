@@ -12,7 +12,6 @@ using cyvadex.core.Utils;
 using cyvadex.core.Enums;
 using CYVADEX.Core.Interfaces;
 
-using LocalizationStrings = cyvadex.core.Localize.LocalizationStrings;
 
 using System.Linq;
 using System.Text;

@@ -2,12 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using cyvadex.core.CustomEventArgs;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Storages;
 using CYVADEX.ESTControls;
-using EST.Language;
 using CYVADEX.Core.Interfaces;
 
 namespace CYVADEX.UserControls

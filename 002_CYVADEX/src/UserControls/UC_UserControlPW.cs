@@ -11,7 +11,6 @@ using CYVADEX.Core.Interfaces;
 using CYVADEX.Forms;
 using cyvadex.core.Enums;
 using cyvadex.core.Storages;
-using LocalizationStrings = CYVADEX.Core.Storages.LocalizationStrings;
 
 
 namespace CYVADEX.UserControls

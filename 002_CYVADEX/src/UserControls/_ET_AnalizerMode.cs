@@ -1,10 +1,6 @@
 using System.Windows.Forms;
-using EST_AnalizerReport;
-using EST.EST_CustomDataGrid;
-using EST.Data;
 using DevComponents.DotNetBar;
 using Newtonsoft.Json;
-using MapLib.Abstract;
 using CYVADEX.EST_MAP_CLIENT;
 using CYVADEX.Forms;
 

@@ -1,13 +1,10 @@
-using Tools;
 using cyvadex.core.Data;
 using CYVADEX.Core;
-using CYVADEX.Core.Utils;
 using CYVADEX.Forms;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;
-using EST.PhoneInterface;
 using CYVADEX.App;
 using LocalizationStrings;
 

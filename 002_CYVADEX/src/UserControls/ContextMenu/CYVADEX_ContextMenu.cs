@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using cyvadex.core.Data;
 using cyvadex.core.Storages;
 using cyvadex.core.Enums;
-using cyvadex.core.Network;
 
 namespace CYVADEX.UserControls.ContextMenu
 {

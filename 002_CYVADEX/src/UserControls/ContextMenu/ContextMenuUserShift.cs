@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using CYVADEX.Forms;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
-using cyvadex.core.Network;
 using cyvadex.core.Storages;
 
 namespace CYVADEX.UserControls.ContextMenu

@@ -1,9 +1,4 @@
 using System.Windows.Forms;
-using EST.EST_CustomDataGrid;
-using EST.EST_CustomDataGrid.Extended;
-using EST.Timers;
-using MapLib.Abstract;
-using EST.Data;
 
 namespace CYVADEX.UserControls.ContextMenu
 {
