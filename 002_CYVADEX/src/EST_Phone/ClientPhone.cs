@@ -2,7 +2,7 @@ using CYVADEX;
 using NLog;
 using System.Windows.Forms;
 
-namespace CYVADEX.EST_Phone
+namespace CYVADEX.CYVADEX_Phone
 {
     /// <summary>
     /// Direction of a single call, with no value for none or both.
@@ -16,21 +16,7 @@ namespace CYVADEX.EST_Phone
     public enum AccountStatus
     { Register, RegisterFailed, RegisterTimeout }
 
-    public delegate void CallStatusHandle(Line _line);
-
-    public delegate void IncomCallHandle(Line _line);
-
     public delegate void CallAcceptHandle(Line _line);
-
-    public delegate void SpeakerVolumeChangedHandle(int _volume);
-
-    public delegate void SpeakerLevelChangedHandle(int _level);
-
-    public delegate void MicrophoneVolumeChangedHandle(int _volume);
-
-    public delegate void MicrophoneLevelChangedHandle(int _level);
-
-    public delegate void AccountStatusHandle(AccountStatus _status);
 
     // тип телефонного номера
     public enum ETypePhoneNumber
