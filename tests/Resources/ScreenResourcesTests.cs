@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Tests.Resources
+{
+    public class ScreenResourcesTests
+    {
+        // Every form and user control of 002 that has a designer builds its controls from its .resx:
+        // its InitializeComponent runs (on the base control, without the screen's own start-up logic)
+        // with no exception. A failure names the screen.
+        [Fact]
+        public void EveryScreenOfCyvadexBuildsItsDesignerFromItsResources()
+        {
+            var failed = new List<string>();
+            var screens = typeof(CYVADEX.Forms.FormClientBonusOrderHands).Assembly.GetTypes()
+                .Where(t => typeof(Control).IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters)
+                .Select(t => new { Type = t, Init = t.GetMethod("InitializeComponent", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null) })
+                .Where(s => s.Init != null)
+                .ToList();
+            foreach (var s in screens)
+            {
+                try
+                {
+                    var screen = (Control)FormatterServices.GetUninitializedObject(s.Type);
+                    var baseType = s.Type.BaseType;
+                    ConstructorInfo ctor;
+                    while ((ctor = baseType.GetConstructor(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, Type.EmptyTypes, null)) == null)
+                        baseType = baseType.BaseType;
+                    ctor.Invoke(screen, null);
+                    s.Init.Invoke(screen, null);
+                    screen.Dispose();
+                }
+                catch (Exception ex)
+                {
+                    var inner = ex is TargetInvocationException && ex.InnerException != null ? ex.InnerException : ex;
+                    failed.Add(s.Type.FullName + ": " + inner.GetType().Name + ": " + inner.Message);
+                }
+            }
+            Assert.NotEmpty(screens);
+            Assert.True(failed.Count == 0, string.Join(Environment.NewLine, failed));
+        }
+    }
+}
