@@ -19,7 +19,7 @@ namespace SelneRio.TransportNet
 		/// <summary>
 		/// A single converter is shared by all edges.
 		/// </summary>
-		private static IRectangleConverter rectConverter = RectangleConverter.Create();
+		private static IRectangleConverter rectConverter = SysaZa.Map.QuadTree.Utility.RectangleConverter.Create();
 
 		private CLocalCoordinate pVertAdjacentStart;
 		public CLocalCoordinate VertAdjacentStart
