@@ -2,6 +2,8 @@ using System;
 using System.Data.SQLite;
 using System.IO;
 using NewMapViewer.MapWraps.Entities;
+using SelneRio.CoordinateScale;
+using SelneRio.TransportNet;
 using WellKnow;
 using Xunit;
 
@@ -9,6 +11,24 @@ namespace Tests.Map
 {
     public class MapTests
     {
+        [Fact]
+        public void LocalNetworkFindsTheShortestRouteAlongEdgeDirections()
+        {
+            var net = new CTransportNetLocal();
+            for (int id = 1; id <= 5; id++)
+                net.AddVert(new CVertTransportNetLocal(id, new CLocalCoordinate(id * 100, 0)));
+            void Edge(int from, int to, int length) =>
+                net.ListEdges.AddEdge(new CEdgeTransportNetLocal(net.ListVerts.GetVertByID(from), net.ListVerts.GetVertByID(to), length, (byte)1));
+            Edge(1, 2, 10); Edge(2, 4, 10); Edge(1, 3, 5); Edge(3, 4, 30); Edge(4, 1, 1);
+
+            CRouteResult route = net.CalculateRoute(1, 4);
+            Assert.Equal(_e_TypeResultCalculateRoute._e_Success, route.ResultCalculateRoute);
+            Assert.Equal(new[] { 1, 2, 4 }, route.VertsRoute.ConvertAll(v => v.ID));
+            Assert.Equal(20, route.LengthRoute);
+            Assert.Equal(_e_TypeResultCalculateRoute._e_RouteNotFound, net.CalculateRoute(1, 5).ResultCalculateRoute);
+            Assert.Equal(_e_TypeResultCalculateRoute._e_FinishNotFound, net.CalculateRoute(1, 9).ResultCalculateRoute);
+        }
+
         [Fact]
         public void WktTextRoundTrips()
         {

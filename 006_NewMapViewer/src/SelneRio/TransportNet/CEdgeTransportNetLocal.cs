@@ -21,6 +21,21 @@ namespace SelneRio.TransportNet
 		/// </summary>
 		private static IRectangleConverter rectConverter = SysaZa.Map.QuadTree.Utility.RectangleConverter.Create();
 
+		/// <summary>
+		/// The vertices the edge leads from and to, and its length in centimetres, as given to the
+		/// constructor; the route search follows them.
+		/// </summary>
+		public CVertTransportNetLocal VertStart { get; private set; }
+		public CVertTransportNetLocal VertFinish { get; private set; }
+		public Int32 Length { get; private set; }
+
+		private void SetEnds(CVertTransportNetLocal _pStartVert, CVertTransportNetLocal _pFinishVert, Int32 _iLength)
+		{
+			VertStart = _pStartVert;
+			VertFinish = _pFinishVert;
+			Length = _iLength;
+		}
+
 		private CLocalCoordinate pVertAdjacentStart;
 		public CLocalCoordinate VertAdjacentStart
 		{
@@ -43,12 +58,14 @@ namespace SelneRio.TransportNet
         /// </summary>
         public CEdgeTransportNetLocal(CVertTransportNetLocal _pStartVert, CVertTransportNetLocal _pFinishVert, Int32 _iLength, Int32 _iDuration)
         {
+			SetEnds(_pStartVert, _pFinishVert, _iLength);
 			this.pVertAdjacentStart = _pStartVert.Position;
 			this.pVertAdjacentFinish = _pFinishVert.Position;
         }
 
 		public CEdgeTransportNetLocal(CVertTransportNetLocal _pStartVert, CVertTransportNetLocal _pFinishVert, Int32 _iLength, byte _bPriority)
         {
+			SetEnds(_pStartVert, _pFinishVert, _iLength);
 			this.VertAdjacentStart = _pStartVert.Position;
 			this.VertAdjacentFinish = _pFinishVert.Position;
 			this.bPriority = _bPriority;
@@ -56,6 +73,7 @@ namespace SelneRio.TransportNet
 
         public CEdgeTransportNetLocal(CVertTransportNetLocal _pStartVert, CVertTransportNetLocal _pFinishVert, Int32 _iLength, Int32 _iDuration, byte _bPriority, double _dRestrictionWidth, double _dRestrictionHeight, double _dRestrictionWeight)
         {
+			SetEnds(_pStartVert, _pFinishVert, _iLength);
 			this.VertAdjacentStart = _pStartVert.Position;
 			this.VertAdjacentFinish = _pFinishVert.Position;
 
@@ -64,6 +82,7 @@ namespace SelneRio.TransportNet
 
         public CEdgeTransportNetLocal(CVertTransportNetLocal _pStartVert, CVertTransportNetLocal _pFinishVert, Int32 _iLength, Int32 _iDuration, byte _bPriority, double _dRestrictionWidth, double _dRestrictionHeight, double _dRestrictionWeight, String _sCaption)
         {
+			SetEnds(_pStartVert, _pFinishVert, _iLength);
 			this.VertAdjacentStart = _pStartVert.Position;
 			this.VertAdjacentFinish = _pFinishVert.Position;
 

@@ -70,6 +70,11 @@ namespace SelneRio.TransportNet
 			if( _pEdge != null )
 			{
 				this.pListEdges.Add(_pEdge);
+				// The vertices list their edges, so a route can be searched from them.
+				if (_pEdge.VertStart != null)
+					_pEdge.VertStart.ListOutEdges.Add(_pEdge);
+				if (_pEdge.VertFinish != null)
+					_pEdge.VertFinish.ListInEdges.Add(_pEdge);
 				return _e_OperationEdgesError.Success;
 			}
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
@@ -256,6 +257,63 @@ namespace SelneRio.TransportNet
                     _pGraphics.DrawLine(penLine1, pPointStartScr1, pPointFinishScr1);
                 }
             }
+        }
+        /// <summary>
+        /// Shortest route by length from one vertex to another, along the edges' direction
+        /// (Dijkstra). Each reached vertex carries its labels: the summed edge priorities and the
+        /// length from the start.
+        /// </summary>
+        public CRouteResult CalculateRoute(int _iIDStart, int _iIDFinish)
+        {
+            CRouteResult pResult = new CRouteResult();
+            CVertTransportNetLocal pStart = pListVerts.GetVertByID(_iIDStart);
+            CVertTransportNetLocal pFinish = pListVerts.GetVertByID(_iIDFinish);
+            if (pStart == null || pFinish == null)
+            {
+                pResult.ResultCalculateRoute = pStart == null && pFinish == null ? _e_TypeResultCalculateRoute._e_StartAndFinishNotFound
+                    : pStart == null ? _e_TypeResultCalculateRoute._e_StartNotFound : _e_TypeResultCalculateRoute._e_FinishNotFound;
+                return pResult;
+            }
+            var labels = new Dictionary<CVertTransportNetLocal, _s_LabelsDiekstre> { { pStart, new _s_LabelsDiekstre(0, 0) } };
+            var states = new Dictionary<CVertTransportNetLocal, _e_TypeVertForGradientFind> { { pStart, _e_TypeVertForGradientFind.eOpened } };
+            var arrivedBy = new Dictionary<CVertTransportNetLocal, CEdgeTransportNetLocal>();
+            while (true)
+            {
+                CVertTransportNetLocal pCurrent = null;
+                foreach (var pair in states)
+                    if (pair.Value == _e_TypeVertForGradientFind.eOpened && (pCurrent == null || labels[pair.Key].Length < labels[pCurrent].Length))
+                        pCurrent = pair.Key;
+                if (pCurrent == null)
+                {
+                    pResult.ResultCalculateRoute = _e_TypeResultCalculateRoute._e_RouteNotFound;
+                    return pResult;
+                }
+                pResult.NumIterations++;
+                if (pCurrent == pFinish)
+                    break;
+                states[pCurrent] = _e_TypeVertForGradientFind.eClosed;
+                foreach (CEdgeTransportNetLocal pEdge in pCurrent.ListOutEdges)
+                {
+                    int iLength = labels[pCurrent].Length + pEdge.Length;
+                    _e_TypeVertForGradientFind eState;
+                    if (states.TryGetValue(pEdge.VertFinish, out eState) && (eState == _e_TypeVertForGradientFind.eClosed || labels[pEdge.VertFinish].Length <= iLength))
+                        continue;
+                    labels[pEdge.VertFinish] = new _s_LabelsDiekstre(labels[pCurrent].Priority + pEdge.Priority, iLength);
+                    states[pEdge.VertFinish] = _e_TypeVertForGradientFind.eOpened;
+                    arrivedBy[pEdge.VertFinish] = pEdge;
+                }
+            }
+            for (CVertTransportNetLocal pVert = pFinish; pVert != pStart; pVert = arrivedBy[pVert].VertStart)
+            {
+                pResult.EdgesRoute.Insert(0, arrivedBy[pVert]);
+                pResult.VertsRoute.Insert(0, pVert);
+            }
+            pResult.VertsRoute.Insert(0, pStart);
+            foreach (CVertTransportNetLocal pVert in pResult.VertsRoute)
+                pResult.AddPointInRoute(pVert.Position);
+            pResult.LengthRoute = labels[pFinish].Length;
+            pResult.ResultCalculateRoute = _e_TypeResultCalculateRoute._e_Success;
+            return pResult;
         }
         /// <summary>
         /// Reads a network from the buffer starting at _iOffset and returns the bytes used. The
