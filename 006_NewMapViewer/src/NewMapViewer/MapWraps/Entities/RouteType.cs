@@ -12,6 +12,10 @@ namespace NewMapViewer.MapWraps.Entities
         DriverOptimalRoute,
         DriverDeviationRoute,
         TempColor,
-        RouteToFinish
+        RouteToFinish,
+        Real,
+        WaitingForOrderExecution,
+        Dashed,
+        Other
     }
 }
