@@ -1,12 +1,12 @@
 using System.Drawing;
 
-namespace CYVADEX.CYVADEXControls
+namespace CYVADEX.ESTControls
 {
     /// <summary>
     /// Common contract for editable controls: Cancel presumably drops unsaved edits, after which
     /// IsChanged would read false; this is not shown here.
     /// </summary>
-    public interface _I_CYVADEX_Control
+    public interface _I_EST_Control
     {
         bool IsChanged { get; }
 

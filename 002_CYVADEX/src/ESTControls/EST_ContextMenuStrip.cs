@@ -8,7 +8,7 @@ namespace CYVADEX.ESTControls
     /// <summary>
     /// Calls straight through to the base; only adds an override point for OnClick.
     /// </summary>
-    public class EST_ContextMenuStrip : ContextMenuStrip
+    public class CYVADEX_ContextMenuStrip : ContextMenuStrip
     {
         #region virtual methods
         protected override void OnClick(EventArgs e)

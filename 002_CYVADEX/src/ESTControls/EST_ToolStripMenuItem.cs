@@ -7,7 +7,7 @@ namespace CYVADEX.ESTControls
     /// <summary>
     /// Calls straight through to the base; only adds an override point for OnClick.
     /// </summary>
-    public class EST_ToolStripMenuItem : ToolStripMenuItem
+    public class CYVADEX_ToolStripMenuItem : ToolStripMenuItem
     {
         #region virtual methods
         protected override void OnClick(EventArgs e)

@@ -7,6 +7,7 @@ using CYVADEX.CYVADEXControls;
 using cyvadex.core.Data;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;
+using CYVADEX.ESTControls;
 
 namespace CYVADEX.Forms
 {
@@ -20,7 +21,7 @@ namespace CYVADEX.Forms
 		private System.Windows.Forms.Button b_Cancel;
 		private System.Windows.Forms.Button b_OK;
 		private System.Windows.Forms.Label label3;
-		private CYVADEX.CYVADEXControls.CYVADEX_MaskedDatePicker cyvaDex_MDP_AcceptDate;
+		private CYVADEX.ESTControls.EST_MaskedDatePicker cyvaDex_MDP_AcceptDate;
 		private System.Windows.Forms.ComboBox cB_1Office;
 		private System.Windows.Forms.Label label_Office;
 		private System.Windows.Forms.ComboBox cB_2Callsign;
@@ -195,7 +196,7 @@ namespace CYVADEX.Forms
 							e.Handled = true;
 							break;
 						}
-						if (ActiveControl.GetType() != typeof(BralaFen) && ActiveControl.GetType() != typeof(CYVADEX_MaskedDatePicker))
+						if (ActiveControl.GetType() != typeof(BralaFen) && ActiveControl.GetType() != typeof(EST_MaskedDatePicker))
 							e.Handled = true;
 						SelectNextControl(sender, e);
 						e.Handled = true;
@@ -240,7 +241,7 @@ namespace CYVADEX.Forms
 			this.label_Office = new System.Windows.Forms.Label();
 			this.cB_2Callsign = new System.Windows.Forms.ComboBox();
 			this.label_CallsignName = new System.Windows.Forms.Label();
-			this.cyvaDex_MDP_AcceptDate = new CYVADEX.CYVADEXControls.CYVADEX_MaskedDatePicker();
+			this.cyvaDex_MDP_AcceptDate = new CYVADEX.ESTControls.EST_MaskedDatePicker();
 			this.SuspendLayout();
             // 
             // b_Cancel

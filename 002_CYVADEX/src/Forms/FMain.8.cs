@@ -18,6 +18,7 @@ using System.IO;
 using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
+using CYVADEX.ESTControls;
 using static CYVADEX.UserControls.UCTopInfo;
 using static CYVADEX.UserControls.UCPhoneLine;
 
@@ -62,7 +63,7 @@ namespace CYVADEX.Forms
                     // date picker. It then goes to whichever panel, top info or order take, holds
                     // focus.
                     Control[] r = (sender as FMain).ActiveControl.Controls.Find("CYVADEX_dp_ClientBirthDate", true);
-                    if (r != null && r.Length >= 1 && r[0] is CYVADEX_MaskedDatePicker)
+                    if (r != null && r.Length >= 1 && r[0] is EST_MaskedDatePicker)
                     {
                         if (ucTopInfo.ContainsFocus == true)
                         {

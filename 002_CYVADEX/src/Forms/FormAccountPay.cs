@@ -1741,7 +1741,7 @@ namespace CYVADEX.Forms
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
             this.toolStripStatusWhoIs = new System.Windows.Forms.ToolStripStatusLabel();
             this.toolStripStatusHelp = new System.Windows.Forms.ToolStripStatusLabel();
-            this.splitContainer1 = new CYVADEX.CYVADEXControls.cSplitContainer();
+            this.splitContainer1 = new CYVADEX.ESTControls.cSplitContainer();
             this.dGV_PayTotal = new System.Windows.Forms.DataGridView();
             this.panel3 = new System.Windows.Forms.Panel();
             this.button1 = new System.Windows.Forms.Button();

@@ -111,7 +111,7 @@ namespace CYVADEX.Forms
 			dGV_BadStory.Columns [ col ].Width			= _T_Options.CN_BAD_STORY_ADDRESS_NAME.Width;
 			dGV_BadStory.Columns [ col ].SortMode		= DataGridViewColumnSortMode.Automatic;
 
-			CYVADEX_tB_PhoneNum.Tag = new CYVADEX_ObjectTag( _ET_OrderComponents.Phone );
+			CYVADEX_tB_PhoneNum.Tag = new EST_ObjectTag( _ET_OrderComponents.Phone );
 			CYVADEX_tB_PhoneNum.KeyDown += new KeyEventHandler( CYVADEX_tB_PhoneNum_KeyDown );
 			CYVADEX_tB_PhoneNum.evChoiceComplete += new _EH_ControlChoiceComplete( CYVADEX_tB_PhoneNum_evChoiceComplete );
 
@@ -556,7 +556,7 @@ namespace CYVADEX.Forms
 			this.labelPhone = new System.Windows.Forms.Label();
 			this.textBox_ClientMiddleName = new System.Windows.Forms.TextBox();
 			this.textBox_ClientLastName = new System.Windows.Forms.TextBox();
-			this.CYVADEX_tB_PhoneNum = new CYVADEX.CYVADEXControls.CYVADEX_TextBox();
+			this.CYVADEX_tB_PhoneNum = new CYVADEX.ESTControls.EST_TextBox();
 			this.groupBoxAccountPay.SuspendLayout();
 			this.panel1.SuspendLayout();
 			( ( System.ComponentModel.ISupportInitialize ) ( this.dGV_BadStory ) ).BeginInit();
@@ -746,7 +746,7 @@ namespace CYVADEX.Forms
 		private System.Windows.Forms.DataGridView dGV_BadStory;
 		private System.Windows.Forms.Button button2;
 		private System.Windows.Forms.Button button_Refresh;
-		private CYVADEX.CYVADEXControls.CYVADEX_TextBox CYVADEX_tB_PhoneNum;
+		private CYVADEX.ESTControls.EST_TextBox CYVADEX_tB_PhoneNum;
 		private System.Windows.Forms.Label label_PhoneOrganizationName;
 		private System.Windows.Forms.Label label_PhoneClientName;
 		private System.Windows.Forms.TextBox textBox_OrganizationName;

@@ -24,7 +24,7 @@ namespace CYVADEX.Forms
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle4 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle5 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle6 = new System.Windows.Forms.DataGridViewCellStyle();
-            this.splitContainer1 = new CYVADEX.CYVADEXControls.cSplitContainer();
+            this.splitContainer1 = new CYVADEX.ESTControls.cSplitContainer();
             this.dGV_PayTotal = new System.Windows.Forms.DataGridView();
             this.dGV_Pay = new System.Windows.Forms.DataGridView();
             this.panel2 = new System.Windows.Forms.Panel();
@@ -38,7 +38,7 @@ namespace CYVADEX.Forms
             this.button_Make = new System.Windows.Forms.Button();
             this.tB_Balance = new System.Windows.Forms.TextBox();
             this.panel_Driver = new System.Windows.Forms.Panel();
-            this.tB_Sum = new CYVADEX.CYVADEXControls.CYVADEX_TextBox();
+            this.tB_Sum = new CYVADEX.ESTControls.EST_TextBox();
             this.label_Result = new System.Windows.Forms.Label();
             this.groupBoxAccountPay = new System.Windows.Forms.GroupBox();
             this.panel4 = new System.Windows.Forms.Panel();
@@ -558,10 +558,10 @@ namespace CYVADEX.Forms
         private System.Windows.Forms.TextBox tB_Balance;
         private System.Windows.Forms.DataGridView dGV_Pay;
         private System.Windows.Forms.Panel panel_Driver;
-        private CYVADEX.CYVADEXControls.CYVADEX_TextBox tB_Sum;
+        private CYVADEX.ESTControls.EST_TextBox tB_Sum;
         private System.Windows.Forms.Label label_Result;
         private System.Windows.Forms.GroupBox groupBoxAccountPay;
-        private CYVADEX.CYVADEXControls.cSplitContainer splitContainer1;
+        private CYVADEX.ESTControls.cSplitContainer splitContainer1;
         private System.Windows.Forms.DataGridView dGV_PayTotal;
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.Label label_PayFilter;

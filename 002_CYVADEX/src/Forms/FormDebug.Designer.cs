@@ -50,9 +50,9 @@ namespace CYVADEX.Forms
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
             this.imageList1 = new System.Windows.Forms.ImageList(this.components);
-            this.cPanel1 = new CYVADEX.CYVADEXControls.cPanel();
+            this.cPanel1 = new CYVADEX.ESTControls.cPanel();
             this.dGV_MarketLog = new System.Windows.Forms.DataGridView();
-            this.cToolStrip1 = new CYVADEX.CYVADEXControls.cToolStrip();
+            this.cToolStrip1 = new CYVADEX.ESTControls.cToolStrip();
             this.toolStripLabel_OrderId = new System.Windows.Forms.ToolStripLabel();
             this.cPanel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dGV_MarketLog)).BeginInit();
@@ -172,8 +172,8 @@ namespace CYVADEX.Forms
 
         private System.Windows.Forms.DataGridView dGV_MarketLog;
         private System.Windows.Forms.ImageList imageList1;
-        private CYVADEX.CYVADEXControls.cPanel cPanel1;
-        private CYVADEX.CYVADEXControls.cToolStrip cToolStrip1;
+        private CYVADEX.ESTControls.cPanel cPanel1;
+        private CYVADEX.ESTControls.cToolStrip cToolStrip1;
         private System.Windows.Forms.ToolStripLabel toolStripLabel_OrderId;
     }
 }

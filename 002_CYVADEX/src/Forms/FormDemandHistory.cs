@@ -381,10 +381,10 @@ namespace CYVADEX.Forms
 			DataGridViewCellStyle dataGridViewCellStyle = new global::System.Windows.Forms.DataGridViewCellStyle();
 			global::System.ComponentModel.ComponentResourceManager componentResourceManager = new global::System.ComponentModel.ComponentResourceManager(typeof(CYVADEX.Forms.FormDemandHistory));
 			DataGridViewCellStyle dataGridViewCellStyle2 = new global::System.Windows.Forms.DataGridViewCellStyle();
-			cPanel1 = new global::CYVADEX.CYVADEXControls.cPanel();
+			cPanel1 = new global::CYVADEX.ESTControls.cPanel();
 			dGV_DemandHistory = new global::System.Windows.Forms.DataGridView();
 			dGV_DemandInfo = new global::System.Windows.Forms.DataGridView();
-			cToolStrip1 = new global::CYVADEX.CYVADEXControls.cToolStrip();
+			cToolStrip1 = new global::CYVADEX.ESTControls.cToolStrip();
 			cPanel1.SuspendLayout();
 			((global::System.ComponentModel.ISupportInitialize)dGV_DemandHistory).BeginInit();
 			((global::System.ComponentModel.ISupportInitialize)dGV_DemandInfo).BeginInit();

@@ -15,9 +15,9 @@ namespace CYVADEX.Forms
         private Button b_Cancel;
         private Button b_OK;
         private Label label3;
-        private CYVADEXControls.CYVADEX_MaskedDatePicker cyvaDex_MDP_DismissDate;
+        private CYVADEXControls.EST_MaskedDatePicker cyvaDex_MDP_DismissDate;
         private Label label4;
-        private CYVADEXControls.CYVADEX_MaskedDatePicker cyvaDex_MDP_AcceptDate;
+        private CYVADEXControls.EST_MaskedDatePicker cyvaDex_MDP_AcceptDate;
 
         public DateTime AcceptDate
         {
@@ -160,8 +160,8 @@ namespace CYVADEX.Forms
             this.b_OK = new System.Windows.Forms.Button();
             this.label3 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
-            this.cyvaDex_MDP_AcceptDate = new CYVADEX.CYVADEXControls.CYVADEX_MaskedDatePicker();
-            this.cyvaDex_MDP_DismissDate = new CYVADEX.CYVADEXControls.CYVADEX_MaskedDatePicker();
+            this.cyvaDex_MDP_AcceptDate = new CYVADEX.ESTControls.EST_MaskedDatePicker();
+            this.cyvaDex_MDP_DismissDate = new CYVADEX.ESTControls.EST_MaskedDatePicker();
             this.SuspendLayout();
             // 
             // label1

@@ -13,12 +13,12 @@ namespace CYVADEX.Forms
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
             this.imageList1 = new System.Windows.Forms.ImageList(this.components);
             this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
-            this.cPanel1 = new CYVADEX.CYVADEXControls.cPanel();
+            this.cPanel1 = new CYVADEX.ESTControls.cPanel();
             this.dGV_ImportOrders = new System.Windows.Forms.DataGridView();
-            this.cPanel2 = new CYVADEX.CYVADEXControls.cPanel();
+            this.cPanel2 = new CYVADEX.ESTControls.cPanel();
             this.button_MakeOrder = new System.Windows.Forms.Button();
             this.button_OpenFile = new System.Windows.Forms.Button();
-            this.cToolStrip1 = new CYVADEX.CYVADEXControls.cToolStrip();
+            this.cToolStrip1 = new CYVADEX.ESTControls.cToolStrip();
             this.toolStripLabel_City = new System.Windows.Forms.ToolStripLabel();
             this.toolStripComboBox_City = new System.Windows.Forms.ToolStripComboBox();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
@@ -250,9 +250,9 @@ namespace CYVADEX.Forms
 
         private System.Windows.Forms.DataGridView dGV_ImportOrders;
         private System.Windows.Forms.ImageList imageList1;
-        private CYVADEX.CYVADEXControls.cPanel cPanel1;
-        private CYVADEX.CYVADEXControls.cPanel cPanel2;
-        private CYVADEX.CYVADEXControls.cToolStrip cToolStrip1;
+        private CYVADEX.ESTControls.cPanel cPanel1;
+        private CYVADEX.ESTControls.cPanel cPanel2;
+        private CYVADEX.ESTControls.cToolStrip cToolStrip1;
         private System.Windows.Forms.ToolStripLabel toolStripLabel_City;
         private System.Windows.Forms.ToolStripComboBox toolStripComboBox_City;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;

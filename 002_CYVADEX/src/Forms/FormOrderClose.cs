@@ -15,6 +15,7 @@ using cyvadex.core.Storages;
 using cyvadex.core.Gui;
 using cyvadex.core.Utils;
 using cyvadex.core.Helpers;
+using CYVADEX.ESTControls;
 
 namespace CYVADEX.Forms
 {
@@ -1086,9 +1087,9 @@ namespace CYVADEX.Forms
         private void Control_Enter(object sender, EventArgs e)
         {
             App._T_BorderPanel.setBorderPanel(sender);
-            if (sender is CYVADEX_TextBox)
+            if (sender is EST_TextBox)
             {
-                ((CYVADEX_TextBox)sender).SelectAll();
+                ((EST_TextBox)sender).SelectAll();
             }
         }
 

@@ -22,14 +22,14 @@ namespace CYVADEX.Forms
 
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.ToolTip toolTip1;
-        private CYVADEX.CYVADEXControls.cPanel cPanel1;
-        private CYVADEX.CYVADEXControls.cToolStrip cToolStrip1;
-        private CYVADEX.CYVADEXControls.cButton button_OK;
-        private CYVADEX.CYVADEXControls.cLabel cLabel1;
-        private CYVADEX.CYVADEXControls.cLabel cLabel2;
+        private CYVADEX.ESTControls.cPanel cPanel1;
+        private CYVADEX.ESTControls.cToolStrip cToolStrip1;
+        private CYVADEX.ESTControls.cButton button_OK;
+        private CYVADEX.ESTControls.cLabel cLabel1;
+        private CYVADEX.ESTControls.cLabel cLabel2;
         private System.Windows.Forms.TextBox textBox_PDAProfileAlias;
-        private CYVADEX.CYVADEXControls.cButton cButton_Cancel;
-        private CYVADEX.CYVADEXControls.CYVADEX_TextBox CYVADEX_TB_PhoneMobile;
+        private CYVADEX.ESTControls.cButton cButton_Cancel;
+        private CYVADEX.ESTControls.EST_TextBox CYVADEX_TB_PhoneMobile;
 
         #endregion
      
@@ -241,14 +241,14 @@ namespace CYVADEX.Forms
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormPDAProfileCreate));
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
-            this.cPanel1 = new CYVADEX.CYVADEXControls.cPanel();
-            this.CYVADEX_TB_PhoneMobile = new CYVADEX.CYVADEXControls.CYVADEX_TextBox();
-            this.cButton_Cancel = new CYVADEX.CYVADEXControls.cButton();
+            this.cPanel1 = new CYVADEX.ESTControls.cPanel();
+            this.CYVADEX_TB_PhoneMobile = new CYVADEX.ESTControls.EST_TextBox();
+            this.cButton_Cancel = new CYVADEX.ESTControls.cButton();
             this.textBox_PDAProfileAlias = new System.Windows.Forms.TextBox();
-            this.button_OK = new CYVADEX.CYVADEXControls.cButton();
-            this.cLabel1 = new CYVADEX.CYVADEXControls.cLabel();
-            this.cToolStrip1 = new CYVADEX.CYVADEXControls.cToolStrip();
-            this.cLabel2 = new CYVADEX.CYVADEXControls.cLabel();
+            this.button_OK = new CYVADEX.ESTControls.cButton();
+            this.cLabel1 = new CYVADEX.ESTControls.cLabel();
+            this.cToolStrip1 = new CYVADEX.ESTControls.cToolStrip();
+            this.cLabel2 = new CYVADEX.ESTControls.cLabel();
             this.cPanel1.SuspendLayout();
             this.SuspendLayout();
             // 

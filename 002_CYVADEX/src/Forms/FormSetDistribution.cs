@@ -515,7 +515,7 @@ namespace CYVADEX.Forms
                               {
                                     // Собираем список
                                     lPhonesList.Clear();
-                                    foreach (CYVADEX_ObjectTag objTag in listMTB)
+                                    foreach (EST_ObjectTag objTag in listMTB)
                                     {
                                           MaskedTextBoxAdv _mtb = (MaskedTextBoxAdv)objTag.Tag1;
                                           // Boxes whose mask is not complete are skipped without
@@ -890,14 +890,14 @@ namespace CYVADEX.Forms
             #region Дополнительно (телефоны)
 
             // фикс дубликата maskedTextBoxAdv - имя
-            private List<CYVADEX_ObjectTag> listMTB = new List<CYVADEX_ObjectTag>();
+            private List<EST_ObjectTag> listMTB = new List<EST_ObjectTag>();
             // Расставить поля телефонов
             private void RefreshPhonesList()
             {
                   // Lays boxes out three per row. x = 3 + col * 156 and y = anchor Y + row * 26.
                   // Example: the fifth box (col 1, row 1) goes to x 159, anchor Y + 26.
                   int iCol = 0, iRow = 0;
-                  foreach (CYVADEX_ObjectTag objTag in listMTB)
+                  foreach (EST_ObjectTag objTag in listMTB)
                   {
                         MaskedTextBoxAdv _mtb = (MaskedTextBoxAdv)objTag.Tag1;
 
@@ -996,7 +996,7 @@ namespace CYVADEX.Forms
                   // prefilled box stays hidden until a later refresh.
                   mtb.Visible = false;
 
-                  listMTB.Add(new CYVADEX_ObjectTag(mtb));
+                  listMTB.Add(new EST_ObjectTag(mtb));
                   if (String.IsNullOrEmpty(_sPhone))
                   {
                         RefreshPhonesList();

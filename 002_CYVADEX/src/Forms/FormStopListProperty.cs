@@ -9,6 +9,7 @@ using cyvadex.core.Storages;
 using CYVADEX.Core;
 using CYVADEX.CYVADEXControls;
 using CYVADEX.UserControls;
+using CYVADEX.ESTControls;
 using FilterOperator = cyvadex.core.Enums.FilterOperator;
 
 namespace CYVADEX.Forms
@@ -22,7 +23,7 @@ namespace CYVADEX.Forms
         private System.ComponentModel.IContainer components;
         private ButtonX buttonX_OK;
         private ButtonX buttonX_Cancel;
-        private CYVADEX_TextBox CYVADEX_tB_PhoneNum;
+        private EST_TextBox CYVADEX_tB_PhoneNum;
         private LabelX labelX3;
         private readonly _ST_StopList stStopListOrig = new _ST_StopList();
 
@@ -42,7 +43,7 @@ namespace CYVADEX.Forms
         {
             // Without an organization, empty town and city ids are passed to every pattern lookup
             // and conversion.
-            CYVADEX_tB_PhoneNum.Tag = new CYVADEX_ObjectTag(_ET_OrderComponents.Phone);
+            CYVADEX_tB_PhoneNum.Tag = new EST_ObjectTag(_ET_OrderComponents.Phone);
             CYVADEX_tB_PhoneNum.KeyDown += CYVADEX_tB_PhoneNum_KeyDown;
             CYVADEX_tB_PhoneNum.evChoiceComplete += CYVADEX_tB_PhoneNum_evChoiceComplete;
             CYVADEX_tB_PhoneNum.TextChanged += CYVADEX_tB_PhoneNum_TextChanged;
@@ -170,7 +171,7 @@ namespace CYVADEX.Forms
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormStopListProperty));
             this.buttonX_OK = new ButtonX();
             this.buttonX_Cancel = new ButtonX();
-            this.CYVADEX_tB_PhoneNum = new CYVADEX_TextBox();
+            this.CYVADEX_tB_PhoneNum = new EST_TextBox();
             this.labelX3 = new LabelX();
             this.SuspendLayout();
             // 

@@ -23,16 +23,16 @@ namespace CYVADEX.Forms
         }
 
         #region Windows Form Designer generated code
-        private CYVADEX.CYVADEXControls.cPanel cPanel1;
-        private CYVADEX.CYVADEXControls.cToolStrip cToolStrip1;
+        private CYVADEX.ESTControls.cPanel cPanel1;
+        private CYVADEX.ESTControls.cToolStrip cToolStrip1;
         private SysaZa.Controls.CPanel cPanel3;
         private System.Windows.Forms.TreeView treeView_TradeZone;
         private System.Windows.Forms.ToolStripComboBox toolStripComboBox_City;
         private System.Windows.Forms.ToolStripComboBox toolStripComboBox_Org;
         private System.Windows.Forms.ToolStripButton toolStripButtonSetTradeZone;
-        private CYVADEX.CYVADEXControls.cCheckBox checkBox_FilterOn;
+        private CYVADEX.ESTControls.cCheckBox checkBox_FilterOn;
         private System.Windows.Forms.ToolStripButton toolStripButton1;
-        private CYVADEX.CYVADEXControls.cButton btn_Save;
+        private CYVADEX.ESTControls.cButton btn_Save;
 
         /// <summary>
         /// Required method for Designer support - do not modify
@@ -41,12 +41,12 @@ namespace CYVADEX.Forms
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormTradeZone));
-            cPanel1 = new CYVADEX.CYVADEXControls.cPanel();
-            btn_Save = new CYVADEX.CYVADEXControls.cButton();
-            checkBox_FilterOn = new CYVADEX.CYVADEXControls.cCheckBox();
+            cPanel1 = new CYVADEX.ESTControls.cPanel();
+            btn_Save = new CYVADEX.ESTControls.cButton();
+            checkBox_FilterOn = new CYVADEX.ESTControls.cCheckBox();
             cPanel3 = new SysaZa.Controls.CPanel();
             treeView_TradeZone = new System.Windows.Forms.TreeView();
-            cToolStrip1 = new CYVADEX.CYVADEXControls.cToolStrip();
+            cToolStrip1 = new CYVADEX.ESTControls.cToolStrip();
             toolStripComboBox_City = new System.Windows.Forms.ToolStripComboBox();
             toolStripComboBox_Org = new System.Windows.Forms.ToolStripComboBox();
             toolStripButton1 = new System.Windows.Forms.ToolStripButton();

@@ -13,6 +13,7 @@ using cyvadex.core.Storages;
 using cyvadex.core.Interfaces;
 using cyvadex.core.Commands;
 using LocalizationStrings;
+using CYVADEX.ESTControls;
 
 namespace CYVADEX.UserControls {
   public partial class UCAddressQuickProperty : UserControl, IProperty {
@@ -22,12 +23,12 @@ namespace CYVADEX.UserControls {
     private bool _isReadOnly = true;
     private bool _isValidate = true;
 
-    private CYVADEX_ObjectTag otBuildingType;
-    private CYVADEX_ObjectTag otBuildingTypeAlt;
-    private CYVADEX_ObjectTag otHouseColor;
-    private CYVADEX_ObjectTag otHouseColorAlt;
-    private CYVADEX_ObjectTag otHouseUseType;
-    private CYVADEX_ObjectTag otQuickAddressType;
+    private EST_ObjectTag otBuildingType;
+    private EST_ObjectTag otBuildingTypeAlt;
+    private EST_ObjectTag otHouseColor;
+    private EST_ObjectTag otHouseColorAlt;
+    private EST_ObjectTag otHouseUseType;
+    private EST_ObjectTag otQuickAddressType;
 
     public event EH_ObjectProperty_OnChange OnChanged;
     public event EH_Complete OnComplete;
@@ -55,7 +56,7 @@ namespace CYVADEX.UserControls {
       // the value shown at item i, and entry 0 is the <unknown> placeholder. _onPropertyChange and
       // InitProperties index one by the other, so adding or skipping an entry on only one side
       // breaks the mapping.
-      otBuildingType = new CYVADEX_ObjectTag(new List<EnumBuildingType>());
+      otBuildingType = new EST_ObjectTag(new List<EnumBuildingType>());
       cB_BuildingType.Items.Clear();
       cB_BuildingType.Items.Add("<" + CommonStrings.UNKNOWN + ">");
       ((List<EnumBuildingType>)otBuildingType.Tag1).Add(EnumBuildingType.Not);
@@ -64,7 +65,7 @@ namespace CYVADEX.UserControls {
         cB_BuildingType.Items.Add(building.Name);
         ((List<EnumBuildingType>)otBuildingType.Tag1).Add((EnumBuildingType)System.Convert.ToInt64(building.Id));
       }
-      otBuildingTypeAlt = new CYVADEX_ObjectTag(new List<EnumBuildingType>());
+      otBuildingTypeAlt = new EST_ObjectTag(new List<EnumBuildingType>());
       cB_BuildingTypeAlt.Items.Clear();
       cB_BuildingTypeAlt.Items.Add("<" +CommonStrings.UNKNOWN + ">");
       ((List<EnumBuildingType>)otBuildingTypeAlt.Tag1).Add(EnumBuildingType.Not);
@@ -73,7 +74,7 @@ namespace CYVADEX.UserControls {
         cB_BuildingTypeAlt.Items.Add(building.Name);
         ((List<EnumBuildingType>)otBuildingTypeAlt.Tag1).Add((EnumBuildingType)System.Convert.ToInt64(building.Id));
       }
-      otHouseColor = new CYVADEX_ObjectTag(new List<EnumHouseColor>());
+      otHouseColor = new EST_ObjectTag(new List<EnumHouseColor>());
       cB_HouseColor.Items.Clear();
       cB_HouseColor.Items.Add("<" + CommonStrings.UNKNOWN + ">");
       ((List<EnumHouseColor>)otHouseColor.Tag1).Add(EnumHouseColor.Not);
@@ -87,7 +88,7 @@ namespace CYVADEX.UserControls {
           ((List<EnumHouseColor>)otHouseColor.Tag1).Add((EnumHouseColor)res);
         }
       }
-      otHouseColorAlt = new CYVADEX_ObjectTag(new List<EnumHouseColor>());
+      otHouseColorAlt = new EST_ObjectTag(new List<EnumHouseColor>());
       cB_HouseColorAlt.Items.Clear();
       cB_HouseColorAlt.Items.Add("<" + CommonStrings.UNKNOWN + ">");
       ((List<EnumHouseColor>)otHouseColorAlt.Tag1).Add(EnumHouseColor.Not);
@@ -99,7 +100,7 @@ namespace CYVADEX.UserControls {
           ((List<EnumHouseColor>)otHouseColorAlt.Tag1).Add((EnumHouseColor)res);
         }
       }
-      otHouseUseType = new CYVADEX_ObjectTag(new List<EnumHouseUseType>());
+      otHouseUseType = new EST_ObjectTag(new List<EnumHouseUseType>());
       cB_HouseUseType.Items.Clear();
       cB_HouseUseType.Items.Add("<" + CommonStrings.UNKNOWN + ">");
       ((List<EnumHouseUseType>)otHouseUseType.Tag1).Add(EnumHouseUseType.Not);
@@ -111,7 +112,7 @@ namespace CYVADEX.UserControls {
           ((List<EnumHouseUseType>)otHouseUseType.Tag1).Add((EnumHouseUseType)res);
         }
       }
-      otQuickAddressType = new CYVADEX_ObjectTag(new List<string>());
+      otQuickAddressType = new EST_ObjectTag(new List<string>());
       cB_QuickAddressType.Items.Clear();
       cB_QuickAddressType.Items.Add("<" + CommonStrings.UNKNOWN + ">");
       ((List<string>)otQuickAddressType.Tag1).Add("");
@@ -590,7 +591,7 @@ namespace CYVADEX.UserControls {
       // colour. Types are compared exactly, so subclasses of the listed controls count as other
       // controls.
       if (isCorrect) {
-        if (sender.GetType() != typeof(CheckBox) && sender.GetType() != typeof(CYVADEX_CheckBox) &&
+        if (sender.GetType() != typeof(CheckBox) && sender.GetType() != typeof(EST_CheckBox) &&
             sender.GetType() != typeof(DevComponents.DotNetBar.Controls.CheckBoxX)) {
           ((Control)sender).BackColor = _T_Options.FORM_CONTROL_BACKCOLOR_CORRECT;
         } else {
@@ -604,7 +605,7 @@ namespace CYVADEX.UserControls {
       // checkboxes keep their font.
       if (sender.GetType() != typeof(ComboBox) && sender.GetType() != typeof(ListBox) &&
           sender.GetType() != typeof(DataGridView) && sender.GetType() != typeof(BralaFen) &&
-          sender.GetType() != typeof(CheckBox) && sender.GetType() != typeof(CYVADEX_CheckBox) &&
+          sender.GetType() != typeof(CheckBox) && sender.GetType() != typeof(EST_CheckBox) &&
           sender.GetType() != typeof(DevComponents.DotNetBar.Controls.CheckBoxX)) {
         if (isModify) {
           if (((Control)sender).Font.FontFamily.IsStyleAvailable(FontStyle.Bold)) {
@@ -653,11 +654,11 @@ namespace CYVADEX.UserControls {
           if (((BralaFen)sender).Text.Length == 0) { quickAddress.House = null; quickAddress.Building = null; quickAddress.BuildingTitleType = null; }
           InitFilter((BralaFen)sender); break;
         // Empty text is stored as null, not as an empty string.
-        case EnumAddressProperties.Porch: quickAddress.Porch = ((CYVADEX_TextBox)sender).Text.Length == 0 ? null : ((CYVADEX_TextBox)sender).Text; break;
-        case EnumAddressProperties.Flat: quickAddress.Flat = ((CYVADEX_TextBox)sender).Text.Length == 0 ? null : ((CYVADEX_TextBox)sender).Text; break;
-        case EnumAddressProperties.PorchCount: quickAddress.PorchCount = ((CYVADEX_TextBox)sender).Text.Length == 0 ? null : ((CYVADEX_TextBox)sender).Text; break;
-        case EnumAddressProperties.FloorCount: quickAddress.FloorCount = ((CYVADEX_TextBox)sender).Text.Length == 0 ? null : ((CYVADEX_TextBox)sender).Text; break;
-        case EnumAddressProperties.FlatCount: quickAddress.FlatCount = ((CYVADEX_TextBox)sender).Text.Length == 0 ? null : ((CYVADEX_TextBox)sender).Text; break;
+        case EnumAddressProperties.Porch: quickAddress.Porch = ((EST_TextBox)sender).Text.Length == 0 ? null : ((EST_TextBox)sender).Text; break;
+        case EnumAddressProperties.Flat: quickAddress.Flat = ((EST_TextBox)sender).Text.Length == 0 ? null : ((EST_TextBox)sender).Text; break;
+        case EnumAddressProperties.PorchCount: quickAddress.PorchCount = ((EST_TextBox)sender).Text.Length == 0 ? null : ((EST_TextBox)sender).Text; break;
+        case EnumAddressProperties.FloorCount: quickAddress.FloorCount = ((EST_TextBox)sender).Text.Length == 0 ? null : ((EST_TextBox)sender).Text; break;
+        case EnumAddressProperties.FlatCount: quickAddress.FlatCount = ((EST_TextBox)sender).Text.Length == 0 ? null : ((EST_TextBox)sender).Text; break;
         case EnumAddressProperties.BuildingType:
           // SelectedIndex indexes straight into the list filled by Init. The placeholder maps to
           // Not, which is then stored as null.
@@ -837,11 +838,11 @@ namespace CYVADEX.UserControls {
           }
           break;
         case Keys.Return:
-          //CYVADEX_MaskedDatePicker выпадающее календарик
-          if (this.ActiveControl.GetType() == typeof(CYVADEX_MaskedDatePicker) &&
+          //EST_MaskedDatePicker выпадающее календарик
+          if (this.ActiveControl.GetType() == typeof(EST_MaskedDatePicker) &&
             !ListQuickAddress.IsCorrectProperty(quickAddress, (EnumAddressProperties)this.ActiveControl.Tag)) {
             e.Handled = true;
-            ((CYVADEX_MaskedDatePicker)this.ActiveControl)._DropDown();
+            ((EST_MaskedDatePicker)this.ActiveControl)._DropDown();
             break;
           }
           //ComboBox
@@ -868,8 +869,8 @@ namespace CYVADEX.UserControls {
           }
           //Если контрол не является кнопкой сбрасывает собственное событие, если контрол содержит корректное значение
           //Исключением является контрол указателя даты
-          if (this.ActiveControl.GetType() != typeof(BralaFen) && this.ActiveControl.GetType() != typeof(CYVADEX_MaskedDatePicker)) e.Handled = true;
-          if (this.ActiveControl.GetType() == typeof(CYVADEX_MaskedDatePicker) && !ListQuickAddress.IsCorrectProperty(quickAddress, (EnumAddressProperties)this.ActiveControl.Tag)) {
+          if (this.ActiveControl.GetType() != typeof(BralaFen) && this.ActiveControl.GetType() != typeof(EST_MaskedDatePicker)) e.Handled = true;
+          if (this.ActiveControl.GetType() == typeof(EST_MaskedDatePicker) && !ListQuickAddress.IsCorrectProperty(quickAddress, (EnumAddressProperties)this.ActiveControl.Tag)) {
             e.Handled = true;
             break;
           }

@@ -346,7 +346,7 @@ namespace CYVADEX.UserControls
         /// Builds the street pick-list from a server search. An empty filter, or an organization
         /// without a city, yields an empty list that still replaces the old one.
         /// </summary>
-        void Init_Filter_Address(CYVADEX.CYVADEXControls.BralaFen _ucbralaFen, string _sFilter)
+        void Init_Filter_Address(CYVADEX.ESTControls.BralaFen _ucbralaFen, string _sFilter)
         {
             try
             {
@@ -402,7 +402,7 @@ namespace CYVADEX.UserControls
         /// Every colour is kept whose name holds each typed word at the start of the name or at the
         /// start of some word in it, ignoring case.
         /// </summary>
-        void Init_Filter_Color(CYVADEX.CYVADEXControls.BralaFen _ucbralaFen, string _sFilter)
+        void Init_Filter_Color(CYVADEX.ESTControls.BralaFen _ucbralaFen, string _sFilter)
         {
             _T_List<_ST_BralaFenItem> list_filter = new _T_List<_ST_BralaFenItem>();
             // Length is never negative, so this test always passes; an empty filter splits into
@@ -443,7 +443,7 @@ namespace CYVADEX.UserControls
             _ucbralaFen.DataSource = list_filter;
         }
 
-        void Init_Filter_CarKind(CYVADEX.CYVADEXControls.BralaFen _ucbralaFen, string _sFilter)
+        void Init_Filter_CarKind(CYVADEX.ESTControls.BralaFen _ucbralaFen, string _sFilter)
         {
             _T_List<_ST_BralaFenItem> list_filter = new _T_List<_ST_BralaFenItem>();
             if (_sFilter.Length >= 0)
@@ -492,7 +492,7 @@ namespace CYVADEX.UserControls
             _ucbralaFen.DataSource = list_filter;
         }
 
-        void Init_Filter_Model(CYVADEX.CYVADEXControls.BralaFen _ucbralaFen, string _sFilter)
+        void Init_Filter_Model(CYVADEX.ESTControls.BralaFen _ucbralaFen, string _sFilter)
         {
             _T_List<_ST_BralaFenItem> list_filter = new _T_List<_ST_BralaFenItem>();
             // Models are offered only once a brand is chosen, and only those of that brand; with
@@ -535,7 +535,7 @@ namespace CYVADEX.UserControls
             _ucbralaFen.DataSource = list_filter;
         }
 
-        void Init_Filter_Brand(CYVADEX.CYVADEXControls.BralaFen _ucbralaFen, string _sFilter)
+        void Init_Filter_Brand(CYVADEX.ESTControls.BralaFen _ucbralaFen, string _sFilter)
         {
             _T_List<_ST_BralaFenItem> list_filter = new _T_List<_ST_BralaFenItem>();
             if (_sFilter.Length >= 0)

@@ -141,7 +141,7 @@ namespace CYVADEX.UserControls
 
 					arrAddress.Add(addressTo);
 
-					var pb = (CYVADEX_ObjectTag)listAddressTo[i].Tag3;
+					var pb = (EST_ObjectTag)listAddressTo[i].Tag3;
 					((PictureBox)pb.Tag4).Visible = !addressTo.IsCorrectCoords;
 				}
 
@@ -494,10 +494,10 @@ namespace CYVADEX.UserControls
 			if (_control.Tag == null)
 				return;
 
-			if (((CYVADEX_ObjectTag)_control.Tag).Tag1 == null)
+			if (((EST_ObjectTag)_control.Tag).Tag1 == null)
 				return;
 
-			var ctrl = (_ET_OrderComponents)((CYVADEX_ObjectTag)_control.Tag).Tag1;
+			var ctrl = (_ET_OrderComponents)((EST_ObjectTag)_control.Tag).Tag1;
 			switch (ctrl)
 			{
 				// улица откуда заказ
@@ -532,9 +532,9 @@ namespace CYVADEX.UserControls
 						var nmbr_Addr = -1;
 						// Tag2 holds the index of an extra stop in listAddressTo. Without it the
 						// main destination is used.
-						if (((CYVADEX_ObjectTag)_control.Tag).Tag2 != null)
+						if (((EST_ObjectTag)_control.Tag).Tag2 != null)
 						{
-							nmbr_Addr = (int)((CYVADEX_ObjectTag)_control.Tag).Tag2;
+							nmbr_Addr = (int)((EST_ObjectTag)_control.Tag).Tag2;
 						}
 
 						OrderAddress address;

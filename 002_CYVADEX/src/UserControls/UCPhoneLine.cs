@@ -19,6 +19,7 @@ using cyvadex.core.Enums;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;
 using cyvadex.core.ZeroMQ;
+using CYVADEX.ESTControls;
 using CYVADEX_Log = CYVADEX.App._T_Log;
 using CYVADEX_Config = CYVADEX.App._T_Config;
 using CommonStrings = LocalizationStrings.CommonStrings;
@@ -184,13 +185,13 @@ namespace CYVADEX.UserControls
 
         #endregion
 
-        private readonly CYVADEX_TextBox CYVADEX_tB_PhoneNum = new CYVADEX_TextBox();
+        private readonly EST_TextBox CYVADEX_tB_PhoneNum = new EST_TextBox();
 
         private readonly UC_OrderCall ucOrderCall = new UC_OrderCall();
         private readonly ToolStripButton[] bLines = new ToolStripButton[2];
         private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
         private readonly ContextMenuStrip transferMenu = new ContextMenuStrip();
-        private readonly CYVADEX_TextBox transfNumber = new CYVADEX_TextBox();
+        private readonly EST_TextBox transfNumber = new EST_TextBox();
         private readonly SoundCounter sndCounter = new SoundCounter();
         private Mutex soundEvent = new Mutex();
 
@@ -415,7 +416,7 @@ namespace CYVADEX.UserControls
         /// <summary>
         /// Обработчик соновной меню перевода звонка
         /// </summary>
-        /// <param name="sender">ToolStripMenuItem, CYVADEX_TextBox</param>
+        /// <param name="sender">ToolStripMenuItem, EST_TextBox</param>
         /// <param name="e"></param>
         private void transferMenu_Click(object sender, EventArgs e)
         {
@@ -426,9 +427,9 @@ namespace CYVADEX.UserControls
                 {
                     strNum = (string) ((ToolStripMenuItem) sender).Tag;
                 }
-                else if (sender.GetType() == typeof (CYVADEX_TextBox))
+                else if (sender.GetType() == typeof (EST_TextBox))
                 {
-                    strNum = (string) ((CYVADEX_TextBox) sender).Tag;
+                    strNum = (string) ((EST_TextBox) sender).Tag;
                 }
 
                 var line = Global.phone.getConnectedLine(CallDirection.Incoming, true);

@@ -18,6 +18,7 @@ using CYVADEX.CYVADEXControls;
 using CYVADEX.Forms;
 
 using LocalizationStrings;
+using CYVADEX.ESTControls;
 
 namespace CYVADEX.UserControls
 {
@@ -36,7 +37,7 @@ namespace CYVADEX.UserControls
 		private string sPrevValue = "";
 		private bool _isValidate = true;
 		private bool bForward = true;
-		private CYVADEX.Core.CYVADEX_ObjectTag otOffice;
+		private CYVADEX.Core.EST_ObjectTag otOffice;
 		private readonly EnumObjectPropertyMode etObjectPropMode;
 		private long? lStaffAccountId;
 		private bool bExistOrder;
@@ -138,7 +139,7 @@ namespace CYVADEX.UserControls
 			if (isCorrect)
 			{
 				if (sender.GetType() != typeof(CheckBox) &&
-					sender.GetType() != typeof(CYVADEX_CheckBox) &&
+					sender.GetType() != typeof(EST_CheckBox) &&
 					sender.GetType() != typeof(DevComponents.DotNetBar.Controls.CheckBoxX))
 				{
 					((Control)sender).BackColor = _T_Options.FORM_CONTROL_BACKCOLOR_CORRECT;
@@ -158,7 +159,7 @@ namespace CYVADEX.UserControls
 				sender.GetType() != typeof(DataGridView) &&
 				sender.GetType() != typeof(BralaFen) &&
 				sender.GetType() != typeof(CheckBox) &&
-				sender.GetType() != typeof(CYVADEX_CheckBox) &&
+				sender.GetType() != typeof(EST_CheckBox) &&
 				sender.GetType() != typeof(DevComponents.DotNetBar.Controls.CheckBoxX))
 			{
 				if (isModify)
@@ -236,11 +237,11 @@ namespace CYVADEX.UserControls
 					break;
 
 				case EnumStaffProperties.ParseAddrFact_House:
-					((Staff)cyvadexObject).ParseAddrFact_House = ((((CYVADEX_TextBox)sender).Text.Length == 0) ? null : ((CYVADEX_TextBox)sender).Text);
+					((Staff)cyvadexObject).ParseAddrFact_House = ((((EST_TextBox)sender).Text.Length == 0) ? null : ((EST_TextBox)sender).Text);
 					break;
 
 				case EnumStaffProperties.AddrFact_Apartment:
-					((Staff)cyvadexObject).AddrFactFlat = ((((CYVADEX_TextBox)sender).Text.Length == 0) ? null : ((CYVADEX_TextBox)sender).Text);
+					((Staff)cyvadexObject).AddrFactFlat = ((((EST_TextBox)sender).Text.Length == 0) ? null : ((EST_TextBox)sender).Text);
 					break;
 
 				case EnumStaffProperties.UserLocked:
@@ -267,15 +268,15 @@ namespace CYVADEX.UserControls
 					break;
 
 				case EnumStaffProperties.TaxNum:
-					((Staff)cyvadexObject).TaxNum = ((((CYVADEX_TextBox)sender).Text.Length == 0) ? null : ((CYVADEX_TextBox)sender).Text);
+					((Staff)cyvadexObject).TaxNum = ((((EST_TextBox)sender).Text.Length == 0) ? null : ((EST_TextBox)sender).Text);
 					break;
 
 				case EnumStaffProperties.PhoneHome:
 					{
 						string sPhoneHome = null;
-						if (!string.IsNullOrWhiteSpace(((CYVADEX_TextBox)sender).Text))
+						if (!string.IsNullOrWhiteSpace(((EST_TextBox)sender).Text))
 						{
-							sPhoneHome = ListPhoneNumberPattern.convert_PatternToDB(((CYVADEX_TextBox)sender).Text, ((Staff)cyvadexObject).Organization.CityId, ((Staff)cyvadexObject).Organization);
+							sPhoneHome = ListPhoneNumberPattern.convert_PatternToDB(((EST_TextBox)sender).Text, ((Staff)cyvadexObject).Organization.CityId, ((Staff)cyvadexObject).Organization);
 						}
 
 						((Staff)cyvadexObject).PhoneHome = sPhoneHome;
@@ -285,9 +286,9 @@ namespace CYVADEX.UserControls
 				case EnumStaffProperties.PhoneMobile:
 					{
 						string sPhoneMobile = null;
-						if (!string.IsNullOrWhiteSpace(((CYVADEX_TextBox)sender).Text))
+						if (!string.IsNullOrWhiteSpace(((EST_TextBox)sender).Text))
 						{
-							sPhoneMobile = ListPhoneNumberPattern.convert_PatternToDB(((CYVADEX_TextBox)sender).Text, ((Staff)cyvadexObject).Organization.CityId, ((Staff)cyvadexObject).Organization);
+							sPhoneMobile = ListPhoneNumberPattern.convert_PatternToDB(((EST_TextBox)sender).Text, ((Staff)cyvadexObject).Organization.CityId, ((Staff)cyvadexObject).Organization);
 						}
 
 						((Staff)cyvadexObject).PhoneMobile = sPhoneMobile;
@@ -297,9 +298,9 @@ namespace CYVADEX.UserControls
 				case EnumStaffProperties.PhoneMobileAlternative:
 					{
 						string sPhoneMobileAlternative = null;
-						if (!string.IsNullOrWhiteSpace(((CYVADEX_TextBox)sender).Text))
+						if (!string.IsNullOrWhiteSpace(((EST_TextBox)sender).Text))
 						{
-							sPhoneMobileAlternative = ListPhoneNumberPattern.convert_PatternToDB(((CYVADEX_TextBox)sender).Text, ((Staff)cyvadexObject).Organization.CityId, ((Staff)cyvadexObject).Organization);
+							sPhoneMobileAlternative = ListPhoneNumberPattern.convert_PatternToDB(((EST_TextBox)sender).Text, ((Staff)cyvadexObject).Organization.CityId, ((Staff)cyvadexObject).Organization);
 						}
 
 						((Staff)cyvadexObject).PhoneMobileAlternative = sPhoneMobileAlternative;
@@ -312,10 +313,10 @@ namespace CYVADEX.UserControls
 
 				case EnumStaffProperties.AcceptDate:
 					// DateTime.MinValue from the date picker means no date and is stored as null.
-					if (((CYVADEX_MaskedDatePicker)sender).Value == DateTime.MinValue)
+					if (((EST_MaskedDatePicker)sender).Value == DateTime.MinValue)
 						((Staff)cyvadexObject).AcceptDate = null;
 					else
-						((Staff)cyvadexObject).AcceptDate = ((CYVADEX_MaskedDatePicker)sender).Value;
+						((Staff)cyvadexObject).AcceptDate = ((EST_MaskedDatePicker)sender).Value;
 					break;
 
 				case EnumStaffProperties.LicenseCategory:
@@ -323,12 +324,12 @@ namespace CYVADEX.UserControls
 					break;
 
 				case EnumStaffProperties.LicenseSer:
-					((CYVADEX_TextBox)sender).Text = ((CYVADEX_TextBox)sender).Text.ToUpper();
-					((Staff)cyvadexObject).LicenseSer = ((((CYVADEX_TextBox)sender).Text.Length == 0) ? null : ((CYVADEX_TextBox)sender).Text);
+					((EST_TextBox)sender).Text = ((EST_TextBox)sender).Text.ToUpper();
+					((Staff)cyvadexObject).LicenseSer = ((((EST_TextBox)sender).Text.Length == 0) ? null : ((EST_TextBox)sender).Text);
 					break;
 
 				case EnumStaffProperties.Number:
-					((Staff)cyvadexObject).LicenseNum = ((((CYVADEX_TextBox)sender).Text.Length == 0) ? null : ((CYVADEX_TextBox)sender).Text);
+					((Staff)cyvadexObject).LicenseNum = ((((EST_TextBox)sender).Text.Length == 0) ? null : ((EST_TextBox)sender).Text);
 					break;
 
 				case EnumStaffProperties.LicensePlace:
@@ -341,14 +342,14 @@ namespace CYVADEX.UserControls
 
 				// An unchecked box stores null, not false.
 				case EnumStaffProperties.IsWithoutCar:
-					((Staff)cyvadexObject).IsWithoutCar = ((CYVADEX_CheckBox)sender).Checked ? true : default(bool?);
+					((Staff)cyvadexObject).IsWithoutCar = ((EST_CheckBox)sender).Checked ? true : default(bool?);
 					break;
 
 				case EnumStaffProperties.MedicalCertificateDate:
-					if (((CYVADEX_MaskedDatePicker)sender).Value == DateTime.MinValue)
+					if (((EST_MaskedDatePicker)sender).Value == DateTime.MinValue)
 						((Staff)cyvadexObject).MedicalCertificateDate = null;
 					else
-						((Staff)cyvadexObject).MedicalCertificateDate = ((CYVADEX_MaskedDatePicker)sender).Value;
+						((Staff)cyvadexObject).MedicalCertificateDate = ((EST_MaskedDatePicker)sender).Value;
 					break;
 
 				case EnumStaffProperties.MedicalCertificateSerNum:
@@ -366,10 +367,10 @@ namespace CYVADEX.UserControls
 					break;
 
 				case EnumStaffProperties.OGRNDate:
-					if (((CYVADEX_MaskedDatePicker)sender).Value == DateTime.MinValue)
+					if (((EST_MaskedDatePicker)sender).Value == DateTime.MinValue)
 						((Staff)cyvadexObject).OGRNDate = null;
 					else
-						((Staff)cyvadexObject).OGRNDate = ((CYVADEX_MaskedDatePicker)sender).Value;
+						((Staff)cyvadexObject).OGRNDate = ((EST_MaskedDatePicker)sender).Value;
 					break;
 
 				case EnumStaffProperties.OGRN:
@@ -377,7 +378,7 @@ namespace CYVADEX.UserControls
 					break;
 
 				case EnumStaffProperties.HasRadio:
-					((Staff)cyvadexObject).HasRadio = ((CYVADEX_CheckBox)sender).Checked;
+					((Staff)cyvadexObject).HasRadio = ((EST_CheckBox)sender).Checked;
 					break;
 
 				// The combo box item order must match the EnumStaffGender values, since the index
@@ -391,7 +392,7 @@ namespace CYVADEX.UserControls
 					break;
 
 				case EnumStaffProperties.HideYandexOrder:
-					((Staff)cyvadexObject).HideYandexOrder = ((CYVADEX_CheckBox)sender).Checked;
+					((Staff)cyvadexObject).HideYandexOrder = ((EST_CheckBox)sender).Checked;
 					break;
 			}
 
@@ -614,13 +615,13 @@ namespace CYVADEX.UserControls
 			{
 				// On Enter, an incorrect date opens its drop-down, and a combo box with more than
 				// one item opens when nothing valid is chosen, instead of moving on.
-				if (ActiveControl.GetType() == typeof(CYVADEX_MaskedDatePicker) &&
+				if (ActiveControl.GetType() == typeof(EST_MaskedDatePicker) &&
 					!ListStaff.Get().IsCorrectProperty((Staff)cyvadexObject, (EnumStaffProperties)(ActiveControl.Tag)))
 				{
 					_T_Log._MessageDebug(10, "UC_StaffProperty _OnPropertyKeyUp Keys.Return");
 
 					e.Handled = true;
-					((CYVADEX_MaskedDatePicker)ActiveControl)._DropDown();
+					((EST_MaskedDatePicker)ActiveControl)._DropDown();
 
 					return;
 				}
@@ -658,12 +659,12 @@ namespace CYVADEX.UserControls
 				}
 
 				if (ActiveControl.GetType() != typeof(BralaFen) &&
-					ActiveControl.GetType() != typeof(CYVADEX_MaskedDatePicker))
+					ActiveControl.GetType() != typeof(EST_MaskedDatePicker))
 				{
 					e.Handled = true;
 				}
 
-				if (ActiveControl.GetType() == typeof(CYVADEX_MaskedDatePicker) &&
+				if (ActiveControl.GetType() == typeof(EST_MaskedDatePicker) &&
 					!ListStaff.Get().IsCorrectProperty((Staff)cyvadexObject, (EnumStaffProperties)(ActiveControl.Tag)))
 				{
 					e.Handled = true;

@@ -710,7 +710,7 @@ namespace CYVADEX.UserControls
                 }
             }
             EST_cb_Organization.ReadOnly = false;
-            EST_cb_Organization.ViewType = CYVADEX.ESTControls._ET_BralaFenViewType.Standart;
+            EST_cb_Organization.ViewType = CYVADEX.CYVADEXControls._ET_BralaFenViewType.Standart;
 
             EST_tb_PhoneNum.Text = _stOrder.Phone.NumberFrendly;
             // The phone can be edited for a manual "HAND*" prefix, for orders with the

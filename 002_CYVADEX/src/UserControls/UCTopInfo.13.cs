@@ -35,10 +35,10 @@ namespace CYVADEX.UserControls
                 || Mode == Forms._ET_MainFormMode.ViewExtFilterOrders)
                 return;
 
-            // Panel controls carry an CYVADEX_ObjectTag whose Tag1 names the order component; a
+            // Panel controls carry an EST_ObjectTag whose Tag1 names the order component; a
             // control with no Tag maps to 0, so it falls through the switch and only focus moves
             // on.
-            switch ((_ET_OrderComponents)(((Control)_sender).Tag != null ? ((CYVADEX.Core.CYVADEX_ObjectTag)((Control)_sender).Tag).Tag1 : 0))
+            switch ((_ET_OrderComponents)(((Control)_sender).Tag != null ? ((CYVADEX.Core.EST_ObjectTag)((Control)_sender).Tag).Tag1 : 0))
             {
                 case _ET_OrderComponents.Phone:
                     if (stOrder != null)
@@ -607,8 +607,8 @@ namespace CYVADEX.UserControls
             string _sFilter = _control.Text;
 
             // The Tag here is cast without a null check, so every combo box wired to this handler
-            // must carry an CYVADEX_ObjectTag.
-            switch ((_ET_OrderComponents)((CYVADEX.Core.CYVADEX_ObjectTag)_control.Tag).Tag1)
+            // must carry an EST_ObjectTag.
+            switch ((_ET_OrderComponents)((CYVADEX.Core.EST_ObjectTag)_control.Tag).Tag1)
             {
                 case _ET_OrderComponents.from_Address_House:
                     Init_Filter_house(_control, stAddressFrom.StreetId, _control.Filter.TrimStart());

@@ -35,10 +35,10 @@ namespace CYVADEX.UserControls
             _ST_AddressFilter stFilter = null;
             Control ret = null;
 
-            // The control's Tag must be an CYVADEX_ObjectTag whose Tag1 holds an
+            // The control's Tag must be an EST_ObjectTag whose Tag1 holds an
             // _ET_OrderComponents value, or the cast throws. Components other than the four
             // address parts return null with no change.
-            _ET_OrderComponents currentComponenet = (_ET_OrderComponents)((CYVADEX_ObjectTag)_control.Tag).Tag1;
+            _ET_OrderComponents currentComponenet = (_ET_OrderComponents)((EST_ObjectTag)_control.Tag).Tag1;
             switch (currentComponenet)
             {
                 case _ET_OrderComponents.from_Address_Street:

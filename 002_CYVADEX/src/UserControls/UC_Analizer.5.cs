@@ -16,6 +16,7 @@ using cyvadex.core.Interfaces;
 using CYVADEX.CYVADEXControls;
 using CYVADEX.Reports;
 using CYVADEX.App;
+using CYVADEX.ESTControls;
 
 namespace CYVADEX.UserControls
 {
@@ -744,7 +745,7 @@ namespace CYVADEX.UserControls
 						{
 							// Only checkboxes of exactly this type, tagged with a Service, count;
 							// subclasses and other tags are skipped.
-							if (item.GetType() == typeof(CYVADEX_CheckBox) && ((CYVADEX_CheckBox)item).Checked && item.Tag != null && item.Tag.GetType() == typeof(cyvadex.core.Data.Service))
+							if (item.GetType() == typeof(EST_CheckBox) && ((EST_CheckBox)item).Checked && item.Tag != null && item.Tag.GetType() == typeof(cyvadex.core.Data.Service))
 							{
 								cyvadex.core.Data.Service stS = (cyvadex.core.Data.Service)item.Tag;
 								listServices += (listServices.Length == 0 ? "" : ",") + stS.Id;
@@ -754,7 +755,7 @@ namespace CYVADEX.UserControls
 						string listOfficeCalls = "";
 						foreach (Control item in groupPanel_OfficeCall.Controls)
 						{
-							if (item.GetType() == typeof(CYVADEX_CheckBox) && ((CYVADEX_CheckBox)item).Checked && item.Tag != null && item.Tag.GetType() == typeof(cyvadex.core.Data.Office))
+							if (item.GetType() == typeof(EST_CheckBox) && ((EST_CheckBox)item).Checked && item.Tag != null && item.Tag.GetType() == typeof(cyvadex.core.Data.Office))
 							{
 								cyvadex.core.Data.Office stO = (cyvadex.core.Data.Office)item.Tag;
 								listOfficeCalls += (listOfficeCalls.Length == 0 ? "" : ",") + stO.Id;
@@ -764,7 +765,7 @@ namespace CYVADEX.UserControls
 						string listDriverOffices = "";
 						foreach (Control item in groupPanel_Office.Controls)
 						{
-							if (item.GetType() == typeof(CYVADEX_CheckBox) && ((CYVADEX_CheckBox)item).Checked && item.Tag != null && item.Tag.GetType() == typeof(cyvadex.core.Data.Office))
+							if (item.GetType() == typeof(EST_CheckBox) && ((EST_CheckBox)item).Checked && item.Tag != null && item.Tag.GetType() == typeof(cyvadex.core.Data.Office))
 							{
 								cyvadex.core.Data.Office stO = (cyvadex.core.Data.Office)item.Tag;
 								listDriverOffices += (listDriverOffices.Length == 0 ? "" : ",") + stO.Id;
@@ -784,7 +785,7 @@ namespace CYVADEX.UserControls
                         string listOS = "";
 						foreach (Control item in groupPanel_OrderSource.Controls)
 						{
-							if (item.GetType() == typeof(CYVADEX_CheckBox) && ((CYVADEX_CheckBox)item).Checked && item.Tag != null && item.Tag.GetType() == typeof(string))
+							if (item.GetType() == typeof(EST_CheckBox) && ((EST_CheckBox)item).Checked && item.Tag != null && item.Tag.GetType() == typeof(string))
 							{
 								listOS += (listOS.Length == 0 ? "" : ",") + (string)item.Tag;
 							}

@@ -598,7 +598,7 @@ namespace CYVADEX.UserControls
                                 // The grid and a left-button copy of this click are stored, so
                                 // choosing the item replays it through the double-click handler at
                                 // the same point.
-                                cmItem.Tag = new CYVADEX_ObjectTag(sender, new MouseEventArgs(MouseButtons.Left, e.Clicks, e.X, e.Y, e.Delta));
+                                cmItem.Tag = new EST_ObjectTag(sender, new MouseEventArgs(MouseButtons.Left, e.Clicks, e.X, e.Y, e.Delta));
                                 cmItem.Click += cm_Detail_Item_Click;
                                 cm_Detail.Items.Add(cmItem);
 
@@ -639,7 +639,7 @@ namespace CYVADEX.UserControls
         /// </summary>
         private void cm_Detail_Item_Click(object sender, EventArgs e)
         {
-            dGV_MouseDoubleClick(((CYVADEX_ObjectTag)((ToolStripMenuItem)sender).Tag).Tag1, (MouseEventArgs)((CYVADEX_ObjectTag)((ToolStripMenuItem)sender).Tag).Tag2);
+            dGV_MouseDoubleClick(((EST_ObjectTag)((ToolStripMenuItem)sender).Tag).Tag1, (MouseEventArgs)((EST_ObjectTag)((ToolStripMenuItem)sender).Tag).Tag2);
         }
 
         /// <summary>

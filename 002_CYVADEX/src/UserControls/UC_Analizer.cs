@@ -96,10 +96,10 @@ namespace CYVADEX.UserControls
         private System.Windows.Forms.Label labelFilter;
         private System.Windows.Forms.Button button_Make;
         private System.Windows.Forms.DataGridView dGV_DriverOrderCount;
-        private CYVADEX.CYVADEXControls.CYVADEX_TextBox mTB_TimeEnd;
-        private CYVADEX.CYVADEXControls.CYVADEX_TextBox mTB_TimeBegin;
-        private CYVADEX.CYVADEXControls.CYVADEX_MaskedDatePicker mDP_DateEnd;
-        private CYVADEX.CYVADEXControls.CYVADEX_MaskedDatePicker mDP_DateBegin;
+        private CYVADEX.ESTControls.EST_TextBox mTB_TimeEnd;
+        private CYVADEX.ESTControls.EST_TextBox mTB_TimeBegin;
+        private CYVADEX.ESTControls.EST_MaskedDatePicker mDP_DateEnd;
+        private CYVADEX.ESTControls.EST_MaskedDatePicker mDP_DateBegin;
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Button button3;
         private System.Windows.Forms.TabPage tabPageOrgBuyOrderCount;
@@ -138,9 +138,9 @@ namespace CYVADEX.UserControls
         private System.Windows.Forms.Button button_Close;
         private System.Windows.Forms.TabPage tabPageOrderCount;
         private System.Windows.Forms.DataGridView dGV_OrderCount;
-        private CYVADEX.CYVADEXControls.CYVADEX_CheckBox cyvaDex_CheckBox_TradeStatus1;
-        private CYVADEX.CYVADEXControls.CYVADEX_CheckBox cyvaDex_CheckBox_TradeStatus4;
-        private CYVADEX.CYVADEXControls.CYVADEX_CheckBox cyvaDex_CheckBox_TradeStatus2;
+        private CYVADEX.ESTControls.EST_CheckBox cyvaDex_CheckBox_TradeStatus1;
+        private CYVADEX.ESTControls.EST_CheckBox cyvaDex_CheckBox_TradeStatus4;
+        private CYVADEX.ESTControls.EST_CheckBox cyvaDex_CheckBox_TradeStatus2;
         /// <summary>
         /// These four radio buttons choose a bin width of month, week, day or hour. Because they
         /// are RadioButtons, only one of them in the same container can be checked at a time.
@@ -149,11 +149,11 @@ namespace CYVADEX.UserControls
         private System.Windows.Forms.RadioButton radioButton_PeriodBinWidth_Week;
         private System.Windows.Forms.RadioButton radioButton_PeriodBinWidth_Day;
         private System.Windows.Forms.RadioButton radioButton_PeriodBinWidth_Hour;
-        private CYVADEX.CYVADEXControls.CYVADEX_CheckBox cyvaDex_CheckBox_PDAStatusNone;
-        private CYVADEX.CYVADEXControls.CYVADEX_CheckBox cyvaDex_CheckBox_PDAStatus1;
-        private CYVADEX.CYVADEXControls.CYVADEX_CheckBox cyvaDex_CheckBox_PDAStatus2;
-        private CYVADEX.CYVADEXControls.CYVADEX_CheckBox cyvaDex_CheckBox_OrderStatus99;
-        private CYVADEX.CYVADEXControls.CYVADEX_CheckBox cyvaDex_CheckBox_OrderStatus100;
+        private CYVADEX.ESTControls.EST_CheckBox cyvaDex_CheckBox_PDAStatusNone;
+        private CYVADEX.ESTControls.EST_CheckBox cyvaDex_CheckBox_PDAStatus1;
+        private CYVADEX.ESTControls.EST_CheckBox cyvaDex_CheckBox_PDAStatus2;
+        private CYVADEX.ESTControls.EST_CheckBox cyvaDex_CheckBox_OrderStatus99;
+        private CYVADEX.ESTControls.EST_CheckBox cyvaDex_CheckBox_OrderStatus100;
         private ZedGraph.ZedGraphControl zedGraph1;
         private System.Windows.Forms.TabControl tabControlOrderCount;
         private System.Windows.Forms.TabPage tabPageOrderCountGraph;
@@ -162,8 +162,8 @@ namespace CYVADEX.UserControls
         private System.Windows.Forms.TabPage tabPageInexPayCount;
         private System.Windows.Forms.DataGridView dGV_InexPayCount;
         private System.Windows.Forms.TabPage tabPageOrderCountSettings;
-        private CYVADEX.CYVADEXControls.CYVADEX_CheckBox cyvaDex_CheckBox_NewClient2;
-        private CYVADEX.CYVADEXControls.CYVADEX_CheckBox cyvaDex_CheckBox_NewClient1;
+        private CYVADEX.ESTControls.EST_CheckBox cyvaDex_CheckBox_NewClient2;
+        private CYVADEX.ESTControls.EST_CheckBox cyvaDex_CheckBox_NewClient1;
         private DevComponents.DotNetBar.Controls.GroupPanel groupPanel_PeriodBinWidth;
         private DevComponents.DotNetBar.Controls.GroupPanel groupPanel_PDAStatus;
         private DevComponents.DotNetBar.Controls.GroupPanel groupPanel_NewClient;
@@ -198,10 +198,10 @@ namespace CYVADEX.UserControls
         private System.Windows.Forms.ComboBox comboBox_OrganizationOwner;
         private System.Windows.Forms.Label label_OrganizationOwner;
         private DevComponents.DotNetBar.Controls.GroupPanel groupPanel_OrderSource;
-        private CYVADEX.CYVADEXControls.CYVADEX_CheckBox cyvaDex_CheckBox1;
-        private CYVADEX.CYVADEXControls.CYVADEX_CheckBox cyvaDex_CheckBox4;
-        private CYVADEX.CYVADEXControls.CYVADEX_CheckBox cyvaDex_CheckBox2;
-        private CYVADEX.CYVADEXControls.CYVADEX_CheckBox cyvaDex_CheckBox3;
+        private CYVADEX.ESTControls.EST_CheckBox cyvaDex_CheckBox1;
+        private CYVADEX.ESTControls.EST_CheckBox cyvaDex_CheckBox4;
+        private CYVADEX.ESTControls.EST_CheckBox cyvaDex_CheckBox2;
+        private CYVADEX.ESTControls.EST_CheckBox cyvaDex_CheckBox3;
         private System.Windows.Forms.ComboBox comboBox_Driver;
         private System.Windows.Forms.Label label_Driver;
         private System.Windows.Forms.TabPage tabPageDriverCar;
@@ -245,12 +245,12 @@ namespace CYVADEX.UserControls
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TextBox textBox_SMSReaction_Period;
         private DevComponents.DotNetBar.Controls.GroupPanel groupPanel2;
-        private CYVADEX.CYVADEXControls.CYVADEX_CheckBox cyvaDex_CheckBox_SMSReaction_Call1;
-        private CYVADEX.CYVADEXControls.CYVADEX_CheckBox cyvaDex_CheckBox_SMSReaction_Mix1;
-        private CYVADEX.CYVADEXControls.CYVADEX_CheckBox cyvaDex_CheckBox_SMSReaction_SMS1;
-        private CYVADEX.CYVADEXControls.CYVADEX_CheckBox cyvaDex_CheckBox_SMSReaction_Call2;
-        private CYVADEX.CYVADEXControls.CYVADEX_CheckBox cyvaDex_CheckBox_SMSReaction_Mix2;
-        private CYVADEX.CYVADEXControls.CYVADEX_CheckBox cyvaDex_CheckBox_SMSReaction_SMS2;
+        private CYVADEX.ESTControls.EST_CheckBox cyvaDex_CheckBox_SMSReaction_Call1;
+        private CYVADEX.ESTControls.EST_CheckBox cyvaDex_CheckBox_SMSReaction_Mix1;
+        private CYVADEX.ESTControls.EST_CheckBox cyvaDex_CheckBox_SMSReaction_SMS1;
+        private CYVADEX.ESTControls.EST_CheckBox cyvaDex_CheckBox_SMSReaction_Call2;
+        private CYVADEX.ESTControls.EST_CheckBox cyvaDex_CheckBox_SMSReaction_Mix2;
+        private CYVADEX.ESTControls.EST_CheckBox cyvaDex_CheckBox_SMSReaction_SMS2;
         private System.Windows.Forms.TabPage tabPageCountActiveDriver;
         private System.Windows.Forms.TabControl tabControl_CountActiveDriver;
         private System.Windows.Forms.TabPage tabPage4;
@@ -310,15 +310,15 @@ namespace CYVADEX.UserControls
         /// The staff paying report has its own start and end date and time controls, separate from
         /// mDP_DateBegin/mDP_DateEnd and mTB_TimeBegin/mTB_TimeEnd.
         /// </summary>
-        private CYVADEX.CYVADEXControls.CYVADEX_TextBox cyvaDex_TextBox_StaffPaying_End;
-        private CYVADEX.CYVADEXControls.CYVADEX_TextBox cyvaDex_TextBox_StaffPaying_Start;
-        private CYVADEX.CYVADEXControls.CYVADEX_MaskedDatePicker cyvaDex_MaskedDatePicker_StaffPaying_End;
-        private CYVADEX.CYVADEXControls.CYVADEX_MaskedDatePicker cyvaDex_MaskedDatePicker_StaffPaying_Start;
+        private CYVADEX.ESTControls.EST_TextBox cyvaDex_TextBox_StaffPaying_End;
+        private CYVADEX.ESTControls.EST_TextBox cyvaDex_TextBox_StaffPaying_Start;
+        private CYVADEX.ESTControls.EST_MaskedDatePicker cyvaDex_MaskedDatePicker_StaffPaying_End;
+        private CYVADEX.ESTControls.EST_MaskedDatePicker cyvaDex_MaskedDatePicker_StaffPaying_Start;
         private System.Windows.Forms.TabPage tabPageAutosetDriversCount;
         private System.Windows.Forms.TabControl tabControlAutosetDriversCount;
         private System.Windows.Forms.TabPage tabPage8;
         private DevComponents.DotNetBar.Controls.GroupPanel groupPanel_AutosetDrivers_Organization;
-        private CYVADEX.CYVADEXControls.CYVADEX_CheckBox cyvaDex_CheckBox12;
+        private CYVADEX.ESTControls.EST_CheckBox cyvaDex_CheckBox12;
         private DevComponents.DotNetBar.Controls.GroupPanel groupPanel1_AutosetDriver_PeriodBinWidth;
         /// <summary>
         /// Bin width choices for the automatic driver assignment counts.

@@ -26,7 +26,7 @@ namespace CYVADEX.UserControls
         private bool bSmartChange = false;
         private IContainer components;
         private UC_ObjectList ucPhoneList;
-        private CYVADEX_ObjectTag otTariff;
+        private EST_ObjectTag otTariff;
         private System.Windows.Forms.TabPage tabPage1;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TextBox tB_Name;
@@ -86,7 +86,7 @@ namespace CYVADEX.UserControls
         private System.Windows.Forms.Label label18;
         private System.Windows.Forms.TextBox textBox_DriverMinMinute;
         private System.Windows.Forms.Label label19;
-        private CYVADEX.CYVADEXControls.CYVADEX_TextBox CYVADEX_TB_ControlPhoneNumber;
+        private CYVADEX.ESTControls.EST_TextBox CYVADEX_TB_ControlPhoneNumber;
         private System.Windows.Forms.Label label21;
         private System.Windows.Forms.TabPage tabPage4;
         private CheckBox checkBox_ShowTime;
@@ -167,7 +167,7 @@ namespace CYVADEX.UserControls
 
         public void Init()
         {
-            otTariff = new CYVADEX_ObjectTag(new List<string>());
+            otTariff = new EST_ObjectTag(new List<string>());
             InitContractorAddressDataGridView();
             InitContractorCardsDataGridView();
         }
@@ -1363,7 +1363,7 @@ namespace CYVADEX.UserControls
         {
             if (isCorrect)
             {
-                if (sender.GetType() != typeof(CheckBox) && sender.GetType() != typeof(CYVADEX.CYVADEXControls.CYVADEX_CheckBox) && sender.GetType() != typeof(DevComponents.DotNetBar.Controls.CheckBoxX))
+                if (sender.GetType() != typeof(CheckBox) && sender.GetType() != typeof(CYVADEX.ESTControls.EST_CheckBox) && sender.GetType() != typeof(DevComponents.DotNetBar.Controls.CheckBoxX))
                 {
                     ((Control)sender).BackColor = _T_Options.FORM_CONTROL_BACKCOLOR_CORRECT;
                 }
@@ -1377,7 +1377,7 @@ namespace CYVADEX.UserControls
                 ((Control)sender).BackColor = _T_Options.FORM_CONTROL_BACKCOLOR_INCORRECT;
             }
 
-            if (sender.GetType() != typeof(ComboBox) && sender.GetType() != typeof(ListBox) && sender.GetType() != typeof(DataGridView) && sender.GetType() != typeof(CYVADEX.CYVADEXControls.BralaFen) && sender.GetType() != typeof(CheckBox) && sender.GetType() != typeof(CYVADEX.CYVADEXControls.CYVADEX_CheckBox) && sender.GetType() != typeof(DevComponents.DotNetBar.Controls.CheckBoxX))
+            if (sender.GetType() != typeof(ComboBox) && sender.GetType() != typeof(ListBox) && sender.GetType() != typeof(DataGridView) && sender.GetType() != typeof(CYVADEX.ESTControls.BralaFen) && sender.GetType() != typeof(CheckBox) && sender.GetType() != typeof(CYVADEX.ESTControls.EST_CheckBox) && sender.GetType() != typeof(DevComponents.DotNetBar.Controls.CheckBoxX))
             {
                 if (isModify)
                 {
@@ -1914,7 +1914,7 @@ namespace CYVADEX.UserControls
 
                 case EnumContractorProperties.CONTROL_PHONE_NUMBER:
                     {
-                        stContractor.ControlPhoneNumber = Storages.ListPhoneNumberPattern.convert_PatternToDB((sender as CYVADEX.CYVADEXControls.CYVADEX_TextBox).Text, stContractor.Organization == null ? "" : stContractor.Organization.CityId, stContractor.Organization);
+                        stContractor.ControlPhoneNumber = Storages.ListPhoneNumberPattern.convert_PatternToDB((sender as CYVADEX.ESTControls.EST_TextBox).Text, stContractor.Organization == null ? "" : stContractor.Organization.CityId, stContractor.Organization);
                     }
                     break;
 
@@ -2178,10 +2178,10 @@ namespace CYVADEX.UserControls
             if (e.KeyCode == Keys.Return)
             {
 
-                if (ActiveControl.GetType() == typeof(CYVADEX.CYVADEXControls.CYVADEX_MaskedDatePicker) && !Storages.ListContractor.IsCorrectProperty(stContractor, (EnumContractorProperties)(ActiveControl.Tag)))
+                if (ActiveControl.GetType() == typeof(CYVADEX.ESTControls.EST_MaskedDatePicker) && !Storages.ListContractor.IsCorrectProperty(stContractor, (EnumContractorProperties)(ActiveControl.Tag)))
                 {
                     e.Handled = true;
-                    ((CYVADEX.CYVADEXControls.CYVADEX_MaskedDatePicker)ActiveControl)._DropDown();
+                    ((CYVADEX.ESTControls.EST_MaskedDatePicker)ActiveControl)._DropDown();
                     return;
                 }
 
@@ -2195,22 +2195,22 @@ namespace CYVADEX.UserControls
                     }
                 }
 
-                if (ActiveControl.GetType() == typeof(CYVADEX.CYVADEXControls.BralaFen) && !((CYVADEX.CYVADEXControls.BralaFen)ActiveControl).DroppedDown && ((CYVADEX.CYVADEXControls.BralaFen)ActiveControl).Items.Count > 1)
+                if (ActiveControl.GetType() == typeof(CYVADEX.ESTControls.BralaFen) && !((CYVADEX.ESTControls.BralaFen)ActiveControl).DroppedDown && ((CYVADEX.ESTControls.BralaFen)ActiveControl).Items.Count > 1)
                 {
-                    if ((((CYVADEX.CYVADEXControls.BralaFen)ActiveControl).SelectedIndex == -1) || (((CYVADEX.CYVADEXControls.BralaFen)ActiveControl).Text.Length == 0) || !Storages.ListContractor.IsCorrectProperty(stContractor, (EnumContractorProperties)ActiveControl.Tag))
+                    if ((((CYVADEX.ESTControls.BralaFen)ActiveControl).SelectedIndex == -1) || (((CYVADEX.ESTControls.BralaFen)ActiveControl).Text.Length == 0) || !Storages.ListContractor.IsCorrectProperty(stContractor, (EnumContractorProperties)ActiveControl.Tag))
                     {
-                        ((CYVADEX.CYVADEXControls.BralaFen)ActiveControl).DroppedDown = true;
+                        ((CYVADEX.ESTControls.BralaFen)ActiveControl).DroppedDown = true;
                         e.Handled = true;
                         return;
                     }
                 }
 
-                if (ActiveControl.GetType() != typeof(CYVADEXControls.BralaFen) && ActiveControl.GetType() != typeof(CYVADEXControls.CYVADEX_MaskedDatePicker))
+                if (ActiveControl.GetType() != typeof(CYVADEXControls.BralaFen) && ActiveControl.GetType() != typeof(CYVADEXControls.EST_MaskedDatePicker))
                 {
                     e.Handled = true;
                 }
 
-                if (ActiveControl.GetType() == typeof(CYVADEX.CYVADEXControls.CYVADEX_MaskedDatePicker) && !Storages.ListContractor.IsCorrectProperty(stContractor, (EnumContractorProperties)ActiveControl.Tag))
+                if (ActiveControl.GetType() == typeof(CYVADEX.ESTControls.EST_MaskedDatePicker) && !Storages.ListContractor.IsCorrectProperty(stContractor, (EnumContractorProperties)ActiveControl.Tag))
                 {
                     e.Handled = true;
                     return;
@@ -2237,7 +2237,7 @@ namespace CYVADEX.UserControls
                             break;
                         }
 
-                        if (ActiveControl.GetType() == typeof(CYVADEX.CYVADEXControls.BralaFen) && ((CYVADEX.CYVADEXControls.BralaFen)ActiveControl).DroppedDown)
+                        if (ActiveControl.GetType() == typeof(CYVADEX.ESTControls.BralaFen) && ((CYVADEX.ESTControls.BralaFen)ActiveControl).DroppedDown)
                         {
                             break;
                         }
@@ -2261,7 +2261,7 @@ namespace CYVADEX.UserControls
                             break;
                         }
 
-                        if (ActiveControl.GetType() == typeof(CYVADEX.CYVADEXControls.BralaFen) && ((CYVADEX.CYVADEXControls.BralaFen)ActiveControl).DroppedDown)
+                        if (ActiveControl.GetType() == typeof(CYVADEX.ESTControls.BralaFen) && ((CYVADEX.ESTControls.BralaFen)ActiveControl).DroppedDown)
                         {
                             break;
                         }
@@ -3110,7 +3110,7 @@ namespace CYVADEX.UserControls
             checkBox_ShowTime = new CheckBox();
             label_CarClass = new Label();
             comboBox_Service = new ComboBox();
-            CYVADEX_TB_ControlPhoneNumber = new CYVADEX.CYVADEXControls.CYVADEX_TextBox();
+            CYVADEX_TB_ControlPhoneNumber = new CYVADEX.ESTControls.EST_TextBox();
             label23 = new Label();
             checkBox_MandatoryDispatcherClose = new CheckBox();
             checkBox_MandatorySum = new CheckBox();

@@ -299,7 +299,7 @@ namespace CYVADEX.UserControls
             // create it.
             if (_prpCurrentObject != null && cmenu == null)
             {
-                cmenu = EST_ContextMenu.Create(_Type, EnumContextMenuState.Default);
+                cmenu = CYVADEX_ContextMenu.Create(_Type, EnumContextMenuState.Default);
                 if (cmenu != null)
                 {
                     cmenu.MenuItemSelected += cMenuItem_Click;
@@ -308,7 +308,7 @@ namespace CYVADEX.UserControls
         }
         #endregion
         #region РЕГИОН LEFT PANEL
-        private ContextMenu.EST_ContextMenu cmenu = null;
+        private ContextMenu.CYVADEX_ContextMenu cmenu = null;
 
         private void cMenuItem_SendMessage_Click(object sender, EventArgs e)
         {

@@ -39,6 +39,7 @@ using NLog;
 using cyvadex.core.Storages;
 using CYVADEX.Forms;
 using DevComponents.DotNetBar;
+using CYVADEX.ESTControls;
 
 namespace CYVADEX.UserControls
 {
@@ -702,7 +703,7 @@ namespace CYVADEX.UserControls
 
                     List<_ST_Regex> lstRx = new List<_ST_Regex>();
                     lstRx.Add(new _ST_Regex("^[\\d]{1,2}$", false));
-                    ((CYVADEX_DataGridViewCell)(object)dGV_Orders.SelectedRows[0].Cells[_T_Options.CN_ORDER_STATE_1.Name]).EditingControlRxList = lstRx;
+                    ((EST_DataGridViewCell)(object)dGV_Orders.SelectedRows[0].Cells[_T_Options.CN_ORDER_STATE_1.Name]).EditingControlRxList = lstRx;
 
                     // Whether editing actually began is stored so other code can tell that a cell
                     // is being edited.

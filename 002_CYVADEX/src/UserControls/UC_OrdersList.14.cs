@@ -11,6 +11,7 @@ using cyvadex.core.Commands;
 using LocalizationStrings;
 
 using DevComponents.DotNetBar;
+using CYVADEX.Core;
 
 namespace CYVADEX.UserControls
 {
@@ -18,9 +19,9 @@ namespace CYVADEX.UserControls
 	{
 		private void button_Click(object sender, EventArgs e)
 		{
-			// The sender must be a ToolStripItem whose Tag is an CYVADEX_ObjectTag carrying the
+			// The sender must be a ToolStripItem whose Tag is an EST_ObjectTag carrying the
 			// action in Tag1. Any other sender makes one of the casts throw.
-			var action = (App._ST_Action)((Core.CYVADEX_ObjectTag)((ToolStripItem)sender).Tag).Tag1;
+			var action = (App._ST_Action)((Core.EST_ObjectTag)((ToolStripItem)sender).Tag).Tag1;
 
 			// The key name comes from the Keys enum name, for example Keys.F5 gives "F5". That
 			// text is what the confirmation prompt shows.
@@ -188,8 +189,8 @@ namespace CYVADEX.UserControls
 					// With no selection the click does nothing.
 					if(dGV_Orders.SelectedRows.Count == 0)
 						return;
-					// The row Tag is an CYVADEX_ObjectTag that holds the Order in Tag1.
-					var order = (Order)((Core.CYVADEX_ObjectTag)dGV_Orders.SelectedRows[0].Tag).Tag1;
+					// The row Tag is an EST_ObjectTag that holds the Order in Tag1.
+					var order = (Order)((Core.EST_ObjectTag)dGV_Orders.SelectedRows[0].Tag).Tag1;
 
 					switch(action.enumDBAction)
 					{
@@ -487,11 +488,11 @@ namespace CYVADEX.UserControls
 
 		private void cMenuItem_Click(object sender, EventArgs e)
 		{
-			var action = (App._ST_Action)((Core.CYVADEX_ObjectTag)((ToolStripMenuItem)sender).Tag).Tag1;
+			var action = (App._ST_Action)((Core.EST_ObjectTag)((ToolStripMenuItem)sender).Tag).Tag1;
 			// Context menu actions also need a selected row. With no selection they return before
 			// doing anything.
 			if(dGV_Orders.SelectedRows.Count == 0) return;
-			var orderAes = (Order)((Core.CYVADEX_ObjectTag)dGV_Orders.SelectedRows[0].Tag).Tag1;
+			var orderAes = (Order)((Core.EST_ObjectTag)dGV_Orders.SelectedRows[0].Tag).Tag1;
 
 			switch(action.enumDBAction)
 			{

@@ -13,7 +13,7 @@ namespace CYVADEX.UserControls
     {
         /// <summary>
         /// Fills tS_Top with buttons for the current OrderListType. Every button carries an
-        /// CYVADEX_ObjectTag wrapping its action option, and all of them feed the single
+        /// EST_ObjectTag wrapping its action option, and all of them feed the single
         /// button_Click handler, which must tell them apart by Tag. Action buttons are added only
         /// when Access.CheckAction allows their enumDBAction. That check runs once, here, so a
         /// later change in rights alters nothing until the toolbar is built again. The method adds
@@ -40,7 +40,7 @@ namespace CYVADEX.UserControls
                 cancelButton.Width = cancelButton.Image.Width + 4;
                 // The Tag is what lets the shared handler know which action was pressed; a button
                 // without one cannot be routed.
-                cancelButton.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_CANCEL);
+                cancelButton.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_CANCEL);
                 cancelButton.Click += button_Click;
                 // Cancel starts disabled; any other button's Enabled state before
                 // _set_ButtonsState runs is the ToolStripButton default.
@@ -65,7 +65,7 @@ namespace CYVADEX.UserControls
                             button.ImageScaling = ToolStripItemImageScaling.None;
                             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
                             button.Width = button.Image.Width + 4;
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_SET_DRIVER_BUY);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_SET_DRIVER_BUY);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -77,7 +77,7 @@ namespace CYVADEX.UserControls
                             button.ImageScaling = ToolStripItemImageScaling.None;
                             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
                             button.Width = button.Image.Width + 4;
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_SET_DRIVER);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_SET_DRIVER);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -95,7 +95,7 @@ namespace CYVADEX.UserControls
                                 DisplayStyle = ToolStripItemDisplayStyle.Image
                             };
                             button.Width = button.Image.Width + 4;
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_SET_NO_SELL_FLAG);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_SET_NO_SELL_FLAG);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -110,7 +110,7 @@ namespace CYVADEX.UserControls
                                 DisplayStyle = ToolStripItemDisplayStyle.Image
                             };
                             button.Width = button.Image.Width + 4;
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_SET_FOR_SALE);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_SET_FOR_SALE);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -126,7 +126,7 @@ namespace CYVADEX.UserControls
                                 DisplayStyle = ToolStripItemDisplayStyle.Image,
                                 Image = _T_Options.DB_ACTION_SET_MESSAGE.image,
                                 ToolTipText = _T_Options.DB_ACTION_SET_MESSAGE.ToString(),
-                                Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_SET_MESSAGE)
+                                Tag = new EST_ObjectTag(_T_Options.DB_ACTION_SET_MESSAGE)
                             };
                             // Same fixed width rule: image width plus 4 pixels.
                             button.Width = button.Image.Width + 4;
@@ -146,7 +146,7 @@ namespace CYVADEX.UserControls
                             Name = _T_Options.DB_ACTION_ORDER_OWN_OFFICE.ToString(),
                             ToolTipText = _T_Options.DB_ACTION_ORDER_OWN_OFFICE.ToString(),
                             DisplayStyle = ToolStripItemDisplayStyle.Text,
-                            Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_OWN_OFFICE),
+                            Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_OWN_OFFICE),
                             CheckOnClick = true
                         };
                         // The filter is wired to CheckedChanged, not Click, so button_Click runs
@@ -171,7 +171,7 @@ namespace CYVADEX.UserControls
                             button.ImageScaling = ToolStripItemImageScaling.None;
                             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
                             button.Width = button.Image.Width + 4;
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_RESET_DRIVER);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_RESET_DRIVER);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -186,7 +186,7 @@ namespace CYVADEX.UserControls
                             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
                             button.Width = button.Image.Width + 4;
                             button.ToolTipText = _T_Options.DB_ACTION_ORDER_CALL_DRIVER_ASSIGN.ToString();
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_CALL_DRIVER_ASSIGN);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_CALL_DRIVER_ASSIGN);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -198,7 +198,7 @@ namespace CYVADEX.UserControls
                             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
                             button.Width = button.Image.Width + 4;
                             button.ToolTipText = _T_Options.DB_ACTION_ORDER_DRIVER_ARRIVE.ToString();
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_DRIVER_ARRIVE);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_DRIVER_ARRIVE);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -210,7 +210,7 @@ namespace CYVADEX.UserControls
                             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
                             button.Width = button.Image.Width + 4;
                             button.ToolTipText = _T_Options.DB_ACTION_ORDER_CALL_DRIVER_ARRIVE.ToString();
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_CALL_DRIVER_ARRIVE);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_CALL_DRIVER_ARRIVE);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -222,7 +222,7 @@ namespace CYVADEX.UserControls
                             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
                             button.Width = button.Image.Width + 4;
                             button.ToolTipText = _T_Options.DB_ACTION_ORDER_EXECUTE.ToString();
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_EXECUTE);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_EXECUTE);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -234,7 +234,7 @@ namespace CYVADEX.UserControls
                             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
                             button.Width = button.Image.Width + 4;
                             button.ToolTipText = _T_Options.DB_ACTION_ORDER_CLOSE.ToString();
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_CLOSE);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_CLOSE);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -246,7 +246,7 @@ namespace CYVADEX.UserControls
                             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
                             button.Width = button.Image.Width + 4;
                             button.ToolTipText = _T_Options.DB_ACTION_ORDER_UNSET_DRIVER.ToString();
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_UNSET_DRIVER);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_UNSET_DRIVER);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -258,7 +258,7 @@ namespace CYVADEX.UserControls
                             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
                             button.Width = button.Image.Width + 4;
                             button.ToolTipText = _T_Options.DB_ACTION_DRIVER_SHIFT_END.ToString();
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_DRIVER_SHIFT_END);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_DRIVER_SHIFT_END);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -274,7 +274,7 @@ namespace CYVADEX.UserControls
                             button.Image = _T_Options.DB_ACTION_SET_MESSAGE.image;
                             button.Width = button.Image.Width + 4;
                             button.ToolTipText = _T_Options.DB_ACTION_SET_MESSAGE.ToString();
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_SET_MESSAGE);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_SET_MESSAGE);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -286,7 +286,7 @@ namespace CYVADEX.UserControls
                             Name = _T_Options.DB_ACTION_ORDER_OWN_OFFICE.ToString(),
                             ToolTipText = _T_Options.DB_ACTION_ORDER_OWN_OFFICE.ToString(),
                             DisplayStyle = ToolStripItemDisplayStyle.Text,
-                            Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_OWN_OFFICE),
+                            Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_OWN_OFFICE),
                             CheckOnClick = true
                         };
                         button.CheckedChanged += button_Click;
@@ -306,7 +306,7 @@ namespace CYVADEX.UserControls
                             button.ImageScaling = ToolStripItemImageScaling.None;
                             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
                             button.Width = button.Image.Width + 4;
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_RESET_DRIVER);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_RESET_DRIVER);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -318,7 +318,7 @@ namespace CYVADEX.UserControls
                             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
                             button.Width = button.Image.Width + 4;
                             button.ToolTipText = _T_Options.DB_ACTION_ORDER_CLOSE.ToString();
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_CLOSE);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_CLOSE);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -330,7 +330,7 @@ namespace CYVADEX.UserControls
                             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
                             button.Width = button.Image.Width + 4;
                             button.ToolTipText = _T_Options.DB_ACTION_DRIVER_SHIFT_END.ToString();
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_DRIVER_SHIFT_END);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_DRIVER_SHIFT_END);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -343,7 +343,7 @@ namespace CYVADEX.UserControls
                                 DisplayStyle = ToolStripItemDisplayStyle.Image,
                                 Image = _T_Options.DB_ACTION_SET_MESSAGE.image,
                                 ToolTipText = _T_Options.DB_ACTION_SET_MESSAGE.ToString(),
-                                Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_SET_MESSAGE)
+                                Tag = new EST_ObjectTag(_T_Options.DB_ACTION_SET_MESSAGE)
                             };
                             button.Width = button.Image.Width + 4;
                             button.Click += button_Click;
@@ -357,7 +357,7 @@ namespace CYVADEX.UserControls
                             Name = _T_Options.DB_ACTION_ORDER_OWN_OFFICE.ToString(),
                             ToolTipText = _T_Options.DB_ACTION_ORDER_OWN_OFFICE.ToString(),
                             DisplayStyle = ToolStripItemDisplayStyle.Text,
-                            Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_OWN_OFFICE),
+                            Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_OWN_OFFICE),
                             CheckOnClick = true
                         };
                         button.CheckedChanged += button_Click;
@@ -377,7 +377,7 @@ namespace CYVADEX.UserControls
                             button.ImageScaling = ToolStripItemImageScaling.None;
                             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
                             button.Width = button.Image.Width + 4;
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_SET_DRIVER_BUY);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_SET_DRIVER_BUY);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -389,7 +389,7 @@ namespace CYVADEX.UserControls
                             button.ImageScaling = ToolStripItemImageScaling.None;
                             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
                             button.Width = button.Image.Width + 4;
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_SET_DRIVER);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_SET_DRIVER);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -401,7 +401,7 @@ namespace CYVADEX.UserControls
                             button.ImageScaling = ToolStripItemImageScaling.None;
                             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
                             button.Width = button.Image.Width + 4;
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_RESET_DRIVER);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_RESET_DRIVER);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -413,7 +413,7 @@ namespace CYVADEX.UserControls
                             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
                             button.Width = button.Image.Width + 4;
                             button.ToolTipText = _T_Options.DB_ACTION_ORDER_UNSET_DRIVER.ToString();
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_UNSET_DRIVER);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_UNSET_DRIVER);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -428,7 +428,7 @@ namespace CYVADEX.UserControls
                                 DisplayStyle = ToolStripItemDisplayStyle.Image
                             };
                             button.Width = button.Image.Width + 4;
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_SET_NO_SELL_FLAG);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_SET_NO_SELL_FLAG);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -443,7 +443,7 @@ namespace CYVADEX.UserControls
                                 DisplayStyle = ToolStripItemDisplayStyle.Image
                             };
                             button.Width = button.Image.Width + 4;
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_SET_FOR_SALE);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_SET_FOR_SALE);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -456,7 +456,7 @@ namespace CYVADEX.UserControls
                                 DisplayStyle = ToolStripItemDisplayStyle.Image,
                                 Image = _T_Options.DB_ACTION_SET_MESSAGE.image,
                                 ToolTipText = _T_Options.DB_ACTION_SET_MESSAGE.ToString(),
-                                Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_SET_MESSAGE)
+                                Tag = new EST_ObjectTag(_T_Options.DB_ACTION_SET_MESSAGE)
                             };
                             button.Width = button.Image.Width + 4;
                             button.Click += button_Click;
@@ -472,7 +472,7 @@ namespace CYVADEX.UserControls
                             Name = _T_Options.DB_ACTION_ORDER_OWN_OFFICE.ToString(),
                             ToolTipText = _T_Options.DB_ACTION_ORDER_OWN_OFFICE.ToString(),
                             DisplayStyle = ToolStripItemDisplayStyle.Text,
-                            Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_OWN_OFFICE),
+                            Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_OWN_OFFICE),
                             CheckOnClick = true
                         };
                         button.CheckedChanged += button_Click;
@@ -493,7 +493,7 @@ namespace CYVADEX.UserControls
                             Font = new Font("Tahoma", 12, FontStyle.Bold),
                             ForeColor = Color.Red,
                             Image = _T_Options.DB_ACTION_ORDER_LIST_MUTE.image,
-                            Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_LIST_MUTE),
+                            Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_LIST_MUTE),
                             ImageTransparentColor = Color.White,
                             Alignment = ToolStripItemAlignment.Right,
                             Text = _isPlayingMute ? "X" : ""
@@ -519,7 +519,7 @@ namespace CYVADEX.UserControls
                             button.ImageScaling = ToolStripItemImageScaling.None;
                             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
                             button.Width = button.Image.Width + 4;
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_SET_DRIVER_BUY);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_SET_DRIVER_BUY);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -531,7 +531,7 @@ namespace CYVADEX.UserControls
                             Name = _T_Options.DB_ACTION_ORDER_OWN_OFFICE.ToString(),
                             ToolTipText = _T_Options.DB_ACTION_ORDER_OWN_OFFICE.ToString(),
                             DisplayStyle = ToolStripItemDisplayStyle.Text,
-                            Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_OWN_OFFICE),
+                            Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_OWN_OFFICE),
                             CheckOnClick = true
                         };
                         button.CheckedChanged += button_Click;
@@ -548,7 +548,7 @@ namespace CYVADEX.UserControls
                             Font = new Font("Tahoma", 12, FontStyle.Bold),
                             ForeColor = Color.Red,
                             Image = _T_Options.DB_ACTION_ORDER_LIST_MUTE.image,
-                            Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_LIST_MUTE),
+                            Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_LIST_MUTE),
                             ImageTransparentColor = Color.White,
                             Alignment = ToolStripItemAlignment.Right,
                             Text = _isPlayingMute ? "X" : ""
@@ -571,7 +571,7 @@ namespace CYVADEX.UserControls
                             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
                             button.Width = button.Image.Width + 4;
                             button.ToolTipText = _T_Options.DB_ACTION_ORDER_CLOSE.ToString();
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_CLOSE);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_CLOSE);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -587,7 +587,7 @@ namespace CYVADEX.UserControls
                                 DisplayStyle = ToolStripItemDisplayStyle.Image
                             };
                             button.Width = button.Image.Width + 4;
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_RESET_FOR_SALE);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_RESET_FOR_SALE);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -610,7 +610,7 @@ namespace CYVADEX.UserControls
                             button.ImageScaling = ToolStripItemImageScaling.None;
                             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
                             button.Width = button.Image.Width + 4;
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_SET_DRIVER);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_SET_DRIVER);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -622,7 +622,7 @@ namespace CYVADEX.UserControls
                             button.ImageScaling = ToolStripItemImageScaling.None;
                             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
                             button.Width = button.Image.Width + 4;
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_SET_DRIVER_BUY);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_SET_DRIVER_BUY);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -637,7 +637,7 @@ namespace CYVADEX.UserControls
                                 DisplayStyle = ToolStripItemDisplayStyle.Image
                             };
                             button.Width = button.Image.Width + 4;
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_SET_NO_SELL_FLAG);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_SET_NO_SELL_FLAG);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -652,7 +652,7 @@ namespace CYVADEX.UserControls
                                 DisplayStyle = ToolStripItemDisplayStyle.Image
                             };
                             button.Width = button.Image.Width + 4;
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_SET_FOR_SALE);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_SET_FOR_SALE);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -667,7 +667,7 @@ namespace CYVADEX.UserControls
                                 DisplayStyle = ToolStripItemDisplayStyle.Image
                             };
                             button.Width = button.Image.Width + 4;
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_RESET_FOR_SALE);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_RESET_FOR_SALE);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -679,7 +679,7 @@ namespace CYVADEX.UserControls
                             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
                             button.Width = button.Image.Width + 4;
                             button.ToolTipText = _T_Options.DB_ACTION_ORDER_CALL_DRIVER_ASSIGN.ToString();
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_CALL_DRIVER_ASSIGN);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_CALL_DRIVER_ASSIGN);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -691,7 +691,7 @@ namespace CYVADEX.UserControls
                             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
                             button.Width = button.Image.Width + 4;
                             button.ToolTipText = _T_Options.DB_ACTION_ORDER_DRIVER_ARRIVE.ToString();
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_DRIVER_ARRIVE);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_DRIVER_ARRIVE);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -703,7 +703,7 @@ namespace CYVADEX.UserControls
                             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
                             button.Width = button.Image.Width + 4;
                             button.ToolTipText = _T_Options.DB_ACTION_ORDER_CALL_DRIVER_ARRIVE.ToString();
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_CALL_DRIVER_ARRIVE);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_CALL_DRIVER_ARRIVE);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -715,7 +715,7 @@ namespace CYVADEX.UserControls
                             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
                             button.Width = button.Image.Width + 4;
                             button.ToolTipText = _T_Options.DB_ACTION_ORDER_EXECUTE.ToString();
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_EXECUTE);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_EXECUTE);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -727,7 +727,7 @@ namespace CYVADEX.UserControls
                             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
                             button.Width = button.Image.Width + 4;
                             button.ToolTipText = _T_Options.DB_ACTION_ORDER_CLOSE.ToString();
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_CLOSE);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_CLOSE);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -739,7 +739,7 @@ namespace CYVADEX.UserControls
                             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
                             button.Width = button.Image.Width + 4;
                             button.ToolTipText = _T_Options.DB_ACTION_ORDER_UNSET_DRIVER.ToString();
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_UNSET_DRIVER);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_UNSET_DRIVER);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -751,7 +751,7 @@ namespace CYVADEX.UserControls
                             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
                             button.Width = button.Image.Width + 4;
                             button.ToolTipText = _T_Options.DB_ACTION_DRIVER_SHIFT_END.ToString();
-                            button.Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_DRIVER_SHIFT_END);
+                            button.Tag = new EST_ObjectTag(_T_Options.DB_ACTION_DRIVER_SHIFT_END);
                             button.Click += button_Click;
                             tS_Top.Items.Add(button);
                         }
@@ -767,7 +767,7 @@ namespace CYVADEX.UserControls
                             ImageScaling = ToolStripItemImageScaling.None,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
                             Image = _T_Options.DB_ACTION_ORDER_LIST_CLOSE.image,
-                            Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_ORDER_LIST_CLOSE),
+                            Tag = new EST_ObjectTag(_T_Options.DB_ACTION_ORDER_LIST_CLOSE),
                             ImageTransparentColor = Color.White,
                             Alignment = ToolStripItemAlignment.Right
                         };
@@ -785,7 +785,7 @@ namespace CYVADEX.UserControls
                             ImageScaling = ToolStripItemImageScaling.None,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
                             Image = _T_Options.DB_ACTION_EXPORT_EXCEL.image,
-                            Tag = new CYVADEX_ObjectTag(_T_Options.DB_ACTION_EXPORT_EXCEL),
+                            Tag = new EST_ObjectTag(_T_Options.DB_ACTION_EXPORT_EXCEL),
                             ImageTransparentColor = Color.White,
                             Alignment = ToolStripItemAlignment.Right
                         };

@@ -45,10 +45,10 @@ namespace CYVADEX.UserControls {
             try {
                 foreach (ToolStripItem item in tS_Top.Items) {
                     if (item.GetType() == typeof(ToolStripButton)) {
-                        // Every ToolStripButton on tS_Top must carry an CYVADEX_ObjectTag whose
+                        // Every ToolStripButton on tS_Top must carry an EST_ObjectTag whose
                         // Tag1 is a _ST_Action. A different tag throws here and stops the loop for
                         // all later buttons.
-                        EnumDBAction action = ((_ST_Action)((CYVADEX_ObjectTag)item.Tag).Tag1).enumDBAction;
+                        EnumDBAction action = ((_ST_Action)((EST_ObjectTag)item.Tag).Tag1).enumDBAction;
                         switch (action) {
                         case EnumDBAction.DB_ACTION_ORDER_ACCEPT:
                         case EnumDBAction.DB_ACTION_ORDER_NOACCEPT:
@@ -62,7 +62,7 @@ namespace CYVADEX.UserControls {
                             // Two buttons share the RESET_DRIVER action and are told apart by the
                             // tag object. This one needs a callsign or driver to be set, and the
                             // other one needs neither.
-                            if (((CYVADEX_ObjectTag)item.Tag).Tag1 == _T_Options.DB_ACTION_ORDER_RESET_DRIVER) {
+                            if (((EST_ObjectTag)item.Tag).Tag1 == _T_Options.DB_ACTION_ORDER_RESET_DRIVER) {
                                 item.Enabled = _stOrder != null && ((_stOrder.IsSetCallsign || _stOrder.IsSetDriver) &&
                                                _List_OrderAction.check_Action(_stOrder.Status, action) &&
                                                dGV_Orders.CurrentRowId.Length > 0);
@@ -254,7 +254,7 @@ namespace CYVADEX.UserControls {
             bool rezult = false;
             bool enabled = false;
             foreach (ToolStripItem item in _contextMenu.Items) {
-                EnumDBAction action = ((_ST_Action)((CYVADEX_ObjectTag)item.Tag).Tag1).enumDBAction;
+                EnumDBAction action = ((_ST_Action)((EST_ObjectTag)item.Tag).Tag1).enumDBAction;
                 switch (action) {
                 case EnumDBAction.DB_ACTION_ORDER_ACCEPT:
                 case EnumDBAction.DB_ACTION_ORDER_NOACCEPT:
@@ -262,7 +262,7 @@ namespace CYVADEX.UserControls {
                     enabled = _List_OrderAction.check_Action(_stOrder.Status, action) && _stOrder.OrderSource != EnumOrderSource.CoreMessage;
                     break;
                 case EnumDBAction.DB_ACTION_ORDER_RESET_DRIVER:
-                    if (((CYVADEX_ObjectTag)item.Tag).Tag1 == _T_Options.DB_ACTION_ORDER_RESET_DRIVER) {
+                    if (((EST_ObjectTag)item.Tag).Tag1 == _T_Options.DB_ACTION_ORDER_RESET_DRIVER) {
                         enabled = (_stOrder.IsSetCallsign || _stOrder.IsSetDriver) &&
                                   _List_OrderAction.check_Action(_stOrder.Status, action);
                     } else {
@@ -309,7 +309,7 @@ namespace CYVADEX.UserControls {
                                OrderListType == _ET_OrderListType.GROUP_ORDER_LINE);
                     break;
                 case EnumDBAction.DB_ACTION_ORDER_MOVE_GOLD: {
-                    if (((CYVADEX_ObjectTag)item.Tag).Tag1 == _T_Options.DB_ACTION_ORDER_CLEAR_DOUBLE_PENETRATION_FLAG) {
+                    if (((EST_ObjectTag)item.Tag).Tag1 == _T_Options.DB_ACTION_ORDER_CLEAR_DOUBLE_PENETRATION_FLAG) {
                         // Bit 0x800000 (8388608) of ChangeFlag chooses which of the two tagged
                         // items shows. The clearing item needs the bit set, and the other item
                         // needs it clear while ChangeFlag is set.
@@ -434,7 +434,7 @@ namespace CYVADEX.UserControls {
         private void delete_OldRows(int iHash) {
             try {
                 for (int i = dGV_Orders.RowCount - 1; i >= 0; i--) {
-                    if ((int) ((CYVADEX_ObjectTag) dGV_Orders.Rows[i].Tag).Tag2 != iHash) {
+                    if ((int) ((EST_ObjectTag) dGV_Orders.Rows[i].Tag).Tag2 != iHash) {
                         //Принудительно отчищаем все ячейки класса Cell
                         for (int z = 0; z < dGV_Orders.Columns.Count; z++) {
                             // Cell values are disposed and cleared before the row goes, so their
@@ -448,8 +448,8 @@ namespace CYVADEX.UserControls {
                             OrderListType == _ET_OrderListType.HISTORY) {
                             // In these list types the Order reference is cut from the tag before
                             // removal.
-                            if (dGV_Orders.Rows[i].Tag != null && ((CYVADEX_ObjectTag) dGV_Orders.Rows[i].Tag).Tag1 != null)
-                                ((CYVADEX_ObjectTag) dGV_Orders.Rows[i].Tag).Tag1 = null;
+                            if (dGV_Orders.Rows[i].Tag != null && ((EST_ObjectTag) dGV_Orders.Rows[i].Tag).Tag1 != null)
+                                ((EST_ObjectTag) dGV_Orders.Rows[i].Tag).Tag1 = null;
                         }
                         DataGridViewRow dRow = dGV_Orders.Rows[i];
                         // The flag marks the selection change raised by RemoveAt as automatic. If
@@ -501,14 +501,14 @@ namespace CYVADEX.UserControls {
             for (int i = 0; i < dGV_Orders.RowCount; i++) {
                 // Every row tag must hold an Order in Tag1. A row whose Tag1 was nulled in
                 // delete_OldRows throws here.
-                if (((Order) ((CYVADEX_ObjectTag) dGV_Orders.Rows[i].Tag).Tag1).Id == _sOrderId) return i;
+                if (((Order) ((EST_ObjectTag) dGV_Orders.Rows[i].Tag).Tag1).Id == _sOrderId) return i;
             }
             return -1;
         }
 
         public string get_CurrentOrderId() {
             // Throws when no row is selected. Only the first selected row is read.
-            return ((Order)((CYVADEX_ObjectTag)dGV_Orders.SelectedRows[0].Tag).Tag1).Id;
+            return ((Order)((EST_ObjectTag)dGV_Orders.SelectedRows[0].Tag).Tag1).Id;
         }
     }
 }

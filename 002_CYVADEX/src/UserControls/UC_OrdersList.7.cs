@@ -79,7 +79,7 @@ namespace CYVADEX.UserControls
                         if (dGV_Orders.SelectedRows.Count != 0)
                         {
                             Rectangle rect = dGV_Orders.GetCellDisplayRectangle(2, dGV_Orders.SelectedRows[0].Index, true);
-                            if (_set_CMenuState((Order)((CYVADEX_ObjectTag)dGV_Orders.SelectedRows[0].Tag).Tag1))
+                            if (_set_CMenuState((Order)((EST_ObjectTag)dGV_Orders.SelectedRows[0].Tag).Tag1))
                             {
                                 _contextMenu.Show(dGV_Orders, rect.Location);
                             }
@@ -601,7 +601,7 @@ namespace CYVADEX.UserControls
             }
             else if (OrderListType == _ET_OrderListType.REMAINED_ADVANCE_ORDERS || OrderListType == _ET_OrderListType.TEMPORARY_DRIVERS_ORDERS)
             {
-                var stOrder = (Order)((CYVADEX_ObjectTag)dGV_Orders.SelectedRows[0].Tag).Tag1;
+                var stOrder = (Order)((EST_ObjectTag)dGV_Orders.SelectedRows[0].Tag).Tag1;
                 _set_ButtonsState(stOrder);
                 dGV_Orders.CurrentRowId = stOrder.Id;
                 dGV_Orders.InvalidateRow(dGV_Orders.SelectedRows[0].Index);

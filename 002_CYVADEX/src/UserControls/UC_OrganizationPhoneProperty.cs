@@ -38,14 +38,14 @@ namespace CYVADEX.UserControls
 
 		private _ST_OrganizationPhone stOrganizationPhone;
 	    /// <summary>
-	    /// Each entry is an CYVADEX_ObjectTag with Tag1 the check box, Tag2 the _ST_NotificationBit
+	    /// Each entry is an EST_ObjectTag with Tag1 the check box, Tag2 the _ST_NotificationBit
 	    /// and Tag3 the warning label. The casts throughout the class rely on this order.
 	    /// </summary>
 	    private List<object> listNotificationFlag = new List<object>();
 
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.Label label1;
-		private CYVADEX.CYVADEXControls.CYVADEX_TextBox cyvaDex_TB_Number;
+		private CYVADEX.ESTControls.EST_TextBox cyvaDex_TB_Number;
 		private System.Windows.Forms.CheckBox checkBoxIsPublic;
 		private System.Windows.Forms.ToolTip toolTip1;
 
@@ -115,9 +115,9 @@ namespace CYVADEX.UserControls
             checkBoxIsPublic.Visible = listNotificationFlag.Count > 0;
 		    // A flag whose warning label is visible stays disabled even when the panel is
 		    // editable.
-		    foreach (CYVADEX_ObjectTag el in listNotificationFlag)
+		    foreach (EST_ObjectTag el in listNotificationFlag)
             {
-                ((CYVADEX.CYVADEXControls.CYVADEX_CheckBox)el.Tag1).Enabled = !_isReadOnly && !((Label)el.Tag3).Visible;
+                ((CYVADEX.ESTControls.EST_CheckBox)el.Tag1).Enabled = !_isReadOnly && !((Label)el.Tag3).Visible;
             }
 		}
 
@@ -171,7 +171,7 @@ namespace CYVADEX.UserControls
 
             // Reloading removes and disposes the previous flag controls. Otherwise every call
             // would stack another column of check boxes and labels.
-            foreach (CYVADEX_ObjectTag el in listNotificationFlag)
+            foreach (EST_ObjectTag el in listNotificationFlag)
             {
                 CheckBox cb = ((CheckBox)el.Tag1);
                 cb.Parent = null;
@@ -191,7 +191,7 @@ namespace CYVADEX.UserControls
                 int x = 8;
                 foreach (_ST_NotificationBit flag in _List_NotificationBit.FindAll())
                 {
-                    CYVADEX.CYVADEXControls.CYVADEX_CheckBox cb = new CYVADEXControls.CYVADEX_CheckBox();
+                    CYVADEX.ESTControls.EST_CheckBox cb = new CYVADEXControls.EST_CheckBox();
 
                     cb.Location = new Point(x, y);
                     cb.Tag = _ET_OrganizationPhoneProperties.NOTIFY_FLAG;
@@ -222,7 +222,7 @@ namespace CYVADEX.UserControls
                         lb.Visible = true;
                         cb.Enabled = false;
                     }
-                    listNotificationFlag.Add(new CYVADEX_ObjectTag(cb, flag, lb));
+                    listNotificationFlag.Add(new EST_ObjectTag(cb, flag, lb));
                     
                     y += 23;
                 }
@@ -232,7 +232,7 @@ namespace CYVADEX.UserControls
                 }
             }
 
-            foreach (CYVADEX_ObjectTag el in listNotificationFlag)
+            foreach (EST_ObjectTag el in listNotificationFlag)
             {
                 // A null NotificationFlag counts as 0. A box is checked only when all bits of its
                 // NotificationBit are set. For example, flag 5 checks bit 4 (5 & 4 = 4) but not
@@ -252,7 +252,7 @@ namespace CYVADEX.UserControls
 			// number that is not mobile keeps every flag disabled.
 			if (ListPhoneNumberPattern.get_PhoneType(stOrganizationPhone.Number, stOrganizationPhone.Organization == null ? "" : stOrganizationPhone.Organization.CityId, stOrganizationPhone.Organization) != EnumPhoneType.MOBILE)
             {
-                foreach (CYVADEX_ObjectTag el in listNotificationFlag)
+                foreach (EST_ObjectTag el in listNotificationFlag)
                 {
                     ((CheckBox)el.Tag1).Enabled = false;
                 }
@@ -299,7 +299,7 @@ namespace CYVADEX.UserControls
 		    if (isCorrect)
 		    {
 		        if (((Control) sender).GetType() != typeof (CheckBox) &&
-		            ((Control) sender).GetType() != typeof (CYVADEX.CYVADEXControls.CYVADEX_CheckBox) &&
+		            ((Control) sender).GetType() != typeof (CYVADEX.ESTControls.EST_CheckBox) &&
 		            ((Control) sender).GetType() != typeof (CheckBoxX))
 		        {
 		            ((Control) sender).BackColor = _T_Options.FORM_CONTROL_BACKCOLOR_CORRECT;
@@ -317,9 +317,9 @@ namespace CYVADEX.UserControls
             if (((Control)sender).GetType() != typeof(ComboBox) &&
                 ((Control)sender).GetType() != typeof(ListBox) &&
                 ((Control)sender).GetType() != typeof(DataGridView) &&
-                ((Control)sender).GetType() != typeof(CYVADEX.CYVADEXControls.BralaFen) &&
+                ((Control)sender).GetType() != typeof(CYVADEX.ESTControls.BralaFen) &&
                 ((Control)sender).GetType() != typeof(CheckBox) &&
-                ((Control)sender).GetType() != typeof(CYVADEX.CYVADEXControls.CYVADEX_CheckBox) &&
+                ((Control)sender).GetType() != typeof(CYVADEX.ESTControls.EST_CheckBox) &&
                 ((Control)sender).GetType() != typeof(CheckBoxX))
             {
                 if (isModify)
@@ -388,14 +388,14 @@ namespace CYVADEX.UserControls
                     PhoneNumberPattern pattern = null;
                     // Editing the number reads Organization.CityId, so it expects Organization to
                     // be set. The matched pattern decides whether the flags can be used.
-                    stOrganizationPhone.Number = ListPhoneNumberPattern.convert_PatternToDB(((CYVADEX.CYVADEXControls.CYVADEX_TextBox)sender).Text, stOrganizationPhone.Organization.CityId, stOrganizationPhone.Organization, out pattern);
+                    stOrganizationPhone.Number = ListPhoneNumberPattern.convert_PatternToDB(((CYVADEX.ESTControls.EST_TextBox)sender).Text, stOrganizationPhone.Organization.CityId, stOrganizationPhone.Organization, out pattern);
 
                     // Flags are enabled only while the typed text matches a mobile pattern and the
                     // flag has no warning.
                     bool ctv = pattern != null && pattern.PhoneType == EnumPhoneType.MOBILE;
-                    foreach (CYVADEX_ObjectTag el in listNotificationFlag)
+                    foreach (EST_ObjectTag el in listNotificationFlag)
                     {
-                        CYVADEX.CYVADEXControls.CYVADEX_CheckBox cb = (CYVADEX.CYVADEXControls.CYVADEX_CheckBox)el.Tag1;
+                        CYVADEX.ESTControls.EST_CheckBox cb = (CYVADEX.ESTControls.EST_CheckBox)el.Tag1;
                         Label lb = (Label)el.Tag3;
                         cb.Enabled = ctv && !lb.Visible;
                     }
@@ -411,7 +411,7 @@ namespace CYVADEX.UserControls
                     // The mask is rebuilt from all boxes, not toggled. With bits 1 and 4 checked
                     // it becomes 5, and with none checked it stays null.
                     stOrganizationPhone.NotificationFlag = null;
-                    foreach (CYVADEX_ObjectTag el in listNotificationFlag)
+                    foreach (EST_ObjectTag el in listNotificationFlag)
                     {
                         if (((CheckBox)el.Tag1).Checked)
                         {
@@ -486,11 +486,11 @@ namespace CYVADEX.UserControls
 			{
 
 				// An invalid date field opens its drop-down instead of moving on.
-				if (ActiveControl.GetType() == typeof(CYVADEX.CYVADEXControls.CYVADEX_MaskedDatePicker)
+				if (ActiveControl.GetType() == typeof(CYVADEX.ESTControls.EST_MaskedDatePicker)
                     && !ListOrganizationPhone.IsCorrectProperty(stOrganizationPhone, (_ET_OrganizationPhoneProperties)ActiveControl.Tag))
                     {
                         e.Handled = true;
-                        ((CYVADEX.CYVADEXControls.CYVADEX_MaskedDatePicker)ActiveControl)._DropDown();
+                        ((CYVADEX.ESTControls.EST_MaskedDatePicker)ActiveControl)._DropDown();
                         return;
                     }
 
@@ -504,20 +504,20 @@ namespace CYVADEX.UserControls
                     return;
                 }
                 // выпадает сиcок, если кол-во полей > 1
-                if (ActiveControl.GetType() == typeof(CYVADEX.CYVADEXControls.BralaFen) && !((CYVADEX.CYVADEXControls.BralaFen)ActiveControl).DroppedDown && ((CYVADEX.CYVADEXControls.BralaFen)ActiveControl).Items.Count > 1
-                    && (((CYVADEX.CYVADEXControls.BralaFen)ActiveControl).SelectedIndex == -1 || ((CYVADEX.CYVADEXControls.BralaFen)ActiveControl).Text.Length == 0
+                if (ActiveControl.GetType() == typeof(CYVADEX.ESTControls.BralaFen) && !((CYVADEX.ESTControls.BralaFen)ActiveControl).DroppedDown && ((CYVADEX.ESTControls.BralaFen)ActiveControl).Items.Count > 1
+                    && (((CYVADEX.ESTControls.BralaFen)ActiveControl).SelectedIndex == -1 || ((CYVADEX.ESTControls.BralaFen)ActiveControl).Text.Length == 0
                     || !ListOrganizationPhone.IsCorrectProperty(stOrganizationPhone, (_ET_OrganizationPhoneProperties)ActiveControl.Tag)))
                 {
-                    ((CYVADEX.CYVADEXControls.BralaFen)ActiveControl).DroppedDown = true;
+                    ((CYVADEX.ESTControls.BralaFen)ActiveControl).DroppedDown = true;
                     e.Handled = true;
                     return;
                 }
 
 				// Combo boxes and date pickers keep the key unhandled here.
-				if (ActiveControl.GetType() != typeof(CYVADEX.CYVADEXControls.BralaFen) && ActiveControl.GetType() != typeof(CYVADEX.CYVADEXControls.CYVADEX_MaskedDatePicker))
+				if (ActiveControl.GetType() != typeof(CYVADEX.ESTControls.BralaFen) && ActiveControl.GetType() != typeof(CYVADEX.ESTControls.EST_MaskedDatePicker))
 					e.Handled = true;
 
-				if (ActiveControl.GetType() == typeof(CYVADEX.CYVADEXControls.CYVADEX_MaskedDatePicker)
+				if (ActiveControl.GetType() == typeof(CYVADEX.ESTControls.EST_MaskedDatePicker)
                     && !ListOrganizationPhone.IsCorrectProperty(stOrganizationPhone, (_ET_OrganizationPhoneProperties)ActiveControl.Tag))
 				{
 					e.Handled = true;
@@ -533,7 +533,7 @@ namespace CYVADEX.UserControls
 			{
 				case System.Windows.Forms.Keys.Up:
                     if (ActiveControl.GetType() == typeof(ComboBox) && ((ComboBox)ActiveControl).DroppedDown
-                            || ActiveControl.GetType() == typeof(CYVADEX.CYVADEXControls.BralaFen) && ((CYVADEX.CYVADEXControls.BralaFen)ActiveControl).DroppedDown)
+                            || ActiveControl.GetType() == typeof(CYVADEX.ESTControls.BralaFen) && ((CYVADEX.ESTControls.BralaFen)ActiveControl).DroppedDown)
                         break;
                     if (e.Alt)
                         break;
@@ -548,7 +548,7 @@ namespace CYVADEX.UserControls
                     // Up and Down are left to an open drop-down list, and Alt combinations are not
                     // intercepted.
                     if (ActiveControl.GetType() == typeof(ComboBox) && ((ComboBox)ActiveControl).DroppedDown
-                            || ActiveControl.GetType() == typeof(CYVADEX.CYVADEXControls.BralaFen) && ((CYVADEX.CYVADEXControls.BralaFen)ActiveControl).DroppedDown)
+                            || ActiveControl.GetType() == typeof(CYVADEX.ESTControls.BralaFen) && ((CYVADEX.ESTControls.BralaFen)ActiveControl).DroppedDown)
                         break;
                     if (e.Alt)
                         break;
@@ -659,7 +659,7 @@ namespace CYVADEX.UserControls
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UC_OrganizationPhoneProperty));
 			this.label1 = new System.Windows.Forms.Label();
 			this.checkBoxIsPublic = new System.Windows.Forms.CheckBox();
-			this.cyvaDex_TB_Number = new CYVADEX.CYVADEXControls.CYVADEX_TextBox();
+			this.cyvaDex_TB_Number = new CYVADEX.ESTControls.EST_TextBox();
 			this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
 			this.SuspendLayout();
 			// 

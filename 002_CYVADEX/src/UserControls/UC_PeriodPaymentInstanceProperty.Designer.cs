@@ -40,8 +40,8 @@ namespace CYVADEX.UserControls
             this.cB_PeriodPayment = new System.Windows.Forms.ComboBox();
             this.label3 = new System.Windows.Forms.Label();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
-            this.cyvadexMDP_BeginDate = new CYVADEX.CYVADEXControls.CYVADEX_MaskedDatePicker();
-            this.cyvadexMDP_EndDate = new CYVADEX.CYVADEXControls.CYVADEX_MaskedDatePicker();
+            this.cyvadexMDP_BeginDate = new CYVADEX.ESTControls.EST_MaskedDatePicker();
+            this.cyvadexMDP_EndDate = new CYVADEX.ESTControls.EST_MaskedDatePicker();
             this.panel_CalcEndDate.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -165,9 +165,9 @@ namespace CYVADEX.UserControls
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.ToolTip toolTip1;
         private System.Windows.Forms.Label label33;
-        private CYVADEXControls.CYVADEX_MaskedDatePicker cyvadexMDP_BeginDate;
+        private CYVADEXControls.EST_MaskedDatePicker cyvadexMDP_BeginDate;
         private System.Windows.Forms.Label label1;
-        private CYVADEXControls.CYVADEX_MaskedDatePicker cyvadexMDP_EndDate;
+        private CYVADEXControls.EST_MaskedDatePicker cyvadexMDP_EndDate;
         private System.Windows.Forms.Button button1;
         private System.Windows.Forms.TextBox textBox1;
         private System.Windows.Forms.Label label2;

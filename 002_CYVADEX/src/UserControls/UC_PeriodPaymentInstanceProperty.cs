@@ -216,7 +216,7 @@ namespace CYVADEX.UserControls
             {
                 // Check boxes get a transparent background when correct instead of the
                 // correct-value colour.
-                if (sender.GetType() != typeof(CheckBox) && sender.GetType() != typeof(CYVADEX.CYVADEXControls.CYVADEX_CheckBox) && sender.GetType() != typeof(DevComponents.DotNetBar.Controls.CheckBoxX))
+                if (sender.GetType() != typeof(CheckBox) && sender.GetType() != typeof(CYVADEX.ESTControls.EST_CheckBox) && sender.GetType() != typeof(DevComponents.DotNetBar.Controls.CheckBoxX))
                 {
                     ((Control)sender).BackColor = CYVADEX.App._T_Options.FORM_CONTROL_BACKCOLOR_CORRECT;
                 }
@@ -231,7 +231,7 @@ namespace CYVADEX.UserControls
             }
             // Bold marking of modified values is skipped for list-style and check-box controls,
             // and it is applied only when the font family has a bold style.
-            if (sender.GetType() != typeof(ComboBox) && sender.GetType() != typeof(ListBox) && sender.GetType() != typeof(DataGridView) && sender.GetType() != typeof(CYVADEX.CYVADEXControls.BralaFen) && sender.GetType() != typeof(CheckBox) && sender.GetType() != typeof(CYVADEX.CYVADEXControls.CYVADEX_CheckBox) && sender.GetType() != typeof(DevComponents.DotNetBar.Controls.CheckBoxX))
+            if (sender.GetType() != typeof(ComboBox) && sender.GetType() != typeof(ListBox) && sender.GetType() != typeof(DataGridView) && sender.GetType() != typeof(CYVADEX.ESTControls.BralaFen) && sender.GetType() != typeof(CheckBox) && sender.GetType() != typeof(CYVADEX.ESTControls.EST_CheckBox) && sender.GetType() != typeof(DevComponents.DotNetBar.Controls.CheckBoxX))
             {
                 if (isModify)
                 {
@@ -315,23 +315,23 @@ namespace CYVADEX.UserControls
                     }
                     break;
                 case EnumPeriodPaymentInstanceProperties.BeginDate:
-                    if (((CYVADEXControls.CYVADEX_MaskedDatePicker)sender).Value == DateTime.MinValue)
+                    if (((CYVADEXControls.EST_MaskedDatePicker)sender).Value == DateTime.MinValue)
                     {
                         stPeriodPaymentInstance.BeginDate = null;
                     }
                     else
                     {
-                        stPeriodPaymentInstance.BeginDate = ((CYVADEXControls.CYVADEX_MaskedDatePicker)sender).Value;
+                        stPeriodPaymentInstance.BeginDate = ((CYVADEXControls.EST_MaskedDatePicker)sender).Value;
                     }
                     break;
                 case EnumPeriodPaymentInstanceProperties.EndDate:
-                    if (((CYVADEXControls.CYVADEX_MaskedDatePicker)sender).Value == DateTime.MinValue)
+                    if (((CYVADEXControls.EST_MaskedDatePicker)sender).Value == DateTime.MinValue)
                     {
                         stPeriodPaymentInstance.EndDate = null;
                     }
                     else
                     {
-                        stPeriodPaymentInstance.EndDate = ((CYVADEXControls.CYVADEX_MaskedDatePicker)sender).Value;
+                        stPeriodPaymentInstance.EndDate = ((CYVADEXControls.EST_MaskedDatePicker)sender).Value;
                     }
                     break;
             }
