@@ -7,21 +7,15 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Media;
 
-using est;
 using cyvadex.core;
 using cyvadex.core.Utils;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Gui;
-using cyvadex.core.Managers;
 using cyvadex.core.Storages;
 using CYVADEX.ESTControls;
 using LocalizationStrings;
-using IESTControls;
-using PCSession;
-using EST.Utils;
 
-using cyvadex.core.Commands.Client;
 using cyvadex.core.Commands;
 
 namespace CYVADEX.UserControls
@@ -271,7 +265,7 @@ namespace CYVADEX.UserControls
         /// </summary>
         public void Init_Tariff(OrderPhone _stPhone, string _sFilter, string _sOrganizationId)
         {
-            EST_cb_Organization.ViewType = CYVADEX.ESTControls._ET_BralaFenViewType.Standart;
+            EST_cb_Organization.ViewType = CYVADEX.CYVADEXControls._ET_BralaFenViewType.Standart;
 
             // Removes ",", ".", "-" and "/" so that "A.B-C" and "ABC" match each other. _sFilter
             // must not be null.
