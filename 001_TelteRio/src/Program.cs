@@ -12,7 +12,7 @@ using CYVADEX.Core;
 using CYVADEX.Forms;
 using cyvadex.core.Enums;
 using cyvadex.core.Utils;
-using CYVADEX.EST_MAP_Dispatcher;
+using CYVADEX.CYVADEX_MAP_Dispatcher;
 using LocalizationStrings;
 using log4net;
 

@@ -2250,7 +2250,7 @@ namespace CYVADEX.Core
         // тайл карты
                         case "tile":
                             {
-                                CYVADEX.EST_MAP_Dispatcher._ST_Tile _tile = new CYVADEX.EST_MAP_Dispatcher._ST_Tile(item.val);
+                                CYVADEX.CYVADEX_MAP_Dispatcher._ST_Tile _tile = new CYVADEX.CYVADEX_MAP_Dispatcher._ST_Tile(item.val);
                                 if (listOut != null)
                                 {
                                     listOut.Add(_tile);

@@ -38,7 +38,7 @@ namespace CYVADEX.ESTControls
             }
         }
 
-        public List<CYVADEX.UserControls._ST_Regex> EditingControlRxList
+        public List<CYVADEX._ST_Regex> EditingControlRxList
         {
             get
             {

@@ -1,5 +1,5 @@
 using CYVADEX;
-using CYVADEX.EST_MAP_Dispatcher;
+using CYVADEX.CYVADEX_MAP_Dispatcher;
 using CYVADEX.UserControls;
 using NewMapViewer;
 using NewMapViewer.Abstract;
@@ -106,7 +106,7 @@ namespace CYVADEX.EST_MAP_CLIENT
     public delegate void evCommandGetRouteCompleteHandle(CGetRouteResult Result);
 }
 
-namespace CYVADEX.EST_MAP_Dispatcher
+namespace CYVADEX.CYVADEX_MAP_Dispatcher
 {
     /// <summary>
     /// Builds a route through the given transit points inside one city chosen beforehand.

@@ -1,6 +1,6 @@
 using stdole;
 
-namespace CYVADEX.EST_MAP_Dispatcher
+namespace CYVADEX.CYVADEX_MAP_Dispatcher
 {
     //=============================================================================
     public class CFont : IFont

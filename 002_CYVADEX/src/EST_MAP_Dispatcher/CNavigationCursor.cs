@@ -5,7 +5,7 @@ using System.Linq;
 using CysaVel;
 
 using System.Drawing;
-namespace CYVADEX.EST_MAP_Dispatcher
+namespace CYVADEX.CYVADEX_MAP_Dispatcher
 {
     //-------------------------------------------------------------------------------
     public class CNavigationCursor : IPluginShapeCursor

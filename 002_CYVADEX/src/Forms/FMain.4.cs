@@ -5,7 +5,7 @@ namespace CYVADEX.Forms
     using System;
     using System.Drawing;
     using System.Windows.Forms;
-    using CYVADEX.EST_MAP_Dispatcher;
+    using CYVADEX.CYVADEX_MAP_Dispatcher;
     using global::CYVADEX.UserControls;
 
     using cyvadex.core.Data;
@@ -478,7 +478,7 @@ namespace CYVADEX.Forms
                tSB_MapESTShow_Click(tSB_MapESTShow, EventArgs.Empty); 
             }
 
-            if (!API2GIS.isTryedInit && !CYVADEX.EST_MAP_Dispatcher.API2GIS.bIsInit)
+            if (!API2GIS.isTryedInit && !CYVADEX.CYVADEX_MAP_Dispatcher.API2GIS.bIsInit)
             {
                 cyvadex.core.Utils.Global.Logger.MessageError("Не инициализирована карта 2гис и даже не пытались");
             }

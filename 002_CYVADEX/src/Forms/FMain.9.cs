@@ -17,7 +17,7 @@ using cyvadex.core.Events;
 using cyvadex.core.Commands;
 using CYVADEX.App;
 using CYVADEX.Core;
-using CYVADEX.EST_MAP_Dispatcher;
+using CYVADEX.CYVADEX_MAP_Dispatcher;
 using CYVADEX.ESTControls;
 using CYVADEX.UserControls;
 using CYVADEX.Forms;

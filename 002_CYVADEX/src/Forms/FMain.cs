@@ -81,7 +81,7 @@ namespace CYVADEX.Forms
                 try
                 {
                     App.SplasherStartup.Status = CommonStrings.FMAIN_LOAD_MAP;
-                    EST_MAP_Dispatcher.CESTMapInterface.InitMapForm();
+                    CYVADEX_MAP_Dispatcher.CESTMapInterface.InitMapForm();
                     // Inside this branch DisableMaps is always 0, so the second argument is always
                     // false.
                     MapFileManager.Init(App._T_CheckVersion.TmpFolder, App.Settings.DisableMaps == 1);

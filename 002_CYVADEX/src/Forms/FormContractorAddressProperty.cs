@@ -89,7 +89,7 @@ namespace CYVADEX.Forms
                     break;
             }
 
-            List<UserControls._ST_Regex> list = null;
+            List<_ST_Regex> list = null;
 
             // Tag is set before TextChanged is subscribed. _onPropertyChange unboxes Tag without a
             // null check and would throw on a null Tag.
@@ -102,9 +102,9 @@ namespace CYVADEX.Forms
                 this.CYVADEX_control_ChoiceComplete;
             // Street text may be up to 60 characters from letters, digits, whitespace and the
             // punctuation listed.
-            list = new List<UserControls._ST_Regex>
+            list = new List<_ST_Regex>
                        {
-                           new UserControls._ST_Regex(
+                           new _ST_Regex(
                                "^[\\w\\s\\,\\-\\(\\)\\.\\\\\\/'`]{0,60}$",
                                false)
                        };
@@ -134,9 +134,9 @@ namespace CYVADEX.Forms
             this.CYVADEX_CB_StreetTo.MaxTextLength = 50;
             this.CYVADEX_CB_StreetTo.TextChanged += this._onPropertyChange;
             this.CYVADEX_CB_StreetTo.evChoiceComplete += this.CYVADEX_control_ChoiceComplete;
-            list = new List<UserControls._ST_Regex>
+            list = new List<_ST_Regex>
                        {
-                           new UserControls._ST_Regex(
+                           new _ST_Regex(
                                "^[\\w\\s\\,\\-\\(\\)\\.\\\\\\/'`]{0,60}$",
                                false)
                        };

@@ -103,7 +103,7 @@ namespace CYVADEX.Forms
             tB_UnitCount.TextChanged += tB_UnitCount_TextChanged;
             // The five-digit limit matches MaxTextLength 5 in the designer, so at most 99999
             // units.
-            tB_UnitCount.RxList = new List<UserControls._ST_Regex> { new UserControls._ST_Regex(@"^\d{1,5}$", false) };
+            tB_UnitCount.RxList = new List<_ST_Regex> { new _ST_Regex(@"^\d{1,5}$", false) };
             tB_UnitCount.Text = stRentCost.UnitCount.ToString(@"N0");
 
             label_EndDate.Text = "";

@@ -182,14 +182,14 @@ namespace CYVADEX.UserControls {
             // Если указано перемещать View в адрес подачи
             if (App._T_Config.Get("MAP_INTERACTIVE_USE").ValueInteger == 1 &&  !App.Settings.DemoMode.Equals(1) ) {
                 if (stOrder.AddressFrom != null) {
-                    EST_MAP_Dispatcher.API2GIS.ShowPoint(stOrder.AddressFrom, stOrder.CityId);
+                    CYVADEX_MAP_Dispatcher.API2GIS.ShowPoint(stOrder.AddressFrom, stOrder.CityId);
                 }
             }
 
             // отображаем еще не реализованный путь
-            EST_MAP_Dispatcher.CESTMapInterface.RemovePolyline("0x03");
-            EST_MAP_Dispatcher.CESTMapInterface.RemovePolyline("0x04");
-            EST_MAP_Dispatcher.CESTMapInterface.RemovePolyline("0x05");
+            CYVADEX_MAP_Dispatcher.CESTMapInterface.RemovePolyline("0x03");
+            CYVADEX_MAP_Dispatcher.CESTMapInterface.RemovePolyline("0x04");
+            CYVADEX_MAP_Dispatcher.CESTMapInterface.RemovePolyline("0x05");
 
             // Driver location is requested only for these user ids, and only when the order has a
             // shift whose driver id is non-empty.
@@ -206,7 +206,7 @@ namespace CYVADEX.UserControls {
                 }
             }
 
-            EST_MAP_Dispatcher.CESTMapInterface.ShowOrder(stOrder, FMain.bIsActivateSelneRio);
+            CYVADEX_MAP_Dispatcher.CESTMapInterface.ShowOrder(stOrder, FMain.bIsActivateSelneRio);
             
             // Отображаем реализованный путь
             if (!string.IsNullOrEmpty(stOrder.Id)) {
@@ -277,21 +277,21 @@ namespace CYVADEX.UserControls {
                     }
                     
                     if (lstExecutng.Count > 0) {
-                        EST_MAP_Dispatcher.CESTMapInterface.AddPolyline("0x03", lstExecutng, NewMapViewer.MapWraps.Entities.RouteType.Real);
+                        CYVADEX_MAP_Dispatcher.CESTMapInterface.AddPolyline("0x03", lstExecutng, NewMapViewer.MapWraps.Entities.RouteType.Real);
                         
                     }
                     if (lstWaitingForOrderExecution.Count > 0) {
-                        EST_MAP_Dispatcher.CESTMapInterface.AddPolyline("0x04", lstWaitingForOrderExecution, NewMapViewer.MapWraps.Entities.RouteType.WaitingForOrderExecution);
+                        CYVADEX_MAP_Dispatcher.CESTMapInterface.AddPolyline("0x04", lstWaitingForOrderExecution, NewMapViewer.MapWraps.Entities.RouteType.WaitingForOrderExecution);
                     }
                     // lstCancelled is never filled above, so this line is not drawn.
                     if (lstCancelled.Count > 0) {
-                        EST_MAP_Dispatcher.CESTMapInterface.AddPolyline("0x05", lstCancelled, NewMapViewer.MapWraps.Entities.RouteType.Dashed);
+                        CYVADEX_MAP_Dispatcher.CESTMapInterface.AddPolyline("0x05", lstCancelled, NewMapViewer.MapWraps.Entities.RouteType.Dashed);
                     }
                 }
             }
 
             if (FMain.bIsActivateSelneRio) {
-                EST_MAP_Dispatcher.CESTMapInterface.ActivateFormMap();
+                CYVADEX_MAP_Dispatcher.CESTMapInterface.ActivateFormMap();
             }
         }
 
@@ -304,9 +304,9 @@ namespace CYVADEX.UserControls {
             // break status, only the driver position.
             if (driverShift == null) return;
 
-            EST_MAP_Dispatcher.CESTMapInterface.RemovePolyline("0x03");
-            EST_MAP_Dispatcher.CESTMapInterface.RemovePolyline("0x04");
-            EST_MAP_Dispatcher.CESTMapInterface.RemovePolyline("0x05");
+            CYVADEX_MAP_Dispatcher.CESTMapInterface.RemovePolyline("0x03");
+            CYVADEX_MAP_Dispatcher.CESTMapInterface.RemovePolyline("0x04");
+            CYVADEX_MAP_Dispatcher.CESTMapInterface.RemovePolyline("0x05");
 
             _JSON_PCGetDriverLocation cmd = new _JSON_PCGetDriverLocation();
             cmd.DriverId = driverShift.DriverId;
@@ -322,7 +322,7 @@ namespace CYVADEX.UserControls {
                 // form is activated.
                 if (stOrder == null) return;
 
-                EST_MAP_Dispatcher.CESTMapInterface.ShowOrder(stOrder, FMain.bIsActivateSelneRio);
+                CYVADEX_MAP_Dispatcher.CESTMapInterface.ShowOrder(stOrder, FMain.bIsActivateSelneRio);
 
                 // Зануление
                 _tempDriverTrack = null;
@@ -382,23 +382,23 @@ namespace CYVADEX.UserControls {
                     }
 
                     if (lstExecutng.Count > 0) {
-                        EST_MAP_Dispatcher.CESTMapInterface.AddPolyline("0x03", lstExecutng, NewMapViewer.MapWraps.Entities.RouteType.Real);
+                        CYVADEX_MAP_Dispatcher.CESTMapInterface.AddPolyline("0x03", lstExecutng, NewMapViewer.MapWraps.Entities.RouteType.Real);
                     }
                     if (lstWaitingForOrderExecution.Count > 0) {
-                        EST_MAP_Dispatcher.CESTMapInterface.AddPolyline("0x04", lstWaitingForOrderExecution, NewMapViewer.MapWraps.Entities.RouteType.WaitingForOrderExecution);
+                        CYVADEX_MAP_Dispatcher.CESTMapInterface.AddPolyline("0x04", lstWaitingForOrderExecution, NewMapViewer.MapWraps.Entities.RouteType.WaitingForOrderExecution);
                     }
                     if (lstCancelled.Count > 0) {
-                        EST_MAP_Dispatcher.CESTMapInterface.AddPolyline("0x05", lstCancelled, NewMapViewer.MapWraps.Entities.RouteType.Dashed);
+                        CYVADEX_MAP_Dispatcher.CESTMapInterface.AddPolyline("0x05", lstCancelled, NewMapViewer.MapWraps.Entities.RouteType.Dashed);
                     }
                 }
 
             } else {
                 // отчистка от маркера клиента
-                EST_MAP_Dispatcher.CESTMapInterface.ClearOrder();
-                EST_MAP_Dispatcher.CESTMapInterface.ShowDriver(driverShift.DriverId, driverShift.IdCity);
+                CYVADEX_MAP_Dispatcher.CESTMapInterface.ClearOrder();
+                CYVADEX_MAP_Dispatcher.CESTMapInterface.ShowDriver(driverShift.DriverId, driverShift.IdCity);
             }
             if (FMain.bIsActivateSelneRio) {
-                EST_MAP_Dispatcher.CESTMapInterface.ActivateFormMap();
+                CYVADEX_MAP_Dispatcher.CESTMapInterface.ActivateFormMap();
             }
         }
 

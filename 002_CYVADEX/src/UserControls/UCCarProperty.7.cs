@@ -57,7 +57,7 @@ namespace CYVADEX.UserControls
             {
                 // With an incomplete mask or a missing plate or brand there is nothing to search
                 // by; the asynchronous caller is started instead and the server query is skipped.
-                if (!CYVADEX_TB_Regnum.MaskCompleted || stCar.Regnum == null || stCar.Regnum.Length == 0 || stCar.CarBrandId == null || stCar.CarBrandId.Length == 0)
+                if (!EST_TB_Regnum.MaskCompleted || stCar.Regnum == null || stCar.Regnum.Length == 0 || stCar.CarBrandId == null || stCar.CarBrandId.Length == 0)
                 {
                     factorDelegate.BeginInvoke(stCar, null, callBack, null);
                     return;

@@ -876,7 +876,7 @@ namespace CYVADEX.UserControls
                     {
                         stOrder.AddressFrom.Coords.CopyOf(ListQuickAddress.get_AddressCoords(stOrder.AddressFrom));
                     }
-                    EST_MAP_Dispatcher.API2GIS.ShowPoint((OrderAddress)stOrder.AddressFrom.CopyOf(), stOrder.CityId);
+                    CYVADEX_MAP_Dispatcher.API2GIS.ShowPoint((OrderAddress)stOrder.AddressFrom.CopyOf(), stOrder.CityId);
                 }
             }
             catch (Exception ex)
@@ -893,7 +893,7 @@ namespace CYVADEX.UserControls
                 // lookup.
                 if (stOrder.AddressFrom.IsCorrectCoords)
                 {
-                    EST_MAP_Dispatcher.CESTMapInterface.ShowPoint((OrderAddress)stOrder.AddressFrom.CopyOf(), stOrder.CityId);
+                    CYVADEX_MAP_Dispatcher.CESTMapInterface.ShowPoint((OrderAddress)stOrder.AddressFrom.CopyOf(), stOrder.CityId);
                 }
             }
             catch (Exception ex)

@@ -291,20 +291,20 @@ namespace CYVADEX.UserControls
 										if (cost != decimal.Zero && csr != null && csr.TripDetails != null)
 										{
 											string costDesc = csr.TripDetails.GetDescription(csr.OrganizationCurrency);
-											toolTip1.SetToolTip(CYVADEX_tB_Info, costDesc);
+											toolTip1.SetToolTip(EST_tB_Info, costDesc);
 										}
 
 										// The previous cost description is swapped in place inside
 										// the info text while it is still there. Otherwise the new
 										// one is appended after a space, so manual edits to the
 										// rest of the text survive.
-										if (this.sCostDescription.Length != 0 && CYVADEX_tB_Info.Text.Contains(this.sCostDescription))
+										if (this.sCostDescription.Length != 0 && EST_tB_Info.Text.Contains(this.sCostDescription))
 										{
-											CYVADEX_tB_Info.Text = CYVADEX_tB_Info.Text.Replace(this.sCostDescription, cost_desc);
+											EST_tB_Info.Text = EST_tB_Info.Text.Replace(this.sCostDescription, cost_desc);
 										}
 										else
 										{
-											CYVADEX_tB_Info.Text = CYVADEX_tB_Info.Text + (CYVADEX_tB_Info.Text.Length != 0 ? " " : "") + cost_desc;
+											EST_tB_Info.Text = EST_tB_Info.Text + (EST_tB_Info.Text.Length != 0 ? " " : "") + cost_desc;
 										}
 
 										this.sCostDescription = cost_desc;
@@ -330,9 +330,9 @@ namespace CYVADEX.UserControls
 									if (ListContractorTariff.get_Cost(stOrder, out cost_desc, out csr, null) != decimal.Zero && csr != null && csr.TripDetails != null)
 									{
 										string costDesc = csr.TripDetails.GetDescription(csr.OrganizationCurrency);
-										toolTip1.SetToolTip(CYVADEX_tB_Info, costDesc);
+										toolTip1.SetToolTip(EST_tB_Info, costDesc);
 									}
-									toolTip1.SetToolTip(CYVADEX_tB_Info, cost_desc);
+									toolTip1.SetToolTip(EST_tB_Info, cost_desc);
 									sCostDescription = cost_desc;
 								}
 							}
@@ -345,16 +345,16 @@ namespace CYVADEX.UserControls
 								if (cost != decimal.Zero && csr != null && csr.TripDetails != null)
 								{
 									string costDesc = csr.TripDetails.GetDescription(csr.OrganizationCurrency);
-									toolTip1.SetToolTip(CYVADEX_tB_Info, costDesc);
+									toolTip1.SetToolTip(EST_tB_Info, costDesc);
 								}
 
-								if(this.sCostDescription.Length != 0 && CYVADEX_tB_Info.Text.Contains(this.sCostDescription))
+								if(this.sCostDescription.Length != 0 && EST_tB_Info.Text.Contains(this.sCostDescription))
 								{
-									CYVADEX_tB_Info.Text = CYVADEX_tB_Info.Text.Replace(this.sCostDescription, cost_desc);
+									EST_tB_Info.Text = EST_tB_Info.Text.Replace(this.sCostDescription, cost_desc);
 								}
 								else
 								{
-									CYVADEX_tB_Info.Text = CYVADEX_tB_Info.Text + (CYVADEX_tB_Info.Text.Length != 0 ? " " : "") + cost_desc;
+									EST_tB_Info.Text = EST_tB_Info.Text + (EST_tB_Info.Text.Length != 0 ? " " : "") + cost_desc;
 								}
 
 								this.sCostDescription = cost_desc;
@@ -374,9 +374,9 @@ namespace CYVADEX.UserControls
 								if (ListContractorTariff.get_Cost(stOrder, out cost_desc, out csr, null) != decimal.Zero && csr != null && csr.TripDetails != null)
 								{
 									string costDesc = csr.TripDetails.GetDescription(csr.OrganizationCurrency);
-									toolTip1.SetToolTip(CYVADEX_tB_Info, costDesc);
+									toolTip1.SetToolTip(EST_tB_Info, costDesc);
 								}
-								toolTip1.SetToolTip(CYVADEX_tB_Info, cost_desc);
+								toolTip1.SetToolTip(EST_tB_Info, cost_desc);
 								sCostDescription = cost_desc;
 							}
 						}
@@ -409,13 +409,13 @@ namespace CYVADEX.UserControls
 						string cost_desc = "";
 						ListContractorTariff.get_Cost(stOrder, out cost_desc, out TripCostCalculationResult csr, null);
 
-						if (this.sCostDescription.Length != 0 && CYVADEX_tB_Info.Text.Contains(this.sCostDescription))
+						if (this.sCostDescription.Length != 0 && EST_tB_Info.Text.Contains(this.sCostDescription))
 						{
-							CYVADEX_tB_Info.Text = CYVADEX_tB_Info.Text.Replace(this.sCostDescription, cost_desc);
+							EST_tB_Info.Text = EST_tB_Info.Text.Replace(this.sCostDescription, cost_desc);
 						}
 						else
 						{
-							CYVADEX_tB_Info.Text = CYVADEX_tB_Info.Text + (CYVADEX_tB_Info.Text.Length != 0 ? " " : "") + cost_desc;
+							EST_tB_Info.Text = EST_tB_Info.Text + (EST_tB_Info.Text.Length != 0 ? " " : "") + cost_desc;
 						}
 
 						this.sCostDescription = cost_desc;
@@ -465,25 +465,25 @@ namespace CYVADEX.UserControls
 				CYVADEX_tB_Porch.BackColor = ColorLight;
 
 			if (_stFlag.IsSetFlag(ChangeOrderFlag.FlagPropertyPlaceFrom))
-				CYVADEX_tB_AddressInfo.BackColor = ColorLight;
+				EST_tB_AddressInfo.BackColor = ColorLight;
 
 			if (_stFlag.IsSetFlag(ChangeOrderFlag.FlagPropertyStreetTo))
-				CYVADEX_CB_Street_to.BackColor = ColorLight;
+				EST_CB_Street_to.BackColor = ColorLight;
 
 			if (_stFlag.IsSetFlag(ChangeOrderFlag.FlagPropertyHouseTo))
-				CYVADEX_CB_House_to.BackColor = ColorLight;
+				EST_CB_House_to.BackColor = ColorLight;
 
 			if (_stFlag.IsSetFlag(ChangeOrderFlag.FlagPropertyInfo))
-				CYVADEX_tB_Info.BackColor = ColorLight;
+				EST_tB_Info.BackColor = ColorLight;
 
 			if (_stFlag.IsSetFlag(ChangeOrderFlag.FlagPropertyAdditionalPhone))
-				CYVADEX_tB_AdditionalPhone.BackColor = ColorLight;
+				EST_tB_AdditionalPhone.BackColor = ColorLight;
 
 			if (_stFlag.IsSetFlag(68719476736L))
-				CYVADEX_TB_AdditionalService.BackColor = ColorLight;
+				EST_TB_AdditionalService.BackColor = ColorLight;
 
 			if (_stFlag.IsSetFlag(137438953472L))
-				CYVADEX_tb_ContractorCard.BackColor = ColorLight;
+				EST_tb_ContractorCard.BackColor = ColorLight;
 		}
 
 		// инициализировать фильтр управляющего компонента заказа

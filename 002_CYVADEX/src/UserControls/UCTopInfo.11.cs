@@ -608,36 +608,36 @@ namespace CYVADEX.UserControls
 
             Init_OfficeCall(stOrder);
 
-            EST_cb_Organization.Enabled = true;
+            CYVADEX_cb_Organization.Enabled = true;
             // AutoShow stays off while the tariff list is rebuilt so that the combo box does not
             // pop open, then it is turned back on.
-            EST_cb_Organization.AutoShow = false;
+            CYVADEX_cb_Organization.AutoShow = false;
             Init_Tariff(stOrder.Phone, "", stOrder.OfficeCall == null ? "" : stOrder.OfficeCall.OrganizationId);
-            EST_cb_Organization.AutoShow = true;
+            CYVADEX_cb_Organization.AutoShow = true;
             bool bPhoneNameOk = false;
             // For a copied order, the contractor of the copied tariff is reselected and the client
             // fields are restored. Gender is used as stored here, while the fallback branch adds 1
             // to it.
             if (_etMode == CYVADEX.Forms._ET_MainFormMode.CopyOrder)
             {
-                for (int i = 0; i < EST_cb_Organization.Items.Count; i++)
+                for (int i = 0; i < CYVADEX_cb_Organization.Items.Count; i++)
                 {
-                    if (((ContractorTariff)EST_cb_Organization.Items[i].oTag).Id == stOrder.Tariff.ContractorId)
+                    if (((ContractorTariff)CYVADEX_cb_Organization.Items[i].oTag).Id == stOrder.Tariff.ContractorId)
                     {
-                        EST_cb_Organization.SelectedIndex = i;
-                        EST_tb_CustomerFirstName.Text = stOrder.Phone.ClientFirstName;
-                        EST_tb_CustomerMiddleName.Text = stOrder.Phone.ClientMiddleName;
-                        EST_tb_CustomerLastName.Text = stOrder.Phone.ClientLastName;
+                        CYVADEX_cb_Organization.SelectedIndex = i;
+                        CYVADEX_tb_CustomerFirstName.Text = stOrder.Phone.ClientFirstName;
+                        CYVADEX_tb_CustomerMiddleName.Text = stOrder.Phone.ClientMiddleName;
+                        CYVADEX_tb_CustomerLastName.Text = stOrder.Phone.ClientLastName;
                         if (stOrder.ClientBirthDate.HasValue)
                         {
-                            EST_dp_ClientBirthDate.Value = stOrder.ClientBirthDate.Value;
+                            CYVADEX_dp_ClientBirthDate.Value = stOrder.ClientBirthDate.Value;
                         }
                         else
                         {
-                            EST_dp_ClientBirthDate.Value = DateTime.MinValue;
+                            CYVADEX_dp_ClientBirthDate.Value = DateTime.MinValue;
                         }
-                        EST_tb_Email.Text = stOrder.Phone.ClientEmail;
-                        EST_cb_Gender.SelectedIndex = stOrder.Phone.ClientGender;
+                        CYVADEX_tb_Email.Text = stOrder.Phone.ClientEmail;
+                        CYVADEX_cb_Gender.SelectedIndex = stOrder.Phone.ClientGender;
                         stOrder.IsCashless = stOrder.Tariff.PayType == EnumTariffPayType.CASHLESS || stOrder.Tariff.PayType == EnumTariffPayType.CASHLESS_PREPAID;
                         bPhoneNameOk = true;
                         break;
@@ -646,32 +646,32 @@ namespace CYVADEX.UserControls
             }
             if (!bPhoneNameOk)
             {
-                if (stOrder.Phone.Id.Length != 0 && EST_cb_Organization.Items.Count > 0)
+                if (stOrder.Phone.Id.Length != 0 && CYVADEX_cb_Organization.Items.Count > 0)
                 {
-                    for (int i = 0; i < EST_cb_Organization.Items.Count; i++)
+                    for (int i = 0; i < CYVADEX_cb_Organization.Items.Count; i++)
                     {
                         // Otherwise, the first contractor whose phone list holds the caller's
                         // phone wins. Its customer data and tariff are applied, and gender is
                         // locked.
-                        if (((ContractorTariff)EST_cb_Organization.Items[i].oTag).Contractor.ListPhone.Contains(stOrder.Phone.Id))
+                        if (((ContractorTariff)CYVADEX_cb_Organization.Items[i].oTag).Contractor.ListPhone.Contains(stOrder.Phone.Id))
                         {
-                            EST_cb_Organization.SelectedIndex = i;
-                            EST_tb_CustomerFirstName.Text = ((ContractorTariff)EST_cb_Organization.Items[i].oTag).CustomerFirstName;
-                            EST_tb_CustomerMiddleName.Text = ((ContractorTariff)EST_cb_Organization.Items[i].oTag).CustomerMiddleName;
-                            EST_tb_CustomerLastName.Text = ((ContractorTariff)EST_cb_Organization.Items[i].oTag).CustomerLastName;
-                            if (((ContractorTariff)EST_cb_Organization.Items[i].oTag).CustomerBirthDate.HasValue)
+                            CYVADEX_cb_Organization.SelectedIndex = i;
+                            CYVADEX_tb_CustomerFirstName.Text = ((ContractorTariff)CYVADEX_cb_Organization.Items[i].oTag).CustomerFirstName;
+                            CYVADEX_tb_CustomerMiddleName.Text = ((ContractorTariff)CYVADEX_cb_Organization.Items[i].oTag).CustomerMiddleName;
+                            CYVADEX_tb_CustomerLastName.Text = ((ContractorTariff)CYVADEX_cb_Organization.Items[i].oTag).CustomerLastName;
+                            if (((ContractorTariff)CYVADEX_cb_Organization.Items[i].oTag).CustomerBirthDate.HasValue)
                             {
-                                EST_dp_ClientBirthDate.Value = ((ContractorTariff)EST_cb_Organization.Items[i].oTag).CustomerBirthDate.Value;
+                                CYVADEX_dp_ClientBirthDate.Value = ((ContractorTariff)CYVADEX_cb_Organization.Items[i].oTag).CustomerBirthDate.Value;
                             }
                             else
                             {
-                                EST_dp_ClientBirthDate.Value = DateTime.MinValue;
+                                CYVADEX_dp_ClientBirthDate.Value = DateTime.MinValue;
                             }
-                            EST_cb_Gender.Enabled = false;
-                            stOrder.Tariff.CopyOf((ContractorTariff)EST_cb_Organization.Items[i].oTag);
+                            CYVADEX_cb_Gender.Enabled = false;
+                            stOrder.Tariff.CopyOf((ContractorTariff)CYVADEX_cb_Organization.Items[i].oTag);
                             stOrder.IsCashless = stOrder.Tariff.PayType == EnumTariffPayType.CASHLESS || stOrder.Tariff.PayType == EnumTariffPayType.CASHLESS_PREPAID;
                             stOrder.ContractorTariffId = stOrder.Tariff.ContractorId;
-                            est_Control_ChoiceComplete(EST_cb_Organization, true);
+                            est_Control_ChoiceComplete(CYVADEX_cb_Organization, true);
                             bPhoneNameOk = true;
                             break;
                         }
@@ -684,21 +684,21 @@ namespace CYVADEX.UserControls
                 // tariff "1" paid in cash, and the client is filled from the phone record.
                 if (string.IsNullOrEmpty(stOrder.IdContractorClientTariff))
                 {
-                    EST_cb_Organization.SelectedIndex = -1;
-                    EST_cb_Organization.Text = stOrder.Phone.OrganizationName;
-                    EST_tb_CustomerFirstName.Text = stOrder.Phone.ClientFirstName;
-                    EST_tb_CustomerMiddleName.Text = stOrder.Phone.ClientMiddleName;
-                    EST_tb_CustomerLastName.Text = stOrder.Phone.ClientLastName;
+                    CYVADEX_cb_Organization.SelectedIndex = -1;
+                    CYVADEX_cb_Organization.Text = stOrder.Phone.OrganizationName;
+                    CYVADEX_tb_CustomerFirstName.Text = stOrder.Phone.ClientFirstName;
+                    CYVADEX_tb_CustomerMiddleName.Text = stOrder.Phone.ClientMiddleName;
+                    CYVADEX_tb_CustomerLastName.Text = stOrder.Phone.ClientLastName;
                     if (stOrder.ClientBirthDate.HasValue)
                     {
-                        EST_dp_ClientBirthDate.Value = stOrder.ClientBirthDate.Value;
+                        CYVADEX_dp_ClientBirthDate.Value = stOrder.ClientBirthDate.Value;
                     }
                     else
                     {
-                        EST_dp_ClientBirthDate.Value = DateTime.MinValue;
+                        CYVADEX_dp_ClientBirthDate.Value = DateTime.MinValue;
                     }
-                    EST_tb_Email.Text = stOrder.Phone.ClientEmail;
-                    EST_cb_Gender.SelectedIndex = stOrder.Phone.ClientGender + 1;
+                    CYVADEX_tb_Email.Text = stOrder.Phone.ClientEmail;
+                    CYVADEX_cb_Gender.SelectedIndex = stOrder.Phone.ClientGender + 1;
 
                     stOrder.Tariff.CopyOf(ListContractorTariff.get_TariffById("1"));
                     stOrder.IsCashless = false;
@@ -709,17 +709,17 @@ namespace CYVADEX.UserControls
                     stOrder.Phone.OrganizationName = "";
                 }
             }
-            EST_cb_Organization.ReadOnly = false;
-            EST_cb_Organization.ViewType = CYVADEX.CYVADEXControls._ET_BralaFenViewType.Standart;
+            CYVADEX_cb_Organization.ReadOnly = false;
+            CYVADEX_cb_Organization.ViewType = CYVADEX.CYVADEXControls._ET_BralaFenViewType.Standart;
 
-            EST_tb_PhoneNum.Text = _stOrder.Phone.NumberFrendly;
+            CYVADEX_tb_PhoneNum.Text = _stOrder.Phone.NumberFrendly;
             // The phone can be edited for a manual "HAND*" prefix, for orders with the
             // global-phone flag, when the field is empty, or when the connection setting allows
             // changing the phone.
-            EST_tb_PhoneNum.ReadOnly = !(stOrder.PhonePrefix == "HAND*") && (stOrder.OrderFlag & EnumOrderFlag.CAN_GLOBALE_PHONE) != EnumOrderFlag.CAN_GLOBALE_PHONE
-                && EST_tb_PhoneNum.Text.Length != 0 && !CYVADEX.Core._T_ORACLE_CON.TakeOrderAllowChangeCityAndPhone;
-            EST_tb_PhoneIncome.Text = stOrder.Phone.NumberFrendly;
-            toolTipMgr.SetToolTip(EST_tb_PhoneNum, CreatePhoneTooltip(false));
+            CYVADEX_tb_PhoneNum.ReadOnly = !(stOrder.PhonePrefix == "HAND*") && (stOrder.OrderFlag & EnumOrderFlag.CAN_GLOBALE_PHONE) != EnumOrderFlag.CAN_GLOBALE_PHONE
+                && CYVADEX_tb_PhoneNum.Text.Length != 0 && !CYVADEX.Core._T_ORACLE_CON.TakeOrderAllowChangeCityAndPhone;
+            CYVADEX_tb_PhoneIncome.Text = stOrder.Phone.NumberFrendly;
+            toolTipMgr.SetToolTip(CYVADEX_tb_PhoneNum, CreatePhoneTooltip(false));
 
             cB_FreezPage_Right.Checked = false;
             Left_FreezPage = false;

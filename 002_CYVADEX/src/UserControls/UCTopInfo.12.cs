@@ -265,7 +265,7 @@ namespace CYVADEX.UserControls
         /// </summary>
         public void Init_Tariff(OrderPhone _stPhone, string _sFilter, string _sOrganizationId)
         {
-            EST_cb_Organization.ViewType = CYVADEX.CYVADEXControls._ET_BralaFenViewType.Standart;
+            CYVADEX_cb_Organization.ViewType = CYVADEX.CYVADEXControls._ET_BralaFenViewType.Standart;
 
             // Removes ",", ".", "-" and "/" so that "A.B-C" and "ABC" match each other. _sFilter
             // must not be null.
@@ -331,7 +331,7 @@ namespace CYVADEX.UserControls
                 }
             }
 
-            EST_cb_Organization.DataSource = list_ComboBoxItem;
+            CYVADEX_cb_Organization.DataSource = list_ComboBoxItem;
         }
         #endregion
 
@@ -453,7 +453,7 @@ namespace CYVADEX.UserControls
             }
             if (stOrder == null) return;
 
-            est_Control_ChoiceComplete(EST_cb_Organization, true);
+            est_Control_ChoiceComplete(CYVADEX_cb_Organization, true);
 
             notify_ChangeOrder(ChangeOrderFlag.TariffId);
             notify_ChangeOrder(ChangeOrderFlag.TariffPayType);

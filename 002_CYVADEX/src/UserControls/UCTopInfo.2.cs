@@ -65,26 +65,26 @@ namespace CYVADEX.UserControls
                     // NORMAL masks are assigned first and replace the list. SOON masks are then
                     // appended, skipping any entry the list already contains, so a mask present in
                     // both sets appears once.
-                    EST_tb_PhoneNum.PhList = ListPhoneNumberPattern.getList(EnumPhoneType.NORMAL, _order.CityId, _order.CityId);
-                    EST_tb_PhoneNum.PhListAddRangeExcludeContains(ListPhoneNumberPattern.getList(EnumPhoneType.SOON, _order.CityId, _order.CityId));
+                    CYVADEX_tb_PhoneNum.PhList = ListPhoneNumberPattern.getList(EnumPhoneType.NORMAL, _order.CityId, _order.CityId);
+                    CYVADEX_tb_PhoneNum.PhListAddRangeExcludeContains(ListPhoneNumberPattern.getList(EnumPhoneType.SOON, _order.CityId, _order.CityId));
                 }
                 else
                 {
-                    EST_tb_PhoneNum.PhList = ListPhoneNumberPattern.getList(EnumPhoneType.NORMAL, townId, townId);
-                    EST_tb_PhoneNum.PhListAddRangeExcludeContains(ListPhoneNumberPattern.getList(EnumPhoneType.SOON, townId, townId));
-                    EST_tb_PhoneNum.PhListAddRangeExcludeContains(ListPhoneNumberPattern.getList(EnumPhoneType.NORMAL, townId, cityId));
-                    EST_tb_PhoneNum.PhListAddRangeExcludeContains(ListPhoneNumberPattern.getList(EnumPhoneType.SOON, townId, cityId));
+                    CYVADEX_tb_PhoneNum.PhList = ListPhoneNumberPattern.getList(EnumPhoneType.NORMAL, townId, townId);
+                    CYVADEX_tb_PhoneNum.PhListAddRangeExcludeContains(ListPhoneNumberPattern.getList(EnumPhoneType.SOON, townId, townId));
+                    CYVADEX_tb_PhoneNum.PhListAddRangeExcludeContains(ListPhoneNumberPattern.getList(EnumPhoneType.NORMAL, townId, cityId));
+                    CYVADEX_tb_PhoneNum.PhListAddRangeExcludeContains(ListPhoneNumberPattern.getList(EnumPhoneType.SOON, townId, cityId));
                 }
 
                 // The list is sorted twice. The comparer sort runs last, so its order is the one
                 // that remains.
-                EST_tb_PhoneNum.SortPhList(); 
+                CYVADEX_tb_PhoneNum.SortPhList(); 
                 
                 // The comparer is created once and then reused on later calls.
                 if (_PhonePatternComparer == null)
                     _PhonePatternComparer = new PhonePatternComparer();
                 
-                EST_tb_PhoneNum.PhList.Sort(_PhonePatternComparer);
+                CYVADEX_tb_PhoneNum.PhList.Sort(_PhonePatternComparer);
             }
             catch (Exception exc)
             {
@@ -96,10 +96,10 @@ namespace CYVADEX.UserControls
 
         private void EST_tb_Email_Validating(object sender, CancelEventArgs e)
         {
-            if (Phone.IsEmailValid(EST_tb_Email.Text))
-                EST_tb_Email.BackColor = System.Drawing.Color.White;
+            if (Phone.IsEmailValid(CYVADEX_tb_Email.Text))
+                CYVADEX_tb_Email.BackColor = System.Drawing.Color.White;
             else
-                EST_tb_Email.BackColor = System.Drawing.Color.LightPink;
+                CYVADEX_tb_Email.BackColor = System.Drawing.Color.LightPink;
         }
 
         private void timerBirthDate_Tick(object sender, EventArgs e)
@@ -107,16 +107,16 @@ namespace CYVADEX.UserControls
             // A hidden picker, or one holding DateTime.MinValue (the value Clear sets), means
             // there is no birth date, so the normal text colour is restored and no blinking
             // happens.
-            if (!EST_dp_ClientBirthDate.Visible || EST_dp_ClientBirthDate.Value == DateTime.MinValue)
+            if (!CYVADEX_dp_ClientBirthDate.Visible || CYVADEX_dp_ClientBirthDate.Value == DateTime.MinValue)
             {
-                EST_dp_ClientBirthDate.ForeColor = SystemColors.WindowText;
+                CYVADEX_dp_ClientBirthDate.ForeColor = SystemColors.WindowText;
                 return;
             }
 
             // Compares dates only, and uses the clock's DBDateTime so the check follows that clock
             // rather than the local machine's time.
             DateTime now = Clock.DBDateTime.Date;
-            DateTime birthdate = EST_dp_ClientBirthDate.Value;
+            DateTime birthdate = CYVADEX_dp_ClientBirthDate.Value;
             // Moves the birth date into the current year, so only day and month matter. Example:
             // born 1990-03-10, today 2024-03-11 gives 2024-03-10. A 29 February birth date becomes
             // 28 February in a non-leap year, because that is what AddYears does.
@@ -134,18 +134,18 @@ namespace CYVADEX.UserControls
                 // the next tick shows red again.
                 switch (iColoredBirthDate)
                 {
-                    case 0: EST_dp_ClientBirthDate.ForeColor = Color.Red;
+                    case 0: CYVADEX_dp_ClientBirthDate.ForeColor = Color.Red;
                         break;
-                    case 1: EST_dp_ClientBirthDate.ForeColor = Color.Green;
+                    case 1: CYVADEX_dp_ClientBirthDate.ForeColor = Color.Green;
                         break;
-                    default: EST_dp_ClientBirthDate.ForeColor = Color.Blue;
+                    default: CYVADEX_dp_ClientBirthDate.ForeColor = Color.Blue;
                         iColoredBirthDate = -1;
                         break;
                 }
                 iColoredBirthDate++;
             }
             else
-                EST_dp_ClientBirthDate.ForeColor = SystemColors.WindowText;
+                CYVADEX_dp_ClientBirthDate.ForeColor = SystemColors.WindowText;
         }
 
         private void EST_tB_CustomerLastName_Enter(object sender, EventArgs e)
@@ -219,11 +219,11 @@ namespace CYVADEX.UserControls
                 return;
 
             // Nothing to do while the typed number matches the incoming number.
-            if (EST_tb_PhoneIncome.Text == EST_tb_PhoneNum.Text)
+            if (CYVADEX_tb_PhoneIncome.Text == CYVADEX_tb_PhoneNum.Text)
                 return;
 
-            EST_tb_PhoneIncome.Text = EST_tb_PhoneIncome.Text;
-            toolTipMgr.SetToolTip(EST_tb_PhoneNum, CreatePhoneTooltip(false));
+            CYVADEX_tb_PhoneIncome.Text = CYVADEX_tb_PhoneIncome.Text;
+            toolTipMgr.SetToolTip(CYVADEX_tb_PhoneNum, CreatePhoneTooltip(false));
         }
 
         private void EST_cB_Tariff_TextChanged(object sender, EventArgs e)
@@ -231,7 +231,7 @@ namespace CYVADEX.UserControls
             // The bInit check skips the tariff reload while the form is being filled in from code,
             // so the tariff is only rebuilt on user edits.
             if (stOrder != null && !bInit)
-                Init_Tariff(stOrder.Phone, EST_cb_Organization.Text, stOrder.OrganizationId);
+                Init_Tariff(stOrder.Phone, CYVADEX_cb_Organization.Text, stOrder.OrganizationId);
         }
 
         private void dGV_Message_SelectionChanged(object sender, EventArgs e)
@@ -447,53 +447,53 @@ namespace CYVADEX.UserControls
         /// </summary>
         public void Clear()
         {
-            EST_tb_From.Text = "";
-            EST_tb_From.BackColor = System.Drawing.Color.White;
+            CYVADEX_tb_From.Text = "";
+            CYVADEX_tb_From.BackColor = System.Drawing.Color.White;
             label_AddressFromArea.Text = "";
-            EST_tb_To.Text = "";
-            EST_tb_To.BackColor = System.Drawing.Color.White;
-            EST_tb_AddressInfo.Text = "";
-            EST_tb_AddressInfo.BackColor = System.Drawing.Color.White;
-            EST_tb_OrderInfo.Text = "";
-            EST_tb_OrderInfo.BackColor = System.Drawing.Color.White;
-            EST_tb_CarClass.Text = "";
-            EST_tb_CarClass.BackColor = System.Drawing.Color.White;
-            EST_tb_CarKind.Text = "";
-            EST_tb_CarKind.BackColor = System.Drawing.Color.White;
+            CYVADEX_tb_To.Text = "";
+            CYVADEX_tb_To.BackColor = System.Drawing.Color.White;
+            CYVADEX_tb_AddressInfo.Text = "";
+            CYVADEX_tb_AddressInfo.BackColor = System.Drawing.Color.White;
+            CYVADEX_tb_OrderInfo.Text = "";
+            CYVADEX_tb_OrderInfo.BackColor = System.Drawing.Color.White;
+            CYVADEX_tb_CarClass.Text = "";
+            CYVADEX_tb_CarClass.BackColor = System.Drawing.Color.White;
+            CYVADEX_tb_CarKind.Text = "";
+            CYVADEX_tb_CarKind.BackColor = System.Drawing.Color.White;
             pB_Service.BackgroundImage = null;
-            EST_tb_PhoneNum.Text = "";
-            toolTipMgr.SetToolTip(EST_tb_PhoneNum, "");
-            EST_tb_PhoneNum.BackColor = System.Drawing.Color.White;
+            CYVADEX_tb_PhoneNum.Text = "";
+            toolTipMgr.SetToolTip(CYVADEX_tb_PhoneNum, "");
+            CYVADEX_tb_PhoneNum.BackColor = System.Drawing.Color.White;
 
-            EST_tb_CustomerFirstName.CheckRegexOnExit = true;
-            EST_tb_CustomerFirstName.BackColor = System.Drawing.Color.White;
-            EST_tb_CustomerFirstName.Text = "";
-            EST_tb_CustomerMiddleName.BackColor = System.Drawing.Color.White;
-            EST_tb_CustomerMiddleName.CheckRegexOnExit = true;
-            EST_tb_CustomerMiddleName.BackColor = System.Drawing.Color.White;
-            EST_tb_CustomerMiddleName.Text = "";
-            EST_tb_CustomerMiddleName.BackColor = System.Drawing.Color.White;
-            EST_tb_CustomerLastName.CheckRegexOnExit = true;
-            EST_tb_CustomerLastName.BackColor = System.Drawing.Color.White;
-            EST_tb_CustomerLastName.Text = "";
-            EST_tb_CustomerLastName.BackColor = System.Drawing.Color.White;
+            CYVADEX_tb_CustomerFirstName.CheckRegexOnExit = true;
+            CYVADEX_tb_CustomerFirstName.BackColor = System.Drawing.Color.White;
+            CYVADEX_tb_CustomerFirstName.Text = "";
+            CYVADEX_tb_CustomerMiddleName.BackColor = System.Drawing.Color.White;
+            CYVADEX_tb_CustomerMiddleName.CheckRegexOnExit = true;
+            CYVADEX_tb_CustomerMiddleName.BackColor = System.Drawing.Color.White;
+            CYVADEX_tb_CustomerMiddleName.Text = "";
+            CYVADEX_tb_CustomerMiddleName.BackColor = System.Drawing.Color.White;
+            CYVADEX_tb_CustomerLastName.CheckRegexOnExit = true;
+            CYVADEX_tb_CustomerLastName.BackColor = System.Drawing.Color.White;
+            CYVADEX_tb_CustomerLastName.Text = "";
+            CYVADEX_tb_CustomerLastName.BackColor = System.Drawing.Color.White;
             // DateTime.MinValue marks "no birth date"; the birthday timer relies on it.
-            EST_dp_ClientBirthDate.Value = DateTime.MinValue;
-            EST_dp_ClientBirthDate.BackColor = System.Drawing.Color.White;
-            EST_tb_Email.Text = "";
-            EST_cb_Gender.SelectedIndex = -1;
-            EST_cb_Organization.BackColor = System.Drawing.Color.White;
-            EST_cb_Organization.Clear();
+            CYVADEX_dp_ClientBirthDate.Value = DateTime.MinValue;
+            CYVADEX_dp_ClientBirthDate.BackColor = System.Drawing.Color.White;
+            CYVADEX_tb_Email.Text = "";
+            CYVADEX_cb_Gender.SelectedIndex = -1;
+            CYVADEX_cb_Organization.BackColor = System.Drawing.Color.White;
+            CYVADEX_cb_Organization.Clear();
             tb_OrderId.Text = "";
             button_OrderId.Text = "";
-            EST_tb_OrderAccept.Text = "";
-            EST_tb_OrderTimeOn.Text = "";
-            EST_tb_OrderTimeOn.BackColor = System.Drawing.Color.White;
-            EST_tb_PhoneIncome.Text = "";
-            EST_tb_PhoneIncome.BackColor = System.Drawing.Color.White;
-            EST_tb_OrderStatus.Text = "";
-            EST_tb_Office.Text = "";
-            EST_tb_Office.Tag = null;
+            CYVADEX_tb_OrderAccept.Text = "";
+            CYVADEX_tb_OrderTimeOn.Text = "";
+            CYVADEX_tb_OrderTimeOn.BackColor = System.Drawing.Color.White;
+            CYVADEX_tb_PhoneIncome.Text = "";
+            CYVADEX_tb_PhoneIncome.BackColor = System.Drawing.Color.White;
+            CYVADEX_tb_OrderStatus.Text = "";
+            CYVADEX_tb_Office.Text = "";
+            CYVADEX_tb_Office.Tag = null;
             EST_tb_Callsign.Text = "";
             toolTipMgr.SetToolTip(EST_tb_Callsign, LocalizationStrings.CommonStrings.DRIVER_CALLSIGN);
             ClearDriverParkingList();
@@ -513,16 +513,16 @@ namespace CYVADEX.UserControls
             toolTipMgr.SetToolTip(pB_DriverStatus, "");
             tb_OrderStatus.Text = "";
 
-            EST_tb_Distance.Text = "";
-            EST_tb_Price.Text = "";
+            CYVADEX_tb_Distance.Text = "";
+            CYVADEX_tb_Price.Text = "";
             SetPriceTextHint();
             // The price stays read-only until something enables it again.
-            EST_tb_Price.ReadOnly = true;
+            CYVADEX_tb_Price.ReadOnly = true;
             est_tb_ClientTransferSum.Text = "";
             est_tb_ClientTransferSum.BackColor = System.Drawing.Color.White;
             est_tb_ClientBalanceWithOrders.Text = "";
-            EST_tb_WayTime.Text = "";
-            EST_tb_DownTime.Text = "";
+            CYVADEX_tb_WayTime.Text = "";
+            CYVADEX_tb_DownTime.Text = "";
 
             tb_TradeInfo.Text = "";
             dGV_OrderHistory.Rows.Clear();
@@ -539,7 +539,7 @@ namespace CYVADEX.UserControls
             sMessageOrderId = "";
             sMessageUserId = "";
 
-            EST_cb_City.Text = "";
+            CYVADEX_cb_City.Text = "";
 
             pB_Radio.Visible = false;
 

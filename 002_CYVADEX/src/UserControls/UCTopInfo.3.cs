@@ -50,25 +50,25 @@ namespace CYVADEX.UserControls
           }
           break;
         case Keys.F2:
-          if (EST_cb_Organization.Enabled)
+          if (CYVADEX_cb_Organization.Enabled)
           {
-            if (EST_cb_Organization.Focused)
+            if (CYVADEX_cb_Organization.Focused)
             {
-              if (!EST_cb_Organization.ReadOnly)
-                EST_cb_Organization.SelectNextItemIndex();
+              if (!CYVADEX_cb_Organization.ReadOnly)
+                CYVADEX_cb_Organization.SelectNextItemIndex();
               // When the tariff box already has focus, F2 cycles to its next item and returns
               // false, so the key stays unhandled by this method.
               return false;
             }
-            if (!EST_cb_Organization.ReadOnly)
+            if (!CYVADEX_cb_Organization.ReadOnly)
             {
-              EST_cb_Organization.Focus();
+              CYVADEX_cb_Organization.Focus();
               // The tariff list is rebuilt for the current phone and the selected office's
               // organization before selecting, so the selection sees the fresh items.
               this.Init_Tariff(stOrder.Phone, "", stOrder.OfficeCall == null ? "" : stOrder.OfficeCall.OrganizationId);
-              if (EST_cb_Organization.SelectByObjectId("1")) // Основной тариф
+              if (CYVADEX_cb_Organization.SelectByObjectId("1")) // Основной тариф
               {
-                EST_cb_Organization.DroppedDown = true;
+                CYVADEX_cb_Organization.DroppedDown = true;
               }
             }
           }
@@ -79,37 +79,37 @@ namespace CYVADEX.UserControls
           // F3 steps through last name, first name, middle name, birth date, gender and email; if
           // any of them is disabled the whole chain is skipped.
           if (
-            !this.EST_tb_CustomerLastName.Enabled
-            || !this.EST_tb_CustomerFirstName.Enabled
-            || !this.EST_tb_CustomerMiddleName.Enabled
-            || !this.EST_dp_ClientBirthDate.Enabled
-            || !this.EST_cb_Gender.Enabled
-            || !this.EST_tb_Email.Enabled
+            !this.CYVADEX_tb_CustomerLastName.Enabled
+            || !this.CYVADEX_tb_CustomerFirstName.Enabled
+            || !this.CYVADEX_tb_CustomerMiddleName.Enabled
+            || !this.CYVADEX_dp_ClientBirthDate.Enabled
+            || !this.CYVADEX_cb_Gender.Enabled
+            || !this.CYVADEX_tb_Email.Enabled
             )
             return false;
           //
-          if (EST_tb_CustomerLastName.Focused)
+          if (CYVADEX_tb_CustomerLastName.Focused)
           {
-            EST_tb_CustomerFirstName.Focus();
+            CYVADEX_tb_CustomerFirstName.Focus();
           }
-          else if (EST_tb_CustomerFirstName.Focused)
+          else if (CYVADEX_tb_CustomerFirstName.Focused)
           {
-            EST_tb_CustomerMiddleName.Focus();
+            CYVADEX_tb_CustomerMiddleName.Focus();
           }
-          else if (EST_tb_CustomerMiddleName.Focused)
+          else if (CYVADEX_tb_CustomerMiddleName.Focused)
           {
-            EST_dp_ClientBirthDate.Focus();
+            CYVADEX_dp_ClientBirthDate.Focus();
           }
-          else if (EST_dp_ClientBirthDate.Focused)
+          else if (CYVADEX_dp_ClientBirthDate.Focused)
           {
-            EST_cb_Gender.Focus();
-            EST_cb_Gender.DroppedDown = true;
+            CYVADEX_cb_Gender.Focus();
+            CYVADEX_cb_Gender.DroppedDown = true;
           }
-          else if (EST_cb_Gender.Focused)
+          else if (CYVADEX_cb_Gender.Focused)
           {
-            EST_tb_Email.Focus();
+            CYVADEX_tb_Email.Focus();
           }
-          else if (EST_tb_Email.Focused)
+          else if (CYVADEX_tb_Email.Focused)
           {
             // From email the chain ends and the key is left unhandled rather than wrapping to last
             // name.
@@ -118,7 +118,7 @@ namespace CYVADEX.UserControls
           else
           {
             // Any other focused control starts the chain at last name.
-            EST_tb_CustomerLastName.Focus();
+            CYVADEX_tb_CustomerLastName.Focus();
           }
           return true;
         case Keys.F5:
@@ -161,14 +161,14 @@ namespace CYVADEX.UserControls
             }
           return true;
         case Keys.F11:
-          if (EST_cb_City.Visible)
+          if (CYVADEX_cb_City.Visible)
           {
             // F11 only cycles the city while the box is shown as a text box; it then runs the same
             // completion as a manual choice.
-            if (EST_cb_City.ViewType == _ET_BralaFenViewType.AsTextBox)
+            if (CYVADEX_cb_City.ViewType == _ET_BralaFenViewType.AsTextBox)
             {
-              EST_cb_City.SelectNextItemIndex();
-              est_Control_ChoiceComplete(EST_cb_City, false);
+              CYVADEX_cb_City.SelectNextItemIndex();
+              est_Control_ChoiceComplete(CYVADEX_cb_City, false);
             }
           }
           return true;
@@ -176,7 +176,7 @@ namespace CYVADEX.UserControls
         case Keys.F9:
           // F8, F9 and Insert trigger price completion only when the innermost focused control is
           // the price box.
-          if (g == EST_tb_Price)
+          if (g == CYVADEX_tb_Price)
             est_Control_ChoiceComplete(c, false);
           return true;
         case Keys.Escape:
@@ -192,7 +192,7 @@ namespace CYVADEX.UserControls
           {
             if (((BralaFen)c).DroppedDown)
               ((BralaFen)c).DroppedDown = false;
-            else if (c == EST_cb_Gender || c == EST_cb_Organization || c == EST_cb_City)
+            else if (c == CYVADEX_cb_Gender || c == CYVADEX_cb_Organization || c == CYVADEX_cb_City)
               OnCancel();
           }
           else if (c.GetType() == typeof(ComboBox))
@@ -204,13 +204,13 @@ namespace CYVADEX.UserControls
           }
           else
           {
-            if (c == EST_tb_PhoneNum ||
-                c == EST_tb_CustomerFirstName ||
-                c == EST_tb_CustomerMiddleName ||
-                c == EST_tb_CustomerLastName ||
-                c == EST_dp_ClientBirthDate ||
-                c == EST_tb_Email ||
-                c == EST_tb_Price)
+            if (c == CYVADEX_tb_PhoneNum ||
+                c == CYVADEX_tb_CustomerFirstName ||
+                c == CYVADEX_tb_CustomerMiddleName ||
+                c == CYVADEX_tb_CustomerLastName ||
+                c == CYVADEX_dp_ClientBirthDate ||
+                c == CYVADEX_tb_Email ||
+                c == CYVADEX_tb_Price)
             {
               // On the customer fields Escape cancels only while taking, editing or copying an
               // order.
@@ -218,7 +218,7 @@ namespace CYVADEX.UserControls
                 OnCancel();
             }
             // A text box whose text matches the birth date text also cancels, in any mode.
-            if ((c is EST_TextBox) && ((c as EST_TextBox).Text == EST_dp_ClientBirthDate.Text))
+            if ((c is EST_TextBox) && ((c as EST_TextBox).Text == CYVADEX_dp_ClientBirthDate.Text))
               OnCancel();
           }
           return true;
@@ -230,11 +230,11 @@ namespace CYVADEX.UserControls
           // their own lists.
           if (g == comboBox_OfficeCall)
             return false;
-          if (c == EST_cb_Gender)
+          if (c == CYVADEX_cb_Gender)
             return false;
-          if (c == EST_cb_City)
+          if (c == CYVADEX_cb_City)
             return false;
-          else if (c == EST_cb_Organization)
+          else if (c == CYVADEX_cb_Organization)
             return false;
           // When no next control can be selected the input is treated as complete; the wrap
           // argument is false, so this happens at the end of the tab order.
@@ -249,11 +249,11 @@ namespace CYVADEX.UserControls
             return true;
           if (g == comboBox_OfficeCall)
             return false;
-          if (c == EST_cb_Gender)
+          if (c == CYVADEX_cb_Gender)
             return false;
-          if (c == EST_cb_City)
+          if (c == CYVADEX_cb_City)
             return false;
-          else if (c == EST_cb_Organization)
+          else if (c == CYVADEX_cb_Organization)
             return false;
           if (!SelectNextControl(c, false, true, true, false))
           {
@@ -269,8 +269,8 @@ namespace CYVADEX.UserControls
             e.Handled = true;
             if (comboBox_OfficeCall.SelectedItem != null)
             {
-              if (!EST_tb_PhoneNum.Focus())
-                ActiveControl = EST_tb_PhoneNum;
+              if (!CYVADEX_tb_PhoneNum.Focus())
+                ActiveControl = CYVADEX_tb_PhoneNum;
             }
             else if (!comboBox_OfficeCall.DroppedDown)
             {
@@ -289,11 +289,11 @@ namespace CYVADEX.UserControls
           else if (c is EST_TextBox)
           {
             EST_TextBox tb = c as EST_TextBox;
-            if (tb == EST_tb_CustomerLastName || 
-                tb == EST_tb_CustomerFirstName || 
-                tb == EST_tb_CustomerMiddleName || 
-                tb == EST_tb_Email || 
-                tb == EST_tb_PhoneNum)
+            if (tb == CYVADEX_tb_CustomerLastName || 
+                tb == CYVADEX_tb_CustomerFirstName || 
+                tb == CYVADEX_tb_CustomerMiddleName || 
+                tb == CYVADEX_tb_Email || 
+                tb == CYVADEX_tb_PhoneNum)
             {
               OnChoiceComplete();
             }
@@ -301,16 +301,16 @@ namespace CYVADEX.UserControls
           else if (c is BralaFen)
           {
             BralaFen cb = c as BralaFen;
-            if (cb == EST_cb_City || 
-                cb == EST_cb_Gender || 
-                cb == EST_cb_Organization)
+            if (cb == CYVADEX_cb_City || 
+                cb == CYVADEX_cb_Gender || 
+                cb == CYVADEX_cb_Organization)
             {
               OnChoiceComplete();
             }
           }
           return true;
         case Keys.Insert:
-          if (g == EST_tb_Price)
+          if (g == CYVADEX_tb_Price)
             est_Control_ChoiceComplete(c, false);
           return true;
       }
@@ -395,31 +395,31 @@ namespace CYVADEX.UserControls
       switch (_etControl)
       {
         case _ET_OrderInfoControls.PhoneNumber:
-          cFocused = EST_tb_PhoneNum;
+          cFocused = CYVADEX_tb_PhoneNum;
           break;
         case _ET_OrderInfoControls.OfficeCall:
           cFocused = comboBox_OfficeCall;
           break;
         case _ET_OrderInfoControls.Tariff:
-          cFocused = EST_cb_Organization;
+          cFocused = CYVADEX_cb_Organization;
           break;
         case _ET_OrderInfoControls.PaySum:
-          cFocused = EST_tb_Price;
+          cFocused = CYVADEX_tb_Price;
           break;
         case _ET_OrderInfoControls.PhoneClientLastName:
-          cFocused = EST_tb_CustomerLastName;
+          cFocused = CYVADEX_tb_CustomerLastName;
           break;
         case _ET_OrderInfoControls.PhoneClientFirstName:
-          cFocused = EST_tb_CustomerFirstName;
+          cFocused = CYVADEX_tb_CustomerFirstName;
           break;
         case _ET_OrderInfoControls.PhoneClientMiddleName:
-          cFocused = EST_tb_CustomerMiddleName;
+          cFocused = CYVADEX_tb_CustomerMiddleName;
           break;
         case _ET_OrderInfoControls.PhoneClientEmail:
-          cFocused = EST_tb_Email;
+          cFocused = CYVADEX_tb_Email;
           break;
         case _ET_OrderInfoControls.PhoneClientBirthDate:
-          cFocused = EST_dp_ClientBirthDate;
+          cFocused = CYVADEX_dp_ClientBirthDate;
           break;
       }
       // The yellow background marks the field as an error; it is not reset here.
@@ -434,10 +434,10 @@ namespace CYVADEX.UserControls
           comboBox_OfficeCall.DroppedDown = true;
           break;
         case _ET_OrderInfoControls.Tariff:
-          EST_cb_Organization.DroppedDown = true;
+          CYVADEX_cb_Organization.DroppedDown = true;
           break;
         case _ET_OrderInfoControls.PaySum:
-          EST_tb_Price.SelectAll();
+          CYVADEX_tb_Price.SelectAll();
           break;
       }
     }
@@ -463,7 +463,7 @@ namespace CYVADEX.UserControls
       if (Mode == _etMode && Mode != _ET_MainFormMode.ViewFilterOrders && Mode != _ET_MainFormMode.ViewExtFilterOrders && Mode != _ET_MainFormMode.ViewOrders)
         return false;
       // Clears any error highlight left on the email field by the previous mode.
-      EST_tb_Email.BackColor = Color.White;
+      CYVADEX_tb_Email.BackColor = Color.White;
       switch (Mode)
       {
         case _ET_MainFormMode.ViewOrders:
@@ -512,11 +512,11 @@ namespace CYVADEX.UserControls
               LeftSelectedTab = EnumOrderInfoPageTypeLeft.Order;
             if (!cB_FreezPage_Right.Checked && RightSelectedTab != _ET_OrderInfoPageType_Right.Addition)
               RightSelectedTab = _ET_OrderInfoPageType_Right.Addition;
-            EST_cb_Organization.ReadOnly = true;
-            EST_cb_Organization.ViewType = _ET_BralaFenViewType.AsTextBox;
-            EST_tb_CustomerFirstName.ReadOnly = true;
-            EST_tb_CustomerMiddleName.ReadOnly = true;
-            EST_tb_CustomerLastName.ReadOnly = true;
+            CYVADEX_cb_Organization.ReadOnly = true;
+            CYVADEX_cb_Organization.ViewType = _ET_BralaFenViewType.AsTextBox;
+            CYVADEX_tb_CustomerFirstName.ReadOnly = true;
+            CYVADEX_tb_CustomerMiddleName.ReadOnly = true;
+            CYVADEX_tb_CustomerLastName.ReadOnly = true;
             SetClientPropsLayoutLimited();
             break;
           #endregion
@@ -525,15 +525,15 @@ namespace CYVADEX.UserControls
             SetTextHits(false);
             if (od != null)
               init_forExistOrder(od, _etMode);
-            EST_cb_Organization.ReadOnly = true;
-            EST_cb_Organization.ViewType = _ET_BralaFenViewType.AsTextBox;
-            EST_tb_CustomerFirstName.ReadOnly = true;
-            EST_tb_CustomerMiddleName.ReadOnly = true;
-            EST_tb_CustomerLastName.ReadOnly = true;
+            CYVADEX_cb_Organization.ReadOnly = true;
+            CYVADEX_cb_Organization.ViewType = _ET_BralaFenViewType.AsTextBox;
+            CYVADEX_tb_CustomerFirstName.ReadOnly = true;
+            CYVADEX_tb_CustomerMiddleName.ReadOnly = true;
+            CYVADEX_tb_CustomerLastName.ReadOnly = true;
             SetClientPropsLayoutLimited();
             // The filter view always starts with an empty phone field and no phone tooltip.
-            EST_tb_PhoneNum.Text = "";
-            toolTipMgr.SetToolTip(EST_tb_PhoneNum, "");
+            CYVADEX_tb_PhoneNum.Text = "";
+            toolTipMgr.SetToolTip(CYVADEX_tb_PhoneNum, "");
             break;
           #endregion
           #region Создание новых или копирование существующего
@@ -541,17 +541,17 @@ namespace CYVADEX.UserControls
           case _ET_MainFormMode.CopyOrder:
             SetTextHits(true);
             init_forNewOrder(od, _etMode);
-            EST_tb_CustomerFirstName.ReadOnly = false;
-            EST_tb_CustomerMiddleName.ReadOnly = false;
-            EST_tb_CustomerLastName.ReadOnly = false;
+            CYVADEX_tb_CustomerFirstName.ReadOnly = false;
+            CYVADEX_tb_CustomerMiddleName.ReadOnly = false;
+            CYVADEX_tb_CustomerLastName.ReadOnly = false;
             SetClientPropsLayoutExpanded();
-            EST_tb_Price.ReadOnly = false;
+            CYVADEX_tb_Price.ReadOnly = false;
             break;
           #endregion
           #region Редактирование существующих
           case _ET_MainFormMode.EditOrder:
             SetTextHits(true);
-            EST_cb_City.TextHint = CommonStrings.CITY;
+            CYVADEX_cb_City.TextHint = CommonStrings.CITY;
             init_forExistOrder(od, _etMode);
             if (this.tp_BadStory.Parent == null)
               LeftSelectedTab = EnumOrderInfoPageTypeLeft.OrderList;
@@ -560,17 +560,17 @@ namespace CYVADEX.UserControls
             // ВНИМАНИЕ: Сначала необходимо провести смену мода специально для смены значений у компонентов
             Boolean bNotSupervised = string.IsNullOrEmpty(stOrder.OrganizationSellerId) || cyvadex.core.Storages.ListOrganization.IsSupervised(stOrder.OrganizationSellerId);
             bNotSupervised &= stOrder.Status == EnumOrderStatus.EnumNew || stOrder.Status == EnumOrderStatus.EnumActive || stOrder.Status == EnumOrderStatus.EnumInDbPreOrder || stOrder.Status == EnumOrderStatus.EnumWebClientPreOrder;
-            EST_cb_Organization.ReadOnly = !bNotSupervised;
-            EST_cb_Organization.Enabled = bNotSupervised;
-            EST_cb_Organization.ViewType = _ET_BralaFenViewType.Standart;
-            EST_tb_CustomerFirstName.ReadOnly = false;
-            EST_tb_CustomerMiddleName.ReadOnly = false;
-            EST_tb_CustomerLastName.ReadOnly = false;
+            CYVADEX_cb_Organization.ReadOnly = !bNotSupervised;
+            CYVADEX_cb_Organization.Enabled = bNotSupervised;
+            CYVADEX_cb_Organization.ViewType = _ET_BralaFenViewType.Standart;
+            CYVADEX_tb_CustomerFirstName.ReadOnly = false;
+            CYVADEX_tb_CustomerMiddleName.ReadOnly = false;
+            CYVADEX_tb_CustomerLastName.ReadOnly = false;
             SetClientPropsLayoutExpanded();
-            EST_tb_Price.ReadOnly = false;
+            CYVADEX_tb_Price.ReadOnly = false;
             // Clearing the price leaves only the hint showing until the operator types a new
             // value.
-            EST_tb_Price.Text = "";
+            CYVADEX_tb_Price.Text = "";
             SetPriceTextHint();
             break;
           #endregion
@@ -643,8 +643,8 @@ namespace CYVADEX.UserControls
               if (stOrder.CallsignName.Length == 0)
               {
                 bInitCallsign = true;
-                EST_tb_Office.Text = listDriverParking[0].Office.ShortName;
-                EST_tb_Office.Tag = listDriverParking[0].Office;
+                CYVADEX_tb_Office.Text = listDriverParking[0].Office.ShortName;
+                CYVADEX_tb_Office.Tag = listDriverParking[0].Office;
                 EST_tb_Callsign.Text = listDriverParking[0].CallsignName;
                 label_DriverParking1.BorderStyle = BorderStyle.FixedSingle;
                 EST_tb_Callsign.SelectAll();

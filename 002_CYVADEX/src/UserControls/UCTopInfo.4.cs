@@ -120,32 +120,32 @@ namespace CYVADEX.UserControls
 				RefreshBadStory(stOrder.PhoneClient, stOrder.AddressFrom.ParentId, true);
 				// The current selection is read before Init_Tariff reloads the combo list. It is
 				// used to pick the same tariff again by Id.
-				ContractorTariff stContractorTariff = (ContractorTariff)EST_cb_Organization.SelectedItemTag;
+				ContractorTariff stContractorTariff = (ContractorTariff)CYVADEX_cb_Organization.SelectedItemTag;
 				// AutoShow stays off while the list is rebuilt and is turned back on afterwards.
-				EST_cb_Organization.AutoShow = false;
+				CYVADEX_cb_Organization.AutoShow = false;
 				Init_Tariff(stOrder.Phone, "", (stOrder.OfficeCall == null) ? "" : stOrder.OfficeCall.OrganizationId);
-				EST_cb_Organization.AutoShow = true;
+				CYVADEX_cb_Organization.AutoShow = true;
 				bool bSelectContractorTariff = false;
 				// Matching runs in a fixed order: first the tariff selected before the reload,
 				// then a contractor whose phone list contains this phone Id, then the default
 				// tariff "1". None of these runs when the order carries a contractor card.
 				if (stContractorTariff != null && string.IsNullOrEmpty(stOrder.ContractorCardId))
 				{
-					for (int i1 = 0; i1 < EST_cb_Organization.Items.Count; i1++)
+					for (int i1 = 0; i1 < CYVADEX_cb_Organization.Items.Count; i1++)
 					{
-						if (stContractorTariff.Id == ((ContractorTariff)EST_cb_Organization.Items[i1].oTag).Id)
+						if (stContractorTariff.Id == ((ContractorTariff)CYVADEX_cb_Organization.Items[i1].oTag).Id)
 						{
-							EST_cb_Organization.SelectedIndex = i1;
-							EST_tb_CustomerFirstName.Text = ((ContractorTariff)EST_cb_Organization.Items[i1].oTag).CustomerFirstName;
-							EST_tb_CustomerMiddleName.Text = ((ContractorTariff)EST_cb_Organization.Items[i1].oTag).CustomerMiddleName;
-							EST_tb_CustomerLastName.Text = ((ContractorTariff)EST_cb_Organization.Items[i1].oTag).CustomerLastName;
+							CYVADEX_cb_Organization.SelectedIndex = i1;
+							CYVADEX_tb_CustomerFirstName.Text = ((ContractorTariff)CYVADEX_cb_Organization.Items[i1].oTag).CustomerFirstName;
+							CYVADEX_tb_CustomerMiddleName.Text = ((ContractorTariff)CYVADEX_cb_Organization.Items[i1].oTag).CustomerMiddleName;
+							CYVADEX_tb_CustomerLastName.Text = ((ContractorTariff)CYVADEX_cb_Organization.Items[i1].oTag).CustomerLastName;
 
-							DateTime? dtCustomerBirthDate = ((ContractorTariff)EST_cb_Organization.Items[i1].oTag).CustomerBirthDate;
-							if (dtCustomerBirthDate != null) EST_dp_ClientBirthDate.Value = dtCustomerBirthDate.Value;
-							else EST_dp_ClientBirthDate.Value = DateTime.MinValue;
+							DateTime? dtCustomerBirthDate = ((ContractorTariff)CYVADEX_cb_Organization.Items[i1].oTag).CustomerBirthDate;
+							if (dtCustomerBirthDate != null) CYVADEX_dp_ClientBirthDate.Value = dtCustomerBirthDate.Value;
+							else CYVADEX_dp_ClientBirthDate.Value = DateTime.MinValue;
 
 							SetClientPropsLayoutLimited();
-							stOrder.Tariff.CopyOf((ContractorTariff)EST_cb_Organization.Items[i1].oTag);
+							stOrder.Tariff.CopyOf((ContractorTariff)CYVADEX_cb_Organization.Items[i1].oTag);
 							// Only ON_Account and By_Contract payment types count as cashless.
 							stOrder.IsCashless = (stOrder.Tariff.PayType == EnumTariffPayType.ON_Account || stOrder.Tariff.PayType == EnumTariffPayType.By_Contract);
 							stOrder.ContractorTariffId = stOrder.Tariff.ContractorId;
@@ -154,23 +154,23 @@ namespace CYVADEX.UserControls
 						}
 					}
 				}
-				if (stOrder.Phone.Id.Length != 0 && EST_cb_Organization.Items.Count > 0 && string.IsNullOrEmpty(stOrder.ContractorCardId) && ! bSelectContractorTariff)
+				if (stOrder.Phone.Id.Length != 0 && CYVADEX_cb_Organization.Items.Count > 0 && string.IsNullOrEmpty(stOrder.ContractorCardId) && ! bSelectContractorTariff)
 				{
-					for (int i1 = 0; i1 < EST_cb_Organization.Items.Count; i1++)
+					for (int i1 = 0; i1 < CYVADEX_cb_Organization.Items.Count; i1++)
 					{
-						if (((ContractorTariff)EST_cb_Organization.Items[i1].oTag).Contractor.ListPhone.Contains(stOrder.Phone.Id))
+						if (((ContractorTariff)CYVADEX_cb_Organization.Items[i1].oTag).Contractor.ListPhone.Contains(stOrder.Phone.Id))
 						{
-							EST_cb_Organization.SelectedIndex = i1;
-							EST_tb_CustomerFirstName.Text = ((ContractorTariff)EST_cb_Organization.Items[i1].oTag).CustomerFirstName;
-							EST_tb_CustomerMiddleName.Text = ((ContractorTariff)EST_cb_Organization.Items[i1].oTag).CustomerMiddleName;
-							EST_tb_CustomerLastName.Text = ((ContractorTariff)EST_cb_Organization.Items[i1].oTag).CustomerLastName;
+							CYVADEX_cb_Organization.SelectedIndex = i1;
+							CYVADEX_tb_CustomerFirstName.Text = ((ContractorTariff)CYVADEX_cb_Organization.Items[i1].oTag).CustomerFirstName;
+							CYVADEX_tb_CustomerMiddleName.Text = ((ContractorTariff)CYVADEX_cb_Organization.Items[i1].oTag).CustomerMiddleName;
+							CYVADEX_tb_CustomerLastName.Text = ((ContractorTariff)CYVADEX_cb_Organization.Items[i1].oTag).CustomerLastName;
 
-							DateTime? dtCustomerBirthDate = ((ContractorTariff)EST_cb_Organization.Items[i1].oTag).CustomerBirthDate;
-							if (dtCustomerBirthDate != null) EST_dp_ClientBirthDate.Value = dtCustomerBirthDate.Value;
-							else EST_dp_ClientBirthDate.Value = DateTime.MinValue;
+							DateTime? dtCustomerBirthDate = ((ContractorTariff)CYVADEX_cb_Organization.Items[i1].oTag).CustomerBirthDate;
+							if (dtCustomerBirthDate != null) CYVADEX_dp_ClientBirthDate.Value = dtCustomerBirthDate.Value;
+							else CYVADEX_dp_ClientBirthDate.Value = DateTime.MinValue;
 
 							SetClientPropsLayoutLimited();
-							stOrder.Tariff.CopyOf((ContractorTariff)EST_cb_Organization.Items[i1].oTag);
+							stOrder.Tariff.CopyOf((ContractorTariff)CYVADEX_cb_Organization.Items[i1].oTag);
 							stOrder.IsCashless = (stOrder.Tariff.PayType == EnumTariffPayType.ON_Account || stOrder.Tariff.PayType == EnumTariffPayType.By_Contract);
 							stOrder.ContractorTariffId = stOrder.Tariff.ContractorId;
 							bSelectContractorTariff = true;
@@ -180,21 +180,21 @@ namespace CYVADEX.UserControls
 				}
 				if (! bSelectContractorTariff && string.IsNullOrEmpty(stOrder.ContractorCardId))
 				{
-					EST_cb_Organization.SelectedIndex = -1;
-					EST_cb_Organization.Text = stOrder.Phone.OrganizationName;
-					EST_tb_CustomerFirstName.Text = stOrder.Phone.ClientFirstName;
-					EST_tb_CustomerMiddleName.Text = stOrder.Phone.ClientMiddleName;
-					EST_tb_CustomerLastName.Text = stOrder.Phone.ClientLastName;
+					CYVADEX_cb_Organization.SelectedIndex = -1;
+					CYVADEX_cb_Organization.Text = stOrder.Phone.OrganizationName;
+					CYVADEX_tb_CustomerFirstName.Text = stOrder.Phone.ClientFirstName;
+					CYVADEX_tb_CustomerMiddleName.Text = stOrder.Phone.ClientMiddleName;
+					CYVADEX_tb_CustomerLastName.Text = stOrder.Phone.ClientLastName;
 
 					DateTime? dtCustomerBirthDate = stOrder.ClientBirthDate;
-					if (dtCustomerBirthDate != null) EST_dp_ClientBirthDate.Value = dtCustomerBirthDate.Value;
-					else EST_dp_ClientBirthDate.Value = DateTime.MinValue;
+					if (dtCustomerBirthDate != null) CYVADEX_dp_ClientBirthDate.Value = dtCustomerBirthDate.Value;
+					else CYVADEX_dp_ClientBirthDate.Value = DateTime.MinValue;
 
-					EST_tb_Email.Text = stOrder.Phone.ClientEmail;
-					EST_tb_Email.Enabled = true;
+					CYVADEX_tb_Email.Text = stOrder.Phone.ClientEmail;
+					CYVADEX_tb_Email.Enabled = true;
 					// The gender combo has an extra first entry, so gender value N maps to index N
 					// + 1.
-					EST_cb_Gender.SelectedIndex = stOrder.Phone.ClientGender + 1;
+					CYVADEX_cb_Gender.SelectedIndex = stOrder.Phone.ClientGender + 1;
 					stOrder.Tariff.CopyOf(ListContractorTariff.get_TariffById("1"));
 					stOrder.IsCashless = false;
 					stOrder.ContractorTariffId = "";
@@ -213,20 +213,20 @@ namespace CYVADEX.UserControls
 					// combo is locked.
 					if (stContractorTariff1 != null && !string.IsNullOrEmpty(stOrder.ContractorCardId))
 					{
-						for (int index = 0; index < EST_cb_Organization.Items.Count; ++index)
+						for (int index = 0; index < CYVADEX_cb_Organization.Items.Count; ++index)
 						{
-							if (stContractorTariff1.ContractorId == ((ContractorTariff)EST_cb_Organization.Items[index].oTag).ContractorId)
+							if (stContractorTariff1.ContractorId == ((ContractorTariff)CYVADEX_cb_Organization.Items[index].oTag).ContractorId)
 							{
 								flag = true;
-								EST_cb_Organization.SelectedIndex = index;
+								CYVADEX_cb_Organization.SelectedIndex = index;
 								this.SetClientPropsLayoutLimited();
-								this.EST_cb_Organization.Enabled = false;
+								this.CYVADEX_cb_Organization.Enabled = false;
 								// Find returns null when no card matches. The name fields below
 								// read the result without checking for null.
 								ContractorCard contractorCard = ListContractorCard.Get().Find((Predicate<ContractorCard>)(card => card.Id.Equals(stOrder.ContractorCardId)));
-								this.EST_tb_CustomerFirstName.Text = contractorCard.OwnerFirstName ?? "";
-								this.EST_tb_CustomerMiddleName.Text = contractorCard.OwnerMiddleName ?? "";
-								this.EST_tb_CustomerLastName.Text = contractorCard.OwnerLastName ?? "";
+								this.CYVADEX_tb_CustomerFirstName.Text = contractorCard.OwnerFirstName ?? "";
+								this.CYVADEX_tb_CustomerMiddleName.Text = contractorCard.OwnerMiddleName ?? "";
+								this.CYVADEX_tb_CustomerLastName.Text = contractorCard.OwnerLastName ?? "";
 								break;
 							}
 						}
@@ -238,52 +238,52 @@ namespace CYVADEX.UserControls
 					{
 						ContractorTariff stContractorTariff2 = new ContractorTariff();
 						stContractorTariff2.CopyOf(stOrder.Tariff);
-						EST_cb_Organization.AutoShow = false;
+						CYVADEX_cb_Organization.AutoShow = false;
 						SetClientPropsLayoutLimited();
 						this.tabControl_Left.SelectedTab.BackColor = CYVADEX.App._T_Options.get_ColorByTariffPayType(this.stOrder.IsCashless, false, this.stOrder.ReadOnly, this.stOrder.IsBadStory);
-						EST_cb_Organization.Enabled = false;
+						CYVADEX_cb_Organization.Enabled = false;
 						_T_List<CYVADEX.App._ST_BralaFenItem> t_Item = new _T_List<CYVADEX.App._ST_BralaFenItem>();
-						t_Item.CopyOf(EST_cb_Organization.Items);
+						t_Item.CopyOf(CYVADEX_cb_Organization.Items);
 						t_Item.Add(new CYVADEX.App._ST_BralaFenItem(stContractorTariff2.Contractor.Name, stContractorTariff2)
 						{
 							Id = stContractorTariff2.ContractorId
 						});
-						EST_cb_Organization.DataSource = t_Item;
-						EST_cb_Organization.SelectByObjectId(stContractorTariff2.ContractorId);
+						CYVADEX_cb_Organization.DataSource = t_Item;
+						CYVADEX_cb_Organization.SelectByObjectId(stContractorTariff2.ContractorId);
 						ContractorCard contractorCard = ListContractorCard.Get().Find((Predicate<ContractorCard>)(card => card.Id.Equals(stOrder.ContractorCardId)));
-						EST_tb_CustomerFirstName.Text = contractorCard.OwnerFirstName ?? "";
-						EST_tb_CustomerMiddleName.Text = contractorCard.OwnerMiddleName ?? "";
-						EST_tb_CustomerLastName.Text = contractorCard.OwnerLastName ?? "";
+						CYVADEX_tb_CustomerFirstName.Text = contractorCard.OwnerFirstName ?? "";
+						CYVADEX_tb_CustomerMiddleName.Text = contractorCard.OwnerMiddleName ?? "";
+						CYVADEX_tb_CustomerLastName.Text = contractorCard.OwnerLastName ?? "";
 					}
 				}
 				else
 				{
-					EST_cb_Organization.SelectedIndex = -1;
-					EST_cb_Organization.Text = string.Empty;
+					CYVADEX_cb_Organization.SelectedIndex = -1;
+					CYVADEX_cb_Organization.Text = string.Empty;
 					this.stOrder.Phone.OrganizationName = string.Empty;
 					SetClientPropsLayoutLimited();
 					this.stOrder.Tariff.CopyOf(ListContractorTariff.get_TariffById("1"));
 					this.stOrder.IsCashless = false;
-					EST_tb_CustomerFirstName.Text = "";
-					EST_tb_CustomerMiddleName.Text = "";
-					EST_tb_CustomerLastName.Text = "";
+					CYVADEX_tb_CustomerFirstName.Text = "";
+					CYVADEX_tb_CustomerMiddleName.Text = "";
+					CYVADEX_tb_CustomerLastName.Text = "";
 					// With the card cleared, the order falls back to tariff "1". The tariff change
 					// handler and case 16384 are then run directly so that field access and price
 					// are recomputed.
-					EST_cB_Tariff_evSelectedIndexChanged(EST_cb_Organization, EventArgs.Empty);
+					EST_cB_Tariff_evSelectedIndexChanged(CYVADEX_cb_Organization, EventArgs.Empty);
 					notify_ChangeOrder(ChangeOrderFlag.FromInt64(16384L));
-					EST_cb_Organization.Enabled = true;
+					CYVADEX_cb_Organization.Enabled = true;
 				}
 				break;
 			case 16384L:
 				{
 					// The client fields can be edited only when the tariff is unbound.
-					EST_tb_CustomerLastName.Enabled = this.stOrder.Tariff.IsUnbound;
-					EST_tb_CustomerFirstName.Enabled = this.stOrder.Tariff.IsUnbound;
-					EST_tb_CustomerMiddleName.Enabled = this.stOrder.Tariff.IsUnbound;
-					EST_dp_ClientBirthDate.Enabled = this.stOrder.Tariff.IsUnbound;
-					EST_tb_Email.Enabled = this.stOrder.Tariff.IsUnbound;
-					EST_cb_Gender.Enabled = this.stOrder.Tariff.IsUnbound;
+					CYVADEX_tb_CustomerLastName.Enabled = this.stOrder.Tariff.IsUnbound;
+					CYVADEX_tb_CustomerFirstName.Enabled = this.stOrder.Tariff.IsUnbound;
+					CYVADEX_tb_CustomerMiddleName.Enabled = this.stOrder.Tariff.IsUnbound;
+					CYVADEX_dp_ClientBirthDate.Enabled = this.stOrder.Tariff.IsUnbound;
+					CYVADEX_tb_Email.Enabled = this.stOrder.Tariff.IsUnbound;
+					CYVADEX_cb_Gender.Enabled = this.stOrder.Tariff.IsUnbound;
 					// For a bound contractor tariff, the client data on the phone is overwritten
 					// with the tariff's customer fields before those fields are shown below.
 					if (! string.IsNullOrEmpty(this.stOrder.ContractorTariffId) && ! this.stOrder.Tariff.IsUnbound)
@@ -296,7 +296,7 @@ namespace CYVADEX.UserControls
 					else
 					{
 						PhoneNumberPattern hPhoneNumberPattern;
-						string sPhone = ListPhoneNumberPattern.convert_PatternToDB((string) EST_tb_PhoneNum.Text, this.stOrder.CityId, this.stOrder.Organization, out hPhoneNumberPattern);
+						string sPhone = ListPhoneNumberPattern.convert_PatternToDB((string) CYVADEX_tb_PhoneNum.Text, this.stOrder.CityId, this.stOrder.Organization, out hPhoneNumberPattern);
 						// A missing pattern, or a phone type other than landline or cellular,
 						// leaves this case early. The client fields and the price below then keep
 						// their previous values.
@@ -311,13 +311,13 @@ namespace CYVADEX.UserControls
 							this.stOrder.Phone.CopyOf(ListContractorPhone.get_OrderPhoneByNumber(sPhone, this.stOrder.CityId, this.stOrder.OrganizationId));
 						}
 					}
-					EST_tb_CustomerFirstName.Text = this.stOrder.Phone.ClientFirstName;
-					EST_tb_CustomerMiddleName.Text = this.stOrder.Phone.ClientMiddleName;
-					EST_tb_CustomerLastName.Text = this.stOrder.Phone.ClientLastName;
+					CYVADEX_tb_CustomerFirstName.Text = this.stOrder.Phone.ClientFirstName;
+					CYVADEX_tb_CustomerMiddleName.Text = this.stOrder.Phone.ClientMiddleName;
+					CYVADEX_tb_CustomerLastName.Text = this.stOrder.Phone.ClientLastName;
 					DateTime? nullable1 = this.stOrder.ClientBirthDate;
-					EST_dp_ClientBirthDate.Value = nullable1 != null ? nullable1.Value : DateTime.MinValue;
-					EST_tb_Email.Text = this.stOrder.Phone.ClientEmail;
-					EST_cb_Gender.SelectedIndex = this.stOrder.Phone.ClientGender + 1;
+					CYVADEX_dp_ClientBirthDate.Value = nullable1 != null ? nullable1.Value : DateTime.MinValue;
+					CYVADEX_tb_Email.Text = this.stOrder.Phone.ClientEmail;
+					CYVADEX_cb_Gender.SelectedIndex = this.stOrder.Phone.ClientGender + 1;
 					// Stored contractor ids and the cost calculation are used only when the
 					// organization has TariffTwoZeroHelper enabled, the form is not editing an
 					// order, and the tariff has a contractor. Otherwise the contractor ids are
@@ -379,7 +379,7 @@ namespace CYVADEX.UserControls
 				// A price the dispatcher typed replaces the calculated one. It is stored as a
 				// single "dispatcher-specified" trip detail whose total equals that sum. A box
 				// that is empty or cannot be parsed is cleared and shows its hint again.
-				if (!string.IsNullOrEmpty(EST_tb_Price.Text) && decimal.TryParse(EST_tb_Price.Text, out _decPaySum))
+				if (!string.IsNullOrEmpty(CYVADEX_tb_Price.Text) && decimal.TryParse(CYVADEX_tb_Price.Text, out _decPaySum))
 				{
 					stOrder.PaySum = _decPaySum;
 					TripDetails _stTripDetails = new TripDetails {
@@ -393,7 +393,7 @@ namespace CYVADEX.UserControls
 				}
 				else
 				{
-					EST_tb_Price.Text = "";
+					CYVADEX_tb_Price.Text = "";
 					SetPriceTextHint();
 				}
 				break;
@@ -403,11 +403,11 @@ namespace CYVADEX.UserControls
 					// The distance is hidden when it is zero and while the order is WAITING_MONEY.
 					if ((stOrder.Distance != 0 && stOrder.Status != EnumOrderStatus.WAITING_MONEY))
 					{
-						EST_tb_Distance.Text = stOrder.DistanceFrendlyText;
+						CYVADEX_tb_Distance.Text = stOrder.DistanceFrendlyText;
 					}
 					else
 					{
-						EST_tb_Distance.Text = "";
+						CYVADEX_tb_Distance.Text = "";
 					}
 
 					break;
@@ -451,9 +451,9 @@ namespace CYVADEX.UserControls
 				PopulatePhoneNumberPatterns(stOrder);
 				if (_T_ORACLE_CON.TakeOrderAllowChangeCityAndPhone)
 				{
-					EST_tb_PhoneNum.TextOrigin = "";
-					EST_tb_PhoneNum.Text = ListPhoneNumberPattern.convert_DBToPattern(_sPhone, stOrder.CityId, stOrder.Organization);
-					est_Control_ChoiceComplete(EST_tb_PhoneNum, true);
+					CYVADEX_tb_PhoneNum.TextOrigin = "";
+					CYVADEX_tb_PhoneNum.Text = ListPhoneNumberPattern.convert_DBToPattern(_sPhone, stOrder.CityId, stOrder.Organization);
+					est_Control_ChoiceComplete(CYVADEX_tb_PhoneNum, true);
 					// When the office call combo is visible and nothing is selected, focus moves
 					// to it instead of completing the choice.
 					if (comboBox_OfficeCall.Visible)
@@ -470,13 +470,13 @@ namespace CYVADEX.UserControls
 				}
 				else
 				{
-					est_Control_ChoiceComplete(EST_tb_PhoneNum, true);
+					est_Control_ChoiceComplete(CYVADEX_tb_PhoneNum, true);
 				}
 
 				// The price regex follows the city's country. With no city, an empty country id is
 				// passed.
-				EST_tb_Price.RxList = LocalizedValues.SumRegex((EST_BASE) this.stOrder.City == (EST_BASE) null ? "" : this.stOrder.City.CountryId);
-				this.toolTipMgr.SetToolTip((Control) this.EST_tb_PhoneNum, this.CreatePhoneTooltip(false));
+				CYVADEX_tb_Price.RxList = LocalizedValues.SumRegex((EST_BASE) this.stOrder.City == (EST_BASE) null ? "" : this.stOrder.City.CountryId);
+				this.toolTipMgr.SetToolTip((Control) this.CYVADEX_tb_PhoneNum, this.CreatePhoneTooltip(false));
 				break;
 			}
 			case 16777216L:

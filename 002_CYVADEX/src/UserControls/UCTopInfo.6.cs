@@ -169,8 +169,8 @@ namespace CYVADEX.UserControls
         // chosen with it is kept.
         if (!bInitCallsign)
         {
-            EST_tb_Office.Text          = "";
-            EST_tb_Office.Tag           = null;     
+            CYVADEX_tb_Office.Text          = "";
+            CYVADEX_tb_Office.Tag           = null;     
         }
         // Any edit invalidates the resolved callsign, so the Validating handler keeps focus until
         // it is resolved again.
@@ -201,7 +201,7 @@ namespace CYVADEX.UserControls
                 string sDriverCall = EST_tb_Callsign.Text;
                 // When no Office object sits in the Tag, an empty office id is passed to the
                 // driver lookup.
-                string sOfficeId = EST_tb_Office.Tag != null && EST_tb_Office.Tag is Office ? ((EST_tb_Office.Tag as Office).Id) : "";
+                string sOfficeId = CYVADEX_tb_Office.Tag != null && CYVADEX_tb_Office.Tag is Office ? ((CYVADEX_tb_Office.Tag as Office).Id) : "";
                 if (sDriverCall == null || sDriverCall.Trim().Length == 0)
                     return;
 
@@ -444,39 +444,39 @@ namespace CYVADEX.UserControls
         // match, and highlights are only added here, never cleared.
         if (_stFlag.IsSetFlag(4194399L))
         {
-            EST_tb_From.BackColor = colorLight;
+            CYVADEX_tb_From.BackColor = colorLight;
         }
         if (_stFlag.IsSetFlag(32L))
         {
-            EST_tb_AddressInfo.BackColor = colorLight;
+            CYVADEX_tb_AddressInfo.BackColor = colorLight;
         }
         if (_stFlag.IsSetFlag(384L))
         {
-            EST_tb_To.BackColor = colorLight;
+            CYVADEX_tb_To.BackColor = colorLight;
         }
         if (_stFlag.IsSetFlag(512L))
         {
-            EST_tb_OrderInfo.BackColor = colorLight;
+            CYVADEX_tb_OrderInfo.BackColor = colorLight;
         }
         if (_stFlag.IsSetFlag(1024L))
         {
-            EST_tb_PhoneNum.BackColor = colorLight;
+            CYVADEX_tb_PhoneNum.BackColor = colorLight;
         }
         if (_stFlag.IsSetFlag(8192L))
         {
-            EST_tb_PhoneIncome.BackColor = colorLight;
+            CYVADEX_tb_PhoneIncome.BackColor = colorLight;
         }
         if (_stFlag.IsSetFlag(32768L))
         {
-            EST_tb_OrderTimeOn.BackColor = colorLight;
+            CYVADEX_tb_OrderTimeOn.BackColor = colorLight;
         }
         if (_stFlag.IsSetFlag(2305843009213693952L))
         {
-            EST_tb_CarClass.BackColor = colorLight;
+            CYVADEX_tb_CarClass.BackColor = colorLight;
         }
         if (_stFlag.IsSetFlag(288230376151711744L))
         {
-            EST_tb_CarKind.BackColor = colorLight;
+            CYVADEX_tb_CarKind.BackColor = colorLight;
         }
         // Unlike the colours above, this property is reset when the flag is absent.
         if (_stFlag.IsSetFlag(68719476736L))

@@ -64,7 +64,7 @@ namespace CYVADEX.UserControls
 			// Clear runs before the new order is assigned, so values from the previous order
 			// cannot stay in fields that the chosen status branch does not set.
 			Clear();
-			EST_cb_Organization.Enabled = true;
+			CYVADEX_cb_Organization.Enabled = true;
 
 			toolTipMgr.SetToolTip(EST_tb_Callsign, LocalizationStrings.CommonStrings.DRIVER_CALLSIGN);
 			toolTipMgr.SetToolTip(label_AutoInfo, LocalizationStrings.CommonStrings.CAR_INFO);
@@ -105,8 +105,8 @@ namespace CYVADEX.UserControls
 			// The office is looked up only when the order has an id but no name. In that case the
 			// Tag holds the found office; otherwise the Tag is null.
 			Office office_main = (String.IsNullOrEmpty(stOrder.OfficeName) && !String.IsNullOrEmpty(stOrder.OfficeId)) ? ListOffice.Find(stOrder.OfficeId, true) : null;
-			EST_tb_Office.Text = String.IsNullOrEmpty(stOrder.OfficeName) ? ((office_main == null) ? "" : office_main.ShortName) : stOrder.OfficeName;
-			EST_tb_Office.Tag = office_main;
+			CYVADEX_tb_Office.Text = String.IsNullOrEmpty(stOrder.OfficeName) ? ((office_main == null) ? "" : office_main.ShortName) : stOrder.OfficeName;
+			CYVADEX_tb_Office.Tag = office_main;
 
 			// Each status branch has its own try/catch, so a failed lookup is only logged and the
 			// rest of the panel is still filled.
@@ -123,8 +123,8 @@ namespace CYVADEX.UserControls
 						bInitCallsign = true;
 						// For orders taken by a customer, the office is cleared and the callsign
 						// field shows the buyer organization's callsign, not the driver's.
-						EST_tb_Office.Text = "";
-						EST_tb_Office.Tag = null;
+						CYVADEX_tb_Office.Text = "";
+						CYVADEX_tb_Office.Tag = null;
 						EST_tb_Callsign.Text = (org == null) ? "" : org.Callsign;
 						bInitCallsign = false;
 						if (Access.CheckAction(EnumDBAction.ORDER_REFRESH_BALANCE))
@@ -173,8 +173,8 @@ namespace CYVADEX.UserControls
 					break;
 				case EnumOrderStatus.New_FromCustomer:
 					bInitCallsign = true;
-					EST_tb_Office.Text = (stOrder.Office == null) ? "" : stOrder.Office.ShortName;
-					EST_tb_Office.Tag = stOrder.Office;
+					CYVADEX_tb_Office.Text = (stOrder.Office == null) ? "" : stOrder.Office.ShortName;
+					CYVADEX_tb_Office.Tag = stOrder.Office;
 					EST_tb_Callsign.Text = stOrder.CallsignName;
 					bInitCallsign = false;
 					try
@@ -216,8 +216,8 @@ namespace CYVADEX.UserControls
 					try
 					{
 						bInitCallsign = true;
-						EST_tb_Office.Text = (stOrder.Office == null) ? "" : stOrder.Office.ShortName;
-						EST_tb_Office.Tag = stOrder.Office;
+						CYVADEX_tb_Office.Text = (stOrder.Office == null) ? "" : stOrder.Office.ShortName;
+						CYVADEX_tb_Office.Tag = stOrder.Office;
 						EST_tb_Callsign.Text = stOrder.CallsignName;
 						bInitCallsign = false;
 
@@ -276,8 +276,8 @@ namespace CYVADEX.UserControls
 					try
 					{
 						bInitCallsign = true;
-						EST_tb_Office.Text = (stOrder.Office == null) ? "" : stOrder.Office.ShortName;
-						EST_tb_Office.Tag = stOrder.Office;
+						CYVADEX_tb_Office.Text = (stOrder.Office == null) ? "" : stOrder.Office.ShortName;
+						CYVADEX_tb_Office.Tag = stOrder.Office;
 						EST_tb_Callsign.Text = stOrder.CallsignName;
 						bInitCallsign = false;
 
@@ -328,8 +328,8 @@ namespace CYVADEX.UserControls
 					try
 					{
 						bInitCallsign = true;
-						EST_tb_Office.Text = (stOrder.Office == null) ? "" : stOrder.Office.ShortName;
-						EST_tb_Office.Tag = stOrder.Office;
+						CYVADEX_tb_Office.Text = (stOrder.Office == null) ? "" : stOrder.Office.ShortName;
+						CYVADEX_tb_Office.Tag = stOrder.Office;
 						EST_tb_Callsign.Text = stOrder.CallsignName;
 						bInitCallsign = false;
 
@@ -397,8 +397,8 @@ namespace CYVADEX.UserControls
 					break;
 				default:
 					bInitCallsign = true;
-					EST_tb_Office.Text = (stOrder.Office == null) ? "" : stOrder.Office.ShortName;
-					EST_tb_Office.Tag = stOrder.Office;
+					CYVADEX_tb_Office.Text = (stOrder.Office == null) ? "" : stOrder.Office.ShortName;
+					CYVADEX_tb_Office.Tag = stOrder.Office;
 					EST_tb_Callsign.Text = stOrder.CallsignName;
 					bInitCallsign = false;
 					try
@@ -461,7 +461,7 @@ namespace CYVADEX.UserControls
 
 			// Addresses are formatted relative to the current office's settlement. This assumes
 			// CurrentOffice and its Organization are set.
-			EST_tb_From.Text = stOrder.AddressFrom.FullAddress2(ListOffice.CurrentOffice.Organization.SettlementId);
+			CYVADEX_tb_From.Text = stOrder.AddressFrom.FullAddress2(ListOffice.CurrentOffice.Organization.SettlementId);
 			label_AddressFromArea.Text =
 				(stOrder.AddressFrom.Area != null) ? stOrder.AddressFrom.Area.NameFull2 : "";
 			// Only the user with id "1" sees the office and area delay figures added to the area
@@ -486,27 +486,27 @@ namespace CYVADEX.UserControls
 			// For an immediate bid with less than 10 minutes left before the original time, the
 			// destination is hidden. With 9 minutes left it is empty; with 11 minutes it is shown.
 			if (stOrder.Status == EnumOrderStatus.Bid && stOrder.TimeType == EnumOrderTimeType.CurrentTime && stOrder.GetOrigRemainderTime(Clock.DBDateTimeLast) < TimeSpan.FromMinutes(10))
-				EST_tb_To.Text = "";
+				CYVADEX_tb_To.Text = "";
 			else
 			{
-				EST_tb_To.Text = stOrder.AddressTo.FullAddress2(ListOffice.CurrentOffice.Organization.SettlementId);
+				CYVADEX_tb_To.Text = stOrder.AddressTo.FullAddress2(ListOffice.CurrentOffice.Organization.SettlementId);
 				if (stOrder.OrderAddressList.Count > 0)
 				{
 					// Extra stops are appended with "; " separators. If the main destination is
 					// empty, the first stop is written without a leading separator.
 					for (int i = 0; i < stOrder.OrderAddressList.Count; i++)
-						EST_tb_To.Text += ((EST_tb_To.Text.Length == 0) ? "" : "; ") + stOrder.OrderAddressList[i].FullAddress2(ListOffice.CurrentOffice.Organization.SettlementId);
+						CYVADEX_tb_To.Text += ((CYVADEX_tb_To.Text.Length == 0) ? "" : "; ") + stOrder.OrderAddressList[i].FullAddress2(ListOffice.CurrentOffice.Organization.SettlementId);
 				}
 			}
 
-			EST_tb_AddressInfo.Text = stOrder.AddressFrom.Info;
+			CYVADEX_tb_AddressInfo.Text = stOrder.AddressFrom.Info;
 
 			try
 			{
 				// In edit mode the field shows the incoming call's phone; otherwise it shows the
 				// client's phone. A failure only logs the error and leaves the field as Clear set
 				// it.
-				EST_tb_PhoneNum.Text = (_mode == _ET_MainFormMode.EditOrder) ?
+				CYVADEX_tb_PhoneNum.Text = (_mode == _ET_MainFormMode.EditOrder) ?
 					stOrder.Phone.NumberFrendly : stOrder.PhoneClient.NumberFrendly;
 			}
 			catch (Exception exc)
@@ -516,14 +516,14 @@ namespace CYVADEX.UserControls
 
 			// The phone stays editable for "HAND*" orders, phone-only orders, an empty number, or
 			// when the setting allows changing the city and phone.
-			EST_tb_PhoneNum.ReadOnly = !(stOrder.PhonePrefix == "HAND*")
+			CYVADEX_tb_PhoneNum.ReadOnly = !(stOrder.PhonePrefix == "HAND*")
 										&& ((stOrder.OrderFlag & EnumOrderFlag.PhoneOnly) != EnumOrderFlag.PhoneOnly)
-										&& EST_tb_PhoneNum.Text.Length > 0
+										&& CYVADEX_tb_PhoneNum.Text.Length > 0
 										&& !_T_ORACLE_CON.TakeOrderAllowChangeCityAndPhone;
 
-			toolTipMgr.SetToolTip(EST_tb_PhoneNum, CreatePhoneTooltip(_mode != _ET_MainFormMode.EditOrder));
+			toolTipMgr.SetToolTip(CYVADEX_tb_PhoneNum, CreatePhoneTooltip(_mode != _ET_MainFormMode.EditOrder));
 
-			EST_tb_PhoneIncome.Text = stOrder.Phone.NumberFrendly;
+			CYVADEX_tb_PhoneIncome.Text = stOrder.Phone.NumberFrendly;
 
 
 			if (_mode == _ET_MainFormMode.TakeOrder || _mode == _ET_MainFormMode.CopyOrder || _mode == _ET_MainFormMode.EditOrder)
@@ -536,13 +536,13 @@ namespace CYVADEX.UserControls
 					var contractorPhone = ListContractorPhone.Find(stOrder.ContractorTariffId, stOrder.PhoneId);
 					if (contractorPhone != null)
 					{
-						EST_tb_CustomerFirstName.Text = contractorPhone.FirstName;
-						EST_tb_CustomerMiddleName.Text = contractorPhone.MiddleName;
-						EST_tb_CustomerLastName.Text = contractorPhone.LastName;
+						CYVADEX_tb_CustomerFirstName.Text = contractorPhone.FirstName;
+						CYVADEX_tb_CustomerMiddleName.Text = contractorPhone.MiddleName;
+						CYVADEX_tb_CustomerLastName.Text = contractorPhone.LastName;
 						if (contractorPhone.BirthDate != null)
-							EST_dp_ClientBirthDate.Value = contractorPhone.BirthDate.Value;
+							CYVADEX_dp_ClientBirthDate.Value = contractorPhone.BirthDate.Value;
 						else
-							EST_dp_ClientBirthDate.Value = DateTime.MinValue;
+							CYVADEX_dp_ClientBirthDate.Value = DateTime.MinValue;
 					}
 
 					if (!string.IsNullOrEmpty(stOrder.ContractorCardId))
@@ -550,9 +550,9 @@ namespace CYVADEX.UserControls
 						var cc = ListContractorCard.Get().Find(card => card.Id.Equals(stOrder.ContractorCardId));
 						if (cc != null)
 						{
-							EST_tb_CustomerFirstName.Text = cc.OwnerFirstName;
-							EST_tb_CustomerMiddleName.Text = cc.OwnerMiddleName;
-							EST_tb_CustomerLastName.Text = cc.OwnerLastName;
+							CYVADEX_tb_CustomerFirstName.Text = cc.OwnerFirstName;
+							CYVADEX_tb_CustomerMiddleName.Text = cc.OwnerMiddleName;
+							CYVADEX_tb_CustomerLastName.Text = cc.OwnerLastName;
 						}
 					}
 				}
@@ -570,31 +570,31 @@ namespace CYVADEX.UserControls
 						cc = ListContractorCard.Get().Find(card => card.Id.Equals(stOrder.ContractorCardId));
 
 					if (stOrder.PassengerFirstName != null)
-						EST_tb_CustomerFirstName.Text = stOrder.PassengerFirstName;
+						CYVADEX_tb_CustomerFirstName.Text = stOrder.PassengerFirstName;
 					else
 						if (cc != null)
-							EST_tb_CustomerFirstName.Text = cc.OwnerFirstName;
+							CYVADEX_tb_CustomerFirstName.Text = cc.OwnerFirstName;
 
 					if (stOrder.PassengerMiddleName != null)
-						EST_tb_CustomerMiddleName.Text = stOrder.PassengerMiddleName;
+						CYVADEX_tb_CustomerMiddleName.Text = stOrder.PassengerMiddleName;
 					else
 						if (cc != null)
-							EST_tb_CustomerMiddleName.Text = cc.OwnerMiddleName;
+							CYVADEX_tb_CustomerMiddleName.Text = cc.OwnerMiddleName;
 
 					if (stOrder.PassengerLastName != null)
-						EST_tb_CustomerLastName.Text = stOrder.PassengerLastName;
+						CYVADEX_tb_CustomerLastName.Text = stOrder.PassengerLastName;
 					else
 						if (cc != null)
-							EST_tb_CustomerLastName.Text = cc.OwnerLastName;
+							CYVADEX_tb_CustomerLastName.Text = cc.OwnerLastName;
 
 					if (stOrder.ClientBirthDate != null)
-						EST_dp_ClientBirthDate.Value = stOrder.ClientBirthDate.Value;
+						CYVADEX_dp_ClientBirthDate.Value = stOrder.ClientBirthDate.Value;
 					else
-						EST_dp_ClientBirthDate.Value = DateTime.MinValue;
+						CYVADEX_dp_ClientBirthDate.Value = DateTime.MinValue;
 
-					EST_tb_Email.Text = stOrder.Phone.ClientEmail;
+					CYVADEX_tb_Email.Text = stOrder.Phone.ClientEmail;
 					// The combo has one extra item at index 0, so ClientGender -1 selects index 0.
-					EST_cb_Gender.SelectedIndex = stOrder.Phone.ClientGender + 1;
+					CYVADEX_cb_Gender.SelectedIndex = stOrder.Phone.ClientGender + 1;
 				}
 			}
 			else
@@ -609,76 +609,76 @@ namespace CYVADEX.UserControls
 					cc = ListContractorCard.Get().Find(card => card.Id.Equals(stOrder.ContractorCardId));
 
 				if (stOrder.PassengerFirstName != null)
-					EST_tb_CustomerFirstName.Text = stOrder.PassengerFirstName;
+					CYVADEX_tb_CustomerFirstName.Text = stOrder.PassengerFirstName;
 				else
 					if (cc != null)
-						EST_tb_CustomerFirstName.Text = cc.OwnerFirstName;
+						CYVADEX_tb_CustomerFirstName.Text = cc.OwnerFirstName;
 
 				if (stOrder.PassengerMiddleName != null)
-					EST_tb_CustomerMiddleName.Text = stOrder.PassengerMiddleName;
+					CYVADEX_tb_CustomerMiddleName.Text = stOrder.PassengerMiddleName;
 				else
 					if (cc != null)
-						EST_tb_CustomerMiddleName.Text = cc.OwnerMiddleName;
+						CYVADEX_tb_CustomerMiddleName.Text = cc.OwnerMiddleName;
 
 				if (stOrder.PassengerLastName != null)
-					EST_tb_CustomerLastName.Text = stOrder.PassengerLastName;
+					CYVADEX_tb_CustomerLastName.Text = stOrder.PassengerLastName;
 				else
 					if (cc != null)
-						EST_tb_CustomerLastName.Text = cc.OwnerLastName;
+						CYVADEX_tb_CustomerLastName.Text = cc.OwnerLastName;
 
 				if (stOrder.ClientBirthDate != null)
-					EST_dp_ClientBirthDate.Value = stOrder.ClientBirthDate.Value;
+					CYVADEX_dp_ClientBirthDate.Value = stOrder.ClientBirthDate.Value;
 				else
-					EST_dp_ClientBirthDate.Value = DateTime.MinValue;
+					CYVADEX_dp_ClientBirthDate.Value = DateTime.MinValue;
 
-				EST_tb_Email.Text = stOrder.Phone.ClientEmail;
-				EST_cb_Gender.SelectedIndex = stOrder.Phone.ClientGender + 1;
+				CYVADEX_tb_Email.Text = stOrder.Phone.ClientEmail;
+				CYVADEX_cb_Gender.SelectedIndex = stOrder.Phone.ClientGender + 1;
 			}
 
 			// Client name fields can be edited only for tariffs marked IsUnbound.
-			EST_tb_CustomerLastName.Enabled = stOrder.Tariff.IsUnbound;
-			EST_tb_CustomerFirstName.Enabled = stOrder.Tariff.IsUnbound;
-			EST_tb_CustomerMiddleName.Enabled = stOrder.Tariff.IsUnbound;
+			CYVADEX_tb_CustomerLastName.Enabled = stOrder.Tariff.IsUnbound;
+			CYVADEX_tb_CustomerFirstName.Enabled = stOrder.Tariff.IsUnbound;
+			CYVADEX_tb_CustomerMiddleName.Enabled = stOrder.Tariff.IsUnbound;
 
 			SetClientPropsLayoutLimited();
 
-			EST_cb_Organization.Text = stOrder.Phone.OrganizationName;
+			CYVADEX_cb_Organization.Text = stOrder.Phone.OrganizationName;
 
 			// Times are shifted by the city's offset in hours; with no city the offset is 0.
 			// MinValue shows as empty.
-			EST_tb_OrderAccept.Text = (stOrder.TimeAccept == DateTime.MinValue) ? "" :
+			CYVADEX_tb_OrderAccept.Text = (stOrder.TimeAccept == DateTime.MinValue) ? "" :
 				(stOrder.TimeAccept.AddHours((stOrder.City == null) ? 0 : stOrder.City.TimeZoneOffset).ToString("dd.MM.yyyy HH:mm"));
-			EST_tb_OrderTimeOn.Text = (stOrder.TimeTo == DateTime.MinValue) ? "" :
+			CYVADEX_tb_OrderTimeOn.Text = (stOrder.TimeTo == DateTime.MinValue) ? "" :
 				(stOrder.TimeTo.AddHours((stOrder.City == null) ? 0 : stOrder.City.TimeZoneOffset).ToString("dd.MM.yyyy HH:mm"));
-			EST_tb_OrderInfo.Text = stOrder.Info;
-			EST_tb_CarClass.Text = ListCarClass.CarClassToString(stOrder.CarClassId);
+			CYVADEX_tb_OrderInfo.Text = stOrder.Info;
+			CYVADEX_tb_CarClass.Text = ListCarClass.CarClassToString(stOrder.CarClassId);
 			CarKind _ck = ListCarKind.Find(stOrder.CarKindId);
-			EST_tb_CarKind.Text = (_ck == null) ? "" : _ck.Name;
-			EST_tb_OrderStatus.Text = App._T_Options.get_OrderStatus_Text(stOrder.Status);
+			CYVADEX_tb_CarKind.Text = (_ck == null) ? "" : _ck.Name;
+			CYVADEX_tb_OrderStatus.Text = App._T_Options.get_OrderStatus_Text(stOrder.Status);
 
 			// Green marks fields that hold any non-blank text.
-			if (EST_tb_OrderInfo.Text.Trim().Length > 0)
-				EST_tb_OrderInfo.BackColor = Color.FromArgb(40, 220, 40);
+			if (CYVADEX_tb_OrderInfo.Text.Trim().Length > 0)
+				CYVADEX_tb_OrderInfo.BackColor = Color.FromArgb(40, 220, 40);
 			else
-				EST_tb_OrderInfo.BackColor = Color.White;
-			if (EST_tb_CarClass.Text.Trim().Length > 0)
-				EST_tb_CarClass.BackColor = Color.FromArgb(40, 220, 40);
+				CYVADEX_tb_OrderInfo.BackColor = Color.White;
+			if (CYVADEX_tb_CarClass.Text.Trim().Length > 0)
+				CYVADEX_tb_CarClass.BackColor = Color.FromArgb(40, 220, 40);
 			else
-				EST_tb_CarClass.BackColor = Color.White;
-			if (EST_tb_CarKind.Text.Trim().Length > 0)
-				EST_tb_CarKind.BackColor = Color.FromArgb(40, 220, 40);
+				CYVADEX_tb_CarClass.BackColor = Color.White;
+			if (CYVADEX_tb_CarKind.Text.Trim().Length > 0)
+				CYVADEX_tb_CarKind.BackColor = Color.FromArgb(40, 220, 40);
 			else
-				EST_tb_CarKind.BackColor = Color.White;
+				CYVADEX_tb_CarKind.BackColor = Color.White;
 
 			tb_OrderId.Text = stOrder.Id;
 			button_OrderId.Text = "id:" + stOrder.Id + " (scn:" + stOrder.SCN + ")";
 			tb_OrderStatus.Text = Convert.ToInt64(stOrder.Status).ToString();
 
 			if (stOrder.Status != EnumOrderStatus.Bid)
-				EST_tb_Distance.Text = stOrder.DistanceFrendlyText;
+				CYVADEX_tb_Distance.Text = stOrder.DistanceFrendlyText;
 			else
-				EST_tb_Distance.Text = "";
-			EST_tb_Price.Text = "";
+				CYVADEX_tb_Distance.Text = "";
+			CYVADEX_tb_Price.Text = "";
 			SetPriceTextHint();
 
 			// A zero balance shows as empty. Convert.ToInt32 rounds to nearest even, while the
@@ -696,17 +696,17 @@ namespace CYVADEX.UserControls
 				case EnumOrderStatus.DriverRefusal:
 				case EnumOrderStatus.DriverWait:
 				case EnumOrderStatus.DriverOnSite:
-					EST_tb_WayTime.Text = stOrder.TimeFromLastSetDriver;
+					CYVADEX_tb_WayTime.Text = stOrder.TimeFromLastSetDriver;
 					break;
 				case EnumOrderStatus.DriverOnOrder:
-					EST_tb_WayTime.Text = stOrder.TimeFromLastStatusChange;
+					CYVADEX_tb_WayTime.Text = stOrder.TimeFromLastStatusChange;
 					break;
 			}
 
 			// A zero or missing downtime leaves the field as Clear set it.
 			if (stOrder.DownTime != null)
 				if (stOrder.DownTime.Value != 0)
-					EST_tb_DownTime.Text = stOrder.DownTime.Value.ToString();
+					CYVADEX_tb_DownTime.Text = stOrder.DownTime.Value.ToString();
 
 			tb_TradeInfo.Text = "";
 

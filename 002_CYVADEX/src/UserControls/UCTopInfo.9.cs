@@ -28,16 +28,16 @@ namespace CYVADEX.UserControls
             // and its column collapsed to zero width.
             if (Storages.ListAllowableCity.FindAll(false, true).Count == 1)
             {
-                EST_cb_City.Visible = false;
+                CYVADEX_cb_City.Visible = false;
                 tlp_client_properties.ColumnStyles[9].Width = 0;
                 return;
             }
             // Column 9 takes the width of column 4 so that the combo reappears at a normal size
             // after a one-city layout has collapsed it.
             tlp_client_properties.ColumnStyles[9].Width = tlp_client_properties.ColumnStyles[4].Width;
-            EST_cb_City.Visible = true;
-            EST_cb_City.DataSource = null;
-            EST_cb_City.Items.Clear();
+            CYVADEX_cb_City.Visible = true;
+            CYVADEX_cb_City.DataSource = null;
+            CYVADEX_cb_City.Items.Clear();
             List<string> cityIds = new List<string>();
             List<City> cities = new List<City>();
 
@@ -45,7 +45,7 @@ namespace CYVADEX.UserControls
             // Standart and the full city list is built for it.
             if (_stOrder != null && _stOrder.Id.Length == 0)
             {
-                EST_cb_City.ViewType = _ET_BralaFenViewType.Standart;
+                CYVADEX_cb_City.ViewType = _ET_BralaFenViewType.Standart;
             }
 
             if (_stOrder != null &&  !string.IsNullOrEmpty(_stOrder.CityId))
@@ -71,7 +71,7 @@ namespace CYVADEX.UserControls
 
             // Only the Standart view lists the service cities of every supervised call office. The
             // AsTextBox view keeps the short list.
-            if (EST_cb_City.ViewType == _ET_BralaFenViewType.Standart)
+            if (CYVADEX_cb_City.ViewType == _ET_BralaFenViewType.Standart)
             {
                 foreach (var office in Storages.ListOffice.Get())
                 {
@@ -114,7 +114,7 @@ namespace CYVADEX.UserControls
                     }
                 }
 
-                EST_cb_City.DataSource = cbCitiesList;
+                CYVADEX_cb_City.DataSource = cbCitiesList;
             }
             else
             {
@@ -125,7 +125,7 @@ namespace CYVADEX.UserControls
 
                         var cbei = new _ST_BralaFenItem((city != null ? city.ToString() : ""), city);
                     cbei.Id = city.Id;
-                    EST_cb_City.Items.Add(cbei);
+                    CYVADEX_cb_City.Items.Add(cbei);
                 }
 
             }
@@ -133,7 +133,7 @@ namespace CYVADEX.UserControls
             string cityId = null;
 
             // Clearing the text first means the combo shows nothing when cityId matches no item.
-            EST_cb_City.Text = "";
+            CYVADEX_cb_City.Text = "";
             if (_stOrder != null)
             {
                 // A destination street means the order already has a set place, so its stored
@@ -235,7 +235,7 @@ namespace CYVADEX.UserControls
             {
                 cityId = _stOrder?.CityId; ;
             }
-            EST_cb_City.SelectByObjectId(cityId);
+            CYVADEX_cb_City.SelectByObjectId(cityId);
             // Raises the order-property change with a fixed flag so that listeners see the city
             // update.
             this.OnEvChangeOrderProperty(stOrder, ChangeOrderFlag.FromInt64(0x800000000000000));
@@ -250,14 +250,14 @@ namespace CYVADEX.UserControls
             // Layout is suspended so that the widths and visibility change in one pass.
             tlp_client_properties.SuspendLayout();
             tlp_client_properties.ColumnStyles[8].Width = tlp_client_properties.ColumnStyles[4].Width;
-            EST_tb_Email.Visible = true;
+            CYVADEX_tb_Email.Visible = true;
             tlp_client_properties.ColumnStyles[6].Width = 131;
-            EST_dp_ClientBirthDate.Visible = true;
+            CYVADEX_dp_ClientBirthDate.Visible = true;
             tlp_client_properties.ColumnStyles[7].Width = 61;
-            EST_cb_Gender.Visible = true;
+            CYVADEX_cb_Gender.Visible = true;
             tlp_client_properties.ResumeLayout();
             tlp_client_properties.Refresh();
-            EST_cb_City.ViewType = _ET_BralaFenViewType.Standart;
+            CYVADEX_cb_City.ViewType = _ET_BralaFenViewType.Standart;
         }
 
         /// <summary>
@@ -267,15 +267,15 @@ namespace CYVADEX.UserControls
         public void SetClientPropsLayoutLimited()
         {
             tlp_client_properties.SuspendLayout();
-            EST_tb_Email.Visible = false;
-            EST_dp_ClientBirthDate.Visible = false;
-            EST_cb_Gender.Visible = false;
+            CYVADEX_tb_Email.Visible = false;
+            CYVADEX_dp_ClientBirthDate.Visible = false;
+            CYVADEX_cb_Gender.Visible = false;
             tlp_client_properties.ColumnStyles[8].Width = 0;
             tlp_client_properties.ColumnStyles[6].Width = 0;
             tlp_client_properties.ColumnStyles[7].Width = 0;
             tlp_client_properties.ResumeLayout();
             tlp_client_properties.Refresh();
-            EST_cb_City.ViewType = _ET_BralaFenViewType.AsTextBox;
+            CYVADEX_cb_City.ViewType = _ET_BralaFenViewType.AsTextBox;
         }
 
         /// <summary>
@@ -285,19 +285,19 @@ namespace CYVADEX.UserControls
         {
             if (WithHotkeys)
             {
-                EST_cb_Organization.TextHint = LocalizationStrings.CommonStrings.ORGANIZATION + " [F2]";
-                EST_tb_CustomerFirstName.TextHint = LocalizationStrings.CommonStrings.FIRSTNAME + " [F3]";
-                EST_tb_CustomerMiddleName.TextHint = LocalizationStrings.CommonStrings.MIDDLENAME + " [F3]";
-                EST_tb_CustomerLastName.TextHint = LocalizationStrings.CommonStrings.LASTNAME + " [F3]";
-                EST_cb_City.TextHint = LocalizationStrings.CommonStrings.CITY + " [F11]";
+                CYVADEX_cb_Organization.TextHint = LocalizationStrings.CommonStrings.ORGANIZATION + " [F2]";
+                CYVADEX_tb_CustomerFirstName.TextHint = LocalizationStrings.CommonStrings.FIRSTNAME + " [F3]";
+                CYVADEX_tb_CustomerMiddleName.TextHint = LocalizationStrings.CommonStrings.MIDDLENAME + " [F3]";
+                CYVADEX_tb_CustomerLastName.TextHint = LocalizationStrings.CommonStrings.LASTNAME + " [F3]";
+                CYVADEX_cb_City.TextHint = LocalizationStrings.CommonStrings.CITY + " [F11]";
             }
             else
             {
-                EST_cb_Organization.TextHint = LocalizationStrings.CommonStrings.ORGANIZATION;
-                EST_tb_CustomerFirstName.TextHint = LocalizationStrings.CommonStrings.FIRSTNAME;
-                EST_tb_CustomerMiddleName.TextHint = LocalizationStrings.CommonStrings.MIDDLENAME;
-                EST_tb_CustomerLastName.TextHint = LocalizationStrings.CommonStrings.LASTNAME;
-                EST_cb_City.TextHint = LocalizationStrings.CommonStrings.CITY;
+                CYVADEX_cb_Organization.TextHint = LocalizationStrings.CommonStrings.ORGANIZATION;
+                CYVADEX_tb_CustomerFirstName.TextHint = LocalizationStrings.CommonStrings.FIRSTNAME;
+                CYVADEX_tb_CustomerMiddleName.TextHint = LocalizationStrings.CommonStrings.MIDDLENAME;
+                CYVADEX_tb_CustomerLastName.TextHint = LocalizationStrings.CommonStrings.LASTNAME;
+                CYVADEX_cb_City.TextHint = LocalizationStrings.CommonStrings.CITY;
             }
         }
 
@@ -309,11 +309,11 @@ namespace CYVADEX.UserControls
         {
             if (stOrder != null)
             {
-                EST_tb_Price.TextHint = stOrder.PaySumClose != 0 ? stOrder.PaySumClose.ToString("#.##") : (stOrder.PaySum != 0 ? stOrder.PaySum.ToString("#.##") : LocalizationStrings.CommonStrings.FARE);
+                CYVADEX_tb_Price.TextHint = stOrder.PaySumClose != 0 ? stOrder.PaySumClose.ToString("#.##") : (stOrder.PaySum != 0 ? stOrder.PaySum.ToString("#.##") : LocalizationStrings.CommonStrings.FARE);
             }
             else
             {
-                EST_tb_Price.TextHint = LocalizationStrings.CommonStrings.FARE;
+                CYVADEX_tb_Price.TextHint = LocalizationStrings.CommonStrings.FARE;
             }
             // The cost breakdown tooltip appears only for tariff 2.0 organizations and only for
             // orders not set from the server.
@@ -321,13 +321,13 @@ namespace CYVADEX.UserControls
             {
                 if (stOrder.TripCostCalculationResult != null)
                 {
-                    toolTipMgr.SetToolTip(EST_tb_Price, stOrder.TripCostCalculationResult.ToString());
+                    toolTipMgr.SetToolTip(CYVADEX_tb_Price, stOrder.TripCostCalculationResult.ToString());
                     // A dispatcher-set price in the stored result overwrites PaySum and the price
                     // text.
                     if (stOrder.TripCostCalculationResult.TripDetails?.DispatcherSpecified ?? false)
                     {
                         stOrder.PaySum = stOrder.TripCostCalculationResult.TripDetails.GetValueSum("dispatcher-specified");
-                        EST_tb_Price.Text = stOrder.PaySum.ToString("#.##");
+                        CYVADEX_tb_Price.Text = stOrder.PaySum.ToString("#.##");
                     }
                 }
                 else
@@ -379,14 +379,14 @@ namespace CYVADEX.UserControls
                     string tariffId = string.IsNullOrEmpty(stOrder.ContractorTariffId) ? stOrder.Tariff.Id : stOrder.ContractorTariffId;
 
                     var costCalculationResult = FormOrderClose.CalculateTripResult(this.stOrder, tariffId, dbStartDate, dbFinishDate, distance, wait, idleRun);
-                    toolTipMgr.SetToolTip(EST_tb_Price, costCalculationResult.ToString());
+                    toolTipMgr.SetToolTip(CYVADEX_tb_Price, costCalculationResult.ToString());
                 }
             }
             else
             {
-                toolTipMgr.SetToolTip(EST_tb_Price, "");
+                toolTipMgr.SetToolTip(CYVADEX_tb_Price, "");
             }
-            EST_tb_Price.Invalidate();
+            CYVADEX_tb_Price.Invalidate();
         }
 
         /// <summary>

@@ -16,7 +16,7 @@ using cyvadex.core.Utils;
 using cyvadex.core.Commands;
 using cyvadex.core.Interfaces;
 using CYVADEX.ESTControls;
-using CYVADEX.EST_MAP_Dispatcher;
+using CYVADEX.CYVADEX_MAP_Dispatcher;
 using LocalizationStrings;
 using NewMapViewer.MapWraps.Entities;
 

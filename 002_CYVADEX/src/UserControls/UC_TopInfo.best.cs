@@ -48,80 +48,80 @@ namespace CYVADEX.UserControls
 			// The callsign is limited to one to four digits.
 			EST_tb_Callsign.RxList = new List<_ST_Regex>() { new _ST_Regex("^\\d{1,4}$", false), }; // ограниченный Regex-список для Callsign
 			// оплата
-			EST_tb_Price.Tag = new EST_ObjectTag(_ET_OrderComponents.PaySum);
-			EST_tb_Price.Enter += new EventHandler(est_Control_Enter);
-			EST_tb_Price.Leave += new EventHandler(est_Control_Leave);
-			EST_tb_Price.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
+			CYVADEX_tb_Price.Tag = new EST_ObjectTag(_ET_OrderComponents.PaySum);
+			CYVADEX_tb_Price.Enter += new EventHandler(est_Control_Enter);
+			CYVADEX_tb_Price.Leave += new EventHandler(est_Control_Leave);
+			CYVADEX_tb_Price.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
 			// телефон
-			EST_tb_PhoneNum.Tag = new EST_ObjectTag(_ET_OrderComponents.Phone);
-			EST_tb_PhoneNum.Enter += new EventHandler(est_Control_Enter);
+			CYVADEX_tb_PhoneNum.Tag = new EST_ObjectTag(_ET_OrderComponents.Phone);
+			CYVADEX_tb_PhoneNum.Enter += new EventHandler(est_Control_Enter);
 			// Two Enter handlers are attached here, the shared one first; handlers run in the
 			// order they are added, so est_Control_Enter runs before the phone-specific handler.
-			EST_tb_PhoneNum.Enter += new EventHandler(EST_tB_PhoneNum_Enter);
-			EST_tb_PhoneNum.Leave += new EventHandler(est_Control_Leave);
-			EST_tb_PhoneNum.PreviewKeyDown += new PreviewKeyDownEventHandler(est_Control_PreviewKeyDown);
-			EST_tb_PhoneNum.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
+			CYVADEX_tb_PhoneNum.Enter += new EventHandler(EST_tB_PhoneNum_Enter);
+			CYVADEX_tb_PhoneNum.Leave += new EventHandler(est_Control_Leave);
+			CYVADEX_tb_PhoneNum.PreviewKeyDown += new PreviewKeyDownEventHandler(est_Control_PreviewKeyDown);
+			CYVADEX_tb_PhoneNum.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
 			// The phone patterns are filled from stOrder first and then sorted with
 			// PhonePatternComparer; the TextChanged handler is attached only after that, so it
 			// never runs against the unsorted list.
 			PopulatePhoneNumberPatterns(stOrder);
-			EST_tb_PhoneNum.PhList.Sort(new PhonePatternComparer());
-			EST_tb_PhoneNum.TextChanged += new EventHandler(EST_tB_PhoneNum_TextChanged);
+			CYVADEX_tb_PhoneNum.PhList.Sort(new PhonePatternComparer());
+			CYVADEX_tb_PhoneNum.TextChanged += new EventHandler(EST_tB_PhoneNum_TextChanged);
 			// имя
-			EST_tb_CustomerFirstName.Tag = new EST_ObjectTag(_ET_OrderComponents.CustomerFirstName);
-			EST_tb_CustomerFirstName.Enter += new EventHandler(est_Control_Enter);
-			EST_tb_CustomerFirstName.Leave += new EventHandler(est_Control_Leave);
-			EST_tb_CustomerFirstName.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
-			EST_tb_CustomerFirstName.KeyPress += new KeyPressEventHandler(EST_tB_KeyPress_FirstCapital);
+			CYVADEX_tb_CustomerFirstName.Tag = new EST_ObjectTag(_ET_OrderComponents.CustomerFirstName);
+			CYVADEX_tb_CustomerFirstName.Enter += new EventHandler(est_Control_Enter);
+			CYVADEX_tb_CustomerFirstName.Leave += new EventHandler(est_Control_Leave);
+			CYVADEX_tb_CustomerFirstName.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
+			CYVADEX_tb_CustomerFirstName.KeyPress += new KeyPressEventHandler(EST_tB_KeyPress_FirstCapital);
 			// отчество
-			EST_tb_CustomerMiddleName.Tag = new EST_ObjectTag(_ET_OrderComponents.CustomerMiddleName);
-			EST_tb_CustomerMiddleName.Enter += new EventHandler(est_Control_Enter);
-			EST_tb_CustomerMiddleName.Leave += new EventHandler(est_Control_Leave);
-			EST_tb_CustomerMiddleName.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
-			EST_tb_CustomerMiddleName.KeyPress += new KeyPressEventHandler(EST_tB_KeyPress_FirstCapital);
+			CYVADEX_tb_CustomerMiddleName.Tag = new EST_ObjectTag(_ET_OrderComponents.CustomerMiddleName);
+			CYVADEX_tb_CustomerMiddleName.Enter += new EventHandler(est_Control_Enter);
+			CYVADEX_tb_CustomerMiddleName.Leave += new EventHandler(est_Control_Leave);
+			CYVADEX_tb_CustomerMiddleName.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
+			CYVADEX_tb_CustomerMiddleName.KeyPress += new KeyPressEventHandler(EST_tB_KeyPress_FirstCapital);
 			// фамилия
-			EST_tb_CustomerLastName.Tag = new EST_ObjectTag(_ET_OrderComponents.CustomerLastName);
-			EST_tb_CustomerLastName.Enter += new EventHandler(est_Control_Enter);
+			CYVADEX_tb_CustomerLastName.Tag = new EST_ObjectTag(_ET_OrderComponents.CustomerLastName);
+			CYVADEX_tb_CustomerLastName.Enter += new EventHandler(est_Control_Enter);
 			// As with the phone field, the shared Enter handler is added before the
 			// last-name-specific one, so it runs first.
-			EST_tb_CustomerLastName.Enter += new EventHandler(EST_tB_CustomerLastName_Enter);
-			EST_tb_CustomerLastName.Leave += new EventHandler(est_Control_Leave);
-			EST_tb_CustomerLastName.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
-			EST_tb_CustomerLastName.KeyPress += new KeyPressEventHandler(EST_tB_KeyPress_FirstCapital);
+			CYVADEX_tb_CustomerLastName.Enter += new EventHandler(EST_tB_CustomerLastName_Enter);
+			CYVADEX_tb_CustomerLastName.Leave += new EventHandler(est_Control_Leave);
+			CYVADEX_tb_CustomerLastName.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
+			CYVADEX_tb_CustomerLastName.KeyPress += new KeyPressEventHandler(EST_tB_KeyPress_FirstCapital);
 			// день рождения
-			EST_dp_ClientBirthDate.Tag = new EST_ObjectTag(_ET_OrderComponents.CustomerBirthDate);
-			EST_dp_ClientBirthDate.Enter += new EventHandler(est_Control_Enter);
-			EST_dp_ClientBirthDate.Leave += new EventHandler(est_Control_Leave);
-			EST_dp_ClientBirthDate.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
+			CYVADEX_dp_ClientBirthDate.Tag = new EST_ObjectTag(_ET_OrderComponents.CustomerBirthDate);
+			CYVADEX_dp_ClientBirthDate.Enter += new EventHandler(est_Control_Enter);
+			CYVADEX_dp_ClientBirthDate.Leave += new EventHandler(est_Control_Leave);
+			CYVADEX_dp_ClientBirthDate.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
 			// для отображения ДР в виде иконки рядом с полем ввода таймер
 			timerBirthDate.Interval = 500;
 			timerBirthDate.Tick += new EventHandler(timerBirthDate_Tick);
 			timerBirthDate.Start();
 			// email
-			EST_tb_Email.Tag = new EST_ObjectTag(_ET_OrderComponents.CustomerEmail);
-			EST_tb_Email.Enter += new EventHandler(est_Control_Enter);
-			EST_tb_Email.Leave += new EventHandler(est_Control_Leave);
-			EST_tb_Email.Validating += new System.ComponentModel.CancelEventHandler(EST_tb_Email_Validating);
-			EST_tb_Email.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
+			CYVADEX_tb_Email.Tag = new EST_ObjectTag(_ET_OrderComponents.CustomerEmail);
+			CYVADEX_tb_Email.Enter += new EventHandler(est_Control_Enter);
+			CYVADEX_tb_Email.Leave += new EventHandler(est_Control_Leave);
+			CYVADEX_tb_Email.Validating += new System.ComponentModel.CancelEventHandler(EST_tb_Email_Validating);
+			CYVADEX_tb_Email.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
 			// пол
-			EST_cb_Gender.ShowListIcon = false;
+			CYVADEX_cb_Gender.ShowListIcon = false;
 			// The first gender item is blank with value -1, meaning no gender chosen; the other
 			// two use the values 0 and 1.
-			EST_cb_Gender.Items.Add(new _ST_BralaFenItem("", -1));
-			EST_cb_Gender.Items.Add(new _ST_BralaFenItem(CommonStrings.SEX_0, 0));
-			EST_cb_Gender.Items.Add(new _ST_BralaFenItem(CommonStrings.SEX_1, 1));
-			EST_cb_Gender.Tag = new EST_ObjectTag(_ET_OrderComponents.CustomerGender);
-			EST_cb_Gender.Enter += new EventHandler(est_Control_Enter);
-			EST_cb_Gender.Leave += new EventHandler(est_Control_Leave);
-			EST_cb_Gender.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
+			CYVADEX_cb_Gender.Items.Add(new _ST_BralaFenItem("", -1));
+			CYVADEX_cb_Gender.Items.Add(new _ST_BralaFenItem(CommonStrings.SEX_0, 0));
+			CYVADEX_cb_Gender.Items.Add(new _ST_BralaFenItem(CommonStrings.SEX_1, 1));
+			CYVADEX_cb_Gender.Tag = new EST_ObjectTag(_ET_OrderComponents.CustomerGender);
+			CYVADEX_cb_Gender.Enter += new EventHandler(est_Control_Enter);
+			CYVADEX_cb_Gender.Leave += new EventHandler(est_Control_Leave);
+			CYVADEX_cb_Gender.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
 			// организация
-			EST_cb_Organization.Tag = new EST_ObjectTag(_ET_OrderComponents.Tariff);
-			EST_cb_Organization.Enter += new EventHandler(est_Control_Enter);
-			EST_cb_Organization.Leave += new EventHandler(est_Control_Leave);
-			EST_cb_Organization.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
-			EST_cb_Organization.evSelectedIndexChanged += new EventHandler(EST_cB_Tariff_evSelectedIndexChanged);
-			EST_cb_Organization.TextChanged += new EventHandler(EST_cB_Tariff_TextChanged);
-			EST_cb_Organization.AutoShow = true;
+			CYVADEX_cb_Organization.Tag = new EST_ObjectTag(_ET_OrderComponents.Tariff);
+			CYVADEX_cb_Organization.Enter += new EventHandler(est_Control_Enter);
+			CYVADEX_cb_Organization.Leave += new EventHandler(est_Control_Leave);
+			CYVADEX_cb_Organization.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
+			CYVADEX_cb_Organization.evSelectedIndexChanged += new EventHandler(EST_cB_Tariff_evSelectedIndexChanged);
+			CYVADEX_cb_Organization.TextChanged += new EventHandler(EST_cB_Tariff_TextChanged);
+			CYVADEX_cb_Organization.AutoShow = true;
 			// OfficeCall
 			comboBox_OfficeCall.Tag = new EST_ObjectTag(_ET_OrderComponents.OfficeCall);
 			comboBox_OfficeCall.Enter += new EventHandler(est_Control_Enter);
@@ -439,14 +439,14 @@ namespace CYVADEX.UserControls
 			dGV_AdditionalServices.Columns[index].SortMode = DataGridViewColumnSortMode.Automatic;
 			
 			// city
-			EST_cb_City.Tag = new EST_ObjectTag(_ET_OrderComponents.City);
-			EST_cb_City.Enter += new EventHandler(est_Control_Enter);
-			EST_cb_City.Leave += new EventHandler(est_Control_Leave);
-			EST_cb_City.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
-			EST_cb_City.AutoShow = true;
+			CYVADEX_cb_City.Tag = new EST_ObjectTag(_ET_OrderComponents.City);
+			CYVADEX_cb_City.Enter += new EventHandler(est_Control_Enter);
+			CYVADEX_cb_City.Leave += new EventHandler(est_Control_Leave);
+			CYVADEX_cb_City.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
+			CYVADEX_cb_City.AutoShow = true;
 			// The city box is read-only with auto-show on, so the city is picked from a list
 			// rather than typed; RefreshCity(null) fills it once here.
-			EST_cb_City.ReadOnly = true;
+			CYVADEX_cb_City.ReadOnly = true;
 			RefreshCity(null);
 			
 			#region визуализация
