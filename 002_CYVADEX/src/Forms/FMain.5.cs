@@ -666,7 +666,7 @@ namespace CYVADEX.Forms
         private void phone_evAccountStatus(CYVADEX.CYVADEX_Phone.AccountStatus _status)
         {
             //подписка на пропущенные вызовы
-            if ((CYVADEX.App._T_GLOBAL.phone != null) && (_status == CYVADEX.CYVADEX_Phone.AccountStatus.LoggedIn) && (CYVADEX.App._T_Config.Get("PHONE_SUBSCRIBE").ValueInteger != 0))
+            if ((CYVADEX.App._T_GLOBAL.phone != null) && (_status == CYVADEX.CYVADEX_Phone.AccountStatus.Register) && (CYVADEX.App._T_Config.Get("PHONE_SUBSCRIBE").ValueInteger != 0))
             {
                 if (!CYVADEX.App._T_GLOBAL.phone.IsSubscribe)
                     CYVADEX.App._T_GLOBAL.phone.subscribe("*100");

@@ -1195,7 +1195,7 @@ namespace CYVADEX.UserControls
 
         private void phone_evAccountStatus(AccountStatus _status)
         {
-            if (_status == AccountStatus.OK)
+            if (_status == AccountStatus.Register)
             {
                 tSB_StatusPhone.Image = Resources.phone_button_green_256x256;
                 tSB_StatusPhone.Text = CommonStrings.PHONE_STATE + ": " + CommonStrings.PHONE_ON;
