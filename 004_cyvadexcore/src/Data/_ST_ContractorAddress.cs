@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
+
+namespace cyvadex.core.Data
+{
+    /// <summary>
+    /// A contractor's usual trip: its phone and the addresses from and to.
+    /// </summary>
+    [JsonObject(Id = "contractor-address", MemberSerialization = MemberSerialization.OptIn)]
+    public class _ST_ContractorAddress : EST_BASE
+    {
+        [JsonProperty("contractor-address-id")]
+        public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("contractor-id")]
+        public string ContractorId { get; set; } = "";
+
+        [JsonProperty("phone-id")]
+        public string PhoneId { get; set; } = "";
+
+        [JsonProperty("address-from-id")]
+        public string AddressFromId { get; set; } = "";
+
+        [JsonProperty("address-to-id")]
+        public string AddressToId { get; set; } = "";
+
+        public _ST_ContractorAddress() { }
+        public _ST_ContractorAddress(string json) : base(json) { }
+
+        public _ST_ContractorAddress Clone()
+        {
+            return (_ST_ContractorAddress)CopyOf();
+        }
+
+        public override void CopyOf(BaseObject _obj)
+        {
+            var st = (_ST_ContractorAddress)_obj;
+            base.CopyOf(st);
+            ContractorId = st.ContractorId;
+            PhoneId = st.PhoneId;
+            AddressFromId = st.AddressFromId;
+            AddressToId = st.AddressToId;
+        }
+
+        public override BaseObject CopyOf()
+        {
+            var st = new _ST_ContractorAddress();
+            st.CopyOf(this);
+            return st;
+        }
+    }
+}

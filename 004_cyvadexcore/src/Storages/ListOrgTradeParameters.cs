@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using cyvadex.core.Commands;
+using cyvadex.core.Data;
+using cyvadex.core.Enums;
+using cyvadex.core.Utils;
+
+namespace cyvadex.core.Storages
+{
+    /// <summary>
+    /// The OrgTradeParameter objects the server has sent, by id; shared by all instances.
+    /// </summary>
+    public class ListOrgTradeParameters : ListBaseOld
+    {
+        protected static SortedList<string, EST_BASE> list = new SortedList<string, EST_BASE>();
+        private static readonly object thisLock = new object();
+
+        public override void _Add(EST_BASE _stBase)
+        {
+            lock (thisLock)
+            {
+                list[_stBase.Id ?? ""] = _stBase;
+            }
+        }
+
+        public static void Add(EST_BASE _stBase)
+        {
+            new ListOrgTradeParameters()._Add(_stBase);
+        }
+
+        public override void _Remove(EST_BASE _stBase)
+        {
+            lock (thisLock)
+            {
+                list.Remove(_stBase.Id ?? "");
+            }
+        }
+
+        public static void Remove(EST_BASE _stBase)
+        {
+            new ListOrgTradeParameters()._Remove(_stBase);
+        }
+
+        public override void _Delete(EST_BASE _stBase)
+        {
+            _Remove(_stBase);
+        }
+
+        public static void RemoveAll()
+        {
+            lock (thisLock)
+            {
+                list.Clear();
+            }
+        }
+
+        public override IEnumerator<EST_BASE> _GetEnumerator()
+        {
+            return FindAll().GetEnumerator();
+        }
+
+        public static OrgTradeParameter Find(string _sId)
+        {
+            if (_sId == null) return null;
+            lock (thisLock)
+            {
+                EST_BASE val;
+                return list.TryGetValue(_sId, out val) ? (OrgTradeParameter)val : null;
+            }
+        }
+
+        public static List<OrgTradeParameter> FindAll()
+        {
+            lock (thisLock)
+            {
+                return list.Values.Cast<OrgTradeParameter>().ToList();
+            }
+        }
+
+        /// <summary>
+        /// Asks the server for the list; the answer comes back through Add.
+        /// </summary>
+        public static void RefreshList()
+        {
+            RemoveAll();
+            Global.Commander.action((BaseCommand)new PCGetReference(JsonReferenceType.OrgTradeParams), true);
+        }
+
+        /// <summary>
+        /// The trade parameters an organization set.
+        /// </summary>
+        public static List<OrgTradeParameter> FindAll(string _sOrganizationId)
+        {
+            return FindAll().Where(p => p.OrganizationId == _sOrganizationId).ToList();
+        }
+    }
+}
