@@ -192,6 +192,13 @@ namespace cyvadex.core.Utils
             // properties below.
             get => currentCityId ?? (currentCityId = ListOffice.CurrentOffice.CityId);
         }
+
+        /// <summary> Смещение часового пояса города (часы); 0 для неизвестного города </summary>
+        public static int CityTimeZoneOffset(string _cityId)
+        {
+            City city = ListAllowableCity.Get().Find(_cityId);
+            return city == null ? 0 : city.TimeZoneOffset;
+        }
         private static string currentOrganizationId;
 
         public static string CurrentOrganizationId
