@@ -1,7 +1,6 @@
 // Stand-in for the SmartMap coloured pin marker (CacheMapMarkerGoogle) and its colour names.
 using System;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 using SmartMap.WindowsForms;
 
 namespace SmartMap.WindowsForms.Markers
@@ -31,14 +30,12 @@ namespace SmartMap.WindowsForms.Markers
             Color color = Color.FromName(name.Substring(0, name.Length - number.Length));
             var head = new Rectangle(LocalPosition.X, LocalPosition.Y, Size.Width, Size.Width);
             var tip = new Point(LocalPosition.X + Size.Width / 2, LocalPosition.Y + Size.Height);
-            using (var path = new GraphicsPath())
+            Point[] tail = { new Point(head.Left + 3, head.Top + head.Height * 3 / 4), new Point(head.Right - 3, head.Top + head.Height * 3 / 4), tip };
             using (var brush = new SolidBrush(color))
             {
-                path.AddPie(head, 135, 270);
-                path.AddLine(path.GetLastPoint(), tip);
-                path.CloseFigure();
-                g.FillPath(brush, path);
-                g.DrawPath(Pens.Black, path);
+                g.FillPolygon(brush, tail);
+                g.FillEllipse(brush, head);
+                g.DrawEllipse(Pens.Black, head);
             }
             if (number.Length > 0)
                 using (var font = new Font(FontFamily.GenericSansSerif, 7))

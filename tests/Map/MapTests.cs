@@ -49,11 +49,11 @@ namespace Tests.Map
                 command.CommandText = @"CREATE TABLE start_info (info TEXT);
                     CREATE TABLE transport_net_vertex (id INTEGER, x INTEGER, y INTEGER);
                     CREATE TABLE transport_net_edge (id INTEGER, start_id INTEGER, finish_id INTEGER, cost INTEGER, road_type INTEGER);
-                    INSERT INTO transport_net_vertex VALUES (1, 1000, -1000), (2, 5000, -1000), (3, 5000, -6000);
-                    INSERT INTO transport_net_edge VALUES (1, 1, 2, 40, 104), (2, 2, 3, 50, 104);
+                    INSERT INTO transport_net_vertex VALUES (1, 50000000, -610000000), (2, 50100000, -610000000), (3, 50100000, -610100000);
+                    INSERT INTO transport_net_edge VALUES (1, 1, 2, 40, 4), (2, 2, 3, 50, 4);
                     INSERT INTO start_info VALUES (@info);";
                 command.Parameters.AddWithValue("@info", "{\"MapId\":\"55\",\"MapName\":\"Testcity\",\"MapVersion\":\"1.2\",\"UTMZone\":43,"
-                    + "\"MinX\":1000,\"MaxX\":5000,\"MinY\":-6000,\"MaxY\":-1000}");
+                    + "\"MinX\":50000000,\"MaxX\":50100000,\"MinY\":-610100000,\"MaxY\":-610000000}");
                 command.ExecuteNonQuery();
             }
             return path;
