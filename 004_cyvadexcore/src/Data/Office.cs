@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
+
+namespace cyvadex.core.Data
+{
+    [JsonObject(Id = "office", MemberSerialization = MemberSerialization.OptIn)]
+    public class Office : EST_BASE
+    {
+        [JsonProperty("office-id")]
+        public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("phone-prefix")]
+        public string PhonePrefix { get; set; } = "";
+
+        [JsonProperty("allowable-service-list")]
+        public string[] AllowableServiceList { get; set; }
+
+        [JsonProperty("minimum-transfer-sum")]
+        public decimal? MinimumTransfer { get; set; }
+
+        [JsonProperty("advance-order-delay")]
+        public int? AdvanceOrderDelay { get; set; }
+
+        [JsonProperty("city-id")]
+        public string CityId { get; set; } = "";
+
+        [JsonProperty("is-call-office")]
+        public bool IsCallOffice { get; set; }
+
+        public List<string> ListPhone { get; set; } = new List<string>();
+
+        [JsonProperty("mandatory-distance")]
+        public double? MandatoryDistance { get; set; }
+
+        [JsonProperty("mandatory-sum")]
+        public double? MandatorySum { get; set; }
+
+        [JsonProperty("name")]
+        public string Name { get; set; } = "";
+
+        public Organization Organization => ListOrganization.Get().Find(OrganizationId);
+
+        [JsonProperty("organization-id")]
+        public string OrganizationId { get; set; } = "";
+
+        [JsonProperty("organization-receiver-id")]
+        public string OrganizationReceiverId { get; set; } = "";
+
+        [JsonProperty("short-name")]
+        public string ShortName { get; set; } = "";
+
+        public Office() { }
+        public Office(string json) : base(json) { }
+
+        public string PhonePrefix_()
+        {
+            return PhonePrefix ?? "";
+        }
+
+        /// <summary>
+        /// True when the office offers the service (in any city); an office with no list offers every
+        /// service.
+        /// </summary>
+        public bool IsServiceAllowable(string _sServiceId, string _sCityId)
+        {
+            return AllowableServiceList == null || AllowableServiceList.Length == 0 || Array.IndexOf(AllowableServiceList, _sServiceId) >= 0;
+        }
+
+        /// <summary>
+        /// The least sum a client may transfer to the driver; the same in every city.
+        /// </summary>
+        public decimal MinimumTransferSum(string _sCityId)
+        {
+            return MinimumTransfer.GetValueOrDefault();
+        }
+
+        public override void CopyOf(BaseObject _obj)
+        {
+            var st = (Office)_obj;
+            base.CopyOf(st);
+            PhonePrefix = st.PhonePrefix;
+            MinimumTransfer = st.MinimumTransfer;
+            AdvanceOrderDelay = st.AdvanceOrderDelay;
+            CityId = st.CityId;
+            IsCallOffice = st.IsCallOffice;
+            MandatoryDistance = st.MandatoryDistance;
+            MandatorySum = st.MandatorySum;
+            Name = st.Name;
+            OrganizationId = st.OrganizationId;
+            OrganizationReceiverId = st.OrganizationReceiverId;
+            ShortName = st.ShortName;
+        }
+
+        public override BaseObject CopyOf()
+        {
+            var st = new Office();
+            st.CopyOf(this);
+            return st;
+        }
+    }
+}
