@@ -1,20 +1,9 @@
 using CYVADEX;
-using CYVADEX.EST_MAP_Dispatcher;
+using CYVADEX.CYVADEX_MAP_Dispatcher;
 using CYVADEX.UserControls;
-using MapLib.Abstract;
 using NewMapViewer;
 using NewMapViewer.Abstract;
-using NewMapViewer.Abstract.CitiesDistricts;
-using NewMapViewer.AutoCompliting;
-using NewMapViewer.Enum;
-using NewMapViewer.Map;
-using NewMapViewer.Render.Abstract;
-using NewMapViewer.SearchEngine;
-using NewMapViewer.SearchEngine.Fields;
-using NewMapViewer.User_Controls.Path;
 using Newtonsoft.Json;
-using SharpRaven;
-using SharpRaven.Data;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Windows.Forms;
@@ -117,7 +106,7 @@ namespace CYVADEX.EST_MAP_CLIENT
     public delegate void evCommandGetRouteCompleteHandle(CGetRouteResult Result);
 }
 
-namespace CYVADEX.EST_MAP_Dispatcher
+namespace CYVADEX.CYVADEX_MAP_Dispatcher
 {
     /// <summary>
     /// Builds a route through the given transit points inside one city chosen beforehand.

@@ -1,17 +1,8 @@
 using CYVADEX;
-using EST.Phone;
 using NLog;
-using Sipek.Configuration;
-using Sipek.Configuration.Sections;
-using Sipek.Logger;
-using Sipek.Phone;
-using Sipek.Sdk.Phone;
-using Sipek.Sdk.Service;
 using System.Windows.Forms;
-using WPFElements;
-using EST.Data;
 
-namespace CYVADEX.EST_Phone
+namespace CYVADEX.CYVADEX_Phone
 {
     /// <summary>
     /// Direction of a single call, with no value for none or both.
@@ -25,21 +16,7 @@ namespace CYVADEX.EST_Phone
     public enum AccountStatus
     { Register, RegisterFailed, RegisterTimeout }
 
-    public delegate void CallStatusHandle(Line _line);
-
-    public delegate void IncomCallHandle(Line _line);
-
     public delegate void CallAcceptHandle(Line _line);
-
-    public delegate void SpeakerVolumeChangedHandle(int _volume);
-
-    public delegate void SpeakerLevelChangedHandle(int _level);
-
-    public delegate void MicrophoneVolumeChangedHandle(int _volume);
-
-    public delegate void MicrophoneLevelChangedHandle(int _level);
-
-    public delegate void AccountStatusHandle(AccountStatus _status);
 
     // тип телефонного номера
     public enum ETypePhoneNumber

@@ -8,27 +8,14 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
 using CYVADEX.Core;
 using CYVADEX.Core.Interfaces;
-using CYVADEX.Core.Utils.Location;
 using CYVADEX.ESTControls;
 using CYVADEX.Forms;
-using EST.RegionInfo;
-using EST.api.Models.Common;
-using EST.api.Models.Response;
 using cyvadex.core;
-using cyvadex.core.Cache.Services;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Utils;
-using cyvadex.core.Utils.Json;
-using cyvadex.core.Utils.Regular;
-using EST.API.HTTPClient;
-using CYVADEX.Core.API;
-using cyvadex.core.Cache;
 using CYVADEX.App;
 using cyvadex.core.Utils.VersionControl;
-using cyvadex.core.Utils.Constants;
-using CYVADEX.Core.Utils.NLog;
-using CYVADEX.Core.Utils.NLog.DataContracts;
 
 namespace CYVADEX.UserControls {
     public partial class UCStaffProperty : UserControl, IProperty {
@@ -50,10 +37,10 @@ namespace CYVADEX.UserControls {
             _InitDefaultSettings();
             Init();
 
-            // When feature EST_3870 is on, the editable call-sign box replaces the plain combo
+            // When feature CYVADEX_3870 is on, the editable call-sign box replaces the plain combo
             // box. When it is off, only the plain combo box is shown. This block is repeated in
             // both constructors, so a change to one must be copied to the other.
-            if (VersionControl.EST_3870.IsValid()) {
+            if (VersionControl.CYVADEX_3870.IsValid()) {
                 cB_2Callsign.Visible = false;
                 // The editable box takes the plain box's position on the form, so the swap leaves
                 // no gap in the layout.
@@ -85,7 +72,7 @@ namespace CYVADEX.UserControls {
             _InitDefaultSettings();
             Init();
 
-            if (VersionControl.EST_3870.IsValid()) {
+            if (VersionControl.CYVADEX_3870.IsValid()) {
                 cB_2Callsign.Visible = false;
                 // The editable box takes the plain box's position on the form, so the swap leaves
                 // no gap in the layout.
@@ -128,7 +115,7 @@ namespace CYVADEX.UserControls {
 
             // The account selector depends on the same feature as the editable call-sign box. It
             // is hidden whenever that feature is off.
-            if (VersionControl.EST_3870.IsNotValid()) {
+            if (VersionControl.CYVADEX_3870.IsNotValid()) {
                 cbAccount.Visible = false;
             }
 

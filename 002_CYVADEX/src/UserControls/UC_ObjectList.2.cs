@@ -5,23 +5,13 @@ using System.Media;
 using System.Collections.Generic;
 using CYVADEX;
 using CYVADEX.App;
-using EST.Settings;
 using CYVADEX.Core;
-using EST.Notifications;
-using CYVADEX.Core.Extensions;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Storages;
-using cyvadex.core.PublicInterfaces;
 using cyvadex.core.Utils;
-using est.common.Utils;
 using System.Windows.Forms.Integration;
-using EST.Map;
-using EST.Web.Driverinfo;
-using EST.Network;
 using cyvadex.core;
-using est.protocol.driver.Sipek;
-using LordeTix.TimeManager;
 using CYVADEX.UserControls;
 
 namespace CYVADEX.UserControls
@@ -384,7 +374,7 @@ namespace CYVADEX.UserControls
 						// that case contextMenuStrip1 goes to the code column and
 						// contextMenuStrip2 to the link column. Otherwise there is no code column,
 						// and the link column gets contextMenuStrip1.
-						if (VersionControl.EST_3870.IsValid() && _isEnableRef2_0) {
+						if (VersionControl.CYVADEX_3870.IsValid() && _isEnableRef2_0) {
 							referrerIndex = my_dGV_ObjectList.Columns.Add(_T_Options.PR_CN_REFERRER_CODE, _T_Options.PR_CN_REFERRER_CODE);
 							my_dGV_ObjectList.Columns[referrerIndex].Width = _T_Options.PR_CN_REFERRER_CODE_WIDTH;
                             my_dGV_ObjectList.Columns[referrerIndex].ContextMenuStrip = contextMenuStrip1;

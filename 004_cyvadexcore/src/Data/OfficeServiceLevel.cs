@@ -3,7 +3,6 @@ using System;
 using Newtonsoft.Json;
 
 using cyvadex.core.Interfaces;
-using cyvadex.core.Utility;
 using cyvadex.core.Storages;
 using cyvadex.core.Enums;
 

@@ -232,7 +232,7 @@ namespace SelneRio.AddressList
             ObjectImplementation.CBuildingObject pBuilding=null;
             if (pFindedObject!=null)
             {
-                if (pFindedObject.TypeObject == ObjectImplementation.Enums.ObjectTypeEnum.emObjectTypeBuilding)
+                if (pFindedObject.TypeObject == ObjectImplementation._e_TypesObjectsMap.Building)
                 {
                     // Only objects typed as buildings are cast. A failed cast leaves the address
                     // without a map object and the load goes on.
