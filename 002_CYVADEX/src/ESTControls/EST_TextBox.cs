@@ -10,6 +10,7 @@ using CYVADEX.UserControls;
 using cyvadex.core.Storages;
 using cyvadex.core.Data;
 using cyvadex.core.Utils;
+using CYVADEX.CYVADEXControls;
 
 namespace CYVADEX.ESTControls
 {

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Resources;
+using CYVADEX.CYVADEXControls;
 namespace CYVADEX.ESTControls
 {
     /// <summary>

@@ -2,22 +2,6 @@ using System.Linq;
 
 namespace CYVADEX.EST_MAP_CLIENT
 {
-    public enum _e_TypeErrorRoute : byte
-    {
-        Success, //Маршрут построен
-        UnknownCommand, //Неизвестная команда
-        StartAndFinishAddressNotFound, //Оба адреса не найдены
-        StartAddressNotFind, // Стартовый адрес не найден
-        FinishAddressNotFind, // Конечный адрес не найден
-        TimeOutForCommand, // Таймаут для комманды прошел, ответ от сервера так и не был получен
-        Unknown // Ошибка получения ответной команды
-    }
-
-    public enum _e_TypeErrorImage : byte
-    {
-        Success, //Изображение получено
-        Unknown // Ошибка получения ответной команды
-    }
     /// <summary>
     /// Класс, содержащий результат построения маршрута
     /// </summary>

@@ -17,6 +17,7 @@ using cyvadex.core.Utils;
 using cyvadex.core.Gui;
 using cyvadex.core.Interfaces;
 using CYVADEX.UserControls;
+using CYVADEX.CYVADEXControls;
 
 namespace CYVADEX.Forms
 {

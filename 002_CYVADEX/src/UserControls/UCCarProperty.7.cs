@@ -31,7 +31,6 @@ namespace CYVADEX.UserControls
             ((AsyncRefreshHistoryCaller)((System.Runtime.Remoting.Messaging.AsyncResult)result).AsyncDelegate).EndInvoke(result);
         }
 
-        private delegate void AsyncRefreshHistoryCaller(Car _stCar);
         #endregion
 
         private void CheckHistory()

@@ -37,7 +37,6 @@ namespace CYVADEX.UserControls
         private string sBrandId = "";           // Марка автомобиля
 
         delegate void RefreshHistoryDataGridViewDelegate();
-        delegate void AsyncRefreshHistoryCaller();
 
         AsyncRefreshHistoryCaller factorDelegate;
 

@@ -46,7 +46,6 @@ namespace CYVADEX.UserControls
         private Office _selectedOffice;
         private bool _firsInitEditMode;
 
-        private IContainer components;
         private Label label_HintFrom;
         private Label label2;
         private Label label_House;

@@ -7,7 +7,6 @@ using System.Drawing.Imaging;
 using System.ComponentModel;
 using System.Threading;
 
-using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 
 using cyvadex.core.Interfaces;

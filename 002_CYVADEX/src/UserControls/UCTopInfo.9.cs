@@ -10,6 +10,7 @@ using cyvadex.core.Helpers;
 using CYVADEX.App;
 using CYVADEX.ESTControls;
 using CYVADEX.Forms;
+using CYVADEX.CYVADEXControls;
 using Storages = cyvadex.core.Storages;
 
 namespace CYVADEX.UserControls

@@ -177,7 +177,6 @@ namespace CYVADEX.UserControls {
 
         private bool AddServiceFlagIsSet;
 
-        private System.ComponentModel.IContainer components;
         private CYVADEX.ESTControls.cSplitContainer sC_OrderInfo;
         private System.Windows.Forms.Panel panel_OILeft;
         private System.Windows.Forms.Panel panel_OIRight;

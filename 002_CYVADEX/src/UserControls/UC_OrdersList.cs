@@ -8,7 +8,7 @@ using cyvadex.core.Data;
 using System.Drawing.Drawing2D;
 using CYVADEX.Core;
 using CYVADEX.Core.Interfaces;
-using static CYVADEX.App;
+using CYVADEX.App;
 
 namespace CYVADEX.UserControls
 {

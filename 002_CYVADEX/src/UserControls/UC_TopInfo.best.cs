@@ -11,6 +11,7 @@ using CYVADEX.App;
 using CYVADEX.ESTControls;
 
 using LocalizationStrings;
+using CYVADEX.CYVADEXControls;
 
 namespace CYVADEX.UserControls
 {
