@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
+
+namespace cyvadex.core.Data
+{
+    [JsonObject(Id = "car-class", MemberSerialization = MemberSerialization.OptIn)]
+    public class CarClass : EST_BASE
+    {
+        [JsonProperty("car-class-id")]
+        public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("car-class-id")]
+        public long? CarClassId { get; set; }
+
+        [JsonProperty("is-hidden")]
+        public bool IsHidden { get; set; }
+
+        [JsonProperty("name")]
+        public string Name { get; set; } = "";
+
+        public CarClass() { }
+        public CarClass(string json) : base(json) { }
+
+        public long CarClassId_()
+        {
+            return CarClassId.GetValueOrDefault();
+        }
+
+        public override void CopyOf(BaseObject _obj)
+        {
+            var st = (CarClass)_obj;
+            base.CopyOf(st);
+            CarClassId = st.CarClassId;
+            IsHidden = st.IsHidden;
+            Name = st.Name;
+        }
+
+        public override BaseObject CopyOf()
+        {
+            var st = new CarClass();
+            st.CopyOf(this);
+            return st;
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
+
+namespace cyvadex.core.Data
+{
+    [JsonObject(Id = "trip-cost-calculation-result", MemberSerialization = MemberSerialization.OptIn)]
+    public class TripCostCalculationResult : EST_BASE
+    {
+        [JsonProperty("trip-details")]
+        public TripDetails TripDetails { get; set; }
+
+        [JsonProperty("organization-currency")]
+        public OrganizationCurrency OrganizationCurrency { get; set; }
+
+        public TripCostCalculationResult() { }
+        public TripCostCalculationResult(string json) : base(json) { }
+
+        public override void CopyOf(BaseObject _obj)
+        {
+            var st = (TripCostCalculationResult)_obj;
+            base.CopyOf(st);
+        }
+
+        public override BaseObject CopyOf()
+        {
+            var st = new TripCostCalculationResult();
+            st.CopyOf(this);
+            return st;
+        }
+    }
+}
