@@ -12,13 +12,11 @@ using util = cyvadex.core.Utils;
 using cyvadex.core.Utils;
 using cyvadex.core.Storages;
 using cyvadex.core.Enums;
-using cyvadex.core.Forms;
 
 using CYVADEX.Core;
 using CYVADEX.UserControls;
 using CYVADEX.Forms;
 using CYVADEX.ESTControls;
-using cyvadex.core.Utils.DB;
 using Newtonsoft.Json;
 
 namespace CYVADEX.UserControls
@@ -635,7 +633,7 @@ namespace CYVADEX.UserControls
 
                 label_Balance.Text = "";
 
-                if (util.VersionControl.EST_3870.IsNotValid())
+                if (util.VersionControl.CYVADEX_3870.IsNotValid())
                 {
                     label_Account.Text = "";
                 }
