@@ -25,6 +25,18 @@ namespace cyvadex.core.Data
     {
         public string Name { get; private set; }
 
+        /// <summary> The name get-reference asks for </summary>
+        public string SubscribeName
+        {
+            get { return Name; }
+        }
+
+        /// <summary> The key the server sends the reference's objects under: the same name </summary>
+        public string ObjectName
+        {
+            get { return Name; }
+        }
+
         public ReferenceType(string _name)
         {
             Name = _name;
