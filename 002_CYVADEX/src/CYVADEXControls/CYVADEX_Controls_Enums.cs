@@ -1,4 +1,4 @@
-namespace CYVADEX.CYVADEXControls
+namespace CYVADEX.ESTControls
 {
     /// <summary>
     /// Отображение элементов списка

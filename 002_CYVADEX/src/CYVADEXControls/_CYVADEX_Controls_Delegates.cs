@@ -1,4 +1,4 @@
-namespace CYVADEX.CYVADEXControls
+namespace CYVADEX.ESTControls
 {
     /// <summary>
     /// Raised when a choice in a control is finished; _bValidated tells whether the chosen value

@@ -1,4 +1,4 @@
-namespace CYVADEX.CYVADEXControls
+namespace CYVADEX.ESTControls
 {
     /// <summary>
     /// Lets a control be switched among the Default, Day and Night skins.

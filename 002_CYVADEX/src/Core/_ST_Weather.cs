@@ -11,7 +11,7 @@ namespace CYVADEX.Core
     [
     JsonObject(MemberSerialization.OptIn, Id = "weather"),
     ]
-    public class _ST_Weather: CYVADEX_BASE
+    public class _ST_Weather: EST_BASE
     {
         /// <summary>
         /// The new Id hides the base member but reads and writes the same base value, so both names

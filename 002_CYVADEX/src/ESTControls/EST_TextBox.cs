@@ -10,7 +10,6 @@ using CYVADEX.UserControls;
 using cyvadex.core.Storages;
 using cyvadex.core.Data;
 using cyvadex.core.Utils;
-using CYVADEX.CYVADEXControls;
 
 namespace CYVADEX.ESTControls
 {
@@ -641,7 +640,7 @@ namespace CYVADEX.ESTControls
             bPreventKeyPress = e.Handled;
         }
 
-        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, Keys keyData)
         {
             if (InsertKeyMode == InsertKeyMode.Overwrite)
             {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using System.Drawing.Text;
 using System.Drawing.Drawing2D;
-using CYVADEX.CYVADEXControls;
 
 
 namespace CYVADEX.ESTControls

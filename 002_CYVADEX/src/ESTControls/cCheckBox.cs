@@ -3,7 +3,6 @@ using System.Windows.Forms.VisualStyles;
 using ContentAlignment = System.Drawing.ContentAlignment;
 using System.Drawing;
 using System.ComponentModel;
-using CYVADEX.CYVADEXControls;
 namespace CYVADEX.ESTControls
 {
     /// <summary>

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
-using CYVADEX.CYVADEXControls;
 namespace CYVADEX.ESTControls
 {
     /// <summary>

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Resources;
-using CYVADEX.CYVADEXControls;
 namespace CYVADEX.ESTControls
 {
     /// <summary>

@@ -12,7 +12,6 @@ namespace CYVADEX.Forms
     using cyvadex.core.Enums;
     using cyvadex.core.Storages;
     using cyvadex.core.Utils;
-    using cyvadex.core.Utils.VersionControl;
 
 
     using CYVADEX.Core;

@@ -188,7 +188,7 @@ namespace CYVADEX.Forms
         /// Обработчик события смены выбранной записи в реестре производственной информации
         /// </summary>
         /// <param name="_oObject"> Ссылка на выбранную в реестре запись ист ➡ _ST_UserShift</param>
-        void ucUserShift__SelectionChanged(CYVADEX_BASE _oObject)
+        void ucUserShift__SelectionChanged(EST_BASE _oObject)
         {
             if (_oObject != null)
             {
@@ -225,7 +225,7 @@ namespace CYVADEX.Forms
         /// Обработчик события смены выбранной записи в реестре водителей
         /// </summary>
         /// <param name="_oObject"> Ссылка на выбранную в реестре запись ➡ _ST_Driver</param>
-        void ucDrivers__SelectionChanged(CYVADEX_BASE _oObject)
+        void ucDrivers__SelectionChanged(EST_BASE _oObject)
         {
             if (_oObject != null)
             {

@@ -295,7 +295,7 @@ namespace CYVADEX.Forms
             this.panelMain.Controls.Add(this.panel2);
             this.panelMain.Controls.Add(this.panel_OrderInfo);
             resources.ApplyResources(this.panelMain, "panelMain");
-            this.panelMain.FrameStyle = CYVADEX.CYVADEXControls.FrameStyle.OuterFrame;
+            this.panelMain.FrameStyle = CYVADEX.ESTControls.FrameStyle.OuterFrame;
             this.panelMain.Name = "panelMain";
             // 
             // panel3
@@ -315,7 +315,7 @@ namespace CYVADEX.Forms
             this.panelClient.Controls.Add(this.panel_OrderList);
             this.panelClient.Controls.Add(this.panel_OrderTake);
             resources.ApplyResources(this.panelClient, "panelClient");
-            this.panelClient.FrameStyle = CYVADEX.CYVADEXControls.FrameStyle.OuterFrame;
+            this.panelClient.FrameStyle = CYVADEX.ESTControls.FrameStyle.OuterFrame;
             this.panelClient.Name = "panelClient";
             this.panelClient.SizeChanged += new System.EventHandler(this.panelClient_SizeChanged);
             // 
@@ -437,7 +437,7 @@ namespace CYVADEX.Forms
             // 
             this.panel_OrderInfo.Controls.Add(this.ucTopInfo);
             resources.ApplyResources(this.panel_OrderInfo, "panel_OrderInfo");
-            this.panel_OrderInfo.FrameStyle = CYVADEX.CYVADEXControls.FrameStyle.OuterFrame;
+            this.panel_OrderInfo.FrameStyle = CYVADEX.ESTControls.FrameStyle.OuterFrame;
             this.panel_OrderInfo.Name = "panel_OrderInfo";
             // 
             // ucTopInfo
@@ -484,7 +484,7 @@ namespace CYVADEX.Forms
             this.tS_Top.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.HorizontalStackWithOverflow;
             this.tS_Top.Name = "tS_Top";
             this.tS_Top.ShowItemToolTips = false;
-            this.tS_Top.SkinStyle = CYVADEX.CYVADEXControls._ET_SkinStyle.Day;
+            this.tS_Top.SkinStyle = CYVADEX.ESTControls._ET_SkinStyle.Day;
             // 
             // tSB_MapESTShow
             // 

@@ -41,7 +41,7 @@ namespace CYVADEX.Forms
 
         private bool bCreated;
 
-        private readonly CYVADEX_BASE stBase;
+        private readonly EST_BASE stBase;
 
         private bool bModified;
 
@@ -101,7 +101,7 @@ namespace CYVADEX.Forms
         /// Конструктор для создания объекта типа One
         /// </summary>
         /// <param name="cyvadexObject"></param>
-        public FObjectProperty(CYVADEX_BASE cyvadexObject)
+        public FObjectProperty(EST_BASE cyvadexObject)
         {
             InitializeComponent();
 
@@ -117,7 +117,7 @@ namespace CYVADEX.Forms
         /// Конструктор для создания объекта типа One
         /// </summary>
         /// <param name="cyvadexObject"></param>
-        public FObjectProperty(CYVADEX_BASE cyvadexObject, EnumDBObjectType _oObjectType)
+        public FObjectProperty(EST_BASE cyvadexObject, EnumDBObjectType _oObjectType)
         {
             InitializeComponent();
 
@@ -133,7 +133,7 @@ namespace CYVADEX.Forms
         /// Конструктор для создания объекта типа One
         /// </summary>
         /// <param name="cyvadexObject"></param>
-        public FObjectProperty(CYVADEX_BASE cyvadexObject, EnumObjectPropertyMode _etObjectPropMode)
+        public FObjectProperty(EST_BASE cyvadexObject, EnumObjectPropertyMode _etObjectPropMode)
         {
             InitializeComponent();
 
@@ -1249,7 +1249,7 @@ namespace CYVADEX.Forms
         }
 
         //: Инициализация кнопок для панели ToolStrip.
-        private void _Init_Buttons(CYVADEX_BASE _stBase)
+        private void _Init_Buttons(EST_BASE _stBase)
         {
             Debug(5, "exec _Init_Buttons");
             switch(etObjectType)
@@ -1832,7 +1832,7 @@ namespace CYVADEX.Forms
         /// <returns></returns>
         private int CreateObject(EnumDBObjectType _oObjectType)
         {
-            CYVADEX_BASE stBase = null;
+            EST_BASE stBase = null;
 
             switch(_oObjectType)
             {
@@ -2355,7 +2355,7 @@ namespace CYVADEX.Forms
 
         #region Событие ListObjects
 
-        private void event_SelectionChanged(CYVADEX_BASE cyvadexObject)
+        private void event_SelectionChanged(EST_BASE cyvadexObject)
         {
             try
             {
@@ -2466,7 +2466,7 @@ namespace CYVADEX.Forms
 
                     default:
                         throw new Exception(
-                            "FObjectProperty::event_SelectionChanged(cyvadex.core.Data.CYVADEX_BASE cyvadexObject) unknown _ET_DBObjectType");
+                            "FObjectProperty::event_SelectionChanged(cyvadex.core.Data.EST_BASE cyvadexObject) unknown _ET_DBObjectType");
                 }
 
                 FObjectProperty__OnChanged(bModified, bCorrect, isHasUnconfirmedChanges);
@@ -2482,7 +2482,7 @@ namespace CYVADEX.Forms
             }
         }
 
-        private void event_MouseClick(CYVADEX_BASE _stBase, MouseButtons _button, Point _location)
+        private void event_MouseClick(EST_BASE _stBase, MouseButtons _button, Point _location)
         {
             Debug(5, "exec event_MouseClick _stBase.GetHashCode() = " + (_stBase == null ? "null" : _stBase.GetHashCode().ToString( CultureInfo.InvariantCulture )));
             // A click on the row that is already current does not re-initialise the panel.

@@ -14,6 +14,7 @@ using cyvadex.core;
 using cyvadex.core.Commands;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;
+using CYVADEX.ESTControls;
 namespace CYVADEX.Forms
 {
     /// <summary>

@@ -14,6 +14,7 @@ using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Storages;
 using cyvadex.core.Interfaces;
+using CYVADEX.ESTControls;
 
 namespace CYVADEX.Forms
 {

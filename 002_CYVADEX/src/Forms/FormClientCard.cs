@@ -17,7 +17,6 @@ using cyvadex.core.Utils;
 using cyvadex.core.Gui;
 using cyvadex.core.Interfaces;
 using CYVADEX.UserControls;
-using CYVADEX.CYVADEXControls;
 
 namespace CYVADEX.Forms
 {

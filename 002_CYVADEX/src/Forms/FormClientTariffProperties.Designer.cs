@@ -80,9 +80,9 @@ namespace CYVADEX.Forms
             this.cPanel1.Controls.Add(this.cPanel_EditTariffClient);
             this.cPanel1.Controls.Add(this.cPanel2);
             this.cPanel1.Controls.Add(this.cToolStrip1);
-            this.cPanel1.FrameStyle = CYVADEX.CYVADEXControls.FrameStyle.InnerFrameWithToolStrip;
+            this.cPanel1.FrameStyle = CYVADEX.ESTControls.FrameStyle.InnerFrameWithToolStrip;
             this.cPanel1.Name = "cPanel1";
-            this.cPanel1.SkinStyle = CYVADEX.CYVADEXControls._ET_SkinStyle.Day;
+            this.cPanel1.SkinStyle = CYVADEX.ESTControls._ET_SkinStyle.Day;
             this.toolTip1.SetToolTip(this.cPanel1, resources.GetString("cPanel1.ToolTip"));
             // 
             // cPanel_EditTariffClient
@@ -111,9 +111,9 @@ namespace CYVADEX.Forms
             this.cPanel_EditTariffClient.Controls.Add(this.label2);
             this.cPanel_EditTariffClient.Controls.Add(this.textBox_CostMin);
             this.cPanel_EditTariffClient.Controls.Add(this.textBox_MaxSumForSlowSpeed);
-            this.cPanel_EditTariffClient.FrameStyle = CYVADEX.CYVADEXControls.FrameStyle.InnerFrame;
+            this.cPanel_EditTariffClient.FrameStyle = CYVADEX.ESTControls.FrameStyle.InnerFrame;
             this.cPanel_EditTariffClient.Name = "cPanel_EditTariffClient";
-            this.cPanel_EditTariffClient.SkinStyle = CYVADEX.CYVADEXControls._ET_SkinStyle.Day;
+            this.cPanel_EditTariffClient.SkinStyle = CYVADEX.ESTControls._ET_SkinStyle.Day;
             this.toolTip1.SetToolTip(this.cPanel_EditTariffClient, resources.GetString("cPanel_EditTariffClient.ToolTip"));
             // 
             // comboBox_MinOrderCloseSumPriority
@@ -274,9 +274,9 @@ namespace CYVADEX.Forms
             // 
             resources.ApplyResources(this.cPanel2, "cPanel2");
             this.cPanel2.Controls.Add(this.button_Save);
-            this.cPanel2.FrameStyle = CYVADEX.CYVADEXControls.FrameStyle.InnerFrame;
+            this.cPanel2.FrameStyle = CYVADEX.ESTControls.FrameStyle.InnerFrame;
             this.cPanel2.Name = "cPanel2";
-            this.cPanel2.SkinStyle = CYVADEX.CYVADEXControls._ET_SkinStyle.Day;
+            this.cPanel2.SkinStyle = CYVADEX.ESTControls._ET_SkinStyle.Day;
             this.toolTip1.SetToolTip(this.cPanel2, resources.GetString("cPanel2.ToolTip"));
             // 
             // button_Save
@@ -299,7 +299,7 @@ namespace CYVADEX.Forms
             this.toolStripLabel_Org,
             this.toolStripComboBox_Org});
             this.cToolStrip1.Name = "cToolStrip1";
-            this.cToolStrip1.SkinStyle = CYVADEX.CYVADEXControls._ET_SkinStyle.Day;
+            this.cToolStrip1.SkinStyle = CYVADEX.ESTControls._ET_SkinStyle.Day;
             this.toolTip1.SetToolTip(this.cToolStrip1, resources.GetString("cToolStrip1.ToolTip"));
             // 
             // toolStripLabel_City

@@ -72,12 +72,12 @@ namespace CYVADEX.Forms
             this.cPanel1.Controls.Add(this.dGV_MarketLog);
             this.cPanel1.Controls.Add(this.cToolStrip1);
             this.cPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.cPanel1.FrameStyle = CYVADEX.CYVADEXControls.FrameStyle.InnerFrameWithToolStrip;
+            this.cPanel1.FrameStyle = CYVADEX.ESTControls.FrameStyle.InnerFrameWithToolStrip;
             this.cPanel1.Location = new System.Drawing.Point(0, 0);
             this.cPanel1.Name = "cPanel1";
             this.cPanel1.Padding = new System.Windows.Forms.Padding(4, 3, 4, 4);
             this.cPanel1.Size = new System.Drawing.Size(814, 421);
-            this.cPanel1.SkinStyle = CYVADEX.CYVADEXControls._ET_SkinStyle.Day;
+            this.cPanel1.SkinStyle = CYVADEX.ESTControls._ET_SkinStyle.Day;
             this.cPanel1.TabIndex = 6;
             // 
             // dGV_MarketLog
@@ -138,7 +138,7 @@ namespace CYVADEX.Forms
             this.cToolStrip1.Location = new System.Drawing.Point(4, 3);
             this.cToolStrip1.Name = "cToolStrip1";
             this.cToolStrip1.Size = new System.Drawing.Size(806, 60);
-            this.cToolStrip1.SkinStyle = CYVADEX.CYVADEXControls._ET_SkinStyle.Day;
+            this.cToolStrip1.SkinStyle = CYVADEX.ESTControls._ET_SkinStyle.Day;
             this.cToolStrip1.TabIndex = 0;
             this.cToolStrip1.Text = "\"pc-debug-get-order-queue\"";
             // 

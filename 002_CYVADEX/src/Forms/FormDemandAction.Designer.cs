@@ -83,9 +83,9 @@ namespace CYVADEX.Forms
             this.cPanel1.Controls.Add(this.cPanel_OrderInfo);
             this.cPanel1.Controls.Add(this.button_OK);
             this.cPanel1.Controls.Add(this.cToolStrip1);
-            this.cPanel1.FrameStyle = CYVADEX.CYVADEXControls.FrameStyle.InnerFrameWithToolStrip;
+            this.cPanel1.FrameStyle = CYVADEX.ESTControls.FrameStyle.InnerFrameWithToolStrip;
             this.cPanel1.Name = "cPanel1";
-            this.cPanel1.SkinStyle = CYVADEX.CYVADEXControls._ET_SkinStyle.Day;
+            this.cPanel1.SkinStyle = CYVADEX.ESTControls._ET_SkinStyle.Day;
             this.toolTip1.SetToolTip(this.cPanel1, resources.GetString("cPanel1.ToolTip"));
             // 
             // cPanel_Confirm
@@ -255,7 +255,7 @@ namespace CYVADEX.Forms
             this.cToolStrip1.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.cToolStrip1.ImageScalingSize = new System.Drawing.Size(32, 32);
             this.cToolStrip1.Name = "cToolStrip1";
-            this.cToolStrip1.SkinStyle = CYVADEX.CYVADEXControls._ET_SkinStyle.Day;
+            this.cToolStrip1.SkinStyle = CYVADEX.ESTControls._ET_SkinStyle.Day;
             this.toolTip1.SetToolTip(this.cToolStrip1, resources.GetString("cToolStrip1.ToolTip"));
             // 
             // FormDemandAction

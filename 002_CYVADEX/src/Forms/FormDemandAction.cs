@@ -9,6 +9,7 @@ using cyvadex.core.Commands;
 using cyvadex.core.Utils;
 using cyvadex.core.Storages;
 using cyvadex.core.Enums;
+using CYVADEX.ESTControls;
 
 namespace CYVADEX.Forms
 {

@@ -13,6 +13,7 @@ using _stor = cyvadex.core.Storages;
 using cyvadex.core.Utils;
 using _ts = cyvadex.core.Commands;
 using cyvadex.core.Data;
+using CYVADEX.ESTControls;
 using _iface = cyvadex.core.Interfaces;
 using _exc = cyvadex.core.Data.InternalException;
 
@@ -437,9 +438,9 @@ namespace CYVADEX.Forms
             this.cPanel1.Controls.Add(this.cPanel3);
             this.cPanel1.Controls.Add(this.cPanel_OrderInfo);
             this.cPanel1.Controls.Add(this.cToolStrip1);
-            this.cPanel1.FrameStyle = CYVADEX.CYVADEXControls.FrameStyle.InnerFrameWithToolStrip;
+            this.cPanel1.FrameStyle = CYVADEX.ESTControls.FrameStyle.InnerFrameWithToolStrip;
             this.cPanel1.Name = "cPanel1";
-            this.cPanel1.SkinStyle = CYVADEX.CYVADEXControls._ET_SkinStyle.Day;
+            this.cPanel1.SkinStyle = CYVADEX.ESTControls._ET_SkinStyle.Day;
             this.toolTip1.SetToolTip(this.cPanel1, resources.GetString("cPanel1.ToolTip"));
             // 
             // cPanel3
@@ -568,7 +569,7 @@ namespace CYVADEX.Forms
             this.toolStripComboBox_City,
             this.toolStripComboBox_Org});
             this.cToolStrip1.Name = "cToolStrip1";
-            this.cToolStrip1.SkinStyle = CYVADEX.CYVADEXControls._ET_SkinStyle.Day;
+            this.cToolStrip1.SkinStyle = CYVADEX.ESTControls._ET_SkinStyle.Day;
             this.toolTip1.SetToolTip(this.cToolStrip1, resources.GetString("cToolStrip1.ToolTip"));
             // 
             // toolStripComboBox_City

@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
+using CYVADEX.ESTControls;
 using Global = cyvadex.core.Utils.Global;
 
 namespace CYVADEX.Forms
@@ -394,9 +395,9 @@ namespace CYVADEX.Forms
 			cPanel1.Controls.Add(dGV_DemandInfo);
 			cPanel1.Controls.Add(cToolStrip1);
 			componentResourceManager.ApplyResources(cPanel1, "cPanel1");
-			cPanel1.FrameStyle = global::CYVADEX.CYVADEXControls.FrameStyle.InnerFrameWithToolStrip;
+			cPanel1.FrameStyle = global::CYVADEX.ESTControls.FrameStyle.InnerFrameWithToolStrip;
 			cPanel1.Name = "cPanel1";
-			cPanel1.SkinStyle = global::CYVADEX.CYVADEXControls._ET_SkinStyle.Day;
+			cPanel1.SkinStyle = global::CYVADEX.ESTControls._ET_SkinStyle.Day;
 			dGV_DemandHistory.AllowUserToAddRows = false;
 			dGV_DemandHistory.AllowUserToDeleteRows = false;
 			dGV_DemandHistory.BackgroundColor = global::System.Drawing.Color.FromArgb(196, 205, 211);
@@ -448,7 +449,7 @@ namespace CYVADEX.Forms
 			cToolStrip1.GripStyle = global::System.Windows.Forms.ToolStripGripStyle.Hidden;
 			cToolStrip1.ImageScalingSize = new global::System.Drawing.Size(32, 32);
 			cToolStrip1.Name = "cToolStrip1";
-			cToolStrip1.SkinStyle = global::CYVADEX.CYVADEXControls._ET_SkinStyle.Day;
+			cToolStrip1.SkinStyle = global::CYVADEX.ESTControls._ET_SkinStyle.Day;
 			cToolStrip1.SizeChanged += new global::System.EventHandler(cToolStrip1_SizeChanged);
 			componentResourceManager.ApplyResources(this, "$this");
 			base.AutoScaleMode = global::System.Windows.Forms.AutoScaleMode.Font;

@@ -11,6 +11,7 @@ using cyvadex.core.Data;
 using cyvadex.core.Commands;
 using cyvadex.core.Utils;
 using cyvadex.core.Storages;
+using CYVADEX.ESTControls;
 
 namespace CYVADEX.Forms
 {
@@ -395,9 +396,9 @@ namespace CYVADEX.Forms
             this.cPanel1.Controls.Add(this.cPanel3);
             this.cPanel1.Controls.Add(this.cToolStrip1);
             resources.ApplyResources(this.cPanel1, "cPanel1");
-            this.cPanel1.FrameStyle = CYVADEX.CYVADEXControls.FrameStyle.InnerFrameWithToolStrip;
+            this.cPanel1.FrameStyle = CYVADEX.ESTControls.FrameStyle.InnerFrameWithToolStrip;
             this.cPanel1.Name = "cPanel1";
-            this.cPanel1.SkinStyle = CYVADEX.CYVADEXControls._ET_SkinStyle.Day;
+            this.cPanel1.SkinStyle = CYVADEX.ESTControls._ET_SkinStyle.Day;
             // 
             // cPanel3
             // 
@@ -484,7 +485,7 @@ namespace CYVADEX.Forms
             this.toolStripComboBox_City,
             this.toolStripComboBox_Org});
             this.cToolStrip1.Name = "cToolStrip1";
-            this.cToolStrip1.SkinStyle = CYVADEX.CYVADEXControls._ET_SkinStyle.Day;
+            this.cToolStrip1.SkinStyle = CYVADEX.ESTControls._ET_SkinStyle.Day;
             // 
             // toolStripComboBox_City
             // 

@@ -12,6 +12,7 @@ using cyvadex.core.Utils;
 using cyvadex.core.Enums;
 using cyvadex.core.Commands;
 using cyvadex.core.Interfaces;
+using CYVADEX.ESTControls;
 
 namespace CYVADEX.Forms
 {
@@ -618,7 +619,7 @@ namespace CYVADEX.Forms
             this.cPanel1.Controls.Add(this.cPanel2);
             this.cPanel1.Controls.Add(this.cToolStrip1);
             this.cPanel1.SkinStyle = _ET_SkinStyle.Day;
-            this.cPanel1.FrameStyle = FrameStyle.InnerFrameWithToolStrip;
+            this.cPanel1.FrameStyle = CYVADEX.ESTControls.FrameStyle.InnerFrameWithToolStrip;
             this.cPanel1.Name = "cPanel1";
 
             resources.ApplyResources(this.dataGridView_Distribution, "dGV_Distribution");
@@ -652,7 +653,7 @@ namespace CYVADEX.Forms
 		    resources.ApplyResources(this.cPanel2, "cPanel2");
             this.cPanel2.Controls.Add(this.button_Stop);
             this.cPanel2.SkinStyle = _ET_SkinStyle.Day;
-            this.cPanel2.FrameStyle = FrameStyle.InnerFrame;
+            this.cPanel2.FrameStyle = CYVADEX.ESTControls.FrameStyle.InnerFrame;
             this.cPanel2.Name = "cPanel2";
             
             resources.ApplyResources(this.cToolStrip1, "cToolStrip1");

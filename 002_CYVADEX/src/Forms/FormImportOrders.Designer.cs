@@ -53,12 +53,12 @@ namespace CYVADEX.Forms
             this.cPanel1.Controls.Add(this.cPanel2);
             this.cPanel1.Controls.Add(this.cToolStrip1);
             this.cPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.cPanel1.FrameStyle = CYVADEX.CYVADEXControls.FrameStyle.InnerFrameWithToolStrip;
+            this.cPanel1.FrameStyle = CYVADEX.ESTControls.FrameStyle.InnerFrameWithToolStrip;
             this.cPanel1.Location = new System.Drawing.Point(0, 0);
             this.cPanel1.Name = "cPanel1";
             this.cPanel1.Padding = new System.Windows.Forms.Padding(4, 3, 4, 4);
             this.cPanel1.Size = new System.Drawing.Size(954, 421);
-            this.cPanel1.SkinStyle = CYVADEX.CYVADEXControls._ET_SkinStyle.Day;
+            this.cPanel1.SkinStyle = CYVADEX.ESTControls._ET_SkinStyle.Day;
             this.cPanel1.TabIndex = 6;
             // 
             // dGV_ImportOrders
@@ -113,11 +113,11 @@ namespace CYVADEX.Forms
             this.cPanel2.Controls.Add(this.button_MakeOrder);
             this.cPanel2.Controls.Add(this.button_OpenFile);
             this.cPanel2.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.cPanel2.FrameStyle = CYVADEX.CYVADEXControls.FrameStyle.InnerFrame;
+            this.cPanel2.FrameStyle = CYVADEX.ESTControls.FrameStyle.InnerFrame;
             this.cPanel2.Location = new System.Drawing.Point(4, 386);
             this.cPanel2.Name = "cPanel2";
             this.cPanel2.Size = new System.Drawing.Size(946, 31);
-            this.cPanel2.SkinStyle = CYVADEX.CYVADEXControls._ET_SkinStyle.Day;
+            this.cPanel2.SkinStyle = CYVADEX.ESTControls._ET_SkinStyle.Day;
             this.cPanel2.TabIndex = 3;
             // 
             // button_MakeOrder
@@ -160,7 +160,7 @@ namespace CYVADEX.Forms
             this.cToolStrip1.Location = new System.Drawing.Point(4, 3);
             this.cToolStrip1.Name = "cToolStrip1";
             this.cToolStrip1.Size = new System.Drawing.Size(946, 60);
-            this.cToolStrip1.SkinStyle = CYVADEX.CYVADEXControls._ET_SkinStyle.Day;
+            this.cToolStrip1.SkinStyle = CYVADEX.ESTControls._ET_SkinStyle.Day;
             this.cToolStrip1.TabIndex = 0;
             this.cToolStrip1.Text = "Импорт заказов";
             // 

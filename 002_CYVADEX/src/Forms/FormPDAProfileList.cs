@@ -1118,9 +1118,9 @@ namespace CYVADEX.Forms
 			this.cPanel2.BackColor = System.Drawing.Color.FromArgb(((System.Int32)(((System.Byte)(196)))), ((System.Int32)(((System.Byte)(205)))), ((System.Int32)(((System.Byte)(211)))));
 			this.cPanel2.Controls.Add(this.cButton_DeletePDAProfile);
 			this.cPanel2.Controls.Add(this.button_CreatePDAProfile);
-			this.cPanel2.FrameStyle = CYVADEX.CYVADEXControls.FrameStyle.InnerFrame;
+			this.cPanel2.FrameStyle = CYVADEX.ESTControls.FrameStyle.InnerFrame;
 			this.cPanel2.Name = "cPanel2";
-			this.cPanel2.SkinStyle = CYVADEX.CYVADEXControls._ET_SkinStyle.Day;
+			this.cPanel2.SkinStyle = CYVADEX.ESTControls._ET_SkinStyle.Day;
 			this.toolTip1.SetToolTip(this.cPanel2, resources.GetString("cPanel2.ToolTip"));
 			// 
 			// cButton_DeletePDAProfile
@@ -1182,9 +1182,9 @@ namespace CYVADEX.Forms
 			this.cPanel3.Controls.Add(this.cButton_DeletePDAProfileOwner);
 			this.cPanel3.Controls.Add(this.cButton_AddPDAProfileCar);
 			this.cPanel3.Controls.Add(this.cButton_AddProfileOwner);
-			this.cPanel3.FrameStyle = CYVADEX.CYVADEXControls.FrameStyle.InnerFrame;
+			this.cPanel3.FrameStyle = CYVADEX.ESTControls.FrameStyle.InnerFrame;
 			this.cPanel3.Name = "cPanel3";
-			this.cPanel3.SkinStyle = CYVADEX.CYVADEXControls._ET_SkinStyle.Day;
+			this.cPanel3.SkinStyle = CYVADEX.ESTControls._ET_SkinStyle.Day;
 			this.toolTip1.SetToolTip(this.cPanel3, resources.GetString("cPanel3.ToolTip"));
 			// 
 			// cButton_DeletePDAProfileOwner
@@ -1225,9 +1225,9 @@ namespace CYVADEX.Forms
 			this.cPanel1.Controls.Add(this.checkBox_WithPhone);
 			this.cPanel1.Controls.Add(this.cSplitContainer1);
 			this.cPanel1.Controls.Add(this.cToolStrip1);
-			this.cPanel1.FrameStyle = CYVADEX.CYVADEXControls.FrameStyle.InnerFrameWithToolStrip;
+			this.cPanel1.FrameStyle = CYVADEX.ESTControls.FrameStyle.InnerFrameWithToolStrip;
 			this.cPanel1.Name = "cPanel1";
-			this.cPanel1.SkinStyle = CYVADEX.CYVADEXControls._ET_SkinStyle.Day;
+			this.cPanel1.SkinStyle = CYVADEX.ESTControls._ET_SkinStyle.Day;
 			this.toolTip1.SetToolTip(this.cPanel1, resources.GetString("cPanel1.ToolTip"));
 			// 
 			// checkBox_WithPhone
@@ -1251,7 +1251,7 @@ namespace CYVADEX.Forms
 							this.toolStripComboBox_Org,
 							this.toolStripButton_Refresh});
 			this.cToolStrip1.Name = "cToolStrip1";
-			this.cToolStrip1.SkinStyle = CYVADEX.CYVADEXControls._ET_SkinStyle.Day;
+			this.cToolStrip1.SkinStyle = CYVADEX.ESTControls._ET_SkinStyle.Day;
 			this.toolTip1.SetToolTip(this.cToolStrip1, resources.GetString("cToolStrip1.ToolTip"));
 			// 
 			// toolStripComboBox_City

@@ -62,9 +62,9 @@ namespace CYVADEX.Forms
             this.cPanel1.Controls.Add(this.cPanel_EditTariffQuickAddress);
             this.cPanel1.Controls.Add(this.cPanel2);
             this.cPanel1.Controls.Add(this.cToolStrip1);
-            this.cPanel1.FrameStyle = CYVADEX.CYVADEXControls.FrameStyle.InnerFrameWithToolStrip;
+            this.cPanel1.FrameStyle = CYVADEX.ESTControls.FrameStyle.InnerFrameWithToolStrip;
             this.cPanel1.Name = "cPanel1";
-            this.cPanel1.SkinStyle = CYVADEX.CYVADEXControls._ET_SkinStyle.Day;
+            this.cPanel1.SkinStyle = CYVADEX.ESTControls._ET_SkinStyle.Day;
             // 
             // dGV_TariffQuickAddress
             // 
@@ -121,9 +121,9 @@ namespace CYVADEX.Forms
             this.cPanel_EditTariffQuickAddress.Controls.Add(this.label4);
             this.cPanel_EditTariffQuickAddress.Controls.Add(this.label1);
             this.cPanel_EditTariffQuickAddress.Controls.Add(this.label2);
-            this.cPanel_EditTariffQuickAddress.FrameStyle = CYVADEX.CYVADEXControls.FrameStyle.InnerFrame;
+            this.cPanel_EditTariffQuickAddress.FrameStyle = CYVADEX.ESTControls.FrameStyle.InnerFrame;
             this.cPanel_EditTariffQuickAddress.Name = "cPanel_EditTariffQuickAddress";
-            this.cPanel_EditTariffQuickAddress.SkinStyle = CYVADEX.CYVADEXControls._ET_SkinStyle.Day;
+            this.cPanel_EditTariffQuickAddress.SkinStyle = CYVADEX.ESTControls._ET_SkinStyle.Day;
             // 
             // bralaFen_QuickAddress
             // 
@@ -183,9 +183,9 @@ namespace CYVADEX.Forms
             this.cPanel2.Controls.Add(this.button_Delete);
             this.cPanel2.Controls.Add(this.button_Save);
             this.cPanel2.Controls.Add(this.button_New);
-            this.cPanel2.FrameStyle = CYVADEX.CYVADEXControls.FrameStyle.InnerFrame;
+            this.cPanel2.FrameStyle = CYVADEX.ESTControls.FrameStyle.InnerFrame;
             this.cPanel2.Name = "cPanel2";
-            this.cPanel2.SkinStyle = CYVADEX.CYVADEXControls._ET_SkinStyle.Day;
+            this.cPanel2.SkinStyle = CYVADEX.ESTControls._ET_SkinStyle.Day;
             // 
             // button_Delete
             // 
@@ -219,7 +219,7 @@ namespace CYVADEX.Forms
             this.toolStripLabel_Org,
             this.toolStripComboBox_Org});
             this.cToolStrip1.Name = "cToolStrip1";
-            this.cToolStrip1.SkinStyle = CYVADEX.CYVADEXControls._ET_SkinStyle.Day;
+            this.cToolStrip1.SkinStyle = CYVADEX.ESTControls._ET_SkinStyle.Day;
             // 
             // toolStripLabel_City
             // 

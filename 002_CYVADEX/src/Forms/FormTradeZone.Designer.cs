@@ -64,9 +64,9 @@ namespace CYVADEX.Forms
             cPanel1.Controls.Add(cPanel3);
             cPanel1.Controls.Add(cToolStrip1);
             resources.ApplyResources(cPanel1, "cPanel1");
-            cPanel1.FrameStyle = CYVADEX.CYVADEXControls.FrameStyle.InnerFrameWithToolStrip;
+            cPanel1.FrameStyle = CYVADEX.ESTControls.FrameStyle.InnerFrameWithToolStrip;
             cPanel1.Name = "cPanel1";
-            cPanel1.SkinStyle = CYVADEX.CYVADEXControls._ET_SkinStyle.Day;
+            cPanel1.SkinStyle = CYVADEX.ESTControls._ET_SkinStyle.Day;
             // 
             // btn_Save
             // 
@@ -107,7 +107,7 @@ namespace CYVADEX.Forms
             cToolStrip1.ImageScalingSize = new System.Drawing.Size(32, 32);
             cToolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { toolStripComboBox_City, toolStripComboBox_Org, toolStripButton1, toolStripButtonSetTradeZone });
             cToolStrip1.Name = "cToolStrip1";
-            cToolStrip1.SkinStyle = CYVADEX.CYVADEXControls._ET_SkinStyle.Day;
+            cToolStrip1.SkinStyle = CYVADEX.ESTControls._ET_SkinStyle.Day;
             cToolStrip1.SizeChanged += new System.EventHandler(this.cToolStrip1_SizeChanged);
             // 
             // toolStripComboBox_City

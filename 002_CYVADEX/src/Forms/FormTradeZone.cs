@@ -8,6 +8,7 @@ using cyvadex.core.Data;
 using cyvadex.core.Storages;
 using CYVADEX.App;
 using LocalizationStrings;
+using CYVADEX.ESTControls;
 
 namespace CYVADEX.Forms
 {
@@ -324,7 +325,7 @@ namespace CYVADEX.Forms
                 treeView_TradeZone.Nodes.Add(treeNodeTown);
 
                 //поиск всех населенных пунктов района
-                List<CYVADEX_BASE> settlements = ListSettlement.FindAll(town.SettlementId);
+                List<EST_BASE> settlements = ListSettlement.FindAll(town.SettlementId);
                 settlements.Sort(Settlement.CompareByName);
 
                 bool blexpand = false;

@@ -16,7 +16,7 @@ namespace CYVADEX.Forms
     {
         /// <summary>
         /// Holds only the values that arrive as ConfigValue; the constructor casts each element, so
-        /// any other CYVADEX_BASE type throws InvalidCastException.
+        /// any other EST_BASE type throws InvalidCastException.
         /// </summary>
         private readonly List<ConfigValue> _confValuesList;
         private readonly List<string> _agentsList;
@@ -33,7 +33,7 @@ namespace CYVADEX.Forms
         private Dictionary<string, bool> _contextParamsStorage = new Dictionary<string, bool>();
         private readonly string _selectedCityid;
 
-        public PayConfigParamStorage(List<CYVADEX_BASE> confValuesList, List<_ST_PayConfig> configTypeList, List<string> agentsList, List<string> organizationsList, string selectedCityid, ConfigLevelType selectedConfigLevel, List<Country> countries = null, List<City> cities = null)
+        public PayConfigParamStorage(List<EST_BASE> confValuesList, List<_ST_PayConfig> configTypeList, List<string> agentsList, List<string> organizationsList, string selectedCityid, ConfigLevelType selectedConfigLevel, List<Country> countries = null, List<City> cities = null)
         {
             // Отбросим параметры настроек которые никогда не будут использоваться для выбранного уровня
             foreach (var confType in configTypeList)

@@ -320,7 +320,7 @@ namespace CYVADEX.UserControls {
     /// Loads an address into the controls and colours each field by its correctness. bSmartChange
     /// stays set throughout, so the loads do not write back through _onPropertyChange.
     /// </summary>
-    public void InitProperties(CYVADEX_BASE cyvadexObject, bool isReadOnly) {
+    public void InitProperties(EST_BASE cyvadexObject, bool isReadOnly) {
       bSmartChange = true;
       quickAddress = (QuickAddress)cyvadexObject;
       // A null address clears everything and locks the panel. bSmartChange is left set on this
@@ -574,7 +574,7 @@ namespace CYVADEX.UserControls {
       }
     }
 
-    public void InitProperties(CYVADEX_BASE cyvadexObject) {
+    public void InitProperties(EST_BASE cyvadexObject) {
       InitProperties(cyvadexObject, false);
     }
 

@@ -10,6 +10,7 @@ using cyvadex.core.Utils;
 using cyvadex.core.Commands;
 using System.IO;
 using cyvadex.core.Storages;
+using CYVADEX.ESTControls;
 
 namespace CYVADEX.UserControls
 {
@@ -164,7 +165,7 @@ namespace CYVADEX.UserControls
         if (cStaff.IsDriver)
         {
           string sDriverId = cStaff.Id;
-          List<CYVADEX_BASE> listDriverCar = new List<CYVADEX_BASE>();
+          List<EST_BASE> listDriverCar = new List<EST_BASE>();
 
           #region Сначало пытаемся получить автомобиль, на котором смена
 

@@ -64,14 +64,14 @@ namespace CYVADEX.UserControls
             this.est_cbPlaceResCity.Enter += new System.EventHandler(this._onEnter);
             this.est_cbPlaceResCity.Leave += new System.EventHandler(this._onLeave);
             this.est_cbPlaceResCity.Validating += new System.ComponentModel.CancelEventHandler(this._Validating);
-            this.est_cbPlaceResCity.evChoiceComplete += new CYVADEX.CYVADEXControls._EH_ControlChoiceComplete(this.EST_CB_City__ChoiceComplete);
+            this.est_cbPlaceResCity.evChoiceComplete += new CYVADEX.ESTControls._EH_ControlChoiceComplete(this.EST_CB_City__ChoiceComplete);
 
             this.EST_CB_PlaceRes_Street.Tag = EnumStaffProperties.PlaceResidenceStreet;
             this.EST_CB_PlaceRes_Street.TextChanged += new System.EventHandler(this._onPropertyChange);
             this.EST_CB_PlaceRes_Street.Enter += new System.EventHandler(this._onEnter);
             this.EST_CB_PlaceRes_Street.Leave += new System.EventHandler(this._onLeave);
             this.EST_CB_PlaceRes_Street.Validating += new System.ComponentModel.CancelEventHandler(this._Validating);
-            this.EST_CB_PlaceRes_Street.evChoiceComplete += new CYVADEX.CYVADEXControls._EH_ControlChoiceComplete(this.EST_CB_Street__ChoiceComplete);
+            this.EST_CB_PlaceRes_Street.evChoiceComplete += new CYVADEX.ESTControls._EH_ControlChoiceComplete(this.EST_CB_Street__ChoiceComplete);
 
             this.EST_TB_PlaceRes_House.Tag = EnumStaffProperties.PlaceResidenceHouse;
             this.EST_TB_PlaceRes_House.TextChanged += new System.EventHandler(this._onPropertyChange);
@@ -93,14 +93,14 @@ namespace CYVADEX.UserControls
             this.est_cbPlaceFactCity.Enter += new System.EventHandler(this._onEnter);
             this.est_cbPlaceFactCity.Leave += new System.EventHandler(this._onLeave);
             this.est_cbPlaceFactCity.Validating += new System.ComponentModel.CancelEventHandler(this._Validating);
-            this.est_cbPlaceFactCity.evChoiceComplete += new CYVADEX.CYVADEXControls._EH_ControlChoiceComplete(this.EST_CB_City__ChoiceComplete);
+            this.est_cbPlaceFactCity.evChoiceComplete += new CYVADEX.ESTControls._EH_ControlChoiceComplete(this.EST_CB_City__ChoiceComplete);
 
             this.EST_CB_PlaceFact_Street.Tag = EnumStaffProperties.PlaceFactStreet;
             this.EST_CB_PlaceFact_Street.TextChanged += new System.EventHandler(this._onPropertyChange);
             this.EST_CB_PlaceFact_Street.Enter += new System.EventHandler(this._onEnter);
             this.EST_CB_PlaceFact_Street.Leave += new System.EventHandler(this._onLeave);
             this.EST_CB_PlaceFact_Street.Validating += new System.ComponentModel.CancelEventHandler(this._Validating);
-            this.EST_CB_PlaceFact_Street.evChoiceComplete += new CYVADEX.CYVADEXControls._EH_ControlChoiceComplete(this.EST_CB_Street__ChoiceComplete);
+            this.EST_CB_PlaceFact_Street.evChoiceComplete += new CYVADEX.ESTControls._EH_ControlChoiceComplete(this.EST_CB_Street__ChoiceComplete);
 
             this.EST_TB_PlaceFact_House.Tag = EnumStaffProperties.PlaceFactHouse;
             this.EST_TB_PlaceFact_House.TextChanged += new System.EventHandler(this._onPropertyChange);
@@ -315,7 +315,7 @@ namespace CYVADEX.UserControls
             this.estCB_2Callsign.Enter += new System.EventHandler(this._onEnter);
             this.estCB_2Callsign.Leave += new System.EventHandler(this._onLeave);
             this.estCB_2Callsign.Validating += new System.ComponentModel.CancelEventHandler(this._Validating);
-            this.estCB_2Callsign.evChoiceComplete += new CYVADEX.CYVADEXControls._EH_ControlChoiceComplete(this.EST_CB_Callsign__ChoiceComplete);
+            this.estCB_2Callsign.evChoiceComplete += new CYVADEX.ESTControls._EH_ControlChoiceComplete(this.EST_CB_Callsign__ChoiceComplete);
 
             this.comboBox_Gender.Tag = EnumStaffProperties.Gender;
             this.comboBox_Gender.SelectedIndexChanged += new System.EventHandler(this._onPropertyChange);
@@ -375,7 +375,7 @@ namespace CYVADEX.UserControls
             this.EST_MDP_DriverLic_DateIssued.Validating += new System.ComponentModel.CancelEventHandler(this._Validating);
             // Only the licence issue date subscribes to evChoiceComplete. The expiry date next to
             // it has no such handler.
-            this.EST_MDP_DriverLic_DateIssued.evChoiceComplete += new CYVADEX.CYVADEXControls._EH_ControlChoiceComplete(this._evChoiceComplete);
+            this.EST_MDP_DriverLic_DateIssued.evChoiceComplete += new CYVADEX.ESTControls._EH_ControlChoiceComplete(this._evChoiceComplete);
 
             this.EST_MDP_DriverLic_ReallyBefore.Tag = EnumStaffProperties.DriverLicenseReallyBefore;
             this.EST_MDP_DriverLic_ReallyBefore.TextChanged += new System.EventHandler(this._onPropertyChange);

@@ -15,7 +15,6 @@ using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Utils;
 using CYVADEX.App;
-using cyvadex.core.Utils.VersionControl;
 
 namespace CYVADEX.UserControls {
     public partial class UCStaffProperty : UserControl, IProperty {

@@ -30,7 +30,7 @@ namespace CYVADEX.UserControls
 		public event KeyEventHandler KeyDownEventHandler;
 
 		private bool bSmartChange;
-		private CYVADEX_BASE cyvadexObject;
+		private EST_BASE cyvadexObject;
 		private bool _isReadOnly = !Access.CheckAction(EnumDBAction.StaffRW);
 		private UC_ObjectList ucCarList;
 		private UC_ObjectList ucPeriodPaymentInstanceList;
@@ -76,7 +76,7 @@ namespace CYVADEX.UserControls
 		/// before any refresh; bSmartChange stays true from here on, so _onPropertyChange ignores
 		/// every change.
 		/// </summary>
-		public void InitProperties(CYVADEX_BASE cyvadexObject, bool isReadOnly)
+		public void InitProperties(EST_BASE cyvadexObject, bool isReadOnly)
 		{
 			bSmartChange = true;
 
@@ -125,7 +125,7 @@ namespace CYVADEX.UserControls
 
 		#region CYVADEX_IProperty Members
 
-		public void InitProperties(CYVADEX_BASE cyvadexObject)
+		public void InitProperties(EST_BASE cyvadexObject)
 		{
 			this.InitProperties(cyvadexObject, false);
 		}

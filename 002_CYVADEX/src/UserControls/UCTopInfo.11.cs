@@ -710,7 +710,7 @@ namespace CYVADEX.UserControls
                 }
             }
             CYVADEX_cb_Organization.ReadOnly = false;
-            CYVADEX_cb_Organization.ViewType = CYVADEX.CYVADEXControls._ET_BralaFenViewType.Standart;
+            CYVADEX_cb_Organization.ViewType = CYVADEX.ESTControls._ET_BralaFenViewType.Standart;
 
             CYVADEX_tb_PhoneNum.Text = _stOrder.Phone.NumberFrendly;
             // The phone can be edited for a manual "HAND*" prefix, for orders with the

@@ -265,7 +265,7 @@ namespace CYVADEX.UserControls
         /// </summary>
         public void Init_Tariff(OrderPhone _stPhone, string _sFilter, string _sOrganizationId)
         {
-            CYVADEX_cb_Organization.ViewType = CYVADEX.CYVADEXControls._ET_BralaFenViewType.Standart;
+            CYVADEX_cb_Organization.ViewType = CYVADEX.ESTControls._ET_BralaFenViewType.Standart;
 
             // Removes ",", ".", "-" and "/" so that "A.B-C" and "ABC" match each other. _sFilter
             // must not be null.

@@ -14,7 +14,6 @@ using cyvadex.core.Utils;
 using CYVADEX.Forms;
 using CYVADEX.ESTControls;
 using LocalizationStrings;
-using CYVADEX.CYVADEXControls;
 
 namespace CYVADEX.UserControls
 {

@@ -9,6 +9,7 @@ using cyvadex.core.Storages;
 using cyvadex.core.Utils;
 using CYVADEX.CYVADEXControls;
 using LocalizationStrings;
+using CYVADEX.ESTControls;
 
 namespace CYVADEX.UserControls
 {
@@ -589,7 +590,7 @@ namespace CYVADEX.UserControls
                 string driverId = ((ToolStripMenuItem) sender).Name;
                 if (!string.IsNullOrEmpty(driverId) && (driverId != CommonStrings.CANCEL))
                 {
-                    List<CYVADEX_BASE> lDriverCars = ListDriverCar.getDriverCar(driverId, "");
+                    List<EST_BASE> lDriverCars = ListDriverCar.getDriverCar(driverId, "");
 
                     if ((driverId != null) && (driverId.Length > 0))
                     {

@@ -10,7 +10,6 @@ using cyvadex.core.Helpers;
 using CYVADEX.App;
 using CYVADEX.ESTControls;
 using CYVADEX.Forms;
-using CYVADEX.CYVADEXControls;
 using Storages = cyvadex.core.Storages;
 
 namespace CYVADEX.UserControls

@@ -681,7 +681,7 @@ namespace CYVADEX.UserControls
         /// </summary>
         /// <param name="cyvadexObject">Объект для простотра/редактирования</param>
         /// <param name="isReadOnly">Заблокировать изменение для отображаемых данных</param>
-        public void InitProperties(CYVADEX_BASE cyvadexObject, Boolean isReadOnly)
+        public void InitProperties(EST_BASE cyvadexObject, Boolean isReadOnly)
         {
             bSmartChange = true;
             stContractor = (Contractor)cyvadexObject;
@@ -1351,7 +1351,7 @@ namespace CYVADEX.UserControls
         /// Инициализация
         /// </summary>
         /// <param name="cyvadexObject">Объект для простотра/редактирования</param>
-        public void InitProperties(CYVADEX_BASE cyvadexObject)
+        public void InitProperties(EST_BASE cyvadexObject)
         {
             InitProperties(cyvadexObject, false);
         }

@@ -545,7 +545,7 @@ namespace CYVADEX.UserControls
             else
             {
                 // список назначеных автомобилей
-                List<CYVADEX_BASE> lDriverCar = ListDriverCar.getDriverCar(sDriverId, "");
+                List<EST_BASE> lDriverCar = ListDriverCar.getDriverCar(sDriverId, "");
 
                 // если сотрудник не имеет автомобиля создаем фиктивный список привязки
                 // исходя из публичных автомобилей

@@ -54,7 +54,7 @@ namespace CYVADEX.UserControls
 		readonly ContextMenuStrip cmenucall = new ContextMenuStrip();
 		readonly ContextMenuStrip cmenuorgcall = new ContextMenuStrip();
 
-		CYVADEX_BASE stCurObject;
+		EST_BASE stCurObject;
 		private ListBaseOld lBase;
 		Timer timerGridRefresh = new Timer();
 
@@ -489,7 +489,7 @@ namespace CYVADEX.UserControls
 			}
 		}
 
-		private void _Init_Buttons(CYVADEX_BASE _stBase)
+		private void _Init_Buttons(EST_BASE _stBase)
 		{
 			Debug(5, "exec _Init_Buttons");
 
@@ -619,13 +619,13 @@ namespace CYVADEX.UserControls
 			_Refresh(null);
 		}
 
-		private void _Refresh(CYVADEX_BASE _stBase)
+		private void _Refresh(EST_BASE _stBase)
 		{
 			_InitList(_stBase);
 			_Init_Buttons(_stBase);
 		}
 
-		private void _InitList(CYVADEX_BASE _stBase)
+		private void _InitList(EST_BASE _stBase)
 		{
 			// A null object rebuilds the list source. A given object only refreshes that row:
 			// organizations and car yards use action_Update, and the other types use
@@ -992,7 +992,7 @@ namespace CYVADEX.UserControls
 
 						if (staff != null && staff.IsDriver)
 						{
-							List<CYVADEX_BASE> _lDriverCar = new List<CYVADEX_BASE>();
+							List<EST_BASE> _lDriverCar = new List<EST_BASE>();
 							
 							// add current shift car
 							if (staff.DriverShift != null && staff.DriverShift.EndDate == null)
@@ -1020,7 +1020,7 @@ namespace CYVADEX.UserControls
 									{
 										DriverCar stItemCar = new DriverCar { DriverId = sDriverId2, CarId = stCar.Id };
 										bool bItemExist = false;
-										foreach (CYVADEX_BASE oCyvadexCar in _lDriverCar)
+										foreach (EST_BASE oCyvadexCar in _lDriverCar)
 										{
 											if ((DriverCar)oCyvadexCar == stItemCar)
 											{
@@ -1370,7 +1370,7 @@ namespace CYVADEX.UserControls
 
 		private void event_cmenuItem_Click(object sender, EventArgs e)
 		{
-			CYVADEX_BASE stBase = stCurObject;
+			EST_BASE stBase = stCurObject;
 			// The menu item's Tag type selects the action. An EnumDBAction runs a shift action, an
 			// Area sets parking, and a StaffStatus sets the shift status. The target is the last
 			// selected object.
@@ -1546,7 +1546,7 @@ namespace CYVADEX.UserControls
 				return;
 			}
 
-			List<CYVADEX_BASE> _lDriverCar = ListDriverCar.getDriverCar(sDriverId, "");
+			List<EST_BASE> _lDriverCar = ListDriverCar.getDriverCar(sDriverId, "");
 
 			if (sDriverId.Length != 0 && ListStaff.Get().Find(sDriverId).IsWithoutCar_())
 			{
@@ -1556,7 +1556,7 @@ namespace CYVADEX.UserControls
 				{
 					DriverCar stItemCar = new DriverCar { DriverId = sDriverId, CarId = stCar.Id };
 					bool bItemExist = false;
-					foreach (CYVADEX_BASE oCyvadexCar in _lDriverCar)
+					foreach (EST_BASE oCyvadexCar in _lDriverCar)
 					{
 						if ((DriverCar)oCyvadexCar == stItemCar)
 						{
@@ -1850,7 +1850,7 @@ namespace CYVADEX.UserControls
 		/// The selection is stored before the buttons are updated, because hotkeys and menu clicks
 		/// read stCurObject.
 		/// </summary>
-		private void event_SelectionChanged(CYVADEX_BASE _stBase)
+		private void event_SelectionChanged(EST_BASE _stBase)
 		{
 			stCurObject = _stBase;
 
@@ -1886,7 +1886,7 @@ namespace CYVADEX.UserControls
 			}
 		}
 
-		private void event_ObjectChanged(ET_ActionType _oActionType, CYVADEX_BASE _stBase)
+		private void event_ObjectChanged(ET_ActionType _oActionType, EST_BASE _stBase)
 		{
 		}
 
@@ -1894,7 +1894,7 @@ namespace CYVADEX.UserControls
 		/// Only right clicks open the context menu. Staff, driver and shift rows are resolved to
 		/// the staff member, so the menu always works on a Staff.
 		/// </summary>
-		private void event_MouseClick(CYVADEX_BASE _stBase, MouseButtons _button, Point _location)
+		private void event_MouseClick(EST_BASE _stBase, MouseButtons _button, Point _location)
 		{
 			
 			if (_stBase == null)
@@ -1907,7 +1907,7 @@ namespace CYVADEX.UserControls
 				return;
 			}
 			
-			CYVADEX_BASE bObject = null;
+			EST_BASE bObject = null;
 			switch (_dbObjectType)
 			{
 				case EnumDBObjectType.DBO_Staff:
@@ -1960,7 +1960,7 @@ namespace CYVADEX.UserControls
 			{
 				return;
 			}
-			CYVADEX_BASE bObject = stCurObject;
+			EST_BASE bObject = stCurObject;
 
 			if ((e.KeyCode == _T_Options.DB_ACTION_DRIVER_SHIFT_BEGIN.kHotkey) && Access.CheckAction(EnumDBAction.action_DriverShift_Begin))
 			{

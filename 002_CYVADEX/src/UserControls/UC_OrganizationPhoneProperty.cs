@@ -129,7 +129,7 @@ namespace CYVADEX.UserControls
 		public event KeyEventHandler KeyUpEventHandler;
 		public event KeyEventHandler KeyDownEventHandler;
 
-		public void InitProperties(CYVADEX_BASE cyvadexObject, bool isReadOnly)
+		public void InitProperties(EST_BASE cyvadexObject, bool isReadOnly)
 		{
 			bSmartChange = true;
             Debug(5, "exec InitProperties begin");
@@ -285,7 +285,7 @@ namespace CYVADEX.UserControls
 
 		public void _BeginEdit() {}
 
-		public void InitProperties(CYVADEX_BASE cyvadexObject)
+		public void InitProperties(EST_BASE cyvadexObject)
 		{
 			InitProperties(cyvadexObject, false);
 		}

@@ -138,7 +138,7 @@ namespace CYVADEX.UserControls
             cyvadexMDP_EndDate.ReadOnly = _isReadOnly;
         }
 
-        public void InitProperties(cyvadex.core.Data.CYVADEX_BASE cyvadexObject, bool isReadOnly)
+        public void InitProperties(cyvadex.core.Data.EST_BASE cyvadexObject, bool isReadOnly)
         {
             // While this flag is set, _onPropertyChange ignores the control changes below, so
             // loading the fields does not write back into the object.
@@ -200,7 +200,7 @@ namespace CYVADEX.UserControls
                 this.Focus();
             }
         }
-        public void InitProperties(cyvadex.core.Data.CYVADEX_BASE cyvadexObject)
+        public void InitProperties(cyvadex.core.Data.EST_BASE cyvadexObject)
         {
             InitProperties(cyvadexObject, false);
         }

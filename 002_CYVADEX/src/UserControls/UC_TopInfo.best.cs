@@ -11,7 +11,6 @@ using CYVADEX.App;
 using CYVADEX.ESTControls;
 
 using LocalizationStrings;
-using CYVADEX.CYVADEXControls;
 
 namespace CYVADEX.UserControls
 {

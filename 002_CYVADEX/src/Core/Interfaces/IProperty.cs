@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace CYVADEX.Core.Interfaces
 {
     /// <summary>
-    /// Contract for property editors bound to an CYVADEX_BASE object.
+    /// Contract for property editors bound to an EST_BASE object.
     /// </summary>
     internal interface IProperty
     {
@@ -17,11 +17,11 @@ namespace CYVADEX.Core.Interfaces
         bool IsValidate { get; set; }
 
         void Init();
-        void InitProperties(CYVADEX_BASE cyvadexObject);
+        void InitProperties(EST_BASE cyvadexObject);
         /// <summary>
         /// The overload with isReadOnly lets one editor show the same object for viewing only.
         /// </summary>
-        void InitProperties(CYVADEX_BASE cyvadexObject, bool isReadOnly);
+        void InitProperties(EST_BASE cyvadexObject, bool isReadOnly);
 
         void InitDefaultColors();
         /// <summary>

@@ -15,7 +15,7 @@ namespace CYVADEX.UserControls.ContextMenu
     public abstract class CYVADEX_ContextMenu
     {
         protected readonly ContextMenuStrip Cmenu = new ContextMenuStrip();
-        protected CYVADEX_BASE CurrentItem;
+        protected EST_BASE CurrentItem;
         protected Point LastScreenLocation;
         protected Control Parent;
 
@@ -85,7 +85,7 @@ namespace CYVADEX.UserControls.ContextMenu
             }
         }
 
-        public virtual void Init(CYVADEX_BASE cyvadexItem)
+        public virtual void Init(EST_BASE cyvadexItem)
         {
             CurrentItem = cyvadexItem;
         }

@@ -136,7 +136,7 @@ namespace CYVADEX.UserControls.ContextMenu
                     Enabled = true
                 };
                 Cmenu.Items.Add(item);
-                foreach (CYVADEX_BASE element in ListStaffStatus.FindAll(EnumStaffStatusType.Driver))
+                foreach (EST_BASE element in ListStaffStatus.FindAll(EnumStaffStatusType.Driver))
                 {
                     var staffstatus = (StaffStatus) element;
                     var subitem = new ToolStripMenuItem
@@ -187,7 +187,7 @@ namespace CYVADEX.UserControls.ContextMenu
             Global.Logger.MessageDebug("ContextMenuDriver: " + Math.Round(timer.Elapsed.TotalSeconds, 2) + " sec");
         }
         //------------------------------------------------------------------------------------------------------
-        public override void Init(CYVADEX_BASE cyvadexItem)
+        public override void Init(EST_BASE cyvadexItem)
         {
             base.Init(cyvadexItem);
             // For anything other than a driver, every item is hidden and the menu state is not
@@ -477,7 +477,7 @@ namespace CYVADEX.UserControls.ContextMenu
                     ListDriverShift.undo_DriverShift(shiftId, true);
                 return;
             }
-            List<CYVADEX_BASE> carList;
+            List<EST_BASE> carList;
             carList = ListDriverCar.getDriverCar(driverId, "");
             // A driver who works without a car is offered every public car, sorted by fleet number
             // and appended after the driver's own cars, skipping pairs already listed.

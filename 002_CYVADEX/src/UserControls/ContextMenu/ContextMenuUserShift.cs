@@ -34,7 +34,7 @@ namespace CYVADEX.UserControls.ContextMenu
             Cmenu.Items.Add(mi1);
         }
 
-        public override void Init(CYVADEX_BASE cyvadexItem)
+        public override void Init(EST_BASE cyvadexItem)
         {
             if (cyvadexItem == null)
             {
@@ -50,20 +50,20 @@ namespace CYVADEX.UserControls.ContextMenu
             // but nothing in it is visible.
             foreach (var item in Cmenu.Items)
             {
-                ((ToolStripMenuItem)item).Visible = (CYVADEX_BASE)UserShift != null;
+                ((ToolStripMenuItem)item).Visible = (EST_BASE)UserShift != null;
             }
         }
 
 
         protected override void cMenuItem_Click(object sender, EventArgs e)
         {
-            if (!(sender is ToolStripMenuItem) || (CYVADEX_BASE)UserShift == null)
+            if (!(sender is ToolStripMenuItem) || (EST_BASE)UserShift == null)
                 return;
 
             // The shift is looked up again at click time because it may have been removed from the
             // store since Init.
             var user_shift = _List_UserShift.Find(UserShift.Id);
-            if ((CYVADEX_BASE)user_shift == null)
+            if ((EST_BASE)user_shift == null)
             {
                 return;
             }
@@ -71,7 +71,7 @@ namespace CYVADEX.UserControls.ContextMenu
             var staff = ListStaff.Get().Find(user_shift.UserId);
             // Both a missing staff record and a record whose Id differs from the shift's UserId
             // stop the dialog from opening.
-            if ((CYVADEX_BASE)staff == null || staff.Id != user_shift.UserId)
+            if ((EST_BASE)staff == null || staff.Id != user_shift.UserId)
             {
                 return;
             }
