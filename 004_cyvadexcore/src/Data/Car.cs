@@ -34,6 +34,53 @@ namespace cyvadex.core.Data
 
         public List<Staff> listDriver { get; set; } = new List<Staff>();
 
+        [JsonProperty("can-buy-order")]
+        public bool? CanBuyOrder { get; set; }
+
+        [JsonProperty("car-color-id")]
+        public string CarColorId { get; set; } = "";
+
+        [JsonProperty("car-brand-id")]
+        public string CarBrandId { get; set; } = "";
+
+        public Organization Organization => ListOrganization.Get().Find(OrganizationId);
+
+        [JsonProperty("is-has-unconfirmed-changes")]
+        public bool IsHasUnconfirmedChanges { get; set; }
+
+        [JsonProperty("organization-id")]
+        public string OrganizationId { get; set; } = "";
+
+        [JsonProperty("regnum-simple")]
+        public string RegnumSimple { get; set; } = "";
+
+        [JsonProperty("fleet-number")]
+        public string FleetNumber { get; set; } = "";
+
+        [JsonProperty("photo-scn")]
+        public long PhotoSCN { get; set; }
+
+        [JsonProperty("photos")]
+        public List<CarPhoto> Photos { get; set; }
+
+        public Staff OwnerDriver => ListStaff.Get().Find(OwnerId);
+
+        public CarBrand Brand => ListCarBrand.Get().Find(CarBrandId);
+
+        public CarColor Color => ListCarColor.Find(CarColorId);
+
+        [JsonProperty("owner-id")]
+        public string OwnerId { get; set; } = "";
+
+        [JsonProperty("is-on-shift")]
+        public bool IsOnShift { get; set; }
+
+        [JsonProperty("regnum")]
+        public string Regnum { get; set; } = "";
+
+        [JsonProperty("changed-columns")]
+        public string[] ChangedColumns { get; set; }
+
         public Car() { }
         public Car(string json) : base(json) { }
 
@@ -47,6 +94,11 @@ namespace cyvadex.core.Data
             return IsPublic.HasValue && IsPublic.Value;
         }
 
+        public bool CanBuyOrder_()
+        {
+            return CanBuyOrder.HasValue && CanBuyOrder.Value;
+        }
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (Car)_obj;
@@ -57,6 +109,17 @@ namespace cyvadex.core.Data
             CarColorShortName = st.CarColorShortName;
             CarKindId = st.CarKindId;
             RegnumFrendly = st.RegnumFrendly;
+            CanBuyOrder = st.CanBuyOrder;
+            CarColorId = st.CarColorId;
+            CarBrandId = st.CarBrandId;
+            IsHasUnconfirmedChanges = st.IsHasUnconfirmedChanges;
+            OrganizationId = st.OrganizationId;
+            RegnumSimple = st.RegnumSimple;
+            FleetNumber = st.FleetNumber;
+            PhotoSCN = st.PhotoSCN;
+            OwnerId = st.OwnerId;
+            IsOnShift = st.IsOnShift;
+            Regnum = st.Regnum;
         }
 
         public override BaseObject CopyOf()

@@ -12,6 +12,9 @@ namespace cyvadex.core.Data
         [JsonProperty("car-brand-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
+        [JsonProperty("name-frendly")]
+        public string NameFrendly { get; set; } = "";
+
         public CarBrand() { }
         public CarBrand(string json) : base(json) { }
 
@@ -19,6 +22,7 @@ namespace cyvadex.core.Data
         {
             var st = (CarBrand)_obj;
             base.CopyOf(st);
+            NameFrendly = st.NameFrendly;
         }
 
         public override BaseObject CopyOf()

@@ -21,6 +21,9 @@ namespace cyvadex.core.Data
         [JsonProperty("name")]
         public string Name { get; set; } = "";
 
+        [JsonProperty("city-id")]
+        public string CityId { get; set; } = "";
+
         public CarClass() { }
         public CarClass(string json) : base(json) { }
 
@@ -36,6 +39,7 @@ namespace cyvadex.core.Data
             CarClassId = st.CarClassId;
             IsHidden = st.IsHidden;
             Name = st.Name;
+            CityId = st.CityId;
         }
 
         public override BaseObject CopyOf()

@@ -36,6 +36,12 @@ namespace cyvadex.core.Data
         [JsonProperty("type-id")]
         public string TypeId { get; set; } = "";
 
+        [JsonProperty("name-frendly")]
+        public string NameFrendly { get; set; } = "";
+
+        [JsonProperty("car-class-source")]
+        public int CarClassSource { get; set; }
+
         public CarModel() { }
         public CarModel(string json) : base(json) { }
 
@@ -50,6 +56,8 @@ namespace cyvadex.core.Data
             Name = st.Name;
             ShortName = st.ShortName;
             TypeId = st.TypeId;
+            NameFrendly = st.NameFrendly;
+            CarClassSource = st.CarClassSource;
         }
 
         public override BaseObject CopyOf()

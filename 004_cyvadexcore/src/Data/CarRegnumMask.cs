@@ -29,6 +29,11 @@ namespace cyvadex.core.Data
 
         public System.Text.RegularExpressions.Regex Regex => new System.Text.RegularExpressions.Regex(string.IsNullOrEmpty(Filter) ? ".*" : Filter);
 
+        public Country Country => ListCountry.Get().Find(CountryId);
+
+        [JsonProperty("city-id")]
+        public string CityId { get; set; } = "";
+
         public CarRegnumMask() { }
         public CarRegnumMask(string json) : base(json) { }
 
@@ -41,6 +46,7 @@ namespace cyvadex.core.Data
             Mask = st.Mask;
             Name = st.Name;
             Priority = st.Priority;
+            CityId = st.CityId;
         }
 
         public override BaseObject CopyOf()

@@ -18,6 +18,9 @@ namespace cyvadex.core.Data
         [JsonProperty("organization-id")]
         public string OrganizationId { get; set; } = "";
 
+        [JsonProperty("description")]
+        public string Description { get; set; } = "";
+
         public ClientTariff2() { }
         public ClientTariff2(string json) : base(json) { }
 
@@ -27,6 +30,7 @@ namespace cyvadex.core.Data
             base.CopyOf(st);
             ClientTariffName = st.ClientTariffName;
             OrganizationId = st.OrganizationId;
+            Description = st.Description;
         }
 
         public override BaseObject CopyOf()

@@ -90,6 +90,19 @@ namespace cyvadex.core.Data
         [JsonProperty("organization-id")]
         public string OrganizationId { get; set; } = "";
 
+        [JsonProperty("lock-info")]
+        public string LockInfo { get; set; } = "";
+
+        public Organization Organization => ListOrganization.Get().Find(OrganizationId);
+
+        [JsonProperty("tariff-class")]
+        public int TariffClass { get; set; }
+
+        [JsonProperty("account-id")]
+        public string AccountId { get; set; } = "";
+
+        public Service Service => ListService.Find(ServiceId);
+
         public Contractor() { }
         public Contractor(string json) : base(json) { }
 
@@ -125,6 +138,9 @@ namespace cyvadex.core.Data
             LockUserId = st.LockUserId;
             Name = st.Name;
             OrganizationId = st.OrganizationId;
+            LockInfo = st.LockInfo;
+            TariffClass = st.TariffClass;
+            AccountId = st.AccountId;
         }
 
         public override BaseObject CopyOf()

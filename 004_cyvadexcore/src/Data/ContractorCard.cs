@@ -15,6 +15,24 @@ namespace cyvadex.core.Data
         [JsonProperty("card-num")]
         public string CardNum { get; set; } = "";
 
+        [JsonProperty("owner-first-name")]
+        public string OwnerFirstName { get; set; } = "";
+
+        [JsonProperty("owner-middle-name")]
+        public string OwnerMiddleName { get; set; } = "";
+
+        [JsonProperty("owner-last-name")]
+        public string OwnerLastName { get; set; } = "";
+
+        [JsonProperty("organization-id")]
+        public string OrganizationId { get; set; } = "";
+
+        [JsonProperty("contractor-id")]
+        public string ContractorId { get; set; } = "";
+
+        [JsonProperty("owner-bd-formatted")]
+        public string OwnerBDFormatted { get; set; } = "";
+
         public ContractorCard() { }
         public ContractorCard(string json) : base(json) { }
 
@@ -23,6 +41,12 @@ namespace cyvadex.core.Data
             var st = (ContractorCard)_obj;
             base.CopyOf(st);
             CardNum = st.CardNum;
+            OwnerFirstName = st.OwnerFirstName;
+            OwnerMiddleName = st.OwnerMiddleName;
+            OwnerLastName = st.OwnerLastName;
+            OrganizationId = st.OrganizationId;
+            ContractorId = st.ContractorId;
+            OwnerBDFormatted = st.OwnerBDFormatted;
         }
 
         public override BaseObject CopyOf()

@@ -58,8 +58,16 @@ namespace cyvadex.core.Data
         [JsonProperty("no-sell")]
         public bool NoSell { get; set; }
 
+        [JsonProperty("pay-type")]
+        public EnumTariffPayType PayType { get; set; }
+
         public ContractorTariff() { }
         public ContractorTariff(string json) : base(json) { }
+
+        public ContractorTariff Clone()
+        {
+            return (ContractorTariff)CopyOf();
+        }
 
         public override void CopyOf(BaseObject _obj)
         {
@@ -78,6 +86,7 @@ namespace cyvadex.core.Data
             LockUserId = st.LockUserId;
             Name = st.Name;
             NoSell = st.NoSell;
+            PayType = st.PayType;
         }
 
         public override BaseObject CopyOf()

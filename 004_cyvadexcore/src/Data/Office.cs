@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using cyvadex.core.Enums;
 using cyvadex.core.Storages;
+using System.Linq;
 
 namespace cyvadex.core.Data
 {
@@ -52,6 +53,56 @@ namespace cyvadex.core.Data
         [JsonProperty("short-name")]
         public string ShortName { get; set; } = "";
 
+        [JsonProperty("allowable-service-default")]
+        public string AllowableServiceDefault { get; set; } = "";
+
+        [JsonProperty("is-online-reg-allowed")]
+        public bool IsOnlineRegAllowed { get; set; }
+
+        [JsonProperty("service-id")]
+        public string ServiceId { get; set; } = "";
+
+        [JsonProperty("is-cancel-unset-driver-fine")]
+        public bool IsCancelUnsetDriverFine { get; set; }
+
+        [JsonProperty("is-cancel-unset-execute-fine")]
+        public bool IsCancelUnsetExecuteFine { get; set; }
+
+        [JsonProperty("is-unset-buy-fine")]
+        public bool IsUnsetBuyFine { get; set; }
+
+        [JsonProperty("is-cancel-overdue-fine")]
+        public bool IsCancelOverdueFine { get; set; }
+
+        [JsonProperty("disable-login")]
+        public bool DisableLogin { get; set; }
+
+        [JsonProperty("ref-code")]
+        public string RefCode { get; set; } = "";
+
+        [JsonProperty("sms-signature")]
+        public string SMSSignature { get; set; } = "";
+
+        [JsonProperty("local-phone")]
+        public string LocalPhone { get; set; } = "";
+
+        [JsonProperty("priority")]
+        public int Priority { get; set; }
+
+        [JsonProperty("call-priority")]
+        public int CallPriority { get; set; }
+
+        public City City => ListAllowableCity.Get().Find(CityId);
+
+        [JsonProperty("roles")]
+        public string Roles { get; set; } = "";
+
+        [JsonProperty("client-phone-prefix")]
+        public string ClientPhonePrefix { get; set; } = "";
+
+        [JsonProperty("driver-phone-prefix")]
+        public string DriverPhonePrefix { get; set; } = "";
+
         public Office() { }
         public Office(string json) : base(json) { }
 
@@ -77,6 +128,14 @@ namespace cyvadex.core.Data
             return MinimumTransfer.GetValueOrDefault();
         }
 
+        /// <summary>
+        /// The service an order of this office gets when none is chosen.
+        /// </summary>
+        public string DefaultService(string _sCityId)
+        {
+            return AllowableServiceDefault ?? "";
+        }
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (Office)_obj;
@@ -92,6 +151,22 @@ namespace cyvadex.core.Data
             OrganizationId = st.OrganizationId;
             OrganizationReceiverId = st.OrganizationReceiverId;
             ShortName = st.ShortName;
+            AllowableServiceDefault = st.AllowableServiceDefault;
+            IsOnlineRegAllowed = st.IsOnlineRegAllowed;
+            ServiceId = st.ServiceId;
+            IsCancelUnsetDriverFine = st.IsCancelUnsetDriverFine;
+            IsCancelUnsetExecuteFine = st.IsCancelUnsetExecuteFine;
+            IsUnsetBuyFine = st.IsUnsetBuyFine;
+            IsCancelOverdueFine = st.IsCancelOverdueFine;
+            DisableLogin = st.DisableLogin;
+            RefCode = st.RefCode;
+            SMSSignature = st.SMSSignature;
+            LocalPhone = st.LocalPhone;
+            Priority = st.Priority;
+            CallPriority = st.CallPriority;
+            Roles = st.Roles;
+            ClientPhonePrefix = st.ClientPhonePrefix;
+            DriverPhonePrefix = st.DriverPhonePrefix;
         }
 
         public override BaseObject CopyOf()

@@ -31,8 +31,31 @@ namespace cyvadex.core.Data
         [JsonProperty("referrer-phone-number")]
         public string ReferrerPhoneNumber { get; set; } = "";
 
+        [JsonProperty("number-frendly-referer")]
+        public string NumberFrendlyReferer { get; set; } = "";
+
+        [JsonProperty("ref-code")]
+        public string RefCode { get; set; } = "";
+
+        [JsonProperty("ref-link")]
+        public string RefLink { get; set; } = "";
+
+        [JsonProperty("order-class")]
+        public int OrderClass { get; set; }
+
+        [JsonProperty("car-id")]
+        public string CarId { get; set; } = "";
+
+        [JsonProperty("driver-id")]
+        public string DriverId { get; set; } = "";
+
         public OfficePhone() { }
         public OfficePhone(string json) : base(json) { }
+
+        public OfficePhone Clone()
+        {
+            return (OfficePhone)CopyOf();
+        }
 
         public override void CopyOf(BaseObject _obj)
         {
@@ -43,6 +66,12 @@ namespace cyvadex.core.Data
             Number = st.Number;
             OfficeId = st.OfficeId;
             ReferrerPhoneNumber = st.ReferrerPhoneNumber;
+            NumberFrendlyReferer = st.NumberFrendlyReferer;
+            RefCode = st.RefCode;
+            RefLink = st.RefLink;
+            OrderClass = st.OrderClass;
+            CarId = st.CarId;
+            DriverId = st.DriverId;
         }
 
         public override BaseObject CopyOf()

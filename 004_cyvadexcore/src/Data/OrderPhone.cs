@@ -58,6 +58,9 @@ namespace cyvadex.core.Data
 
         public PhoneCustomer stInfoByContractor { get; set; } = new PhoneCustomer();
 
+        [JsonProperty("gender")]
+        public string Gender { get; set; } = "";
+
         public OrderPhone() { }
         public OrderPhone(string json) : base(json) { }
 
@@ -78,6 +81,7 @@ namespace cyvadex.core.Data
             OrganizationId = st.OrganizationId;
             OrganizationName = st.OrganizationName;
             PhoneType = st.PhoneType;
+            Gender = st.Gender;
         }
 
         public override BaseObject CopyOf()

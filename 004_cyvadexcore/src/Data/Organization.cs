@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using cyvadex.core.Enums;
 using cyvadex.core.Storages;
+using System.Linq;
 
 namespace cyvadex.core.Data
 {
@@ -62,6 +63,30 @@ namespace cyvadex.core.Data
         [JsonProperty("town-phone-code")]
         public string TownPhoneCode { get; set; } = "";
 
+        [JsonProperty("is-auto")]
+        public bool IsAuto { get; set; }
+
+        public City City => ListAllowableCity.Get().Find(CityId);
+
+        [JsonProperty("settlement-name")]
+        public string SettlementName { get; set; } = "";
+
+        [JsonProperty("organization-owner-id")]
+        public string OrganizationOwnerId { get; set; } = "";
+
+        [JsonProperty("inter-param")]
+        public List<OrgTradeParameter> InterParam { get; set; }
+
+        [JsonProperty("account-id")]
+        public string AccountId { get; set; } = "";
+
+        [JsonProperty("country-id")]
+        public string CountryId { get; set; } = "";
+
+        public Organization Parent => ListOrganization.Get().Find(OrganizationOwnerId);
+
+        public Settlement Settlement => null;
+
         public Organization() { }
         public Organization(string json) : base(json) { }
 
@@ -107,6 +132,32 @@ namespace cyvadex.core.Data
             dictConfParam = null;
         }
 
+        /// <summary>
+        /// The organization's cash balance at the date (now when null); null when the server gives none.
+        /// </summary>
+        public decimal? GetCashBalance(DateTime? _dt)
+        {
+            return _List_PayClass.get_AccountBalance(0, Id, "", "", _dt);
+        }
+
+        public Organization Clone()
+        {
+            return (Organization)CopyOf();
+        }
+
+        /// <summary>
+        /// The organization's order-buying parameters for the city.
+        /// </summary>
+        public OrgBuyOrderParam GetOrgBuyOrderParamByCity(string _sCityId)
+        {
+            return ListOrgBuyOrderParam.Get().FirstOrDefault(p => p.IdOrg == Id && p.IdCity == _sCityId);
+        }
+
+        public List<City> GetOrgCities()
+        {
+            return ListOrganizationCity.GetCityOrg(Id);
+        }
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (Organization)_obj;
@@ -125,6 +176,11 @@ namespace cyvadex.core.Data
             TariffTwoZeroTurnOnDisabled = st.TariffTwoZeroTurnOnDisabled;
             TownId = st.TownId;
             TownPhoneCode = st.TownPhoneCode;
+            IsAuto = st.IsAuto;
+            SettlementName = st.SettlementName;
+            OrganizationOwnerId = st.OrganizationOwnerId;
+            AccountId = st.AccountId;
+            CountryId = st.CountryId;
         }
 
         public override BaseObject CopyOf()

@@ -24,6 +24,11 @@ namespace cyvadex.core.Data
         [JsonProperty("name")]
         public string Name { get; set; } = "";
 
+        public Currency Currency => ListCurrency.GetCurrencyByCode(CurrencyCode);
+
+        [JsonProperty("currency-code")]
+        public string CurrencyCode { get; set; } = "";
+
         public OrganizationCurrency() { }
         public OrganizationCurrency(string json) : base(json) { }
 
@@ -35,6 +40,7 @@ namespace cyvadex.core.Data
             CurrencyShortName = st.CurrencyShortName;
             FullName = st.FullName;
             Name = st.Name;
+            CurrencyCode = st.CurrencyCode;
         }
 
         public override BaseObject CopyOf()

@@ -12,6 +12,27 @@ namespace cyvadex.core.Data
         [JsonProperty("p-d-a-profile-owner-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
+        [JsonProperty("pda-profile-owner-id")]
+        public string PDAProfileOwnerId { get; set; } = "";
+
+        public DateTime? CreateDate { get; set; }
+
+        [JsonProperty("create-date")]
+        public string CreateDateString
+        {
+            get { return datetime_to_string(CreateDate); }
+            set { CreateDate = string_to_datetime_nullable(value); }
+        }
+
+        [JsonProperty("driver-id")]
+        public string DriverId { get; set; } = "";
+
+        [JsonProperty("car-id")]
+        public string CarId { get; set; } = "";
+
+        [JsonProperty("pda-profile-id")]
+        public string PDAProfileId { get; set; } = "";
+
         public PDAProfileOwner() { }
         public PDAProfileOwner(string json) : base(json) { }
 
@@ -19,6 +40,11 @@ namespace cyvadex.core.Data
         {
             var st = (PDAProfileOwner)_obj;
             base.CopyOf(st);
+            PDAProfileOwnerId = st.PDAProfileOwnerId;
+            CreateDate = st.CreateDate;
+            DriverId = st.DriverId;
+            CarId = st.CarId;
+            PDAProfileId = st.PDAProfileId;
         }
 
         public override BaseObject CopyOf()

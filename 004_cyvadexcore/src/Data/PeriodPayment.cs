@@ -12,6 +12,35 @@ namespace cyvadex.core.Data
         [JsonProperty("period-payment-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
+        [JsonProperty("organization-id")]
+        public string OrganizationId { get; set; } = "";
+
+        [JsonProperty("pay-sum")]
+        public decimal? PaySum { get; set; }
+
+        [JsonProperty("period-unit-id")]
+        public string PeriodUnitId { get; set; } = "";
+
+        [JsonProperty("name")]
+        public string Name { get; set; } = "";
+
+        public PeriodUnit PeriodUnit => null;
+
+        [JsonProperty("is-prepayment")]
+        public bool IsPrepayment { get; set; }
+
+        [JsonProperty("is-fixed-sum")]
+        public bool IsFixedSum { get; set; }
+
+        public DateTime? StartDate { get; set; }
+
+        [JsonProperty("start-date")]
+        public string StartDateString
+        {
+            get { return datetime_to_string(StartDate); }
+            set { StartDate = string_to_datetime_nullable(value); }
+        }
+
         public PeriodPayment() { }
         public PeriodPayment(string json) : base(json) { }
 
@@ -19,6 +48,13 @@ namespace cyvadex.core.Data
         {
             var st = (PeriodPayment)_obj;
             base.CopyOf(st);
+            OrganizationId = st.OrganizationId;
+            PaySum = st.PaySum;
+            PeriodUnitId = st.PeriodUnitId;
+            Name = st.Name;
+            IsPrepayment = st.IsPrepayment;
+            IsFixedSum = st.IsFixedSum;
+            StartDate = st.StartDate;
         }
 
         public override BaseObject CopyOf()

@@ -12,6 +12,12 @@ namespace cyvadex.core.Data
         [JsonProperty("period-payment-function-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
+        [JsonProperty("name")]
+        public string Name { get; set; } = "";
+
+        [JsonProperty("description")]
+        public string Description { get; set; } = "";
+
         public PeriodPaymentFunction() { }
         public PeriodPaymentFunction(string json) : base(json) { }
 
@@ -19,6 +25,8 @@ namespace cyvadex.core.Data
         {
             var st = (PeriodPaymentFunction)_obj;
             base.CopyOf(st);
+            Name = st.Name;
+            Description = st.Description;
         }
 
         public override BaseObject CopyOf()

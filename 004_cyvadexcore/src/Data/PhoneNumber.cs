@@ -42,6 +42,9 @@ namespace cyvadex.core.Data
         [JsonProperty("organization-name")]
         public string OrganizationName { get; set; } = "";
 
+        [JsonProperty("phone-id")]
+        public string PhoneId { get; set; } = "";
+
         public PhoneNumber() { }
         public PhoneNumber(string json) : base(json) { }
 
@@ -57,6 +60,7 @@ namespace cyvadex.core.Data
             ClientMiddleName = st.ClientMiddleName;
             Number = st.Number;
             OrganizationName = st.OrganizationName;
+            PhoneId = st.PhoneId;
         }
 
         public override BaseObject CopyOf()

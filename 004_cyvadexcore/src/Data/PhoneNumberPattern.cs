@@ -41,6 +41,9 @@ namespace cyvadex.core.Data
 
         public System.Text.RegularExpressions.Regex Regex => new System.Text.RegularExpressions.Regex(string.IsNullOrEmpty(Filter) ? ".*" : Filter);
 
+        [JsonProperty("regex-str")]
+        public string RegexStr { get; set; } = "";
+
         public PhoneNumberPattern() { }
         public PhoneNumberPattern(string json) : base(json) { }
 
@@ -57,6 +60,7 @@ namespace cyvadex.core.Data
             Name = st.Name;
             PhoneType = st.PhoneType;
             Priority = st.Priority;
+            RegexStr = st.RegexStr;
         }
 
         public override BaseObject CopyOf()

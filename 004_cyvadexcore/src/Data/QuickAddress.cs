@@ -3,22 +3,50 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using cyvadex.core.Enums;
 using cyvadex.core.Storages;
+using System.Linq;
 
 namespace cyvadex.core.Data
 {
+    /// <summary>
+    /// A named place (station, airport, shop...) that orders can name instead of a street address.
+    /// </summary>
     [JsonObject(Id = "quick-address", MemberSerialization = MemberSerialization.OptIn)]
-    public class QuickAddress : EST_BASE
+    public class QuickAddress : OrderAddress
     {
         [JsonProperty("quick-address-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
+        [JsonProperty("organization-id")]
+        public string OrganizationId { get; set; } = "";
+
+        [JsonProperty("city-id")]
+        public string CityId { get; set; } = "";
+
+        [JsonProperty("is-local")]
+        public bool IsLocal { get; set; }
+
+        [JsonProperty("comment")]
+        public string Comment { get; set; } = "";
+
         public QuickAddress() { }
         public QuickAddress(string json) : base(json) { }
+
+        /// <summary>
+        /// True when the organization banned this quick address.
+        /// </summary>
+        public bool IsBannedByOrg(string _sOrganizationId)
+        {
+            return ListQuickAddressBan.FindAll().Cast<QuickAddressBan>().Any(b => b.QuickAddressId == Id && b.OrganizationId == _sOrganizationId);
+        }
 
         public override void CopyOf(BaseObject _obj)
         {
             var st = (QuickAddress)_obj;
             base.CopyOf(st);
+            OrganizationId = st.OrganizationId;
+            CityId = st.CityId;
+            IsLocal = st.IsLocal;
+            Comment = st.Comment;
         }
 
         public override BaseObject CopyOf()

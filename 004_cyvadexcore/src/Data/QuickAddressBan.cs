@@ -12,6 +12,12 @@ namespace cyvadex.core.Data
         [JsonProperty("quick-address-ban-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
+        [JsonProperty("organization-id")]
+        public string OrganizationId { get; set; } = "";
+
+        [JsonProperty("quick-address-id")]
+        public string QuickAddressId { get; set; } = "";
+
         public QuickAddressBan() { }
         public QuickAddressBan(string json) : base(json) { }
 
@@ -19,6 +25,8 @@ namespace cyvadex.core.Data
         {
             var st = (QuickAddressBan)_obj;
             base.CopyOf(st);
+            OrganizationId = st.OrganizationId;
+            QuickAddressId = st.QuickAddressId;
         }
 
         public override BaseObject CopyOf()

@@ -12,6 +12,20 @@ namespace cyvadex.core.Data
         [JsonProperty("service-level-element-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
+        [JsonProperty("add-service-acronym")]
+        public string AddServiceAcronym { get; set; } = "";
+
+        public AdditionalService AdditionalService => ListAdditionalService.Get().Find(AddServiceAcronym);
+
+        [JsonProperty("id-service-level")]
+        public int IdServiceLevel { get; set; }
+
+        [JsonProperty("id-organization")]
+        public string IdOrganization { get; set; } = "";
+
+        [JsonProperty("add-cost4-dist-unit-is-linked")]
+        public bool AddCost4DistUnitIsLinked { get; set; }
+
         public ServiceLevelElement() { }
         public ServiceLevelElement(string json) : base(json) { }
 
@@ -19,6 +33,10 @@ namespace cyvadex.core.Data
         {
             var st = (ServiceLevelElement)_obj;
             base.CopyOf(st);
+            AddServiceAcronym = st.AddServiceAcronym;
+            IdServiceLevel = st.IdServiceLevel;
+            IdOrganization = st.IdOrganization;
+            AddCost4DistUnitIsLinked = st.AddCost4DistUnitIsLinked;
         }
 
         public override BaseObject CopyOf()

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using cyvadex.core.Enums;
 using cyvadex.core.Storages;
+using System.Linq;
 
 namespace cyvadex.core.Data
 {
@@ -310,6 +311,30 @@ namespace cyvadex.core.Data
 
         public string sPasswordReply { get; set; } = "";
 
+        [JsonProperty("callsign-name-full")]
+        public string prpCallsignNameFull { get; set; } = "";
+
+        [JsonProperty("addr-reg_house-full")]
+        public string AddrReg_HouseFull { get; set; } = "";
+
+        [JsonProperty("parse-addr-reg_house")]
+        public string ParseAddrReg_House { get; set; } = "";
+
+        [JsonProperty("parse-addr-fact_house")]
+        public string ParseAddrFact_House { get; set; } = "";
+
+        [JsonProperty("is-virtual")]
+        public bool IsVirtual { get; set; }
+
+        [JsonProperty("staff-balance")]
+        public decimal? StaffBalance { get; set; }
+
+        [JsonProperty("role-name")]
+        public string prpRoleName { get; set; } = "";
+
+        [JsonProperty("order-state")]
+        public string prpOrderState { get; set; } = "";
+
         public Staff() { }
         public Staff(string json) : base(json) { }
 
@@ -321,6 +346,47 @@ namespace cyvadex.core.Data
         public EnumAddressBuildingTitleType AddrFactBuildingTitleType_()
         {
             return AddrFactBuildingTitleType ?? EnumAddressBuildingTitleType.None;
+        }
+
+        public bool IsWithoutCar_()
+        {
+            return IsWithoutCar;
+        }
+
+        /// <summary>
+        /// The cell that shows the driver's state: on shift, free, busy or locked.
+        /// </summary>
+        public Gui.Cell getCell_State()
+        {
+            var st = new Gui.Cell();
+            st.DataType = EnumCellDataType.ImageText;
+            st.Image = new Gui.CellImage(Properties.Resources.car_blue, "state_" + (int)prpState);
+            st.sText = prpState.ToString();
+            st.sToolTip = st.sText;
+            return st;
+        }
+
+        /// <summary>
+        /// The cell that shows the driver's order state; a driver on no order gets the 1x1 image,
+        /// which the screens take as empty and show the driver's state instead.
+        /// </summary>
+        public Gui.Cell getCell_OrderState()
+        {
+            var st = new Gui.Cell();
+            st.DataType = EnumCellDataType.ImageText;
+            bool bOnOrder = (prpState & EnumDriverState.AssignedForOrder) == EnumDriverState.AssignedForOrder;
+            st.Image = bOnOrder ? new Gui.CellImage(Properties.Resources.car_orange, "order_state") : new Gui.CellImage(new System.Drawing.Bitmap(1, 1), "none");
+            st.sText = bOnOrder ? EnumDriverState.AssignedForOrder.ToString() : "";
+            st.sToolTip = st.sText;
+            return st;
+        }
+
+        /// <summary>
+        /// Asks the server for this staff member again; the answer replaces it in the list.
+        /// </summary>
+        public void Refresh()
+        {
+            new Commands.PCGetStaff { StaffId = Id }.Send();
         }
 
         public override void CopyOf(BaseObject _obj)
@@ -405,6 +471,14 @@ namespace cyvadex.core.Data
             sCarId = st.sCarId;
             sPassword = st.sPassword;
             sPasswordReply = st.sPasswordReply;
+            prpCallsignNameFull = st.prpCallsignNameFull;
+            AddrReg_HouseFull = st.AddrReg_HouseFull;
+            ParseAddrReg_House = st.ParseAddrReg_House;
+            ParseAddrFact_House = st.ParseAddrFact_House;
+            IsVirtual = st.IsVirtual;
+            StaffBalance = st.StaffBalance;
+            prpRoleName = st.prpRoleName;
+            prpOrderState = st.prpOrderState;
         }
 
         public override BaseObject CopyOf()

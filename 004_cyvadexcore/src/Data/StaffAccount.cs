@@ -18,6 +18,18 @@ namespace cyvadex.core.Data
         [JsonProperty("staff-id")]
         public string StaffId { get; set; } = "";
 
+        [JsonProperty("account-currency")]
+        public string AccountCurrency { get; set; } = "";
+
+        [JsonProperty("org-id")]
+        public string OrgId { get; set; } = "";
+
+        [JsonProperty("account-num")]
+        public string AccountNum { get; set; } = "";
+
+        [JsonProperty("account-saldo")]
+        public decimal? AccountSaldo { get; set; }
+
         public StaffAccount() { }
         public StaffAccount(string json) : base(json) { }
 
@@ -27,6 +39,10 @@ namespace cyvadex.core.Data
             base.CopyOf(st);
             AccountId = st.AccountId;
             StaffId = st.StaffId;
+            AccountCurrency = st.AccountCurrency;
+            OrgId = st.OrgId;
+            AccountNum = st.AccountNum;
+            AccountSaldo = st.AccountSaldo;
         }
 
         public override BaseObject CopyOf()

@@ -12,6 +12,9 @@ namespace cyvadex.core.Data
         [JsonProperty("staff-status-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
+        [JsonProperty("description")]
+        public string Description { get; set; } = "";
+
         public StaffStatus() { }
         public StaffStatus(string json) : base(json) { }
 
@@ -19,6 +22,7 @@ namespace cyvadex.core.Data
         {
             var st = (StaffStatus)_obj;
             base.CopyOf(st);
+            Description = st.Description;
         }
 
         public override BaseObject CopyOf()

@@ -39,6 +39,26 @@ namespace cyvadex.core.Data
         [JsonProperty("minimum-time")]
         public int? MinimumTime { get; set; }
 
+        [JsonProperty("use-down-time-by-way")]
+        public bool UseDownTimeByWay { get; set; }
+
+        [JsonProperty("min-order-close-sum-priority")]
+        public int MinOrderCloseSumPriority { get; set; }
+
+        [JsonProperty("organizations")]
+        public string[] Organizations { get; set; }
+
+        [JsonProperty("order-count")]
+        public int OrderCount { get; set; }
+
+        [JsonProperty("local")]
+        public bool Local { get; set; }
+
+        public Organization Organization => ListOrganization.Get().Find(OrganizationId);
+
+        [JsonProperty("hand")]
+        public bool Hand { get; set; }
+
         public TariffClient_old() { }
         public TariffClient_old(string json) : base(json) { }
 
@@ -55,6 +75,11 @@ namespace cyvadex.core.Data
             MinimumKM = st.MinimumKM;
             MinimumSum = st.MinimumSum;
             MinimumTime = st.MinimumTime;
+            UseDownTimeByWay = st.UseDownTimeByWay;
+            MinOrderCloseSumPriority = st.MinOrderCloseSumPriority;
+            OrderCount = st.OrderCount;
+            Local = st.Local;
+            Hand = st.Hand;
         }
 
         public override BaseObject CopyOf()

@@ -15,6 +15,18 @@ namespace cyvadex.core.Data
         [JsonProperty("name")]
         public string Name { get; set; } = "";
 
+        [JsonProperty("is-hidden")]
+        public bool IsHidden { get; set; }
+
+        [JsonProperty("city-id")]
+        public string CityId { get; set; } = "";
+
+        [JsonProperty("client-phone-prefix")]
+        public string ClientPhonePrefix { get; set; } = "";
+
+        [JsonProperty("driver-phone-prefix")]
+        public string DriverPhonePrefix { get; set; } = "";
+
         public UserRole() { }
         public UserRole(string json) : base(json) { }
 
@@ -23,6 +35,10 @@ namespace cyvadex.core.Data
             var st = (UserRole)_obj;
             base.CopyOf(st);
             Name = st.Name;
+            IsHidden = st.IsHidden;
+            CityId = st.CityId;
+            ClientPhonePrefix = st.ClientPhonePrefix;
+            DriverPhonePrefix = st.DriverPhonePrefix;
         }
 
         public override BaseObject CopyOf()

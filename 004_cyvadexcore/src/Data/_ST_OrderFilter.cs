@@ -76,6 +76,15 @@ namespace cyvadex.core.Data
 
         public string sToId { get; set; } = "";
 
+        [JsonProperty("is-call")]
+        public bool bIsCall { get; set; }
+
+        [JsonProperty("phone-prefix")]
+        public string sPhonePrefix { get; set; } = "";
+
+        [JsonProperty("phone-id")]
+        public string sPhoneId { get; set; } = "";
+
         public _ST_OrderFilter() { }
         public _ST_OrderFilter(string json) : base(json) { }
 
@@ -107,6 +116,9 @@ namespace cyvadex.core.Data
             sServiceId = st.sServiceId;
             sTo = st.sTo;
             sToId = st.sToId;
+            bIsCall = st.bIsCall;
+            sPhonePrefix = st.sPhonePrefix;
+            sPhoneId = st.sPhoneId;
         }
 
         public override BaseObject CopyOf()

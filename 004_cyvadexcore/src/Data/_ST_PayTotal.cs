@@ -12,6 +12,20 @@ namespace cyvadex.core.Data
         [JsonProperty("pay-total-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
+        public PayType PayType => ListPayType.Find(PayTypeId);
+
+        [JsonProperty("sum-db")]
+        public double SumDb { get; set; }
+
+        [JsonProperty("sum-cr")]
+        public double SumCr { get; set; }
+
+        [JsonProperty("count")]
+        public int Count { get; set; }
+
+        [JsonProperty("pay-type-id")]
+        public string PayTypeId { get; set; } = "";
+
         public _ST_PayTotal() { }
         public _ST_PayTotal(string json) : base(json) { }
 
@@ -19,6 +33,10 @@ namespace cyvadex.core.Data
         {
             var st = (_ST_PayTotal)_obj;
             base.CopyOf(st);
+            SumDb = st.SumDb;
+            SumCr = st.SumCr;
+            Count = st.Count;
+            PayTypeId = st.PayTypeId;
         }
 
         public override BaseObject CopyOf()

@@ -26,6 +26,36 @@ namespace cyvadex.core.Data
         [JsonProperty("user-shift-status")]
         public _ET_UserShiftStatus UserShiftStatus { get; set; }
 
+        [JsonProperty("ip-address")]
+        public string IPAddress { get; set; } = "";
+
+        [JsonProperty("office-short-name")]
+        public string OfficeShortName { get; set; } = "";
+
+        [JsonProperty("office-name")]
+        public string OfficeName { get; set; } = "";
+
+        [JsonProperty("role-name")]
+        public string RoleName { get; set; } = "";
+
+        [JsonProperty("user-name")]
+        public string UserName { get; set; } = "";
+
+        [JsonProperty("phone-number")]
+        public string PhoneNumber { get; set; } = "";
+
+        [JsonProperty("software-version")]
+        public string SoftwareVersion { get; set; } = "";
+
+        [JsonProperty("user-shift-status-string")]
+        public string UserShiftStatusString { get; set; } = "";
+
+        [JsonProperty("user-shift-status-string-with-time")]
+        public string UserShiftStatusStringWithTime { get; set; } = "";
+
+        [JsonProperty("order-class")]
+        public int OrderClass { get; set; }
+
         public _ST_UserShift() { }
         public _ST_UserShift(string json) : base(json) { }
 
@@ -42,6 +72,16 @@ namespace cyvadex.core.Data
             RoleId = st.RoleId;
             UserId = st.UserId;
             UserShiftStatus = st.UserShiftStatus;
+            IPAddress = st.IPAddress;
+            OfficeShortName = st.OfficeShortName;
+            OfficeName = st.OfficeName;
+            RoleName = st.RoleName;
+            UserName = st.UserName;
+            PhoneNumber = st.PhoneNumber;
+            SoftwareVersion = st.SoftwareVersion;
+            UserShiftStatusString = st.UserShiftStatusString;
+            UserShiftStatusStringWithTime = st.UserShiftStatusStringWithTime;
+            OrderClass = st.OrderClass;
         }
 
         public override BaseObject CopyOf()
