@@ -2,6 +2,8 @@ using System;
 using System.Data.SQLite;
 using System.IO;
 using NewMapViewer.MapWraps.Entities;
+using SelneRio.CoordinateScale;
+using SelneRio.TransportNet;
 using WellKnow;
 using Xunit;
 
@@ -9,6 +11,24 @@ namespace Tests.Map
 {
     public class MapTests
     {
+        [Fact]
+        public void LocalNetworkFindsTheShortestRouteAlongEdgeDirections()
+        {
+            var net = new CTransportNetLocal();
+            for (int id = 1; id <= 5; id++)
+                net.AddVert(new CVertTransportNetLocal(id, new CLocalCoordinate(id * 100, 0)));
+            void Edge(int from, int to, int length) =>
+                net.ListEdges.AddEdge(new CEdgeTransportNetLocal(net.ListVerts.GetVertByID(from), net.ListVerts.GetVertByID(to), length, (byte)1));
+            Edge(1, 2, 10); Edge(2, 4, 10); Edge(1, 3, 5); Edge(3, 4, 30); Edge(4, 1, 1);
+
+            CRouteResult route = net.CalculateRoute(1, 4);
+            Assert.Equal(_e_TypeResultCalculateRoute._e_Success, route.ResultCalculateRoute);
+            Assert.Equal(new[] { 1, 2, 4 }, route.VertsRoute.ConvertAll(v => v.ID));
+            Assert.Equal(20, route.LengthRoute);
+            Assert.Equal(_e_TypeResultCalculateRoute._e_RouteNotFound, net.CalculateRoute(1, 5).ResultCalculateRoute);
+            Assert.Equal(_e_TypeResultCalculateRoute._e_FinishNotFound, net.CalculateRoute(1, 9).ResultCalculateRoute);
+        }
+
         [Fact]
         public void WktTextRoundTrips()
         {
@@ -29,11 +49,11 @@ namespace Tests.Map
                 command.CommandText = @"CREATE TABLE start_info (info TEXT);
                     CREATE TABLE transport_net_vertex (id INTEGER, x INTEGER, y INTEGER);
                     CREATE TABLE transport_net_edge (id INTEGER, start_id INTEGER, finish_id INTEGER, cost INTEGER, road_type INTEGER);
-                    INSERT INTO transport_net_vertex VALUES (1, 1000, -1000), (2, 5000, -1000), (3, 5000, -6000);
-                    INSERT INTO transport_net_edge VALUES (1, 1, 2, 40, 104), (2, 2, 3, 50, 104);
+                    INSERT INTO transport_net_vertex VALUES (1, 50000000, -610000000), (2, 50100000, -610000000), (3, 50100000, -610100000);
+                    INSERT INTO transport_net_edge VALUES (1, 1, 2, 40, 4), (2, 2, 3, 50, 4);
                     INSERT INTO start_info VALUES (@info);";
                 command.Parameters.AddWithValue("@info", "{\"MapId\":\"55\",\"MapName\":\"Testcity\",\"MapVersion\":\"1.2\",\"UTMZone\":43,"
-                    + "\"MinX\":1000,\"MaxX\":5000,\"MinY\":-6000,\"MaxY\":-1000}");
+                    + "\"MinX\":50000000,\"MaxX\":50100000,\"MinY\":-610100000,\"MaxY\":-610000000}");
                 command.ExecuteNonQuery();
             }
             return path;

@@ -5,25 +5,20 @@ namespace CYVADEX.Forms
     using System;
     using System.Drawing;
     using System.Windows.Forms;
-    using CYVADEX.EST_MAP_Dispatcher;
+    using CYVADEX.CYVADEX_MAP_Dispatcher;
     using global::CYVADEX.UserControls;
 
     using cyvadex.core.Data;
-    using cyvadex.core.Data.Objects;
     using cyvadex.core.Enums;
     using cyvadex.core.Storages;
     using cyvadex.core.Utils;
     using cyvadex.core.Utils.VersionControl;
-    using cyvadex.core.Utils.Reports;
 
-    using est.EstLog.Client.SipekSystemLog;
 
     using CYVADEX.Core;
     using CYVADEX.Core.Extentions;
-    using SipekSdk;
     using DevComponents.DotNetBar;
 
-    using est.localize;
     
     using LocalizationStrings;
 
@@ -483,7 +478,7 @@ namespace CYVADEX.Forms
                tSB_MapESTShow_Click(tSB_MapESTShow, EventArgs.Empty); 
             }
 
-            if (!API2GIS.isTryedInit && !CYVADEX.EST_MAP_Dispatcher.API2GIS.bIsInit)
+            if (!API2GIS.isTryedInit && !CYVADEX.CYVADEX_MAP_Dispatcher.API2GIS.bIsInit)
             {
                 cyvadex.core.Utils.Global.Logger.MessageError("Не инициализирована карта 2гис и даже не пытались");
             }

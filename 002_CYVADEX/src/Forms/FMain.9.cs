@@ -17,12 +17,11 @@ using cyvadex.core.Events;
 using cyvadex.core.Commands;
 using CYVADEX.App;
 using CYVADEX.Core;
-using CYVADEX.EST_MAP_Dispatcher;
+using CYVADEX.CYVADEX_MAP_Dispatcher;
 using CYVADEX.ESTControls;
 using CYVADEX.UserControls;
 using CYVADEX.Forms;
 using DevComponents.DotNetBar;
-using CYVADEX.EST_MAP_Dispatcher.CS;
 using LocalizationStrings;
 
 namespace CYVADEX.Forms

@@ -7,7 +7,6 @@ using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Utils;
 using cyvadex.core.Gui;
-using CYVADEX.Interfaces;
 using cyvadex.core.Interfaces;
 using CYVADEX.Core.Interfaces;
 using CYVADEX.Core.Interfaces;
@@ -17,29 +16,18 @@ using cyvadex.core.Gui;
 using CYVADEX;
 using CYVADEX;
 using CYVADEX;
-using cyvadex.core.SpecializedData;
-using CYVADEX.DialogBaseForms;
 using cyvadex.core;
-using cyvadex.core.Config;
 using CYVADEX.Forms;
-using cyvadex.core.SpecializedData;
-using CYVADEX.Forms_OrderEdit;
-using cyvadex.core.Services;
 using CYVADEX.Forms;
 using CYVADEX.Forms;
 using CYVADEX.Forms;
 using cyvadex.core.Storages;
-using cyvadex.core.SpecializedData;
-using CYVADEX.MapServer;
 using CYVADEX.Forms;
 using CYVADEX.Forms;
-using CYVADEX.Forms_ServiceLevel;
 using cyvadex.core.Storages;
 using cyvadex.core.Data;
 using CYVADEX.Forms;
 using CYVADEX.CYVADEXControls;
-using CYVADEX.Forms_MasterCallsigns;
-using CYVADEX.Forms_MasterCallsigns;
 using CYVADEX.CYVADEXControls;
 using CYVADEX.Forms;
 using CYVADEX.CYVADEXControls;
@@ -50,8 +38,8 @@ using CYVADEX.Forms;
 using NLog;
 using cyvadex.core.Storages;
 using CYVADEX.Forms;
-using CYVADEX.API;
 using DevComponents.DotNetBar;
+using CYVADEX.ESTControls;
 
 namespace CYVADEX.UserControls
 {
@@ -715,7 +703,7 @@ namespace CYVADEX.UserControls
 
                     List<_ST_Regex> lstRx = new List<_ST_Regex>();
                     lstRx.Add(new _ST_Regex("^[\\d]{1,2}$", false));
-                    ((CYVADEX_DataGridViewCell)(object)dGV_Orders.SelectedRows[0].Cells[_T_Options.CN_ORDER_STATE_1.Name]).EditingControlRxList = lstRx;
+                    ((EST_DataGridViewCell)(object)dGV_Orders.SelectedRows[0].Cells[_T_Options.CN_ORDER_STATE_1.Name]).EditingControlRxList = lstRx;
 
                     // Whether editing actually began is stored so other code can tell that a cell
                     // is being edited.

@@ -3,15 +3,12 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 
 using CYVADEX;
-using Params;
-using TblProc;
 using cyvadex.core.Interfaces;
-using CommonUtilites = cyvadex.core.CommonUtilites;
 using cyvadex.core.Data;
 using System.Drawing.Drawing2D;
 using CYVADEX.Core;
 using CYVADEX.Core.Interfaces;
-using static CYVADEX.App;
+using CYVADEX.App;
 
 namespace CYVADEX.UserControls
 {
