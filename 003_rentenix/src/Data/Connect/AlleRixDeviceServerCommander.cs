@@ -323,7 +323,7 @@ namespace rentenix.Data.Connect
 
                 if (_cmdVal is PCGetReference commandGetReference)
                 {
-                    (_referenceList?.FirstOrDefault(x => x.ReferenceType.SubscribeName == commandGetReference.RefName))?.Clear();
+                    (_referenceList?.FirstOrDefault(x => x.ReferenceType.Name == commandGetReference.RefName))?.Clear();
                 }
 
                 if (_iAsync == 0)//синхронный вызов
@@ -545,8 +545,8 @@ namespace rentenix.Data.Connect
                         // получение значений для списка команд возвращаемых результат
                         switch (baseCommand.ResultType)
                         {
-                            case EnumCommandResultType.NoneResult: break;
-                            case EnumCommandResultType.DecimalResult:
+                            case EnumCommandResultType.None: break;
+                            case EnumCommandResultType.Decimal:
                                 if (decimal.TryParse(jcmdRes.Result,
                                         NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite |
                                         NumberStyles.AllowLeadingSign | NumberStyles.AllowTrailingSign |
@@ -554,22 +554,22 @@ namespace rentenix.Data.Connect
                                         NumberStyles.AllowExponent, Global.Provider, out decimal d))
                                     listOut.Add(d);
                                 break;
-                            case EnumCommandResultType.Int64Result:
+                            case EnumCommandResultType.Long:
                                 if (long.TryParse(jcmdRes.Result,
                                     out long l))
                                     listOut.Add(l);
                                 break;
-                            case EnumCommandResultType.IntResult:
+                            case EnumCommandResultType.Int:
                                 if (int.TryParse(jcmdRes.Result,
                                         out int i))
                                     listOut.Add(i);
                                 break;
-                            case EnumCommandResultType.BooleanResult:
+                            case EnumCommandResultType.Bool:
                                 if (bool.TryParse(jcmdRes.Result,
                                         out bool b))
                                     listOut.Add(b);
                                 break;
-                            case EnumCommandResultType.StringResult:
+                            case EnumCommandResultType.String:
                                 listOut.Add(jcmdRes.Result);
                                 break;
                             default:
@@ -613,7 +613,7 @@ namespace rentenix.Data.Connect
                         if (item.key != "allowable-service")
                         {
                             // Возможно пришел обновленный экземпляр полученного ранее референса?
-                            var allowableReference = _referenceList?.FirstOrDefault(x => x.ReferenceType.ObjectName == item.key);
+                            var allowableReference = _referenceList?.FirstOrDefault(x => x.ReferenceType.Name == item.key);
                             if (allowableReference != null)
                             {
                                 var refObj = allowableReference.TryAdd(item.val, out var refObjVal);
@@ -704,7 +704,7 @@ namespace rentenix.Data.Connect
                                         strscn = strscn.Substring(0, idxSCN);
                                     }
                                     cyvaDexBase.Id = strid;
-                                    var allowableReference = _referenceList?.FirstOrDefault(x => x.ReferenceType.ObjectName == objdel.Name);
+                                    var allowableReference = _referenceList?.FirstOrDefault(x => x.ReferenceType.Name == objdel.Name);
                                     allowableReference?.Remove(objdel.Ids[i]);
                                 }
 

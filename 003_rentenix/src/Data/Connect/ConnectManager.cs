@@ -43,8 +43,8 @@ namespace rentenix.Data.Connect
 
         #region Свойства
 
-        internal static ICommander Commander { get; }
-        internal static ObservableReferenceStorage<AlleRixOfficeServiceLevel> OfficeServiceLevelReference
+        internal static AlleRixDeviceServerCommander Commander { get; }
+        internal static ObservableReferenceStorage<OfficeServiceLevel> OfficeServiceLevelReference
         {
             get;
         }
@@ -64,7 +64,7 @@ namespace rentenix.Data.Connect
         {
             get;
         }
-        internal static ObservableReferenceStorage<AlleRixOfficeService> OfficeServiceReference
+        internal static ObservableReferenceStorage<OfficeService> OfficeServiceReference
         {
             get;
         }
@@ -80,7 +80,7 @@ namespace rentenix.Data.Connect
         {
             get;
         }
-        internal static ObservableReferenceStorage<AlleRixServiceLevelElement> ServiceLevelElementReference
+        internal static ObservableReferenceStorage<ServiceLevelElement> ServiceLevelElementReference
         {
             get;
         } 
@@ -109,13 +109,13 @@ namespace rentenix.Data.Connect
             OfficeReference = new ObservableSubscribedReferenceStorage<Office>(JsonReferenceType.Office);
             ServiceLevelReference = new ObservableSubscribedReferenceStorage<ServiceLevel>(JsonReferenceType.ServiceLevel);
             OfficeServiceLevelReference =
-                new ObservableSubscribedReferenceStorage<AlleRixOfficeServiceLevel>(JsonReferenceType.OfficeServiceLevel);
+                new ObservableSubscribedReferenceStorage<OfficeServiceLevel>(JsonReferenceType.OfficeServiceLevel);
             OfficeServiceReference =
-                new ObservableSubscribedReferenceStorage<AlleRixOfficeService>(JsonReferenceType.AllowableService);
+                new ObservableSubscribedReferenceStorage<OfficeService>(JsonReferenceType.AllowableService);
             CarClassReference = new ObservableSubscribedReferenceStorage<CarClass>(JsonReferenceType.CarClass);
             ClientTariffReference = new ObservableSubscribedReferenceStorage<ClientTariff2>(JsonReferenceType.ClientTariff);
             ServiceLevelElementReference =
-                new ObservableSubscribedReferenceStorage<AlleRixServiceLevelElement>(JsonReferenceType.ServiceLevelElement);
+                new ObservableSubscribedReferenceStorage<ServiceLevelElement>(JsonReferenceType.ServiceLevelElement);
                 PayConfigValueReference = new ObservableSubscribedReferenceStorage<PayConfigValue>(JsonReferenceType.PayConfigValue);
             CarKindReference = new CarKindObservableLoadedReference();
             PhonePatternReference = new PhoneNumberPatternObservableLoadedReference();

@@ -194,12 +194,12 @@ namespace rentenix.UI.Model
                 else if (!string.IsNullOrEmpty(Phone))
                     command.PhoneNumber = Phone;
 
-                if (_etPhoneAddrType == EnumPhoneAddressType.eFrom)
+                if (_etPhoneAddrType == EnumPhoneAddressType.From)
                 {
                     if (!string.IsNullOrEmpty(Phone))
                         command.PhoneNumber = Phone;
                 }
-                else if (_etPhoneAddrType == EnumPhoneAddressType.eTo)
+                else if (_etPhoneAddrType == EnumPhoneAddressType.To)
                 {
                     command.PhoneNumber = !string.IsNullOrEmpty(PhoneReply) ? PhoneReply : Phone;
                 }
@@ -207,7 +207,7 @@ namespace rentenix.UI.Model
                     throw new Exception("Exchange_OrderTake::Init_Filter_street:asda35ewew3533");
 
                 command.Pattern = request;
-                command.AddressDirectionType = _etPhoneAddrType == EnumPhoneAddressType.eFrom ? EnumAddressDirectionType.eFrom : EnumAddressDirectionType.eTo;
+                command.AddressDirectionType = _etPhoneAddrType == EnumPhoneAddressType.From ? EnumAddressDirectionType.From : EnumAddressDirectionType.To;
 
                 command.CityId = ConnectManager.CurrentIdCity;
                 command.OrganizationId = ConnectManager.CurrentDispatcherOffice.IdOrg;
@@ -259,7 +259,7 @@ namespace rentenix.UI.Model
                     // && binds tighter than ||. Outside eTo, this drops entries that have no
                     // street, no settlement and no correct coordinates, and also drops entries of
                     // type "1". For eTo, every entry is kept.
-                    if (_etPhoneAddrType != EnumPhoneAddressType.eTo && (String.IsNullOrEmpty(itemToQueue.Street) && String.IsNullOrEmpty(itemToQueue.SettlementName) && itemToQueue.IsCorrectCoords == false || itemToQueue.QuickAddressTypeId == "1"))
+                    if (_etPhoneAddrType != EnumPhoneAddressType.To && (String.IsNullOrEmpty(itemToQueue.Street) && String.IsNullOrEmpty(itemToQueue.SettlementName) && itemToQueue.IsCorrectCoords == false || itemToQueue.QuickAddressTypeId == "1"))
                         continue;
 
                     _ST_AddressFilter itemToQueue2 = new _ST_AddressFilter(itemToQueue)
@@ -306,7 +306,7 @@ namespace rentenix.UI.Model
             }
             catch (Exception ex)
             {
-                AlleRixLogger.Instance.MessageException(EnumLogType.eError, ex);
+                AlleRixLogger.Instance.MessageException(EnumLogType.Error, ex);
             }
 
             // Reached after success and after a logged failure alike, which releases the tasks
@@ -391,7 +391,7 @@ namespace rentenix.UI.Model
             }
             catch (Exception ex)
             {
-                AlleRixLogger.Instance.MessageException(EnumLogType.eError, ex);
+                AlleRixLogger.Instance.MessageException(EnumLogType.Error, ex);
             }
             _isLoadingHouses = false;
         });
