@@ -1,4 +1,7 @@
 using System;
+using System.Linq;
+using rentenix.Data.Connect;
+using rentenix.Service;
 using rentenix.UI.View;
 
 namespace rentenix
@@ -6,12 +9,25 @@ namespace rentenix
     static class Program
     {
         /// <summary>
-        /// Starts the call-exchange client: the application with its main window.
+        /// Starts the call-exchange client: rentenix &lt;login&gt; &lt;password&gt; [office id]. The
+        /// window opens at once and connects to the office's server (Call-exchange.offices) in the
+        /// background; without a login it opens unconnected.
         /// </summary>
         [STAThread]
-        static void Main()
+        static void Main(string[] args)
         {
-            new App().Run(new MainWindow());
+            var window = new MainWindow();
+            if (args.Length >= 2)
+            {
+                ConnectManager.Init(args[0], args[1], args[1], null);
+                var office = args.Length > 2 ? AlleRixOfficesManager.GetOfficeById(args[2]) : AlleRixOfficesManager.Offices.FirstOrDefault();
+                if (office != null)
+                {
+                    ConnectManager.CurrentIdCity = office.IdCity;
+                    window.Connect(office);
+                }
+            }
+            new App().Run(window);
         }
     }
 }

@@ -7,6 +7,7 @@ namespace rentenix.Data.Entity
     {
         public string Id { get; set; }
         public string IdOrg { get; set; }
+        public string IdCity { get; set; }
         public string Name { get; set; }
         public Server Server { get; set; }
 
