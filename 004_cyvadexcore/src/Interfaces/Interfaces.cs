@@ -75,6 +75,35 @@ namespace cyvadex.core.Interfaces
         void Subscribe();
     }
 
+    /// <summary>
+    /// A reference list the server pushes (rentenix): asked for once with get-reference, then kept
+    /// up to date from every object of its kind the commander receives.
+    /// </summary>
+    public interface ISubscribedReference : IReference
+    {
+        ReferenceType ReferenceType { get; }
+
+        /// <summary>Reads an object of the list from JSON and stores it; false when it has no Id.</summary>
+        bool TryAdd(string json, out object obj);
+
+        void Remove(string id);
+
+        void Clear();
+    }
+
+    /// <summary>
+    /// A reference list read whole by a command of its own after login (rentenix).
+    /// </summary>
+    public interface ILoadedReference : IReference
+    {
+        void Load();
+    }
+
+    /// <summary>
+    /// Raised by a commander when it connects or when the server drops its main session.
+    /// </summary>
+    public delegate void _EH_JSONCommanderConnected();
+
     public interface IRefreshObject
     {
         void _Refresh();

@@ -4,9 +4,7 @@ using System.ComponentModel;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Input;
-using wpf_project.Abstracts;
 using wpf_project.core.utils;
-using wpf_project.Interfaces;
 
 namespace wpf_project.ViewModels
 {

@@ -3,8 +3,6 @@ using System;
 using System.ComponentModel;
 using System.Reflection;
 using System.Windows;
-using wpf_project.Abstracts;
-using wpf_project.Interfaces;
 
 namespace wpf_project.ViewModels
 {

@@ -3,7 +3,6 @@ using cyvadex.core.Storages;
 using System;
 using System.Windows;
 using wpf_project.core.utils;
-using wpf_project.Enums;
 using wpf_project.Models;
 
 namespace wpf_project.ViewModels

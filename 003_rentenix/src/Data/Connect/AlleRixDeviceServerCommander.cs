@@ -87,7 +87,7 @@ namespace rentenix.Data.Connect
         public int ZMQRouterPort { get; set; }
         public string LocalSchema { get; set; }
 
-        readonly PCSessionParam stPCSessionParam = new PCSessionParam();
+        readonly _JSON_PCSessionParam stPCSessionParam = new _JSON_PCSessionParam();
         public _JSON_UpdateAvailable UpdateAvailable { get; set; } = new _JSON_UpdateAvailable();
 
         #region Private data
@@ -644,7 +644,7 @@ namespace rentenix.Data.Connect
                         case "pc-ses-params":
                             {
                                 AlleRixLogger.Instance.Console(item.val);
-                                var pCSN = new PCSessionParam(item.val);
+                                var pCSN = new _JSON_PCSessionParam(item.val);
                                 stPCSessionParam.Deserialize(item.val);
 
                                 if (pCSN.IsOffline != null)

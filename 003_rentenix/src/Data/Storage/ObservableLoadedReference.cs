@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using cyvadex.core.Commands;
 using cyvadex.core.Data;
+using cyvadex.core.Interfaces;
 using rentenix.Data.Connect;
 
 namespace rentenix.Data.Storage

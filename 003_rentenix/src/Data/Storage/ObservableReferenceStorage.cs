@@ -55,28 +55,4 @@ namespace rentenix.Data.Storage
         {
         }
     }
-
-    /// <summary>
-    /// A reference list the server pushes: asked for once with get-reference, then kept up to date
-    /// from every object of its kind the commander receives.
-    /// </summary>
-    public interface ISubscribedReference : IReference
-    {
-        ReferenceType ReferenceType { get; }
-
-        /// <summary>Reads an object of the list from JSON and stores it; false when it has no Id.</summary>
-        bool TryAdd(string json, out object obj);
-
-        void Remove(string id);
-
-        void Clear();
-    }
-
-    /// <summary>
-    /// A reference list read by a command of its own after login.
-    /// </summary>
-    public interface ILoadedReference : IReference
-    {
-        void Load();
-    }
 }

@@ -1,6 +1,7 @@
 using System;
 using cyvadex.core.Commands;
 using cyvadex.core.Data;
+using cyvadex.core.Interfaces;
 using rentenix.Data.Connect;
 
 namespace rentenix.Data.Storage
