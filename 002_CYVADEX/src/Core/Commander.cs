@@ -922,7 +922,7 @@ namespace CYVADEX.Core
                                 case "org-buy-order-param":
                                     var orgBuyOrderParam = new cyvadex.core.Data.OrgBuyOrderParam(item.val);
                                     id = orgBuyOrderParam.Id;
-                                    if (cyvadex.core.Utils.VersionControl.EST_6171.IsValid())
+                                    if (cyvadex.core.Utils.VersionControl.CYVADEX_6171.IsValid())
                                     {
                                         cyvadex.core.Storages.ListOrganization.ClearCacheTariffDelay(orgBuyOrderParam.IdCity);
                                     }
@@ -2250,7 +2250,7 @@ namespace CYVADEX.Core
         // тайл карты
                         case "tile":
                             {
-                                CYVADEX.EST_MAP_Dispatcher._ST_Tile _tile = new CYVADEX.EST_MAP_Dispatcher._ST_Tile(item.val);
+                                CYVADEX.CYVADEX_MAP_Dispatcher._ST_Tile _tile = new CYVADEX.CYVADEX_MAP_Dispatcher._ST_Tile(item.val);
                                 if (listOut != null)
                                 {
                                     listOut.Add(_tile);

@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
+
+namespace cyvadex.core.Data
+{
+    [JsonObject(Id = "tariff-client", MemberSerialization = MemberSerialization.OptIn)]
+    public class TariffClient_old : EST_BASE
+    {
+        [JsonProperty("tariff-id")]
+        public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        [JsonProperty("organization-id")]
+        public string OrganizationId { get; set; } = "";
+
+        [JsonProperty("service-type")]
+        public EnumServiceType? ServiceType { get; set; }
+
+        [JsonProperty("city-id")]
+        public string CityId { get; set; } = "";
+
+        [JsonProperty("cost-additional-address")]
+        public decimal? CostAdditionalAddress { get; set; }
+
+        [JsonProperty("cost-km")]
+        public decimal? CostKM { get; set; }
+
+        [JsonProperty("cost-time")]
+        public decimal? CostTime { get; set; }
+
+        [JsonProperty("minimum-km")]
+        public int? MinimumKM { get; set; }
+
+        [JsonProperty("minimum-sum")]
+        public decimal? MinimumSum { get; set; }
+
+        [JsonProperty("minimum-time")]
+        public int? MinimumTime { get; set; }
+
+        public TariffClient_old() { }
+        public TariffClient_old(string json) : base(json) { }
+
+        public override void CopyOf(BaseObject _obj)
+        {
+            var st = (TariffClient_old)_obj;
+            base.CopyOf(st);
+            OrganizationId = st.OrganizationId;
+            ServiceType = st.ServiceType;
+            CityId = st.CityId;
+            CostAdditionalAddress = st.CostAdditionalAddress;
+            CostKM = st.CostKM;
+            CostTime = st.CostTime;
+            MinimumKM = st.MinimumKM;
+            MinimumSum = st.MinimumSum;
+            MinimumTime = st.MinimumTime;
+        }
+
+        public override BaseObject CopyOf()
+        {
+            var st = new TariffClient_old();
+            st.CopyOf(this);
+            return st;
+        }
+    }
+}
