@@ -323,7 +323,7 @@ namespace rentenix.Data.Connect
 
                 if (_cmdVal is PCGetReference commandGetReference)
                 {
-                    (_referenceList?.FirstOrDefault(x => x.ReferenceType.Name == commandGetReference.RefName))?.Clear();
+                    (_referenceList?.FirstOrDefault(x => x.ReferenceType.SubscribeName == commandGetReference.RefName))?.Clear();
                 }
 
                 if (_iAsync == 0)//синхронный вызов
@@ -613,7 +613,7 @@ namespace rentenix.Data.Connect
                         if (item.key != "allowable-service")
                         {
                             // Возможно пришел обновленный экземпляр полученного ранее референса?
-                            var allowableReference = _referenceList?.FirstOrDefault(x => x.ReferenceType.Name == item.key);
+                            var allowableReference = _referenceList?.FirstOrDefault(x => x.ReferenceType.ObjectName == item.key);
                             if (allowableReference != null)
                             {
                                 var refObj = allowableReference.TryAdd(item.val, out var refObjVal);
@@ -704,7 +704,7 @@ namespace rentenix.Data.Connect
                                         strscn = strscn.Substring(0, idxSCN);
                                     }
                                     cyvaDexBase.Id = strid;
-                                    var allowableReference = _referenceList?.FirstOrDefault(x => x.ReferenceType.Name == objdel.Name);
+                                    var allowableReference = _referenceList?.FirstOrDefault(x => x.ReferenceType.ObjectName == objdel.Name);
                                     allowableReference?.Remove(objdel.Ids[i]);
                                 }
 
