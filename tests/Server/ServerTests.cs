@@ -1,15 +1,21 @@
 using System;
 using System.IO;
 using System.Net.Sockets;
+using System.Text;
 using cyvadex.core;
+using cyvadex.core.Commands;
+using cyvadex.core.Data;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
+using cyvadex.core.Utils;
 using cyvadex.net;
-using Newtonsoft.Json.Linq;
 using TelteRioServer;
 using Xunit;
 
 namespace Tests.Server
 {
-    /// <summary>The client's side of the jobs (007's Net, requests framed as Commander frames them) against the stand-in server.</summary>
+    /// <summary>The client's side of the jobs against the stand-in server: 004's commands, serialized and
+    /// framed as Commander sends them (compressed over 100 chars), through 007's Net.</summary>
     public class ServerTests : IDisposable
     {
         private readonly TelteRioServer.Server server = new TelteRioServer.Server(new Dispatcher(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo.json"))));
@@ -18,8 +24,7 @@ namespace Tests.Server
 
         public ServerTests()
         {
-            var tcp = new TcpClient("127.0.0.1", server.Start(0));
-            net = new Net(new TcpSocket(tcp));
+            net = new Net(new TcpSocket(new TcpClient("127.0.0.1", server.Start(0))));
         }
 
         public void Dispose()
@@ -28,47 +33,68 @@ namespace Tests.Server
             server.Stop();
         }
 
-        /// <summary>Sends {"cmd":{...,"_CID_":n}} as Commander does (compressed over 100 chars); returns the answer's objects of that cid.</summary>
-        private ListData Send(string _cmd, JObject _body, out JObject _result)
+        private ListData Send(BaseCommand _cmd, out JsonCommandResult _result)
         {
-            _body["_CID_"] = ++cid;
-            string text = new JObject { [_cmd] = _body }.ToString(Newtonsoft.Json.Formatting.None);
+            _cmd.cid = ++cid;
+            string text = _cmd.Serialize();
             Packet p = net.sendAndWaitAnswer(text.Length > 100 ? PacketDataType.Compress : PacketDataType.Text, text, 10000);
             var ld = new ListData(p.getAsString());
-            _result = (JObject)JObject.Parse(ld.getValues("cmd-result", cid)[0])["cmd-result"];
-            Assert.Equal(_cmd, (string)_result["cmd-name"]);
+            _result = new JsonCommandResult(ld.getValues("cmd-result", cid)[0]);
+            Assert.Equal(_cmd.ObjectId, _result.CommandName);
             return ld.getValues(cid);
         }
 
-        private bool Login(string _password)
+        private JsonCommandResult Login(string _password)
         {
-            var salt = Send("pc-get-salt", new JObject { ["login"] = "dispatcher" }, out _);
-            string s = (string)JObject.Parse(salt[0].val)["user-name-salt"]["salt"];
-            Send("pc-login", new JObject { ["user"] = "dispatcher", ["passwd-hash"] = Dispatcher.PasswordHash(_password, s), ["office-id"] = 1 }, out JObject r);
-            if ((int)r["ok"] == 0) Assert.Equal("Wrong user name or password", (string)r["err"]);
-            return (int)r["ok"] == 1;
+            var getSalt = new PCGetSalt { Login = "dispatcher" };
+            string salt = new _JSON_UserNameSalt(Send(getSalt, out _)[0].val).Salt;
+            var login = new _JSON_PCLogin { UserName = "dispatcher", OfficeId = 1, PasswordHash = Security.getMd5Hash(_password + salt, Encoding.UTF8).ToUpper() };
+            Send(login, out JsonCommandResult r);
+            return r;
         }
 
         [Fact]
         public void LoginTakesTheRightPasswordAndRefusesAWrongOne()
         {
-            Assert.False(Login("wrong"));
-            Assert.True(Login("demo"));
+            var refused = Login("wrong");
+            Assert.False(refused.Ok);
+            Assert.Equal("Wrong user name or password", refused.Error);
+            Assert.True(Login("demo").Ok);
         }
 
         [Fact]
-        public void ATakenOrderIsAnsweredAndPushed()
+        public void AReferenceFillsItsStorage()
         {
-            Assert.True(Login("demo"));
-            var answer = Send("pc-take-order", new JObject { ["city-id"] = "1", ["order-info"] = "demo order", ["address-from"] = new JObject { ["street-name"] = "Main st." } }, out JObject r);
-            Assert.Equal(1, (int)r["ok"]);
-            var order = (JObject)JObject.Parse(answer[0].val)["order"];
-            Assert.Equal(1, (int)order["order-status-id"]);
-            Assert.Equal("Main st.", (string)order["street-name-from"]);
-            Packet push = net.getInputRequest(10000);
-            var pushed = new ListData(push.getAsString()).getValues(0);
+            Assert.True(Login("demo").Ok);
+            var items = Send(new PCGetReference(JsonReferenceType.Office), out JsonCommandResult r);
+            Assert.True(r.Ok);
+            foreach (var item in items)
+                ListCollection.Instance.Get().GetList(item.key)?.Add(item.val);
+            Assert.Equal("Central office", ListOffice.Get().Find("1").Name);
+        }
+
+        [Fact]
+        public void ATakenOrderAndItsClosingArePushed()
+        {
+            Assert.True(Login("demo").Ok);
+            var take = new PCTakeOrder { CityId = "1", OrderInfo = "demo order", AddressFrom = new PhoneAddress { House = "5" } };
+            var taken = new Order(Send(take, out JsonCommandResult r)[0].val);
+            Assert.True(r.Ok);
+            Assert.Equal(EnumOrderStatus.Accepted, taken.Status);
+            Assert.Equal(taken.Id, Pushed().Id);
+
+            Send(new PCCloseOrder { OrderId = taken.Id }, out r);
+            Assert.True(r.Ok);
+            Order closed = Pushed();
+            Assert.Equal(taken.Id, closed.Id);
+            Assert.Equal(EnumOrderStatus.Close, closed.Status);
+        }
+
+        private Order Pushed()
+        {
+            var pushed = new ListData(net.getInputRequest(10000).getAsString()).getValues(0);
             Assert.Equal("order", pushed[0].key);
-            Assert.Equal((string)order["order-id"], (string)JObject.Parse(pushed[0].val)["order"]["order-id"]);
+            return new Order(pushed[0].val);
         }
     }
 }
