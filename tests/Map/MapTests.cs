@@ -1,6 +1,10 @@
 using System;
 using System.Data.SQLite;
+using System.Drawing;
 using System.IO;
+using NewMapViewer;
+using NewMapViewer.Abstract;
+using NewMapViewer.Facade;
 using NewMapViewer.MapWraps.Entities;
 using SelneRio.CoordinateScale;
 using SelneRio.TransportNet;
@@ -67,6 +71,31 @@ namespace Tests.Map
 
             Assert.True(manager.IsRegistered("55"));
             Assert.Equal("Testcity ver.1.2", manager.GetMapInfo("55").ToString());
+        }
+    
+
+        class View : IMapView
+        {
+            public MapControl MapControl { get; } = new MapControl { Size = new Size(200, 200) };
+        }
+
+        [Fact]
+        public void VectorMapDrawsADriverPinOnItsPoint()
+        {
+            var view = new View();
+            var map = new MapAdapter { MapView = view };
+            map.RegisterMap(new MapFileInfo { Id = "55", Name = WriteSQLiteMap(), Key = "" });
+            var point = new GeoPoint(54.8, 82.79);
+            map.UpdateMapData("55", MapType.VectorESM, new IDriver[] { new DriverStub("7", point, DriverStatus.Free, "7") }, null, null, false);
+            map.ShowPosition(point);
+
+            var bitmap = new Bitmap(200, 200);
+            view.MapControl.DrawToBitmap(bitmap, new Rectangle(0, 0, 200, 200));
+            // The pin's tip stands on the point, now the centre of the view: its body is just above.
+            int pin = Color.FromArgb(200, 30, 30).ToArgb();
+            Assert.Equal(pin, bitmap.GetPixel(100, 95).ToArgb());
+            Assert.NotEqual(pin, bitmap.GetPixel(100, 105).ToArgb());
+            Assert.NotEqual(pin, bitmap.GetPixel(130, 95).ToArgb());
         }
     }
 }
