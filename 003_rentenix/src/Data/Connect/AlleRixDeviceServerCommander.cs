@@ -87,7 +87,7 @@ namespace rentenix.Data.Connect
         public int ZMQRouterPort { get; set; }
         public string LocalSchema { get; set; }
 
-        readonly PCSessionParam stPCSessionParam = new PCSessionParam();
+        readonly _JSON_PCSessionParam stPCSessionParam = new _JSON_PCSessionParam();
         public _JSON_UpdateAvailable UpdateAvailable { get; set; } = new _JSON_UpdateAvailable();
 
         #region Private data
@@ -545,8 +545,8 @@ namespace rentenix.Data.Connect
                         // получение значений для списка команд возвращаемых результат
                         switch (baseCommand.ResultType)
                         {
-                            case EnumCommandResultType.NoneResult: break;
-                            case EnumCommandResultType.DecimalResult:
+                            case EnumCommandResultType.None: break;
+                            case EnumCommandResultType.Decimal:
                                 if (decimal.TryParse(jcmdRes.Result,
                                         NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite |
                                         NumberStyles.AllowLeadingSign | NumberStyles.AllowTrailingSign |
@@ -554,22 +554,22 @@ namespace rentenix.Data.Connect
                                         NumberStyles.AllowExponent, Global.Provider, out decimal d))
                                     listOut.Add(d);
                                 break;
-                            case EnumCommandResultType.Int64Result:
+                            case EnumCommandResultType.Long:
                                 if (long.TryParse(jcmdRes.Result,
                                     out long l))
                                     listOut.Add(l);
                                 break;
-                            case EnumCommandResultType.IntResult:
+                            case EnumCommandResultType.Int:
                                 if (int.TryParse(jcmdRes.Result,
                                         out int i))
                                     listOut.Add(i);
                                 break;
-                            case EnumCommandResultType.BooleanResult:
+                            case EnumCommandResultType.Bool:
                                 if (bool.TryParse(jcmdRes.Result,
                                         out bool b))
                                     listOut.Add(b);
                                 break;
-                            case EnumCommandResultType.StringResult:
+                            case EnumCommandResultType.String:
                                 listOut.Add(jcmdRes.Result);
                                 break;
                             default:
@@ -644,7 +644,7 @@ namespace rentenix.Data.Connect
                         case "pc-ses-params":
                             {
                                 AlleRixLogger.Instance.Console(item.val);
-                                var pCSN = new PCSessionParam(item.val);
+                                var pCSN = new _JSON_PCSessionParam(item.val);
                                 stPCSessionParam.Deserialize(item.val);
 
                                 if (pCSN.IsOffline != null)
