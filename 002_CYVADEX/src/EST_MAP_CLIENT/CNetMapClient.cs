@@ -4,19 +4,8 @@ using System.Linq;
 using System.Timers;
 using System.Net.Sockets;
 
-namespace CYVADEX.EST_MAP_CLIENT
+namespace CYVADEX.CYVADEX_MAP_CLIENT
 {
-    /// <summary>
-    /// Tracks where the single in-flight command is; the timer and the send and receive handlers
-    /// all read it to decide whether a timeout still applies.
-    /// </summary>
-    enum _e_StateCommand : byte
-    {
-        None,
-        Adding,
-        Sending,
-        WaitingAnswer
-    }
     /// <summary>
     /// Класс для работы с клиентской частью сетевого протокола УДП
     /// с выдачей собиьтий (delegate) Получения строки в лог файле и

@@ -1,6 +1,6 @@
 using System.Linq;
 
-namespace CYVADEX.EST_MAP_CLIENT
+namespace CYVADEX.CYVADEX_MAP_CLIENT
 {
     /// <summary>
     /// Класс, содержащий результат построения маршрута

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-namespace CYVADEX.EST_MAP_CLIENT
+namespace CYVADEX.CYVADEX_MAP_CLIENT
 {
     /// <summary>
     /// Точка маршрута, заданная географическими координатами

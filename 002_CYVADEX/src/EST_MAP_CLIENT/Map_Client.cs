@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 
-namespace CYVADEX.EST_MAP_CLIENT
+namespace CYVADEX.CYVADEX_MAP_CLIENT
 {
     /// <summary>
     /// Commands a map and routing request can carry; names alone give no wire values, so member

@@ -285,27 +285,27 @@ namespace CYVADEX.Forms
 
         #endregion
         private System.Windows.Forms.ToolTip toolTip1;
-        private CYVADEXControls.cPanel cPanel1;
-        private CYVADEXControls.cToolStrip cToolStrip1;
+        private ESTControls.cPanel cPanel1;
+        private ESTControls.cToolStrip cToolStrip1;
         private System.Windows.Forms.TextBox textBox_Comments;
-        private CYVADEXControls.cButton button_OK;
-        private CYVADEXControls.cLabel cLabel1;
-        private CYVADEXControls.cPanel cPanel_Confirm;
+        private ESTControls.cButton button_OK;
+        private ESTControls.cLabel cLabel1;
+        private ESTControls.cPanel cPanel_Confirm;
         private System.Windows.Forms.ComboBox comboBox_Driver;
-        private CYVADEXControls.cLabel cLabel5;
-        private CYVADEXControls.cLabel cLabel4;
-        private CYVADEXControls.cLabel cLabel3;
-        private CYVADEXControls.cLabel cLabel2;
-        private CYVADEXControls.cPanel cPanel_Close;
+        private ESTControls.cLabel cLabel5;
+        private ESTControls.cLabel cLabel4;
+        private ESTControls.cLabel cLabel3;
+        private ESTControls.cLabel cLabel2;
+        private ESTControls.cPanel cPanel_Close;
         private System.Windows.Forms.TextBox textBox_ClientBonusSum;
-        private CYVADEXControls.cLabel cLabel8;
-        private CYVADEXControls.cLabel cLabel9;
+        private ESTControls.cLabel cLabel8;
+        private ESTControls.cLabel cLabel9;
         private System.Windows.Forms.TextBox textBox_StaffFineSum;
         private System.Windows.Forms.TextBox textBox_DriverFineSum;
         private System.Windows.Forms.ComboBox comboBox_Staff;
-        private CYVADEXControls.EST_TextBox CYVADEX_TB_PhoneMobile;
-        private CYVADEXControls.cPanel cPanel_OrderInfo;
-        private CYVADEXControls.cLabel cLabel_OrderInfo;
-        private CYVADEXControls.cPanel cPanel2;
+        private ESTControls.EST_TextBox CYVADEX_TB_PhoneMobile;
+        private ESTControls.cPanel cPanel_OrderInfo;
+        private ESTControls.cLabel cLabel_OrderInfo;
+        private ESTControls.cPanel cPanel2;
     }
 }

@@ -15,9 +15,9 @@ namespace CYVADEX.Forms
         private Button b_Cancel;
         private Button b_OK;
         private Label label3;
-        private CYVADEXControls.EST_MaskedDatePicker cyvaDex_MDP_DismissDate;
+        private ESTControls.EST_MaskedDatePicker cyvaDex_MDP_DismissDate;
         private Label label4;
-        private CYVADEXControls.EST_MaskedDatePicker cyvaDex_MDP_AcceptDate;
+        private ESTControls.EST_MaskedDatePicker cyvaDex_MDP_AcceptDate;
 
         public DateTime AcceptDate
         {

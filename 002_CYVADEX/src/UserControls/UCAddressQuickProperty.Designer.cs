@@ -388,8 +388,8 @@ namespace CYVADEX.UserControls
       private System.Windows.Forms.Label label5;
       private System.Windows.Forms.Label label4;
       private System.Windows.Forms.Label label2;
-      private CYVADEXControls.BralaFen CYVADEX_CB_Street;
-      private CYVADEXControls.BralaFen CYVADEX_CB_House;
+      private ESTControls.BralaFen CYVADEX_CB_Street;
+      private ESTControls.BralaFen CYVADEX_CB_House;
       private System.Windows.Forms.TextBox tB_Name;
       private System.Windows.Forms.Label label3;
       private System.Windows.Forms.ComboBox cB_HouseColorAlt;
@@ -403,11 +403,11 @@ namespace CYVADEX.UserControls
       private System.Windows.Forms.Label label10;
       private System.Windows.Forms.Label label11;
       private System.Windows.Forms.Label label12;
-      private CYVADEXControls.EST_TextBox CYVADEX_tB_Flat;
-      private CYVADEXControls.EST_TextBox CYVADEX_tB_Porch;
-      private CYVADEXControls.EST_TextBox CYVADEX_tB_PorchCount;
-      private CYVADEXControls.EST_TextBox CYVADEX_tB_FloorCount;
-      private CYVADEXControls.EST_TextBox CYVADEX_tB_FlatCount;
+      private ESTControls.EST_TextBox CYVADEX_tB_Flat;
+      private ESTControls.EST_TextBox CYVADEX_tB_Porch;
+      private ESTControls.EST_TextBox CYVADEX_tB_PorchCount;
+      private ESTControls.EST_TextBox CYVADEX_tB_FloorCount;
+      private ESTControls.EST_TextBox CYVADEX_tB_FlatCount;
       private System.Windows.Forms.ComboBox cB_QuickAddressType;
       private System.Windows.Forms.Label label13;
       private System.Windows.Forms.Panel panelFlat;

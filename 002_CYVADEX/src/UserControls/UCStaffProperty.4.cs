@@ -17,6 +17,7 @@ using CYVADEX.Core;
 using CYVADEX.UserControls;
 using CYVADEX.Forms;
 using CYVADEX.ESTControls;
+using CYVADEX.Core.Interfaces;
 using Newtonsoft.Json;
 
 namespace CYVADEX.UserControls

@@ -2205,7 +2205,7 @@ namespace CYVADEX.UserControls
                     }
                 }
 
-                if (ActiveControl.GetType() != typeof(CYVADEXControls.BralaFen) && ActiveControl.GetType() != typeof(CYVADEXControls.EST_MaskedDatePicker))
+                if (ActiveControl.GetType() != typeof(ESTControls.BralaFen) && ActiveControl.GetType() != typeof(ESTControls.EST_MaskedDatePicker))
                 {
                     e.Handled = true;
                 }

@@ -1036,13 +1036,13 @@ namespace CYVADEX.UserControls
 								}
 							}
 							
-							CYVADEXControls.CYVADEX_ContextMenuStrip contextMenuStrip = new CYVADEXControls.CYVADEX_ContextMenuStrip();
+							ESTControls.CYVADEX_ContextMenuStrip contextMenuStrip = new ESTControls.CYVADEX_ContextMenuStrip();
 							bool bIsOnShiftItem = false;
 							int iNormalItem = 0;
 							ToolStripMenuItem item;
 							foreach (DriverCar stDriverCarInfo in _lDriverCar)
 							{
-								item = new CYVADEXControls.CYVADEX_ToolStripMenuItem();
+								item = new ESTControls.CYVADEX_ToolStripMenuItem();
 								try
 								{
 									Car stCar = ListCar.Get().Find(stDriverCarInfo.CarId);

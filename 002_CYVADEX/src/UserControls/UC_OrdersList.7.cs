@@ -14,6 +14,7 @@ using CYVADEX.Core.Interfaces;
 using CYVADEX.CYVADEXControls;
 using CYVADEX.Forms;
 using LocalizationStrings;
+using CYVADEX.ESTControls;
 
 namespace CYVADEX.UserControls
 {

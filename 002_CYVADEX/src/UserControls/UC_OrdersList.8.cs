@@ -10,6 +10,7 @@ using cyvadex.core.Interfaces;
 using cyvadex.core.Data;
 using cyvadex.core.Gui;
 using cyvadex.core;
+using CYVADEX.ESTControls;
 
 namespace CYVADEX.UserControls {
     public partial class UC_OrdersList : System.Windows.Forms.UserControl, IUserControl, IRefreshObject {

@@ -191,7 +191,7 @@ namespace CYVADEX.UserControls
                 int x = 8;
                 foreach (_ST_NotificationBit flag in _List_NotificationBit.FindAll())
                 {
-                    CYVADEX.ESTControls.EST_CheckBox cb = new CYVADEXControls.EST_CheckBox();
+                    CYVADEX.ESTControls.EST_CheckBox cb = new ESTControls.EST_CheckBox();
 
                     cb.Location = new Point(x, y);
                     cb.Tag = _ET_OrganizationPhoneProperties.NOTIFY_FLAG;

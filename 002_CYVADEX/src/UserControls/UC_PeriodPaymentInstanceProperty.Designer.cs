@@ -165,9 +165,9 @@ namespace CYVADEX.UserControls
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.ToolTip toolTip1;
         private System.Windows.Forms.Label label33;
-        private CYVADEXControls.EST_MaskedDatePicker cyvadexMDP_BeginDate;
+        private ESTControls.EST_MaskedDatePicker cyvadexMDP_BeginDate;
         private System.Windows.Forms.Label label1;
-        private CYVADEXControls.EST_MaskedDatePicker cyvadexMDP_EndDate;
+        private ESTControls.EST_MaskedDatePicker cyvadexMDP_EndDate;
         private System.Windows.Forms.Button button1;
         private System.Windows.Forms.TextBox textBox1;
         private System.Windows.Forms.Label label2;

@@ -315,23 +315,23 @@ namespace CYVADEX.UserControls
                     }
                     break;
                 case EnumPeriodPaymentInstanceProperties.BeginDate:
-                    if (((CYVADEXControls.EST_MaskedDatePicker)sender).Value == DateTime.MinValue)
+                    if (((ESTControls.EST_MaskedDatePicker)sender).Value == DateTime.MinValue)
                     {
                         stPeriodPaymentInstance.BeginDate = null;
                     }
                     else
                     {
-                        stPeriodPaymentInstance.BeginDate = ((CYVADEXControls.EST_MaskedDatePicker)sender).Value;
+                        stPeriodPaymentInstance.BeginDate = ((ESTControls.EST_MaskedDatePicker)sender).Value;
                     }
                     break;
                 case EnumPeriodPaymentInstanceProperties.EndDate:
-                    if (((CYVADEXControls.EST_MaskedDatePicker)sender).Value == DateTime.MinValue)
+                    if (((ESTControls.EST_MaskedDatePicker)sender).Value == DateTime.MinValue)
                     {
                         stPeriodPaymentInstance.EndDate = null;
                     }
                     else
                     {
-                        stPeriodPaymentInstance.EndDate = ((CYVADEXControls.EST_MaskedDatePicker)sender).Value;
+                        stPeriodPaymentInstance.EndDate = ((ESTControls.EST_MaskedDatePicker)sender).Value;
                     }
                     break;
             }

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Newtonsoft.Json;
-using CYVADEX.EST_MAP_CLIENT;
+using CYVADEX.CYVADEX_MAP_CLIENT;
 using CYVADEX.Forms;
 
 namespace CYVADEX.UserControls
