@@ -33,6 +33,15 @@ namespace Tests.Core2
         }
 
         [Fact]
+        public void EveryDataObjectAndCommandHasOneMemberPerJsonName()
+        {
+            var resolver = new cyvadex.core.Utils.JsonRpcContractResolver();
+            foreach (var t in typeof(BaseObject).Assembly.GetTypes())
+                if (typeof(BaseObject).IsAssignableFrom(t) && !t.IsAbstract)
+                    resolver.ResolveContract(t);
+        }
+
+        [Fact]
         public void AChangeFlagSetKeepsAndDropsBits()
         {
             var flag = ChangeOrderFlag.Empty;

@@ -12,9 +12,6 @@ namespace cyvadex.core.Data
         [JsonProperty("car-class-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
-        [JsonProperty("car-class-id")]
-        public long? CarClassId { get; set; }
-
         [JsonProperty("is-hidden")]
         public bool IsHidden { get; set; }
 
@@ -24,6 +21,8 @@ namespace cyvadex.core.Data
         [JsonProperty("city-id")]
         public string CityId { get; set; } = "";
 
+        public long? CarClassId => ParseId();
+
         public CarClass() { }
         public CarClass(string json) : base(json) { }
 
@@ -32,11 +31,19 @@ namespace cyvadex.core.Data
             return CarClassId.GetValueOrDefault();
         }
 
+        /// <summary>
+        /// A car class's id is its bit in the class masks of cars and orders.
+        /// </summary>
+        private long? ParseId()
+        {
+            long l;
+            return long.TryParse(Id, out l) ? l : (long?)null;
+        }
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (CarClass)_obj;
             base.CopyOf(st);
-            CarClassId = st.CarClassId;
             IsHidden = st.IsHidden;
             Name = st.Name;
             CityId = st.CityId;

@@ -42,8 +42,7 @@ namespace cyvadex.core.Data
         [JsonProperty("organization-name")]
         public string OrganizationName { get; set; } = "";
 
-        [JsonProperty("phone-id")]
-        public string PhoneId { get; set; } = "";
+        public string PhoneId { get { return Id; } set { Id = value; } }
 
         public PhoneNumber() { }
         public PhoneNumber(string json) : base(json) { }
@@ -60,7 +59,6 @@ namespace cyvadex.core.Data
             ClientMiddleName = st.ClientMiddleName;
             Number = st.Number;
             OrganizationName = st.OrganizationName;
-            PhoneId = st.PhoneId;
         }
 
         public override BaseObject CopyOf()

@@ -131,9 +131,6 @@ namespace cyvadex.core.Data
         [JsonProperty("hide-yandex-order")]
         public bool? HideYandexOrder { get; set; }
 
-        [JsonProperty("hide-yandex-order")]
-        public bool HideYandexOrder_ { get; set; }
-
         [JsonProperty("is-dismissed")]
         public bool IsDismissed { get; set; }
 
@@ -270,14 +267,8 @@ namespace cyvadex.core.Data
         [JsonProperty("user-name")]
         public string UserName { get; set; } = "";
 
-        [JsonProperty("user-name")]
-        public string UserName_ { get; set; } = "";
-
         [JsonProperty("user-phone-number")]
         public string UserPhoneNumber { get; set; } = "";
-
-        [JsonProperty("user-phone-number")]
-        public string UserPhoneNumber_ { get; set; } = "";
 
         public bool bPhotoLoaded { get; set; }
 
@@ -287,20 +278,8 @@ namespace cyvadex.core.Data
 
         public List<DriverLock> listDriverLock { get; set; } = new List<DriverLock>();
 
-        [JsonProperty("callsign-name")]
-        public string prpCallsignName { get; set; } = "";
-
-        [JsonProperty("full-name")]
-        public string prpFullName { get; set; } = "";
-
         [JsonProperty("is-car-owner")]
         public bool prpIsCarOwner { get; set; }
-
-        [JsonProperty("is-user")]
-        public bool prpIsUser { get; set; }
-
-        [JsonProperty("office-callsign")]
-        public string prpOfficeCallsign { get; set; } = "";
 
         [JsonProperty("driver-state")]
         public EnumDriverState prpState { get; set; }
@@ -310,9 +289,6 @@ namespace cyvadex.core.Data
         public string sPassword { get; set; } = "";
 
         public string sPasswordReply { get; set; } = "";
-
-        [JsonProperty("callsign-name-full")]
-        public string prpCallsignNameFull { get; set; } = "";
 
         [JsonProperty("addr-reg_house-full")]
         public string AddrReg_HouseFull { get; set; } = "";
@@ -334,6 +310,22 @@ namespace cyvadex.core.Data
 
         [JsonProperty("order-state")]
         public string prpOrderState { get; set; } = "";
+
+        public bool HideYandexOrder_ => HideYandexOrder.GetValueOrDefault();
+
+        public string UserName_ => UserName ?? "";
+
+        public string UserPhoneNumber_ => UserPhoneNumber ?? "";
+
+        public string prpCallsignName => CallsignName;
+
+        public string prpFullName => (LastName + " " + FirstName + " " + MiddleName).Trim();
+
+        public string prpCallsignNameFull => (CallsignName + " " + prpFullName).Trim();
+
+        public bool prpIsUser => !string.IsNullOrEmpty(UserName);
+
+        public string prpOfficeCallsign => (Office == null ? "" : Office.ShortName + " ") + CallsignName;
 
         public Staff() { }
         public Staff(string json) : base(json) { }
@@ -422,7 +414,6 @@ namespace cyvadex.core.Data
             Gender = st.Gender;
             HasRadio = st.HasRadio;
             HideYandexOrder = st.HideYandexOrder;
-            HideYandexOrder_ = st.HideYandexOrder_;
             IsDismissed = st.IsDismissed;
             IsDriver = st.IsDriver;
             IsDriverLocked = st.IsDriverLocked;
@@ -458,20 +449,13 @@ namespace cyvadex.core.Data
             TaxNum = st.TaxNum;
             UserLocked = st.UserLocked;
             UserName = st.UserName;
-            UserName_ = st.UserName_;
             UserPhoneNumber = st.UserPhoneNumber;
-            UserPhoneNumber_ = st.UserPhoneNumber_;
             bPhotoLoaded = st.bPhotoLoaded;
-            prpCallsignName = st.prpCallsignName;
-            prpFullName = st.prpFullName;
             prpIsCarOwner = st.prpIsCarOwner;
-            prpIsUser = st.prpIsUser;
-            prpOfficeCallsign = st.prpOfficeCallsign;
             prpState = st.prpState;
             sCarId = st.sCarId;
             sPassword = st.sPassword;
             sPasswordReply = st.sPasswordReply;
-            prpCallsignNameFull = st.prpCallsignNameFull;
             AddrReg_HouseFull = st.AddrReg_HouseFull;
             ParseAddrReg_House = st.ParseAddrReg_House;
             ParseAddrFact_House = st.ParseAddrFact_House;

@@ -30,9 +30,6 @@ namespace cyvadex.core.Data
         [JsonProperty("demand-state-string")]
         public string DemandStateString { get; set; } = "";
 
-        [JsonProperty("demand-id")]
-        public string DemandId { get; set; } = "";
-
         public DateTime? CreateDate { get; set; }
 
         [JsonProperty("create-date")]
@@ -48,6 +45,8 @@ namespace cyvadex.core.Data
         [JsonProperty("order-id")]
         public string OrderId { get; set; } = "";
 
+        public string DemandId { get { return Id; } set { Id = value; } }
+
         public _ST_Demand() { }
         public _ST_Demand(string json) : base(json) { }
 
@@ -61,7 +60,6 @@ namespace cyvadex.core.Data
             PaySum = st.PaySum;
             DemandState = st.DemandState;
             DemandStateString = st.DemandStateString;
-            DemandId = st.DemandId;
             CreateDate = st.CreateDate;
             OrderInfo = st.OrderInfo;
             OrderId = st.OrderId;
