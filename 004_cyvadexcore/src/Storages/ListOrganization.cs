@@ -61,6 +61,14 @@ namespace cyvadex.core.Storages
         }
 
         /// <summary>
+        /// The organizations the user works for; with a city, only those working in it.
+        /// </summary>
+        public static List<Organization> GetSupervisedOrganizations(string _sCityId = null)
+        {
+            return Get().Where(o => IsSupervised(o.Id) && (string.IsNullOrEmpty(_sCityId) || o.IsWorkingInThisCity(_sCityId))).ToList();
+        }
+
+        /// <summary>
         /// True for an organization the user works for.
         /// </summary>
         public static bool IsSupervised(string _sOrganizationId)

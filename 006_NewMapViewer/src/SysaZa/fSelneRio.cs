@@ -630,7 +630,7 @@ namespace SysaZa
 			}
 			catch (Exception ex)
 			{
-				Global.Logger.MessageException(EnumLogType.Crush, ex);
+				Global.Logger.MessageException(EnumLogType.Fatal, ex);
 				Console.WriteLine(ex.Message);
 			}
 		}
