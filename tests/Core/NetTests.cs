@@ -51,6 +51,7 @@ namespace Tests.Core
 
                 Packet p = net.sendAndWaitAnswer(PacketDataType.Text, request, 10000);
 
+                Assert.True(serverSide.Wait(10000));
                 Assert.Equal(request, serverSide.Result);
                 Assert.NotNull(p);
                 Assert.Equal(PacketType.Answer, p.header.type);
