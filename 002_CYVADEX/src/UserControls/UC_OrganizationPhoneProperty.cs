@@ -129,7 +129,7 @@ namespace CYVADEX.UserControls
 		public event KeyEventHandler KeyUpEventHandler;
 		public event KeyEventHandler KeyDownEventHandler;
 
-		public void InitProperties(CYVADEX_BASE cyvadexObject, bool isReadOnly)
+		public void InitProperties(EST_BASE cyvadexObject, bool isReadOnly)
 		{
 			bSmartChange = true;
             Debug(5, "exec InitProperties begin");
@@ -191,7 +191,7 @@ namespace CYVADEX.UserControls
                 int x = 8;
                 foreach (_ST_NotificationBit flag in _List_NotificationBit.FindAll())
                 {
-                    CYVADEX.ESTControls.EST_CheckBox cb = new CYVADEXControls.EST_CheckBox();
+                    CYVADEX.ESTControls.EST_CheckBox cb = new ESTControls.EST_CheckBox();
 
                     cb.Location = new Point(x, y);
                     cb.Tag = _ET_OrganizationPhoneProperties.NOTIFY_FLAG;
@@ -285,7 +285,7 @@ namespace CYVADEX.UserControls
 
 		public void _BeginEdit() {}
 
-		public void InitProperties(CYVADEX_BASE cyvadexObject)
+		public void InitProperties(EST_BASE cyvadexObject)
 		{
 			InitProperties(cyvadexObject, false);
 		}
