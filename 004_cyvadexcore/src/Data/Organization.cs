@@ -40,9 +40,6 @@ namespace cyvadex.core.Data
         [JsonProperty("city-id")]
         public string CityId { get; set; } = "";
 
-        [JsonProperty("country-id")]
-        public string CountryId { get; set; } = "";
-
         [JsonProperty("is-double-tariff")]
         public bool IsDoubleTariff { get; set; }
 
@@ -108,14 +105,6 @@ namespace cyvadex.core.Data
         {
             if (string.IsNullOrEmpty(_sCityId) || _sCityId == CityId) return true;
             return ListOrganizationCity.GetCityOrg(Id).Exists(c => c.Id == _sCityId);
-        }
-
-        /// <summary>
-        /// The cities the organization was given.
-        /// </summary>
-        public List<City> GetOrgCities()
-        {
-            return ListOrganizationCity.GetCityOrg(Id);
         }
 
         private Dictionary<string, string> dictConfParam;
