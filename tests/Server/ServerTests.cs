@@ -66,11 +66,11 @@ namespace Tests.Server
         public void AReferenceFillsItsStorage()
         {
             Assert.True(Login("demo").Ok);
-            var items = Send(new PCGetReference(JsonReferenceType.Office), out JsonCommandResult r);
+            var items = Send(new PCGetReference(JsonReferenceType.Staff), out JsonCommandResult r);
             Assert.True(r.Ok);
             foreach (var item in items)
                 ListCollection.Instance.Get().GetList(item.key)?.Add(item.val);
-            Assert.Equal("Central office", ListOffice.Get().Find("1").Name);
+            Assert.Equal("101", ListStaff.Get().Find("2").CallsignName);
         }
 
         [Fact]

@@ -12,8 +12,7 @@ namespace cyvadex.core.Data
         [JsonProperty("car-class-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
-        [JsonProperty("car-class-id")]
-        public long? CarClassId { get; set; }
+        public long? CarClassId { get { long v; return long.TryParse(Id, out v) ? v : (long?)null; } set { Id = value?.ToString() ?? ""; } }
 
         [JsonProperty("is-hidden")]
         public bool IsHidden { get; set; }

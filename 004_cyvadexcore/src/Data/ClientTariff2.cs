@@ -6,7 +6,7 @@ using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
-    [JsonObject(Id = "client-tariff2", MemberSerialization = MemberSerialization.OptIn)]
+    [JsonObject(Id = "client-tariff-2.0", MemberSerialization = MemberSerialization.OptIn)]
     public class ClientTariff2 : EST_BASE
     {
         [JsonProperty("client-tariff2-id")]

@@ -6,7 +6,7 @@ using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
-    [JsonObject(Id = "contractor109", MemberSerialization = MemberSerialization.OptIn)]
+    [JsonObject(Id = "contractor", MemberSerialization = MemberSerialization.OptIn)]
     public class Contractor109 : EST_BASE
     {
         [JsonProperty("contractor109-id")]

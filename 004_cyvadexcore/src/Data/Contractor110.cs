@@ -6,7 +6,7 @@ using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
-    [JsonObject(Id = "contractor110", MemberSerialization = MemberSerialization.OptIn)]
+    [JsonObject(Id = "contractor-2.0", MemberSerialization = MemberSerialization.OptIn)]
     public class Contractor110 : EST_BASE
     {
         [JsonProperty("contractor110-id")]

@@ -24,8 +24,7 @@ namespace cyvadex.core.Data
         [JsonProperty("tariff")]
         public string Tariff { get; set; } = "";
 
-        [JsonProperty("tariff-id")]
-        public string TariffId { get; set; } = "";
+        public string TariffId { get { return Id; } set { Id = value; } }
 
         public OrganizationTariff() { }
         public OrganizationTariff(string json) : base(json) { }

@@ -24,8 +24,7 @@ namespace cyvadex.core.Data
         [JsonProperty("phone-id")]
         public string PhoneId { get; set; } = "";
 
-        [JsonProperty("phone-name-id")]
-        public string PhoneNameId { get; set; } = "";
+        public string PhoneNameId { get { return Id; } set { Id = value; } }
 
         public PhoneName() { }
         public PhoneName(string json) : base(json) { }

@@ -6,7 +6,7 @@ using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
-    [JsonObject(Id = "restricted-organization", MemberSerialization = MemberSerialization.OptIn)]
+    [JsonObject(Id = "restricted-organizations", MemberSerialization = MemberSerialization.OptIn)]
     public class RestrictedOrganization : EST_BASE
     {
         [JsonProperty("restricted-organization-id")]

@@ -130,8 +130,7 @@ namespace cyvadex.core.Data
         [JsonProperty("hide-yandex-order")]
         public bool? HideYandexOrder { get; set; }
 
-        [JsonProperty("hide-yandex-order")]
-        public bool HideYandexOrder_ { get; set; }
+        public bool HideYandexOrder_ { get { return HideYandexOrder ?? false; } set { HideYandexOrder = value; } }
 
         [JsonProperty("is-dismissed")]
         public bool IsDismissed { get; set; }
@@ -269,14 +268,12 @@ namespace cyvadex.core.Data
         [JsonProperty("user-name")]
         public string UserName { get; set; } = "";
 
-        [JsonProperty("user-name")]
-        public string UserName_ { get; set; } = "";
+        public string UserName_ { get { return UserName; } set { UserName = value; } }
 
         [JsonProperty("user-phone-number")]
         public string UserPhoneNumber { get; set; } = "";
 
-        [JsonProperty("user-phone-number")]
-        public string UserPhoneNumber_ { get; set; } = "";
+        public string UserPhoneNumber_ { get { return UserPhoneNumber; } set { UserPhoneNumber = value; } }
 
         public bool bPhotoLoaded { get; set; }
 
@@ -286,8 +283,7 @@ namespace cyvadex.core.Data
 
         public List<DriverLock> listDriverLock { get; set; } = new List<DriverLock>();
 
-        [JsonProperty("callsign-name")]
-        public string prpCallsignName { get; set; } = "";
+        public string prpCallsignName { get { return CallsignName; } set { CallsignName = value; } }
 
         [JsonProperty("full-name")]
         public string prpFullName { get; set; } = "";

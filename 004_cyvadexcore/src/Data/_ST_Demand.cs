@@ -30,8 +30,7 @@ namespace cyvadex.core.Data
         [JsonProperty("demand-state-string")]
         public string DemandStateString { get; set; } = "";
 
-        [JsonProperty("demand-id")]
-        public string DemandId { get; set; } = "";
+        public string DemandId { get { return Id; } set { Id = value; } }
 
         public DateTime? CreateDate { get; set; }
 
