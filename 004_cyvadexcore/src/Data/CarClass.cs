@@ -21,7 +21,7 @@ namespace cyvadex.core.Data
         [JsonProperty("city-id")]
         public string CityId { get; set; } = "";
 
-        public long? CarClassId => ParseId();
+        public long? CarClassId { get { long v; return long.TryParse(Id, out v) ? v : (long?)null; } set { Id = value?.ToString() ?? ""; } }
 
         public CarClass() { }
         public CarClass(string json) : base(json) { }
@@ -29,15 +29,6 @@ namespace cyvadex.core.Data
         public long CarClassId_()
         {
             return CarClassId.GetValueOrDefault();
-        }
-
-        /// <summary>
-        /// A car class's id is its bit in the class masks of cars and orders.
-        /// </summary>
-        private long? ParseId()
-        {
-            long l;
-            return long.TryParse(Id, out l) ? l : (long?)null;
         }
 
         public override void CopyOf(BaseObject _obj)

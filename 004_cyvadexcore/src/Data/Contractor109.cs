@@ -6,10 +6,10 @@ using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
-    [JsonObject(Id = "contractor109", MemberSerialization = MemberSerialization.OptIn)]
+    [JsonObject(Id = "contractor", MemberSerialization = MemberSerialization.OptIn)]
     public class Contractor109 : EST_BASE
     {
-        [JsonProperty("contractor109-id")]
+        [JsonProperty("contractor-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
         public Contractor109() { }

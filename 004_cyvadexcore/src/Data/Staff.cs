@@ -311,14 +311,6 @@ namespace cyvadex.core.Data
         [JsonProperty("order-state")]
         public string prpOrderState { get; set; } = "";
 
-        public bool HideYandexOrder_ => HideYandexOrder.GetValueOrDefault();
-
-        public string UserName_ => UserName ?? "";
-
-        public string UserPhoneNumber_ => UserPhoneNumber ?? "";
-
-        public string prpCallsignName => CallsignName;
-
         public string prpFullName => (LastName + " " + FirstName + " " + MiddleName).Trim();
 
         public string prpCallsignNameFull => (CallsignName + " " + prpFullName).Trim();
@@ -326,6 +318,14 @@ namespace cyvadex.core.Data
         public bool prpIsUser => !string.IsNullOrEmpty(UserName);
 
         public string prpOfficeCallsign => (Office == null ? "" : Office.ShortName + " ") + CallsignName;
+
+        public bool HideYandexOrder_ { get { return HideYandexOrder ?? false; } set { HideYandexOrder = value; } }
+
+        public string UserName_ { get { return UserName; } set { UserName = value; } }
+
+        public string UserPhoneNumber_ { get { return UserPhoneNumber; } set { UserPhoneNumber = value; } }
+
+        public string prpCallsignName { get { return CallsignName; } set { CallsignName = value; } }
 
         public Staff() { }
         public Staff(string json) : base(json) { }
