@@ -42,6 +42,23 @@ namespace Tests.Core2
         }
 
         [Fact]
+        public void AnOrderSoldByAnOrganizationTheUserWorksForIsNoTradeOrder()
+        {
+            ListOrganization.AddAllowableOrganization(new AllowableOrganization { Id = "20" });
+            Assert.False(new Order { OrganizationId = "10", OrganizationSellerId = "20" }.IsTradeOrder);
+            Assert.True(new Order { OrganizationId = "10", OrganizationSellerId = "30" }.IsTradeOrder);
+        }
+
+        [Fact]
+        public void AnOldClientTariffWithoutACityStandsForEveryCity()
+        {
+            ListTariffClient.Add(new TariffClient_old { Id = "1", OrganizationId = "10", ServiceType = EnumServiceType.Taxi });
+            ListTariffClient.Add(new TariffClient_old { Id = "2", OrganizationId = "10", ServiceType = EnumServiceType.Taxi, CityId = "5" });
+            Assert.Equal("2", ListTariffClient.Find("10", EnumServiceType.Taxi, "5").Id);
+            Assert.Equal("1", ListTariffClient.Find("10", EnumServiceType.Taxi, "6").Id);
+        }
+
+        [Fact]
         public void AChangeFlagSetKeepsAndDropsBits()
         {
             var flag = ChangeOrderFlag.Empty;

@@ -16,11 +16,10 @@ namespace cyvadex.core.Data
         [JsonProperty("phone-prefix")]
         public string PhonePrefix { get; set; } = "";
 
-        [JsonProperty("allowable-service-list")]
-        public string[] AllowableServiceList { get; set; }
-
         [JsonProperty("minimum-transfer-sum")]
         public decimal? MinimumTransfer { get; set; }
+
+        public Dictionary<string, List<OfficeService>> AllowableServiceDictionary { get; set; }
 
         [JsonProperty("advance-order-delay")]
         public int? AdvanceOrderDelay { get; set; }
@@ -52,9 +51,6 @@ namespace cyvadex.core.Data
 
         [JsonProperty("short-name")]
         public string ShortName { get; set; } = "";
-
-        [JsonProperty("allowable-service-default")]
-        public string AllowableServiceDefault { get; set; } = "";
 
         [JsonProperty("is-online-reg-allowed")]
         public bool IsOnlineRegAllowed { get; set; }
@@ -112,12 +108,35 @@ namespace cyvadex.core.Data
         }
 
         /// <summary>
-        /// True when the office offers the service (in any city); an office with no list offers every
-        /// service.
+        /// The services the office offers in the city, as the server sent them ("allowable-service").
+        /// </summary>
+        private List<OfficeService> CityServices(string _sCityId)
+        {
+            List<OfficeService> list;
+            if (AllowableServiceDictionary == null || !AllowableServiceDictionary.TryGetValue(string.IsNullOrEmpty(_sCityId) ? CityId : _sCityId, out list))
+                return new List<OfficeService>();
+            return list;
+        }
+
+        /// <summary>
+        /// True when the office offers the service in the city; an office the server sent no
+        /// services for offers every service.
         /// </summary>
         public bool IsServiceAllowable(string _sServiceId, string _sCityId)
         {
-            return AllowableServiceList == null || AllowableServiceList.Length == 0 || Array.IndexOf(AllowableServiceList, _sServiceId) >= 0;
+            if (AllowableServiceDictionary == null) return true;
+            return CityServices(_sCityId).Exists(s => s.ServiceId == _sServiceId);
+        }
+
+        /// <summary>
+        /// The service an order of this office in the city gets when none is chosen: the one
+        /// marked default, else the first.
+        /// </summary>
+        public string DefaultService(string _sCityId)
+        {
+            var list = CityServices(_sCityId);
+            var st = list.FirstOrDefault(s => s.IsDefault_()) ?? list.FirstOrDefault();
+            return st == null ? "" : st.ServiceId;
         }
 
         /// <summary>
@@ -126,14 +145,6 @@ namespace cyvadex.core.Data
         public decimal MinimumTransferSum(string _sCityId)
         {
             return MinimumTransfer.GetValueOrDefault();
-        }
-
-        /// <summary>
-        /// The service an order of this office gets when none is chosen.
-        /// </summary>
-        public string DefaultService(string _sCityId)
-        {
-            return AllowableServiceDefault ?? "";
         }
 
         public override void CopyOf(BaseObject _obj)
@@ -151,7 +162,6 @@ namespace cyvadex.core.Data
             OrganizationId = st.OrganizationId;
             OrganizationReceiverId = st.OrganizationReceiverId;
             ShortName = st.ShortName;
-            AllowableServiceDefault = st.AllowableServiceDefault;
             IsOnlineRegAllowed = st.IsOnlineRegAllowed;
             ServiceId = st.ServiceId;
             IsCancelUnsetDriverFine = st.IsCancelUnsetDriverFine;

@@ -82,5 +82,19 @@ namespace cyvadex.core.Storages
         {
             return FindAll().FirstOrDefault(s => s.ServiceType == _etServiceType);
         }
+
+        /// <summary>
+        /// Asks the server for the services again; those in the answer replace the list.
+        /// </summary>
+        public static void Refresh()
+        {
+            Global.Commander.action(new PCGetService(), true, _obj =>
+            {
+                var l = _obj as List<object>;
+                if (l == null) return;
+                RemoveAll();
+                foreach (var o in l) if (o is Service) Add((Service)o);
+            });
+        }
     }
 }
