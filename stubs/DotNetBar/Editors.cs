@@ -132,7 +132,7 @@ namespace DevComponents.Editors.DateTimeAdv
     /// A date/time input. <see cref="ValueObject"/> is the date, or null while the input is empty (emptied by
     /// setting null, or by unticking its check box); <see cref="Value"/> is the date itself.
     /// </summary>
-    public class DateTimeInput : DateTimePicker
+    public class DateTimeInput : DateTimePicker, System.ComponentModel.ISupportInitialize
     {
         private bool empty;
         private eDateTimePickerFormat format = eDateTimePickerFormat.Short;
@@ -207,6 +207,9 @@ namespace DevComponents.Editors.DateTimeAdv
                 else Value = (DateTime)value;
             }
         }
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         /// <summary>Moves the caret to the next part of the date (as the right arrow key does).</summary>
         public void SelectNextInputField()
