@@ -21,6 +21,39 @@ namespace cyvadex.core.Data
         [JsonProperty("no-send-sms")]
         public bool? NoSendSMS { get; set; }
 
+        [JsonProperty("number")]
+        public string Number { get; set; } = "";
+
+        [JsonProperty("last-name")]
+        public string LastName { get; set; } = "";
+
+        [JsonProperty("first-name")]
+        public string FirstName { get; set; } = "";
+
+        [JsonProperty("middle-name")]
+        public string MiddleName { get; set; } = "";
+
+        public DateTime? BirthDate { get; set; }
+
+        [JsonProperty("birth-date")]
+        public string BirthDateString
+        {
+            get { return datetime_to_string(BirthDate); }
+            set { BirthDate = string_to_datetime_nullable(value); }
+        }
+
+        public DateTime? LockDate { get; set; }
+
+        [JsonProperty("lock-date")]
+        public string LockDateString
+        {
+            get { return datetime_to_string(LockDate); }
+            set { LockDate = string_to_datetime_nullable(value); }
+        }
+
+        [JsonProperty("lock-description")]
+        public string LockDescription { get; set; } = "";
+
         public ContractorPhone() { }
         public ContractorPhone(string json) : base(json) { }
 
@@ -36,6 +69,13 @@ namespace cyvadex.core.Data
             ContractorId = st.ContractorId;
             PhoneId = st.PhoneId;
             NoSendSMS = st.NoSendSMS;
+            Number = st.Number;
+            LastName = st.LastName;
+            FirstName = st.FirstName;
+            MiddleName = st.MiddleName;
+            BirthDate = st.BirthDate;
+            LockDate = st.LockDate;
+            LockDescription = st.LockDescription;
         }
 
         public override BaseObject CopyOf()

@@ -57,5 +57,52 @@ namespace cyvadex.core.Storages
                 return;
             Get().Delete(_stCar.Id);
         }
+
+        public static bool IsCorrectProperty(Car _st, EnumCarProperties _etProp, bool _bShowMessage = false)
+        {
+            return ObjectProperties.IsCorrect(_st, _etProp);
+        }
+
+        public static bool IsCorrectProperty(Car _st)
+        {
+            return ObjectProperties.IsCorrect(_st, typeof(EnumCarProperties));
+        }
+
+        public static bool IsModifyProperty(Car _st, EnumCarProperties _etProp)
+        {
+            return ObjectProperties.IsModify(_st, Get().Find(_st.Id), _etProp);
+        }
+
+        public static bool IsModifyProperty(Car _st)
+        {
+            return ObjectProperties.IsModify(_st, Get().Find(_st.Id), typeof(EnumCarProperties));
+        }
+
+        public static bool IsNeedUpdate(Car _st)
+        {
+            return IsModifyProperty(_st);
+        }
+
+        /// <summary>
+        /// Sends the object to the server, as a new one when it has no id yet; the server pushes
+        /// it back into the list. A changed object that is not correct is not sent.
+        /// </summary>
+        public static void Update(Car _st, bool _bShowMessage = true)
+        {
+            if (_st == null || !IsCorrectProperty(_st) || !IsNeedUpdate(_st)) return;
+            BaseCommand cmd = string.IsNullOrEmpty(_st.Id) ? (BaseCommand)new PCCreateCar { Car = _st } : new PCUpdateCar { Car = _st };
+            var res = cmd.Send();
+            if (res.ResultStatusCode != 0)
+                throw new Exception(CommonStrings.ERROR_CONNECTION);
+        }
+
+        /// <summary>
+        /// The cars whose flag named by the property (IsPublic, IsOnShift...) is as given; a
+        /// property that is no flag gives every car.
+        /// </summary>
+        public static List<Car> FindAll(EnumCarProperties _etProp, bool _bValue)
+        {
+            return Get().Where(c => { var v = ObjectProperties.Value(c, _etProp); return !(v is bool) || (bool)v == _bValue; }).ToList();
+        }
     }
 }

@@ -21,5 +21,43 @@ namespace cyvadex.core.Storages
         {
             return Get().FirstOrDefault(c => c.TariffId == _sTariffId);
         }
+
+        public static bool IsCorrectProperty(Contractor _st, EnumContractorProperties _etProp, bool _bShowMessage = false)
+        {
+            return ObjectProperties.IsCorrect(_st, _etProp);
+        }
+
+        public static bool IsCorrectProperty(Contractor _st)
+        {
+            return ObjectProperties.IsCorrect(_st, typeof(EnumContractorProperties));
+        }
+
+        public static bool IsModifyProperty(Contractor _st, EnumContractorProperties _etProp)
+        {
+            return ObjectProperties.IsModify(_st, Get().Find(_st.Id), _etProp);
+        }
+
+        public static bool IsModifyProperty(Contractor _st)
+        {
+            return ObjectProperties.IsModify(_st, Get().Find(_st.Id), typeof(EnumContractorProperties));
+        }
+
+        public static bool IsNeedUpdate(Contractor _st)
+        {
+            return IsModifyProperty(_st);
+        }
+
+        /// <summary>
+        /// Sends the object to the server, as a new one when it has no id yet; the server pushes
+        /// it back into the list. A changed object that is not correct is not sent.
+        /// </summary>
+        public static void Update(Contractor _st, bool _bShowMessage = true)
+        {
+            if (_st == null || !IsCorrectProperty(_st) || !IsNeedUpdate(_st)) return;
+            BaseCommand cmd = string.IsNullOrEmpty(_st.Id) ? (BaseCommand)new PCCreateContractor { Contractor = _st } : new PCUpdateContractor { Contractor = _st };
+            var res = cmd.Send();
+            if (res.ResultStatusCode != 0)
+                throw new Exception(CommonStrings.ERROR_CONNECTION);
+        }
     }
 }

@@ -91,5 +91,90 @@ namespace cyvadex.core.Storages
         {
             return FindAll().FirstOrDefault(c => c.ContractorId == _sContractorId && c.PhoneId == _sPhoneId);
         }
+
+        public static bool IsCorrectProperty(ContractorPhone _st, EnumPhoneProperties _etProp, bool _bShowMessage = false)
+        {
+            return ObjectProperties.IsCorrect(_st, _etProp);
+        }
+
+        public static bool IsCorrectProperty(ContractorPhone _st)
+        {
+            return ObjectProperties.IsCorrect(_st, typeof(EnumPhoneProperties));
+        }
+
+        public static bool IsModifyProperty(ContractorPhone _st, EnumPhoneProperties _etProp)
+        {
+            return ObjectProperties.IsModify(_st, Find(_st.Id), _etProp);
+        }
+
+        public static bool IsModifyProperty(ContractorPhone _st)
+        {
+            return ObjectProperties.IsModify(_st, Find(_st.Id), typeof(EnumPhoneProperties));
+        }
+
+        public static bool IsNeedUpdate(ContractorPhone _st)
+        {
+            return IsModifyProperty(_st);
+        }
+
+        /// <summary>
+        /// Sends the changed phone to the server, which pushes it back.
+        /// </summary>
+        public static void Update(ContractorPhone _st)
+        {
+            if (_st == null || !IsCorrectProperty(_st) || !IsNeedUpdate(_st)) return;
+            if (new PCUpdateContractorPhone { ContractorPhone = _st }.Send().ResultStatusCode != 0)
+                throw new Exception(LocalizationStrings.CommonStrings.ERROR_CONNECTION);
+        }
+
+        /// <summary>
+        /// Deletes the phone on the server; obj-del then takes it out of the list.
+        /// </summary>
+        public static void Delete(EST_BASE _stBase)
+        {
+            if (new PCDeleteContractorPhone { ContractorPhoneId = _stBase.Id }.Send().ResultStatusCode != 0)
+                throw new Exception(LocalizationStrings.CommonStrings.ERROR_CONNECTION);
+        }
+
+        public static void Lock(ContractorPhone _st, DateTime? _dtLock, string _sDescription)
+        {
+            _st.LockDate = _dtLock;
+            _st.LockDescription = _sDescription;
+            Update(_st);
+        }
+
+        public static void Unlock(ContractorPhone _st)
+        {
+            new PCUnlockContractorPhone { ContractorId = _st.ContractorId, PhoneId = _st.PhoneId }.Send();
+        }
+
+        public static List<ContractorPhone> getPhoneListByContractorId(string _sContractorId)
+        {
+            return FindAll().Where(c => c.ContractorId == _sContractorId).ToList();
+        }
+
+        /// <summary>
+        /// The phone as an order takes it: the number with what the server knows of its client.
+        /// </summary>
+        public static OrderPhone get_OrderPhoneByNumber(string _sNumber, string _sCityId, string _sOrganizationId)
+        {
+            var st = new OrderPhone { Number = _sNumber ?? "", CityId = _sCityId ?? "", OrganizationId = _sOrganizationId ?? "" };
+            if (string.IsNullOrEmpty(_sNumber)) return st;
+            Global.Commander.action(new PCGetPhone { PhoneNumber = _sNumber }, true, _obj =>
+            {
+                var l = _obj as List<object>;
+                if (l == null) return;
+                foreach (var p in l.OfType<PhoneNumber>())
+                {
+                    st.Id = p.Id;
+                    st.ClientFirstName = p.ClientFirstName;
+                    st.ClientMiddleName = p.ClientMiddleName;
+                    st.ClientLastName = p.ClientLastName;
+                    st.ClientEmail = p.ClientEmail;
+                    st.OrganizationName = p.OrganizationName;
+                }
+            });
+            return st;
+        }
     }
 }

@@ -47,5 +47,59 @@ namespace cyvadex.core.Storages
             }
             return st;
         }
+
+        public static bool IsCorrectProperty(Office _st, EnumOfficeProperties _etProp, bool _bShowMessage = false)
+        {
+            return ObjectProperties.IsCorrect(_st, _etProp);
+        }
+
+        public static bool IsCorrectProperty(Office _st)
+        {
+            return ObjectProperties.IsCorrect(_st, typeof(EnumOfficeProperties));
+        }
+
+        public static bool IsModifyProperty(Office _st, EnumOfficeProperties _etProp)
+        {
+            return ObjectProperties.IsModify(_st, Get().Find(_st.Id), _etProp);
+        }
+
+        public static bool IsModifyProperty(Office _st)
+        {
+            return ObjectProperties.IsModify(_st, Get().Find(_st.Id), typeof(EnumOfficeProperties));
+        }
+
+        public static bool IsNeedUpdate(Office _st)
+        {
+            return IsModifyProperty(_st);
+        }
+
+        /// <summary>
+        /// Sends the object to the server, as a new one when it has no id yet; the server pushes
+        /// it back into the list. A changed object that is not correct is not sent.
+        /// </summary>
+        public static void Update(Office _st, bool _bShowMessage = true)
+        {
+            if (_st == null || !IsCorrectProperty(_st) || !IsNeedUpdate(_st)) return;
+            BaseCommand cmd = new PCUpdateOffice { Office = _st };
+            var res = cmd.Send();
+            if (res.ResultStatusCode != 0)
+                throw new Exception(CommonStrings.ERROR_CONNECTION);
+        }
+
+        /// <summary>
+        /// How many offices (of the organization, when one is given) a dispatcher may log in to.
+        /// </summary>
+        public static int EnabledLoginCount(string _sOrganizationId = "")
+        {
+            return Get().Count(o => !o.DisableLogin && (string.IsNullOrEmpty(_sOrganizationId) || o.OrganizationId == _sOrganizationId));
+        }
+
+        /// <summary>
+        /// The call office whose phone prefix the line dials with.
+        /// </summary>
+        public static Office GetOfficeCallByPhonePrefix(string _sPrefix)
+        {
+            return Get().FirstOrDefault(o => o.IsCallOffice && o.PhonePrefix_() == (_sPrefix ?? ""));
+        }
     }
 }

@@ -96,5 +96,75 @@ namespace cyvadex.core.Storages
             var office = ListOffice.CurrentOffice;
             return office == null ? "" : office.OrganizationId;
         }
+
+        public static bool IsCorrectProperty(Organization _st, EnumOrganizationProperties _etProp, bool _bShowMessage = false)
+        {
+            return ObjectProperties.IsCorrect(_st, _etProp);
+        }
+
+        public static bool IsCorrectProperty(Organization _st)
+        {
+            return ObjectProperties.IsCorrect(_st, typeof(EnumOrganizationProperties));
+        }
+
+        public static bool IsModifyProperty(Organization _st, EnumOrganizationProperties _etProp)
+        {
+            return ObjectProperties.IsModify(_st, Get().Find(_st.Id), _etProp);
+        }
+
+        public static bool IsModifyProperty(Organization _st)
+        {
+            return ObjectProperties.IsModify(_st, Get().Find(_st.Id), typeof(EnumOrganizationProperties));
+        }
+
+        public static bool IsNeedUpdate(Organization _st)
+        {
+            return IsModifyProperty(_st);
+        }
+
+        /// <summary>
+        /// Sends the object to the server, as a new one when it has no id yet; the server pushes
+        /// it back into the list. A changed object that is not correct is not sent.
+        /// </summary>
+        public static void Update(Organization _st, bool _bShowMessage = true)
+        {
+            if (_st == null || !IsCorrectProperty(_st) || !IsNeedUpdate(_st)) return;
+            BaseCommand cmd = new PCUpdateOrganization { Organization = _st };
+            var res = cmd.Send();
+            if (res.ResultStatusCode != 0)
+                throw new Exception(CommonStrings.ERROR_CONNECTION);
+        }
+
+        public static Organization getOrganizationByCallsign(string _sCallsign)
+        {
+            return Get().FirstOrDefault(o => o.Callsign == _sCallsign);
+        }
+
+        public static int GetAllowableOrganizationCount()
+        {
+            lock (allowable) return allowable.Count;
+        }
+
+        /// <summary>
+        /// True when an organization the user works for works in the city.
+        /// </summary>
+        public static bool IsSupervisedCity(string _sCityId)
+        {
+            return GetSupervisedOrganizations(_sCityId).Count > 0;
+        }
+
+        /// <summary>
+        /// The organizations keep what they read from their settings; this drops it, so the next
+        /// read takes the settings as they are now.
+        /// </summary>
+        public static void ClearCache()
+        {
+            foreach (var o in Get()) o.ClearOrgConfParam();
+        }
+
+        public static void ClearCacheTariffDelay()
+        {
+            ClearCache();
+        }
     }
 }

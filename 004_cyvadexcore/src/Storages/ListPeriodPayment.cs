@@ -30,5 +30,43 @@ namespace cyvadex.core.Storages
             }
             return st;
         }
+
+        public static bool IsCorrectProperty(PeriodPayment _st, EnumPeriodPaymentProperties _etProp, bool _bShowMessage = false)
+        {
+            return ObjectProperties.IsCorrect(_st, _etProp);
+        }
+
+        public static bool IsCorrectProperty(PeriodPayment _st)
+        {
+            return ObjectProperties.IsCorrect(_st, typeof(EnumPeriodPaymentProperties));
+        }
+
+        public static bool IsModifyProperty(PeriodPayment _st, EnumPeriodPaymentProperties _etProp)
+        {
+            return ObjectProperties.IsModify(_st, Get().Find(_st.Id), _etProp);
+        }
+
+        public static bool IsModifyProperty(PeriodPayment _st)
+        {
+            return ObjectProperties.IsModify(_st, Get().Find(_st.Id), typeof(EnumPeriodPaymentProperties));
+        }
+
+        public static bool IsNeedUpdate(PeriodPayment _st)
+        {
+            return IsModifyProperty(_st);
+        }
+
+        /// <summary>
+        /// Sends the object to the server, as a new one when it has no id yet; the server pushes
+        /// it back into the list. A changed object that is not correct is not sent.
+        /// </summary>
+        public static void Update(PeriodPayment _st, bool _bShowMessage = true)
+        {
+            if (_st == null || !IsCorrectProperty(_st) || !IsNeedUpdate(_st)) return;
+            BaseCommand cmd = string.IsNullOrEmpty(_st.Id) ? (BaseCommand)new PCCreatePeriodPayment { PeriodPayment = _st } : new PCUpdatePeriodPayment { PeriodPayment = _st };
+            var res = cmd.Send();
+            if (res.ResultStatusCode != 0)
+                throw new Exception(CommonStrings.ERROR_CONNECTION);
+        }
     }
 }

@@ -49,5 +49,62 @@ namespace cyvadex.core.Storages
                     return _stAddress.Street2.Length > 0 || _etType == EnumPhoneAddressType.To;
             }
         }
+
+        public static bool IsCorrectProperty(QuickAddress _st, EnumAddressProperties _etProp, bool _bShowMessage = false)
+        {
+            return ObjectProperties.IsCorrect(_st, _etProp);
+        }
+
+        public static bool IsCorrectProperty(QuickAddress _st)
+        {
+            return ObjectProperties.IsCorrect(_st, typeof(EnumAddressProperties));
+        }
+
+        public static bool IsModifyProperty(QuickAddress _st, EnumAddressProperties _etProp)
+        {
+            return ObjectProperties.IsModify(_st, Get().Find(_st.Id), _etProp);
+        }
+
+        public static bool IsModifyProperty(QuickAddress _st)
+        {
+            return ObjectProperties.IsModify(_st, Get().Find(_st.Id), typeof(EnumAddressProperties));
+        }
+
+        public static bool IsNeedUpdate(QuickAddress _st)
+        {
+            return IsModifyProperty(_st);
+        }
+
+        /// <summary>
+        /// Sends the object to the server, as a new one when it has no id yet; the server pushes
+        /// it back into the list. A changed object that is not correct is not sent.
+        /// </summary>
+        public static void Update(QuickAddress _st, bool _bShowMessage = true)
+        {
+            if (_st == null || !IsCorrectProperty(_st) || !IsNeedUpdate(_st)) return;
+            BaseCommand cmd = string.IsNullOrEmpty(_st.Id) ? (BaseCommand)new PCCreateQuickAddress { QuickAddress = _st } : new PCUpdateQuickAddress { QuickAddress = _st };
+            var res = cmd.Send();
+            if (res.ResultStatusCode != 0)
+                throw new Exception(CommonStrings.ERROR_CONNECTION);
+        }
+
+        /// <summary>
+        /// The coordinates of a quick address from the list; other addresses keep their own.
+        /// </summary>
+        public static AddressCoords get_AddressCoords(OrderAddress _stAddress)
+        {
+            if (_stAddress == null) return null;
+            var quick = string.IsNullOrEmpty(_stAddress.QuickId) ? null : Get().Find(_stAddress.QuickId);
+            return quick != null && quick.IsCorrectCoords ? quick.Coords : _stAddress.Coords;
+        }
+
+        /// <summary>
+        /// "12 к2" gives { "12", "2" }; a house without a building gives { house, "" }.
+        /// </summary>
+        public static string[] split_HouseFull(string _sHouseFull)
+        {
+            var st = new OrderAddress { ParseHouse = _sHouseFull };
+            return new[] { st.House, st.Building };
+        }
     }
 }

@@ -1,0 +1,57 @@
+using System;
+using System.Reflection;
+
+namespace cyvadex.core.Storages
+{
+    /// <summary>
+    /// The rules the property screens check an object's fields by: a field is found by the name of
+    /// the Enum*Properties member that names it; a changed field differs from the stored object's;
+    /// a name, short name, number or registration number must not be empty.
+    /// </summary>
+    public static class ObjectProperties
+    {
+        private static readonly string[] required = { "Name", "ShortName", "Number", "Regnum", "LastName", "FirstName" };
+
+        private static PropertyInfo Find(object _obj, Enum _etProp)
+        {
+            return _obj == null ? null : _obj.GetType().GetProperty(_etProp.ToString(), BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+        }
+
+        public static object Value(object _obj, Enum _etProp)
+        {
+            var p = Find(_obj, _etProp);
+            return p == null || p.GetIndexParameters().Length > 0 ? null : p.GetValue(_obj, null);
+        }
+
+        public static bool IsCorrect(object _obj, Enum _etProp)
+        {
+            var p = Find(_obj, _etProp);
+            if (p == null || p.PropertyType != typeof(string) || Array.IndexOf(required, p.Name) < 0) return true;
+            return !string.IsNullOrEmpty(((string)p.GetValue(_obj, null) ?? "").Trim());
+        }
+
+        public static bool IsCorrect(object _obj, Type _tEnum)
+        {
+            foreach (Enum e in Enum.GetValues(_tEnum))
+                if (!IsCorrect(_obj, e)) return false;
+            return true;
+        }
+
+        /// <summary>
+        /// A new object (none stored under its id) counts as changed.
+        /// </summary>
+        public static bool IsModify(object _obj, object _stored, Enum _etProp)
+        {
+            if (_stored == null) return true;
+            return !Equals(Value(_obj, _etProp), Value(_stored, _etProp));
+        }
+
+        public static bool IsModify(object _obj, object _stored, Type _tEnum)
+        {
+            if (_stored == null) return true;
+            foreach (Enum e in Enum.GetValues(_tEnum))
+                if (IsModify(_obj, _stored, e)) return true;
+            return false;
+        }
+    }
+}
