@@ -24,6 +24,13 @@ namespace cyvadex.core.Data
         [JsonProperty("advance-order-delay")]
         public int? AdvanceOrderDelay { get; set; }
 
+        /// <summary>Order in which call offices are offered (the highest first); null when not set.</summary>
+        [JsonProperty("call-priority")]
+        public int? CallPriority { get; set; }
+
+        /// <summary>The services the office gives, by city: filled from "allowable-service" objects.</summary>
+        public Dictionary<string, List<OfficeService>> AllowableServiceDictionary { get; set; }
+
         [JsonProperty("city-id")]
         public string CityId { get; set; } = "";
 
@@ -84,6 +91,8 @@ namespace cyvadex.core.Data
             PhonePrefix = st.PhonePrefix;
             MinimumTransfer = st.MinimumTransfer;
             AdvanceOrderDelay = st.AdvanceOrderDelay;
+            CallPriority = st.CallPriority;
+            AllowableServiceDictionary = st.AllowableServiceDictionary;
             CityId = st.CityId;
             IsCallOffice = st.IsCallOffice;
             MandatoryDistance = st.MandatoryDistance;

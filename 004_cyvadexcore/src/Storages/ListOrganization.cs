@@ -54,6 +54,15 @@ namespace cyvadex.core.Storages
             lock (allowable) return allowable.Values.ToList();
         }
 
+        /// <summary>
+        /// The allowable organizations (those whose organization is loaded) as flat models for the
+        /// WPF settings screens.
+        /// </summary>
+        public static List<OrganizationModel> GetAllowableModels()
+        {
+            return GetAllowableOrganization().Where(a => a.Organization != null).Select(a => new OrganizationModel(a.Organization)).ToList();
+        }
+
         public static AllowableOrganization GetAllowableOrganization(string _sId)
         {
             AllowableOrganization st;

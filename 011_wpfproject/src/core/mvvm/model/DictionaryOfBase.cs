@@ -397,7 +397,7 @@ namespace wpf_project.core.mvvm.model
 
             var columnCities = new List<City>();
 
-            foreach (var city in ListAllowableCity.FindAll(false, true))
+            foreach (City city in ListAllowableCity.FindAll(false, true))
             {
                 if (!allowableOrganizations.Contains(city.Id))
                 {

@@ -1,0 +1,44 @@
+using System.Collections.Generic;
+using cyvadex.core.Data;
+using cyvadex.core.Storages;
+using cyvadex.core.Utils;
+using wpf_project.core.mvvm.model;
+using Xunit;
+
+namespace Tests.Wpf
+{
+    public class SmsSettingsTests
+    {
+        [Fact]
+        public void ToggledSmsGroupCountsAsChangeUntilCancelled()
+        {
+            // What SmsDisabledForm puts into Global.Storage before it opens the view.
+            ListOffice.Get().Add("{\"office-id\":\"1\",\"city-id\":\"1\",\"organization-id\":\"1\"}");
+            ListOrganization.Get().Add("{\"organization-id\":\"1\",\"city-id\":\"1\",\"name\":\"Taxi\"}");
+            ListOrganization.AddAllowableOrganization(new AllowableOrganization { Id = "1", CityId = "1" });
+            Global.OfficeId = "1";
+            Global.Storage.Put("CityModels", new List<CityModel> { new CityModel(new City { Id = "1", CityName = "Town" }) });
+            Global.Storage.Put("SmsPackageModels", new List<SmsPackageModel> { new SmsPackageModel(new SmsPackage { Id = "p", Name = "Base" }) });
+            Global.Storage.Put("SmsGroupModels", new List<SmsGroupModel>
+            {
+                new SmsGroupModel(new SmsGroup { Id = "g1", Name = "Arrival", SmsPackageId = "p" }, new SmsDisabled { OrganizationId = "1", SmsGroupId = "g1", IsDisabled = false }),
+                new SmsGroupModel(new SmsGroup { Id = "g2", Name = "Car set", SmsPackageId = "p" }, new SmsDisabled { OrganizationId = "1", SmsGroupId = "g2", IsDisabled = false })
+            });
+
+            var model = new SmsSettingsModel();
+            Assert.Equal("1", model.Organization.Id);
+            Assert.Equal(2, model.SmsPackage.EnabledCount);
+            Assert.False(model.CancelCommand.CanExecute(null));
+
+            model.SmsGroupItemsByPackage[0].IsDisabled = true;
+            Assert.Equal(1, model.SmsPackage.EnabledCount);
+            Assert.Equal(1, model.SmsPackage.DisabledCount);
+            Assert.True(model.CancelCommand.CanExecute(null));
+
+            model.CancelCommand.Execute(null);
+            Assert.False(model.SmsGroupItemsByPackage[0].IsDisabled);
+            Assert.Equal(2, model.SmsPackage.EnabledCount);
+            Assert.False(model.CancelCommand.CanExecute(null));
+        }
+    }
+}
