@@ -9,7 +9,7 @@ namespace cyvadex.core.Data
     [JsonObject(Id = "restricted-organizations", MemberSerialization = MemberSerialization.OptIn)]
     public class RestrictedOrganization : EST_BASE
     {
-        [JsonProperty("restricted-organization-id")]
+        [JsonProperty("restricted-organizations-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
         public RestrictedOrganization() { }
