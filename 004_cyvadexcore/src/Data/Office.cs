@@ -25,13 +25,6 @@ namespace cyvadex.core.Data
         [JsonProperty("advance-order-delay")]
         public int? AdvanceOrderDelay { get; set; }
 
-        /// <summary>Order in which call offices are offered (the highest first); null when not set.</summary>
-        [JsonProperty("call-priority")]
-        public int? CallPriority { get; set; }
-
-        /// <summary>The services the office gives, by city: filled from "allowable-service" objects.</summary>
-        public Dictionary<string, List<OfficeService>> AllowableServiceDictionary { get; set; }
-
         [JsonProperty("city-id")]
         public string CityId { get; set; } = "";
 
@@ -96,8 +89,12 @@ namespace cyvadex.core.Data
         [JsonProperty("priority")]
         public int Priority { get; set; }
 
+        /// <summary>Order in which call offices are offered (the highest first); null when not set.</summary>
         [JsonProperty("call-priority")]
-        public int CallPriority { get; set; }
+        public int? CallPriority { get; set; }
+
+        /// <summary>The services the office gives, by city: filled from "allowable-service" objects.</summary>
+        public Dictionary<string, List<OfficeService>> AllowableServiceDictionary { get; set; }
 
         public City City => ListAllowableCity.Get().Find(CityId);
 
@@ -150,8 +147,6 @@ namespace cyvadex.core.Data
             PhonePrefix = st.PhonePrefix;
             MinimumTransfer = st.MinimumTransfer;
             AdvanceOrderDelay = st.AdvanceOrderDelay;
-            CallPriority = st.CallPriority;
-            AllowableServiceDictionary = st.AllowableServiceDictionary;
             CityId = st.CityId;
             IsCallOffice = st.IsCallOffice;
             MandatoryDistance = st.MandatoryDistance;
@@ -173,6 +168,7 @@ namespace cyvadex.core.Data
             LocalPhone = st.LocalPhone;
             Priority = st.Priority;
             CallPriority = st.CallPriority;
+            AllowableServiceDictionary = st.AllowableServiceDictionary;
             Roles = st.Roles;
             ClientPhonePrefix = st.ClientPhonePrefix;
             DriverPhonePrefix = st.DriverPhonePrefix;
