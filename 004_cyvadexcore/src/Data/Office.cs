@@ -89,9 +89,6 @@ namespace cyvadex.core.Data
         [JsonProperty("call-priority")]
         public int? CallPriority { get; set; }
 
-        /// <summary>The services the office gives, by city: filled from "allowable-service" objects.</summary>
-        public Dictionary<string, List<OfficeService>> AllowableServiceDictionary { get; set; }
-
         public City City => ListAllowableCity.Get().Find(CityId);
 
         [JsonProperty("roles")]
@@ -178,7 +175,6 @@ namespace cyvadex.core.Data
             LocalPhone = st.LocalPhone;
             Priority = st.Priority;
             CallPriority = st.CallPriority;
-            AllowableServiceDictionary = st.AllowableServiceDictionary;
             Roles = st.Roles;
             ClientPhonePrefix = st.ClientPhonePrefix;
             DriverPhonePrefix = st.DriverPhonePrefix;
