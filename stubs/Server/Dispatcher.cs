@@ -38,9 +38,7 @@ namespace TelteRioServer
         private readonly JObject data;
         private readonly object sync = new object();
         private long nextId = 1000;
-
-        /// <summary>Sends a text to every connected client (set by the Server).</summary>
-        public Action<string> Push = _ => { };
+        private readonly List<string> pushes = new List<string>();
 
         public Dispatcher(string _json)
         {
@@ -49,9 +47,10 @@ namespace TelteRioServer
 
         private JObject References { get { return (JObject)data["references"]; } }
 
-        /// <summary>Answers one request; prints the command it received.</summary>
-        public string Handle(SessionState _s, string _request)
+        /// <summary>Answers one request and gives the pushes it causes (sent after the answer); prints the command.</summary>
+        public string Handle(SessionState _s, string _request, out string[] _pushes)
         {
+            _pushes = new string[0];
             JObject req;
             try { req = JObject.Parse(_request); }
             catch (JsonException) { Console.WriteLine("<< unreadable: " + _request); return ""; }
@@ -64,6 +63,8 @@ namespace TelteRioServer
             {
                 try { Run(_s, cmd.Name, body, answer); }
                 catch (Exception e) { answer.Fail(e.Message); }
+                _pushes = pushes.ToArray();
+                pushes.Clear();
             }
             return answer.ToString();
         }
@@ -260,7 +261,7 @@ namespace TelteRioServer
         {
             var copy = (JObject)_o.DeepClone();
             copy.Remove("_CID_");
-            Push(new JObject { [_key] = copy }.ToString(Formatting.None) + "\n");
+            pushes.Add(new JObject { [_key] = copy }.ToString(Formatting.None) + "\n");
         }
 
         /// <summary>The answer to one command: its objects, then its cmd-result.</summary>

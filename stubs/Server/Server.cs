@@ -23,7 +23,6 @@ namespace TelteRioServer
         public Server(Dispatcher _dispatcher)
         {
             dispatcher = _dispatcher;
-            dispatcher.Push = PushToAll;
         }
 
         /// <summary>Listens on 127.0.0.1:_port (0: any free port); returns the port.</summary>
@@ -95,8 +94,9 @@ namespace TelteRioServer
                             Write(new Packet(new NetPacketHeader(PacketType.PingAnswer, PacketDataType.Text, p.header.id, 0), null));
                         else if (p.header.type == PacketType.Request)
                         {
-                            string answer = server.dispatcher.Handle(State, p.data == null ? "" : Encoding.UTF8.GetString(p.data));
+                            string answer = server.dispatcher.Handle(State, p.data == null ? "" : Encoding.UTF8.GetString(p.data), out string[] pushes);
                             Send(PacketType.Answer, p.header.id, answer);
+                            foreach (string push in pushes) server.PushToAll(push);
                         }
                         // Answers are the client's acknowledgements of pushes: nothing to do.
                     }

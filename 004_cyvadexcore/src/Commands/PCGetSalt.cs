@@ -14,5 +14,8 @@ namespace cyvadex.core.Commands
 
         public PCGetSalt() { }
         public PCGetSalt(string json) : base(json) { }
+
+        // The salt is asked for before the login, so it cannot wait for one.
+        public override bool AuthenticationRequired { get { return false; } }
     }
 }
