@@ -12,13 +12,16 @@ namespace cyvadex.core.Data
         [JsonProperty("car-class-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
-        public long? CarClassId { get { long v; return long.TryParse(Id, out v) ? v : (long?)null; } set { Id = value?.ToString() ?? ""; } }
-
         [JsonProperty("is-hidden")]
         public bool IsHidden { get; set; }
 
         [JsonProperty("name")]
         public string Name { get; set; } = "";
+
+        [JsonProperty("city-id")]
+        public string CityId { get; set; } = "";
+
+        public long? CarClassId { get { long v; return long.TryParse(Id, out v) ? v : (long?)null; } set { Id = value?.ToString() ?? ""; } }
 
         public CarClass() { }
         public CarClass(string json) : base(json) { }
@@ -32,9 +35,9 @@ namespace cyvadex.core.Data
         {
             var st = (CarClass)_obj;
             base.CopyOf(st);
-            CarClassId = st.CarClassId;
             IsHidden = st.IsHidden;
             Name = st.Name;
+            CityId = st.CityId;
         }
 
         public override BaseObject CopyOf()

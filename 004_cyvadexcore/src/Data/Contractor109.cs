@@ -9,7 +9,7 @@ namespace cyvadex.core.Data
     [JsonObject(Id = "contractor", MemberSerialization = MemberSerialization.OptIn)]
     public class Contractor109 : EST_BASE
     {
-        [JsonProperty("contractor109-id")]
+        [JsonProperty("contractor-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
         public Contractor109() { }

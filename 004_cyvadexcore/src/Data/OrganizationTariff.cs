@@ -37,7 +37,6 @@ namespace cyvadex.core.Data
             ParentTariffId = st.ParentTariffId;
             TariffLevelId = st.TariffLevelId;
             Tariff = st.Tariff;
-            TariffId = st.TariffId;
         }
 
         public override BaseObject CopyOf()

@@ -37,7 +37,6 @@ namespace cyvadex.core.Data
             LastName = st.LastName;
             MiddleName = st.MiddleName;
             PhoneId = st.PhoneId;
-            PhoneNameId = st.PhoneNameId;
         }
 
         public override BaseObject CopyOf()
