@@ -43,6 +43,9 @@ namespace TelteRioServer
         public Dispatcher(string _json)
         {
             data = JObject.Parse(_json);
+            // the demo orders were taken when the server started
+            foreach (var o in Items("order").Select(p => (JObject)p.Value).Where(o => o["order-dt"] == null))
+                o["order-dt"] = o["last-change-status-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
         }
 
         private JObject References { get { return (JObject)data["references"]; } }
