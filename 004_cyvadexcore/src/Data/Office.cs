@@ -85,8 +85,9 @@ namespace cyvadex.core.Data
         [JsonProperty("priority")]
         public int Priority { get; set; }
 
+        /// <summary>Order in which call offices are offered (the highest first); null when not set.</summary>
         [JsonProperty("call-priority")]
-        public int CallPriority { get; set; }
+        public int? CallPriority { get; set; }
 
         public City City => ListAllowableCity.Get().Find(CityId);
 
