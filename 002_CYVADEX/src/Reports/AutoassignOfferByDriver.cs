@@ -1,6 +1,5 @@
 using System;
 
-using Microsoft.Threading.Tasks;
 using Newtonsoft.Json;
 
 using cyvadex.core.Data;

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
-using Microsoft.Threading.Tasks;
 
 using cyvadex.core.Data;
 using cyvadex.core.Gui;
