@@ -12,6 +12,8 @@ namespace cyvadex.core.Data
         [JsonProperty("car-class-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
+        public long? CarClassId { get { long v; return long.TryParse(Id, out v) ? v : (long?)null; } set { Id = value?.ToString() ?? ""; } }
+
         [JsonProperty("is-hidden")]
         public bool IsHidden { get; set; }
 
@@ -20,8 +22,6 @@ namespace cyvadex.core.Data
 
         [JsonProperty("city-id")]
         public string CityId { get; set; } = "";
-
-        public long? CarClassId { get { long v; return long.TryParse(Id, out v) ? v : (long?)null; } set { Id = value?.ToString() ?? ""; } }
 
         public CarClass() { }
         public CarClass(string json) : base(json) { }

@@ -131,6 +131,8 @@ namespace cyvadex.core.Data
         [JsonProperty("hide-yandex-order")]
         public bool? HideYandexOrder { get; set; }
 
+        public bool HideYandexOrder_ { get { return HideYandexOrder ?? false; } set { HideYandexOrder = value; } }
+
         [JsonProperty("is-dismissed")]
         public bool IsDismissed { get; set; }
 
@@ -267,8 +269,12 @@ namespace cyvadex.core.Data
         [JsonProperty("user-name")]
         public string UserName { get; set; } = "";
 
+        public string UserName_ { get { return UserName; } set { UserName = value; } }
+
         [JsonProperty("user-phone-number")]
         public string UserPhoneNumber { get; set; } = "";
+
+        public string UserPhoneNumber_ { get { return UserPhoneNumber; } set { UserPhoneNumber = value; } }
 
         public bool bPhotoLoaded { get; set; }
 
@@ -278,8 +284,16 @@ namespace cyvadex.core.Data
 
         public List<DriverLock> listDriverLock { get; set; } = new List<DriverLock>();
 
+        public string prpCallsignName { get { return CallsignName; } set { CallsignName = value; } }
+
+        public string prpFullName => (LastName + " " + FirstName + " " + MiddleName).Trim();
+
         [JsonProperty("is-car-owner")]
         public bool prpIsCarOwner { get; set; }
+
+        public bool prpIsUser => !string.IsNullOrEmpty(UserName);
+
+        public string prpOfficeCallsign => (Office == null ? "" : Office.ShortName + " ") + CallsignName;
 
         [JsonProperty("driver-state")]
         public EnumDriverState prpState { get; set; }
@@ -289,6 +303,8 @@ namespace cyvadex.core.Data
         public string sPassword { get; set; } = "";
 
         public string sPasswordReply { get; set; } = "";
+
+        public string prpCallsignNameFull => (CallsignName + " " + prpFullName).Trim();
 
         [JsonProperty("addr-reg_house-full")]
         public string AddrReg_HouseFull { get; set; } = "";
@@ -310,22 +326,6 @@ namespace cyvadex.core.Data
 
         [JsonProperty("order-state")]
         public string prpOrderState { get; set; } = "";
-
-        public string prpFullName => (LastName + " " + FirstName + " " + MiddleName).Trim();
-
-        public string prpCallsignNameFull => (CallsignName + " " + prpFullName).Trim();
-
-        public bool prpIsUser => !string.IsNullOrEmpty(UserName);
-
-        public string prpOfficeCallsign => (Office == null ? "" : Office.ShortName + " ") + CallsignName;
-
-        public bool HideYandexOrder_ { get { return HideYandexOrder ?? false; } set { HideYandexOrder = value; } }
-
-        public string UserName_ { get { return UserName; } set { UserName = value; } }
-
-        public string UserPhoneNumber_ { get { return UserPhoneNumber; } set { UserPhoneNumber = value; } }
-
-        public string prpCallsignName { get { return CallsignName; } set { CallsignName = value; } }
 
         public Staff() { }
         public Staff(string json) : base(json) { }

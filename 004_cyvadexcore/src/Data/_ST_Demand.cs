@@ -30,6 +30,8 @@ namespace cyvadex.core.Data
         [JsonProperty("demand-state-string")]
         public string DemandStateString { get; set; } = "";
 
+        public string DemandId { get { return Id; } set { Id = value; } }
+
         public DateTime? CreateDate { get; set; }
 
         [JsonProperty("create-date")]
@@ -44,8 +46,6 @@ namespace cyvadex.core.Data
 
         [JsonProperty("order-id")]
         public string OrderId { get; set; } = "";
-
-        public string DemandId { get { return Id; } set { Id = value; } }
 
         public _ST_Demand() { }
         public _ST_Demand(string json) : base(json) { }
