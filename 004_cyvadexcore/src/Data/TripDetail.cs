@@ -5,7 +5,8 @@ namespace cyvadex.core.Data
 {
     /// <summary>
     /// One part of a trip cost: its code ("time", "distance", "downtime", "prepay", "discount",
-    /// ...), its sum and the amount it was counted from (minutes, kilometres).
+    /// "dispatcher-specified", or the id of an additional service), its sum and the amount it was
+    /// counted from (minutes, kilometres, pieces).
     /// </summary>
     [JsonObject(MemberSerialization = MemberSerialization.OptIn)]
     public class TripDetail
@@ -16,15 +17,15 @@ namespace cyvadex.core.Data
         [JsonProperty("sum")]
         public decimal? Sum { get; set; }
 
-        [JsonProperty("value")]
-        public decimal? Value { get; set; }
+        [JsonProperty("units")]
+        public decimal? Units { get; set; }
 
         public TripDetail() { }
 
-        public TripDetail(decimal? _sum, decimal? _value, string _code)
+        public TripDetail(decimal? _sum, decimal? _units, string _code)
         {
             Sum = _sum;
-            Value = _value;
+            Units = _units;
             Code = _code;
         }
     }
