@@ -171,6 +171,23 @@ namespace DevComponents.Editors.DateTimeAdv
             set { customFormat = value; ApplyFormat(); }
         }
 
+        private DateTime minDate = DateTimePicker.MinimumDateTime;
+        private DateTime maxDate = DateTimePicker.MaximumDateTime;
+
+        /// <summary>The earliest date; the picker underneath keeps to the range it can show.</summary>
+        public new DateTime MinDate
+        {
+            get { return minDate; }
+            set { minDate = value; base.MinDate = value < DateTimePicker.MinimumDateTime ? DateTimePicker.MinimumDateTime : value > base.MaxDate ? base.MaxDate : value; }
+        }
+
+        /// <summary>The latest date; the picker underneath keeps to the range it can show.</summary>
+        public new DateTime MaxDate
+        {
+            get { return maxDate; }
+            set { maxDate = value; base.MaxDate = value > DateTimePicker.MaximumDateTime ? DateTimePicker.MaximumDateTime : value < base.MinDate ? base.MinDate : value; }
+        }
+
         /// <summary>The tick of the check box shown by <see cref="DateTimePicker.ShowCheckBox"/>.</summary>
         public bool LockUpdateChecked
         {
@@ -187,7 +204,7 @@ namespace DevComponents.Editors.DateTimeAdv
             {
                 bool was = empty;
                 empty = false;
-                base.Value = value < MinDate ? MinDate : value > MaxDate ? MaxDate : value;
+                base.Value = value < base.MinDate ? base.MinDate : value > base.MaxDate ? base.MaxDate : value;
                 if (was) { ApplyFormat(); ValueObjectChanged?.Invoke(this, EventArgs.Empty); }
             }
         }
