@@ -6,10 +6,10 @@ using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
-    [JsonObject(Id = "d-b-action", MemberSerialization = MemberSerialization.OptIn)]
+    [JsonObject(Id = "action", MemberSerialization = MemberSerialization.OptIn)]
     public class DBAction : EST_BASE
     {
-        [JsonProperty("d-b-action-id")]
+        [JsonProperty("action-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
         public DBAction() { }

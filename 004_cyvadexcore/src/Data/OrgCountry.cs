@@ -6,10 +6,10 @@ using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
-    [JsonObject(Id = "org-country", MemberSerialization = MemberSerialization.OptIn)]
+    [JsonObject(Id = "organization-country", MemberSerialization = MemberSerialization.OptIn)]
     public class OrgCountry : EST_BASE
     {
-        [JsonProperty("org-country-id")]
+        [JsonProperty("organization-country-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
         [JsonProperty("country-id")]

@@ -26,6 +26,9 @@ namespace cyvadex.core.Data
 
         public string TariffId { get { return Id; } set { Id = value; } }
 
+        [JsonProperty("is-hidden")]
+        public bool IsHidden { get; set; }
+
         public OrganizationTariff() { }
         public OrganizationTariff(string json) : base(json) { }
 
@@ -37,6 +40,7 @@ namespace cyvadex.core.Data
             ParentTariffId = st.ParentTariffId;
             TariffLevelId = st.TariffLevelId;
             Tariff = st.Tariff;
+            IsHidden = st.IsHidden;
         }
 
         public override BaseObject CopyOf()

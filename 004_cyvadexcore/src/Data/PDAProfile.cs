@@ -6,10 +6,10 @@ using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
-    [JsonObject(Id = "p-d-a-profile", MemberSerialization = MemberSerialization.OptIn)]
+    [JsonObject(Id = "pda-profile", MemberSerialization = MemberSerialization.OptIn)]
     public class PDAProfile : EST_BASE
     {
-        [JsonProperty("p-d-a-profile-id")]
+        [JsonProperty("pda-profile-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
         [JsonProperty("organization-id")]

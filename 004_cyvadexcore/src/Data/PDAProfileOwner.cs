@@ -6,14 +6,13 @@ using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
-    [JsonObject(Id = "p-d-a-profile-owner", MemberSerialization = MemberSerialization.OptIn)]
+    [JsonObject(Id = "pda-profile-owner", MemberSerialization = MemberSerialization.OptIn)]
     public class PDAProfileOwner : EST_BASE
     {
-        [JsonProperty("p-d-a-profile-owner-id")]
+        [JsonProperty("pda-profile-owner-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
-        [JsonProperty("pda-profile-owner-id")]
-        public string PDAProfileOwnerId { get; set; } = "";
+        public string PDAProfileOwnerId { get { return Id; } set { Id = value; } }
 
         public DateTime? CreateDate { get; set; }
 
@@ -40,7 +39,6 @@ namespace cyvadex.core.Data
         {
             var st = (PDAProfileOwner)_obj;
             base.CopyOf(st);
-            PDAProfileOwnerId = st.PDAProfileOwnerId;
             CreateDate = st.CreateDate;
             DriverId = st.DriverId;
             CarId = st.CarId;

@@ -6,10 +6,10 @@ using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
-    [JsonObject(Id = "phone-number-pattern", MemberSerialization = MemberSerialization.OptIn)]
+    [JsonObject(Id = "phone-mask", MemberSerialization = MemberSerialization.OptIn)]
     public class PhoneNumberPattern : EST_BASE
     {
-        [JsonProperty("phone-number-pattern-id")]
+        [JsonProperty("phone-mask-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
         [JsonProperty("algorythm-type-id")]

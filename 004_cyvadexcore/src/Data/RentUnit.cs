@@ -6,10 +6,10 @@ using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
-    [JsonObject(Id = "rent-unit", MemberSerialization = MemberSerialization.OptIn)]
+    [JsonObject(Id = "rent-get-unit", MemberSerialization = MemberSerialization.OptIn)]
     public class RentUnit : EST_BASE
     {
-        [JsonProperty("rent-unit-id")]
+        [JsonProperty("rent-get-unit-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
         public RentUnit() { }

@@ -6,7 +6,7 @@ using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
-    [JsonObject(Id = "tariff-client", MemberSerialization = MemberSerialization.OptIn)]
+    [JsonObject(Id = "client-tariff", MemberSerialization = MemberSerialization.OptIn)]
     public class TariffClient_old : EST_BASE
     {
         [JsonProperty("tariff-id")]

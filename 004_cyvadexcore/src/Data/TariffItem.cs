@@ -44,6 +44,9 @@ namespace cyvadex.core.Data
         [JsonProperty("unit-id")]
         public string UnitId { get; set; } = "";
 
+        [JsonProperty("tariff-id")]
+        public string TariffId { get; set; } = "";
+
         public TariffItem() { }
         public TariffItem(string json) : base(json) { }
 
@@ -61,6 +64,7 @@ namespace cyvadex.core.Data
             BeginDate = st.BeginDate;
             EndDate = st.EndDate;
             UnitId = st.UnitId;
+            TariffId = st.TariffId;
         }
 
         public override BaseObject CopyOf()

@@ -6,10 +6,10 @@ using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
-    [JsonObject(Id = "tariff-quick-address", MemberSerialization = MemberSerialization.OptIn)]
+    [JsonObject(Id = "t-tariff-quick-address", MemberSerialization = MemberSerialization.OptIn)]
     public class TariffQuickAddress : EST_BASE
     {
-        [JsonProperty("tariff-quick-address-id")]
+        [JsonProperty("t-tariff-quick-address-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
         [JsonProperty("organization-id")]

@@ -6,10 +6,10 @@ using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
-    [JsonObject(Id = "driver-tariff", MemberSerialization = MemberSerialization.OptIn)]
+    [JsonObject(Id = "default-driver-tariff", MemberSerialization = MemberSerialization.OptIn)]
     public class _ST_DriverTariff : EST_BASE
     {
-        [JsonProperty("driver-tariff-id")]
+        [JsonProperty("default-driver-tariff-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
         [JsonProperty("min-km")]

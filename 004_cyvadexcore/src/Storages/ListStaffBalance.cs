@@ -4,6 +4,7 @@ using System.Linq;
 using cyvadex.core.Commands;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
+using cyvadex.core.Interfaces;
 using cyvadex.core.Utils;
 
 namespace cyvadex.core.Storages

@@ -4,6 +4,7 @@ using System.Linq;
 using cyvadex.core.Commands;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
+using cyvadex.core.Interfaces;
 using cyvadex.core.Utils;
 
 namespace cyvadex.core.Storages
@@ -11,7 +12,7 @@ namespace cyvadex.core.Storages
     /// <summary>
     /// The TariffClient_old objects the server has sent, by id; shared by all instances.
     /// </summary>
-    public class ListTariffClient : ListBaseOld
+    public class ListTariffClient : ListBaseOld, IRefreshObject
     {
         protected static SortedList<string, EST_BASE> list = new SortedList<string, EST_BASE>();
         private static readonly object thisLock = new object();
@@ -88,10 +89,31 @@ namespace cyvadex.core.Storages
             return all.FirstOrDefault(t => (t.CityId ?? "") == (_sCityId ?? "")) ?? all.FirstOrDefault(t => string.IsNullOrEmpty(t.CityId));
         }
 
+        /// <summary>
+        /// Asks the server for the tariffs; those in the answer replace the list.
+        /// </summary>
         public static void RefreshList()
         {
-            RemoveAll();
-            Global.Commander.action((BaseCommand)new PCGetClientTariffs_old(), true);
+            Global.Commander.action(new PCGetClientTariffs_old(), true, _obj =>
+            {
+                var l = _obj as List<object>;
+                if (l == null) return;
+                RemoveAll();
+                foreach (var o in l.OfType<TariffClient_old>()) Add(o);
+            });
+        }
+
+        public void _Refresh()
+        {
+            RefreshList();
+        }
+
+        /// <summary>
+        /// Puts the changed tariff in place of the one with its id.
+        /// </summary>
+        public static void Replace(TariffQuickAddress _st)
+        {
+            Add(_st);
         }
     }
 }

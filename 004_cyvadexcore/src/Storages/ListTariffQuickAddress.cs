@@ -4,6 +4,7 @@ using System.Linq;
 using cyvadex.core.Commands;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
+using cyvadex.core.Interfaces;
 using cyvadex.core.Utils;
 
 namespace cyvadex.core.Storages
@@ -11,7 +12,7 @@ namespace cyvadex.core.Storages
     /// <summary>
     /// The TariffQuickAddress objects the server has sent, by id; shared by all instances.
     /// </summary>
-    public class ListTariffQuickAddress : ListBaseOld
+    public class ListTariffQuickAddress : ListBaseOld, IRefreshObject
     {
         protected static SortedList<string, EST_BASE> list = new SortedList<string, EST_BASE>();
         private static readonly object thisLock = new object();
@@ -76,6 +77,25 @@ namespace cyvadex.core.Storages
             {
                 return list.Values.Cast<TariffQuickAddress>().ToList();
             }
+        }
+
+        /// <summary>
+        /// Asks the server for the quick-address tariffs; those in the answer replace the list.
+        /// </summary>
+        public static void RefreshList()
+        {
+            Global.Commander.action(new PCGetTariffQuickAddress(), true, _obj =>
+            {
+                var l = _obj as List<object>;
+                if (l == null) return;
+                RemoveAll();
+                foreach (var o in l.OfType<TariffQuickAddress>()) Add(o);
+            });
+        }
+
+        public void _Refresh()
+        {
+            RefreshList();
         }
 
         public static TariffQuickAddress Find(string _sOrganizationId, string _sQuickAddressId)

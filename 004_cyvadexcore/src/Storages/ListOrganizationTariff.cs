@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using cyvadex.core.Commands;
+using cyvadex.core.Data;
+using cyvadex.core.Enums;
+using cyvadex.core.Interfaces;
+using cyvadex.core.Utils;
+
+namespace cyvadex.core.Storages
+{
+    /// <summary>
+    /// The OrganizationTariff objects the server has sent, by id; shared by all instances.
+    /// </summary>
+    public class ListOrganizationTariff : ListBaseOld
+    {
+        protected static SortedList<string, EST_BASE> list = new SortedList<string, EST_BASE>();
+        private static readonly object thisLock = new object();
+
+        public override void _Add(EST_BASE _stBase)
+        {
+            lock (thisLock)
+            {
+                list[_stBase.Id ?? ""] = _stBase;
+            }
+        }
+
+        public static void Add(EST_BASE _stBase)
+        {
+            new ListOrganizationTariff()._Add(_stBase);
+        }
+
+        public override void _Remove(EST_BASE _stBase)
+        {
+            lock (thisLock)
+            {
+                list.Remove(_stBase.Id ?? "");
+            }
+        }
+
+        public static void Remove(EST_BASE _stBase)
+        {
+            new ListOrganizationTariff()._Remove(_stBase);
+        }
+
+        public override void _Delete(EST_BASE _stBase)
+        {
+            _Remove(_stBase);
+        }
+
+        public static void RemoveAll()
+        {
+            lock (thisLock)
+            {
+                list.Clear();
+            }
+        }
+
+        public override IEnumerator<EST_BASE> _GetEnumerator()
+        {
+            return FindAll().GetEnumerator();
+        }
+
+        public static OrganizationTariff Find(string _sId)
+        {
+            if (_sId == null) return null;
+            lock (thisLock)
+            {
+                EST_BASE val;
+                return list.TryGetValue(_sId, out val) ? (OrganizationTariff)val : null;
+            }
+        }
+
+        public static List<OrganizationTariff> FindAll()
+        {
+            lock (thisLock)
+            {
+                return list.Values.Cast<OrganizationTariff>().ToList();
+            }
+        }
+
+        /// <summary>
+        /// The tariffs that are not hidden, the given one always among them.
+        /// </summary>
+        public static List<OrganizationTariff> FindNotHidden(string _sTariffId)
+        {
+            return FindAll().Where(t => !t.IsHidden || t.Id == _sTariffId).ToList();
+        }
+    }
+}
