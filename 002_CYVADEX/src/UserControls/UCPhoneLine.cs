@@ -22,6 +22,7 @@ using cyvadex.core.ZeroMQ;
 using CYVADEX.ESTControls;
 using CYVADEX_Log = CYVADEX.App._T_Log;
 using CYVADEX_Config = CYVADEX.App._T_Config;
+using Global = CYVADEX.App._T_GLOBAL;
 using CommonStrings = LocalizationStrings.CommonStrings;
 using ColumnName = LocalizationStrings.ColumnName;
 
