@@ -27,7 +27,9 @@ namespace rentenix.Service
         public string LastAction { get; private set; }
 
         public void Console(string text) { Write("CONSOLE", text); }
+        public void Console(string format, params object[] args) { Write("CONSOLE", string.Format(format, args)); }
         public void MessageDebug(string text) { Write(EnumLogType.Debug.ToString(), text); }
+        public void MessageDebug(int level, string text) { Write(EnumLogType.Debug + " " + level, text); }
         public void MessageInfo(string text) { Write(EnumLogType.Info.ToString(), text); }
         public void MessageWarning(string text) { Write(EnumLogType.Warn.ToString(), text); }
         public void MessageError(string text) { Write(EnumLogType.Error.ToString(), text); }

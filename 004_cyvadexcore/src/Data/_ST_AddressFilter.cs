@@ -303,6 +303,15 @@ namespace cyvadex.core.Data {
 			return sRetVal;
 		}
 
+		/// <summary>
+		/// The list entry's text (rentenix's address search), relative to the address's main
+		/// settlement.
+		/// </summary>
+		public string DisplayText
+		{
+			get { return get_AddressFrendly(MainSettlementId); }
+		}
+
 		public _ET_AddressFilterType FilterType
 		{
 			get{return etFilterType;}

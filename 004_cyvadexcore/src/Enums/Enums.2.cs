@@ -232,6 +232,11 @@ namespace cyvadex.core.Enums
 
        ,InternalError  = 7
        ,InternalInfo   = 8
+
+       // rentenix's log: a lost connection, a failure that stops an action, a taken order
+       ,ConnectionError = 9
+       ,CriticalError   = 10
+       ,COMMAND_TAKE    = 11
     }
 
     /// <summary>

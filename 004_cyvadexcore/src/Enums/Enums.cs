@@ -22,6 +22,14 @@ namespace cyvadex.core.Enums
         String
     };
 
+    /// <summary>
+    /// State of a command's result ("cmd-result" "state"); 2 is an error (as Commander reads it).
+    /// </summary>
+    public enum EnumCommandResultState
+    {
+        sError = 2
+    }
+
     public enum EnumCellDataType
     {
         /// <summary>

@@ -299,7 +299,7 @@ namespace rentenix.Data.Connect
             {
                 string objNameCmd = "<<Команда ";
 
-                AlleRixLogger.Instance.MessageDebug($"{objNameCmd}>> {(_cmdVal is PCLogin ? _cmdVal.GetType().Name : _cmdVal.Serialize())}");
+                AlleRixLogger.Instance.MessageDebug($"{objNameCmd}>> {(_cmdVal is _JSON_PCLogin ? _cmdVal.GetType().Name : _cmdVal.Serialize())}");
                 cmdRes = new JsonCommandResult();
 
                 if (stop)
@@ -319,7 +319,7 @@ namespace rentenix.Data.Connect
                 if (_iAsync != 0)
                     _cmdVal.async = _iAsync;
 
-                AlleRixLogger.Instance.Console($"{(_cmdVal is PCLogin ? _cmdVal.GetType().Name : _cmdVal.Serialize())}");
+                AlleRixLogger.Instance.Console($"{(_cmdVal is _JSON_PCLogin ? _cmdVal.GetType().Name : _cmdVal.Serialize())}");
 
                 if (_cmdVal is PCGetReference commandGetReference)
                 {
@@ -387,7 +387,7 @@ namespace rentenix.Data.Connect
             try
             {
                 Type tAction = _action.GetType();
-                if (typeof(PCLogin) == tAction)
+                if (typeof(_JSON_PCLogin) == tAction)
                 {
                     foreach (string strValue in _ld.getValues("cmd-result", _action.cid_()))
                     {
@@ -681,7 +681,7 @@ namespace rentenix.Data.Connect
                             break;
                         case "obj-del":
                             {
-                                PCObjectDel objdel = new PCObjectDel(item.val);
+                                _JSON_PCObjectDel objdel = new _JSON_PCObjectDel(item.val);
                                 if (objdel.Ids == null) break;
                                 if (objdel.Ids.Length == 0) break;
                                 for (int i = 0; i < objdel.Ids.Length; i++)
@@ -2560,7 +2560,7 @@ namespace rentenix.Data.Connect
 
             _passwdhash = ConnectManager.ConnectionSettings.PasswordHash;
 
-            var cmdPCLogin = new PCLogin();
+            var cmdPCLogin = new _JSON_PCLogin();
             cmdPCLogin.DeviceId = "Dispatcher_call_exchange"; //Установка DeviceID должна быть перед установкой OfficeID, т.к. теоретически, при заполнении DeviceID может затереться OfficeId
             if (Int64.TryParse(_officeId, out var officeid))
                 cmdPCLogin.OfficeId = officeid;

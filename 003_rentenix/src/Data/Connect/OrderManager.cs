@@ -107,25 +107,25 @@ namespace rentenix.Data.Connect
                         addressFrom.PhoneId = savedOrder.PhoneClient.Id;
                     switch (savedOrder.AddressFrom.AddressType)
                     {
-                        case EnumAddressType.SETTLEMENT:
+                        case EnumAddressType.Base:
                             if (savedOrder.AddressFrom.ParentId.Length > 0)
                                 addressFrom.AddressId = savedOrder.AddressFrom.ParentId;
                             break;
-                        case EnumAddressType.STREET:
+                        case EnumAddressType.Street:
                             if (!string.IsNullOrEmpty(savedOrder.AddressFrom.StreetId))
                                 addressFrom.StreetId = savedOrder.AddressFrom.StreetId;
                             if (!string.IsNullOrEmpty(savedOrder.AddressFrom.House))
                                 addressFrom.House = savedOrder.AddressFrom.House;
                             if (!string.IsNullOrEmpty(savedOrder.AddressFrom.Building))
                                 addressFrom.Building = savedOrder.AddressFrom.Building;
-                            if (savedOrder.AddressFrom.BuildingTitleType != EnumAddressBuildingTitleType.NONE)
+                            if (savedOrder.AddressFrom.BuildingTitleType != EnumAddressBuildingTitleType.None)
                                 addressFrom.BuildingTitleType = savedOrder.AddressFrom.BuildingTitleType;
                             break;
-                        case EnumAddressType.QUICK:
+                        case EnumAddressType.Quick:
                             if (!string.IsNullOrEmpty(savedOrder.AddressFrom.QuickId))
                                 addressFrom.QuickAddressId = savedOrder.AddressFrom.QuickId;
                             break;
-                        case EnumAddressType.SETTLEMENT2:
+                        case EnumAddressType.Unknown:
                             if (savedOrder.AddressFrom.Street2.Length > 0)
                                 addressFrom.StreetName = savedOrder.AddressFrom.Street2;
                             if (!string.IsNullOrEmpty(savedOrder.AddressFrom.House))
@@ -133,7 +133,7 @@ namespace rentenix.Data.Connect
                             if (!string.IsNullOrEmpty(savedOrder.AddressFrom.Building))
                                 addressFrom.Building = savedOrder.AddressFrom.Building;
                             if (savedOrder.AddressFrom.BuildingTitleType.HasValue &&
-                                savedOrder.AddressFrom.BuildingTitleType != EnumAddressBuildingTitleType.NONE)
+                                savedOrder.AddressFrom.BuildingTitleType != EnumAddressBuildingTitleType.None)
                                 addressFrom.BuildingTitleType = savedOrder.AddressFrom.BuildingTitleType;
                             break;
                         default:
@@ -141,15 +141,15 @@ namespace rentenix.Data.Connect
                             // reports it as TakeOtherError.
                             throw new System.Exception("_List_Orders::getQuery_Address::<switch (_stOrder.AddressFrom.AddressType)>");
                     }
-                    if (savedOrder.AddressFrom.HouseUseType != EnumHouseUseType.UNKNOWN)
+                    if (savedOrder.AddressFrom.HouseUseType != EnumHouseUseType.None)
                         addressFrom.HouseUseType = savedOrder.AddressFrom.HouseUseType;
-                    if (savedOrder.AddressFrom.BuildingType != EnumBuildingType.UNKNOWN)
+                    if (savedOrder.AddressFrom.BuildingType != EnumBuildingType.None)
                         addressFrom.BuildingType = savedOrder.AddressFrom.BuildingType;
-                    if (savedOrder.AddressFrom.BuildingTypeAlt != EnumBuildingType.UNKNOWN)
+                    if (savedOrder.AddressFrom.BuildingTypeAlt != EnumBuildingType.None)
                         addressFrom.BuildingTypeAlternative = savedOrder.AddressFrom.BuildingTypeAlt;
-                    if (savedOrder.AddressFrom.Color != EnumHouseColor.NONE)
+                    if (savedOrder.AddressFrom.Color != EnumHouseColor.None)
                         addressFrom.HouseColor = savedOrder.AddressFrom.Color;
-                    if (savedOrder.AddressFrom.ColorAlt != EnumHouseColor.NONE)
+                    if (savedOrder.AddressFrom.ColorAlt != EnumHouseColor.None)
                         addressFrom.HouseColorAlternative = savedOrder.AddressFrom.ColorAlt;
                     if (savedOrder.AddressFrom.IsOffice)
                         addressFrom.IsOffice = savedOrder.AddressFrom.IsOffice;
@@ -188,7 +188,7 @@ namespace rentenix.Data.Connect
                     // typed fields.
                     if ((savedOrder.AddressTo.House == null || savedOrder.AddressTo.House.Trim().Length == 0)
                         && (savedOrder.AddressTo.QuickId == null || savedOrder.AddressTo.QuickId.Trim().Length == 0)
-                        && (savedOrder.AddressTo.StreetId == null && savedOrder.AddressTo.AddressType != EnumAddressType.STREET))
+                        && (savedOrder.AddressTo.StreetId == null && savedOrder.AddressTo.AddressType != EnumAddressType.Street))
                     {
                         if (savedOrder.AddressTo.FullStreet.Length > 0)
                             addressTo.StreetName = savedOrder.AddressTo.FullStreet;
@@ -197,32 +197,32 @@ namespace rentenix.Data.Connect
                     {
                         switch (savedOrder.AddressTo.AddressType)
                         {
-                            case EnumAddressType.SETTLEMENT:
+                            case EnumAddressType.Base:
                                 if (savedOrder.AddressTo.ParentId.Length > 0)
                                     addressTo.AddressId = savedOrder.AddressTo.ParentId;
                                 break;
-                            case EnumAddressType.STREET:
+                            case EnumAddressType.Street:
                                 if (!string.IsNullOrEmpty(savedOrder.AddressTo.StreetId))
                                     addressTo.StreetId = savedOrder.AddressTo.StreetId;
                                 if (!string.IsNullOrEmpty(savedOrder.AddressTo.House))
                                     addressTo.House = savedOrder.AddressTo.House;
                                 if (!string.IsNullOrEmpty(savedOrder.AddressTo.Building))
                                     addressTo.Building = savedOrder.AddressTo.Building;
-                                if (savedOrder.AddressTo.BuildingTitleType_() != EnumAddressBuildingTitleType.NONE)
+                                if (savedOrder.AddressTo.BuildingTitleType_() != EnumAddressBuildingTitleType.None)
                                     addressTo.BuildingTitleType = savedOrder.AddressTo.BuildingTitleType;
                                 break;
-                            case EnumAddressType.QUICK:
+                            case EnumAddressType.Quick:
                                 if (!string.IsNullOrEmpty(savedOrder.AddressTo.QuickId))
                                     addressTo.QuickAddressId = savedOrder.AddressTo.QuickId;
                                 break;
-                            case EnumAddressType.SETTLEMENT2:
+                            case EnumAddressType.Unknown:
                                 if (savedOrder.AddressTo.Street2.Length > 0)
                                     addressTo.StreetName = savedOrder.AddressTo.Street2;
                                 if (!string.IsNullOrEmpty(savedOrder.AddressTo.House))
                                     addressTo.House = savedOrder.AddressTo.House;
                                 if (!string.IsNullOrEmpty(savedOrder.AddressTo.Building))
                                     addressTo.Building = savedOrder.AddressTo.Building;
-                                if (savedOrder.AddressTo.BuildingTitleType != EnumAddressBuildingTitleType.NONE)
+                                if (savedOrder.AddressTo.BuildingTitleType != EnumAddressBuildingTitleType.None)
                                     addressTo.BuildingTitleType = savedOrder.AddressTo.BuildingTitleType;
                                 break;
                             default:
@@ -231,15 +231,15 @@ namespace rentenix.Data.Connect
                                 throw new System.Exception("_List_Orders::getQuery_Address::<switch (_stOrder.AddressTo.AddressType)>");
                         }
 
-                        if (savedOrder.AddressTo.HouseUseType != EnumHouseUseType.UNKNOWN)
+                        if (savedOrder.AddressTo.HouseUseType != EnumHouseUseType.None)
                             addressTo.HouseUseType = savedOrder.AddressTo.HouseUseType;
-                        if (savedOrder.AddressTo.BuildingType != EnumBuildingType.UNKNOWN)
+                        if (savedOrder.AddressTo.BuildingType != EnumBuildingType.None)
                             addressTo.BuildingType = savedOrder.AddressTo.BuildingType;
-                        if (savedOrder.AddressTo.BuildingTypeAlt != EnumBuildingType.UNKNOWN)
+                        if (savedOrder.AddressTo.BuildingTypeAlt != EnumBuildingType.None)
                             addressTo.BuildingTypeAlternative = savedOrder.AddressTo.BuildingTypeAlt;
-                        if (savedOrder.AddressTo.Color != EnumHouseColor.NONE)
+                        if (savedOrder.AddressTo.Color != EnumHouseColor.None)
                             addressTo.HouseColor = savedOrder.AddressTo.Color;
-                        if (savedOrder.AddressTo.ColorAlt != EnumHouseColor.NONE)
+                        if (savedOrder.AddressTo.ColorAlt != EnumHouseColor.None)
                             addressTo.HouseColorAlternative = savedOrder.AddressTo.ColorAlt;
                         if (savedOrder.AddressTo.IsOffice)
                             addressTo.IsOffice = savedOrder.AddressTo.IsOffice;
@@ -281,7 +281,7 @@ namespace rentenix.Data.Connect
                 // last database clock value, or when the order is an advance order. For example,
                 // with a database time of 12:00, a TimeTo of 12:10 on a non-advance order is left
                 // out of the request.
-                if (savedOrder.TimeTo > cyvadex.core.Utils.Clock.DBDateTimeLast.AddMinutes(15) || savedOrder.TimeType == EnumOrderTimeType.ADVANCE)
+                if (savedOrder.TimeTo > cyvadex.core.Utils.Clock.DBDateTimeLast.AddMinutes(15) || savedOrder.TimeType == EnumOrderTimeType.Advance)
                     h_takeOrderRequest.OrderTime = savedOrder.TimeTo;
                 h_takeOrderRequest.OrderTimeType = savedOrder.TimeType;
                 if (savedOrder.Distance != 0)

@@ -10,6 +10,7 @@ using System.Windows.Threading;
 using cyvadex.core.Commands;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
+using cyvadex.core.Interfaces;
 using cyvadex.core.Storages;
 using JetBrains.Annotations;
 using rentenix.Data.Connect;
@@ -233,7 +234,7 @@ namespace rentenix.UI.Model
 
                     _ST_AddressFilter itemToQueue = new _ST_AddressFilter((PhoneAddress)item)
                     {
-                        FilterType = _ET_AddressFilterType.eFindAddress_GetPhone,
+                        FilterType = _ET_AddressFilterType.Phone,
                         PhoneId = ((PhoneAddress)item).PhoneId,
                     };
 
@@ -264,7 +265,7 @@ namespace rentenix.UI.Model
 
                     _ST_AddressFilter itemToQueue2 = new _ST_AddressFilter(itemToQueue)
                     {
-                        FilterType = _ET_AddressFilterType.eFindPlaceWork_GetQAddress,
+                        FilterType = _ET_AddressFilterType.Quick,
                     };
 
                     newList.Add(itemToQueue2);
@@ -278,7 +279,7 @@ namespace rentenix.UI.Model
 
                     _ST_AddressFilter itemToQueue = new _ST_AddressFilter((FindStreet)item)
                     {
-                        FilterType = _ET_AddressFilterType.eFindAddress_GetStreet,
+                        FilterType = _ET_AddressFilterType.Street,
                     };
 
                     if (itemToQueue.StreetId == "0")
@@ -368,7 +369,7 @@ namespace rentenix.UI.Model
                     {
                         _ST_AddressFilter itemToQueue = new _ST_AddressFilter((FindAddress)item)
                         {
-                            FilterType = _ET_AddressFilterType.eFindAddress_GetStreet,
+                            FilterType = _ET_AddressFilterType.Street,
                             StreetId = streetId,
                         };
 

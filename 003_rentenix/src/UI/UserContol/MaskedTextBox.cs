@@ -133,7 +133,7 @@ namespace rentenix.UI.UserContol
                     // PatternCollection sets the priority. Empty text matches nothing.
                     foreach (var pattern in PatternCollection)
                     {
-                        if (pattern.Filter.IsMatch(validationText))
+                        if (pattern.Regex.IsMatch(validationText))
                         {
                             _currentPattern = pattern;
                             break;
