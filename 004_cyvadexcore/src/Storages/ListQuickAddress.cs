@@ -33,17 +33,6 @@ namespace cyvadex.core.Storages
         /// True when the address can go into an order: a base address, a street with a house, a
         /// quick address, or a typed street. An empty destination is allowed.
         /// </summary>
-        /// <summary>
-        /// Splits a typed house into the house and its building: "12к3", "12 корп. 3", "12 стр 3",
-        /// "12/3" give {"12", "3"}; a house without a building gives {house, ""}.
-        /// </summary>
-        public static string[] split_HouseFull(string _sHouseFull)
-        {
-            string text = (_sHouseFull ?? "").Trim();
-            var match = System.Text.RegularExpressions.Regex.Match(text, @"^(\S+?)\s*(?:корпус|корп\.?|к|строение|стр\.?|/)\s*(\S+)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-            return match.Success ? new[] { match.Groups[1].Value, match.Groups[2].Value } : new[] { text, "" };
-        }
-
         public static bool check_IsReadyToCreate(OrderAddress _stAddress, EnumPhoneAddressType _etType)
         {
             if (_stAddress == null) return _etType == EnumPhoneAddressType.To;
