@@ -386,13 +386,11 @@ namespace SysaZa
 		/// <param name="e">Аргументы события</param>
 		protected override void OnPaint(PaintEventArgs e)
 		{
-			// Redraws the top bar, then clears mapControl to white on each paint of the form.
+			// Redraws the top bar and the map on each paint of the form (the map draws itself:
+			// clearing its surface here left it blank until its next change).
 			ucRound3D1.Invalidate();
 			base.OnPaint(e);
-			using (Graphics gFormEst = mapControl.CreateGraphics())
-			{
-				gFormEst.Clear(Color.White);
-			}
+			mapControl.Invalidate();
 		}
 		/// <summary>
 		/// Переопределение события обработчика закрытия формы
