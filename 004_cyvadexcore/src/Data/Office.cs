@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using cyvadex.core.Enums;
 using cyvadex.core.Storages;
+using System.Linq;
 
 namespace cyvadex.core.Data
 {
@@ -15,11 +16,10 @@ namespace cyvadex.core.Data
         [JsonProperty("phone-prefix")]
         public string PhonePrefix { get; set; } = "";
 
-        [JsonProperty("allowable-service-list")]
-        public string[] AllowableServiceList { get; set; }
-
         [JsonProperty("minimum-transfer-sum")]
         public decimal? MinimumTransfer { get; set; }
+
+        public Dictionary<string, List<OfficeService>> AllowableServiceDictionary { get; set; }
 
         [JsonProperty("advance-order-delay")]
         public int? AdvanceOrderDelay { get; set; }
@@ -52,6 +52,54 @@ namespace cyvadex.core.Data
         [JsonProperty("short-name")]
         public string ShortName { get; set; } = "";
 
+        [JsonProperty("is-online-reg-allowed")]
+        public bool IsOnlineRegAllowed { get; set; }
+
+        [JsonProperty("service-id")]
+        public string ServiceId { get; set; } = "";
+
+        [JsonProperty("is-cancel-unset-driver-fine")]
+        public bool IsCancelUnsetDriverFine { get; set; }
+
+        [JsonProperty("is-cancel-unset-execute-fine")]
+        public bool IsCancelUnsetExecuteFine { get; set; }
+
+        [JsonProperty("is-unset-buy-fine")]
+        public bool IsUnsetBuyFine { get; set; }
+
+        [JsonProperty("is-cancel-overdue-fine")]
+        public bool IsCancelOverdueFine { get; set; }
+
+        [JsonProperty("disable-login")]
+        public bool DisableLogin { get; set; }
+
+        [JsonProperty("ref-code")]
+        public string RefCode { get; set; } = "";
+
+        [JsonProperty("sms-signature")]
+        public string SMSSignature { get; set; } = "";
+
+        [JsonProperty("local-phone")]
+        public string LocalPhone { get; set; } = "";
+
+        [JsonProperty("priority")]
+        public int Priority { get; set; }
+
+        /// <summary>Order in which call offices are offered (the highest first); null when not set.</summary>
+        [JsonProperty("call-priority")]
+        public int? CallPriority { get; set; }
+
+        public City City => ListAllowableCity.Get().Find(CityId);
+
+        [JsonProperty("roles")]
+        public string Roles { get; set; } = "";
+
+        [JsonProperty("client-phone-prefix")]
+        public string ClientPhonePrefix { get; set; } = "";
+
+        [JsonProperty("driver-phone-prefix")]
+        public string DriverPhonePrefix { get; set; } = "";
+
         public Office() { }
         public Office(string json) : base(json) { }
 
@@ -61,12 +109,35 @@ namespace cyvadex.core.Data
         }
 
         /// <summary>
-        /// True when the office offers the service (in any city); an office with no list offers every
-        /// service.
+        /// The services the office offers in the city, as the server sent them ("allowable-service").
+        /// </summary>
+        private List<OfficeService> CityServices(string _sCityId)
+        {
+            List<OfficeService> list;
+            if (AllowableServiceDictionary == null || !AllowableServiceDictionary.TryGetValue(string.IsNullOrEmpty(_sCityId) ? CityId : _sCityId, out list))
+                return new List<OfficeService>();
+            return list;
+        }
+
+        /// <summary>
+        /// True when the office offers the service in the city; an office the server sent no
+        /// services for offers every service.
         /// </summary>
         public bool IsServiceAllowable(string _sServiceId, string _sCityId)
         {
-            return AllowableServiceList == null || AllowableServiceList.Length == 0 || Array.IndexOf(AllowableServiceList, _sServiceId) >= 0;
+            if (AllowableServiceDictionary == null) return true;
+            return CityServices(_sCityId).Exists(s => s.ServiceId == _sServiceId);
+        }
+
+        /// <summary>
+        /// The service an order of this office in the city gets when none is chosen: the one
+        /// marked default, else the first.
+        /// </summary>
+        public string DefaultService(string _sCityId)
+        {
+            var list = CityServices(_sCityId);
+            var st = list.FirstOrDefault(s => s.IsDefault_()) ?? list.FirstOrDefault();
+            return st == null ? "" : st.ServiceId;
         }
 
         /// <summary>
@@ -92,6 +163,21 @@ namespace cyvadex.core.Data
             OrganizationId = st.OrganizationId;
             OrganizationReceiverId = st.OrganizationReceiverId;
             ShortName = st.ShortName;
+            IsOnlineRegAllowed = st.IsOnlineRegAllowed;
+            ServiceId = st.ServiceId;
+            IsCancelUnsetDriverFine = st.IsCancelUnsetDriverFine;
+            IsCancelUnsetExecuteFine = st.IsCancelUnsetExecuteFine;
+            IsUnsetBuyFine = st.IsUnsetBuyFine;
+            IsCancelOverdueFine = st.IsCancelOverdueFine;
+            DisableLogin = st.DisableLogin;
+            RefCode = st.RefCode;
+            SMSSignature = st.SMSSignature;
+            LocalPhone = st.LocalPhone;
+            Priority = st.Priority;
+            CallPriority = st.CallPriority;
+            Roles = st.Roles;
+            ClientPhonePrefix = st.ClientPhonePrefix;
+            DriverPhonePrefix = st.DriverPhonePrefix;
         }
 
         public override BaseObject CopyOf()

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using cyvadex.core.Enums;
 using cyvadex.core.Storages;
+using System.Linq;
 
 namespace cyvadex.core.Data
 {
@@ -130,8 +131,7 @@ namespace cyvadex.core.Data
         [JsonProperty("hide-yandex-order")]
         public bool? HideYandexOrder { get; set; }
 
-        [JsonProperty("hide-yandex-order")]
-        public bool HideYandexOrder_ { get; set; }
+        public bool HideYandexOrder_ { get { return HideYandexOrder ?? false; } set { HideYandexOrder = value; } }
 
         [JsonProperty("is-dismissed")]
         public bool IsDismissed { get; set; }
@@ -269,14 +269,12 @@ namespace cyvadex.core.Data
         [JsonProperty("user-name")]
         public string UserName { get; set; } = "";
 
-        [JsonProperty("user-name")]
-        public string UserName_ { get; set; } = "";
+        public string UserName_ { get { return UserName; } set { UserName = value; } }
 
         [JsonProperty("user-phone-number")]
         public string UserPhoneNumber { get; set; } = "";
 
-        [JsonProperty("user-phone-number")]
-        public string UserPhoneNumber_ { get; set; } = "";
+        public string UserPhoneNumber_ { get { return UserPhoneNumber; } set { UserPhoneNumber = value; } }
 
         public bool bPhotoLoaded { get; set; }
 
@@ -286,20 +284,16 @@ namespace cyvadex.core.Data
 
         public List<DriverLock> listDriverLock { get; set; } = new List<DriverLock>();
 
-        [JsonProperty("callsign-name")]
-        public string prpCallsignName { get; set; } = "";
+        public string prpCallsignName { get { return CallsignName; } set { CallsignName = value; } }
 
-        [JsonProperty("full-name")]
-        public string prpFullName { get; set; } = "";
+        public string prpFullName => (LastName + " " + FirstName + " " + MiddleName).Trim();
 
         [JsonProperty("is-car-owner")]
         public bool prpIsCarOwner { get; set; }
 
-        [JsonProperty("is-user")]
-        public bool prpIsUser { get; set; }
+        public bool prpIsUser => !string.IsNullOrEmpty(UserName);
 
-        [JsonProperty("office-callsign")]
-        public string prpOfficeCallsign { get; set; } = "";
+        public string prpOfficeCallsign => (Office == null ? "" : Office.ShortName + " ") + CallsignName;
 
         [JsonProperty("driver-state")]
         public EnumDriverState prpState { get; set; }
@@ -309,6 +303,29 @@ namespace cyvadex.core.Data
         public string sPassword { get; set; } = "";
 
         public string sPasswordReply { get; set; } = "";
+
+        public string prpCallsignNameFull => (CallsignName + " " + prpFullName).Trim();
+
+        [JsonProperty("addr-reg_house-full")]
+        public string AddrReg_HouseFull { get; set; } = "";
+
+        [JsonProperty("parse-addr-reg_house")]
+        public string ParseAddrReg_House { get; set; } = "";
+
+        [JsonProperty("parse-addr-fact_house")]
+        public string ParseAddrFact_House { get; set; } = "";
+
+        [JsonProperty("is-virtual")]
+        public bool IsVirtual { get; set; }
+
+        [JsonProperty("staff-balance")]
+        public decimal? StaffBalance { get; set; }
+
+        [JsonProperty("role-name")]
+        public string prpRoleName { get; set; } = "";
+
+        [JsonProperty("order-state")]
+        public string prpOrderState { get; set; } = "";
 
         public Staff() { }
         public Staff(string json) : base(json) { }
@@ -321,6 +338,47 @@ namespace cyvadex.core.Data
         public EnumAddressBuildingTitleType AddrFactBuildingTitleType_()
         {
             return AddrFactBuildingTitleType ?? EnumAddressBuildingTitleType.None;
+        }
+
+        public bool IsWithoutCar_()
+        {
+            return IsWithoutCar;
+        }
+
+        /// <summary>
+        /// The cell that shows the driver's state: on shift, free, busy or locked.
+        /// </summary>
+        public Gui.Cell getCell_State()
+        {
+            var st = new Gui.Cell();
+            st.DataType = EnumCellDataType.ImageText;
+            st.Image = new Gui.CellImage(Properties.Resources.car_blue, "state_" + (int)prpState);
+            st.sText = prpState.ToString();
+            st.sToolTip = st.sText;
+            return st;
+        }
+
+        /// <summary>
+        /// The cell that shows the driver's order state; a driver on no order gets the 1x1 image,
+        /// which the screens take as empty and show the driver's state instead.
+        /// </summary>
+        public Gui.Cell getCell_OrderState()
+        {
+            var st = new Gui.Cell();
+            st.DataType = EnumCellDataType.ImageText;
+            bool bOnOrder = (prpState & EnumDriverState.AssignedForOrder) == EnumDriverState.AssignedForOrder;
+            st.Image = bOnOrder ? new Gui.CellImage(Properties.Resources.car_orange, "order_state") : new Gui.CellImage(new System.Drawing.Bitmap(1, 1), "none");
+            st.sText = bOnOrder ? EnumDriverState.AssignedForOrder.ToString() : "";
+            st.sToolTip = st.sText;
+            return st;
+        }
+
+        /// <summary>
+        /// Asks the server for this staff member again; the answer replaces it in the list.
+        /// </summary>
+        public void Refresh()
+        {
+            new Commands.PCGetStaff { StaffId = Id }.Send();
         }
 
         public override void CopyOf(BaseObject _obj)
@@ -356,7 +414,6 @@ namespace cyvadex.core.Data
             Gender = st.Gender;
             HasRadio = st.HasRadio;
             HideYandexOrder = st.HideYandexOrder;
-            HideYandexOrder_ = st.HideYandexOrder_;
             IsDismissed = st.IsDismissed;
             IsDriver = st.IsDriver;
             IsDriverLocked = st.IsDriverLocked;
@@ -392,19 +449,20 @@ namespace cyvadex.core.Data
             TaxNum = st.TaxNum;
             UserLocked = st.UserLocked;
             UserName = st.UserName;
-            UserName_ = st.UserName_;
             UserPhoneNumber = st.UserPhoneNumber;
-            UserPhoneNumber_ = st.UserPhoneNumber_;
             bPhotoLoaded = st.bPhotoLoaded;
-            prpCallsignName = st.prpCallsignName;
-            prpFullName = st.prpFullName;
             prpIsCarOwner = st.prpIsCarOwner;
-            prpIsUser = st.prpIsUser;
-            prpOfficeCallsign = st.prpOfficeCallsign;
             prpState = st.prpState;
             sCarId = st.sCarId;
             sPassword = st.sPassword;
             sPasswordReply = st.sPasswordReply;
+            AddrReg_HouseFull = st.AddrReg_HouseFull;
+            ParseAddrReg_House = st.ParseAddrReg_House;
+            ParseAddrFact_House = st.ParseAddrFact_House;
+            IsVirtual = st.IsVirtual;
+            StaffBalance = st.StaffBalance;
+            prpRoleName = st.prpRoleName;
+            prpOrderState = st.prpOrderState;
         }
 
         public override BaseObject CopyOf()
