@@ -16,6 +16,8 @@ namespace rentenix
         [STAThread]
         static void Main(string[] args)
         {
+            // The core's lists and commands send through Global.Commander: this client's commander.
+            cyvadex.core.Utils.Global.Commander = ConnectManager.Commander;
             var window = new MainWindow();
             if (args.Length >= 2)
             {

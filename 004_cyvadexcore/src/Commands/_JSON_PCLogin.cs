@@ -38,6 +38,10 @@ namespace cyvadex.core.Commands
         /// <summary>
         /// The runtime and OS versions are sent together with the client version.
         /// </summary>
+        /// <summary>The dispatcher logged in at the call exchange (rentenix).</summary>
+        [JsonProperty("user-id-call-exchange")]
+        public string UserIdCallExchange { get; set; }
+
         [JsonProperty("dot-net-ver")]
         public string DotNetVersion { get; set; }
         

@@ -35,5 +35,11 @@ namespace cyvadex.core.Data {
             get { return sMessage; }
             set { sMessage = value; }
         }
+    
+        /// <summary>The operator's text for the server's error number.</summary>
+        public string get_OracleErrorText()
+        {
+            return cyvadex.core.Utils.Global.get_OracleErrorText(this);
+        }
     }
 }

@@ -617,6 +617,11 @@ namespace cyvadex.core.Enums
         , SoldCancel     =15  // т.е. бронь отменена
         , Cancel     = 99
         , Close     = 100
+        // rentenix: an order this office sold (set on "order-sale" objects), and the marks of order
+        // actions that stand for every status or for calls, which its commander skips
+        , SaledByMe     = 101
+        , ActionAll     = -1
+        , ActionForCall = -2
     }
     public enum EnumOrderStatusSMS
     {

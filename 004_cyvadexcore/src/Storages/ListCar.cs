@@ -40,8 +40,7 @@ namespace cyvadex.core.Storages
                 car.listDriver.Clear();
                 foreach (DriverCar dc in ListDriverCar.getDriverCar("", car.Id))
                 {
-                    var staff = ListStaff.Get().Find(dc.DriverId);
-                    if (staff != null) car.listDriver.Add(staff);
+                    if (ListStaff.Get().Find(dc.DriverId) != null) car.listDriver.Add(dc.DriverId);
                 }
             }
         }

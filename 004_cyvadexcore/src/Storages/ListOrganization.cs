@@ -171,6 +171,15 @@ namespace cyvadex.core.Storages
             foreach (var o in Get()) o.ClearOrgConfParam();
         }
 
+        /// <summary>
+        /// Commander names the part of the cache (1 organizations, 4 trade parameters); both live in
+        /// the organizations' settings, which ClearCache drops whole.
+        /// </summary>
+        public static void ClearCache(int _iKind)
+        {
+            ClearCache();
+        }
+
         public static void ClearCacheTariffDelay()
         {
             ClearCache();

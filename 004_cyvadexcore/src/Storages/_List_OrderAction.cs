@@ -70,6 +70,14 @@ namespace cyvadex.core.Storages
             }
         }
 
+        /// <summary>
+        /// The action of that kind allowed from that status, or null.
+        /// </summary>
+        public static _ST_OrderAction Find(EnumDBAction _etAction, EnumOrderStatus _etStatus)
+        {
+            return FindAll().FirstOrDefault(a => a.DBAction == _etAction && a.StatusBegin == _etStatus);
+        }
+
         public static List<_ST_OrderAction> FindAll()
         {
             lock (thisLock)

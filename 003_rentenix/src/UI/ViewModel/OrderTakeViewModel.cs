@@ -1,6 +1,7 @@
 using System;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 using rentenix.Data.Connect;
 using rentenix.Service;
 using rentenix.UI.Model;
@@ -10,7 +11,7 @@ namespace rentenix.UI.ViewModel
 {
     /// <summary>
     /// Taking a new order: the caller's phone, the from and to addresses found through the server,
-    /// and Take, which checks the order and sends it through OrderManager.
+    /// and Take, which checks the order (OrderManager) and sends it.
     /// </summary>
     class OrderTakeViewModel : BaseViewModel
     {
@@ -66,18 +67,19 @@ namespace rentenix.UI.ViewModel
                 Order.AddressFrom.CopyOf(AddressFrom.ToOrderAddress());
                 Order.AddressTo.CopyOf(AddressTo.ToOrderAddress());
 
-                ChangeOrderFlag notReady = OrderManager.IsReadyToTake(Order);
+                ChangeOrderFlag notReady = OrderManager.IsReadyToTake(Order, null);
                 if (notReady.IsSet)
                 {
                     Message = "Заказ заполнен не полностью";
                     return;
                 }
 
-                string errorMessage;
-                ChangeOrderFlag result = OrderManager.TakeOrder(Order, ConnectManager.Commander, out errorMessage);
-                if (result.IsSet || errorMessage != null)
+                // The take itself is the core's (through Global.Commander, which the start points at
+                // this client's commander).
+                ChangeOrderFlag result = _List_Orders.action_Take(Order, true);
+                if (result.IsSet)
                 {
-                    Message = errorMessage ?? "Заказ не принят";
+                    Message = "Заказ не принят";
                     return;
                 }
                 Close();

@@ -1,0 +1,17 @@
+using Newtonsoft.Json;
+
+namespace cyvadex.core.Data
+{
+    /// <summary>
+    /// A client's phone as an answer names it ("phone"): its id.
+    /// </summary>
+    [JsonObject(Id = "phone", MemberSerialization = MemberSerialization.OptIn)]
+    public class Phone : EST_BASE
+    {
+        [JsonProperty("phone-id")]
+        public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        public Phone() { }
+        public Phone(string json) : base(json) { }
+    }
+}
