@@ -32,7 +32,7 @@ namespace cyvadex.core.Data
         [JsonProperty("regnum-frendly")]
         public string RegnumFrendly { get; set; } = "";
 
-        public List<string> listDriver { get; set; } = new List<string>();
+        public List<Staff> listDriver { get; set; } = new List<Staff>();
 
         [JsonProperty("can-buy-order")]
         public bool? CanBuyOrder { get; set; }
@@ -97,6 +97,14 @@ namespace cyvadex.core.Data
         public bool CanBuyOrder_()
         {
             return CanBuyOrder.HasValue && CanBuyOrder.Value;
+        }
+
+        /// <summary>
+        /// By the registration number without its region, as the list shows it.
+        /// </summary>
+        public static int CompareByRegnumSimple(Car _c1, Car _c2)
+        {
+            return string.Compare(_c1 == null ? "" : _c1.RegnumSimple, _c2 == null ? "" : _c2.RegnumSimple, StringComparison.Ordinal);
         }
 
         public override void CopyOf(BaseObject _obj)

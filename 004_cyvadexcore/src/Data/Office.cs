@@ -21,9 +21,6 @@ namespace cyvadex.core.Data
 
         public Dictionary<string, List<OfficeService>> AllowableServiceDictionary { get; set; }
 
-        /// <summary>The service offered first in each city (by city id), from "allowable-service" objects.</summary>
-        public Dictionary<string, string> AllowableServiceDefault { get; set; } = new Dictionary<string, string>();
-
         [JsonProperty("advance-order-delay")]
         public int? AdvanceOrderDelay { get; set; }
 

@@ -52,12 +52,6 @@ namespace cyvadex.core.Data
         public OfficePhone() { }
         public OfficePhone(string json) : base(json) { }
 
-        public OfficePhone(string _sNumber, string _sOfficeId)
-        {
-            Number = _sNumber;
-            OfficeId = _sOfficeId;
-        }
-
         public OfficePhone Clone()
         {
             return (OfficePhone)CopyOf();

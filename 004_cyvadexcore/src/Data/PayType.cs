@@ -12,6 +12,9 @@ namespace cyvadex.core.Data
         [JsonProperty("pay-type-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
+        [JsonProperty("name")]
+        public string Name { get; set; } = "";
+
         public PayType() { }
         public PayType(string json) : base(json) { }
 
@@ -19,6 +22,7 @@ namespace cyvadex.core.Data
         {
             var st = (PayType)_obj;
             base.CopyOf(st);
+            Name = st.Name;
         }
 
         public override BaseObject CopyOf()
@@ -26,6 +30,11 @@ namespace cyvadex.core.Data
             var st = new PayType();
             st.CopyOf(this);
             return st;
+        }
+
+        public override string ToString()
+        {
+            return Name;
         }
     }
 }

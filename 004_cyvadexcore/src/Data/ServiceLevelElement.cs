@@ -26,6 +26,12 @@ namespace cyvadex.core.Data
         [JsonProperty("add-cost4-dist-unit-is-linked")]
         public bool AddCost4DistUnitIsLinked { get; set; }
 
+        [JsonProperty("is-required")]
+        public bool IsRequired { get; set; }
+
+        [JsonProperty("city-id")]
+        public string CityId { get; set; } = "";
+
         public ServiceLevelElement() { }
         public ServiceLevelElement(string json) : base(json) { }
 
@@ -37,6 +43,8 @@ namespace cyvadex.core.Data
             IdServiceLevel = st.IdServiceLevel;
             IdOrganization = st.IdOrganization;
             AddCost4DistUnitIsLinked = st.AddCost4DistUnitIsLinked;
+            IsRequired = st.IsRequired;
+            CityId = st.CityId;
         }
 
         public override BaseObject CopyOf()

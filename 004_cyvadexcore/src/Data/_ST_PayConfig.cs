@@ -24,6 +24,29 @@ namespace cyvadex.core.Data
         public _ST_PayConfig() { }
         public _ST_PayConfig(string json) : base(json) { }
 
+        /// <summary>
+        /// True when bit _iBit of the level flag is set; the bits are the ones PayConfigByOrg reads
+        /// (0 system, 1 country, 2 server, 9 city).
+        /// </summary>
+        private bool LevelBit(int _iBit)
+        {
+            return (ConfigLevelFlag & (1 << _iBit)) != 0;
+        }
+
+        public bool IsSystemSetByLevel => LevelBit(0);
+
+        public bool IsServerSetByLevel => LevelBit(2);
+
+        public bool IsCountryOrCitySet => LevelBit(1) || LevelBit(9);
+
+        /// <summary>
+        /// True when the setting may be set at the level (a level's bit, as ConfigLevel.Bit gives it).
+        /// </summary>
+        public bool IsEnableByLevel(int _iLevelBit)
+        {
+            return LevelBit(_iLevelBit);
+        }
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (_ST_PayConfig)_obj;

@@ -40,7 +40,8 @@ namespace cyvadex.core.Storages
                 car.listDriver.Clear();
                 foreach (DriverCar dc in ListDriverCar.getDriverCar("", car.Id))
                 {
-                    if (ListStaff.Get().Find(dc.DriverId) != null) car.listDriver.Add(dc.DriverId);
+                    var staff = ListStaff.Get().Find(dc.DriverId);
+                    if (staff != null) car.listDriver.Add(staff);
                 }
             }
         }

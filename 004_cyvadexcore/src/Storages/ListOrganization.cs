@@ -171,18 +171,30 @@ namespace cyvadex.core.Storages
             foreach (var o in Get()) o.ClearOrgConfParam();
         }
 
-        /// <summary>
-        /// Commander names the part of the cache (1 organizations, 4 trade parameters); both live in
-        /// the organizations' settings, which ClearCache drops whole.
-        /// </summary>
-        public static void ClearCache(int _iKind)
+        public static void ClearCacheTariffDelay()
         {
             ClearCache();
         }
 
-        public static void ClearCacheTariffDelay()
+        /// <summary>
+        /// By name, as the lists show organizations.
+        /// </summary>
+        public static int CompareOrganization(Organization _o1, Organization _o2)
         {
-            ClearCache();
+            return string.Compare(_o1 == null ? "" : _o1.Name, _o2 == null ? "" : _o2.Name, StringComparison.CurrentCulture);
+        }
+
+        /// <summary>
+        /// Gives every allowable organization the phone prefixes of its organization's town.
+        /// </summary>
+        public static void FillPhonePrefix()
+        {
+            foreach (var a in GetAllowableOrganization())
+            {
+                var org = a.Organization;
+                if (org == null) continue;
+                if (string.IsNullOrEmpty(a.TownPhoneCode)) a.TownPhoneCode = org.TownPhoneCode;
+            }
         }
     }
 }

@@ -68,5 +68,15 @@ namespace cyvadex.core.Storages
             if (res.ResultStatusCode != 0)
                 throw new Exception(CommonStrings.ERROR_CONNECTION);
         }
+
+        /// <summary>
+        /// Asks the server for the period payments (of one organization when given); they come
+        /// back into the list.
+        /// </summary>
+        public void Refresh(string _sOrganizationId)
+        {
+            RemoveAll();
+            new PCGetPeriodPayment().Send();
+        }
     }
 }

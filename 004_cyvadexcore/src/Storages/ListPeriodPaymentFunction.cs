@@ -16,5 +16,14 @@ namespace cyvadex.core.Storages
         {
             return ListCollection.Instance.Get().PeriodPaymentFunctionList;
         }
+
+        /// <summary>
+        /// Asks the server for the period payment functions; they come back into the list.
+        /// </summary>
+        public void Refresh()
+        {
+            RemoveAll();
+            new PCGetPeriodPaymentFunction().Send();
+        }
     }
 }
