@@ -10,7 +10,6 @@ using CYVADEX.Core;
 using CYVADEX.CYVADEXControls;
 using CYVADEX.UserControls;
 using CYVADEX.ESTControls;
-using FilterOperator = cyvadex.core.Enums.FilterOperator;
 
 namespace CYVADEX.Forms
 {

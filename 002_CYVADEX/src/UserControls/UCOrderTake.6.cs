@@ -447,22 +447,22 @@ namespace CYVADEX.UserControls
 		private void set_LightFields(ChangeOrderFlag _stFlag)
 		{
 			if (_stFlag.IsSetFlag(ChangeOrderFlag.FlagPropertyStreetFrom))
-				CYVADEX_CB_Street.BackColor = ColorLight;
+				EST_CB_Street.BackColor = ColorLight;
 
 			if (_stFlag.IsSetFlag(ChangeOrderFlag.FlagPropertyHouseFrom))
-				CYVADEX_CB_House.BackColor = ColorLight;
+				EST_CB_House.BackColor = ColorLight;
 
 			if (_stFlag.IsSetFlag(ChangeOrderFlag.FlagPropertyHouse_NotExistFrom))
 				label_House.BackColor = ColorLight;
 
 			if (_stFlag.IsSetFlag(ChangeOrderFlag.FlagPropertyFlatFrom))
-				CYVADEX_tB_Flat.BackColor = ColorLight;
+				EST_tB_Flat.BackColor = ColorLight;
 
 			if (_stFlag.IsSetFlag(ChangeOrderFlag.FlagPropertyFlatNotExistFrom))
 				label_Flat.BackColor = ColorLight;
 
 			if (_stFlag.IsSetFlag(ChangeOrderFlag.FlagPropertyPorchFrom))
-				CYVADEX_tB_Porch.BackColor = ColorLight;
+				EST_tB_Porch.BackColor = ColorLight;
 
 			if (_stFlag.IsSetFlag(ChangeOrderFlag.FlagPropertyPlaceFrom))
 				EST_tB_AddressInfo.BackColor = ColorLight;

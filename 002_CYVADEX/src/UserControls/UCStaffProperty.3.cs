@@ -46,7 +46,7 @@ namespace CYVADEX.UserControls
 			mTB_PensionInsurance.ReadOnly = _isReadOnly;
 			EST_TB_TaxNum.ReadOnly = _isReadOnly;
 			EST_TB_PhoneHome.ReadOnly = _isReadOnly;
-			CYVADEX_TB_PhoneMobile.ReadOnly = _isReadOnly;
+			EST_TB_PhoneMobile.ReadOnly = _isReadOnly;
 			EST_TB_PhoneMobileAlternative.ReadOnly = _isReadOnly;
 			EST_MDP_2_AcceptDate.Enabled = !_isReadOnly;
 			rTB_StaffInfo.ReadOnly = _isReadOnly;

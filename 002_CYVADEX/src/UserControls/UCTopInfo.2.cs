@@ -494,8 +494,8 @@ namespace CYVADEX.UserControls
             CYVADEX_tb_OrderStatus.Text = "";
             CYVADEX_tb_Office.Text = "";
             CYVADEX_tb_Office.Tag = null;
-            EST_tb_Callsign.Text = "";
-            toolTipMgr.SetToolTip(EST_tb_Callsign, LocalizationStrings.CommonStrings.DRIVER_CALLSIGN);
+            CYVADEX_tb_Callsign.Text = "";
+            toolTipMgr.SetToolTip(CYVADEX_tb_Callsign, LocalizationStrings.CommonStrings.DRIVER_CALLSIGN);
             ClearDriverParkingList();
             label_AutoInfo.Text = "";
             toolTipMgr.SetToolTip(label_AutoInfo, LocalizationStrings.CommonStrings.CAR_INFO);

@@ -579,13 +579,13 @@ namespace CYVADEX.UserControls
           case _ET_MainFormMode.SetCallsign:
             SetTextHits(false);
             RightSelectedTab = _ET_OrderInfoPageType_Right.Addition;
-            EST_tb_Callsign.ReadOnly = false;
+            CYVADEX_tb_Callsign.ReadOnly = false;
             // If the callsign box cannot take focus the mode change is logged and abandoned, but
             // etMode is still set to the new mode at the end.
-            if (!EST_tb_Callsign.Focus())
+            if (!CYVADEX_tb_Callsign.Focus())
             {
               CYVADEX.App._T_Log._SetLastAction(EnumLogType.Driver, CommonStrings.SET_DRIVER_SHIFT_ERROR_1);
-              EST_tb_Callsign.ReadOnly = true;
+              CYVADEX_tb_Callsign.ReadOnly = true;
               break;
             }
             bSetDriverWorking = true;
@@ -594,10 +594,10 @@ namespace CYVADEX.UserControls
             // stOrder.
             if (stOrder == null)
               break;
-            EST_tb_Callsign.ReadOnly = false;
+            CYVADEX_tb_Callsign.ReadOnly = false;
             // Yellow marks callsign assignment and lime marks selling.
-            EST_tb_Callsign.BackColor = _etMode == _ET_MainFormMode.SetCallsign ? Color.Yellow : Color.Lime;
-            EST_tb_Callsign.SelectAll();
+            CYVADEX_tb_Callsign.BackColor = _etMode == _ET_MainFormMode.SetCallsign ? Color.Yellow : Color.Lime;
+            CYVADEX_tb_Callsign.SelectAll();
             // Покажем какие позывные есть в наличии
             if (_etMode == _ET_MainFormMode.SetCallsign && listDriverParking.Count > 0)
             {
@@ -645,11 +645,11 @@ namespace CYVADEX.UserControls
                 bInitCallsign = true;
                 CYVADEX_tb_Office.Text = listDriverParking[0].Office.ShortName;
                 CYVADEX_tb_Office.Tag = listDriverParking[0].Office;
-                EST_tb_Callsign.Text = listDriverParking[0].CallsignName;
+                CYVADEX_tb_Callsign.Text = listDriverParking[0].CallsignName;
                 label_DriverParking1.BorderStyle = BorderStyle.FixedSingle;
-                EST_tb_Callsign.SelectAll();
+                CYVADEX_tb_Callsign.SelectAll();
                 etMode = _etMode;
-                estTB_Callsign_TextChanged(EST_tb_Callsign, EventArgs.Empty);
+                estTB_Callsign_TextChanged(CYVADEX_tb_Callsign, EventArgs.Empty);
                 bInitCallsign = false;
               }
             }

@@ -31,8 +31,8 @@ namespace CYVADEX.UserControls
 			if (bSetDriverWorking)
 			{
 				bSetDriverWorking = false;
-				EST_tb_Callsign.ReadOnly = true;
-				EST_tb_Callsign.BackColor = Color.White;
+				CYVADEX_tb_Callsign.ReadOnly = true;
+				CYVADEX_tb_Callsign.BackColor = Color.White;
 				SetMode(_ET_MainFormMode.ViewOrders, _stOrder);
 				if (Lock != null)
 				{
@@ -75,8 +75,8 @@ namespace CYVADEX.UserControls
 			if (bSetDriverWorking)
 			{
 				bSetDriverWorking = false;
-				EST_tb_Callsign.ReadOnly = true;
-				EST_tb_Callsign.BackColor = Color.White;
+				CYVADEX_tb_Callsign.ReadOnly = true;
+				CYVADEX_tb_Callsign.BackColor = Color.White;
 				SetMode(_ET_MainFormMode.ViewOrders, _stOrder);
 				if (evEndSellOrder != null)
 				{

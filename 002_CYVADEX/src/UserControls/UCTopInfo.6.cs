@@ -108,7 +108,7 @@ namespace CYVADEX.UserControls
             {
                 // The returned value goes into the callsign box's Tag before action_SetDriver
                 // runs. A non-null Tag also lets the Validating handler release focus.
-                EST_tb_Callsign.Tag = ret;
+                CYVADEX_tb_Callsign.Tag = ret;
                 action_SetDriver();
                 OnEvEndSetDriver(stOrder, false);
             }
@@ -156,7 +156,7 @@ namespace CYVADEX.UserControls
     {
         // While a driver is being set, focus cannot leave the callsign box until a callsign has
         // been resolved into its Tag.
-        if (bSetDriverWorking && EST_tb_Callsign.Tag == null)
+        if (bSetDriverWorking && CYVADEX_tb_Callsign.Tag == null)
         {
             e.Cancel = true;
         }
@@ -173,13 +173,13 @@ namespace CYVADEX.UserControls
         }
         // Any edit invalidates the resolved callsign, so the Validating handler keeps focus until
         // it is resolved again.
-        EST_tb_Callsign.Tag         = null;
+        CYVADEX_tb_Callsign.Tag         = null;
 
         switch (Mode)
         {
             case _ET_MainFormMode.SellOrder:
 
-                Organization org = ListOrganization.getOrganizationByCallsign(EST_tb_Callsign.Text, stOrder.CityId);
+                Organization org = ListOrganization.getOrganizationByCallsign(CYVADEX_tb_Callsign.Text, stOrder.CityId);
                 if (org == null)
                 {
                     label_AutoInfo.Text = "";
@@ -197,7 +197,7 @@ namespace CYVADEX.UserControls
                 pB_DriverStatus.Image = null;
                 toolTipMgr.SetToolTip(pB_DriverStatus, "");
 
-                string sDriverCall = EST_tb_Callsign.Text;
+                string sDriverCall = CYVADEX_tb_Callsign.Text;
                 // When no Office object sits in the Tag, an empty office id is passed to the
                 // driver lookup.
                 string sOfficeId = CYVADEX_tb_Office.Tag != null && CYVADEX_tb_Office.Tag is Office ? ((CYVADEX_tb_Office.Tag as Office).Id) : "";

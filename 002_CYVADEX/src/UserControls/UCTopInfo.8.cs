@@ -66,7 +66,7 @@ namespace CYVADEX.UserControls
 			Clear();
 			CYVADEX_cb_Organization.Enabled = true;
 
-			toolTipMgr.SetToolTip(EST_tb_Callsign, LocalizationStrings.CommonStrings.DRIVER_CALLSIGN);
+			toolTipMgr.SetToolTip(CYVADEX_tb_Callsign, LocalizationStrings.CommonStrings.DRIVER_CALLSIGN);
 			toolTipMgr.SetToolTip(label_AutoInfo, LocalizationStrings.CommonStrings.CAR_INFO);
 			toolTipMgr.SetToolTip(label_OfficeCall, LocalizationStrings.CommonStrings.CALLOFFICE_INFO);
 			// The parking list and the five parking labels are reset here because
@@ -125,7 +125,7 @@ namespace CYVADEX.UserControls
 						// field shows the buyer organization's callsign, not the driver's.
 						CYVADEX_tb_Office.Text = "";
 						CYVADEX_tb_Office.Tag = null;
-						EST_tb_Callsign.Text = (org == null) ? "" : org.Callsign;
+						CYVADEX_tb_Callsign.Text = (org == null) ? "" : org.Callsign;
 						bInitCallsign = false;
 						if (Access.CheckAction(EnumDBAction.ORDER_REFRESH_BALANCE))
 						{
@@ -175,7 +175,7 @@ namespace CYVADEX.UserControls
 					bInitCallsign = true;
 					CYVADEX_tb_Office.Text = (stOrder.Office == null) ? "" : stOrder.Office.ShortName;
 					CYVADEX_tb_Office.Tag = stOrder.Office;
-					EST_tb_Callsign.Text = stOrder.CallsignName;
+					CYVADEX_tb_Callsign.Text = stOrder.CallsignName;
 					bInitCallsign = false;
 					try
 					{
@@ -186,10 +186,10 @@ namespace CYVADEX.UserControls
 						{
 							DriverShift driver_shift = ListDriverShift.Get().Find(stOrder.DriverShiftId);
 							Staff driver__main = ListStaff.Get().Find(driver_shift.DriverId);
-							toolTipMgr.SetToolTip(EST_tb_Callsign, driver__main.prpFullName);
+							toolTipMgr.SetToolTip(CYVADEX_tb_Callsign, driver__main.prpFullName);
 						}
 						else
-							toolTipMgr.SetToolTip(EST_tb_Callsign, LocalizationStrings.CommonStrings.DRIVER_CALLSIGN);
+							toolTipMgr.SetToolTip(CYVADEX_tb_Callsign, LocalizationStrings.CommonStrings.DRIVER_CALLSIGN);
 
 						if (stOrder.OrganizationSellerId.Length > 0)
 						{
@@ -218,7 +218,7 @@ namespace CYVADEX.UserControls
 						bInitCallsign = true;
 						CYVADEX_tb_Office.Text = (stOrder.Office == null) ? "" : stOrder.Office.ShortName;
 						CYVADEX_tb_Office.Tag = stOrder.Office;
-						EST_tb_Callsign.Text = stOrder.CallsignName;
+						CYVADEX_tb_Callsign.Text = stOrder.CallsignName;
 						bInitCallsign = false;
 
 						if (stOrder.OrganizationSellerId.Length > 0)
@@ -252,7 +252,7 @@ namespace CYVADEX.UserControls
 								Staff d = ListStaff.Get().Find(ds.DriverId);
 								if (d == null || d.Id != ds.DriverId)
 									break;
-								toolTipMgr.SetToolTip(EST_tb_Callsign, d.prpFullName);
+								toolTipMgr.SetToolTip(CYVADEX_tb_Callsign, d.prpFullName);
 								toolTipMgr.SetToolTip(label_AutoInfo, ((c.FleetNumber != null && c.FleetNumber.Length != 0) ?
 										LocalizationStrings.CommonStrings.BOARD_NUMBER + ": №" + c.FleetNumber + " " : "") +
 									LocalizationStrings.CommonStrings.CAR_REGNUM + ": " + c.RegnumFrendly);
@@ -278,7 +278,7 @@ namespace CYVADEX.UserControls
 						bInitCallsign = true;
 						CYVADEX_tb_Office.Text = (stOrder.Office == null) ? "" : stOrder.Office.ShortName;
 						CYVADEX_tb_Office.Tag = stOrder.Office;
-						EST_tb_Callsign.Text = stOrder.CallsignName;
+						CYVADEX_tb_Callsign.Text = stOrder.CallsignName;
 						bInitCallsign = false;
 
 						if (stOrder.OrganizationSellerId.Length > 0)
@@ -308,7 +308,7 @@ namespace CYVADEX.UserControls
 								Staff d = ListStaff.Get().Find(ds.DriverId);
 								if (d == null || d.Id != ds.DriverId)
 									break;
-								toolTipMgr.SetToolTip(EST_tb_Callsign, d.prpFullName);
+								toolTipMgr.SetToolTip(CYVADEX_tb_Callsign, d.prpFullName);
 								toolTipMgr.SetToolTip(label_AutoInfo, ((c.FleetNumber != null && c.FleetNumber.Length != 0) ?
 										LocalizationStrings.CommonStrings.BOARD_NUMBER + ": №" + c.FleetNumber + " " : "") +
 									LocalizationStrings.CommonStrings.CAR_REGNUM + ": " + c.RegnumFrendly);
@@ -330,7 +330,7 @@ namespace CYVADEX.UserControls
 						bInitCallsign = true;
 						CYVADEX_tb_Office.Text = (stOrder.Office == null) ? "" : stOrder.Office.ShortName;
 						CYVADEX_tb_Office.Tag = stOrder.Office;
-						EST_tb_Callsign.Text = stOrder.CallsignName;
+						CYVADEX_tb_Callsign.Text = stOrder.CallsignName;
 						bInitCallsign = false;
 
 						// For Sold and Archived orders, a car id stored on the order is used
@@ -373,7 +373,7 @@ namespace CYVADEX.UserControls
 
 										Staff d = ListStaff.Get().Find(ds.DriverId, true);
 										if (d != null)
-											toolTipMgr.SetToolTip(EST_tb_Callsign, d.prpFullName);
+											toolTipMgr.SetToolTip(CYVADEX_tb_Callsign, d.prpFullName);
 
 										SetDriverStatusImage(ListStaff.Get().Find(ds.DriverId));
 									}
@@ -399,7 +399,7 @@ namespace CYVADEX.UserControls
 					bInitCallsign = true;
 					CYVADEX_tb_Office.Text = (stOrder.Office == null) ? "" : stOrder.Office.ShortName;
 					CYVADEX_tb_Office.Tag = stOrder.Office;
-					EST_tb_Callsign.Text = stOrder.CallsignName;
+					CYVADEX_tb_Callsign.Text = stOrder.CallsignName;
 					bInitCallsign = false;
 					try
 					{
@@ -736,8 +736,8 @@ namespace CYVADEX.UserControls
 				int driverProfileId;
 				// Orders for the same driver are shown only when the callsign resolves to a
 				// driver. Otherwise the driver info is refreshed instead.
-				if (ListStaff.Get().GetDriverIdByCallsignName(EST_tb_Callsign.Text, stOrder.OfficeId, EnumDriverState.Card, _stOrder, out driverProfileId).Count > 0)
-					_PopupOrdersByDriver(EST_tb_Callsign.Text, stOrder.OfficeId, false, SystemColors.ActiveCaption, "");
+				if (ListStaff.Get().GetDriverIdByCallsignName(CYVADEX_tb_Callsign.Text, stOrder.OfficeId, EnumDriverState.Card, _stOrder, out driverProfileId).Count > 0)
+					_PopupOrdersByDriver(CYVADEX_tb_Callsign.Text, stOrder.OfficeId, false, SystemColors.ActiveCaption, "");
 				else
 					RefreshDriverInfo();
 			}

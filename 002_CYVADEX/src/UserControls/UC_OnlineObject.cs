@@ -460,7 +460,7 @@ namespace CYVADEX.UserControls
 		{
 			Debug(5, "exec _Init_ContextMenu");
 			
-			_cmenu = ContextMenu.CYVADEX_ContextMenu.Create(_dbObjectType, ContextMenu.EnumContextMenuState.Default);
+			_cmenu = CYVADEX.UserControls.ContextMenu.CYVADEX_ContextMenu.Create(_dbObjectType, CYVADEX.UserControls.ContextMenu.EnumContextMenuState.Default);
 			if (_cmenu != null)
 			{
 				ContextMenu.ContextMenuDriver cContextMenuDriver = _cmenu as ContextMenu.ContextMenuDriver;

@@ -40,13 +40,13 @@ namespace CYVADEX.UserControls
 			
 			
 			// позывной
-			EST_tb_Callsign.Enter += new EventHandler(est_Control_Enter);
-			EST_tb_Callsign.Leave += new EventHandler(est_Control_Leave);
-			EST_tb_Callsign.KeyDown += new KeyEventHandler(estTB_Callsign_KeyDown);
-			EST_tb_Callsign.Validating += new System.ComponentModel.CancelEventHandler(estTB_Callsign_Validating);
-			EST_tb_Callsign.TextChanged += new EventHandler(estTB_Callsign_TextChanged);
+			CYVADEX_tb_Callsign.Enter += new EventHandler(est_Control_Enter);
+			CYVADEX_tb_Callsign.Leave += new EventHandler(est_Control_Leave);
+			CYVADEX_tb_Callsign.KeyDown += new KeyEventHandler(estTB_Callsign_KeyDown);
+			CYVADEX_tb_Callsign.Validating += new System.ComponentModel.CancelEventHandler(estTB_Callsign_Validating);
+			CYVADEX_tb_Callsign.TextChanged += new EventHandler(estTB_Callsign_TextChanged);
 			// The callsign is limited to one to four digits.
-			EST_tb_Callsign.RxList = new List<_ST_Regex>() { new _ST_Regex("^\\d{1,4}$", false), }; // ограниченный Regex-список для Callsign
+			CYVADEX_tb_Callsign.RxList = new List<_ST_Regex>() { new _ST_Regex("^\\d{1,4}$", false), }; // ограниченный Regex-список для Callsign
 			// оплата
 			CYVADEX_tb_Price.Tag = new EST_ObjectTag(_ET_OrderComponents.PaySum);
 			CYVADEX_tb_Price.Enter += new EventHandler(est_Control_Enter);
