@@ -12,6 +12,7 @@ using cyvadex.core;
 using cyvadex.core.Commands;
 using cyvadex.core.Enums;
 using cyvadex.core.Helpers;
+using LocalizationStrings;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;
 

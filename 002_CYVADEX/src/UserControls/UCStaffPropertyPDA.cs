@@ -8,6 +8,7 @@ using DevComponents.DotNetBar.Controls;
 using cyvadex.core.Data;
 using CYVADEX.Core.Interfaces;
 using CYVADEX.Forms;
+using LocalizationStrings;
 using CYVADEX.App;
 using cyvadex.core.Utils;
 using cyvadex.core.Commands;

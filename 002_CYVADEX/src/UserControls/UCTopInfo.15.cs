@@ -23,7 +23,7 @@ namespace CYVADEX.UserControls
 		/// </summary>
 		private void tabControl_Right_DrawItem(object sender, DrawItemEventArgs e)
 		{
-			TabControl _Sender = (TabControl)sender;
+			System.Windows.Forms.TabControl _Sender = (System.Windows.Forms.TabControl)sender;
 			// DrawItem can arrive with an index past the current tab count while pages are being
 			// changed, so indexing TabPages there would throw.
 			if (e.Index >= _Sender.TabCount)
