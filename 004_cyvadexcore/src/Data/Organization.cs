@@ -37,6 +37,10 @@ namespace cyvadex.core.Data
         [JsonProperty("callsign")]
         public string Callsign { get; set; } = "";
 
+        /// <summary>The organization may switch its clients' SMS groups on and off (SmsDisabledForm).</summary>
+        [JsonProperty("allow-change-sms-disabled")]
+        public bool AllowChangeSmsDisabled { get; set; }
+
         [JsonProperty("city-id")]
         public string CityId { get; set; } = "";
 
@@ -166,6 +170,7 @@ namespace cyvadex.core.Data
             ShowTradeYandexOrder = st.ShowTradeYandexOrder;
             OrganizationLevel = st.OrganizationLevel;
             IsSaleLocked = st.IsSaleLocked;
+            AllowChangeSmsDisabled = st.AllowChangeSmsDisabled;
             TariffDelay = st.TariffDelay;
             Callsign = st.Callsign;
             CityId = st.CityId;
