@@ -170,9 +170,9 @@ namespace cyvadex.core.Data
             ShowTradeYandexOrder = st.ShowTradeYandexOrder;
             OrganizationLevel = st.OrganizationLevel;
             IsSaleLocked = st.IsSaleLocked;
-            AllowChangeSmsDisabled = st.AllowChangeSmsDisabled;
             TariffDelay = st.TariffDelay;
             Callsign = st.Callsign;
+            AllowChangeSmsDisabled = st.AllowChangeSmsDisabled;
             CityId = st.CityId;
             IsDoubleTariff = st.IsDoubleTariff;
             Name = st.Name;
