@@ -32,7 +32,7 @@ namespace cyvadex.core.Data
         [JsonProperty("regnum-frendly")]
         public string RegnumFrendly { get; set; } = "";
 
-        public List<Staff> listDriver { get; set; } = new List<Staff>();
+        public List<string> listDriver { get; set; } = new List<string>();
 
         [JsonProperty("can-buy-order")]
         public bool? CanBuyOrder { get; set; }

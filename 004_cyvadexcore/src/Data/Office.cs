@@ -21,6 +21,8 @@ namespace cyvadex.core.Data
 
         public Dictionary<string, List<OfficeService>> AllowableServiceDictionary { get; set; }
 
+        public Dictionary<string, string> AllowableServiceDefault { get; set; } = new Dictionary<string, string>();
+
         [JsonProperty("advance-order-delay")]
         public int? AdvanceOrderDelay { get; set; }
 
@@ -130,11 +132,13 @@ namespace cyvadex.core.Data
         }
 
         /// <summary>
-        /// The service an order of this office in the city gets when none is chosen: the one
-        /// marked default, else the first.
+        /// The service an order of this office in the city gets when none is chosen: the city's
+        /// default, else the one marked default, else the first.
         /// </summary>
         public string DefaultService(string _sCityId)
         {
+            string sDefault;
+            if (AllowableServiceDefault.TryGetValue(string.IsNullOrEmpty(_sCityId) ? CityId : _sCityId, out sDefault)) return sDefault;
             var list = CityServices(_sCityId);
             var st = list.FirstOrDefault(s => s.IsDefault_()) ?? list.FirstOrDefault();
             return st == null ? "" : st.ServiceId;

@@ -57,6 +57,12 @@ namespace cyvadex.core.Data
             return (OfficePhone)CopyOf();
         }
 
+        public OfficePhone(string _sId, string _sOfficeId)
+        {
+            Id = _sId;
+            OfficeId = _sOfficeId;
+        }
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (OfficePhone)_obj;

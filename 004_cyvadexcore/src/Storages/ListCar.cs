@@ -30,7 +30,8 @@ namespace cyvadex.core.Storages
         #endregion IReference:
 
         /// <summary>
-        /// Builds every car's driver list again from the driver-car links; with a car id, that car's only.
+        /// Builds every car's list of driver ids again from the driver-car links; with a car id,
+        /// that car's only.
         /// </summary>
         public void RefreshListDriver(string _sCarId)
         {
@@ -39,10 +40,7 @@ namespace cyvadex.core.Storages
                 if (!string.IsNullOrEmpty(_sCarId) && car.Id != _sCarId) continue;
                 car.listDriver.Clear();
                 foreach (DriverCar dc in ListDriverCar.getDriverCar("", car.Id))
-                {
-                    var staff = ListStaff.Get().Find(dc.DriverId);
-                    if (staff != null) car.listDriver.Add(staff);
-                }
+                    car.listDriver.Add(dc.DriverId);
             }
         }
 

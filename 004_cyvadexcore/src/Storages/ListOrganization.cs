@@ -164,9 +164,9 @@ namespace cyvadex.core.Storages
 
         /// <summary>
         /// The organizations keep what they read from their settings; this drops it, so the next
-        /// read takes the settings as they are now.
+        /// read takes the settings as they are now (whatever part of them changed).
         /// </summary>
-        public static void ClearCache()
+        public static void ClearCache(int _iWhat = 0)
         {
             foreach (var o in Get()) o.ClearOrgConfParam();
         }
