@@ -25,7 +25,7 @@ namespace NewMapViewer.Adapters.Vector
     public class VectorMapAdapter : IMapCore, IMapViewEventHandlers, IDisposable
     {
         private const double MinScale = 20;
-        private const double MaxScale = 20000;
+        private const double MaxScale = 200000;
         private IMapStorage storage;
         private IMapView view;
         private OverlayRenderer overlayRenderer = new OverlayRenderer();
@@ -34,6 +34,7 @@ namespace NewMapViewer.Adapters.Vector
         private Point dragStart;
         private PointF dragCenter;
         private bool dragging;
+        private bool fitMap = true;
 
         public VectorMapAdapter(MapFileInfo mapFileInfo)
         {
@@ -82,6 +83,7 @@ namespace NewMapViewer.Adapters.Vector
             {
                 Point p = Projection.Project(value);
                 center = new PointF(p.X, -p.Y);
+                fitMap = false;
                 Invalidate();
             }
         }
@@ -92,6 +94,7 @@ namespace NewMapViewer.Adapters.Vector
             set
             {
                 scale = Math.Max(MinScale, Math.Min(MaxScale, value));
+                fitMap = false;
                 Invalidate();
             }
         }
@@ -198,6 +201,13 @@ namespace NewMapViewer.Adapters.Vector
         {
             Graphics g = e.Graphics;
             Size size = ViewSize;
+            if (fitMap && size.Width > 0 && size.Height > 0)
+            {
+                // The first time it is shown, the whole map fits the view.
+                fitMap = false;
+                Rectangle rect = storage.BoundingRect;
+                scale = Math.Max(MinScale, Math.Min(MaxScale, Math.Max((double)rect.Width / size.Width, (double)rect.Height / size.Height)));
+            }
             g.Clear(Color.FromArgb(242, 239, 233));
             g.SmoothingMode = SmoothingMode.AntiAlias;
             g.TranslateTransform(size.Width / 2f, size.Height / 2f);
