@@ -101,12 +101,12 @@ namespace CYVADEX.UserControls
       timerClientUsesTransferSum.Start();
 
       List<PhoneNumberPattern>                   PhList = new List<PhoneNumberPattern>{ new PhoneNumberPattern( "", 0, "Time and Date", @"^([01]\d|2[0-3])\:([0-5]\d)\ ([0-2]\d|3[01])\.(0\d|1[0-2])\.20\d{2}$", @"^\d{0,12}$", "00:00 00\\.00\\.0000", ": ." ) };
-      cyvadex_AdvanceTime.PhList                     = PhList;
-      cyvadex_AdvanceTime.Tag                        = new EST_ObjectTag( _ET_OrderComponents.Advance_Date );      cyvadex_AdvanceTime.Enter                                += EST_control_FocusEnter;  cyvadex_AdvanceTime.Leave                      += EST_control_Leave;  cyvadex_AdvanceTime.KeyDown                    += control_KeyDown;  cyvadex_AdvanceTime.TextChanged            += new EventHandler(cyvadex_AdvanceTime_TextChanged);
+      est_AdvanceTime.PhList                     = PhList;
+      est_AdvanceTime.Tag                        = new EST_ObjectTag( _ET_OrderComponents.Advance_Date );      est_AdvanceTime.Enter                                += EST_control_FocusEnter;  est_AdvanceTime.Leave                      += EST_control_Leave;  est_AdvanceTime.KeyDown                    += control_KeyDown;  est_AdvanceTime.TextChanged            += new EventHandler(est_AdvanceTime_TextChanged);
 
-      cyvadex_AdvanceTime.Value                      = null!=stOrder ? Clock.DBDateTimeLast.AddHours(null==stOrder.City ? 0 : stOrder.City.TimeZoneOffset) : Clock.DBDateTimeLast;
-      cyvadex_AdvanceTime.Value                      = cyvadex_AdvanceTime.Value.Subtract(new TimeSpan( 0, 0, 0, cyvadex_AdvanceTime.Value.Second, cyvadex_AdvanceTime.Value.Millisecond ));      // Обнулим секунды в предзаказе
-      cyvadex_AdvanceTime.Value                      = cyvadex_AdvanceTime.Value.AddMinutes( 20 );
+      est_AdvanceTime.Value                      = null!=stOrder ? Clock.DBDateTimeLast.AddHours(null==stOrder.City ? 0 : stOrder.City.TimeZoneOffset) : Clock.DBDateTimeLast;
+      est_AdvanceTime.Value                      = est_AdvanceTime.Value.Subtract(new TimeSpan( 0, 0, 0, est_AdvanceTime.Value.Second, est_AdvanceTime.Value.Millisecond ));      // Обнулим секунды в предзаказе
+      est_AdvanceTime.Value                      = est_AdvanceTime.Value.AddMinutes( 20 );
 
       EST_TB_AdditionalService.Tag               = new EST_ObjectTag( _ET_OrderComponents.AdditionalService );  EST_TB_AdditionalService.KeyDown                     += control_KeyDown; buttonMoreAdditionalService.KeyDown       += control_KeyDown;
 

@@ -76,7 +76,7 @@ namespace CYVADEX.UserControls
         stream.Position = 0;
         stream.Read(imgBytes, 0, imgBytes.Length);
 
-        ((Staff)cyvadexObject).bytePhoto = imgBytes;
+        ((Staff)estObject).bytePhoto = imgBytes;
 
         // Raising the property-change notification marks the staff record as edited, so the new
         // photo gets saved.
@@ -146,22 +146,22 @@ namespace CYVADEX.UserControls
 
     private void OpenOfficeExport(string _sCarId)
     {
-       if (cyvadexObject == null)
+       if (estObject == null)
        {
           return;
        }
-       Export.OpenOfficeExport((Staff)cyvadexObject, _sCarId);
+       Export.OpenOfficeExport((Staff)estObject, _sCarId);
     }
 
     private void buttonOpenOffice_Click(object sender, EventArgs e)
     {
       try
       {
-        if (cyvadexObject == null)
+        if (estObject == null)
         {
           return;
         }
-        Staff cStaff = (Staff)cyvadexObject;
+        Staff cStaff = (Staff)estObject;
         if (cStaff.IsDriver)
         {
           string sDriverId = cStaff.Id;
@@ -171,9 +171,9 @@ namespace CYVADEX.UserControls
 
           // A shift with no EndDate is still open. Its car is offered first and alone, and in that
           // case the list of linked cars is never loaded.
-          if (((Staff)cyvadexObject).DriverShift != null && ((Staff)cyvadexObject).DriverShift.EndDate == null)
+          if (((Staff)estObject).DriverShift != null && ((Staff)estObject).DriverShift.EndDate == null)
           {
-            DriverCar DriverCarshift = ListDriverCar.Find(sDriverId, ((Staff)cyvadexObject).DriverShift.CarId);
+            DriverCar DriverCarshift = ListDriverCar.Find(sDriverId, ((Staff)estObject).DriverShift.CarId);
             if (DriverCarshift != null)
             {
               listDriverCar.Add(DriverCarshift);
@@ -375,19 +375,19 @@ namespace CYVADEX.UserControls
 
     private void button_SendInvite_Click(object sender, EventArgs e)
     {
-      if (cyvadexObject != null && cyvadexObject.Id.Length != 0)
+      if (estObject != null && estObject.Id.Length != 0)
       {
         // At least one of the three numbers must be classed as mobile before anything else is
         // checked. A null Organization is passed on here with an empty city.
-        if (ListPhoneNumberPattern.get_PhoneType(((Staff)cyvadexObject).PhoneHome, ((Staff)cyvadexObject).Organization == null ? "" : ((Staff)cyvadexObject).Organization.CityId, ((Staff)cyvadexObject).Organization) == Enums.EnumPhoneType.Mobile ||
-            ListPhoneNumberPattern.get_PhoneType(((Staff)cyvadexObject).PhoneMobile, ((Staff)cyvadexObject).Organization == null ? "" : ((Staff)cyvadexObject).Organization.CityId, ((Staff)cyvadexObject).Organization) == Enums.EnumPhoneType.Mobile ||
-            ListPhoneNumberPattern.get_PhoneType(((Staff)cyvadexObject).PhoneMobileAlternative, ((Staff)cyvadexObject).Organization == null ? "" : ((Staff)cyvadexObject).Organization.CityId, ((Staff)cyvadexObject).Organization) == Enums.EnumPhoneType.Mobile)
+        if (ListPhoneNumberPattern.get_PhoneType(((Staff)estObject).PhoneHome, ((Staff)estObject).Organization == null ? "" : ((Staff)estObject).Organization.CityId, ((Staff)estObject).Organization) == Enums.EnumPhoneType.Mobile ||
+            ListPhoneNumberPattern.get_PhoneType(((Staff)estObject).PhoneMobile, ((Staff)estObject).Organization == null ? "" : ((Staff)estObject).Organization.CityId, ((Staff)estObject).Organization) == Enums.EnumPhoneType.Mobile ||
+            ListPhoneNumberPattern.get_PhoneType(((Staff)estObject).PhoneMobileAlternative, ((Staff)estObject).Organization == null ? "" : ((Staff)estObject).Organization.CityId, ((Staff)estObject).Organization) == Enums.EnumPhoneType.Mobile)
         {
           if (Access.CheckAction(Enums.EnumDBAction.SEND_SMS))
           {
 
             // From this point on Organization is dereferenced without a null check.
-            if (ListRestrictedOrganizations.IsRestrictedOrganization(((Staff)cyvadexObject).Organization.Id))
+            if (ListRestrictedOrganizations.IsRestrictedOrganization(((Staff)estObject).Organization.Id))
             {
               System.Windows.Forms.MessageBox.Show(this, CommonStrings.SEND_SMS_FORBIDDEN, CommonStrings.SEND_SMS, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
             }
@@ -398,34 +398,34 @@ namespace CYVADEX.UserControls
               // keeping only those classed as mobile. A single entry is sent straight away without
               // showing the menu.
               this.cmenusendsms.Items.Clear();
-              if (ListPhoneNumberPattern.get_PhoneType(((Staff)cyvadexObject).PhoneMobile, ((Staff)cyvadexObject).Organization.CityId, ((Staff)cyvadexObject).Organization) == Enums.EnumPhoneType.Mobile)
+              if (ListPhoneNumberPattern.get_PhoneType(((Staff)estObject).PhoneMobile, ((Staff)estObject).Organization.CityId, ((Staff)estObject).Organization) == Enums.EnumPhoneType.Mobile)
               {
                 ToolStripMenuItem pm1 = new ToolStripMenuItem();
-                pm1.Text = ListPhoneNumberPattern.convert_DBToPattern(((Staff)cyvadexObject).PhoneMobile, ((Staff)cyvadexObject).Organization.CityId, ((Staff)cyvadexObject).Organization);
+                pm1.Text = ListPhoneNumberPattern.convert_DBToPattern(((Staff)estObject).PhoneMobile, ((Staff)estObject).Organization.CityId, ((Staff)estObject).Organization);
                 pm1.Enabled = true;
                 pm1.BackColor = Color.Yellow;
                 pm1.Click += item_cmenusendsms_Click;
-                pm1.Tag = ((Staff)cyvadexObject).PhoneMobile;
+                pm1.Tag = ((Staff)estObject).PhoneMobile;
                 this.cmenusendsms.Items.Add(pm1);
               }
-              if (ListPhoneNumberPattern.get_PhoneType(((Staff)cyvadexObject).PhoneMobileAlternative, ((Staff)cyvadexObject).Organization.CityId, ((Staff)cyvadexObject).Organization) == Enums.EnumPhoneType.Mobile)
+              if (ListPhoneNumberPattern.get_PhoneType(((Staff)estObject).PhoneMobileAlternative, ((Staff)estObject).Organization.CityId, ((Staff)estObject).Organization) == Enums.EnumPhoneType.Mobile)
               {
                 ToolStripMenuItem pm2 = new ToolStripMenuItem();
-                pm2.Text = ListPhoneNumberPattern.convert_DBToPattern(((Staff)cyvadexObject).PhoneMobileAlternative, ((Staff)cyvadexObject).Organization.CityId, ((Staff)cyvadexObject).Organization);
+                pm2.Text = ListPhoneNumberPattern.convert_DBToPattern(((Staff)estObject).PhoneMobileAlternative, ((Staff)estObject).Organization.CityId, ((Staff)estObject).Organization);
                 pm2.Enabled = true;
                 pm2.BackColor = Color.Yellow;
                 pm2.Click += item_cmenusendsms_Click;
-                pm2.Tag = ((Staff)cyvadexObject).PhoneMobileAlternative;
+                pm2.Tag = ((Staff)estObject).PhoneMobileAlternative;
                 this.cmenusendsms.Items.Add(pm2);
               }
-              if (ListPhoneNumberPattern.get_PhoneType(((Staff)cyvadexObject).PhoneHome, ((Staff)cyvadexObject).Organization.CityId, ((Staff)cyvadexObject).Organization) == Enums.EnumPhoneType.Mobile)
+              if (ListPhoneNumberPattern.get_PhoneType(((Staff)estObject).PhoneHome, ((Staff)estObject).Organization.CityId, ((Staff)estObject).Organization) == Enums.EnumPhoneType.Mobile)
               {
                 ToolStripMenuItem pm = new ToolStripMenuItem();
-                pm.Text = ListPhoneNumberPattern.convert_DBToPattern(((Staff)cyvadexObject).PhoneHome, ((Staff)cyvadexObject).Organization.CityId, ((Staff)cyvadexObject).Organization);
+                pm.Text = ListPhoneNumberPattern.convert_DBToPattern(((Staff)estObject).PhoneHome, ((Staff)estObject).Organization.CityId, ((Staff)estObject).Organization);
                 pm.Enabled = true;
                 pm.BackColor = Color.Yellow;
                 pm.Click += item_cmenusendsms_Click;
-                pm.Tag = ((Staff)cyvadexObject).PhoneHome;
+                pm.Tag = ((Staff)estObject).PhoneHome;
                 this.cmenusendsms.Items.Add(pm);
               }
               if (this.cmenusendsms.Items.Count == 1)
@@ -464,7 +464,7 @@ namespace CYVADEX.UserControls
           _JSON_PCSendInvite cmdPCSendInvite = new _JSON_PCSendInvite()
           {
             PhoneNumber = (string)mi.Tag,
-            OrganizationId = ((Staff)cyvadexObject).OrganizationId,
+            OrganizationId = ((Staff)estObject).OrganizationId,
             OfficeCallId = null
           };
 
@@ -475,8 +475,8 @@ namespace CYVADEX.UserControls
           PCSendSMS cmdPCSendSMS = new PCSendSMS()
           {
             PhoneNumber = (string)mi.Tag,
-            StaffId = cyvadexObject.Id,
-            OrganizationId = ((Staff)cyvadexObject).OrganizationId,
+            StaffId = estObject.Id,
+            OrganizationId = ((Staff)estObject).OrganizationId,
             SMSText = CommonStrings.LINK_APP_DRIVER,
             IsFree = null
           };

@@ -26,8 +26,8 @@ namespace CYVADEX.UserControls
 			tB_FirstName.ReadOnly = _isReadOnly;
 			tB_LastName.ReadOnly = _isReadOnly;
 			tB_MiddleName.ReadOnly = _isReadOnly;
-			cyvadex_cbPlaceResCity.ReadOnly = _isReadOnly;
-			cyvadex_cbPlaceFactCity.ReadOnly = _isReadOnly;
+			est_cbPlaceResCity.ReadOnly = _isReadOnly;
+			est_cbPlaceFactCity.ReadOnly = _isReadOnly;
 			EST_CB_PlaceRes_Street.Enabled = !_isReadOnly;
 			EST_TB_PlaceRes_House.ReadOnly = _isReadOnly;
 			tB_PlaceRes_Apart.ReadOnly = _isReadOnly;
@@ -67,9 +67,9 @@ namespace CYVADEX.UserControls
 			gB_CarList.Enabled = !_isReadOnly;
 			tB_MedicalCertificateSerNum.ReadOnly = _isReadOnly;
 			cB_MedicalCertificateYear.Enabled = !_isReadOnly;
-			cyvadexMDP_MedicalCertificateDate.ReadOnly = _isReadOnly;
+			estMDP_MedicalCertificateDate.ReadOnly = _isReadOnly;
 			mTB_OGRN.ReadOnly = _isReadOnly;
-			cyvadexMDP_OGRNDate.ReadOnly = _isReadOnly;
+			estMDP_OGRNDate.ReadOnly = _isReadOnly;
 			pB_HistoryStaffPhoto.Enabled = !_isReadOnly;
 			cyvaDex_CheckBox_HasRadio.Enabled = !_isReadOnly;
 			textBoxPIN.Enabled = !_isReadOnly;
@@ -80,10 +80,10 @@ namespace CYVADEX.UserControls
 			// Any other YandexEnabled value, such as 0 or 2, also disables it.
 			cyvaDex_CheckBox_HideYandexOrder.Enabled =
 				!_isReadOnly 
-				&& cyvadexObject != null 
-				&& ((Staff) cyvadexObject).Organization != null
-				&& ((Organization) ( (Staff) cyvadexObject).Organization).City != null
-				&& ((Organization)((Staff)cyvadexObject).Organization).City.YandexEnabled == 1;
+				&& estObject != null 
+				&& ((Staff) estObject).Organization != null
+				&& ((Organization) ( (Staff) estObject).Organization).City != null
+				&& ((Organization)((Staff)estObject).Organization).City.YandexEnabled == 1;
 		}
     }
 }

@@ -671,7 +671,7 @@ namespace CYVADEX.UserControls
                             stOrder.Tariff.CopyOf((ContractorTariff)CYVADEX_cb_Organization.Items[i].oTag);
                             stOrder.IsCashless = stOrder.Tariff.PayType == EnumTariffPayType.CASHLESS || stOrder.Tariff.PayType == EnumTariffPayType.CASHLESS_PREPAID;
                             stOrder.ContractorTariffId = stOrder.Tariff.ContractorId;
-                            est_Control_ChoiceComplete(CYVADEX_cb_Organization, true);
+                            cyvadex_Control_ChoiceComplete(CYVADEX_cb_Organization, true);
                             bPhoneNameOk = true;
                             break;
                         }

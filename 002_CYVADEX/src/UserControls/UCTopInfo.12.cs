@@ -453,7 +453,7 @@ namespace CYVADEX.UserControls
             }
             if (stOrder == null) return;
 
-            est_Control_ChoiceComplete(CYVADEX_cb_Organization, true);
+            cyvadex_Control_ChoiceComplete(CYVADEX_cb_Organization, true);
 
             notify_ChangeOrder(ChangeOrderFlag.TariffId);
             notify_ChangeOrder(ChangeOrderFlag.TariffPayType);

@@ -574,7 +574,7 @@ namespace CYVADEX.UserControls
                             CYVADEX_tb_Office.Text = stDriverParking.Office.ShortName;
                             CYVADEX_tb_Office.Tag = stDriverParking.Office;
                             CYVADEX_tb_Callsign.Text = stDriverParking.CallsignName;
-                            cyvadexTB_Callsign_TextChanged(sender, EventArgs.Empty);
+                            estTB_Callsign_TextChanged(sender, EventArgs.Empty);
                             CYVADEX_tb_Callsign.SelectAll();
                             bInitCallsign = false;
                         }

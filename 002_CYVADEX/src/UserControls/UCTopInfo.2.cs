@@ -518,9 +518,9 @@ namespace CYVADEX.UserControls
             SetPriceTextHint();
             // The price stays read-only until something enables it again.
             CYVADEX_tb_Price.ReadOnly = true;
-            est_tb_ClientTransferSum.Text = "";
-            est_tb_ClientTransferSum.BackColor = System.Drawing.Color.White;
-            est_tb_ClientBalanceWithOrders.Text = "";
+            cyvadex_tb_ClientTransferSum.Text = "";
+            cyvadex_tb_ClientTransferSum.BackColor = System.Drawing.Color.White;
+            cyvadex_tb_ClientBalanceWithOrders.Text = "";
             CYVADEX_tb_WayTime.Text = "";
             CYVADEX_tb_DownTime.Text = "";
 

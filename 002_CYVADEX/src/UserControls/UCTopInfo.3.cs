@@ -168,7 +168,7 @@ namespace CYVADEX.UserControls
             if (CYVADEX_cb_City.ViewType == _ET_BralaFenViewType.AsTextBox)
             {
               CYVADEX_cb_City.SelectNextItemIndex();
-              est_Control_ChoiceComplete(CYVADEX_cb_City, false);
+              cyvadex_Control_ChoiceComplete(CYVADEX_cb_City, false);
             }
           }
           return true;
@@ -177,7 +177,7 @@ namespace CYVADEX.UserControls
           // F8, F9 and Insert trigger price completion only when the innermost focused control is
           // the price box.
           if (g == CYVADEX_tb_Price)
-            est_Control_ChoiceComplete(c, false);
+            cyvadex_Control_ChoiceComplete(c, false);
           return true;
         case Keys.Escape:
           if (c == null)
@@ -311,7 +311,7 @@ namespace CYVADEX.UserControls
           return true;
         case Keys.Insert:
           if (g == CYVADEX_tb_Price)
-            est_Control_ChoiceComplete(c, false);
+            cyvadex_Control_ChoiceComplete(c, false);
           return true;
       }
       return false;
@@ -330,7 +330,7 @@ namespace CYVADEX.UserControls
       {
         if (ActiveControl.GetType().Namespace == typeof(EST_TextBox).Namespace)
         {
-          est_Control_ChoiceComplete(ActiveControl, true);
+          cyvadex_Control_ChoiceComplete(ActiveControl, true);
         }
       }
       return stOrder;

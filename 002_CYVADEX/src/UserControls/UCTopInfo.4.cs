@@ -453,7 +453,7 @@ namespace CYVADEX.UserControls
 				{
 					CYVADEX_tb_PhoneNum.TextOrigin = "";
 					CYVADEX_tb_PhoneNum.Text = ListPhoneNumberPattern.convert_DBToPattern(_sPhone, stOrder.CityId, stOrder.Organization);
-					est_Control_ChoiceComplete(CYVADEX_tb_PhoneNum, true);
+					cyvadex_Control_ChoiceComplete(CYVADEX_tb_PhoneNum, true);
 					// When the office call combo is visible and nothing is selected, focus moves
 					// to it instead of completing the choice.
 					if (comboBox_OfficeCall.Visible)
@@ -470,7 +470,7 @@ namespace CYVADEX.UserControls
 				}
 				else
 				{
-					est_Control_ChoiceComplete(CYVADEX_tb_PhoneNum, true);
+					cyvadex_Control_ChoiceComplete(CYVADEX_tb_PhoneNum, true);
 				}
 
 				// The price regex follows the city's country. With no city, an empty country id is

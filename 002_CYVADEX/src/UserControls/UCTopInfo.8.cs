@@ -683,11 +683,11 @@ namespace CYVADEX.UserControls
 
 			// A zero balance shows as empty. Convert.ToInt32 rounds to nearest even, while the
 			// transfer sum below is truncated by the (int) cast.
-			est_tb_ClientBalanceWithOrders.Text = (stOrder.ClientBalanceWithOrder == 0) ? "" :
+			cyvadex_tb_ClientBalanceWithOrders.Text = (stOrder.ClientBalanceWithOrder == 0) ? "" :
 				Convert.ToInt32(stOrder.ClientBalanceWithOrder).ToString();
-			est_tb_ClientTransferSum.Text = (stOrder.ClientTransferSum == null) ? "" :
+			cyvadex_tb_ClientTransferSum.Text = (stOrder.ClientTransferSum == null) ? "" :
 				((int)stOrder.ClientTransferSum).ToString();
-			est_tb_ClientTransferSum.BackColor = (stOrder.ClientTransferSum == null) ||
+			cyvadex_tb_ClientTransferSum.BackColor = (stOrder.ClientTransferSum == null) ||
 				((int)stOrder.ClientTransferSum == 0) ? Color.White : Color.LightGreen;
 
 			switch (stOrder.Status)

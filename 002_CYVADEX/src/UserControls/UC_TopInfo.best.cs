@@ -40,27 +40,27 @@ namespace CYVADEX.UserControls
 			
 			
 			// позывной
-			CYVADEX_tb_Callsign.Enter += new EventHandler(est_Control_Enter);
-			CYVADEX_tb_Callsign.Leave += new EventHandler(est_Control_Leave);
-			CYVADEX_tb_Callsign.KeyDown += new KeyEventHandler(estTB_Callsign_KeyDown);
+			CYVADEX_tb_Callsign.Enter += new EventHandler(cyvadex_Control_Enter);
+			CYVADEX_tb_Callsign.Leave += new EventHandler(cyvadex_Control_Leave);
+			CYVADEX_tb_Callsign.KeyDown += new KeyEventHandler(cyvadexTB_Callsign_KeyDown);
 			CYVADEX_tb_Callsign.Validating += new System.ComponentModel.CancelEventHandler(estTB_Callsign_Validating);
 			CYVADEX_tb_Callsign.TextChanged += new EventHandler(estTB_Callsign_TextChanged);
 			// The callsign is limited to one to four digits.
 			CYVADEX_tb_Callsign.RxList = new List<_ST_Regex>() { new _ST_Regex("^\\d{1,4}$", false), }; // ограниченный Regex-список для Callsign
 			// оплата
 			CYVADEX_tb_Price.Tag = new EST_ObjectTag(_ET_OrderComponents.PaySum);
-			CYVADEX_tb_Price.Enter += new EventHandler(est_Control_Enter);
-			CYVADEX_tb_Price.Leave += new EventHandler(est_Control_Leave);
-			CYVADEX_tb_Price.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
+			CYVADEX_tb_Price.Enter += new EventHandler(cyvadex_Control_Enter);
+			CYVADEX_tb_Price.Leave += new EventHandler(cyvadex_Control_Leave);
+			CYVADEX_tb_Price.evChoiceComplete += new _EH_ControlChoiceComplete(cyvadex_Control_ChoiceComplete);
 			// телефон
 			CYVADEX_tb_PhoneNum.Tag = new EST_ObjectTag(_ET_OrderComponents.Phone);
-			CYVADEX_tb_PhoneNum.Enter += new EventHandler(est_Control_Enter);
+			CYVADEX_tb_PhoneNum.Enter += new EventHandler(cyvadex_Control_Enter);
 			// Two Enter handlers are attached here, the shared one first; handlers run in the
 			// order they are added, so est_Control_Enter runs before the phone-specific handler.
 			CYVADEX_tb_PhoneNum.Enter += new EventHandler(EST_tB_PhoneNum_Enter);
-			CYVADEX_tb_PhoneNum.Leave += new EventHandler(est_Control_Leave);
+			CYVADEX_tb_PhoneNum.Leave += new EventHandler(cyvadex_Control_Leave);
 			CYVADEX_tb_PhoneNum.PreviewKeyDown += new PreviewKeyDownEventHandler(est_Control_PreviewKeyDown);
-			CYVADEX_tb_PhoneNum.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
+			CYVADEX_tb_PhoneNum.evChoiceComplete += new _EH_ControlChoiceComplete(cyvadex_Control_ChoiceComplete);
 			// The phone patterns are filled from stOrder first and then sorted with
 			// PhonePatternComparer; the TextChanged handler is attached only after that, so it
 			// never runs against the unsorted list.
@@ -69,40 +69,40 @@ namespace CYVADEX.UserControls
 			CYVADEX_tb_PhoneNum.TextChanged += new EventHandler(EST_tB_PhoneNum_TextChanged);
 			// имя
 			CYVADEX_tb_CustomerFirstName.Tag = new EST_ObjectTag(_ET_OrderComponents.CustomerFirstName);
-			CYVADEX_tb_CustomerFirstName.Enter += new EventHandler(est_Control_Enter);
-			CYVADEX_tb_CustomerFirstName.Leave += new EventHandler(est_Control_Leave);
-			CYVADEX_tb_CustomerFirstName.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
+			CYVADEX_tb_CustomerFirstName.Enter += new EventHandler(cyvadex_Control_Enter);
+			CYVADEX_tb_CustomerFirstName.Leave += new EventHandler(cyvadex_Control_Leave);
+			CYVADEX_tb_CustomerFirstName.evChoiceComplete += new _EH_ControlChoiceComplete(cyvadex_Control_ChoiceComplete);
 			CYVADEX_tb_CustomerFirstName.KeyPress += new KeyPressEventHandler(EST_tB_KeyPress_FirstCapital);
 			// отчество
 			CYVADEX_tb_CustomerMiddleName.Tag = new EST_ObjectTag(_ET_OrderComponents.CustomerMiddleName);
-			CYVADEX_tb_CustomerMiddleName.Enter += new EventHandler(est_Control_Enter);
-			CYVADEX_tb_CustomerMiddleName.Leave += new EventHandler(est_Control_Leave);
-			CYVADEX_tb_CustomerMiddleName.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
+			CYVADEX_tb_CustomerMiddleName.Enter += new EventHandler(cyvadex_Control_Enter);
+			CYVADEX_tb_CustomerMiddleName.Leave += new EventHandler(cyvadex_Control_Leave);
+			CYVADEX_tb_CustomerMiddleName.evChoiceComplete += new _EH_ControlChoiceComplete(cyvadex_Control_ChoiceComplete);
 			CYVADEX_tb_CustomerMiddleName.KeyPress += new KeyPressEventHandler(EST_tB_KeyPress_FirstCapital);
 			// фамилия
 			CYVADEX_tb_CustomerLastName.Tag = new EST_ObjectTag(_ET_OrderComponents.CustomerLastName);
-			CYVADEX_tb_CustomerLastName.Enter += new EventHandler(est_Control_Enter);
+			CYVADEX_tb_CustomerLastName.Enter += new EventHandler(cyvadex_Control_Enter);
 			// As with the phone field, the shared Enter handler is added before the
 			// last-name-specific one, so it runs first.
 			CYVADEX_tb_CustomerLastName.Enter += new EventHandler(EST_tB_CustomerLastName_Enter);
-			CYVADEX_tb_CustomerLastName.Leave += new EventHandler(est_Control_Leave);
-			CYVADEX_tb_CustomerLastName.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
+			CYVADEX_tb_CustomerLastName.Leave += new EventHandler(cyvadex_Control_Leave);
+			CYVADEX_tb_CustomerLastName.evChoiceComplete += new _EH_ControlChoiceComplete(cyvadex_Control_ChoiceComplete);
 			CYVADEX_tb_CustomerLastName.KeyPress += new KeyPressEventHandler(EST_tB_KeyPress_FirstCapital);
 			// день рождения
 			CYVADEX_dp_ClientBirthDate.Tag = new EST_ObjectTag(_ET_OrderComponents.CustomerBirthDate);
-			CYVADEX_dp_ClientBirthDate.Enter += new EventHandler(est_Control_Enter);
-			CYVADEX_dp_ClientBirthDate.Leave += new EventHandler(est_Control_Leave);
-			CYVADEX_dp_ClientBirthDate.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
+			CYVADEX_dp_ClientBirthDate.Enter += new EventHandler(cyvadex_Control_Enter);
+			CYVADEX_dp_ClientBirthDate.Leave += new EventHandler(cyvadex_Control_Leave);
+			CYVADEX_dp_ClientBirthDate.evChoiceComplete += new _EH_ControlChoiceComplete(cyvadex_Control_ChoiceComplete);
 			// для отображения ДР в виде иконки рядом с полем ввода таймер
 			timerBirthDate.Interval = 500;
 			timerBirthDate.Tick += new EventHandler(timerBirthDate_Tick);
 			timerBirthDate.Start();
 			// email
 			CYVADEX_tb_Email.Tag = new EST_ObjectTag(_ET_OrderComponents.CustomerEmail);
-			CYVADEX_tb_Email.Enter += new EventHandler(est_Control_Enter);
-			CYVADEX_tb_Email.Leave += new EventHandler(est_Control_Leave);
+			CYVADEX_tb_Email.Enter += new EventHandler(cyvadex_Control_Enter);
+			CYVADEX_tb_Email.Leave += new EventHandler(cyvadex_Control_Leave);
 			CYVADEX_tb_Email.Validating += new System.ComponentModel.CancelEventHandler(EST_tb_Email_Validating);
-			CYVADEX_tb_Email.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
+			CYVADEX_tb_Email.evChoiceComplete += new _EH_ControlChoiceComplete(cyvadex_Control_ChoiceComplete);
 			// пол
 			CYVADEX_cb_Gender.ShowListIcon = false;
 			// The first gender item is blank with value -1, meaning no gender chosen; the other
@@ -111,21 +111,21 @@ namespace CYVADEX.UserControls
 			CYVADEX_cb_Gender.Items.Add(new _ST_BralaFenItem(CommonStrings.SEX_0, 0));
 			CYVADEX_cb_Gender.Items.Add(new _ST_BralaFenItem(CommonStrings.SEX_1, 1));
 			CYVADEX_cb_Gender.Tag = new EST_ObjectTag(_ET_OrderComponents.CustomerGender);
-			CYVADEX_cb_Gender.Enter += new EventHandler(est_Control_Enter);
-			CYVADEX_cb_Gender.Leave += new EventHandler(est_Control_Leave);
-			CYVADEX_cb_Gender.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
+			CYVADEX_cb_Gender.Enter += new EventHandler(cyvadex_Control_Enter);
+			CYVADEX_cb_Gender.Leave += new EventHandler(cyvadex_Control_Leave);
+			CYVADEX_cb_Gender.evChoiceComplete += new _EH_ControlChoiceComplete(cyvadex_Control_ChoiceComplete);
 			// организация
 			CYVADEX_cb_Organization.Tag = new EST_ObjectTag(_ET_OrderComponents.Tariff);
-			CYVADEX_cb_Organization.Enter += new EventHandler(est_Control_Enter);
-			CYVADEX_cb_Organization.Leave += new EventHandler(est_Control_Leave);
-			CYVADEX_cb_Organization.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
+			CYVADEX_cb_Organization.Enter += new EventHandler(cyvadex_Control_Enter);
+			CYVADEX_cb_Organization.Leave += new EventHandler(cyvadex_Control_Leave);
+			CYVADEX_cb_Organization.evChoiceComplete += new _EH_ControlChoiceComplete(cyvadex_Control_ChoiceComplete);
 			CYVADEX_cb_Organization.evSelectedIndexChanged += new EventHandler(EST_cB_Tariff_evSelectedIndexChanged);
 			CYVADEX_cb_Organization.TextChanged += new EventHandler(EST_cB_Tariff_TextChanged);
 			CYVADEX_cb_Organization.AutoShow = true;
 			// OfficeCall
 			comboBox_OfficeCall.Tag = new EST_ObjectTag(_ET_OrderComponents.OfficeCall);
-			comboBox_OfficeCall.Enter += new EventHandler(est_Control_Enter);
-			comboBox_OfficeCall.Leave += new EventHandler(est_Control_Leave);
+			comboBox_OfficeCall.Enter += new EventHandler(cyvadex_Control_Enter);
+			comboBox_OfficeCall.Leave += new EventHandler(cyvadex_Control_Leave);
 			comboBox_OfficeCall.SelectedIndexChanged += new EventHandler(comboBox_OfficeCall_SelectedIndexChanged);
 			
 			// left side
@@ -285,19 +285,19 @@ namespace CYVADEX.UserControls
 			// place affects both boxes.
 			var timePatterns = new List<PhoneNumberPattern>() { new PhoneNumberPattern("", 0, "Time", "^\\d{4}$", "^[\\d_]{0,4}$", "00:00", ":"), };
 			ExtFilter_TimeBegin.PhList = timePatterns;
-			ExtFilter_TimeBegin.Enter += new EventHandler(est_Control_Enter);
-			ExtFilter_TimeBegin.Leave += new EventHandler(est_Control_Leave);
-			ExtFilter_DateBegin.Enter += new EventHandler(est_Control_Enter);
-			ExtFilter_DateBegin.Leave += new EventHandler(est_Control_Leave);
+			ExtFilter_TimeBegin.Enter += new EventHandler(cyvadex_Control_Enter);
+			ExtFilter_TimeBegin.Leave += new EventHandler(cyvadex_Control_Leave);
+			ExtFilter_DateBegin.Enter += new EventHandler(cyvadex_Control_Enter);
+			ExtFilter_DateBegin.Leave += new EventHandler(cyvadex_Control_Leave);
 			ExtFilter_TimeEnd.Tag = new EST_ObjectTag(_ET_OrderComponents.Advance_Time);
 			ExtFilter_TimeEnd.evChoiceComplete += new _EH_ControlChoiceComplete(ExtFilter_control_ChoiceComplete);
 			ExtFilter_TimeEnd.PhList = timePatterns;
-			ExtFilter_TimeEnd.Enter += new EventHandler(est_Control_Enter);
-			ExtFilter_TimeEnd.Leave += new EventHandler(est_Control_Leave);
-			ExtFilter_DateEnd.Enter += new EventHandler(est_Control_Enter);
-			ExtFilter_DateEnd.Leave += new EventHandler(est_Control_Leave);
-			ExtFilter_PhoneNumber.Enter += new EventHandler(est_Control_Enter);
-			ExtFilter_PhoneNumber.Leave += new EventHandler(est_Control_Leave);
+			ExtFilter_TimeEnd.Enter += new EventHandler(cyvadex_Control_Enter);
+			ExtFilter_TimeEnd.Leave += new EventHandler(cyvadex_Control_Leave);
+			ExtFilter_DateEnd.Enter += new EventHandler(cyvadex_Control_Enter);
+			ExtFilter_DateEnd.Leave += new EventHandler(cyvadex_Control_Leave);
+			ExtFilter_PhoneNumber.Enter += new EventHandler(cyvadex_Control_Enter);
+			ExtFilter_PhoneNumber.Leave += new EventHandler(cyvadex_Control_Leave);
 			// The phone filter has two rules, any length from 1 to 21 digits and exactly 21
 			// digits; the exactly-21 rule is created with false, and the same two-rule form is
 			// used for the 13-digit order id below.
@@ -306,8 +306,8 @@ namespace CYVADEX.UserControls
 			// typing cannot go past what the pattern allows.
 			ExtFilter_OrderId.MaxTextLength = 13;
 			ExtFilter_OrderId.RxList = new List<_ST_Regex>() { new _ST_Regex("^\\d{1,13}$"), new _ST_Regex("^\\d{13}$", false), };
-			ExtFilter_OrderId.Enter += new EventHandler(est_Control_Enter);
-			ExtFilter_OrderId.Leave += new EventHandler(est_Control_Leave);
+			ExtFilter_OrderId.Enter += new EventHandler(cyvadex_Control_Enter);
+			ExtFilter_OrderId.Leave += new EventHandler(cyvadex_Control_Leave);
 			ExtFilter_StreetFrom.Tag = new EST_ObjectTag(_ET_OrderComponents.from_Address_Street);
 			ExtFilter_StreetFrom.AutoShow = true;
 			ExtFilter_StreetFrom.MaxTextLength = 50;
@@ -316,8 +316,8 @@ namespace CYVADEX.UserControls
 			// The street rule allows up to 60 characters while MaxTextLength caps input at 50, so
 			// the length limit is reached first.
 			ExtFilter_StreetFrom.RxList = new List<_ST_Regex>() { new _ST_Regex(@"^[\w\s\,\-\(\)\.\\\/'`]{0,60}$", false), };
-			ExtFilter_StreetFrom.Enter += new EventHandler(est_Control_Enter);
-			ExtFilter_StreetFrom.Leave += new EventHandler(est_Control_Leave);
+			ExtFilter_StreetFrom.Enter += new EventHandler(cyvadex_Control_Enter);
+			ExtFilter_StreetFrom.Leave += new EventHandler(cyvadex_Control_Leave);
 			ExtFilter_HouseFrom.Tag = new EST_ObjectTag(_ET_OrderComponents.from_Address_House);
 			ExtFilter_HouseFrom.AutoShow = true;
 			ExtFilter_HouseFrom.MaxTextLength = 20;
@@ -325,16 +325,16 @@ namespace CYVADEX.UserControls
 			ExtFilter_HouseFrom.evChoiceComplete += new _EH_ControlChoiceComplete(ExtFilter_control_ChoiceComplete);
 			// ограниченный Regex-список для дома
 			ExtFilter_HouseFrom.RxList = LocalizedValues.HouseRegex(ListOffice.CurrentOffice.Organization);
-			ExtFilter_HouseFrom.Enter += new EventHandler(est_Control_Enter);
-			ExtFilter_HouseFrom.Leave += new EventHandler(est_Control_Leave);
+			ExtFilter_HouseFrom.Enter += new EventHandler(cyvadex_Control_Enter);
+			ExtFilter_HouseFrom.Leave += new EventHandler(cyvadex_Control_Leave);
 			ExtFilter_StreetTo.Tag = new EST_ObjectTag(_ET_OrderComponents.to_Address_Street);
 			ExtFilter_StreetTo.AutoShow = true;
 			ExtFilter_StreetTo.MaxTextLength = 50;
 			ExtFilter_StreetTo.TextChanged += new EventHandler(ExtFilter_TextChanged);
 			ExtFilter_StreetTo.evChoiceComplete += new _EH_ControlChoiceComplete(ExtFilter_control_ChoiceComplete);
 			ExtFilter_StreetTo.RxList = new List<_ST_Regex>() { new _ST_Regex(@"^[\w\s\,\-\(\)\.\\\/'`]{0,60}$", false), };
-			ExtFilter_StreetTo.Enter += new EventHandler(est_Control_Enter);
-			ExtFilter_StreetTo.Leave += new EventHandler(est_Control_Leave);
+			ExtFilter_StreetTo.Enter += new EventHandler(cyvadex_Control_Enter);
+			ExtFilter_StreetTo.Leave += new EventHandler(cyvadex_Control_Leave);
 			ExtFilter_HouseTo.Tag = new EST_ObjectTag(_ET_OrderComponents.to_Address_House);
 			ExtFilter_HouseTo.AutoShow = true;
 			ExtFilter_HouseTo.MaxTextLength = 20;
@@ -342,33 +342,33 @@ namespace CYVADEX.UserControls
 			ExtFilter_HouseTo.evChoiceComplete += new _EH_ControlChoiceComplete(ExtFilter_control_ChoiceComplete);
 			// ограниченный Regex-список для дома
 			ExtFilter_HouseTo.RxList = LocalizedValues.HouseRegex(ListOffice.CurrentOffice.Organization);
-			ExtFilter_HouseTo.Enter += new EventHandler(est_Control_Enter);
-			ExtFilter_HouseTo.Leave += new EventHandler(est_Control_Leave);
-			ExtFilter_Tarif.Enter += new EventHandler(est_Control_Enter);
-			ExtFilter_Tarif.Leave += new EventHandler(est_Control_Leave);
-			ExtFilter_Service.Enter += new EventHandler(est_Control_Enter);
-			ExtFilter_Service.Leave += new EventHandler(est_Control_Leave);
+			ExtFilter_HouseTo.Enter += new EventHandler(cyvadex_Control_Enter);
+			ExtFilter_HouseTo.Leave += new EventHandler(cyvadex_Control_Leave);
+			ExtFilter_Tarif.Enter += new EventHandler(cyvadex_Control_Enter);
+			ExtFilter_Tarif.Leave += new EventHandler(cyvadex_Control_Leave);
+			ExtFilter_Service.Enter += new EventHandler(cyvadex_Control_Enter);
+			ExtFilter_Service.Leave += new EventHandler(cyvadex_Control_Leave);
 			// The callsign filter allows zero to seven digits, so it may be left empty, unlike the
 			// order form's callsign, which needs one to four.
 			ExtFilter_CallsignName.RxList = new List<_ST_Regex>() { new _ST_Regex("^\\d{0,7}$", false), };
-			ExtFilter_CallsignName.Enter += new EventHandler(est_Control_Enter);
-			ExtFilter_CallsignName.Leave += new EventHandler(est_Control_Leave);
-			ExtFilter_Office.Enter += new EventHandler(est_Control_Enter);
-			ExtFilter_Office.Leave += new EventHandler(est_Control_Leave);
-			ExtFilter_OfficeCall.Enter += new EventHandler(est_Control_Enter);
-			ExtFilter_OfficeCall.Leave += new EventHandler(est_Control_Leave);
-			ExtFilter_Dispatcher.Enter += new EventHandler(est_Control_Enter);
-			ExtFilter_Dispatcher.Leave += new EventHandler(est_Control_Leave);
-			ExtFilter_Operator.Enter += new EventHandler(est_Control_Enter);
-			ExtFilter_Operator.Leave += new EventHandler(est_Control_Leave);
-			ExtFilter_MaxCount.Enter += new EventHandler(est_Control_Enter);
-			ExtFilter_MaxCount.Leave += new EventHandler(est_Control_Leave);
-			ExtFilter_CurrentOrders.Enter += new EventHandler(est_Control_Enter);
-			ExtFilter_CurrentOrders.Leave += new EventHandler(est_Control_Leave);
-			ExtFilter_CloseOrders.Enter += new EventHandler(est_Control_Enter);
-			ExtFilter_CloseOrders.Leave += new EventHandler(est_Control_Leave);
-			ExtFilter_CancelOrders.Enter += new EventHandler(est_Control_Enter);
-			ExtFilter_CancelOrders.Leave += new EventHandler(est_Control_Leave);
+			ExtFilter_CallsignName.Enter += new EventHandler(cyvadex_Control_Enter);
+			ExtFilter_CallsignName.Leave += new EventHandler(cyvadex_Control_Leave);
+			ExtFilter_Office.Enter += new EventHandler(cyvadex_Control_Enter);
+			ExtFilter_Office.Leave += new EventHandler(cyvadex_Control_Leave);
+			ExtFilter_OfficeCall.Enter += new EventHandler(cyvadex_Control_Enter);
+			ExtFilter_OfficeCall.Leave += new EventHandler(cyvadex_Control_Leave);
+			ExtFilter_Dispatcher.Enter += new EventHandler(cyvadex_Control_Enter);
+			ExtFilter_Dispatcher.Leave += new EventHandler(cyvadex_Control_Leave);
+			ExtFilter_Operator.Enter += new EventHandler(cyvadex_Control_Enter);
+			ExtFilter_Operator.Leave += new EventHandler(cyvadex_Control_Leave);
+			ExtFilter_MaxCount.Enter += new EventHandler(cyvadex_Control_Enter);
+			ExtFilter_MaxCount.Leave += new EventHandler(cyvadex_Control_Leave);
+			ExtFilter_CurrentOrders.Enter += new EventHandler(cyvadex_Control_Enter);
+			ExtFilter_CurrentOrders.Leave += new EventHandler(cyvadex_Control_Leave);
+			ExtFilter_CloseOrders.Enter += new EventHandler(cyvadex_Control_Enter);
+			ExtFilter_CloseOrders.Leave += new EventHandler(cyvadex_Control_Leave);
+			ExtFilter_CancelOrders.Enter += new EventHandler(cyvadex_Control_Enter);
+			ExtFilter_CancelOrders.Leave += new EventHandler(cyvadex_Control_Leave);
 			
 			ExtFilter_DateBegin.BackColor = System.Drawing.Color.Transparent;
 			
@@ -440,9 +440,9 @@ namespace CYVADEX.UserControls
 			
 			// city
 			CYVADEX_cb_City.Tag = new EST_ObjectTag(_ET_OrderComponents.City);
-			CYVADEX_cb_City.Enter += new EventHandler(est_Control_Enter);
-			CYVADEX_cb_City.Leave += new EventHandler(est_Control_Leave);
-			CYVADEX_cb_City.evChoiceComplete += new _EH_ControlChoiceComplete(est_Control_ChoiceComplete);
+			CYVADEX_cb_City.Enter += new EventHandler(cyvadex_Control_Enter);
+			CYVADEX_cb_City.Leave += new EventHandler(cyvadex_Control_Leave);
+			CYVADEX_cb_City.evChoiceComplete += new _EH_ControlChoiceComplete(cyvadex_Control_ChoiceComplete);
 			CYVADEX_cb_City.AutoShow = true;
 			// The city box is read-only with auto-show on, so the city is picked from a list
 			// rather than typed; RefreshCity(null) fills it once here.
