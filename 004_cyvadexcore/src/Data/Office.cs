@@ -152,6 +152,11 @@ namespace cyvadex.core.Data
             return MinimumTransfer.GetValueOrDefault();
         }
 
+        /// <summary>
+        /// An office that stands for none (a driver without an office); its fields stay empty.
+        /// </summary>
+        public Office(bool _bEmpty) { }
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (Office)_obj;

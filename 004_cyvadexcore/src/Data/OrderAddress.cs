@@ -222,9 +222,10 @@ namespace cyvadex.core.Data
         }
 
         /// <summary>
-        /// The start of the address as a list shows it: the quick address name, or the street.
+        /// The start of the address as a list shows it: the quick address name, or the street
+        /// with the settlement when it is not the one given.
         /// </summary>
-        public string get_AddressFrendly_prefix()
+        public string get_AddressFrendly_prefix(string _sSettlementId = null)
         {
             switch (etAddressType)
             {
@@ -232,7 +233,7 @@ namespace cyvadex.core.Data
                 case EnumAddressType.QuickAlias:
                     return QuickName ?? "";
                 default:
-                    return FullStreet;
+                    return _sSettlementId == null ? FullStreet : FullStreetWithSufix(_sSettlementId);
             }
         }
 

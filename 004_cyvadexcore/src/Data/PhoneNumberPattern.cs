@@ -39,13 +39,26 @@ namespace cyvadex.core.Data
         [JsonProperty("priority")]
         public int Priority { get; set; }
 
-        public System.Text.RegularExpressions.Regex Regex => new System.Text.RegularExpressions.Regex(string.IsNullOrEmpty(Filter) ? ".*" : Filter);
+        public System.Text.RegularExpressions.Regex Regex => new System.Text.RegularExpressions.Regex(!string.IsNullOrEmpty(RegexStr) ? RegexStr : string.IsNullOrEmpty(Filter) ? ".*" : Filter);
 
         [JsonProperty("regex-str")]
         public string RegexStr { get; set; } = "";
 
         public PhoneNumberPattern() { }
         public PhoneNumberPattern(string json) : base(json) { }
+
+
+
+        public PhoneNumberPattern(string _sId, int _iPriority, string _sName, string _sRegex, string _sFilter, string _sMask, string _sMaskSeparator)
+        {
+            Id = _sId;
+            Priority = _iPriority;
+            Name = _sName;
+            RegexStr = _sRegex;
+            Filter = _sFilter;
+            Mask = _sMask;
+            MaskSeparator = _sMaskSeparator;
+        }
 
         public override void CopyOf(BaseObject _obj)
         {

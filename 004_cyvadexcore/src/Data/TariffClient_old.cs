@@ -40,7 +40,7 @@ namespace cyvadex.core.Data
         public int? MinimumTime { get; set; }
 
         [JsonProperty("use-down-time-by-way")]
-        public bool UseDownTimeByWay { get; set; }
+        public decimal? UseDownTimeByWay { get; set; }
 
         [JsonProperty("min-order-close-sum-priority")]
         public int MinOrderCloseSumPriority { get; set; }

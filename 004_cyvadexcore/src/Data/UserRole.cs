@@ -27,6 +27,9 @@ namespace cyvadex.core.Data
         [JsonProperty("driver-phone-prefix")]
         public string DriverPhonePrefix { get; set; } = "";
 
+        [JsonProperty("is-dispatcher")]
+        public bool prpIsDispatcher { get; set; }
+
         public UserRole() { }
         public UserRole(string json) : base(json) { }
 
@@ -39,6 +42,7 @@ namespace cyvadex.core.Data
             CityId = st.CityId;
             ClientPhonePrefix = st.ClientPhonePrefix;
             DriverPhonePrefix = st.DriverPhonePrefix;
+            prpIsDispatcher = st.prpIsDispatcher;
         }
 
         public override BaseObject CopyOf()

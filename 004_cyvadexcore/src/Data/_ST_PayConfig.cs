@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using cyvadex.core.Enums;
 using cyvadex.core.Storages;
+using System.Linq;
 
 namespace cyvadex.core.Data
 {
@@ -40,11 +41,13 @@ namespace cyvadex.core.Data
         public bool IsCountryOrCitySet => LevelBit(1) || LevelBit(9);
 
         /// <summary>
-        /// True when the setting may be set at the level (a level's bit, as ConfigLevel.Bit gives it).
+        /// True when the setting may be set at the level: the level's bit (ConfigLevel.Bit) is in
+        /// the level flag.
         /// </summary>
-        public bool IsEnableByLevel(int _iLevelBit)
+        public bool IsEnableByLevel(ConfigLevelType _etLevel)
         {
-            return LevelBit(_iLevelBit);
+            var level = ListConfigLevel.Get().FirstOrDefault(l => l.Type == _etLevel);
+            return level != null && (ConfigLevelFlag & level.Bit) != 0;
         }
 
         public override void CopyOf(BaseObject _obj)

@@ -201,6 +201,14 @@ namespace cyvadex.core.Storages
             return get_DriverShift(_sDriverShiftId, scn);
         }
 
+        /// <summary>
+        /// The open shift of the driver (the one without an end), null when the driver is off shift.
+        /// </summary>
+        public static DriverShift GetDriverShiftInfoByDriverId(string _sDriverId)
+        {
+            return Get().FirstOrDefault(ds => ds.DriverId == _sDriverId && !ds.EndDate.HasValue);
+        }
+
         public static bool TryFindDriverShift(String driverShiftId, out DriverShift result)
         {
             result = null;
