@@ -390,13 +390,13 @@ namespace CYVADEX.Core
                             cyvadex.core.Storages.ListOrganization.ClearCache(1);
                             break;
                         case "order-action":
-                            cyvadex.core.Data._List_OrderAction.RemoveAll();
+                            cyvadex.core.Storages._List_OrderAction.RemoveAll();
                             break;
                         case "staff-balance":
                             cyvadex.core.Storages.ListStaffBalance.RemoveAll();
                             break;
                         case "driver-total-rate":
-                            cyvadex.core.Data._List_DriverTotalRate.RemoveAll();
+                            cyvadex.core.Storages._List_DriverTotalRate.RemoveAll();
                             break;
                         case "org-status":
                             cyvadex.core.Storages.ListOrganizationStatus.RemoveAll();
@@ -423,7 +423,7 @@ namespace CYVADEX.Core
                             cyvadex.core.Storages.ListDriverCar.RemoveAll();
                             break;
                         case "pda-session":
-                            cyvadex.core.Data._List_PDASession.RemoveAll();
+                            cyvadex.core.Storages._List_PDASession.RemoveAll();
                             break;
                         case "org-sale-delay":
                             cyvadex.core.Storages.ListOrganizationSaleDelay.RemoveAll();
@@ -1156,7 +1156,7 @@ namespace CYVADEX.Core
                                             }
                                         case "order-action":
                                             {
-                                                cyvadex.core.Data._List_OrderAction.Remove(oTemp);
+                                                cyvadex.core.Storages._List_OrderAction.Remove(oTemp);
                                                 break;
                                             }
                                         case "staff-balance":
@@ -1166,7 +1166,7 @@ namespace CYVADEX.Core
                                             }
                                         case "driver-total-rate":
                                             {
-                                                cyvadex.core.Data._List_DriverTotalRate.Remove(oTemp);
+                                                cyvadex.core.Storages._List_DriverTotalRate.Remove(oTemp);
                                                 break;
                                             }
                                         case "org-status":
@@ -1260,7 +1260,7 @@ namespace CYVADEX.Core
                                             }
                                         case "pda-session":
                                             {
-                                                cyvadex.core.Data._List_PDASession.Remove(oTemp);
+                                                cyvadex.core.Storages._List_PDASession.Remove(oTemp);
                                                 break;
                                             }
                                         case "org-sale-delay":
@@ -1795,10 +1795,10 @@ namespace CYVADEX.Core
                                 }
 
                                 cyvadex.core.Data._ST_OrderAction orderActionFind 
-                                    = cyvadex.core.Data._List_OrderAction.Find(orderAction.DBAction, orderAction.StatusBegin);
+                                    = cyvadex.core.Storages._List_OrderAction.Find(orderAction.DBAction, orderAction.StatusBegin);
                                 if (orderActionFind == null) //Добавление
                                 {
-                                    cyvadex.core.Data._List_OrderAction.Add(orderAction);
+                                    cyvadex.core.Storages._List_OrderAction.Add(orderAction);
                                 }
                                 else //Изменение
                                 {
@@ -1835,10 +1835,10 @@ namespace CYVADEX.Core
                                 if (driverTotalRate.Id.Length == 0) break;
 
                                 cyvadex.core.Data._ST_DriverTotalRate driverTotalRateFind
-                                    = cyvadex.core.Data._List_DriverTotalRate.Find(driverTotalRate.Id);
+                                    = cyvadex.core.Storages._List_DriverTotalRate.Find(driverTotalRate.Id);
                                 if (driverTotalRateFind == null) //Добавление
                                 {
-                                    cyvadex.core.Data._List_DriverTotalRate.Add(driverTotalRate);
+                                    cyvadex.core.Storages._List_DriverTotalRate.Add(driverTotalRate);
                                 }
                                 else //Изменение
                                 {
@@ -2250,7 +2250,7 @@ namespace CYVADEX.Core
         // тайл карты
                         case "tile":
                             {
-                                CYVADEX.CYVADEX_MAP_Dispatcher._ST_Tile _tile = new CYVADEX.CYVADEX_MAP_Dispatcher._ST_Tile(item.val);
+                                cyvadex.core.Data._ST_Tile _tile = new cyvadex.core.Data._ST_Tile(item.val);
                                 if (listOut != null)
                                 {
                                     listOut.Add(_tile);
@@ -2536,7 +2536,7 @@ namespace CYVADEX.Core
         // пользовательский сеанс
                         case "pda-session":
                             {
-                                cyvadex.core.Data._List_PDASession.Add(new cyvadex.core.Data._ST_PDASession(item.val));
+                                cyvadex.core.Storages._List_PDASession.Add(new cyvadex.core.Data._ST_PDASession(item.val));
                                 break;
                             }
         // телефонное местоположение
