@@ -30,7 +30,8 @@ namespace cyvadex.core.Storages
         #endregion IReference:
 
         /// <summary>
-        /// Builds every car's driver list again from the driver-car links; with a car id, that car's only.
+        /// Builds every car's list of driver ids again from the driver-car links; with a car id,
+        /// that car's only.
         /// </summary>
         public void RefreshListDriver(string _sCarId)
         {
@@ -39,9 +40,7 @@ namespace cyvadex.core.Storages
                 if (!string.IsNullOrEmpty(_sCarId) && car.Id != _sCarId) continue;
                 car.listDriver.Clear();
                 foreach (DriverCar dc in ListDriverCar.getDriverCar("", car.Id))
-                {
-                    if (ListStaff.Get().Find(dc.DriverId) != null) car.listDriver.Add(dc.DriverId);
-                }
+                    car.listDriver.Add(dc.DriverId);
             }
         }
 

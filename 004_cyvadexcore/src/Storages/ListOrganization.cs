@@ -164,25 +164,37 @@ namespace cyvadex.core.Storages
 
         /// <summary>
         /// The organizations keep what they read from their settings; this drops it, so the next
-        /// read takes the settings as they are now.
+        /// read takes the settings as they are now (whatever part of them changed).
         /// </summary>
-        public static void ClearCache()
+        public static void ClearCache(int _iWhat = 0)
         {
             foreach (var o in Get()) o.ClearOrgConfParam();
-        }
-
-        /// <summary>
-        /// Commander names the part of the cache (1 organizations, 4 trade parameters); both live in
-        /// the organizations' settings, which ClearCache drops whole.
-        /// </summary>
-        public static void ClearCache(int _iKind)
-        {
-            ClearCache();
         }
 
         public static void ClearCacheTariffDelay()
         {
             ClearCache();
+        }
+
+        /// <summary>
+        /// By name, as the lists show organizations.
+        /// </summary>
+        public static int CompareOrganization(Organization _o1, Organization _o2)
+        {
+            return string.Compare(_o1 == null ? "" : _o1.Name, _o2 == null ? "" : _o2.Name, StringComparison.CurrentCulture);
+        }
+
+        /// <summary>
+        /// Gives every allowable organization the phone prefixes of its organization's town.
+        /// </summary>
+        public static void FillPhonePrefix()
+        {
+            foreach (var a in GetAllowableOrganization())
+            {
+                var org = a.Organization;
+                if (org == null) continue;
+                if (string.IsNullOrEmpty(a.TownPhoneCode)) a.TownPhoneCode = org.TownPhoneCode;
+            }
         }
     }
 }
