@@ -71,14 +71,6 @@ namespace cyvadex.core.Storages
             }
         }
 
-        /// <summary>
-        /// The action of that kind allowed from that status, or null.
-        /// </summary>
-        public static _ST_OrderAction Find(EnumDBAction _etAction, EnumOrderStatus _etStatus)
-        {
-            return FindAll().FirstOrDefault(a => a.DBAction == _etAction && a.StatusBegin == _etStatus);
-        }
-
         public static List<_ST_OrderAction> FindAll()
         {
             lock (thisLock)
@@ -94,6 +86,14 @@ namespace cyvadex.core.Storages
         {
             RemoveAll();
             Global.Commander.action((BaseCommand)new PCGetReference(JsonReferenceType.OrderAction), true);
+        }
+
+        /// <summary>
+        /// The action of that kind allowed from that status, or null.
+        /// </summary>
+        public static _ST_OrderAction Find(EnumDBAction _etAction, EnumOrderStatus _etStatus)
+        {
+            return FindAll().FirstOrDefault(a => a.DBAction == _etAction && a.StatusBegin == _etStatus);
         }
 
         /// <summary>
