@@ -129,6 +129,7 @@ namespace cyvadex.core.Data
         public const long OrderWereTakeSomeone = 1L << 44;
         public const long TakeOtherError = 1L << 45;
         public const long ContractorArmRequestInvalid = 1L << 46;
+        public const long NotСreateTaxiorderhistory = 1L << 47;
 
         private long lValue;
 

@@ -398,6 +398,7 @@ namespace cyvadex.core.Enums
         ORDER_LIST_CLOSE,
         ORDER_LIST_MUTE,
         DRIVER_SHIFT_ONLINE,
-        OPEN_OFFICE_EXPORT
+        OPEN_OFFICE_EXPORT,
+        QuickAddressLock
     };
 }

@@ -79,7 +79,7 @@ namespace cyvadex.core.Storages
         /// Sends the object to the server, as a new one when it has no id yet; the server pushes
         /// it back into the list. A changed object that is not correct is not sent.
         /// </summary>
-        public static void Update(QuickAddress _st, bool _bShowMessage = true)
+        public void Update(QuickAddress _st, bool _bShowMessage = true)
         {
             if (_st == null || !IsCorrectProperty(_st) || !IsNeedUpdate(_st)) return;
             BaseCommand cmd = string.IsNullOrEmpty(_st.Id) ? (BaseCommand)new PCCreateQuickAddress { QuickAddress = _st } : new PCUpdateQuickAddress { QuickAddress = _st };
@@ -105,6 +105,45 @@ namespace cyvadex.core.Storages
         {
             var st = new OrderAddress { ParseHouse = _sHouseFull };
             return new[] { st.House, st.Building };
+        }
+
+        /// <summary>
+        /// True once the quick addresses were asked from the server.
+        /// </summary>
+        public static bool Loaded { get; private set; }
+
+        /// <summary>
+        /// Asks the server for the quick addresses; they come back into the list.
+        /// </summary>
+        public static void Refresh()
+        {
+            Get().RemoveAll();
+            if (new PCGetReference(JsonReferenceType.QuickAddress).Send().ResultStatusCode == 0)
+                Loaded = true;
+        }
+
+        /// <summary>
+        /// Deletes the quick address on the server; obj-del then takes it out of the list.
+        /// </summary>
+        public static void Delete(QuickAddress _st)
+        {
+            if (new PCDeleteQuickAddress { QuickAddressId = _st.Id }.Send().ResultStatusCode != 0)
+                throw new Exception(CommonStrings.ERROR_CONNECTION);
+        }
+
+        /// <summary>
+        /// Bans the quick address for the organization's orders.
+        /// </summary>
+        public void Ban(QuickAddress _st, string _sOrganizationId)
+        {
+            if (new PCBanQuickAddress { QuickAddressId = _st.Id, OrganizationId = _sOrganizationId }.Send().ResultStatusCode != 0)
+                throw new Exception(CommonStrings.ERROR_CONNECTION);
+        }
+
+        public void Unban(QuickAddress _st, string _sOrganizationId)
+        {
+            if (new PCUnbanQuickAddress { QuickAddressId = _st.Id, OrganizationId = _sOrganizationId }.Send().ResultStatusCode != 0)
+                throw new Exception(CommonStrings.ERROR_CONNECTION);
         }
     }
 }
