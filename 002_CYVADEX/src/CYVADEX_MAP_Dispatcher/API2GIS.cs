@@ -234,7 +234,7 @@ namespace CYVADEX.CYVADEX_MAP_Dispatcher
           IMapPoint pAddressPointLOCAL = (pInBaseViewThread.Frame.Map.CoordinateTransformation as IMapCoordinateTransformationGeo).GeoToLocal(pAddressPointGEO);
           pInBaseViewThread.Frame.Map.ShowPos(pAddressPointLOCAL, 5000, true, true);
           string sFullAddressModify = "";
-          if (pInPoint.AddressType == EnumAddressType.Address)
+          if (pInPoint.AddressType == EnumAddressType.Base)
           {
             sFullAddressModify = pInPoint.FullAddress2(pInPoint.MainSettlementId);
           }
@@ -271,7 +271,7 @@ namespace CYVADEX.CYVADEX_MAP_Dispatcher
       pInBaseViewThread.Frame.Map.ShowPos(pFeature.CenterPoint, 5000, true, true);//Карта указывает на выбранный дом
 
       string sFullAddress = "";
-      if (pInPoint.AddressType == EnumAddressType.Address)
+      if (pInPoint.AddressType == EnumAddressType.Base)
       {
         sFullAddress = pInPoint.FullAddress2(pInPoint.MainSettlementId);
       }

@@ -197,7 +197,7 @@ namespace CYVADEX.Core
                 // does not reset it.
                 if (bUserIsDipatcher == null)
                 {
-                    ListRole listRole = ListRole.Find(RoleId);
+                    UserRole listRole = ListRole.Find(RoleId);
                     bUserIsDipatcher = listRole.prpIsDispatcher;
                 }
 
@@ -612,7 +612,7 @@ namespace CYVADEX.Core
         {
             try
             {
-                ListRole listRole = ListRole.Find(Global.RoleId);
+                UserRole listRole = ListRole.Find(Global.RoleId);
                 return listRole.Name;
             }
             catch

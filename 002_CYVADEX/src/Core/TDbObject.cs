@@ -72,7 +72,7 @@ namespace CYVADEX.Core
 
         public virtual cyvadex.core.Data.ET_ObjectType Type
         {
-            get { return cyvadex.core.Data.ET_ObjectType.Base; }
+            get { return cyvadex.core.Data.ET_ObjectType._Base; }
         }
 
         /// <summary>
@@ -104,7 +104,7 @@ namespace CYVADEX.Core
                 Debug(5, "exec: prpIsNeedUpdate");
 
                 // Subclasses must override Type. Calling this on the base type is rejected.
-                if (this.Type == cyvadex.core.Data.ET_ObjectType.Base)
+                if (this.Type == cyvadex.core.Data.ET_ObjectType._Base)
                     throw new Exception("Base type");
 
                 return false;
@@ -131,7 +131,7 @@ namespace CYVADEX.Core
         public virtual void Create()
         {
             Debug(10, "exec: Create");
-            if (Type == cyvadex.core.Data.ET_ObjectType.Base)
+            if (Type == cyvadex.core.Data.ET_ObjectType._Base)
                 throw new Exception("Base type");
         }
 
@@ -141,7 +141,7 @@ namespace CYVADEX.Core
         public virtual void Update()
         {
             Debug(10, "exec: Update");
-            if (Type == cyvadex.core.Data.ET_ObjectType.Base)
+            if (Type == cyvadex.core.Data.ET_ObjectType._Base)
                 throw new Exception("Base type");
             // This check currently has no effect, because the method ends either way.
             if (prpIsNeedUpdate)
@@ -154,7 +154,7 @@ namespace CYVADEX.Core
         public virtual void Refresh()
         {
             Debug(10, "exec: RefreshList");
-            if (Type == cyvadex.core.Data.ET_ObjectType.Base)
+            if (Type == cyvadex.core.Data.ET_ObjectType._Base)
                 throw new Exception("Base type");
             // A reload needs an Id, so objects that were never saved are rejected.
             if (prpIsNew)

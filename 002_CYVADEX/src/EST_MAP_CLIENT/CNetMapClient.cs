@@ -165,7 +165,7 @@ namespace CYVADEX.CYVADEX_MAP_CLIENT
             CCommandAbstract CommandAbstract = new CCommandAbstract();
             // The header is parsed once only to learn the command type; the full packet is parsed
             // again below by the matching class.
-            if (CommandAbstract.ParseCommand(buffer) != _e_TypeErrorSending.Success)
+            if (CommandAbstract.ParseCommand(buffer) != _e_TypeErrorCommandParse.Success)
             {
                 if (bIsErrorLog)
                     OnLogAdd("Error parsing packet!");
@@ -178,7 +178,7 @@ namespace CYVADEX.CYVADEX_MAP_CLIENT
             {
                 case _e_TypeCommand.SetRoute:
                     CCommandSetRoute CommandSetRoute = new CCommandSetRoute();
-                    if (CommandSetRoute.ParseCommand(buffer) != _e_TypeErrorSending.Success)
+                    if (CommandSetRoute.ParseCommand(buffer) != _e_TypeErrorCommandParse.Success)
                     {
                         if (bIsErrorLog)
                             OnLogAdd("Error parsing packet!");
@@ -189,7 +189,7 @@ namespace CYVADEX.CYVADEX_MAP_CLIENT
                     return;
                 case _e_TypeCommand.GetRouteUniversal:
                     CCommandGetRouteUniversal CommandGetRouteUniversal = new CCommandGetRouteUniversal();
-                    if (CommandGetRouteUniversal.ParseCommand(buffer) != _e_TypeErrorSending.Success)
+                    if (CommandGetRouteUniversal.ParseCommand(buffer) != _e_TypeErrorCommandParse.Success)
                     {
                         if (bIsErrorLog)
                             OnLogAdd("Error processing the command \"Calculate a route between objects\"");
@@ -200,7 +200,7 @@ namespace CYVADEX.CYVADEX_MAP_CLIENT
                     return;
                 case _e_TypeCommand.GetRouteObject:
                     CCommandGetRouteObject pGetRouteObject = new CCommandGetRouteObject();
-                    if (pGetRouteObject.ParseCommand(buffer) != _e_TypeErrorSending.Success)
+                    if (pGetRouteObject.ParseCommand(buffer) != _e_TypeErrorCommandParse.Success)
                     {
                         if (bIsErrorLog)
                             OnLogAdd("Error processing the command \"Calculate a route between objects\"");
@@ -211,7 +211,7 @@ namespace CYVADEX.CYVADEX_MAP_CLIENT
                     return;
                 case _e_TypeCommand.SetImage:
                     CCommandSetImage pCommandSetImage = new CCommandSetImage();
-                    if (pCommandSetImage.ParseCommand(buffer) != _e_TypeErrorSending.Success)
+                    if (pCommandSetImage.ParseCommand(buffer) != _e_TypeErrorCommandParse.Success)
                     {
                         if (bIsErrorLog)
                             OnLogAdd("Error parsing packet!");

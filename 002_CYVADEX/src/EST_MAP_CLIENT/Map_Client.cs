@@ -94,6 +94,16 @@ namespace CYVADEX.CYVADEX_MAP_CLIENT
     }
 
     /// <summary>
+    /// Role of a point in a route request (the byte sent as its type), on the map engine's route
+    /// codes (GWX_RoutePointType): the start and a point the route passes through.
+    /// </summary>
+    public enum _e_TypePoint : byte
+    {
+        StartPoint = GWX_RoutePointType.GWX_RoutePointStart,
+        Waypoint = GWX_RoutePointType.GWX_RoutePointIntermediate
+    }
+
+    /// <summary>
     /// Options sent with a route request: a length or duration value and whether points may be
     /// reordered.
     /// </summary>

@@ -33,6 +33,8 @@ namespace CYVADEX.CYVADEX_MAP_Dispatcher
         public bool Italic { get { return bItalic; } set { bItalic = value; } }
         //-------------------------------------------------------------------------
         public decimal Size { get { return dSize; } set { dSize = value; } }
+        // stdole's IFont gives the size as the raw OLE CURRENCY (the value times 10000).
+        ulong IFont.Size { get { return (ulong)(dSize * 10000); } set { dSize = value / 10000m; } }
         //-------------------------------------------------------------------------
         public bool Strikethrough { get { return bStrikethrough; } set { bStrikethrough = value; } }
         //-------------------------------------------------------------------------
