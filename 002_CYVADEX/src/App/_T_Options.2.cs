@@ -11,7 +11,6 @@ using cyvadex.core.Data;
 using CYVADEX.Core;
 
 
-using Cultures = CYVADEX.App.Cultures;
 using cyvadex.core.Gui;
 
 namespace CYVADEX.App

@@ -505,7 +505,7 @@ namespace CYVADEX.Core
                 if (veryLongTime)
                 {
                     App.RemoteLogger.Log($"cmd {_cmdVal.Serialize()} working too slow:{elapsedTime} sec",
-                        SyslogNet.Client.Severity.Warning);
+                        cyvadex.core.Enums.EnumLogType.Warn);
                     cyvadex.core.Utils.Global.Logger.MessageWarning("classJson:action_END "
                                                                 + _cmdVal.GetType() + " Total sec: " + elapsedTime +
                                                                 "!!! СЛИШКОМ ДОЛГО !!!");

@@ -7,6 +7,7 @@ namespace CYVADEX.Forms
     using System.Windows.Forms;
     using cyvadex.core.Data;
     using CYVADEX.CYVADEXControls;
+    using CYVADEX.ESTControls;
 
     public class FormContractorAddressProperty : Form
     {

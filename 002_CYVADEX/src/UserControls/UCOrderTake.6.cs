@@ -17,6 +17,7 @@ using cyvadex.core.Utils;
 using CYVADEX.App;
 using CYVADEX.Core;
 using CYVADEX.CYVADEX_MAP_Dispatcher;
+using CYVADEX.ESTControls;
 
 #endregion
 

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using CYVADEX.Core;
 using CYVADEX.App;
 using CYVADEX.CYVADEXControls;
+using CYVADEX.ESTControls;
 
 using cyvadex.core.Interfaces;
 using cyvadex.core.Utils;

@@ -483,7 +483,7 @@ namespace CYVADEX.UserControls
 			this.tS_Top = new System.Windows.Forms.ToolStrip();
 			this.tSL_OrderCount = new System.Windows.Forms.ToolStripLabel();
 			this.panel2 = new System.Windows.Forms.Panel();
-			this.dGV_Orders = new CYVADEX.CYVADEXControls._CYVADEX_DataGridView();
+			this.dGV_Orders = new CYVADEX.CYVADEXControls.CYVADEX_DataGridView();
 			this.lWaitForData = new System.Windows.Forms.Label();
 			this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
 			this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();

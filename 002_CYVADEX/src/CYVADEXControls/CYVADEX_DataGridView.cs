@@ -1,0 +1,91 @@
+using System.Drawing;
+using System.Windows.Forms;
+using CYVADEX.Core;
+using cyvadex.core.Data;
+
+namespace CYVADEX.CYVADEXControls
+{
+    /// <summary>
+    /// Grid of objects (the order lists, drop-down lists): each row's Tag is an EST_ObjectTag
+    /// whose Tag1 is the row's object. CurrentRowId follows the selected row's object; the row of
+    /// ModifiedRowId (the object just changed) is framed.
+    /// </summary>
+    public class CYVADEX_DataGridView : DataGridView
+    {
+        public string CurrentRowId = "";
+        public string ModifiedRowId = "";
+
+        public CYVADEX_DataGridView()
+        {
+            DoubleBuffered = true;
+        }
+
+        /// <summary>
+        /// The grid or one of its editing controls has the focus.
+        /// </summary>
+        public bool IsActive
+        {
+            get { return ContainsFocus; }
+        }
+
+        public int ColumnsAdd(string _sName, string _sToolTipText)
+        {
+            int iColumn = Columns.Add(_sName, _sName);
+            Columns[iColumn].ToolTipText = _sToolTipText;
+            return iColumn;
+        }
+
+        public void ColumnsClear()
+        {
+            Rows.Clear();
+            Columns.Clear();
+        }
+
+        public void set_ModifiedRowId(string _sId)
+        {
+            int iOld = RowIndexById(ModifiedRowId);
+            ModifiedRowId = _sId ?? "";
+            if (iOld >= 0)
+                InvalidateRow(iOld);
+            int iNew = RowIndexById(ModifiedRowId);
+            if (iNew >= 0)
+                InvalidateRow(iNew);
+        }
+
+        public static string RowId(DataGridViewRow _row)
+        {
+            var tag = _row.Tag as EST_ObjectTag;
+            var obj = tag == null ? null : tag.Tag1 as BaseObject;
+            return obj == null ? "" : obj.Id;
+        }
+
+        private int RowIndexById(string _sId)
+        {
+            if (string.IsNullOrEmpty(_sId))
+                return -1;
+            foreach (DataGridViewRow row in Rows)
+                if (RowId(row) == _sId)
+                    return row.Index;
+            return -1;
+        }
+
+        protected override void OnSelectionChanged(System.EventArgs e)
+        {
+            CurrentRowId = SelectedRows.Count > 0 ? RowId(SelectedRows[0])
+                : CurrentCell != null ? RowId(Rows[CurrentCell.RowIndex]) : "";
+            base.OnSelectionChanged(e);
+        }
+
+        protected override void OnRowPostPaint(DataGridViewRowPostPaintEventArgs e)
+        {
+            base.OnRowPostPaint(e);
+            if (ModifiedRowId.Length > 0 && RowId(Rows[e.RowIndex]) == ModifiedRowId)
+            {
+                var rect = e.RowBounds;
+                rect.Width = System.Math.Min(rect.Width, Columns.GetColumnsWidth(DataGridViewElementStates.Visible) + RowHeadersWidth) - 1;
+                rect.Height -= 1;
+                e.Graphics.DrawRectangle(Pens.OrangeRed, rect);
+            }
+        }
+    }
+}
