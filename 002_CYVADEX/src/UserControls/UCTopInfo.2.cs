@@ -494,8 +494,8 @@ namespace CYVADEX.UserControls
             CYVADEX_tb_OrderStatus.Text = "";
             CYVADEX_tb_Office.Text = "";
             CYVADEX_tb_Office.Tag = null;
-            EST_tb_Callsign.Text = "";
-            toolTipMgr.SetToolTip(EST_tb_Callsign, LocalizationStrings.CommonStrings.DRIVER_CALLSIGN);
+            CYVADEX_tb_Callsign.Text = "";
+            toolTipMgr.SetToolTip(CYVADEX_tb_Callsign, LocalizationStrings.CommonStrings.DRIVER_CALLSIGN);
             ClearDriverParkingList();
             label_AutoInfo.Text = "";
             toolTipMgr.SetToolTip(label_AutoInfo, LocalizationStrings.CommonStrings.CAR_INFO);
@@ -518,9 +518,9 @@ namespace CYVADEX.UserControls
             SetPriceTextHint();
             // The price stays read-only until something enables it again.
             CYVADEX_tb_Price.ReadOnly = true;
-            est_tb_ClientTransferSum.Text = "";
-            est_tb_ClientTransferSum.BackColor = System.Drawing.Color.White;
-            est_tb_ClientBalanceWithOrders.Text = "";
+            cyvadex_tb_ClientTransferSum.Text = "";
+            cyvadex_tb_ClientTransferSum.BackColor = System.Drawing.Color.White;
+            cyvadex_tb_ClientBalanceWithOrders.Text = "";
             CYVADEX_tb_WayTime.Text = "";
             CYVADEX_tb_DownTime.Text = "";
 

@@ -6,10 +6,10 @@ using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
-    [JsonObject(Id = "client-tariff2", MemberSerialization = MemberSerialization.OptIn)]
+    [JsonObject(Id = "client-tariff-2.0", MemberSerialization = MemberSerialization.OptIn)]
     public class ClientTariff2 : EST_BASE
     {
-        [JsonProperty("client-tariff2-id")]
+        [JsonProperty("client-tariff-2.0-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
         [JsonProperty("client-tariff-name")]
@@ -17,6 +17,9 @@ namespace cyvadex.core.Data
 
         [JsonProperty("organization-id")]
         public string OrganizationId { get; set; } = "";
+
+        [JsonProperty("description")]
+        public string Description { get; set; } = "";
 
         public ClientTariff2() { }
         public ClientTariff2(string json) : base(json) { }
@@ -27,6 +30,7 @@ namespace cyvadex.core.Data
             base.CopyOf(st);
             ClientTariffName = st.ClientTariffName;
             OrganizationId = st.OrganizationId;
+            Description = st.Description;
         }
 
         public override BaseObject CopyOf()

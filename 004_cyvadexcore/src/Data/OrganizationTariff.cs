@@ -24,8 +24,10 @@ namespace cyvadex.core.Data
         [JsonProperty("tariff")]
         public string Tariff { get; set; } = "";
 
-        [JsonProperty("tariff-id")]
-        public string TariffId { get; set; } = "";
+        public string TariffId { get { return Id; } set { Id = value; } }
+
+        [JsonProperty("is-hidden")]
+        public bool IsHidden { get; set; }
 
         public OrganizationTariff() { }
         public OrganizationTariff(string json) : base(json) { }
@@ -38,7 +40,7 @@ namespace cyvadex.core.Data
             ParentTariffId = st.ParentTariffId;
             TariffLevelId = st.TariffLevelId;
             Tariff = st.Tariff;
-            TariffId = st.TariffId;
+            IsHidden = st.IsHidden;
         }
 
         public override BaseObject CopyOf()

@@ -6,11 +6,31 @@ using cyvadex.core.Storages;
 
 namespace cyvadex.core.Data
 {
-    [JsonObject(Id = "p-d-a-profile-owner", MemberSerialization = MemberSerialization.OptIn)]
+    [JsonObject(Id = "pda-profile-owner", MemberSerialization = MemberSerialization.OptIn)]
     public class PDAProfileOwner : EST_BASE
     {
-        [JsonProperty("p-d-a-profile-owner-id")]
+        [JsonProperty("pda-profile-owner-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
+
+        public string PDAProfileOwnerId { get { return Id; } set { Id = value; } }
+
+        public DateTime? CreateDate { get; set; }
+
+        [JsonProperty("create-date")]
+        public string CreateDateString
+        {
+            get { return datetime_to_string(CreateDate); }
+            set { CreateDate = string_to_datetime_nullable(value); }
+        }
+
+        [JsonProperty("driver-id")]
+        public string DriverId { get; set; } = "";
+
+        [JsonProperty("car-id")]
+        public string CarId { get; set; } = "";
+
+        [JsonProperty("pda-profile-id")]
+        public string PDAProfileId { get; set; } = "";
 
         public PDAProfileOwner() { }
         public PDAProfileOwner(string json) : base(json) { }
@@ -19,6 +39,10 @@ namespace cyvadex.core.Data
         {
             var st = (PDAProfileOwner)_obj;
             base.CopyOf(st);
+            CreateDate = st.CreateDate;
+            DriverId = st.DriverId;
+            CarId = st.CarId;
+            PDAProfileId = st.PDAProfileId;
         }
 
         public override BaseObject CopyOf()

@@ -42,6 +42,8 @@ namespace cyvadex.core.Data
         [JsonProperty("organization-name")]
         public string OrganizationName { get; set; } = "";
 
+        public string PhoneId { get { return Id; } set { Id = value; } }
+
         public PhoneNumber() { }
         public PhoneNumber(string json) : base(json) { }
 

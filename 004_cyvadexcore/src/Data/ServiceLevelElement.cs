@@ -12,6 +12,26 @@ namespace cyvadex.core.Data
         [JsonProperty("service-level-element-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
+        [JsonProperty("add-service-acronym")]
+        public string AddServiceAcronym { get; set; } = "";
+
+        public AdditionalService AdditionalService => ListAdditionalService.Get().Find(AddServiceAcronym);
+
+        [JsonProperty("id-service-level")]
+        public int IdServiceLevel { get; set; }
+
+        [JsonProperty("id-organization")]
+        public string IdOrganization { get; set; } = "";
+
+        [JsonProperty("add-cost4-dist-unit-is-linked")]
+        public bool AddCost4DistUnitIsLinked { get; set; }
+
+        [JsonProperty("is-required")]
+        public bool IsRequired { get; set; }
+
+        [JsonProperty("city-id")]
+        public string CityId { get; set; } = "";
+
         public ServiceLevelElement() { }
         public ServiceLevelElement(string json) : base(json) { }
 
@@ -19,6 +39,12 @@ namespace cyvadex.core.Data
         {
             var st = (ServiceLevelElement)_obj;
             base.CopyOf(st);
+            AddServiceAcronym = st.AddServiceAcronym;
+            IdServiceLevel = st.IdServiceLevel;
+            IdOrganization = st.IdOrganization;
+            AddCost4DistUnitIsLinked = st.AddCost4DistUnitIsLinked;
+            IsRequired = st.IsRequired;
+            CityId = st.CityId;
         }
 
         public override BaseObject CopyOf()

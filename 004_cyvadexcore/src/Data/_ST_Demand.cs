@@ -30,8 +30,7 @@ namespace cyvadex.core.Data
         [JsonProperty("demand-state-string")]
         public string DemandStateString { get; set; } = "";
 
-        [JsonProperty("demand-id")]
-        public string DemandId { get; set; } = "";
+        public string DemandId { get { return Id; } set { Id = value; } }
 
         public DateTime? CreateDate { get; set; }
 
@@ -61,7 +60,6 @@ namespace cyvadex.core.Data
             PaySum = st.PaySum;
             DemandState = st.DemandState;
             DemandStateString = st.DemandStateString;
-            DemandId = st.DemandId;
             CreateDate = st.CreateDate;
             OrderInfo = st.OrderInfo;
             OrderId = st.OrderId;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using cyvadex.core.Enums;
 using cyvadex.core.Storages;
+using System.Linq;
 
 namespace cyvadex.core.Data
 {
@@ -23,6 +24,31 @@ namespace cyvadex.core.Data
 
         public _ST_PayConfig() { }
         public _ST_PayConfig(string json) : base(json) { }
+
+        /// <summary>
+        /// True when bit _iBit of the level flag is set; the bits are the ones PayConfigByOrg reads
+        /// (0 system, 1 country, 2 server, 9 city).
+        /// </summary>
+        private bool LevelBit(int _iBit)
+        {
+            return (ConfigLevelFlag & (1 << _iBit)) != 0;
+        }
+
+        public bool IsSystemSetByLevel => LevelBit(0);
+
+        public bool IsServerSetByLevel => LevelBit(2);
+
+        public bool IsCountryOrCitySet => LevelBit(1) || LevelBit(9);
+
+        /// <summary>
+        /// True when the setting may be set at the level: the level's bit (ConfigLevel.Bit) is in
+        /// the level flag.
+        /// </summary>
+        public bool IsEnableByLevel(ConfigLevelType _etLevel)
+        {
+            var level = ListConfigLevel.Get().FirstOrDefault(l => l.Type == _etLevel);
+            return level != null && (ConfigLevelFlag & level.Bit) != 0;
+        }
 
         public override void CopyOf(BaseObject _obj)
         {

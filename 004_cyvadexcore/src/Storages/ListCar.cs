@@ -30,7 +30,8 @@ namespace cyvadex.core.Storages
         #endregion IReference:
 
         /// <summary>
-        /// Builds every car's driver list again from the driver-car links; with a car id, that car's only.
+        /// Builds every car's list of driver ids again from the driver-car links; with a car id,
+        /// that car's only.
         /// </summary>
         public void RefreshListDriver(string _sCarId)
         {
@@ -39,10 +40,7 @@ namespace cyvadex.core.Storages
                 if (!string.IsNullOrEmpty(_sCarId) && car.Id != _sCarId) continue;
                 car.listDriver.Clear();
                 foreach (DriverCar dc in ListDriverCar.getDriverCar("", car.Id))
-                {
-                    var staff = ListStaff.Get().Find(dc.DriverId);
-                    if (staff != null) car.listDriver.Add(staff);
-                }
+                    car.listDriver.Add(dc.DriverId);
             }
         }
 
@@ -56,6 +54,53 @@ namespace cyvadex.core.Storages
             if (_bConfirm && System.Windows.Forms.MessageBox.Show(_stCar.ToString(), "", System.Windows.Forms.MessageBoxButtons.YesNo) != System.Windows.Forms.DialogResult.Yes)
                 return;
             Get().Delete(_stCar.Id);
+        }
+
+        public static bool IsCorrectProperty(Car _st, EnumCarProperties _etProp, bool _bShowMessage = false)
+        {
+            return ObjectProperties.IsCorrect(_st, _etProp);
+        }
+
+        public static bool IsCorrectProperty(Car _st)
+        {
+            return ObjectProperties.IsCorrect(_st, typeof(EnumCarProperties));
+        }
+
+        public static bool IsModifyProperty(Car _st, EnumCarProperties _etProp)
+        {
+            return ObjectProperties.IsModify(_st, Get().Find(_st.Id), _etProp);
+        }
+
+        public static bool IsModifyProperty(Car _st)
+        {
+            return ObjectProperties.IsModify(_st, Get().Find(_st.Id), typeof(EnumCarProperties));
+        }
+
+        public static bool IsNeedUpdate(Car _st)
+        {
+            return IsModifyProperty(_st);
+        }
+
+        /// <summary>
+        /// Sends the object to the server, as a new one when it has no id yet; the server pushes
+        /// it back into the list. A changed object that is not correct is not sent.
+        /// </summary>
+        public static void Update(Car _st, bool _bShowMessage = true)
+        {
+            if (_st == null || !IsCorrectProperty(_st) || !IsNeedUpdate(_st)) return;
+            BaseCommand cmd = string.IsNullOrEmpty(_st.Id) ? (BaseCommand)new PCCreateCar { Car = _st } : new PCUpdateCar { Car = _st };
+            var res = cmd.Send();
+            if (res.ResultStatusCode != 0)
+                throw new Exception(CommonStrings.ERROR_CONNECTION);
+        }
+
+        /// <summary>
+        /// The cars whose flag named by the property (IsPublic, IsOnShift...) is as given; a
+        /// property that is no flag gives every car.
+        /// </summary>
+        public static List<Car> FindAll(EnumCarProperties _etProp, bool _bValue)
+        {
+            return Get().Where(c => { var v = ObjectProperties.Value(c, _etProp); return !(v is bool) || (bool)v == _bValue; }).ToList();
         }
     }
 }

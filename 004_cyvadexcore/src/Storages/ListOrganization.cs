@@ -54,6 +54,15 @@ namespace cyvadex.core.Storages
             lock (allowable) return allowable.Values.ToList();
         }
 
+        /// <summary>
+        /// The allowable organizations (those whose organization is loaded) as flat models for the
+        /// WPF settings screens.
+        /// </summary>
+        public static List<OrganizationModel> GetAllowableModels()
+        {
+            return GetAllowableOrganization().Where(a => a.Organization != null).Select(a => new OrganizationModel(a.Organization)).ToList();
+        }
+
         public static AllowableOrganization GetAllowableOrganization(string _sId)
         {
             AllowableOrganization st;
@@ -95,6 +104,97 @@ namespace cyvadex.core.Storages
             if (st != null) return st.Id;
             var office = ListOffice.CurrentOffice;
             return office == null ? "" : office.OrganizationId;
+        }
+
+        public static bool IsCorrectProperty(Organization _st, EnumOrganizationProperties _etProp, bool _bShowMessage = false)
+        {
+            return ObjectProperties.IsCorrect(_st, _etProp);
+        }
+
+        public static bool IsCorrectProperty(Organization _st)
+        {
+            return ObjectProperties.IsCorrect(_st, typeof(EnumOrganizationProperties));
+        }
+
+        public static bool IsModifyProperty(Organization _st, EnumOrganizationProperties _etProp)
+        {
+            return ObjectProperties.IsModify(_st, Get().Find(_st.Id), _etProp);
+        }
+
+        public static bool IsModifyProperty(Organization _st)
+        {
+            return ObjectProperties.IsModify(_st, Get().Find(_st.Id), typeof(EnumOrganizationProperties));
+        }
+
+        public static bool IsNeedUpdate(Organization _st)
+        {
+            return IsModifyProperty(_st);
+        }
+
+        /// <summary>
+        /// Sends the object to the server, as a new one when it has no id yet; the server pushes
+        /// it back into the list. A changed object that is not correct is not sent.
+        /// </summary>
+        public static void Update(Organization _st, bool _bShowMessage = true)
+        {
+            if (_st == null || !IsCorrectProperty(_st) || !IsNeedUpdate(_st)) return;
+            BaseCommand cmd = new PCUpdateOrganization { Organization = _st };
+            var res = cmd.Send();
+            if (res.ResultStatusCode != 0)
+                throw new Exception(CommonStrings.ERROR_CONNECTION);
+        }
+
+        public static Organization getOrganizationByCallsign(string _sCallsign)
+        {
+            return Get().FirstOrDefault(o => o.Callsign == _sCallsign);
+        }
+
+        public static int GetAllowableOrganizationCount()
+        {
+            lock (allowable) return allowable.Count;
+        }
+
+        /// <summary>
+        /// True when an organization the user works for works in the city.
+        /// </summary>
+        public static bool IsSupervisedCity(string _sCityId)
+        {
+            return GetSupervisedOrganizations(_sCityId).Count > 0;
+        }
+
+        /// <summary>
+        /// The organizations keep what they read from their settings; this drops it, so the next
+        /// read takes the settings as they are now (whatever part of them changed).
+        /// </summary>
+        public static void ClearCache(int _iWhat = 0)
+        {
+            foreach (var o in Get()) o.ClearOrgConfParam();
+        }
+
+        public static void ClearCacheTariffDelay()
+        {
+            ClearCache();
+        }
+
+        /// <summary>
+        /// By name, as the lists show organizations.
+        /// </summary>
+        public static int CompareOrganization(Organization _o1, Organization _o2)
+        {
+            return string.Compare(_o1 == null ? "" : _o1.Name, _o2 == null ? "" : _o2.Name, StringComparison.CurrentCulture);
+        }
+
+        /// <summary>
+        /// Gives every allowable organization the phone prefixes of its organization's town.
+        /// </summary>
+        public static void FillPhonePrefix()
+        {
+            foreach (var a in GetAllowableOrganization())
+            {
+                var org = a.Organization;
+                if (org == null) continue;
+                if (string.IsNullOrEmpty(a.TownPhoneCode)) a.TownPhoneCode = org.TownPhoneCode;
+            }
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Linq;
 using cyvadex.core.Commands;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
+using cyvadex.core.Interfaces;
 using cyvadex.core.Utils;
 
 namespace cyvadex.core.Storages
@@ -81,6 +82,20 @@ namespace cyvadex.core.Storages
         public static Service Find(EnumServiceType _etServiceType)
         {
             return FindAll().FirstOrDefault(s => s.ServiceType == _etServiceType);
+        }
+
+        /// <summary>
+        /// Asks the server for the services again; those in the answer replace the list.
+        /// </summary>
+        public static void Refresh()
+        {
+            Global.Commander.action(new PCGetService(), true, _obj =>
+            {
+                var l = _obj as List<object>;
+                if (l == null) return;
+                RemoveAll();
+                foreach (var o in l) if (o is Service) Add((Service)o);
+            });
         }
     }
 }

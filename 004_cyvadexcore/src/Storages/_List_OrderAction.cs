@@ -4,6 +4,7 @@ using System.Linq;
 using cyvadex.core.Commands;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
+using cyvadex.core.Interfaces;
 using cyvadex.core.Utils;
 
 namespace cyvadex.core.Storages
@@ -68,6 +69,14 @@ namespace cyvadex.core.Storages
                 EST_BASE val;
                 return list.TryGetValue(_sId, out val) ? (_ST_OrderAction)val : null;
             }
+        }
+
+        /// <summary>
+        /// The action of that kind allowed from that status, or null.
+        /// </summary>
+        public static _ST_OrderAction Find(EnumDBAction _etAction, EnumOrderStatus _etStatus)
+        {
+            return FindAll().FirstOrDefault(a => a.DBAction == _etAction && a.StatusBegin == _etStatus);
         }
 
         public static List<_ST_OrderAction> FindAll()
