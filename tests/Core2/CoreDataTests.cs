@@ -59,6 +59,19 @@ namespace Tests.Core2
         }
 
         [Fact]
+        public void AnEditedCopyIsChangedOnlyWhereItsFieldsDiffer()
+        {
+            var car = new Car { Id = "50", Regnum = "A123BC" };
+            car.listDriver.Add("7");
+            ListCar.Get().Add(car);
+            var copy = (Car)car.CopyOf();
+            Assert.False(ListCar.IsModifyProperty(copy));
+            copy.Regnum = "B456CD";
+            Assert.True(ListCar.IsModifyProperty(copy, EnumCarProperties.Regnum));
+            Assert.False(ListCar.IsModifyProperty(copy, EnumCarProperties.Vin));
+        }
+
+        [Fact]
         public void AChangeFlagSetKeepsAndDropsBits()
         {
             var flag = ChangeOrderFlag.Empty;

@@ -117,6 +117,7 @@ namespace cyvadex.core.Data
             CarColorShortName = st.CarColorShortName;
             CarKindId = st.CarKindId;
             RegnumFrendly = st.RegnumFrendly;
+            listDriver = st.listDriver == null ? null : new List<string>(st.listDriver);
             CanBuyOrder = st.CanBuyOrder;
             CarColorId = st.CarColorId;
             CarBrandId = st.CarBrandId;
@@ -125,9 +126,11 @@ namespace cyvadex.core.Data
             RegnumSimple = st.RegnumSimple;
             FleetNumber = st.FleetNumber;
             PhotoSCN = st.PhotoSCN;
+            Photos = st.Photos == null ? null : new List<CarPhoto>(st.Photos);
             OwnerId = st.OwnerId;
             IsOnShift = st.IsOnShift;
             Regnum = st.Regnum;
+            ChangedColumns = st.ChangedColumns == null ? null : (string[])st.ChangedColumns.Clone();
         }
 
         public override BaseObject CopyOf()

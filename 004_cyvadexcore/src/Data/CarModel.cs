@@ -54,6 +54,7 @@ namespace cyvadex.core.Data
             CarNameTypeId = st.CarNameTypeId;
             CategoryId = st.CategoryId;
             Name = st.Name;
+            Pic = st.Pic == null ? null : (byte[])st.Pic.Clone();
             ShortName = st.ShortName;
             TypeId = st.TypeId;
             NameFrendly = st.NameFrendly;

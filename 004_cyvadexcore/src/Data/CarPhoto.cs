@@ -40,7 +40,9 @@ namespace cyvadex.core.Data
         {
             var st = (CarPhoto)_obj;
             base.CopyOf(st);
+            Photo = st.Photo == null ? null : (byte[])st.Photo.Clone();
             CarId = st.CarId;
+            PhotoFullSize = st.PhotoFullSize == null ? null : (byte[])st.PhotoFullSize.Clone();
             CreateDate = st.CreateDate;
             IsDefault = st.IsDefault;
         }

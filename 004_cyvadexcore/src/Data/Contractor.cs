@@ -129,6 +129,7 @@ namespace cyvadex.core.Data
             TariffPayType = st.TariffPayType;
             ServiceId = st.ServiceId;
             UnboundPhone = st.UnboundPhone;
+            ListPhone = st.ListPhone == null ? null : new List<string>(st.ListPhone);
             TariffId = st.TariffId;
             IdContractorClientTariff = st.IdContractorClientTariff;
             IdDriverClientTariff = st.IdDriverClientTariff;

@@ -163,9 +163,12 @@ namespace cyvadex.core.Data
             base.CopyOf(st);
             PhonePrefix = st.PhonePrefix;
             MinimumTransfer = st.MinimumTransfer;
+            AllowableServiceDictionary = st.AllowableServiceDictionary == null ? null : new Dictionary<string, List<OfficeService>>(st.AllowableServiceDictionary);
+            AllowableServiceDefault = st.AllowableServiceDefault == null ? null : new Dictionary<string, string>(st.AllowableServiceDefault);
             AdvanceOrderDelay = st.AdvanceOrderDelay;
             CityId = st.CityId;
             IsCallOffice = st.IsCallOffice;
+            ListPhone = st.ListPhone == null ? null : new List<string>(st.ListPhone);
             MandatoryDistance = st.MandatoryDistance;
             MandatorySum = st.MandatorySum;
             Name = st.Name;

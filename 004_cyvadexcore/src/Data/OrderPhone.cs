@@ -81,6 +81,7 @@ namespace cyvadex.core.Data
             OrganizationId = st.OrganizationId;
             OrganizationName = st.OrganizationName;
             PhoneType = st.PhoneType;
+            stInfoByContractor = st.stInfoByContractor;
             Gender = st.Gender;
         }
 

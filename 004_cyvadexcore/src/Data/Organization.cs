@@ -166,6 +166,8 @@ namespace cyvadex.core.Data
         {
             var st = (Organization)_obj;
             base.CopyOf(st);
+            InterParamInteract = st.InterParamInteract == null ? null : new List<OrgTradeParameter>(st.InterParamInteract);
+            InterParamAll = st.InterParamAll == null ? null : new List<OrgTradeParameter>(st.InterParamAll);
             ShowTradeContractorOrder = st.ShowTradeContractorOrder;
             ShowTradeYandexOrder = st.ShowTradeYandexOrder;
             OrganizationLevel = st.OrganizationLevel;
@@ -184,6 +186,7 @@ namespace cyvadex.core.Data
             IsAuto = st.IsAuto;
             SettlementName = st.SettlementName;
             OrganizationOwnerId = st.OrganizationOwnerId;
+            InterParam = st.InterParam == null ? null : new List<OrgTradeParameter>(st.InterParam);
             AccountId = st.AccountId;
             CountryId = st.CountryId;
         }

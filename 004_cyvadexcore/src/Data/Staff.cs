@@ -401,6 +401,7 @@ namespace cyvadex.core.Data
             BirthDate = st.BirthDate;
             BirthPlace = st.BirthPlace;
             CallsignName = st.CallsignName;
+            ChangedColumns = st.ChangedColumns == null ? null : (string[])st.ChangedColumns.Clone();
             CityId = st.CityId;
             DismissDate = st.DismissDate;
             DismissInfo = st.DismissInfo;
@@ -408,6 +409,8 @@ namespace cyvadex.core.Data
             DocDate = st.DocDate;
             DocPlace = st.DocPlace;
             DocPlaceCode = st.DocPlaceCode;
+            DriverAddService = st.DriverAddService;
+            DriverShift = st.DriverShift;
             Email = st.Email;
             ExistPhoto = st.ExistPhoto;
             FirstName = st.FirstName;
@@ -445,12 +448,16 @@ namespace cyvadex.core.Data
             PhoneMobileAlternative = st.PhoneMobileAlternative;
             PhoneMobileAlternativeDB = st.PhoneMobileAlternativeDB;
             PhoneMobileDB = st.PhoneMobileDB;
+            Roles = st.Roles == null ? null : new List<string>(st.Roles);
             StaffInfo = st.StaffInfo;
             TaxNum = st.TaxNum;
             UserLocked = st.UserLocked;
             UserName = st.UserName;
             UserPhoneNumber = st.UserPhoneNumber;
             bPhotoLoaded = st.bPhotoLoaded;
+            bytePhoto = st.bytePhoto == null ? null : (byte[])st.bytePhoto.Clone();
+            listCar = st.listCar == null ? null : new List<string>(st.listCar);
+            listDriverLock = st.listDriverLock == null ? null : new List<DriverLock>(st.listDriverLock);
             prpIsCarOwner = st.prpIsCarOwner;
             prpState = st.prpState;
             sCarId = st.sCarId;

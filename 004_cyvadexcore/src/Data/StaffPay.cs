@@ -61,6 +61,7 @@ namespace cyvadex.core.Data
             base.CopyOf(st);
             PayDateTime = st.PayDateTime;
             SumIn = st.SumIn;
+            DirectionType = st.DirectionType;
             Sum = st.Sum;
             SumOut = st.SumOut;
             Text = st.Text;

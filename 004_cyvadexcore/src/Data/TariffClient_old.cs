@@ -77,6 +77,7 @@ namespace cyvadex.core.Data
             MinimumTime = st.MinimumTime;
             UseDownTimeByWay = st.UseDownTimeByWay;
             MinOrderCloseSumPriority = st.MinOrderCloseSumPriority;
+            Organizations = st.Organizations == null ? null : (string[])st.Organizations.Clone();
             OrderCount = st.OrderCount;
             Local = st.Local;
             Hand = st.Hand;

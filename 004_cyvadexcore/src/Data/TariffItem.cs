@@ -59,6 +59,7 @@ namespace cyvadex.core.Data
         {
             var st = (TariffItem)_obj;
             base.CopyOf(st);
+            Tariff = st.Tariff;
             ItemValue = st.ItemValue;
             TariffPatternName = st.TariffPatternName;
             BeginDate = st.BeginDate;

@@ -22,6 +22,8 @@ namespace cyvadex.core.Data
         {
             var st = (TripCostCalculationResult)_obj;
             base.CopyOf(st);
+            TripDetails = st.TripDetails;
+            OrganizationCurrency = st.OrganizationCurrency;
         }
 
         public override BaseObject CopyOf()

@@ -92,6 +92,7 @@ namespace cyvadex.core.Data
         {
             var st = (_ST_OrderFilter)_obj;
             base.CopyOf(st);
+            OrderArray = st.OrderArray == null ? null : (Order[])st.OrderArray.Clone();
             bCancelOrders = st.bCancelOrders;
             bCloseOrders = st.bCloseOrders;
             bCurrentOrders = st.bCurrentOrders;

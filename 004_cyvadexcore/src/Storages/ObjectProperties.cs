@@ -43,7 +43,22 @@ namespace cyvadex.core.Storages
         public static bool IsModify(object _obj, object _stored, Enum _etProp)
         {
             if (_stored == null) return true;
-            return !Equals(Value(_obj, _etProp), Value(_stored, _etProp));
+            return !SameValue(Value(_obj, _etProp), Value(_stored, _etProp));
+        }
+
+        /// <summary>
+        /// Lists and arrays are the same when they hold the same items in the same order.
+        /// </summary>
+        private static bool SameValue(object _v1, object _v2)
+        {
+            var l1 = _v1 as System.Collections.IEnumerable;
+            var l2 = _v2 as System.Collections.IEnumerable;
+            if (l1 == null || l2 == null || _v1 is string)
+                return Equals(_v1, _v2);
+            var e2 = l2.GetEnumerator();
+            foreach (var o in l1)
+                if (!e2.MoveNext() || !Equals(o, e2.Current)) return false;
+            return !e2.MoveNext();
         }
 
         public static bool IsModify(object _obj, object _stored, Type _tEnum)
