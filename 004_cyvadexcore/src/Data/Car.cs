@@ -99,6 +99,14 @@ namespace cyvadex.core.Data
             return CanBuyOrder.HasValue && CanBuyOrder.Value;
         }
 
+        /// <summary>
+        /// By the registration number without its region, as the list shows it.
+        /// </summary>
+        public static int CompareByRegnumSimple(Car _c1, Car _c2)
+        {
+            return string.Compare(_c1 == null ? "" : _c1.RegnumSimple, _c2 == null ? "" : _c2.RegnumSimple, StringComparison.Ordinal);
+        }
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (Car)_obj;

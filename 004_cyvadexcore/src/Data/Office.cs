@@ -21,7 +21,6 @@ namespace cyvadex.core.Data
 
         public Dictionary<string, List<OfficeService>> AllowableServiceDictionary { get; set; }
 
-        /// <summary>The service offered first in each city (by city id), from "allowable-service" objects.</summary>
         public Dictionary<string, string> AllowableServiceDefault { get; set; } = new Dictionary<string, string>();
 
         [JsonProperty("advance-order-delay")]
@@ -133,11 +132,13 @@ namespace cyvadex.core.Data
         }
 
         /// <summary>
-        /// The service an order of this office in the city gets when none is chosen: the one
-        /// marked default, else the first.
+        /// The service an order of this office in the city gets when none is chosen: the city's
+        /// default, else the one marked default, else the first.
         /// </summary>
         public string DefaultService(string _sCityId)
         {
+            string sDefault;
+            if (AllowableServiceDefault.TryGetValue(string.IsNullOrEmpty(_sCityId) ? CityId : _sCityId, out sDefault)) return sDefault;
             var list = CityServices(_sCityId);
             var st = list.FirstOrDefault(s => s.IsDefault_()) ?? list.FirstOrDefault();
             return st == null ? "" : st.ServiceId;
@@ -150,6 +151,11 @@ namespace cyvadex.core.Data
         {
             return MinimumTransfer.GetValueOrDefault();
         }
+
+        /// <summary>
+        /// An office that stands for none (a driver without an office); its fields stay empty.
+        /// </summary>
+        public Office(bool _bEmpty) { }
 
         public override void CopyOf(BaseObject _obj)
         {

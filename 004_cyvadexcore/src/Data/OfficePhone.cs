@@ -52,15 +52,15 @@ namespace cyvadex.core.Data
         public OfficePhone() { }
         public OfficePhone(string json) : base(json) { }
 
-        public OfficePhone(string _sNumber, string _sOfficeId)
-        {
-            Number = _sNumber;
-            OfficeId = _sOfficeId;
-        }
-
         public OfficePhone Clone()
         {
             return (OfficePhone)CopyOf();
+        }
+
+        public OfficePhone(string _sId, string _sOfficeId)
+        {
+            Id = _sId;
+            OfficeId = _sOfficeId;
         }
 
         public override void CopyOf(BaseObject _obj)
