@@ -11,10 +11,10 @@ namespace CYVADEX.Forms
     /// </summary>
     public class FormDescriptionDialog : Form
     {
-        protected Label label_Info = new Label();
-        protected TextBox tB_Description = new TextBox();
-        protected Button b_Yes = new Button();
-        protected Button b_No = new Button();
+        private Label label_Info;
+        private TextBox tB_Description;
+        private Button b_Yes;
+        private Button b_No;
 
         protected FormDescriptionDialog(string _sCaption, string _sInfo)
         {
@@ -33,6 +33,10 @@ namespace CYVADEX.Forms
 
         private void InitializeComponent()
         {
+            label_Info = new Label();
+            tB_Description = new TextBox();
+            b_Yes = new Button();
+            b_No = new Button();
             SuspendLayout();
             label_Info.Location = new Point(12, 9);
             label_Info.Size = new Size(360, 36);
