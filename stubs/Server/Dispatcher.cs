@@ -223,7 +223,12 @@ namespace TelteRioServer
             }
             if (_status == 1) { order.Remove("driver-shift-id"); order.Remove("callsign-name"); }
             var driver = Items("staff").Select(p => (JObject)p.Value).FirstOrDefault(d => _b["driver-id"] != null && (string)d["staff-id"] == (string)_b["driver-id"]);
-            if (driver != null && _status == 2) order["callsign-name"] = driver["callsign-name"];
+            if (driver != null && _status == 2)
+            {
+                order["callsign-name"] = driver["callsign-name"];
+                var shift = Items("driver-shift").Select(p => (JObject)p.Value).FirstOrDefault(d => (string)d["driver-id"] == (string)driver["staff-id"]);
+                if (shift != null) order["driver-shift-id"] = shift["driver-shift-id"];
+            }
             foreach (var p in _b.Properties().Where(p => p.Value is JValue && p.Name != "_CID_" && p.Name != "_ASYNC_"))
                 order[p.Name] = p.Value;
             _a.Item("order", order);
