@@ -38,7 +38,21 @@ namespace cyvadex.core.Enums
         None,
         Image,
         Text,
-        ImageText
+        ImageText,
+        // Text with the images of the order (spam, source) after it
+        TEXT_WITH_IMAGES,
+        // Text, with the tooltip shown
+        TEXT_WITH_TOOLTIP,
+        // Image, with the tooltip shown
+        IMAGE_WITH_TOOLTIP,
+        // An address, drawn with its parts
+        Address,
+        // The order's from-address
+        Order_Address_From,
+        // A driver's state in the staff panel
+        StaffPanel_State,
+        // Drawn by the grid that holds it
+        Сustom
     };
 
     public enum EnumDBAction
