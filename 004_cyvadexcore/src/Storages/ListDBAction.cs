@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using cyvadex.core.Commands;
+using cyvadex.core.Data;
+using cyvadex.core.Enums;
+using cyvadex.core.Interfaces;
+using cyvadex.core.Utils;
+
+namespace cyvadex.core.Storages
+{
+    /// <summary>
+    /// The DBAction objects the server has sent, by id; shared by all instances.
+    /// </summary>
+    public class ListDBAction : ListBaseOld
+    {
+        protected static SortedList<string, EST_BASE> list = new SortedList<string, EST_BASE>();
+        private static readonly object thisLock = new object();
+
+        public override void _Add(EST_BASE _stBase)
+        {
+            lock (thisLock)
+            {
+                list[_stBase.Id ?? ""] = _stBase;
+            }
+        }
+
+        public static void Add(EST_BASE _stBase)
+        {
+            new ListDBAction()._Add(_stBase);
+        }
+
+        public override void _Remove(EST_BASE _stBase)
+        {
+            lock (thisLock)
+            {
+                list.Remove(_stBase.Id ?? "");
+            }
+        }
+
+        public static void Remove(EST_BASE _stBase)
+        {
+            new ListDBAction()._Remove(_stBase);
+        }
+
+        public override void _Delete(EST_BASE _stBase)
+        {
+            _Remove(_stBase);
+        }
+
+        public static void RemoveAll()
+        {
+            lock (thisLock)
+            {
+                list.Clear();
+            }
+        }
+
+        public override IEnumerator<EST_BASE> _GetEnumerator()
+        {
+            return FindAll().GetEnumerator();
+        }
+
+        public static DBAction Find(string _sId)
+        {
+            if (_sId == null) return null;
+            lock (thisLock)
+            {
+                EST_BASE val;
+                return list.TryGetValue(_sId, out val) ? (DBAction)val : null;
+            }
+        }
+
+        public static List<DBAction> FindAll()
+        {
+            lock (thisLock)
+            {
+                return list.Values.Cast<DBAction>().ToList();
+            }
+        }
+
+        /// <summary>
+        /// The actions the server logs, asked from it the first time they are needed.
+        /// </summary>
+        public static List<DBAction> FindAll(bool _bLoad = true)
+        {
+            if (_bLoad && FindAll().Count == 0) RefreshList();
+            return FindAll();
+        }
+
+        /// <summary>
+        /// Asks the server for the actions; those in the answer replace the list.
+        /// </summary>
+        public static void RefreshList()
+        {
+            Global.Commander.action(new PCGetAction(), true, _obj =>
+            {
+                var l = _obj as List<object>;
+                if (l == null) return;
+                RemoveAll();
+                foreach (var o in l.OfType<DBAction>()) Add(o);
+            });
+        }
+    }
+}
