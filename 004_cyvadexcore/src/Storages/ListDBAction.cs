@@ -80,12 +80,11 @@ namespace cyvadex.core.Storages
         }
 
         /// <summary>
-        /// The actions the server logs, asked from it the first time they are needed.
+        /// The actions the server logs are asked from it the first time the list is used.
         /// </summary>
-        public static List<DBAction> FindAll(bool _bLoad = true)
+        static ListDBAction()
         {
-            if (_bLoad && FindAll().Count == 0) RefreshList();
-            return FindAll();
+            if (Global.Commander != null) RefreshList();
         }
 
         /// <summary>
