@@ -61,7 +61,7 @@ namespace CYVADEX.App
             }
             catch (Exception ex)
             {
-                _T_Log._SetLastAction(EnumLogType.ERROR, "SplasherAction::ShowThread::[<" + ex.Message + ">]");
+                _T_Log._SetLastAction(EnumLogType.Error, "SplasherAction::ShowThread::[<" + ex.Message + ">]");
             }
             finally
             {
@@ -121,7 +121,7 @@ namespace CYVADEX.App
             }
             catch (Exception ex)
             {
-                _T_Log._SetLastAction(EnumLogType.ERROR, "SplasherAction::Close::[<" + ex.Message + ">]");
+                _T_Log._SetLastAction(EnumLogType.Error, "SplasherAction::Close::[<" + ex.Message + ">]");
             }
         }
 

@@ -83,7 +83,7 @@ namespace CYVADEX.App
             }
             catch (Exception ex)
             {
-                _T_Log._SetLastAction(EnumLogType.ERROR, "SplasherStartup::Close::[<" + ex.Message + ">]");
+                _T_Log._SetLastAction(EnumLogType.Error, "SplasherStartup::Close::[<" + ex.Message + ">]");
             }
             mySplashThread = null;
             mySplashForm = null;

@@ -238,7 +238,7 @@ namespace CYVADEX.App {
                         // Codes above 20000 carry the server's error text and are shown as an
                         // alert rather than logged as an error.
                         if (e.Number > 20000) {
-                            _T_Log._SetLastAction(EnumLogType.Alert, "_T_Config::Save(listDef)::[<" + e.get_OracleErrorText() + ">]");
+                            _T_Log._SetLastAction(EnumLogType.Error, "_T_Config::Save(listDef)::[<" + e.get_OracleErrorText() + ">]");
                         } else {
                             _T_Log._MessageError("_T_Config::Save(listDef)::[<" + e.Message + ">]");
                         }

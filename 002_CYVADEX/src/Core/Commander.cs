@@ -175,7 +175,7 @@ namespace CYVADEX.Core
                 cyvadex.core.Utils.Global.Logger.MessageError(ex.Message + "\n" + ex.StackTrace);
                 CYVADEX.App._T_Log._MessageError("EST.Commander.connect[" + ex.Message + " thread: " +
                                              System.Threading.Thread.CurrentThread.ManagedThreadId + " stop:" + this.stop + "]");
-                CYVADEX.App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.SW_STATUS, ex.Message);
+                CYVADEX.App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, ex.Message);
             }
 
             return result;
@@ -984,7 +984,7 @@ namespace CYVADEX.Core
                     }
                     catch (Exception ex)
                     {
-                        cyvadex.core.Utils.Global.Logger.MessageException(cyvadex.core.Enums.EnumLogType.ERROR, ex);
+                        cyvadex.core.Utils.Global.Logger.MessageException(cyvadex.core.Enums.EnumLogType.Error, ex);
                     }
 
                     switch (item.key)
@@ -3905,7 +3905,7 @@ namespace CYVADEX.Core
 
                 #endregion
             }
-            cyvadex.core.log.Log.debug((int)cyvadex.core.Enums.EnumLogType.TRAFFIC_READ, "parseRefresh count: " + i);
+            cyvadex.core.log.Log.debug((int)cyvadex.core.Enums.EnumLogType.Debug, "parseRefresh count: " + i);
         }
 
         private class ThreadActionArg
@@ -4413,7 +4413,7 @@ namespace CYVADEX.Core
                 }
                 catch (Exception ex)
                 {
-                    cyvadex.core.Utils.Global.Logger.MessageException(cyvadex.core.Enums.EnumLogType.ERROR, ex);
+                    cyvadex.core.Utils.Global.Logger.MessageException(cyvadex.core.Enums.EnumLogType.Error, ex);
                     return new cyvadex.core.Interfaces.CommanderResult(null, -99, ex);
                 }
             });

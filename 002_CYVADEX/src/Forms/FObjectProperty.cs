@@ -2336,7 +2336,7 @@ namespace CYVADEX.Forms
                 // error.
                 if(stBase != null && stBase.Type == EnumDBObjectType.OT_OFFICE_PHONE)
                 {
-                    Global.Logger.SetLastAction(EnumLogType.ERROR, "ERROR-SetClientAccount:" + ((OfficePhone) stBase).Serialize() +
+                    Global.Logger.SetLastAction(EnumLogType.Error, "ERROR-SetClientAccount:" + ((OfficePhone) stBase).Serialize() +
                         "\t" + ex.Message +
                         "\n" + ex.StackTrace);
                      Global.Logger.MessageError( "ERROR-SetClientAccount:" + ((OfficePhone) stBase).Serialize() +
@@ -2478,7 +2478,7 @@ namespace CYVADEX.Forms
             }
             catch(Exception ex)
             {
-                Global.Logger.MessageException(EnumLogType.ERROR, ex);
+                Global.Logger.MessageException(EnumLogType.Error, ex);
             }
         }
 
@@ -2623,7 +2623,7 @@ namespace CYVADEX.Forms
                             {
                                 var detail = string.Format("ConfirmChanges : oracle error №{0} (ErrOraCode= {2})\nCommand: {8}\nCommandName: {1}\nState: {7}\nErrOraQuery: {3}\nErrOraText: {4}\nError: {6}\nErrStack: \n{5}", -res, outData.CommandName, outData.ErrOraCode, outData.ErrOraQuery, outData.ErrOraText, outData.ErrStack, outData.Error, outData.State, cmd.Serialize());
 
-                                Global.Logger.SetLastAction(EnumLogType.ERROR, "Во время подтверждения изменений по автомобилю [" + car + "] произошла ошибка");
+                                Global.Logger.SetLastAction(EnumLogType.Error, "Во время подтверждения изменений по автомобилю [" + car + "] произошла ошибка");
                                 throw new InternalException(-res, outData);
                             }
 
@@ -2631,7 +2631,7 @@ namespace CYVADEX.Forms
                             // из БД
                             // (временное решение)
                             car.ChangedColumns = null;
-                            Global.Logger.SetLastAction(EnumLogType.ERROR, "Изменения по автомобилю [" + car + "] подтверждены");
+                            Global.Logger.SetLastAction(EnumLogType.Error, "Изменения по автомобилю [" + car + "] подтверждены");
                             this.bConfirmChanges.Visible = false;
                             ListCar.RefreshCacheUnconfirmedChanges(tsiCB_country.SelectedItem as Country == null
                                 ? null
@@ -2654,7 +2654,7 @@ namespace CYVADEX.Forms
                             {
                                 var detail = string.Format("ConfirmChanges : oracle error №{0} (ErrOraCode= {2})\nCommand: {8}\nCommandName: {1}\nState: {7}\nErrOraQuery: {3}\nErrOraText: {4}\nError: {6}\nErrStack: \n{5}", -res, outData.CommandName, outData.ErrOraCode, outData.ErrOraQuery, outData.ErrOraText, outData.ErrStack, outData.Error, outData.State, cmd.Serialize());
 
-                                Global.Logger.SetLastAction(EnumLogType.ERROR, "Во время подтверждения изменений по сотруднику [" + staff + "] произошла ошибка");
+                                Global.Logger.SetLastAction(EnumLogType.Error, "Во время подтверждения изменений по сотруднику [" + staff + "] произошла ошибка");
                                 throw new InternalException(-res, outData);
                             }
 
@@ -2662,7 +2662,7 @@ namespace CYVADEX.Forms
                             // из БД
                             // (временное решение)
                             staff.ChangedColumns = null;
-                            Global.Logger.SetLastAction(EnumLogType.ERROR, "Изменения по сотруднику [" + staff + "] подтверждены");
+                            Global.Logger.SetLastAction(EnumLogType.Error, "Изменения по сотруднику [" + staff + "] подтверждены");
                             this.bConfirmChanges.Visible = false;
                             // Both staff caches are refreshed, for car owners (true) and for
                             // drivers (false), because the confirmed person may appear under

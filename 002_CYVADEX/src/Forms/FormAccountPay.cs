@@ -128,13 +128,13 @@ namespace CYVADEX.Forms
             }
             catch (InternalException ie)
             {
-                _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.ERROR, "InitOrgAccountList <" + Global.get_OracleErrorText(ie) + ">");
+                _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "InitOrgAccountList <" + Global.get_OracleErrorText(ie) + ">");
                 string ResultErrorDescription = "<FAccountPay::InitOrgAccountList> " + Global.get_OracleErrorText(ie);
                 Global.Logger.MessageError(ResultErrorDescription);
             }
             catch (Exception e)
             {
-                _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.ERROR, "InitOrgAccountList <" + e.Message + ">");
+                _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "InitOrgAccountList <" + e.Message + ">");
                 string ResultErrorDescription = "<FAccountPay::InitOrgAccountList> " + e.Message;
                 Global.Logger.MessageError(ResultErrorDescription);
             }
@@ -417,11 +417,11 @@ namespace CYVADEX.Forms
                 }
                 catch (InternalException ie)
                 {
-                    _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.ERROR, "InitSpecialAccount <" + Global.get_OracleErrorText(ie) + ">");
+                    _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "InitSpecialAccount <" + Global.get_OracleErrorText(ie) + ">");
                 }
                 catch (Exception e)
                 {
-                    _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.ERROR, "InitSpecialAccount <" + e.Message + ">");
+                    _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "InitSpecialAccount <" + e.Message + ">");
                 }
             }
         }
@@ -456,11 +456,11 @@ namespace CYVADEX.Forms
                 }
                 catch (InternalException ie)
                 {
-                    _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.ERROR, "InitCreditAccount <" + Global.get_OracleErrorText(ie) + ">");
+                    _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "InitCreditAccount <" + Global.get_OracleErrorText(ie) + ">");
                 }
                 catch (Exception e)
                 {
-                    _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.ERROR, "InitCreditAccount <" + e.Message + ">");
+                    _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "InitCreditAccount <" + e.Message + ">");
                 }
             }
         }
@@ -531,11 +531,11 @@ namespace CYVADEX.Forms
             }
             catch (InternalException ie)
             {
-                _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.ERROR, "InitCreditAccount <" + Global.get_OracleErrorText(ie) + ">");
+                _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "InitCreditAccount <" + Global.get_OracleErrorText(ie) + ">");
             }
             catch (Exception e)
             {
-                _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.ERROR, "InitCreditAccount <" + e.Message + ">");
+                _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "InitCreditAccount <" + e.Message + ">");
             }
         }
         /// <summary>
@@ -610,11 +610,11 @@ namespace CYVADEX.Forms
                             }
                             catch (InternalException ie)
                             {
-                                _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.ERROR, "PayStorno <" + Global.get_OracleErrorText(ie) + ">");
+                                _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "PayStorno <" + Global.get_OracleErrorText(ie) + ">");
                             }
                             catch (Exception exc)
                             {
-                                _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.ERROR, "PayStorno <" + exc.Message + ">");
+                                _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "PayStorno <" + exc.Message + ">");
                             }
                         }
                     }
@@ -647,11 +647,11 @@ namespace CYVADEX.Forms
                     }
                     catch (InternalException ie)
                     {
-                        _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.ERROR, "PayStornoInfo <" + Global.get_OracleErrorText(ie) + ">");
+                        _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "PayStornoInfo <" + Global.get_OracleErrorText(ie) + ">");
                     }
                     catch (Exception exc)
                     {
-                        _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.ERROR, "PayStornoInfo <" + exc.Message + ">");
+                        _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "PayStornoInfo <" + exc.Message + ">");
                     }
                     //
                     if (p != null)
@@ -769,11 +769,11 @@ namespace CYVADEX.Forms
                 }
                 catch (InternalException ie)
                 {
-                    _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.ERROR, "LoadAccountPayTotal <" + Global.get_OracleErrorText(ie) + ">");
+                    _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "LoadAccountPayTotal <" + Global.get_OracleErrorText(ie) + ">");
                 }
                 catch (Exception e)
                 {
-                    _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.ERROR, "LoadAccountPayTotal <" + e.Message + ">");
+                    _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "LoadAccountPayTotal <" + e.Message + ">");
                 }
             }
             // Balance rights differ by query type: type 3 needs ORG_ACCOUNT_TOTAL and the others
@@ -890,7 +890,7 @@ namespace CYVADEX.Forms
                         }
                         catch (Exception e)
                         {
-                            _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.EXCEPTION, "FAccountPay::AccountPayRefresh(1)::[<" + e.Message + ">]");
+                            _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "FAccountPay::AccountPayRefresh(1)::[<" + e.Message + ">]");
                         }
                     }
                     // This sits inside the column loop, so the current sort is re-applied once per
@@ -915,7 +915,7 @@ namespace CYVADEX.Forms
             }
             catch (Exception e)
             {
-                _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.EXCEPTION, "FormAccountPay::AccountPayRefresh(2)::<" + e.Message + ">");
+                _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "FormAccountPay::AccountPayRefresh(2)::<" + e.Message + ">");
             }
         }
         /// <summary>
@@ -1012,11 +1012,11 @@ namespace CYVADEX.Forms
             }
             catch (InternalException ie)
             {
-                _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.ERROR, "LoadAccountPay <" + Global.get_OracleErrorText(ie) + ">");
+                _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "LoadAccountPay <" + Global.get_OracleErrorText(ie) + ">");
             }
             catch (Exception e)
             {
-                _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.ERROR, "LoadAccountPay <" + e.Message + ">");
+                _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "LoadAccountPay <" + e.Message + ">");
             }
         }
         /// <summary>
@@ -1161,7 +1161,7 @@ namespace CYVADEX.Forms
                         }
                         catch (Exception e)
                         {
-                            _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.EXCEPTION, "FAccountPay::AccountPayRefresh(1)::[<" + e.Message + ">]");
+                            _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "FAccountPay::AccountPayRefresh(1)::[<" + e.Message + ">]");
                         }
                     }
                 }
@@ -1184,7 +1184,7 @@ namespace CYVADEX.Forms
             }
             catch (Exception e)
             {
-                _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.EXCEPTION, "FormAccountPay::AccountPayRefresh(2)::<" + e.Message + ">");
+                _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "FormAccountPay::AccountPayRefresh(2)::<" + e.Message + ">");
             }
             // This shows how many payments were loaded, before the filters were applied.
             this.labelCount.Text = string.Format("{0}", iCount);

@@ -259,12 +259,12 @@ namespace CYVADEX.Forms
 
 			catch( InternalException ex )
 			{
-				_T_Log._SetLastAction( EnumLogType.logtype_04, "FormBadStory::LoadBadStory::[" + cyvadex.core.Utils.Global.get_OracleErrorText( ex ) + "]::<Server error>" );
+				_T_Log._SetLastAction( EnumLogType.Error, "FormBadStory::LoadBadStory::[" + cyvadex.core.Utils.Global.get_OracleErrorText( ex ) + "]::<Server error>" );
 			}
 
 			catch( Exception e )
 			{
-				_T_Log._SetLastAction( EnumLogType.logtype_04, "FormBadStory::LoadBadStory::[" + e.Message + "]::<Internal program error>" );
+				_T_Log._SetLastAction( EnumLogType.Error, "FormBadStory::LoadBadStory::[" + e.Message + "]::<Internal program error>" );
 			}
 		}
 
@@ -399,7 +399,7 @@ namespace CYVADEX.Forms
 
 			catch ( Exception ex )
 			{
-				_T_Log._SetLastAction( EnumLogType.logtype_04, "FormBadStory::BadStoryRefresh::<" + ex.Message + ">" );
+				_T_Log._SetLastAction( EnumLogType.Error, "FormBadStory::BadStoryRefresh::<" + ex.Message + ">" );
 			}
 
 			// Runs even when filling the grid throws, so the refresh button is never left disabled

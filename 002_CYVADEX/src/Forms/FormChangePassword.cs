@@ -81,9 +81,9 @@ namespace CYVADEX.Forms
                 Cursor.Current = Cursors.Default;
 
                 if (ex.Number > 20000)
-                    App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.ELT_Error, this.Text + ": " + Global.get_OracleErrorText(ex));
+                    App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, this.Text + ": " + Global.get_OracleErrorText(ex));
                 else
-                    App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.ELT_Error, this.Text + ": " + ex.Message);
+                    App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, this.Text + ": " + ex.Message);
                 return;
             }
 

@@ -237,12 +237,12 @@ namespace CYVADEX.Forms
 					}
 					catch (InternalException err)
 					{
-						App._T_Log._SetLastAction(EnumLogType.ERROR, "PayStorno <" + Global.get_OracleErrorText(err) + ">");
+						App._T_Log._SetLastAction(EnumLogType.Error, "PayStorno <" + Global.get_OracleErrorText(err) + ">");
 						MessageBox.Show(this, Global.get_OracleErrorText(err), LocalizationStrings.CommonStrings.PAY_STORNO, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
 					catch (System.Exception err)
 					{
-						App._T_Log._SetLastAction(EnumLogType.ERROR, "PayStorno <" + err.Message + ">");
+						App._T_Log._SetLastAction(EnumLogType.Error, "PayStorno <" + err.Message + ">");
 						MessageBox.Show(this, err.Message, LocalizationStrings.CommonStrings.PAY_STORNO, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
 				}
@@ -270,12 +270,12 @@ namespace CYVADEX.Forms
 				}
 				catch (InternalException err)
 				{
-					App._T_Log._SetLastAction(EnumLogType.ERROR, LocalizationStrings.CommonStrings.PAY_STORNO_INFO + " <" + Global.get_OracleErrorText(err) + ">");
+					App._T_Log._SetLastAction(EnumLogType.Error, LocalizationStrings.CommonStrings.PAY_STORNO_INFO + " <" + Global.get_OracleErrorText(err) + ">");
 					MessageBox.Show(this, Global.get_OracleErrorText(err), LocalizationStrings.CommonStrings.PAY_STORNO_INFO, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 				catch (System.Exception err)
 				{
-					App._T_Log._SetLastAction(EnumLogType.ERROR, LocalizationStrings.CommonStrings.PAY_STORNO_INFO + " <" + err.Message + ">");
+					App._T_Log._SetLastAction(EnumLogType.Error, LocalizationStrings.CommonStrings.PAY_STORNO_INFO + " <" + err.Message + ">");
 					MessageBox.Show(this, err.Message, LocalizationStrings.CommonStrings.PAY_STORNO_INFO, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 				if (iPayById != null)
@@ -316,12 +316,12 @@ namespace CYVADEX.Forms
 					}
 					catch (InternalException err)
 					{
-						App._T_Log._SetLastAction(EnumLogType.ERROR, "ClientBonusOrderHands <" + Global.get_OracleErrorText(err) + ">");
+						App._T_Log._SetLastAction(EnumLogType.Error, "ClientBonusOrderHands <" + Global.get_OracleErrorText(err) + ">");
 						MessageBox.Show(this, Global.get_OracleErrorText(err), LocalizationStrings.CommonStrings.ACCOUNT_CLIENT_BONUS_ORDER_HANDS, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
 					catch (System.Exception err)
 					{
-						App._T_Log._SetLastAction(EnumLogType.ERROR, "ClientBonusOrderHands <" + err.Message + ">");
+						App._T_Log._SetLastAction(EnumLogType.Error, "ClientBonusOrderHands <" + err.Message + ">");
 						MessageBox.Show(this, err.Message, LocalizationStrings.CommonStrings.ACCOUNT_CLIENT_BONUS_ORDER_HANDS, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
 				}
@@ -800,7 +800,7 @@ namespace CYVADEX.Forms
 			}
 			catch(InternalException err)
 			{
-				App._T_Log._SetLastAction(EnumLogType.ERROR, LocalizationStrings.CommonStrings.PAY_NOT_COMPLETE + 
+				App._T_Log._SetLastAction(EnumLogType.Error, LocalizationStrings.CommonStrings.PAY_NOT_COMPLETE + 
 					" (" + cB_Operation.SelectedItem + ": " + decSum.ToString(currencyProvider) + 
 					") <" + Global.get_OracleErrorText(err) + ">");
 				label_Result.BackColor = Color.Red;
@@ -810,7 +810,7 @@ namespace CYVADEX.Forms
 			}
 			catch (System.Exception err)
 			{
-				App._T_Log._SetLastAction(EnumLogType.ERROR, LocalizationStrings.CommonStrings.PAY_NOT_COMPLETE + 
+				App._T_Log._SetLastAction(EnumLogType.Error, LocalizationStrings.CommonStrings.PAY_NOT_COMPLETE + 
 					" (" + cB_Operation.SelectedItem + ": " + decSum.ToString(currencyProvider) + 
 					") <" + err.Message + ">");
 				label_Result.BackColor = Color.Red;
@@ -1008,11 +1008,11 @@ namespace CYVADEX.Forms
 			}
 			catch (InternalException err)
 			{
-				App._T_Log._SetLastAction(EnumLogType.ERROR, "LoadClientPay <" + Global.get_OracleErrorText(err) + ">");
+				App._T_Log._SetLastAction(EnumLogType.Error, "LoadClientPay <" + Global.get_OracleErrorText(err) + ">");
 			}
 			catch (System.Exception err)
 			{
-				App._T_Log._SetLastAction(EnumLogType.ERROR, "LoadClientPay <" + err.Message + ">");
+				App._T_Log._SetLastAction(EnumLogType.Error, "LoadClientPay <" + err.Message + ">");
 			}
 		}
 		
@@ -1153,7 +1153,7 @@ namespace CYVADEX.Forms
 						}
 						catch (System.Exception err)
 						{
-							App._T_Log._SetLastAction(EnumLogType.RESOURCE_DATA_ERROR, "FDriverCard::ClientPayRefresh(1)::[<" + err.Message + ">]");
+							App._T_Log._SetLastAction(EnumLogType.Error, "FDriverCard::ClientPayRefresh(1)::[<" + err.Message + ">]");
 						}
 					}
 				}
@@ -1174,7 +1174,7 @@ namespace CYVADEX.Forms
 			}
 			catch (System.Exception err)
 			{
-				App._T_Log._SetLastAction(EnumLogType.RESOURCE_DATA_ERROR, "FormClientCard::ClientPayRefresh(2)::<" + err.Message + ">");
+				App._T_Log._SetLastAction(EnumLogType.Error, "FormClientCard::ClientPayRefresh(2)::<" + err.Message + ">");
 			}
 		}
 
@@ -1436,12 +1436,12 @@ namespace CYVADEX.Forms
 			}
 			catch (InternalException err)
 			{
-				App._T_Log._SetLastAction(EnumLogType.ERROR, "LoadClientPayTotal <" + Global.get_OracleErrorText(err) + ">");
+				App._T_Log._SetLastAction(EnumLogType.Error, "LoadClientPayTotal <" + Global.get_OracleErrorText(err) + ">");
 				Global.Logger.MessageError("LoadClientPayTotal <" + Global.get_OracleErrorText(err) + ">");
 			}
 			catch (System.Exception err)
 			{
-				App._T_Log._SetLastAction(EnumLogType.ERROR, "LoadClientPayTotal <" + err.Message + ">");
+				App._T_Log._SetLastAction(EnumLogType.Error, "LoadClientPayTotal <" + err.Message + ">");
 				Global.Logger.MessageError("LoadClientPayTotal <" + err.Message + ">");
 			}
 		}
@@ -1534,7 +1534,7 @@ namespace CYVADEX.Forms
 							}
 							catch (System.Exception err)
 							{
-								App._T_Log._SetLastAction(EnumLogType.RESOURCE_DATA_ERROR, "FAccountPay::ClientPayRefresh(1)::[<" + err.Message + ">]");
+								App._T_Log._SetLastAction(EnumLogType.Error, "FAccountPay::ClientPayRefresh(1)::[<" + err.Message + ">]");
 							}
 						}
 					}
@@ -1554,7 +1554,7 @@ namespace CYVADEX.Forms
 			}
 			catch (System.Exception err)
 			{
-				App._T_Log._SetLastAction(EnumLogType.RESOURCE_DATA_ERROR, "FormClientCard::ClientPayRefresh(2)::<" + err.Message + ">");
+				App._T_Log._SetLastAction(EnumLogType.Error, "FormClientCard::ClientPayRefresh(2)::<" + err.Message + ">");
 			}
 		}
 		private void ClearClientPay()
@@ -2029,12 +2029,12 @@ namespace CYVADEX.Forms
 				}
 				catch (InternalException err)
 				{
-					App._T_Log._SetLastAction(EnumLogType.ERROR,
+					App._T_Log._SetLastAction(EnumLogType.Error,
 						LocalizationStrings.CommonStrings.PHONE_ORDER_COUNT_GET + ": " + Global.get_OracleErrorText(err));
 				}
 				catch (System.Exception err)
 				{
-					App._T_Log._SetLastAction(EnumLogType.ERROR,
+					App._T_Log._SetLastAction(EnumLogType.Error,
 						LocalizationStrings.CommonStrings.PHONE_ORDER_COUNT_GET + ": " + err.Message);
 				}
 			}
@@ -2065,12 +2065,12 @@ namespace CYVADEX.Forms
 				}
 				catch (InternalException err)
 				{
-					App._T_Log._SetLastAction(EnumLogType.ERROR,
+					App._T_Log._SetLastAction(EnumLogType.Error,
 						LocalizationStrings.CommonStrings.PHONE_ORDER_GET + ": " + Global.get_OracleErrorText(err));
 				}
 				catch (System.Exception err)
 				{
-					App._T_Log._SetLastAction(EnumLogType.ERROR,
+					App._T_Log._SetLastAction(EnumLogType.Error,
 						LocalizationStrings.CommonStrings.PHONE_ORDER_GET + ": " + err.Message);
 				}
 			}

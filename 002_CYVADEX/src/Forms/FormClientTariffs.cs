@@ -438,11 +438,11 @@ namespace CYVADEX.Forms
             {
                 // Load errors are only written to the log: no message box is shown and the grid
                 // keeps its previous rows.
-                _T_Log._SetLastAction(EnumLogType.ERROR, "FormClientTariffs::LoadGlobalClientTariffs::[" + Global.get_OracleErrorText(ex) + "]::<Server error>");
+                _T_Log._SetLastAction(EnumLogType.Error, "FormClientTariffs::LoadGlobalClientTariffs::[" + Global.get_OracleErrorText(ex) + "]::<Server error>");
             }
             catch (Exception ex)
             {
-                _T_Log._SetLastAction(EnumLogType.ERROR, "FormClientTariffs::LoadGlobalClientTariffs::[" + ex.Message + "]::<Internal program error>");
+                _T_Log._SetLastAction(EnumLogType.Error, "FormClientTariffs::LoadGlobalClientTariffs::[" + ex.Message + "]::<Internal program error>");
             }
         }
 
@@ -746,7 +746,7 @@ namespace CYVADEX.Forms
             catch (Exception ex)
             {
                 // Drawing errors are only logged, and the grid may be left partly filled.
-                _T_Log._SetLastAction(EnumLogType.ERROR, "FormClientTariffs::GlobalClientTariffsRefresh::<" + ex.Message + ">");
+                _T_Log._SetLastAction(EnumLogType.Error, "FormClientTariffs::GlobalClientTariffsRefresh::<" + ex.Message + ">");
             }
         }
 

@@ -95,11 +95,11 @@ namespace CYVADEX.Forms
                             button_Refresh_Click(sender, e);
                         }
                         catch (InternalException _ie)  {
-                            CYVADEX.App._T_Log._SetLastAction(EnumLogType.ERROR, "PayStorno <" + Global.get_OracleErrorText(_ie) + ">");
+                            CYVADEX.App._T_Log._SetLastAction(EnumLogType.Error, "PayStorno <" + Global.get_OracleErrorText(_ie) + ">");
                             MessageBox.Show(this, Global.get_OracleErrorText(_ie), LocalizationStrings.CommonStrings.PAY_STORNO, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                         catch (Exception _e) {
-                            CYVADEX.App._T_Log._SetLastAction(EnumLogType.ERROR, "PayStorno <" + _e.Message + ">");
+                            CYVADEX.App._T_Log._SetLastAction(EnumLogType.Error, "PayStorno <" + _e.Message + ">");
                             MessageBox.Show(this, _e.Message, LocalizationStrings.CommonStrings.PAY_STORNO, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
@@ -127,12 +127,12 @@ namespace CYVADEX.Forms
                     }
                     catch (InternalException _ie)
                     {
-                        CYVADEX.App._T_Log._SetLastAction(EnumLogType.ERROR, "PayStornoInfo <" + Global.get_OracleErrorText(_ie) + ">");
+                        CYVADEX.App._T_Log._SetLastAction(EnumLogType.Error, "PayStornoInfo <" + Global.get_OracleErrorText(_ie) + ">");
                         MessageBox.Show(this, Global.get_OracleErrorText(_ie), LocalizationStrings.CommonStrings.PAY_STORNO_INFO, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     catch (Exception _e)
                     {
-                        CYVADEX.App._T_Log._SetLastAction(EnumLogType.ERROR, "PayStornoInfo <" + _e.Message + ">");
+                        CYVADEX.App._T_Log._SetLastAction(EnumLogType.Error, "PayStornoInfo <" + _e.Message + ">");
                         MessageBox.Show(this, _e.Message, LocalizationStrings.CommonStrings.PAY_STORNO_INFO, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
 
@@ -458,7 +458,7 @@ namespace CYVADEX.Forms
             }
             catch (InternalException ie)
             {
-                CYVADEX.App._T_Log._SetLastAction(EnumLogType.ERROR, LocalizationStrings.CommonStrings.PAY_NOT_COMPLETE + " (" + cB_Operation.SelectedItem + ": " + sum.ToString(currencyProvider) + ") <" + Global.get_OracleErrorText(ie) + ">");
+                CYVADEX.App._T_Log._SetLastAction(EnumLogType.Error, LocalizationStrings.CommonStrings.PAY_NOT_COMPLETE + " (" + cB_Operation.SelectedItem + ": " + sum.ToString(currencyProvider) + ") <" + Global.get_OracleErrorText(ie) + ">");
                 // A failed post is written to the log and shown in red in label_Result instead of
                 // a dialog, so the entered sum and comment stay in place for another try.
                 label_Result.BackColor = Color.Red;
@@ -466,7 +466,7 @@ namespace CYVADEX.Forms
             }
             catch (Exception ex)
             {
-                CYVADEX.App._T_Log._SetLastAction(EnumLogType.ERROR, LocalizationStrings.CommonStrings.PAY_NOT_COMPLETE + " (" + cB_Operation.SelectedItem + ": " + sum.ToString(currencyProvider) + ") <" + ex.Message + ">");
+                CYVADEX.App._T_Log._SetLastAction(EnumLogType.Error, LocalizationStrings.CommonStrings.PAY_NOT_COMPLETE + " (" + cB_Operation.SelectedItem + ": " + sum.ToString(currencyProvider) + ") <" + ex.Message + ">");
                 label_Result.BackColor = Color.Red;
                 label_Result.Text = LocalizationStrings.CommonStrings.PAY_NOT_COMPLETE + "\r\n(" + cB_Operation.SelectedItem + ": " + sum.ToString(currencyProvider) + ")\r\n<" + ex.Message + ">";
             }
@@ -557,11 +557,11 @@ namespace CYVADEX.Forms
             }
             catch (InternalException ie)
             {
-                CYVADEX.App._T_Log._SetLastAction(EnumLogType.ERROR, "LoadPay <" + Global.get_OracleErrorText(ie) + ">");
+                CYVADEX.App._T_Log._SetLastAction(EnumLogType.Error, "LoadPay <" + Global.get_OracleErrorText(ie) + ">");
             }
             catch (Exception ex)
             {
-                CYVADEX.App._T_Log._SetLastAction(EnumLogType.ERROR, "LoadPay <" + ex.Message + ">");
+                CYVADEX.App._T_Log._SetLastAction(EnumLogType.Error, "LoadPay <" + ex.Message + ">");
             }
 
         }
@@ -675,7 +675,7 @@ namespace CYVADEX.Forms
                             }
                         }
                         catch (Exception ex) {
-                            CYVADEX.App._T_Log._SetLastAction(EnumLogType.EXCEPTION, "FormContractorCard::PayRefresh(1)::[<" + ex.Message + ">]");
+                            CYVADEX.App._T_Log._SetLastAction(EnumLogType.Error, "FormContractorCard::PayRefresh(1)::[<" + ex.Message + ">]");
                         }
                     }
                 }
@@ -700,7 +700,7 @@ namespace CYVADEX.Forms
             }
             catch (Exception ex)
             {
-                CYVADEX.App._T_Log._SetLastAction(EnumLogType.EXCEPTION, "FormContactorCard::PayRefresh(2)::<" + ex.Message + ">");
+                CYVADEX.App._T_Log._SetLastAction(EnumLogType.Error, "FormContactorCard::PayRefresh(2)::<" + ex.Message + ">");
             }
         }
 
@@ -920,11 +920,11 @@ namespace CYVADEX.Forms
             }
             catch (InternalException ie)
             {
-                CYVADEX.App._T_Log._SetLastAction(EnumLogType.ERROR, "LoadPayTotal <" + Global.get_OracleErrorText(ie) + ">");
+                CYVADEX.App._T_Log._SetLastAction(EnumLogType.Error, "LoadPayTotal <" + Global.get_OracleErrorText(ie) + ">");
             }
             catch (Exception ex)
             {
-                CYVADEX.App._T_Log._SetLastAction(EnumLogType.ERROR, "LoadPayTotal <" + ex.Message + ">");
+                CYVADEX.App._T_Log._SetLastAction(EnumLogType.Error, "LoadPayTotal <" + ex.Message + ">");
             }
 
         }
@@ -999,7 +999,7 @@ namespace CYVADEX.Forms
                             }
                         }
                         catch (Exception ex) {
-                            CYVADEX.App._T_Log._SetLastAction(EnumLogType.EXCEPTION, "FormContractorCard::PayTotalRefresh(1)::[<" + ex.Message + ">]");
+                            CYVADEX.App._T_Log._SetLastAction(EnumLogType.Error, "FormContractorCard::PayTotalRefresh(1)::[<" + ex.Message + ">]");
                         }
                     }
 
@@ -1024,7 +1024,7 @@ namespace CYVADEX.Forms
             }
             catch (Exception ex)
             {
-                CYVADEX.App._T_Log._SetLastAction(EnumLogType.EXCEPTION, "FormContactorCard::PayTotalRefresh(2)::<" + ex.Message + ">");
+                CYVADEX.App._T_Log._SetLastAction(EnumLogType.Error, "FormContactorCard::PayTotalRefresh(2)::<" + ex.Message + ">");
             }
         }
 
@@ -1277,12 +1277,12 @@ namespace CYVADEX.Forms
                     }
                     catch (InternalException ie)
                     {
-                        CYVADEX.App._T_Log._SetLastAction(EnumLogType.ERROR, "CorrectBalance <" + Global.get_OracleErrorText(ie) + ">");
+                        CYVADEX.App._T_Log._SetLastAction(EnumLogType.Error, "CorrectBalance <" + Global.get_OracleErrorText(ie) + ">");
                         MessageBox.Show(this, Global.get_OracleErrorText(ie), toolTip1.GetToolTip(button_CorrectBalance), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     catch (Exception ex)
                     {
-                        CYVADEX.App._T_Log._SetLastAction(EnumLogType.ERROR, "CorrectBalance <" + ex.Message + ">");
+                        CYVADEX.App._T_Log._SetLastAction(EnumLogType.Error, "CorrectBalance <" + ex.Message + ">");
                         MessageBox.Show(this, ex.Message, toolTip1.GetToolTip(button_CorrectBalance), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
 

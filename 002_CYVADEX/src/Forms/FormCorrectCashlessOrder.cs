@@ -224,11 +224,11 @@ namespace CYVADEX.Forms
 				}
 				catch (InternalException ex)
 				{
-					App._T_Log._SetLastAction(EnumLogType.Oracle, "FormCorrectCashlessOrder::Init <" + Global.get_OracleErrorText(ex) + ">");
+					App._T_Log._SetLastAction(EnumLogType.Error, "FormCorrectCashlessOrder::Init <" + Global.get_OracleErrorText(ex) + ">");
 				}
 				catch (Exception ex)
 				{
-					App._T_Log._SetLastAction(EnumLogType.Oracle, "FormCorrectCashlessOrder::Init <" + ex.Message + ">");
+					App._T_Log._SetLastAction(EnumLogType.Error, "FormCorrectCashlessOrder::Init <" + ex.Message + ">");
 				}
 
 

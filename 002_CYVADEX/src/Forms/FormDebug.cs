@@ -242,11 +242,11 @@ namespace CYVADEX.Forms
 			}
             catch(InternalException _evt)
             {
-                App._T_Log._SetLastAction (EnumLogType.LOCAL_LOG, String.Format ("{0}::{1}::[{2}]::{3}", "FormDebug", "LoadDebug", Global.get_OracleErrorText (_evt), "<Server error>"));
+                App._T_Log._SetLastAction (EnumLogType.Debug, String.Format ("{0}::{1}::[{2}]::{3}", "FormDebug", "LoadDebug", Global.get_OracleErrorText (_evt), "<Server error>"));
             }
             catch(Exception _evt)
             {
-                App._T_Log._SetLastAction (EnumLogType.LOCAL_LOG, String.Format ("{0}::{1}::[{2}]::{3}", "FormDebug", "LoadDebug", _evt.Message, "<Internal program error>"));
+                App._T_Log._SetLastAction (EnumLogType.Debug, String.Format ("{0}::{1}::[{2}]::{3}", "FormDebug", "LoadDebug", _evt.Message, "<Internal program error>"));
             }
         }
         
@@ -340,7 +340,7 @@ namespace CYVADEX.Forms
             }
             catch(Exception _evt)
             {
-                App._T_Log._SetLastAction (EnumLogType.LOCAL_LOG, "FormDebug::DebugRefresh::<" + _evt.Message + ">");
+                App._T_Log._SetLastAction (EnumLogType.Debug, "FormDebug::DebugRefresh::<" + _evt.Message + ">");
             }
             finally
             {

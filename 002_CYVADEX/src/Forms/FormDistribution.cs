@@ -283,11 +283,11 @@ namespace CYVADEX.Forms
 			}
 			catch (InternalException ex)
 			{
-				_T_Log._SetLastAction(EnumLogType.BD, "FormDistribution::LoadDistribution::[" + Global.get_OracleErrorText(ex) + "]::<Server error>");
+				_T_Log._SetLastAction(EnumLogType.Error, "FormDistribution::LoadDistribution::[" + Global.get_OracleErrorText(ex) + "]::<Server error>");
 			}
 			catch (Exception ex)
 			{
-				_T_Log._SetLastAction(EnumLogType.BD, "FormDistribution::LoadDistribution::[" + ex.Message + "]::<Internal program error>");
+				_T_Log._SetLastAction(EnumLogType.Error, "FormDistribution::LoadDistribution::[" + ex.Message + "]::<Internal program error>");
 			}
 			finally
 			{
@@ -359,7 +359,7 @@ namespace CYVADEX.Forms
 			}
 			catch (Exception ex)
 			{
-				_T_Log._SetLastAction(EnumLogType.BD, "FormDistribution::DistributionRefresh::<" + ex.Message + ">");
+				_T_Log._SetLastAction(EnumLogType.Error, "FormDistribution::DistributionRefresh::<" + ex.Message + ">");
 			}
 
 			// This sits outside the try, so the controls come back even if filling the grid

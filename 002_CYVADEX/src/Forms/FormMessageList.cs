@@ -92,7 +92,7 @@ namespace CYVADEX.Forms
                 }
                 catch (Exception ex)
                 {
-                    Global.Logger.MessageException(cyvadex.core.Enums.EnumLogType.ERROR, ex);
+                    Global.Logger.MessageException(cyvadex.core.Enums.EnumLogType.Error, ex);
                 }
             }
 
@@ -197,15 +197,15 @@ namespace CYVADEX.Forms
                     cyvadex.core.Storages.ListMessage.SetMessage("", Global.UserId, "", _sMessageUserId, MessageText, (_sMessageOrderId == "-1" ? "" : _sMessageOrderId));
                 }
 
-                App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.OP, LocalizationStrings.CommonStrings.MESSAGE + " " + LocalizationStrings.CommonStrings.MESSAGE_SENT);
+                App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Info, LocalizationStrings.CommonStrings.MESSAGE + " " + LocalizationStrings.CommonStrings.MESSAGE_SENT);
             }
             catch (cyvadex.core.Data.InternalException ex)
             {
-                App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.ERROR, LocalizationStrings.CommonStrings.MESSAGE + " " + LocalizationStrings.CommonStrings.MESSAGE_NOT_SENT + ": <" + Global.get_OracleErrorText(ex) + ">");
+                App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, LocalizationStrings.CommonStrings.MESSAGE + " " + LocalizationStrings.CommonStrings.MESSAGE_NOT_SENT + ": <" + Global.get_OracleErrorText(ex) + ">");
             }
             catch (Exception ex)
             {
-                App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.ERROR, LocalizationStrings.CommonStrings.MESSAGE + " " + LocalizationStrings.CommonStrings.MESSAGE_NOT_SENT + ": <" + ex.Message + ">");
+                App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, LocalizationStrings.CommonStrings.MESSAGE + " " + LocalizationStrings.CommonStrings.MESSAGE_NOT_SENT + ": <" + ex.Message + ">");
             }
             // The dialog closes with OK even when sending failed; the failure is only written to
             // the last-action log.
@@ -280,15 +280,15 @@ namespace CYVADEX.Forms
             try
             {
                 cyvadex.core.Storages.ListMessage.SetMessage("", Global.UserId, _sMessageDriverId, "", MessageText, (_sMessageOrderId == "-1" ? "" : _sMessageOrderId));
-                App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.OP, LocalizationStrings.CommonStrings.MESSAGE_TO_DRIVER + " " + LocalizationStrings.CommonStrings.MESSAGE_SENT);
+                App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Info, LocalizationStrings.CommonStrings.MESSAGE_TO_DRIVER + " " + LocalizationStrings.CommonStrings.MESSAGE_SENT);
             }
             catch (cyvadex.core.Data.InternalException ex)
             {
-                App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.ERROR, LocalizationStrings.CommonStrings.MESSAGE + " " + LocalizationStrings.CommonStrings.MESSAGE_NOT_SENT + ": <" + Global.get_OracleErrorText(ex) + ">");
+                App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, LocalizationStrings.CommonStrings.MESSAGE + " " + LocalizationStrings.CommonStrings.MESSAGE_NOT_SENT + ": <" + Global.get_OracleErrorText(ex) + ">");
             }
             catch (Exception ex)
             {
-                App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.ERROR, LocalizationStrings.CommonStrings.MESSAGE + " " + LocalizationStrings.CommonStrings.MESSAGE_NOT_SENT + ": <" + ex.Message + ">");
+                App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, LocalizationStrings.CommonStrings.MESSAGE + " " + LocalizationStrings.CommonStrings.MESSAGE_NOT_SENT + ": <" + ex.Message + ">");
             }
 
             DialogResult = DialogResult.OK;
@@ -336,7 +336,7 @@ namespace CYVADEX.Forms
                 if (sUserId.Length != 0)
                 {
                     cyvadex.core.Storages.ListMessage.SetMessage("", Global.UserId, "", sUserId, MessageText, (_sMessageOrderId == "-1" ? "" : _sMessageOrderId));
-                    App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.OP, LocalizationStrings.CommonStrings.MESSAGE_TO_DISPATCHER + " " + LocalizationStrings.CommonStrings.MESSAGE_SENT);
+                    App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Info, LocalizationStrings.CommonStrings.MESSAGE_TO_DISPATCHER + " " + LocalizationStrings.CommonStrings.MESSAGE_SENT);
                 }
                 else
                 {
@@ -346,11 +346,11 @@ namespace CYVADEX.Forms
             }
             catch (cyvadex.core.Data.InternalException ex)
             {
-                App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.ERROR, LocalizationStrings.CommonStrings.MESSAGE_TO_DISPATCHER + " " + LocalizationStrings.CommonStrings.MESSAGE_NOT_SENT + ": <" + Global.get_OracleErrorText(ex) + ">");
+                App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, LocalizationStrings.CommonStrings.MESSAGE_TO_DISPATCHER + " " + LocalizationStrings.CommonStrings.MESSAGE_NOT_SENT + ": <" + Global.get_OracleErrorText(ex) + ">");
             }
             catch (Exception ex)
             {
-                App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.ERROR, LocalizationStrings.CommonStrings.MESSAGE_TO_DISPATCHER + " " + LocalizationStrings.CommonStrings.MESSAGE_NOT_SENT + ": <" + ex.Message + ">");
+                App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, LocalizationStrings.CommonStrings.MESSAGE_TO_DISPATCHER + " " + LocalizationStrings.CommonStrings.MESSAGE_NOT_SENT + ": <" + ex.Message + ">");
             }
             DialogResult = DialogResult.OK;
         }
@@ -369,15 +369,15 @@ namespace CYVADEX.Forms
                 // Empty driver and user ids together with the order id are how a message to the
                 // order's client is addressed.
                 cyvadex.core.Storages.ListMessage.SetMessage("", Global.UserId, "", "", MessageText, (_sMessageOrderId == "-1" ? "" : _sMessageOrderId));
-                App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.OP, LocalizationStrings.CommonStrings.MESSAGE_TO_CLIENT + " " + LocalizationStrings.CommonStrings.MESSAGE_SENT);
+                App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Info, LocalizationStrings.CommonStrings.MESSAGE_TO_CLIENT + " " + LocalizationStrings.CommonStrings.MESSAGE_SENT);
             }
             catch (cyvadex.core.Data.InternalException ex)
             {
-                App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.ERROR, LocalizationStrings.CommonStrings.MESSAGE_TO_CLIENT + " " + LocalizationStrings.CommonStrings.MESSAGE_NOT_SENT + ": <" + Global.get_OracleErrorText(ex) + ">");
+                App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, LocalizationStrings.CommonStrings.MESSAGE_TO_CLIENT + " " + LocalizationStrings.CommonStrings.MESSAGE_NOT_SENT + ": <" + Global.get_OracleErrorText(ex) + ">");
             }
             catch (Exception ex)
             {
-                App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.ERROR, LocalizationStrings.CommonStrings.MESSAGE_TO_CLIENT + " " + LocalizationStrings.CommonStrings.MESSAGE_NOT_SENT + ": <" + ex.Message + ">");
+                App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, LocalizationStrings.CommonStrings.MESSAGE_TO_CLIENT + " " + LocalizationStrings.CommonStrings.MESSAGE_NOT_SENT + ": <" + ex.Message + ">");
             }
             DialogResult = DialogResult.OK;
         }

@@ -85,7 +85,7 @@ namespace CYVADEX.Forms
           }
           catch ( Exception _exp )
           {
-            _T_Log._SetLastAction( EnumLogType.INFO, "FormOrderCancel2::Init::<" + _exp.Message + ">" );
+            _T_Log._SetLastAction( EnumLogType.Info, "FormOrderCancel2::Init::<" + _exp.Message + ">" );
           }
           // Falls through so the key and focus handlers below are hooked for every status, not
           // only those without a driver.

@@ -537,7 +537,7 @@ namespace CYVADEX.Forms
                     {
                         // Any lookup failure is logged, and the dialog still opens with whatever
                         // labels were filled.
-                        App._T_Log._SetLastAction(EnumLogType.CRITICAL, "form_OrderClose::Init::" + e.Message);
+                        App._T_Log._SetLastAction(EnumLogType.Error, "form_OrderClose::Init::" + e.Message);
                     }
                     break;
                 case EnumOrderStatus.CancelledByOperator:
@@ -1263,7 +1263,7 @@ namespace CYVADEX.Forms
             catch (Exception exp)
             {
                 // Any failure in these checks is logged, and the dialog still closes with Yes.
-                Global.Logger.MessageException(EnumLogType.SQL, exp);
+                Global.Logger.MessageException(EnumLogType.Error, exp);
             }
             DialogResult = DialogResult.Yes;
         }
@@ -1693,7 +1693,7 @@ namespace CYVADEX.Forms
             }
             catch (Exception ex)
             {
-                Global.Logger.MessageException(EnumLogType.SQL, ex);
+                Global.Logger.MessageException(EnumLogType.Error, ex);
             }
         }
 

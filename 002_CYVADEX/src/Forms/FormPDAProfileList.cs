@@ -302,12 +302,12 @@ namespace CYVADEX.Forms
 			}
 			catch (cyvadex.core.Data.InternalException ex)
 			{
-				App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.error, "FormPDAProfileList::LoadPDAProfileList::[" + cyvadex.core.Utils.Global.get_OracleErrorText(ex) + "]::<Server error>");
+				App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "FormPDAProfileList::LoadPDAProfileList::[" + cyvadex.core.Utils.Global.get_OracleErrorText(ex) + "]::<Server error>");
 			}
 			catch (System.Exception ex)
 			{
 				// Server error
-				App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.error, "FormPDAProfileList::LoadPDAProfileList::[" + ex.Message + "]::<Internal program error>");
+				App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "FormPDAProfileList::LoadPDAProfileList::[" + ex.Message + "]::<Internal program error>");
 			}
 		}
 
@@ -359,7 +359,7 @@ namespace CYVADEX.Forms
 			}
 			catch (System.Exception ex)
 			{
-				App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.error, "FormPDAProfileList::PDAProfileListRefresh::<" + ex.Message + ">");
+				App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "FormPDAProfileList::PDAProfileListRefresh::<" + ex.Message + ">");
 			}
 			// Runs even after an exception in the redraw, so the controls are always enabled
 			// again.
@@ -632,12 +632,12 @@ namespace CYVADEX.Forms
 			}
 			catch (cyvadex.core.Data.InternalException ex)
 			{
-				App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.error, "FormPDAProfileOwner::LoadPDAProfileOwner::[" + cyvadex.core.Utils.Global.get_OracleErrorText(ex) + "]::<Server error>");
+				App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "FormPDAProfileOwner::LoadPDAProfileOwner::[" + cyvadex.core.Utils.Global.get_OracleErrorText(ex) + "]::<Server error>");
 			}
 			catch (System.Exception ex)
 			{
 				// Server error
-				App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.error, "FormPDAProfileOwner::LoadPDAProfileOwner::[" + ex.Message + "]::<Internal program error>");
+				App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "FormPDAProfileOwner::LoadPDAProfileOwner::[" + ex.Message + "]::<Internal program error>");
 			}
 		}
 
@@ -691,7 +691,7 @@ namespace CYVADEX.Forms
 			}
 			catch (System.Exception ex)
 			{
-				App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.error, "FormPDAProfileOwner::PDAProfileOwnerRefresh::<" + ex.Message + ">");
+				App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "FormPDAProfileOwner::PDAProfileOwnerRefresh::<" + ex.Message + ">");
 			}
 
 			// Разрешение добавления пользователя и ТС
@@ -740,16 +740,16 @@ namespace CYVADEX.Forms
 						{
 							throw new cyvadex.core.Data.InternalException(-state, result);
 						}
-						App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.userMessage, LocalizationStrings.CommonStrings.PDA_PROFILE_OWNER_DELETE_COMPLETE);
+						App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Info, LocalizationStrings.CommonStrings.PDA_PROFILE_OWNER_DELETE_COMPLETE);
 					}
 					catch (cyvadex.core.Data.InternalException ex)
 					{
-						App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.guaranteedMessage, LocalizationStrings.CommonStrings.PDA_PROFILE_OWNER_DELETE_ERROR + " <" + cyvadex.core.Utils.Global.get_OracleErrorText(ex) + ">");
+						App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Info, LocalizationStrings.CommonStrings.PDA_PROFILE_OWNER_DELETE_ERROR + " <" + cyvadex.core.Utils.Global.get_OracleErrorText(ex) + ">");
 						throw;
 					}
 					catch (System.Exception ex)
 					{
-						App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.guaranteedMessage, LocalizationStrings.CommonStrings.PDA_PROFILE_OWNER_DELETE_ERROR + " <" + ex.Message + ">");
+						App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Info, LocalizationStrings.CommonStrings.PDA_PROFILE_OWNER_DELETE_ERROR + " <" + ex.Message + ">");
 						throw;
 					}
 
@@ -793,16 +793,16 @@ namespace CYVADEX.Forms
 						{
 							throw new cyvadex.core.Data.InternalException(-state, result);
 						}
-						App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.userMessage, LocalizationStrings.CommonStrings.PDA_PROFILE_DELETE_COMPLETE);
+						App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Info, LocalizationStrings.CommonStrings.PDA_PROFILE_DELETE_COMPLETE);
 					}
 					catch (cyvadex.core.Data.InternalException ex)
 					{
-						App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.guaranteedMessage, LocalizationStrings.CommonStrings.PDA_PROFILE_DELETE_ERROR + " <" + cyvadex.core.Utils.Global.get_OracleErrorText(ex) + ">");
+						App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Info, LocalizationStrings.CommonStrings.PDA_PROFILE_DELETE_ERROR + " <" + cyvadex.core.Utils.Global.get_OracleErrorText(ex) + ">");
 						throw;
 					}
 					catch (System.Exception ex)
 					{
-						App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.guaranteedMessage, LocalizationStrings.CommonStrings.PDA_PROFILE_DELETE_ERROR + " <" + ex.Message + ">");
+						App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Info, LocalizationStrings.CommonStrings.PDA_PROFILE_DELETE_ERROR + " <" + ex.Message + ">");
 						throw;
 					}
 
@@ -895,18 +895,18 @@ namespace CYVADEX.Forms
 							{
 								throw new cyvadex.core.Data.InternalException(-state, result);
 							}
-							App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.userMessage, LocalizationStrings.CommonStrings.PDA_PROFILE_ADD_COMPLETE);
+							App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Info, LocalizationStrings.CommonStrings.PDA_PROFILE_ADD_COMPLETE);
 						}
 						catch (cyvadex.core.Data.InternalException ex)
 						{
 							// The failure is logged with the completion text followed by the error
 							// in angle brackets.
-							App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.guaranteedMessage, LocalizationStrings.CommonStrings.PDA_PROFILE_ADD_COMPLETE + " <" + cyvadex.core.Utils.Global.get_OracleErrorText(ex) + ">");
+							App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Info, LocalizationStrings.CommonStrings.PDA_PROFILE_ADD_COMPLETE + " <" + cyvadex.core.Utils.Global.get_OracleErrorText(ex) + ">");
 							throw;
 						}
 						catch (System.Exception ex)
 						{
-							App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.guaranteedMessage, LocalizationStrings.CommonStrings.PDA_PROFILE_ADD_COMPLETE + " <" + ex.Message + ">");
+							App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Info, LocalizationStrings.CommonStrings.PDA_PROFILE_ADD_COMPLETE + " <" + ex.Message + ">");
 							throw;
 						}
 
@@ -972,16 +972,16 @@ namespace CYVADEX.Forms
 							{
 								throw new cyvadex.core.Data.InternalException(-state, result);
 							}
-							App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.userMessage, LocalizationStrings.CommonStrings.PDA_PROFILE_ADD_COMPLETE);
+							App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Info, LocalizationStrings.CommonStrings.PDA_PROFILE_ADD_COMPLETE);
 						}
 						catch (cyvadex.core.Data.InternalException ex)
 						{
-							App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.guaranteedMessage, LocalizationStrings.CommonStrings.PDA_PROFILE_ADD_COMPLETE + " <" + cyvadex.core.Utils.Global.get_OracleErrorText(ex) + ">");
+							App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Info, LocalizationStrings.CommonStrings.PDA_PROFILE_ADD_COMPLETE + " <" + cyvadex.core.Utils.Global.get_OracleErrorText(ex) + ">");
 							throw;
 						}
 						catch (System.Exception ex)
 						{
-							App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.guaranteedMessage, LocalizationStrings.CommonStrings.PDA_PROFILE_ADD_COMPLETE + " <" + ex.Message + ">");
+							App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Info, LocalizationStrings.CommonStrings.PDA_PROFILE_ADD_COMPLETE + " <" + ex.Message + ">");
 							throw;
 						}
 

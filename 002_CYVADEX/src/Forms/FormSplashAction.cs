@@ -171,7 +171,7 @@ namespace CYVADEX.Forms
                 Close();
             }
             catch (ThreadAbortException){}
-            catch (Exception e) { App._T_Log._SetLastAction(EnumLogType.SvrErr, "FormSplashAction::MyClose::[<" + e.Message + ">]"); }
+            catch (Exception e) { App._T_Log._SetLastAction(EnumLogType.Error, "FormSplashAction::MyClose::[<" + e.Message + ">]"); }
         }
 
         /// <summary>

@@ -251,14 +251,14 @@ namespace CYVADEX.Forms
                 }
 
                 Global.Logger.MessageError(str);
-                Global.Logger.SetLastAction(EnumLogType.ERROR, "Ошибка при удалении приглашения");
+                Global.Logger.SetLastAction(EnumLogType.Error, "Ошибка при удалении приглашения");
             }
             catch (Exception ex)
             {
                 string str = @"<FormUnfinishedRegDriver::bDelete_Click> Ошибка при удалении ";
                 MessageBox.Show(ex.Message, "Ошибка при удалении приглашения", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 Global.Logger.MessageError(str);
-                Global.Logger.SetLastAction(EnumLogType.ERROR, "Ошибка при удалении приглашения");
+                Global.Logger.SetLastAction(EnumLogType.Error, "Ошибка при удалении приглашения");
             }
         }
 

@@ -445,7 +445,7 @@ namespace CYVADEX.UserControls {
                     return (SysaZa.MapFileManager.MapFiles.ContainsKey(cityId));
                 } catch (Exception ex) {
                     // Lookup errors are logged and reported as not loaded rather than thrown.
-                    Global.Logger.MessageException(EnumLogType.Bug, ex);
+                    Global.Logger.MessageException(EnumLogType.Error, ex);
                 }
             }
             return false;

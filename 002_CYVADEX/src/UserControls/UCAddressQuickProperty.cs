@@ -1209,7 +1209,7 @@ namespace CYVADEX.UserControls {
         _ucbralaFen.DataSource = bralaFenItemsNew;
       }
       catch (InternalException e) {
-        _T_Log._SetLastAction(EnumLogType.ORA_ERROR, Global.get_OracleErrorText(e));
+        _T_Log._SetLastAction(EnumLogType.Error, Global.get_OracleErrorText(e));
       }
     }
 
@@ -1254,7 +1254,7 @@ namespace CYVADEX.UserControls {
         _ucbralaFen.DataSource = bralaFenItemsNew;
       }
       catch (InternalException e) {
-        _T_Log._SetLastAction(EnumLogType.ORA_ERROR, Global.get_OracleErrorText(e));
+        _T_Log._SetLastAction(EnumLogType.Error, Global.get_OracleErrorText(e));
       }
     }
     #endregion

@@ -1958,11 +1958,11 @@ namespace CYVADEX.UserControls
             }
             catch (cyvadex.core.Data.InternalException ex)
             {
-                CYVADEX.App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.LOG_TYPE_ERROR, "CallOfficeProperty::LoadGlobalClientTariffs::[" + cyvadex.core.Utils.Global.get_OracleErrorText(ex) + "]::<Server error>");
+                CYVADEX.App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "CallOfficeProperty::LoadGlobalClientTariffs::[" + cyvadex.core.Utils.Global.get_OracleErrorText(ex) + "]::<Server error>");
             }
             catch (Exception ex)
             {
-                CYVADEX.App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.LOG_TYPE_ERROR, "CallOfficeProperty::LoadGlobalClientTariffs::[" + ex.Message + "]::<Internal program error>");
+                CYVADEX.App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "CallOfficeProperty::LoadGlobalClientTariffs::[" + ex.Message + "]::<Internal program error>");
             }
         }
 //окончание LoadGlobalClientTariffs
@@ -2249,7 +2249,7 @@ namespace CYVADEX.UserControls
             }
             catch (Exception ex)
             {
-                CYVADEX.App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.LOG_TYPE_ERROR, "CallOfficeProperty::GlobalClientTariffsRefresh::<" + ex.Message + ">");
+                CYVADEX.App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "CallOfficeProperty::GlobalClientTariffsRefresh::<" + ex.Message + ">");
             }
         }
 

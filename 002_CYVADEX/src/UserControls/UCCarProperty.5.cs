@@ -606,11 +606,11 @@ namespace CYVADEX.UserControls
           }
           catch (InternalException ex)
           {
-            App._T_Log._SetLastAction(EnumLogType.DEBUG, "RefreshList <" + Global.get_OracleErrorText(ex) + ">");
+            App._T_Log._SetLastAction(EnumLogType.Debug, "RefreshList <" + Global.get_OracleErrorText(ex) + ">");
           }
           catch (Exception ex)
           {
-            App._T_Log._SetLastAction(EnumLogType.DEBUG, "RefreshList <" + ex.Message + ">");
+            App._T_Log._SetLastAction(EnumLogType.Debug, "RefreshList <" + ex.Message + ">");
           }
         }
         // Restored outside the try, so a failed request still re-enables change handling.

@@ -393,7 +393,7 @@ namespace CYVADEX.UserControls
             }
             catch (cyvadex.core.Data.InternalException ie)
             {
-                _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.ErrorApplication, Global.get_OracleErrorText(ie));
+                _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, Global.get_OracleErrorText(ie));
             }
         }
 

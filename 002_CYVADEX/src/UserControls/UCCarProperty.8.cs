@@ -271,7 +271,7 @@ namespace CYVADEX.UserControls
             catch (Exception ex)
             {
                 // Errors are only logged; rows added before the failure stay in the grid.
-                App._T_Log._SetLastAction(EnumLogType.LOG_TYPE_ERROR, "UC_StaffProperty::RefreshRent[" + ex.Message + "]");
+                App._T_Log._SetLastAction(EnumLogType.Error, "UC_StaffProperty::RefreshRent[" + ex.Message + "]");
             }
         }
         void button_Add_Click(object sender, EventArgs e)

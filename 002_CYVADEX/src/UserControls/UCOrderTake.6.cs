@@ -758,7 +758,7 @@ namespace CYVADEX.UserControls
 			}
 			catch (InternalException _iE)
 			{
-				_T_Log._SetLastAction(EnumLogType.OracleException, Global.get_OracleErrorText(_iE));
+				_T_Log._SetLastAction(EnumLogType.Error, Global.get_OracleErrorText(_iE));
 			}
 			catch (Exception e)
 			{

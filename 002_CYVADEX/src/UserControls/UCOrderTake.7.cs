@@ -102,7 +102,7 @@ namespace CYVADEX.UserControls
             }
             catch (InternalException _ieEx)
             {
-                App._T_Log._SetLastAction(EnumLogType.Sql, "UC_OrderTake::Init_Filter_house::InternalException ORA-" + _ieEx.Number + " <" + _ieEx.Message + ">");
+                App._T_Log._SetLastAction(EnumLogType.Error, "UC_OrderTake::Init_Filter_house::InternalException ORA-" + _ieEx.Number + " <" + _ieEx.Message + ">");
             }
             catch (Exception e)
             {

@@ -885,7 +885,7 @@ namespace CYVADEX.UserControls
 										}
 										catch (Exception ex)
 										{
-											Global.Logger.MessageException(EnumLogType.ErrorUI, ex);
+											Global.Logger.MessageException(EnumLogType.Error, ex);
 										}
 										break;
 

@@ -689,7 +689,7 @@ namespace CYVADEX.UserControls
         {
             if (Mode == _etMode)
             {
-                CYVADEX_Log._SetLastAction(EnumLogType.ESTCORE_MSG, "UC_PhoneLine::setMode::Wrong mode. Mode=" + (int)_etMode);
+                CYVADEX_Log._SetLastAction(EnumLogType.Info, "UC_PhoneLine::setMode::Wrong mode. Mode=" + (int)_etMode);
                 return;
             }
 
@@ -747,7 +747,7 @@ namespace CYVADEX.UserControls
         {
             if (Mode != _ET_PhoneLineMode.Phone)
             {
-                CYVADEX_Log._SetLastAction(EnumLogType.ESTCORE_MSG, CommonStrings.ACTION_UNACCEPTABLE);
+                CYVADEX_Log._SetLastAction(EnumLogType.Info, CommonStrings.ACTION_UNACCEPTABLE);
                 return;
             }
 
@@ -790,7 +790,7 @@ namespace CYVADEX.UserControls
             // during MessageBox mode we has to waiting 
             if (Mode != _ET_PhoneLineMode.Phone)
             {
-                CYVADEX_Log._SetLastAction(EnumLogType.ESTCORE_MSG, CommonStrings.ACTION_UNACCEPTABLE);
+                CYVADEX_Log._SetLastAction(EnumLogType.Info, CommonStrings.ACTION_UNACCEPTABLE);
                 return false;
             }
 
@@ -938,7 +938,7 @@ namespace CYVADEX.UserControls
                     }
                     catch (Exception ex)
                     {
-                        CYVADEX_Log._SetLastAction(EnumLogType.ESTCORE_DEBUG,
+                        CYVADEX_Log._SetLastAction(EnumLogType.Debug,
                                                "UC_PhoneLine::action_KeyDown::Space::<" + ex.Message + ">");
                     }
                     // Space is reported as handled even when no call was answered or an error
@@ -982,7 +982,7 @@ namespace CYVADEX.UserControls
             }
             catch
             {
-                CYVADEX_Log._SetLastAction(EnumLogType.ESTCORE_DEBUG, "UC_PhoneLine::tSB_line_Paint");
+                CYVADEX_Log._SetLastAction(EnumLogType.Debug, "UC_PhoneLine::tSB_line_Paint");
             }
         }
 
@@ -2252,7 +2252,7 @@ namespace CYVADEX.UserControls
                     }
                     catch (Exception ex)
                     {
-                        CYVADEX_Log._SetLastAction(EnumLogType.ESTCORE_DEBUG, "UC_PhoneLine::dGV_Line_CellMouseDown[0]::<" + ex.Message + ">");
+                        CYVADEX_Log._SetLastAction(EnumLogType.Debug, "UC_PhoneLine::dGV_Line_CellMouseDown[0]::<" + ex.Message + ">");
                     }
                     dGV_Line.ClearSelection();
                 }
@@ -2313,7 +2313,7 @@ namespace CYVADEX.UserControls
             }
             catch
             {
-                CYVADEX_Log._SetLastAction(EnumLogType.ESTCORE_DEBUG, "UC_PhoneLine::tSMI_CancelCall_Click");
+                CYVADEX_Log._SetLastAction(EnumLogType.Debug, "UC_PhoneLine::tSMI_CancelCall_Click");
             }
         }
 
@@ -3025,7 +3025,7 @@ namespace CYVADEX.UserControls
                         }
                         catch (Exception ex)
                         {
-                            CYVADEX_Log._SetLastAction(EnumLogType.ESTCORE_DEBUG,
+                            CYVADEX_Log._SetLastAction(EnumLogType.Debug,
                                                    "UC_PhoneLine::dGV_LineHistory_CellMouseDown[0]::<" + ex.Message +
                                                    ">");
                         }

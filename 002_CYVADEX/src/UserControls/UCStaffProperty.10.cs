@@ -686,7 +686,7 @@ namespace CYVADEX.UserControls
             }
             catch( Exception exc )
             {
-                _T_Log._SetLastAction( EnumLogType._7_RENT, "UC_StaffProperty::RefreshRent[" + exc.Message + "]" );
+                _T_Log._SetLastAction( EnumLogType.Error, "UC_StaffProperty::RefreshRent[" + exc.Message + "]" );
             }
         }
 

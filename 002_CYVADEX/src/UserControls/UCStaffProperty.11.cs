@@ -257,7 +257,7 @@ namespace CYVADEX.UserControls
             }
             catch (Exception _ex)
             {
-              App._T_Log._SetLastAction(Enums.EnumLogType.Errors, "UC_TopInfo::event_cm_DriverItem_Click:CP1:<" + _ex.Message + ">");
+              App._T_Log._SetLastAction(Enums.EnumLogType.Error, "UC_TopInfo::event_cm_DriverItem_Click:CP1:<" + _ex.Message + ">");
             }
             info.Name = driverCar.CarId;
             info.Enabled = true;
@@ -701,11 +701,11 @@ namespace CYVADEX.UserControls
       }
       catch (InternalException intException)
       {
-        App._T_Log._SetLastAction(Enums.EnumLogType.Errors, "UC_StaffProperty::LoadStaffHistory::[" + Global.get_OracleErrorText(intException) + "]::<Server error>");
+        App._T_Log._SetLastAction(Enums.EnumLogType.Error, "UC_StaffProperty::LoadStaffHistory::[" + Global.get_OracleErrorText(intException) + "]::<Server error>");
       }
       catch(Exception ex)
       {
-        App._T_Log._SetLastAction(Enums.EnumLogType.Errors, "UC_StaffProperty::LoadStaffHistory::[" + ex.Message +"]::<Internal program error>");
+        App._T_Log._SetLastAction(Enums.EnumLogType.Error, "UC_StaffProperty::LoadStaffHistory::[" + ex.Message +"]::<Internal program error>");
       }
     }
 
@@ -752,7 +752,7 @@ namespace CYVADEX.UserControls
       }
       catch(Exception ex)
       {
-        App._T_Log._SetLastAction(Enums.EnumLogType.Errors, "UC_StaffProperty::StaffHistoryRefresh::<" + ex.Message + ">");
+        App._T_Log._SetLastAction(Enums.EnumLogType.Error, "UC_StaffProperty::StaffHistoryRefresh::<" + ex.Message + ">");
       }
     }
 

@@ -203,7 +203,7 @@ namespace CYVADEX.UserControls
             }
             catch (Exception ex)
             {
-                Global.Logger.MessageException(EnumLogType.ERROR, ex);
+                Global.Logger.MessageException(EnumLogType.Error, ex);
             }
         }
 

@@ -228,7 +228,7 @@ namespace CYVADEX.UserControls
 			}
 			catch (InternalException ie)
 			{
-				_T_Log._SetLastAction(EnumLogType.ltERROR, ie.get_OracleErrorText());
+				_T_Log._SetLastAction(EnumLogType.Error, ie.get_OracleErrorText());
 			}
 		}
 		private void Init_Filter_City(ESTControls.BralaFen _ucbralaFen, string _sFilter, bool isInitProperty = false)
@@ -307,13 +307,13 @@ namespace CYVADEX.UserControls
 			}
 			catch (InternalException ie)
 			{
-				_T_Log._SetLastAction(EnumLogType.ltERROR, ie.get_OracleErrorText());
+				_T_Log._SetLastAction(EnumLogType.Error, ie.get_OracleErrorText());
 				Global.Logger.MessageError("<StaffProperty::Init_Filter_City> ORA " + ie.get_OracleErrorText());
 			}
 			catch (Exception e)
 			{
 				string resText = "<StaffProperty::Init_Filter_City> " + e.Message;
-				_T_Log._SetLastAction(EnumLogType.ltERROR_PGU, e.Message);
+				_T_Log._SetLastAction(EnumLogType.Error, e.Message);
 
 				Global.Logger.MessageError(resText);
 				Global.Logger.MessageExceptionToRemoteServer(e, "<StaffProperty::Init_Filter_City> ");

@@ -1019,7 +1019,7 @@ namespace CYVADEX.UserControls
 							throw new InternalException(-iRes, jsonCRes);
 						}
 
-						_T_Log._SetLastAction(EnumLogType.Persist, CommonStrings.DRIVER_CALLSIGN + " - " + stStaff.prpCallsignName + ": " + CommonStrings.DRIVER_LOCKED + " (" + frmLockDriver.DriverLock.prpLockDescription + ")");
+						_T_Log._SetLastAction(EnumLogType.Info, CommonStrings.DRIVER_CALLSIGN + " - " + stStaff.prpCallsignName + ": " + CommonStrings.DRIVER_LOCKED + " (" + frmLockDriver.DriverLock.prpLockDescription + ")");
 
 						// The message appears only when the server reported orders and the driver
 						// still has an open shift; an empty shift id means no shift.

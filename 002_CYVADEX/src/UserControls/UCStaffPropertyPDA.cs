@@ -335,11 +335,11 @@ namespace CYVADEX.UserControls
             }
             catch (InternalException e)
             {
-                _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Warning, "UC_StaffProperty::LoadPDAProfileDrivers::[" + e.get_OracleErrorText() + "]::<Server error>");
+                _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Warn, "UC_StaffProperty::LoadPDAProfileDrivers::[" + e.get_OracleErrorText() + "]::<Server error>");
             }
             catch (Exception e)
             {
-                _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Warning, "UC_StaffProperty::LoadPDAProfileDrivers::[" + e.Message + "]::<Internal program error>");
+                _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Warn, "UC_StaffProperty::LoadPDAProfileDrivers::[" + e.Message + "]::<Internal program error>");
             }
         }
 
@@ -383,7 +383,7 @@ namespace CYVADEX.UserControls
             }
             catch (Exception ex)
             {
-                App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Warning, "UC_StaffProperty::PDAProfileDriversRefresh::<" + ex.Message + ">");
+                App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Warn, "UC_StaffProperty::PDAProfileDriversRefresh::<" + ex.Message + ">");
             }
         }
         /// <summary>

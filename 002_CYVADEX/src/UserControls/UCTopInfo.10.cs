@@ -481,11 +481,11 @@ namespace CYVADEX.UserControls
             {
                 // Any failure ends the refresh and is only logged, so the panel may be left partly
                 // updated.
-                App._T_Log._SetLastAction(EnumLogType.Write_DB, LocalizationStrings.CommonStrings.REFRESH_DRIVER_INFO + ": " + Global.get_OracleErrorText(e));
+                App._T_Log._SetLastAction(EnumLogType.Error, LocalizationStrings.CommonStrings.REFRESH_DRIVER_INFO + ": " + Global.get_OracleErrorText(e));
             }
             catch (Exception e)
             {
-                App._T_Log._SetLastAction(EnumLogType.Write_DB, LocalizationStrings.CommonStrings.REFRESH_DRIVER_INFO + ": " + e.Message);
+                App._T_Log._SetLastAction(EnumLogType.Error, LocalizationStrings.CommonStrings.REFRESH_DRIVER_INFO + ": " + e.Message);
             }
         }
 		
@@ -608,11 +608,11 @@ namespace CYVADEX.UserControls
 			catch (InternalException exc)
 			{
                 Global.Logger.MessageError("<UC_TopInfo::RefreshDriverParkingList> " + exc.Message);
-				_T_Log._SetLastAction(EnumLogType.Exception, "UC_TopInfo::RefreshDriverParkingList::" + stOrder.Status.ToString() + "::<" + exc.Message + ">");
+				_T_Log._SetLastAction(EnumLogType.Error, "UC_TopInfo::RefreshDriverParkingList::" + stOrder.Status.ToString() + "::<" + exc.Message + ">");
 			}
 			catch (Exception exc)
 			{
-				_T_Log._SetLastAction(EnumLogType.Exception, "UC_TopInfo::RefreshDriverParkingList::" + stOrder.Status.ToString() + "::<" + exc.Message + ">");
+				_T_Log._SetLastAction(EnumLogType.Error, "UC_TopInfo::RefreshDriverParkingList::" + stOrder.Status.ToString() + "::<" + exc.Message + ">");
                 cyvadex.core.Utils.Global.Logger.MessageException(EnumLogType.Error, exc);
 			}
 		}

@@ -33,7 +33,7 @@ namespace CYVADEX.UserControls
 
                 if (stOrder.ServiceParentType != EnumServiceType.TAXI)
                 {
-                    Global.Logger.MessageDebug((int)EnumLogType.DEBUG,"RefreshDriverParkingList_Sync услуга не такси");
+                    Global.Logger.MessageDebug((int)EnumLogType.Debug,"RefreshDriverParkingList_Sync услуга не такси");
 
                     return;
                 }
@@ -44,7 +44,7 @@ namespace CYVADEX.UserControls
                     // listed.
                     if (string.IsNullOrEmpty(stOrder.AddressFrom.AreaId))
                     {
-                        Global.Logger.MessageDebug((int)EnumLogType.DEBUG,"RefreshDriverParkingList_Sync редактирование заказа, но нет стоянки");
+                        Global.Logger.MessageDebug((int)EnumLogType.Debug,"RefreshDriverParkingList_Sync редактирование заказа, но нет стоянки");
                         return;
                     }
                 }
@@ -106,7 +106,7 @@ namespace CYVADEX.UserControls
                                 }
                                 if (IsOff)
                                 {
-                                    Global.Logger.MessageDebug((int)EnumLogType.DEBUG,"RefreshDriverParkingList_Sync foreach запрещена торговля");
+                                    Global.Logger.MessageDebug((int)EnumLogType.Debug,"RefreshDriverParkingList_Sync foreach запрещена торговля");
                                     continue;
                                 }
                             }
@@ -117,7 +117,7 @@ namespace CYVADEX.UserControls
                             {
                                 if (stDriverParking.DriverShift == null || stDriverParking.DriverShift.PDASessionStatusId != "1")
                                 {
-                                    Global.Logger.MessageDebug((int)EnumLogType.DEBUG,"RefreshDriverParkingList_Sync foreach фильтр 'только онлайн'");
+                                    Global.Logger.MessageDebug((int)EnumLogType.Debug,"RefreshDriverParkingList_Sync foreach фильтр 'только онлайн'");
                                     continue;
                                 }
                             }
@@ -125,7 +125,7 @@ namespace CYVADEX.UserControls
                             {
                                 if (!stDriverParking.IsFree)
                                 {
-                                    Global.Logger.MessageDebug((int)EnumLogType.DEBUG,"RefreshDriverParkingList_Sync foreach фильтр 'только свободные'");
+                                    Global.Logger.MessageDebug((int)EnumLogType.Debug,"RefreshDriverParkingList_Sync foreach фильтр 'только свободные'");
                                     continue;
                                 }
                             }
@@ -146,7 +146,7 @@ namespace CYVADEX.UserControls
 
                             if (!ListOrganization.IsSupervised(stDriverParking.Office.OrganizationId))
                             {
-                                Global.Logger.MessageDebug((int)EnumLogType.DEBUG,"RefreshDriverParkingList_Sync foreach чужая организация");
+                                Global.Logger.MessageDebug((int)EnumLogType.Debug,"RefreshDriverParkingList_Sync foreach чужая организация");
                                 continue;
                             }
 
@@ -157,7 +157,7 @@ namespace CYVADEX.UserControls
                                 stOrder.Status != EnumOrderStatus.ParkingFree &&
                                 stOrderSale == null)
                             {
-                                Global.Logger.MessageDebug((int)EnumLogType.DEBUG,"RefreshDriverParkingList_Sync foreach чужой заказ и несоответствующий статус");
+                                Global.Logger.MessageDebug((int)EnumLogType.Debug,"RefreshDriverParkingList_Sync foreach чужой заказ и несоответствующий статус");
                                 continue;
                             }
 
@@ -167,7 +167,7 @@ namespace CYVADEX.UserControls
 
                                 if (stDriverShift == null)
                                 {
-                                    Global.Logger.MessageDebug((int)EnumLogType.DEBUG,"RefreshDriverParkingList_Sync foreach класс или вид автомобиля не найдена смена");
+                                    Global.Logger.MessageDebug((int)EnumLogType.Debug,"RefreshDriverParkingList_Sync foreach класс или вид автомобиля не найдена смена");
                                     continue;
                                 }
 
@@ -180,7 +180,7 @@ namespace CYVADEX.UserControls
                                 // exactly.
                                 if (stCar == null || stOrder.CarClassId_() != 0 && (stCar.CarClassId_() & stOrder.CarClassId_()) != stOrder.CarClassId_() || !string.IsNullOrEmpty(stOrder.CarKindId) && stOrder.CarKindId != stCar.CarKindId)
                                 {
-                                    Global.Logger.MessageDebug((int)EnumLogType.DEBUG, "RefreshDriverParkingList_Sync foreach класс или вид автомобиля не соответсвует");
+                                    Global.Logger.MessageDebug((int)EnumLogType.Debug, "RefreshDriverParkingList_Sync foreach класс или вид автомобиля не соответсвует");
                                     continue;
                                 }
                             }
@@ -191,13 +191,13 @@ namespace CYVADEX.UserControls
 
                                 if (stDriverShift == null || stDriverShift.Driver == null)
                                 {
-                                    Global.Logger.MessageDebug((int)EnumLogType.DEBUG, "RefreshDriverParkingList_Sync foreach водитель женщина не найдена смена");
+                                    Global.Logger.MessageDebug((int)EnumLogType.Debug, "RefreshDriverParkingList_Sync foreach водитель женщина не найдена смена");
                                     continue;
                                 }
 
                                 if (stDriverShift.Driver.Gender != EnumStaffGender.female)
                                 {
-                                    Global.Logger.MessageDebug((int)EnumLogType.DEBUG, "RefreshDriverParkingList_Sync foreach водитель женщина не соответствует");
+                                    Global.Logger.MessageDebug((int)EnumLogType.Debug, "RefreshDriverParkingList_Sync foreach водитель женщина не соответствует");
                                     continue;
                                 }
                             }
@@ -233,7 +233,7 @@ namespace CYVADEX.UserControls
                                     DateTime dtB = stOrderSale.TimeToBuy(stDriverParking.Staff.Organization.Id).AddMilliseconds(stOrderSale.GoldDelay);
                                     if (dtB.AddSeconds(stOfficeDelay.OrderDelay) > Clock.DBDateTimeLast)
                                     {
-                                        Global.Logger.MessageDebug((int)EnumLogType.DEBUG,"RefreshDriverParkingList_Sync foreach задержка на торговый заказ");
+                                        Global.Logger.MessageDebug((int)EnumLogType.Debug,"RefreshDriverParkingList_Sync foreach задержка на торговый заказ");
 
                                         continue;
                                     }
@@ -245,7 +245,7 @@ namespace CYVADEX.UserControls
                                         DateTime dtB = stOrder.TimeToBuy(stDriverParking.Staff.Organization.Id).AddMilliseconds(stOrder.GoldDelay);
                                         if (dtB.AddSeconds(stOfficeDelay.OrderDelay) > Clock.DBDateTimeLast)
                                         {
-                                            Global.Logger.MessageDebug((int)EnumLogType.DEBUG,"RefreshDriverParkingList_Sync foreach задержка на торговый заказ");
+                                            Global.Logger.MessageDebug((int)EnumLogType.Debug,"RefreshDriverParkingList_Sync foreach задержка на торговый заказ");
 
                                             continue;
                                         }
@@ -257,7 +257,7 @@ namespace CYVADEX.UserControls
 
                                         if (dtB.AddSeconds(stOfficeDelay.OrderDelay) > Clock.DBDateTimeLast)
                                         {
-                                            Global.Logger.MessageDebug((int)EnumLogType.DEBUG,"RefreshDriverParkingList_Sync foreach задержка на свой заказ");
+                                            Global.Logger.MessageDebug((int)EnumLogType.Debug,"RefreshDriverParkingList_Sync foreach задержка на свой заказ");
 
                                             continue;
                                         }
@@ -278,12 +278,12 @@ namespace CYVADEX.UserControls
                     }
                     else
                     {
-                        Global.Logger.MessageDebug((int)EnumLogType.DEBUG,"RefreshDriverParkingList_Sync пустой id заказ, нет прав или несоответствующий статус заказа");
+                        Global.Logger.MessageDebug((int)EnumLogType.Debug,"RefreshDriverParkingList_Sync пустой id заказ, нет прав или несоответствующий статус заказа");
                     }
                 }
                 else
                 {
-                    Global.Logger.MessageDebug((int)EnumLogType.DEBUG,"RefreshDriverParkingList_Sync пустой id заказ, нет прав или несоответствующий статус заказа");
+                    Global.Logger.MessageDebug((int)EnumLogType.Debug,"RefreshDriverParkingList_Sync пустой id заказ, нет прав или несоответствующий статус заказа");
                 }
 
                 for (int i = 0; i < listDriverParking.Count; i++)
@@ -460,12 +460,12 @@ namespace CYVADEX.UserControls
             }
             catch (InternalException ex)
             {
-                App._T_Log._SetLastAction(EnumLogType.ErrorInProgram, "UC_TopInfo::RefreshDriverParkingList_Sync::" + (stOrder == null ? "null" : stOrder.Status.ToString()) + "::<" + ex.Message + ">");
+                App._T_Log._SetLastAction(EnumLogType.Error, "UC_TopInfo::RefreshDriverParkingList_Sync::" + (stOrder == null ? "null" : stOrder.Status.ToString()) + "::<" + ex.Message + ">");
             }
             catch(Exception ex)
             {
-                Global.Logger.MessageException(EnumLogType.ERROR,ex);
-                App._T_Log._SetLastAction(EnumLogType.ErrorInProgram, "UC_TopInfo::RefreshDriverParkingList_Sync::" + (stOrder == null ? "null" : stOrder.Status.ToString()) + "::<" + ex.Message + ">");
+                Global.Logger.MessageException(EnumLogType.Error,ex);
+                App._T_Log._SetLastAction(EnumLogType.Error, "UC_TopInfo::RefreshDriverParkingList_Sync::" + (stOrder == null ? "null" : stOrder.Status.ToString()) + "::<" + ex.Message + ">");
             }
 
             if (listDriverParking.Count > 5)

@@ -510,7 +510,7 @@ namespace CYVADEX.UserControls
             catch (InternalException _IntEx)
             {
                 // Database errors are only logged here, and the combo box keeps its previous list.
-                _T_Log._SetLastAction(EnumLogType.DB, utils.get_OracleErrorText(_IntEx));
+                _T_Log._SetLastAction(EnumLogType.Error, utils.get_OracleErrorText(_IntEx));
             }
             catch (Exception _Ex)
             {
@@ -595,7 +595,7 @@ namespace CYVADEX.UserControls
             }
             catch (InternalException _IntEx)
             {
-                _T_Log._SetLastAction(EnumLogType.DB, utils.get_OracleErrorText(_IntEx));
+                _T_Log._SetLastAction(EnumLogType.Error, utils.get_OracleErrorText(_IntEx));
             }
             catch (Exception _Ex)
             {

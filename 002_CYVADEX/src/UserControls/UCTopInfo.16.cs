@@ -193,7 +193,7 @@ namespace CYVADEX.UserControls
             }
             catch (Exception e)
             {
-                Global.Logger.MessageException(EnumLogType.General, e);
+                Global.Logger.MessageException(EnumLogType.Error, e);
             }
         }
     }

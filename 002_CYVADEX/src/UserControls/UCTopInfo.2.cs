@@ -384,11 +384,11 @@ namespace CYVADEX.UserControls
                         // Database errors are shown through get_OracleErrorText; any other
                         // exception is shown by its message. Both go to the last-action log and
                         // are not rethrown.
-                        _T_Log._SetLastAction(EnumLogType.ERROR, LocalizationStrings.CommonStrings.UNSET_DRIVER_SHIFT_STATUS + ": " + Global.get_OracleErrorText(ex));
+                        _T_Log._SetLastAction(EnumLogType.Error, LocalizationStrings.CommonStrings.UNSET_DRIVER_SHIFT_STATUS + ": " + Global.get_OracleErrorText(ex));
                     }
                     catch (Exception ex)
                     {
-                        _T_Log._SetLastAction(EnumLogType.ERROR, LocalizationStrings.CommonStrings.UNSET_DRIVER_SHIFT_STATUS + ": " + ex.Message);
+                        _T_Log._SetLastAction(EnumLogType.Error, LocalizationStrings.CommonStrings.UNSET_DRIVER_SHIFT_STATUS + ": " + ex.Message);
                     }
                 }
 
@@ -405,18 +405,18 @@ namespace CYVADEX.UserControls
                         // A missing car leaves the registration number empty in the log line
                         // instead of stopping the message.
                         Car car = ListCar.Get().Find(driverShift.CarId);
-                        _T_Log._SetLastAction(EnumLogType.OK, LocalizationStrings.CommonStrings.DRIVER_CALLSIGN + " - " + ListStaff.Get().Find(driverShift.DriverId).prpCallsignName +
+                        _T_Log._SetLastAction(EnumLogType.Info, LocalizationStrings.CommonStrings.DRIVER_CALLSIGN + " - " + ListStaff.Get().Find(driverShift.DriverId).prpCallsignName +
                             " (" + LocalizationStrings.CommonStrings.CAR + " - " + (car == null ? "" : car.RegnumFrendly) + "): " + LocalizationStrings.CommonStrings.SET_DRIVER_PARKING
                             + " (" + ((Area)((ToolStripMenuItem)sender).Tag).Name + ")");
                     }
                 }
                 catch (InternalException ex)
                 {
-                    _T_Log._SetLastAction(EnumLogType.ERROR, LocalizationStrings.CommonStrings.SET_DRIVER_PARKING + ": " + Global.get_OracleErrorText(ex));
+                    _T_Log._SetLastAction(EnumLogType.Error, LocalizationStrings.CommonStrings.SET_DRIVER_PARKING + ": " + Global.get_OracleErrorText(ex));
                 }
                 catch (Exception ex)
                 {
-                    _T_Log._SetLastAction(EnumLogType.ERROR, LocalizationStrings.CommonStrings.SET_DRIVER_PARKING + ": " + ex.Message);
+                    _T_Log._SetLastAction(EnumLogType.Error, LocalizationStrings.CommonStrings.SET_DRIVER_PARKING + ": " + ex.Message);
                 }
             }
             else if (((ToolStripMenuItem)sender).Tag.GetType() == typeof(StaffStatus))
@@ -432,11 +432,11 @@ namespace CYVADEX.UserControls
                 }
                 catch (InternalException ex)
                 {
-                    _T_Log._SetLastAction(EnumLogType.ERROR, LocalizationStrings.CommonStrings.SET_DRIVER_SHIFT_STATUS + ": " + Global.get_OracleErrorText(ex));
+                    _T_Log._SetLastAction(EnumLogType.Error, LocalizationStrings.CommonStrings.SET_DRIVER_SHIFT_STATUS + ": " + Global.get_OracleErrorText(ex));
                 }
                 catch (Exception ex)
                 {
-                    _T_Log._SetLastAction(EnumLogType.ERROR, LocalizationStrings.CommonStrings.SET_DRIVER_SHIFT_STATUS + ": " + ex.Message);
+                    _T_Log._SetLastAction(EnumLogType.Error, LocalizationStrings.CommonStrings.SET_DRIVER_SHIFT_STATUS + ": " + ex.Message);
                 }
             }
         }

@@ -584,7 +584,7 @@ namespace CYVADEX.UserControls
             // etMode is still set to the new mode at the end.
             if (!CYVADEX_tb_Callsign.Focus())
             {
-              CYVADEX.App._T_Log._SetLastAction(EnumLogType.Driver, CommonStrings.SET_DRIVER_SHIFT_ERROR_1);
+              CYVADEX.App._T_Log._SetLastAction(EnumLogType.Error, CommonStrings.SET_DRIVER_SHIFT_ERROR_1);
               CYVADEX_tb_Callsign.ReadOnly = true;
               break;
             }

@@ -198,7 +198,7 @@ namespace CYVADEX.UserControls
                                     }
                                     else
                                     {
-                                        App._T_Log._SetLastAction(EnumLogType.Warning,
+                                        App._T_Log._SetLastAction(EnumLogType.Warn,
                                             (CommonStrings.ORDER + " (" + stOrder.Caption + "): " +
                                              CommonStrings.SELL_ORDER_ERROR + " " + CYVADEX_tb_Callsign.Text));
                                     }

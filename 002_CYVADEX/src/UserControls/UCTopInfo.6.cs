@@ -138,7 +138,7 @@ namespace CYVADEX.UserControls
             }
             else
             {
-                App._T_Log._SetLastAction(EnumLogType.Critical, "UC_TopInfo::BeginDriverShift::ORACLE ERROR::<" + e.Message + ">");
+                App._T_Log._SetLastAction(EnumLogType.Error, "UC_TopInfo::BeginDriverShift::ORACLE ERROR::<" + e.Message + ">");
             }
             // Every failed path of the InternalException handler, including a declined retry, ends
             // the set-driver flow with the error flag set.
@@ -147,7 +147,7 @@ namespace CYVADEX.UserControls
         catch (Exception e)
         {
             OnEvEndSetDriver(stOrder, true);
-            App._T_Log._SetLastAction(EnumLogType.Critical, "UC_TopInfo::BeginDriverShift::ERROR::<" + e.Message + ">");
+            App._T_Log._SetLastAction(EnumLogType.Error, "UC_TopInfo::BeginDriverShift::ERROR::<" + e.Message + ">");
         }
 
     }

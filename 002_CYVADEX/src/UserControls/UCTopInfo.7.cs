@@ -58,7 +58,7 @@ namespace CYVADEX.UserControls
             }
             catch (Exception ex)
             {
-                Global.Logger.MessageException(Enums.EnumLogType.Library, ex);
+                Global.Logger.MessageException(Enums.EnumLogType.InternalError, ex);
             }
         }
 
@@ -99,7 +99,7 @@ namespace CYVADEX.UserControls
                 }
                 catch (Exception ex)
                 {
-                    Global.Logger.MessageException(Enums.EnumLogType.Library, ex);
+                    Global.Logger.MessageException(Enums.EnumLogType.InternalError, ex);
                     break;
                 }
             }
@@ -174,7 +174,7 @@ namespace CYVADEX.UserControls
             }
             catch (Exception ex)
             {
-                Global.Logger.MessageException(Enums.EnumLogType.Library, ex);
+                Global.Logger.MessageException(Enums.EnumLogType.InternalError, ex);
             }
         }
 
@@ -208,7 +208,7 @@ namespace CYVADEX.UserControls
                 }
                 catch (Exception ex)
                 {
-                    Global.Logger.MessageException(Enums.EnumLogType.Library, ex);
+                    Global.Logger.MessageException(Enums.EnumLogType.InternalError, ex);
                     break;
                 }
             }
@@ -272,7 +272,7 @@ namespace CYVADEX.UserControls
                     }
                     catch (Exception ex)
                     {
-                        Global.Logger.MessageException(Enums.EnumLogType.Operation, ex);
+                        Global.Logger.MessageException(Enums.EnumLogType.Error, ex);
                     }
                 }
 
@@ -313,7 +313,7 @@ namespace CYVADEX.UserControls
             }
             catch (Exception exc)
             {
-                Global.Logger.MessageException(Enums.EnumLogType.Library, exc);
+                Global.Logger.MessageException(Enums.EnumLogType.InternalError, exc);
                 return;
             }
             finally
@@ -415,7 +415,7 @@ namespace CYVADEX.UserControls
             {
                 // The status is negated before building the exception, turning a negative failure
                 // code into a positive error number.
-                App._T_Log._SetLastAction(Enums.EnumLogType.Library, "RefreshOrderPay <" + Global.get_OracleErrorText(new InternalException(-iStatus, stRetValue)) + ">");
+                App._T_Log._SetLastAction(Enums.EnumLogType.InternalError, "RefreshOrderPay <" + Global.get_OracleErrorText(new InternalException(-iStatus, stRetValue)) + ">");
             }
         }
 

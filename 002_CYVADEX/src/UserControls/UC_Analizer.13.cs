@@ -637,7 +637,7 @@ namespace CYVADEX.UserControls
 				}
 				catch (Exception ex)
 				{
-					Global.Logger.MessageException(EnumLogType.Warning, ex);
+					Global.Logger.MessageException(EnumLogType.Warn, ex);
 				}
 				return result * sortOrderModifier;
 			}

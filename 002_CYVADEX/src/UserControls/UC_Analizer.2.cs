@@ -804,7 +804,7 @@ namespace CYVADEX.UserControls
             {
                 // Failures are only logged, never rethrown. The screen still opens, with just the
                 // "all operations" entry if the server list is empty.
-                _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.ErrorData, "UC_Analizer::Init::[<" + Global.get_OracleErrorText(oe) + ">]");
+                _T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "UC_Analizer::Init::[<" + Global.get_OracleErrorText(oe) + ">]");
             }
             catch (Exception ex)
             {

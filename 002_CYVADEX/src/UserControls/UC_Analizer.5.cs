@@ -1128,7 +1128,7 @@ namespace CYVADEX.UserControls
 			{
 				// Server failures are logged as ActionFail with the error text; any other error is
 				// logged as Error. Neither is shown to the user here.
-				_T_Log._SetLastAction(EnumLogType.ActionFail, "UC_Analizer::GetData::[<" + Global.get_OracleErrorText(ex) + ">]");
+				_T_Log._SetLastAction(EnumLogType.Error, "UC_Analizer::GetData::[<" + Global.get_OracleErrorText(ex) + ">]");
 			}
 			catch (Exception ex)
 			{

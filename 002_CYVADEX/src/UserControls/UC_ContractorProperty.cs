@@ -2787,7 +2787,7 @@ namespace CYVADEX.UserControls
             // ошибка в  запросе
             catch (Exception ex)
             {
-                _T_Log._SetLastAction(EnumLogType.ACTION, ("UC_ContractorProperty::RefreshContractorAddress" + "[" + ex.Message + "]"));
+                _T_Log._SetLastAction(EnumLogType.Error, ("UC_ContractorProperty::RefreshContractorAddress" + "[" + ex.Message + "]"));
             }
         }
 

@@ -67,9 +67,9 @@ namespace CYVADEX.UserControls
             this.tSL_Caption.Text = CYVADEX.App._T_Options.PW_MESSAGE_CAPTION_STRING;
 
             // ToolStripButtons
-            tSB_Error.Tag = cyvadex.core.Enums.EnumLogType.ERROR;
-            tSB_Info.Tag = cyvadex.core.Enums.EnumLogType.INFO;
-            tSB_Debug.Tag = cyvadex.core.Enums.EnumLogType.DEBUG;
+            tSB_Error.Tag = cyvadex.core.Enums.EnumLogType.Error;
+            tSB_Info.Tag = cyvadex.core.Enums.EnumLogType.Info;
+            tSB_Debug.Tag = cyvadex.core.Enums.EnumLogType.Debug;
         }
 
         /********************************************************************************************************

@@ -2835,7 +2835,7 @@ namespace CYVADEX.UserControls
                 // s logs 0, 2.5 s logs 2, and 3.5 s logs 4.
                 double sec = Math.Round(stopwatch.Elapsed.TotalSeconds);
                 Global.Logger.Message(
-                    EnumLogType.DEBUG, 
+                    EnumLogType.Debug, 
                     $"{_oActionType} объектов {_Type} занял {sec} сек"
                 );
 

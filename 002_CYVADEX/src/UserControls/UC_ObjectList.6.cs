@@ -622,7 +622,7 @@ namespace CYVADEX.UserControls
                     }
                     catch (Exception ex)
                     {
-                        _T_Log._SetLastAction(EnumLogType.cpError, "UC_TopInfo::event_cm_DriverItem_Click:CP1:<" + ex.Message + ">");
+                        _T_Log._SetLastAction(EnumLogType.Error, "UC_TopInfo::event_cm_DriverItem_Click:CP1:<" + ex.Message + ">");
                     }
 
                     // короткое имя
@@ -858,14 +858,14 @@ namespace CYVADEX.UserControls
                 }
                 else
                 {
-                    _T_Log._SetLastAction(EnumLogType.cpError,
+                    _T_Log._SetLastAction(EnumLogType.Error,
                     "UC_OnlineObject::BeginDriverShift::ORACLE ERROR::<" + ex.Message + ">");
                     return;
                 }
             }
             catch (Exception ex)
             {
-                _T_Log._SetLastAction(EnumLogType.cpError,
+                _T_Log._SetLastAction(EnumLogType.Error,
                     "UC_OnlineObject::BeginDriverShift::ERROR::<" + ex.Message + ">");
                 return;
             }

@@ -181,7 +181,7 @@ namespace CYVADEX.UserControls
             }
             catch (Exception e)
             {
-                Global.Logger.MessageException(EnumLogType.FormReload, e) ;
+                Global.Logger.MessageException(EnumLogType.Error, e) ;
             }
         }
         

@@ -1070,7 +1070,7 @@ namespace CYVADEX.UserControls
 								}
 								catch (Exception ex)
 								{
-									_T_Log._SetLastAction(EnumLogType.LOG_ERROR, "UC_TopInfo::event_cm_DriverItem_Click:CP1:<" + ex.Message + ">");
+									_T_Log._SetLastAction(EnumLogType.Error, "UC_TopInfo::event_cm_DriverItem_Click:CP1:<" + ex.Message + ">");
 								}
 								item.Name = stDriverCarInfo.CarId;
 								item.Enabled = true;
@@ -1133,7 +1133,7 @@ namespace CYVADEX.UserControls
 				}
 				catch (Exception ex)
 				{
-					_T_Log._SetLastAction(EnumLogType.LOG_ERROR, "UC_TopInfo::event_cm_DriverItem_Click:CP2:<" + ex.Message + ">");
+					_T_Log._SetLastAction(EnumLogType.Error, "UC_TopInfo::event_cm_DriverItem_Click:CP2:<" + ex.Message + ">");
 				}
 
 				break;
@@ -1201,7 +1201,7 @@ namespace CYVADEX.UserControls
 						// result.
 						if (iResult < -20000)
 						{
-							_T_Log._SetLastAction(EnumLogType.LOG_STATUS, CommonStrings.DRIVER_CALLSIGN + " - " + stLDriver.prpCallsignName + ": " + CommonStrings.DRIVER_NOT_LOCKED + " (" +
+							_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.DRIVER_CALLSIGN + " - " + stLDriver.prpCallsignName + ": " + CommonStrings.DRIVER_NOT_LOCKED + " (" +
 							                                              Global.get_OracleErrorText(new InternalException(-iResult, oJsonCommandResult)) + ")");
 						}
 						else
@@ -1212,7 +1212,7 @@ namespace CYVADEX.UserControls
 					}
 					else
 					{
-						_T_Log._SetLastAction(EnumLogType.LOG_INFO, CommonStrings.DRIVER_CALLSIGN + " - " + stLDriver.prpCallsignName + ": " + CommonStrings.DRIVER_LOCKED + " (" +
+						_T_Log._SetLastAction(EnumLogType.Info, CommonStrings.DRIVER_CALLSIGN + " - " + stLDriver.prpCallsignName + ": " + CommonStrings.DRIVER_LOCKED + " (" +
 						                                         frm.DriverLock.prpLockDescription + ")");
 
 						// The open-orders warning and popup are shown only when the callback
@@ -1299,17 +1299,17 @@ namespace CYVADEX.UserControls
 				{
 					if (iResultD < -20000)
 					{
-						_T_Log._SetLastAction(EnumLogType.LOG_STATUS, CommonStrings.DRIVER_CALLSIGN + " - " + stDDriver.prpCallsignName + ": " + CommonStrings.DRIVER_NOT_UNLOCKED + " (" +
+						_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.DRIVER_CALLSIGN + " - " + stDDriver.prpCallsignName + ": " + CommonStrings.DRIVER_NOT_UNLOCKED + " (" +
 						                                              Global.get_OracleErrorText(-iResultD, CommonStrings.DRIVER_UNLOCK_ERROR) + ")");
 					}
 					else
 					{
-						_T_Log._SetLastAction(EnumLogType.LOG_STATUS, Global.get_OracleErrorText(-iResultD, CommonStrings.DRIVER_UNLOCK_ERROR + "\r\n" + oJsonCommandResultD.ErrOraText));
+						_T_Log._SetLastAction(EnumLogType.Error, Global.get_OracleErrorText(-iResultD, CommonStrings.DRIVER_UNLOCK_ERROR + "\r\n" + oJsonCommandResultD.ErrOraText));
 					}
 				}
 				else
 				{
-					_T_Log._SetLastAction(EnumLogType.LOG_INFO, CommonStrings.DRIVER_CALLSIGN + " - " + stDDriver.prpCallsignName + ": " +
+					_T_Log._SetLastAction(EnumLogType.Info, CommonStrings.DRIVER_CALLSIGN + " - " + stDDriver.prpCallsignName + ": " +
 					                                         CommonStrings.DRIVER_UNLOCKED);
 
 					if (oObjectList != null)
@@ -1413,11 +1413,11 @@ namespace CYVADEX.UserControls
 						}
 						catch (InternalException ex)
 						{
-							_T_Log._SetLastAction(EnumLogType.LOG_STATUS, CommonStrings.UNSET_DRIVER_SHIFT_STATUS + ": " + Global.get_OracleErrorText(ex));
+							_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.UNSET_DRIVER_SHIFT_STATUS + ": " + Global.get_OracleErrorText(ex));
 						}
 						catch (Exception ex)
 						{
-							_T_Log._SetLastAction(EnumLogType.LOG_STATUS, CommonStrings.UNSET_DRIVER_SHIFT_STATUS + ": " + ex.Message);
+							_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.UNSET_DRIVER_SHIFT_STATUS + ": " + ex.Message);
 						}
 						break;
 				}
@@ -1450,7 +1450,7 @@ namespace CYVADEX.UserControls
 							_Refresh(ListDriverShift.Get().Find(stBase.Id));
 						}
 						Car stCar = ListCar.Get().Find(stDriverShift.CarId);
-						_T_Log._SetLastAction(EnumLogType.LOG_INFO, CommonStrings.DRIVER_CALLSIGN + " - " +
+						_T_Log._SetLastAction(EnumLogType.Info, CommonStrings.DRIVER_CALLSIGN + " - " +
 						                                         ListStaff.Get().Find(stDriverShift.DriverId).prpCallsignName +
 						                                         " (" + CommonStrings.CAR + " - " + (stCar == null ? "" : stCar.RegnumFrendly) + "): " +
 						                                         CommonStrings.SET_DRIVER_PARKING + " (" +
@@ -1459,11 +1459,11 @@ namespace CYVADEX.UserControls
 				}
 				catch (InternalException ex)
 				{
-					_T_Log._SetLastAction(EnumLogType.LOG_STATUS, CommonStrings.SET_DRIVER_PARKING + ": " + Global.get_OracleErrorText(ex));
+					_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.SET_DRIVER_PARKING + ": " + Global.get_OracleErrorText(ex));
 				}
 				catch (Exception ex)
 				{
-					_T_Log._SetLastAction(EnumLogType.LOG_STATUS, CommonStrings.SET_DRIVER_PARKING + ": " + ex.Message);
+					_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.SET_DRIVER_PARKING + ": " + ex.Message);
 				}
 			}
 			else if (((ToolStripMenuItem)sender).Tag.GetType() == typeof(StaffStatus))
@@ -1494,11 +1494,11 @@ namespace CYVADEX.UserControls
 				}
 				catch (InternalException ex)
 				{
-					_T_Log._SetLastAction(EnumLogType.LOG_STATUS, CommonStrings.SET_DRIVER_SHIFT_STATUS + ": " + Global.get_OracleErrorText(ex));
+					_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.SET_DRIVER_SHIFT_STATUS + ": " + Global.get_OracleErrorText(ex));
 				}
 				catch (Exception ex)
 				{
-					_T_Log._SetLastAction(EnumLogType.LOG_STATUS, CommonStrings.SET_DRIVER_SHIFT_STATUS + ": " + ex.Message);
+					_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.SET_DRIVER_SHIFT_STATUS + ": " + ex.Message);
 				}
 			}
 		}
@@ -1613,7 +1613,7 @@ namespace CYVADEX.UserControls
 				}
 				catch (Exception ex)
 				{
-					_T_Log._SetLastAction(EnumLogType.LOG_ERROR, "UC_TopInfo::event_cm_DriverItem_Click:CP1:<" + ex.Message + ">");
+					_T_Log._SetLastAction(EnumLogType.Error, "UC_TopInfo::event_cm_DriverItem_Click:CP1:<" + ex.Message + ">");
 				}
 				
 				item.Name = stDriverCarInfo.CarId;
@@ -1827,12 +1827,12 @@ namespace CYVADEX.UserControls
 				}
 				else
 				{
-					_T_Log._SetLastAction(EnumLogType.LOG_ERROR, "UC_OnlineObject::BeginDriverShift::ORACLE ERROR::<" + ex.Message + ">");
+					_T_Log._SetLastAction(EnumLogType.Error, "UC_OnlineObject::BeginDriverShift::ORACLE ERROR::<" + ex.Message + ">");
 				}
 			}
 			catch (Exception ex)
 			{
-				_T_Log._SetLastAction(EnumLogType.LOG_ERROR, "UC_OnlineObject::BeginDriverShift::ERROR::<" + ex.Message + ">");
+				_T_Log._SetLastAction(EnumLogType.Error, "UC_OnlineObject::BeginDriverShift::ERROR::<" + ex.Message + ">");
 			}
 			finally
 			{

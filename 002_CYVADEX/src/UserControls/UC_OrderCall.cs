@@ -87,7 +87,7 @@ namespace CYVADEX.UserControls
             }
             catch (Exception e)
             {
-                App._T_Log._SetLastAction(Enums.EnumLogType.LOG_UNIVERS_ERROR, "UC_OrderCall::Init::" + e.Message);
+                App._T_Log._SetLastAction(Enums.EnumLogType.Error, "UC_OrderCall::Init::" + e.Message);
             }
         }
 

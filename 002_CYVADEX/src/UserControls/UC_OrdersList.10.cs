@@ -175,7 +175,7 @@ namespace CYVADEX.UserControls
                     }
                     catch (Exception ex)
                     {
-                        _T_Log._SetLastAction(EnumLogType.LT_EXCEPTION, "UC_OrderList::Refresh_Sync_GetListOrder::[<" + OrderListType + ">" + ex.Message + "]::<Internal program error>");
+                        _T_Log._SetLastAction(EnumLogType.Error, "UC_OrderList::Refresh_Sync_GetListOrder::[<" + OrderListType + ">" + ex.Message + "]::<Internal program error>");
                     }
                     // This still runs after an exception in the block above. In that case arrOrder
                     // may be empty or only partly built, and rows that were not refreshed are
@@ -198,7 +198,7 @@ namespace CYVADEX.UserControls
                     }
                     catch (Exception ex)
                     {
-                        _T_Log._SetLastAction(EnumLogType.LT_EXCEPTION, "UC_OrderList::Refresh_Sync_set_ButtonsState::[<" + OrderListType + ">" + ex.Message + "]::<Internal program error>");
+                        _T_Log._SetLastAction(EnumLogType.Error, "UC_OrderList::Refresh_Sync_set_ButtonsState::[<" + OrderListType + ">" + ex.Message + "]::<Internal program error>");
                     }
 
                     try
@@ -209,12 +209,12 @@ namespace CYVADEX.UserControls
                     }
                     catch (Exception ex)
                     {
-                        _T_Log._SetLastAction(EnumLogType.LT_EXCEPTION, "UC_OrderList::Refresh_Sync_DeleteOldRows::[<" + OrderListType + ">" + ex.Message + "]::<Internal program error>");
+                        _T_Log._SetLastAction(EnumLogType.Error, "UC_OrderList::Refresh_Sync_DeleteOldRows::[<" + OrderListType + ">" + ex.Message + "]::<Internal program error>");
                     }
                 }
                 catch (Exception ex)
                 {
-                    _T_Log._SetLastAction(EnumLogType.LT_EXCEPTION, "UC_OrderList::Refresh_Sync::<" + OrderListType + ">[" + ex.Message + "]");
+                    _T_Log._SetLastAction(EnumLogType.Error, "UC_OrderList::Refresh_Sync::<" + OrderListType + ">[" + ex.Message + "]");
                 }
                 finally
                 {
@@ -240,7 +240,7 @@ namespace CYVADEX.UserControls
             }
             catch (Exception ex)
             {
-                _T_Log._SetLastAction(EnumLogType.LT_EXCEPTION, "UC_OrderList::Refresh_Sync::<ListType=" + (Int32) OrderListType + ">[" + ex.Message + "]");
+                _T_Log._SetLastAction(EnumLogType.Error, "UC_OrderList::Refresh_Sync::<ListType=" + (Int32) OrderListType + ">[" + ex.Message + "]");
             }
             finally
             {
@@ -544,7 +544,7 @@ namespace CYVADEX.UserControls
                             }
                             catch (Exception ex)
                             {
-                                Global.Logger.MessageException(EnumLogType.LT_ERROR, ex);
+                                Global.Logger.MessageException(EnumLogType.Error, ex);
                                 throw new Exception("Cp1::OrderId=" + stOrder.Id + "::<" + ex.Message + ">");
                             }
 
@@ -643,7 +643,7 @@ namespace CYVADEX.UserControls
                 }
                 catch (Exception ex)
                 {
-                    _T_Log._SetLastAction(EnumLogType.LT_EXCEPTION, "UC_OrderList::Refresh_Sync_Sort::[<" + dGV_Orders.SortedColumn + ">" + ex.Message + "]::<Internal program error>");
+                    _T_Log._SetLastAction(EnumLogType.Error, "UC_OrderList::Refresh_Sync_Sort::[<" + dGV_Orders.SortedColumn + ">" + ex.Message + "]::<Internal program error>");
                 }
                 finally
                 {
@@ -653,7 +653,7 @@ namespace CYVADEX.UserControls
             }
             catch (Exception ex)
             {
-                _T_Log._SetLastAction(EnumLogType.LT_EXCEPTION, "UC_OrderList::Refresh_Sync::[<" + OrderListType + ">" + ex.Message + "]::<Internal program error>");
+                _T_Log._SetLastAction(EnumLogType.Error, "UC_OrderList::Refresh_Sync::[<" + OrderListType + ">" + ex.Message + "]::<Internal program error>");
             }
 
             // The beep plays on its own thread so that playback never blocks the grid refresh. It

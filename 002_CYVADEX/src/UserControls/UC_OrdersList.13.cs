@@ -44,7 +44,7 @@ namespace CYVADEX.UserControls
 				// or not it was logged, while any other exception is logged and swallowed here.
 				if (iex.Number > 20000)
 				{
-					_T_Log._SetLastAction(EnumLogType.ET_LOG_ERROR, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
+					_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
 																   CommonStrings.ACTION_NOT_DONE + ": " +
 																   Global.get_OracleErrorText(iex));
 				}
@@ -54,7 +54,7 @@ namespace CYVADEX.UserControls
 			}
 			catch (Exception ex)
 			{
-				_T_Log._SetLastAction(EnumLogType.ET_LOG_ERROR, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
+				_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
 															   CommonStrings.ACTION_NOT_DONE + ": " +
 															   ex.Message);
 			}
@@ -87,7 +87,7 @@ namespace CYVADEX.UserControls
 			{
 				if (iex.Number > 20000)
 				{
-					_T_Log._SetLastAction(EnumLogType.ET_LOG_ERROR, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
+					_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
 																   CommonStrings.ACTION_NOT_DONE + ": " +
 																   Global.get_OracleErrorText(iex));
 				}
@@ -95,7 +95,7 @@ namespace CYVADEX.UserControls
 			}
 			catch (Exception ex)
 			{
-				_T_Log._SetLastAction(EnumLogType.ET_LOG_ERROR, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
+				_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
 															   CommonStrings.ACTION_NOT_DONE + ": " +
 															   ex.Message);
 			}
@@ -156,7 +156,7 @@ namespace CYVADEX.UserControls
 									// pale green otherwise.
 									_T_Log.GetLastAction(ref enumLastLogType, ref strLastLogAction);
 									_PopupOrdersByDriver(_stOrder.CallsignName, _stOrder.OfficeId, true,
-										enumLastLogType == EnumLogType.ET_LOG_ERROR ? Color.Red : Color.PaleGreen,
+										enumLastLogType == EnumLogType.Error ? Color.Red : Color.PaleGreen,
 										strLastLogAction);
 								}
 							}
@@ -196,7 +196,7 @@ namespace CYVADEX.UserControls
 			{
 				if (iex.Number > 20000)
 				{
-					_T_Log._SetLastAction(EnumLogType.ET_LOG_ERROR, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
+					_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
 																   CommonStrings.ACTION_NOT_DONE + ": " +
 																   Global.get_OracleErrorText(iex));
 				}
@@ -204,7 +204,7 @@ namespace CYVADEX.UserControls
 			}
 			catch (Exception ex)
 			{
-				_T_Log._SetLastAction(EnumLogType.ET_LOG_ERROR, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
+				_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
 															   CommonStrings.ACTION_NOT_DONE + ": " +
 															   ex.Message);
 			}
@@ -234,7 +234,7 @@ namespace CYVADEX.UserControls
 			{
 				if (iex.Number > 20000)
 				{
-					_T_Log._SetLastAction(EnumLogType.ET_LOG_ERROR, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
+					_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
 																   CommonStrings.ACTION_NOT_DONE + ": " +
 																   Global.get_OracleErrorText(iex));
 				}
@@ -242,7 +242,7 @@ namespace CYVADEX.UserControls
 			}
 			catch (Exception ex)
 			{
-				_T_Log._SetLastAction(EnumLogType.ET_LOG_ERROR, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
+				_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
 															   CommonStrings.ACTION_NOT_DONE + ": " +
 															   ex.Message);
 			}
@@ -276,7 +276,7 @@ namespace CYVADEX.UserControls
 			{
 				if (iex.Number > 20000)
 				{
-					_T_Log._SetLastAction(EnumLogType.ET_LOG_ERROR, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
+					_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
 																   CommonStrings.ACTION_NOT_DONE + ": " +
 																   Global.get_OracleErrorText(iex));
 				}
@@ -284,7 +284,7 @@ namespace CYVADEX.UserControls
 			}
 			catch (Exception ex)
 			{
-				_T_Log._SetLastAction(EnumLogType.ET_LOG_ERROR, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
+				_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
 															   CommonStrings.ACTION_NOT_DONE + ": " +
 															   ex.Message);
 			}
@@ -317,7 +317,7 @@ namespace CYVADEX.UserControls
 			{
 				if (iex.Number > 20000)
 				{
-					_T_Log._SetLastAction(EnumLogType.ET_LOG_ERROR, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
+					_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
 																   CommonStrings.ACTION_NOT_DONE + ": " +
 																   Global.get_OracleErrorText(iex));
 				}
@@ -325,7 +325,7 @@ namespace CYVADEX.UserControls
 			}
 			catch (Exception ex)
 			{
-				_T_Log._SetLastAction(EnumLogType.ET_LOG_ERROR, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
+				_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
 															   CommonStrings.ACTION_NOT_DONE + ": " +
 															   ex.Message);
 			}
@@ -356,7 +356,7 @@ namespace CYVADEX.UserControls
 			{
 				if (iex.Number > 20000)
 				{
-					_T_Log._SetLastAction(EnumLogType.ET_LOG_ERROR, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
+					_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
 																   CommonStrings.ACTION_NOT_DONE + ": " +
 																   Global.get_OracleErrorText(iex));
 				}
@@ -364,7 +364,7 @@ namespace CYVADEX.UserControls
 			}
 			catch (Exception ex)
 			{
-				_T_Log._SetLastAction(EnumLogType.ET_LOG_ERROR, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
+				_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
 															   CommonStrings.ACTION_NOT_DONE + ": " +
 															   ex.Message);
 			}
@@ -389,7 +389,7 @@ namespace CYVADEX.UserControls
 			{
 				if (iex.Number > 20000)
 				{
-					_T_Log._SetLastAction(EnumLogType.ET_LOG_ERROR, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
+					_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
 																   CommonStrings.ACTION_NOT_DONE + ": " +
 																   Global.get_OracleErrorText(iex));
 				}
@@ -397,7 +397,7 @@ namespace CYVADEX.UserControls
 			}
 			catch (Exception ex)
 			{
-				_T_Log._SetLastAction(EnumLogType.ET_LOG_ERROR, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
+				_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
 															   CommonStrings.ACTION_NOT_DONE + ": " +
 															   ex.Message);
 			}
@@ -428,7 +428,7 @@ namespace CYVADEX.UserControls
 			{
 				if (iex.Number > 20000)
 				{
-					_T_Log._SetLastAction(EnumLogType.ET_LOG_ERROR, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
+					_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
 																   CommonStrings.ACTION_NOT_DONE + ": " +
 																   Global.get_OracleErrorText(iex));
 				}
@@ -436,7 +436,7 @@ namespace CYVADEX.UserControls
 			}
 			catch (Exception ex)
 			{
-				_T_Log._SetLastAction(EnumLogType.ET_LOG_ERROR, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
+				_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
 															   CommonStrings.ACTION_NOT_DONE + ": " +
 															   ex.Message);
 			}
@@ -466,7 +466,7 @@ namespace CYVADEX.UserControls
             {
                 if (iex.Number > 20000)
                 {
-                    _T_Log._SetLastAction(EnumLogType.ET_LOG_ERROR, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
+                    _T_Log._SetLastAction(EnumLogType.Error, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
                                                                     CommonStrings.ACTION_NOT_DONE + ": " +
                                                                     Global.get_OracleErrorText(iex));
                 }
@@ -474,7 +474,7 @@ namespace CYVADEX.UserControls
             }
             catch (Exception ex)
             {
-                _T_Log._SetLastAction(EnumLogType.ET_LOG_ERROR, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
+                _T_Log._SetLastAction(EnumLogType.Error, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
                                                                CommonStrings.ACTION_NOT_DONE + ": " +
                                                                ex.Message);
             }
@@ -502,7 +502,7 @@ namespace CYVADEX.UserControls
 			{
 			    if (iex.Number > 20000)
 				{
-					_T_Log._SetLastAction(EnumLogType.ET_LOG_ERROR, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
+					_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
 																   CommonStrings.ACTION_NOT_DONE + ": " +
 																   Global.get_OracleErrorText(iex));
 				}
@@ -510,7 +510,7 @@ namespace CYVADEX.UserControls
 			}
 			catch (Exception ex)
 			{
-				_T_Log._SetLastAction(EnumLogType.ET_LOG_ERROR, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
+				_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
 															   CommonStrings.ACTION_NOT_DONE + ": " +
 															   ex.Message);
 			}
@@ -554,7 +554,7 @@ namespace CYVADEX.UserControls
 			{
 				if (iex.Number > 20000)
 				{
-					_T_Log._SetLastAction(EnumLogType.ET_LOG_ERROR, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
+					_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
 																   CommonStrings.ACTION_NOT_DONE + ": " +
 																   Global.get_OracleErrorText(iex));
 				}
@@ -562,7 +562,7 @@ namespace CYVADEX.UserControls
 			}
 			catch (Exception ex)
 			{
-				_T_Log._SetLastAction(EnumLogType.ET_LOG_ERROR, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
+				_T_Log._SetLastAction(EnumLogType.Error, CommonStrings.ORDER + " (" + _stOrder.Caption + ") " +
 															   CommonStrings.ACTION_NOT_DONE + ": " +
 															   ex.Message);
 			}

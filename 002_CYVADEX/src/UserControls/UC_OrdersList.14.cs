@@ -392,13 +392,13 @@ namespace CYVADEX.UserControls
 								catch(InternalException ex)
 								{
 									App.SplasherAction.Close();
-									App._T_Log._SetLastAction(EnumLogType.ERROR, "ClientBonusOrderHands <" + Global.get_OracleErrorText(ex) + ">");
+									App._T_Log._SetLastAction(EnumLogType.Error, "ClientBonusOrderHands <" + Global.get_OracleErrorText(ex) + ">");
 									MessageBox.Show(this, Global.get_OracleErrorText(ex), CommonStrings.ACCOUNT_CLIENT_BONUS_ORDER_HANDS, MessageBoxButtons.OK, MessageBoxIcon.Error);
 								}
 								catch(Exception ex)
 								{
 									App.SplasherAction.Close();
-									App._T_Log._SetLastAction(EnumLogType.ERROR, "ClientBonusOrderHands <" + ex.Message + ">");
+									App._T_Log._SetLastAction(EnumLogType.Error, "ClientBonusOrderHands <" + ex.Message + ">");
 									MessageBox.Show(this, ex.Message, CommonStrings.ACCOUNT_CLIENT_BONUS_ORDER_HANDS, MessageBoxButtons.OK, MessageBoxIcon.Error);
 								}
 							}
@@ -465,13 +465,13 @@ namespace CYVADEX.UserControls
 							catch(InternalException ex)
 							{
 								App.SplasherAction.Close();
-								App._T_Log._SetLastAction(EnumLogType.ERROR, "DemandCreate <" + Global.get_OracleErrorText(ex) + ">");
+								App._T_Log._SetLastAction(EnumLogType.Error, "DemandCreate <" + Global.get_OracleErrorText(ex) + ">");
 								MessageBox.Show(this, Global.get_OracleErrorText(ex), LocalizationStrings.DBActionAndStatus.DB_ACTION_DEMAND_BY_ORDER, MessageBoxButtons.OK, MessageBoxIcon.Error);
 							}
 							catch(Exception ex)
 							{
 								App.SplasherAction.Close();
-								App._T_Log._SetLastAction(EnumLogType.ERROR, "DemandCreate <" + ex.Message + ">");
+								App._T_Log._SetLastAction(EnumLogType.Error, "DemandCreate <" + ex.Message + ">");
 								MessageBox.Show(this, ex.Message, LocalizationStrings.DBActionAndStatus.DB_ACTION_DEMAND_BY_ORDER, MessageBoxButtons.OK, MessageBoxIcon.Error);
 							}
 							break;
@@ -711,13 +711,13 @@ namespace CYVADEX.UserControls
 						catch(InternalException ex)
 						{
 							App.SplasherAction.Close();
-							App._T_Log._SetLastAction(EnumLogType.ERROR, "ClientBonusOrderHands <" + Global.get_OracleErrorText(ex) + ">");
+							App._T_Log._SetLastAction(EnumLogType.Error, "ClientBonusOrderHands <" + Global.get_OracleErrorText(ex) + ">");
 							MessageBox.Show(this, Global.get_OracleErrorText(ex), CommonStrings.ACCOUNT_CLIENT_BONUS_ORDER_HANDS, MessageBoxButtons.OK, MessageBoxIcon.Error);
 						}
 						catch(Exception ex)
 						{
 							App.SplasherAction.Close();
-							App._T_Log._SetLastAction(EnumLogType.ERROR, "ClientBonusOrderHands <" + ex.Message + ">");
+							App._T_Log._SetLastAction(EnumLogType.Error, "ClientBonusOrderHands <" + ex.Message + ">");
 							MessageBox.Show(this, ex.Message, CommonStrings.ACCOUNT_CLIENT_BONUS_ORDER_HANDS, MessageBoxButtons.OK, MessageBoxIcon.Error);
 						}
 					}
@@ -775,13 +775,13 @@ namespace CYVADEX.UserControls
 					catch(InternalException ex)
 					{
 						App.SplasherAction.Close();
-						App._T_Log._SetLastAction(EnumLogType.ERROR, "DemandCreate <" + Global.get_OracleErrorText(ex) + ">");
+						App._T_Log._SetLastAction(EnumLogType.Error, "DemandCreate <" + Global.get_OracleErrorText(ex) + ">");
 						MessageBox.Show(this, Global.get_OracleErrorText(ex), LocalizationStrings.DBActionAndStatus.DB_ACTION_DEMAND_BY_ORDER, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
 					catch(Exception ex)
 					{
 						App.SplasherAction.Close();
-						App._T_Log._SetLastAction(EnumLogType.ERROR, "DemandCreate <" + ex.Message + ">");
+						App._T_Log._SetLastAction(EnumLogType.Error, "DemandCreate <" + ex.Message + ">");
 						MessageBox.Show(this, ex.Message, LocalizationStrings.DBActionAndStatus.DB_ACTION_DEMAND_BY_ORDER, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
 					break;

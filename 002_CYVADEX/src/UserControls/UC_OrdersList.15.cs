@@ -424,7 +424,7 @@ namespace CYVADEX.UserControls
 			}
 			catch (Exception ex)
 			{
-				_T_Log._SetLastAction(EnumLogType.EnumLogType_Error, "UC_OrderList::dGV_Orders_CellDoubleClick::[<" + ex.Message + ">]");
+				_T_Log._SetLastAction(EnumLogType.Error, "UC_OrderList::dGV_Orders_CellDoubleClick::[<" + ex.Message + ">]");
 			}
 		}
 
@@ -469,16 +469,16 @@ namespace CYVADEX.UserControls
 							_stDriver = ListStaff.Get().Find(_stDriverShift.DriverId);
 
 							ListMessage.SetMessage("", Global.UserId, _stDriver.Id, "", _sDescription, _stArgs.stOrder.Id);
-							_T_Log._SetLastAction(EnumLogType.EnumLogType_ListOrder, CommonStrings.MESSAGE_TO_DRIVER + " " + _stDriver.prpCallsignName + " " + CommonStrings.MESSAGE_SENT);
+							_T_Log._SetLastAction(EnumLogType.Info, CommonStrings.MESSAGE_TO_DRIVER + " " + _stDriver.prpCallsignName + " " + CommonStrings.MESSAGE_SENT);
 						}
 					}
 					catch (InternalException ex)
 					{
-						_T_Log._SetLastAction(EnumLogType.EnumLogType_Driver, CommonStrings.MESSAGE_TO_DRIVER + " " + (_stDriver != null ? _stDriver.prpCallsignName : "") + " " + CommonStrings.MESSAGE_NOT_SENT + ": <" + Global.get_OracleErrorText(ex) + ">");
+						_T_Log._SetLastAction(EnumLogType.Info, CommonStrings.MESSAGE_TO_DRIVER + " " + (_stDriver != null ? _stDriver.prpCallsignName : "") + " " + CommonStrings.MESSAGE_NOT_SENT + ": <" + Global.get_OracleErrorText(ex) + ">");
 					}
 					catch (Exception ex)
 					{
-						_T_Log._SetLastAction(EnumLogType.EnumLogType_Driver, CommonStrings.MESSAGE_TO_DRIVER + " " + (_stDriver != null ? _stDriver.prpCallsignName : "") + " " + CommonStrings.MESSAGE_NOT_SENT + ": <" + ex.Message + ">");
+						_T_Log._SetLastAction(EnumLogType.Info, CommonStrings.MESSAGE_TO_DRIVER + " " + (_stDriver != null ? _stDriver.prpCallsignName : "") + " " + CommonStrings.MESSAGE_NOT_SENT + ": <" + ex.Message + ">");
 					}
 				}
 				#endregion

@@ -139,11 +139,11 @@ namespace CYVADEX.UserControls
 					// line says so.
 					if (_listCalls.Count > 1 || (_listCalls.Count == 1 && _listCalls[0].Id != _stOrder.Id))
 					{
-						Global.Logger.SetLastAction(EnumLogType.DispatcherActionPC, LocalizationStrings.CommonStrings.ORDER + " (" + _stOrder.Caption + "): " + LocalizationStrings.CommonStrings.SET_DRIVER_COMPLETE + " (" + _stStaff2.prpCallsignName + ", " + _stDriverShift.prpCarFull + "). " + LocalizationStrings.CommonStrings.SET_DRIVER_UPON_RELEASE + ".", Color.Blue);
+						Global.Logger.SetLastAction(EnumLogType.Info, LocalizationStrings.CommonStrings.ORDER + " (" + _stOrder.Caption + "): " + LocalizationStrings.CommonStrings.SET_DRIVER_COMPLETE + " (" + _stStaff2.prpCallsignName + ", " + _stDriverShift.prpCarFull + "). " + LocalizationStrings.CommonStrings.SET_DRIVER_UPON_RELEASE + ".", Color.Blue);
 					}
 					else
 					{
-						Global.Logger.SetLastAction(EnumLogType.DispatcherActionPC, LocalizationStrings.CommonStrings.ORDER + " (" + _stOrder.Caption + "): " + LocalizationStrings.CommonStrings.SET_DRIVER_COMPLETE + " (" + _stStaff2.prpCallsignName + ", " + _stDriverShift.prpCarFull + ")");
+						Global.Logger.SetLastAction(EnumLogType.Info, LocalizationStrings.CommonStrings.ORDER + " (" + _stOrder.Caption + "): " + LocalizationStrings.CommonStrings.SET_DRIVER_COMPLETE + " (" + _stStaff2.prpCallsignName + ", " + _stDriverShift.prpCarFull + ")");
 					}
 					// A bought pre-order leaves the sale list once the assignment succeeds.
 					if (_stOrder.Status == EnumOrderStatus.PreOrder)
@@ -277,7 +277,7 @@ namespace CYVADEX.UserControls
 					}
 					// The logged time is moved by the city's time zone offset in hours, e.g. a
 					// server time of 10:00 with offset 3 is shown as 13:00.
-					Global.Logger.SetLastAction(EnumLogType.DispatcherActionPC, _stOrder.Caption + " " + LocalizationStrings.CommonStrings.ORDER_SET_IDLE_TIME_COMPLETED + " " + _dtTime.AddHours((double)_stOrder.City.TimeZoneOffset) + ((_stOrder.DriverShiftId.Length == 0) ? "" : (" " + LocalizationStrings.CommonStrings.DRIVER + " " + _stOrder.CallsignName + ((_stDriverShift == null) ? "" : (", " + _stDriverShift.prpCarFull)))));
+					Global.Logger.SetLastAction(EnumLogType.Info, _stOrder.Caption + " " + LocalizationStrings.CommonStrings.ORDER_SET_IDLE_TIME_COMPLETED + " " + _dtTime.AddHours((double)_stOrder.City.TimeZoneOffset) + ((_stOrder.DriverShiftId.Length == 0) ? "" : (" " + LocalizationStrings.CommonStrings.DRIVER + " " + _stOrder.CallsignName + ((_stDriverShift == null) ? "" : (", " + _stDriverShift.prpCarFull)))));
 					// On success the phone line lock is aborted; on failure it is stopped instead;
 					// both clear it so a later action starts without a lock.
 					if (App._T_GLOBAL.ucPhoneLine.Lock != null)
@@ -316,7 +316,7 @@ namespace CYVADEX.UserControls
 			if (_iRet == 0)
 			{
 				DriverShift _stDriverShift = ListDriverShift.Get().Find(_stOrder.DriverShiftId);
-				Global.Logger.SetLastAction(EnumLogType.DispatcherActionPC, _stOrder.Caption + " " + LocalizationStrings.CommonStrings.ORDER_DRIVER_ARRIVE_CALL_COMPLETED + (_bStatus ? "" : (" (" + LocalizationStrings.CommonStrings.CALL_STATUS_0 + ")")) + " " + _stOrder.CallsignName + ", " + ((_stDriverShift == null) ? "" : _stDriverShift.prpCarFull), _bStatus ? Color.PaleGreen : Color.Gold);
+				Global.Logger.SetLastAction(EnumLogType.Info, _stOrder.Caption + " " + LocalizationStrings.CommonStrings.ORDER_DRIVER_ARRIVE_CALL_COMPLETED + (_bStatus ? "" : (" (" + LocalizationStrings.CommonStrings.CALL_STATUS_0 + ")")) + " " + _stOrder.CallsignName + ", " + ((_stDriverShift == null) ? "" : _stDriverShift.prpCarFull), _bStatus ? Color.PaleGreen : Color.Gold);
 				if (App._T_GLOBAL.ucPhoneLine.Lock != null)
 				{
 					App._T_GLOBAL.ucPhoneLine.Lock.Abort();

@@ -245,7 +245,7 @@ namespace CYVADEX.UserControls {
                 }
             }
             catch (Exception ex) {
-                Global.Logger.MessageException(EnumLogType.ERROR, ex);
+                Global.Logger.MessageException(EnumLogType.Error, ex);
             }
         }
 

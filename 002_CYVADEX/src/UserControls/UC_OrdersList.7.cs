@@ -272,7 +272,7 @@ namespace CYVADEX.UserControls
                             var stStaff = ListStaff.Get().Find(stOrder.OperatorId, true);
                             if (stStaff == null)
                             {
-                                _T_Log._SetLastAction(EnumLogType.WARNING, "Operator not found.");
+                                _T_Log._SetLastAction(EnumLogType.Warn, "Operator not found.");
                                 break;
                             }
                             if (!string.IsNullOrEmpty(stStaff.UserPhoneNumber))
@@ -287,7 +287,7 @@ namespace CYVADEX.UserControls
                             var stStaff = ListStaff.Get().Find(stOrder.DispatcherId, true);
                             if (stStaff == null)
                             {
-                                _T_Log._SetLastAction(EnumLogType.WARNING, "Dispatcher not found");
+                                _T_Log._SetLastAction(EnumLogType.Warn, "Dispatcher not found");
                                 break;
                             }
                             if (!string.IsNullOrEmpty(stStaff.UserPhoneNumber))

@@ -1,0 +1,67 @@
+using System.Reflection;
+using System.Windows.Forms;
+using CYVADEX.App;
+using CYVADEX.ESTControls;
+using cyvadex.core.Enums;
+using cyvadex.core.Utils;
+using Xunit;
+
+namespace Tests.Cyvadex
+{
+    public class CyvadexTests
+    {
+        static T Field<T>(object o, string name) =>
+            (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+        [Fact]
+        public void LogWritesMessagesUpToItsDebugLevelAndKeepsTheLastAction()
+        {
+            var grid = new DataGridView();
+            var lastAction = new ToolStripTextBox();
+            Global.Logger = new _T_Log();
+            ((_T_Log)Global.Logger).Init(1, grid, lastAction);
+
+            Global.Logger.MessageDebug(1, "shown");
+            Global.Logger.MessageDebug(2, "skipped");
+            _T_Log._SetLastAction(EnumLogType.Error, "order refused");
+
+            Assert.Equal(2, grid.Rows.Count);
+            Assert.Equal("shown", grid.Rows[0].Cells[3].Value);
+            Assert.Equal(EnumLogType.Error, grid.Rows[1].Tag);
+            Assert.Equal("order refused", lastAction.Text);
+            EnumLogType type = EnumLogType.None; string text = "";
+            _T_Log.GetLastAction(ref type, ref text);
+            Assert.Equal(EnumLogType.Error, type);
+        }
+
+        [Fact]
+        public void BralaFenFiltersItsItemsAsTypedAndReportsTheChoice()
+        {
+            using (var form = new Form())
+            {
+                var box = new BralaFen { Width = 200 };
+                form.Controls.Add(box);
+                form.Show();
+                box.DataSource = new[] { new _ST_BralaFenItem("Lenina", "L"), new _ST_BralaFenItem("Mira", "M"), new _ST_BralaFenItem("Lesnaya", "S") };
+                bool? reported = null;
+                box.evChoiceComplete += (s, ok) => reported = ok;
+
+                box.Focus();
+                Field<TextBox>(box, "textBox").Text = "le";
+                var list = Field<ListBox>(box, "listBox");
+                Assert.Equal(new[] { "Lenina", "Lesnaya" }, new[] { list.Items[0].ToString(), list.Items[1].ToString() });
+                Assert.Equal(2, list.Items.Count);
+
+                var keyDown = box.GetType().GetMethod("OnTextKeyDown", BindingFlags.NonPublic | BindingFlags.Instance);
+                keyDown.Invoke(box, new object[] { null, new KeyEventArgs(Keys.Down) });
+                keyDown.Invoke(box, new object[] { null, new KeyEventArgs(Keys.Down) });
+                keyDown.Invoke(box, new object[] { null, new KeyEventArgs(Keys.Enter) });
+
+                Assert.True(reported);
+                Assert.Equal("S", box.SelectedItemTag);
+                Assert.Equal("Lesnaya", box.Text);
+                Assert.True(box.IsCompleted);
+            }
+        }
+    }
+}
