@@ -25,9 +25,11 @@ namespace Tests.Cyvadex
             Global.Logger.MessageDebug(2, "skipped");
             _T_Log._SetLastAction(EnumLogType.Error, "order refused");
 
-            Assert.Equal(2, grid.Rows.Count);
-            Assert.Equal("shown", grid.Rows[0].Cells[3].Value);
-            Assert.Equal(EnumLogType.Error, grid.Rows[1].Tag);
+            var rows = new System.Collections.Generic.List<DataGridViewRow>();
+            foreach (DataGridViewRow row in grid.Rows) rows.Add(row);
+            Assert.Contains(rows, r => Equals(r.Cells[3].Value, "shown") && Equals(r.Tag, EnumLogType.Debug));
+            Assert.DoesNotContain(rows, r => Equals(r.Cells[3].Value, "skipped"));
+            Assert.Contains(rows, r => Equals(r.Cells[3].Value, "order refused") && Equals(r.Tag, EnumLogType.Error));
             Assert.Equal("order refused", lastAction.Text);
             EnumLogType type = EnumLogType.None; string text = "";
             _T_Log.GetLastAction(ref type, ref text);

@@ -21,7 +21,7 @@ namespace Tests.Resources
             try { types = typeof(CYVADEX.Forms.FormClientBonusOrderHands).Assembly.GetTypes(); }
             catch (ReflectionTypeLoadException ex) { types = ex.Types.Where(t => t != null).ToArray(); } // WPF-hosting types don't load under mono
             var screens = types
-                .Where(t => typeof(Control).IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters)
+                .Where(t => { try { return typeof(Control).IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters; } catch (TypeLoadException) { return false; } })
                 .Select(t => new { Type = t, Init = t.GetMethod("InitializeComponent", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null) })
                 .Where(s => s.Init != null)
                 .ToList();
