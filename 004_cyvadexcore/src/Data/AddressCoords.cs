@@ -28,6 +28,11 @@ namespace cyvadex.core.Data
             Longitude = _dLongitude;
         }
 
+        public void Clear()
+        {
+            Set("", 0, 0);
+        }
+
         /// <summary>
         /// A null source clears the coordinates.
         /// </summary>

@@ -81,6 +81,12 @@ namespace cyvadex.core.Data
         [JsonProperty("changed-columns")]
         public string[] ChangedColumns { get; set; }
 
+        [JsonProperty("has-radio")]
+        public bool HasRadio { get; set; }
+
+        [JsonProperty("year")]
+        public string Year { get; set; } = "";
+
         public Car() { }
         public Car(string json) : base(json) { }
 
@@ -107,6 +113,16 @@ namespace cyvadex.core.Data
             return string.Compare(_c1 == null ? "" : _c1.RegnumSimple, _c2 == null ? "" : _c2.RegnumSimple, StringComparison.Ordinal);
         }
 
+        public bool HasRadio_()
+        {
+            return HasRadio;
+        }
+
+        /// <summary>
+        /// The car's default photo, else its first one; null without photos.
+        /// </summary>
+        public CarPhoto PhotoDefault => Photos == null ? null : Photos.Find(p => p.IsDefault) ?? Photos.Find(p => true);
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (Car)_obj;
@@ -131,6 +147,8 @@ namespace cyvadex.core.Data
             IsOnShift = st.IsOnShift;
             Regnum = st.Regnum;
             ChangedColumns = st.ChangedColumns == null ? null : (string[])st.ChangedColumns.Clone();
+            HasRadio = st.HasRadio;
+            Year = st.Year;
         }
 
         public override BaseObject CopyOf()

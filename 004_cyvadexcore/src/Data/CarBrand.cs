@@ -15,6 +15,12 @@ namespace cyvadex.core.Data
         [JsonProperty("name-frendly")]
         public string NameFrendly { get; set; } = "";
 
+        [JsonProperty("name")]
+        public string Name { get; set; } = "";
+
+        [JsonProperty("logo")]
+        public byte[] Logo { get; set; }
+
         public CarBrand() { }
         public CarBrand(string json) : base(json) { }
 
@@ -23,6 +29,8 @@ namespace cyvadex.core.Data
             var st = (CarBrand)_obj;
             base.CopyOf(st);
             NameFrendly = st.NameFrendly;
+            Name = st.Name;
+            Logo = st.Logo == null ? null : (byte[])st.Logo.Clone();
         }
 
         public override BaseObject CopyOf()

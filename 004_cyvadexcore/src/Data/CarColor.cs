@@ -15,6 +15,9 @@ namespace cyvadex.core.Data
         [JsonProperty("name-frendly")]
         public string NameFrendly { get; set; } = "";
 
+        [JsonProperty("full-name")]
+        public string FullName { get; set; } = "";
+
         public CarColor() { }
         public CarColor(string json) : base(json) { }
 
@@ -23,6 +26,7 @@ namespace cyvadex.core.Data
             var st = (CarColor)_obj;
             base.CopyOf(st);
             NameFrendly = st.NameFrendly;
+            FullName = st.FullName;
         }
 
         public override BaseObject CopyOf()

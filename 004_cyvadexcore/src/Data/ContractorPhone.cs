@@ -54,6 +54,13 @@ namespace cyvadex.core.Data
         [JsonProperty("lock-description")]
         public string LockDescription { get; set; } = "";
 
+        public Contractor Contractor => ListContractor.Get().Find(ContractorId);
+
+        public string NumberFrendly => Number;
+
+        [JsonProperty("lock-info")]
+        public string LockInfo { get; set; } = "";
+
         public ContractorPhone() { }
         public ContractorPhone(string json) : base(json) { }
 
@@ -76,6 +83,7 @@ namespace cyvadex.core.Data
             BirthDate = st.BirthDate;
             LockDate = st.LockDate;
             LockDescription = st.LockDescription;
+            LockInfo = st.LockInfo;
         }
 
         public override BaseObject CopyOf()

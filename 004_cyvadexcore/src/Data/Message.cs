@@ -72,6 +72,24 @@ namespace cyvadex.core.Data
             if (long.TryParse(_sSCN, out l)) SCN = l;
         }
 
+        private static string Party(string _sPhone, string _sDriverId, string _sUserId)
+        {
+            if (!string.IsNullOrEmpty(_sPhone)) return _sPhone;
+            var staff = ListStaff.Get().Find(string.IsNullOrEmpty(_sDriverId) ? _sUserId : _sDriverId);
+            return staff == null ? (_sDriverId ?? _sUserId ?? "") : staff.prpCallsignNameFull;
+        }
+
+        /// <summary>
+        /// Who wrote the message: a phone number, or the driver or user by callsign and name.
+        /// </summary>
+        public string ClientFrom => Party(PhoneNumberFrom, DriverFromId, UserFromId);
+
+        public string ClentTo => Party(PhoneNumberTo, DriverToId, UserToId);
+
+        public string StatusInfo => Status.ToString();
+
+        public System.Drawing.Image StatusImage => Properties.Resources.letter16x16;
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (Message)_obj;

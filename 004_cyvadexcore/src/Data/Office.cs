@@ -157,6 +157,23 @@ namespace cyvadex.core.Data
         /// </summary>
         public Office(bool _bEmpty) { }
 
+        /// <summary>
+        /// The short name, with the city when asked for.
+        /// </summary>
+        public string ToString(bool _bShowCity)
+        {
+            var city = _bShowCity ? ListAllowableCity.Get().Find(CityId) : null;
+            return city == null ? ShortName : ShortName + " (" + city.CityName + ")";
+        }
+
+        /// <summary>
+        /// The call offices with the highest priority first.
+        /// </summary>
+        public static int CompareByCallPriority(Office _o1, Office _o2)
+        {
+            return (_o2 == null ? 0 : _o2.CallPriority ?? 0).CompareTo(_o1 == null ? 0 : _o1.CallPriority ?? 0);
+        }
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (Office)_obj;

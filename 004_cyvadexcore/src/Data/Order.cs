@@ -47,6 +47,15 @@ namespace cyvadex.core.Data
 		bool? isAllowedCity;
 		TripCostCalculationResult _tripCostCalculationResult;
 
+		/// <summary>
+		/// Change bits the client sets on an order itself (beside the server's ChangeOrderFlag bits).
+		/// </summary>
+		public enum ChangeFlagEnum : long
+		{
+			// The order was changed while it was being closed
+			ChangeClosingOrder = 1L << 62
+		}
+
 		public Order() { }
 
 		public Order(string json) : base(json) { }

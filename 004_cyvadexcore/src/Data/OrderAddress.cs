@@ -160,6 +160,19 @@ namespace cyvadex.core.Data
         public OrderAddress() { }
         public OrderAddress(string json) : base(json) { }
 
+        public bool IsInterCity_()
+        {
+            return IsInterCity;
+        }
+
+        /// <summary>
+        /// Empties the address, as a new one is.
+        /// </summary>
+        public void Clear()
+        {
+            CopyOf(new OrderAddress());
+        }
+
         public EnumAddressBuildingTitleType BuildingTitleType_()
         {
             return BuildingTitleType ?? EnumAddressBuildingTitleType.None;

@@ -91,6 +91,9 @@ namespace cyvadex.core.Data
 
         public Settlement Settlement => null;
 
+        [JsonProperty("sms-signature")]
+        public string SMSSignature { get; set; } = "";
+
         public Organization() { }
         public Organization(string json) : base(json) { }
 
@@ -162,6 +165,15 @@ namespace cyvadex.core.Data
             return ListOrganizationCity.GetCityOrg(Id);
         }
 
+        /// <summary>
+        /// The name, with the city when asked for.
+        /// </summary>
+        public string ToString(bool _bShowCity)
+        {
+            var city = _bShowCity ? ListAllowableCity.Get().Find(CityId) : null;
+            return city == null ? Name : Name + " (" + city.CityName + ")";
+        }
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (Organization)_obj;
@@ -189,6 +201,7 @@ namespace cyvadex.core.Data
             InterParam = st.InterParam == null ? null : new List<OrgTradeParameter>(st.InterParam);
             AccountId = st.AccountId;
             CountryId = st.CountryId;
+            SMSSignature = st.SMSSignature;
         }
 
         public override BaseObject CopyOf()

@@ -41,6 +41,16 @@ namespace cyvadex.core.Data
             set { StartDate = string_to_datetime_nullable(value); }
         }
 
+        [JsonProperty("function-flag")]
+        public EnumPeriodPaymentFunctionFlag FunctionFlag { get; set; }
+
+        [JsonProperty("pay-type-id")]
+        public string PayTypeId { get; set; } = "";
+
+        public PayType PayType => ListPayType.Find(PayTypeId);
+
+        public Organization Organization => ListOrganization.Get().Find(OrganizationId);
+
         public PeriodPayment() { }
         public PeriodPayment(string json) : base(json) { }
 
@@ -55,6 +65,8 @@ namespace cyvadex.core.Data
             IsPrepayment = st.IsPrepayment;
             IsFixedSum = st.IsFixedSum;
             StartDate = st.StartDate;
+            FunctionFlag = st.FunctionFlag;
+            PayTypeId = st.PayTypeId;
         }
 
         public override BaseObject CopyOf()

@@ -381,6 +381,16 @@ namespace cyvadex.core.Data
             new Commands.PCGetStaff { StaffId = Id }.Send();
         }
 
+        public bool HasRadio_()
+        {
+            return HasRadio;
+        }
+
+        public static int CompareByCallsign(Staff _s1, Staff _s2)
+        {
+            return string.Compare(_s1 == null ? "" : _s1.CallsignName, _s2 == null ? "" : _s2.CallsignName, StringComparison.Ordinal);
+        }
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (Staff)_obj;

@@ -27,6 +27,8 @@ namespace cyvadex.core.Data
         [JsonProperty("cost-transit")]
         public decimal? CostTransit { get; set; }
 
+        public QuickAddress QuickAddress => ListQuickAddress.Get().Find(QuickAddressId);
+
         public TariffQuickAddress() { }
         public TariffQuickAddress(string json) : base(json) { }
 

@@ -15,6 +15,12 @@ namespace cyvadex.core.Data
         [JsonProperty("organization-currency")]
         public OrganizationCurrency OrganizationCurrency { get; set; }
 
+        [JsonProperty("trip-details-close")]
+        public TripDetails TripDetailsClose { get; set; }
+
+        [JsonProperty("contractor-trip-details-close")]
+        public TripDetails ContractorTripDetailsClose { get; set; }
+
         public TripCostCalculationResult() { }
         public TripCostCalculationResult(string json) : base(json) { }
 
@@ -24,6 +30,8 @@ namespace cyvadex.core.Data
             base.CopyOf(st);
             TripDetails = st.TripDetails;
             OrganizationCurrency = st.OrganizationCurrency;
+            TripDetailsClose = st.TripDetailsClose;
+            ContractorTripDetailsClose = st.ContractorTripDetailsClose;
         }
 
         public override BaseObject CopyOf()

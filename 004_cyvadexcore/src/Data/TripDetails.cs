@@ -63,6 +63,9 @@ namespace cyvadex.core.Data
         public decimal DowntimeSum => GetValueSum("downtime");
         public decimal DowntimeUnits => Units("downtime");
         public bool DriverSpecified => Detail("driver-specified") != null;
+        public decimal DriverSpecifiedSum => GetValueSum("driver-specified");
+        public decimal DispatcherSpecifiedSum => GetValueSum("dispatcher-specified");
+        public decimal DiscountSum => Discount ?? GetValueSum("discount");
         public bool DispatcherSpecified => Detail("dispatcher-specified") != null;
 
         /// <summary>

@@ -7,11 +7,8 @@ using cyvadex.core.Storages;
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "demand-info", MemberSerialization = MemberSerialization.OptIn)]
-    public class _ST_DemandInfo : EST_BASE
+    public class _ST_DemandInfo : _ST_Demand
     {
-        [JsonProperty("demand-info-id")]
-        public new string Id { get { return base.Id; } set { base.Id = value; } }
-
         public DateTime? BeginDate { get; set; }
 
         [JsonProperty("begin-date")]

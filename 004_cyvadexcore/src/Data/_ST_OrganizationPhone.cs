@@ -26,6 +26,9 @@ namespace cyvadex.core.Data
         [JsonProperty("number")]
         public string Number { get; set; } = "";
 
+        [JsonProperty("notification-flag")]
+        public long? NotificationFlag { get; set; }
+
         public _ST_OrganizationPhone() { }
         public _ST_OrganizationPhone(string json) : base(json) { }
 
@@ -47,6 +50,7 @@ namespace cyvadex.core.Data
             OrganizationId = st.OrganizationId;
             NumberFrendly = st.NumberFrendly;
             Number = st.Number;
+            NotificationFlag = st.NotificationFlag;
         }
 
         public override BaseObject CopyOf()

@@ -102,5 +102,15 @@ namespace cyvadex.core.Storages
         {
             return Get().Where(c => { var v = ObjectProperties.Value(c, _etProp); return !(v is bool) || (bool)v == _bValue; }).ToList();
         }
+
+        public static Car GetCar(string _sId)
+        {
+            return Get().Find(_sId);
+        }
+
+        public static int CompareCarByFleetNumber(Car _c1, Car _c2)
+        {
+            return string.Compare(_c1 == null ? "" : _c1.FleetNumber, _c2 == null ? "" : _c2.FleetNumber, StringComparison.Ordinal);
+        }
     }
 }

@@ -59,5 +59,10 @@ namespace cyvadex.core.Storages
             if (res.ResultStatusCode != 0)
                 throw new Exception(CommonStrings.ERROR_CONNECTION);
         }
+
+        public static int CompareByName(Contractor _c1, Contractor _c2)
+        {
+            return string.Compare(_c1 == null ? "" : _c1.Name, _c2 == null ? "" : _c2.Name, StringComparison.CurrentCulture);
+        }
     }
 }

@@ -28,5 +28,13 @@ namespace cyvadex.core.Storages
         }
 
         #endregion IReference:
+
+        /// <summary>
+        /// The global parameter of the setting, or null.
+        /// </summary>
+        public GlobalParam GetByConfig(string _sConfigId)
+        {
+            return this.FirstOrDefault(p => p.ConfigId == _sConfigId);
+        }
     }
 }

@@ -196,5 +196,15 @@ namespace cyvadex.core.Storages
                 if (string.IsNullOrEmpty(a.TownPhoneCode)) a.TownPhoneCode = org.TownPhoneCode;
             }
         }
+
+        /// <summary>
+        /// True when the organization is the supervisor itself (with _bSelf) or one it owns.
+        /// </summary>
+        public static bool IsSupervised(string _sOrganizationId, string _sSupervisorId, bool _bSelf = true)
+        {
+            if (_bSelf && _sOrganizationId == _sSupervisorId) return true;
+            var org = Get().Find(_sOrganizationId);
+            return org != null && !string.IsNullOrEmpty(_sSupervisorId) && org.OrganizationOwnerId == _sSupervisorId;
+        }
     }
 }
