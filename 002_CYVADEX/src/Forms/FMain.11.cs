@@ -316,14 +316,14 @@ namespace CYVADEX.Forms
 
         private void ToolStripMenuItem_DemandOrder_Click(object sender, EventArgs e)
         {
-            Order order = ucTopInfo.Order;
+            Order order = ucTopInfo.get_Order();
             new FormDemandCreate(ListOffice.CurrentOffice.CityId, ListOffice.CurrentOffice.OrganizationId,
                 order == null ? "" : order.Id, order == null ? "" : order.Caption, "", "").ShowDialog(this);
         }
 
         private void ToolStripMenuItem_DemandTransfer_Click(object sender, EventArgs e)
         {
-            Order order = ucTopInfo.Order;
+            Order order = ucTopInfo.get_Order();
             new FormDemandTransferCreate(ListOffice.CurrentOffice.CityId, ListOffice.CurrentOffice.OrganizationId,
                 order == null ? "" : order.Id, order == null ? "" : order.Caption, "", "").ShowDialog(this);
         }

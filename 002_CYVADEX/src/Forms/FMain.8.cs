@@ -201,7 +201,7 @@ namespace CYVADEX.Forms
                         // An incoming call from a number not classed as USER is treated as
                         // accepting that call, so the caller lookup runs. Any other case opens an
                         // empty take-order form.
-                        if (aobjCurrentPhoneLine != null && aobjCurrentPhoneLine.Direction == ET_LineState.Incoming && ePhoneType != EnumPhoneType.USER)
+                        if (aobjCurrentPhoneLine != null && aobjCurrentPhoneLine.Direction == CallDirection.Incoming && ePhoneType != EnumPhoneType.USER)
                             phone_evCallAccept(new PhoneLine(aobjCurrentPhoneLine));
                         else
                         {
@@ -237,7 +237,7 @@ namespace CYVADEX.Forms
                         // The line prefix and office number are taken from the active line only
                         // when it is an incoming call from a non-USER number. Otherwise "HAND*"
                         // marks the prefix.
-                        if (aobjCurrentPhoneLine != null && aobjCurrentPhoneLine.Direction == ET_LineState.Incoming && ePhoneType != EnumPhoneType.USER)
+                        if (aobjCurrentPhoneLine != null && aobjCurrentPhoneLine.Direction == CallDirection.Incoming && ePhoneType != EnumPhoneType.USER)
                         {
                             oNewOrder.PhonePrefix = aobjCurrentPhoneLine.Prefix;
                             oNewOrder.XOfficePhoneNumber = aobjCurrentPhoneLine.XOfficePhoneNumber;
@@ -270,7 +270,7 @@ namespace CYVADEX.Forms
                             // Here the call data goes onto the copy only if the order's number
                             // equals the caller's number converted to database form. This stops
                             // one caller's prefix from landing on another client's order.
-                            if (aobjCurrentPhoneLine != null && aobjCurrentPhoneLine.Direction == ET_LineState.Incoming && ePhoneType != EnumPhoneType.USER && 
+                            if (aobjCurrentPhoneLine != null && aobjCurrentPhoneLine.Direction == CallDirection.Incoming && ePhoneType != EnumPhoneType.USER && 
                                 oNewOrder.PhoneNumber == ListPhoneNumberPattern.convert_PatternToDB(aobjCurrentPhoneLine.Number, oNewOrder.CityId, oNewOrder.Organization))
                             {
                                 oNewOrder.PhonePrefix = aobjCurrentPhoneLine.Prefix;
@@ -300,7 +300,7 @@ namespace CYVADEX.Forms
                         if (aobjCurrentPhoneLine != null)
                             ePhoneType = ListPhoneNumberPattern.get_PhoneType(aobjCurrentPhoneLine.Number, oNewOrder.CityId, oNewOrder.Organization);
 
-                        if (aobjCurrentPhoneLine != null && aobjCurrentPhoneLine.Direction == ET_LineState.Incoming && ePhoneType != EnumPhoneType.USER && 
+                        if (aobjCurrentPhoneLine != null && aobjCurrentPhoneLine.Direction == CallDirection.Incoming && ePhoneType != EnumPhoneType.USER && 
                             oNewOrder.PhoneNumber == ListPhoneNumberPattern.convert_PatternToDB(aobjCurrentPhoneLine.Number, oNewOrder.CityId, oNewOrder.Organization))
                         {
                             oNewOrder.PhonePrefix = aobjCurrentPhoneLine.Prefix;

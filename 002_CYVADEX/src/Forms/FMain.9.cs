@@ -205,7 +205,7 @@ namespace CYVADEX.Forms
 
                 // Reselecting the order already shown does nothing, which also avoids reopening
                 // the message dialog.
-                if (ucTopInfo.Order == _stOrder)
+                if (ucTopInfo.get_Order() == _stOrder)
                     return;
 
                 // The top panel gets a clone, so edits there do not change the list's order
@@ -584,7 +584,7 @@ namespace CYVADEX.Forms
         {
             // Take buttons stay enabled unless the change flags include FinalizeOrder. An empty
             // flag set counts as not finalized.
-            var b = (_stOrderFlag.IsEmpty || !_stOrderFlag.IsSetFlag(_ET_ChangeOrderFlag.FinalizeOrder));
+            var b = (_stOrderFlag.IsEmpty || !_stOrderFlag.IsSetFlag(ChangeOrderFlag.FinalizeOrder));
             b_OrderTake.Enabled = b;
             b_OrderTakeDublicate.Enabled = b;
             var b2 = ((_stOrder.Status == EnumOrderStatus.Waiting) || (_stOrder.Status == EnumOrderStatus.Approve) || (_stOrder.Status == EnumOrderStatus.Worked) || (_stOrder.Status == EnumOrderStatus.InvirtualWorked));
@@ -633,9 +633,9 @@ namespace CYVADEX.Forms
         {
             switch (_stOrderProp.Value)
             {
-                case _ET_ChangeOrderFlag.CallsignList:
-                case _ET_ChangeOrderFlag.TariffList:
-                case _ET_ChangeOrderFlag.SmsTemplateUpdate:
+                case ChangeOrderFlag.CallsignList:
+                case ChangeOrderFlag.TariffList:
+                case ChangeOrderFlag.SmsTemplateUpdate:
                     switch (Mode)
                     {
                         case _ET_MainFormMode.TakeOrder:
@@ -645,7 +645,7 @@ namespace CYVADEX.Forms
                             break;
                     }
                     break;
-                case _ET_ChangeOrderFlag.CityId:
+                case ChangeOrderFlag.CityId:
                     // The order-take control hears about a city change only in take and copy mode
                     // with a non-null order.
                     if (Mode == _ET_MainFormMode.CopyOrder || Mode == _ET_MainFormMode.TakeOrder)
@@ -704,7 +704,7 @@ namespace CYVADEX.Forms
                     }
                     break;
 
-                case _ET_ChangeOrderFlag.SmsPhone:
+                case ChangeOrderFlag.SmsPhone:
                     switch (Mode)
                     {
                         case _ET_MainFormMode.TakeOrder:
@@ -726,17 +726,17 @@ namespace CYVADEX.Forms
         {
             switch (_stOrderFlag.Value)
             {
-                case _ET_ChangeOrderFlag.OrderSource:
-                case _ET_ChangeOrderFlag.PaymentType:
-                case _ET_ChangeOrderFlag.CarType:
-                case _ET_ChangeOrderFlag.Program: case _ET_ChangeOrderFlag.ServiceList:
-                case _ET_ChangeOrderFlag.OrderClientType:
-                case _ET_ChangeOrderFlag.Organization:
-                case _ET_ChangeOrderFlag.CarClass:
-                case _ET_ChangeOrderFlag.OrderGroup:
-                case _ET_ChangeOrderFlag.SmsTemplateSet:
-                case _ET_ChangeOrderFlag.PeriodPaymentId:
-                case _ET_ChangeOrderFlag.AddressAnalize:
+                case ChangeOrderFlag.OrderSource:
+                case ChangeOrderFlag.PaymentType:
+                case ChangeOrderFlag.CarType:
+                case ChangeOrderFlag.Program: case ChangeOrderFlag.ServiceList:
+                case ChangeOrderFlag.OrderClientType:
+                case ChangeOrderFlag.Organization:
+                case ChangeOrderFlag.CarClass:
+                case ChangeOrderFlag.OrderGroup:
+                case ChangeOrderFlag.SmsTemplateSet:
+                case ChangeOrderFlag.PeriodPaymentId:
+                case ChangeOrderFlag.AddressAnalize:
                     // Only these flags are forwarded back to the top panel. Others are dropped to
                     // avoid echoing every change.
                     ucTopInfo.notify_ChangeOrder(_stOrderFlag);
