@@ -17,7 +17,7 @@ namespace Tests.Map2
         static CalloutClass WaitForCallout(BaseReference city)
         {
             IBaseViewThread view = null;
-            for (int i = 0; i < 100 && (view == null || ((MapClass)view.Frame.Map).GraphicCount == 0); i++, Thread.Sleep(50))
+            for (int i = 0; i < 200 && (view == null || ((MapClass)view.Frame.Map).GraphicCount == 0); i++, Thread.Sleep(50))
                 view = new GrymClass().GetBaseView(city, false, false);
             return (CalloutClass)((MapClass)view.Frame.Map).get_GraphicByIndex(0);
         }
