@@ -1514,5 +1514,48 @@ namespace CYVADEX.App
         public static Bitmap order_source_3star;
         
         public static Bitmap order_source_spam;
+
+        /// <summary>
+        /// On entering a field of a property screen: the text of a text field (or an editable combo)
+        /// is selected from _iStart for _iLength characters, all of it when _iLength is 0.
+        /// </summary>
+        public static void UniversalSelect(Control _owner, object _sender, int _iStart, int _iLength)
+        {
+            var tb = _sender as TextBoxBase;
+            if (tb != null)
+            {
+                if (_iLength == 0) tb.SelectAll(); else tb.Select(_iStart, _iLength);
+                return;
+            }
+            var cb = _sender as ComboBox;
+            if (cb != null && cb.DropDownStyle != ComboBoxStyle.DropDownList)
+            {
+                if (_iLength == 0) cb.SelectAll(); else cb.Select(_iStart, _iLength);
+            }
+        }
+
+        /// <summary>
+        /// Puts the focus on the first field of the property screen (in tab order) whose property,
+        /// named by the Enum*Properties member in the field's Tag, is not correct on the object.
+        /// Returns false when every field is correct.
+        /// </summary>
+        public static bool SelectIncorrectControl(Control _owner, cyvadex.core.Enums.EnumDBObjectType _etType, object _obj)
+        {
+            if (_owner == null || _obj == null) return false;
+            var controls = new List<Control>();
+            foreach (Control c in _owner.Controls) controls.Add(c);
+            controls.Sort((a, b) => a.TabIndex.CompareTo(b.TabIndex));
+            foreach (Control c in controls)
+            {
+                var prop = c.Tag as Enum;
+                if (prop != null && !cyvadex.core.Storages.ObjectProperties.IsCorrect(_obj, prop))
+                {
+                    c.Focus();
+                    return true;
+                }
+                if (SelectIncorrectControl(c, _etType, _obj)) return true;
+            }
+            return false;
+        }
     }
 }

@@ -114,10 +114,10 @@ namespace CYVADEX.UserControls
         }
         #endregion
 
-        private MyDataGridView my_dGV_ObjectList = null;
+        private CYVADEXControls.CYVADEX_DataGridView my_dGV_ObjectList = null;
         private void InitDGV()
         {
-            this.my_dGV_ObjectList = new MyDataGridView();
+            this.my_dGV_ObjectList = new CYVADEXControls.CYVADEX_DataGridView();
             ((System.ComponentModel.ISupportInitialize)(this.my_dGV_ObjectList)).BeginInit();
             this.panel2.Controls.Add(this.my_dGV_ObjectList);
             this.my_dGV_ObjectList.AllowUserToAddRows = false;

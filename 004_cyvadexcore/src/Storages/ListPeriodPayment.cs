@@ -60,7 +60,7 @@ namespace cyvadex.core.Storages
         /// Sends the object to the server, as a new one when it has no id yet; the server pushes
         /// it back into the list. A changed object that is not correct is not sent.
         /// </summary>
-        public static void Update(PeriodPayment _st, bool _bShowMessage = true)
+        public void Update(PeriodPayment _st, bool _bShowMessage = true)
         {
             if (_st == null || !IsCorrectProperty(_st) || !IsNeedUpdate(_st)) return;
             BaseCommand cmd = string.IsNullOrEmpty(_st.Id) ? (BaseCommand)new PCCreatePeriodPayment { PeriodPayment = _st } : new PCUpdatePeriodPayment { PeriodPayment = _st };
