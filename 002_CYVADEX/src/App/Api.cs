@@ -102,6 +102,7 @@ namespace CYVADEX.App
         public const int WM_KEYUP = 0x101;
         public const int WM_SYSKEYDOWN = 260;
         public const int WM_PAINT = 15;
+        public const int WM_SETFONT = 0x30;
         public const int WM_SETCURSOR = 0x20;
         public const int WM_NCMOUSEMOVE = 160;
         public const int WM_NCHITTEST = 0x84;

@@ -55,7 +55,7 @@ namespace CYVADEX.ESTControls
 
           // Any value other than Day or Night clears the bitmaps. OnPaint then uses base drawing,
           // so the tile draw calls run only for Day or Night.
-          case _ET_SkinStyle.None:
+          case _ET_SkinStyle.Default:
           default:
             SplitterHLeft   = null;
             SplitterHMiddle = null;
@@ -225,7 +225,7 @@ namespace CYVADEX.ESTControls
             BackgroundImage = Properties.Resources.ToolStripBG_Day;
             break;
 
-          case _ET_SkinStyle.None:
+          case _ET_SkinStyle.Default:
           default:
             BackgroundImage = null;
             break;
@@ -383,7 +383,7 @@ namespace CYVADEX.ESTControls
               break;
 
             default:
-            case _ET_SkinStyle.None:
+            case _ET_SkinStyle.Default:
               this.imgToolStripSeparator = null;
 
               imgButtonBGDownLeft = null;

@@ -336,7 +336,7 @@ namespace CYVADEX.ESTControls
             base.OnTextAlignChanged(e);
             // The native edit control is sent the font again because UserPaint drawing and native
             // drawing must use the same font after alignment changes.
-            App.api.SendMessage(Handle, (int)_WM.SETFONT, Font.ToHfont().ToInt32(), 0);
+            App.api.SendMessage(Handle, App.api.WM_SETFONT, Font.ToHfont().ToInt32(), 0);
         }
 
         protected override void OnReadOnlyChanged(EventArgs e)
@@ -364,7 +364,7 @@ namespace CYVADEX.ESTControls
         protected override void OnFontChanged(EventArgs e)
         {
             base.OnFontChanged(e);
-            App.api.SendMessage(Handle, (int)_WM.SETFONT, Font.ToHfont().ToInt32(), 0);
+            App.api.SendMessage(Handle, App.api.WM_SETFONT, Font.ToHfont().ToInt32(), 0);
         }
 
         protected override void OnPaintBackground(PaintEventArgs e)
@@ -755,7 +755,7 @@ namespace CYVADEX.ESTControls
                 {
                     foreach (PhoneNumberPattern ph3Temp in PhList)
                     {
-                        Match mResult = ph3Temp.Filter.Match(sText);
+                        Match mResult = Regex.Match(sText, ph3Temp.Filter);
                         if (mResult.Success && mResult.Value == sText)
                         {
                             if (ph3Temp.Mask.Length > 0 && sText.Length > 0)

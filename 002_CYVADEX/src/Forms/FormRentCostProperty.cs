@@ -245,7 +245,7 @@ namespace CYVADEX.Forms
             }
             catch (InternalException _ex)
             {
-                MessageBox.Show(this, LocalizationStrings.CommonStrings.ERROR + @": " + Global.OracleErrorText(_ex), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, LocalizationStrings.CommonStrings.ERROR + @": " + Global.get_OracleErrorText(_ex), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception _ex)
             {
@@ -390,7 +390,7 @@ namespace CYVADEX.Forms
             catch (InternalException _ex)
             {
                 // A failed lookup is only logged, and the previous end date remains shown.
-                _T_Log._SetLastAction(EnumLogType.Error, "dtp_BeginDate_ValueChanged <" + Global.OracleErrorText(_ex) + ">");
+                _T_Log._SetLastAction(EnumLogType.Error, "dtp_BeginDate_ValueChanged <" + Global.get_OracleErrorText(_ex) + ">");
             }
             catch (Exception _ex)
             {

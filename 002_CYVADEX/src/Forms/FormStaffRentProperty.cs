@@ -88,7 +88,7 @@ namespace CYVADEX.Forms
             catch (InternalException ie)
             {
                 stStaffRent.CopyOf(stStaffRentOrigin);
-                MessageBox.Show(this, Global.OracleErrorText(ie), LocalizationStrings.CommonStrings.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, Global.get_OracleErrorText(ie), LocalizationStrings.CommonStrings.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception ex)
             {

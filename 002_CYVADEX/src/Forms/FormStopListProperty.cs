@@ -49,7 +49,7 @@ namespace CYVADEX.Forms
             // Получение только телефонов
 
             CYVADEX_tB_PhoneNum.PhList = ListPhoneNumberPattern.getList(
-                                                                    EnumPhoneType.Tel,
+                                                                    EnumPhoneType.City,
                                                                     stStopList.Organization == null
                                                                         ? ""
                                                                         : stStopList.Organization.TownId,
@@ -78,7 +78,7 @@ namespace CYVADEX.Forms
             // that never resolved leaves OK judged on the old value.
             buttonX_OK.Enabled = CYVADEX_tB_PhoneNum.MaskCompleted
                                  && phoneNumberPattern != null
-                                 && phoneNumberPattern.PhoneType == EnumPhoneType.Tel
+                                 && phoneNumberPattern.PhoneType == EnumPhoneType.City
                                  && stStopList.PhoneId.Length > 0
                                  && !stStopListOrig.Equals(stStopList);
         }
@@ -120,7 +120,7 @@ namespace CYVADEX.Forms
 
             // Re-links only when the landline number differs from the stored one. Any other
             // pattern type, or no pattern, keeps the previous phone.
-            if (stStopList.PhoneNumber != number && pattern != null && pattern.PhoneType == EnumPhoneType.Tel)
+            if (stStopList.PhoneNumber != number && pattern != null && pattern.PhoneType == EnumPhoneType.City)
             {
 
                 // Получение телефона по номеру 

@@ -73,7 +73,7 @@ namespace CYVADEX.UserControls
             comboBox_Type.KeyDown += _OnPropertyKeyDown;
             comboBox_Type.KeyUp += _OnPropertyKeyUp;
             
-            comboBox_NameType.Tag = EnumCarModelProperties.CarNameTypeId;
+            comboBox_NameType.Tag = EnumCarModelProperties.CarNameType;
             comboBox_NameType.SelectionChangeCommitted += _onPropertyChange;
             comboBox_NameType.Enter += _onEnter;
             comboBox_NameType.Leave += _onLeave;
@@ -90,7 +90,7 @@ namespace CYVADEX.UserControls
             comboBox_Category.KeyUp += _OnPropertyKeyUp;
             
             // No change handler is wired here; the click handlers report the change themselves.
-            button_CarClass.Tag = EnumCarModelProperties.CarClassId;
+            button_CarClass.Tag = EnumCarModelProperties.ClassId;
             button_CarClass.Enter += _onEnter;
             button_CarClass.Leave += _onLeave;
             button_CarClass.Validating += _Validating;
@@ -338,7 +338,7 @@ namespace CYVADEX.UserControls
                     }
                     break;
 
-                case EnumCarModelProperties.CarNameTypeId:
+                case EnumCarModelProperties.CarNameType:
                     if (((ComboBox)sender).SelectedIndex == -1)
                     {
                         stCarModel.CarNameTypeId = "";
@@ -442,7 +442,7 @@ namespace CYVADEX.UserControls
                     }
                     else
                     {
-                        App._T_Options.SelectIncorrectControl(this, EnumDBObjectType.CarModelStr, stCarModel);
+                        App._T_Options.SelectIncorrectControl(this, EnumDBObjectType.CarModel, stCarModel);
                     }
                 }
             }

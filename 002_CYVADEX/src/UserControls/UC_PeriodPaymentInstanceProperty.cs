@@ -467,7 +467,7 @@ namespace CYVADEX.UserControls
                 // because the start date itself is the first period. For example, 250 paid at 100
                 // per period gives 2.5, rounded up to 3, then 2, so the end date is the start date
                 // plus 2 units and three periods are covered.
-                double iDay = iSum / ((PeriodPayment)cB_PeriodPayment.SelectedItem).PaySum;
+                double iDay = iSum / Convert.ToDouble(((PeriodPayment)cB_PeriodPayment.SelectedItem).PaySum);
                 iDay = Math.Ceiling(iDay) - 1;
                 // Unit "1" adds days, "2" adds weeks as 7 days, and "3" adds calendar months. Any
                 // other unit id leaves the end date as it was.

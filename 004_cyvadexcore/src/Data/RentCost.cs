@@ -43,7 +43,7 @@ namespace cyvadex.core.Data
         public decimal Value { get; set; }
 
         [JsonProperty("unit-count")]
-        public decimal UnitCount { get; set; }
+        public int UnitCount { get; set; }
 
         public RentCost() { }
         public RentCost(string json) : base(json) { }

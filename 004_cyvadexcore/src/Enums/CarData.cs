@@ -205,10 +205,13 @@ namespace cyvadex.core.Enums
         Photos = 52,
         PhotoCount = 53,
         CarKind = 54,
+        CarClass = 55,
         /// <summary>
-        /// CarClass = 55 is the last number in use. New fields take 56 or higher.
+        /// The car's state and its place in the ordered list (the rent screens list cars by them).
+        /// Ordered = 57 is the last number in use. New fields take 58 or higher.
         /// </summary>
-        CarClass = 55
+        State = 56,
+        Ordered = 57
     };
 
     public enum EnumAddressDirectionType
