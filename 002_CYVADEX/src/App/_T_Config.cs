@@ -162,7 +162,7 @@ namespace CYVADEX.App {
                     // The parameter level chooses the command, and access rights decide whether it
                     // is sent at all. Without the right, the change stays local and is retried on
                     // every Save.
-                    if (Access.CheckAction(EnumDBAction.WRITE_USER_PARM) && _stParam.ParameterLevel == _ET_ConfigParamLevel.User && _stParam.Id.Length != 0) {
+                    if (Access.CheckAction(EnumDBAction.CONFIG_USER_PARAMETER_EDIT) && _stParam.ParameterLevel == _ET_ConfigParamLevel.User && _stParam.Id.Length != 0) {
                         _JSON_PCSetUserParameter _json_Command = new _JSON_PCSetUserParameter();
                         _json_Command.ParameterId = _stParam.Id;
                         _json_Command.ParameterValue = _stParam.ValueToString;
@@ -177,7 +177,7 @@ namespace CYVADEX.App {
                         // Marks the value as saved so that the next Save does not send it again.
                         _stParam.OldValue = _stParam.Value;
                     }
-                    if (Access.CheckAction(EnumDBAction.WRITE_ORG_PARM) && _stParam.ParameterLevel == _ET_ConfigParamLevel.Org && _stParam.Id.Length != 0) {
+                    if (Access.CheckAction(EnumDBAction.CONFIG_ORG_PARAMETER_EDIT) && _stParam.ParameterLevel == _ET_ConfigParamLevel.Org && _stParam.Id.Length != 0) {
                         _JSON_PCSetOrgParameter _json_Command = new _JSON_PCSetOrgParameter();
                         _json_Command.ParameterId = _stParam.Id;
                         _json_Command.ParameterValue = _stParam.ValueToString;
@@ -205,7 +205,7 @@ namespace CYVADEX.App {
                 // parameters reach the server.
                 if (IndexOf(_stParam.Name) == -1) {
                     try {
-                        if (Access.CheckAction(EnumDBAction.WRITE_USER_PARM) && _stParam.ParameterLevel == _ET_ConfigParamLevel.User && _stParam.Id.Length != 0) {
+                        if (Access.CheckAction(EnumDBAction.CONFIG_USER_PARAMETER_EDIT) && _stParam.ParameterLevel == _ET_ConfigParamLevel.User && _stParam.Id.Length != 0) {
                             _JSON_PCSetUserParameter _json_Command = new _JSON_PCSetUserParameter();
                             _json_Command.ParameterId = _stParam.Id;
                             _json_Command.ParameterValue = _stParam.ValueToString;
@@ -219,7 +219,7 @@ namespace CYVADEX.App {
 
                             _stParam.OldValue = _stParam.Value;
                         }
-                        if (Access.CheckAction(EnumDBAction.WRITE_ORG_PARM) && _stParam.ParameterLevel == _ET_ConfigParamLevel.Org && _stParam.Id.Length != 0) {
+                        if (Access.CheckAction(EnumDBAction.CONFIG_ORG_PARAMETER_EDIT) && _stParam.ParameterLevel == _ET_ConfigParamLevel.Org && _stParam.Id.Length != 0) {
                             _JSON_PCSetOrgParameter _json_Command = new _JSON_PCSetOrgParameter();
                             _json_Command.ParameterId = _stParam.Id;
                             _json_Command.ParameterValue = _stParam.ValueToString;

@@ -1114,7 +1114,7 @@ namespace CYVADEX.App
 
             // Actions
             DB_ACTION_ORDER_SET_DRIVER = new _ST_Action(
-                EnumDBAction.DB_ACTION_ORDER_SET_DRIVER,
+                EnumDBAction.ORDER_SET_DRIVER,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_ORDER_SET_DRIVER,
                 Keys.Add,
                 Properties.Resources.order_status_set_driver
@@ -1123,7 +1123,7 @@ namespace CYVADEX.App
             // _ST_Action bundles the action code, its caption, a hotkey and an image. Several
             // actions share Keys.Add, so which one responds depends on the context that shows it.
             DB_ACTION_ORDER_SET_DRIVER_BUY = new _ST_Action(
-                EnumDBAction.DB_ACTION_ORDER_SET_DRIVER_BUY,
+                EnumDBAction.ORDER_BUY,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_ORDER_SET_DRIVER_BUY,
                 Keys.Add,
                 Properties.Resources.order_status_set_driver_buy
@@ -1132,7 +1132,7 @@ namespace CYVADEX.App
             // This entry carries the SET_DRIVER action code with the reset caption and image, so
             // anything matching on the code alone cannot tell it apart from the set-driver entry.
             DB_ACTION_ORDER_RESET_DRIVER = new _ST_Action(
-                EnumDBAction.DB_ACTION_ORDER_SET_DRIVER,
+                EnumDBAction.ORDER_SET_DRIVER,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_ORDER_RESET_DRIVER,
                 Keys.Add,
                 Properties.Resources.order_status_reset_driver
@@ -1140,7 +1140,7 @@ namespace CYVADEX.App
 
             // The image is null, so the action has no icon.
             DB_ACTION_ORDER_SET_IDLE_TIME = new _ST_Action(
-                EnumDBAction.DB_ACTION_ORDER_SET_IDLE_TIME,
+                EnumDBAction.ORDER_SET_IDLE_TIME,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_ORDER_SET_IDLE_TIME,
                 Keys.Delete,
                 null
@@ -1149,21 +1149,21 @@ namespace CYVADEX.App
             // Arrive and execute both use F5. They are expected to appear in different order
             // states.
             DB_ACTION_ORDER_DRIVER_ARRIVE = new _ST_Action(
-                EnumDBAction.DB_ACTION_ORDER_DRIVER_ARRIVE,
+                EnumDBAction.ORDER_DRIVER_ARRIVE,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_ORDER_DRIVER_ARRIVE,
                 Keys.F5,
                 Properties.Resources.order_status_driver_arrive
             );
 
             DB_ACTION_ORDER_EXECUTE = new _ST_Action(
-                EnumDBAction.DB_ACTION_ORDER_EXECUTE,
+                EnumDBAction.ORDER_EXECUTE,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_ORDER_EXECUTE,
                 Keys.F5,
                 Properties.Resources.order_status_execute
             );
 
             DB_ACTION_ORDER_CANCEL = new _ST_Action(
-                EnumDBAction.DB_ACTION_ORDER_CANCEL,
+                EnumDBAction.ORDER_CANCEL,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_ORDER_CANCEL,
                 Keys.Delete,
                 Properties.Resources.order_status_cancel
@@ -1171,27 +1171,27 @@ namespace CYVADEX.App
 
             // The three-argument form gives no image.
             DB_ACTION_ORDER_UNSELL = new _ST_Action(
-                EnumDBAction.DB_ACTION_ORDER_UNSELL,
+                EnumDBAction.ORDER_UNSELL,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_ORDER_UNSELL,
                 Keys.None
             );
 
             DB_ACTION_ORDER_CLOSE = new _ST_Action(
-                EnumDBAction.DB_ACTION_ORDER_CLOSE,
+                EnumDBAction.ORDER_CLOSE,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_ORDER_CLOSE,
                 Keys.F9,
                 Properties.Resources.order_status_close
             );
 
             DB_ACTION_ORDER_CLEAR_CHANGE_FLAG = new _ST_Action(
-                EnumDBAction.DB_ACTION_ORDER_CLEAR_CHANGE_FLAG,
+                EnumDBAction.ORDER_CLEAR_CHANGE_FLAG,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_ORDER_CLEAR_CHANGE_FLAG,
                 Keys.F6,
                 Properties.Resources.order_clear_change_flag
             );
 
             DB_ACTION_ORDER_CLEAR_CANCEL_DESCRIPTION = new _ST_Action(
-                EnumDBAction.DB_ACTION_ORDER_CLEAR_CANCEL_DESCRIPTION,
+                EnumDBAction.ORDER_CLEAR_CANCEL_DESCRIPTION,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_ORDER_CLEAR_CANCEL_DESCRIPTION,
                 Keys.F6,
                 Properties.Resources.order_status_close
@@ -1199,7 +1199,7 @@ namespace CYVADEX.App
 
             // This entry reuses the CLEAR_CHANGE_FLAG code and icon; only its caption differs.
             DB_ACTION_ORDER_CLEAR_DOUBLE_PENETRATION_FLAG = new _ST_Action(
-                EnumDBAction.DB_ACTION_ORDER_CLEAR_CHANGE_FLAG,
+                EnumDBAction.ORDER_CLEAR_CHANGE_FLAG,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_ORDER_CLEAR_DOUBLE_PENETRATION_FLAG,
                 Keys.F6,
                 Properties.Resources.order_clear_change_flag
@@ -1207,56 +1207,56 @@ namespace CYVADEX.App
 
             // F6 is shared by several entries in this group.
             DB_ACTION_ORDER_GET_CURRENT_PHONE_ORDERS = new _ST_Action(
-                EnumDBAction.DB_ACTION_ORDER_GET_CURRENT_PHONE_ORDERS,
+                EnumDBAction.ORDER_CURRENT_PHONE_ORDERS,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_ORDER_GET_CURRENT_PHONE_ORDERS,
                 Keys.F6,
                 Properties.Resources.order_clear_change_flag
             );
 
             DB_ACTION_ORDER_CALL_DRIVER_ASSIGN = new _ST_Action(
-                EnumDBAction.DB_ACTION_ORDER_CALL_DRIVER_ASSIGN,
+                EnumDBAction.ORDER_CALL_DRIVER_ASSIGN,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_ORDER_CALL_DRIVER_ASSIGN,
                 Keys.F1,
                 Properties.Resources.order_status_call_set_driver
             );
 
             DB_ACTION_ORDER_CALL_DRIVER_ARRIVE = new _ST_Action(
-                EnumDBAction.DB_ACTION_ORDER_CALL_DRIVER_ARRIVE,
+                EnumDBAction.ORDER_CALL_DRIVER_ARRIVE,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_ORDER_CALL_DRIVER_ARRIVE,
                 Keys.F1,
                 Properties.Resources.order_status_call_driver_arrive
             );
 
             DB_ACTION_ORDER_UNSET_DRIVER = new _ST_Action(
-                EnumDBAction.DB_ACTION_ORDER_UNSET_DRIVER,
+                EnumDBAction.ORDER_UNSET_DRIVER,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_ORDER_UNSET_DRIVER,
                 Keys.None,
                 Properties.Resources.order_unset_driver
             );
 
             DB_ACTION_ORDER_SET_NO_SELL_FLAG = new _ST_Action(
-                EnumDBAction.DB_ACTION_ORDER_SET_NO_SELL_FLAG,
+                EnumDBAction.ORDER_SET_NO_SELL_FLAG,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_ORDER_SET_NO_SELL_FLAG,
                 Keys.None,
                 Properties.Resources.order_nosell
             );
 
             DB_ACTION_ORDER_OWN_OFFICE = new _ST_Action(
-                EnumDBAction.DB_ACTION_ORDER_OWN_OFFICE,
+                EnumDBAction.ORDER_OWN_OFFICE,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_ORDER_OWN_OFFICE,
                 Keys.None,
                 null
             );
 
             DB_ACTION_DRIVER_OWN_OFFICE = new _ST_Action(
-                EnumDBAction.DB_ACTION_DRIVER_OWN_OFFICE,
+                EnumDBAction.DRIVER_OWN_OFFICE,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_DRIVER_OWN_OFFICE,
                 Keys.None,
                 null
             );
 
             DB_ACTION_DRIVER_SHIFT_ONLINE = new _ST_Action(
-                EnumDBAction.DB_ACTION_DRIVER_SHIFT_ONLINE,
+                EnumDBAction.DRIVER_SHIFT_ONLINE,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_DRIVER_SHIFT_ONLINE,
                 Keys.None,
                 null
@@ -1264,28 +1264,28 @@ namespace CYVADEX.App
 
 
             DB_ACTION_ORDER_SET_FOR_SALE = new _ST_Action(
-                EnumDBAction.DB_ACTION_ORDER_SET_FOR_SALE,
+                EnumDBAction.ORDER_SET_FOR_SALE,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_ORDER_SET_FOR_SALE,
                 Keys.None,
                 Properties.Resources.order_onsell
             );
 
             DB_ACTION_ORDER_RESET_FOR_SALE = new _ST_Action(
-                EnumDBAction.DB_ACTION_ORDER_RESET_FOR_SALE,
+                EnumDBAction.ORDER_RESET_FOR_SALE,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_ORDER_RESET_FOR_SALE,
                 Keys.None,
                 Properties.Resources.order_onsell
             );
 
             DB_ACTION_DRIVER_SHIFT_BEGIN = new _ST_Action(
-                EnumDBAction.DB_ACTION_DRIVER_SHIFT_BEGIN,
+                EnumDBAction.DRIVER_SHIFT_BEGIN,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_DRIVER_SHIFT_BEGIN,
                 Keys.Add,
                 Properties.Resources.status_4
             );
 
             DB_ACTION_DRIVER_SHIFT_END = new _ST_Action(
-                EnumDBAction.DB_ACTION_DRIVER_SHIFT_END,
+                EnumDBAction.DRIVER_SHIFT_END,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_DRIVER_SHIFT_END,
                 Keys.Subtract,
                 Properties.Resources.status_3
@@ -1294,7 +1294,7 @@ namespace CYVADEX.App
             // This entry has the same action code, hotkey and image as the single shift end; only
             // its caption differs.
             DB_ACTION_DRIVER_SHIFT_END_ALL = new _ST_Action(
-                EnumDBAction.DB_ACTION_DRIVER_SHIFT_END,
+                EnumDBAction.DRIVER_SHIFT_END,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_DRIVER_SHIFT_END_ALL,
                 Keys.Subtract,
                 Properties.Resources.status_3
@@ -1303,7 +1303,7 @@ namespace CYVADEX.App
             // In this overload the fourth argument is a second key (Insert), not an image. Plus
             // and Insert both trigger the add.
             DB_ACTION_STAFF_ADD_CAR = new _ST_Action(
-                EnumDBAction.DB_ACTION_STAFF_ADD_CAR,
+                EnumDBAction.STAFF_UPDATE,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_STAFF_ADD_CAR,
                 Keys.Add,
                 Keys.Insert
@@ -1311,7 +1311,7 @@ namespace CYVADEX.App
 
             // This entry carries the ADD_CAR code, with Minus and Delete as its keys.
             DB_ACTION_STAFF_DELETE_CAR = new _ST_Action(
-                EnumDBAction.DB_ACTION_STAFF_ADD_CAR,
+                EnumDBAction.STAFF_UPDATE,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_STAFF_DELETE_CAR,
                 Keys.Subtract,
                 Keys.Delete
@@ -1319,21 +1319,21 @@ namespace CYVADEX.App
 
             // This entry carries the ADD_CAR code and is triggered by Space.
             DB_ACTION_STAFF_SET_DEFAULT_CAR = new _ST_Action(
-                EnumDBAction.DB_ACTION_STAFF_ADD_CAR,
+                EnumDBAction.STAFF_UPDATE,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_STAFF_SET_DEFAULT_CAR,
                 Keys.Space,
                 null
             );
 
             DB_ACTION_OFFICE_ADD_PHONE = new _ST_Action(
-                EnumDBAction.DB_ACTION_OFFICE_ADD_PHONE,
+                EnumDBAction.OFFICE_UPDATE,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_OFFICE_ADD_PHONE,
                 Keys.Add,
                 Keys.Insert
             );
 
             DB_ACTION_OFFICE_DELETE_PHONE = new _ST_Action(
-                EnumDBAction.DB_ACTION_OFFICE_ADD_PHONE,
+                EnumDBAction.OFFICE_UPDATE,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_OFFICE_DELETE_PHONE,
                 Keys.Subtract,
                 Keys.Delete
@@ -1341,49 +1341,49 @@ namespace CYVADEX.App
 
             // Return and Space open the editor. The entry uses the ADD_PHONE code.
             DB_ACTION_OFFICE_EDIT_PHONE = new _ST_Action(
-                EnumDBAction.DB_ACTION_OFFICE_ADD_PHONE,
+                EnumDBAction.OFFICE_UPDATE,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_OFFICE_EDIT_PHONE,
                 Keys.Return,
                 Keys.Space
             );
 
             DB_ACTION_ORGANIZATION_ADD_PHONE = new _ST_Action(
-                EnumDBAction.DB_ACTION_ORGANIZATION_ADD_PHONE,
+                EnumDBAction.ORGANIZATION_UPDATE,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_ORGANIZATION_ADD_PHONE,
                 Keys.Add,
                 Keys.Insert
                 );
 
             DB_ACTION_ORGANIZATION_DELETE_PHONE = new _ST_Action(
-                EnumDBAction.DB_ACTION_ORGANIZATION_ADD_PHONE,
+                EnumDBAction.ORGANIZATION_UPDATE,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_ORGANIZATION_DELETE_PHONE,
                 Keys.Subtract,
                 Keys.Delete
                 );
 
             DB_ACTION_ORGANIZATION_EDIT_PHONE = new _ST_Action(
-                EnumDBAction.DB_ACTION_ORGANIZATION_ADD_PHONE,
+                EnumDBAction.ORGANIZATION_UPDATE,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_ORGANIZATION_EDIT_PHONE,
                 Keys.Return,
                 Keys.Space
                 );
 
             DB_ACTION_CONTRACTOR_ADD_PHONE = new _ST_Action(
-                EnumDBAction.DB_ACTION_CONTRACTOR_ADD_PHONE,
+                EnumDBAction.CONTRACTOR_UPDATE,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_CONTRACTOR_ADD_PHONE,
                 Keys.Add,
                 Keys.Insert
                 );
 
             DB_ACTION_CONTRACTOR_DELETE_PHONE = new _ST_Action(
-                EnumDBAction.DB_ACTION_CONTRACTOR_ADD_PHONE,
+                EnumDBAction.CONTRACTOR_UPDATE,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_CONTRACTOR_DELETE_PHONE,
                 Keys.Subtract,
                 Keys.Delete
                 );
 
             DB_ACTION_CONTRACTOR_EDIT_PHONE = new _ST_Action(
-                EnumDBAction.DB_ACTION_CONTRACTOR_ADD_PHONE,
+                EnumDBAction.CONTRACTOR_UPDATE,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_CONTRACTOR_EDIT_PHONE,
                 Keys.Return,
                 Keys.Space
@@ -1392,103 +1392,103 @@ namespace CYVADEX.App
             // This entry has a hotkey only, with no image or second key.
             DB_ACTION_ORDER_TAKE = new _ST_Action
                 (
-                    EnumDBAction.DB_ACTION_ORDER_TAKE,
+                    EnumDBAction.ORDER_TAKE,
                     LocalizationStrings.DBActionAndStatus.DB_ACTION_ORDER_TAKE,
                     Keys.Insert
                 );
 
             DB_ACTION_ORDER_CHANGE_ORDER = new _ST_Action(
-                EnumDBAction.DB_ACTION_ORDER_CHANGE_ORDER,
+                EnumDBAction.ORDER_CHANGE_ORDER,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_ORDER_CHANGE_ORDER,
                 Keys.Home
             );
 
             DB_ACTION_ORDER_SELL = new _ST_Action
             (
-                EnumDBAction.DB_ACTION_ORDER_SELL,
+                EnumDBAction.ORDER_SELL,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_ORDER_SELL,
                 Keys.Decimal
             );
 
             DB_ACTION_DRIVER_SET_PARKING = new _ST_Action(
-                EnumDBAction.DB_ACTION_DRIVER_SET_PARKING,
+                EnumDBAction.DRIVER_PARKING_SET_PARKING,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_DRIVER_SET_PARKING,
                 Keys.None,
                 null
             );
 
             DB_ACTION_DRIVER_UNSET_PARKING = new _ST_Action(
-                EnumDBAction.DB_ACTION_DRIVER_UNSET_PARKING,
+                EnumDBAction.DRIVER_UNSET_PARKING,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_DRIVER_UNSET_PARKING,
                 Keys.None,
                 null
             );
 
             DB_ACTION_DRIVER_SHIFT_UNSET_STATUS = new _ST_Action(
-                EnumDBAction.DB_ACTION_DRIVER_SHIFT_UNSET_STATUS,
+                EnumDBAction.DRIVER_SHIFT_UNSET_STATUS,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_DRIVER_SHIFT_UNSET_STATUS,
                 Keys.None,
                 null
             );
 
             DB_ACTION_DRIVER_SHIFT_SET_STATUS = new _ST_Action(
-                EnumDBAction.DB_ACTION_DRIVER_SHIFT_SET_STATUS,
+                EnumDBAction.DRIVER_SHIFT_SET_STATUS,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_DRIVER_SHIFT_SET_STATUS,
                 Keys.None,
                 null
             );
 
             DB_ACTION_EXPORT_EXCEL = new _ST_Action(
-                EnumDBAction.DB_ACTION_EXPORT_EXCEL,
+                EnumDBAction.EXPORT_EXCEL,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_EXPORT_EXCEL,
                 Keys.None,
                 CYVADEX.Properties.Resources.Excel2007
             );
 
             DB_ACTION_ORDER_LIST_CLOSE = new _ST_Action(
-                EnumDBAction.DB_ACTION_ORDER_LIST_CLOSE,
+                EnumDBAction.ORDER_LIST_CLOSE,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_ORDER_LIST_CLOSE,
                 Keys.None,
                 CYVADEX.Properties.Resources.is_equal_cross
             );
 
             DB_ACTION_ORDER_LIST_MUTE = new _ST_Action(
-                EnumDBAction.DB_ACTION_ORDER_LIST_MUTE,
+                EnumDBAction.ORDER_LIST_MUTE,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_ORDER_LIST_MUTE,
                 Keys.None,
                 CYVADEX.Properties.Resources.phone_volume_speaker
             );
 
             DB_ACTION_SET_MESSAGE = new _ST_Action(
-                EnumDBAction.DB_ACTION_SET_MESSAGE,
+                EnumDBAction.MESSAGE_SET,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_SET_MESSAGE,
                 Keys.None,
                 CYVADEX.Properties.Resources.letter30x20
             );
 
             DB_ACTION_OPEN_OFFFICE_EXPORT = new _ST_Action(
-                EnumDBAction.DB_ACTION_OPEN_OFFFICE_EXPORT,
+                EnumDBAction.OPEN_OFFICE_EXPORT,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_OPEN_OFFFICE_EXPORT,
                 Keys.None,
                 CYVADEX.Properties.Resources.OOoWriter20x20
             );
 
             DB_ACTION_CORRECT_CASHLESS_ORDER = new _ST_Action(
-                EnumDBAction.DB_ACTION_CORRECT_CASHLESS_ORDER,
+                EnumDBAction.CORRECT_CASHLESS_ORDER,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_CORRECT_CASHLESS_ORDER,
                 Keys.None,
                 null
             );
 
             DB_ACTION_ACCOUNT_CLIENT_BONUS_ORDER_HANDS = new _ST_Action(
-                EnumDBAction.DB_ACTION_ACCOUNT_CLIENT_BONUS_ORDER_HANDS,
+                EnumDBAction.ACCOUNT_CLIENT_BONUS_ORDER_HANDS,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_ACCOUNT_CLIENT_BONUS_ORDER_HANDS,
                 Keys.None,
                 null
             );
 
             DB_ACTION_DEMAND_BY_ORDER = new _ST_Action(
-                EnumDBAction.DB_ACTION_DEMAND_BY_ORDER,
+                EnumDBAction.DEMAND_SET,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_DEMAND_BY_ORDER,
                 Keys.None,
                 null

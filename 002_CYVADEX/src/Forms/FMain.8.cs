@@ -379,7 +379,7 @@ namespace CYVADEX.Forms
                     // Pressing the same key while its panel is already shown acts as a toggle.
                     // Focus goes back to the last active list, or to the default focus if there is
                     // none.
-                    if (dialog_F10.Visible == true && (dialog_F10 as UC_UserControlPW)._CurrentType == EnumDBObjectType.DRIVER_SHIFT)
+                    if (dialog_F10.Visible == true && (dialog_F10 as UC_UserControlPW)._CurrentType == EnumDBObjectType.DriverShift)
                     {
                         if (ucLastActiveOrderList != null)
                             ucLastActiveOrderList.Focus();
@@ -394,7 +394,7 @@ namespace CYVADEX.Forms
                     if (Mode == _ET_MainFormMode.CopyOrder || Mode == _ET_MainFormMode.TakeOrder || Mode == _ET_MainFormMode.EditOrder)
                         return;
                     UserControl dialog_F11 = oDockManager.Get(ET_Align.Center);
-                    if (dialog_F11.Visible == true && (dialog_F11 as UC_UserControlPW)._CurrentType == EnumDBObjectType.DRIVER)
+                    if (dialog_F11.Visible == true && (dialog_F11 as UC_UserControlPW)._CurrentType == EnumDBObjectType.Driver)
                     {
                         if (ucLastActiveOrderList != null)
                             ucLastActiveOrderList.Focus();
@@ -409,7 +409,7 @@ namespace CYVADEX.Forms
                     if (Mode == _ET_MainFormMode.CopyOrder || Mode == _ET_MainFormMode.TakeOrder || Mode == _ET_MainFormMode.EditOrder)
                         return;
                     UserControl dialog_F12 = oDockManager.Get(ET_Align.Center);
-                    if (dialog_F12.Visible == true && (dialog_F12 as UC_UserControlPW)._CurrentType == EnumDBObjectType.STAFF)
+                    if (dialog_F12.Visible == true && (dialog_F12 as UC_UserControlPW)._CurrentType == EnumDBObjectType.Staff)
                     {
                         if (ucLastActiveOrderList != null)
                             ucLastActiveOrderList.Focus();
@@ -636,7 +636,7 @@ namespace CYVADEX.Forms
             UnconfirmChangesCheck();
             // The staff context menu is built only when the staff menu item is enabled.
             if (this.TSMI_Staff.Enabled)
-                CYVADEX_ContextMenu.Create(EnumDBObjectType.STAFF, EnumContextMenuState.Default);
+                CYVADEX_ContextMenu.Create(EnumDBObjectType.Staff, EnumContextMenuState.Default);
         }
         /// <summary>
         /// A property window is created once and shown again while it stays visible. Once hidden,
@@ -697,13 +697,13 @@ namespace CYVADEX.Forms
             Debug(2, "exec: _dialog_OrganizationProperty");
             if (this.formOrganizationProperty == null)
             {
-                this.formOrganizationProperty = new FObjectProperty(EnumDBObjectType.ORGANIZATION);
+                this.formOrganizationProperty = new FObjectProperty(EnumDBObjectType.Organization);
                 this.formOrganizationProperty._PopupOrdersByDriver += new EH_OrdersByDriverHandler_OnPopup(_PopupOrdersByDriver);
             }
             else if (this.formOrganizationProperty.Visible == false)
             {
                 this.formOrganizationProperty.Dispose();
-                this.formOrganizationProperty = new FObjectProperty(EnumDBObjectType.ORGANIZATION);
+                this.formOrganizationProperty = new FObjectProperty(EnumDBObjectType.Organization);
                 this.formOrganizationProperty._PopupOrdersByDriver += new EH_OrdersByDriverHandler_OnPopup(_PopupOrdersByDriver);
             }
             this.formOrganizationProperty.Show();

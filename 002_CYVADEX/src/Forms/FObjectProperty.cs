@@ -378,12 +378,12 @@ namespace CYVADEX.Forms
 
                 switch(etObjectType)
                 {
-                    case EnumDBObjectType.OT_STAFF:
-                    case EnumDBObjectType.OT_DRIVER:
+                    case EnumDBObjectType.Staff:
+                    case EnumDBObjectType.Driver:
 
                         tS_Control.TabStop = false;
 
-                        tsiCB_country.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.OT_STAFF);
+                        tsiCB_country.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.Staff);
                         tS_Control.Items.Add(tsiCB_country);
 
 
@@ -405,10 +405,10 @@ namespace CYVADEX.Forms
                         if (tsiCB_city.SelectedItem == null && tsiCB_city.Items.Count > 0)
                             tsiCB_city.SelectedIndex = 0;
 
-                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.OT_STAFF);
+                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.Staff);
                         tS_Control.Items.Add(tsiCB_city);
 
-                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.OT_STAFF);
+                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.Staff);
                         tS_Control.Items.Add(tsiCB_organization);
                         
 
@@ -428,7 +428,7 @@ namespace CYVADEX.Forms
 
                         tsiCB.ComboBox.DrawMode = DrawMode.OwnerDrawFixed;
                         tsiCB.ComboBox.DrawItem += ComboBox_DrawItem;
-                        tsiCB.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.OT_STAFF);
+                        tsiCB.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.Staff);
 
                         // oParam1 is set before SelectedIndex is assigned, so any handler that
                         // runs during selection, and the list built later from oParam1, both see a
@@ -445,7 +445,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_STAFF_NEW_STRING,
                             Name = _T_Options.PR_CN_STAFF_NEW_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.OT_STAFF),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.Staff),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_add_16x16;
@@ -457,7 +457,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_DRIVER_NEW_STRING,
                             Name = _T_Options.PR_CN_DRIVER_NEW_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.OT_DRIVER),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.Driver),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_add_16x16;
@@ -469,7 +469,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_STAFF_DENIED_SHIFT_STRING,
                             Name = _T_Options.PR_CN_STAFF_DENIED_SHIFT_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_LOCK, EnumDBObjectType.OT_DRIVER),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_LOCK, EnumDBObjectType.Driver),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.status_3;
@@ -481,7 +481,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_STAFF_ACCESS_SHIFT_STRING,
                             Name = _T_Options.PR_CN_STAFF_ACCESS_SHIFT_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_UNLOCK, EnumDBObjectType.OT_DRIVER),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_UNLOCK, EnumDBObjectType.Driver),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.status_4;
@@ -493,7 +493,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_STAFF_LOCK_STRING,
                             Name = _T_Options.PR_CN_STAFF_LOCK_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_LOCK, EnumDBObjectType.OT_STAFF),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_LOCK, EnumDBObjectType.Staff),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.status_3;
@@ -505,7 +505,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_STAFF_UNLOCK_STRING,
                             Name = _T_Options.PR_CN_STAFF_UNLOCK_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_UNLOCK, EnumDBObjectType.OT_STAFF),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_UNLOCK, EnumDBObjectType.Staff),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.status_4;
@@ -517,7 +517,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_STAFF_DISMISS_STRING,
                             Name = _T_Options.PR_CN_STAFF_DISMISS_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_DEL, EnumDBObjectType.OT_STAFF),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_DEL, EnumDBObjectType.Staff),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_cancel_16x16;
@@ -529,7 +529,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_STAFF_UNDISMISS_STRING,
                             Name = _T_Options.PR_CN_STAFF_UNDISMISS_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_UNFIRE, EnumDBObjectType.OT_STAFF),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_UNFIRE, EnumDBObjectType.Staff),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_add_16x16;
@@ -551,7 +551,7 @@ namespace CYVADEX.Forms
                         break;
 
 
-                    case EnumDBObjectType.OT_OFFICE:
+                    case EnumDBObjectType.Office:
                         
                         // Offices use their own city list, built from supervised organizations,
                         // instead of _citiesList. A city can appear here without being in the
@@ -580,10 +580,10 @@ namespace CYVADEX.Forms
                         if (tsiCB_city.SelectedItem == null && tsiCB_city.Items.Count > 0)
                             tsiCB_city.SelectedIndex = 0;
 
-                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.OT_OFFICE);
+                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.Office);
                         tS_Control.Items.Add(tsiCB_city);
 
-                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.OT_OFFICE);
+                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.Office);
                         tS_Control.Items.Add(tsiCB_organization);
 
                         tsi = new ToolStripButton(_T_Options.PR_CN_OFFICE_NEW_STRING)
@@ -591,7 +591,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_OFFICE_NEW_STRING,
                             Name = _T_Options.PR_CN_OFFICE_NEW_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.OT_OFFICE),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.Office),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_add_16x16;
@@ -603,7 +603,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_OFFICE_DELETE_STRING,
                             Name = _T_Options.PR_CN_OFFICE_DELETE_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_DEL, EnumDBObjectType.OT_OFFICE),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_DEL, EnumDBObjectType.Office),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_cancel_16x16;
@@ -620,7 +620,7 @@ namespace CYVADEX.Forms
                         {
                             ToolTipText = CommonStrings.PRIORITY_UP,
                             Name = "office_priority_up",
-                            Tag = new T_ObjectAction(ET_ActionType.AT_PRIORITY_UP, EnumDBObjectType.OT_OFFICE),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_PRIORITY_UP, EnumDBObjectType.Office),
                             Alignment = ToolStripItemAlignment.Left,
                             Margin = new Padding(0),
                         };
@@ -631,7 +631,7 @@ namespace CYVADEX.Forms
                         {
                             ToolTipText = CommonStrings.PRIORITY_DOWN,
                             Name = "office_priority_down",
-                            Tag = new T_ObjectAction(ET_ActionType.AT_PRIORITY_DOWN, EnumDBObjectType.OT_OFFICE),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_PRIORITY_DOWN, EnumDBObjectType.Office),
                             Alignment = ToolStripItemAlignment.Right,
                             Margin = new Padding(0),
                         };
@@ -640,7 +640,7 @@ namespace CYVADEX.Forms
 
                         break;
 
-                    case EnumDBObjectType.OT_CALL_OFFICE:
+                    case EnumDBObjectType.CallOffice:
                         tsiCB_city.Items.Clear();
                         var citiesCallOffice = new List<City>();
                         foreach (var o in ListOrganization.GetAllowableOrganization())
@@ -663,10 +663,10 @@ namespace CYVADEX.Forms
                         if (tsiCB_city.SelectedItem == null && tsiCB_city.Items.Count > 0)
                             tsiCB_city.SelectedIndex = 0;
 
-                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.OT_CALL_OFFICE);
+                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.CallOffice);
                         tS_Control.Items.Add(tsiCB_city);
                         tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER,
-                            EnumDBObjectType.OT_CALL_OFFICE);
+                            EnumDBObjectType.CallOffice);
                         tS_Control.Items.Add(tsiCB_organization);
 
                         tsi = new ToolStripButton(_T_Options.PR_CN_CALL_OFFICE_NEW_STRING)
@@ -674,7 +674,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_CALL_OFFICE_NEW_STRING,
                             Name = _T_Options.PR_CN_CALL_OFFICE_NEW_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.OT_CALL_OFFICE),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.CallOffice),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_add_16x16;
@@ -686,7 +686,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_CALL_OFFICE_DELETE_STRING,
                             Name = _T_Options.PR_CN_CALL_OFFICE_DELETE_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_DEL, EnumDBObjectType.OT_CALL_OFFICE),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_DEL, EnumDBObjectType.CallOffice),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_cancel_16x16;
@@ -697,8 +697,8 @@ namespace CYVADEX.Forms
                         
                         break;
 
-                    case EnumDBObjectType.OT_CAR:
-                        tsiCB_country.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.OT_CAR);
+                    case EnumDBObjectType.Car:
+                        tsiCB_country.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.Car);
                         tS_Control.Items.Add(tsiCB_country);
 
                         tsiCB_city.Items.Clear();
@@ -719,9 +719,9 @@ namespace CYVADEX.Forms
                         if (tsiCB_city.SelectedItem == null && tsiCB_city.Items.Count > 0)
                             tsiCB_city.SelectedIndex = 0;
 
-                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.OT_CAR);
+                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.Car);
                         tS_Control.Items.Add(tsiCB_city);
-                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.OT_CAR);
+                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.Car);
                         tS_Control.Items.Add(tsiCB_organization);
 
                         tsi = new ToolStripButton(_T_Options.PR_CN_CAR_NEW_STRING)
@@ -729,7 +729,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_CAR_NEW_STRING,
                             Name = _T_Options.PR_CN_CAR_NEW_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.OT_CAR),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.Car),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_add_16x16;
@@ -741,7 +741,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_CAR_DELETE_STRING,
                             Name = _T_Options.PR_CN_CAR_DELETE_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_DEL, EnumDBObjectType.OT_CAR),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_DEL, EnumDBObjectType.Car),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_cancel_16x16;
@@ -750,12 +750,12 @@ namespace CYVADEX.Forms
 
                         break;
 
-                    case EnumDBObjectType.OT_QUICK_ADDRESS:
-                        tsiCB_country.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.OT_QUICK_ADDRESS);
+                    case EnumDBObjectType.AddressQuick:
+                        tsiCB_country.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.AddressQuick);
                         tS_Control.Items.Add(tsiCB_country);
-                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.OT_QUICK_ADDRESS);
+                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.AddressQuick);
                         tS_Control.Items.Add(tsiCB_city);
-                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.OT_QUICK_ADDRESS);
+                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.AddressQuick);
                         tS_Control.Items.Add(tsiCB_organization);
 
                         tsi = new ToolStripButton(_T_Options.PR_CN_ADDRESS_QUICK_NEW_STRING)
@@ -763,7 +763,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_ADDRESS_QUICK_NEW_STRING,
                             Name = _T_Options.PR_CN_ADDRESS_QUICK_NEW_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.OT_QUICK_ADDRESS),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.AddressQuick),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_add_16x16;
@@ -775,7 +775,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_ADDRESS_QUICK_DELETE_STRING,
                             Name = _T_Options.PR_CN_ADDRESS_QUICK_DELETE_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_DEL, EnumDBObjectType.OT_QUICK_ADDRESS),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_DEL, EnumDBObjectType.AddressQuick),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_cancel_16x16;
@@ -787,7 +787,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_ADDRESS_QUICK_LOCK_STRING,
                             Name = _T_Options.PR_CN_ADDRESS_QUICK_LOCK_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_LOCK, EnumDBObjectType.OT_QUICK_ADDRESS),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_LOCK, EnumDBObjectType.AddressQuick),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.status_3;
@@ -799,7 +799,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_ADDRESS_QUICK_UNLOCK_STRING,
                             Name = _T_Options.PR_CN_ADDRESS_QUICK_UNLOCK_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_UNLOCK, EnumDBObjectType.OT_QUICK_ADDRESS),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_UNLOCK, EnumDBObjectType.AddressQuick),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.status_4;
@@ -808,7 +808,7 @@ namespace CYVADEX.Forms
 
                         break;
 
-                    case EnumDBObjectType.OT_CONTRACTOR:
+                    case EnumDBObjectType.Contractor:
                         
                         tsiCB_city.Items.Clear();
                         var citiesContractor = new List<City>();
@@ -833,9 +833,9 @@ namespace CYVADEX.Forms
                         if (tsiCB_city.SelectedItem == null && tsiCB_city.Items.Count > 0)
                             tsiCB_city.SelectedIndex = 0;
 
-                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.OT_CONTRACTOR);
+                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.Contractor);
                         tS_Control.Items.Add(tsiCB_city);
-                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.OT_CONTRACTOR);
+                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.Contractor);
                         tS_Control.Items.Add(tsiCB_organization);
 
                         tsi = new ToolStripButton(_T_Options.PR_CN_CONTRACTOR_NEW_STRING)
@@ -843,7 +843,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_CONTRACTOR_NEW_STRING,
                             Name = _T_Options.PR_CN_CONTRACTOR_NEW_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.OT_CONTRACTOR),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.Contractor),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_add_16x16;
@@ -855,7 +855,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_CONTRACTOR_DELETE_STRING,
                             Name = _T_Options.PR_CN_CONTRACTOR_DELETE_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_DEL, EnumDBObjectType.OT_CONTRACTOR),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_DEL, EnumDBObjectType.Contractor),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_cancel_16x16;
@@ -867,7 +867,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_CONTRACTOR_LOCK_STRING,
                             Name = _T_Options.PR_CN_CONTRACTOR_LOCK_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_LOCK, EnumDBObjectType.OT_CONTRACTOR),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_LOCK, EnumDBObjectType.Contractor),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.status_3;
@@ -879,7 +879,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_CONTRACTOR_UNLOCK_STRING,
                             Name = _T_Options.PR_CN_CONTRACTOR_UNLOCK_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_UNLOCK, EnumDBObjectType.OT_CONTRACTOR),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_UNLOCK, EnumDBObjectType.Contractor),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.status_4;
@@ -888,14 +888,14 @@ namespace CYVADEX.Forms
 
                         break;
 
-                    case EnumDBObjectType.OT_ORGANIZATION:
+                    case EnumDBObjectType.Organization:
                         tS_Control.TabStop = false;
 
-                        tsiCB_country.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.OT_ORGANIZATION);
+                        tsiCB_country.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.Organization);
                         tS_Control.Items.Add(tsiCB_country);
-                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.OT_ORGANIZATION);
+                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.Organization);
                         tS_Control.Items.Add(tsiCB_city);
-                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.OT_ORGANIZATION);
+                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.Organization);
                         tS_Control.Items.Add(tsiCB_organization);
 
                         tsi = new ToolStripButton(_T_Options.PR_CN_ORGANIZATION_NEW_STRING)
@@ -903,7 +903,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_ORGANIZATION_NEW_STRING,
                             Name = _T_Options.PR_CN_ORGANIZATION_NEW_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.OT_ORGANIZATION),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.Organization),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_add_16x16;
@@ -915,7 +915,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_ORGANIZATION_DELETE_STRING,
                             Name = _T_Options.PR_CN_ORGANIZATION_DELETE_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_DEL, EnumDBObjectType.OT_ORGANIZATION),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_DEL, EnumDBObjectType.Organization),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_cancel_16x16;
@@ -940,7 +940,7 @@ namespace CYVADEX.Forms
 
                         break;
 
-                    case EnumDBObjectType.OT_ORGANIZATION_PHONE:
+                    case EnumDBObjectType.OrganizationPhone:
                         tS_Control.TabStop = false;
 
                         tsi = new ToolStripButton(_T_Options.PR_CN_ORGANIZATION_PHONE_NEW_STRING)
@@ -948,7 +948,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_ORGANIZATION_PHONE_NEW_STRING,
                             Name = _T_Options.PR_CN_ORGANIZATION_PHONE_NEW_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.OT_ORGANIZATION_PHONE),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.OrganizationPhone),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_add_16x16;
@@ -960,7 +960,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_ORGANIZATION_PHONE_DELETE_STRING,
                             Name = _T_Options.PR_CN_ORGANIZATION_PHONE_DELETE_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_DEL, EnumDBObjectType.OT_ORGANIZATION_PHONE),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_DEL, EnumDBObjectType.OrganizationPhone),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_cancel_16x16;
@@ -969,14 +969,14 @@ namespace CYVADEX.Forms
 
                         break;
 
-                    case EnumDBObjectType.OT_PERIOD_PAYMENT:
+                    case EnumDBObjectType.PeriodPayment:
                         tS_Control.TabStop = false;
 
-                        tsiCB_country.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.OT_PERIOD_PAYMENT);
+                        tsiCB_country.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.PeriodPayment);
                         tS_Control.Items.Add(tsiCB_country);
-                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.OT_PERIOD_PAYMENT);
+                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.PeriodPayment);
                         tS_Control.Items.Add(tsiCB_city);
-                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.OT_PERIOD_PAYMENT);
+                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.PeriodPayment);
                         tS_Control.Items.Add(tsiCB_organization);
 
                         tsi = new ToolStripButton(_T_Options.PR_CN_PERIOD_PAYMENT_NEW_STRING)
@@ -984,7 +984,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_PERIOD_PAYMENT_NEW_STRING,
                             Name = _T_Options.PR_CN_PERIOD_PAYMENT_NEW_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.OT_PERIOD_PAYMENT),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.PeriodPayment),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_add_16x16;
@@ -996,7 +996,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_PERIOD_PAYMENT_DELETE_STRING,
                             Name = _T_Options.PR_CN_PERIOD_PAYMENT_DELETE_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_DEL, EnumDBObjectType.OT_PERIOD_PAYMENT),
+                            Tag = new T_ObjectAction(ET_ActionType.AT_DEL, EnumDBObjectType.PeriodPayment),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_cancel_16x16;
@@ -1005,7 +1005,7 @@ namespace CYVADEX.Forms
 
                         break;
 
-                    case EnumDBObjectType.OT_CARMODEL:
+                    case EnumDBObjectType.CarModel:
                         tS_Control.TabStop = false;
                         
                         tsiCB = new ToolStripComboBox();
@@ -1036,7 +1036,7 @@ namespace CYVADEX.Forms
 
                         tsiCB.ComboBox.DrawMode = DrawMode.OwnerDrawFixed;
                         tsiCB.ComboBox.DrawItem += ComboBox_DrawItem;
-                        tsiCB.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.OT_CARMODEL);
+                        tsiCB.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.CarModel);
                         tS_Control.Items.Add(tsiCB);
 
                         // Selecting the first brand is followed by applying it, so car models open
@@ -1172,7 +1172,7 @@ namespace CYVADEX.Forms
 
                 switch (etObjectType)
                 {
-                    case EnumDBObjectType.OT_CAR:
+                    case EnumDBObjectType.Car:
                         // When the item being drawn is a country, the check covers the whole
                         // country, so the city filter is dropped (null). When it is a city, that
                         // city's id replaces the selected one. For an organization row, the
@@ -1187,7 +1187,7 @@ namespace CYVADEX.Forms
                         isHasUnconfCar = ListCar.IsHasUnconfirmedCar(countryId, cityId, orgId);
                         break;
 
-                    case EnumDBObjectType.OT_STAFF:
+                    case EnumDBObjectType.Staff:
                         if (country != null)
                         {
                             countryId = country.Id;
@@ -1254,7 +1254,7 @@ namespace CYVADEX.Forms
             Debug(5, "exec _Init_Buttons");
             switch(etObjectType)
             {
-                case EnumDBObjectType.OT_STAFF:
+                case EnumDBObjectType.Staff:
                     // если null то создается сотрудник
                     if(oParam1 == null || ((string)oParam1).Length == 0) oParam1 = "0";
 
@@ -1314,7 +1314,7 @@ namespace CYVADEX.Forms
                     }
                     break;
 
-                case EnumDBObjectType.OT_CONTRACTOR:
+                case EnumDBObjectType.Contractor:
                     // A contractor counts as locked when LockInfo is non-empty. An empty LockInfo
                     // enables lock; any text enables unlock.
                     tS_Control.Items[_T_Options.PR_CN_CONTRACTOR_LOCK_STRING].Enabled = _stBase != null &&
@@ -1324,7 +1324,7 @@ namespace CYVADEX.Forms
                     tS_Control.Items[_T_Options.PR_CN_CONTRACTOR_DELETE_STRING].Enabled = _stBase != null;
                     break;
 
-                case EnumDBObjectType.OT_QUICK_ADDRESS:
+                case EnumDBObjectType.AddressQuick:
                     // Quick address locks are per organization, taken from oParam3. Only local
                     // addresses can be deleted.
                     tS_Control.Items[_T_Options.PR_CN_ADDRESS_QUICK_LOCK_STRING].Enabled = _stBase != null && !((QuickAddress)_stBase).IsBannedByOrg((string)oParam3);
@@ -1355,8 +1355,8 @@ namespace CYVADEX.Forms
                 int panelWidth = 200;
                 switch (etObjectType)
                 {
-                    case EnumDBObjectType.OT_STAFF:
-                    case EnumDBObjectType.OT_DRIVER:
+                    case EnumDBObjectType.Staff:
+                    case EnumDBObjectType.Driver:
 
                         // The dismissed category ("4") needs a fresh load of fired staff before
                         // ListStaff is handed to the list. Other categories use the list as it is.
@@ -1367,16 +1367,16 @@ namespace CYVADEX.Forms
                         newList = ListStaff.Get(); 
                         panelWidth = 600;
                         break;
-                    case EnumDBObjectType.OT_CAR:
+                    case EnumDBObjectType.Car:
                         newList = ListCar.Get();
                         panelWidth = 500;
                         break;
-                    case EnumDBObjectType.OT_OFFICE:
-                    case EnumDBObjectType.OT_CALL_OFFICE:
+                    case EnumDBObjectType.Office:
+                    case EnumDBObjectType.CallOffice:
                         newList = ListOffice.Get();
                         panelWidth = 350;
                         break;
-                    case EnumDBObjectType.OT_QUICK_ADDRESS:
+                    case EnumDBObjectType.AddressQuick:
                         // Quick addresses are loaded on demand, only when the user may view them
                         // and they are not loaded yet. Without that permission the list may stay
                         // empty.
@@ -1386,13 +1386,13 @@ namespace CYVADEX.Forms
                         newList = ListQuickAddress.Get();
                         panelWidth = 500;
                         break;
-                    case EnumDBObjectType.OT_CONTRACTOR:
+                    case EnumDBObjectType.Contractor:
                         newList = ListContractor.Get();
                         panelWidth = 450;
                         break;
 
 
-                    case EnumDBObjectType.OT_ORGANIZATION:
+                    case EnumDBObjectType.Organization:
                         // The organization property panel takes oParam3 before the list is built,
                         // so the organization it needs is already set.
                         if (userControl != null && userControl.GetType() == typeof(UC_OrganizationProperty))
@@ -1404,18 +1404,18 @@ namespace CYVADEX.Forms
                         panelWidth = 400;
                         break;
 
-                    case EnumDBObjectType.OT_ORGANIZATION_PHONE:
+                    case EnumDBObjectType.OrganizationPhone:
                         // Organization phones get a fresh list object each time rather than a
                         // shared instance. panelWidth keeps its default of 200.
                         newList = new ListOrganizationPhone();
                         break;
 
-                    case EnumDBObjectType.OT_PERIOD_PAYMENT:
+                    case EnumDBObjectType.PeriodPayment:
                         newList = ListPeriodPayment.Get();
                         panelWidth = 500;
                         break;
 
-                    case EnumDBObjectType.OT_CARMODEL:
+                    case EnumDBObjectType.CarModel:
                         newList = ListCarModel.Get();
                         panelWidth = 400;
                         break;
@@ -1473,8 +1473,8 @@ namespace CYVADEX.Forms
 
             switch(etObjectType)
             {
-                case EnumDBObjectType.OT_STAFF:
-                case EnumDBObjectType.OT_DRIVER:
+                case EnumDBObjectType.Staff:
+                case EnumDBObjectType.Driver:
                     userControl = new UCStaffProperty(etObjectPropMode);
                     width = 600;
                     break;
@@ -1497,64 +1497,64 @@ namespace CYVADEX.Forms
                     bCancel.Text = "Закрыть";
                     break;
 
-                case EnumDBObjectType.OT_OFFICE:
+                case EnumDBObjectType.Office:
                     userControl = new UC_OfficeProperty();
                     width = 350;
                     break;
 
-                case EnumDBObjectType.OT_CALL_OFFICE:
+                case EnumDBObjectType.CallOffice:
                     userControl = new UCCallOfficeProperty(this );
                     width = 350;
                     break;
 
-                case EnumDBObjectType.OT_CAR:
+                case EnumDBObjectType.Car:
                     userControl = new UCCarProperty(etObjectPropMode, oParam1);
                     width = 500;
                     break;
 
-                case EnumDBObjectType.OT_QUICK_ADDRESS:
+                case EnumDBObjectType.AddressQuick:
                     userControl = new UCAddressQuickProperty();
                     width = 500;
                     break;
 
-                case EnumDBObjectType.OT_CONTRACTOR:
+                case EnumDBObjectType.Contractor:
                     userControl = new UC_ContractorProperty();
                     width = 450;
                     break;
 
-                case EnumDBObjectType.OT_CONTRACTOR_CARD:
+                case EnumDBObjectType.ContractorCard:
                     userControl = new UC_ContractorCard();
                     width = 450;
                     break;
 
-                case EnumDBObjectType.OT_CONTRACTOR_PHONE:
+                case EnumDBObjectType.ContractorPhone:
                     userControl = new UC_PhoneProperty();
                     break;
 
-                case EnumDBObjectType.OT_OFFICE_PHONE:
+                case EnumDBObjectType.OfficePhone:
                     userControl = new UC_OfficePhoneProperty();
                     break;
 
-                case EnumDBObjectType.OT_ORGANIZATION_PHONE:
+                case EnumDBObjectType.OrganizationPhone:
                     userControl = new UC_OrganizationPhoneProperty();
                     break;
 
-                case EnumDBObjectType.OT_ORGANIZATION:
+                case EnumDBObjectType.Organization:
                     userControl = new UC_OrganizationProperty();
                     width = 400;
                     break;
 
-                case EnumDBObjectType.OT_PERIOD_PAYMENT_INSTANCE:
+                case EnumDBObjectType.PeriodPaymentInstance:
                     userControl = new UC_PeriodPaymentInstanceProperty();
                     width = 450;
                     break;
 
-                case EnumDBObjectType.OT_PERIOD_PAYMENT:
+                case EnumDBObjectType.PeriodPayment:
                     userControl = new UC_PeriodPaymentProperty();
                     width = 500;
                     break;
 
-                case EnumDBObjectType.OT_CARMODEL:
+                case EnumDBObjectType.CarModel:
                     userControl = new UC_CarModelProperty();
                     width = 400;
                     break;
@@ -1677,28 +1677,28 @@ namespace CYVADEX.Forms
                                 // reloaded. A period payment instance needs no undo.
                                 switch (stBase.Type)
                                 {
-                                    case EnumDBObjectType.OT_PERIOD_PAYMENT_INSTANCE:
+                                    case EnumDBObjectType.PeriodPaymentInstance:
                                         break;
 
-                                    case EnumDBObjectType.OT_CONTRACTOR_PHONE:
+                                    case EnumDBObjectType.ContractorPhone:
                                         if (!bCreated)
                                             break;
                                         ListContractorPhone.Remove(stBase);
                                         break;
 
-                                    case EnumDBObjectType.OT_OFFICE_PHONE:
+                                    case EnumDBObjectType.OfficePhone:
                                         if (!bCreated)
                                             break;
                                         ListOfficePhone.Remove(stBase);
                                         break;
 
-                                    case EnumDBObjectType.OT_ORGANIZATION_PHONE:
+                                    case EnumDBObjectType.OrganizationPhone:
                                         if (!bCreated)
                                             break;
                                         ListOrganizationPhone.Remove(stBase);
                                         break;
 
-                                    case EnumDBObjectType.OT_CONTRACTOR_CARD:
+                                    case EnumDBObjectType.ContractorCard:
                                         ListContractorCard.RefreshItem(stBase);
                                         break;
 
@@ -1732,15 +1732,15 @@ namespace CYVADEX.Forms
                 {
                     switch (stBase.Type)
                     {
-                        case EnumDBObjectType.OT_OFFICE_PHONE:
+                        case EnumDBObjectType.OfficePhone:
                             ListOfficePhone.Delete(stBase);
                             break;
 
-                        case EnumDBObjectType.OT_ORGANIZATION_PHONE:
+                        case EnumDBObjectType.OrganizationPhone:
                             ListOrganizationPhone.Delete(stBase);
                             break;
 
-                        case EnumDBObjectType.OT_CONTRACTOR_PHONE:
+                        case EnumDBObjectType.ContractorPhone:
                             ListContractorPhone.Delete(stBase);
                             break;
 
@@ -1836,7 +1836,7 @@ namespace CYVADEX.Forms
 
             switch(_oObjectType)
             {
-                case EnumDBObjectType.OT_STAFF:
+                case EnumDBObjectType.Staff:
                     stBase = new Staff();
                     // A new staff member inherits the organization filter (oParam2) when one is
                     // set.
@@ -1844,14 +1844,14 @@ namespace CYVADEX.Forms
                         ((Staff)stBase).OrganizationId = (string)oParam2;
                     break;
 
-                case EnumDBObjectType.OT_DRIVER:
+                case EnumDBObjectType.Driver:
                     stBase = new Staff();
                     ((Staff)stBase).IsDriver = true;
                     if(oParam2 != null && ((string)oParam2).Length != 0)
                         ((Staff)stBase).OrganizationId = (string)oParam2;
                     break;
 
-                case EnumDBObjectType.OT_OFFICE:
+                case EnumDBObjectType.Office:
                     // A new office defaults to service "1" in the filtered city, with the four
                     // fine flags set. oParam2 supplies both the dictionary key and CityId.
                     var office = new Office(true)
@@ -1878,7 +1878,7 @@ namespace CYVADEX.Forms
                     stBase = office;
                     break;
 
-                case EnumDBObjectType.OT_CALL_OFFICE:
+                case EnumDBObjectType.CallOffice:
                     // Call offices are created with DisableLogin set.
                     var office2 = new Office { DisableLogin = true };
 
@@ -1891,14 +1891,14 @@ namespace CYVADEX.Forms
                     stBase = office2;
                     break;
 
-                case EnumDBObjectType.OT_CAR:
+                case EnumDBObjectType.Car:
                     stBase = new Car();
                     if(oParam2 != null && ((string)oParam2).Length != 0)
                         ((Car)stBase).OrganizationId = (string)oParam2;
 
                     break;
 
-                case EnumDBObjectType.OT_QUICK_ADDRESS:
+                case EnumDBObjectType.AddressQuick:
                     stBase = new QuickAddress();
                     // Quick addresses take their city from oParam1, while most other types take it
                     // from oParam2.
@@ -1910,7 +1910,7 @@ namespace CYVADEX.Forms
 
                     break;
 
-                case EnumDBObjectType.OT_CONTRACTOR:
+                case EnumDBObjectType.Contractor:
                     stBase = new Contractor();
                     if (oParam2 != null && ((string)oParam2).Length != 0)
                     {
@@ -1926,7 +1926,7 @@ namespace CYVADEX.Forms
 
                     break;
 
-                case EnumDBObjectType.OT_ORGANIZATION:
+                case EnumDBObjectType.Organization:
                     stBase = new Organization();
 
                     if (oParam1 != null && ((string)oParam1).Length != 0)
@@ -1936,7 +1936,7 @@ namespace CYVADEX.Forms
                         ((Organization)stBase).OrganizationOwnerId = (string)oParam3;
                     break;
 
-                case EnumDBObjectType.OT_ORGANIZATION_PHONE:
+                case EnumDBObjectType.OrganizationPhone:
                     stBase = new _ST_OrganizationPhone();
 
                     // For organization phones, oParam1 carries the Organization object itself, not
@@ -1945,18 +1945,18 @@ namespace CYVADEX.Forms
                         ((_ST_OrganizationPhone)stBase).OrganizationId = ((Organization) oParam1).Id;
                     break;
 
-                case EnumDBObjectType.OT_PERIOD_PAYMENT_INSTANCE:
+                case EnumDBObjectType.PeriodPaymentInstance:
                     stBase = new PeriodPaymentInstance();
                     break;
 
-                case EnumDBObjectType.OT_PERIOD_PAYMENT:
+                case EnumDBObjectType.PeriodPayment:
                     stBase = new PeriodPayment();
 
                     if (oParam2 != null && ((string)oParam2).Length != 0)
                         ((PeriodPayment)stBase).OrganizationId = (string)oParam2;
                     break;
 
-                case EnumDBObjectType.OT_CARMODEL:
+                case EnumDBObjectType.CarModel:
                     stBase = new CarModel();
 
                     if (oParam1 != null && ((string)oParam1).Length != 0)
@@ -1978,8 +1978,8 @@ namespace CYVADEX.Forms
             {
                 switch (etObjectType)
                 {
-                    case EnumDBObjectType.OT_STAFF:
-                    case EnumDBObjectType.OT_CAR:
+                    case EnumDBObjectType.Staff:
+                    case EnumDBObjectType.Car:
                         // Staff and cars show rows as loaded/limit, for example "150/500". Other
                         // types show the plain count.
                         if (ucObjectList != null &&
@@ -2137,10 +2137,10 @@ namespace CYVADEX.Forms
                     case EnumObjectPropertyMode.List:
                         switch (this.ucObjectList._prpCurrentObject.Type)
                         {
-                            case EnumDBObjectType.OT_STAFF:
+                            case EnumDBObjectType.Staff:
                                 ListStaff.Get().Update((Staff) ucObjectList._prpCurrentObject);
                                 break;
-                            case EnumDBObjectType.OT_OFFICE:
+                            case EnumDBObjectType.Office:
                                 ListOffice.Update((Office) ucObjectList._prpCurrentObject);
                                 if (!((Office)ucObjectList._prpCurrentObject).IsCallOffice)
                                 {
@@ -2160,28 +2160,28 @@ namespace CYVADEX.Forms
                                     }
                                 }
                                 break;
-                            case EnumDBObjectType.OT_CALL_OFFICE:
+                            case EnumDBObjectType.CallOffice:
                                 ListOffice.Update((Office)ucObjectList._prpCurrentObject);
                                 break;
-                            case EnumDBObjectType.OT_CAR:
+                            case EnumDBObjectType.Car:
                                 ListCar.Update((Car)ucObjectList._prpCurrentObject, false);
                                 break;
-                            case EnumDBObjectType.OT_QUICK_ADDRESS:
+                            case EnumDBObjectType.AddressQuick:
                                 ListQuickAddress.Get().Update((QuickAddress) ucObjectList._prpCurrentObject);
                                 break;
-                            case EnumDBObjectType.OT_CONTRACTOR:
+                            case EnumDBObjectType.Contractor:
                                 ListContractor.Update((Contractor) ucObjectList._prpCurrentObject);
                                 break;
-                            case EnumDBObjectType.OT_ORGANIZATION:
+                            case EnumDBObjectType.Organization:
                                 ListOrganization.Update((Organization)ucObjectList._prpCurrentObject);
                                 break;
-                            case EnumDBObjectType.OT_ORGANIZATION_PHONE:
+                            case EnumDBObjectType.OrganizationPhone:
                                 ListOrganizationPhone.Update((_ST_OrganizationPhone) ucObjectList._prpCurrentObject);
                                 break;
-                            case EnumDBObjectType.OT_PERIOD_PAYMENT:
+                            case EnumDBObjectType.PeriodPayment:
                                 ListPeriodPayment.Get().Update((PeriodPayment) ucObjectList._prpCurrentObject);
                                 break;
-                            case EnumDBObjectType.OT_CARMODEL:
+                            case EnumDBObjectType.CarModel:
                                 ListCarModel.Update((CarModel)ucObjectList._prpCurrentObject);
                                 break;
                             default:
@@ -2203,33 +2203,33 @@ namespace CYVADEX.Forms
                     case EnumObjectPropertyMode.OneRO:
                         switch (stBase.Type)
                         {
-                            case EnumDBObjectType.OT_STAFF:
+                            case EnumDBObjectType.Staff:
                                 ListStaff.Get().Update((Staff) stBase);
                                 break;
-                            case EnumDBObjectType.OT_CAR:
+                            case EnumDBObjectType.Car:
                                 ListCar.Update((Car)stBase, false);
                                 break;
-                            case EnumDBObjectType.OT_QUICK_ADDRESS:
+                            case EnumDBObjectType.AddressQuick:
                                 ListQuickAddress.Get().Update((QuickAddress)stBase);
                                 break;
-                            case EnumDBObjectType.OT_CONTRACTOR_PHONE:
+                            case EnumDBObjectType.ContractorPhone:
                                 ListContractorPhone.Update((ContractorPhone)stBase);
                                 break;
-                            case EnumDBObjectType.OT_CONTRACTOR_CARD:
+                            case EnumDBObjectType.ContractorCard:
                                 ListContractorCard.Update(stBase);
                                 break;
-                            case EnumDBObjectType.OT_OFFICE_PHONE:
+                            case EnumDBObjectType.OfficePhone:
                                 var office_phone = (OfficePhone) stBase;
                                 var el = (UpdateListOfficePhoneType)stBase.Tag;
                                 ListOfficePhone.Update(office_phone, el);
                                 break;
-                            case EnumDBObjectType.OT_ORGANIZATION_PHONE:
+                            case EnumDBObjectType.OrganizationPhone:
                                 ListOrganizationPhone.Update((_ST_OrganizationPhone)stBase);
                                 break;
-                            case EnumDBObjectType.OT_PERIOD_PAYMENT_INSTANCE:
+                            case EnumDBObjectType.PeriodPaymentInstance:
                                 ListPeriodPaymentInstance.Get().Update((PeriodPaymentInstance) stBase);
                                 break;
-                            case EnumDBObjectType.OT_CARMODEL:
+                            case EnumDBObjectType.CarModel:
                                 ListCarModel.Update((CarModel)stBase);
                                 break;
                             default:
@@ -2248,20 +2248,20 @@ namespace CYVADEX.Forms
                     case EnumObjectPropertyMode.Reference:
                         switch (ucObjectList._prpCurrentObject.Type)
                         {
-                            case EnumDBObjectType.OT_STAFF:
+                            case EnumDBObjectType.Staff:
                                 ListStaff.Get().Update((Staff) ucObjectList._prpCurrentObject);
                                 break;
-                            case EnumDBObjectType.OT_OFFICE:
-                            case EnumDBObjectType.OT_CALL_OFFICE:
+                            case EnumDBObjectType.Office:
+                            case EnumDBObjectType.CallOffice:
                                 ListOffice.Update((Office) ucObjectList._prpCurrentObject);
                                 break;
-                            case EnumDBObjectType.OT_CAR:
+                            case EnumDBObjectType.Car:
                                 ListCar.Update((Car) ucObjectList._prpCurrentObject, false);
                                 break;
-                            case EnumDBObjectType.OT_CONTRACTOR:
+                            case EnumDBObjectType.Contractor:
                                 ListContractor.Update((Contractor) ucObjectList._prpCurrentObject);
                                 break;
-                            case EnumDBObjectType.OT_PERIOD_PAYMENT:
+                            case EnumDBObjectType.PeriodPayment:
                                 ListPeriodPayment.Get().Update((PeriodPayment) ucObjectList._prpCurrentObject);
                                 break;
                             default:
@@ -2306,7 +2306,7 @@ namespace CYVADEX.Forms
                        MessageBoxIcon.Asterisk);
                 }
                 else
-                if (stBase.Type == EnumDBObjectType.OT_OFFICE_PHONE ||
+                if (stBase.Type == EnumDBObjectType.OfficePhone ||
                     ex.Number == 20220)
                 {
                     // Only the first line of the server message is kept. The text after the fixed
@@ -2334,7 +2334,7 @@ namespace CYVADEX.Forms
 
                 // For an office phone, the serialized phone is written to the log along with the
                 // error.
-                if(stBase != null && stBase.Type == EnumDBObjectType.OT_OFFICE_PHONE)
+                if(stBase != null && stBase.Type == EnumDBObjectType.OfficePhone)
                 {
                     Global.Logger.SetLastAction(EnumLogType.Error, "ERROR-SetClientAccount:" + ((OfficePhone) stBase).Serialize() +
                         "\t" + ex.Message +
@@ -2381,7 +2381,7 @@ namespace CYVADEX.Forms
 
                 switch (cyvadexObject.Type)
                 {
-                    case EnumDBObjectType.OT_STAFF:
+                    case EnumDBObjectType.Staff:
                         bModified = ListStaff.Get().IsNeedUpdate((cyvadex.core.Data.Staff)cyvadexObject);
                         bCorrect = ListStaff.Get().IsCorrectProperty((cyvadex.core.Data.Staff)cyvadexObject);
                         var driver = cyvadexObject as Staff;
@@ -2391,8 +2391,8 @@ namespace CYVADEX.Forms
                         }
                         break;
 
-                    case EnumDBObjectType.OT_OFFICE:
-                    case EnumDBObjectType.OT_CALL_OFFICE:
+                    case EnumDBObjectType.Office:
+                    case EnumDBObjectType.CallOffice:
                         var office = cyvadexObject as Office;
 
                         bModified = ListOffice.IsNeedUpdate(office);
@@ -2415,7 +2415,7 @@ namespace CYVADEX.Forms
                         }
                         break;
 
-                    case EnumDBObjectType.OT_CAR:
+                    case EnumDBObjectType.Car:
                         bModified = ListCar.IsNeedUpdate((cyvadex.core.Data.Car)cyvadexObject);
                         // In Reference mode a car is never reported as modified when it is
                         // selected.
@@ -2429,37 +2429,37 @@ namespace CYVADEX.Forms
                         }
                         break;
 
-                    case EnumDBObjectType.OT_QUICK_ADDRESS:
+                    case EnumDBObjectType.AddressQuick:
                         bModified = ListQuickAddress.IsNeedUpdate((QuickAddress)cyvadexObject);
                         bCorrect = ListQuickAddress.IsCorrectProperty((QuickAddress)cyvadexObject);
                         break;
 
-                    case EnumDBObjectType.OT_CONTRACTOR:
+                    case EnumDBObjectType.Contractor:
                         bModified = ListContractor.IsNeedUpdate((Contractor)cyvadexObject);
                         bCorrect = ListContractor.IsCorrectProperty((Contractor)cyvadexObject);
                         break;
 
-                    case EnumDBObjectType.OT_ORGANIZATION:
+                    case EnumDBObjectType.Organization:
                         bModified = ListOrganization.IsNeedUpdate((Organization)cyvadexObject);
                         bCorrect = ListOrganization.IsCorrectProperty((Organization)cyvadexObject);
                         break;
 
-                    case EnumDBObjectType.OT_ORGANIZATION_PHONE:
+                    case EnumDBObjectType.OrganizationPhone:
                         bModified = ListOrganizationPhone.IsNeedUpdate((_ST_OrganizationPhone)cyvadexObject);
                         bCorrect = ListOrganizationPhone.IsCorrectProperty((_ST_OrganizationPhone)cyvadexObject);
                         break;
 
-                    case EnumDBObjectType.OT_PERIOD_PAYMENT_INSTANCE:
+                    case EnumDBObjectType.PeriodPaymentInstance:
                         bModified = ListPeriodPaymentInstance.Get().IsNeedUpdate((PeriodPaymentInstance)cyvadexObject);
                         bCorrect = ListPeriodPaymentInstance.Get().IsCorrectProperty((PeriodPaymentInstance)cyvadexObject);
                         break;
 
-                    case EnumDBObjectType.OT_PERIOD_PAYMENT:
+                    case EnumDBObjectType.PeriodPayment:
                         bModified = ListPeriodPayment.IsNeedUpdate((PeriodPayment)cyvadexObject);
                         bCorrect = ListPeriodPayment.IsCorrectProperty((PeriodPayment)cyvadexObject);
                         break;
 
-                    case EnumDBObjectType.OT_CARMODEL:
+                    case EnumDBObjectType.CarModel:
                         bModified = ListCarModel.IsModifyProperty((CarModel)cyvadexObject);
                         bCorrect = ListCarModel.IsCorrectProperty((CarModel)cyvadexObject);
                         break;
@@ -2550,7 +2550,7 @@ namespace CYVADEX.Forms
                 case EnumObjectPropertyMode.Reference:
                     // In Reference mode, cars opened with oParam1 start creating a new car
                     // straight away.
-                    if (etObjectType == EnumDBObjectType.OT_CAR && oParam1 != null)
+                    if (etObjectType == EnumDBObjectType.Car && oParam1 != null)
                     {
                         tSB_Control_Click(tS_Control.Items[_T_Options.PR_CN_CAR_NEW_STRING], EventArgs.Empty);
                         ((IProperty)userControl).SetFocus(true, false, true);
@@ -2787,35 +2787,35 @@ namespace CYVADEX.Forms
                             bool bCheckAccess = false;
                             switch( etObjectType )
                             {
-                                case EnumDBObjectType.OT_STAFF:
+                                case EnumDBObjectType.Staff:
                                     bCheckAccess = Access.CheckAction(EnumDBAction.PERMIT_STAFF_UPDATE);
                                     break;
-                                case EnumDBObjectType.OT_CAR:
+                                case EnumDBObjectType.Car:
                                     bCheckAccess = Access.CheckAction(EnumDBAction.PERMIT_CAR_UPDATE);
                                     break;
-                                case EnumDBObjectType.OT_CALL_OFFICE:
-                                case EnumDBObjectType.OT_OFFICE:
+                                case EnumDBObjectType.CallOffice:
+                                case EnumDBObjectType.Office:
                                     bCheckAccess = Access.CheckAction(EnumDBAction.PERMIT_OFFICE_UPDATE);
                                     break;
-                                case EnumDBObjectType.OT_QUICK_ADDRESS:
+                                case EnumDBObjectType.AddressQuick:
                                     bCheckAccess = Access.CheckAction(EnumDBAction.PERMIT_ADDRESS_QUICK_UPDATE);
                                     break;
-                                case EnumDBObjectType.OT_CONTRACTOR:
+                                case EnumDBObjectType.Contractor:
                                     bCheckAccess = Access.CheckAction(EnumDBAction.CONTRACTOR_ALL);
                                     break;
-                                case EnumDBObjectType.OT_ORGANIZATION:
+                                case EnumDBObjectType.Organization:
                                     bCheckAccess = Access.CheckAction(EnumDBAction.ORGANIZATION_CHANGE);
                                     break;
-                                case EnumDBObjectType.OT_ORGANIZATION_PHONE:
+                                case EnumDBObjectType.OrganizationPhone:
                                     bCheckAccess = Access.CheckAction(EnumDBAction.ORGANIZATION_CHANGE);
                                     break;
-                                case EnumDBObjectType.OT_PERIOD_PAYMENT_INSTANCE:
+                                case EnumDBObjectType.PeriodPaymentInstance:
                                     bCheckAccess = Access.CheckAction(EnumDBAction.PERIOD_PAYMENT_INSTANCE_ALL) || Access.CheckAction(EnumDBAction.PERIOD_PAYMENT_EMPTY_UPDATE);
                                     break;
-                                case EnumDBObjectType.OT_PERIOD_PAYMENT:
+                                case EnumDBObjectType.PeriodPayment:
                                     bCheckAccess = Access.CheckAction(EnumDBAction.PERIOD_PAYMENT_UPDATE);
                                     break;
-                                case EnumDBObjectType.OT_CARMODEL:
+                                case EnumDBObjectType.CarModel:
                                     bCheckAccess = true;
                                     break;
                             }
@@ -2877,7 +2877,7 @@ namespace CYVADEX.Forms
                             case EnumObjectPropertyMode.List:
                                 switch (etObjectType)
                                 {
-                                    case EnumDBObjectType.OT_STAFF:
+                                    case EnumDBObjectType.Staff:
 
                                         // The hard-coded indexes in this block depend on the order
                                         // in which _Init_Control adds toolbar items for each
@@ -2896,35 +2896,35 @@ namespace CYVADEX.Forms
                                                 break;
                                         }
                                         break;
-                                    case EnumDBObjectType.OT_OFFICE:
-                                    case EnumDBObjectType.OT_CALL_OFFICE:
+                                    case EnumDBObjectType.Office:
+                                    case EnumDBObjectType.CallOffice:
                                         tSB_Control_Click(tS_Control.Items[2], EventArgs.Empty);
                                         break;
-                                    case EnumDBObjectType.OT_CAR:
+                                    case EnumDBObjectType.Car:
                                         tSB_Control_Click(tS_Control.Items[2], EventArgs.Empty);
                                         break;
-                                    case EnumDBObjectType.OT_QUICK_ADDRESS:
+                                    case EnumDBObjectType.AddressQuick:
                                         tSB_Control_Click(tS_Control.Items[2], EventArgs.Empty);
                                         break;
-                                    case EnumDBObjectType.OT_ORGANIZATION:
+                                    case EnumDBObjectType.Organization:
                                         tSB_Control_Click(tS_Control.Items[2], EventArgs.Empty);
                                         break;
-                                    case EnumDBObjectType.OT_ORGANIZATION_PHONE:
+                                    case EnumDBObjectType.OrganizationPhone:
                                         // Organization phones get no filter combos, so their
                                         // new-phone button is the first toolbar item, at index 0.
                                         tSB_Control_Click(tS_Control.Items[0], EventArgs.Empty);
                                         break;
-                                    case EnumDBObjectType.OT_CONTRACTOR:
+                                    case EnumDBObjectType.Contractor:
                                         tSB_Control_Click(tS_Control.Items[2], EventArgs.Empty);
                                         break;
-                                    case EnumDBObjectType.OT_PERIOD_PAYMENT:
+                                    case EnumDBObjectType.PeriodPayment:
                                         tSB_Control_Click(tS_Control.Items[2], EventArgs.Empty);
                                         break;
                                 }
                                 break;
 
                             case EnumObjectPropertyMode.Reference:
-                                if (etObjectType == EnumDBObjectType.OT_CAR)
+                                if (etObjectType == EnumDBObjectType.Car)
                                     tSB_Control_Click(tS_Control.Items[0], EventArgs.Empty);
                                 break;
                         }

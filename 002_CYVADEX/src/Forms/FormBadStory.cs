@@ -168,7 +168,7 @@ namespace CYVADEX.Forms
 
 			// Add needs both a recognised number and permission for action 4627, the same
 			// permission the Delete button checks.
-			button_Add.Enabled = !string.IsNullOrEmpty( stPhone.Number ) && Access.CheckAction( EnumDBAction.dbact_4627 );
+			button_Add.Enabled = !string.IsNullOrEmpty( stPhone.Number ) && Access.CheckAction( EnumDBAction.BAD_STORY_SET );
 			button_Refresh_Click( _sender, EventArgs.Empty );
 		}
 
@@ -224,7 +224,7 @@ namespace CYVADEX.Forms
 			if( string.IsNullOrEmpty( stPhone.Number ) )
 				return;
 
-			if( !Access.CheckAction( EnumDBAction.dbact_4626 ) )
+			if( !Access.CheckAction( EnumDBAction.BAD_STORY_GET ) )
 				return;
 
 			listPhoneBadStory.Clear( );
@@ -505,7 +505,7 @@ namespace CYVADEX.Forms
 				( dGV_BadStory.SelectedRows[ 0 ].Tag == null ) ? false :
 				( dGV_BadStory.SelectedRows[ 0 ].Tag.GetType ( ) != typeof ( PhoneBadStory ) ) ? false :
 				( ( PhoneBadStory )dGV_BadStory.SelectedRows[ 0 ].Tag ).DeleteDate.HasValue ? false :
-				Access.CheckAction ( EnumDBAction.dbact_4627 ) &&
+				Access.CheckAction ( EnumDBAction.BAD_STORY_SET ) &&
 				ListOrganization.IsSupervised ( ( ( PhoneBadStory )dGV_BadStory.SelectedRows[ 0 ].Tag ).OrganizationId );
 		}
 

@@ -248,7 +248,7 @@ namespace CYVADEX.Forms
 			listDistribution.Clear();
 			// Without the DistributionEdit right or a selected organisation, nothing is requested
 			// and the list stays empty.
-			if (Access.CheckAction(EnumDBAction.DistributionEdit) == false || cSelectedOrg == null)
+			if (Access.CheckAction(EnumDBAction.SMS_SET_DISTRIBUTION) == false || cSelectedOrg == null)
 				return;
 			
 			Cursor oldCursor = Cursor.Current;
@@ -379,7 +379,7 @@ namespace CYVADEX.Forms
 								   ((Distribution)dataGridView_Distribution.SelectedRows[0].Tag).EndDate == null && 
 								   ((Distribution)dataGridView_Distribution.SelectedRows[0].Tag).CancelDate == null  && 
 								   string.IsNullOrEmpty(((Distribution)dataGridView_Distribution.SelectedRows[0].Tag).Id) == false &&
-								   Access.CheckAction(EnumDBAction.DistributionEdit));
+								   Access.CheckAction(EnumDBAction.SMS_SET_DISTRIBUTION));
 		}
 
 		#region Вывод на форму списка городов и организаций
@@ -501,7 +501,7 @@ namespace CYVADEX.Forms
                 ((Distribution)dataGridView_Distribution.SelectedRows[0].Tag).EndDate == null && // рассылка должна быть не оконченной
                 ((Distribution)dataGridView_Distribution.SelectedRows[0].Tag).CancelDate == null && // и не отменённой
                 string.IsNullOrEmpty(((Distribution)dataGridView_Distribution.SelectedRows[0].Tag).Id) == false && // и в теге должен быть айдишник рассылки
-                Access.CheckAction(EnumDBAction.DistributionEdit))  // и у пользователя должны быть полномочия отменить рассылку
+                Access.CheckAction(EnumDBAction.SMS_SET_DISTRIBUTION))  // и у пользователя должны быть полномочия отменить рассылку
 			{
 				// No is the default button, so pressing Enter does not stop a campaign by
 				// accident.

@@ -88,7 +88,7 @@ namespace CYVADEX.Forms
                 dataGridViewX_StopList.Rows.Clear();
                 // Without the load right the grid stays empty. The finally block still updates the
                 // buttons.
-                if (!Access.CheckAction(EnumDBAction.StopListPhoneLoadItems))
+                if (!Access.CheckAction(EnumDBAction.STOP_LIST_GET))
                     return;
                 int row = 0;
                 listStopList.Clear();
@@ -164,7 +164,7 @@ namespace CYVADEX.Forms
         {
             // Create needs the AddPhone right and a selected organization with a non-empty Id.
             buttonX_StopList_Create.Enabled =
-                Access.CheckAction(EnumDBAction.StopListPhoneAddPhone) &&
+                Access.CheckAction(EnumDBAction.STOP_LIST_SET) &&
                 (Organization != null) && (Organization.Id.Length != 0);
             // Delete needs a selected row tagged with a _ST_StopList that has an Organization, so
             // "for all organizations" rows cannot be deleted here. It checks the same AddPhone
@@ -175,7 +175,7 @@ namespace CYVADEX.Forms
                 (dataGridViewX_StopList.SelectedRows[0].Tag != null) &&
                  (dataGridViewX_StopList.SelectedRows[0].Tag.GetType() == typeof(_ST_StopList)) &&
                 (((_ST_StopList)dataGridViewX_StopList.SelectedRows[0].Tag).Organization != null) &&
-                Access.CheckAction(EnumDBAction.StopListPhoneAddPhone);
+                Access.CheckAction(EnumDBAction.STOP_LIST_SET);
         }
 
         private void buttonX_StopList_Create_Click(object sender, EventArgs e)

@@ -421,7 +421,7 @@ namespace CYVADEX.Forms
             // Without an organization or the TRADE_ZONE_ed right, this never reports changes, so
             // Save always stops with the "no changes" message.
             if (Org == null || string.IsNullOrEmpty(Org.Id) || 
-                !Access.CheckAction(cyvadex.core.Enums.EnumDBAction.TRADE_ZONE_ed))
+                !Access.CheckAction(cyvadex.core.Enums.EnumDBAction.INTER_PARAM_SET))
                 return false;
             // The first call only takes the snapshot and reports no changes. TreeNode.Clone copies
             // child nodes too, so the two levels compared below are preserved.

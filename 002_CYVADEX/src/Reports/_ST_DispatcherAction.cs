@@ -18,7 +18,7 @@ namespace CYVADEX.Reports
     /// <summary>
     /// CarAdd is only the starting value until the JSON is loaded.
     /// </summary>
-    private EnumDBAction enumDBAction = EnumDBAction.CarAdd;
+    private EnumDBAction enumDBAction = EnumDBAction.None;
     private string sOfficeName = "";
     private string sServiceType = "";
     private string sMoneyType = "";

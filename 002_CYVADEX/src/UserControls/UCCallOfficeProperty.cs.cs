@@ -554,7 +554,7 @@ namespace CYVADEX.UserControls
                 cyvadex.core.Storages.ListOfficePhone._Refresh(office.Id);
                 // The phone list is built for this office after ListOfficePhone has been refreshed
                 // for its Id.
-                ucPhoneList = new UC_ObjectList(cyvadex.core.Enums.EnumDBObjectType.OFFICE_PHONE, new cyvadex.core.Storages.ListOfficePhone(), office);
+                ucPhoneList = new UC_ObjectList(cyvadex.core.Enums.EnumDBObjectType.OfficePhone, new cyvadex.core.Storages.ListOfficePhone(), office);
                 ucPhoneList.Tag = cyvadex.core.Enums.EnumOfficeProperties.PHONE_NUMBER;
                 ucPhoneList.Parent = gB_PhoneList;
                 ucPhoneList.Dock = DockStyle.Fill;

@@ -357,7 +357,7 @@ namespace CYVADEX.UserControls
 			}
 
 			// A new staff list control is created on each call and placed over the drivers group.
-			ucStaffList = new UC_ObjectList(EnumDBObjectType.EST_Staff, ListStaff.Get(), stCar);
+			ucStaffList = new UC_ObjectList(EnumDBObjectType.Staff, ListStaff.Get(), stCar);
 			ucStaffList.Tag = EnumCarProperties.Drivers;
 			ucStaffList._ObjectListChanged += new EventHandler(_onPropertyChange);
 			ucStaffList._KeyDown += new KeyEventHandler(ucStaffList_KeyDown);

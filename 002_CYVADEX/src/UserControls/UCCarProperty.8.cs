@@ -518,16 +518,16 @@ namespace CYVADEX.UserControls
 
         void CheckPhotoButton()
         {
-            button_Refresh.Enabled = stCar != null && Access.CheckAction(EnumDBAction.DB_ACTION_VIEW);
+            button_Refresh.Enabled = stCar != null && Access.CheckAction(EnumDBAction.CAR_PROPERTY_READ);
             // The add button also honours the eight-photo limit.
-            button_Add.Enabled = stCar != null && Access.CheckAction(EnumDBAction.DB_ACTION_EDIT) && stCar.PhotoCount < 8;
-            button_Delete.Enabled = stCar != null && currentPhoto != null && Access.CheckAction(EnumDBAction.DB_ACTION_EDIT);
+            button_Add.Enabled = stCar != null && Access.CheckAction(EnumDBAction.CAR_PROPERTY_UPDATE) && stCar.PhotoCount < 8;
+            button_Delete.Enabled = stCar != null && currentPhoto != null && Access.CheckAction(EnumDBAction.CAR_PROPERTY_UPDATE);
             // The main-photo button is disabled when the current photo is already the main one.
-            button_Default.Enabled = stCar != null && currentPhoto != null && !((cyvadex.core.Data.CarPhoto)currentPhoto.Tag).IsDefault && Access.CheckAction(EnumDBAction.DB_ACTION_EDIT);
+            button_Default.Enabled = stCar != null && currentPhoto != null && !((cyvadex.core.Data.CarPhoto)currentPhoto.Tag).IsDefault && Access.CheckAction(EnumDBAction.CAR_PROPERTY_UPDATE);
 
             // Viewing needs a saved photo with an Id, because the full-size image is fetched by
             // that Id.
-            button_View.Enabled = this.stCar != null && currentPhoto != null && currentPhoto.Tag is CarPhoto && !string.IsNullOrEmpty((currentPhoto.Tag as CarPhoto).Id) && Access.CheckAction(EnumDBAction.DB_ACTION_VIEW) && cyvadex.core.Utils.VersionControl.RD_47.IsValid();
+            button_View.Enabled = this.stCar != null && currentPhoto != null && currentPhoto.Tag is CarPhoto && !string.IsNullOrEmpty((currentPhoto.Tag as CarPhoto).Id) && Access.CheckAction(EnumDBAction.CAR_PROPERTY_READ) && cyvadex.core.Utils.VersionControl.RD_47.IsValid();
 
         }
         void button_Default_Click(object sender, EventArgs e)
@@ -600,7 +600,7 @@ namespace CYVADEX.UserControls
                 return;
             if (string.IsNullOrEmpty(((CarPhoto)currentPhoto.Tag).Id))
                 return;
-            if (!Access.CheckAction(cyvadex.core.Enums.EnumDBAction.DB_ACTION_VIEW))
+            if (!Access.CheckAction(cyvadex.core.Enums.EnumDBAction.CAR_PROPERTY_READ))
                 return;
 
             if (cyvadex.core.Utils.VersionControl.RD_47.IsNotValid())

@@ -765,10 +765,10 @@ namespace CYVADEX.UserControls
             var caption = "";
             switch (_stArgs.enumDBAction)
             {
-                case EnumDBAction.DB_ACTION_DRIVER_ASSIGN:
+                case EnumDBAction.ORDER_CALL_DRIVER_ASSIGN:
                         caption = CommonStrings.DRIVER_ASSIGN;
                     break;
-                case EnumDBAction.DB_ACTION_DRIVER_ARRIVE:
+                case EnumDBAction.ORDER_CALL_DRIVER_ARRIVE:
                         caption = CommonStrings.DRIVER_ARRIVE;
                     break;
             }

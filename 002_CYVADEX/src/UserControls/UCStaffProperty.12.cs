@@ -115,14 +115,14 @@ namespace CYVADEX.UserControls
 
         private void btnBlocks_Click(object sender, EventArgs e)
         {
-            CYVADEX.Forms.FObjectProperty fop = new CYVADEX.Forms.FObjectProperty(estObject, EnumDBObjectType.ST_Blocks);
+            CYVADEX.Forms.FObjectProperty fop = new CYVADEX.Forms.FObjectProperty(estObject, EnumDBObjectType.StaffEditBlocks);
             fop.ShowDialog();
         }
         #endregion
 
         private void btnPDA_Click(object sender, EventArgs e)
         {
-            CYVADEX.Forms.FObjectProperty fop = new CYVADEX.Forms.FObjectProperty(estObject, EnumDBObjectType.ST_PDAList);
+            CYVADEX.Forms.FObjectProperty fop = new CYVADEX.Forms.FObjectProperty(estObject, EnumDBObjectType.StaffEditPDA);
             fop.ShowDialog();
         }
 

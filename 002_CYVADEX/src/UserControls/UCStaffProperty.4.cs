@@ -160,7 +160,7 @@ namespace CYVADEX.UserControls
                 // field is filled.
                 switch (staff.Type)
                 {
-                    case EnumDBObjectType.STAFF:
+                    case EnumDBObjectType.Staff:
                         if (staff.IsDriver)
                         {
                             if (tP_Driver.Parent == null)
@@ -177,7 +177,7 @@ namespace CYVADEX.UserControls
                         }
                         break;
 
-                    case EnumDBObjectType.DRIVER:
+                    case EnumDBObjectType.Driver:
                         break;
 
                     default:
@@ -568,7 +568,7 @@ namespace CYVADEX.UserControls
                         ucCarList = null;
                     }
 
-                    ucCarList = new UC_ObjectList(EnumDBObjectType.CAR, ListCar.Get(), staff);
+                    ucCarList = new UC_ObjectList(EnumDBObjectType.Car, ListCar.Get(), staff);
                     ucCarList.Tag = EnumStaffProperties.EXECUTOR_CAR;
                     ucCarList._ObjectListChanged += new EventHandler(this._onPropertyChange);
                     ucCarList._MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(ucCarList_MouseDoubleClick);

@@ -385,7 +385,7 @@ namespace CYVADEX.UserControls
 				{
 					ListPeriodPaymentInstance.Get().Refresh(null, estObject.Id, 
 							null, null, dateTimePicker.Value.Date, 1L);
-				    ucPeriodPaymentInstanceList = new UC_ObjectList(EnumDBObjectType.ObjPeriodPaymentInstance,
+				    ucPeriodPaymentInstanceList = new UC_ObjectList(EnumDBObjectType.PeriodPaymentInstance,
 						  ListPeriodPaymentInstance.Get(), estObject);
 				    ucPeriodPaymentInstanceList._SelectionChanged +=new ST_ObjectEventHandler(ucPeriodPaymentInstanceList_SelectionChanged);
 				    ucPeriodPaymentInstanceList.Parent = splitContainer_PeriodPayment.Panel2;

@@ -107,7 +107,7 @@ namespace CYVADEX.UserControls
                 if (oTopForm != null && oTopForm.SelectedOrg != null && oTopForm.SelectedCountry != null &&
                     oTopForm.SelectedCity != null)
                 {
-                    oObject = new FObjectProperty(EnumDBObjectType.otCar,
+                    oObject = new FObjectProperty(EnumDBObjectType.Car,
                         EnumObjectPropertyMode.Reference,
                         estObject.Id,
                         oTopForm.SelectedOrg.Id,
@@ -122,7 +122,7 @@ namespace CYVADEX.UserControls
             }
             if (oObject == null)
             {
-                oObject = new FObjectProperty(EnumDBObjectType.otCar,
+                oObject = new FObjectProperty(EnumDBObjectType.Car,
                     EnumObjectPropertyMode.Reference,
                     estObject.Id,
                     ((Staff) estObject).OrganizationId,

@@ -134,7 +134,7 @@ namespace CYVADEX.UserControls {
         /// Evaluated once, when the control is created. A change to the user's rights after that is
         /// not picked up until a new panel is made.
         /// </summary>
-        private bool _isReadOnly = !Access.CheckAction(EnumDBAction.StaffSaveButton);
+        private bool _isReadOnly = !Access.CheckAction(EnumDBAction.STAFF_UPDATE);
         private bool _isValidate = true;
         /// <summary>
         /// Starts as true.

@@ -442,7 +442,7 @@ namespace CYVADEX.UserControls
                     }
                     else
                     {
-                        App._T_Options.SelectIncorrectControl(this, EnumDBObjectType.CarModelStr, stCarModel);
+                        App._T_Options.SelectIncorrectControl(this, EnumDBObjectType.CarModel, stCarModel);
                     }
                 }
             }

@@ -847,7 +847,7 @@ namespace CYVADEX.UserControls
             #endregion Тарифы
 
 
-            ucPhoneList = new UC_ObjectList(EnumDBObjectType.CONTRACTOR_PHONE, new ListContractorPhone(), stContractor);
+            ucPhoneList = new UC_ObjectList(EnumDBObjectType.ContractorPhone, new ListContractorPhone(), stContractor);
             ucPhoneList.Tag = EnumContractorProperties.PHONE;
             ucPhoneList._ObjectListChanged += new EventHandler(_onPropertyChange);
             ucPhoneList._MouseDoubleClick += new MouseEventHandler(ucPhoneList_MouseDoubleClick);
@@ -2149,7 +2149,7 @@ namespace CYVADEX.UserControls
                             }
                             else
                             {
-                                _T_Options.SelectIncorrectControl(this, EnumDBObjectType.CONTRACTOR, stContractor);
+                                _T_Options.SelectIncorrectControl(this, EnumDBObjectType.Contractor, stContractor);
                                 return;
                             }
                         }
@@ -2323,7 +2323,7 @@ namespace CYVADEX.UserControls
                         }
                         else
                         {
-                            _T_Options.SelectIncorrectControl(this, EnumDBObjectType.CONTRACTOR, stContractor);
+                            _T_Options.SelectIncorrectControl(this, EnumDBObjectType.Contractor, stContractor);
                         }
                     }
                     break;

@@ -21,7 +21,7 @@ namespace CYVADEX.UserControls
         #region PRIVATE_MEMBERS
 
         private ToolStripLabel tSL_Caption = new ToolStripLabel();		
-        private cyvadex.core.Enums.EnumDBObjectType _dbObjectType = cyvadex.core.Enums.EnumDBObjectType.AUXA;
+        private cyvadex.core.Enums.EnumDBObjectType _dbObjectType = cyvadex.core.Enums.EnumDBObjectType.Message;
         System.Windows.Forms.Control cPreviuosFocused = null;
         /// <summary>
         /// _Refresh re-reads each button's base text from here, so the count is not appended a

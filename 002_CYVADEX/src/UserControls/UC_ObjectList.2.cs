@@ -41,7 +41,7 @@ namespace CYVADEX.UserControls
 				// to Fill through the index ColumnCount - 1, which throws on an empty grid and
 				// lands in the catch, so the refresh is skipped.
 				switch (_Type) {
-					case EnumDBObjectType.EST_STAFF:
+					case EnumDBObjectType.Staff:
 						this.Text = _T_Options.PR_CN_STAFF_CAPTION;
 						// определяем только список без колонки
 						if (oParam1 == null)
@@ -169,7 +169,7 @@ namespace CYVADEX.UserControls
 						break;
 					// The three driver types share one layout. The only differences are the order
 					// state visibility and the source of the sort.
-					case EnumDBObjectType.EST_DRIVER:
+					case EnumDBObjectType.Driver:
 					case EnumDBObjectType.EST_DRIVER_TARIFF:
 					case EnumDBObjectType.EST_DRIVER_ON_TABLO:
 						this.Text = _T_Options.PR_CN_DRIVER_STRING;
@@ -248,7 +248,7 @@ namespace CYVADEX.UserControls
 													   _T_Options.PW_DRIVER_SORT_DIRECTION);
 						}
 						break;
-					case EnumDBObjectType.EST_CAR:
+					case EnumDBObjectType.Car:
 						this.Text = _T_Options.PR_CN_CAR_REF_CAPTION;
 						// добавляем колонки
 						my_dGV_ObjectList.Columns.Add(_T_Options.PR_CN_CAR_STRING, _T_Options.PR_CN_CAR_STRING);
@@ -282,7 +282,7 @@ namespace CYVADEX.UserControls
 						my_dGV_ObjectList.Sort(my_dGV_ObjectList.Columns[_T_Options.PR_CN_CAR_SORT_COLUMN],
 											   _T_Options.PR_CN_CAR_SORT_DIRECTION);
 						break;
-					case EnumDBObjectType.EST_OFFICE:
+					case EnumDBObjectType.Office:
 						this.Text = _T_Options.PR_CN_OFFICE_CAPTION;
 						// добавляем колонки
 						my_dGV_ObjectList.Columns.Add(_T_Options.PR_CN_OFFICE_STRING, _T_Options.PR_CN_OFFICE_STRING);
@@ -297,7 +297,7 @@ namespace CYVADEX.UserControls
 						my_dGV_ObjectList.Sort(my_dGV_ObjectList.Columns[_T_Options.PR_CN_OFFICE_SORT_COLUMN],
 											   _T_Options.PR_CN_OFFICE_SORT_DIRECTION);
 						break;
-					case EnumDBObjectType.EST_CALL_OFFICE:
+					case EnumDBObjectType.CallOffice:
 						this.Text = _T_Options.PR_CN_CALL_OFFICE_CAPTION;
 						// добавляем колонки
 						my_dGV_ObjectList.Columns.Add(_T_Options.PR_CN_CALL_OFFICE_STRING, _T_Options.PR_CN_CALL_OFFICE_STRING);
@@ -309,7 +309,7 @@ namespace CYVADEX.UserControls
 						my_dGV_ObjectList.Sort(my_dGV_ObjectList.Columns[_T_Options.PR_CN_CALL_OFFICE_SORT_COLUMN],
 											   _T_Options.PR_CN_CALL_OFFICE_SORT_DIRECTION);
 						break;
-					case EnumDBObjectType.EST_ADDRESS_QUICK:
+					case EnumDBObjectType.AddressQuick:
 						this.Text = _T_Options.PR_CN_ADDRESS_QUICK_CAPTION;
 						// добавляем колонки
 						my_dGV_ObjectList.Columns.Add(_T_Options.PR_CN_ADDRESS_QUICK_STRING, _T_Options.PR_CN_ADDRESS_QUICK_STRING);
@@ -322,7 +322,7 @@ namespace CYVADEX.UserControls
 											   _T_Options.PR_CN_ADDRESS_QUICK_SORT_DIRECTION);
 						break;
 						
-					case EnumDBObjectType.EST_CONTRACTOR:
+					case EnumDBObjectType.Contractor:
 						this.Text = _T_Options.PR_CN_CONTRACTOR_CAPTION;
 						// добавляем колонки
 						my_dGV_ObjectList.Columns.Add(_T_Options.PR_CN_CONTRACTOR_STRING, _T_Options.PR_CN_CONTRACTOR_STRING);
@@ -337,7 +337,7 @@ namespace CYVADEX.UserControls
 											   _T_Options.PR_CN_CONTRACTOR_SORT_DIRECTION);
 						break;
 						
-					case EnumDBObjectType.EST_PHONE:
+					case EnumDBObjectType.Phone:
 						this.Text = _T_Options.PR_CN_PHONE_CAPTION;
 						// добавляем колонки
 						my_dGV_ObjectList.Columns.Add(_T_Options.PR_CN_PHONE_STRING, _T_Options.PR_CN_PHONE_STRING);
@@ -353,7 +353,7 @@ namespace CYVADEX.UserControls
 											   _T_Options.PR_CN_PHONE_SORT_DIRECTION);
 						break;
 						
-					case EnumDBObjectType.EST_OFFICE_PHONE:
+					case EnumDBObjectType.OfficePhone:
 						this.Text = _T_Options.PR_CN_OFFICE_PHONE_CAPTION;
 						// добавляем колонки
 						my_dGV_ObjectList.Columns.Add(_T_Options.PR_CN_OFFICE_PHONE_STRING, _T_Options.PR_CN_OFFICE_PHONE_STRING);
@@ -394,7 +394,7 @@ namespace CYVADEX.UserControls
 											   _T_Options.PR_CN_OFFICE_PHONE_SORT_DIRECTION);
 						break;
 						
-					case EnumDBObjectType.EST_ORGANIZATION_PHONE:
+					case EnumDBObjectType.OrganizationPhone:
 						this.Text = _T_Options.PR_CN_ORGANIZATION_PHONE_CAPTION;
 						// добавляем колонки
 						my_dGV_ObjectList.Columns.Add(_T_Options.PR_CN_ORGANIZATION_PHONE_STRING, "");
@@ -405,7 +405,7 @@ namespace CYVADEX.UserControls
 											   _T_Options.PR_CN_ORGANIZATION_PHONE_SORT_DIRECTION);
 						break;
 						
-					case EnumDBObjectType.EST_USER_SHIFT:
+					case EnumDBObjectType.UserShift:
 						this.Text = _T_Options.PR_CN_USER_SHIFT_CAPTION;
 						// добавляем колонки
 						my_dGV_ObjectList.Columns.Add(_T_Options.PR_CN_OFFICE_STRING, _T_Options.PR_CN_OFFICE_STRING);
@@ -462,7 +462,7 @@ namespace CYVADEX.UserControls
 											   _T_Options.PR_CN_USER_SHIFT_SORT_DIRECTION);
 						break;
 						
-					case EnumDBObjectType.EST_ORGANIZATION:
+					case EnumDBObjectType.Organization:
 						this.Text = _T_Options.PR_CN_ORGANIZATION_CAPTION;
 						// The tariff layout is used when oParam1 or oParam3 is set and oParam1 is
 						// not a List<City>. Because "is" is false for null, oParam1 = null with
@@ -537,7 +537,7 @@ namespace CYVADEX.UserControls
 						my_dGV_ObjectList.Columns[_T_Options.PR_CN_ORGANIZATION_TARIFF_DELAY].ValueType = typeof(int);
 						break;
 						
-					case EnumDBObjectType.EST_STAFF_PERIOD_PAYMENT:
+					case EnumDBObjectType.PeriodPaymentInstance:
 						// Both period payment lists clear the caption.
 						this.Text = "";
 						this.my_dGV_ObjectList.Columns.Add(_T_Options.PR_CN_STAFF_PERIOD_PAYMENT_PERIOD_PAYMENT_NAME, _T_Options.PR_CN_STAFF_PERIOD_PAYMENT_PERIOD_PAYMENT_NAME);
@@ -578,7 +578,7 @@ namespace CYVADEX.UserControls
 											   _T_Options.PR_CN_STAFF_PERIOD_PAYMENT_SORT_DIRECTION);
 						break;
 
-					case EnumDBObjectType.EST_DEFAULT_PERIOD_PAYMENT:
+					case EnumDBObjectType.PeriodPayment:
 						this.Text = "";
 						this.my_dGV_ObjectList.Columns.Add(_T_Options.PR_CN_PERIOD_PAYMENT_NAME, _T_Options.PR_CN_PERIOD_PAYMENT_NAME);
 						this.my_dGV_ObjectList.Columns[_T_Options.PR_CN_PERIOD_PAYMENT_NAME].Width = _T_Options.PR_CN_PERIOD_PAYMENT_NAME_WIDTH;
@@ -609,7 +609,7 @@ namespace CYVADEX.UserControls
 											   _T_Options.PR_CN_PERIOD_PAYMENT_SORT_DIRECTION);
 						break;
 
-					case EnumDBObjectType.EST_CAR_MODEL:
+					case EnumDBObjectType.CarModel:
 						this.Text = _T_Options.PR_CN_CAR_MODEL_CAPTION;
 						// добавляем колонки
 						my_dGV_ObjectList.Columns.Add(_T_Options.PR_CN_CAR_MODEL_STRING, _T_Options.PR_CN_CAR_MODEL_STRING);

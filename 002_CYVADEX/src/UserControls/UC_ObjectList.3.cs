@@ -12,7 +12,7 @@ namespace CYVADEX.UserControls
     private void my_dGV_ObjectList_CellContentClick(object sender, DataGridViewCellEventArgs e)
     {
       // Only message lists copy links.
-      if(_Type != EnumDBObjectType.cDBT_Net_Message)
+      if(_Type != EnumDBObjectType.Message)
       {
         return;
       }
@@ -61,7 +61,7 @@ namespace CYVADEX.UserControls
           case EnumDBObjectType.cDBT_Job:
             lBase._Remove(stCurObject);
             break;
-          case EnumDBObjectType.cDBT_Net_Message:
+          case EnumDBObjectType.Message:
             lBase._Remove(stCurObject);
             break;
           case EnumDBObjectType.cDBT_UserGroup:

@@ -72,8 +72,8 @@ namespace CYVADEX.UserControls
                             {
                                 switch (this._Type)
                                 {
-                                    case EnumDBObjectType.edotStaff:
-                                        #region EnumDBObjectType.edotStaff
+                                    case EnumDBObjectType.Staff:
+                                        #region EnumDBObjectType.Staff
                                         #region Баланс водителя
                                         // A null StaffBalance makes the comparison false, so the
                                         // name keeps default colours. The else branch resets both
@@ -323,9 +323,9 @@ namespace CYVADEX.UserControls
                                         #endregion
                                         break;
 
-                                    case EnumDBObjectType.edotDriver:
+                                    case EnumDBObjectType.Driver:
                                     case EnumDBObjectType.edotDriver2:
-                                        #region EnumDBObjectType.edotDriver
+                                        #region EnumDBObjectType.Driver
                                         {
                                             // edotDriver and edotDriver2 share this layout. The
                                             // office is written before the try, so it stays set
@@ -439,8 +439,8 @@ namespace CYVADEX.UserControls
                                         #endregion
                                         break;
 
-                                    case EnumDBObjectType.edotDriverShift:
-                                        #region EnumDBObjectType.edotDriverShift
+                                    case EnumDBObjectType.DriverShift:
+                                        #region EnumDBObjectType.DriverShift
                                         {
                                             Cell cellCallsignSH = new Cell();
                                             cellCallsignSH.DataType = EnumCellDataType.Сustom;
@@ -541,8 +541,8 @@ namespace CYVADEX.UserControls
                                         #endregion
                                         break;
 
-                                    case EnumDBObjectType.edotCar:
-                                        #region EnumDBObjectType.edotCar
+                                    case EnumDBObjectType.Car:
+                                        #region EnumDBObjectType.Car
                                         my_dGV_ObjectList.Rows[i].DefaultCellStyle.BackColor = Color.White;
                                         Cell cellRegnum = new Cell();
                                         cellRegnum.DataType = EnumCellDataType.Text;
@@ -584,8 +584,8 @@ namespace CYVADEX.UserControls
                                         #endregion
                                         break;
 
-                                    case EnumDBObjectType.edotOffice:
-                                        #region EnumDBObjectType.edotOffice
+                                    case EnumDBObjectType.Office:
+                                        #region EnumDBObjectType.Office
                                         my_dGV_ObjectList.Rows[i].Cells[App._T_Options.PR_CN_OFFICE_STRING].Value = ((Office)(object)oBase).Name;
                                         my_dGV_ObjectList.Rows[i].Cells[App._T_Options.PR_CN_OFFICE_PRIORITY_STRING].Value = ((Office)(object)oBase).Priority;
                                         // iOfficeSortAscending starts at 1, so a null priority
@@ -604,15 +604,15 @@ namespace CYVADEX.UserControls
                                         #endregion
                                         break;
 
-                                    case EnumDBObjectType.edotOfficeCall:
-                                        #region EnumDBObjectType.edotOfficeCall
+                                    case EnumDBObjectType.CallOffice:
+                                        #region EnumDBObjectType.CallOffice
                                         my_dGV_ObjectList.Rows[i].Cells[App._T_Options.PR_CN_CALL_OFFICE_STRING].Value = ((Office)(object)oBase).Name;
                                         my_dGV_ObjectList.Rows[i].Cells[App._T_Options.PR_CN_CALL_OFFICE_PRIORITY_STRING].Value = ((Office)(object)oBase).CallPriority;
                                         #endregion
                                         break;
 
-                                    case EnumDBObjectType.edotAddressQuick:
-                                        #region EnumDBObjectType.edotAddressQuick
+                                    case EnumDBObjectType.AddressQuick:
+                                        #region EnumDBObjectType.AddressQuick
                                         my_dGV_ObjectList.Rows[i].Cells[App._T_Options.PR_CN_ADDRESS_QUICK_STRING].Value = ((QuickAddress)(object)oBase).Name;
                                         my_dGV_ObjectList.Rows[i].Cells[App._T_Options.PR_CN_ADDRESS_QUICK_ADDRESS].Value = ((QuickAddress)(object)oBase).FullAddress2(((QuickAddress)(object)oBase).MainSettlementId);
                                         // A local address paints the row light green.
@@ -636,8 +636,8 @@ namespace CYVADEX.UserControls
                                         break;
 
 
-                                    case EnumDBObjectType.edotContractor:
-                                        #region EnumDBObjectType.edotContractor
+                                    case EnumDBObjectType.Contractor:
+                                        #region EnumDBObjectType.Contractor
                                         my_dGV_ObjectList.Rows[i].Cells[App._T_Options.PR_CN_CONTRACTOR_STRING].Value = ((Contractor)(object)oBase).Name;
 
                                         if (((Contractor)(object)oBase).Service != null)
@@ -660,8 +660,8 @@ namespace CYVADEX.UserControls
                                         #endregion
                                         break;
 
-                                    case EnumDBObjectType.edotContractorPhone:
-                                        #region EnumDBObjectType.edotContractorPhone
+                                    case EnumDBObjectType.ContractorPhone:
+                                        #region EnumDBObjectType.ContractorPhone
                                         my_dGV_ObjectList.Rows[i].Cells[App._T_Options.PR_CN_PHONE_STRING].Value = ((ContractorPhone)(object)oBase).NumberFrendly;
 
 
@@ -677,20 +677,20 @@ namespace CYVADEX.UserControls
                                         #endregion
                                         break;
 
-                                    case EnumDBObjectType.edotOfficePhone:
-                                        #region EnumDBObjectType.edotOfficePhone
+                                    case EnumDBObjectType.OfficePhone:
+                                        #region EnumDBObjectType.OfficePhone
                                         my_dGV_ObjectList.Rows[i].Cells[App._T_Options.PR_CN_OFFICE_PHONE_STRING].Value = ((OfficePhone)(object)oBase).NumberFrendly;
                                         #endregion
                                         break;
 
-                                    case EnumDBObjectType.edotOrganizationPhone:
-                                        #region EnumDBObjectType.edotOrganizationPhone
+                                    case EnumDBObjectType.OrganizationPhone:
+                                        #region EnumDBObjectType.OrganizationPhone
                                         my_dGV_ObjectList.Rows[i].Cells[App._T_Options.PR_CN_ORGANIZATION_PHONE_STRING].Value = ((_ST_OrganizationPhone)(object)oBase).NumberFrendly;
                                         #endregion
                                         break;
 
-                                    case EnumDBObjectType.edotOrganization:
-                                        #region EnumDBObjectType.edotOrganization
+                                    case EnumDBObjectType.Organization:
+                                        #region EnumDBObjectType.Organization
                                         Organization org = (Organization)(object)oBase;
                                         my_dGV_ObjectList.Rows[i].Cells[App._T_Options.PR_CN_ORGANIZATION_STRING].Value = org?.Name;
                                         OrgBuyOrderParam orgBuyOrderParam = null;
@@ -797,8 +797,8 @@ namespace CYVADEX.UserControls
                                         #endregion
                                         break;
 
-                                    case EnumDBObjectType.edotUserShift:
-                                        #region EnumDBObjectType.edotUserShift
+                                    case EnumDBObjectType.UserShift:
+                                        #region EnumDBObjectType.UserShift
                                         Cell cellOfficeShort = new Cell();
                                         cellOfficeShort.DataType = EnumCellDataType.Text;
                                         cellOfficeShort.sText = ((_ST_UserShift)(object)oBase).OfficeShortName;
@@ -837,8 +837,8 @@ namespace CYVADEX.UserControls
                                         #endregion
                                         break;
 
-                                    case EnumDBObjectType.edotPeriodPaymentInstance:
-                                        #region EnumDBObjectType.edotPeriodPaymentInstance
+                                    case EnumDBObjectType.PeriodPaymentInstance:
+                                        #region EnumDBObjectType.PeriodPaymentInstance
                                         PeriodPaymentInstance stPeriodPaymentInstance = (PeriodPaymentInstance)oBase;
                                         my_dGV_ObjectList.Rows[i].Cells[App._T_Options.PR_CN_STAFF_PERIOD_PAYMENT_PERIOD_PAYMENT_NAME].Value = (stPeriodPaymentInstance.PeriodPayment == null) ? "" : stPeriodPaymentInstance.PeriodPayment.Name;
                                         my_dGV_ObjectList.Rows[i].Cells[App._T_Options.PR_CN_PERIOD_PAYMENT_PERIOD_UNIT].Value = stPeriodPaymentInstance.PeriodPayment.PeriodUnit.ToString();
@@ -853,8 +853,8 @@ namespace CYVADEX.UserControls
                                         #endregion
                                         break;
 
-                                    case EnumDBObjectType.edotPeriodPayment:
-                                        #region EnumDBObjectType.edotPeriodPayment
+                                    case EnumDBObjectType.PeriodPayment:
+                                        #region EnumDBObjectType.PeriodPayment
                                         PeriodPayment stPeriodPayment = (PeriodPayment)oBase;
                                         my_dGV_ObjectList.Rows[i].Cells[App._T_Options.PR_CN_PERIOD_PAYMENT_NAME].Value = stPeriodPayment.Name;
                                         my_dGV_ObjectList.Rows[i].Cells[App._T_Options.PR_CN_PERIOD_PAYMENT_PERIOD_UNIT].Value = stPeriodPayment.PeriodUnit.ToString();
@@ -865,8 +865,8 @@ namespace CYVADEX.UserControls
                                         #endregion
                                         break;
 
-                                    case EnumDBObjectType.edotCarModel:
-                                        #region EnumDBObjectType.edotCarModel
+                                    case EnumDBObjectType.CarModel:
+                                        #region EnumDBObjectType.CarModel
                                         my_dGV_ObjectList.Rows[i].Cells[App._T_Options.PR_CN_CAR_MODEL_STRING].Value = ((CarModel)(object)oBase).NameFrendly;
 
                                         my_dGV_ObjectList.Rows[i].Cells[App._T_Options.PR_CN_CAR_MODEL_CAR_CLASS].Value = ListCarClass.CarClassToString(((CarModel)(object)oBase).CarClassId);
@@ -923,7 +923,7 @@ namespace CYVADEX.UserControls
                         // Period payment instances come from ListPeriodPaymentInstance.FindAll,
                         // not from lBase. A missing staff or organisation filter is passed as an
                         // empty string.
-                        if (_Type == EnumDBObjectType.edotPeriodPaymentInstance)
+                        if (_Type == EnumDBObjectType.PeriodPaymentInstance)
                         {
                             listBase = new List<EST_BASE>(ListPeriodPaymentInstance.FindAll(
                                 oParam1 is Staff ? ((Staff)oParam1).Id : "",
@@ -967,8 +967,8 @@ namespace CYVADEX.UserControls
 
                             switch (this._Type)
                             {
-                                case EnumDBObjectType.edotStaff: // UC_ObjectsList::RefreshList + [EnumDBObjectType.edotStaff]
-                                    #region EnumDBObjectType.edotStaff
+                                case EnumDBObjectType.Staff: // UC_ObjectsList::RefreshList + [EnumDBObjectType.Staff]
+                                    #region EnumDBObjectType.Staff
                                     Staff stStaffto = (Staff)(object)stItem;
 
                                     if (this.oParam1 != null)
@@ -1034,8 +1034,8 @@ namespace CYVADEX.UserControls
 
                                     break;
                                 #endregion
-                                case EnumDBObjectType.edotCar: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotCar
-                                    #region EnumDBObjectType.edotCar
+                                case EnumDBObjectType.Car: // UC_ObjectsList::RefreshList + EnumDBObjectType.Car
+                                    #region EnumDBObjectType.Car
                                     // A Staff in oParam1 limits the list to the cars in that
                                     // member's listCar.
                                     if (oParam1 is Staff && !((Staff)oParam1).listCar.Contains(((Car)(object)stItem).Id))
@@ -1067,8 +1067,8 @@ namespace CYVADEX.UserControls
 
                                     break;
                                 #endregion
-                                case EnumDBObjectType.edotDriverShift: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotDriverShift
-                                    #region EnumDBObjectType.edotDriverShift
+                                case EnumDBObjectType.DriverShift: // UC_ObjectsList::RefreshList + EnumDBObjectType.DriverShift
+                                    #region EnumDBObjectType.DriverShift
                                     // тут фильтр по адресу выполняет нужные функции
                                     try
                                     {
@@ -1131,8 +1131,8 @@ namespace CYVADEX.UserControls
                                 #endregion
                             
                                 case EnumDBObjectType.edotDriver2:
-                                case EnumDBObjectType.edotDriver: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotDriver
-                                    #region EnumDBObjectType.edotDriver
+                                case EnumDBObjectType.Driver: // UC_ObjectsList::RefreshList + EnumDBObjectType.Driver
+                                    #region EnumDBObjectType.Driver
                                     // A driver is dropped when any of these holds: dismissed; not
                                     // a driver; office differs from a non-empty oParam1; no
                                     // Office; Office's organisation not supervised; or, with a
@@ -1153,9 +1153,9 @@ namespace CYVADEX.UserControls
 
                                     break;
                                 #endregion
-                                case EnumDBObjectType.edotOfficePhone: // UC_ObjectsList::RefreshList + + [EnumDBObjectType.edotOfficePhone]
+                                case EnumDBObjectType.OfficePhone: // UC_ObjectsList::RefreshList + + [EnumDBObjectType.OfficePhone]
                                                                        // Организация всегда выбрана
-                                    #region EnumDBObjectType.edotOfficePhone
+                                    #region EnumDBObjectType.OfficePhone
                                     if (oParam1 != null)
                                     {
                                         // oParam1 must be an Office when set, or the cast throws
@@ -1173,8 +1173,8 @@ namespace CYVADEX.UserControls
                                     }
                                     break;
                                 #endregion
-                                case EnumDBObjectType.edotOrganizationPhone: // UC_ObjectsList::RefreshList + + [EnumDBObjectType.edotOrganizationPhone]
-                                    #region EnumDBObjectType.edotOrganizationPhone
+                                case EnumDBObjectType.OrganizationPhone: // UC_ObjectsList::RefreshList + + [EnumDBObjectType.OrganizationPhone]
+                                    #region EnumDBObjectType.OrganizationPhone
                                     // телефоны системные и организации справочника не отображать    
                                     if (oParam1 != null && ((Organization)oParam1).Id == ((_ST_OrganizationPhone)(object)stItem).OrganizationId)
                                     {
@@ -1194,8 +1194,8 @@ namespace CYVADEX.UserControls
                                     continue;
                                 #endregion
 
-                                case EnumDBObjectType.edotPeriodPaymentInstance:
-                                    #region EnumDBObjectType.edotPeriodPaymentInstance
+                                case EnumDBObjectType.PeriodPaymentInstance:
+                                    #region EnumDBObjectType.PeriodPaymentInstance
                                     // The types are compared exactly, so only a Staff or an
                                     // Organization instance filters here. This repeats the filter
                                     // FindAll already applied when the list was built.
@@ -1206,8 +1206,8 @@ namespace CYVADEX.UserControls
                                     break;
                                 #endregion
 
-                                case EnumDBObjectType.edotOrganization: // EnumDBObjectType.edotOrganization
-                                    #region EnumDBObjectType.edotOrganization
+                                case EnumDBObjectType.Organization: // EnumDBObjectType.Organization
+                                    #region EnumDBObjectType.Organization
                                     Global.Logger.MessageDebug(5, "<UC_ObjectsList::RefreshList> Создание списка организаций;");
                                     // Organisation filter. With oParam1 set, the city in oParam4
                                     // and then the city or cities in oParam1 must be served. With
@@ -1318,8 +1318,8 @@ namespace CYVADEX.UserControls
                                     break;
                                 #endregion
 
-                                case EnumDBObjectType.edotPeriodPayment: // UC_ObjectsList::RefreshList + [EnumDBObjectType.edotPeriodPayment]
-                                    #region EnumDBObjectType.edotPeriodPayment
+                                case EnumDBObjectType.PeriodPayment: // UC_ObjectsList::RefreshList + [EnumDBObjectType.PeriodPayment]
+                                    #region EnumDBObjectType.PeriodPayment
                                     // oParam2 must be the organisation Id as a string, or nothing
                                     // is shown. Payments with an empty OrganizationId appear for
                                     // every organisation, while those bound to one appear only for
@@ -1330,8 +1330,8 @@ namespace CYVADEX.UserControls
                                     break;
                                 #endregion
 
-                                case EnumDBObjectType.edotOffice: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotOffice
-                                    #region EnumDBObjectType.edotOffice
+                                case EnumDBObjectType.Office: // UC_ObjectsList::RefreshList + EnumDBObjectType.Office
+                                    #region EnumDBObjectType.Office
                                     // Office list. Call offices are excluded, and both oParam2 and
                                     // oParam3 must be non-null. When they are strings they must
                                     // equal the office's CityId and OrganizationId. A non-string
@@ -1345,8 +1345,8 @@ namespace CYVADEX.UserControls
                                     break;
                                 #endregion
 
-                                case EnumDBObjectType.edotOfficeCall: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotOfficeCall
-                                    #region EnumDBObjectType.edotOfficeCall
+                                case EnumDBObjectType.CallOffice: // UC_ObjectsList::RefreshList + EnumDBObjectType.CallOffice
+                                    #region EnumDBObjectType.CallOffice
                                     // Call-office list: the office must be a call office and
                                     // oParam2 must be set. A string oParam2 filters by city, and a
                                     // string oParam3 filters by organisation. A null oParam3 lets
@@ -1373,8 +1373,8 @@ namespace CYVADEX.UserControls
                                     continue;
                                 #endregion
 
-                                case EnumDBObjectType.edotAddressQuick: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotAddressQuick
-                                    #region EnumDBObjectType.edotAddressQuick
+                                case EnumDBObjectType.AddressQuick: // UC_ObjectsList::RefreshList + EnumDBObjectType.AddressQuick
+                                    #region EnumDBObjectType.AddressQuick
                                     // A quick address is kept when all of these hold: its
                                     // AddressType is QuickAddress; oParam1 is set; it is not in
                                     // another city (when oParam1 is a string); it is not non-local
@@ -1392,8 +1392,8 @@ namespace CYVADEX.UserControls
                                     continue;
                                 #endregion
 
-                                case EnumDBObjectType.edotContractorPhone: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotContractorPhone
-                                    #region EnumDBObjectType.edotContractorPhone
+                                case EnumDBObjectType.ContractorPhone: // UC_ObjectsList::RefreshList + EnumDBObjectType.ContractorPhone
+                                    #region EnumDBObjectType.ContractorPhone
                                     // Заранее выбран контрагент
                                     if (oParam1 != null)
                                     {
@@ -1410,8 +1410,8 @@ namespace CYVADEX.UserControls
                                     }
                                     break;
                                 #endregion
-                                case EnumDBObjectType.edotUserShift: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotUserShift
-                                    #region EnumDBObjectType.edotUserShift
+                                case EnumDBObjectType.UserShift: // UC_ObjectsList::RefreshList + EnumDBObjectType.UserShift
+                                    #region EnumDBObjectType.UserShift
                                     Staff staff = ListStaff.Get().Find(((_ST_UserShift)(object)stItem).UserId);
 
                                     //отображать все смены кроме админимнстратора
@@ -1430,8 +1430,8 @@ namespace CYVADEX.UserControls
                                     break;
                                 #endregion
 
-                                case EnumDBObjectType.edotContractor: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotContractor
-                                    #region EnumDBObjectType.edotContractor
+                                case EnumDBObjectType.Contractor: // UC_ObjectsList::RefreshList + EnumDBObjectType.Contractor
+                                    #region EnumDBObjectType.Contractor
                                     // A contractor is kept only when oParam2 is a string equal to
                                     // its OrganizationId, its Organization is loaded, and its
                                     // tariff class is not TariffZero unless that organisation has
@@ -1444,8 +1444,8 @@ namespace CYVADEX.UserControls
                                     continue;
                                 #endregion
                                 
-                                case EnumDBObjectType.edotCarModel: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotCarModel
-                                    #region EnumDBObjectType.edotCarModel
+                                case EnumDBObjectType.CarModel: // UC_ObjectsList::RefreshList + EnumDBObjectType.CarModel
+                                    #region EnumDBObjectType.CarModel
                                     // oParam1 must be a brand Id string when set; any other type
                                     // throws on the cast. Null shows every car model.
                                     if (oParam1 != null && !(((((CarModel)(object)stItem).BrandId == ((string)oParam1)))))
@@ -1514,8 +1514,8 @@ namespace CYVADEX.UserControls
                             sw_r.Start();
                             switch (this._Type)
                             {
-                                case EnumDBObjectType.edotStaff: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotStaff
-                                    #region EnumDBObjectType.edotStaff
+                                case EnumDBObjectType.Staff: // UC_ObjectsList::RefreshList + EnumDBObjectType.Staff
+                                    #region EnumDBObjectType.Staff
                                     {
                                         Staff stStaff = (Staff)(object)stItem;
 
@@ -1760,8 +1760,8 @@ namespace CYVADEX.UserControls
                                 #endregion
 
                                 case EnumDBObjectType.edotDriver2:
-                                case EnumDBObjectType.edotDriver: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotDriver
-                                    #region EnumDBObjectType.edotDriver
+                                case EnumDBObjectType.Driver: // UC_ObjectsList::RefreshList + EnumDBObjectType.Driver
+                                    #region EnumDBObjectType.Driver
                                     {
                                         Staff stDriver = (Staff)(object)stItem;
                                         rowCurrent.Cells[App._T_Options.PW_DRIVER_OFFICE_STRING].Value = ((Staff)(object)stItem).Office == null ? "" : ((Staff)(object)stItem).Office.ShortName;
@@ -1882,8 +1882,8 @@ namespace CYVADEX.UserControls
                                     break;
                                 #endregion
 
-                                case EnumDBObjectType.edotDriverShift: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotDriverShift
-                                    #region EnumDBObjectType.edotDriverShift
+                                case EnumDBObjectType.DriverShift: // UC_ObjectsList::RefreshList + EnumDBObjectType.DriverShift
+                                    #region EnumDBObjectType.DriverShift
                                     {
                                         DriverShift stDS = (DriverShift)(object)stItem;
                                         // Despite the name, cellPlace carries the driver's
@@ -2026,8 +2026,8 @@ namespace CYVADEX.UserControls
                                     #endregion
                                     break;
 
-                                case EnumDBObjectType.edotCar: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotCar
-                                    #region EnumDBObjectType.edotCar
+                                case EnumDBObjectType.Car: // UC_ObjectsList::RefreshList + EnumDBObjectType.Car
+                                    #region EnumDBObjectType.Car
                                     rowCurrent.DefaultCellStyle.BackColor = Color.White;
                                     Cell cellRegnum = new Cell();
                                     cellRegnum.DataType = EnumCellDataType.Text;
@@ -2075,8 +2075,8 @@ namespace CYVADEX.UserControls
                                     
                                     break;
 
-                                case EnumDBObjectType.edotOffice: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotOffice
-                                    #region EnumDBObjectType.edotOffice
+                                case EnumDBObjectType.Office: // UC_ObjectsList::RefreshList + EnumDBObjectType.Office
+                                    #region EnumDBObjectType.Office
                                     rowCurrent.Cells[App._T_Options.PR_CN_OFFICE_STRING].Value = ((Office)(object)stItem).Name;
                                     rowCurrent.Cells[App._T_Options.PR_CN_OFFICE_PRIORITY_STRING].Value = ((Office)(object)stItem).Priority;
                                     // Same parity rule: even priorities grey, odd and null
@@ -2092,15 +2092,15 @@ namespace CYVADEX.UserControls
                                     #endregion
                                     break;
 
-                                case EnumDBObjectType.edotOfficeCall: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotOfficeCall
-                                    #region EnumDBObjectType.edotOfficeCall
+                                case EnumDBObjectType.CallOffice: // UC_ObjectsList::RefreshList + EnumDBObjectType.CallOffice
+                                    #region EnumDBObjectType.CallOffice
                                     rowCurrent.Cells[App._T_Options.PR_CN_CALL_OFFICE_STRING].Value = ((Office)(object)stItem).Name;
                                     rowCurrent.Cells[App._T_Options.PR_CN_CALL_OFFICE_PRIORITY_STRING].Value = ((Office)(object)stItem).CallPriority;
                                     #endregion
                                     break;
 
-                                case EnumDBObjectType.edotAddressQuick: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotAddressQuick
-                                    #region EnumDBObjectType.edotAddressQuick
+                                case EnumDBObjectType.AddressQuick: // UC_ObjectsList::RefreshList + EnumDBObjectType.AddressQuick
+                                    #region EnumDBObjectType.AddressQuick
                                     rowCurrent.Cells[App._T_Options.PR_CN_ADDRESS_QUICK_STRING].Value = ((QuickAddress)(object)stItem).Name;
                                     rowCurrent.Cells[App._T_Options.PR_CN_ADDRESS_QUICK_STRING].ToolTipText = ((QuickAddress)(object)stItem).Comment;
 
@@ -2124,8 +2124,8 @@ namespace CYVADEX.UserControls
                                     #endregion
                                     break;
 
-                                case EnumDBObjectType.edotContractor: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotContractor
-                                    #region EnumDBObjectType.edotContractor
+                                case EnumDBObjectType.Contractor: // UC_ObjectsList::RefreshList + EnumDBObjectType.Contractor
+                                    #region EnumDBObjectType.Contractor
                                     rowCurrent.Cells[App._T_Options.PR_CN_CONTRACTOR_STRING].Value = ((Contractor)(object)stItem).Name;
                                     if (((Contractor)(object)stItem).Service != null)
                                     {
@@ -2144,8 +2144,8 @@ namespace CYVADEX.UserControls
                                     #endregion
                                     break;
 
-                                case EnumDBObjectType.edotContractorPhone: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotContractorPhone
-                                    #region EnumDBObjectType.edotContractorPhone
+                                case EnumDBObjectType.ContractorPhone: // UC_ObjectsList::RefreshList + EnumDBObjectType.ContractorPhone
+                                    #region EnumDBObjectType.ContractorPhone
                                     rowCurrent.Cells[App._T_Options.PR_CN_PHONE_STRING].Value = ((ContractorPhone)(object)stItem).NumberFrendly;
                                     if (((ContractorPhone)(object)stItem).LockDate != null)
                                     {
@@ -2158,8 +2158,8 @@ namespace CYVADEX.UserControls
                                     #endregion
                                     break;
 
-                                case EnumDBObjectType.edotOfficePhone: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotOfficePhone
-                                    #region EnumDBObjectType.edotOfficePhone
+                                case EnumDBObjectType.OfficePhone: // UC_ObjectsList::RefreshList + EnumDBObjectType.OfficePhone
+                                    #region EnumDBObjectType.OfficePhone
                                     {
                                         try
                                         {
@@ -2219,14 +2219,14 @@ namespace CYVADEX.UserControls
                                     #endregion
                                     break;
 
-                                case EnumDBObjectType.edotOrganizationPhone: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotOrganizationPhone
-                                    #region EnumDBObjectType.edotOrganizationPhone
+                                case EnumDBObjectType.OrganizationPhone: // UC_ObjectsList::RefreshList + EnumDBObjectType.OrganizationPhone
+                                    #region EnumDBObjectType.OrganizationPhone
                                     rowCurrent.Cells[App._T_Options.PR_CN_ORGANIZATION_PHONE_STRING].Value = ((_ST_OrganizationPhone)(object)stItem).NumberFrendly;
                                     #endregion
                                     break;
 
-                                case EnumDBObjectType.edotOrganization: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotOrganization
-                                    #region EnumDBObjectType.edotOrganization
+                                case EnumDBObjectType.Organization: // UC_ObjectsList::RefreshList + EnumDBObjectType.Organization
+                                    #region EnumDBObjectType.Organization
                                     {
                                         Organization org = (Organization)(object)stItem;
                                         rowCurrent.Cells[App._T_Options.PR_CN_ORGANIZATION_STRING].Value = org?.Name;
@@ -2315,8 +2315,8 @@ namespace CYVADEX.UserControls
                                     #endregion
                                     break;
 
-                                case EnumDBObjectType.edotUserShift: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotUserShift
-                                    #region EnumDBObjectType.edotUserShift
+                                case EnumDBObjectType.UserShift: // UC_ObjectsList::RefreshList + EnumDBObjectType.UserShift
+                                    #region EnumDBObjectType.UserShift
                                     var stUS = (_ST_UserShift)(object)stItem;
 
                                     Cell cellOfficeShort = new Cell();
@@ -2362,8 +2362,8 @@ namespace CYVADEX.UserControls
                                     #endregion
                                     break;
 
-                                case EnumDBObjectType.edotPeriodPaymentInstance: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotPeriodPaymentInstance
-                                    #region EnumDBObjectType.edotPeriodPaymentInstance
+                                case EnumDBObjectType.PeriodPaymentInstance: // UC_ObjectsList::RefreshList + EnumDBObjectType.PeriodPaymentInstance
+                                    #region EnumDBObjectType.PeriodPaymentInstance
                                     PeriodPaymentInstance stPeriodPaymentInstance = (PeriodPaymentInstance)(object)stItem;
                                     rowCurrent.Cells[App._T_Options.PR_CN_STAFF_PERIOD_PAYMENT_PERIOD_PAYMENT_NAME].Value = (stPeriodPaymentInstance.PeriodPayment == null) ? "" : stPeriodPaymentInstance.PeriodPayment.Name;
                                     rowCurrent.Cells[App._T_Options.PR_CN_PERIOD_PAYMENT_PERIOD_UNIT].Value = stPeriodPaymentInstance.PeriodPayment.PeriodUnit.ToString();
@@ -2378,8 +2378,8 @@ namespace CYVADEX.UserControls
                                     #endregion
                                     break;
 
-                                case EnumDBObjectType.edotPeriodPayment: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotPeriodPayment
-                                    #region EnumDBObjectType.edotPeriodPayment
+                                case EnumDBObjectType.PeriodPayment: // UC_ObjectsList::RefreshList + EnumDBObjectType.PeriodPayment
+                                    #region EnumDBObjectType.PeriodPayment
                                     PeriodPayment stPeriodPayment = (PeriodPayment)(object)stItem;
                                     rowCurrent.Cells[App._T_Options.PR_CN_PERIOD_PAYMENT_NAME].Value = stPeriodPayment.Name;
                                     rowCurrent.Cells[App._T_Options.PR_CN_PERIOD_PAYMENT_PERIOD_UNIT].Value = stPeriodPayment.PeriodUnit.ToString();
@@ -2390,8 +2390,8 @@ namespace CYVADEX.UserControls
                                     #endregion
                                     break;
 
-                                case EnumDBObjectType.edotCarModel: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotCarModel
-                                    #region EnumDBObjectType.edotCarModel
+                                case EnumDBObjectType.CarModel: // UC_ObjectsList::RefreshList + EnumDBObjectType.CarModel
+                                    #region EnumDBObjectType.CarModel
                                     rowCurrent.Cells[App._T_Options.PR_CN_CAR_MODEL_STRING].Value = ((CarModel)(object)stItem).NameFrendly;
                                     string carClass = ListCarClass.CarClassToString(((CarModel)(object)stItem).CarClassId);
 
@@ -2558,14 +2558,14 @@ namespace CYVADEX.UserControls
                         #region перерисовка только указанного объекта
                         switch (this._Type)
                         {
-                            case EnumDBObjectType.edotStaff: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotStaff
+                            case EnumDBObjectType.Staff: // UC_ObjectsList::RefreshList + EnumDBObjectType.Staff
                                 // For staff, only the name cell is rewritten; colours, callsign
                                 // and office keep their previous values.
                                 this.my_dGV_ObjectList.SelectedRows[0].Cells[App._T_Options.PR_CN_STAFF_STRING].Value = ((Staff)(object)_stBase).prpFullName;
                                 break;
 
-                            case EnumDBObjectType.edotCar: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotCar
-                                #region EnumDBObjectType.edotCar
+                            case EnumDBObjectType.Car: // UC_ObjectsList::RefreshList + EnumDBObjectType.Car
+                                #region EnumDBObjectType.Car
                                 Cell cellRegnum = new Cell();
                                 cellRegnum.DataType = EnumCellDataType.Text;
                                 cellRegnum.sText = ((Car)(object)_stBase).RegnumFrendly;
@@ -2604,8 +2604,8 @@ namespace CYVADEX.UserControls
                                 #endregion
                                 break;
 
-                            case EnumDBObjectType.edotOffice: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotOffice
-                                #region EnumDBObjectType.edotOffice
+                            case EnumDBObjectType.Office: // UC_ObjectsList::RefreshList + EnumDBObjectType.Office
+                                #region EnumDBObjectType.Office
                                 my_dGV_ObjectList.SelectedRows[0].Cells[App._T_Options.PR_CN_OFFICE_STRING].Value = ((Office)(object)_stBase).Name;
                                 my_dGV_ObjectList.SelectedRows[0].Cells[App._T_Options.PR_CN_OFFICE_PRIORITY_STRING].Value = ((Office)(object)_stBase).Priority;
                                 // Same parity shading for the selected row: an even priority is
@@ -2621,15 +2621,15 @@ namespace CYVADEX.UserControls
                                 #endregion
                                 break;
 
-                            case EnumDBObjectType.edotOfficeCall: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotOfficeCall
-                                #region EnumDBObjectType.edotOfficeCall
+                            case EnumDBObjectType.CallOffice: // UC_ObjectsList::RefreshList + EnumDBObjectType.CallOffice
+                                #region EnumDBObjectType.CallOffice
                                 my_dGV_ObjectList.SelectedRows[0].Cells[App._T_Options.PR_CN_CALL_OFFICE_STRING].Value = ((Office)(object)_stBase).Name;
                                 my_dGV_ObjectList.SelectedRows[0].Cells[App._T_Options.PR_CN_CALL_OFFICE_PRIORITY_STRING].Value = ((Office)(object)_stBase).CallPriority;
                                 #endregion
                                 break;
 
-                            case EnumDBObjectType.edotAddressQuick: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotAddressQuick
-                                #region EnumDBObjectType.edotAddressQuick
+                            case EnumDBObjectType.AddressQuick: // UC_ObjectsList::RefreshList + EnumDBObjectType.AddressQuick
+                                #region EnumDBObjectType.AddressQuick
                                 my_dGV_ObjectList.SelectedRows[0].Cells[App._T_Options.PR_CN_ADDRESS_QUICK_STRING].Value = ((QuickAddress)(object)_stBase).Name;
                                 my_dGV_ObjectList.SelectedRows[0].Cells[App._T_Options.PR_CN_ADDRESS_QUICK_STRING].ToolTipText = ((QuickAddress)(object)_stBase).Comment;
 
@@ -2650,8 +2650,8 @@ namespace CYVADEX.UserControls
                                 #endregion
                                 break;
 
-                            case EnumDBObjectType.edotContractor: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotContractor
-                                #region EnumDBObjectType.edotContractor
+                            case EnumDBObjectType.Contractor: // UC_ObjectsList::RefreshList + EnumDBObjectType.Contractor
+                                #region EnumDBObjectType.Contractor
                                 my_dGV_ObjectList.SelectedRows[0].Cells[App._T_Options.PR_CN_CONTRACTOR_STRING].Value = ((Contractor)(object)_stBase).Name;
                                 if (((Contractor)(object)_stBase).Service != null)
                                 {
@@ -2670,8 +2670,8 @@ namespace CYVADEX.UserControls
                                 #endregion
                                 break;
 
-                            case EnumDBObjectType.edotContractorPhone: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotContractorPhone
-                                #region EnumDBObjectType.edotContractorPhone
+                            case EnumDBObjectType.ContractorPhone: // UC_ObjectsList::RefreshList + EnumDBObjectType.ContractorPhone
+                                #region EnumDBObjectType.ContractorPhone
                                 my_dGV_ObjectList.SelectedRows[0].Cells[App._T_Options.PR_CN_PHONE_STRING].Value = ((ContractorPhone)(object)_stBase).NumberFrendly;
 
 
@@ -2686,20 +2686,20 @@ namespace CYVADEX.UserControls
                                 #endregion
                                 break;
 
-                            case EnumDBObjectType.edotOfficePhone: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotOfficePhone
-                                #region EnumDBObjectType.edotOfficePhone
+                            case EnumDBObjectType.OfficePhone: // UC_ObjectsList::RefreshList + EnumDBObjectType.OfficePhone
+                                #region EnumDBObjectType.OfficePhone
                                 my_dGV_ObjectList.SelectedRows[0].Cells[App._T_Options.PR_CN_OFFICE_PHONE_STRING].Value = ((OfficePhone)(object)_stBase).NumberFrendly;
                                 #endregion
                                 break;
 
-                            case EnumDBObjectType.edotOrganizationPhone: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotOrganizationPhone
-                                #region EnumDBObjectType.edotOrganizationPhone
+                            case EnumDBObjectType.OrganizationPhone: // UC_ObjectsList::RefreshList + EnumDBObjectType.OrganizationPhone
+                                #region EnumDBObjectType.OrganizationPhone
                                 my_dGV_ObjectList.SelectedRows[0].Cells[App._T_Options.PR_CN_ORGANIZATION_PHONE_STRING].Value = ((_ST_OrganizationPhone)(object)_stBase).NumberFrendly;
                                 #endregion
                                 break;
 
-                            case EnumDBObjectType.edotOrganization: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotOrganization
-                                #region EnumDBObjectType.edotOrganization
+                            case EnumDBObjectType.Organization: // UC_ObjectsList::RefreshList + EnumDBObjectType.Organization
+                                #region EnumDBObjectType.Organization
                                 // The same two modes as the full rebuild: oParam1 or oParam3 set
                                 // colours the name by trade access, otherwise the city column is
                                 // filled. Buy cost and delay are not rewritten on this path.
@@ -2748,8 +2748,8 @@ namespace CYVADEX.UserControls
                                 #endregion
                                 break;
 
-                            case EnumDBObjectType.edotPeriodPaymentInstance: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotPeriodPaymentInstance
-                                #region EnumDBObjectType.edotPeriodPaymentInstance
+                            case EnumDBObjectType.PeriodPaymentInstance: // UC_ObjectsList::RefreshList + EnumDBObjectType.PeriodPaymentInstance
+                                #region EnumDBObjectType.PeriodPaymentInstance
                                 PeriodPaymentInstance stPeriodPaymentInstance = (PeriodPaymentInstance)(object)_stBase;
                                 this.my_dGV_ObjectList.SelectedRows[0].Cells[App._T_Options.PR_CN_STAFF_PERIOD_PAYMENT_PERIOD_PAYMENT_NAME].Value = (stPeriodPaymentInstance.PeriodPayment == null) ? "" : stPeriodPaymentInstance.PeriodPayment.Name;
                                 this.my_dGV_ObjectList.SelectedRows[0].Cells[App._T_Options.PR_CN_PERIOD_PAYMENT_PERIOD_UNIT].Value = stPeriodPaymentInstance.PeriodPayment.PeriodUnit.ToString();
@@ -2761,8 +2761,8 @@ namespace CYVADEX.UserControls
                                 #endregion
                                 break;
 
-                            case EnumDBObjectType.edotPeriodPayment: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotPeriodPayment
-                                #region EnumDBObjectType.edotPeriodPayment
+                            case EnumDBObjectType.PeriodPayment: // UC_ObjectsList::RefreshList + EnumDBObjectType.PeriodPayment
+                                #region EnumDBObjectType.PeriodPayment
                                 PeriodPayment stPeriodPayment = (PeriodPayment)(object)_stBase;
                                 this.my_dGV_ObjectList.SelectedRows[0].Cells[App._T_Options.PR_CN_PERIOD_PAYMENT_NAME].Value = stPeriodPayment.Name;
                                 this.my_dGV_ObjectList.SelectedRows[0].Cells[App._T_Options.PR_CN_PERIOD_PAYMENT_PERIOD_UNIT].Value = stPeriodPayment.PeriodUnit.ToString();
@@ -2773,8 +2773,8 @@ namespace CYVADEX.UserControls
                                 #endregion
                                 break;
 
-                            case EnumDBObjectType.edotCarModel: // UC_ObjectsList::RefreshList + EnumDBObjectType.edotCarModel
-                                #region EnumDBObjectType.edotCarModel
+                            case EnumDBObjectType.CarModel: // UC_ObjectsList::RefreshList + EnumDBObjectType.CarModel
+                                #region EnumDBObjectType.CarModel
                                 this.my_dGV_ObjectList.SelectedRows[0].Cells[App._T_Options.PR_CN_CAR_MODEL_STRING].Value = ((CarModel)(object)_stBase).Name;
                                 this.my_dGV_ObjectList.SelectedRows[0].Cells[App._T_Options.PR_CN_CAR_MODEL_CAR_CLASS].Value = ListCarClass.CarClassToString(((CarModel)(object)_stBase).CarClassId);
                                 if (((CarModel)(object)_stBase).CarClassSource == 0)

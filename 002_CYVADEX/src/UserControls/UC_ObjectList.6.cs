@@ -38,7 +38,7 @@ namespace CYVADEX.UserControls
                 bool bObjectFound = false;
                 switch (this._Type)
                 {
-                    case EnumDBObjectType.DBOBJ_STAFF:
+                    case EnumDBObjectType.Staff:
                         #region DBOBJ_STAFF
                         // The placeholder row is never patched in place; the list is rebuilt.
                         if (row.Cells[App._T_Options.PR_CN_STAFF_STRING].Value as string == "Новый сотрудник")
@@ -371,7 +371,7 @@ namespace CYVADEX.UserControls
                         }
                         #endregion
                         break;
-                    case EnumDBObjectType.DBOBJ_CAR:
+                    case EnumDBObjectType.Car:
                         #region DBOBJ_CAR
                         // The placeholder row is never patched in place; the list is rebuilt.
                         if (row.Cells[App._T_Options.PR_CN_CAR_STRING].Value as string == "Новый автомобиль")

@@ -315,7 +315,7 @@ namespace CYVADEX.UserControls
             // This works only on a user-shift list. It returns silently when the shift or its
             // staff member cannot be found, or when the found staff Id differs from the shift's
             // UserId.
-            if (_prpCurrentObject != null && _Type == EnumDBObjectType._TYPE_USERS_SHIFT)
+            if (_prpCurrentObject != null && _Type == EnumDBObjectType.UserShift)
             {
                 _ST_UserShift us = _List_UserShift.Find(_prpCurrentObject.Id);
                 if (us == null) return;

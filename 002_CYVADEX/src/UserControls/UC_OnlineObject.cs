@@ -82,20 +82,20 @@ namespace CYVADEX.UserControls
 
 			switch (_dbObjectType)
 			{
-				case EnumDBObjectType.DBO_Staff:
-				case EnumDBObjectType.DBO_Driver:
-				case EnumDBObjectType.DBO_DriverShift:
+				case EnumDBObjectType.Staff:
+				case EnumDBObjectType.Driver:
+				case EnumDBObjectType.DriverShift:
 					item = new ToolStripButton(_T_Options.PW_DRIVER_NON_SHIFT_CAPTION_STRING)
 					{
 						Name = _T_Options.PW_DRIVER_NON_SHIFT_CAPTION_STRING,
 						ToolTipText = _T_Options.PW_DRIVER_NON_SHIFT_CAPTION_STRING,
 						DisplayStyle = ToolStripItemDisplayStyle.Image,
-						Tag = new T_ObjectAction(ET_ActionType.action_Refresh, EnumDBObjectType.DBO_Driver),
+						Tag = new T_ObjectAction(ET_ActionType.action_Refresh, EnumDBObjectType.Driver),
 						Image = _T_Options.PW_DRIVER_SHIFT_STATE_2_IMAGE
 					};
 					item.Click += event_tSB_Control_Click;
 					((ToolStripButton)item).CheckOnClick = true;
-					((ToolStripButton)item).Checked = (_dbObjectType == EnumDBObjectType.DBO_Driver);
+					((ToolStripButton)item).Checked = (_dbObjectType == EnumDBObjectType.Driver);
 					tS_Control.Items.Add(item);
 
 					item = new ToolStripButton(_T_Options.PW_DRIVER_SHIFT_CAPTION_STRING)
@@ -103,12 +103,12 @@ namespace CYVADEX.UserControls
 						Name = _T_Options.PW_DRIVER_SHIFT_CAPTION_STRING,
 						ToolTipText = _T_Options.PW_DRIVER_SHIFT_CAPTION_STRING,
 						DisplayStyle = ToolStripItemDisplayStyle.Image,
-						Tag = new T_ObjectAction(ET_ActionType.action_Refresh, EnumDBObjectType.DBO_DriverShift),
+						Tag = new T_ObjectAction(ET_ActionType.action_Refresh, EnumDBObjectType.DriverShift),
 						Image = _T_Options.PW_DRIVER_SHIFT_STATE_4_IMAGE
 					};
 					item.Click += event_tSB_Control_Click;
 					((ToolStripButton)item).CheckOnClick = true;
-					((ToolStripButton)item).Checked = (_dbObjectType == EnumDBObjectType.DBO_DriverShift);
+					((ToolStripButton)item).Checked = (_dbObjectType == EnumDBObjectType.DriverShift);
 					tS_Control.Items.Add(item);
 
 					item = new ToolStripButton(_T_Options.DB_ACTION_DRIVER_SHIFT_END_ALL.sCaption)
@@ -118,7 +118,7 @@ namespace CYVADEX.UserControls
 						Name = _T_Options.DB_ACTION_DRIVER_SHIFT_END_ALL.sCaption,
 						Image = _T_Options.DB_ACTION_DRIVER_SHIFT_END_ALL.image,
 						ToolTipText = _T_Options.DB_ACTION_DRIVER_SHIFT_END_ALL.ToString(),
-						Tag = new T_ObjectAction(ET_ActionType.action_Delete, EnumDBObjectType.DBO_DriverShift)
+						Tag = new T_ObjectAction(ET_ActionType.action_Delete, EnumDBObjectType.DriverShift)
 					};
 					item.Click += event_tSB_Control_Click;
 					tS_Control.Items.Add(item);
@@ -172,7 +172,7 @@ namespace CYVADEX.UserControls
 						Name = _T_Options.DB_ACTION_SET_MESSAGE.sCaption,
 						Image = _T_Options.DB_ACTION_SET_MESSAGE.image,
 						ToolTipText = _T_Options.DB_ACTION_SET_MESSAGE.ToString(),
-						Tag = new T_ObjectAction(ET_ActionType.action_Message, EnumDBObjectType.DBO_DriverShift)
+						Tag = new T_ObjectAction(ET_ActionType.action_Message, EnumDBObjectType.DriverShift)
 					};
 					item.Click += event_tSB_Control_Click;
 					tS_Control.Items.Add(item);
@@ -196,13 +196,13 @@ namespace CYVADEX.UserControls
 						Name = _T_Options.DB_ACTION_OPEN_OFFFICE_EXPORT.sCaption,
 						Image = _T_Options.DB_ACTION_OPEN_OFFFICE_EXPORT.image,
 						ToolTipText = _T_Options.DB_ACTION_OPEN_OFFFICE_EXPORT.ToString(),
-						Tag = new T_ObjectAction(ET_ActionType.action_OpenOfficeExport, EnumDBObjectType.DBO_DriverShift)
+						Tag = new T_ObjectAction(ET_ActionType.action_OpenOfficeExport, EnumDBObjectType.DriverShift)
 					};
 					item.Click += event_tSB_Control_Click;
 					tS_Control.Items.Add(item);
 					break;
 
-				case EnumDBObjectType.DBO_Organization:
+				case EnumDBObjectType.Organization:
 					tS_ComboBox.Visible = true;
 					
 					// Starts at 1 because only the automatic toggle begins checked. Keep this in
@@ -406,13 +406,13 @@ namespace CYVADEX.UserControls
 					}
 					break;
 
-				case EnumDBObjectType.DBO_UserShift:
+				case EnumDBObjectType.UserShift:
 					item = new ToolStripButton(CommonStrings.USER_SHIFT_STATUS_DINNER)
 					{
 						Name = CommonStrings.USER_SHIFT_STATUS_DINNER,
 						ToolTipText = CommonStrings.USER_SHIFT_STATUS_DINNER_ON,
 						DisplayStyle = ToolStripItemDisplayStyle.Image,
-						Tag = new T_ObjectAction(ET_ActionType.action_Refresh, EnumDBObjectType.DBO_UserShift),
+						Tag = new T_ObjectAction(ET_ActionType.action_Refresh, EnumDBObjectType.UserShift),
 						Image = Properties.Resources.staff_status_dinner
 					};
 					item.Click += event_tSB_Control_Click;
@@ -539,8 +539,8 @@ namespace CYVADEX.UserControls
 			
 			switch (_dbObjectType)
 			{
-				case EnumDBObjectType.DBO_Staff:
-				case EnumDBObjectType.DBO_Driver:
+				case EnumDBObjectType.Staff:
+				case EnumDBObjectType.Driver:
 					Staff staff = null;
 					if (_stBase != null)
 					{
@@ -560,7 +560,7 @@ namespace CYVADEX.UserControls
 					}
 					break;
 				
-				case EnumDBObjectType.DBO_DriverShift:
+				case EnumDBObjectType.DriverShift:
 					DriverShift driverShift = null;
 					if (_stBase != null)
 					{
@@ -580,7 +580,7 @@ namespace CYVADEX.UserControls
 					}
 					break;
 				
-				case EnumDBObjectType.DBO_UserShift:
+				case EnumDBObjectType.UserShift:
 					_ST_UserShift _stUserShift = _List_UserShift.getByUserId(Global.UserId);
 					if (tS_Control.Items.ContainsKey(CommonStrings.USER_SHIFT_STATUS_DINNER))
 					{
@@ -590,7 +590,7 @@ namespace CYVADEX.UserControls
 					}
 					break;
 
-				case EnumDBObjectType.DBO_Organization:
+				case EnumDBObjectType.Organization:
 					if (tS_Control.Items.ContainsKey(CommonStrings.ORG_CALL))
 					{
 						// The call button is enabled only when the selected organization has at
@@ -634,20 +634,20 @@ namespace CYVADEX.UserControls
 			{
 				switch (_dbObjectType)
 				{
-					case EnumDBObjectType.DBO_Staff:
-					case EnumDBObjectType.DBO_Driver:
+					case EnumDBObjectType.Staff:
+					case EnumDBObjectType.Driver:
 						lBase = ListStaff.Get();
 						break;
 
-					case EnumDBObjectType.DBO_DriverShift:
+					case EnumDBObjectType.DriverShift:
 						lBase = ListDriverShift.Get();
 						break;
 
-					case EnumDBObjectType.DBO_Organization:
+					case EnumDBObjectType.Organization:
 						lBase = ListOrganization.Get();
 						break;
 					
-					case EnumDBObjectType.DBO_UserShift:
+					case EnumDBObjectType.UserShift:
 						lBase = new _List_UserShift();
 						break;
 				}
@@ -676,19 +676,19 @@ namespace CYVADEX.UserControls
 
 					// Automatic selection is turned off for these views. The other types keep the
 					// list's own setting.
-					if (_dbObjectType == EnumDBObjectType.DBO_Staff)
+					if (_dbObjectType == EnumDBObjectType.Staff)
 					{
 						oObjectList._AutoSelect = false;
 					}
-					if (_dbObjectType == EnumDBObjectType.DBO_Driver)
+					if (_dbObjectType == EnumDBObjectType.Driver)
 					{
 						oObjectList._AutoSelect = false;
 					}
-					if (_dbObjectType == EnumDBObjectType.DBO_DriverShift)
+					if (_dbObjectType == EnumDBObjectType.DriverShift)
 					{
 						oObjectList._AutoSelect = false;
 					}
-					if (_dbObjectType == EnumDBObjectType.DBO_UserShift)
+					if (_dbObjectType == EnumDBObjectType.UserShift)
 					{
 						oObjectList._AutoSelect = false;
 					}
@@ -704,21 +704,21 @@ namespace CYVADEX.UserControls
 
 			switch (_dbObjectType)
 			{
-				case EnumDBObjectType.DBO_Staff:
+				case EnumDBObjectType.Staff:
 					oObjectList._Refresh(ET_ActionType.action_Refresh_Default, _stBase);
 					break;
-				case EnumDBObjectType.DBO_Driver:
-				case EnumDBObjectType.DBO_DriverShift:
+				case EnumDBObjectType.Driver:
+				case EnumDBObjectType.DriverShift:
 					oObjectList._Refresh(ET_ActionType.action_Refresh_Default, _stBase);
 					break;
 				case EnumDBObjectType.DBO_CarYard:
 					oObjectList._Refresh(ET_ActionType.action_Update, _stBase);
 					break;
-				case EnumDBObjectType.DBO_Organization:
+				case EnumDBObjectType.Organization:
 					oObjectList._Refresh(ET_ActionType.action_Update, _stBase);
 					break;
 				
-				case EnumDBObjectType.DBO_UserShift:
+				case EnumDBObjectType.UserShift:
 					oObjectList._Refresh(ET_ActionType.action_Refresh_Default, _stBase);
 					break;
 			}
@@ -771,8 +771,8 @@ namespace CYVADEX.UserControls
 			case ET_ActionType.action_Commander:
 				switch (oParam.DbObjectType)
 				{
-					case EnumDBObjectType.DBO_Staff:
-					case EnumDBObjectType.DBO_DriverShift:
+					case EnumDBObjectType.Staff:
+					case EnumDBObjectType.DriverShift:
                         // "1" turns the online-only filter on, and null turns it off.
                         // _Init_Buttons reads the same string back to restore the check state.
                         oParam2 = ((ToolStripButton)sender).Checked ? "1" : null;
@@ -784,9 +784,9 @@ namespace CYVADEX.UserControls
 			case ET_ActionType.action_View:
 				switch (oParam.DbObjectType)
 				{
-					case EnumDBObjectType.DBO_Staff:
-					case EnumDBObjectType.DBO_Driver:
-					case EnumDBObjectType.DBO_DriverShift:
+					case EnumDBObjectType.Staff:
+					case EnumDBObjectType.Driver:
+					case EnumDBObjectType.DriverShift:
                         // Checked shows all offices with an empty filter. Unchecked limits the
                         // list to the user's own office.
                         oParam1 = ((ToolStripButton)sender).Checked ? "" : Global.OfficeId;
@@ -814,9 +814,9 @@ namespace CYVADEX.UserControls
 			case ET_ActionType.action_Refresh:
 				switch (oParam.DbObjectType)
 				{
-					case EnumDBObjectType.DBO_Staff:
-					case EnumDBObjectType.DBO_Driver:
-					case EnumDBObjectType.DBO_DriverShift:
+					case EnumDBObjectType.Staff:
+					case EnumDBObjectType.Driver:
+					case EnumDBObjectType.DriverShift:
 						// When both the non-shift and on-shift toggles are checked, or both are
 						// unchecked, the panel falls back to the full staff view. When exactly one
 						// is checked, the panel switches to the driver view or the driver shift
@@ -826,21 +826,21 @@ namespace CYVADEX.UserControls
 							|| !((ToolStripButton)tS_Control.Items[_T_Options.PW_DRIVER_NON_SHIFT_CAPTION_STRING]).Checked && !((ToolStripButton)tS_Control.Items[_T_Options.PW_DRIVER_SHIFT_CAPTION_STRING]).Checked
 							)
 						{
-							_dbObjectType = EnumDBObjectType.DBO_Staff;
+							_dbObjectType = EnumDBObjectType.Staff;
 						}
 						else if (((ToolStripButton)tS_Control.Items[_T_Options.PW_DRIVER_NON_SHIFT_CAPTION_STRING]).Checked)
 						{
-							_dbObjectType = EnumDBObjectType.DBO_Driver;
+							_dbObjectType = EnumDBObjectType.Driver;
 						}
 						else if (((ToolStripButton)tS_Control.Items[_T_Options.PW_DRIVER_SHIFT_CAPTION_STRING]).Checked)
 						{
-							_dbObjectType = EnumDBObjectType.DBO_DriverShift;
+							_dbObjectType = EnumDBObjectType.DriverShift;
 						}
 
 						_Refresh();
 						break;
 					
-					case EnumDBObjectType.DBO_UserShift:
+					case EnumDBObjectType.UserShift:
 						_ST_UserShift _stUserShift = _List_UserShift.getByUserId(Global.UserId);
 						if (_stUserShift == null)
 						{
@@ -853,7 +853,7 @@ namespace CYVADEX.UserControls
 						_Refresh();
 						break;
 					
-					case EnumDBObjectType.DBO_Organization:
+					case EnumDBObjectType.Organization:
 						// Packs the three organization filter toggles into one bit mask: automatic
 						// is 1, not automatic is 2 and local is 4. For example, automatic plus
 						// local gives 5, and all three give 7. The list reads this value from
@@ -870,8 +870,8 @@ namespace CYVADEX.UserControls
 			case ET_ActionType.action_Delete:
 				switch (oParam.DbObjectType)
 				{
-					case EnumDBObjectType.DBO_Staff:
-					case EnumDBObjectType.DBO_DriverShift:
+					case EnumDBObjectType.Staff:
+					case EnumDBObjectType.DriverShift:
 						// No is the default button, so ending every shift needs an explicit Yes.
 						DialogResult dialog = MessageBox.Show(TopLevelControl, CommonStrings.DRIVER_SHIFT_END_ALL_CONFIRM, CommonStrings.DRIVER_SHIFT_END_ALL, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
 						if (dialog == DialogResult.Yes)
@@ -893,14 +893,14 @@ namespace CYVADEX.UserControls
 				// failed lookup leaves the id empty, and the action then stops.
 				switch (_dbObjectType)
 				{
-					case EnumDBObjectType.DBO_Staff:
-					case EnumDBObjectType.DBO_Driver:
+					case EnumDBObjectType.Staff:
+					case EnumDBObjectType.Driver:
 						if (oObjectList != null && oObjectList._prpCurrentObject != null)
 						{
 							sDriverId = oObjectList._prpCurrentObject.Id;
 						}
 						break;
-					case EnumDBObjectType.DBO_DriverShift:
+					case EnumDBObjectType.DriverShift:
 						if (oObjectList != null && oObjectList._prpCurrentObject != null)
 						{
 							try
@@ -926,7 +926,7 @@ namespace CYVADEX.UserControls
 				break;
 
 			case ET_ActionType.action_MakeCall:
-				if (_dbObjectType == EnumDBObjectType.DBO_Organization && oObjectList != null && oObjectList._prpCurrentObject != null)
+				if (_dbObjectType == EnumDBObjectType.Organization && oObjectList != null && oObjectList._prpCurrentObject != null)
 				{
 					Organization organization = ListOrganization.Get().Find(oObjectList._prpCurrentObject.Id);
 					cmenuorgcall.Items.Clear();
@@ -962,14 +962,14 @@ namespace CYVADEX.UserControls
 				string sDriverId2 = "";
 				switch (_dbObjectType)
 				{
-					case EnumDBObjectType.DBO_Staff:
-					case EnumDBObjectType.DBO_Driver:
+					case EnumDBObjectType.Staff:
+					case EnumDBObjectType.Driver:
 						if (oObjectList != null && oObjectList._prpCurrentObject != null)
 						{
 							sDriverId2 = oObjectList._prpCurrentObject.Id;
 						}
 						break;
-					case EnumDBObjectType.DBO_DriverShift:
+					case EnumDBObjectType.DriverShift:
 						if (oObjectList != null && oObjectList._prpCurrentObject != null)
 						{
 							try
@@ -1142,14 +1142,14 @@ namespace CYVADEX.UserControls
 				string sDriverId1L = "";
 				switch (_dbObjectType)
 				{
-					case EnumDBObjectType.DBO_Staff:
-					case EnumDBObjectType.DBO_Driver:
+					case EnumDBObjectType.Staff:
+					case EnumDBObjectType.Driver:
 						if (oObjectList != null && oObjectList._prpCurrentObject != null)
 						{
 							sDriverId1L = oObjectList._prpCurrentObject.Id;
 						}
 						break;
-					case EnumDBObjectType.DBO_DriverShift:
+					case EnumDBObjectType.DriverShift:
 						if (oObjectList != null && oObjectList._prpCurrentObject != null)
 						{
 							try
@@ -1253,14 +1253,14 @@ namespace CYVADEX.UserControls
 				string sDriverId1D = "";
 				switch (_dbObjectType)
 				{
-					case EnumDBObjectType.DBO_Staff:
-					case EnumDBObjectType.DBO_Driver:
+					case EnumDBObjectType.Staff:
+					case EnumDBObjectType.Driver:
 						if (oObjectList != null && oObjectList._prpCurrentObject != null)
 						{
 							sDriverId1D = oObjectList._prpCurrentObject.Id;
 						}
 						break;
-					case EnumDBObjectType.DBO_DriverShift:
+					case EnumDBObjectType.DriverShift:
 						if (oObjectList != null && oObjectList._prpCurrentObject != null)
 						{
 							try
@@ -1533,12 +1533,12 @@ namespace CYVADEX.UserControls
 				}
 				switch (_dbObjectType)
 				{
-					case EnumDBObjectType.DBO_Staff:
-					case EnumDBObjectType.DBO_Driver:
+					case EnumDBObjectType.Staff:
+					case EnumDBObjectType.Driver:
 						stStaff = ListStaff.Get().Find(sDriverId);
 						_Refresh(stStaff);
 						break;
-					case EnumDBObjectType.DBO_DriverShift:
+					case EnumDBObjectType.DriverShift:
 						DriverShift stDriverShift = ListDriverShift.Get().Find(sDriverShiftId);
 						_Refresh(stDriverShift);
 						break;
@@ -1790,13 +1790,13 @@ namespace CYVADEX.UserControls
 
 				switch (_dbObjectType)
 				{
-					case EnumDBObjectType.DBO_Staff:
-					case EnumDBObjectType.DBO_Driver:
+					case EnumDBObjectType.Staff:
+					case EnumDBObjectType.Driver:
 						var stStaff = ListStaff.Get().Find(_sDriverId);
 						_Refresh(stStaff);
 						break;
 
-					case EnumDBObjectType.DBO_DriverShift:
+					case EnumDBObjectType.DriverShift:
 						var stDriverShift = ListDriverShift.Get().Find(sDriverShiftId);
 						_Refresh(stDriverShift);
 						break;
@@ -1864,11 +1864,11 @@ namespace CYVADEX.UserControls
 			Staff stStaff = null;
 			switch (_dbObjectType)
 			{
-				case EnumDBObjectType.DBO_Staff:
-				case EnumDBObjectType.DBO_Driver:
+				case EnumDBObjectType.Staff:
+				case EnumDBObjectType.Driver:
 					stStaff = ListStaff.Get().Find(_stBase.Id);
 					break;
-				case EnumDBObjectType.DBO_DriverShift:
+				case EnumDBObjectType.DriverShift:
 					string sDriverId = ListDriverShift.get_DriverIdByDriverShiftId(_stBase.Id);
 					stStaff = ListStaff.Get().Find(sDriverId);
 					break;
@@ -1910,12 +1910,12 @@ namespace CYVADEX.UserControls
 			EST_BASE bObject = null;
 			switch (_dbObjectType)
 			{
-				case EnumDBObjectType.DBO_Staff:
-				case EnumDBObjectType.DBO_Driver:
+				case EnumDBObjectType.Staff:
+				case EnumDBObjectType.Driver:
 				case EnumDBObjectType.DBO_StaffCar:
 					bObject = ListStaff.Get().Find(_stBase.Id);
 					break;
-				case EnumDBObjectType.DBO_DriverShift:
+				case EnumDBObjectType.DriverShift:
 					string sDriverId = ListDriverShift.get_DriverIdByDriverShiftId(_stBase.Id);
 					bObject = ListStaff.Get().Find(sDriverId);
 					break;
@@ -1966,12 +1966,12 @@ namespace CYVADEX.UserControls
 			{
 				switch (_dbObjectType)
 				{
-					case EnumDBObjectType.DBO_Staff:
-					case EnumDBObjectType.DBO_Driver:
+					case EnumDBObjectType.Staff:
+					case EnumDBObjectType.Driver:
 						Staff stStaff = ListStaff.Get().Find(bObject.Id);
 						_DriverShift_Begin(stStaff);
 						break;
-					case EnumDBObjectType.DBO_DriverShift:
+					case EnumDBObjectType.DriverShift:
 						Staff stDriver = ListStaff.Get().Find(ListDriverShift.get_DriverIdByDriverShiftId(bObject.Id));
 						_DriverShift_Begin(stDriver);
 						break;
@@ -1984,7 +1984,7 @@ namespace CYVADEX.UserControls
 			{
 				switch (_dbObjectType)
 				{
-				case EnumDBObjectType.DBO_Staff:
+				case EnumDBObjectType.Staff:
 					Staff stStaff = ListStaff.Get().Find(bObject.Id);
 					Staff stSelDriver = stStaff;
 					if (((stSelDriver.prpState & EnumDriverState.ON_SHIFT) == EnumDriverState.ON_SHIFT)
@@ -2025,7 +2025,7 @@ namespace CYVADEX.UserControls
 						}
 					}
 					break;
-				case EnumDBObjectType.DBO_DriverShift:
+				case EnumDBObjectType.DriverShift:
 					Staff _stStaff = ListStaff.Get().Find(ListDriverShift.get_DriverIdByDriverShiftId(bObject.Id));
 					Staff _stSelDriver = _stStaff;
 					if (((_stSelDriver.prpState & EnumDriverState.ON_SHIFT) == EnumDriverState.ON_SHIFT)
@@ -2063,12 +2063,12 @@ namespace CYVADEX.UserControls
 			{
 				switch (_dbObjectType)
 				{
-					case EnumDBObjectType.DBO_Staff:
-					case EnumDBObjectType.DBO_Driver:
-					case EnumDBObjectType.DBO_DriverShift:
+					case EnumDBObjectType.Staff:
+					case EnumDBObjectType.Driver:
+					case EnumDBObjectType.DriverShift:
 						Staff stStaff;
 						
-						if (_dbObjectType == EnumDBObjectType.DBO_DriverShift)
+						if (_dbObjectType == EnumDBObjectType.DriverShift)
 						{
 							stStaff = ListStaff.Get().Find(ListDriverShift.get_DriverIdByDriverShiftId(bObject.Id));
 						}

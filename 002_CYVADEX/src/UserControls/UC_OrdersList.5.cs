@@ -379,7 +379,7 @@ namespace CYVADEX.UserControls {
                     }
                 }
                 break;
-                case EnumDBAction.DB_ACTION_ORDER_CANCEL:
+                case EnumDBAction.ORDER_CANCEL:
                     // CANCEL and MOVE_TO_CONFIRM share the same status, buyer and seller
                     // conditions and differ only in IsCashless, so at most one of them shows.
                     enabled = _stOrder.Status == EnumOrderStatus.WAIT_REPEAT_BROADCAST_RETURN_TO_WARNING && _stOrder.OrganizationBuyerId.Length == 0

@@ -158,7 +158,7 @@ namespace CYVADEX.UserControls
 
 			// The type is checked only after PhList is built, so a wrong object still replaces the
 			// pattern list before this throws.
-			if (stOrganizationPhone.Type != EnumDBObjectType.ORGANIZATION_PHONE)
+			if (stOrganizationPhone.Type != EnumDBObjectType.OrganizationPhone)
 			{
 				throw new System.Exception("Invalid type UC_OrganizationPhoneProperty::InitProperties");
 			}
@@ -474,7 +474,7 @@ namespace CYVADEX.UserControls
                     else
                     {
                         _T_Options.SelectIncorrectControl(this,
-                            EnumDBObjectType.ORGANIZATION_PHONE, stOrganizationPhone);
+                            EnumDBObjectType.OrganizationPhone, stOrganizationPhone);
                     }
                 }
             }
@@ -614,7 +614,7 @@ namespace CYVADEX.UserControls
                         else
                         {
                             _T_Options.SelectIncorrectControl(this,
-                                EnumDBObjectType.ORGANIZATION_PHONE, stOrganizationPhone);
+                                EnumDBObjectType.OrganizationPhone, stOrganizationPhone);
                         }
                     }
                     break;

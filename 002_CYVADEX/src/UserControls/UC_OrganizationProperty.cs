@@ -505,7 +505,7 @@ namespace CYVADEX.UserControls {
 			// From here on, text and selection changes reach _onPropertyChange again.
 			bSmartChange = false;
 
-			ucPhoneList = new UC_ObjectList(EnumDBObjectType.Organization_Phone, new ListOrganizationPhone(), stOrganization);
+			ucPhoneList = new UC_ObjectList(EnumDBObjectType.OrganizationPhone, new ListOrganizationPhone(), stOrganization);
 			ucPhoneList._SelectionChanged += new ST_ObjectEventHandler(event_SelectionChanged);
 			ucPhoneList._MouseDoubleClick += new MouseEventHandler(ucPhoneList_MouseDoubleClick);
 			ucPhoneList._KeyDown += new KeyEventHandler(ucPhoneList_KeyDown);

@@ -469,7 +469,7 @@ namespace CYVADEX.UserControls
                                 }
                                 else
                                 {
-                                    App._T_Options.SelectIncorrectControl(this, EnumDBObjectType.W_PERIOD_PAYMENT, stPeriodPayment);
+                                    App._T_Options.SelectIncorrectControl(this, EnumDBObjectType.PeriodPayment, stPeriodPayment);
                                 }
 
                                 // This return skips the tab wrap below, so wrapping happens only
@@ -659,7 +659,7 @@ namespace CYVADEX.UserControls
                             }
                             else
                             {
-                                App._T_Options.SelectIncorrectControl(this, EnumDBObjectType.W_PERIOD_PAYMENT, stPeriodPayment);
+                                App._T_Options.SelectIncorrectControl(this, EnumDBObjectType.PeriodPayment, stPeriodPayment);
                             }
                         }
                     }

@@ -166,7 +166,7 @@ namespace CYVADEX.UserControls
             // Обновление объекта из БД
             stContractorPhone.Refresh();
 
-            if (stContractorPhone.Type != cyvadex.core.Enums.EnumDBObjectType.OT_CONTRACTOR_PHONE)
+            if (stContractorPhone.Type != cyvadex.core.Enums.EnumDBObjectType.ContractorPhone)
                 throw (new Exception("Invalid type UC_PhoneProperty::InitProperties"));
 
 
@@ -440,7 +440,7 @@ namespace CYVADEX.UserControls
                             {
                                 // An incorrect object keeps the panel open and focus goes to the
                                 // failing field.
-                                App._T_Options.SelectIncorrectControl(this, cyvadex.core.Enums.EnumDBObjectType.OT_CONTRACTOR_PHONE, stContractorPhone);
+                                App._T_Options.SelectIncorrectControl(this, cyvadex.core.Enums.EnumDBObjectType.ContractorPhone, stContractorPhone);
                                 return;
                             }
                         }
@@ -581,7 +581,7 @@ namespace CYVADEX.UserControls
                                 OnComplete(stComplated);
                             }
                             else
-                                App._T_Options.SelectIncorrectControl(this, cyvadex.core.Enums.EnumDBObjectType.OT_CONTRACTOR_PHONE, stContractorPhone);
+                                App._T_Options.SelectIncorrectControl(this, cyvadex.core.Enums.EnumDBObjectType.ContractorPhone, stContractorPhone);
                         }
                     }
                     break;

@@ -1020,7 +1020,7 @@ namespace CYVADEX.UserControls
                     return _T_Options.PW_ORDER_LIST_BY_DRIVER_SHIFT_CAPTION_STRING;
                 case EnumDBObjectType.ShiftForm:
                     return _T_Options.PW_STAFF_SHIFT_CAPTION_STRING;
-                case EnumDBObjectType.OrderListSold:
+                case EnumDBObjectType.OrdersSold:
                     return _T_Options.PW_ORDERS_SOLD_CAPTION_STRING;
                 case EnumDBObjectType.OrganizationStatusList:
                     return _T_Options.PW_ORGANIZATION_STATUS_CAPTION_STRING;
