@@ -94,7 +94,7 @@ namespace CYVADEX.Forms
             #endregion
 
             // log
-            ((_T_Log)Global.Logger).Init(
+            ((App._T_Log)Global.Logger).Init(
                 this.iDebugLevel,
                 ((UC_MessageList)oDockManager.Add(ET_UserContolType.Message, ET_Align.Bottom)).dGV_Message, 
                 this.tSTB_LastAction);
@@ -165,7 +165,7 @@ namespace CYVADEX.Forms
             tSMI_Config.Visible = (Global.UserId == "1" || Global.UserId == "4");
             this.toolStripMenuItem_TariffClient.Enabled = Global.UserId=="1" || Global.UserId=="4" || (oUser != null && oUser.Roles.Contains("1"));
             ToolStripMenuItemClientTariffNew.Enabled = Access.CheckAction(EnumDBAction.ShowClientTariffList);
-            ToolStripMenuItemClientTariffNew.Visible = Tariff_2_0.IsValid();
+            ToolStripMenuItemClientTariffNew.Visible = VersionControl.Tariff_2_0.IsValid();
             TSMI_AreaTariff.Enabled = Access.CheckAction(EnumDBAction.ShowZoneTariffList);
             TSMI_AreaTariff.ImageScaling = ToolStripItemImageScaling.None;
             ToolStripMuneItemOrganizationTariffNew.ImageScaling = ToolStripItemImageScaling.None;

@@ -198,7 +198,7 @@ namespace CYVADEX.Forms
 
                 // Selection changes are ignored while the callsign box has focus, so typing there
                 // is not overwritten by list navigation.
-                if (ucTopInfo.EST_tb_Callsign.Focused)
+                if (ucTopInfo.CYVADEX_tb_Callsign.Focused)
                 {
                     return;
                 }
@@ -260,7 +260,7 @@ namespace CYVADEX.Forms
         {
             Debug(2, "ucOrder_SelectedChanged");
 
-            if (ucTopInfo.EST_tb_Callsign.Focused)
+            if (ucTopInfo.CYVADEX_tb_Callsign.Focused)
             {
                 return;
             }

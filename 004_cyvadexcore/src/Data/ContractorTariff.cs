@@ -14,6 +14,11 @@ namespace cyvadex.core.Data
 
         public Contractor Contractor => ListContractor.Get().Find(ContractorId);
 
+        /// <summary>
+        /// Minutes from taking an order to the car's arrival by default (the contractor's).
+        /// </summary>
+        public double DefaultArriveMinute => Contractor == null ? 0 : Contractor.DefaultArriveMinute ?? 0;
+
         [JsonProperty("contractor-id")]
         public string ContractorId { get; set; } = "";
 

@@ -14,6 +14,9 @@ namespace cyvadex.core.Data
 
         public DateTime? BirthDate { get; set; }
 
+        [JsonProperty("gender")]
+        public int? Gender { get; set; }
+
         [JsonProperty("birth-date")]
         public string BirthDateString
         {
@@ -68,6 +71,7 @@ namespace cyvadex.core.Data
             var st = (PhoneCustomer)_obj;
             base.CopyOf(st);
             BirthDate = st.BirthDate;
+            Gender = st.Gender;
             CustomerBirthDate = st.CustomerBirthDate;
             CustomerFirstName = st.CustomerFirstName;
             CustomerLastName = st.CustomerLastName;

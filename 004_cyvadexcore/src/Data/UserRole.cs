@@ -30,6 +30,12 @@ namespace cyvadex.core.Data
         [JsonProperty("is-dispatcher")]
         public bool prpIsDispatcher { get; set; }
 
+        [JsonProperty("is-assistant-dispatcher")]
+        public bool prpIsAssistantDispatcher { get; set; }
+
+        [JsonProperty("is-administrator")]
+        public bool prpIsAdministrator { get; set; }
+
         public UserRole() { }
         public UserRole(string json) : base(json) { }
 
@@ -43,6 +49,8 @@ namespace cyvadex.core.Data
             ClientPhonePrefix = st.ClientPhonePrefix;
             DriverPhonePrefix = st.DriverPhonePrefix;
             prpIsDispatcher = st.prpIsDispatcher;
+            prpIsAssistantDispatcher = st.prpIsAssistantDispatcher;
+            prpIsAdministrator = st.prpIsAdministrator;
         }
 
         public override BaseObject CopyOf()

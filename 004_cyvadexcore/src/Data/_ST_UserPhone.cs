@@ -12,6 +12,9 @@ namespace cyvadex.core.Data
         [JsonProperty("user-phone-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
+        [JsonProperty("phone-number")]
+        public string PhoneNumber { get; set; } = "";
+
         public _ST_UserPhone() { }
         public _ST_UserPhone(string json) : base(json) { }
 
@@ -19,6 +22,7 @@ namespace cyvadex.core.Data
         {
             var st = (_ST_UserPhone)_obj;
             base.CopyOf(st);
+            PhoneNumber = st.PhoneNumber;
         }
 
         public override BaseObject CopyOf()

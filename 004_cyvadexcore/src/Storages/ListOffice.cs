@@ -95,6 +95,14 @@ namespace cyvadex.core.Storages
         }
 
         /// <summary>
+        /// How many call offices there are (the order form asks for one when more than one).
+        /// </summary>
+        public static int OfficeCallCount
+        {
+            get { return Get().Count(o => o.IsCallOffice); }
+        }
+
+        /// <summary>
         /// The call office whose phone prefix the line dials with.
         /// </summary>
         public static Office GetOfficeCallByPhonePrefix(string _sPrefix)
