@@ -71,6 +71,27 @@ namespace CYVADEX.ESTControls
             Text = sTextOnEnter;
         }
 
+        /// <summary>
+        /// Opens a calendar under the field; the day chosen there becomes the value (its time of
+        /// day kept).
+        /// </summary>
+        public void _DropDown()
+        {
+            var dtOld = Value;
+            var calendar = new MonthCalendar { MaxSelectionCount = 1 };
+            if (dtOld != DateTime.MinValue) calendar.SetDate(dtOld);
+            var host = new ToolStripControlHost(calendar) { Margin = Padding.Empty, Padding = Padding.Empty };
+            var dropDown = new ToolStripDropDown { Padding = Padding.Empty };
+            dropDown.Items.Add(host);
+            calendar.DateSelected += (s, e) =>
+            {
+                Value = e.Start.Date + (dtOld == DateTime.MinValue ? TimeSpan.Zero : dtOld.TimeOfDay);
+                dropDown.Close();
+                Focus();
+            };
+            dropDown.Show(this, new System.Drawing.Point(0, Height));
+        }
+
         protected override void OnEnter(EventArgs e)
         {
             sTextOnEnter = Text;

@@ -40,7 +40,7 @@ namespace CYVADEX.UserControls {
             App._T_Log._MessageDebug(iDebugLevel, "class UC_OfficePhoneProperty:" + sText);
         }
 
-        bool _isReadOnly = !Access.CheckAction(EnumDBAction.Update); // Флаг только для чтения, читает в настройках прав
+        bool _isReadOnly = !Access.CheckAction(EnumDBAction.OFFICE_UPDATE); // Флаг только для чтения, читает в настройках прав
 
         OfficePhone stOfficePhone; // Объект телефона офиса
 
@@ -53,13 +53,13 @@ namespace CYVADEX.UserControls {
         private void _InitDefaultSettings() {
             // Tag tells the shared handlers which property a control edits. Any control wired to
             // them must carry an EnumOfficePhoneProperties value.
-            esT_TB_Number.Tag = EnumOfficePhoneProperties.phone;
+            esT_TB_Number.Tag = EnumOfficePhoneProperties.Number;
             esT_TB_Number.TextChanged += _onPropertyChange;
             esT_TB_Number.Enter += _onEnter;
             esT_TB_Number.Leave += _onLeave;
             esT_TB_Number.Validating += _Validating;
             //--
-            esT_tbReferer.Tag = EnumOfficePhoneProperties.refferer;
+            esT_tbReferer.Tag = EnumOfficePhoneProperties.ReferrerAccount;
             esT_tbReferer.TextChanged += _onPropertyChange;
             esT_tbReferer.Enter += _onEnter;
             esT_tbReferer.Leave += _onLeave;
@@ -104,9 +104,9 @@ namespace CYVADEX.UserControls {
             try{
                 // Tag may be null or of another type. The cast then throws, the catch swallows it
                 // and isEditRefferer is left unchanged.
-                if((cyvadex.core.Storages.UpdateListOfficePhoneType)estObject.Tag==UpdateListOfficePhoneType.AddAsReferrer){
+                if((cyvadex.core.Storages.UpdateListOfficePhoneType)estObject.Tag==UpdateListOfficePhoneType.Refferer){
                     isEditRefferer=true;
-                    stOfficePhone.Tag=UpdateListOfficePhoneType.AddAsReferrer;
+                    stOfficePhone.Tag=UpdateListOfficePhoneType.Refferer;
                 }
             }catch(Exception){}
 
@@ -124,7 +124,7 @@ namespace CYVADEX.UserControls {
             // organization. The current office's organization is used when the phone has no
             // office.
             esT_TB_Number.PhList = ListPhoneNumberPattern.getList(
-                        EnumPhoneType.FixedPhone,
+                        EnumPhoneType.City,
 
                         stOfficePhone.Office == null
                         ? ListOffice.CurrentOffice.Organization.TownId
@@ -154,7 +154,7 @@ namespace CYVADEX.UserControls {
                 throw new Exception("Invalid type UC_OfficePhoneProperty::InitProperties");
 
             esT_tbReferer.PhList = ListPhoneNumberPattern.getList(
-                        EnumPhoneType.FixedPhone,
+                        EnumPhoneType.City,
 
                         stOfficePhone.Office == null
                         ? ListOffice.CurrentOffice.Organization.TownId
@@ -361,14 +361,14 @@ namespace CYVADEX.UserControls {
 
                 EnumOfficePhoneProperties tag = (EnumOfficePhoneProperties)((Control)sender).Tag;
                 switch (tag) {
-                    case EnumOfficePhoneProperties.phone:
+                    case EnumOfficePhoneProperties.Number:
                         // The object keeps the database form of the number, built with the
                         // office's city and organization. The box keeps the masked form.
                         stOfficePhone.Number = ListPhoneNumberPattern.convert_PatternToDB(
                             ((EST_TextBox)sender).Text,
                             stOfficePhone.Office.CityId, stOfficePhone.Office.Organization);
                         break;
-                    case EnumOfficePhoneProperties.refferer:
+                    case EnumOfficePhoneProperties.ReferrerAccount:
                         stOfficePhone.ReferrerPhoneNumber = ListPhoneNumberPattern.convert_PatternToDB(
                             ((EST_TextBox)sender).Text,
                             stOfficePhone.Office.CityId, stOfficePhone.Office.Organization);
@@ -378,14 +378,14 @@ namespace CYVADEX.UserControls {
                 _Validating(sender, new CancelEventArgs());
                 // The modified flag combines all three properties. The host therefore still sees a
                 // change when this field is back to its original value but another field differs.
-                bool mb = ListOfficePhone.IsModifyProperty(stOfficePhone, EnumOfficePhoneProperties.UseOfCity);
-                bool ph = ListOfficePhone.IsModifyProperty(stOfficePhone, EnumOfficePhoneProperties.phone);
-                bool rf = ListOfficePhone.IsModifyProperty(stOfficePhone, EnumOfficePhoneProperties.refferer);
+                bool mb = ListOfficePhone.IsModifyProperty(stOfficePhone, EnumOfficePhoneProperties.City);
+                bool ph = ListOfficePhone.IsModifyProperty(stOfficePhone, EnumOfficePhoneProperties.Number);
+                bool rf = ListOfficePhone.IsModifyProperty(stOfficePhone, EnumOfficePhoneProperties.ReferrerAccount);
 
                 isModify = mb || ph || rf;
                 if (OnChanged != null)
                 {
-                    if (tag == EnumOfficePhoneProperties.phone || tag == EnumOfficePhoneProperties.refferer)
+                    if (tag == EnumOfficePhoneProperties.Number || tag == EnumOfficePhoneProperties.ReferrerAccount)
                     {
                         // An incomplete mask is always reported as invalid, whatever
                         // IsCorrectProperty says. For the referrer box the colour call below only
@@ -728,9 +728,9 @@ namespace CYVADEX.UserControls {
             // Runs on every selection change, including the ones made while loading. It reports
             // the combined modified flag together with the whole object's correctness.
             stOfficePhone.IdCity = ((City)cbCityes.SelectedItem).Id;
-            bool mb = ListOfficePhone.IsModifyProperty(stOfficePhone, EnumOfficePhoneProperties.UseOfCity);
-            bool ph = ListOfficePhone.IsModifyProperty(stOfficePhone, EnumOfficePhoneProperties.phone);
-            bool rf = ListOfficePhone.IsModifyProperty(stOfficePhone, EnumOfficePhoneProperties.refferer);
+            bool mb = ListOfficePhone.IsModifyProperty(stOfficePhone, EnumOfficePhoneProperties.City);
+            bool ph = ListOfficePhone.IsModifyProperty(stOfficePhone, EnumOfficePhoneProperties.Number);
+            bool rf = ListOfficePhone.IsModifyProperty(stOfficePhone, EnumOfficePhoneProperties.ReferrerAccount);
             if (OnChanged != null) {
                 OnChanged(mb || ph || rf, ListOfficePhone.IsCorrectProperty(stOfficePhone));
             }

@@ -67,31 +67,31 @@ namespace CYVADEX.UserControls
         {
             // The Tag names the property that the shared change and validation handlers read or
             // check for this control.
-            tB_Name.Tag = EnumPeriodPaymentProperties.NAME;
+            tB_Name.Tag = EnumPeriodPaymentProperties.Name;
             tB_Name.TextChanged += _onPropertyChange;
             tB_Name.Enter += _onEnter;
             tB_Name.Leave += _onLeave;
             tB_Name.Validating += _Validating;
 
-            cB_PeriodUnit.Tag = EnumPeriodPaymentProperties.PERIOD_UNIT;
+            cB_PeriodUnit.Tag = EnumPeriodPaymentProperties.PeriodUnit;
             cB_PeriodUnit.SelectedIndexChanged += _onPropertyChange;
             cB_PeriodUnit.Enter += _onEnter;
             cB_PeriodUnit.Leave += _onLeave;
             cB_PeriodUnit.Validating += _Validating;
 
-            cB_PayType.Tag = EnumPeriodPaymentProperties.PAY_TYPE;
+            cB_PayType.Tag = EnumPeriodPaymentProperties.PayType;
             cB_PayType.SelectedIndexChanged += _onPropertyChange;
             cB_PayType.Enter += _onEnter;
             cB_PayType.Leave += _onLeave;
             cB_PayType.Validating += _Validating;
 
-            tB_PaySum.Tag = EnumPeriodPaymentProperties.PAY_SUM;
+            tB_PaySum.Tag = EnumPeriodPaymentProperties.PaySum;
             tB_PaySum.TextChanged += _onPropertyChange;
             tB_PaySum.Enter += _onEnter;
             tB_PaySum.Leave += _onLeave;
             tB_PaySum.Validating += _Validating;
 
-            estMDP_StartDate.Tag = EnumPeriodPaymentProperties.START_DATE;
+            estMDP_StartDate.Tag = EnumPeriodPaymentProperties.StartDate;
             estMDP_StartDate.TextChanged += _onPropertyChange;
             estMDP_StartDate.Enter += _onEnter;
             estMDP_StartDate.Leave += _onLeave;
@@ -105,7 +105,7 @@ namespace CYVADEX.UserControls
                 var checkBox = new EST_CheckBox()
                 {
                     Location = new Point(defaultFlagsX, x),
-                    Tag = EnumPeriodPaymentProperties.FUNCTIONAL_FLAG,
+                    Tag = EnumPeriodPaymentProperties.FunctionFlag,
                     Text = functionalFlag.Name,
                     Parent = this,
                     AutoSize = true,
@@ -157,7 +157,7 @@ namespace CYVADEX.UserControls
             cB_PayType.Items.Clear();
 
             // заполнение выпадающего списка
-            foreach (PayType item in ListPayType.FindAll(0))
+            foreach (PayType item in ListPayType.FindAll())
             {
                 cB_PayType.Items.Add(item);
             }
@@ -219,7 +219,7 @@ namespace CYVADEX.UserControls
             foreach (var item in listFunctionFlag)
             {
                 ((EST_CheckBox)((Core.EST_ObjectTag)item).Tag1).Checked =  
-                    (((UInt32)stPeriodPayment.FunctionFlag & ((PeriodPaymentFunction)((Core.EST_ObjectTag)item).Tag2).Id) == ((PeriodPaymentFunction)((Core.EST_ObjectTag)item).Tag2).Id);
+                    (((UInt32)stPeriodPayment.FunctionFlag & Convert.ToUInt32(((PeriodPaymentFunction)((Core.EST_ObjectTag)item).Tag2).Id)) == Convert.ToUInt32(((PeriodPaymentFunction)((Core.EST_ObjectTag)item).Tag2).Id));
             }
             bSmartChange = false;
 
@@ -339,11 +339,11 @@ namespace CYVADEX.UserControls
             // 3. Декодируем свойства и записываем в соответствующее свойство в объекте
             switch (type)
             {
-                case (EnumPeriodPaymentProperties.NAME):
+                case (EnumPeriodPaymentProperties.Name):
                     stPeriodPayment.Name = ((TextBoxBase)sender).Text;
                     break;
 
-                case (EnumPeriodPaymentProperties.PERIOD_UNIT):
+                case (EnumPeriodPaymentProperties.PeriodUnit):
                     try
                     {
                         // With no selection (index -1) SelectedItem is null and the cast throws.
@@ -357,7 +357,7 @@ namespace CYVADEX.UserControls
                     }
                     break;
 
-                case (EnumPeriodPaymentProperties.PAY_TYPE):
+                case (EnumPeriodPaymentProperties.PayType):
                     try
                     {
                         stPeriodPayment.PayTypeId = ((PayType)((ComboBox)sender).SelectedItem).Id;
@@ -368,24 +368,24 @@ namespace CYVADEX.UserControls
                     }
                     break;
 
-                case (EnumPeriodPaymentProperties.PAY_SUM):
+                case (EnumPeriodPaymentProperties.PaySum):
                     try
                     {
                         var s = ((TextBoxBase)sender).Text.Replace('.', ',');
 
-                        stPeriodPayment.PaySum = Convert.ToDouble(s);
+                        stPeriodPayment.PaySum = Convert.ToDecimal(s);
                     }
                     catch (Exception exp1)
                     {
                         Console.WriteLine("EST.UC_PeriodPaymentProperty::_onPropertyChange::3[" + exp1.Message + "]");
                     }
                     break;
-                case (EnumPeriodPaymentProperties.START_DATE):
+                case (EnumPeriodPaymentProperties.StartDate):
                     // DateTime.MinValue in the picker stands for an empty date and is stored as
                     // null. This is the inverse of the mapping used when loading.
                     stPeriodPayment.StartDate = ((EST_MaskedDatePicker)sender).Value == DateTime.MinValue ? (DateTime?)null : ((EST_MaskedDatePicker)sender).Value;
                     break;
-                case (EnumPeriodPaymentProperties.FUNCTIONAL_FLAG):
+                case (EnumPeriodPaymentProperties.FunctionFlag):
                     // The mask is rebuilt from zero by OR-ing the Id of every ticked box, so bits
                     // that no box represents are dropped. Ticked Ids 1 and 4 give 5.
                     stPeriodPayment.FunctionFlag = 0;
@@ -393,7 +393,7 @@ namespace CYVADEX.UserControls
                     {
                         if (((EST_CheckBox)((Core.EST_ObjectTag)item).Tag1).Checked)
                         {
-                            stPeriodPayment.FunctionFlag = (EnumPeriodPaymentFunctionFlag)((UInt32)stPeriodPayment.FunctionFlag | ((PeriodPaymentFunction)((Core.EST_ObjectTag)item).Tag2).Id);
+                            stPeriodPayment.FunctionFlag = (EnumPeriodPaymentFunctionFlag)((UInt32)stPeriodPayment.FunctionFlag | Convert.ToUInt32(((PeriodPaymentFunction)((Core.EST_ObjectTag)item).Tag2).Id));
                             // Each ticked box is revalidated so its colour follows the new mask.
                             // The sender is validated again below.
                             _Validating(((Core.EST_ObjectTag)item).Tag1, new CancelEventArgs());
@@ -469,7 +469,7 @@ namespace CYVADEX.UserControls
                                 }
                                 else
                                 {
-                                    App._T_Options.SelectIncorrectControl(this, EnumDBObjectType.W_PERIOD_PAYMENT, stPeriodPayment);
+                                    App._T_Options.SelectIncorrectControl(this, EnumDBObjectType.PeriodPayment, stPeriodPayment);
                                 }
 
                                 // This return skips the tab wrap below, so wrapping happens only
@@ -659,7 +659,7 @@ namespace CYVADEX.UserControls
                             }
                             else
                             {
-                                App._T_Options.SelectIncorrectControl(this, EnumDBObjectType.W_PERIOD_PAYMENT, stPeriodPayment);
+                                App._T_Options.SelectIncorrectControl(this, EnumDBObjectType.PeriodPayment, stPeriodPayment);
                             }
                         }
                     }

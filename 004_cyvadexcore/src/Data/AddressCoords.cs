@@ -21,6 +21,11 @@ namespace cyvadex.core.Data
         public AddressCoords() { }
         public AddressCoords(string json) : base(json) { }
 
+        public void Clear()
+        {
+            Set("", 0, 0);
+        }
+
         public void Set(string _sId, double _dLatitude, double _dLongitude)
         {
             Id = _sId ?? "";

@@ -117,6 +117,10 @@ namespace cyvadex.core.Data
         Area = 60,
         QuickAliase = 50,
         /// <summary>
+        /// An address found anywhere in the organization's area.
+        /// </summary>
+        AnyPlaceOrganization = 40,
+        /// <summary>
         /// If these numbers are compared as priorities, City is the highest and Street the lowest.
         /// </summary>
         Street = 30,

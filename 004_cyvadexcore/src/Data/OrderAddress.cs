@@ -334,6 +334,14 @@ namespace cyvadex.core.Data
             return st;
         }
 
+        /// <summary>
+        /// Empties every field (an object of the same class just made is copied over it).
+        /// </summary>
+        public void Clear()
+        {
+            CopyOf((BaseObject)Activator.CreateInstance(GetType()));
+        }
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (OrderAddress)_obj;

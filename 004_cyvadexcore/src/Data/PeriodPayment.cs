@@ -24,13 +24,40 @@ namespace cyvadex.core.Data
         [JsonProperty("name")]
         public string Name { get; set; } = "";
 
-        public PeriodUnit PeriodUnit => null;
+        public PeriodUnit PeriodUnit => ListPeriodUnit.Find(PeriodUnitId);
 
         [JsonProperty("is-prepayment")]
         public bool IsPrepayment { get; set; }
 
         [JsonProperty("is-fixed-sum")]
         public bool IsFixedSum { get; set; }
+
+        [JsonProperty("pay-type-id")]
+        public string PayTypeId { get; set; } = "";
+
+        public PayType PayType => ListPayType.Find(PayTypeId);
+
+        public Organization Organization => string.IsNullOrEmpty(OrganizationId) ? null : ListOrganization.Get().Find(OrganizationId);
+
+        /// <summary>
+        /// The payment's flags: IsPrepaid and IsFixedSum stand in IsPrepayment and IsFixedSum,
+        /// the other bits are kept as set.
+        /// </summary>
+        public EnumPeriodPaymentFunctionFlag FunctionFlag
+        {
+            get
+            {
+                return etOtherFlags | (IsPrepayment ? EnumPeriodPaymentFunctionFlag.IsPrepaid : 0)
+                    | (IsFixedSum ? EnumPeriodPaymentFunctionFlag.IsFixedSum : 0);
+            }
+            set
+            {
+                IsPrepayment = (value & EnumPeriodPaymentFunctionFlag.IsPrepaid) != 0;
+                IsFixedSum = (value & EnumPeriodPaymentFunctionFlag.IsFixedSum) != 0;
+                etOtherFlags = value & ~(EnumPeriodPaymentFunctionFlag.IsPrepaid | EnumPeriodPaymentFunctionFlag.IsFixedSum);
+            }
+        }
+        private EnumPeriodPaymentFunctionFlag etOtherFlags;
 
         public DateTime? StartDate { get; set; }
 
@@ -55,6 +82,8 @@ namespace cyvadex.core.Data
             IsPrepayment = st.IsPrepayment;
             IsFixedSum = st.IsFixedSum;
             StartDate = st.StartDate;
+            PayTypeId = st.PayTypeId;
+            etOtherFlags = st.etOtherFlags;
         }
 
         public override BaseObject CopyOf()

@@ -91,6 +91,17 @@ namespace cyvadex.core.Storages
         /// <summary>
         /// The coordinates of a quick address from the list; other addresses keep their own.
         /// </summary>
+        /// <summary>
+        /// The building address id of the quick address on the street with this house and building,
+        /// "" when there is none.
+        /// </summary>
+        public string GetAddressId(string _sStreetId, string _sHouse, string _sBuilding, EnumAddressBuildingTitleType? _etBuildingTitleType)
+        {
+            var quick = this.FirstOrDefault(q => q.StreetId == _sStreetId && (q.House ?? "") == (_sHouse ?? "") && (q.Building ?? "") == (_sBuilding ?? "")
+                && q.BuildingTitleType_() == (_etBuildingTitleType ?? EnumAddressBuildingTitleType.None) && !string.IsNullOrEmpty(q.ParentId));
+            return quick == null ? "" : quick.ParentId;
+        }
+
         public static AddressCoords get_AddressCoords(OrderAddress _stAddress)
         {
             if (_stAddress == null) return null;
