@@ -1044,8 +1044,8 @@ namespace CYVADEX.App
 
             // PDA window
 
-            PwEtPanelRightState = ET_PanelControlState.ET_NONE;
-            PwEtPanelBottomState = ET_PanelControlState.ET_NONE;
+            PwEtPanelRightState = ET_PanelControlState.None;
+            PwEtPanelBottomState = ET_PanelControlState.None;
 
             // 1 selects the single-stage shift layout and 2 the five-stage layout, as the trailing
             // note says.
@@ -1070,7 +1070,7 @@ namespace CYVADEX.App
 
             PW_DRIVER_NON_SHIFT_CAPTION_STRING = LocalizationStrings.ColumnName.PW_DRIVER_NON_SHIFT_CAPTION_STRING; // подпись для водителей без смены
             PW_DRIVER_SHIFT_CAPTION_STRING = LocalizationStrings.ColumnName.PW_DRIVER_SHIFT_CAPTION_STRING; // подпись для смен
-            PW_DRIVER_SHIFT_ALIGNMENT = ET_Align.ET_AL_LEFT; // выравнивание смен
+            PW_DRIVER_SHIFT_ALIGNMENT = ET_Align.Left; // выравнивание смен
             // The driver state images are bound by position 1 to 9. States 5 and 6 use car images
             // instead of status images.
             PW_DRIVER_SHIFT_STATE_1_IMAGE = CYVADEX.Properties.Resources.status_1; // картинка для состояния водителя 1
@@ -1088,12 +1088,12 @@ namespace CYVADEX.App
             PW_DRIVER_SHIFT_ORDER_SUM_WIDTH = 40; // ширина для суммы заказов
 
             PW_STAFF_SHIFT_CAPTION_STRING = LocalizationStrings.ColumnName.PW_STAFF_SHIFT_CAPTION_STRING; // подпись для операторов смены
-            PW_STAFF_SHIFT_ALIGNMENT = ET_Align.ET_AL_LEFT; // выравнивание операторов смены
+            PW_STAFF_SHIFT_ALIGNMENT = ET_Align.Left; // выравнивание операторов смены
             PW_STAFF_SHIFT_CN_FIO_STRING = LocalizationStrings.ColumnName.PW_STAFF_SHIFT_CN_FIO_STRING; // подпись для ФИО операторов смены
             PW_STAFF_SHIFT_CN_FIO_WIDTH = 200; // ширина для ФИО операторов смены
 
             PW_ORDERS_SOLD_CAPTION_STRING = LocalizationStrings.ColumnName.PW_ORDERS_SOLD_CAPTION_STRING; // подпись для проданных заказов
-            PW_ORDERS_SOLD_ALIGNMENT = ET_Align.ET_AL_LEFT; // выравнивание для заказов
+            PW_ORDERS_SOLD_ALIGNMENT = ET_Align.Left; // выравнивание для заказов
 
             PW_MESSAGE_CAPTION_STRING = LocalizationStrings.ColumnName.PW_MESSAGE_CAPTION_STRING; // подпись для сообщений
             PW_MESSAGE_CN_DATETIME_STRING = LocalizationStrings.ColumnName.PW_MESSAGE_CN_DATETIME_STRING; // заголовок для даты-времени сообщений
@@ -1108,7 +1108,7 @@ namespace CYVADEX.App
             PW_ORDER_LIST_BY_DRIVER_SHIFT_CAPTION_STRING = LocalizationStrings.ColumnName.PW_ORDER_LIST_BY_DRIVER_SHIFT_CAPTION_STRING; // подпись для заказов выбранного водителя
             // ET_AL_CLIENT makes this panel take the remaining space, while the other panels are
             // aligned to the left.
-            PW_ORDER_LIST_BY_DRIVER_SHIFT_ALIGNMENT = ET_Align.ET_AL_CLIENT; // выравнивание для заказов выбранного водителя
+            PW_ORDER_LIST_BY_DRIVER_SHIFT_ALIGNMENT = ET_Align.Client; // выравнивание для заказов выбранного водителя
 
             PW_ORGANIZATION_STATUS_CAPTION_STRING = LocalizationStrings.ColumnName.PW_ORGANIZATION_STATUS_CAPTION_STRING; // подпись для статуса организации
 

@@ -169,14 +169,14 @@ namespace CYVADEX.Forms
         private void _PopupOrdersByDriver(string _sCallsignName, string _sOfficeId, bool _bPopUp, Color _cError, string _sErrorText)
         {
             UC_UserControlPW panel = (UC_UserControlPW)oDockManager.Get(ET_Align.Bottom);
-            UC_OrderListByDriverShift uc = panel._Get(ET_UserContolType.OrdersListByDriver) as UC_OrderListByDriverShift;
+            UC_OrderListByDriverShift uc = panel._Get(ET_UserContolType.OrderListByDriverShift) as UC_OrderListByDriverShift;
             if (uc == null || uc._OrderList == null)
                 return;
             uc._OrderList.CallsignName = _sCallsignName;
             uc._OrderList.OfficeId = _sOfficeId;
             uc._OrderList._Refresh();
             if (_bPopUp)
-                panel.PopUp(ET_UserContolType.OrdersListByDriver, _cError, _sErrorText);
+                panel.PopUp(ET_UserContolType.OrderListByDriverShift, _cError, _sErrorText);
         }
 
         /// <summary>

@@ -66,16 +66,16 @@ namespace CYVADEX.Forms
 
             oDockManager = new T_DockManager(panelMain);
             oDockManager.InitPanel(ET_Align.Right,
-                                   ET_PanelControlState.Close,
+                                   ET_PanelControlState.None,
                                    this.panel_PopWindowRight,
                                    _PopupOrdersByDriver2);
             oDockManager.InitPanel(ET_Align.Bottom,
-                                   ET_PanelControlState.Close,
+                                   ET_PanelControlState.None,
                                    this.panel_PopWindowBottom,
                                    _PopupOrdersByDriver2);
 
             #region control by driver
-            var ucOrderListByDriverShift = (UC_OrderListByDriverShift)oDockManager.Add(ET_UserContolType.OrdersListByDriver, ET_Align.Bottom);
+            var ucOrderListByDriverShift = (UC_OrderListByDriverShift)oDockManager.Add(ET_UserContolType.OrderListByDriverShift, ET_Align.Bottom);
 
             var ucOrderListByDriver = ucOrderListByDriverShift._OrderList;
             if (ucOrderListByDriver == null)
@@ -360,12 +360,12 @@ namespace CYVADEX.Forms
             if (Access.CheckAction(EnumDBAction.DriverCurrentShiftMapList)
               || Access.CheckAction(EnumDBAction.OrderListByDriver))
             {
-                ((UCOnlineObject) oDockManager.Add(ET_UserContolType.OnlineObjects, ET_Align.Right)).SelectionChanged +=
+                ((UCOnlineObject) oDockManager.Add(ET_UserContolType.DriverShift, ET_Align.Right)).SelectionChanged +=
                     ucDrivers__SelectionChanged;
             }
             if (Access.CheckAction(EnumDBAction.OperatorCurrentShiftMapList))
             {
-                ((UCOnlineObject) oDockManager.Add(ET_UserContolType.OnlineUsers, ET_Align.Right)).SelectionChanged +=
+                ((UCOnlineObject) oDockManager.Add(ET_UserContolType.UserShift, ET_Align.Right)).SelectionChanged +=
                     ucUserShift__SelectionChanged;
             }
 

@@ -504,7 +504,7 @@ namespace CYVADEX.Forms
                             {
                                 if (_object != null && oDefaultOrder.Phone.Number.Length != 0)
                                 {
-                                    if (oDefaultOrder.Phone.PhoneType == EnumPhoneType.UNKNOWN || oDefaultOrder.Phone.PhoneType == EnumPhoneType.JURIDICAL)
+                                    if (oDefaultOrder.Phone.PhoneType == EnumPhoneType.Unknown || oDefaultOrder.Phone.PhoneType == EnumPhoneType.JURIDICAL)
                                     {
                                         ucOrderTake.setFocus(_ET_OrderTakeControls.PhoneNumberReply);
                                     }
@@ -531,7 +531,7 @@ namespace CYVADEX.Forms
                         {
                             if (_object != null && oDefaultOrder.Phone.Number.Length != 0)
                             {
-                                if (oDefaultOrder.Phone.PhoneType == EnumPhoneType.UNKNOWN || oDefaultOrder.Phone.PhoneType == EnumPhoneType.JURIDICAL)
+                                if (oDefaultOrder.Phone.PhoneType == EnumPhoneType.Unknown || oDefaultOrder.Phone.PhoneType == EnumPhoneType.JURIDICAL)
                                 {
                                     ucOrderTake.setFocus(_ET_OrderTakeControls.PhoneNumberReply);
                                 }

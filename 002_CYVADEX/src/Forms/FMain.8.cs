@@ -605,7 +605,7 @@ namespace CYVADEX.Forms
                     this.SetMode(_ET_MainFormMode.TakeOrder, oParamOrders, null);
                 }
             }
-            else if (ePhoneType == EnumPhoneType.HOME || ePhoneType == (EnumPhoneType)99)
+            else if (ePhoneType == EnumPhoneType.City || ePhoneType == (EnumPhoneType)99)
             {
                 Order oParamOrders = new Order();
                 if (_pline.line.Number.Length != 0)

@@ -118,10 +118,10 @@ namespace CYVADEX.Forms
 
 			// The pattern list holds mobile then local patterns for the current office's town and
 			// city, sorted together with PhonePatternComparer.
-			CYVADEX_tB_PhoneNum.PhList = ListPhoneNumberPattern.getList( EnumPhoneType.etph_mobile,
+			CYVADEX_tB_PhoneNum.PhList = ListPhoneNumberPattern.getList( EnumPhoneType.Cell,
 				ListOffice.CurrentOffice.Organization.TownId, ListOffice.CurrentOffice.Organization.CityId );
 
-			CYVADEX_tB_PhoneNum.PhList.AddRange( ListPhoneNumberPattern.getList( EnumPhoneType.etph_local,
+			CYVADEX_tB_PhoneNum.PhList.AddRange( ListPhoneNumberPattern.getList( EnumPhoneType.Local,
 				ListOffice.CurrentOffice.Organization.TownId, ListOffice.CurrentOffice.Organization.CityId ) );
 
 			CYVADEX_tB_PhoneNum.PhList.Sort( new PhonePatternComparer( ) );
@@ -146,7 +146,7 @@ namespace CYVADEX.Forms
 			// Client lookup only runs for numbers matching a mobile or local pattern; anything
 			// else, including an unrecognised or partial number, resets stPhone to empty, which
 			// disables Add and makes LoadBadStory return at once.
-			if( prnEntry != null && ( prnEntry.PhoneType == EnumPhoneType.etph_mobile || prnEntry.PhoneType == EnumPhoneType.etph_local ) )
+			if( prnEntry != null && ( prnEntry.PhoneType == EnumPhoneType.Cell || prnEntry.PhoneType == EnumPhoneType.Local ) )
 			{ // Номер определен и является мобильным или местным, значит можно искать среди клиентов этот номер
 				stPhone.CopyOf( ListContractorPhone.get_OrderPhoneByNumber( sNewPhoneNumber, "", "" ) );
 			}

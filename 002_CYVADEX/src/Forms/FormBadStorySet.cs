@@ -36,7 +36,7 @@ namespace CYVADEX.Forms
 
 			cB_Text.SelectedIndexChanged += cB_Text_SelectedIndexChanged;
 
-            EST_tB_PhoneNum.PhList = ListPhoneNumberPattern.getList(cyvadex.core.Enums.EnumPhoneType.Mobile,
+            EST_tB_PhoneNum.PhList = ListPhoneNumberPattern.getList(cyvadex.core.Enums.EnumPhoneType.Cell,
                                                   ListOffice.CurrentOffice.Organization.TownId,
                                                   ListOffice.CurrentOffice.Organization.CityId);
            

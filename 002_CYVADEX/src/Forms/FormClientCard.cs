@@ -585,7 +585,7 @@ namespace CYVADEX.Forms
 
 				// The pays tab is kept on the control only for CLIENT_CELL numbers. Setting Parent
 				// to null removes it, and it is reinserted at index 0 when needed.
-				if (EST_tB_PhoneNum.PhListCurrent != null && EST_tB_PhoneNum.PhListCurrent.PhoneType == EnumPhoneType.CLIENT_CELL)
+				if (EST_tB_PhoneNum.PhListCurrent != null && EST_tB_PhoneNum.PhListCurrent.PhoneType == EnumPhoneType.Cell)
 				{
 					RefreshAccounts();
 					button_Refresh_Click(_sender, EventArgs.Empty);
@@ -1923,7 +1923,7 @@ namespace CYVADEX.Forms
 			EST_tB_PhoneNum.PhList.Clear();
 			if (Organization != null)
 			{
-				EST_tB_PhoneNum.PhList.AddRange(ListPhoneNumberPattern.getList(EnumPhoneType.CLIENT_CELL, Organization.TownId, Organization.CityId));
+				EST_tB_PhoneNum.PhList.AddRange(ListPhoneNumberPattern.getList(EnumPhoneType.Cell, Organization.TownId, Organization.CityId));
 				EST_tB_PhoneNum.PhList.AddRange(ListPhoneNumberPattern.getList(EnumPhoneType.OFFICE_HOT_LINE, Organization.TownId, Organization.CityId));
 				EST_tB_PhoneNum.PhList.Sort(new PhonePatternComparer());
 			}

@@ -90,14 +90,14 @@ namespace CYVADEX.Forms
                             {
                                 // Mobile patterns are chosen by the organization's town when the
                                 // order has an organization, otherwise by the order's city.
-                                CYVADEX_TB_PhoneMobile.PhList = ListPhoneNumberPattern.getList(EnumPhoneType.MOBILE, stOrder.Organization == null ? stOrder.CityId : stOrder.Organization.TownId, stOrder.CityId);
+                                CYVADEX_TB_PhoneMobile.PhList = ListPhoneNumberPattern.getList(EnumPhoneType.Cell, stOrder.Organization == null ? stOrder.CityId : stOrder.Organization.TownId, stOrder.CityId);
                                 CYVADEX_TB_PhoneMobile.PhList.Sort(new PhonePatternComparer());
                                 // Subscribed before the text is set below, so filling in the
                                 // order's own phone also resolves its id.
                                 CYVADEX_TB_PhoneMobile.TextChanged += new EventHandler(CYVADEX_TB_PhoneMobile_TextChanged);
 
                                 //Если телефон заказа мобильный, он подставляется в поле, а само поле становится недоступным для редактирования
-                                if (stOrder.Phone.PhoneType == EnumPhoneType.MOBILE)
+                                if (stOrder.Phone.PhoneType == EnumPhoneType.Cell)
                                 {
                                     // The phone box is locked for a mobile order phone. A disabled
                                     // box alone satisfies the phone part of the OK check.
@@ -270,7 +270,7 @@ namespace CYVADEX.Forms
 
                 // Only a number whose pattern is mobile is looked up or created; anything else
                 // clears sPhoneId so that a nonzero bonus cannot pass the OK check.
-                if (stPhoneNumberPattern != null && stPhoneNumberPattern.PhoneType == EnumPhoneType.MOBILE)//если текст в ТБ соотв маске мобильного телефона
+                if (stPhoneNumberPattern != null && stPhoneNumberPattern.PhoneType == EnumPhoneType.Cell)//если текст в ТБ соотв маске мобильного телефона
                 {
                     //M: Телефонный номер уже номер существует в БД
                     sPhoneId = "";

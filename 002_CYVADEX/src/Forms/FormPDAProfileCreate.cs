@@ -48,7 +48,7 @@ namespace CYVADEX.Forms
         private void Init()
         {
             // ### Phone
-            CYVADEX_TB_PhoneMobile.PhList = cyvadex.core.Storages.ListPhoneNumberPattern.getList(EnumPhoneType.Mobile,
+            CYVADEX_TB_PhoneMobile.PhList = cyvadex.core.Storages.ListPhoneNumberPattern.getList(EnumPhoneType.Cell,
                 stOrganization == null ? "": stOrganization.TownId,
                 stOrganization == null ? "" : stOrganization.CityId);
             // The pattern list is sorted before the text box first matches against it.
@@ -107,7 +107,7 @@ namespace CYVADEX.Forms
                 // The server is queried only when the text matches a mobile pattern. Any other
                 // text clears the id.
                 if (stPNP != null &&
-                    stPNP.PhoneType == EnumPhoneType.Mobile)
+                    stPNP.PhoneType == EnumPhoneType.Cell)
                 {
                     cyvadex.core.Commands.PCGetPhone stGetPhone = new cyvadex.core.Commands.PCGetPhone
                     {

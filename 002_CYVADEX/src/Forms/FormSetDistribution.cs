@@ -136,7 +136,7 @@ namespace CYVADEX.Forms
                         // phone boxes. With no match, the previous mask stays.
                         foreach (PhoneNumberPattern PNP in ListPhoneNumberPattern.FindAll())
                         {
-                              if ((PNP.PhoneType != EnumPhoneType.PHONE))
+                              if ((PNP.PhoneType != EnumPhoneType.Cell))
                                     continue;
 
                               if (PNP.CountryId != City.CountryId)
@@ -1063,7 +1063,7 @@ namespace CYVADEX.Forms
                               {
                                     foreach (PhoneNumberPattern PNP in ListPhoneNumberPattern.FindAll())
                                     {
-                                          if (PNP.PhoneType != EnumPhoneType.PHONE) continue;
+                                          if (PNP.PhoneType != EnumPhoneType.Cell) continue;
                                           // Patterns bound to a city or a country must match the
                                           // selected city's country. Unbound patterns are always
                                           // used.

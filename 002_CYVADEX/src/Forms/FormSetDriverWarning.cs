@@ -178,7 +178,7 @@ namespace CYVADEX.Forms
 				string converted = cyvadex.core.Storages.ListPhoneNumberPattern.convert_PatternToDB((sender as System.Windows.Forms.Button).Text, phoneDBFormat, cyvadex.core.Storages.ListOrganization.Get().Find(phoneOrgId), out pp);
 				// Only numbers whose pattern type is Driver or Mobile place a call; any other
 				// result places no call and leaves the dialog open.
-				if (pp != null && (pp.PhoneType == cyvadex.core.Enums.EnumPhoneType.Driver || pp.PhoneType == cyvadex.core.Enums.EnumPhoneType.Mobile))
+				if (pp != null && (pp.PhoneType == cyvadex.core.Enums.EnumPhoneType.Cell || pp.PhoneType == cyvadex.core.Enums.EnumPhoneType.Cell))
 				{
 					if (this.TopLevelControl != null && this.TopLevelControl.GetType() == typeof(FMain))
 					{

@@ -78,7 +78,7 @@ namespace CYVADEX.UserControls
 							// mobile nor regular, is ignored. PhoneReply is left as it was and
 							// focus does not go back.
 							if (pattern == null
-								|| pattern.PhoneType != EnumPhoneType.Mobile
+								|| pattern.PhoneType != EnumPhoneType.Cell
 								&& pattern.PhoneType != EnumPhoneType.Regular)
 								return null;
 

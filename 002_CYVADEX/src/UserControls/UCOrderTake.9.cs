@@ -680,7 +680,7 @@ namespace CYVADEX.UserControls
             Console.WriteLine("{0} - {1} - {2} - {3} - {4} - {5}",stOrder.IsCashless,stOrder.IdContractorClientTariff,stOrder.Phone.PhoneType,stOrder.ServiceParentType,min_necessary_transfer_sum,f_office);
             // Offered only for a cash order without a contractor tariff, from a mobile phone, for
             // a taxi service, and with a positive minimum step.
-            var showClientTransferSum = !stOrder.IsCashless && string.IsNullOrEmpty(stOrder.IdContractorClientTariff) && stOrder.Phone.PhoneType == EnumPhoneType.MOBILE && stOrder.ServiceParentType == EnumServiceType.TAXI && min_necessary_transfer_sum > 0;
+            var showClientTransferSum = !stOrder.IsCashless && string.IsNullOrEmpty(stOrder.IdContractorClientTariff) && stOrder.Phone.PhoneType == EnumPhoneType.Cell && stOrder.ServiceParentType == EnumServiceType.TAXI && min_necessary_transfer_sum > 0;
             if (!showClientTransferSum)
             {
                 // With no seller, or a supervised one, the sum and trip discount are cleared and

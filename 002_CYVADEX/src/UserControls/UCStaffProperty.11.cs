@@ -379,9 +379,9 @@ namespace CYVADEX.UserControls
       {
         // At least one of the three numbers must be classed as mobile before anything else is
         // checked. A null Organization is passed on here with an empty city.
-        if (ListPhoneNumberPattern.get_PhoneType(((Staff)estObject).PhoneHome, ((Staff)estObject).Organization == null ? "" : ((Staff)estObject).Organization.CityId, ((Staff)estObject).Organization) == Enums.EnumPhoneType.Mobile ||
-            ListPhoneNumberPattern.get_PhoneType(((Staff)estObject).PhoneMobile, ((Staff)estObject).Organization == null ? "" : ((Staff)estObject).Organization.CityId, ((Staff)estObject).Organization) == Enums.EnumPhoneType.Mobile ||
-            ListPhoneNumberPattern.get_PhoneType(((Staff)estObject).PhoneMobileAlternative, ((Staff)estObject).Organization == null ? "" : ((Staff)estObject).Organization.CityId, ((Staff)estObject).Organization) == Enums.EnumPhoneType.Mobile)
+        if (ListPhoneNumberPattern.get_PhoneType(((Staff)estObject).PhoneHome, ((Staff)estObject).Organization == null ? "" : ((Staff)estObject).Organization.CityId, ((Staff)estObject).Organization) == Enums.EnumPhoneType.Cell ||
+            ListPhoneNumberPattern.get_PhoneType(((Staff)estObject).PhoneMobile, ((Staff)estObject).Organization == null ? "" : ((Staff)estObject).Organization.CityId, ((Staff)estObject).Organization) == Enums.EnumPhoneType.Cell ||
+            ListPhoneNumberPattern.get_PhoneType(((Staff)estObject).PhoneMobileAlternative, ((Staff)estObject).Organization == null ? "" : ((Staff)estObject).Organization.CityId, ((Staff)estObject).Organization) == Enums.EnumPhoneType.Cell)
         {
           if (Access.CheckAction(Enums.EnumDBAction.SEND_SMS))
           {
@@ -398,7 +398,7 @@ namespace CYVADEX.UserControls
               // keeping only those classed as mobile. A single entry is sent straight away without
               // showing the menu.
               this.cmenusendsms.Items.Clear();
-              if (ListPhoneNumberPattern.get_PhoneType(((Staff)estObject).PhoneMobile, ((Staff)estObject).Organization.CityId, ((Staff)estObject).Organization) == Enums.EnumPhoneType.Mobile)
+              if (ListPhoneNumberPattern.get_PhoneType(((Staff)estObject).PhoneMobile, ((Staff)estObject).Organization.CityId, ((Staff)estObject).Organization) == Enums.EnumPhoneType.Cell)
               {
                 ToolStripMenuItem pm1 = new ToolStripMenuItem();
                 pm1.Text = ListPhoneNumberPattern.convert_DBToPattern(((Staff)estObject).PhoneMobile, ((Staff)estObject).Organization.CityId, ((Staff)estObject).Organization);
@@ -408,7 +408,7 @@ namespace CYVADEX.UserControls
                 pm1.Tag = ((Staff)estObject).PhoneMobile;
                 this.cmenusendsms.Items.Add(pm1);
               }
-              if (ListPhoneNumberPattern.get_PhoneType(((Staff)estObject).PhoneMobileAlternative, ((Staff)estObject).Organization.CityId, ((Staff)estObject).Organization) == Enums.EnumPhoneType.Mobile)
+              if (ListPhoneNumberPattern.get_PhoneType(((Staff)estObject).PhoneMobileAlternative, ((Staff)estObject).Organization.CityId, ((Staff)estObject).Organization) == Enums.EnumPhoneType.Cell)
               {
                 ToolStripMenuItem pm2 = new ToolStripMenuItem();
                 pm2.Text = ListPhoneNumberPattern.convert_DBToPattern(((Staff)estObject).PhoneMobileAlternative, ((Staff)estObject).Organization.CityId, ((Staff)estObject).Organization);
@@ -418,7 +418,7 @@ namespace CYVADEX.UserControls
                 pm2.Tag = ((Staff)estObject).PhoneMobileAlternative;
                 this.cmenusendsms.Items.Add(pm2);
               }
-              if (ListPhoneNumberPattern.get_PhoneType(((Staff)estObject).PhoneHome, ((Staff)estObject).Organization.CityId, ((Staff)estObject).Organization) == Enums.EnumPhoneType.Mobile)
+              if (ListPhoneNumberPattern.get_PhoneType(((Staff)estObject).PhoneHome, ((Staff)estObject).Organization.CityId, ((Staff)estObject).Organization) == Enums.EnumPhoneType.Cell)
               {
                 ToolStripMenuItem pm = new ToolStripMenuItem();
                 pm.Text = ListPhoneNumberPattern.convert_DBToPattern(((Staff)estObject).PhoneHome, ((Staff)estObject).Organization.CityId, ((Staff)estObject).Organization);

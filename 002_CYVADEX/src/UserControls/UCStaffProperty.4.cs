@@ -238,17 +238,17 @@ namespace CYVADEX.UserControls
                 // The home phone box accepts both WORK and HOME patterns for the organisation's
                 // town and city, sorted together. The mobile boxes accept HOME patterns only.
                 EST_TB_PhoneHome.PhList = ListPhoneNumberPattern.getList(EnumPhoneType.WORK, staff.Organization.TownId, staff.Organization.CityId);
-                EST_TB_PhoneHome.PhList.AddRange(ListPhoneNumberPattern.getList(EnumPhoneType.HOME, staff.Organization.TownId, staff.Organization.CityId));
+                EST_TB_PhoneHome.PhList.AddRange(ListPhoneNumberPattern.getList(EnumPhoneType.City, staff.Organization.TownId, staff.Organization.CityId));
                 EST_TB_PhoneHome.PhList.Sort(new PhonePatternComparer());
                 EST_TB_PhoneHome.Text = ListPhoneNumberPattern.convert_DBToPattern(staff.PhoneHome, staff.Organization.CityId, staff.Organization);
                 SetControlColors(this.EST_TB_PhoneHome, ListStaff.Get().IsCorrectProperty(staff, (EnumStaffProperties)this.EST_TB_PhoneHome.Tag), false);
 
-                EST_TB_PhoneMobile.PhList = ListPhoneNumberPattern.getList(EnumPhoneType.HOME, staff.Organization.TownId, staff.Organization.CityId);
+                EST_TB_PhoneMobile.PhList = ListPhoneNumberPattern.getList(EnumPhoneType.City, staff.Organization.TownId, staff.Organization.CityId);
                 EST_TB_PhoneMobile.PhList.Sort(new PhonePatternComparer());
                 EST_TB_PhoneMobile.Text = ListPhoneNumberPattern.convert_DBToPattern(staff.PhoneMobile, staff.Organization.CityId, staff.Organization);
                 SetControlColors(this.EST_TB_PhoneMobile, ListStaff.Get().IsCorrectProperty(staff, (EnumStaffProperties)this.EST_TB_PhoneMobile.Tag), false);
 
-                EST_TB_PhoneMobileAlternative.PhList = ListPhoneNumberPattern.getList(EnumPhoneType.HOME, staff.Organization.TownId, staff.Organization.CityId);
+                EST_TB_PhoneMobileAlternative.PhList = ListPhoneNumberPattern.getList(EnumPhoneType.City, staff.Organization.TownId, staff.Organization.CityId);
                 EST_TB_PhoneMobileAlternative.PhList.Sort(new PhonePatternComparer());
                 EST_TB_PhoneMobileAlternative.Text = ListPhoneNumberPattern.convert_DBToPattern(staff.PhoneMobileAlternative, staff.Organization.CityId, staff.Organization);
                 SetControlColors(this.EST_TB_PhoneMobileAlternative, ListStaff.Get().IsCorrectProperty(staff, (EnumStaffProperties)this.EST_TB_PhoneMobileAlternative.Tag), false);

@@ -698,7 +698,7 @@ namespace CYVADEX.UserControls
 
                 if (oNumberPattern != null)
                 {
-                    if (oNumberPattern.PhoneType == EnumPhoneType.OFFICE || oNumberPattern.PhoneType == EnumPhoneType.CITY)
+                    if (oNumberPattern.PhoneType == EnumPhoneType.OFFICE || oNumberPattern.PhoneType == EnumPhoneType.City)
                     {
                         FMain fMainForm = this.TopLevelControl != null && this.TopLevelControl.GetType() == typeof(FMain) ? (FMain)this.TopLevelControl : null;
                         if (fMainForm != null)

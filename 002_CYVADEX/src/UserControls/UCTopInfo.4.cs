@@ -300,7 +300,7 @@ namespace CYVADEX.UserControls
 						// A missing pattern, or a phone type other than landline or cellular,
 						// leaves this case early. The client fields and the price below then keep
 						// their previous values.
-						if (((EST_BASE) hPhoneNumberPattern == (EST_BASE) null) || hPhoneNumberPattern.PhoneType != EnumPhoneType.LandLineNumber && hPhoneNumberPattern.PhoneType != EnumPhoneType.CellularNumber)
+						if (((EST_BASE) hPhoneNumberPattern == (EST_BASE) null) || hPhoneNumberPattern.PhoneType != EnumPhoneType.City && hPhoneNumberPattern.PhoneType != EnumPhoneType.Cell)
 						{
 							break;
 						}

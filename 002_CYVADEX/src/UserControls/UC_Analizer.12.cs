@@ -523,13 +523,13 @@ namespace CYVADEX.UserControls
                 // Clicking a grid closes the top and left docked panels of the main form, if they
                 // are visible. Both are cast to UC_UserControlPW. Nothing happens when the control
                 // is hosted outside FMain.
-                UC_UserControlPW _UserControlPW = (UC_UserControlPW)f.oDockManager.Get(ET_Align.Panel_Top);
+                UC_UserControlPW _UserControlPW = (UC_UserControlPW)f.oDockManager.Get(ET_Align.Top);
                 if (_UserControlPW.Visible)
                 {
                     _UserControlPW._Close(sender, e);
                 }
                 
-                _UserControlPW = (UC_UserControlPW)f.oDockManager.Get(ET_Align.Panel_Left);
+                _UserControlPW = (UC_UserControlPW)f.oDockManager.Get(ET_Align.Left);
                 if (_UserControlPW.Visible)
                 {
                     _UserControlPW._Close(sender, e);

@@ -124,7 +124,7 @@ namespace CYVADEX.UserControls {
             // organization. The current office's organization is used when the phone has no
             // office.
             esT_TB_Number.PhList = ListPhoneNumberPattern.getList(
-                        EnumPhoneType.FixedPhone,
+                        EnumPhoneType.City,
 
                         stOfficePhone.Office == null
                         ? ListOffice.CurrentOffice.Organization.TownId
@@ -154,7 +154,7 @@ namespace CYVADEX.UserControls {
                 throw new Exception("Invalid type UC_OfficePhoneProperty::InitProperties");
 
             esT_tbReferer.PhList = ListPhoneNumberPattern.getList(
-                        EnumPhoneType.FixedPhone,
+                        EnumPhoneType.City,
 
                         stOfficePhone.Office == null
                         ? ListOffice.CurrentOffice.Organization.TownId

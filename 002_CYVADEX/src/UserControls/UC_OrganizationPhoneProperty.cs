@@ -148,10 +148,10 @@ namespace CYVADEX.UserControls
             // Home patterns come first, mobile patterns are appended and the combined list is then
             // sorted. Without an organisation, the current office's organisation supplies the town
             // and city.
-            cyvaDex_TB_Number.PhList = ListPhoneNumberPattern.getList(EnumPhoneType.HOME,
+            cyvaDex_TB_Number.PhList = ListPhoneNumberPattern.getList(EnumPhoneType.City,
                                                                     stOrganizationPhone.Organization == null ? ListOffice.CurrentOffice.Organization.TownId : stOrganizationPhone.Organization.TownId,
                                                                     stOrganizationPhone.Organization == null ? ListOffice.CurrentOffice.Organization.CityId : stOrganizationPhone.Organization.CityId);
-            cyvaDex_TB_Number.PhList.AddRange(ListPhoneNumberPattern.getList(EnumPhoneType.MOBILE,
+            cyvaDex_TB_Number.PhList.AddRange(ListPhoneNumberPattern.getList(EnumPhoneType.Cell,
                                                                     stOrganizationPhone.Organization == null ? ListOffice.CurrentOffice.Organization.TownId : stOrganizationPhone.Organization.TownId,
                                                                     stOrganizationPhone.Organization == null ? ListOffice.CurrentOffice.Organization.CityId : stOrganizationPhone.Organization.CityId));
             cyvaDex_TB_Number.PhList.Sort(new PhonePatternComparer());
@@ -250,7 +250,7 @@ namespace CYVADEX.UserControls
 			_InitROControls(isReadOnly || ((stOrganizationPhone.Organization == null) || (stOrganizationPhone.Organization.OrganizationLevel == EnumOrganizationLevel.MZ)) && !ListOrganization.IsSupervised(stOrganizationPhone.OrganizationId));
 			// This runs after _InitROControls because that call may re-enable the flags. A stored
 			// number that is not mobile keeps every flag disabled.
-			if (ListPhoneNumberPattern.get_PhoneType(stOrganizationPhone.Number, stOrganizationPhone.Organization == null ? "" : stOrganizationPhone.Organization.CityId, stOrganizationPhone.Organization) != EnumPhoneType.MOBILE)
+			if (ListPhoneNumberPattern.get_PhoneType(stOrganizationPhone.Number, stOrganizationPhone.Organization == null ? "" : stOrganizationPhone.Organization.CityId, stOrganizationPhone.Organization) != EnumPhoneType.Cell)
             {
                 foreach (EST_ObjectTag el in listNotificationFlag)
                 {
@@ -392,7 +392,7 @@ namespace CYVADEX.UserControls
 
                     // Flags are enabled only while the typed text matches a mobile pattern and the
                     // flag has no warning.
-                    bool ctv = pattern != null && pattern.PhoneType == EnumPhoneType.MOBILE;
+                    bool ctv = pattern != null && pattern.PhoneType == EnumPhoneType.Cell;
                     foreach (EST_ObjectTag el in listNotificationFlag)
                     {
                         CYVADEX.ESTControls.EST_CheckBox cb = (CYVADEX.ESTControls.EST_CheckBox)el.Tag1;

@@ -82,8 +82,8 @@ namespace CYVADEX.UserControls
             // Each item's Tag is the mode it switches to, which tSDDB_State_DropDownItemClicked
             // reads.
             tSDDB_State.DropDownItems.Clear();
-            var itemState1 = new ToolStripMenuItem(LocalizationStrings.CommonStrings.AUTO_HIDE) { Tag = ET_PanelControlState.PopupWindow };
-            var itemState2 = new ToolStripMenuItem(LocalizationStrings.CommonStrings.AUTO_HIDE) { Tag = ET_PanelControlState.TabControl };
+            var itemState1 = new ToolStripMenuItem(LocalizationStrings.CommonStrings.AUTO_HIDE) { Tag = ET_PanelControlState.AutoHide };
+            var itemState2 = new ToolStripMenuItem(LocalizationStrings.CommonStrings.AUTO_HIDE) { Tag = ET_PanelControlState.DockAble };
             tSDDB_State.DropDownItems.Add(itemState1);
             tSDDB_State.DropDownItems.Add(itemState2);
 
@@ -94,7 +94,7 @@ namespace CYVADEX.UserControls
 
             switch (oState)
             {
-                case ET_PanelControlState.PopupWindow: // в виде панели ToolStrip
+                case ET_PanelControlState.AutoHide: // в виде панели ToolStrip
 
                     // In popup mode the control lives in the popup parent and stays hidden. Only
                     // the strip of labels is shown in cParent.
@@ -124,7 +124,7 @@ namespace CYVADEX.UserControls
                     itemState1.Checked = true;
                     break;
 
-                case ET_PanelControlState.TabControl:
+                case ET_PanelControlState.DockAble:
 
                     // Tabs go into panelMain, beside tS_Control, so the caption strip stays
                     // visible in tab mode.
@@ -184,7 +184,7 @@ namespace CYVADEX.UserControls
         {
             // The counter only grows while the popup is visible, unfocused and in PopupWindow
             // mode; any of these failing resets it.
-            if(ContainsFocus || !Visible || _State != ET_PanelControlState.PopupWindow)
+            if(ContainsFocus || !Visible || _State != ET_PanelControlState.AutoHide)
             {
                 iAutoHideCount = 0;
             }
@@ -371,7 +371,7 @@ namespace CYVADEX.UserControls
         {
             switch (oState)
             {
-                case ET_PanelControlState.PopupWindow:
+                case ET_PanelControlState.AutoHide:
                     tS_Control.BackColor = SystemColors.InactiveCaption;
 
                     // The hosted list is taken out of panelMain so that only one list is hosted at
@@ -384,7 +384,7 @@ namespace CYVADEX.UserControls
                     Hide();
                     break;
 
-                case ET_PanelControlState.TabControl:
+                case ET_PanelControlState.DockAble:
                     tS_Control.BackColor = SystemColors.InactiveCaption;
                     break;
                 case ET_PanelControlState.Fixed:
@@ -415,10 +415,10 @@ namespace CYVADEX.UserControls
         {
             switch (oState)
             {
-                case ET_PanelControlState.PopupWindow:
+                case ET_PanelControlState.AutoHide:
                     tS_Control.BackColor = cToolStripBackColor;
                     break;
-                case ET_PanelControlState.TabControl:
+                case ET_PanelControlState.DockAble:
                     tS_Control.BackColor = cToolStripBackColor;
                     break;
                 case ET_PanelControlState.Fixed:
@@ -440,7 +440,7 @@ namespace CYVADEX.UserControls
             switch (_oType)
             {
                 #region Пассажир Online
-                case ET_UserContolType.DriverOnline:
+                case ET_UserContolType.DriverShift:
                     userControl = new UCOnlineObject(EnumDBObjectType.DriverList);
                     ((IUserControl)userControl).KeyDownEventHandler += OnKeyDown;
                     ((UCOnlineObject)userControl).PopupOrdersByDriverShift += UC_UserControlPW__PopupOrdersByDriverShift;
@@ -471,7 +471,7 @@ namespace CYVADEX.UserControls
 
                 #region Кофе-клуб
 
-                case ET_UserContolType.CoffeeClub:
+                case ET_UserContolType.UserShift:
                     userControl = new UCOnlineObject(EnumDBObjectType.OnlineStaffShift);
                     ((IUserControl)userControl).KeyDownEventHandler += OnKeyDown;
                     break;
@@ -489,7 +489,7 @@ namespace CYVADEX.UserControls
 
                 #region Organization List by tariff levels
 
-                case ET_UserContolType.OrganizationStatusList:
+                case ET_UserContolType.Organization:
                     userControl = new UCOnlineObject(EnumDBObjectType.OrganizationStatusList);
                     ((IUserControl)userControl).KeyDownEventHandler += OnKeyDown;
                     ((UCOnlineObject) userControl).ListChanged += UC_UserControlPW_OrganizationStatusListChanged;
@@ -505,10 +505,10 @@ namespace CYVADEX.UserControls
 
             switch (oState)
             {
-                case ET_PanelControlState.PopupWindow:
+                case ET_PanelControlState.AutoHide:
                     _AddToToolStrip(userControl);
                     break;
-                case ET_PanelControlState.TabControl:
+                case ET_PanelControlState.DockAble:
                     _AddToTabControl(userControl);
                     break;
                 case ET_PanelControlState.Fixed:
@@ -541,9 +541,9 @@ namespace CYVADEX.UserControls
                     break;
                 case ET_UserContolType.InfoOrder:
                     break;
-                case ET_UserContolType.DriverOnline:
+                case ET_UserContolType.DriverShift:
                     break;
-                case ET_UserContolType.CoffeeClub:
+                case ET_UserContolType.UserShift:
                     break;
                 case ET_UserContolType.Message:
                     break;
@@ -561,14 +561,14 @@ namespace CYVADEX.UserControls
         internal void PopUp(ET_UserContolType userContolType, Color _cError, string _sErrorText)
         {
             // Handled only when tabs exist; an empty tab control does nothing.
-            if (oState == ET_PanelControlState.TabControl)
+            if (oState == ET_PanelControlState.DockAble)
             {
                 if (oTabControl.TabCount != 0)
                 {
                     switch (userContolType)
                     {
                         case ET_UserContolType.InfoOrder:
-                        case ET_UserContolType.DriverOnline:
+                        case ET_UserContolType.DriverShift:
                         case ET_UserContolType.DriverNonShift:
                             for (int i = 0; i < oTabControl.TabPages.Count; i++)
                             {
@@ -580,7 +580,7 @@ namespace CYVADEX.UserControls
                                 {
                                     switch (userContolType)
                                     {
-                                        case ET_UserContolType.DriverOnline:
+                                        case ET_UserContolType.DriverShift:
                                             ((IUserControl)oTabControl.TabPages[i].Tag).DbObjectType = EnumDBObjectType.DriverList;
                                             break;
                                         case ET_UserContolType.DriverNonShift:
@@ -613,7 +613,7 @@ namespace CYVADEX.UserControls
                 }
             }
 
-            if (oState == ET_PanelControlState.PopupWindow)
+            if (oState == ET_PanelControlState.AutoHide)
             {
                 // With no toolstrip items, nothing is hidden or shown.
                 if (oToolStrip.Items.Count != 0)
@@ -628,7 +628,7 @@ namespace CYVADEX.UserControls
                     switch (userContolType)
                     {
                         case ET_UserContolType.InfoOrder:
-                        case ET_UserContolType.DriverOnline:
+                        case ET_UserContolType.DriverShift:
                         case ET_UserContolType.DriverNonShift:
                             for (int i = 0; i < oToolStrip.Items.Count; i++)
                             {
@@ -636,7 +636,7 @@ namespace CYVADEX.UserControls
                                 {
                                     switch (userContolType)
                                     {
-                                        case ET_UserContolType.DriverOnline:
+                                        case ET_UserContolType.DriverShift:
                                             ((IUserControl)oToolStrip.Items[i].Tag).DbObjectType = EnumDBObjectType.DriverList;
                                             break;
                                         case ET_UserContolType.DriverNonShift:
@@ -727,7 +727,7 @@ namespace CYVADEX.UserControls
                 }
             }
 
-            if (oState == ET_PanelControlState.PopupWindow)
+            if (oState == ET_PanelControlState.AutoHide)
             {
                 // The popup is made invisible and zero-width first, so the Visible == false branch
                 // below always runs and the size is rebuilt from scratch.
@@ -885,11 +885,11 @@ namespace CYVADEX.UserControls
 
                 // Returns null when the active mode has no selected tab or hosted control, and
                 // always in Fixed mode.
-                if (oState == ET_PanelControlState.TabControl && oTabControl.SelectedTab != null)
+                if (oState == ET_PanelControlState.DockAble && oTabControl.SelectedTab != null)
                 {
                     userControl = (UserControl)oTabControl.SelectedTab.Tag;
                 }
-                else if (oState == ET_PanelControlState.PopupWindow && panelMain.Tag != null)
+                else if (oState == ET_PanelControlState.AutoHide && panelMain.Tag != null)
                 {
                     userControl = (UserControl)panelMain.Tag;
                 }
@@ -940,7 +940,7 @@ namespace CYVADEX.UserControls
 
                 switch (value)
                 {
-                    case ET_PanelControlState.PopupWindow:
+                    case ET_PanelControlState.AutoHide:
 
                         for (int i = 0; i < listUC.Count; i++)
                         {
@@ -957,7 +957,7 @@ namespace CYVADEX.UserControls
                         }
                         break;
 
-                    case ET_PanelControlState.TabControl:
+                    case ET_PanelControlState.DockAble:
 
                         for (int i = 0; i < listUC.Count; i++)
                         {

@@ -155,7 +155,8 @@ namespace cyvadex.core.Data
     {
         None,
         AutoHide,
-        DockAble
+        DockAble,
+        Fixed
     }
 
     /// <summary>
@@ -200,7 +201,11 @@ namespace cyvadex.core.Data
     {
         Right,
         Bottom,
-        None
+        None,
+        Left,
+        Top,
+        Center,
+        Client
     }
 
     /// <summary>
