@@ -66,16 +66,16 @@ namespace CYVADEX.Forms
 
             oDockManager = new T_DockManager(panelMain);
             oDockManager.InitPanel(ET_Align.Right,
-                                   ET_PanelControlState.Close,
+                                   ET_PanelControlState.None,
                                    this.panel_PopWindowRight,
                                    _PopupOrdersByDriver2);
             oDockManager.InitPanel(ET_Align.Bottom,
-                                   ET_PanelControlState.Close,
+                                   ET_PanelControlState.None,
                                    this.panel_PopWindowBottom,
                                    _PopupOrdersByDriver2);
 
             #region control by driver
-            var ucOrderListByDriverShift = (UC_OrderListByDriverShift)oDockManager.Add(ET_UserContolType.OrdersListByDriver, ET_Align.Bottom);
+            var ucOrderListByDriverShift = (UC_OrderListByDriverShift)oDockManager.Add(ET_UserContolType.OrderListByDriverShift, ET_Align.Bottom);
 
             var ucOrderListByDriver = ucOrderListByDriverShift._OrderList;
             if (ucOrderListByDriver == null)
@@ -94,7 +94,7 @@ namespace CYVADEX.Forms
             #endregion
 
             // log
-            ((_T_Log)Global.Logger).Init(
+            ((App._T_Log)Global.Logger).Init(
                 this.iDebugLevel,
                 ((UC_MessageList)oDockManager.Add(ET_UserContolType.Message, ET_Align.Bottom)).dGV_Message, 
                 this.tSTB_LastAction);
@@ -165,7 +165,7 @@ namespace CYVADEX.Forms
             tSMI_Config.Visible = (Global.UserId == "1" || Global.UserId == "4");
             this.toolStripMenuItem_TariffClient.Enabled = Global.UserId=="1" || Global.UserId=="4" || (oUser != null && oUser.Roles.Contains("1"));
             ToolStripMenuItemClientTariffNew.Enabled = Access.CheckAction(EnumDBAction.ShowClientTariffList);
-            ToolStripMenuItemClientTariffNew.Visible = Tariff_2_0.IsValid();
+            ToolStripMenuItemClientTariffNew.Visible = VersionControl.Tariff_2_0.IsValid();
             TSMI_AreaTariff.Enabled = Access.CheckAction(EnumDBAction.ShowZoneTariffList);
             TSMI_AreaTariff.ImageScaling = ToolStripItemImageScaling.None;
             ToolStripMuneItemOrganizationTariffNew.ImageScaling = ToolStripItemImageScaling.None;
@@ -360,12 +360,12 @@ namespace CYVADEX.Forms
             if (Access.CheckAction(EnumDBAction.DriverCurrentShiftMapList)
               || Access.CheckAction(EnumDBAction.OrderListByDriver))
             {
-                ((UCOnlineObject) oDockManager.Add(ET_UserContolType.OnlineObjects, ET_Align.Right)).SelectionChanged +=
+                ((UCOnlineObject) oDockManager.Add(ET_UserContolType.DriverShift, ET_Align.Right)).SelectionChanged +=
                     ucDrivers__SelectionChanged;
             }
             if (Access.CheckAction(EnumDBAction.OperatorCurrentShiftMapList))
             {
-                ((UCOnlineObject) oDockManager.Add(ET_UserContolType.OnlineUsers, ET_Align.Right)).SelectionChanged +=
+                ((UCOnlineObject) oDockManager.Add(ET_UserContolType.UserShift, ET_Align.Right)).SelectionChanged +=
                     ucUserShift__SelectionChanged;
             }
 

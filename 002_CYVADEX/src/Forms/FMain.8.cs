@@ -201,7 +201,7 @@ namespace CYVADEX.Forms
                         // An incoming call from a number not classed as USER is treated as
                         // accepting that call, so the caller lookup runs. Any other case opens an
                         // empty take-order form.
-                        if (aobjCurrentPhoneLine != null && aobjCurrentPhoneLine.Direction == ET_LineState.Incoming && ePhoneType != EnumPhoneType.USER)
+                        if (aobjCurrentPhoneLine != null && aobjCurrentPhoneLine.Direction == CallDirection.Incoming && ePhoneType != EnumPhoneType.USER)
                             phone_evCallAccept(new PhoneLine(aobjCurrentPhoneLine));
                         else
                         {
@@ -237,7 +237,7 @@ namespace CYVADEX.Forms
                         // The line prefix and office number are taken from the active line only
                         // when it is an incoming call from a non-USER number. Otherwise "HAND*"
                         // marks the prefix.
-                        if (aobjCurrentPhoneLine != null && aobjCurrentPhoneLine.Direction == ET_LineState.Incoming && ePhoneType != EnumPhoneType.USER)
+                        if (aobjCurrentPhoneLine != null && aobjCurrentPhoneLine.Direction == CallDirection.Incoming && ePhoneType != EnumPhoneType.USER)
                         {
                             oNewOrder.PhonePrefix = aobjCurrentPhoneLine.Prefix;
                             oNewOrder.XOfficePhoneNumber = aobjCurrentPhoneLine.XOfficePhoneNumber;
@@ -270,7 +270,7 @@ namespace CYVADEX.Forms
                             // Here the call data goes onto the copy only if the order's number
                             // equals the caller's number converted to database form. This stops
                             // one caller's prefix from landing on another client's order.
-                            if (aobjCurrentPhoneLine != null && aobjCurrentPhoneLine.Direction == ET_LineState.Incoming && ePhoneType != EnumPhoneType.USER && 
+                            if (aobjCurrentPhoneLine != null && aobjCurrentPhoneLine.Direction == CallDirection.Incoming && ePhoneType != EnumPhoneType.USER && 
                                 oNewOrder.PhoneNumber == ListPhoneNumberPattern.convert_PatternToDB(aobjCurrentPhoneLine.Number, oNewOrder.CityId, oNewOrder.Organization))
                             {
                                 oNewOrder.PhonePrefix = aobjCurrentPhoneLine.Prefix;
@@ -300,7 +300,7 @@ namespace CYVADEX.Forms
                         if (aobjCurrentPhoneLine != null)
                             ePhoneType = ListPhoneNumberPattern.get_PhoneType(aobjCurrentPhoneLine.Number, oNewOrder.CityId, oNewOrder.Organization);
 
-                        if (aobjCurrentPhoneLine != null && aobjCurrentPhoneLine.Direction == ET_LineState.Incoming && ePhoneType != EnumPhoneType.USER && 
+                        if (aobjCurrentPhoneLine != null && aobjCurrentPhoneLine.Direction == CallDirection.Incoming && ePhoneType != EnumPhoneType.USER && 
                             oNewOrder.PhoneNumber == ListPhoneNumberPattern.convert_PatternToDB(aobjCurrentPhoneLine.Number, oNewOrder.CityId, oNewOrder.Organization))
                         {
                             oNewOrder.PhonePrefix = aobjCurrentPhoneLine.Prefix;
@@ -379,7 +379,7 @@ namespace CYVADEX.Forms
                     // Pressing the same key while its panel is already shown acts as a toggle.
                     // Focus goes back to the last active list, or to the default focus if there is
                     // none.
-                    if (dialog_F10.Visible == true && (dialog_F10 as UC_UserControlPW)._CurrentType == EnumDBObjectType.DRIVER_SHIFT)
+                    if (dialog_F10.Visible == true && (dialog_F10 as UC_UserControlPW)._CurrentType == EnumDBObjectType.DriverShift)
                     {
                         if (ucLastActiveOrderList != null)
                             ucLastActiveOrderList.Focus();
@@ -394,7 +394,7 @@ namespace CYVADEX.Forms
                     if (Mode == _ET_MainFormMode.CopyOrder || Mode == _ET_MainFormMode.TakeOrder || Mode == _ET_MainFormMode.EditOrder)
                         return;
                     UserControl dialog_F11 = oDockManager.Get(ET_Align.Center);
-                    if (dialog_F11.Visible == true && (dialog_F11 as UC_UserControlPW)._CurrentType == EnumDBObjectType.DRIVER)
+                    if (dialog_F11.Visible == true && (dialog_F11 as UC_UserControlPW)._CurrentType == EnumDBObjectType.Driver)
                     {
                         if (ucLastActiveOrderList != null)
                             ucLastActiveOrderList.Focus();
@@ -409,7 +409,7 @@ namespace CYVADEX.Forms
                     if (Mode == _ET_MainFormMode.CopyOrder || Mode == _ET_MainFormMode.TakeOrder || Mode == _ET_MainFormMode.EditOrder)
                         return;
                     UserControl dialog_F12 = oDockManager.Get(ET_Align.Center);
-                    if (dialog_F12.Visible == true && (dialog_F12 as UC_UserControlPW)._CurrentType == EnumDBObjectType.STAFF)
+                    if (dialog_F12.Visible == true && (dialog_F12 as UC_UserControlPW)._CurrentType == EnumDBObjectType.Staff)
                     {
                         if (ucLastActiveOrderList != null)
                             ucLastActiveOrderList.Focus();
@@ -605,7 +605,7 @@ namespace CYVADEX.Forms
                     this.SetMode(_ET_MainFormMode.TakeOrder, oParamOrders, null);
                 }
             }
-            else if (ePhoneType == EnumPhoneType.HOME || ePhoneType == (EnumPhoneType)99)
+            else if (ePhoneType == EnumPhoneType.City || ePhoneType == (EnumPhoneType)99)
             {
                 Order oParamOrders = new Order();
                 if (_pline.line.Number.Length != 0)
@@ -636,7 +636,7 @@ namespace CYVADEX.Forms
             UnconfirmChangesCheck();
             // The staff context menu is built only when the staff menu item is enabled.
             if (this.TSMI_Staff.Enabled)
-                CYVADEX_ContextMenu.Create(EnumDBObjectType.STAFF, EnumContextMenuState.Default);
+                CYVADEX_ContextMenu.Create(EnumDBObjectType.Staff, EnumContextMenuState.Default);
         }
         /// <summary>
         /// A property window is created once and shown again while it stays visible. Once hidden,
@@ -697,13 +697,13 @@ namespace CYVADEX.Forms
             Debug(2, "exec: _dialog_OrganizationProperty");
             if (this.formOrganizationProperty == null)
             {
-                this.formOrganizationProperty = new FObjectProperty(EnumDBObjectType.ORGANIZATION);
+                this.formOrganizationProperty = new FObjectProperty(EnumDBObjectType.Organization);
                 this.formOrganizationProperty._PopupOrdersByDriver += new EH_OrdersByDriverHandler_OnPopup(_PopupOrdersByDriver);
             }
             else if (this.formOrganizationProperty.Visible == false)
             {
                 this.formOrganizationProperty.Dispose();
-                this.formOrganizationProperty = new FObjectProperty(EnumDBObjectType.ORGANIZATION);
+                this.formOrganizationProperty = new FObjectProperty(EnumDBObjectType.Organization);
                 this.formOrganizationProperty._PopupOrdersByDriver += new EH_OrdersByDriverHandler_OnPopup(_PopupOrdersByDriver);
             }
             this.formOrganizationProperty.Show();

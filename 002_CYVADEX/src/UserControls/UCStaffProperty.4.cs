@@ -160,7 +160,7 @@ namespace CYVADEX.UserControls
                 // field is filled.
                 switch (staff.Type)
                 {
-                    case EnumDBObjectType.STAFF:
+                    case EnumDBObjectType.Staff:
                         if (staff.IsDriver)
                         {
                             if (tP_Driver.Parent == null)
@@ -177,7 +177,7 @@ namespace CYVADEX.UserControls
                         }
                         break;
 
-                    case EnumDBObjectType.DRIVER:
+                    case EnumDBObjectType.Driver:
                         break;
 
                     default:
@@ -238,17 +238,17 @@ namespace CYVADEX.UserControls
                 // The home phone box accepts both WORK and HOME patterns for the organisation's
                 // town and city, sorted together. The mobile boxes accept HOME patterns only.
                 EST_TB_PhoneHome.PhList = ListPhoneNumberPattern.getList(EnumPhoneType.WORK, staff.Organization.TownId, staff.Organization.CityId);
-                EST_TB_PhoneHome.PhList.AddRange(ListPhoneNumberPattern.getList(EnumPhoneType.HOME, staff.Organization.TownId, staff.Organization.CityId));
+                EST_TB_PhoneHome.PhList.AddRange(ListPhoneNumberPattern.getList(EnumPhoneType.City, staff.Organization.TownId, staff.Organization.CityId));
                 EST_TB_PhoneHome.PhList.Sort(new PhonePatternComparer());
                 EST_TB_PhoneHome.Text = ListPhoneNumberPattern.convert_DBToPattern(staff.PhoneHome, staff.Organization.CityId, staff.Organization);
                 SetControlColors(this.EST_TB_PhoneHome, ListStaff.Get().IsCorrectProperty(staff, (EnumStaffProperties)this.EST_TB_PhoneHome.Tag), false);
 
-                EST_TB_PhoneMobile.PhList = ListPhoneNumberPattern.getList(EnumPhoneType.HOME, staff.Organization.TownId, staff.Organization.CityId);
+                EST_TB_PhoneMobile.PhList = ListPhoneNumberPattern.getList(EnumPhoneType.City, staff.Organization.TownId, staff.Organization.CityId);
                 EST_TB_PhoneMobile.PhList.Sort(new PhonePatternComparer());
                 EST_TB_PhoneMobile.Text = ListPhoneNumberPattern.convert_DBToPattern(staff.PhoneMobile, staff.Organization.CityId, staff.Organization);
                 SetControlColors(this.EST_TB_PhoneMobile, ListStaff.Get().IsCorrectProperty(staff, (EnumStaffProperties)this.EST_TB_PhoneMobile.Tag), false);
 
-                EST_TB_PhoneMobileAlternative.PhList = ListPhoneNumberPattern.getList(EnumPhoneType.HOME, staff.Organization.TownId, staff.Organization.CityId);
+                EST_TB_PhoneMobileAlternative.PhList = ListPhoneNumberPattern.getList(EnumPhoneType.City, staff.Organization.TownId, staff.Organization.CityId);
                 EST_TB_PhoneMobileAlternative.PhList.Sort(new PhonePatternComparer());
                 EST_TB_PhoneMobileAlternative.Text = ListPhoneNumberPattern.convert_DBToPattern(staff.PhoneMobileAlternative, staff.Organization.CityId, staff.Organization);
                 SetControlColors(this.EST_TB_PhoneMobileAlternative, ListStaff.Get().IsCorrectProperty(staff, (EnumStaffProperties)this.EST_TB_PhoneMobileAlternative.Tag), false);
@@ -568,7 +568,7 @@ namespace CYVADEX.UserControls
                         ucCarList = null;
                     }
 
-                    ucCarList = new UC_ObjectList(EnumDBObjectType.CAR, ListCar.Get(), staff);
+                    ucCarList = new UC_ObjectList(EnumDBObjectType.Car, ListCar.Get(), staff);
                     ucCarList.Tag = EnumStaffProperties.EXECUTOR_CAR;
                     ucCarList._ObjectListChanged += new EventHandler(this._onPropertyChange);
                     ucCarList._MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(ucCarList_MouseDoubleClick);

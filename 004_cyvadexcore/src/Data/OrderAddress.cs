@@ -165,14 +165,6 @@ namespace cyvadex.core.Data
             return IsInterCity;
         }
 
-        /// <summary>
-        /// Empties the address, as a new one is.
-        /// </summary>
-        public void Clear()
-        {
-            CopyOf(new OrderAddress());
-        }
-
         public EnumAddressBuildingTitleType BuildingTitleType_()
         {
             return BuildingTitleType ?? EnumAddressBuildingTitleType.None;
@@ -345,6 +337,14 @@ namespace cyvadex.core.Data
                 st.Longitude = Coords.Longitude;
             }
             return st;
+        }
+
+        /// <summary>
+        /// Empties every field (an object of the same class just made is copied over it).
+        /// </summary>
+        public void Clear()
+        {
+            CopyOf((BaseObject)Activator.CreateInstance(GetType()));
         }
 
         public override void CopyOf(BaseObject _obj)
