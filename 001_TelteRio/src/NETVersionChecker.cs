@@ -41,8 +41,8 @@ namespace TelteRio
                 // The installer is offered only when a finished download was recorded in settings
                 // and the file is still in the current directory; otherwise the user is sent to an
                 // administrator.
-                if (App.Settings.IsDowloadedUpdateFW != null
-                    && App.Settings.IsDowloadedUpdateFW.Value && File.Exists(fileUpdateFW))
+                if (CYVADEX.App.Settings.IsDowloadedUpdateFW != null
+                    && CYVADEX.App.Settings.IsDowloadedUpdateFW.Value && File.Exists(fileUpdateFW))
                 {
                     if (MessageBox.Show("Необходимо обновить .NET Framework до версии 4.0.3 или старше." +
                         "\nЖелаете это сделать сейчас?" +
@@ -81,8 +81,8 @@ namespace TelteRio
             {
                 if (IsNeedUpdateFrameWork())
                 {
-                    if (App.Settings.IsDowloadedUpdateFW != null)
-                        if (App.Settings.IsDowloadedUpdateFW.Value && File.Exists(fileUpdateFW))
+                    if (CYVADEX.App.Settings.IsDowloadedUpdateFW != null)
+                        if (CYVADEX.App.Settings.IsDowloadedUpdateFW.Value && File.Exists(fileUpdateFW))
                             UpdateFw();
                 }
             }
@@ -121,7 +121,7 @@ namespace TelteRio
             try
             {
                 WebClient client = new WebClient();
-                App.Settings.IsDowloadedUpdateFW = false;
+                CYVADEX.App.Settings.IsDowloadedUpdateFW = false;
                 client.DownloadProgressChanged += (sender, e) =>
                 {
                     // Writes a progress line only after at least 5 percentage points, e.g. 0, 5,
@@ -136,8 +136,8 @@ namespace TelteRio
                 // incomplete file.
                 client.DownloadFileCompleted += (sender, args) =>
                 {
-                    App.Settings.IsDowloadedUpdateFW = true;
-                    App.Settings.Save();
+                    CYVADEX.App.Settings.IsDowloadedUpdateFW = true;
+                    CYVADEX.App.Settings.Save();
                 };
                 client.DownloadFileAsync(new Uri(urlUpdateFW), fileUpdateFW);
             }
