@@ -103,6 +103,28 @@ namespace cyvadex.core.Storages
             return Get().Where(c => { var v = ObjectProperties.Value(c, _etProp); return !(v is bool) || (bool)v == _bValue; }).ToList();
         }
 
+        /// <summary>
+        /// Fills the car's photos from the server when it has none yet (or always with _bForce).
+        /// </summary>
+        public static void LoadPhoto(Car _stCar, bool _bForce)
+        {
+            if (_stCar == null || string.IsNullOrEmpty(_stCar.Id) || (_stCar.Photos != null && !_bForce)) return;
+            Global.Commander.action(new PCGetCarPhoto { CarId = _stCar.Id }, true, _obj =>
+            {
+                var l = _obj as List<object>;
+                if (l == null) return;
+                _stCar.Photos = l.OfType<CarPhoto>().ToList();
+            });
+        }
+
+        /// <summary>
+        /// LoadPhoto on a worker thread; the photos are on the car once it is done.
+        /// </summary>
+        public static System.Threading.Tasks.Task LoadPhotoAsync(Car _stCar, bool _bForce)
+        {
+            return System.Threading.Tasks.Task.Run(() => LoadPhoto(_stCar, _bForce));
+        }
+
         public static Car GetCar(string _sId)
         {
             return Get().Find(_sId);
