@@ -77,12 +77,9 @@ namespace CYVADEX.Forms
         {
             if (disposing)
             {
-                timer_check_online_offline.Dispose();
-                timer_check_double_tatiff.Dispose();
-                timer_check_order_notice.Dispose();
-                timer_check_sleep.Dispose();
-                timer_update.Dispose();
-                timer_update_sleep.Dispose();
+                foreach (var timer in new[] { timer_check_online_offline, timer_check_double_tatiff, timer_check_order_notice, timer_check_sleep, timer_update, timer_update_sleep })
+                    if (timer != null)
+                        timer.Dispose();
                 if (components != null)
                     components.Dispose();
             }

@@ -62,8 +62,8 @@ namespace CYVADEX.UserControls
         private _Renderer_ToolStrip _estRenderer;
         private System.Windows.Forms.Timer _timerGridRefresh;
         private System.Media.SoundPlayer _soundTimeToBuy;
-        private readonly Mutex mutex_grid = new Mutex();
-        private readonly AutoResetEvent _jsonAutoResetEvent = new AutoResetEvent(false);
+        private Mutex mutex_grid = new Mutex();
+        private AutoResetEvent _jsonAutoResetEvent = new AutoResetEvent(false);
         private _ST_OrderFilter _orderFilter;
         private List<object> _paramsForAction_SetDriver;
         private _ST_PCDriverTrack _pcDriverTrack;
