@@ -118,7 +118,7 @@ namespace CYVADEX.Forms
 			}
 			catch (InternalException ex)
 			{
-				MessageBox.Show(LocalizationStrings.CommonStrings.ACCEPT_STAFF_ERROR + "\n" + Global.OracleErrorText(ex), LocalizationStrings.CommonStrings.ACCEPT_STAFF, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(LocalizationStrings.CommonStrings.ACCEPT_STAFF_ERROR + "\n" + Global.get_OracleErrorText(ex), LocalizationStrings.CommonStrings.ACCEPT_STAFF, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			catch (Exception ex)
 			{

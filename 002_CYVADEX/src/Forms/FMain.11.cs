@@ -343,7 +343,7 @@ namespace CYVADEX.Forms
         /// </summary>
         private void DemandAlertCheck()
         {
-            if (!Access.CheckAction(EnumDBAction.DemandZoneEdit) || ListOffice.CurrentOffice == null)
+            if (!Access.CheckAction(EnumDBAction.DEMAND_SET) || ListOffice.CurrentOffice == null)
                 return;
             JsonCommandResult res;
             var cmd = new _JSON_PCGetDemand { OrganizationId = ListOffice.CurrentOffice.OrganizationId, DemandState = _ET_DemandState.Delivered };

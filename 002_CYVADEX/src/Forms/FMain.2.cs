@@ -148,15 +148,15 @@ namespace CYVADEX.Forms
 				SplasherStartup.Status = CommonStrings.FMAIN_LOAD_REF_1 + " \"Настройки СМС\" (пакеты) " + CommonStrings.FMAIN_LOAD_REF_2;
 				// Each SMS settings list is refreshed only when the user may edit SMS options. The
 				// disabled-SMS reference below is always loaded.
-				if (Access.CheckAction(EnumDBAction.ActionSmsOptions))
+				if (Access.CheckAction(EnumDBAction.SMS_SET_DISTRIBUTION))
 					SmsPackageHelper.Refresh();
 
 				SplasherStartup.Status = CommonStrings.FMAIN_LOAD_REF_1 + " \"Настройки СМС\" (группы) " + CommonStrings.FMAIN_LOAD_REF_2;
-				if (Access.CheckAction(EnumDBAction.ActionSmsOptions))
+				if (Access.CheckAction(EnumDBAction.SMS_SET_DISTRIBUTION))
 					SmsGroupHelper.Refresh();
 
 				SplasherStartup.Status = CommonStrings.FMAIN_LOAD_REF_1 + " \"Настройки СМС\" (типы) " + CommonStrings.FMAIN_LOAD_REF_2;
-				if (Access.CheckAction(EnumDBAction.ActionSmsOptions))
+				if (Access.CheckAction(EnumDBAction.SMS_SET_DISTRIBUTION))
 					SmsTypeHelper.Refresh();
 
 				SplasherStartup.Status = CommonStrings.FMAIN_LOAD_REF_1 + " \"Настройки СМС\" (отключение) " + CommonStrings.FMAIN_LOAD_REF_2;
@@ -261,7 +261,7 @@ namespace CYVADEX.Forms
 				    // Users with the all-roles right get every user's roles. The lookup is cached
 				    // while consecutive rows share a UserId, so rows grouped by user cost one Find
 				    // per user.
-				    if (Access.CheckAction(EnumDBAction.ActionAllUserRole))
+				    if (Access.CheckAction(EnumDBAction.USER_ROLE_GET_LIST))
 				    {
 				        listAllUserRole.Clear();
 				        _JSON_PCGetAllUserRole cmdAllUserRole = new _JSON_PCGetAllUserRole();
@@ -384,7 +384,7 @@ namespace CYVADEX.Forms
 
 				// Orders are loaded only when the user has the orders right and orders are not
 				// disabled in local settings.
-				if (Access.CheckAction(EnumDBAction.ActionOrders) && !CYVADEX.App.Settings.IsDisableOrders)
+				if (Access.CheckAction(EnumDBAction.ORDER_GET_LIST) && !CYVADEX.App.Settings.IsDisableOrders)
 				{
 					SplasherStartup.Status = CommonStrings.FMAIN_LOAD + " " + CommonStrings.FMAIN_LOAD_ORDER + " (" + CommonStrings.FMAIN_REFRESH_SUBSCRIBE + ")";
 					if (0 != Commander.Instance.action(new PCGetReference(JsonReferenceType.Order), true))

@@ -99,10 +99,10 @@ namespace CYVADEX.Forms
                 ((UC_MessageList)oDockManager.Add(ET_UserContolType.Message, ET_Align.Bottom)).dGV_Message, 
                 this.tSTB_LastAction);
 
-            ucOrder_SetDriver = new UC_OrdersList(_ET_OrderListType.SetDriver);
-            ucOrder_OnSale = new UC_OrdersList(_ET_OrderListType.OnSale);
+            ucOrder_SetDriver = new UC_OrdersList(_ET_OrderListType.DriverAssign);
+            ucOrder_OnSale = new UC_OrdersList(_ET_OrderListType.Sold);
             ucOrder_Accepted = new UC_OrdersList(_ET_OrderListType.Accepted);
-            ucOrder_Working = new UC_OrdersList(_ET_OrderListType.OnDriver);
+            ucOrder_Working = new UC_OrdersList(_ET_OrderListType.Execute);
             ucOrder_Advance = new UC_OrdersList(_ET_OrderListType.Advance);
 
             Text = prpCaption;
@@ -173,13 +173,13 @@ namespace CYVADEX.Forms
             this.toolStripMenuItem_TariffQuickAddress.Enabled = Global.UserId == "1" || Global.UserId == "4" || (oUser!=null && oUser.Roles.Contains("1"));
             this.toolStripMenuItem_TariffQuickAddress.ImageScaling = ToolStripItemImageScaling.None;
             this.toolStripMenuItem_TariffQuickAddress.Enabled = Global.UserId == "1" || Global.UserId == "4" || (oUser != null && oUser.Roles.Contains("1"));
-            ToolStripMenuItem_Demand.Enabled = Access.CheckAction(EnumDBAction.DemandZoneEdit);
+            ToolStripMenuItem_Demand.Enabled = Access.CheckAction(EnumDBAction.DEMAND_SET);
             ToolStripMenuItem_Demand.Visible = true;
             ToolStripMenuItem_Demand.ImageScaling = ToolStripItemImageScaling.None;
-            ToolStripMenuItem_DemandOrder.Enabled = Access.CheckAction(EnumDBAction.DemandZoneEdit);
+            ToolStripMenuItem_DemandOrder.Enabled = Access.CheckAction(EnumDBAction.DEMAND_SET);
             ToolStripMenuItem_DemandOrder.Visible = false;
             ToolStripMenuItem_DemandOrder.ImageScaling = ToolStripItemImageScaling.None;
-            ToolStripMenuItem_DemandTransfer.Enabled = Access.CheckAction(EnumDBAction.DemandZoneEdit);
+            ToolStripMenuItem_DemandTransfer.Enabled = Access.CheckAction(EnumDBAction.DEMAND_SET);
             ToolStripMenuItem_DemandTransfer.Visible = false;
             ToolStripMenuItem_DemandTransfer.ImageScaling = ToolStripItemImageScaling.None;
 

@@ -81,13 +81,13 @@ namespace CYVADEX.Forms
             }
 
             // Проверка наличия доступа к объекту заказчика
-            if (!Access.CheckAction(EnumDBAction.MOOrganizationCanRead))
+            if (!Access.CheckAction(EnumDBAction.ORGANIZATION_GET_LIST))
             {
                 return;
             }
 
             // Проверка наличия доступа к данным о тарифе заказчика
-            if (!Access.CheckAction(EnumDBAction.MOOrganizationPropM5Read))
+            if (!Access.CheckAction(EnumDBAction.ORGANIZATION_CONFIG_VALUE_GET))
             {
                 return;
             }

@@ -17,7 +17,7 @@ namespace CYVADEX.Reports
     /// <summary>
     /// NoSet is the value kept when the JSON has no status.
     /// </summary>
-    private EnumOrderStatus etOrderStatus = EnumOrderStatus.NoSet;
+    private EnumOrderStatus etOrderStatus = EnumOrderStatus.None;
     private bool bBarterOrder = false;
     private DateTime? dtUnsetDriverDate = default(DateTime?);
     private String sUnsetDriverType = "";

@@ -601,7 +601,7 @@ namespace CYVADEX.UserControls
         private void tSB_Rent_Begin_Click( object sender, EventArgs e )
         {
             // Opening a rental requires the rental-add permission.
-            if ( Access.CheckAction( EnumDBAction._5_ACT_STAFF_RENT_ADD_Y ) == false )
+            if ( Access.CheckAction( EnumDBAction.STAFF_RENT_SET ) == false )
                 return;
 
             BaseObject staff = (BaseObject)estObject;

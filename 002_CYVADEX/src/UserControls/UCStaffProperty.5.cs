@@ -308,8 +308,8 @@ namespace CYVADEX.UserControls
 				// The balance controls are hidden unless the user holds the right that matches the
 				// record type: the block-balance right for drivers, the staff-balance right for
 				// everyone else.
-				if ((staff.IsDriver && !Access.CheckAction(EnumDBAction.ActionBlockBalance))    
-					|| (!staff.IsDriver && !Access.CheckAction(EnumDBAction.ActionStaffBalance)))
+				if ((staff.IsDriver && !Access.CheckAction(EnumDBAction.ACCOUNT_DRIVER_READ))    
+					|| (!staff.IsDriver && !Access.CheckAction(EnumDBAction.ACCOUNT_STAFF_READ)))
 				{
 					cbAccount.Visible = false;
 					label_Balance.Visible = false;

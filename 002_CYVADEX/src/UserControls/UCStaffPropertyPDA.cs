@@ -24,7 +24,7 @@ namespace CYVADEX.UserControls
         /// Starts from the user's edit right, but _InitDefaultSettings in both constructors
         /// overwrites it with true, and InitProperties later passes the current value back in.
         /// </summary>
-        private bool _isReadOnly = !Access.CheckAction(cyvadex.core.Enums.EnumDBAction.BaseEdit);
+        private bool _isReadOnly = !Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PDA_PROFILE_SET);
         private bool _isValidate = true;
 
         private bool                bSmartChange = false;
@@ -315,7 +315,7 @@ namespace CYVADEX.UserControls
             listPDAProfileDrivers.Clear();
             // Without view rights the grid is redrawn from the cleared list, so it shows no
             // devices instead of another driver's.
-            if (!Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PDAProfileDriversView) || st == null || string.IsNullOrEmpty(st.Id))
+            if (!Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PDA_PROFILE_GET) || st == null || string.IsNullOrEmpty(st.Id))
             {
                 PDAProfileDriversRefresh();
                 return;
@@ -418,10 +418,10 @@ namespace CYVADEX.UserControls
             if (estObject == null || ((BaseObject)estObject).Id.Length == 0)
                 return;
 
-            if (!Access.CheckAction(cyvadex.core.Enums.EnumDBAction.BaseEdit))
+            if (!Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PDA_PROFILE_SET))
                 return;
 
-            if (!Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PDAProfileDriversDelete))
+            if (!Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PDA_PROFILE_SET))
                 return;
 
 

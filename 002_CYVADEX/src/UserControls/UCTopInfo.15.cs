@@ -133,7 +133,7 @@ namespace CYVADEX.UserControls
 		/// </summary>
 		private void toolStripButtonMessageRead_Click(object sender, EventArgs e)
 		{
-			if (cyvadex.core.Data.Access.CheckAction(EnumDBAction.ReadMessage) == true)
+			if (cyvadex.core.Data.Access.CheckAction(EnumDBAction.MESSAGE_GET) == true)
 			{
 				if (dGV_Message.SelectedRows != null && dGV_Message.SelectedRows.Count > 0 &&
 				   dGV_Message.SelectedRows[0].Tag != null && dGV_Message.SelectedRows[0].Tag.GetType() == typeof(cyvadex.core.Data.Message))

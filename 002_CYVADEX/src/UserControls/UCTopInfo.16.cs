@@ -57,7 +57,7 @@ namespace CYVADEX.UserControls
         {
             try
             {
-                if (!Access.CheckAction(EnumDBAction.BtnShowBadStory))
+                if (!Access.CheckAction(EnumDBAction.BAD_STORY_GET))
                     return;
 
                 if (!bForce)

@@ -154,7 +154,7 @@ namespace CYVADEX.UserControls {
         private void Init() {
             // This list is never shown; it exists as a subscriber so that order data keeps
             // arriving for the panel.
-            ucOrderList = new UC_OrdersList(_ET_OrderListType.Hidden);
+            ucOrderList = new UC_OrdersList(_ET_OrderListType.None);
             // new TimeSpan(0001, 00, 00) is one hour, zero minutes and zero seconds, so the hidden
             // order list is refreshed hourly; the leading zeros are only formatting.
             _T_ORACLE_CON.Subscribe(ucOrderList, new TimeSpan(0001, 00, 00), false);

@@ -12,7 +12,7 @@ namespace CYVADEX.UserControls
 
         private ToolStripLabel tSL_Caption = new ToolStripLabel();
 
-        private EnumDBObjectType _dbObjectType = EnumDBObjectType.TOrder;
+        private EnumDBObjectType _dbObjectType = EnumDBObjectType.Order;
 
         public UC_OrderListByDriverShift()
         {

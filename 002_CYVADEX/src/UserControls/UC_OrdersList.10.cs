@@ -51,7 +51,7 @@ namespace CYVADEX.UserControls
                 // _refresh stops a second refresh from starting while one is running. The
                 // by-phone-id list is not covered by this guard; its reset happens in
                 // rh_Refresh_rows once the server answers.
-                if (OrderListType != _ET_OrderListType.e_OrderListType_LastByPhoneId)
+                if (OrderListType != _ET_OrderListType.LastByPhoneId)
                 {
                     if (_refresh)
                     {
@@ -77,7 +77,7 @@ namespace CYVADEX.UserControls
 
 
                         #region Обрабатываем заполнение списка для каждого отдельного списка
-                        if (OrderListType == _ET_OrderListType.e_OrderListType_LastByPhoneId)
+                        if (OrderListType == _ET_OrderListType.LastByPhoneId)
                         {
                             try
                             {
@@ -220,7 +220,7 @@ namespace CYVADEX.UserControls
                 {
                     // Only these three lists report a warning level. The level is 0 when
                     // Refresh_rows was never reached.
-                    if (OrderListType == _ET_OrderListType.e_OrderListType_Accepted || OrderListType==_ET_OrderListType.e_OrderListType_Advance || OrderListType==_ET_OrderListType.e_OrderListType_DriverAssigned)
+                    if (OrderListType == _ET_OrderListType.Accepted || OrderListType==_ET_OrderListType.Advance || OrderListType==_ET_OrderListType.DriverAssign)
                     {
                         WarningLevel = (EnumOnListOrderStatus) iOrderRefreshWarningLevel;
                     }
@@ -228,7 +228,7 @@ namespace CYVADEX.UserControls
                     {
                         arrOrder.Clear();
                     }
-                    if (OrderListType != _ET_OrderListType.e_OrderListType_LastByPhoneId)                    
+                    if (OrderListType != _ET_OrderListType.LastByPhoneId)                    
                     {
                         _refresh = false;
                     }
@@ -428,7 +428,7 @@ namespace CYVADEX.UserControls
                             }
 
                             // скрываем безнал в режиме Только наличка
-                            if (OrderListType == _ET_OrderListType.e_OrderListType_OnSaleAccepted
+                            if (OrderListType == _ET_OrderListType.OnSale_Accepted
                                 && stOrder.IsCashless
                                 && isDisabledShowSellCashlessOrder)
                             {
@@ -486,7 +486,7 @@ namespace CYVADEX.UserControls
                                     // the operator.
                                     _isAutomaticSelectionChanging = true;
                                     // скрываем безнал в режиме Только наличка
-                                    if (OrderListType == _ET_OrderListType.e_OrderListType_OnSaleAccepted && stOrder.IsCashless)
+                                    if (OrderListType == _ET_OrderListType.OnSale_Accepted && stOrder.IsCashless)
                                     {
                                         if (!isDisabledShowSellCashlessOrder)
                                         {
@@ -531,7 +531,7 @@ namespace CYVADEX.UserControls
                                 // above. Otherwise every order would look unchanged and never
                                 // trigger a beep.
                                 stOrder.OLStatus = stOLOrderStatus.OLStatus;
-                                if (OrderListType != _ET_OrderListType.e_OrderListType_Sold)
+                                if (OrderListType != _ET_OrderListType.Sold)
                                 {
                                     // The enum value doubles as a severity ranking: a higher value
                                     // means more urgent. The Sold list never raises the warning
@@ -553,7 +553,7 @@ namespace CYVADEX.UserControls
                             // Execute order with flag bit 4294967296 (bit 32) is enough to switch
                             // the refresh speed.
                             GotoNextWaitColor = (GotoNextWaitColor ||
-                                (OrderListType == _ET_OrderListType.e_OrderListType_Execute && 
+                                (OrderListType == _ET_OrderListType.Execute && 
                                 stOrder.ChangeFlag.IsSetFlag(4294967296L)));
                             try
                             {
@@ -720,25 +720,25 @@ namespace CYVADEX.UserControls
                 {
                     switch (OrderListType)
                     {
-                        case _ET_OrderListType.e_OrderListType_OnSaleAccepted:
+                        case _ET_OrderListType.OnSale_Accepted:
                             FillRow_OnSale_Accepted(stOrder, dtNow, stOLOrderStatus, officeDelay, row);
                             break;
-                        case _ET_OrderListType.e_OrderListType_Sold:
+                        case _ET_OrderListType.Sold:
                             FillRow_Sold(stOrder, dtNow, stOLOrderStatus, officeDelay, row);
                             break;
-                        case _ET_OrderListType.e_OrderListType_Accepted:
+                        case _ET_OrderListType.Accepted:
                             FillRow_Accepted(stOrder, dtNow, stOLOrderStatus, officeDelay, row);
                             break;
-                        case _ET_OrderListType.e_OrderListType_Advance:
+                        case _ET_OrderListType.Advance:
                             FillRow_Advance(stOrder, dtNow, stOLOrderStatus, officeDelay, row);
                             break;
-                        case _ET_OrderListType.e_OrderListType_DriverAssigned:
+                        case _ET_OrderListType.DriverAssign:
                             FillRow_DriverAssign(stOrder, dtNow, stOLOrderStatus, officeDelay, row);
                             break;
-                        case _ET_OrderListType.e_OrderListType_Execute:
+                        case _ET_OrderListType.Execute:
                             FillRow_Execute(stOrder, dtNow, stOLOrderStatus, officeDelay, row);
                             break;
-                        case _ET_OrderListType.e_OrderListType_AllByDriver:
+                        case _ET_OrderListType.AllByDriver:
                             FillRow_AllByDriver(stOrder, dtNow, stOLOrderStatus, officeDelay, row);
                             break;
                         // The by-message list and the current-phone list share one row layout.
@@ -746,7 +746,7 @@ namespace CYVADEX.UserControls
                         case _ET_OrderListType.e_OrderListType_CurrentPhoneOrders:
                             FillRow_AllByExtFilter(stOrder, dtNow, stOLOrderStatus, officeDelay, row);
                             break;
-                        case _ET_OrderListType.e_OrderListType_LastByPhoneId:
+                        case _ET_OrderListType.LastByPhoneId:
                             FillRow_LastByPhoneId(stOrder, dtNow, stOLOrderStatus, officeDelay, row);
                             break;
                     }

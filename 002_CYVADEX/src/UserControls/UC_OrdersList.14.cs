@@ -163,11 +163,11 @@ namespace CYVADEX.UserControls
 					// configuration. Other list types keep it in memory only.
 					switch(OrderListType)
 					{
-						case _ET_OrderListType.OLT_ON_SALE:
+						case _ET_OrderListType.Sold:
 							App._T_Config.Get("ORDER_LIST_MUTE_ON_SALE").Value = _isPlayingMute ? 1 : 0;
 							break;
 
-						case _ET_OrderListType.OLT_PRE_ORDERS:
+						case _ET_OrderListType.Advance:
 							App._T_Config.Get("ORDER_LIST_MUTE_ADVANCE").Value = _isPlayingMute ? 1 : 0;
 							break;
 					}

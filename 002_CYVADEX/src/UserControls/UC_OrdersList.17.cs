@@ -22,10 +22,10 @@ namespace CYVADEX.UserControls
             CallsignName = "";
             switch (OrderListType)
             {
-                case _ET_OrderListType.OLT_ON_SALE:
+                case _ET_OrderListType.Sold:
                     _isPlayingMute = _T_Config.Get(_T_Config.CONFIG_PARAM_ORDER_LIST_MUTE_ON_SALE).ValueInteger == 1;
                     break;
-                case _ET_OrderListType.OLT_PRE_ORDERS:
+                case _ET_OrderListType.Advance:
                     _isPlayingMute = _T_Config.Get(_T_Config.CONFIG_PARAM_ORDER_LIST_MUTE_ADVANCE).ValueInteger == 1;
                     break;
             }

@@ -243,7 +243,7 @@ namespace CYVADEX.UserControls
                             listOrder = _List_Orders.get_ListCurrentOrders(_orderFilter);
                         break;
 
-                    case _ET_OrderListType.ALL_BY_EXT_FILTER:
+                    case _ET_OrderListType.AllByExtFilter:
                         if (_orderFilter != null)
                         {
                             Debug(5, "get_ListOrder _ET_OrderListType.AllByExtFilter _orderFilter.sFrom = " + _orderFilter.sFrom);
