@@ -160,6 +160,11 @@ namespace cyvadex.core.Data
         public OrderAddress() { }
         public OrderAddress(string json) : base(json) { }
 
+        public bool IsInterCity_()
+        {
+            return IsInterCity;
+        }
+
         public EnumAddressBuildingTitleType BuildingTitleType_()
         {
             return BuildingTitleType ?? EnumAddressBuildingTitleType.None;
