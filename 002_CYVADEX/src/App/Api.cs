@@ -55,6 +55,23 @@ namespace CYVADEX.App
         public int ExtraInfo;
     }
 
+    public struct POINT
+    {
+        public int x;
+        public int y;
+    }
+
+    /// <summary>
+    /// Field order matches the mouse hook record that lParam points to (WH_MOUSE).
+    /// </summary>
+    public struct MouseHookStruct
+    {
+        public POINT pt;
+        public int hwnd;
+        public int wHitTestCode;
+        public int dwExtraInfo;
+    }
+
     public struct RECT
     {
         public int left;

@@ -155,15 +155,15 @@ namespace CYVADEX.App
                 {
                     switch (JSONFileInfo.Type)
                     {
-                        case _ET_UpdateFileType.EST:
+                        case _ET_UpdateFileType.None:
                             {
                                 break;
                             }
-                        case _ET_UpdateFileType.EST_Installation:
+                        case _ET_UpdateFileType.Setup:
                             {
                                 break;
                             }
-                        case _ET_UpdateFileType.EST_Archive:
+                        case _ET_UpdateFileType.Archive:
                             {
                                 filenamelocal = "update.rar";
                                 sPathPatchFileLocal = sBasePathTmpUpdate + filenamelocal;
@@ -185,9 +185,9 @@ namespace CYVADEX.App
                                         };
                                         
                                         JsonCommandResult _rslt;
-                                        int result = Global.Commander.action(cmd, isImport: false,
-                                            action_result: new cyvadex.core.Interfaces.delegate_JSON_ActionResult(
-                                                pcGetFileAsync_CallBack), @out: out _rslt);
+                                        int result = Global.Commander.action(cmd, false,
+                                            new cyvadex.core.Interfaces.delegate_JSON_ActionResult(
+                                                pcGetFileAsync_CallBack), out _rslt);
 
                                         if (result != 0) throw new InternalException(-result, _rslt);
 
@@ -246,7 +246,7 @@ namespace CYVADEX.App
                                 }
                                 break;
                             }
-                        case _ET_UpdateFileType.EST_Help:
+                        case _ET_UpdateFileType.Manual:
                             {
                                 filenamelocal = "EST_Manual.chm";
                                 sPathWhatsNewFileLocal = sBasePathTmpUpdate + filenamelocal;
@@ -268,9 +268,9 @@ namespace CYVADEX.App
                                         };
 
                                         JsonCommandResult _rlst;                                            
-                                        int result = Global.Commander.action(cmd: _cmd, isImport: false,
-                                            action_result: new cyvadex.core.Interfaces.delegate_JSON_ActionResult(
-                                                pcGetFileAsync_CallBack), @out: out _rlst);
+                                        int result = Global.Commander.action(_cmd, false,
+                                            new cyvadex.core.Interfaces.delegate_JSON_ActionResult(
+                                                pcGetFileAsync_CallBack), out _rlst);
 
                                         if (result != 0) throw new InternalException(-result, _rlst);
 

@@ -572,6 +572,14 @@ namespace cyvadex.core.Enums
         , Yandex        = 5
     }
 
+    /// <summary>
+    /// Class of an order as the office delays carry it; 2 is an order on sale.
+    /// </summary>
+    public enum EnumOrderClass
+    {
+        OC_SALE = 2
+    }
+
     public enum EnumOrderStatus
     {
           /// <summary>

@@ -171,7 +171,7 @@ namespace cyvadex.core.Storages
             foreach (var o in Get()) o.ClearOrgConfParam();
         }
 
-        public static void ClearCacheTariffDelay()
+        public static void ClearCacheTariffDelay(string _sCityId = null)
         {
             ClearCache();
         }
