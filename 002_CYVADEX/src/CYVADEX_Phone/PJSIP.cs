@@ -626,7 +626,7 @@ namespace CYVADEX.CYVADEX_Phone
             if (resources.MediaProxy == null){
                 return;
             }
-            resources.MediaProxy.playTone(Sipek.Common.ETones.ETone_Dial);
+            resources.MediaProxy.playTone(Sipek.Common.ETones.DialTone);
         }
         //----------------------------------------------------------------------------------------
         private void PlayDialStop()
