@@ -26,7 +26,7 @@ namespace CYVADEX.UserControls
 		/// The constructor overwrites this through _InitROControls(true), so the panel starts
 		/// read-only until InitProperties sets the real state.
 		/// </summary>
-		private bool _isReadOnly = !Access.CheckAction(EnumDBAction.ORGANIZATION_PHONE_EDIT);
+		private bool _isReadOnly = !Access.CheckAction(EnumDBAction.ORGANIZATION_UPDATE);
 		private bool _isValidate = true;
 
 		/// <summary>
@@ -84,14 +84,14 @@ namespace CYVADEX.UserControls
 		private void _InitDefaultSettings()
 		{
 			// Init 'Phone number controls.
-			cyvaDex_TB_Number.Tag = _ET_OrganizationPhoneProperties.NUMBER;
+			cyvaDex_TB_Number.Tag = _ET_OrganizationPhoneProperties.Number;
 			cyvaDex_TB_Number.TextChanged += new System.EventHandler(this._onPropertyChange);
 			cyvaDex_TB_Number.Enter += new System.EventHandler(this._onEnter);
 			cyvaDex_TB_Number.Leave += new System.EventHandler(this._onLeave);
 			cyvaDex_TB_Number.Validating += new System.ComponentModel.CancelEventHandler(_Validating);
 
 			// Init 'CheckBox - Organization public phone' controls.
-			checkBoxIsPublic.Tag = _ET_OrganizationPhoneProperties.IS_PUBLIC;
+			checkBoxIsPublic.Tag = _ET_OrganizationPhoneProperties.IsPublic;
 			checkBoxIsPublic.CheckedChanged += new System.EventHandler(this._onPropertyChange);
 			checkBoxIsPublic.Enter += new System.EventHandler(this._onEnter);
 			checkBoxIsPublic.Leave += new System.EventHandler(this._onLeave);
@@ -148,10 +148,10 @@ namespace CYVADEX.UserControls
             // Home patterns come first, mobile patterns are appended and the combined list is then
             // sorted. Without an organisation, the current office's organisation supplies the town
             // and city.
-            cyvaDex_TB_Number.PhList = ListPhoneNumberPattern.getList(EnumPhoneType.HOME,
+            cyvaDex_TB_Number.PhList = ListPhoneNumberPattern.getList(EnumPhoneType.City,
                                                                     stOrganizationPhone.Organization == null ? ListOffice.CurrentOffice.Organization.TownId : stOrganizationPhone.Organization.TownId,
                                                                     stOrganizationPhone.Organization == null ? ListOffice.CurrentOffice.Organization.CityId : stOrganizationPhone.Organization.CityId);
-            cyvaDex_TB_Number.PhList.AddRange(ListPhoneNumberPattern.getList(EnumPhoneType.MOBILE,
+            cyvaDex_TB_Number.PhList.AddRange(ListPhoneNumberPattern.getList(EnumPhoneType.Cell,
                                                                     stOrganizationPhone.Organization == null ? ListOffice.CurrentOffice.Organization.TownId : stOrganizationPhone.Organization.TownId,
                                                                     stOrganizationPhone.Organization == null ? ListOffice.CurrentOffice.Organization.CityId : stOrganizationPhone.Organization.CityId));
             cyvaDex_TB_Number.PhList.Sort(new PhonePatternComparer());
@@ -194,7 +194,7 @@ namespace CYVADEX.UserControls
                     CYVADEX.ESTControls.EST_CheckBox cb = new ESTControls.EST_CheckBox();
 
                     cb.Location = new Point(x, y);
-                    cb.Tag = _ET_OrganizationPhoneProperties.NOTIFY_FLAG;
+                    cb.Tag = _ET_OrganizationPhoneProperties.NotificationFlag;
                     cb.CheckedChanged += new System.EventHandler(this._onPropertyChange);
                     cb.Enter += new System.EventHandler(this._onEnter);
                     cb.Leave += new System.EventHandler(this._onLeave);
@@ -250,7 +250,7 @@ namespace CYVADEX.UserControls
 			_InitROControls(isReadOnly || ((stOrganizationPhone.Organization == null) || (stOrganizationPhone.Organization.OrganizationLevel == EnumOrganizationLevel.MZ)) && !ListOrganization.IsSupervised(stOrganizationPhone.OrganizationId));
 			// This runs after _InitROControls because that call may re-enable the flags. A stored
 			// number that is not mobile keeps every flag disabled.
-			if (ListPhoneNumberPattern.get_PhoneType(stOrganizationPhone.Number, stOrganizationPhone.Organization == null ? "" : stOrganizationPhone.Organization.CityId, stOrganizationPhone.Organization) != EnumPhoneType.MOBILE)
+			if (ListPhoneNumberPattern.get_PhoneType(stOrganizationPhone.Number, stOrganizationPhone.Organization == null ? "" : stOrganizationPhone.Organization.CityId, stOrganizationPhone.Organization) != EnumPhoneType.Cell)
             {
                 foreach (EST_ObjectTag el in listNotificationFlag)
                 {
@@ -384,7 +384,7 @@ namespace CYVADEX.UserControls
 			bool modify;
             switch (eProperty)
             {
-                case _ET_OrganizationPhoneProperties.NUMBER:
+                case _ET_OrganizationPhoneProperties.Number:
                     PhoneNumberPattern pattern = null;
                     // Editing the number reads Organization.CityId, so it expects Organization to
                     // be set. The matched pattern decides whether the flags can be used.
@@ -392,7 +392,7 @@ namespace CYVADEX.UserControls
 
                     // Flags are enabled only while the typed text matches a mobile pattern and the
                     // flag has no warning.
-                    bool ctv = pattern != null && pattern.PhoneType == EnumPhoneType.MOBILE;
+                    bool ctv = pattern != null && pattern.PhoneType == EnumPhoneType.Cell;
                     foreach (EST_ObjectTag el in listNotificationFlag)
                     {
                         CYVADEX.ESTControls.EST_CheckBox cb = (CYVADEX.ESTControls.EST_CheckBox)el.Tag1;
@@ -400,14 +400,14 @@ namespace CYVADEX.UserControls
                         cb.Enabled = ctv && !lb.Visible;
                     }
                     break;
-                case _ET_OrganizationPhoneProperties.IS_PUBLIC:
+                case _ET_OrganizationPhoneProperties.IsPublic:
                     // Unchecked is stored as null, not false.
                     if (((CheckBox)sender).Checked)
 					    stOrganizationPhone.IsPublic = true;
 				    else
 					    stOrganizationPhone.IsPublic = null;
 					break;
-                case _ET_OrganizationPhoneProperties.NOTIFY_FLAG:
+                case _ET_OrganizationPhoneProperties.NotificationFlag:
                     // The mask is rebuilt from all boxes, not toggled. With bits 1 and 4 checked
                     // it becomes 5, and with none checked it stays null.
                     stOrganizationPhone.NotificationFlag = null;

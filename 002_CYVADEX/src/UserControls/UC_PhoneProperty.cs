@@ -15,7 +15,7 @@ namespace CYVADEX.UserControls
         /// Startup value only; the constructor's _InitDefaultSettings calls _InitROControls(true),
         /// so the panel stays read-only until InitProperties sets the real mode.
         /// </summary>
-        private bool _isReadOnly = !cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.DB_UPDATE);
+        private bool _isReadOnly = !cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.CONTRACTOR_UPDATE);
         private bool _isValidate = true;
         /// <summary>
         /// While true, _onPropertyChange returns at once. InitProperties sets it so that filling
@@ -60,7 +60,7 @@ namespace CYVADEX.UserControls
         /// </summary>
         private void _InitDefaultSettings()
         {
-            tB_LastName.Tag = cyvadex.core.Enums.EnumPhoneProperties.LAST_NAME;
+            tB_LastName.Tag = cyvadex.core.Enums.EnumPhoneProperties.LastName;
             tB_LastName.TextChanged += new EventHandler(_onPropertyChange);
             tB_LastName.Enter += new EventHandler(_onEnter);
             tB_LastName.Leave += new EventHandler(_onLeave);
@@ -69,33 +69,33 @@ namespace CYVADEX.UserControls
             // fields.
             tB_LastName.KeyPress += new KeyPressEventHandler(_KeyPress);
 
-            tB_FirstName.Tag = cyvadex.core.Enums.EnumPhoneProperties.FIRST_NAME;
+            tB_FirstName.Tag = cyvadex.core.Enums.EnumPhoneProperties.FirstName;
             tB_FirstName.TextChanged += new EventHandler(_onPropertyChange);
             tB_FirstName.Enter += new EventHandler(_onEnter);
             tB_FirstName.Leave += new EventHandler(_onLeave);
             tB_FirstName.Validating += new CancelEventHandler(_Validating);
             tB_FirstName.KeyPress += new KeyPressEventHandler(_KeyPress);
 
-            tB_MiddleName.Tag = cyvadex.core.Enums.EnumPhoneProperties.MIDDLE_NAME;
+            tB_MiddleName.Tag = cyvadex.core.Enums.EnumPhoneProperties.MiddleName;
             tB_MiddleName.TextChanged += new EventHandler(_onPropertyChange);
             tB_MiddleName.Enter += new EventHandler(_onEnter);
             tB_MiddleName.Leave += new EventHandler(_onLeave);
             tB_MiddleName.Validating += new CancelEventHandler(_Validating);
             tB_MiddleName.KeyPress += new KeyPressEventHandler(_KeyPress);
 
-            EST_TB_Number.Tag = cyvadex.core.Enums.EnumPhoneProperties.NUMBER;
+            EST_TB_Number.Tag = cyvadex.core.Enums.EnumPhoneProperties.Number;
             EST_TB_Number.TextChanged += new EventHandler(_onPropertyChange);
             EST_TB_Number.Enter += new EventHandler(_onEnter);
             EST_TB_Number.Leave += new EventHandler(_onLeave);
             EST_TB_Number.Validating += new CancelEventHandler(_Validating);
             
-            checkBox_NoSendSMS.Tag = cyvadex.core.Enums.EnumPhoneProperties.NOSENDSMS;
+            checkBox_NoSendSMS.Tag = cyvadex.core.Enums.EnumPhoneProperties.NoSendSMS;
             checkBox_NoSendSMS.CheckedChanged += new EventHandler(_onPropertyChange);
             checkBox_NoSendSMS.Enter += new EventHandler(_onEnter);
             checkBox_NoSendSMS.Leave += new EventHandler(_onLeave);
             checkBox_NoSendSMS.Validating += new CancelEventHandler(_Validating);
 
-            EST_MDP_BirthDate.Tag = cyvadex.core.Enums.EnumPhoneProperties.BIRTHDATE;
+            EST_MDP_BirthDate.Tag = cyvadex.core.Enums.EnumPhoneProperties.BirthDate;
             EST_MDP_BirthDate.TextChanged += new EventHandler(_onPropertyChange);
             EST_MDP_BirthDate.Enter += new EventHandler(_onEnter);
             EST_MDP_BirthDate.Leave += new EventHandler(_onLeave);
@@ -198,7 +198,7 @@ namespace CYVADEX.UserControls
             // A non-empty result locks the opt-out check box even in edit mode and shows the
             // warning label.
             if (string.IsNullOrEmpty(cyvadex.core.Helpers.SmsDisabledHelper.GetDisabledInfo(labelNoSendSms,
-                stContractorPhone.Contractor.OrganizationId, "12")))
+                stContractorPhone.Contractor.OrganizationId, "12", null, null)))
             {
                 labelNoSendSms.Visible = false;
             }
@@ -337,26 +337,26 @@ namespace CYVADEX.UserControls
 
             switch (ptProperty)
             {
-                case cyvadex.core.Enums.EnumPhoneProperties.LAST_NAME:
+                case cyvadex.core.Enums.EnumPhoneProperties.LastName:
                     stContractorPhone.LastName = (sender as TextBox).Text;
                     break;
-                case cyvadex.core.Enums.EnumPhoneProperties.FIRST_NAME:
+                case cyvadex.core.Enums.EnumPhoneProperties.FirstName:
                     stContractorPhone.FirstName = (sender as TextBox).Text;
                     break;
-                case cyvadex.core.Enums.EnumPhoneProperties.MIDDLE_NAME:
+                case cyvadex.core.Enums.EnumPhoneProperties.MiddleName:
                     stContractorPhone.MiddleName = (sender as TextBox).Text;
                     break;
-                case cyvadex.core.Enums.EnumPhoneProperties.NUMBER:
+                case cyvadex.core.Enums.EnumPhoneProperties.Number:
                     // Converts the displayed pattern to the stored form using the organisation's
                     // city. Without a contractor or organisation, it passes an empty city and a
                     // null organisation.
                     stContractorPhone.Number = cyvadex.core.Storages.ListPhoneNumberPattern.convert_PatternToDB((sender as ESTControls.EST_TextBox).Text,
                          stContractorPhone.Contractor == null || stContractorPhone.Contractor.Organization == null ? "" : stContractorPhone.Contractor.Organization.CityId, stContractorPhone.Contractor == null ? null : stContractorPhone.Contractor.Organization);
                     break;
-                case cyvadex.core.Enums.EnumPhoneProperties.NOSENDSMS:
+                case cyvadex.core.Enums.EnumPhoneProperties.NoSendSMS:
                     stContractorPhone.NoSendSMS = (sender as CheckBox).Checked;
                     break;
-                case cyvadex.core.Enums.EnumPhoneProperties.BIRTHDATE:
+                case cyvadex.core.Enums.EnumPhoneProperties.BirthDate:
                     // MinValue clears the birth date; any other value is stored as is.
                     if ((sender as ESTControls.EST_MaskedDatePicker).Value == DateTime.MinValue)
                         stContractorPhone.BirthDate = null;

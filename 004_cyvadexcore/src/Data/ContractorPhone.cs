@@ -54,6 +54,17 @@ namespace cyvadex.core.Data
         [JsonProperty("lock-description")]
         public string LockDescription { get; set; } = "";
 
+        public Contractor Contractor => ListContractor.Get().Find(ContractorId);
+
+        public string NumberFrendly => Number;
+
+        public string FullName => string.Join(" ", new[] { LastName, FirstName, MiddleName }).Trim();
+
+        /// <summary>
+        /// When and why the phone was locked; "" for a phone that is not locked.
+        /// </summary>
+        public string LockInfo => LockDate == null ? "" : (LockDate.Value.ToString("g") + " " + LockDescription).Trim();
+
         public ContractorPhone() { }
         public ContractorPhone(string json) : base(json) { }
 

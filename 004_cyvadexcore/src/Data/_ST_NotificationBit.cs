@@ -13,7 +13,7 @@ namespace cyvadex.core.Data
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
         [JsonProperty("notification-bit")]
-        public long NotificationBit { get; set; }
+        public int NotificationBit { get; set; }
 
         [JsonProperty("description")]
         public string Description { get; set; } = "";

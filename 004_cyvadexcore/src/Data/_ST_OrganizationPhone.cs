@@ -26,6 +26,12 @@ namespace cyvadex.core.Data
         [JsonProperty("number")]
         public string Number { get; set; } = "";
 
+        /// <summary>
+        /// The notifications sent to this phone, one bit each (_ST_NotificationBit); null for none.
+        /// </summary>
+        [JsonProperty("notification-flag")]
+        public int? NotificationFlag { get; set; }
+
         public _ST_OrganizationPhone() { }
         public _ST_OrganizationPhone(string json) : base(json) { }
 
@@ -47,6 +53,7 @@ namespace cyvadex.core.Data
             OrganizationId = st.OrganizationId;
             NumberFrendly = st.NumberFrendly;
             Number = st.Number;
+            NotificationFlag = st.NotificationFlag;
         }
 
         public override BaseObject CopyOf()

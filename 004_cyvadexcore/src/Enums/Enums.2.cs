@@ -661,7 +661,9 @@ namespace cyvadex.core.Enums
         /// <summary> Глобальная
         Global        = 1,
         /// <summary> Локальная
-        Local         = 2
+        Local         = 2,
+        /// <summary> МЗ: its phones are edited only under supervision
+        MZ            = 3
     }
 
     public enum EnumOrganizationProperties
