@@ -60,10 +60,8 @@ namespace cyvadex.core.Data
 
         public string FullName => string.Join(" ", new[] { LastName, FirstName, MiddleName }).Trim();
 
-        /// <summary>
-        /// When and why the phone was locked; "" for a phone that is not locked.
-        /// </summary>
-        public string LockInfo => LockDate == null ? "" : (LockDate.Value.ToString("g") + " " + LockDescription).Trim();
+        [JsonProperty("lock-info")]
+        public string LockInfo { get; set; } = "";
 
         public ContractorPhone() { }
         public ContractorPhone(string json) : base(json) { }
@@ -87,6 +85,7 @@ namespace cyvadex.core.Data
             BirthDate = st.BirthDate;
             LockDate = st.LockDate;
             LockDescription = st.LockDescription;
+            LockInfo = st.LockInfo;
         }
 
         public override BaseObject CopyOf()

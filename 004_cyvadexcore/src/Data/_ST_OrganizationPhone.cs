@@ -26,9 +26,6 @@ namespace cyvadex.core.Data
         [JsonProperty("number")]
         public string Number { get; set; } = "";
 
-        /// <summary>
-        /// The notifications sent to this phone, one bit each (_ST_NotificationBit); null for none.
-        /// </summary>
         [JsonProperty("notification-flag")]
         public int? NotificationFlag { get; set; }
 
