@@ -22,10 +22,10 @@ namespace CYVADEX.UserControls
             CallsignName = "";
             switch (OrderListType)
             {
-                case _ET_OrderListType.OLT_ON_SALE:
+                case _ET_OrderListType.Sold:
                     _isPlayingMute = _T_Config.Get(_T_Config.CONFIG_PARAM_ORDER_LIST_MUTE_ON_SALE).ValueInteger == 1;
                     break;
-                case _ET_OrderListType.OLT_PRE_ORDERS:
+                case _ET_OrderListType.Advance:
                     _isPlayingMute = _T_Config.Get(_T_Config.CONFIG_PARAM_ORDER_LIST_MUTE_ADVANCE).ValueInteger == 1;
                     break;
             }
@@ -62,8 +62,8 @@ namespace CYVADEX.UserControls
         private _Renderer_ToolStrip _estRenderer;
         private System.Windows.Forms.Timer _timerGridRefresh;
         private System.Media.SoundPlayer _soundTimeToBuy;
-        private readonly Mutex mutex_grid = new Mutex();
-        private readonly AutoResetEvent _jsonAutoResetEvent = new AutoResetEvent(false);
+        private Mutex mutex_grid = new Mutex();
+        private AutoResetEvent _jsonAutoResetEvent = new AutoResetEvent(false);
         private _ST_OrderFilter _orderFilter;
         private List<object> _paramsForAction_SetDriver;
         private _ST_PCDriverTrack _pcDriverTrack;
