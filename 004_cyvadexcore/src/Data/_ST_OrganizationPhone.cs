@@ -27,7 +27,7 @@ namespace cyvadex.core.Data
         public string Number { get; set; } = "";
 
         [JsonProperty("notification-flag")]
-        public long? NotificationFlag { get; set; }
+        public int? NotificationFlag { get; set; }
 
         public _ST_OrganizationPhone() { }
         public _ST_OrganizationPhone(string json) : base(json) { }
