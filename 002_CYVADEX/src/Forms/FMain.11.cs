@@ -233,8 +233,13 @@ namespace CYVADEX.Forms
             new FormDictionaryEditor(new DictionaryOfCallOffice()).Show(this);
         }
 
-        // The 2.0 editors of these directories are not among 011's views; the items (hidden in
-        // Init) open the directory itself.
+        private void TSMI_QuickAddress_v2_0_Click(object sender, EventArgs e)
+        {
+            new FormDictionaryEditor(new DictionaryOfAddressQuick()).Show(this);
+        }
+
+        // The 2.0 editors of the directories below are not among 011's dictionaries; the items
+        // (hidden in Init) open the directory itself.
         private void TSMI_Office_v2_0_Click(object sender, EventArgs e)
         {
             _dialog_OfficeProperty();
@@ -258,11 +263,6 @@ namespace CYVADEX.Forms
         private void TSMI_Organization_v2_0_Click(object sender, EventArgs e)
         {
             _dialog_OrganizationProperty();
-        }
-
-        private void TSMI_QuickAddress_v2_0_Click(object sender, EventArgs e)
-        {
-            _dialog_QuickAddressProperty();
         }
 
         private void ToolStripMenuItemCarModel_Click(object sender, EventArgs e)
