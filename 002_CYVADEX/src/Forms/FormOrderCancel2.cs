@@ -46,11 +46,11 @@ namespace CYVADEX.Forms
         //--
         //-- если едет / ждет / приехал / заказ выполняется
         //--
-        case EnumOrderStatus.EXEC           :
-        case EnumOrderStatus.ON_PLACE       :
-        case EnumOrderStatus.WAIT           :
-        case EnumOrderStatus.TIMEOUT        :
-        case EnumOrderStatus.ASSIGN_OFFER   :
+        case EnumOrderStatus.Execute           :
+        case EnumOrderStatus.DriverArrive       :
+        case EnumOrderStatus.Waiting           :
+        case EnumOrderStatus.NoticeSetDriver        :
+        case EnumOrderStatus.SetDriver   :
           // Any failed lookup of shift, staff or car is only logged. The driver labels then stay
           // as cleared above.
           try
@@ -91,7 +91,7 @@ namespace CYVADEX.Forms
           // only those without a driver.
           goto default;
         //----
-        case EnumOrderStatus.WAITING        :
+        case EnumOrderStatus.Accepted        :
         default:
           this.bYes.Enter += new EventHandler( this._onEnter );
           this.bYes.Leave += new EventHandler( this._onLeave );

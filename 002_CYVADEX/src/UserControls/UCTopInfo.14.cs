@@ -12,6 +12,7 @@ using CYVADEX.UserControls;
 using CYVADEX.App;
 using CYVADEX.Core;
 using CYVADEX.CYVADEXControls;
+using CYVADEX.ESTControls;
 using CYVADEX.Forms;
 using cyvadex.core.Storages;
 
