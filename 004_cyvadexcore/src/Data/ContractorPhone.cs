@@ -58,6 +58,8 @@ namespace cyvadex.core.Data
 
         public string NumberFrendly => Number;
 
+        public string FullName => string.Join(" ", new[] { LastName, FirstName, MiddleName }).Trim();
+
         [JsonProperty("lock-info")]
         public string LockInfo { get; set; } = "";
 
