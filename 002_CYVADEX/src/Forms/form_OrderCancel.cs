@@ -85,11 +85,11 @@ namespace CYVADEX.Forms
 			// Only these statuses have a driver shift to show.
 			switch (stOrder.Status)
 			{
-				case EnumOrderStatus.Appointed:
-				case EnumOrderStatus.Arrived:
-				case EnumOrderStatus.Clienting:
-				case EnumOrderStatus.SendDriver:
-				case EnumOrderStatus.Asked:
+				case EnumOrderStatus.SetDriver:
+				case EnumOrderStatus.DriverArrive:
+				case EnumOrderStatus.Execute:
+				case EnumOrderStatus.NoticeSetDriver:
+				case EnumOrderStatus.Waiting:
 				{
 					// Any exception while resolving the driver or car is logged, and the dialog
 					// still opens with those fields possibly empty.
@@ -149,7 +149,7 @@ namespace CYVADEX.Forms
 			foreach (OrderCancelType st in ListOrderCancelType.FindAll())
 			{
 				// Является только клиент (и не работал ни один водитель)
-				if (stOrder.Status == EnumOrderStatus.ClientNoshow)
+				if (stOrder.Status == EnumOrderStatus.Accepted)
 				{
 					// For ClientNoshow only types "5", "6" and "7" are offered. With no callsign,
 					// those three and "10" are dropped. Otherwise only "6" and "7" are dropped.
@@ -170,7 +170,7 @@ namespace CYVADEX.Forms
             // This local only decides which buttons are shown. WithForfeit() reads the field,
             // which only the two forfeit buttons set, so confirming via Yes or Enter leaves it
             // false.
-            bool bWithForfeit = ((stOrder.Status == EnumOrderStatus.Appointed) || (stOrder.Status == EnumOrderStatus.SendDriver));
+            bool bWithForfeit = ((stOrder.Status == EnumOrderStatus.SetDriver) || (stOrder.Status == EnumOrderStatus.NoticeSetDriver));
 
 			buttonWithForfeit.Visible = bWithForfeit;
 			textBoxFocus.Visible = bWithForfeit;

@@ -441,7 +441,7 @@ namespace CYVADEX.UserControls
             {
                 #region Пассажир Online
                 case ET_UserContolType.DriverShift:
-                    userControl = new UCOnlineObject(EnumDBObjectType.DriverList);
+                    userControl = new UCOnlineObject(EnumDBObjectType.DriverShift);
                     ((IUserControl)userControl).KeyDownEventHandler += OnKeyDown;
                     ((UCOnlineObject)userControl).PopupOrdersByDriverShift += UC_UserControlPW__PopupOrdersByDriverShift;
                     break;
@@ -472,7 +472,7 @@ namespace CYVADEX.UserControls
                 #region Кофе-клуб
 
                 case ET_UserContolType.UserShift:
-                    userControl = new UCOnlineObject(EnumDBObjectType.OnlineStaffShift);
+                    userControl = new UCOnlineObject(EnumDBObjectType.UserShift);
                     ((IUserControl)userControl).KeyDownEventHandler += OnKeyDown;
                     break;
 
@@ -490,7 +490,7 @@ namespace CYVADEX.UserControls
                 #region Organization List by tariff levels
 
                 case ET_UserContolType.Organization:
-                    userControl = new UCOnlineObject(EnumDBObjectType.OrganizationStatusList);
+                    userControl = new UCOnlineObject(EnumDBObjectType.OrganizationStatus);
                     ((IUserControl)userControl).KeyDownEventHandler += OnKeyDown;
                     ((UCOnlineObject) userControl).ListChanged += UC_UserControlPW_OrganizationStatusListChanged;
 
@@ -576,12 +576,12 @@ namespace CYVADEX.UserControls
                                 // DbObjectType is switched in place: DriverOnline maps to
                                 // DriverList, DriverNonShift to DriverNonShift, and InfoOrder to
                                 // DriverShift.
-                                if (oTabControl.TabPages[i].Tag != null && (((IUserControl) oTabControl.TabPages[i].Tag).DbObjectType == EnumDBObjectType.DriverNonShift || ((IUserControl)oTabControl.TabPages[i].Tag).DbObjectType == EnumDBObjectType.DriverShift || ((IUserControl)oTabControl.TabPages[i].Tag).DbObjectType == EnumDBObjectType.DriverList))
+                                if (oTabControl.TabPages[i].Tag != null && (((IUserControl) oTabControl.TabPages[i].Tag).DbObjectType == EnumDBObjectType.DriverNonShift || ((IUserControl)oTabControl.TabPages[i].Tag).DbObjectType == EnumDBObjectType.DriverShift || ((IUserControl)oTabControl.TabPages[i].Tag).DbObjectType == EnumDBObjectType.DriverShift))
                                 {
                                     switch (userContolType)
                                     {
                                         case ET_UserContolType.DriverShift:
-                                            ((IUserControl)oTabControl.TabPages[i].Tag).DbObjectType = EnumDBObjectType.DriverList;
+                                            ((IUserControl)oTabControl.TabPages[i].Tag).DbObjectType = EnumDBObjectType.DriverShift;
                                             break;
                                         case ET_UserContolType.DriverNonShift:
                                             ((IUserControl)oTabControl.TabPages[i].Tag).DbObjectType = EnumDBObjectType.DriverNonShift;
@@ -620,7 +620,7 @@ namespace CYVADEX.UserControls
                 {
                     // Driver views share one control, so an open driver popup is not hidden when
                     // switching between driver views.
-                    if (_CurrentType != EnumDBObjectType.DriverList && _CurrentType != EnumDBObjectType.DriverNonShift && _CurrentType != EnumDBObjectType.DriverShift)
+                    if (_CurrentType != EnumDBObjectType.DriverShift && _CurrentType != EnumDBObjectType.DriverNonShift && _CurrentType != EnumDBObjectType.DriverShift)
                     {
                         Hide();
                     }
@@ -632,12 +632,12 @@ namespace CYVADEX.UserControls
                         case ET_UserContolType.DriverNonShift:
                             for (int i = 0; i < oToolStrip.Items.Count; i++)
                             {
-                                if (oToolStrip.Items[i].Tag != null && (((IUserControl) oToolStrip.Items[i].Tag).DbObjectType == EnumDBObjectType.DriverNonShift || ((IUserControl)oToolStrip.Items[i].Tag).DbObjectType == EnumDBObjectType.DriverShift || ((IUserControl)oToolStrip.Items[i].Tag).DbObjectType == EnumDBObjectType.DriverList))
+                                if (oToolStrip.Items[i].Tag != null && (((IUserControl) oToolStrip.Items[i].Tag).DbObjectType == EnumDBObjectType.DriverNonShift || ((IUserControl)oToolStrip.Items[i].Tag).DbObjectType == EnumDBObjectType.DriverShift || ((IUserControl)oToolStrip.Items[i].Tag).DbObjectType == EnumDBObjectType.DriverShift))
                                 {
                                     switch (userContolType)
                                     {
                                         case ET_UserContolType.DriverShift:
-                                            ((IUserControl)oToolStrip.Items[i].Tag).DbObjectType = EnumDBObjectType.DriverList;
+                                            ((IUserControl)oToolStrip.Items[i].Tag).DbObjectType = EnumDBObjectType.DriverShift;
                                             break;
                                         case ET_UserContolType.DriverNonShift:
                                             ((IUserControl)oToolStrip.Items[i].Tag).DbObjectType = EnumDBObjectType.DriverNonShift;
@@ -785,13 +785,13 @@ namespace CYVADEX.UserControls
                             // starts, although it is already shown and focused.
                             cPopWin.Region = new Region(new Rectangle(0, 0, 0, cPopWin.Height));
 
-                            if (_CurrentType == EnumDBObjectType.OnlineStaffShift || _CurrentType == EnumDBObjectType.OrganizationStatusList)
+                            if (_CurrentType == EnumDBObjectType.UserShift || _CurrentType == EnumDBObjectType.OrganizationStatus)
                             {
                                 // The widest popup (580) is only used for the staff-shift list
                                 // when more than one office login is enabled and RoleId is "1" or
                                 // "16". Otherwise the staff-shift and organization lists get 410
                                 // and all other lists get 400.
-                                if (_CurrentType == EnumDBObjectType.OnlineStaffShift && ListOffice.EnabledLoginCount("") > 1 && (_T_ORACLE_CON.RoleId == "1" || _T_ORACLE_CON.RoleId == "16"))
+                                if (_CurrentType == EnumDBObjectType.UserShift && ListOffice.EnabledLoginCount("") > 1 && (_T_ORACLE_CON.RoleId == "1" || _T_ORACLE_CON.RoleId == "16"))
                                 {
                                     // The step width is a total width divided by PW_SHIFT_STAGES,
                                     // so PW_SHIFT_STAGES must be positive; zero throws
@@ -1008,7 +1008,7 @@ namespace CYVADEX.UserControls
 
             switch (((IUserControl)_userControl).DbObjectType)
             {
-                case EnumDBObjectType.DriverList:
+                case EnumDBObjectType.DriverShift:
                     return _T_Options.PW_DRIVER_CAPTION_STRING;
                 case EnumDBObjectType.DriverNonShift:
                     return _T_Options.PW_DRIVER_NON_SHIFT_CAPTION_STRING;
@@ -1022,9 +1022,9 @@ namespace CYVADEX.UserControls
                     return _T_Options.PW_STAFF_SHIFT_CAPTION_STRING;
                 case EnumDBObjectType.OrdersSold:
                     return _T_Options.PW_ORDERS_SOLD_CAPTION_STRING;
-                case EnumDBObjectType.OrganizationStatusList:
+                case EnumDBObjectType.OrganizationStatus:
                     return _T_Options.PW_ORGANIZATION_STATUS_CAPTION_STRING;
-                case EnumDBObjectType.OnlineStaffShift:
+                case EnumDBObjectType.UserShift:
                     return _T_Options.PW_STAFF_SHIFT_CAPTION_STRING;
                 default:
                     return "";
@@ -1139,7 +1139,7 @@ namespace CYVADEX.UserControls
 
         private void UC_UserControlPW_OrganizationStatusListChanged(object sender)
         {
-            if (sender != null && sender.GetType() == typeof(UCOnlineObject) && ((UCOnlineObject)sender).DbObjectType == EnumDBObjectType.OrganizationStatusList)
+            if (sender != null && sender.GetType() == typeof(UCOnlineObject) && ((UCOnlineObject)sender).DbObjectType == EnumDBObjectType.OrganizationStatus)
             {
                 bool _exists = false;
 
@@ -1196,7 +1196,7 @@ namespace CYVADEX.UserControls
                     }
                 }
             }
-            else if (sender != null && sender.GetType() == typeof(UCOnlineObject) && ((UCOnlineObject)sender).DbObjectType == EnumDBObjectType.OrganizationStatusList)
+            else if (sender != null && sender.GetType() == typeof(UCOnlineObject) && ((UCOnlineObject)sender).DbObjectType == EnumDBObjectType.OrganizationStatus)
             {
                 bool _exists = false;
 

@@ -37,17 +37,17 @@ namespace CYVADEX.UserControls.ContextMenu
             {
                 case EnumDBObjectType.Driver:
                 case EnumDBObjectType.Order:
-                case EnumDBObjectType.CallType:
-                case EnumDBObjectType.UserGroup:
+                case EnumDBObjectType.DriverShift:
+                case EnumDBObjectType.Staff:
                     result = ContextMenuDriver.Instance;
                     break;
                 case EnumDBObjectType.UserShift:
                     result = new ContextMenuUserShift();
                     break;
-                case EnumDBObjectType.MessageTemplate:
-                case EnumDBObjectType.TaxiService:
+                case EnumDBObjectType.Message:
+                case EnumDBObjectType.OrganizationStatus:
                 case EnumDBObjectType.Organization:
-                case EnumDBObjectType.BaseStation:
+                case EnumDBObjectType.Parking:
                     return null;
                 default:
                     return null;
