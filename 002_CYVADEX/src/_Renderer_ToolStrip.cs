@@ -20,7 +20,7 @@ namespace CYVADEX {
 
         private bool bSelected;
         private ToolStrip tsParent;
-        private EnumOnListOrderStatus etWarningLevel = EnumOnListOrderStatus.Free;
+        private EnumOnListOrderStatus etWarningLevel = EnumOnListOrderStatus.None;
 
         #endregion
 
@@ -58,17 +58,17 @@ namespace CYVADEX {
         protected override void OnRenderButtonBackground(ToolStripItemRenderEventArgs e) {
             Color clTmp = Color.Empty;
 
-            // Precollected and OnExecution share blue, OutOfLimit uses LightBlue2, Waiting is red,
-            // and every other level, including Free, falls back to white.
+            // Advance_60minut and Advance_ConfirmDriver share blue, Expired_IdleTime uses LightBlue2, Expired is red,
+            // and every other level, including None, falls back to white.
             switch (WarningLevel) {
-                case EnumOnListOrderStatus.Precollected:
-                case EnumOnListOrderStatus.OnExecution:
+                case EnumOnListOrderStatus.Advance_60minut:
+                case EnumOnListOrderStatus.Advance_ConfirmDriver:
                     clTmp = Color.Blue;
                     break;
-                case EnumOnListOrderStatus.OutOfLimit:
+                case EnumOnListOrderStatus.Expired_IdleTime:
                     clTmp = _ST_OL_Color.LightBlue2;
                     break;
-                case EnumOnListOrderStatus.Waiting:
+                case EnumOnListOrderStatus.Expired:
                     clTmp = Color.Red;
                     break;
                 default:
@@ -153,14 +153,14 @@ namespace CYVADEX {
             Color clTmp = Color.Empty;
 
             switch (WarningLevel) {
-                case EnumOnListOrderStatus.Precollected:
-                case EnumOnListOrderStatus.OnExecution:
+                case EnumOnListOrderStatus.Advance_60minut:
+                case EnumOnListOrderStatus.Advance_ConfirmDriver:
                     clTmp = Color.Blue;
                     break;
-                case EnumOnListOrderStatus.OutOfLimit:
+                case EnumOnListOrderStatus.Expired_IdleTime:
                     clTmp = _ST_OL_Color.LightBlue2;
                     break;
-                case EnumOnListOrderStatus.Waiting:
+                case EnumOnListOrderStatus.Expired:
                     clTmp = Color.Red;
                     break;
                 default:

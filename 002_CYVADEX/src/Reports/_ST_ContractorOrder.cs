@@ -34,9 +34,9 @@ namespace CYVADEX.Reports
     private double dIncomeSum = 0.0;
 
     /// <summary>
-    /// Dist is the value kept when the JSON has no tariff type.
+    /// Distance is the value kept when the JSON has no tariff type.
     /// </summary>
-    private EnumTariffCostType etTariffCostType = EnumTariffCostType.Dist;
+    private EnumTariffCostType etTariffCostType = EnumTariffCostType.Distance;
     private double dDownMinutes = 0.0;
     private double dDownTimeDuringTheWay = 0.0;
     private string sOrganizationBuyerId = "";

@@ -2,6 +2,7 @@ using System;
 using Newtonsoft.Json;
 
 using cyvadex.core.Data;
+using cyvadex.core.Storages;
 
 namespace CYVADEX.Reports
 {
