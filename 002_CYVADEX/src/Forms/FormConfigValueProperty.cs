@@ -334,13 +334,13 @@ namespace CYVADEX.Forms
 
             switch (_configLevelType)
             {
-                case ConfigLevelType.e_Callcenter:
+                case ConfigLevelType.CallOffice:
                     l_Calloffice.BringToFront();
                     break;
-                case ConfigLevelType.e_Driver:
+                case ConfigLevelType.Driver:
                     I_Driver.BringToFront();
                     break;
-                case ConfigLevelType.e_Office:
+                case ConfigLevelType.Office:
                     l_Office.BringToFront();
 
                     var supervisedOffices = new List<Office>();
@@ -356,7 +356,7 @@ namespace CYVADEX.Forms
                     cB_Agent.SelectedItem = stAgent;
                     org = (stAgent == null) ? null : ((Office)stAgent).Organization;
                     break;
-                case ConfigLevelType.e_Organization:
+                case ConfigLevelType.Organization:
                     {
                         l_Organization.BringToFront();
 
@@ -385,7 +385,7 @@ namespace CYVADEX.Forms
 
                         break;
                     }
-                case ConfigLevelType.e_OrganizationInteraction:
+                case ConfigLevelType.OrganizationInteraction:
                     l_SupervisedOrganization.BringToFront();
 
                     foreach (var allowableOrganization in ListOrganization.GetAllowableOrganization())
@@ -400,7 +400,7 @@ namespace CYVADEX.Forms
                     org = (stAgent == null) ? null : (Organization)stAgent;
 
                     break;
-                case ConfigLevelType.e_Role:
+                case ConfigLevelType.Role:
                     l_Role.BringToFront();
 
                     foreach (UserRole _UR in ListRole.FindAll())
@@ -409,7 +409,7 @@ namespace CYVADEX.Forms
 
                     cB_Agent.SelectedItem = stAgent;
                     break;
-                case ConfigLevelType.e_Staff:
+                case ConfigLevelType.Staff:
                     l_Staff.BringToFront();
 
                     foreach (Staff _staff in ListStaff.FindAll())
@@ -419,7 +419,7 @@ namespace CYVADEX.Forms
                     cB_Agent.SelectedItem = stAgent;
                     org = (stAgent == null) ? null : ((Staff)stAgent).Organization;
                     break;
-                case ConfigLevelType.e_Word:
+                case ConfigLevelType.None:
                     // лист без параметров
                     break;
                 default:
@@ -495,7 +495,7 @@ namespace CYVADEX.Forms
                     // is taken as is. ItemValue 10 with TariffLevelId 3 gives a limit of 30, so 25
                     // turns red. Red only warns and does not block OK. The same rule applies to
                     // 1118 below.
-                    if (item.ItemValue * (item.UnitId == "5" ? item.Tariff.TariffLevelId : 1) > initValue)
+                    if (Convert.ToDouble(item.ItemValue * (item.UnitId == "5" ? item.Tariff.TariffLevelId : 1)) > initValue)
                     {
                         tB_ConfigValue.BackColor = System.Drawing.Color.Red;
                         // The tooltip appears only while the box has focus, so the call from
@@ -516,7 +516,7 @@ namespace CYVADEX.Forms
                 TariffItem item = _List_TariffItem.Find("Штраф за нарушение условий выполнения заказа Яндекса");
                 if (item != null && item.Tariff != null)
                 {
-                    if (item.ItemValue * (item.UnitId == "5" ? item.Tariff.TariffLevelId : 1) > initValue)
+                    if (Convert.ToDouble(item.ItemValue * (item.UnitId == "5" ? item.Tariff.TariffLevelId : 1)) > initValue)
                     {
                         tB_ConfigValue.BackColor = System.Drawing.Color.Red;
                         if (tB_ConfigValue.Focused)
@@ -587,22 +587,22 @@ namespace CYVADEX.Forms
                         }
                         switch (_configLevelType)
                         {
-                            case ConfigLevelType.e_Office:
-                            case ConfigLevelType.e_Callcenter:
+                            case ConfigLevelType.Office:
+                            case ConfigLevelType.CallOffice:
                                 // An empty Id is stored as null.
                                 _configValue.OfficeId = ((EST_BASE)cB_Agent.SelectedItem).Id.Length == 0 ? null : ((EST_BASE)cB_Agent.SelectedItem).Id;
                                 break;
-                            case ConfigLevelType.e_Role:
+                            case ConfigLevelType.Role:
                                 _configValue.RoleId = ((EST_BASE)cB_Agent.SelectedItem).Id.Length == 0 ? null : ((EST_BASE)cB_Agent.SelectedItem).Id;
                                 break;
-                            case ConfigLevelType.e_Staff:
-                            case ConfigLevelType.e_Driver:
+                            case ConfigLevelType.Staff:
+                            case ConfigLevelType.Driver:
                                 _configValue.StaffId = ((EST_BASE)cB_Agent.SelectedItem).Id.Length == 0 ? null : ((EST_BASE)cB_Agent.SelectedItem).Id;
                                 break;
-                            case ConfigLevelType.e_Organization:
+                            case ConfigLevelType.Organization:
                                 _configValue.OrganizationId = ((EST_BASE)cB_Agent.SelectedItem).Id.Length == 0 ? null : ((EST_BASE)cB_Agent.SelectedItem).Id;
                                 break;
-                            case ConfigLevelType.e_OrganizationInteraction:
+                            case ConfigLevelType.OrganizationInteraction:
                                 _configValue.OrganizationInteractionId = ((EST_BASE)cB_Agent.SelectedItem).Id.Length == 0 ? null : ((EST_BASE)cB_Agent.SelectedItem).Id;
                                 break;
                         }
@@ -840,19 +840,19 @@ namespace CYVADEX.Forms
             {
                 switch (_configLevelType)
                 {
-                    case ConfigLevelType.e_Office:
-                    case ConfigLevelType.e_Callcenter:
+                    case ConfigLevelType.Office:
+                    case ConfigLevelType.CallOffice:
                         result = ((Office)cB_Agent.SelectedItem).OrganizationId;
                         break;
-                    case ConfigLevelType.e_Role:
+                    case ConfigLevelType.Role:
                         result = _configValue.OrganizationId;
                         break;
-                    case ConfigLevelType.e_Staff:
-                    case ConfigLevelType.e_Driver:
+                    case ConfigLevelType.Staff:
+                    case ConfigLevelType.Driver:
                         result = ((Staff)cB_Agent.SelectedItem).OrganizationId;
                         break;
-                    case ConfigLevelType.e_Organization:
-                    case ConfigLevelType.e_OrganizationInteraction:
+                    case ConfigLevelType.Organization:
+                    case ConfigLevelType.OrganizationInteraction:
                         result = ((Organization)cB_Agent.SelectedItem).Id;
                         break;
                     default:

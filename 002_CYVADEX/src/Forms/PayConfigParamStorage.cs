@@ -80,8 +80,8 @@ namespace CYVADEX.Forms
 
                 switch (_selectedConfigLevel)
                 {
-                    case ConfigLevelType.Agent:
-                    case ConfigLevelType.User:
+                    case ConfigLevelType.Driver:
+                    case ConfigLevelType.Staff:
                     case ConfigLevelType.AgentTmp:
                     case ConfigLevelType.UserTmp:
                         // На этих уровнях конфигурирования невозможно задать настройки для физической организации

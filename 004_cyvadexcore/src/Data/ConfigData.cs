@@ -30,7 +30,12 @@ namespace cyvadex.core.Data
         Server,
         CallOffice,
         Driver,
-        City
+        City,
+        /// <summary>
+        /// Temporary settings of one driver or one staff member (no organization settings).
+        /// </summary>
+        AgentTmp,
+        UserTmp
     }
 
     /// <summary>
