@@ -26,7 +26,7 @@ namespace CYVADEX.UserControls
 		/// The constructor overwrites this through _InitROControls(true), so the panel starts
 		/// read-only until InitProperties sets the real state.
 		/// </summary>
-		private bool _isReadOnly = !Access.CheckAction(EnumDBAction.ORGANIZATION_PHONE_EDIT);
+		private bool _isReadOnly = !Access.CheckAction(EnumDBAction.ORGANIZATION_UPDATE);
 		private bool _isValidate = true;
 
 		/// <summary>
@@ -84,14 +84,14 @@ namespace CYVADEX.UserControls
 		private void _InitDefaultSettings()
 		{
 			// Init 'Phone number controls.
-			cyvaDex_TB_Number.Tag = _ET_OrganizationPhoneProperties.NUMBER;
+			cyvaDex_TB_Number.Tag = _ET_OrganizationPhoneProperties.Number;
 			cyvaDex_TB_Number.TextChanged += new System.EventHandler(this._onPropertyChange);
 			cyvaDex_TB_Number.Enter += new System.EventHandler(this._onEnter);
 			cyvaDex_TB_Number.Leave += new System.EventHandler(this._onLeave);
 			cyvaDex_TB_Number.Validating += new System.ComponentModel.CancelEventHandler(_Validating);
 
 			// Init 'CheckBox - Organization public phone' controls.
-			checkBoxIsPublic.Tag = _ET_OrganizationPhoneProperties.IS_PUBLIC;
+			checkBoxIsPublic.Tag = _ET_OrganizationPhoneProperties.IsPublic;
 			checkBoxIsPublic.CheckedChanged += new System.EventHandler(this._onPropertyChange);
 			checkBoxIsPublic.Enter += new System.EventHandler(this._onEnter);
 			checkBoxIsPublic.Leave += new System.EventHandler(this._onLeave);
@@ -194,7 +194,7 @@ namespace CYVADEX.UserControls
                     CYVADEX.ESTControls.EST_CheckBox cb = new ESTControls.EST_CheckBox();
 
                     cb.Location = new Point(x, y);
-                    cb.Tag = _ET_OrganizationPhoneProperties.NOTIFY_FLAG;
+                    cb.Tag = _ET_OrganizationPhoneProperties.NotificationFlag;
                     cb.CheckedChanged += new System.EventHandler(this._onPropertyChange);
                     cb.Enter += new System.EventHandler(this._onEnter);
                     cb.Leave += new System.EventHandler(this._onLeave);
@@ -384,7 +384,7 @@ namespace CYVADEX.UserControls
 			bool modify;
             switch (eProperty)
             {
-                case _ET_OrganizationPhoneProperties.NUMBER:
+                case _ET_OrganizationPhoneProperties.Number:
                     PhoneNumberPattern pattern = null;
                     // Editing the number reads Organization.CityId, so it expects Organization to
                     // be set. The matched pattern decides whether the flags can be used.
@@ -400,14 +400,14 @@ namespace CYVADEX.UserControls
                         cb.Enabled = ctv && !lb.Visible;
                     }
                     break;
-                case _ET_OrganizationPhoneProperties.IS_PUBLIC:
+                case _ET_OrganizationPhoneProperties.IsPublic:
                     // Unchecked is stored as null, not false.
                     if (((CheckBox)sender).Checked)
 					    stOrganizationPhone.IsPublic = true;
 				    else
 					    stOrganizationPhone.IsPublic = null;
 					break;
-                case _ET_OrganizationPhoneProperties.NOTIFY_FLAG:
+                case _ET_OrganizationPhoneProperties.NotificationFlag:
                     // The mask is rebuilt from all boxes, not toggled. With bits 1 and 4 checked
                     // it becomes 5, and with none checked it stays null.
                     stOrganizationPhone.NotificationFlag = null;
