@@ -712,9 +712,9 @@ namespace CYVADEX.Core
                             {
                                 switch (_BaseCommand.ResultType)
                                 {
-                                    case cyvadex.core.Enums.EnumCommandResultType.CR_NULL:
+                                    case cyvadex.core.Enums.EnumCommandResultType.None:
                                         continue;
-                                    case cyvadex.core.Enums.EnumCommandResultType.CR_DECIMAL:
+                                    case cyvadex.core.Enums.EnumCommandResultType.Decimal:
                                         {
                                             decimal dec;
                                             var resParse = decimal.TryParse(r.Result,
@@ -732,7 +732,7 @@ namespace CYVADEX.Core
                                             }
                                             break;
                                         }
-                                    case cyvadex.core.Enums.EnumCommandResultType.CR_INT64:
+                                    case cyvadex.core.Enums.EnumCommandResultType.Long:
                                         {
                                             long iLong;
                                             if (long.TryParse(r.Result, out iLong))
@@ -741,7 +741,7 @@ namespace CYVADEX.Core
                                             }
                                             break;
                                         }
-                                    case cyvadex.core.Enums.EnumCommandResultType.CR_INT:
+                                    case cyvadex.core.Enums.EnumCommandResultType.Int:
                                         {
                                             int iInt;
                                             if (int.TryParse(r.Result, out iInt))
@@ -751,7 +751,7 @@ namespace CYVADEX.Core
                                         break;
                                         }
                                         
-                                    case cyvadex.core.Enums.EnumCommandResultType.CR_BOOLEAN:
+                                    case cyvadex.core.Enums.EnumCommandResultType.Bool:
                                         {
                                             bool resParse;
                                             if (bool.TryParse(r.Result, out resParse))
@@ -761,7 +761,7 @@ namespace CYVADEX.Core
                                         break;
                                         }
 
-                                    case cyvadex.core.Enums.EnumCommandResultType.CR_STRING:
+                                    case cyvadex.core.Enums.EnumCommandResultType.String:
                                         listOut.Add(r.Result);
                                         break;
                                     default:
@@ -1548,7 +1548,7 @@ namespace CYVADEX.Core
                                 else
                                 {
                                     orderFind.CopyOf(new cyvadex.core.Data.Order());
-                                    orderFind.Status = cyvadex.core.Enums.EnumOrderStatus.OS_SALE;
+                                    orderFind.Status = cyvadex.core.Enums.EnumOrderStatus.Sold;
                                     orderFind.Deserialize(item.val);
                                 }
                                 break;
@@ -1788,8 +1788,8 @@ namespace CYVADEX.Core
                             {
                                 cyvadex.core.Data._ST_OrderAction orderAction = new cyvadex.core.Data._ST_OrderAction(item.val);
                                 if (orderAction.Id == ":"
-                                    || orderAction.StatusBegin == cyvadex.core.Enums.EnumOrderStatus.OS_ALL 
-                                    || orderAction.StatusBegin == cyvadex.core.Enums.EnumOrderStatus.OS_ALL_FINAL)
+                                    || orderAction.StatusBegin == cyvadex.core.Enums.EnumOrderStatus.ActionAll 
+                                    || orderAction.StatusBegin == cyvadex.core.Enums.EnumOrderStatus.ActionForCall)
                                 {
                                     break;
                                 }
