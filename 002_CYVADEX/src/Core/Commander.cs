@@ -975,7 +975,7 @@ namespace CYVADEX.Core
                                         city = cyvadex.core.Storages.ListAllowableCity.Get().Find(st.CityId);
                                         if (city != null) 
                                             countryId = city.CountryId;
-                                        cyvadex.core.Storages.ListStaff.RefreshCacheUnconfirmedChanges(true, countryId, st.CityId, st.OrganizationId);
+                                        cyvadex.core.Storages.ListCar.RefreshCacheUnconfirmedChanges(countryId, st.CityId, st.OrganizationId);
                                     }
                                     break;
                             }
@@ -1339,7 +1339,7 @@ namespace CYVADEX.Core
                                             {
                                                 cyvadex.core.Data._List_RateItem.Remove(new cyvadex.core.Data._ST_RateItem
                                                 {
-                                                    Id = oTemp.Id,
+                                                    RateItemId = oTemp.Id,
                                                     OrganizationId = strIds
                                                 });
                                                 break;
@@ -1548,7 +1548,7 @@ namespace CYVADEX.Core
                                 else
                                 {
                                     orderFind.CopyOf(new cyvadex.core.Data.Order());
-                                    orderFind.Status = cyvadex.core.Enums.EnumOrderStatus.SaledByMe;
+                                    orderFind.Status = cyvadex.core.Enums.EnumOrderStatus.Sold;
                                     orderFind.Deserialize(item.val);
                                 }
                                 break;
