@@ -975,7 +975,7 @@ namespace CYVADEX.Core
                                         city = cyvadex.core.Storages.ListAllowableCity.Get().Find(st.CityId);
                                         if (city != null) 
                                             countryId = city.CountryId;
-                                        cyvadex.core.Storages.ListCar.RefreshCacheUnconfirmedChanges(countryId, st.CityId, st.OrganizationId);
+                                        cyvadex.core.Storages.ListStaff.RefreshCacheUnconfirmedChanges(true, countryId, st.CityId, st.OrganizationId);
                                     }
                                     break;
                             }
@@ -1339,7 +1339,7 @@ namespace CYVADEX.Core
                                             {
                                                 cyvadex.core.Data._List_RateItem.Remove(new cyvadex.core.Data._ST_RateItem
                                                 {
-                                                    RateItemId = oTemp.Id,
+                                                    Id = oTemp.Id,
                                                     OrganizationId = strIds
                                                 });
                                                 break;
