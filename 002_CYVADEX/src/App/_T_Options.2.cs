@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
@@ -1598,6 +1599,12 @@ namespace CYVADEX.App
             order_source_2star = CYVADEX.Properties.Resources._2star;
             order_source_3star = CYVADEX.Properties.Resources._3star;
             order_source_spam = CYVADEX.Properties.Resources.spam_16px;
+        }
+
+        // only the digits of the text (registration numbers sort by them)
+        public static string LeaveNumerals(string _sText)
+        {
+            return new string((_sText ?? "").Where(char.IsDigit).ToArray());
         }
     }
 }

@@ -191,7 +191,7 @@ namespace CYVADEX.UserControls
             // tabPage8
             // 
             this.tabPage8.Controls.Add(this.groupPanel_AutosetDrivers_Organization);
-            this.tabPage8.Controls.Add(this.esT_CheckBox12);
+            this.tabPage8.Controls.Add(this.cyvaDex_CheckBox12);
             this.tabPage8.Controls.Add(this.groupPanel1_AutosetDriver_PeriodBinWidth);
             resources.ApplyResources(this.tabPage8, "tabPage8");
             this.tabPage8.Name = "tabPage8";
@@ -237,13 +237,13 @@ namespace CYVADEX.UserControls
             // 
             this.groupPanel_AutosetDrivers_Organization.StyleMouseOver.Class = "";
             // 
-            // esT_CheckBox12
+            // cyvaDex_CheckBox12
             // 
-            resources.ApplyResources(this.esT_CheckBox12, "esT_CheckBox12");
-            this.esT_CheckBox12.BackColor = System.Drawing.Color.Transparent;
-            this.esT_CheckBox12.Name = "esT_CheckBox12";
-            this.esT_CheckBox12.Tag = "2";
-            this.esT_CheckBox12.UseVisualStyleBackColor = true;
+            resources.ApplyResources(this.cyvaDex_CheckBox12, "cyvaDex_CheckBox12");
+            this.cyvaDex_CheckBox12.BackColor = System.Drawing.Color.Transparent;
+            this.cyvaDex_CheckBox12.Name = "cyvaDex_CheckBox12";
+            this.cyvaDex_CheckBox12.Tag = "2";
+            this.cyvaDex_CheckBox12.UseVisualStyleBackColor = true;
             // 
             // groupPanel1_AutosetDriver_PeriodBinWidth
             // 

@@ -42,7 +42,7 @@ namespace CYVADEX.UserControls
                 Rectangle r = new Rectangle(e.CellBounds.Location, e.CellBounds.Size);
                 switch (cell.DataType)
                 {
-                    case EnumCellDataType.ICON_AND_TEXT:
+                    case EnumCellDataType.ImageText:
                         int i = 0;
                         if (cell.Image != null && cell.Image.Image != null)
                         {
@@ -68,11 +68,11 @@ namespace CYVADEX.UserControls
                         TextRenderer.DrawText(e.Graphics, cell.sText, e.CellStyle.Font,
                             new Point(r.X + 3 + i, r.Y), dataGridView[e.ColumnIndex, e.RowIndex].Selected ? cell.foreColorSelected : cell.foreColor, cell.tfFlag);
                         break;
-                    case EnumCellDataType.TEXT:
+                    case EnumCellDataType.Text:
                         TextRenderer.DrawText(e.Graphics, cell.sText, e.CellStyle.Font,
                             r, dataGridView[e.ColumnIndex, e.RowIndex].Selected ? cell.foreColorSelected : cell.foreColor, cell.tfFlag);
                         break;
-                    case EnumCellDataType.ICON:
+                    case EnumCellDataType.Image:
                         if (cell.Image != null && cell.Image.Image != null)
                         {
                             System.Drawing.Image.GetThumbnailImageAbort callback = new System.Drawing.Image.GetThumbnailImageAbort(ThumbnailCallback);
@@ -140,7 +140,7 @@ namespace CYVADEX.UserControls
                 // "1". With no totals row, row index 0 shows "1".
                 bool bIsTotalRow = ((DataGridView)sender).Rows[0].Tag != null &&
                 ((DataGridView)sender).Rows[0].Tag is string &&
-                            (string)((DataGridView)sender).Rows[0].Tag == CYVADEX.Localization.LocalizationStrings.CommonStrings.TOTAL;
+                            (string)((DataGridView)sender).Rows[0].Tag == LocalizationStrings.CommonStrings.TOTAL;
                 if (e.RowIndex == 0 && bIsTotalRow)
                     ((DataGridView)sender).Rows[e.RowIndex].HeaderCell.Value = "";
                 else

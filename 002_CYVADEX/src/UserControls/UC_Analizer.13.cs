@@ -73,22 +73,22 @@ namespace CYVADEX.UserControls
 				{
 					SamplePointList spLiCall1 = new SamplePointList();
 					spLiCall1.XType = SampleType.Time;
-					spLiCall1.YType = SampleType.Numeric;
+					spLiCall1.YType = SampleType.Position;
 					SamplePointList spLiCall2 = new SamplePointList();
 					spLiCall2.XType = SampleType.Time;
-					spLiCall2.YType = SampleType.Numeric;
+					spLiCall2.YType = SampleType.Position;
 					SamplePointList spLiSMS1 = new SamplePointList();
 					spLiSMS1.XType = SampleType.Time;
-					spLiSMS1.YType = SampleType.Numeric;
+					spLiSMS1.YType = SampleType.Position;
 					SamplePointList spLiSMS2 = new SamplePointList();
 					spLiSMS2.XType = SampleType.Time;
-					spLiSMS2.YType = SampleType.Numeric;
+					spLiSMS2.YType = SampleType.Position;
 					SamplePointList spLiMix1 = new SamplePointList();
 					spLiMix1.XType = SampleType.Time;
-					spLiMix1.YType = SampleType.Numeric;
+					spLiMix1.YType = SampleType.Position;
 					SamplePointList spLiMix2 = new SamplePointList();
 					spLiMix2.XType = SampleType.Time;
-					spLiMix2.YType = SampleType.Numeric;
+					spLiMix2.YType = SampleType.Position;
 					// Every list starts with a zero point at the time origin, so each curve begins
 					// at 0 even when the first interval is trimmed or lies later.
 					DateTime timeMark = DateTime.MinValue;

@@ -70,38 +70,38 @@ namespace CYVADEX.UserControls
 
             // The staff-paying boxes copy their hints from the main filter boxes. The main boxes
             // must have their hints set before this line runs.
-            esT_TextBox_StaffPaying_Start.TextHint = mTB_TimeBegin.TextHint;
-            esT_TextBox_StaffPaying_Start.PhList = phoneMask;
-            esT_TextBox_StaffPaying_Start.Enter += new EventHandler(_onControlEnter);
-            esT_TextBox_StaffPaying_Start.Leave += new EventHandler(_onControlLeave);
-            esT_TextBox_StaffPaying_Start.KeyDown += _onControlKeyDown;
-            esT_TextBox_StaffPaying_Start.Text = "00:00";
+            cyvaDex_TextBox_StaffPaying_Start.TextHint = mTB_TimeBegin.TextHint;
+            cyvaDex_TextBox_StaffPaying_Start.PhList = phoneMask;
+            cyvaDex_TextBox_StaffPaying_Start.Enter += new EventHandler(_onControlEnter);
+            cyvaDex_TextBox_StaffPaying_Start.Leave += new EventHandler(_onControlLeave);
+            cyvaDex_TextBox_StaffPaying_Start.KeyDown += _onControlKeyDown;
+            cyvaDex_TextBox_StaffPaying_Start.Text = "00:00";
 
-            esT_TextBox_StaffPaying_End.TextHint = mTB_TimeEnd.TextHint;
-            esT_TextBox_StaffPaying_End.PhList = phoneMask;
-            esT_TextBox_StaffPaying_End.Enter += new EventHandler(_onControlEnter);
-            esT_TextBox_StaffPaying_End.Leave += new EventHandler(_onControlLeave);
-            esT_TextBox_StaffPaying_End.KeyDown += _onControlKeyDown;
-            esT_TextBox_StaffPaying_End.Text = "00:00";
+            cyvaDex_TextBox_StaffPaying_End.TextHint = mTB_TimeEnd.TextHint;
+            cyvaDex_TextBox_StaffPaying_End.PhList = phoneMask;
+            cyvaDex_TextBox_StaffPaying_End.Enter += new EventHandler(_onControlEnter);
+            cyvaDex_TextBox_StaffPaying_End.Leave += new EventHandler(_onControlLeave);
+            cyvaDex_TextBox_StaffPaying_End.KeyDown += _onControlKeyDown;
+            cyvaDex_TextBox_StaffPaying_End.Text = "00:00";
 
-            esT_MaskedDatePicker_StaffPaying_End.TextHint = mDP_DateEnd.TextHint;
-            esT_MaskedDatePicker_StaffPaying_End.Enter += new EventHandler(_onControlEnter);
-            esT_MaskedDatePicker_StaffPaying_End.Leave += new EventHandler(_onControlLeave);
-            esT_MaskedDatePicker_StaffPaying_End.KeyDown += _onControlKeyDown;
+            cyvaDex_MaskedDatePicker_StaffPaying_End.TextHint = mDP_DateEnd.TextHint;
+            cyvaDex_MaskedDatePicker_StaffPaying_End.Enter += new EventHandler(_onControlEnter);
+            cyvaDex_MaskedDatePicker_StaffPaying_End.Leave += new EventHandler(_onControlLeave);
+            cyvaDex_MaskedDatePicker_StaffPaying_End.KeyDown += _onControlKeyDown;
             // The staff-paying range uses DBDateTime, not DBDateTimeLast as the main filter does.
             DateTime thisDate = Clock.DBDateTime;
             // This is the first day of the current month. If DBDateTime is 15 March, the end date
             // is 1 March.
             thisDate = new DateTime(thisDate.Year, thisDate.Month, 1);
-            esT_MaskedDatePicker_StaffPaying_End.Value = thisDate;
+            cyvaDex_MaskedDatePicker_StaffPaying_End.Value = thisDate;
 
-            esT_MaskedDatePicker_StaffPaying_Start.TextHint = mDP_DateBegin.TextHint;
-            esT_MaskedDatePicker_StaffPaying_Start.Enter += new EventHandler(_onControlEnter);
-            esT_MaskedDatePicker_StaffPaying_Start.Leave += new EventHandler(_onControlLeave);
-            esT_MaskedDatePicker_StaffPaying_Start.KeyDown += _onControlKeyDown;
+            cyvaDex_MaskedDatePicker_StaffPaying_Start.TextHint = mDP_DateBegin.TextHint;
+            cyvaDex_MaskedDatePicker_StaffPaying_Start.Enter += new EventHandler(_onControlEnter);
+            cyvaDex_MaskedDatePicker_StaffPaying_Start.Leave += new EventHandler(_onControlLeave);
+            cyvaDex_MaskedDatePicker_StaffPaying_Start.KeyDown += _onControlKeyDown;
             // The start is one month before the end. With the example above, the range is 1
             // February to 1 March.
-            esT_MaskedDatePicker_StaffPaying_Start.Value = thisDate.AddMonths(-1);
+            cyvaDex_MaskedDatePicker_StaffPaying_Start.Value = thisDate.AddMonths(-1);
 
             comboBox_Driver.Enter += new EventHandler(_onControlEnter);
             comboBox_Driver.Leave += new EventHandler(_onControlLeave);
@@ -537,7 +537,7 @@ namespace CYVADEX.UserControls
             GroupTypeOrderCount.FillCombobox(cbGroupOrderCount);
             comboBox_OrderCountFilterDate.SelectedIndex = 0;
             radioButton_PeriodBinWidth_Day.Checked = true;
-            esT_CheckBox_OrderStatus100.Checked = true;
+            cyvaDex_CheckBox_OrderStatus100.Checked = true;
             // row_count never changes in any of these loops, so every checkbox lands in a single
             // column at x = 3. Only row moves the checkbox down.
             int row = 0;
@@ -679,7 +679,7 @@ namespace CYVADEX.UserControls
             if (groupPanel_CanceledOrderCount_Organization.Height > 400) { groupPanel_CanceledOrderCount_Organization.Height = 400; }
 
             LoadSettings(dGV_CanceledOrderCount);
-            zedGraphControl_CanceledOrderCount.PointValueEvent += CanceledOrderCountMyPointValueHandler;
+            zedGraphControl_CanceledOrderCount.PointValueEvent += MyPointValueHandler;
             zedGraphControl_CanceledOrderCount.ContextMenuBuilder += new ZedGraphControl.ContextMenuBuilderEventHandler(CanceledOrderCountMyContextMenuBuilder);
             zedGraphControl_CanceledOrderCount.IsShowHScrollBar = true;
             zedGraphControl_CanceledOrderCount.IsShowVScrollBar = true;
@@ -1027,7 +1027,7 @@ namespace CYVADEX.UserControls
             groupPanel_SMSReaction_Organization.Enabled = (row_number > 1);
             if (groupPanel_SMSReaction_Organization.Height > 400) { groupPanel_SMSReaction_Organization.Height = 400; }
             LoadSettings(dGV_SMSReaction);
-            zedGraphControl_SMSReaction.PointValueEvent += SMSReactionPointValueHandler;
+            zedGraphControl_SMSReaction.PointValueEvent += MyPointValueHandler;
             zedGraphControl_SMSReaction.ContextMenuBuilder += new ZedGraphControl.ContextMenuBuilderEventHandler(SMSReactionContextMenuBuilder);
             zedGraphControl_SMSReaction.IsShowHScrollBar = true;
             zedGraphControl_SMSReaction.IsShowVScrollBar = true;
@@ -1096,7 +1096,7 @@ namespace CYVADEX.UserControls
             groupPanel_CountActiveDriver_Organization.Enabled = (row_number > 1);
             if (groupPanel_CountActiveDriver_Organization.Height > 400) { groupPanel_CountActiveDriver_Organization.Height = 400; }
             LoadSettings(dGV_CountActiveDriver);
-            zedGraphControl_CountActiveDriver.PointValueEvent += CountActiveDriverPointValueHandler;
+            zedGraphControl_CountActiveDriver.PointValueEvent += MyPointValueHandler;
             zedGraphControl_CountActiveDriver.ContextMenuBuilder += new ZedGraphControl.ContextMenuBuilderEventHandler(CountActiveDriverContextMenuBuilder);
             zedGraphControl_CountActiveDriver.IsShowHScrollBar = true;
             zedGraphControl_CountActiveDriver.IsShowVScrollBar = true;

@@ -174,8 +174,8 @@ namespace CYVADEX.UserControls
 				// the label on screen as well.
 				if (lCallsign.Text.Length == 0)
 				{
-					lCallsign.Text = CommonStrings.DATE_FROM + " " + esT_MaskedDatePicker_StaffPaying_Start.Text + " " + esT_TextBox_StaffPaying_Start.Text
-					 + " " + CommonStrings.DATE_TO + " " + esT_MaskedDatePicker_StaffPaying_End.Text + " " + esT_TextBox_StaffPaying_End.Text + " ";
+					lCallsign.Text = CommonStrings.DATE_FROM + " " + cyvaDex_MaskedDatePicker_StaffPaying_Start.Text + " " + cyvaDex_TextBox_StaffPaying_Start.Text
+					 + " " + CommonStrings.DATE_TO + " " + cyvaDex_MaskedDatePicker_StaffPaying_End.Text + " " + cyvaDex_TextBox_StaffPaying_End.Text + " ";
 				}
 			}
 			else

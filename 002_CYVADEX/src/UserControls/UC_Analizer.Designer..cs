@@ -16,36 +16,36 @@ namespace CYVADEX.UserControls
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UC_Analizer));
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
-            this.esT_TextBox_StaffPaying_Start.CutCopyMaskFormat = System.Windows.Forms.MaskFormat.ExcludePromptAndLiterals;
-            this.esT_TextBox_StaffPaying_Start.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
-            resources.ApplyResources(this.esT_TextBox_StaffPaying_Start, "esT_TextBox_StaffPaying_Start");
-            this.esT_TextBox_StaffPaying_Start.Name = "esT_TextBox_StaffPaying_Start";
-            this.esT_TextBox_StaffPaying_Start.PhList = null;
-            this.esT_TextBox_StaffPaying_Start.PhListCurrent = null;
-            this.esT_TextBox_StaffPaying_Start.RxList = null;
-            this.esT_TextBox_StaffPaying_Start.TextMaskFormat = System.Windows.Forms.MaskFormat.IncludePromptAndLiterals;
-            this.esT_TextBox_StaffPaying_Start.TextOrigin = "";
-            this.esT_TextBox_StaffPaying_Start.ValidatingType = typeof(System.DateTime);
+            this.cyvaDex_TextBox_StaffPaying_Start.CutCopyMaskFormat = System.Windows.Forms.MaskFormat.ExcludePromptAndLiterals;
+            this.cyvaDex_TextBox_StaffPaying_Start.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
+            resources.ApplyResources(this.cyvaDex_TextBox_StaffPaying_Start, "cyvaDex_TextBox_StaffPaying_Start");
+            this.cyvaDex_TextBox_StaffPaying_Start.Name = "cyvaDex_TextBox_StaffPaying_Start";
+            this.cyvaDex_TextBox_StaffPaying_Start.PhList = null;
+            this.cyvaDex_TextBox_StaffPaying_Start.PhListCurrent = null;
+            this.cyvaDex_TextBox_StaffPaying_Start.RxList = null;
+            this.cyvaDex_TextBox_StaffPaying_Start.TextMaskFormat = System.Windows.Forms.MaskFormat.IncludePromptAndLiterals;
+            this.cyvaDex_TextBox_StaffPaying_Start.TextOrigin = "";
+            this.cyvaDex_TextBox_StaffPaying_Start.ValidatingType = typeof(System.DateTime);
             // 
-            // esT_MaskedDatePicker_StaffPaying_End
+            // cyvaDex_MaskedDatePicker_StaffPaying_End
             // 
-            this.esT_MaskedDatePicker_StaffPaying_End.BackColor = System.Drawing.Color.Transparent;
-            resources.ApplyResources(this.esT_MaskedDatePicker_StaffPaying_End, "esT_MaskedDatePicker_StaffPaying_End");
-            this.esT_MaskedDatePicker_StaffPaying_End.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
-            this.esT_MaskedDatePicker_StaffPaying_End.MaxTextCount = 32767;
-            this.esT_MaskedDatePicker_StaffPaying_End.Name = "esT_MaskedDatePicker_StaffPaying_End";
-            this.esT_MaskedDatePicker_StaffPaying_End.SelectionStart = 0;
-            this.esT_MaskedDatePicker_StaffPaying_End.Value = new System.DateTime(((long)(0)));
+            this.cyvaDex_MaskedDatePicker_StaffPaying_End.BackColor = System.Drawing.Color.Transparent;
+            resources.ApplyResources(this.cyvaDex_MaskedDatePicker_StaffPaying_End, "cyvaDex_MaskedDatePicker_StaffPaying_End");
+            this.cyvaDex_MaskedDatePicker_StaffPaying_End.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
+            this.cyvaDex_MaskedDatePicker_StaffPaying_End.MaxTextCount = 32767;
+            this.cyvaDex_MaskedDatePicker_StaffPaying_End.Name = "cyvaDex_MaskedDatePicker_StaffPaying_End";
+            this.cyvaDex_MaskedDatePicker_StaffPaying_End.SelectionStart = 0;
+            this.cyvaDex_MaskedDatePicker_StaffPaying_End.Value = new System.DateTime(((long)(0)));
             // 
-            // esT_MaskedDatePicker_StaffPaying_Start
+            // cyvaDex_MaskedDatePicker_StaffPaying_Start
             // 
-            this.esT_MaskedDatePicker_StaffPaying_Start.BackColor = System.Drawing.Color.Transparent;
-            this.esT_MaskedDatePicker_StaffPaying_Start.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
-            resources.ApplyResources(this.esT_MaskedDatePicker_StaffPaying_Start, "esT_MaskedDatePicker_StaffPaying_Start");
-            this.esT_MaskedDatePicker_StaffPaying_Start.MaxTextCount = 32767;
-            this.esT_MaskedDatePicker_StaffPaying_Start.Name = "esT_MaskedDatePicker_StaffPaying_Start";
-            this.esT_MaskedDatePicker_StaffPaying_Start.SelectionStart = 0;
-            this.esT_MaskedDatePicker_StaffPaying_Start.Value = new System.DateTime(((long)(0)));
+            this.cyvaDex_MaskedDatePicker_StaffPaying_Start.BackColor = System.Drawing.Color.Transparent;
+            this.cyvaDex_MaskedDatePicker_StaffPaying_Start.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
+            resources.ApplyResources(this.cyvaDex_MaskedDatePicker_StaffPaying_Start, "cyvaDex_MaskedDatePicker_StaffPaying_Start");
+            this.cyvaDex_MaskedDatePicker_StaffPaying_Start.MaxTextCount = 32767;
+            this.cyvaDex_MaskedDatePicker_StaffPaying_Start.Name = "cyvaDex_MaskedDatePicker_StaffPaying_Start";
+            this.cyvaDex_MaskedDatePicker_StaffPaying_Start.SelectionStart = 0;
+            this.cyvaDex_MaskedDatePicker_StaffPaying_Start.Value = new System.DateTime(((long)(0)));
             // 
             // dGV_StaffPaying
             // 
@@ -103,12 +103,12 @@ namespace CYVADEX.UserControls
             this.groupPanel2.BackColor = System.Drawing.Color.White;
             this.groupPanel2.CanvasColor = System.Drawing.SystemColors.Control;
             this.groupPanel2.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
-            this.groupPanel2.Controls.Add(this.esT_CheckBox_SMSReaction_Call2);
-            this.groupPanel2.Controls.Add(this.esT_CheckBox_SMSReaction_Mix2);
-            this.groupPanel2.Controls.Add(this.esT_CheckBox_SMSReaction_Call1);
-            this.groupPanel2.Controls.Add(this.esT_CheckBox_SMSReaction_SMS2);
-            this.groupPanel2.Controls.Add(this.esT_CheckBox_SMSReaction_Mix1);
-            this.groupPanel2.Controls.Add(this.esT_CheckBox_SMSReaction_SMS1);
+            this.groupPanel2.Controls.Add(this.cyvaDex_CheckBox_SMSReaction_Call2);
+            this.groupPanel2.Controls.Add(this.cyvaDex_CheckBox_SMSReaction_Mix2);
+            this.groupPanel2.Controls.Add(this.cyvaDex_CheckBox_SMSReaction_Call1);
+            this.groupPanel2.Controls.Add(this.cyvaDex_CheckBox_SMSReaction_SMS2);
+            this.groupPanel2.Controls.Add(this.cyvaDex_CheckBox_SMSReaction_Mix1);
+            this.groupPanel2.Controls.Add(this.cyvaDex_CheckBox_SMSReaction_SMS1);
             resources.ApplyResources(this.groupPanel2, "groupPanel2");
             this.groupPanel2.Name = "groupPanel2";
             this.groupPanel2.Style.BackColor2SchemePart = DevComponents.DotNetBar.eColorSchemePart.BarBackground2;
@@ -132,55 +132,55 @@ namespace CYVADEX.UserControls
             this.groupPanel2.StyleMouseDown.Class = "";
             this.groupPanel2.StyleMouseOver.Class = "";
             // 
-            // esT_CheckBox_SMSReaction_Call2
+            // cyvaDex_CheckBox_SMSReaction_Call2
             // 
-            resources.ApplyResources(this.esT_CheckBox_SMSReaction_Call2, "esT_CheckBox_SMSReaction_Call2");
-            this.esT_CheckBox_SMSReaction_Call2.BackColor = System.Drawing.Color.Transparent;
-            this.esT_CheckBox_SMSReaction_Call2.Name = "esT_CheckBox_SMSReaction_Call2";
-            this.esT_CheckBox_SMSReaction_Call2.UseVisualStyleBackColor = true;
+            resources.ApplyResources(this.cyvaDex_CheckBox_SMSReaction_Call2, "cyvaDex_CheckBox_SMSReaction_Call2");
+            this.cyvaDex_CheckBox_SMSReaction_Call2.BackColor = System.Drawing.Color.Transparent;
+            this.cyvaDex_CheckBox_SMSReaction_Call2.Name = "cyvaDex_CheckBox_SMSReaction_Call2";
+            this.cyvaDex_CheckBox_SMSReaction_Call2.UseVisualStyleBackColor = true;
             // 
-            // esT_CheckBox_SMSReaction_Mix2
+            // cyvaDex_CheckBox_SMSReaction_Mix2
             // 
-            resources.ApplyResources(this.esT_CheckBox_SMSReaction_Mix2, "esT_CheckBox_SMSReaction_Mix2");
-            this.esT_CheckBox_SMSReaction_Mix2.BackColor = System.Drawing.Color.Transparent;
-            this.esT_CheckBox_SMSReaction_Mix2.Checked = true;
-            this.esT_CheckBox_SMSReaction_Mix2.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.esT_CheckBox_SMSReaction_Mix2.Name = "esT_CheckBox_SMSReaction_Mix2";
-            this.esT_CheckBox_SMSReaction_Mix2.UseVisualStyleBackColor = true;
+            resources.ApplyResources(this.cyvaDex_CheckBox_SMSReaction_Mix2, "cyvaDex_CheckBox_SMSReaction_Mix2");
+            this.cyvaDex_CheckBox_SMSReaction_Mix2.BackColor = System.Drawing.Color.Transparent;
+            this.cyvaDex_CheckBox_SMSReaction_Mix2.Checked = true;
+            this.cyvaDex_CheckBox_SMSReaction_Mix2.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.cyvaDex_CheckBox_SMSReaction_Mix2.Name = "cyvaDex_CheckBox_SMSReaction_Mix2";
+            this.cyvaDex_CheckBox_SMSReaction_Mix2.UseVisualStyleBackColor = true;
             // 
-            // esT_CheckBox_SMSReaction_Call1
+            // cyvaDex_CheckBox_SMSReaction_Call1
             // 
-            resources.ApplyResources(this.esT_CheckBox_SMSReaction_Call1, "esT_CheckBox_SMSReaction_Call1");
-            this.esT_CheckBox_SMSReaction_Call1.BackColor = System.Drawing.Color.Transparent;
-            this.esT_CheckBox_SMSReaction_Call1.Name = "esT_CheckBox_SMSReaction_Call1";
-            this.esT_CheckBox_SMSReaction_Call1.UseVisualStyleBackColor = true;
+            resources.ApplyResources(this.cyvaDex_CheckBox_SMSReaction_Call1, "cyvaDex_CheckBox_SMSReaction_Call1");
+            this.cyvaDex_CheckBox_SMSReaction_Call1.BackColor = System.Drawing.Color.Transparent;
+            this.cyvaDex_CheckBox_SMSReaction_Call1.Name = "cyvaDex_CheckBox_SMSReaction_Call1";
+            this.cyvaDex_CheckBox_SMSReaction_Call1.UseVisualStyleBackColor = true;
             // 
-            // esT_CheckBox_SMSReaction_SMS2
+            // cyvaDex_CheckBox_SMSReaction_SMS2
             // 
-            resources.ApplyResources(this.esT_CheckBox_SMSReaction_SMS2, "esT_CheckBox_SMSReaction_SMS2");
-            this.esT_CheckBox_SMSReaction_SMS2.BackColor = System.Drawing.Color.Transparent;
-            this.esT_CheckBox_SMSReaction_SMS2.Checked = true;
-            this.esT_CheckBox_SMSReaction_SMS2.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.esT_CheckBox_SMSReaction_SMS2.Name = "esT_CheckBox_SMSReaction_SMS2";
-            this.esT_CheckBox_SMSReaction_SMS2.UseVisualStyleBackColor = true;
+            resources.ApplyResources(this.cyvaDex_CheckBox_SMSReaction_SMS2, "cyvaDex_CheckBox_SMSReaction_SMS2");
+            this.cyvaDex_CheckBox_SMSReaction_SMS2.BackColor = System.Drawing.Color.Transparent;
+            this.cyvaDex_CheckBox_SMSReaction_SMS2.Checked = true;
+            this.cyvaDex_CheckBox_SMSReaction_SMS2.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.cyvaDex_CheckBox_SMSReaction_SMS2.Name = "cyvaDex_CheckBox_SMSReaction_SMS2";
+            this.cyvaDex_CheckBox_SMSReaction_SMS2.UseVisualStyleBackColor = true;
             // 
-            // esT_CheckBox_SMSReaction_Mix1
+            // cyvaDex_CheckBox_SMSReaction_Mix1
             // 
-            resources.ApplyResources(this.esT_CheckBox_SMSReaction_Mix1, "esT_CheckBox_SMSReaction_Mix1");
-            this.esT_CheckBox_SMSReaction_Mix1.BackColor = System.Drawing.Color.Transparent;
-            this.esT_CheckBox_SMSReaction_Mix1.Checked = true;
-            this.esT_CheckBox_SMSReaction_Mix1.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.esT_CheckBox_SMSReaction_Mix1.Name = "esT_CheckBox_SMSReaction_Mix1";
-            this.esT_CheckBox_SMSReaction_Mix1.UseVisualStyleBackColor = true;
+            resources.ApplyResources(this.cyvaDex_CheckBox_SMSReaction_Mix1, "cyvaDex_CheckBox_SMSReaction_Mix1");
+            this.cyvaDex_CheckBox_SMSReaction_Mix1.BackColor = System.Drawing.Color.Transparent;
+            this.cyvaDex_CheckBox_SMSReaction_Mix1.Checked = true;
+            this.cyvaDex_CheckBox_SMSReaction_Mix1.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.cyvaDex_CheckBox_SMSReaction_Mix1.Name = "cyvaDex_CheckBox_SMSReaction_Mix1";
+            this.cyvaDex_CheckBox_SMSReaction_Mix1.UseVisualStyleBackColor = true;
             // 
-            // esT_CheckBox_SMSReaction_SMS1
+            // cyvaDex_CheckBox_SMSReaction_SMS1
             // 
-            resources.ApplyResources(this.esT_CheckBox_SMSReaction_SMS1, "esT_CheckBox_SMSReaction_SMS1");
-            this.esT_CheckBox_SMSReaction_SMS1.BackColor = System.Drawing.Color.Transparent;
-            this.esT_CheckBox_SMSReaction_SMS1.Checked = true;
-            this.esT_CheckBox_SMSReaction_SMS1.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.esT_CheckBox_SMSReaction_SMS1.Name = "esT_CheckBox_SMSReaction_SMS1";
-            this.esT_CheckBox_SMSReaction_SMS1.UseVisualStyleBackColor = true;
+            resources.ApplyResources(this.cyvaDex_CheckBox_SMSReaction_SMS1, "cyvaDex_CheckBox_SMSReaction_SMS1");
+            this.cyvaDex_CheckBox_SMSReaction_SMS1.BackColor = System.Drawing.Color.Transparent;
+            this.cyvaDex_CheckBox_SMSReaction_SMS1.Checked = true;
+            this.cyvaDex_CheckBox_SMSReaction_SMS1.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.cyvaDex_CheckBox_SMSReaction_SMS1.Name = "cyvaDex_CheckBox_SMSReaction_SMS1";
+            this.cyvaDex_CheckBox_SMSReaction_SMS1.UseVisualStyleBackColor = true;
             // 
             // groupPanel_SMSReaction_Organization
             // 

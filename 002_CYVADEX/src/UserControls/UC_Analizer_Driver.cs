@@ -289,7 +289,7 @@ namespace CYVADEX.UserControls
 					// no event is raised at all, which differs from the other branches.
 					if (sOrderId.Length > 0)
 					{
-						if (Access.CheckAction(EnumDBAction.GetOrderInfo))
+						if (Access.CheckAction(EnumDBAction.ORDER_FIND))
 						{
 							Order order = null;
 							try
@@ -460,7 +460,8 @@ namespace CYVADEX.UserControls
 			msiLineType.DropDownItems.Add(msi);
 			msi = new ToolStripMenuItem();
 			msi.Name = "LineType.PercentStack";
-			msi.Tag = LineType.PercentStack;
+			// ZedGraph draws no normalized area chart, so this item shows the normalized histogram.
+			msi.Tag = BarType.PercentStack;
 			msi.Text = LocalizationStrings.CommonStrings.NORMALIZED;
 			msi.ToolTipText = LocalizationStrings.CommonStrings.DIAGRAM_WITH_REGIONS_NORMALIZED_TOOLTIP;
 			msi.Click += _ChangeCurveType;
@@ -504,12 +505,27 @@ namespace CYVADEX.UserControls
 			msiLineType.DropDownItems.Add(msi);
 			msi = new ToolStripMenuItem();
 			msi.Name = "LineType.PercentStack";
-			msi.Tag = LineType.PercentStack;
+			// SMSReactionChangeCurveType scales every point by its period total under LineType.Stack.
+			msi.Tag = LineType.Stack;
 			msi.Text = LocalizationStrings.CommonStrings.NORMALIZED_HE;
 			msi.ToolTipText = LocalizationStrings.CommonStrings.GRAPH_NORMALIZED_TOOLTIP;
 			msi.Click += new EventHandler(SMSReactionChangeCurveType);
 			msiLineType.DropDownItems.Add(msi);
 			menuStrip.Items.Insert(1, new ToolStripSeparator());
+		}
+
+		// Tooltip of a chart point: the curve's name, the point's X (date, text label or number) and its value.
+		private string MyPointValueHandler(ZedGraphControl control, GraphPane pane, CurveItem curve, int iPt)
+		{
+			PointPair pt = curve[iPt];
+			string sX;
+			if (pane.XAxis.Type == AxisType.Date)
+				sX = XDate.ToString(pt.X, pane.XAxis.Scale.Format);
+			else if (pane.XAxis.Type == AxisType.Text && pane.XAxis.Scale.TextLabels != null && iPt < pane.XAxis.Scale.TextLabels.Length)
+				sX = pane.XAxis.Scale.TextLabels[iPt];
+			else
+				sX = pt.X.ToString("0.##");
+			return curve.Label.Text + ": " + sX + " - " + pt.Y.ToString("0.##");
 		}
 
         private void CountActiveDriverContextMenuBuilder(ZedGraphControl control, ContextMenuStrip menuStrip, Point mousePt, ZedGraphControl.ContextMenuObjectState objState)
@@ -573,10 +589,7 @@ namespace CYVADEX.UserControls
 						zedGraphControl_CountActiveDriver.GraphPane.CurveList.Insert(i, _LineItem);
 					}
 				}
-				if (zedGraphControl_CountActiveDriver.GraphPane.LineType == LineType.PercentStack)
-					zedGraphControl_CountActiveDriver.GraphPane.YAxis.Title.Text = LocalizationStrings.CommonStrings.DRIVER_COUNT + ", %";
-				else
-					zedGraphControl_CountActiveDriver.GraphPane.YAxis.Title.Text = LocalizationStrings.CommonStrings.DRIVER_COUNT + ", " + LocalizationStrings.CommonStrings.PCS;
+				zedGraphControl_CountActiveDriver.GraphPane.YAxis.Title.Text = LocalizationStrings.CommonStrings.DRIVER_COUNT + ", " + LocalizationStrings.CommonStrings.PCS;
 			}
 			
 			// Zoom is reset and the axes recomputed because a stacked or percent layout changes

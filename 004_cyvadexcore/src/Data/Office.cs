@@ -110,6 +110,13 @@ namespace cyvadex.core.Data
             return PhonePrefix ?? "";
         }
 
+        // the prefix as typed; stored with its closing '*' ("HAND*")
+        public string PhonePrefixWithoutAsterisk
+        {
+            get { return PhonePrefix_().TrimEnd('*'); }
+            set { PhonePrefix = value == null ? null : value + "*"; }
+        }
+
         /// <summary>
         /// The services the office offers in the city, as the server sent them ("allowable-service").
         /// </summary>

@@ -413,6 +413,7 @@ namespace cyvadex.core.Enums
         ORDER_LIST_MUTE,
         DRIVER_SHIFT_ONLINE,
         OPEN_OFFICE_EXPORT,
-        QuickAddressLock
+        QuickAddressLock,
+        REPORT_DIAL_PREFIX
     };
 }
