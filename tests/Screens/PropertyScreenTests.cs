@@ -46,5 +46,22 @@ namespace Tests.Screens
             name.Text = "Corolla";
             Assert.True(correct);
         }
+
+        // Period payments (job 11): the sum a driver paid is turned into the end of the paid
+        // period, counting the start day: 250 at 100 a day covers three days.
+        [Fact]
+        public void PaidSumGivesTheEndOfThePeriodPayment()
+        {
+            if (Global.Commander == null) Global.Commander = new EmptyServer();
+            ListStaff.Get().Add(new Staff { Id = "s7", OrganizationId = "o7" });
+            ListPeriodPayment.Get().Add(new PeriodPayment { Id = "p7", OrganizationId = "o7", Name = "Daily rent", PaySum = 100, PeriodUnitId = "1" });
+            var uc = new UC_PeriodPaymentInstanceProperty();
+            uc.InitProperties(new PeriodPaymentInstance { StaffId = "s7", PeriodPaymentId = "p7", BeginDate = new DateTime(2026, 1, 10) }, false);
+
+            uc.Controls.Find("textBox1", true).Single().Text = "250";
+            uc.Controls.Find("button1", true).OfType<Button>().Single().PerformClick();
+
+            Assert.Equal("12.01.2026", uc.Controls.Find("cyvadexMDP_EndDate", true).Single().Text);
+        }
     }
 }
