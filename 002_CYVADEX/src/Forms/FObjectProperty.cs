@@ -2788,17 +2788,17 @@ namespace CYVADEX.Forms
                             switch( etObjectType )
                             {
                                 case EnumDBObjectType.Staff:
-                                    bCheckAccess = Access.CheckAction(EnumDBAction.PERMIT_STAFF_UPDATE);
+                                    bCheckAccess = Access.CheckAction(EnumDBAction.STAFF_UPDATE);
                                     break;
                                 case EnumDBObjectType.Car:
-                                    bCheckAccess = Access.CheckAction(EnumDBAction.PERMIT_CAR_UPDATE);
+                                    bCheckAccess = Access.CheckAction(EnumDBAction.CAR_UPDATE);
                                     break;
                                 case EnumDBObjectType.CallOffice:
                                 case EnumDBObjectType.Office:
-                                    bCheckAccess = Access.CheckAction(EnumDBAction.PERMIT_OFFICE_UPDATE);
+                                    bCheckAccess = Access.CheckAction(EnumDBAction.OFFICE_UPDATE);
                                     break;
                                 case EnumDBObjectType.AddressQuick:
-                                    bCheckAccess = Access.CheckAction(EnumDBAction.PERMIT_ADDRESS_QUICK_UPDATE);
+                                    bCheckAccess = Access.CheckAction(EnumDBAction.QUICK_ADDRESS_SET);
                                     break;
                                 case EnumDBObjectType.Contractor:
                                     bCheckAccess = Access.CheckAction(EnumDBAction.CONTRACTOR_ALL);

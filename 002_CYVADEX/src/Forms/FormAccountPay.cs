@@ -392,7 +392,7 @@ namespace CYVADEX.Forms
             //
             listSpecialAccount.Clear();
             //
-            if (Access.CheckAction(cyvadex.core.Enums.EnumDBAction.ACCOUNT_PAY_LIST))
+            if (Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PAY_READ))
             {
                 try
                 {
@@ -435,7 +435,7 @@ namespace CYVADEX.Forms
             //
             listAccount.Clear();
             //
-            if (Access.CheckAction(cyvadex.core.Enums.EnumDBAction.ACCOUNT_PAY_LIST))
+            if (Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PAY_READ))
             {
                 try
                 {
@@ -488,7 +488,7 @@ namespace CYVADEX.Forms
                     this.InitSpecialAccount();
                 }
                 // правило showing
-                if (Access.CheckAction(cyvadex.core.Enums.EnumDBAction.ACCOUNT_PAY_LIST))
+                if (Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PAY_READ))
                 {
                     if (VersionControl.CYVADEX_3870.IsNotValid())
                     {
@@ -779,10 +779,10 @@ namespace CYVADEX.Forms
             // Balance rights differ by query type: type 3 needs ORG_ACCOUNT_TOTAL and the others
             // need ACCOUNT_PAY_LIST. Without the right, all three balances show "???".
             if (
-                (account_query_type == 1 && Access.CheckAction(cyvadex.core.Enums.EnumDBAction.ACCOUNT_PAY_LIST))
-                    || (account_query_type == 2 && Access.CheckAction(cyvadex.core.Enums.EnumDBAction.ACCOUNT_PAY_LIST))
+                (account_query_type == 1 && Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PAY_READ))
+                    || (account_query_type == 2 && Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PAY_READ))
                     || (account_query_type == 3 && Access.CheckAction(cyvadex.core.Enums.EnumDBAction.ORG_ACCOUNT_TOTAL))
-                    || (account_query_type == 4 && Access.CheckAction(cyvadex.core.Enums.EnumDBAction.ACCOUNT_PAY_LIST))
+                    || (account_query_type == 4 && Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PAY_READ))
                 )
             {
                 Nullable<decimal> decB = _List_PayClass.get_AccountBalance(account_query_type

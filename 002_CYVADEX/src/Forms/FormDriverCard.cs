@@ -651,17 +651,17 @@ namespace CYVADEX.Forms
             tS_Control.Items.Add(tsiCB_Adv);
             // When both rights are present the drivers filter wins because it is set second. The
             // combo stays enabled only when both rights are present.
-            if (Access.CheckAction(EnumDBAction.StaffPayCash))
+            if (Access.CheckAction(EnumDBAction.PAY_STAFF_CASH))
             {
                 oParam1 = "1";
                 tsiCB_Adv.SelectedIndex = 1;
-                tsiCB_Adv.Enabled = Access.CheckAction(EnumDBAction.DriverPayCash);
+                tsiCB_Adv.Enabled = Access.CheckAction(EnumDBAction.PAY_DRIVER_CASH);
             }
-            if (Access.CheckAction(EnumDBAction.DriverPayCash))
+            if (Access.CheckAction(EnumDBAction.PAY_DRIVER_CASH))
             {
                 oParam1 = "2";
                 tsiCB_Adv.SelectedIndex = 2;
-                tsiCB_Adv.Enabled = Access.CheckAction(EnumDBAction.StaffPayCash);
+                tsiCB_Adv.Enabled = Access.CheckAction(EnumDBAction.PAY_STAFF_CASH);
             }
 
             ToolStripItem tsi = null;
@@ -1955,7 +1955,7 @@ namespace CYVADEX.Forms
             // Runs only with the DriverPayCash right and account mode on, and only while a staff
             // is selected on the form. This check uses stStaff even when another staff was passed
             // in.
-            if (!Access.CheckAction(EnumDBAction.DriverPayCash) || VersionControl.CYVADEX_3870.IsNotValid() || stStaff == null) return;
+            if (!Access.CheckAction(EnumDBAction.PAY_DRIVER_CASH) || VersionControl.CYVADEX_3870.IsNotValid() || stStaff == null) return;
             // _init suppresses cbAccounts_SelectedIndexChanged while items are replaced. Otherwise
             // every Items.Clear and SelectedIndex change would trigger a full refresh, which calls
             // back into this method.
@@ -2218,12 +2218,12 @@ namespace CYVADEX.Forms
         {
             listStaffPay.Clear();
 
-            if (!Access.CheckAction(EnumDBAction.DriverPay) && stStaff.IsDriver)
+            if (!Access.CheckAction(EnumDBAction.PAY_DRIVER) && stStaff.IsDriver)
             {
                 return;
             }
 
-            if (!Access.CheckAction(EnumDBAction.StaffPay) && !stStaff.IsDriver)
+            if (!Access.CheckAction(EnumDBAction.PAY_STAFF) && !stStaff.IsDriver)
             {
                 return;
             }
@@ -2620,8 +2620,8 @@ namespace CYVADEX.Forms
             listStaffPayTotal.Clear();
 
             // Same rights rule as LoadTables: drivers need DriverPay and employees need StaffPay.
-            bool _b = Access.CheckAction(EnumDBAction.DriverPay) || !stStaff.IsDriver;
-            if (!Access.CheckAction(EnumDBAction.StaffPay) && !stStaff.IsDriver)
+            bool _b = Access.CheckAction(EnumDBAction.PAY_DRIVER) || !stStaff.IsDriver;
+            if (!Access.CheckAction(EnumDBAction.PAY_STAFF) && !stStaff.IsDriver)
             {
                 _b = false;
             }
@@ -2710,8 +2710,8 @@ namespace CYVADEX.Forms
                 }
             }
 
-            if (stStaff.IsDriver && Access.CheckAction(EnumDBAction.DriverPayCash)
-                || !stStaff.IsDriver && Access.CheckAction(EnumDBAction.StaffPayCash)
+            if (stStaff.IsDriver && Access.CheckAction(EnumDBAction.PAY_DRIVER_CASH)
+                || !stStaff.IsDriver && Access.CheckAction(EnumDBAction.PAY_STAFF_CASH)
             )
             {
                 String idAccount = "";
@@ -3430,8 +3430,8 @@ namespace CYVADEX.Forms
 
                 // Loading rights: a driver needs DriverPay and an employee needs StaffPay. Without
                 // the matching right, _b is false and no totals are requested.
-                bool _b = Access.CheckAction(EnumDBAction.DriverPay) || !stStaff.IsDriver;
-                if (!Access.CheckAction(EnumDBAction.StaffPay) && !stStaff.IsDriver)
+                bool _b = Access.CheckAction(EnumDBAction.PAY_DRIVER) || !stStaff.IsDriver;
+                if (!Access.CheckAction(EnumDBAction.PAY_STAFF) && !stStaff.IsDriver)
                 {
                     _b = false;
                 }
@@ -3522,8 +3522,8 @@ namespace CYVADEX.Forms
                     #endregion
                 }
 
-                if (stStaff.IsDriver && Access.CheckAction(EnumDBAction.DriverPayCash)
-                    || !stStaff.IsDriver && Access.CheckAction(EnumDBAction.StaffPayCash)
+                if (stStaff.IsDriver && Access.CheckAction(EnumDBAction.PAY_DRIVER_CASH)
+                    || !stStaff.IsDriver && Access.CheckAction(EnumDBAction.PAY_STAFF_CASH)
                 )
                 {
                     string idAccount = "";

@@ -33,7 +33,7 @@ namespace CYVADEX.Forms
 
         private void Init()
         {
-            button_ChangeDoubleTariff.Enabled = Access.CheckAction(EnumDBAction.ChangeTariff);
+            button_ChangeDoubleTariff.Enabled = Access.CheckAction(EnumDBAction.TARIFF_ORGANIZATION_TARIFF_CHANGE);
 
             // The tariff-change button stays disabled until a different tariff is picked for a row
             // that allows the change.
@@ -408,7 +408,7 @@ namespace CYVADEX.Forms
 
             // & binds tighter than &&, so this is (!ReadOnly & allowed) && CheckAction. Access is
             // only checked when both of the first two are true.
-            button_ChangeTariff.Enabled =  !newTariff.ReadOnly & tariffAllowedToChange && Access.CheckAction(EnumDBAction.ChangeTariff);
+            button_ChangeTariff.Enabled =  !newTariff.ReadOnly & tariffAllowedToChange && Access.CheckAction(EnumDBAction.TARIFF_ORGANIZATION_TARIFF_CHANGE);
 
             var tariffId = newTariff.Id;
             if (!string.IsNullOrEmpty(newTariff.ParentTariffId))
@@ -585,7 +585,7 @@ namespace CYVADEX.Forms
                     cB_Tariff.SelectedItem = orgTariff.Tariff;
                 }
 
-                button_ChangeTariff.Enabled = !newTariff.ReadOnly & tariffAllowedToChange && Access.CheckAction(EnumDBAction.ChangeTariff);
+                button_ChangeTariff.Enabled = !newTariff.ReadOnly & tariffAllowedToChange && Access.CheckAction(EnumDBAction.TARIFF_ORGANIZATION_TARIFF_CHANGE);
                 // This re-runs the commit handler so that the button state and the item grid
                 // follow the combo's new selection.
                 cB_Tariff_SelectionChangeCommitted(sender, e);

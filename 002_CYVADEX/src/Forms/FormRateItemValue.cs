@@ -1366,7 +1366,7 @@ namespace CYVADEX.Forms
 		void buttonX_ChangeCar_Click(object sender, EventArgs e)
 		{
 			if (Car == null) return;
-			if (!est.Data.Access.CheckAction(est.Enums.EnumDBAction.CarUpdate)) return;
+			if (!est.Data.Access.CheckAction(est.Enums.EnumDBAction.CAR_UPDATE)) return;
 
 			// Edits a copy. The shared car is then re-read from storage rather than taken from the
 			// dialog.

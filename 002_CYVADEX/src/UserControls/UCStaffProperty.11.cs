@@ -383,7 +383,7 @@ namespace CYVADEX.UserControls
             ListPhoneNumberPattern.get_PhoneType(((Staff)estObject).PhoneMobile, ((Staff)estObject).Organization == null ? "" : ((Staff)estObject).Organization.CityId, ((Staff)estObject).Organization) == Enums.EnumPhoneType.Cell ||
             ListPhoneNumberPattern.get_PhoneType(((Staff)estObject).PhoneMobileAlternative, ((Staff)estObject).Organization == null ? "" : ((Staff)estObject).Organization.CityId, ((Staff)estObject).Organization) == Enums.EnumPhoneType.Cell)
         {
-          if (Access.CheckAction(Enums.EnumDBAction.SEND_SMS))
+          if (Access.CheckAction(Enums.EnumDBAction.SMS_SEND))
           {
 
             // From this point on Organization is dereferenced without a null check.

@@ -32,27 +32,27 @@ namespace CYVADEX.UserControls
                     goto case _ET_AnalizerMode.ReportPartnerProgram;
 
                 case _ET_AnalizerMode.DriverOrderCount:
-                    if (Access.CheckAction(EnumDBAction.CanReportDriverOrderCount))
+                    if (Access.CheckAction(EnumDBAction.REPORT_GET_DRIVER_ORDER_COUNT))
                         goto case _ET_AnalizerMode.ReportPartnerProgram;
                     break;
 
                 case _ET_AnalizerMode.DriverOrder:
-                    if (Access.CheckAction(EnumDBAction.CanReportDriverOrder))
+                    if (Access.CheckAction(EnumDBAction.REPORT_GET_DRIVER_ORDER))
                         goto case _ET_AnalizerMode.ReportPartnerProgram;
                     break;
 
                 case _ET_AnalizerMode.OrgSellOrderCount:
-                    if (Access.CheckAction(EnumDBAction.CanReportOrgSellOrderCount))
+                    if (Access.CheckAction(EnumDBAction.REPORT_GET_SELL_ORDER_COUNT))
                         goto case _ET_AnalizerMode.ReportPartnerProgram;
                     break;
 
                 case _ET_AnalizerMode.OrgBuyOrderCount:
-                    if (Access.CheckAction(EnumDBAction.CanReportOrgBuyOrderCount))
+                    if (Access.CheckAction(EnumDBAction.REPORT_GET_BUY_ORDER_COUNT))
                         goto case _ET_AnalizerMode.ReportPartnerProgram;
                     break;
 
                 case _ET_AnalizerMode.OrgSellOrder:
-                    if (Access.CheckAction(EnumDBAction.CanReportOrgSellOrder))
+                    if (Access.CheckAction(EnumDBAction.REPORT_GET_SELL_ORDER))
                         goto case _ET_AnalizerMode.ReportPartnerProgram;
                     break;
 
@@ -60,12 +60,12 @@ namespace CYVADEX.UserControls
                 case _ET_AnalizerMode.OrgBuyOrder:
                 case _ET_AnalizerMode.OrgBuyUnsetDriver:
                 case _ET_AnalizerMode.OrgBuyCancelOrder:
-                    if (Access.CheckAction(EnumDBAction.CanReportOrgBuyOrder))
+                    if (Access.CheckAction(EnumDBAction.REPORT_GET_BUY_ORDER))
                         goto case _ET_AnalizerMode.ReportPartnerProgram;
                     break;
 
                 case _ET_AnalizerMode.DispatcherAction:
-                    if (Access.CheckAction(EnumDBAction.CanReportDispatcherLog))
+                    if (Access.CheckAction(EnumDBAction.REPORT_GET_DISPATCHER_ACTION))
                         goto case _ET_AnalizerMode.ReportPartnerProgram;
 
                     break;
@@ -93,76 +93,76 @@ namespace CYVADEX.UserControls
                     break;
                 case _ET_AnalizerMode.StaffPaying:
 
-                    if (Access.CheckAction(EnumDBAction.CanReportStaffPaying))
+                    if (Access.CheckAction(EnumDBAction.REPORT_GET_STAFF_PAYING))
                         goto case _ET_AnalizerMode.ReportPartnerProgram;
                     break;
 
                 case _ET_AnalizerMode.ContractorOrder:
-                    if (Access.CheckAction(EnumDBAction.CanReportContractorOrder))
+                    if (Access.CheckAction(EnumDBAction.REPORT_GET_CONTRACTOR_ORDER))
                         goto case _ET_AnalizerMode.ReportPartnerProgram;
                     break;
 
                 case _ET_AnalizerMode.ContractorOrderCount:
-                    if (Access.CheckAction(EnumDBAction.CanReportContractorOrderCount))
+                    if (Access.CheckAction(EnumDBAction.REPORT_GET_CONTRACTOR_ORDER_COUNT))
                         goto case _ET_AnalizerMode.ReportPartnerProgram;
                     break;
 
                 case _ET_AnalizerMode.DriverBarterOrder:
-                    if (Access.CheckAction(EnumDBAction.CanReportDriverBarterOrder))
+                    if (Access.CheckAction(EnumDBAction.REPORT_GET_DRIVER_BARTER_ORDER))
                         goto case _ET_AnalizerMode.ReportPartnerProgram;
                     break;
 
                 case _ET_AnalizerMode.DriverBarterOrderCount:
-                    if (Access.CheckAction(EnumDBAction.CanReportDriverBarterOrderCount))
+                    if (Access.CheckAction(EnumDBAction.REPORT_GET_DRIVER_BARTER_ORDER_COUNT))
                         goto case _ET_AnalizerMode.ReportPartnerProgram;
                     break;
 
                 // Both multi-cash modes share the CanReportOrgMultiCashPay right.
                 case _ET_AnalizerMode.OrgMultiCashPayStaff:
                 case _ET_AnalizerMode.OrgMultiCashPay:
-                    if (Access.CheckAction(EnumDBAction.CanReportOrgMultiCashPay))
+                    if (Access.CheckAction(EnumDBAction.REPORT_GET_MULTICASH_PAY_COUNT))
                         goto case _ET_AnalizerMode.ReportPartnerProgram;
                     break;
 
                 case _ET_AnalizerMode.OrderCount:
-                    if (Access.CheckAction(EnumDBAction.CanReportOrderCount))
+                    if (Access.CheckAction(EnumDBAction.REPORT_GET_ORDER_COUNT))
                         goto case _ET_AnalizerMode.ReportPartnerProgram;
                     break;
                 
                 case _ET_AnalizerMode.CanceledOrderCount:
-                    if (Access.CheckAction(EnumDBAction.CanReportCanceledOrderCount))
+                    if (Access.CheckAction(EnumDBAction.REPORT_GET_CANCELED_ORDER_COUNT))
                         goto case _ET_AnalizerMode.ReportPartnerProgram;
                     break;
                 
                  case _ET_AnalizerMode.SMSReaction :
-                    if (Access.CheckAction(EnumDBAction.CanReportSMSReaction))
+                    if (Access.CheckAction(EnumDBAction.REPORT_GET_SMS_REACTION))
                         goto case _ET_AnalizerMode.ReportPartnerProgram;
                     break;
 
                 case _ET_AnalizerMode.CountActiveDriver:
                     // CountActiveDriver is gated by the same right as DriverOrderCount, so
                     // granting one grants the other.
-                    if (Access.CheckAction(EnumDBAction.CanReportDriverOrderCount))
+                    if (Access.CheckAction(EnumDBAction.REPORT_GET_DRIVER_ORDER_COUNT))
                         goto case _ET_AnalizerMode.ReportPartnerProgram;
                     break;
 
                 case _ET_AnalizerMode.InexPayCount:
-                    if (Access.CheckAction(EnumDBAction.CanReportInexPayCount))
+                    if (Access.CheckAction(EnumDBAction.REPORT_GET_INEX_PAY_COUNT))
                         goto case _ET_AnalizerMode.ReportPartnerProgram;
                     break;
 
                 case _ET_AnalizerMode.DriverCar:
-                    if (Access.CheckAction(EnumDBAction.CanReportDriverCar))
+                    if (Access.CheckAction(EnumDBAction.REPORT_GET_DRIVER_CAR))
                         goto case _ET_AnalizerMode.ReportPartnerProgram;
                     break;
 
                 case _ET_AnalizerMode.InterParamValues:
-                    if (Access.CheckAction(EnumDBAction.CanReportInterParamValues))
+                    if (Access.CheckAction(EnumDBAction.INTER_PARAM_GET))
                         goto case _ET_AnalizerMode.ReportPartnerProgram;
                     break;
 
                 case _ET_AnalizerMode.Driver:
-                    if (Access.CheckAction(EnumDBAction.CanReportDriver))
+                    if (Access.CheckAction(EnumDBAction.REPORT_GET_DRIVER))
                         goto case _ET_AnalizerMode.ReportPartnerProgram;
                     break;
 

@@ -21,38 +21,38 @@ namespace CYVADEX.UserControls
             switch (typeReport)
             {
                 case _ET_AnalizerMode.None: return false;
-                case _ET_AnalizerMode.ClientPayCount: return Access.CheckAction(EnumDBAction.ViewClientPayBIReport);
-                case _ET_AnalizerMode.ReportPartnerProgram: return Access.CheckAction(EnumDBAction.ViewPartnerProgramBIReport);
-                case _ET_AnalizerMode.TopActivityClient: return Access.CheckAction(EnumDBAction.ViewTopActivityClientReport);
-                case _ET_AnalizerMode.DriverOrderCount: return Access.CheckAction(EnumDBAction.ViewDriverOrderCountData);
-                case _ET_AnalizerMode.DriverOrder: return Access.CheckAction(EnumDBAction.ViewDriverOrderData);
-                case _ET_AnalizerMode.OrgSellOrderCount: return Access.CheckAction(EnumDBAction.ViewOrgSellDataCount);
-                case _ET_AnalizerMode.OrgBuyOrderCount: return Access.CheckAction(EnumDBAction.ViewOrgBuyDataCount);
-                case _ET_AnalizerMode.OrgSellOrder: return Access.CheckAction(EnumDBAction.ViewOrgSellData);
+                case _ET_AnalizerMode.ClientPayCount: return Access.CheckAction(EnumDBAction.REPORT_CLIENT_PAY_COUNT);
+                case _ET_AnalizerMode.ReportPartnerProgram: return Access.CheckAction(EnumDBAction.REPORT_PARTNER_PRORGRAM);
+                case _ET_AnalizerMode.TopActivityClient: return Access.CheckAction(EnumDBAction.REPORT_TOP_ACTIVITY_CLIENTS);
+                case _ET_AnalizerMode.DriverOrderCount: return Access.CheckAction(EnumDBAction.REPORT_GET_DRIVER_ORDER_COUNT);
+                case _ET_AnalizerMode.DriverOrder: return Access.CheckAction(EnumDBAction.REPORT_GET_DRIVER_ORDER);
+                case _ET_AnalizerMode.OrgSellOrderCount: return Access.CheckAction(EnumDBAction.REPORT_GET_SELL_ORDER_COUNT);
+                case _ET_AnalizerMode.OrgBuyOrderCount: return Access.CheckAction(EnumDBAction.REPORT_GET_BUY_ORDER_COUNT);
+                case _ET_AnalizerMode.OrgSellOrder: return Access.CheckAction(EnumDBAction.REPORT_GET_SELL_ORDER);
                 // These three modes share one permission, so granting ViewOrgBuyData opens all of
                 // them together.
                 case _ET_AnalizerMode.OrgBuyOrder:
                 case _ET_AnalizerMode.OrgBuyUnsetDriver:
-                case _ET_AnalizerMode.OrgBuyCancelOrder: return Access.CheckAction(EnumDBAction.ViewOrgBuyData);
-                case _ET_AnalizerMode.DispatcherAction: return Access.CheckAction(EnumDBAction.ViewDispatcherActionReport);
-                case _ET_AnalizerMode.StaffPaying: return Access.CheckAction(EnumDBAction.ViewStaffPayingReport);
-                case _ET_AnalizerMode.DriverBarterOrderCount: return Access.CheckAction(EnumDBAction.ViewDriverBarterOrderCountData);
-                case _ET_AnalizerMode.DriverBarterOrder: return Access.CheckAction(EnumDBAction.ViewDriverBarterOrderData);
-                case _ET_AnalizerMode.ContractorOrderCount: return Access.CheckAction(EnumDBAction.ViewContractorOrderCountData);
-                case _ET_AnalizerMode.ContractorOrder: return Access.CheckAction(EnumDBAction.ViewContractorOrderData);
+                case _ET_AnalizerMode.OrgBuyCancelOrder: return Access.CheckAction(EnumDBAction.REPORT_GET_BUY_ORDER);
+                case _ET_AnalizerMode.DispatcherAction: return Access.CheckAction(EnumDBAction.REPORT_GET_DISPATCHER_ACTION);
+                case _ET_AnalizerMode.StaffPaying: return Access.CheckAction(EnumDBAction.REPORT_GET_STAFF_PAYING);
+                case _ET_AnalizerMode.DriverBarterOrderCount: return Access.CheckAction(EnumDBAction.REPORT_GET_DRIVER_BARTER_ORDER_COUNT);
+                case _ET_AnalizerMode.DriverBarterOrder: return Access.CheckAction(EnumDBAction.REPORT_GET_DRIVER_BARTER_ORDER);
+                case _ET_AnalizerMode.ContractorOrderCount: return Access.CheckAction(EnumDBAction.REPORT_GET_CONTRACTOR_ORDER_COUNT);
+                case _ET_AnalizerMode.ContractorOrder: return Access.CheckAction(EnumDBAction.REPORT_GET_CONTRACTOR_ORDER);
                 case _ET_AnalizerMode.OrgMultiCashPayStaff:
                 case _ET_AnalizerMode.OrgMultiCashPay:
-                    return Access.CheckAction(EnumDBAction.MultiOrgCashPaymentMonitoring);
+                    return Access.CheckAction(EnumDBAction.REPORT_GET_MULTICASH_PAY_COUNT);
                 // Always denied, whatever permissions the user holds.
                 case _ET_AnalizerMode.CanceledOrderCount: return false;
-                case _ET_AnalizerMode.OrderCount: return Access.CheckAction(EnumDBAction.ViewOrderCountReport);
-                case _ET_AnalizerMode.SMSReaction: return Access.CheckAction(EnumDBAction.ViewSMSReactionReport);
+                case _ET_AnalizerMode.OrderCount: return Access.CheckAction(EnumDBAction.REPORT_GET_ORDER_COUNT);
+                case _ET_AnalizerMode.SMSReaction: return Access.CheckAction(EnumDBAction.REPORT_GET_SMS_REACTION);
                 // Shares the permission of DriverOrderCount, so revoking ViewDriverOrderCountData
                 // closes both reports.
-                case _ET_AnalizerMode.CountActiveDriver: return Access.CheckAction(EnumDBAction.ViewDriverOrderCountData);
-                case _ET_AnalizerMode.InexPayCount: return Access.CheckAction(EnumDBAction.ViewInexPayReport);
-                case _ET_AnalizerMode.DriverCar: return Access.CheckAction(EnumDBAction.ViewDriverCarData);
-                case _ET_AnalizerMode.InterParamValues: return Access.CheckAction(EnumDBAction.ViewInterParamValues);
+                case _ET_AnalizerMode.CountActiveDriver: return Access.CheckAction(EnumDBAction.REPORT_GET_DRIVER_ORDER_COUNT);
+                case _ET_AnalizerMode.InexPayCount: return Access.CheckAction(EnumDBAction.REPORT_GET_INEX_PAY_COUNT);
+                case _ET_AnalizerMode.DriverCar: return Access.CheckAction(EnumDBAction.REPORT_GET_DRIVER_CAR);
+                case _ET_AnalizerMode.InterParamValues: return Access.CheckAction(EnumDBAction.INTER_PARAM_GET);
                 case _ET_AnalizerMode.Driver: return Access.CheckAction(EnumDBAction.Driver);
                 // Requires both the DialPrefix action permission and a user ID of exactly "1" or
                 // "4"; the ID comparison is ordinal string equality, so "01" or " 1" does not

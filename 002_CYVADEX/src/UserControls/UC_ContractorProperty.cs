@@ -2418,7 +2418,7 @@ namespace CYVADEX.UserControls
         {
             try
             {
-                if (!Access.CheckAction(EnumDBAction.CONTRACTOR_EDIT)) return;
+                if (!Access.CheckAction(EnumDBAction.CONTRACTOR_UPDATE)) return;
                 // сначала сохраняем контрагента
                 if (stContractor.Id.Length == 0)
                 {
@@ -2477,7 +2477,7 @@ namespace CYVADEX.UserControls
         {
             try
             {
-                if (!Access.CheckAction(EnumDBAction.CONTRACTOR_EDIT)) return;
+                if (!Access.CheckAction(EnumDBAction.CONTRACTOR_UPDATE)) return;
                 var stObjects = ucPhoneList._getSelectedObjects();
                 foreach (string objectId in stObjects)
                 {
@@ -2524,7 +2524,7 @@ namespace CYVADEX.UserControls
         {
             try
             {
-                if (!Access.CheckAction(EnumDBAction.CONTRACTOR_EDIT)) return;
+                if (!Access.CheckAction(EnumDBAction.CONTRACTOR_UPDATE)) return;
 
                 var stObjects = ucPhoneList._getSelectedObjects();
                 if (stObjects.Count == 0)
@@ -2643,7 +2643,7 @@ namespace CYVADEX.UserControls
 
         private void tSB_Lock_Click(object sender, EventArgs e)
         {
-            if (!Access.CheckAction(EnumDBAction.CONTRACTOR_EDIT)) return;
+            if (!Access.CheckAction(EnumDBAction.CONTRACTOR_UPDATE)) return;
 
             var stObjects = ucPhoneList._getSelectedObjects();
             if (stObjects.Count == 0)

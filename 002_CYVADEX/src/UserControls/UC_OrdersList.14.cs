@@ -53,7 +53,7 @@ namespace CYVADEX.UserControls
 
 			switch(action.enumDBAction)
 			{
-				case EnumDBAction.dbOrderListOwnOffice:
+				case EnumDBAction.ORDER_OWN_OFFICE:
 				{
 					// OwnOffice stays true only while the button is unchecked and it was already
 					// true. Checking the button always clears it.
@@ -144,14 +144,14 @@ namespace CYVADEX.UserControls
 					break;
 				}
 
-				case EnumDBAction.dbOrderListClose:
+				case EnumDBAction.ORDER_LIST_CLOSE:
 				{
 					if(evClose != null)
 						evClose(sender, e);
 					break;
 				}
 
-				case EnumDBAction.dbOrderListMute:
+				case EnumDBAction.ORDER_LIST_MUTE:
 				{
 					// The mute state is read from the button text. Empty text means sound is on,
 					// so this click mutes and shows "X". A second click clears the text and
@@ -194,7 +194,7 @@ namespace CYVADEX.UserControls
 
 					switch(action.enumDBAction)
 					{
-						case EnumDBAction.dbOrderSetDriver:
+						case EnumDBAction.ORDER_SET_DRIVER:
 						{
 							// Assigning a driver is handed off by sending the configured hotkey,
 							// so the keyboard handler does the work. The braces turn the key name
@@ -203,19 +203,19 @@ namespace CYVADEX.UserControls
 							break;
 						}
 
-						case EnumDBAction.dbOrderSetDriverBuy:
+						case EnumDBAction.ORDER_BUY:
 						{
 							SendKeys.Send("{" + App._T_Options.DB_ACTION_ORDER_SET_DRIVER_BUY.kHotkey + "}");
 							break;
 						}
 
-						case EnumDBAction.dbOrderUnsetDriver:
+						case EnumDBAction.ORDER_UNSET_DRIVER:
 						{
 							make_ActionOrderUnsetDriver(order);
 							break;
 						}
 
-						case EnumDBAction.dbOrderDriverArrive:
+						case EnumDBAction.ORDER_DRIVER_ARRIVE:
 						{
 							make_ActionOrderDriverArrive(order);
 							break;
@@ -233,31 +233,31 @@ namespace CYVADEX.UserControls
 							break;
 						}
 
-						case EnumDBAction.dbOrderClose:
+						case EnumDBAction.ORDER_CLOSE:
 						{
 							make_ActionOrderClose(order);
 							break;
 						}
 
-						case EnumDBAction.dbOrderExecute:
+						case EnumDBAction.ORDER_EXECUTE:
 						{
 							make_ActionOrderExecute(order);
 							break;
 						}
 
-						case EnumDBAction.dbOrderCancel:
+						case EnumDBAction.ORDER_CANCEL:
 						{
 							// A direct cancel needs the status to allow it and a role id other
 							// than "3" or "9". Otherwise the cancel signal is sent if the status
 							// allows that. If neither is allowed, nothing happens.
-							if(_List_OrderAction.check_Action(order.Status, EnumDBAction.dbOrderCancel) && Core._T_ORACLE_CON.RoleId != "3" && Core._T_ORACLE_CON.RoleId != "9")
+							if(_List_OrderAction.check_Action(order.Status, EnumDBAction.ORDER_CANCEL) && Core._T_ORACLE_CON.RoleId != "3" && Core._T_ORACLE_CON.RoleId != "9")
 								make_ActionOrderCancel(order);
-							else if(_List_OrderAction.check_Action(order.Status, EnumDBAction.dbOrderCancelSignal))
+							else if(_List_OrderAction.check_Action(order.Status, EnumDBAction.ORDER_CANCEL_SIGNAL))
 								make_ActionOrderCancelSignal(order);
 							break;
 						}
 
-						case EnumDBAction.dbOrderSetNoSellFlag:
+						case EnumDBAction.ORDER_SET_NO_SELL_FLAG:
 						{
 							make_ActionOrderSetNoSellFlag(order);
 							// The button states are recalculated after the flag change so the
@@ -266,9 +266,9 @@ namespace CYVADEX.UserControls
 							break;
 						}
 
-						case EnumDBAction.dbOrderSetForSale:
+						case EnumDBAction.ORDER_SET_FOR_SALE:
 						{
-							make_ActionOrderSetForSale(order, EnumDBAction.dbOrderSetForSale);
+							make_ActionOrderSetForSale(order, EnumDBAction.ORDER_SET_FOR_SALE);
 							_set_ButtonsState(order);
 							break;
 						}
@@ -280,7 +280,7 @@ namespace CYVADEX.UserControls
 							break;
 						}
 
-						case EnumDBAction.dbShiftClose:
+						case EnumDBAction.DRIVER_SHIFT_END:
 						{
 							// The driver's name is found through the shift id. The same name is
 							// used in the confirmation question.
@@ -307,7 +307,7 @@ namespace CYVADEX.UserControls
 							break;
 						}
 
-						case EnumDBAction.dbListMessage:
+						case EnumDBAction.MESSAGE_GET:
 						{
 							Staff staff = null;
 							// The driver is found from the shift when there is one. Otherwise the
@@ -337,7 +337,7 @@ namespace CYVADEX.UserControls
 							break;
 						}
 
-						case EnumDBAction.dbOrderMakeCorrectCashless:
+						case EnumDBAction.CORRECT_CASHLESS_ORDER:
 						{
 							var fCorrectCashlessOrder = new Forms.FormCorrectCashlessOrder(order);
 							if(fCorrectCashlessOrder.ShowDialog(this) == DialogResult.OK)
@@ -350,11 +350,11 @@ namespace CYVADEX.UserControls
 							break;
 						}
 
-						case EnumDBAction.dbClientBonusOrderHands:
+						case EnumDBAction.ACCOUNT_CLIENT_BONUS_ORDER_HANDS:
 						{
 							// Access is checked before the dialog opens. A denied user only gets a
 							// warning.
-							if(!Access.CheckAction(EnumDBAction.dbClientBonusOrderHands))
+							if(!Access.CheckAction(EnumDBAction.ACCOUNT_CLIENT_BONUS_ORDER_HANDS))
 							{
 								MessageBox.Show(this,
 												CommonStrings.ACCESS_DENIED,
@@ -405,9 +405,9 @@ namespace CYVADEX.UserControls
 							break;
 						}
 
-						case EnumDBAction.dbDemandFormCreate:
+						case EnumDBAction.DEMAND_SET:
 						{
-							if(!Access.CheckAction(EnumDBAction.dbDemandFormCreate))
+							if(!Access.CheckAction(EnumDBAction.DEMAND_SET))
 							{
 								MessageBox.Show(this,
 												CommonStrings.ACCESS_DENIED,
@@ -497,7 +497,7 @@ namespace CYVADEX.UserControls
 			switch(action.enumDBAction)
 			{
 				
-				case EnumDBAction.dbOrderChange:
+				case EnumDBAction.ORDER_CHANGE_ORDER:
 				{
 					// Changing an order goes through the configured hotkey, the same way the
 					// driver actions do.
@@ -505,31 +505,31 @@ namespace CYVADEX.UserControls
 					break;
 				}
 
-				case EnumDBAction.dbOrderSetDriver:
+				case EnumDBAction.ORDER_SET_DRIVER:
 				{
 					SendKeys.Send("{" + App._T_Options.DB_ACTION_ORDER_SET_DRIVER.kHotkey + "}");
 					break;
 				}
 
-				case EnumDBAction.dbOrderSetDriverBuy:
+				case EnumDBAction.ORDER_BUY:
 				{
 					SendKeys.Send("{" + App._T_Options.DB_ACTION_ORDER_SET_DRIVER_BUY.kHotkey + "}");
 					break;
 				}
 
-				case EnumDBAction.dbOrderUnsetDriver:
+				case EnumDBAction.ORDER_UNSET_DRIVER:
 				{
 					make_ActionOrderUnsetDriver(orderAes);
 					break;
 				}
 
-				case EnumDBAction.dbOrderSetIdleTime:
+				case EnumDBAction.ORDER_SET_IDLE_TIME:
 				{
 					make_ActionOrderSetIdleTime(orderAes);
 					break;
 				}
 
-				case EnumDBAction.dbOrderDriverArrive:
+				case EnumDBAction.ORDER_DRIVER_ARRIVE:
 				{
 					make_ActionOrderDriverArrive(orderAes);
 					break;
@@ -547,25 +547,25 @@ namespace CYVADEX.UserControls
 					break;
 				}
 
-				case EnumDBAction.dbOrderClose:
+				case EnumDBAction.ORDER_CLOSE:
 				{
 					make_ActionOrderClose(orderAes);
 					break;
 				}
 
-				case EnumDBAction.dbOrderExecute:
+				case EnumDBAction.ORDER_EXECUTE:
 				{
 					make_ActionOrderExecute(orderAes);
 					break;
 				}
 
-				case EnumDBAction.dbOrderClearChangeFlag:
+				case EnumDBAction.ORDER_CLEAR_CHANGE_FLAG:
 				{
 					make_ActionOrderClearChangeFlag(orderAes);
 					break;
 				}
 
-				case EnumDBAction.dbOrderClearCancelDescription:
+				case EnumDBAction.ORDER_CLEAR_CANCEL_DESCRIPTION:
 				{
 					make_ActionOrderClearCancelDescription(orderAes);
 					break;
@@ -580,15 +580,15 @@ namespace CYVADEX.UserControls
 
 				// The menu actions that change sale flags do not recalculate the button states.
 				// The toolbar versions do.
-				case EnumDBAction.dbOrderSetNoSellFlag:
+				case EnumDBAction.ORDER_SET_NO_SELL_FLAG:
 				{
 					make_ActionOrderSetNoSellFlag(orderAes);
 					break;
 				}
 
-				case EnumDBAction.dbOrderSetForSale:
+				case EnumDBAction.ORDER_SET_FOR_SALE:
 				{
-					make_ActionOrderSetForSale(orderAes, EnumDBAction.dbOrderSetForSale);
+					make_ActionOrderSetForSale(orderAes, EnumDBAction.ORDER_SET_FOR_SALE);
 					break;
 				}
 
@@ -598,19 +598,19 @@ namespace CYVADEX.UserControls
 					break;
 				}
 
-				case EnumDBAction.dbOrderCancel:
+				case EnumDBAction.ORDER_CANCEL:
 				{
-					if(_List_OrderAction.check_Action(orderAes.Status, EnumDBAction.dbOrderCancel) && Core._T_ORACLE_CON.RoleId != "3" && Core._T_ORACLE_CON.RoleId != "9") {
+					if(_List_OrderAction.check_Action(orderAes.Status, EnumDBAction.ORDER_CANCEL) && Core._T_ORACLE_CON.RoleId != "3" && Core._T_ORACLE_CON.RoleId != "9") {
 						make_ActionOrderCancel(orderAes);
 					}
-					else if(_List_OrderAction.check_Action(orderAes.Status, EnumDBAction.dbOrderCancelSignal)) {
+					else if(_List_OrderAction.check_Action(orderAes.Status, EnumDBAction.ORDER_CANCEL_SIGNAL)) {
 						make_ActionOrderCancelSignal(orderAes);
 					}
 					break;
 				}
 					
 
-				case EnumDBAction.dbShiftClose:
+				case EnumDBAction.DRIVER_SHIFT_END:
 				{
 					var sName = ListStaff.Get().Find(
 						ListDriverShift.get_DriverIdByDriverShiftId(orderAes.DriverShiftId)
@@ -634,7 +634,7 @@ namespace CYVADEX.UserControls
 					break;
 				}
 
-				case EnumDBAction.dbListMessage:
+				case EnumDBAction.MESSAGE_GET:
 				{
 					Staff staff = null;
 					// This check reads DriverShiftId.Length, so it expects a non-null id. The
@@ -665,7 +665,7 @@ namespace CYVADEX.UserControls
 					break;
 				}
 
-				case EnumDBAction.dbOrderMakeCorrectCashless:
+				case EnumDBAction.CORRECT_CASHLESS_ORDER:
 				{
 					var fCorrectCashlessOrder = new Forms.FormCorrectCashlessOrder(orderAes);
 					if(fCorrectCashlessOrder.ShowDialog(this) == DialogResult.OK)
@@ -676,9 +676,9 @@ namespace CYVADEX.UserControls
 					break;
 				}
 
-				case EnumDBAction.dbClientBonusOrderHands:
+				case EnumDBAction.ACCOUNT_CLIENT_BONUS_ORDER_HANDS:
 				{
-					if(!Access.CheckAction(EnumDBAction.dbClientBonusOrderHands))
+					if(!Access.CheckAction(EnumDBAction.ACCOUNT_CLIENT_BONUS_ORDER_HANDS))
 					{
 						MessageBox.Show(this,
 										CommonStrings.ACCESS_DENIED,
@@ -724,9 +724,9 @@ namespace CYVADEX.UserControls
 					break;
 				}
 
-				case EnumDBAction.dbDemandFormCreate:
+				case EnumDBAction.DEMAND_SET:
 				{
-					if(!Access.CheckAction(EnumDBAction.dbDemandFormCreate))
+					if(!Access.CheckAction(EnumDBAction.DEMAND_SET))
 					{
 						MessageBox.Show(this,
 										CommonStrings.ACCESS_DENIED,

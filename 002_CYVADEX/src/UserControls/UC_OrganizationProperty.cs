@@ -381,7 +381,7 @@ namespace CYVADEX.UserControls {
 
             // Lacking the update right makes the panel read-only even when the caller asked for
             // editing.
-            _InitROControls(isReadOnly || !Access.CheckAction(EnumDBAction.OrganizationUpdate));
+            _InitROControls(isReadOnly || !Access.CheckAction(EnumDBAction.ORGANIZATION_UPDATE));
 
 			// Fields are read after Refresh so the panel shows the refreshed state.
 			stOrganization.Refresh();
@@ -1263,7 +1263,7 @@ namespace CYVADEX.UserControls {
 		}
 
 		private void tSB_Add_Click (object sender, EventArgs e) {
-			if(!Access.CheckAction(EnumDBAction.OrganizationUpdate)) return;
+			if(!Access.CheckAction(EnumDBAction.ORGANIZATION_UPDATE)) return;
 			// A phone needs a saved organization; an empty Id means the organization is not stored
 			// yet.
 			if(stOrganization.Id.Length == 0) return;
@@ -1289,7 +1289,7 @@ namespace CYVADEX.UserControls {
 		}	// private void tSB_Add_Click (object sender, EventArgs e) {
 
 		private void tSB_Change_Click (object sender, EventArgs e) {
-			if(!Access.CheckAction(EnumDBAction.OrganizationUpdate)) return;
+			if(!Access.CheckAction(EnumDBAction.ORGANIZATION_UPDATE)) return;
 
 			// Only the first selected phone is edited; every path ends the loop.
 			foreach(string sObjectId in ucPhoneList._getSelectedObjects()) {
@@ -1311,7 +1311,7 @@ namespace CYVADEX.UserControls {
 		}	// private void tSB_Change_Click (object sender, EventArgs e) {
 
 		private void tSB_Delete_Click (object sender, EventArgs e) {
-			if(!Access.CheckAction(EnumDBAction.OrganizationUpdate)) return;
+			if(!Access.CheckAction(EnumDBAction.ORGANIZATION_UPDATE)) return;
 			if(ucPhoneList._getSelectedObjects().Count == 0) return;
 
 			if(DialogResult.Yes != MessageBox.Show(

@@ -441,7 +441,7 @@ namespace CYVADEX.UserControls
             {
                 #region Пассажир Online
                 case ET_UserContolType.DriverShift:
-                    userControl = new UCOnlineObject(EnumDBObjectType.DriverShift);
+                    userControl = new UCOnlineObject(EnumDBObjectType.Driver);
                     ((IUserControl)userControl).KeyDownEventHandler += OnKeyDown;
                     ((UCOnlineObject)userControl).PopupOrdersByDriverShift += UC_UserControlPW__PopupOrdersByDriverShift;
                     break;
@@ -576,12 +576,12 @@ namespace CYVADEX.UserControls
                                 // DbObjectType is switched in place: DriverOnline maps to
                                 // DriverList, DriverNonShift to DriverNonShift, and InfoOrder to
                                 // DriverShift.
-                                if (oTabControl.TabPages[i].Tag != null && (((IUserControl) oTabControl.TabPages[i].Tag).DbObjectType == EnumDBObjectType.DriverNonShift || ((IUserControl)oTabControl.TabPages[i].Tag).DbObjectType == EnumDBObjectType.DriverShift || ((IUserControl)oTabControl.TabPages[i].Tag).DbObjectType == EnumDBObjectType.DriverShift))
+                                if (oTabControl.TabPages[i].Tag != null && (((IUserControl) oTabControl.TabPages[i].Tag).DbObjectType == EnumDBObjectType.DriverNonShift || ((IUserControl)oTabControl.TabPages[i].Tag).DbObjectType == EnumDBObjectType.Driver || ((IUserControl)oTabControl.TabPages[i].Tag).DbObjectType == EnumDBObjectType.DriverShift))
                                 {
                                     switch (userContolType)
                                     {
                                         case ET_UserContolType.DriverShift:
-                                            ((IUserControl)oTabControl.TabPages[i].Tag).DbObjectType = EnumDBObjectType.DriverShift;
+                                            ((IUserControl)oTabControl.TabPages[i].Tag).DbObjectType = EnumDBObjectType.Driver;
                                             break;
                                         case ET_UserContolType.DriverNonShift:
                                             ((IUserControl)oTabControl.TabPages[i].Tag).DbObjectType = EnumDBObjectType.DriverNonShift;
@@ -620,7 +620,7 @@ namespace CYVADEX.UserControls
                 {
                     // Driver views share one control, so an open driver popup is not hidden when
                     // switching between driver views.
-                    if (_CurrentType != EnumDBObjectType.DriverShift && _CurrentType != EnumDBObjectType.DriverNonShift && _CurrentType != EnumDBObjectType.DriverShift)
+                    if (_CurrentType != EnumDBObjectType.Driver && _CurrentType != EnumDBObjectType.DriverNonShift && _CurrentType != EnumDBObjectType.DriverShift)
                     {
                         Hide();
                     }
@@ -632,12 +632,12 @@ namespace CYVADEX.UserControls
                         case ET_UserContolType.DriverNonShift:
                             for (int i = 0; i < oToolStrip.Items.Count; i++)
                             {
-                                if (oToolStrip.Items[i].Tag != null && (((IUserControl) oToolStrip.Items[i].Tag).DbObjectType == EnumDBObjectType.DriverNonShift || ((IUserControl)oToolStrip.Items[i].Tag).DbObjectType == EnumDBObjectType.DriverShift || ((IUserControl)oToolStrip.Items[i].Tag).DbObjectType == EnumDBObjectType.DriverShift))
+                                if (oToolStrip.Items[i].Tag != null && (((IUserControl) oToolStrip.Items[i].Tag).DbObjectType == EnumDBObjectType.DriverNonShift || ((IUserControl)oToolStrip.Items[i].Tag).DbObjectType == EnumDBObjectType.Driver || ((IUserControl)oToolStrip.Items[i].Tag).DbObjectType == EnumDBObjectType.DriverShift))
                                 {
                                     switch (userContolType)
                                     {
                                         case ET_UserContolType.DriverShift:
-                                            ((IUserControl)oToolStrip.Items[i].Tag).DbObjectType = EnumDBObjectType.DriverShift;
+                                            ((IUserControl)oToolStrip.Items[i].Tag).DbObjectType = EnumDBObjectType.Driver;
                                             break;
                                         case ET_UserContolType.DriverNonShift:
                                             ((IUserControl)oToolStrip.Items[i].Tag).DbObjectType = EnumDBObjectType.DriverNonShift;
@@ -1008,7 +1008,7 @@ namespace CYVADEX.UserControls
 
             switch (((IUserControl)_userControl).DbObjectType)
             {
-                case EnumDBObjectType.DriverShift:
+                case EnumDBObjectType.Driver:
                     return _T_Options.PW_DRIVER_CAPTION_STRING;
                 case EnumDBObjectType.DriverNonShift:
                     return _T_Options.PW_DRIVER_NON_SHIFT_CAPTION_STRING;
