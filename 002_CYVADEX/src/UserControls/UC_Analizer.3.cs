@@ -56,7 +56,7 @@ namespace CYVADEX.UserControls
                         goto case _ET_AnalizerMode.ReportPartnerProgram;
                     break;
 
-                // These three modes share the CanReportOrgBuyOrder right.
+                // These three modes share the REPORT_GET_BUY_ORDER right.
                 case _ET_AnalizerMode.OrgBuyOrder:
                 case _ET_AnalizerMode.OrgBuyUnsetDriver:
                 case _ET_AnalizerMode.OrgBuyCancelOrder:
@@ -169,17 +169,17 @@ namespace CYVADEX.UserControls
                 case _ET_AnalizerMode.DialPrefix:
                     // Needs both the DialPrefix right and a user id of exactly "1" or "4",
                     // compared as strings.
-                    if (Access.CheckAction(EnumDBAction.CanReportDialPrefix) && ((Global.UserId == "1") || (Global.UserId == "4")))
+                    if (Access.CheckAction(EnumDBAction.REPORT_DIAL_PREFIX) && ((Global.UserId == "1") || (Global.UserId == "4")))
                         goto case _ET_AnalizerMode.ReportPartnerProgram;
                     break;
 
                 case _ET_AnalizerMode.StaffPeriodPayment:
-                    if (Access.CheckAction(EnumDBAction.CanReportStaffPeriodPayment))
+                    if (Access.CheckAction(EnumDBAction.STAFF_PERIOD_PAYMENT_GET))
                         goto case _ET_AnalizerMode.ReportPartnerProgram;
                     break;
 
                 case _ET_AnalizerMode.StaffRent:
-                    if (Access.CheckAction(EnumDBAction.CanReportStaffRent))
+                    if (Access.CheckAction(EnumDBAction.STAFF_RENT_GET))
                         goto case _ET_AnalizerMode.ReportPartnerProgram;
                     break;
 

@@ -29,7 +29,7 @@ namespace CYVADEX.UserControls
                 case _ET_AnalizerMode.OrgSellOrderCount: return Access.CheckAction(EnumDBAction.REPORT_GET_SELL_ORDER_COUNT);
                 case _ET_AnalizerMode.OrgBuyOrderCount: return Access.CheckAction(EnumDBAction.REPORT_GET_BUY_ORDER_COUNT);
                 case _ET_AnalizerMode.OrgSellOrder: return Access.CheckAction(EnumDBAction.REPORT_GET_SELL_ORDER);
-                // These three modes share one permission, so granting ViewOrgBuyData opens all of
+                // These three modes share one permission, so granting REPORT_GET_BUY_ORDER opens all of
                 // them together.
                 case _ET_AnalizerMode.OrgBuyOrder:
                 case _ET_AnalizerMode.OrgBuyUnsetDriver:
@@ -47,19 +47,19 @@ namespace CYVADEX.UserControls
                 case _ET_AnalizerMode.CanceledOrderCount: return false;
                 case _ET_AnalizerMode.OrderCount: return Access.CheckAction(EnumDBAction.REPORT_GET_ORDER_COUNT);
                 case _ET_AnalizerMode.SMSReaction: return Access.CheckAction(EnumDBAction.REPORT_GET_SMS_REACTION);
-                // Shares the permission of DriverOrderCount, so revoking ViewDriverOrderCountData
+                // Shares the permission of DriverOrderCount, so revoking REPORT_GET_DRIVER_ORDER_COUNT
                 // closes both reports.
                 case _ET_AnalizerMode.CountActiveDriver: return Access.CheckAction(EnumDBAction.REPORT_GET_DRIVER_ORDER_COUNT);
                 case _ET_AnalizerMode.InexPayCount: return Access.CheckAction(EnumDBAction.REPORT_GET_INEX_PAY_COUNT);
                 case _ET_AnalizerMode.DriverCar: return Access.CheckAction(EnumDBAction.REPORT_GET_DRIVER_CAR);
                 case _ET_AnalizerMode.InterParamValues: return Access.CheckAction(EnumDBAction.INTER_PARAM_GET);
-                case _ET_AnalizerMode.Driver: return Access.CheckAction(EnumDBAction.Driver);
-                // Requires both the DialPrefix action permission and a user ID of exactly "1" or
+                case _ET_AnalizerMode.Driver: return Access.CheckAction(EnumDBAction.REPORT_GET_DRIVER);
+                // Requires both the REPORT_DIAL_PREFIX action permission and a user ID of exactly "1" or
                 // "4"; the ID comparison is ordinal string equality, so "01" or " 1" does not
                 // match.
-                case _ET_AnalizerMode.DialPrefix: return Access.CheckAction(EnumDBAction.DialPrefix) && (Global.UserId == "1" || Global.UserId == "4");
-                case _ET_AnalizerMode.StaffPeriodPayment: return Access.CheckAction(EnumDBAction.StaffPeriodPayment);
-                case _ET_AnalizerMode.StaffRent: return Access.CheckAction(EnumDBAction.StaffRent);
+                case _ET_AnalizerMode.DialPrefix: return Access.CheckAction(EnumDBAction.REPORT_DIAL_PREFIX) && (Global.UserId == "1" || Global.UserId == "4");
+                case _ET_AnalizerMode.StaffPeriodPayment: return Access.CheckAction(EnumDBAction.STAFF_PERIOD_PAYMENT_GET);
+                case _ET_AnalizerMode.StaffRent: return Access.CheckAction(EnumDBAction.STAFF_RENT_GET);
                 // These modes ignore action permissions and depend only on staff roles; a user
                 // missing from the staff list is denied.
                 case _ET_AnalizerMode.CallStat:
