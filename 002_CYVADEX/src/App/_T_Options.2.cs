@@ -1606,5 +1606,29 @@ namespace CYVADEX.App
         {
             return new string((_sText ?? "").Where(char.IsDigit).ToArray());
         }
+
+        /// <summary>
+        /// The photo scaled to fit _iWidth x _iHeight, keeping its proportions; null with no picture.
+        /// </summary>
+        public static Bitmap ResizeImage(byte[] _bPhoto, int _iWidth, int _iHeight)
+        {
+            if (_bPhoto == null || _bPhoto.Length == 0) return null;
+            using (var ms = new System.IO.MemoryStream(_bPhoto))
+            using (var img = Image.FromStream(ms))
+                return ResizeImage(img, _iWidth, _iHeight);
+        }
+
+        public static Bitmap ResizeImage(Image _img, int _iWidth, int _iHeight)
+        {
+            if (_img == null || _img.Width <= 0 || _img.Height <= 0 || _iWidth <= 0 || _iHeight <= 0) return null;
+            double scale = Math.Min((double)_iWidth / _img.Width, (double)_iHeight / _img.Height);
+            var bmp = new Bitmap(Math.Max(1, (int)(_img.Width * scale)), Math.Max(1, (int)(_img.Height * scale)));
+            using (var g = Graphics.FromImage(bmp))
+            {
+                g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
+                g.DrawImage(_img, 0, 0, bmp.Width, bmp.Height);
+            }
+            return bmp;
+        }
     }
 }

@@ -425,7 +425,7 @@ namespace CYVADEX.Forms
                                                 // handled before column 2 (time), so the time step
                                                 // at 383 builds on the date set here.
                                                 iOrder.TimeTo = iDateTime.Add(iOrder.TimeTo.Subtract(iOrder.TimeTo.Date));
-                                                iOrder.TimeType = EnumOrderTimeType.Предварительный;
+                                                iOrder.TimeType = EnumOrderTimeType.Advance;
 
                                                 // A date earlier than today by the database clock
                                                 // (Clock.DBDateTime) is marked red. Today itself
@@ -508,12 +508,12 @@ namespace CYVADEX.Forms
                                                 if (aFrom.Length != 0)
                                                 {
                                                     iOrder.AddressFrom.Street = aFrom;
-                                                    iOrder.AddressFrom.AddressType = EnumAddressType.Обычный;
+                                                    iOrder.AddressFrom.AddressType = EnumAddressType.Base;
                                                 }
                                                 if (aTo.Length != 0)
                                                 {
                                                     iOrder.AddressTo.Street = aTo;
-                                                    iOrder.AddressTo.AddressType = EnumAddressType.Обычный;
+                                                    iOrder.AddressTo.AddressType = EnumAddressType.Base;
                                                 }
                                             }
                                             break;
@@ -553,7 +553,7 @@ namespace CYVADEX.Forms
                                                 iOrder.OrderAddressList.Clear();
                                                 iOrder.OrderAddressList.Add(new OrderAddress());
                                                 iOrder.OrderAddressList[0].Street = iOrder.AddressFrom.Street;
-                                                iOrder.OrderAddressList[0].AddressType = EnumAddressType.Обычный;
+                                                iOrder.OrderAddressList[0].AddressType = EnumAddressType.Base;
                                             }
                                             break;
                                         ;

@@ -265,7 +265,7 @@ namespace CYVADEX.Forms
                         if ((quickAddres.OrganizationId == null || quickAddres.OrganizationId == Org.Id) && (!string.IsNullOrEmpty(quickAddres.Street) || (quickAddres).IsCorrectCoords || (!string.IsNullOrEmpty(quickAddres.QuickAddressTypeId) && quickAddres.QuickAddressTypeId != "1")))
                         {
                             _ST_AddressFilter quickAddress = new _ST_AddressFilter((OrderAddress)quickAddres);
-                            quickAddress.FilterType = _ET_AddressFilterType.QuickAddress;
+                            quickAddress.FilterType = _ET_AddressFilterType.Quick;
                             // num gives the 1-based position of each suggestion in server order.
                             listStreets.Add(new _ST_BralaFenItem(quickAddress.get_AddressFrendly(Org.SettlementId), quickAddress.get_AddressFrendly(Org.SettlementId), quickAddress, Color.Orange, Convert.ToInt32(quickAddress.FilterType), num));
                             num++;

@@ -8,5 +8,9 @@ namespace CYVADEX.Forms
     /// </summary>
     public class FormWPF : Form
     {
+        /// <summary>
+        /// Whether the hosted WPF view may be maximized (the designer sets it beside MaximizeBox).
+        /// </summary>
+        public bool MaximizeBoxWPF { get; set; } = true;
     }
 }

@@ -107,13 +107,5 @@ namespace cyvadex.core.Storages
         {
             RefreshList();
         }
-
-        /// <summary>
-        /// Puts the changed tariff in place of the one with its id.
-        /// </summary>
-        public static void Replace(TariffQuickAddress _st)
-        {
-            Add(_st);
-        }
     }
 }

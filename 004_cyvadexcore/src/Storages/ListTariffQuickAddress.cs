@@ -102,5 +102,13 @@ namespace cyvadex.core.Storages
         {
             return FindAll().FirstOrDefault(t => t.OrganizationId == _sOrganizationId && t.QuickAddressId == _sQuickAddressId);
         }
+
+        /// <summary>
+        /// Puts the changed tariff in place of the one with its id.
+        /// </summary>
+        public static void Replace(TariffQuickAddress _st)
+        {
+            Add(_st);
+        }
     }
 }
