@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Windows;
 using System.Windows.Forms;
@@ -1514,6 +1515,23 @@ namespace CYVADEX.App
         public static Bitmap order_source_3star;
         
         public static Bitmap order_source_spam;
+
+        /// <summary>
+        /// The digits of the text alone ("А 123 ВС 77" gives "12377"), for sorting by number.
+        /// </summary>
+        public static string LeaveNumerals(string _sText)
+        {
+            return new string((_sText ?? "").Where(char.IsDigit).ToArray());
+        }
+
+        /// <summary>
+        /// The picture of a service kind drawn in the order cells; null for a kind without one.
+        /// </summary>
+        public static cyvadex.core.Gui.CellImage get_ServiceImage(cyvadex.core.Enums.EnumServiceImageType _etType)
+        {
+            cyvadex.core.Gui.CellImage image;
+            return hashImage.TryGetValue(_etType, out image) ? image : null;
+        }
 
         /// <summary>
         /// On entering a field of a property screen: the text of a text field (or an editable combo)

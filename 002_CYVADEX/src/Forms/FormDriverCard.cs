@@ -114,7 +114,7 @@ namespace CYVADEX.Forms
                 _InitList();
                 // Selects the requested person in the list. This raises event_SelectionChanged,
                 // which queues the background load.
-                ucStaffList._Refresh(ET_ActionType.ObjectValueChanged, stDriver, true);
+                ucStaffList._Refresh(ET_ActionType.Update, stDriver, true);
 
                 if (!String.IsNullOrEmpty(_sPayTypeId))
                 {
@@ -870,7 +870,7 @@ namespace CYVADEX.Forms
                 // refreshed.
                 if (stStaff.IsDriver)
                 {
-                    ucStaffList._Refresh(ET_ActionType.ObjectValueChanged, stStaff);
+                    ucStaffList._Refresh(ET_ActionType.Update, stStaff);
                 }
 
                 tB_Sum.Text = "";

@@ -1532,12 +1532,12 @@ namespace CYVADEX.UserControls
 
                 _onPropertyChange(ucPhoneList, e);
 
-                ucPhoneList._Refresh(cyvadex.core.Data.ET_ActionType.REFRESH, _officePhone, true);
+                ucPhoneList._Refresh(cyvadex.core.Data.ET_ActionType.Refresh, _officePhone, true);
                 ucPhoneList._SetFocus();
                 // The signature list is rebuilt so the new number can be chosen.
                 InitSMSSignature();
             }
-            ucPhoneList._Refresh(cyvadex.core.Data.ET_ActionType.REFRESH, null, true);
+            ucPhoneList._Refresh(cyvadex.core.Data.ET_ActionType.Refresh, null, true);
         }
 
         /// <summary>
@@ -1613,7 +1613,7 @@ namespace CYVADEX.UserControls
                     // holds whatever Id the saved phone has.
                     office.ListPhone.Remove(selectedPhone);
                     office.ListPhone.Add(_officePhone.Id);
-                    ucPhoneList._Refresh(cyvadex.core.Data.ET_ActionType.REFRESH, _officePhone, true);
+                    ucPhoneList._Refresh(cyvadex.core.Data.ET_ActionType.Refresh, _officePhone, true);
                     InitSMSSignature();
                     break;
                 }
@@ -1681,7 +1681,7 @@ namespace CYVADEX.UserControls
             // Raised through ucPhoneList, so PHONE_NUMBER is the property reported.
             _onPropertyChange(ucPhoneList, e);
 
-            ucPhoneList._Refresh(cyvadex.core.Data.ET_ActionType.REFRESH, _officePhoneBefor, true);
+            ucPhoneList._Refresh(cyvadex.core.Data.ET_ActionType.Refresh, _officePhoneBefor, true);
             ucPhoneList._SetFocus();
             _listCount--;
             InitSMSSignature();

@@ -334,7 +334,7 @@ namespace CYVADEX.UserControls
                 // the current owner id before the list is refreshed.
                 _onPropertyChange(ucStaffList, EventArgs.Empty);
 
-                ucStaffList._Refresh(ET_ActionType.UPDATE, null, true);
+                ucStaffList._Refresh(ET_ActionType.Refresh, null, true);
 
                 gB_OwnerFIO.Enabled = false;
                 gB_OwnerAddress.Enabled = false;
@@ -381,7 +381,7 @@ namespace CYVADEX.UserControls
               {
                 stCar.OwnerId = null;
                 _onPropertyChange(ucStaffList, EventArgs.Empty);
-                ucStaffList._Refresh(ET_ActionType.UPDATE, null, true);
+                ucStaffList._Refresh(ET_ActionType.Refresh, null, true);
                 gB_OwnerFIO.Enabled = !_isReadOnly;
                 stCar.CarOwnerType = EnumCarOwnerType.OWNER_COMPANY;
                 gB_OwnerAddress.Enabled = !_isReadOnly;

@@ -400,7 +400,7 @@ namespace CYVADEX.UserControls
                 if (stCar.OwnerId != null && (stCar.OwnerId.Length > 0))
                     rB_2.Checked = true;
                 _onPropertyChange(ucStaffList, e);
-                ucStaffList._Refresh(ET_ActionType.SelectItem, ListStaff.Get().Find(strOldOwnerId), true);
+                ucStaffList._Refresh(ET_ActionType.Select, ListStaff.Get().Find(strOldOwnerId), true);
             }
             // A staff-owned car without an owner id falls back to the third owner-type option.
             if ((stCar.OwnerId == null || stCar.OwnerId.Length == 0) && stCar.CarOwnerType == EnumCarOwnerType.Staff)

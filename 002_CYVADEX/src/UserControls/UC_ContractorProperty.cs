@@ -2458,7 +2458,7 @@ namespace CYVADEX.UserControls
                     }
 
                     _onPropertyChange(ucPhoneList, e);
-                    ucPhoneList._Refresh(ET_ActionType.EDIT, contractorPhone);
+                    ucPhoneList._Refresh(ET_ActionType.Update, contractorPhone);
                     ucPhoneList._SetFocus();
                 }
             }
@@ -2505,7 +2505,7 @@ namespace CYVADEX.UserControls
                         contractorDictionary.ListPhone.Add(contractorPhone.PhoneId);
                     }
 
-                    ucPhoneList._Refresh(ET_ActionType.EDIT, contractorPhone);
+                    ucPhoneList._Refresh(ET_ActionType.Update, contractorPhone);
                     break;
                 }
             }
@@ -2665,7 +2665,7 @@ namespace CYVADEX.UserControls
                     Storages.ListContractorPhone.Lock(contractorPhone, fLockContractor.prpDateLock, fLockContractor.prpDescription);
 
                     _onPropertyChange(ucPhoneList, e);
-                    ucPhoneList._Refresh(ET_ActionType.EDIT, contractorPhone);
+                    ucPhoneList._Refresh(ET_ActionType.Update, contractorPhone);
                     ucPhoneList._SetFocus();
                 }
                 else
@@ -2678,7 +2678,7 @@ namespace CYVADEX.UserControls
                     Storages.ListContractorPhone.Unlock(contractorPhone);
 
                     _onPropertyChange(ucPhoneList, e);
-                    ucPhoneList._Refresh(ET_ActionType.EDIT, contractorPhone);
+                    ucPhoneList._Refresh(ET_ActionType.Update, contractorPhone);
                     ucPhoneList._SetFocus();
                 }
                 break;

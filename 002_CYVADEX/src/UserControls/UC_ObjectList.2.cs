@@ -630,7 +630,7 @@ namespace CYVADEX.UserControls
 				this.my_dGV_ObjectList.Columns[my_dGV_ObjectList.ColumnCount - 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
 				
 				// обновление списка объектов
-				this._Refresh(ET_ActionType.DB_ADD, null, false);
+				this._Refresh(ET_ActionType.Refresh, null, false);
 			} catch (Exception e) {
 				// Only the message is logged. The grid keeps whatever columns were added before
 				// the failure, and the list is not refreshed.

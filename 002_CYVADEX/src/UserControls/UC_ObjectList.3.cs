@@ -85,7 +85,7 @@ namespace CYVADEX.UserControls
     }
     public void _Refresh()
     {
-      _Refresh(ET_ActionType.cEST_Refresh, null);
+      _Refresh(ET_ActionType.Refresh, null);
     }
     public void _Refresh(ET_ActionType _oActionType, EST_BASE _stBase)
     {

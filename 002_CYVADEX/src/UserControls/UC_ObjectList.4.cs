@@ -32,8 +32,8 @@ namespace CYVADEX.UserControls
         {
             // Entry point for every refresh of the grid. A call made while another refresh is
             // still running returns here at once. It is dropped, not queued, and the caller gets
-            // no sign that nothing was redrawn. atCreate, atRead and atUpdate redraw only the row
-            // whose Tag has the same Id as _stBase. atReadList rebuilds the rows from the current
+            // no sign that nothing was redrawn. Create, Select and Update redraw only the row
+            // whose Tag has the same Id as _stBase. Refresh rebuilds the rows from the current
             // source list, filtered by oParam1 to oParam4 according to _Type. Any other action
             // writes into the first selected row. After that switch, every row that fails
             // listFilter is removed. Exceptions are logged and swallowed, so callers never see
@@ -57,9 +57,9 @@ namespace CYVADEX.UserControls
 
                 switch (_oActionType)
                 {
-                    case ET_ActionType.atCreate:
-                    case ET_ActionType.atRead:
-                    case ET_ActionType.atUpdate:
+                    case ET_ActionType.Create:
+                    case ET_ActionType.Select:
+                    case ET_ActionType.Update:
                         #region перерисовка только указанного объекта
                         EST_BASE oBase = (EST_BASE)_stBase;
                         // Rows are matched by the Id in their Tag, and the loop stops at the first
@@ -902,7 +902,7 @@ namespace CYVADEX.UserControls
                         #endregion
                         break;
 
-                    case ET_ActionType.atReadList:
+                    case ET_ActionType.Refresh:
                         #region перерисовка всего списка
 
                         // The counter is reset for every rebuild. It is incremented only for Staff

@@ -1278,7 +1278,7 @@ namespace CYVADEX.UserControls {
 				ucPhoneList._Rollback();
 				return;
 			}
-			ucPhoneList._Refresh(ET_ActionType.Change, stOrganizationPhone);
+			ucPhoneList._Refresh(ET_ActionType.Update, stOrganizationPhone);
 			ucPhoneList._SetFocus();
 
 
@@ -1302,7 +1302,7 @@ namespace CYVADEX.UserControls {
 				FObjectProperty fObjectProperty = new FObjectProperty(stBase, EnumObjectPropertyMode.One);
 				if(fObjectProperty.ShowDialog(this) != DialogResult.OK) break;
 
-				ucPhoneList._Refresh(ET_ActionType.Change, stBase);
+				ucPhoneList._Refresh(ET_ActionType.Update, stBase);
 
 				if(!comboBox_SMSSignature.Enabled) break;
 				InitSMSSignature();

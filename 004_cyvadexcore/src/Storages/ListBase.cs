@@ -7,9 +7,10 @@ namespace cyvadex.core.Storages
 {
     /// <summary>
     /// What Commander needs of any registered list: an object pushed by the server (its JSON)
-    /// is added, a deleted one is removed by id.
+    /// is added, a deleted one is removed by id. Being a ListBaseOld, any list can be shown in
+    /// a screen's object list (UC_ObjectList).
     /// </summary>
-    public abstract class ListBaseSuperb
+    public abstract class ListBaseSuperb : ListBaseOld
     {
         public abstract object Add(string _json);
         public abstract void Remove(string _id);
@@ -31,6 +32,26 @@ namespace cyvadex.core.Storages
         public int Count
         {
             get { lock (items) return items.Count; }
+        }
+
+        public override IEnumerator<EST_BASE> _GetEnumerator()
+        {
+            return this.OfType<EST_BASE>().GetEnumerator();
+        }
+
+        public override void _Add(EST_BASE _stBase)
+        {
+            Add(_stBase as T);
+        }
+
+        public override void _Delete(EST_BASE _stBase)
+        {
+            if (_stBase != null) Delete(_stBase.Id);
+        }
+
+        public override void _Remove(EST_BASE _stBase)
+        {
+            if (_stBase != null) Remove(_stBase.Id);
         }
 
         public override object Add(string _json)

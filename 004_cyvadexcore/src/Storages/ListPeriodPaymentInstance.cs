@@ -17,6 +17,16 @@ namespace cyvadex.core.Storages
             return ListCollection.Instance.Get().PeriodPaymentInstanceList;
         }
 
+        /// <summary>
+        /// The instances of the staff member (when given, else "") and of the organization (when
+        /// given, else ""): the lists of a staff card and of an organization card.
+        /// </summary>
+        public static List<PeriodPaymentInstance> FindAll(string _sStaffId, string _sOrganizationId)
+        {
+            return Get().Where(st => (string.IsNullOrEmpty(_sStaffId) || st.StaffId == _sStaffId)
+                && (string.IsNullOrEmpty(_sOrganizationId) || st.OrganizationId == _sOrganizationId)).ToList();
+        }
+
         public bool IsCorrectProperty(PeriodPaymentInstance _st, EnumPeriodPaymentInstanceProperties _etProp)
         {
             return ObjectProperties.IsCorrect(_st, _etProp);
