@@ -1517,14 +1517,6 @@ namespace CYVADEX.App
         public static Bitmap order_source_spam;
 
         /// <summary>
-        /// The digits of the text alone ("А 123 ВС 77" gives "12377"), for sorting by number.
-        /// </summary>
-        public static string LeaveNumerals(string _sText)
-        {
-            return new string((_sText ?? "").Where(char.IsDigit).ToArray());
-        }
-
-        /// <summary>
         /// The picture of a service kind drawn in the order cells; null for a kind without one.
         /// </summary>
         public static cyvadex.core.Gui.CellImage get_ServiceImage(cyvadex.core.Enums.EnumServiceImageType _etType)
