@@ -2418,7 +2418,7 @@ namespace CYVADEX.UserControls
         {
             try
             {
-                if (!Access.CheckAction(EnumDBAction.CONTRACTOR_EDIT)) return;
+                if (!Access.CheckAction(EnumDBAction.CONTRACTOR_UPDATE)) return;
                 // сначала сохраняем контрагента
                 if (stContractor.Id.Length == 0)
                 {
@@ -2458,7 +2458,7 @@ namespace CYVADEX.UserControls
                     }
 
                     _onPropertyChange(ucPhoneList, e);
-                    ucPhoneList._Refresh(ET_ActionType.EDIT, contractorPhone);
+                    ucPhoneList._Refresh(ET_ActionType.Update, contractorPhone);
                     ucPhoneList._SetFocus();
                 }
             }
@@ -2477,7 +2477,7 @@ namespace CYVADEX.UserControls
         {
             try
             {
-                if (!Access.CheckAction(EnumDBAction.CONTRACTOR_EDIT)) return;
+                if (!Access.CheckAction(EnumDBAction.CONTRACTOR_UPDATE)) return;
                 var stObjects = ucPhoneList._getSelectedObjects();
                 foreach (string objectId in stObjects)
                 {
@@ -2505,7 +2505,7 @@ namespace CYVADEX.UserControls
                         contractorDictionary.ListPhone.Add(contractorPhone.PhoneId);
                     }
 
-                    ucPhoneList._Refresh(ET_ActionType.EDIT, contractorPhone);
+                    ucPhoneList._Refresh(ET_ActionType.Update, contractorPhone);
                     break;
                 }
             }
@@ -2524,7 +2524,7 @@ namespace CYVADEX.UserControls
         {
             try
             {
-                if (!Access.CheckAction(EnumDBAction.CONTRACTOR_EDIT)) return;
+                if (!Access.CheckAction(EnumDBAction.CONTRACTOR_UPDATE)) return;
 
                 var stObjects = ucPhoneList._getSelectedObjects();
                 if (stObjects.Count == 0)
@@ -2643,7 +2643,7 @@ namespace CYVADEX.UserControls
 
         private void tSB_Lock_Click(object sender, EventArgs e)
         {
-            if (!Access.CheckAction(EnumDBAction.CONTRACTOR_EDIT)) return;
+            if (!Access.CheckAction(EnumDBAction.CONTRACTOR_UPDATE)) return;
 
             var stObjects = ucPhoneList._getSelectedObjects();
             if (stObjects.Count == 0)
@@ -2665,7 +2665,7 @@ namespace CYVADEX.UserControls
                     Storages.ListContractorPhone.Lock(contractorPhone, fLockContractor.prpDateLock, fLockContractor.prpDescription);
 
                     _onPropertyChange(ucPhoneList, e);
-                    ucPhoneList._Refresh(ET_ActionType.EDIT, contractorPhone);
+                    ucPhoneList._Refresh(ET_ActionType.Update, contractorPhone);
                     ucPhoneList._SetFocus();
                 }
                 else
@@ -2678,7 +2678,7 @@ namespace CYVADEX.UserControls
                     Storages.ListContractorPhone.Unlock(contractorPhone);
 
                     _onPropertyChange(ucPhoneList, e);
-                    ucPhoneList._Refresh(ET_ActionType.EDIT, contractorPhone);
+                    ucPhoneList._Refresh(ET_ActionType.Update, contractorPhone);
                     ucPhoneList._SetFocus();
                 }
                 break;
