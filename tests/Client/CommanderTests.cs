@@ -1,0 +1,61 @@
+using System;
+using System.IO;
+using CYVADEX.App;
+using CYVADEX.Core;
+using cyvadex.core.Commands;
+using cyvadex.core.Data;
+using cyvadex.core.Storages;
+using cyvadex.core.Utils;
+using TelteRioServer;
+using Xunit;
+
+namespace Tests.Client
+{
+    /// <summary>002's Commander (the program's one server client) against the stand-in server.</summary>
+    [Collection("Global")]
+    public class CommanderTests : IDisposable
+    {
+        private readonly TelteRioServer.Server server = new TelteRioServer.Server(new Dispatcher(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo.json"))));
+
+        public CommanderTests()
+        {
+            try { Global.Logger.ToString(); } catch { Global.Logger = new _T_Log(); }
+            Assert.True(Commander.Instance.Connect("127.0.0.1", server.Start(0)));
+            Global.Commander = Commander.Instance;
+        }
+
+        public void Dispose()
+        {
+            Commander.Instance.close();
+            server.Stop();
+        }
+
+        private static int Login(string _password)
+        {
+            _T_ORACLE_CON.sLogin = "dispatcher";
+            _T_ORACLE_CON.sPassword = _password;
+            Assert.Equal(0, Commander.Instance.action(new PCGetSalt { Login = "dispatcher" }, true));
+            JsonCommandResult r;
+            return Commander.Instance.action_Login("dispatcher", _T_ORACLE_CON.sPasswordHash, "1", out r);
+        }
+
+        [Fact]
+        public void LoginTakesTheRightPasswordAndRefusesAWrongOne()
+        {
+            Assert.NotEqual(0, Login("wrong"));
+            Assert.Equal(0, Login("demo"));
+        }
+
+        [Fact]
+        public void AReferenceFillsItsStorageAndATakenOrderIsListed()
+        {
+            Assert.Equal(0, Login("demo"));
+            Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.Staff), true));
+            Assert.Equal("101", ListStaff.Get().Find("2").CallsignName);
+
+            int before = _List_Orders.FindAll().Count;
+            Assert.Equal(0, Commander.Instance.action(new PCTakeOrder { CityId = "1", OrderInfo = "demo order", AddressFrom = new PhoneAddress { House = "5" } }, true));
+            Assert.Equal(before + 1, _List_Orders.FindAll().Count);
+        }
+    }
+}
