@@ -507,11 +507,9 @@ namespace CYVADEX.Forms
 
             switch (_order.Status)
             {
-                case EnumOrderStatus.OnPlace:
-                case EnumOrderStatus.Performing:
-                case EnumOrderStatus.Completed:
-                case EnumOrderStatus.AcceptingCompletion:
-                case EnumOrderStatus.Closed:
+                case EnumOrderStatus.DriverArrive:
+                case EnumOrderStatus.Execute:
+                case EnumOrderStatus.Close:
                     try
                     {
                         label_Office.Text = _order.OfficeId.Length == 0 ? "" : ListOffice.Get().Find(_order.OfficeId).ShortName;
@@ -540,16 +538,11 @@ namespace CYVADEX.Forms
                         App._T_Log._SetLastAction(EnumLogType.Error, "form_OrderClose::Init::" + e.Message);
                     }
                     break;
-                case EnumOrderStatus.CancelledByOperator:
-                case EnumOrderStatus.CancelledAndSentToSlaveCenter:
-                case EnumOrderStatus.CancelledByClient:
-                case EnumOrderStatus.ToCopay:
+                case EnumOrderStatus.Cancel:
+                case EnumOrderStatus.SoldCancel:
                     break;
-                case EnumOrderStatus.In_searching:
-                case EnumOrderStatus.Executed:
-                case EnumOrderStatus.Error:
+                case EnumOrderStatus.Waiting:
                 case EnumOrderStatus.Accepted:
-                case EnumOrderStatus.NoCars:
                     break;
             }
         }
@@ -719,12 +712,12 @@ namespace CYVADEX.Forms
             // Either is null when its tariff id is empty or get_Cost2 leaves the result null.
             if (!String.IsNullOrEmpty(_order.IdClientTariff))
             {
-                ListContractorTariff.get_Cost2(order, orderTimeStart, orderTimeEnd, _distance, _downtime, _downtimeaway, ref PreviewResultDriver, _order.IdClientTariff);
+                ListContractorTariff.get_Cost2(order, orderTimeStart, orderTimeEnd, _distance, _downtime, _downtimeaway, out PreviewResultDriver, _order.IdClientTariff);
             }
 
             TripCostCalculationResult PreviewResultContractor = null;
             if (!String.IsNullOrEmpty(_order.IdContractorClientTariff)){
-                ListContractorTariff.get_Cost2(order, orderTimeStart, orderTimeEnd, _distance, _downtime, _downtimeaway, ref PreviewResultContractor, _order.IdContractorClientTariff);
+                ListContractorTariff.get_Cost2(order, orderTimeStart, orderTimeEnd, _distance, _downtime, _downtimeaway, out PreviewResultContractor, _order.IdContractorClientTariff);
             }
             
             return new Tuple<TripDetails, TripDetails>(PreviewResultDriver?.TripDetails, PreviewResultContractor?.TripDetails);
@@ -1114,15 +1107,15 @@ namespace CYVADEX.Forms
             // the order is cashless. Other types keep the default focus.
             switch (_order.Tariff.Contractor.TariffCostType)
             {
-                case EnumTariffCostType.IntercityStandard:
+                case EnumTariffCostType.Distance:
                     cyvadexTB_Distance.Focus();
                     cyvadexTB_Distance.SelectAll();
                     break;
-                case EnumTariffCostType.TimeByDistance:
+                case EnumTariffCostType.Mixed:
                     cyvadexTB_Distance.Focus();
                     cyvadexTB_Distance.SelectAll();
                     break;
-                case EnumTariffCostType.TimeByDistanceSolid:
+                case EnumTariffCostType.Default:
                     if (_order.IsCashless)
                     {
                         cyvadexTB_Distance.Focus();
@@ -1162,7 +1155,7 @@ namespace CYVADEX.Forms
             //--- #2106 #2053
 
             //поля введены
-            if (((int)_order.OrderFlag & ((int)EnumOrderFlag.NeedsFinishDistance)) == (int)EnumOrderFlag.NeedsFinishDistance &&
+            if (((int)_order.OrderFlag & ((int)EnumOrderFlag.MandatoryDistance)) == (int)EnumOrderFlag.MandatoryDistance &&
                 Distance == 0)
             {
                 // NeedsFinishDistance requires a nonzero distance.
@@ -1170,7 +1163,7 @@ namespace CYVADEX.Forms
                 cyvadexTB_Distance.Focus();
                 return;
             }
-            if ((((int)_order.OrderFlag & ((int)EnumOrderFlag.NeedsFinishPrice)) == ((int)EnumOrderFlag.NeedsFinishPrice) || _order.IsInterCity) &&
+            if ((((int)_order.OrderFlag & ((int)EnumOrderFlag.MandatorySum)) == ((int)EnumOrderFlag.MandatorySum) || _order.IsInterCity) &&
                     !get_Price().HasValue)
             {
                 // Here get_Price can be null only for an empty or unparsable price, since its
@@ -1438,7 +1431,7 @@ namespace CYVADEX.Forms
                 // A cashless, non-intercity order with the price lock closed and no
                 // NeedsFinishPrice flag reports no price at all.
                 if (!_order.IsInterCity && _order.IsCashless && buttonSumLock.ImageIndex == 0 &&
-                    ((int)_order.OrderFlag & (int)EnumOrderFlag.NeedsFinishPrice) != (int)EnumOrderFlag.NeedsFinishPrice
+                    ((int)_order.OrderFlag & (int)EnumOrderFlag.MandatorySum) != (int)EnumOrderFlag.MandatorySum
                     )
                 {
                     // был бесстоимост - >возможно.. тогда не надо отображать цену
@@ -1493,7 +1486,7 @@ namespace CYVADEX.Forms
                 // With no downtime on an open order, a negative waiting time from
                 // getWaitingTime_minut is shown as positive minutes (-12 shows 12). DownTime stays
                 // 0 until _Validated reads the field back.
-                if (value == 0 && _order.Status != EnumOrderStatus.Closed && _order.Status != EnumOrderStatus.CancelledAndSentToSlaveCenter)
+                if (value == 0 && _order.Status != EnumOrderStatus.Close && _order.Status != EnumOrderStatus.Cancel)
                 {
                     TimeSpan t = new TimeSpan();
                     t = t.Add(TimeSpan.FromMinutes((double)_order.getWaitingTime_minut(_dtNow)));

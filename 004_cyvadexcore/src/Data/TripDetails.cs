@@ -63,16 +63,16 @@ namespace cyvadex.core.Data
         public decimal DowntimeSum => GetValueSum("downtime");
         public decimal DowntimeUnits => Units("downtime");
         public bool DriverSpecified => Detail("driver-specified") != null;
-        public decimal DriverSpecifiedSum => GetValueSum("driver-specified");
-        public decimal DispatcherSpecifiedSum => GetValueSum("dispatcher-specified");
-        public decimal DiscountSum => Discount ?? GetValueSum("discount");
+        public decimal? DriverSpecifiedSum => GetValueSum("driver-specified");
+        public decimal? DispatcherSpecifiedSum => GetValueSum("dispatcher-specified");
+        public decimal? DiscountSum => Discount ?? GetValueSum("discount");
         public bool DispatcherSpecified => Detail("dispatcher-specified") != null;
 
         /// <summary>
         /// The additional services of the trip: the parts whose code is a service's.
         /// </summary>
-        public IEnumerable<TripDetail> AdditionalTripDetails =>
-            TripDetailArray == null ? Enumerable.Empty<TripDetail>() : TripDetailArray.Where(d => d != null && Array.IndexOf(mainCodes, d.Code) < 0);
+        public TripDetail[] AdditionalTripDetails =>
+            TripDetailArray == null ? new TripDetail[0] : TripDetailArray.Where(d => d != null && Array.IndexOf(mainCodes, d.Code) < 0).ToArray();
 
         /// <summary>
         /// The description FormatProvider writes; without one, a line per part that has a sum, as
