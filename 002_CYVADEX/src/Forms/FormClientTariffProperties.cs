@@ -42,14 +42,14 @@ namespace CYVADEX.Forms
                 comboBox_Service.Items.Add(st);
             }
             // For user "1", an extra service entry is appended. It is registered in ListService
-            // only when ListService.Find for FROM_WHILE returns null.
+            // only when ListService.Find for SKoles returns null.
             if(Global.UserId == "1")
             {
                 Service s = new Service();
                 s.Id = "16";
                 s.Name = "С колес";
                 comboBox_Service.Items.Add(s);
-                if (ListService.Find(cyvadex.core.Enums.EnumServiceType.FROM_WHILE)== null)
+                if (ListService.Find(cyvadex.core.Enums.EnumServiceType.SKoles)== null)
                 {
                     ListService.Add(s);
                 }

@@ -170,12 +170,12 @@ namespace CYVADEX.Forms
             if (Global.UserId == "1")
             {
                 // For user "1" the combo also gets this service, built here. ListService receives
-                // it only while Find(SS_CAR_WHELLS) returns null.
+                // it only while Find(SKoles) returns null.
                 Service service = new Service();
                 service.Id = "16";
                 service.Name = "С колес";
                 comboBox_Service.Items.Add(service);
-                if (ListService.Find(EnumServiceType.SS_CAR_WHELLS) == null)
+                if (ListService.Find(EnumServiceType.SKoles) == null)
                     ListService.Add(service);
             }
             #region города
@@ -645,10 +645,10 @@ namespace CYVADEX.Forms
                         }
                         // The service cell turns orange when the row is another variant of a
                         // service for which the organization already has a Local row.
-                        // SS_CAR_WHELLS rows are never marked orange.
+                        // SKoles rows are never marked orange.
                         if (tariff.ServiceType.HasValue)
                         {
-                            if (tariff.ServiceType.Value != EnumServiceType.SS_CAR_WHELLS)
+                            if (tariff.ServiceType.Value != EnumServiceType.SKoles)
                             {
                                 isCurrent = false;
                                 foreach (var _tariff in this.listGroupedTariffClient)

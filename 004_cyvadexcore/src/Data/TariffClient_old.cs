@@ -43,13 +43,15 @@ namespace cyvadex.core.Data
         public decimal? UseDownTimeByWay { get; set; }
 
         [JsonProperty("min-order-close-sum-priority")]
-        public int MinOrderCloseSumPriority { get; set; }
+        public int? MinOrderCloseSumPriority { get; set; }
 
-        [JsonProperty("organizations")]
-        public string[] Organizations { get; set; }
+        /// <summary>
+        /// The organizations whose tariffs were grouped into this one (filled by the client).
+        /// </summary>
+        public List<Organization> Organizations { get; set; } = new List<Organization>();
 
         [JsonProperty("order-count")]
-        public int OrderCount { get; set; }
+        public decimal OrderCount { get; set; }
 
         [JsonProperty("local")]
         public bool Local { get; set; }
@@ -77,7 +79,7 @@ namespace cyvadex.core.Data
             MinimumTime = st.MinimumTime;
             UseDownTimeByWay = st.UseDownTimeByWay;
             MinOrderCloseSumPriority = st.MinOrderCloseSumPriority;
-            Organizations = st.Organizations == null ? null : (string[])st.Organizations.Clone();
+            Organizations = st.Organizations == null ? null : new List<Organization>(st.Organizations);
             OrderCount = st.OrderCount;
             Local = st.Local;
             Hand = st.Hand;
