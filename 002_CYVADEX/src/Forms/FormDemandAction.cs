@@ -60,19 +60,19 @@ namespace CYVADEX.Forms
 
             switch (this.etDemandState)
             {
-                case _ET_DemandState.CANCELED:
+                case _ET_DemandState.Canceled:
                     {
                         cToolStrip1.Text = LocalizationStrings.CommonStrings.DEMAND_CANCEL;
 
                         break;
                     }
-                case _ET_DemandState.DECLINED:
+                case _ET_DemandState.NotConfirmed:
                     {
                         cToolStrip1.Text = LocalizationStrings.CommonStrings.DEMAND_DECLINE;
 
                         break;
                     }
-                case _ET_DemandState.CLOSED:
+                case _ET_DemandState.Closed:
                     {
                         cToolStrip1.Text = LocalizationStrings.CommonStrings.DEMAND_CLOSE;
 
@@ -109,7 +109,7 @@ namespace CYVADEX.Forms
 
                         break;
                     }
-                case _ET_DemandState.CONFIRMED:
+                case _ET_DemandState.Confirmed:
                     {
                         cToolStrip1.Text = LocalizationStrings.CommonStrings.DEMAND_CONFIRM;
 
@@ -215,7 +215,7 @@ namespace CYVADEX.Forms
             // Relies on stDemand being non-null, although the order-info check above allows for a
             // null value.
             cLabel_Title.Text = LocalizationStrings.CommonStrings.DEMAND + " "
-                + (stDemand.PayDirection == _ET_DemandPayDirection.CASH ? LocalizationStrings.CommonStrings.DEMAND_PAY_DIRECTION_0 : LocalizationStrings.CommonStrings.DEMAND_PAY_DIRECTION_1)
+                + (stDemand.PayDirection == _ET_DemandPayDirection.Outgoing ? LocalizationStrings.CommonStrings.DEMAND_PAY_DIRECTION_0 : LocalizationStrings.CommonStrings.DEMAND_PAY_DIRECTION_1)
                 + " " + LocalizationStrings.CommonStrings.DEMAND_FROM + " " + stDemand.OrgSrc + " " + LocalizationStrings.CommonStrings.DEMAND_TO + " " + stDemand.OrgDst
                 + " (" + LocalizationStrings.CommonStrings.DEMAND_SUM + " " + stDemand.PaySum.ToString() + ")";
 
@@ -436,15 +436,15 @@ namespace CYVADEX.Forms
         {
             switch (etDemandState)
             {
-                case _ET_DemandState.CANCELED:
+                case _ET_DemandState.Canceled:
                     {
                         button_OK.Enabled = true; break;
                     }
-                case _ET_DemandState.DECLINED:
+                case _ET_DemandState.NotConfirmed:
                     {
                         button_OK.Enabled = true; break;
                     }
-                case _ET_DemandState.CLOSED:
+                case _ET_DemandState.Closed:
                     {
                         // OK for closing needs one of: the phone box is locked, a phone id was
                         // resolved, or no nonzero bonus was typed. A bonus typed while the close
@@ -454,7 +454,7 @@ namespace CYVADEX.Forms
                             !ClientBonusSum.HasValue || ClientBonusSum.Value == 0) && 
                                         (!(cPanel_Close.Visible && ClientBonusSum.HasValue) || stDemand.PaySum >= ClientBonusSum.Value)); break;
                     }
-                case _ET_DemandState.CONFIRMED:
+                case _ET_DemandState.Confirmed:
                     {
                         decimal DRIVER_FINE = DriverFineSum.HasValue ? DriverFineSum.Value : 0,
                                 STAFF_FINE = StaffFineSum.HasValue ? StaffFineSum.Value : 0;

@@ -53,7 +53,7 @@ namespace CYVADEX.Forms
 			// The header reads direction, source, destination and sum from the claim passed in.
 			// The constructor must receive a non-null claim, even though the loaders check for
 			// null.
-			cLabel.Text = string.Concat(global::LocalizationStrings.CommonStrings.DEMAND, " ", stDemand.PayDirection == _ET_DemandPayDirection.Out ? global::LocalizationStrings.CommonStrings.DEMAND_PAY_DIRECTION_0 : global::LocalizationStrings.CommonStrings.DEMAND_PAY_DIRECTION_1, " ", global::LocalizationStrings.CommonStrings.DEMAND_FROM, " ", stDemand.OrgSrc, " ", global::LocalizationStrings.CommonStrings.DEMAND_TO, " ", stDemand.OrgDst, " (", global::LocalizationStrings.CommonStrings.DEMAND_SUM, " ", stDemand.PaySum.ToString(), ")");
+			cLabel.Text = string.Concat(global::LocalizationStrings.CommonStrings.DEMAND, " ", stDemand.PayDirection == _ET_DemandPayDirection.Outgoing ? global::LocalizationStrings.CommonStrings.DEMAND_PAY_DIRECTION_0 : global::LocalizationStrings.CommonStrings.DEMAND_PAY_DIRECTION_1, " ", global::LocalizationStrings.CommonStrings.DEMAND_FROM, " ", stDemand.OrgSrc, " ", global::LocalizationStrings.CommonStrings.DEMAND_TO, " ", stDemand.OrgDst, " (", global::LocalizationStrings.CommonStrings.DEMAND_SUM, " ", stDemand.PaySum.ToString(), ")");
 			item_label = new ToolStripControlHost(cLabel);
 			item_label.AutoSize = false;
 			// The label has a fixed width with AutoSize off, so cToolStrip1_SizeChanged must keep
@@ -158,9 +158,9 @@ namespace CYVADEX.Forms
 		private void LoadDemandInfo()
 		{
 			listDemandInfo.Clear();
-			// Without the TaxiOrderCard permission or without a claim, nothing is requested and
+			// Without the DEMAND_GET permission or without a claim, nothing is requested and
 			// the records grid stays empty.
-			if (!Access.CheckAction(EnumDBAction.TaxiOrderCard) || stDemand == null)
+			if (!Access.CheckAction(EnumDBAction.DEMAND_GET) || stDemand == null)
 			{
 				return;
 			}
@@ -265,7 +265,7 @@ namespace CYVADEX.Forms
 			// Unlike the record load, this check lets a null claim through. The request is then
 			// sent without a DemandId, but DemandHistoryRefresh reads stDemand for organization
 			// names.
-			if (!Access.CheckAction(EnumDBAction.TaxiOrderCard))
+			if (!Access.CheckAction(EnumDBAction.DEMAND_GET))
 			{
 				return;
 			}
@@ -325,13 +325,13 @@ namespace CYVADEX.Forms
 					// other state leaves the organization cell empty.
 					switch (listDemandHistory.DemandState)
 					{
-					case _ET_DemandState.NewOrder:
-					case _ET_DemandState.SRCPermit:
-					case _ET_DemandState.InProcess:
+					case _ET_DemandState.Initiated:
+					case _ET_DemandState.Delivered:
+					case _ET_DemandState.Confirmed:
 						dGV_DemandHistory[_T_Options.CN_DEMAND_HISTORY_ORGANIZATION.Name, index].Value = stDemand.OrgSrc;
 						break;
 					case _ET_DemandState.PaymentSuccess:
-					case _ET_DemandState.Completed:
+					case _ET_DemandState.Closed:
 						dGV_DemandHistory[_T_Options.CN_DEMAND_HISTORY_ORGANIZATION.Name, index].Value = stDemand.OrgDst;
 						break;
 					}

@@ -42,7 +42,11 @@ namespace cyvadex.core.Data
         /// <summary>
         /// Заявка отменена, потому что оператор нажал закрыть и все данные об этом атрибуте завяки он сохрянит через mouseExit
         /// </summary>
-        Canceled = 6
+        Canceled = 6,
+        /// <summary>
+        /// The demand's payment went through (between its confirmation and its closing).
+        /// </summary>
+        PaymentSuccess = 7
     }
 
     /// <summary>

@@ -174,6 +174,11 @@ namespace cyvadex.core.Data
             return city == null ? Name : Name + " (" + city.CityName + ")";
         }
 
+        public override string ToString()
+        {
+            return ToString(false);
+        }
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (Organization)_obj;

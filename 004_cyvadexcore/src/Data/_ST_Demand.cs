@@ -13,22 +13,31 @@ namespace cyvadex.core.Data
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
         [JsonProperty("pay-direction")]
-        public int PayDirection { get; set; }
+        public _ET_DemandPayDirection PayDirection { get; set; }
 
         [JsonProperty("org-src")]
-        public string OrgSrc { get; set; } = "";
+        public string OrgSrcId { get; set; } = "";
 
         [JsonProperty("org-dst")]
-        public string OrgDst { get; set; } = "";
+        public string OrgDstId { get; set; } = "";
+
+        public Organization OrgSrc => ListOrganization.Get().Find(OrgSrcId);
+
+        public Organization OrgDst => ListOrganization.Get().Find(OrgDstId);
 
         [JsonProperty("pay-sum")]
         public decimal? PaySum { get; set; }
 
         [JsonProperty("demand-state")]
-        public int DemandState { get; set; }
+        public _ET_DemandState DemandState { get; set; }
 
-        [JsonProperty("demand-state-string")]
-        public string DemandStateString { get; set; } = "";
+        /// <summary>
+        /// The state's text; it depends on the state alone.
+        /// </summary>
+        public string DemandStateString => DemandState.ToString();
+
+        public string PayDirectionString => PayDirection == _ET_DemandPayDirection.Outgoing
+            ? LocalizationStrings.CommonStrings.DEMAND_PAY_DIRECTION_0 : LocalizationStrings.CommonStrings.DEMAND_PAY_DIRECTION_1;
 
         public string DemandId { get { return Id; } set { Id = value; } }
 
@@ -55,11 +64,10 @@ namespace cyvadex.core.Data
             var st = (_ST_Demand)_obj;
             base.CopyOf(st);
             PayDirection = st.PayDirection;
-            OrgSrc = st.OrgSrc;
-            OrgDst = st.OrgDst;
+            OrgSrcId = st.OrgSrcId;
+            OrgDstId = st.OrgDstId;
             PaySum = st.PaySum;
             DemandState = st.DemandState;
-            DemandStateString = st.DemandStateString;
             CreateDate = st.CreateDate;
             OrderInfo = st.OrderInfo;
             OrderId = st.OrderId;

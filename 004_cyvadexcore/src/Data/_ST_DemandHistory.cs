@@ -22,7 +22,7 @@ namespace cyvadex.core.Data
         }
 
         [JsonProperty("demand-state")]
-        public int DemandState { get; set; }
+        public _ET_DemandState DemandState { get; set; }
 
         [JsonProperty("user-info")]
         public string UserInfo { get; set; } = "";
