@@ -526,7 +526,7 @@ namespace CYVADEX.UserControls {
 
                 switch (cell.DataType)
                 {
-                    case EnumCellDataType.ImageAndText:
+                    case EnumCellDataType.ImageText:
                         {
                             var wIcon = 0;
                             if (cell.Image != null)

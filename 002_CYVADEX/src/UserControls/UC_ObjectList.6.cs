@@ -117,7 +117,7 @@ namespace CYVADEX.UserControls
                                                 row.Cells[App._T_Options.PR_CN_STAFF_STRING].Value = oFindStaff.prpFullName;
 
                                                 cyvadex.core.Gui.Cell cell = new cyvadex.core.Gui.Cell();
-                                                cell.DataType = EnumCellDataType.String;
+                                                cell.DataType = EnumCellDataType.Text;
                                                 cell.foreColor = (oFindStaff.UserLocked ? Color.Red : cell.foreColor);
                                                 cell.foreColorSelected = (oFindStaff.UserLocked ? Color.Red : cell.foreColorSelected);
                                                 cell.sText = oFindStaff.UserPhoneNumber;
@@ -133,7 +133,7 @@ namespace CYVADEX.UserControls
                                                 row.Cells[App._T_Options.PR_CN_STAFF_STRING].Value = oFindStaff.prpFullName;
 
                                                 cyvadex.core.Gui.Cell cell1 = new cyvadex.core.Gui.Cell();
-                                                cell1.DataType = EnumCellDataType.String;
+                                                cell1.DataType = EnumCellDataType.Text;
                                                 if (oFindStaff.IsDriverLocked)
                                                 {
                                                     // IsDriverLocked - красный
@@ -243,7 +243,7 @@ namespace CYVADEX.UserControls
                                                 #endregion
 
                                                 var cell_list = new cyvadex.core.Gui.Cell();
-                                                cell_list.DataType = EnumCellDataType.String;
+                                                cell_list.DataType = EnumCellDataType.Text;
 
                                                 if (oFindStaff.DriverShift != null && oFindStaff.DriverShift.EndDate == null)
                                                 {
@@ -409,7 +409,7 @@ namespace CYVADEX.UserControls
 
                                 this.my_dGV_ObjectList.Rows[iRow].DefaultCellStyle.BackColor = Color.White;
                                 cyvadex.core.Gui.Cell my_cell = new cyvadex.core.Gui.Cell();
-                                my_cell.DataType = EnumCellDataType.String;
+                                my_cell.DataType = EnumCellDataType.Text;
                                 my_cell.sText = oCar.RegnumFrendly;
                                 // A private car with no drivers is red on white; a public car is
                                 // yellow.
@@ -483,7 +483,7 @@ namespace CYVADEX.UserControls
         {
             // A locked driver who confirms goes down the menu path; there, an existing shift is
             // undone rather than a new one started.
-            if ((_stDriver.prpState & EnumDriverState.IsLocked) == EnumDriverState.IsLocked &&
+            if ((_stDriver.prpState & EnumDriverState.Locked) == EnumDriverState.Locked &&
                 DialogResult.Yes == MessageBox.Show(
                     CommonStrings.BEGIN_DRIVER_SHIFT_Q3,
                     App._T_Options.DB_ACTION_DRIVER_SHIFT_BEGIN.sCaption,
@@ -499,7 +499,7 @@ namespace CYVADEX.UserControls
             }
 
             // This is an exact comparison, so any extra state flag skips this prompt.
-            if (_stDriver.prpState == EnumDriverState.IsNotDriver &&
+            if (_stDriver.prpState == EnumDriverState.None &&
                 DialogResult.OK == MessageBox.Show(
                 (CommonStrings.SET_DRIVER_SHIFT_Q1 + " " + _stDriver.prpCallsignName + " " + CommonStrings.SET_DRIVER_SHIFT_Q2).Trim() + "?",
                 App._T_Options.DB_ACTION_DRIVER_SHIFT_BEGIN.sCaption,
@@ -535,7 +535,7 @@ namespace CYVADEX.UserControls
             // locked, the shift is undone; in both cases the row is refreshed.
             if (sDriverShiftId.Length != 0)
             {
-                if ((ListStaff.Get().Find(sDriverId).prpState & EnumDriverState.IsLocked) == EnumDriverState.IsLocked)
+                if ((ListStaff.Get().Find(sDriverId).prpState & EnumDriverState.Locked) == EnumDriverState.Locked)
                 {
                     ListDriverShift.undo_DriverShift(sDriverShiftId, true);
                 }

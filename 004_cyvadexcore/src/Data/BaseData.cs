@@ -8,6 +8,19 @@ using cyvadex.core.Enums;
 namespace cyvadex.core.Data
 {
     /// <summary>
+    /// The staff shown in a staff list, by the code the list keeps in its first parameter
+    /// ("0".."4"): everyone, staff users, drivers, car owners, dismissed.
+    /// </summary>
+    public enum ET_GroupStaffShow
+    {
+        gssNone = 0,
+        gssUser = 1,
+        gssDriver = 2,
+        gssDriverOwner = 3,
+        gssDismissed = 4
+    }
+
+    /// <summary>
     /// Members have no explicit values, so their numbers depend on order. Add new members only
     /// before None or at the end, and only if no stored number depends on the order.
     /// </summary>

@@ -211,10 +211,10 @@ namespace CYVADEX.UserControls.ContextMenu
             EnumDriverState cur_dr_state = Staff.prpState;
             bool EnabledOrder = Staff.listCar.Count > 0;
             // These are bit tests on prpState, so several flags can be true at once.
-            bool EnabledFrDriverBegin = ((cur_dr_state & EnumDriverState.driverStateOnlineFree) == EnumDriverState.driverStateOnlineFree);
-            bool EnabledFrDriverEnd = ((cur_dr_state & EnumDriverState.driverStateNoShift) == EnumDriverState.driverStateNoShift);
-            bool Enabled = ((cur_dr_state & EnumDriverState.driverStateOnShift) == EnumDriverState.driverStateOnShift);
-            bool isDriverLocked = ((cur_dr_state & EnumDriverState.driverStateLocked) == EnumDriverState.driverStateLocked);
+            bool EnabledFrDriverBegin = ((cur_dr_state & EnumDriverState.Closed) == EnumDriverState.Closed);
+            bool EnabledFrDriverEnd = ((cur_dr_state & EnumDriverState.None) == EnumDriverState.None);
+            bool Enabled = ((cur_dr_state & EnumDriverState.Shift) == EnumDriverState.Shift);
+            bool isDriverLocked = ((cur_dr_state & EnumDriverState.Locked) == EnumDriverState.Locked);
 
             var items = Cmenu.Items;
             foreach (ToolStripMenuItem item in items)
@@ -294,7 +294,7 @@ namespace CYVADEX.UserControls.ContextMenu
                             }
                             break;
                         case EnumDBAction.eActionTypeDriverShift_End:
-                            if (Access.CheckAction(EnumDBAction.eActionTypeDriverShift_End) && ((Staff.prpState & EnumDriverState.driverStateOnShift) == EnumDriverState.driverStateOnShift))
+                            if (Access.CheckAction(EnumDBAction.eActionTypeDriverShift_End) && ((Staff.prpState & EnumDriverState.Shift) == EnumDriverState.Shift))
                             {
                                 if (MessageBox.Show((CommonStrings.END_DRIVER_SHIFT_QUESTION_1 + " " + Staff.prpCallsignName + " " + CommonStrings.END_DRIVER_SHIFT_QUESTION_2).Trim() + "?",
                                         App._T_Options.DB_ACTION_DRIVER_SHIFT_END.sCaption, MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) ==
@@ -430,7 +430,7 @@ namespace CYVADEX.UserControls.ContextMenu
             // A driver with the no-shift bit is asked one question. A driver whose state equals
             // online-free exactly, with no other bits set, is asked by callsign. Any other state
             // does nothing.
-            if ((_stDriver.prpState & EnumDriverState.driverStateNoShift) == EnumDriverState.driverStateNoShift)
+            if ((_stDriver.prpState & EnumDriverState.None) == EnumDriverState.None)
             {
                 if (MessageBox.Show(CommonStrings.BEGIN_DRIVER_SHIFT_Q3, App._T_Options.DB_ACTION_DRIVER_SHIFT_BEGIN.sCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question,
                         MessageBoxDefaultButton.Button1) == DialogResult.Yes)
@@ -444,7 +444,7 @@ namespace CYVADEX.UserControls.ContextMenu
                     event_cm_DriverItem_Click(cmItemShift, EventArgs.Empty);
                 }
             }
-            else if (_stDriver.prpState == EnumDriverState.driverStateOnlineFree)
+            else if (_stDriver.prpState == EnumDriverState.Closed)
             {
                 if (MessageBox.Show((CommonStrings.SET_DRIVER_SHIFT_Q1 + " " + _stDriver.prpCallsignName + " " + CommonStrings.SET_DRIVER_SHIFT_Q2).Trim() + "?",
                         App._T_Options.DB_ACTION_DRIVER_SHIFT_BEGIN.sCaption, MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.OK)
@@ -473,7 +473,7 @@ namespace CYVADEX.UserControls.ContextMenu
             if (!String.IsNullOrEmpty(shiftId))
             {
                 var staff = ListStaff.Get().Find(driverId);
-                if ((staff.prpState & EnumDriverState.driverStateNoShift) == EnumDriverState.driverStateNoShift)
+                if ((staff.prpState & EnumDriverState.None) == EnumDriverState.None)
                     ListDriverShift.undo_DriverShift(shiftId, true);
                 return;
             }
