@@ -21,7 +21,7 @@ namespace CYVADEX.UserControls
             // Enabled only when a service level is selected, the order's level has elements, and
             // the status is Fresh, NeedInspection, Discarded or PreExecution.
             buttonMoreAdditionalService.Enabled = bralaFen_ServiceLevel.SelectedItemTag != null
-                                                  && Storages.ListServiceLevelElement.Get()
+                                                  && cyvadex.core.Storages.ListServiceLevelElement.Get()
                                                       .Count(
                                                           _serviceLevelElement =>
                                                               _serviceLevelElement.IdServiceLevel.Equals(stOrder.IdServiceLevel)) > 0

@@ -45,30 +45,30 @@ namespace CYVADEX.UserControls
             // the rest stay empty.
             try
             {
-                lFrom.Text = stOrder.AddressFrom.FullAddress2(Storages.ListOffice.CurrentOffice.Organization.SettlementId);
+                lFrom.Text = stOrder.AddressFrom.FullAddress2(cyvadex.core.Storages.ListOffice.CurrentOffice.Organization.SettlementId);
 
                 // The office short name is prefixed only when more than one office login is
                 // enabled, e.g. "N1 - 15". Otherwise, or when the order has no office, the label
                 // reads just "15".
-                if (Storages.ListOffice.EnabledLoginCount("") > 1)
+                if (cyvadex.core.Storages.ListOffice.EnabledLoginCount("") > 1)
                 {
-                    label_Callsign.Text = ((stOrder.OfficeId.Length == 0) ? "" : Storages.ListOffice.Get().Find(stOrder.OfficeId).ShortName);
+                    label_Callsign.Text = ((stOrder.OfficeId.Length == 0) ? "" : cyvadex.core.Storages.ListOffice.Get().Find(stOrder.OfficeId).ShortName);
                 }
 
                 label_Callsign.Text += (label_Callsign.Text.Length == 0 ? "" : " - ") + stOrder.CallsignName;
 
                 if (stOrder.DriverShiftId.Length > 0)
                 {
-                    DriverShift stShift = Storages.ListDriverShift.Get().Find(stOrder.DriverShiftId);
+                    DriverShift stShift = cyvadex.core.Storages.ListDriverShift.Get().Find(stOrder.DriverShiftId);
 
                     if (stShift != null && stShift.CarId.Length > 0)
                     {
-                        Car stCar = Storages.ListCar.Get().Find(stShift.CarId);
+                        Car stCar = cyvadex.core.Storages.ListCar.Get().Find(stShift.CarId);
 
                         // A found record counts only when its Id equals the one requested.
                         if (stCar != null && stCar.Id == stShift.CarId)
                         {
-                            Staff stDriver = Storages.ListStaff.Get().Find(stShift.DriverId);
+                            Staff stDriver = cyvadex.core.Storages.ListStaff.Get().Find(stShift.DriverId);
 
                             if (stDriver != null && stDriver.Id == stShift.DriverId)
                             {
@@ -79,7 +79,7 @@ namespace CYVADEX.UserControls
 
                                 // With no model the text starts with a space, e.g. " White № 123".
                                 lAutoInfo.Text = ((stCar.Model == null) ? ("") : (stCar.Model.ShortName)) + " " + stCar.CarColorShortName + " № " + stCar.RegnumSimple;
-                                this.SetDriverStatusImage(Storages.ListStaff.Get().Find(stShift.DriverId));
+                                this.SetDriverStatusImage(cyvadex.core.Storages.ListStaff.Get().Find(stShift.DriverId));
                             }
                         }
                     }
@@ -87,13 +87,13 @@ namespace CYVADEX.UserControls
             }
             catch (Exception e)
             {
-                App._T_Log._SetLastAction(Enums.EnumLogType.Error, "UC_OrderCall::Init::" + e.Message);
+                App._T_Log._SetLastAction(cyvadex.core.Enums.EnumLogType.Error, "UC_OrderCall::Init::" + e.Message);
             }
         }
 
         private void SetDriverStatusImage(Staff _stDriver)
         {
-            Gui.Cell st_StateCell = _stDriver.getCell_OrderState();
+            cyvadex.core.Gui.Cell st_StateCell = _stDriver.getCell_OrderState();
 
             if (st_StateCell.Image != null)
             {

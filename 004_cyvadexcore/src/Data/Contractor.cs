@@ -101,10 +101,24 @@ namespace cyvadex.core.Data
         [JsonProperty("account-id")]
         public string AccountId { get; set; } = "";
 
+        [JsonProperty("car-class-id")]
+        public long? CarClassId { get; set; }
+
+        [JsonProperty("contractor-password")]
+        public string ContractorPassword { get; set; } = "";
+
+        [JsonProperty("description")]
+        public string Description { get; set; } = "";
+
         public Service Service => ListService.Find(ServiceId);
 
         public Contractor() { }
         public Contractor(string json) : base(json) { }
+
+        public long CarClassId_()
+        {
+            return CarClassId.GetValueOrDefault();
+        }
 
         public bool UnboundPhone_()
         {
@@ -142,6 +156,9 @@ namespace cyvadex.core.Data
             LockInfo = st.LockInfo;
             TariffClass = st.TariffClass;
             AccountId = st.AccountId;
+            CarClassId = st.CarClassId;
+            ContractorPassword = st.ContractorPassword;
+            Description = st.Description;
         }
 
         public override BaseObject CopyOf()
