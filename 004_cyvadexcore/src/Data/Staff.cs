@@ -325,7 +325,7 @@ namespace cyvadex.core.Data
         public string prpRoleName { get; set; } = "";
 
         [JsonProperty("order-state")]
-        public string prpOrderState { get; set; } = "";
+        public EnumOrderStatus prpOrderState { get; set; }
 
         public Staff() { }
         public Staff(string json) : base(json) { }

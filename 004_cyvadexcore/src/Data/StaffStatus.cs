@@ -15,6 +15,9 @@ namespace cyvadex.core.Data
         [JsonProperty("description")]
         public string Description { get; set; } = "";
 
+        [JsonProperty("status-type")]
+        public EnumStaffStatusType StatusType { get; set; }
+
         public StaffStatus() { }
         public StaffStatus(string json) : base(json) { }
 
@@ -23,6 +26,7 @@ namespace cyvadex.core.Data
             var st = (StaffStatus)_obj;
             base.CopyOf(st);
             Description = st.Description;
+            StatusType = st.StatusType;
         }
 
         public override BaseObject CopyOf()

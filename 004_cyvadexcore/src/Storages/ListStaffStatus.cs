@@ -78,5 +78,13 @@ namespace cyvadex.core.Storages
                 return list.Values.Cast<StaffStatus>().ToList();
             }
         }
+
+        /// <summary>
+        /// The statuses of one kind (the driver's shift statuses, or a staff member's).
+        /// </summary>
+        public static List<StaffStatus> FindAll(EnumStaffStatusType _type)
+        {
+            return FindAll().Where(s => s.StatusType == _type).ToList();
+        }
     }
 }

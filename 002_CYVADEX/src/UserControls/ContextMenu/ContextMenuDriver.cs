@@ -47,7 +47,7 @@ namespace CYVADEX.UserControls.ContextMenu
             timer.Start();
             // Each shift action appears only if the current user has permission for it when the
             // menu is first built.
-            if (Access.CheckAction(EnumDBAction.eActionTypeDriverShift_Begin))
+            if (Access.CheckAction(EnumDBAction.DRIVER_SHIFT_BEGIN))
             {
                 var item = new ToolStripMenuItem
                 {
@@ -59,7 +59,7 @@ namespace CYVADEX.UserControls.ContextMenu
                 item.Click += cMenuItem_Click;
                 Cmenu.Items.Add(item);
             }
-            if (Access.CheckAction(EnumDBAction.eActionTypeDriverShift_End))
+            if (Access.CheckAction(EnumDBAction.DRIVER_SHIFT_END))
             {
                 var item = new ToolStripMenuItem
                 {
@@ -71,7 +71,7 @@ namespace CYVADEX.UserControls.ContextMenu
                 item.Click += cMenuItem_Click;
                 Cmenu.Items.Add(item);
             }
-            if (Access.CheckAction(EnumDBAction.eActionTypeDriverShift_SetParking))
+            if (Access.CheckAction(EnumDBAction.DRIVER_PARKING_SET_PARKING))
             {
                 var item = new ToolStripMenuItem
                 {
@@ -82,7 +82,7 @@ namespace CYVADEX.UserControls.ContextMenu
                 };
                 Cmenu.Items.Add(item);
                 var stations = new List<ToolStripMenuItem>();
-                foreach (Area area in ListArea.FindAll(EnumAreaType.Station, "", ""))
+                foreach (Area area in ListArea.FindAll(EnumAreaType.District, "", ""))
                 {
                     var stand = new ToolStripMenuItem
                     {
@@ -93,7 +93,7 @@ namespace CYVADEX.UserControls.ContextMenu
                     };
                     stations.Add(stand);
                     var stands = new List<ToolStripMenuItem>();
-                    foreach (Area subitem in ListArea.FindAll(EnumAreaType.ParkingStand, area.Id, null))
+                    foreach (Area subitem in ListArea.FindAll(EnumAreaType.Stand, area.Id, null))
                     {
                         if (subitem == null)
                         {
@@ -126,7 +126,7 @@ namespace CYVADEX.UserControls.ContextMenu
                 }
                 item.DropDownItems.AddRange(stations.ToArray());
             }
-            if (Access.CheckAction(EnumDBAction.eActionTypeDriverShift_SetStatus))
+            if (Access.CheckAction(EnumDBAction.DRIVER_SHIFT_SET_STATUS))
             {
                 var item = new ToolStripMenuItem
                 {
@@ -136,7 +136,7 @@ namespace CYVADEX.UserControls.ContextMenu
                     Enabled = true
                 };
                 Cmenu.Items.Add(item);
-                foreach (EST_BASE element in ListStaffStatus.FindAll(EnumStaffStatusType.Driver))
+                foreach (EST_BASE element in ListStaffStatus.FindAll(EnumStaffStatusType.DriverShift))
                 {
                     var staffstatus = (StaffStatus) element;
                     var subitem = new ToolStripMenuItem
@@ -234,7 +234,7 @@ namespace CYVADEX.UserControls.ContextMenu
                     }
                     else if (action == App._T_Options.DB_ACTION_DRIVER_SET_PARKING.enumDBAction)
                     {
-                        bool b = EnabledOrder && !EnabledFrDriverEnd && Enabled && (isDriverLocked && Staff.prpOrderState == EnumOrderStatus.NextToClientPoint || !isDriverLocked);
+                        bool b = EnabledOrder && !EnabledFrDriverEnd && Enabled && (isDriverLocked && Staff.prpOrderState == EnumOrderStatus.SetDriver || !isDriverLocked);
                         item.Visible = b;
                         if (b)
                         {
@@ -246,7 +246,7 @@ namespace CYVADEX.UserControls.ContextMenu
                                 // submenu of stands show only for an unlocked driver whose shift
                                 // status is "0". Both kinds also need an office and a city that
                                 // matches the area's city.
-                                b = (((subItem.DropDownItems.Count == 0) && ((isDriverLocked && (Staff.prpOrderState == EnumOrderStatus.NextToClientPoint)) || (!isDriverLocked && ((driverShift != null) && (driverShift.DriverStatusId != "0")))))
+                                b = (((subItem.DropDownItems.Count == 0) && ((isDriverLocked && (Staff.prpOrderState == EnumOrderStatus.SetDriver)) || (!isDriverLocked && ((driverShift != null) && (driverShift.DriverStatusId != "0")))))
                                     || ((subItem.DropDownItems.Count != 0) && !isDriverLocked && ((driverShift != null) && (driverShift.DriverStatusId == "0")))) && (Staff.Office != null) && (Staff.CityId == ((Area)subItem.Tag).CityId);
                                 subItem.Visible = b;
                             }
@@ -287,14 +287,14 @@ namespace CYVADEX.UserControls.ContextMenu
                     EnumDBAction ctItemType = (EnumDBAction)ctItem.Tag;
                     switch (ctItemType)
                     {
-                        case EnumDBAction.eActionTypeDriverShift_Begin:
-                            if (Access.CheckAction(EnumDBAction.eActionTypeDriverShift_Begin))
+                        case EnumDBAction.DRIVER_SHIFT_BEGIN:
+                            if (Access.CheckAction(EnumDBAction.DRIVER_SHIFT_BEGIN))
                             {
                                 DriverShift_Begin(Staff);
                             }
                             break;
-                        case EnumDBAction.eActionTypeDriverShift_End:
-                            if (Access.CheckAction(EnumDBAction.eActionTypeDriverShift_End) && ((Staff.prpState & EnumDriverState.Shift) == EnumDriverState.Shift))
+                        case EnumDBAction.DRIVER_SHIFT_END:
+                            if (Access.CheckAction(EnumDBAction.DRIVER_SHIFT_END) && ((Staff.prpState & EnumDriverState.Shift) == EnumDriverState.Shift))
                             {
                                 if (MessageBox.Show((CommonStrings.END_DRIVER_SHIFT_QUESTION_1 + " " + Staff.prpCallsignName + " " + CommonStrings.END_DRIVER_SHIFT_QUESTION_2).Trim() + "?",
                                         App._T_Options.DB_ACTION_DRIVER_SHIFT_END.sCaption, MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) ==
@@ -328,7 +328,7 @@ namespace CYVADEX.UserControls.ContextMenu
                         // Only items with a click handler reach this switch, so the parking and
                         // status parent actions never arrive. Other actions fall through with no
                         // effect.
-                        case EnumDBAction.eActionTypeDriverShift_UnSetStatus:
+                        case EnumDBAction.DRIVER_SHIFT_UNSET_STATUS:
                             try
                             {
                                 string shiftId = ListDriverShift.get_DriverShiftIdByDriverId(Staff.Id);
