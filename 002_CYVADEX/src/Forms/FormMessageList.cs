@@ -224,14 +224,14 @@ namespace CYVADEX.Forms
 
             // Only messages addressed to the current user and not yet read ask to be marked read.
             // Declining leaves the status unchanged.
-            if (oMessage.UserToId != Global.UserId || oMessage.Status == cyvadex.core.Enums.EnumMessageStatus.READ) return;
+            if (oMessage.UserToId != Global.UserId || oMessage.Status == cyvadex.core.Enums.EnumMessageStatus.Read) return;
 
             if (MessageBox.Show(this, LocalizationStrings.CommonStrings.MESSAGE_SET_STATUS_READ, groupPanel2.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question,
                                 MessageBoxDefaultButton.Button1) != DialogResult.Yes) return;
 
             try
             {
-                cyvadex.core.Storages.ListMessage.SetMessageStatus(oMessage.Id, cyvadex.core.Enums.EnumMessageStatus.READ);
+                cyvadex.core.Storages.ListMessage.SetMessageStatus(oMessage.Id, cyvadex.core.Enums.EnumMessageStatus.Read);
 
                 // Reloading the list changes the selection and fires this handler again. The
                 // re-selected message is now READ, so it returns early instead of asking again.
