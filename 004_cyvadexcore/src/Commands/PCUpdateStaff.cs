@@ -12,6 +12,9 @@ namespace cyvadex.core.Commands
         [JsonProperty("begin-car-id")]
         public string[] BeginCarId { get; set; }
 
+        [JsonProperty("change-user-password")]
+        public ChangeUserPasswordSub ChangeUserPasswordSub { get; set; }
+
         [JsonProperty("check-accept-date")]
         public bool? CheckAcceptDate { get; set; }
 
