@@ -254,16 +254,16 @@ namespace CYVADEX.UserControls
                             // minutes PapayaWhip overrides it. For example, 7 minutes gives white,
                             // 9 gives Khaki and 12 gives PapayaWhip. This branch measures against
                             // the database clock, while the Arrived case uses _dtNow.
-                            rowBackColor = stOrder.GetTimeFromLastStatus(CYVADEX.Core.Services.Clock.DBDateTime).TotalMinutes >= 8 ? Color.Khaki : Color.White;
-                            rowBackColor = stOrder.GetTimeFromLastStatus(CYVADEX.Core.Services.Clock.DBDateTime).TotalMinutes >= 10 ? Color.PapayaWhip : rowBackColor;
+                            rowBackColor = stOrder.GetTimeFromLastStatus(Clock.DBDateTime).TotalMinutes >= 8 ? Color.Khaki : Color.White;
+                            rowBackColor = stOrder.GetTimeFromLastStatus(Clock.DBDateTime).TotalMinutes >= 10 ? Color.PapayaWhip : rowBackColor;
                         }
                     }
                     else
                     {
                         // A non-advance Executed order is coloured by the same 8 and 10 minute
                         // thresholds with no remaining-time exemption.
-                        rowBackColor = stOrder.GetTimeFromLastStatus(CYVADEX.Core.Services.Clock.DBDateTime).TotalMinutes >= 8 ? Color.Khaki : Color.White;
-                        rowBackColor = stOrder.GetTimeFromLastStatus(CYVADEX.Core.Services.Clock.DBDateTime).TotalMinutes >= 10 ? Color.PapayaWhip : rowBackColor;
+                        rowBackColor = stOrder.GetTimeFromLastStatus(Clock.DBDateTime).TotalMinutes >= 8 ? Color.Khaki : Color.White;
+                        rowBackColor = stOrder.GetTimeFromLastStatus(Clock.DBDateTime).TotalMinutes >= 10 ? Color.PapayaWhip : rowBackColor;
                     }
                     break;
             }

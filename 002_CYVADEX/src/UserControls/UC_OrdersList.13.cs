@@ -420,7 +420,7 @@ namespace CYVADEX.UserControls
 			    // Only the cancel flag is removed; any other change flags on the order are passed
 			    // through unchanged.
 			    ChangeOrderFlag flag = _stOrder.ChangeFlag;
-                flag.Remove(EnumChangeOrderFlag.ET_ORDER_CHANGE_FLAG_CANCEL);
+                flag.Remove(ChangeOrderFlag.OrderWereCancelled);
 
                 _List_Orders.action_ClearChangeOrderFlag(_stOrder, flag);
 			}

@@ -277,7 +277,7 @@ namespace CYVADEX.UserControls
 				if (e.Column.Name == _T_Options.CN_ORDER_ADDRESS_FROM.Name ||
 					e.Column.Name == _T_Options.CN_ORDER_ADDRESS_TO.Name)
 				{
-					e.SortResult = String.Compare(((Cell)e.CellValue1).TextForSort, ((Cell)e.CellValue2).TextForSort);
+					e.SortResult = String.Compare(((Cell)e.CellValue1).sTextForSort, ((Cell)e.CellValue2).sTextForSort);
 					e.Handled = true;
 
 					if (e.SortResult != 0)

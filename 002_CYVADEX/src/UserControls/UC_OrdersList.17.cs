@@ -46,6 +46,16 @@ namespace CYVADEX.UserControls
         }
 
         /// <summary>
+        /// The grid refreshes every 5 seconds while an order steps through its waiting colours,
+        /// else every minute.
+        /// </summary>
+        private void UpdateSpeedRefresh(bool _bNextWaitColor)
+        {
+            if (_timerGridRefresh != null)
+                _timerGridRefresh.Interval = _bNextWaitColor ? 5000 : 60000;
+        }
+
+        /// <summary>
         /// The driver whose orders the list shows (the lists by driver; empty for the others).
         /// </summary>
         public string CallsignName { get; set; }
@@ -65,9 +75,9 @@ namespace CYVADEX.UserControls
         private Mutex mutex_grid = new Mutex();
         private AutoResetEvent _jsonAutoResetEvent = new AutoResetEvent(false);
         private _ST_OrderFilter _orderFilter;
-        private List<object> _paramsForAction_SetDriver;
+        private static List<object> _paramsForAction_SetDriver;
         private _ST_PCDriverTrack _pcDriverTrack;
-        private System.Windows.Window _confirmationDialogDriverSetWindow;
+        private static System.Windows.Window _confirmationDialogDriverSetWindow;
         private int _iHash;
         private bool _refresh;
         private bool _isPlayingMute;
@@ -89,5 +99,20 @@ namespace CYVADEX.UserControls
         private ToolStripTextBox toolStripTextBox1;
         private DataGridViewTextBoxColumn Column3;
         #endregion
+    }
+
+    /// <summary>
+    /// The order's change-flag bits the order list acts on (ChangeFlag.Value): an alarm time or a
+    /// needed close are 004's alert bits; reserve, the phone counters and a long order have their own.
+    /// </summary>
+    public static class _e_Flags
+    {
+        public const long FLAG_BIT_ALARMTIME = ChangeOrderFlag.ALERT_FLAG_TIME_EXPIRED;
+        public const long FLAG_BIT_CLOSED = ChangeOrderFlag.ALERT_FLAG_DISPATCHER_MANDATORY_CLOSE;
+        public const long FLAG_B_CLOSE = FLAG_BIT_CLOSED;
+        public const long FLAG_BIT_RESERVE = 1L << 48;
+        public const long FLAG_BIT_COUNT_PHONE_GIVE_INFO = 1L << 49;
+        public const long FLAG_BIT_COUNT_PHONE_TAKE_FaX = 1L << 50;
+        public const long FLAG_BIT_LONG_ORDER = 1L << 51;
     }
 }

@@ -94,7 +94,7 @@ namespace CYVADEX.UserControls
                         // field.
                         if (stOrder.OrderSource != EnumOrderSource.Eventcall)
                         {
-                            Debug(0, "UC_OrderList::action_KeyUp::prefix<" + stOrder.PrefixClient + ">");
+                            Debug(0, "UC_OrderList::action_KeyUp::prefix<" + stOrder.PhonePrefix + ">");
 
                             string sPhone = stOrder.PhoneClient.Number;
                             PhoneNumberPattern ptrn;

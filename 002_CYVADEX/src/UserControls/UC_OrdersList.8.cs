@@ -10,6 +10,7 @@ using cyvadex.core.Interfaces;
 using cyvadex.core.Data;
 using cyvadex.core.Gui;
 using cyvadex.core;
+using cyvadex.core.Storages;
 using CYVADEX.ESTControls;
 
 namespace CYVADEX.UserControls {
@@ -21,7 +22,7 @@ namespace CYVADEX.UserControls {
         private static Cell getCell_OrderStatus(cyvadex.core.Data.Order _stOrder, DateTime _dtNow, cyvadex.core.Data._ST_OL_OrderStatus _stOLStatus, OfficeDelay _stOfficeDelay) {
             // A null status is computed from the order storage at the given time and office delay.
             // A supplied status is used unchanged.
-            cyvadex.core.Data._ST_OL_OrderStatus stOLStatus = _stOLStatus == null ? Storages._List_Orders.get_OL_OrderStatus(_stOrder, _dtNow, _stOfficeDelay) : _stOLStatus;
+            cyvadex.core.Data._ST_OL_OrderStatus stOLStatus = _stOLStatus == null ? _List_Orders.get_OL_OrderStatus(_stOrder, _dtNow, _stOfficeDelay) : _stOLStatus;
 
             Cell stCell = new Cell();
             stCell.DataType = EnumCellDataType.Image;
@@ -32,7 +33,7 @@ namespace CYVADEX.UserControls {
             // 30000000 − 900. The time field stays inside its slot only while it is under 10^6
             // seconds (about 11.5 days). Longer orders sort first within their group because the
             // time is negated.
-            stCell.iSortValue = Storages._List_Orders.get_OrderStatusPriority(_stOrder) * 10000000000000L;
+            stCell.iSortValue = _List_Orders.get_OrderStatusPriority(_stOrder) * 10000000000000L;
             stCell.iSortValue += (int)stOLStatus.OLStatus * 10000000L;
             // Calculated orders sort by waiting time. Other orders use original or current
             // remaining time, depending on the time-plus flag.
@@ -97,7 +98,7 @@ namespace CYVADEX.UserControls {
             Cell stCell = new Cell();
 
             // A null status is computed here in the same way as for the status icon cell.
-            cyvadex.core.Data._ST_OL_OrderStatus stOLStatus = _stOLStatus == null ? Storages._List_Orders.get_OL_OrderStatus(_stOrder, _dtNow, _stOfficeDelay) : _stOLStatus;
+            cyvadex.core.Data._ST_OL_OrderStatus stOLStatus = _stOLStatus == null ? _List_Orders.get_OL_OrderStatus(_stOrder, _dtNow, _stOfficeDelay) : _stOLStatus;
             stCell.DataType = EnumCellDataType.Text;
             // A higher list status gives a smaller key, because the key is (200 − status) × 10^8
             // plus the remaining milliseconds. For example, status 5 with 60 s left gives

@@ -171,7 +171,7 @@ namespace CYVADEX.UserControls
                                 c.backColor = _ST_OL_Color.Red;
                                 c.foreColor = _ST_OL_Color.Black;
                             }
-                            else if (0 <= _stOrder.getOrigRemainderTime_minut(_dtNow) && _stOrder.getOrigRemainderTime_minut(_dtNow) <= 6 && _List_UserShift.IsCurrentOrNoActive(_stOrder) && (_stOrder.OrderFlag & EnumOrderFlags.OrderSoonOverdue) != EnumOrderFlags.OrderSoonOverdue)
+                            else if (0 <= _stOrder.getOrigRemainderTime_minut(_dtNow) && _stOrder.getOrigRemainderTime_minut(_dtNow) <= 6 && _List_UserShift.IsCurrentOrNoActive(_stOrder) && (_stOrder.OrderFlag & EnumOrderFlag.OrderSoonOverdue) != EnumOrderFlag.OrderSoonOverdue)
                             {
                                 // The minute value is read three times, so a new minute can start
                                 // between the reads. The list-status check here is always false,
@@ -291,7 +291,7 @@ namespace CYVADEX.UserControls
 
             // A changed-coordinates flag overrides every colour chosen above and makes the cell
             // blink red and white. For that reason it must stay after the status switch.
-            if ((_stOrder.ChangeFlag.Value & (long)EnumOrderChange.COORD) == (long)EnumOrderChange.COORD)
+            if ((_stOrder.ChangeFlag.Value & ChangeOrderFlag.ALERT_FLAG_ADDRESS_FROM) == ChangeOrderFlag.ALERT_FLAG_ADDRESS_FROM)
             {
                 c.bBlink = true;
                 c.backColor = _ST_OL_Color.Red;
@@ -315,12 +315,12 @@ namespace CYVADEX.UserControls
             {
                 c.DataType = EnumCellDataType.Image;
                 CellImage ci = new CellImage();
-                if ((_stOrder.OrderFlag & EnumOrderFlags.OrderDirect) == EnumOrderFlags.OrderDirect)
+                if ((_stOrder.OrderFlag & EnumOrderFlag.OrderDirect) == EnumOrderFlag.OrderDirect)
                 {
                     ci.Id = "order_source_cellphone1";
                     ci.Image = CYVADEX.App._T_Options.order_source_cellphone1;
                 }
-                else if ((_stOrder.OrderFlag & EnumOrderFlags.OrderFromPWA) == EnumOrderFlags.OrderFromPWA)
+                else if ((_stOrder.OrderFlag & EnumOrderFlag.OrderFromPWA) == EnumOrderFlag.OrderFromPWA)
                 {
                     ci.Id = "order_source_cellphone3";
                     ci.Image = CYVADEX.App._T_Options.order_source_cellphone3;

@@ -22,7 +22,7 @@ namespace cyvadex.core.Data
         public double? MinMinute { get; set; }
 
         [JsonProperty("no-sell")]
-        public bool NoSell { get; set; }
+        public bool? NoSell { get; set; }
 
         [JsonProperty("pay-sum-hour")]
         public decimal? PaySumHour { get; set; }

@@ -12,7 +12,16 @@ namespace cyvadex.core.Data
         [JsonProperty("contractor-tariff-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
-        public Contractor Contractor => ListContractor.Get().Find(ContractorId);
+        private Contractor stContractor;
+        /// <summary>
+        /// The contractor from the list by ContractorId, or the one given to this tariff (the
+        /// storage's default tariff has no contractor in the list).
+        /// </summary>
+        public Contractor Contractor
+        {
+            get { return stContractor ?? ListContractor.Get().Find(ContractorId); }
+            set { stContractor = value; }
+        }
 
         /// <summary>
         /// Minutes from taking an order to the car's arrival by default (the contractor's).

@@ -1026,7 +1026,7 @@ namespace cyvadex.core.Data
 	/// Moment from which the given organization may buy the order. An empty id falls back to the
 	/// organization set for the order's city.
 	/// </summary>
-	public DateTime TimeToBuy(string _sOrganizationId)// с учетом задержки продажи по времени
+	public DateTime TimeToBuy(string _sOrganizationId = null)// с учетом задержки продажи по времени
 	{
 		if(string.IsNullOrEmpty(_sOrganizationId))
 			_sOrganizationId = ListOrganization.getOrganizationIdForOrderDelay(this.CityId);

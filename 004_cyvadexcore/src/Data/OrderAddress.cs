@@ -270,14 +270,14 @@ namespace cyvadex.core.Data
         }
 
         /// <summary>
-        /// Sorts by street (or quick name), then by house number as a number.
+        /// Sorts by street (or quick name), then by house number as a number, then by settlement.
         /// </summary>
-        public string get_AddressFrendly_ForSort()
+        public string get_AddressFrendly_ForSort(string _sSettlementId)
         {
             int iHouse;
             var digits = System.Text.RegularExpressions.Regex.Match(House ?? "", @"^\d+").Value;
             int.TryParse(digits, out iHouse);
-            return get_AddressFrendly_prefix() + " " + iHouse.ToString("D6") + HouseFull;
+            return get_AddressFrendly_prefix() + " " + iHouse.ToString("D6") + HouseFull + SettlementSufix(_sSettlementId);
         }
 
         public string FullStreetWithSufix(string _sSettlementId)

@@ -507,8 +507,8 @@ namespace cyvadex.core.Enums
     public enum EnumOrderFlag
     {
         /// <summary>
-        /// Each member takes its own bit and they combine with |. Bits 0x40, 0x400 and 0x10000 and
-        /// above are free. Flag4DoNotUse still occupies 0x4, so don't reuse that bit.
+        /// Each member takes its own bit and they combine with |. Bits 0x20000 and above are
+        /// free. Flag4DoNotUse still occupies 0x4, so don't reuse that bit.
         /// </summary>
         None                        = 0x0
 
@@ -531,6 +531,12 @@ namespace cyvadex.core.Enums
      , HasComletedSource2           = 0x2000
      , HasNoCompleted               = 0x4000
      , IsSpam                       = 0x8000
+      /// <summary> заказ скоро будет просрочен (осталось не больше 6 минут) </summary>
+     , OrderSoonOverdue             = 0x40
+      /// <summary> заказ напрямую водителю </summary>
+     , OrderDirect                  = 0x400
+      /// <summary> заказ из веб-приложения клиента </summary>
+     , OrderFromPWA                 = 0x10000
     }
 
     /// <summary>

@@ -41,6 +41,11 @@ namespace cyvadex.core.Gui
         public long iSortValue;
         public CellImage Image;
         public CellImage ImageAlt;
+        // images drawn after the text (order source, spam, rating)
+        public CellImage Image2;
+        public CellImage Image3;
+        // part of the cell's width filled with its colour (a countdown), 0..100
+        public int iFillProcent;
         public bool bBlink;
         public Color backColor = Color.Empty;
         public Color backColorAlt = Color.Empty;
@@ -50,7 +55,7 @@ namespace cyvadex.core.Gui
 
         /// <summary>
         /// True when the other cell shows the same: same type, texts, images (by Id), colours,
-        /// blinking and sort value.
+        /// fill, blinking and sort value.
         /// </summary>
         public bool CheckVisualEquals(object _obj)
         {
@@ -58,6 +63,7 @@ namespace cyvadex.core.Gui
             if (st == null) return false;
             return DataType == st.DataType && sText == st.sText && sTextForSort == st.sTextForSort && sToolTip == st.sToolTip
                 && iSortValue == st.iSortValue && ImageId(Image) == ImageId(st.Image) && ImageId(ImageAlt) == ImageId(st.ImageAlt)
+                && ImageId(Image2) == ImageId(st.Image2) && ImageId(Image3) == ImageId(st.Image3) && iFillProcent == st.iFillProcent
                 && bBlink == st.bBlink && backColor == st.backColor && backColorAlt == st.backColorAlt && foreColor == st.foreColor
                 && foreColorSelected == st.foreColorSelected && tfFlag == st.tfFlag;
         }
@@ -86,6 +92,9 @@ namespace cyvadex.core.Gui
             iSortValue = _stCell.iSortValue;
             Image = _stCell.Image;
             ImageAlt = _stCell.ImageAlt;
+            Image2 = _stCell.Image2;
+            Image3 = _stCell.Image3;
+            iFillProcent = _stCell.iFillProcent;
             bBlink = _stCell.bBlink;
             backColor = _stCell.backColor;
             backColorAlt = _stCell.backColorAlt;
@@ -101,6 +110,8 @@ namespace cyvadex.core.Gui
         {
             Image = null;
             ImageAlt = null;
+            Image2 = null;
+            Image3 = null;
         }
 
         public override string ToString()

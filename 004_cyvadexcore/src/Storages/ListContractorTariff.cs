@@ -26,6 +26,7 @@ namespace cyvadex.core.Storages
         {
             stTariffCurrent.Id = "1";
             stTariffCurrent.Name = "";
+            stTariffCurrent.Contractor = new Contractor();
             stTariffCurrent.Contractor.NoSell = false;
             stTariffCurrent.Contractor.DefaultArriveMinute = 15.0;
             stTariffCurrent.Contractor.TariffCostType = EnumTariffCostType.Distance;

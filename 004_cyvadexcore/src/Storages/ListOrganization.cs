@@ -86,6 +86,16 @@ namespace cyvadex.core.Storages
         }
 
         /// <summary>
+        /// True when the user works for the organization (with _bSelf) or for the one that owns it.
+        /// </summary>
+        public static bool IsSupervised(string _sOrganizationId, bool _bSelf)
+        {
+            if (_bSelf && IsSupervised(_sOrganizationId)) return true;
+            var org = Get().Find(_sOrganizationId);
+            return org != null && IsSupervised(org.OrganizationOwnerId);
+        }
+
+        /// <summary>
         /// True when the seller may not sell now: its sale is locked.
         /// </summary>
         public static bool SaleIsLocked(string _sCityId, string _sOrganizationSellerId)

@@ -860,7 +860,7 @@ namespace cyvadex.core.Storages
         /// <param name="_dtNow">Время, потому что это часто выполняется.</param>
         /// <param name="_stOfficeDelay">Хранит задержки в секундах для работы ПДА преимущ. и приём заказа оператором.</param>
         /// <returns>статус заказа, показываемый оператору</returns>
-        public static _ST_OL_OrderStatus get_OL_OrderStatus(Order _stOrder, DateTime _dtNow, OfficeDelay _stOfficeDelay)
+        public static _ST_OL_OrderStatus get_OL_OrderStatus(Order _stOrder, DateTime _dtNow, OfficeDelay _stOfficeDelay = null)
         {
             // OLStatus starts as None, and each branch below overwrites it at most once before the
             // flag overrides.
