@@ -207,7 +207,7 @@ namespace CYVADEX.Forms
 			this.button_Refresh_Click(null, System.EventArgs.Empty);
 
 			this.dGV_PDAProfileList.Focus();
-			this.button_CreatePDAProfile.Enabled = cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.moveEquipmentOrder);
+			this.button_CreatePDAProfile.Enabled = cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PDA_PROFILE_SET);
 		}
 
 		/// <summary>
@@ -270,7 +270,7 @@ namespace CYVADEX.Forms
 			this.listPDAProfileList.Clear();
 
 			// Не пускаем к работе с объектами, если нет разрешения
-			if (!cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.moveEquipmentOrderRead) || this.Org == null) return;
+			if (!cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PDA_PROFILE_GET) || this.Org == null) return;
 
 			// The filters and buttons are disabled while a load is in flight.
 			// PDAProfileListRefresh turns them back on.
@@ -374,7 +374,7 @@ namespace CYVADEX.Forms
 		}
 		private void dGV_PDAProfileList_SelectionChanged(object sender, EventArgs e)
 		{
-			cButton_DeletePDAProfile.Enabled = this.PDAProfile != null && cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.moveEquipmentOrder);
+			cButton_DeletePDAProfile.Enabled = this.PDAProfile != null && cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PDA_PROFILE_SET);
 			// A different profile is now selected, so the remembered owner id no longer applies.
 			sPDAProfileOwnerId = "";
 			LoadPDAProfileOwner();
@@ -499,7 +499,7 @@ namespace CYVADEX.Forms
 		private void button_Create_Click(System.Object sender, EventArgs e)
 		{
 			// Запрет создания, защищаем базу
-			if (Org == null || !cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.moveEquipmentOrder)) return;
+			if (Org == null || !cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PDA_PROFILE_SET)) return;
 
 			// Форма создания
 			var fm = new FormPDAProfileCreate(this.Org);
@@ -564,7 +564,7 @@ namespace CYVADEX.Forms
 		{
 			this.cButton_DeletePDAProfileOwner.Enabled = (dGV_PDAProfileOwners.SelectedRows.Count > 0 &&
 				dGV_PDAProfileOwners.SelectedRows[0].Tag is cyvadex.core.Data.PDAProfileOwner &&
-				cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.moveEquipmentOrder));
+				cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PDA_PROFILE_SET));
 		}
 
 		// Действия
@@ -610,7 +610,7 @@ namespace CYVADEX.Forms
 			this.listPDAProfileOwner.Clear();
 
 			// Не пускаем к работе с объектами, если нет разрешения
-			if (!cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.moveEquipmentOrderRead) || this.Org == null || this.PDAProfile == null)
+			if (!cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PDA_PROFILE_GET) || this.Org == null || this.PDAProfile == null)
 			{
 				PDAProfileOwnerRefresh();
 				return;
@@ -695,8 +695,8 @@ namespace CYVADEX.Forms
 			}
 
 			// Разрешение добавления пользователя и ТС
-			this.cButton_AddProfileOwner.Enabled = this.PDAProfile != null && cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.moveEquipmentOrder) && (this.dGV_PDAProfileOwners.RowCount == 0);
-			this.cButton_AddPDAProfileCar.Enabled = this.PDAProfile != null && cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.moveEquipmentOrder) && (this.dGV_PDAProfileOwners.RowCount == 0);
+			this.cButton_AddProfileOwner.Enabled = this.PDAProfile != null && cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PDA_PROFILE_SET) && (this.dGV_PDAProfileOwners.RowCount == 0);
+			this.cButton_AddPDAProfileCar.Enabled = this.PDAProfile != null && cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PDA_PROFILE_SET) && (this.dGV_PDAProfileOwners.RowCount == 0);
 		}
 
 		private System.Boolean WithPhone

@@ -12,6 +12,9 @@ namespace cyvadex.core.Commands
         [JsonProperty("device-profile-id")]
         public string DeviceProfileId { get; set; }
 
+        [JsonProperty("organization-id")]
+        public string OrganizationId { get; set; }
+
         public PCGetPDAProfileList() { }
         public PCGetPDAProfileList(string json) : base(json) { }
     }

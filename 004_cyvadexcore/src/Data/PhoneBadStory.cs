@@ -42,6 +42,9 @@ namespace cyvadex.core.Data
         [JsonProperty("city-socr")]
         public string CitySocr { get; set; } = "";
 
+        [JsonProperty("organization-id")]
+        public string OrganizationId { get; set; } = "";
+
         [JsonProperty("organization-name")]
         public string OrganizationName { get; set; } = "";
 
@@ -90,6 +93,7 @@ namespace cyvadex.core.Data
             SettlementSocr = st.SettlementSocr;
             CityName = st.CityName;
             CitySocr = st.CitySocr;
+            OrganizationId = st.OrganizationId;
             OrganizationName = st.OrganizationName;
             OfficeName = st.OfficeName;
             ExpiationDate = st.ExpiationDate;
