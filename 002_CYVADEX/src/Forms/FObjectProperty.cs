@@ -383,7 +383,7 @@ namespace CYVADEX.Forms
 
                         tS_Control.TabStop = false;
 
-                        tsiCB_country.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.Staff);
+                        tsiCB_country.Tag = new T_ObjectAction(ET_ActionType.Filter, EnumDBObjectType.Staff);
                         tS_Control.Items.Add(tsiCB_country);
 
 
@@ -405,10 +405,10 @@ namespace CYVADEX.Forms
                         if (tsiCB_city.SelectedItem == null && tsiCB_city.Items.Count > 0)
                             tsiCB_city.SelectedIndex = 0;
 
-                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.Staff);
+                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.Filter, EnumDBObjectType.Staff);
                         tS_Control.Items.Add(tsiCB_city);
 
-                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.Staff);
+                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.Filter, EnumDBObjectType.Staff);
                         tS_Control.Items.Add(tsiCB_organization);
                         
 
@@ -428,7 +428,7 @@ namespace CYVADEX.Forms
 
                         tsiCB.ComboBox.DrawMode = DrawMode.OwnerDrawFixed;
                         tsiCB.ComboBox.DrawItem += ComboBox_DrawItem;
-                        tsiCB.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.Staff);
+                        tsiCB.Tag = new T_ObjectAction(ET_ActionType.Filter, EnumDBObjectType.Staff);
 
                         // oParam1 is set before SelectedIndex is assigned, so any handler that
                         // runs during selection, and the list built later from oParam1, both see a
@@ -445,7 +445,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_STAFF_NEW_STRING,
                             Name = _T_Options.PR_CN_STAFF_NEW_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.Staff),
+                            Tag = new T_ObjectAction(ET_ActionType.Create, EnumDBObjectType.Staff),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_add_16x16;
@@ -457,7 +457,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_DRIVER_NEW_STRING,
                             Name = _T_Options.PR_CN_DRIVER_NEW_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.Driver),
+                            Tag = new T_ObjectAction(ET_ActionType.Create, EnumDBObjectType.Driver),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_add_16x16;
@@ -469,7 +469,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_STAFF_DENIED_SHIFT_STRING,
                             Name = _T_Options.PR_CN_STAFF_DENIED_SHIFT_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_LOCK, EnumDBObjectType.Driver),
+                            Tag = new T_ObjectAction(ET_ActionType.Lock, EnumDBObjectType.Driver),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.status_3;
@@ -481,7 +481,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_STAFF_ACCESS_SHIFT_STRING,
                             Name = _T_Options.PR_CN_STAFF_ACCESS_SHIFT_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_UNLOCK, EnumDBObjectType.Driver),
+                            Tag = new T_ObjectAction(ET_ActionType.Unlock, EnumDBObjectType.Driver),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.status_4;
@@ -493,7 +493,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_STAFF_LOCK_STRING,
                             Name = _T_Options.PR_CN_STAFF_LOCK_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_LOCK, EnumDBObjectType.Staff),
+                            Tag = new T_ObjectAction(ET_ActionType.Lock, EnumDBObjectType.Staff),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.status_3;
@@ -505,7 +505,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_STAFF_UNLOCK_STRING,
                             Name = _T_Options.PR_CN_STAFF_UNLOCK_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_UNLOCK, EnumDBObjectType.Staff),
+                            Tag = new T_ObjectAction(ET_ActionType.Unlock, EnumDBObjectType.Staff),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.status_4;
@@ -517,7 +517,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_STAFF_DISMISS_STRING,
                             Name = _T_Options.PR_CN_STAFF_DISMISS_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_DEL, EnumDBObjectType.Staff),
+                            Tag = new T_ObjectAction(ET_ActionType.Delete, EnumDBObjectType.Staff),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_cancel_16x16;
@@ -529,7 +529,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_STAFF_UNDISMISS_STRING,
                             Name = _T_Options.PR_CN_STAFF_UNDISMISS_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_UNFIRE, EnumDBObjectType.Staff),
+                            Tag = new T_ObjectAction(ET_ActionType.Undelete, EnumDBObjectType.Staff),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_add_16x16;
@@ -580,10 +580,10 @@ namespace CYVADEX.Forms
                         if (tsiCB_city.SelectedItem == null && tsiCB_city.Items.Count > 0)
                             tsiCB_city.SelectedIndex = 0;
 
-                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.Office);
+                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.Filter, EnumDBObjectType.Office);
                         tS_Control.Items.Add(tsiCB_city);
 
-                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.Office);
+                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.Filter, EnumDBObjectType.Office);
                         tS_Control.Items.Add(tsiCB_organization);
 
                         tsi = new ToolStripButton(_T_Options.PR_CN_OFFICE_NEW_STRING)
@@ -591,7 +591,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_OFFICE_NEW_STRING,
                             Name = _T_Options.PR_CN_OFFICE_NEW_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.Office),
+                            Tag = new T_ObjectAction(ET_ActionType.Create, EnumDBObjectType.Office),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_add_16x16;
@@ -603,7 +603,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_OFFICE_DELETE_STRING,
                             Name = _T_Options.PR_CN_OFFICE_DELETE_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_DEL, EnumDBObjectType.Office),
+                            Tag = new T_ObjectAction(ET_ActionType.Delete, EnumDBObjectType.Office),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_cancel_16x16;
@@ -620,7 +620,7 @@ namespace CYVADEX.Forms
                         {
                             ToolTipText = CommonStrings.PRIORITY_UP,
                             Name = "office_priority_up",
-                            Tag = new T_ObjectAction(ET_ActionType.AT_PRIORITY_UP, EnumDBObjectType.Office),
+                            Tag = new T_ObjectAction(ET_ActionType.Up, EnumDBObjectType.Office),
                             Alignment = ToolStripItemAlignment.Left,
                             Margin = new Padding(0),
                         };
@@ -631,7 +631,7 @@ namespace CYVADEX.Forms
                         {
                             ToolTipText = CommonStrings.PRIORITY_DOWN,
                             Name = "office_priority_down",
-                            Tag = new T_ObjectAction(ET_ActionType.AT_PRIORITY_DOWN, EnumDBObjectType.Office),
+                            Tag = new T_ObjectAction(ET_ActionType.Down, EnumDBObjectType.Office),
                             Alignment = ToolStripItemAlignment.Right,
                             Margin = new Padding(0),
                         };
@@ -663,9 +663,9 @@ namespace CYVADEX.Forms
                         if (tsiCB_city.SelectedItem == null && tsiCB_city.Items.Count > 0)
                             tsiCB_city.SelectedIndex = 0;
 
-                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.CallOffice);
+                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.Filter, EnumDBObjectType.CallOffice);
                         tS_Control.Items.Add(tsiCB_city);
-                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER,
+                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.Filter,
                             EnumDBObjectType.CallOffice);
                         tS_Control.Items.Add(tsiCB_organization);
 
@@ -674,7 +674,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_CALL_OFFICE_NEW_STRING,
                             Name = _T_Options.PR_CN_CALL_OFFICE_NEW_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.CallOffice),
+                            Tag = new T_ObjectAction(ET_ActionType.Create, EnumDBObjectType.CallOffice),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_add_16x16;
@@ -686,7 +686,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_CALL_OFFICE_DELETE_STRING,
                             Name = _T_Options.PR_CN_CALL_OFFICE_DELETE_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_DEL, EnumDBObjectType.CallOffice),
+                            Tag = new T_ObjectAction(ET_ActionType.Delete, EnumDBObjectType.CallOffice),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_cancel_16x16;
@@ -698,7 +698,7 @@ namespace CYVADEX.Forms
                         break;
 
                     case EnumDBObjectType.Car:
-                        tsiCB_country.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.Car);
+                        tsiCB_country.Tag = new T_ObjectAction(ET_ActionType.Filter, EnumDBObjectType.Car);
                         tS_Control.Items.Add(tsiCB_country);
 
                         tsiCB_city.Items.Clear();
@@ -719,9 +719,9 @@ namespace CYVADEX.Forms
                         if (tsiCB_city.SelectedItem == null && tsiCB_city.Items.Count > 0)
                             tsiCB_city.SelectedIndex = 0;
 
-                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.Car);
+                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.Filter, EnumDBObjectType.Car);
                         tS_Control.Items.Add(tsiCB_city);
-                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.Car);
+                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.Filter, EnumDBObjectType.Car);
                         tS_Control.Items.Add(tsiCB_organization);
 
                         tsi = new ToolStripButton(_T_Options.PR_CN_CAR_NEW_STRING)
@@ -729,7 +729,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_CAR_NEW_STRING,
                             Name = _T_Options.PR_CN_CAR_NEW_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.Car),
+                            Tag = new T_ObjectAction(ET_ActionType.Create, EnumDBObjectType.Car),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_add_16x16;
@@ -741,7 +741,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_CAR_DELETE_STRING,
                             Name = _T_Options.PR_CN_CAR_DELETE_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_DEL, EnumDBObjectType.Car),
+                            Tag = new T_ObjectAction(ET_ActionType.Delete, EnumDBObjectType.Car),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_cancel_16x16;
@@ -751,11 +751,11 @@ namespace CYVADEX.Forms
                         break;
 
                     case EnumDBObjectType.AddressQuick:
-                        tsiCB_country.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.AddressQuick);
+                        tsiCB_country.Tag = new T_ObjectAction(ET_ActionType.Filter, EnumDBObjectType.AddressQuick);
                         tS_Control.Items.Add(tsiCB_country);
-                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.AddressQuick);
+                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.Filter, EnumDBObjectType.AddressQuick);
                         tS_Control.Items.Add(tsiCB_city);
-                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.AddressQuick);
+                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.Filter, EnumDBObjectType.AddressQuick);
                         tS_Control.Items.Add(tsiCB_organization);
 
                         tsi = new ToolStripButton(_T_Options.PR_CN_ADDRESS_QUICK_NEW_STRING)
@@ -763,7 +763,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_ADDRESS_QUICK_NEW_STRING,
                             Name = _T_Options.PR_CN_ADDRESS_QUICK_NEW_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.AddressQuick),
+                            Tag = new T_ObjectAction(ET_ActionType.Create, EnumDBObjectType.AddressQuick),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_add_16x16;
@@ -775,7 +775,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_ADDRESS_QUICK_DELETE_STRING,
                             Name = _T_Options.PR_CN_ADDRESS_QUICK_DELETE_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_DEL, EnumDBObjectType.AddressQuick),
+                            Tag = new T_ObjectAction(ET_ActionType.Delete, EnumDBObjectType.AddressQuick),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_cancel_16x16;
@@ -787,7 +787,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_ADDRESS_QUICK_LOCK_STRING,
                             Name = _T_Options.PR_CN_ADDRESS_QUICK_LOCK_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_LOCK, EnumDBObjectType.AddressQuick),
+                            Tag = new T_ObjectAction(ET_ActionType.Lock, EnumDBObjectType.AddressQuick),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.status_3;
@@ -799,7 +799,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_ADDRESS_QUICK_UNLOCK_STRING,
                             Name = _T_Options.PR_CN_ADDRESS_QUICK_UNLOCK_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_UNLOCK, EnumDBObjectType.AddressQuick),
+                            Tag = new T_ObjectAction(ET_ActionType.Unlock, EnumDBObjectType.AddressQuick),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.status_4;
@@ -833,9 +833,9 @@ namespace CYVADEX.Forms
                         if (tsiCB_city.SelectedItem == null && tsiCB_city.Items.Count > 0)
                             tsiCB_city.SelectedIndex = 0;
 
-                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.Contractor);
+                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.Filter, EnumDBObjectType.Contractor);
                         tS_Control.Items.Add(tsiCB_city);
-                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.Contractor);
+                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.Filter, EnumDBObjectType.Contractor);
                         tS_Control.Items.Add(tsiCB_organization);
 
                         tsi = new ToolStripButton(_T_Options.PR_CN_CONTRACTOR_NEW_STRING)
@@ -843,7 +843,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_CONTRACTOR_NEW_STRING,
                             Name = _T_Options.PR_CN_CONTRACTOR_NEW_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.Contractor),
+                            Tag = new T_ObjectAction(ET_ActionType.Create, EnumDBObjectType.Contractor),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_add_16x16;
@@ -855,7 +855,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_CONTRACTOR_DELETE_STRING,
                             Name = _T_Options.PR_CN_CONTRACTOR_DELETE_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_DEL, EnumDBObjectType.Contractor),
+                            Tag = new T_ObjectAction(ET_ActionType.Delete, EnumDBObjectType.Contractor),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_cancel_16x16;
@@ -867,7 +867,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_CONTRACTOR_LOCK_STRING,
                             Name = _T_Options.PR_CN_CONTRACTOR_LOCK_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_LOCK, EnumDBObjectType.Contractor),
+                            Tag = new T_ObjectAction(ET_ActionType.Lock, EnumDBObjectType.Contractor),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.status_3;
@@ -879,7 +879,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_CONTRACTOR_UNLOCK_STRING,
                             Name = _T_Options.PR_CN_CONTRACTOR_UNLOCK_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_UNLOCK, EnumDBObjectType.Contractor),
+                            Tag = new T_ObjectAction(ET_ActionType.Unlock, EnumDBObjectType.Contractor),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.status_4;
@@ -891,11 +891,11 @@ namespace CYVADEX.Forms
                     case EnumDBObjectType.Organization:
                         tS_Control.TabStop = false;
 
-                        tsiCB_country.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.Organization);
+                        tsiCB_country.Tag = new T_ObjectAction(ET_ActionType.Filter, EnumDBObjectType.Organization);
                         tS_Control.Items.Add(tsiCB_country);
-                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.Organization);
+                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.Filter, EnumDBObjectType.Organization);
                         tS_Control.Items.Add(tsiCB_city);
-                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.Organization);
+                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.Filter, EnumDBObjectType.Organization);
                         tS_Control.Items.Add(tsiCB_organization);
 
                         tsi = new ToolStripButton(_T_Options.PR_CN_ORGANIZATION_NEW_STRING)
@@ -903,7 +903,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_ORGANIZATION_NEW_STRING,
                             Name = _T_Options.PR_CN_ORGANIZATION_NEW_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.Organization),
+                            Tag = new T_ObjectAction(ET_ActionType.Create, EnumDBObjectType.Organization),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_add_16x16;
@@ -915,7 +915,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_ORGANIZATION_DELETE_STRING,
                             Name = _T_Options.PR_CN_ORGANIZATION_DELETE_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_DEL, EnumDBObjectType.Organization),
+                            Tag = new T_ObjectAction(ET_ActionType.Delete, EnumDBObjectType.Organization),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_cancel_16x16;
@@ -928,7 +928,7 @@ namespace CYVADEX.Forms
                                       Name = _T_Options.PR_CN_ORGANIZATION_ONLY_IS_AUTO,
                                       ToolTipText = CommonStrings.ORG_IS_AUTO_TOOLTIP,
                                       DisplayStyle = ToolStripItemDisplayStyle.Text,
-                                      Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, etObjectType),
+                                      Tag = new T_ObjectAction(ET_ActionType.Filter, etObjectType),
                                       CheckOnClick = true,
                                       Checked = false,
                                   };
@@ -948,7 +948,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_ORGANIZATION_PHONE_NEW_STRING,
                             Name = _T_Options.PR_CN_ORGANIZATION_PHONE_NEW_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.OrganizationPhone),
+                            Tag = new T_ObjectAction(ET_ActionType.Create, EnumDBObjectType.OrganizationPhone),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_add_16x16;
@@ -960,7 +960,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_ORGANIZATION_PHONE_DELETE_STRING,
                             Name = _T_Options.PR_CN_ORGANIZATION_PHONE_DELETE_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_DEL, EnumDBObjectType.OrganizationPhone),
+                            Tag = new T_ObjectAction(ET_ActionType.Delete, EnumDBObjectType.OrganizationPhone),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_cancel_16x16;
@@ -972,11 +972,11 @@ namespace CYVADEX.Forms
                     case EnumDBObjectType.PeriodPayment:
                         tS_Control.TabStop = false;
 
-                        tsiCB_country.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.PeriodPayment);
+                        tsiCB_country.Tag = new T_ObjectAction(ET_ActionType.Filter, EnumDBObjectType.PeriodPayment);
                         tS_Control.Items.Add(tsiCB_country);
-                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.PeriodPayment);
+                        tsiCB_city.Tag = new T_ObjectAction(ET_ActionType.Filter, EnumDBObjectType.PeriodPayment);
                         tS_Control.Items.Add(tsiCB_city);
-                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.PeriodPayment);
+                        tsiCB_organization.Tag = new T_ObjectAction(ET_ActionType.Filter, EnumDBObjectType.PeriodPayment);
                         tS_Control.Items.Add(tsiCB_organization);
 
                         tsi = new ToolStripButton(_T_Options.PR_CN_PERIOD_PAYMENT_NEW_STRING)
@@ -984,7 +984,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_PERIOD_PAYMENT_NEW_STRING,
                             Name = _T_Options.PR_CN_PERIOD_PAYMENT_NEW_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_NEW, EnumDBObjectType.PeriodPayment),
+                            Tag = new T_ObjectAction(ET_ActionType.Create, EnumDBObjectType.PeriodPayment),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_add_16x16;
@@ -996,7 +996,7 @@ namespace CYVADEX.Forms
                             ToolTipText = _T_Options.PR_CN_PERIOD_PAYMENT_DELETE_STRING,
                             Name = _T_Options.PR_CN_PERIOD_PAYMENT_DELETE_STRING,
                             DisplayStyle = ToolStripItemDisplayStyle.Image,
-                            Tag = new T_ObjectAction(ET_ActionType.AT_DEL, EnumDBObjectType.PeriodPayment),
+                            Tag = new T_ObjectAction(ET_ActionType.Delete, EnumDBObjectType.PeriodPayment),
                         };
                         tsi.Click += tSB_Control_Click;
                         tsi.Image = Resources.order_cancel_16x16;
@@ -1036,7 +1036,7 @@ namespace CYVADEX.Forms
 
                         tsiCB.ComboBox.DrawMode = DrawMode.OwnerDrawFixed;
                         tsiCB.ComboBox.DrawItem += ComboBox_DrawItem;
-                        tsiCB.Tag = new T_ObjectAction(ET_ActionType.AT_FILTER, EnumDBObjectType.CarModel);
+                        tsiCB.Tag = new T_ObjectAction(ET_ActionType.Filter, EnumDBObjectType.CarModel);
                         tS_Control.Items.Add(tsiCB);
 
                         // Selecting the first brand is followed by applying it, so car models open
@@ -1060,7 +1060,7 @@ namespace CYVADEX.Forms
                     ToolTipText = _T_Options.PR_CN_EXPORT_EXCEL,
                     Name = _T_Options.PR_CN_EXPORT_EXCEL,
                     DisplayStyle = ToolStripItemDisplayStyle.Image,
-                    Tag = new T_ObjectAction(ET_ActionType.AT_EXPORT, EnumDBObjectType.OT_UNDEFINED),
+                    Tag = new T_ObjectAction(ET_ActionType.Export, EnumDBObjectType.None),
                 };
                 tsi.Click += tSB_Control_Click;
                 tsi.Image = Resources.Excel2007;
@@ -1082,7 +1082,7 @@ namespace CYVADEX.Forms
                     ToolTipText = _T_Options.PR_CN_FILTER_RESET,
                     Name = _T_Options.PR_CN_FILTER_RESET,
                     DisplayStyle = ToolStripItemDisplayStyle.Text,
-                    Tag = new T_ObjectAction(ET_ActionType.AT_FILTER_RESET, EnumDBObjectType.OT_UNDEFINED),
+                    Tag = new T_ObjectAction(ET_ActionType.FilterReset, EnumDBObjectType.None),
                     Alignment = ToolStripItemAlignment.Right,
                 };
                 tsi.Click += tSB_Control_Click;
@@ -2272,7 +2272,7 @@ namespace CYVADEX.Forms
                         FObjectProperty__OnChanged(false, true);
 
                         // Reference mode redraws the edited row before the panel reloads from it.
-                        ucObjectList._Refresh(ET_ActionType.AT_EDIT, ucObjectList._prpCurrentObject);
+                        ucObjectList._Refresh(ET_ActionType.Update, ucObjectList._prpCurrentObject);
                         ((IProperty)userControl).InitProperties(ucObjectList._prpCurrentObject);
                         ((IProperty)userControl).SetFocus(false, false, false);
                         ucObjectList._SetFocus();

@@ -58,6 +58,9 @@ namespace cyvadex.core.Data
         /// </summary>
         None,
 
+        // Отбор списка по выбранным значениям и его сброс
+        Filter,
+        FilterReset,
     }
 
     /// <summary>
