@@ -14,6 +14,8 @@ namespace CYVADEX.Core
 
         UC_UserControlPW _panelRight;
         UC_UserControlPW _panelBottom;
+        UC_UserControlPW _panelLeft;
+        UC_UserControlPW _panelCenter;
 
         public T_DockManager(Control mainControl)
         {
@@ -21,8 +23,14 @@ namespace CYVADEX.Core
             Init();
         }
 
+        /// <summary>
+        /// The left panel (the order form's side pop-ups) and the centre one (F10 to F12) have no
+        /// host panel of their own: they pop up over the main control.
+        /// </summary>
         private void Init()
         {
+            _panelLeft = new UC_UserControlPW(ET_PanelControlState.None, ET_Align.Left, _mainControl, _mainControl);
+            _panelCenter = new UC_UserControlPW(ET_PanelControlState.None, ET_Align.Center, _mainControl, _mainControl);
         }
 
         /// <summary>
@@ -59,6 +67,10 @@ namespace CYVADEX.Core
                     panel = _panelRight; break;
                 case ET_Align.Bottom:
                     panel = _panelBottom; break;
+                case ET_Align.Left:
+                    panel = _panelLeft; break;
+                case ET_Align.Center:
+                    panel = _panelCenter; break;
             }
             // InitPanel must have been called for this side first. Otherwise panel is null and
             // this throws.
@@ -66,8 +78,8 @@ namespace CYVADEX.Core
         }
 
         /// <summary>
-        /// This returns null if the panel for that side was never initialised, or if the side is
-        /// not Right or Bottom.
+        /// This returns null if the Right or Bottom panel was never initialised, or for the Top,
+        /// None and Client sides.
         /// </summary>
         internal UserControl Get(ET_Align align)
         {
@@ -78,6 +90,10 @@ namespace CYVADEX.Core
                     ctrl = _panelRight; break;
                 case ET_Align.Bottom:
                     ctrl = _panelBottom; break;
+                case ET_Align.Left:
+                    ctrl = _panelLeft; break;
+                case ET_Align.Center:
+                    ctrl = _panelCenter; break;
             }
             return ctrl;
         }
