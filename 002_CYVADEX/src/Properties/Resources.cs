@@ -1516,5 +1516,66 @@ namespace CYVADEX.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+internal static System.Drawing.Bitmap phone_button_green_256x256 {
+            get {
+                object obj = ResourceManager.GetObject("phone_button_green_256x256", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap spinningred {
+            get {
+                object obj = ResourceManager.GetObject("spinningred", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.IO.UnmanagedMemoryStream ringOutStep1 {
+            get {
+                return ResourceManager.GetStream("ringOutStep1", resourceCulture);
+            }
+        }
+        
+        internal static System.IO.UnmanagedMemoryStream ringOutStep2 {
+            get {
+                return ResourceManager.GetStream("ringOutStep2", resourceCulture);
+            }
+        }
+        
+        internal static System.IO.UnmanagedMemoryStream ringOutStep3 {
+            get {
+                return ResourceManager.GetStream("ringOutStep3", resourceCulture);
+            }
+        }
+        
+        internal static System.IO.UnmanagedMemoryStream ringOutStep4 {
+            get {
+                return ResourceManager.GetStream("ringOutStep4", resourceCulture);
+            }
+        }
+        
+        internal static System.IO.UnmanagedMemoryStream ringHomeStep1 {
+            get {
+                return ResourceManager.GetStream("ringHomeStep1", resourceCulture);
+            }
+        }
+        
+        internal static System.IO.UnmanagedMemoryStream ringhomeInActive {
+            get {
+                return ResourceManager.GetStream("ringhomeInActive", resourceCulture);
+            }
+        }
+        
+        internal static System.IO.UnmanagedMemoryStream russian_ringing {
+            get {
+                return ResourceManager.GetStream("russian_ringing", resourceCulture);
+            }
+        }
+        
+        internal static System.IO.UnmanagedMemoryStream russian_busy {
+            get {
+                return ResourceManager.GetStream("russian_busy", resourceCulture);
+            }
+        }
     }
 }

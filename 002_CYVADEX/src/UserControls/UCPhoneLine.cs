@@ -1319,13 +1319,13 @@ namespace CYVADEX.UserControls
                                         var userShift = _List_UserShift.getByUserId(cyvadex.core.Utils.Global.UserId);
                                         if (userShift == null || userShift.Role == null || (!(userShift.Role.prpIsDispatcher || userShift.Role.prpIsAssistantDispatcher)))
                                         {
-                                            foreach (var us in _List_UserShift.FindAll())
+                                            foreach (_ST_UserShift us in _List_UserShift.FindAll())
                                             {
                                                 if (us.Role != null)
                                                 {
                                                     if (us.Role.prpIsDispatcher || us.Role.prpIsAssistantDispatcher)
                                                     {
-                                                        if (us.UserShiftStatus != _ET_UserShiftStatus.CLOSED)
+                                                        if (us.UserShiftStatus != _ET_UserShiftStatus.CallIn)
                                                         {
                                                             isAnyDispatcher = true;
                                                             userShift = us;
@@ -1586,7 +1586,7 @@ namespace CYVADEX.UserControls
                         {
                             sValueHRow = ListPhoneNumberPattern.convert_DBToPattern(_stLine.Number,
                                 office == null ? "" : office.CityId, office == null ? null : office.Organization,
-                                                                                    ref phonePattern);
+                                                                                    out phonePattern);
                             if (phonePattern != null)
                             {
                                 ePhoneType = phonePattern.PhoneType;
@@ -1598,7 +1598,7 @@ namespace CYVADEX.UserControls
                             {
                                 // client
                                 ListPhoneNumberPattern.convert_DBToPattern(_stLine.Number,
-                                office == null ? "" : office.CityId, office == null ? null : office.Organization, ref phonePattern);
+                                office == null ? "" : office.CityId, office == null ? null : office.Organization, out phonePattern);
                                 if (office != null)
                                 {
                                     // поиск контрагента
@@ -1775,14 +1775,14 @@ namespace CYVADEX.UserControls
                                             var userShift = _List_UserShift.getByUserId(cyvadex.core.Utils.Global.UserId);
                                             if (userShift == null || userShift.Role == null || (!(userShift.Role.prpIsDispatcher || userShift.Role.prpIsAssistantDispatcher)))
                                             {
-                                                foreach (var us in _List_UserShift.FindAll())
+                                                foreach (_ST_UserShift us in _List_UserShift.FindAll())
                                                 {
                                                     if (us.Role != null)
                                                     {
                                                         if (us.Role.prpIsDispatcher || us.Role.prpIsAssistantDispatcher)
                                                         {
                                                             if (us.UserShiftStatus !=
-                                                                _ET_UserShiftStatus.CLOSED)
+                                                                _ET_UserShiftStatus.CallIn)
                                                             {
                                                                 isAnyDispatcherActive = true;
                                                                 userShift = us;

@@ -14,6 +14,8 @@ namespace cyvadex.core.Data
 
         public Office Office => ListOffice.Get().Find(OfficeId);
 
+        public UserRole Role => ListRole.Find(RoleId);
+
         [JsonProperty("office-id")]
         public string OfficeId { get; set; } = "";
 
