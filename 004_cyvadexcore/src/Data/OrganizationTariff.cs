@@ -29,6 +29,11 @@ namespace cyvadex.core.Data
         [JsonProperty("is-hidden")]
         public bool IsHidden { get; set; }
 
+        public override string ToString()
+        {
+            return Tariff;
+        }
+
         public OrganizationTariff() { }
         public OrganizationTariff(string json) : base(json) { }
 

@@ -16,7 +16,27 @@ namespace cyvadex.core.Data
         public string TariffId { get; set; } = "";
 
         [JsonProperty("tariff")]
-        public string Tariff { get; set; } = "";
+        public string TariffName { get; set; } = "";
+
+        public OrganizationTariff Tariff => ListOrganizationTariff.Find(TariffId);
+
+        public DateTime? BeginDate { get; set; }
+
+        [JsonProperty("begin-date")]
+        public string BeginDateString
+        {
+            get { return datetime_to_string(BeginDate); }
+            set { BeginDate = string_to_datetime_nullable(value); }
+        }
+
+        public DateTime? EndDate { get; set; }
+
+        [JsonProperty("end-date")]
+        public string EndDateString
+        {
+            get { return datetime_to_string(EndDate); }
+            set { EndDate = string_to_datetime_nullable(value); }
+        }
 
         [JsonProperty("parent-tariff-id")]
         public string ParentTariffId { get; set; } = "";
@@ -37,7 +57,9 @@ namespace cyvadex.core.Data
             var st = (_ST_OrganizationTariff)_obj;
             base.CopyOf(st);
             TariffId = st.TariffId;
-            Tariff = st.Tariff;
+            TariffName = st.TariffName;
+            BeginDate = st.BeginDate;
+            EndDate = st.EndDate;
             ParentTariffId = st.ParentTariffId;
             TariffLevelId = st.TariffLevelId;
             OrganizationId = st.OrganizationId;
@@ -48,6 +70,14 @@ namespace cyvadex.core.Data
             var st = new _ST_OrganizationTariff();
             st.CopyOf(this);
             return st;
+        }
+
+        /// <summary>
+        /// Same result as CopyOf(), but typed as _ST_OrganizationTariff.
+        /// </summary>
+        public _ST_OrganizationTariff Clone()
+        {
+            return (_ST_OrganizationTariff)CopyOf();
         }
     }
 }
