@@ -14,6 +14,12 @@ namespace cyvadex.core.Storages
     /// </summary>
     public class ListDocType : ListBaseOld
     {
+        /// <summary>
+        /// Whose documents a photo list holds: a staff member's (0) or a car's (1).
+        /// </summary>
+        public const int enWokerDocs = 0;
+        public const int enCarDocs = 1;
+
         protected static SortedList<string, EST_BASE> list = new SortedList<string, EST_BASE>();
         private static readonly object thisLock = new object();
 
