@@ -1,0 +1,25 @@
+using System.Linq;
+using System.Windows.Forms;
+using cyvadex.core.Data;
+using CYVADEX.Forms;
+using Xunit;
+
+namespace Tests.Forms
+{
+    public class DemandFormTests
+    {
+        // Demands (job 13): confirming a demand with fines is refused while the fines together
+        // exceed the demand's sum.
+        [Fact]
+        public void ConfirmRefusesFinesOverTheSum()
+        {
+            var form = new FormDemandAction(new _ST_Demand { PaySum = 1000 }, _ET_DemandState.Confirmed);
+            var ok = form.Controls.Find("button_OK", true).Single();
+            var fine = form.Controls.Find("textBox_DriverFineSum", true).Single();
+            Assert.True(ok.Enabled);
+
+            fine.Text = "1200";
+            Assert.False(ok.Enabled);
+        }
+    }
+}
