@@ -513,52 +513,52 @@ namespace CYVADEX.UserControls
             {
                 switch (_enumDBAction)
                 {
-                    case EnumDBAction.Idle:
+                    case EnumDBAction.ORDER_SET_IDLE_TIME:
                         make_ActionOrderSetIdleTime(_stOrder);
                         break;
-                    case EnumDBAction.Register:
+                    case EnumDBAction.ORDER_UNSET_DRIVER:
                         make_ActionOrderUnsetDriver(_stOrder);
                         break;
-                    case EnumDBAction.Driver_Arrive:
+                    case EnumDBAction.ORDER_DRIVER_ARRIVE:
                         make_ActionOrderDriverArrive(_stOrder);
                         break;
-                    case EnumDBAction.Execute:
+                    case EnumDBAction.ORDER_EXECUTE:
                         make_ActionOrderExecute(_stOrder);
                         break;
-                    case EnumDBAction.SpecialService1:
-                        make_ActionOrderCallSpecial(_stOrder, EnumDBAction.SpecialService1);
+                    case EnumDBAction.ORDER_CALL_DRIVER_ASSIGN:
+                        make_ActionOrderCallSpecial(_stOrder, EnumDBAction.ORDER_CALL_DRIVER_ASSIGN);
                         break;
-                    case EnumDBAction.SpecialService2:
-                        make_ActionOrderCallSpecial(_stOrder, EnumDBAction.SpecialService2);
+                    case EnumDBAction.ORDER_CALL_DRIVER_ARRIVE:
+                        make_ActionOrderCallSpecial(_stOrder, EnumDBAction.ORDER_CALL_DRIVER_ARRIVE);
                         break;
-                    case EnumDBAction.Close:
+                    case EnumDBAction.ORDER_CLOSE:
                         make_ActionOrderClose(_stOrder);
                         break;
-                    case EnumDBAction.Cancel:
+                    case EnumDBAction.ORDER_CANCEL:
                         make_ActionOrderCancel(_stOrder);
                         break;
-                    case EnumDBAction.CancelSignal:
+                    case EnumDBAction.ORDER_CANCEL_SIGNAL:
                         make_ActionOrderCancelSignal(_stOrder);
                         break;
                     // RegisterStaff and Move share one handler, which receives the action to tell
                     // them apart.
-                    case EnumDBAction.RegisterStaff:
-                    case EnumDBAction.Move:
+                    case EnumDBAction.ORDER_SET_DRIVER:
+                    case EnumDBAction.ORDER_BUY:
                         make_ActionOrderSetDriver(_stOrder, _enumDBAction);
                         break;
-                    case EnumDBAction.Sell:
+                    case EnumDBAction.ORDER_SELL:
                         make_ActionOrderSell(_stOrder);
                         break;
-                    case EnumDBAction.SellBack:
+                    case EnumDBAction.ORDER_UNSELL:
                         make_ActionOrderSellBack(_stOrder);
                         break;
-                    case EnumDBAction.ClearChangeFlag:
+                    case EnumDBAction.ORDER_CLEAR_CHANGE_FLAG:
                         make_ActionOrderClearChangeFlag(_stOrder);
                         break;
-                    case EnumDBAction.Order_ClearCancelDescription:
+                    case EnumDBAction.ORDER_CLEAR_CANCEL_DESCRIPTION:
                         make_ActionOrderClearCancelDescription(_stOrder);
                         break;
-                    case EnumDBAction.Order_SetNoSellFlag:
+                    case EnumDBAction.ORDER_SET_NO_SELL_FLAG:
                         make_ActionOrderSetNoSellFlag(_stOrder);
                         break;
                     case EnumDBAction.ForSale_SetByOtherOffice:
@@ -598,12 +598,12 @@ namespace CYVADEX.UserControls
         /// </summary>
         public bool make_ActionPrepare(Order _stOrder, EnumDBAction _enumDBAction)
         {
-            if (_enumDBAction == EnumDBAction.Empty)
+            if (_enumDBAction == EnumDBAction.None)
                 return false;
 
             if (_stOrder == null || string.IsNullOrEmpty(_stOrder.Id))
                 return false;
-            if (_enumDBAction != EnumDBAction.ClearChangeFlag && _enumDBAction != EnumDBAction.Order_ClearCancelDescription)
+            if (_enumDBAction != EnumDBAction.ORDER_CLEAR_CHANGE_FLAG && _enumDBAction != EnumDBAction.ORDER_CLEAR_CANCEL_DESCRIPTION)
                 if (_List_OrderAction.check_Action(_stOrder.Status, _enumDBAction) == false)
                     return false;
 
@@ -640,7 +640,7 @@ namespace CYVADEX.UserControls
                     return false;
             }
 
-            if (_enumDBAction == EnumDBAction.RegisterStaff)
+            if (_enumDBAction == EnumDBAction.ORDER_SET_DRIVER)
             {
                 // Assigning staff to new or invited or waiting advance orders is blocked until
                 // accept time plus GoldDelay plus OrderDelay has passed. The delay is reused if
@@ -688,7 +688,7 @@ namespace CYVADEX.UserControls
 
         public void make_ActionOrderSetIdleTime(Order _stOrder)
         {
-            if (!make_ActionPrepare(_stOrder, EnumDBAction.Idle))
+            if (!make_ActionPrepare(_stOrder, EnumDBAction.ORDER_SET_IDLE_TIME))
                 return;
             try
             {
@@ -731,7 +731,7 @@ namespace CYVADEX.UserControls
 
         public void make_ActionOrderUnsetDriver(Order _stOrder)
         {
-            if (!make_ActionPrepare(_stOrder, EnumDBAction.Register))
+            if (!make_ActionPrepare(_stOrder, EnumDBAction.ORDER_UNSET_DRIVER))
                 return;
             try
             {
@@ -779,7 +779,7 @@ namespace CYVADEX.UserControls
 
         public void make_ActionOrderDriverArrive(Order _stOrder)
         {
-            if (!make_ActionPrepare(_stOrder, EnumDBAction.Driver_Arrive))
+            if (!make_ActionPrepare(_stOrder, EnumDBAction.ORDER_DRIVER_ARRIVE))
                 return;
             try
             {

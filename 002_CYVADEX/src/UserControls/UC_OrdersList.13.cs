@@ -27,7 +27,7 @@ namespace CYVADEX.UserControls
 	    /// </summary>
 	    public void make_ActionOrderExecute(Order _stOrder)
 		{
-			if (!make_ActionPrepare(_stOrder, EnumDBAction.ET_DB_ORDER_EXEC))
+			if (!make_ActionPrepare(_stOrder, EnumDBAction.ORDER_EXECUTE))
 				return;
 
 			try
@@ -108,7 +108,7 @@ namespace CYVADEX.UserControls
 
 		public void make_ActionOrderClose(Order _stOrder)
 		{
-			if (!make_ActionPrepare(_stOrder, EnumDBAction.ET_DB_ORDER_CLOSE))
+			if (!make_ActionPrepare(_stOrder, EnumDBAction.ORDER_CLOSE))
 				return;
 
 			try
@@ -217,7 +217,7 @@ namespace CYVADEX.UserControls
 
 		public void make_ActionOrderCancel(Order _stOrder)
 		{
-			if (!make_ActionPrepare(_stOrder, EnumDBAction.ET_DB_ORDER_CANCEL))
+			if (!make_ActionPrepare(_stOrder, EnumDBAction.ORDER_CANCEL))
 				return;
 
 			try
@@ -259,7 +259,7 @@ namespace CYVADEX.UserControls
 		/// </summary>
 		public void make_ActionOrderCancelSignal(Order _stOrder)
 		{
-			if (!make_ActionPrepare(_stOrder, EnumDBAction.ET_DB_ORDER_CANCEL_SIGNAL_IN))
+			if (!make_ActionPrepare(_stOrder, EnumDBAction.ORDER_CANCEL_SIGNAL))
 				return;
 
 			try
@@ -338,7 +338,7 @@ namespace CYVADEX.UserControls
 
 		public void make_ActionOrderSell(Order _stOrder)
 		{
-			if (!make_ActionPrepare(_stOrder, EnumDBAction.ET_DB_ORDER_SELL))
+			if (!make_ActionPrepare(_stOrder, EnumDBAction.ORDER_SELL))
 				return;
 
 			try
@@ -377,7 +377,7 @@ namespace CYVADEX.UserControls
 
 		public void make_ActionOrderSellBack(Order _stOrder)
 		{
-			if (!make_ActionPrepare(_stOrder, EnumDBAction.ET_DB_ORDER_SELL_BACK))
+			if (!make_ActionPrepare(_stOrder, EnumDBAction.ORDER_UNSELL))
 				return;
 
 			try
@@ -410,7 +410,7 @@ namespace CYVADEX.UserControls
 
 		public void make_ActionOrderClearChangeFlag(Order _stOrder)
 		{
-			if (!make_ActionPrepare(_stOrder, EnumDBAction.ET_DB_ORDER_CLEAR_FLAG))
+			if (!make_ActionPrepare(_stOrder, EnumDBAction.ORDER_CLEAR_CHANGE_FLAG))
 				return;
 
 			try
@@ -449,7 +449,7 @@ namespace CYVADEX.UserControls
 
         public void make_ActionOrderClearCancelDescription(Order _stOrder)
         {
-            if (!make_ActionPrepare(_stOrder, EnumDBAction.ET_DB_ORDER_CLEAR_CANCEL_DESCRIPTION))
+            if (!make_ActionPrepare(_stOrder, EnumDBAction.ORDER_CLEAR_CANCEL_DESCRIPTION))
                 return;
 
             try
@@ -487,7 +487,7 @@ namespace CYVADEX.UserControls
 
         public void make_ActionOrderSetNoSellFlag(Order _stOrder)
 		{
-			if (!make_ActionPrepare(_stOrder, EnumDBAction.ET_DB_ORDER_SET_SELL_DENY))
+			if (!make_ActionPrepare(_stOrder, EnumDBAction.ORDER_SET_NO_SELL_FLAG))
 				return;
 
 			try

@@ -74,7 +74,7 @@ namespace CYVADEX.UserControls
 					break;
 				}
 
-				case EnumDBAction.dbOrderListUnloadGrid:
+				case EnumDBAction.EXPORT_EXCEL:
 				{
 					// An empty grid exports nothing, and no message is shown.
 					if(dGV_Orders.RowCount > 0)
@@ -221,15 +221,15 @@ namespace CYVADEX.UserControls
 							break;
 						}
 
-						case EnumDBAction.dbOrderCallSpecial:
+						case EnumDBAction.ORDER_CALL_DRIVER_ASSIGN:
 						{
-							make_ActionOrderCallSpecial(order, EnumDBAction.dbOrderCallSpecial);
+							make_ActionOrderCallSpecial(order, EnumDBAction.ORDER_CALL_DRIVER_ASSIGN);
 							break;
 						}
 
-						case EnumDBAction.dbOrderCallInforming:
+						case EnumDBAction.ORDER_CALL_DRIVER_ARRIVE:
 						{
-							make_ActionOrderCallSpecial(order, EnumDBAction.dbOrderCallInforming);
+							make_ActionOrderCallSpecial(order, EnumDBAction.ORDER_CALL_DRIVER_ARRIVE);
 							break;
 						}
 
@@ -535,15 +535,15 @@ namespace CYVADEX.UserControls
 					break;
 				}
 
-				case EnumDBAction.dbOrderCallSpecial:
+				case EnumDBAction.ORDER_CALL_DRIVER_ASSIGN:
 				{
-					make_ActionOrderCallSpecial(orderAes, EnumDBAction.dbOrderCallSpecial);
+					make_ActionOrderCallSpecial(orderAes, EnumDBAction.ORDER_CALL_DRIVER_ASSIGN);
 					break;
 				}
 
-				case EnumDBAction.dbOrderCallInforming:
+				case EnumDBAction.ORDER_CALL_DRIVER_ARRIVE:
 				{
-					make_ActionOrderCallSpecial(orderAes, EnumDBAction.dbOrderCallInforming);
+					make_ActionOrderCallSpecial(orderAes, EnumDBAction.ORDER_CALL_DRIVER_ARRIVE);
 					break;
 				}
 

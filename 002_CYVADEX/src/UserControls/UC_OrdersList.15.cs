@@ -442,11 +442,11 @@ namespace CYVADEX.UserControls
 
 				switch (_stArgs.enumDBAction)
 				{
-					case EnumDBAction.DB_ACTION_ORDER_SET_DRIVER_CALL:
+					case EnumDBAction.ORDER_CALL_DRIVER_ASSIGN:
 						_List_Orders.action_SetDriverCall(_stArgs.stOrder, _result == DialogResult.Yes, _sDescription);
 						break;
 
-					case EnumDBAction.DB_ACTION_ORDER_SET_DRIVER_ARRIVE:
+					case EnumDBAction.ORDER_CALL_DRIVER_ARRIVE:
 						action_Call_DriverArrive(_stArgs.stOrder, _result == DialogResult.Yes, _sDescription);
 						break;
 				}
@@ -564,11 +564,11 @@ namespace CYVADEX.UserControls
 
 				switch (_stArgs.enumDBAction)
 				{
-					case EnumDBAction.DB_ACTION_ORDER_SET_DRIVER_CALL:
+					case EnumDBAction.ORDER_CALL_DRIVER_ASSIGN:
 						enumLockType = EnumOrderLockType.ST_ORDER_LOCK_CALL;
 						break;
 
-					case EnumDBAction.DB_ACTION_ORDER_SET_DRIVER_ARRIVE:
+					case EnumDBAction.ORDER_CALL_DRIVER_ARRIVE:
 						enumLockType = EnumOrderLockType.ST_ORDER_LOCK_ARRIVED;
 						break;
 

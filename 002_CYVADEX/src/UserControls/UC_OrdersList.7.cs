@@ -172,13 +172,13 @@ namespace CYVADEX.UserControls
                             // driver shift info can be changed, it is SET_ACTION. Otherwise it is
                             // ACTION.
                             EnumOrderLockType LockType = EnumOrderLockType.None;
-                            if (_List_OrderAction.check_Action(stOrder.Status, EnumDBAction.ORDER_NEW_FROM_CALCELED)) // Новый заказ (из закрытого или отмененого)
+                            if (_List_OrderAction.check_Action(stOrder.Status, EnumDBAction.ORDER_TAKE)) // Новый заказ (из закрытого или отмененого)
                             {
                                 LockType = EnumOrderLockType.SET_PHONE; // блокируем наборот телефона с поля клиента
                             }
                             else
                             {
-                                LockType = (_List_OrderAction.check_Action(stOrder.Status, EnumDBAction.ORDER_CHANGE_DRIVERSHIFT_INFO) ? 
+                                LockType = (_List_OrderAction.check_Action(stOrder.Status, EnumDBAction.ORDER_CHANGE_ORDER) ? 
                                             EnumOrderLockType.SET_ACTION : EnumOrderLockType.ACTION); // блокируем наборот телефона с поля кого угодно
                             }
 
@@ -240,16 +240,16 @@ namespace CYVADEX.UserControls
                                 // The dialog result callback sees the same action that chose the
                                 // lock type above, so the order of these checks must match the one
                                 // used there.
-                                if (_List_OrderAction.check_Action(stOrder.Status, EnumDBAction.ORDER_NEW_FROM_CALCELED))
+                                if (_List_OrderAction.check_Action(stOrder.Status, EnumDBAction.ORDER_TAKE))
                                 {
                                     _T_GLOBAL.ucPhoneLine.action_DialogResult(new _ST_Call_DialogResultArgs(stOrder, stOrder.PhoneClient.Number, false,
-                                                                                                            EnumDBAction.ORDER_NEW_FROM_CALCELED),
+                                                                                                            EnumDBAction.ORDER_TAKE),
                                                                               MakeCall_DialogResult);
                                 }
-                                else if (_List_OrderAction.check_Action(stOrder.Status, EnumDBAction.ORDER_CHANGE_DRIVERSHIFT_INFO))
+                                else if (_List_OrderAction.check_Action(stOrder.Status, EnumDBAction.ORDER_CHANGE_ORDER))
                                 {
                                     _T_GLOBAL.ucPhoneLine.action_DialogResult(new _ST_Call_DialogResultArgs(stOrder, stOrder.PhoneClient.Number, false,
-                                                                                                            EnumDBAction.ORDER_CHANGE_DRIVERSHIFT_INFO),
+                                                                                                            EnumDBAction.ORDER_CHANGE_ORDER),
                                                                               MakeCall_DialogResult);
                                 }
                                 else
@@ -441,7 +441,7 @@ namespace CYVADEX.UserControls
                                                 make_ActionOrderCancel(stOrder);
                                                 break;
                                             case DialogResult.No:
-                                                if (Access.CheckAction(EnumDBAction.ORDER_DESCRIPTION_CANCEL_CLEAR))
+                                                if (Access.CheckAction(EnumDBAction.ORDER_CLEAR_CANCEL_DESCRIPTION))
                                                 {
                                                     make_ActionOrderClearCancelDescription(stOrder);
                                                 }
@@ -450,7 +450,7 @@ namespace CYVADEX.UserControls
                                     }
                                     return true;
                                 }
-                                if (Access.CheckAction(EnumDBAction.ORDER_DESCRIPTION_CANCEL_CLEAR))
+                                if (Access.CheckAction(EnumDBAction.ORDER_CLEAR_CANCEL_DESCRIPTION))
                                 {
                                     make_ActionOrderClearCancelDescription(stOrder);
                                     return true;
@@ -481,7 +481,7 @@ namespace CYVADEX.UserControls
                             {
                                 make_ActionOrderCancel(stOrder);
                             }
-                            else if (_List_OrderAction.check_Action(stOrder.Status, EnumDBAction.ORDER_SIGNAL_CANCEL))
+                            else if (_List_OrderAction.check_Action(stOrder.Status, EnumDBAction.ORDER_CANCEL_SIGNAL))
                             {
                                 make_ActionOrderCancelSignal(stOrder);
                             }
@@ -506,9 +506,9 @@ namespace CYVADEX.UserControls
                             {
                                 make_ActionOrderSetDriver(stOrder, EnumDBAction.ORDER_SET_DRIVER);
                             }
-                            else if (_List_OrderAction.check_Action(stOrder.Status, EnumDBAction.ORDER_NEXT_DRIVER))
+                            else if (_List_OrderAction.check_Action(stOrder.Status, EnumDBAction.ORDER_SET_DRIVER))
                             {
-                                make_ActionOrderSetDriver(stOrder, EnumDBAction.ORDER_NEXT_DRIVER);
+                                make_ActionOrderSetDriver(stOrder, EnumDBAction.ORDER_SET_DRIVER);
                             }
                             else
                             {
