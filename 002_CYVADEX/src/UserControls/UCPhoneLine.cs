@@ -1615,7 +1615,7 @@ namespace CYVADEX.UserControls
                                         // number can belong to contractors of different
                                         // organizations.
                                         if (office.OrganizationId != contrPhone.Contractor.OrganizationId) continue;
-                                        if (sContractorPhone == contrPhone.PhoneNumberDB)
+                                        if (sContractorPhone == contrPhone.Number)
                                         {
                                             try
                                             {

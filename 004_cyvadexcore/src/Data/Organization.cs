@@ -94,6 +94,9 @@ namespace cyvadex.core.Data
         [JsonProperty("sms-signature")]
         public string SMSSignature { get; set; } = "";
 
+        [JsonProperty("hide-client-phone-number")]
+        public bool HideClientPhoneNumber { get; set; }
+
         public Organization() { }
         public Organization(string json) : base(json) { }
 
@@ -190,6 +193,7 @@ namespace cyvadex.core.Data
             OrganizationLevel = st.OrganizationLevel;
             IsSaleLocked = st.IsSaleLocked;
             TariffDelay = st.TariffDelay;
+            HideClientPhoneNumber = st.HideClientPhoneNumber;
             Callsign = st.Callsign;
             AllowChangeSmsDisabled = st.AllowChangeSmsDisabled;
             CityId = st.CityId;
