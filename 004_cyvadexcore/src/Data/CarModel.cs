@@ -15,6 +15,8 @@ namespace cyvadex.core.Data
         [JsonProperty("brand-id")]
         public string BrandId { get; set; } = "";
 
+        public CarBrand Brand => ListCarBrand.Get().Find(BrandId);
+
         [JsonProperty("car-class-id")]
         public long? CarClassId { get; set; }
 

@@ -32,6 +32,12 @@ namespace cyvadex.core.Data
         [JsonProperty("is-call-office")]
         public bool IsCallOffice { get; set; }
 
+        /// <summary>
+        /// Whether drivers are rated in this office; null leaves it to the organization's RateEnabled.
+        /// </summary>
+        [JsonProperty("rating-is-on")]
+        public bool? RatingIsOn { get; set; }
+
         public List<string> ListPhone { get; set; } = new List<string>();
 
         [JsonProperty("mandatory-distance")]
@@ -174,6 +180,14 @@ namespace cyvadex.core.Data
         }
 
         /// <summary>
+        /// By short name.
+        /// </summary>
+        public static int CompareOffice(Office _o1, Office _o2)
+        {
+            return string.Compare(_o1 == null ? null : _o1.ShortName, _o2 == null ? null : _o2.ShortName, StringComparison.CurrentCulture);
+        }
+
+        /// <summary>
         /// The call offices with the highest priority first.
         /// </summary>
         public static int CompareByCallPriority(Office _o1, Office _o2)
@@ -185,6 +199,7 @@ namespace cyvadex.core.Data
         {
             var st = (Office)_obj;
             base.CopyOf(st);
+            RatingIsOn = st.RatingIsOn;
             PhonePrefix = st.PhonePrefix;
             MinimumTransfer = st.MinimumTransfer;
             AllowableServiceDictionary = st.AllowableServiceDictionary == null ? null : new Dictionary<string, List<OfficeService>>(st.AllowableServiceDictionary);

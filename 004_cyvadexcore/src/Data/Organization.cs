@@ -47,6 +47,15 @@ namespace cyvadex.core.Data
         [JsonProperty("is-double-tariff")]
         public bool IsDoubleTariff { get; set; }
 
+        [JsonProperty("rate-enabled")]
+        public bool RateEnabled { get; set; }
+
+        /// <summary>
+        /// Days between two checkups of a driver.
+        /// </summary>
+        [JsonProperty("rate-period")]
+        public int RatePeriod { get; set; }
+
         [JsonProperty("name")]
         public string Name { get; set; } = "";
 
@@ -183,6 +192,8 @@ namespace cyvadex.core.Data
         {
             var st = (Organization)_obj;
             base.CopyOf(st);
+            RateEnabled = st.RateEnabled;
+            RatePeriod = st.RatePeriod;
             InterParamInteract = st.InterParamInteract == null ? null : new List<OrgTradeParameter>(st.InterParamInteract);
             InterParamAll = st.InterParamAll == null ? null : new List<OrgTradeParameter>(st.InterParamAll);
             ShowTradeContractorOrder = st.ShowTradeContractorOrder;

@@ -21,6 +21,23 @@ namespace cyvadex.core.Data
         [JsonProperty("organization-id")]
         public string OrganizationId { get; set; } = "";
 
+        public string RateItemId { get { return Id; } set { Id = value; } }
+
+        [JsonProperty("item-type-id")]
+        public string ItemTypeId { get; set; } = "";
+
+        [JsonProperty("item-name")]
+        public string ItemName { get; set; } = "";
+
+        [JsonProperty("max-item-value")]
+        public string MaxItemValue { get; set; } = "";
+
+        [JsonProperty("rate-object-id")]
+        public string RateObjectId { get; set; } = "";
+
+        [JsonProperty("is-active")]
+        public bool IsActive { get; set; }
+
         public _ST_RateItem() { }
         public _ST_RateItem(string json) : base(json) { }
 
@@ -42,6 +59,11 @@ namespace cyvadex.core.Data
             ObjectType = st.ObjectType;
             Number = st.Number;
             OrganizationId = st.OrganizationId;
+            ItemTypeId = st.ItemTypeId;
+            ItemName = st.ItemName;
+            MaxItemValue = st.MaxItemValue;
+            RateObjectId = st.RateObjectId;
+            IsActive = st.IsActive;
         }
 
         public override BaseObject CopyOf()

@@ -12,6 +12,18 @@ namespace cyvadex.core.Data
         [JsonProperty("rate-item-value-list-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
+        [JsonProperty("rate-item-id")]
+        public string RateItemId { get; set; } = "";
+
+        [JsonProperty("rate-item-type-id")]
+        public string RateItemTypeId { get; set; } = "";
+
+        [JsonProperty("item-value")]
+        public string ItemValue { get; set; } = "";
+
+        [JsonProperty("interface-set")]
+        public bool InterfaceSet { get; set; }
+
         public _ST_RateItemValueList() { }
         public _ST_RateItemValueList(string json) : base(json) { }
 
@@ -19,6 +31,10 @@ namespace cyvadex.core.Data
         {
             var st = (_ST_RateItemValueList)_obj;
             base.CopyOf(st);
+            RateItemId = st.RateItemId;
+            RateItemTypeId = st.RateItemTypeId;
+            ItemValue = st.ItemValue;
+            InterfaceSet = st.InterfaceSet;
         }
 
         public override BaseObject CopyOf()
