@@ -1018,8 +1018,6 @@ namespace CYVADEX.UserControls
                     return _T_Options.PW_MESSAGE_CAPTION_STRING;
                 case EnumDBObjectType.OrderListByDriverShift:
                     return _T_Options.PW_ORDER_LIST_BY_DRIVER_SHIFT_CAPTION_STRING;
-                case EnumDBObjectType.ShiftForm:
-                    return _T_Options.PW_STAFF_SHIFT_CAPTION_STRING;
                 case EnumDBObjectType.OrdersSold:
                     return _T_Options.PW_ORDERS_SOLD_CAPTION_STRING;
                 case EnumDBObjectType.OrganizationStatus:
@@ -1081,14 +1079,14 @@ namespace CYVADEX.UserControls
                     // New orders for the current user turn the label red. Otherwise, new orders
                     // found by the broader check with an empty user id turn it magenta. Otherwise
                     // the default colours are restored.
-                    if (((UC_OrdersList)sender)._CheckExistOrderStatus(EnumOrderStatus.NEW, Global.UserId, 0d))
+                    if (((UC_OrdersList)sender)._CheckExistOrderStatus(EnumOrderStatus.Accepted, Global.UserId, 0d))
                     {
                         tsl.BackColor = Color.Red;
                         tsl.ForeColor = Color.White;
                     }
                     else
                     {
-                        if (((UC_OrdersList)sender)._CheckExistOrderStatus(EnumOrderStatus.NEW, "", 3d))
+                        if (((UC_OrdersList)sender)._CheckExistOrderStatus(EnumOrderStatus.Accepted, "", 3d))
                         {
                             tsl.BackColor = Color.Magenta;
                             tsl.ForeColor = Color.White;
@@ -1109,12 +1107,12 @@ namespace CYVADEX.UserControls
                     if (tabPage != null)
                     {
                         Color oldColor = tabPage.BackColor;
-                        if (((UC_OrdersList)sender)._CheckExistOrderStatus(EnumOrderStatus.NEW, Global.UserId, 0d))
+                        if (((UC_OrdersList)sender)._CheckExistOrderStatus(EnumOrderStatus.Accepted, Global.UserId, 0d))
                         {
                             tabPage.BackColor = Color.Red;
                             tabPage.ForeColor = Color.White;
                         }
-                        else if (((UC_OrdersList)sender)._CheckExistOrderStatus(EnumOrderStatus.NEW, "", 3d))
+                        else if (((UC_OrdersList)sender)._CheckExistOrderStatus(EnumOrderStatus.Accepted, "", 3d))
                         {
                             tabPage.BackColor = Color.Magenta;
                             tabPage.ForeColor = Color.White;

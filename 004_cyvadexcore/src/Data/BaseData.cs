@@ -208,6 +208,10 @@ namespace cyvadex.core.Data
         DriverParking,
 
         Organization,
+
+        InfoOrder,
+
+        OrderList,
     }
 
     /// <summary>

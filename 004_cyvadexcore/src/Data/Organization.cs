@@ -47,6 +47,11 @@ namespace cyvadex.core.Data
         [JsonProperty("is-double-tariff")]
         public bool IsDoubleTariff { get; set; }
 
+        [JsonProperty("tariff-id")]
+        public string TariffId { get; set; } = "";
+
+        public OrganizationTariff Tariff => ListOrganizationTariff.Find(TariffId);
+
         [JsonProperty("rate-enabled")]
         public bool RateEnabled { get; set; }
 
@@ -205,6 +210,7 @@ namespace cyvadex.core.Data
             AllowChangeSmsDisabled = st.AllowChangeSmsDisabled;
             CityId = st.CityId;
             IsDoubleTariff = st.IsDoubleTariff;
+            TariffId = st.TariffId;
             Name = st.Name;
             SettlementId = st.SettlementId;
             TariffTwoZeroEnabled = st.TariffTwoZeroEnabled;

@@ -25,9 +25,13 @@ namespace cyvadex.core.Data
         AllByExtFilter = 9,
 
         /// <summary>
-        /// LastByPhoneId is 10 and is the last member.
+        /// LastByPhoneId is 10.
         /// </summary>
         LastByPhoneId = 10,
+        /// <summary>
+        /// The orders already handled, in the dock panel's order list.
+        /// </summary>
+        ProcessedOrders = 11,
     }
 
     /// <summary>

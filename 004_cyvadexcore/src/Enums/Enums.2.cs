@@ -82,6 +82,7 @@ namespace cyvadex.core.Enums
         OrganizationStatus,
         DocType,
         OrganizationCurrency,
+        OrderListByDriverShift,
     }
 
     /// <summary>
