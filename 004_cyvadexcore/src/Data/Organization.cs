@@ -47,6 +47,20 @@ namespace cyvadex.core.Data
         [JsonProperty("is-double-tariff")]
         public bool IsDoubleTariff { get; set; }
 
+        [JsonProperty("tariff-id")]
+        public string TariffId { get; set; } = "";
+
+        public OrganizationTariff Tariff => ListOrganizationTariff.Find(TariffId);
+
+        [JsonProperty("rate-enabled")]
+        public bool RateEnabled { get; set; }
+
+        /// <summary>
+        /// Days between two checkups of a driver.
+        /// </summary>
+        [JsonProperty("rate-period")]
+        public int RatePeriod { get; set; }
+
         [JsonProperty("name")]
         public string Name { get; set; } = "";
 
@@ -186,6 +200,8 @@ namespace cyvadex.core.Data
         {
             var st = (Organization)_obj;
             base.CopyOf(st);
+            RateEnabled = st.RateEnabled;
+            RatePeriod = st.RatePeriod;
             InterParamInteract = st.InterParamInteract == null ? null : new List<OrgTradeParameter>(st.InterParamInteract);
             InterParamAll = st.InterParamAll == null ? null : new List<OrgTradeParameter>(st.InterParamAll);
             ShowTradeContractorOrder = st.ShowTradeContractorOrder;
@@ -198,6 +214,7 @@ namespace cyvadex.core.Data
             AllowChangeSmsDisabled = st.AllowChangeSmsDisabled;
             CityId = st.CityId;
             IsDoubleTariff = st.IsDoubleTariff;
+            TariffId = st.TariffId;
             Name = st.Name;
             SettlementId = st.SettlementId;
             TariffTwoZeroEnabled = st.TariffTwoZeroEnabled;
