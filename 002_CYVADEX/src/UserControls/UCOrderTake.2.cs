@@ -550,7 +550,7 @@ namespace CYVADEX.UserControls
                         // The background depends on cashless payment, whether the tariff lock time
                         // has already passed in city-local DB time, read-only state and bad
                         // history.
-                        this.BackColor = _T_Options.get_ColorByTariffPayType(stOrder.IsCashless, stOrder.Tariff.LockDateTime <= Clock.DBDateTimeLast.AddHours(stOrder.City == null ? 0 : stOrder.City.TimeZoneOffset), stOrder.ReadOnly, stOrder.IsBadStory);
+                        this.BackColor = _T_Options.get_ColorByTariffPayType(stOrder.IsCashless, stOrder.Tariff.LockDate <= Clock.DBDateTimeLast.AddHours(stOrder.City == null ? 0 : stOrder.City.TimeZoneOffset), stOrder.ReadOnly, stOrder.IsBadStory);
                         chB_InterCity.Checked = stOrder.IsInterCity;
                         chB_OnlyWoman.Checked = stOrder.OnlyWoman;
 
@@ -692,7 +692,7 @@ namespace CYVADEX.UserControls
                         // accept time rather than the current DB time.
                         this.BackColor =
                             _T_Options.get_ColorByTariffPayType(stOrder.IsCashless,
-                                stOrder.Tariff.LockDateTime <= stOrder.TimeAccept, stOrder.ReadOnly,
+                                stOrder.Tariff.LockDate <= stOrder.TimeAccept, stOrder.ReadOnly,
                                 stOrder.IsBadStory);
                         chB_InterCity.Checked = stOrder.IsInterCity;
                         chB_OnlyWoman.Checked = stOrder.OnlyWoman;

@@ -182,7 +182,7 @@ namespace CYVADEX.UserControls
                     // The background reflects cashless payment, whether the tariff lock time has
                     // passed in city time (DB clock plus the city offset), read-only state and bad
                     // story.
-                    this.BackColor = _T_Options.get_ColorByTariffPayType(stOrder.IsCashless, stOrder.Tariff.LockDateTime <= Clock.DBDateTimeLast.AddHours(stOrder.City == null ? 0 : stOrder.City.TimeZoneOffset), stOrder.ReadOnly, stOrder.IsBadStory);
+                    this.BackColor = _T_Options.get_ColorByTariffPayType(stOrder.IsCashless, stOrder.Tariff.LockDate <= Clock.DBDateTimeLast.AddHours(stOrder.City == null ? 0 : stOrder.City.TimeZoneOffset), stOrder.ReadOnly, stOrder.IsBadStory);
                     stOrder.CarClassId = stOrder.Tariff.Contractor.CarClassId;
                     Init_ServiceLevel();
                     if (bTariffTwoZero)
@@ -554,7 +554,7 @@ namespace CYVADEX.UserControls
                     break;
                 case (long)ET_ChangeOrder.Tariff:
                     // A tariff change only recolours the panel; nothing else is reloaded.
-                    this.BackColor = _T_Options.get_ColorByTariffPayType(stOrder.IsCashless, stOrder.Tariff.LockDateTime <= Clock.DBDateTimeLast.AddHours(stOrder.City == null ? 0 : stOrder.City.TimeZoneOffset), stOrder.ReadOnly, stOrder.IsBadStory);                    
+                    this.BackColor = _T_Options.get_ColorByTariffPayType(stOrder.IsCashless, stOrder.Tariff.LockDate <= Clock.DBDateTimeLast.AddHours(stOrder.City == null ? 0 : stOrder.City.TimeZoneOffset), stOrder.ReadOnly, stOrder.IsBadStory);                    
                     break;     
             }
         }

@@ -463,7 +463,7 @@ namespace CYVADEX.UserControls
             if (tabControl_Left.SelectedTab != null)
             {
                 // An order not yet accepted is checked against the latest database time. The
-                // tariff counts as blocked when its LockDateTime is not later than that time.
+                // tariff counts as blocked when its LockDate is not later than that time.
                 if (stOrder.TimeAccept == DateTime.MinValue)
                 {
                     dt = Clock.DBDateTimeLast;
@@ -472,7 +472,7 @@ namespace CYVADEX.UserControls
                 {
                     dt = stOrder.TimeAccept;
                 }
-                var b1 = stOrder.Tariff.LockDateTime <= dt;
+                var b1 = stOrder.Tariff.LockDate <= dt;
                 tabControl_Left.SelectedTab.BackColor = App._T_Options.get_ColorByTariffPayType(stOrder.IsCashless, b1, stOrder.ReadOnly, stOrder.IsBadStory);
             }
 

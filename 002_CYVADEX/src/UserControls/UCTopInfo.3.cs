@@ -671,7 +671,7 @@ namespace CYVADEX.UserControls
           // The tab color reflects cashless payment, whether the tariff was locked by the time of
           // acceptance, read-only status and bad history.
           tabControl_Left.SelectedTab.BackColor = CYVADEX.App._T_Options.get_ColorByTariffPayType(stOrder.IsCashless,
-                                                  stOrder.Tariff.LockDateTime <= stOrder.TimeAccept,
+                                                  stOrder.Tariff.LockDate <= stOrder.TimeAccept,
                                                   stOrder.ReadOnly,stOrder.IsBadStory);
           set_PhoneColor(comboBox_OfficeCall.SelectedItem==null?"":((Office)comboBox_OfficeCall.SelectedItem).Id);
         }
