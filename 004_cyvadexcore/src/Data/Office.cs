@@ -19,6 +19,9 @@ namespace cyvadex.core.Data
         [JsonProperty("minimum-transfer-sum")]
         public decimal? MinimumTransfer { get; set; }
 
+        [JsonProperty("maximum-transfer-sum")]
+        public decimal? MaximumTransfer { get; set; }
+
         public Dictionary<string, List<OfficeService>> AllowableServiceDictionary { get; set; }
 
         public Dictionary<string, string> AllowableServiceDefault { get; set; } = new Dictionary<string, string>();
@@ -166,6 +169,14 @@ namespace cyvadex.core.Data
         }
 
         /// <summary>
+        /// The most a client may transfer to the driver; the same in every city.
+        /// </summary>
+        public decimal MaximumTransferSum(string _sCityId)
+        {
+            return MaximumTransfer.GetValueOrDefault();
+        }
+
+        /// <summary>
         /// An office that stands for none (a driver without an office); its fields stay empty.
         /// </summary>
         public Office(bool _bEmpty) { }
@@ -202,6 +213,7 @@ namespace cyvadex.core.Data
             RatingIsOn = st.RatingIsOn;
             PhonePrefix = st.PhonePrefix;
             MinimumTransfer = st.MinimumTransfer;
+            MaximumTransfer = st.MaximumTransfer;
             AllowableServiceDictionary = st.AllowableServiceDictionary == null ? null : new Dictionary<string, List<OfficeService>>(st.AllowableServiceDictionary);
             AllowableServiceDefault = st.AllowableServiceDefault == null ? null : new Dictionary<string, string>(st.AllowableServiceDefault);
             AdvanceOrderDelay = st.AdvanceOrderDelay;

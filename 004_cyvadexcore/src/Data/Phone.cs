@@ -13,5 +13,13 @@ namespace cyvadex.core.Data
 
         public Phone() { }
         public Phone(string json) : base(json) { }
+
+        /// <summary>
+        /// A client e-mail is kept only when it has the form name@domain.zone.
+        /// </summary>
+        public static bool IsEmailValid(string _sEmail)
+        {
+            return !string.IsNullOrWhiteSpace(_sEmail) && System.Text.RegularExpressions.Regex.IsMatch(_sEmail.Trim(), @"^[^@\s]+@[^@\s]+\.[^@\s]+$");
+        }
     }
 }

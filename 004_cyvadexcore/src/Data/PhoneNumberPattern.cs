@@ -21,6 +21,10 @@ namespace cyvadex.core.Data
         [JsonProperty("country-id")]
         public string CountryId { get; set; } = "";
 
+        public Country Country => ListCountry.Get().Find(CountryId);
+
+        public City City => ListAllowableCity.Get().Find(CityId);
+
         [JsonProperty("filter")]
         public string Filter { get; set; } = "";
 
