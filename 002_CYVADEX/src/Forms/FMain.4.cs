@@ -80,7 +80,7 @@ namespace CYVADEX.Forms
             var ucOrderListByDriver = ucOrderListByDriverShift._OrderList;
             if (ucOrderListByDriver == null)
             {
-                ucOrderListByDriver = new UC_OrdersList(_ET_OrderListType.ByDriver);
+                ucOrderListByDriver = new UC_OrdersList(_ET_OrderListType.AllByDriver);
                 ucOrderListByDriver.CallsignName = "";
                 ucOrderListByDriver.OfficeId = "";
                 ucOrderListByDriver.evSelectedChanged += ucOrder_SelectedChanged;
@@ -120,12 +120,12 @@ namespace CYVADEX.Forms
                 }
             }
             var IsEST_Role = ((oUser == null) || oUser.Roles.Contains("1") || oUser.Roles.Contains("4") || oUser.Roles.Contains("5") || oUser.Roles.Contains("7") || oUser.Roles.Contains("12") || oUser.Roles.Contains("13") || oUser.Roles.Contains("14") || oUser.Roles.Contains("16"));
-            TSMI_UnfinishedDriverInvite.Enabled = Access.CheckAction(EnumDBAction.ShowUserList) & IsEST_Role;
+            TSMI_UnfinishedDriverInvite.Enabled = Access.CheckAction(EnumDBAction.USER_GET_LIST) & IsEST_Role;
             TSMI_UnfinishedDriverInvite.Visible = TSMI_UnfinishedDriverInvite.Enabled;
-            TSMI_Staff.Enabled = Access.CheckAction(EnumDBAction.ShowUserList) & IsEST_Role;
-            TSMI_Office.Enabled = Access.CheckAction(EnumDBAction.ShowOfficeList);
-            TSMI_CallOffice.Enabled = Access.CheckAction(EnumDBAction.ShowOfficeList);
-            TSMI_Car.Enabled = Access.CheckAction(EnumDBAction.ShowCarList);
+            TSMI_Staff.Enabled = Access.CheckAction(EnumDBAction.USER_GET_LIST) & IsEST_Role;
+            TSMI_Office.Enabled = Access.CheckAction(EnumDBAction.OFFICE_GET_LIST);
+            TSMI_CallOffice.Enabled = Access.CheckAction(EnumDBAction.OFFICE_GET_LIST);
+            TSMI_Car.Enabled = Access.CheckAction(EnumDBAction.CAR_GET_LIST);
 
             bool IsCarOrEST_Role = oUser == null ||
                                    oUser.Roles.Contains("1") ||
@@ -137,39 +137,39 @@ namespace CYVADEX.Forms
                                    oUser.Roles.Contains("14") ||
                                    oUser.Roles.Contains("16");
 
-            TSMI_Contractor.Enabled = Access.CheckAction(EnumDBAction.ShowContractorList) & IsCarOrEST_Role;
-            TSMI_QuickAddress.Enabled = Access.CheckAction(EnumDBAction.ShowPlaceList);
-            TSMI_Organization.Enabled = Access.CheckAction(EnumDBAction.ShowOrganizationList);
+            TSMI_Contractor.Enabled = Access.CheckAction(EnumDBAction.CONTRACTOR_GET) & IsCarOrEST_Role;
+            TSMI_QuickAddress.Enabled = Access.CheckAction(EnumDBAction.ADDRESS_GET_LIST);
+            TSMI_Organization.Enabled = Access.CheckAction(EnumDBAction.ORGANIZATION_GET_LIST);
 
-            tSMI_AccountPay.Enabled = Access.CheckAction(EnumDBAction.ShowAccountEntryExpenseList);
-            tSMI_DriverCard.Enabled = Access.CheckAction(EnumDBAction.ShowDriverCardOrUserCardList) || Access.CheckAction(EnumDBAction.ShowGroupCardList);
-            tSMI_ClientCard.Enabled = Access.CheckAction(EnumDBAction.ShowClientCardDiscountProgramInformations);
-            tSMI_ContractorCard.Enabled = Access.CheckAction(EnumDBAction.ShowContractorCardOrUserCardList) || Access.CheckAction(EnumDBAction.ShowContractorCardDiscountInformations);
+            tSMI_AccountPay.Enabled = Access.CheckAction(EnumDBAction.PAY_READ);
+            tSMI_DriverCard.Enabled = Access.CheckAction(EnumDBAction.ACCOUNT_DRIVER_READ) || Access.CheckAction(EnumDBAction.ACCOUNT_STAFF_READ);
+            tSMI_ClientCard.Enabled = Access.CheckAction(EnumDBAction.ACCOUNT_CLIENT_ACCOUNT);
+            tSMI_ContractorCard.Enabled = Access.CheckAction(EnumDBAction.ACCOUNT_CONTRACTOR_READ) || Access.CheckAction(EnumDBAction.ACCOUNT_CONTRACTOR_PAY);
 
-            tSMI_AccessLog.Visible = Access.CheckAction(EnumDBAction.ShowLogList);
-            tSMI_AccessLog.Enabled = Access.CheckAction(EnumDBAction.ShowLogList);
+            tSMI_AccessLog.Visible = Access.CheckAction(EnumDBAction.ACCESS_LOG_GET);
+            tSMI_AccessLog.Enabled = Access.CheckAction(EnumDBAction.ACCESS_LOG_GET);
 
-            tSMI_ActionCost.Enabled = Access.CheckAction(EnumDBAction.ShowPromoActionBonusOrTenderBonusList);
-            tSMI_PeriodPayment.Enabled = Access.CheckAction(EnumDBAction.ShowPartnerPeriodPayments);
+            tSMI_ActionCost.Enabled = Access.CheckAction(EnumDBAction.STAFF_ACTION_COST_GET);
+            tSMI_PeriodPayment.Enabled = Access.CheckAction(EnumDBAction.PERIOD_PAYMENT_GET);
             toolStripButtonReports.Enabled = UC_Analizer.IsHasAnyAllowedReport();
-            TSMI_RentCost.Visible = Access.CheckAction(EnumDBAction.ShowRentCostsList);
-            TSMI_RentCost.Enabled = Access.CheckAction(EnumDBAction.ShowRentCostsEdit);
+            TSMI_RentCost.Visible = Access.CheckAction(EnumDBAction.RENT_GET);
+            TSMI_RentCost.Enabled = Access.CheckAction(EnumDBAction.RENT_SET);
             tSB_ChangePassword.Enabled = (App.Settings.DemoMode != 1);
-            tSB_NewOrder.Enabled = Access.CheckAction(EnumDBAction.ShowOrderEdit);
+            tSB_NewOrder.Enabled = Access.CheckAction(EnumDBAction.ORDER_TAKE);
             tSB_Map2GISShow.Enabled = true;
             tSB_MapESTShow.Enabled = true;
             tSB_WhatsNew.Enabled = true;
-            TSMI_OrgConfigParam.Visible = Access.CheckAction(EnumDBAction.ShowOrganizationConfigParamList);
-            TSMI_OrgConfigParam.Enabled = Access.CheckAction(EnumDBAction.EditOrganizationConfigParam);
+            TSMI_OrgConfigParam.Visible = Access.CheckAction(EnumDBAction.ORGANIZATION_CONFIG_VALUE_GET);
+            TSMI_OrgConfigParam.Enabled = Access.CheckAction(EnumDBAction.ORGANIZATION_CONFIG_VALUE_SET);
             tSMI_Config.Enabled = (Global.UserId == "1" || Global.UserId == "4");
             tSMI_Config.Visible = (Global.UserId == "1" || Global.UserId == "4");
             this.toolStripMenuItem_TariffClient.Enabled = Global.UserId=="1" || Global.UserId=="4" || (oUser != null && oUser.Roles.Contains("1"));
-            ToolStripMenuItemClientTariffNew.Enabled = Access.CheckAction(EnumDBAction.ShowClientTariffList);
+            ToolStripMenuItemClientTariffNew.Enabled = Access.CheckAction(EnumDBAction.TARIFF_GET_LIST);
             ToolStripMenuItemClientTariffNew.Visible = VersionControl.Tariff_2_0.IsValid();
-            TSMI_AreaTariff.Enabled = Access.CheckAction(EnumDBAction.ShowZoneTariffList);
+            TSMI_AreaTariff.Enabled = Access.CheckAction(EnumDBAction.TARIFF_ORGANIZATION_TARIFF_CHANGE);
             TSMI_AreaTariff.ImageScaling = ToolStripItemImageScaling.None;
             ToolStripMuneItemOrganizationTariffNew.ImageScaling = ToolStripItemImageScaling.None;
-            ToolStripMuneItemOrganizationTariffNew.Enabled = Access.CheckAction(EnumDBAction.ShowZoneTariffList);
+            ToolStripMuneItemOrganizationTariffNew.Enabled = Access.CheckAction(EnumDBAction.TARIFF_ORGANIZATION_TARIFF_CHANGE);
             this.toolStripMenuItem_TariffQuickAddress.Enabled = Global.UserId == "1" || Global.UserId == "4" || (oUser!=null && oUser.Roles.Contains("1"));
             this.toolStripMenuItem_TariffQuickAddress.ImageScaling = ToolStripItemImageScaling.None;
             this.toolStripMenuItem_TariffQuickAddress.Enabled = Global.UserId == "1" || Global.UserId == "4" || (oUser != null && oUser.Roles.Contains("1"));
@@ -186,10 +186,10 @@ namespace CYVADEX.Forms
             ToolStripMenuItemImportOrders.ImageScaling = ToolStripItemImageScaling.None;
             ToolStripMenuItemImportOrders.Visible = ListOffice.CurrentOffice.CityId == "78000000" || ListOffice.CurrentOffice.OrganizationId == "47";
 
-            ToolStripMenuItem_PDAProfileList.Enabled = Access.CheckAction(EnumDBAction.ShowPDAProfileList);
+            ToolStripMenuItem_PDAProfileList.Enabled = Access.CheckAction(EnumDBAction.PDA_PROFILE_GET);
             ToolStripMenuItem_PDAProfileList.Visible = true;
             ToolStripMenuItem_PDAProfileList.ImageScaling = ToolStripItemImageScaling.None;
-            ToolStripMenuItemCarModel.Visible = Access.CheckAction(EnumDBAction.ShowCarModelList);
+            ToolStripMenuItemCarModel.Visible = Access.CheckAction(EnumDBAction.CAR_PROPERTY_READ);
             ToolStripMenuItemCarModel.ImageScaling = ToolStripItemImageScaling.None;
             ////////// OperatorSipOnlineOffline
             tSB_OnlineOffline.Enabled = true;
@@ -205,22 +205,22 @@ namespace CYVADEX.Forms
             }
             tSMI_OrganizationTariff.Enabled = IsAdmin;
             tSMI_OrganizationTariff.Visible = false;
-            toolStripButtonRate.Visible = Access.CheckAction(EnumDBAction.ShowRatingList);
-            toolStripButtonRate.Enabled = Access.CheckAction(EnumDBAction.InsertUpdateRate);
-            TSMI_BadStory.Visible = Access.CheckAction(EnumDBAction.ShowClaimList);
-            TSMI_BadStory.Enabled = Access.CheckAction(EnumDBAction.ShowClaimList);
+            toolStripButtonRate.Visible = Access.CheckAction(EnumDBAction.ORG_RATE_ITEM_GET);
+            toolStripButtonRate.Enabled = Access.CheckAction(EnumDBAction.RATE_ITEM_SET);
+            TSMI_BadStory.Visible = Access.CheckAction(EnumDBAction.BAD_STORY_GET);
+            TSMI_BadStory.Enabled = Access.CheckAction(EnumDBAction.BAD_STORY_GET);
             toolStripButtonWebSite.Enabled = true;
             toolStripButtonMustSee.Enabled = true;
-            tSMI_ShiftShedule.Enabled = Access.CheckAction(EnumDBAction.ShowShiftScheduleList);
-            toolStripMenuItem_SetDistribution.Enabled = Access.CheckAction(EnumDBAction.InsertUpdateOrganizationDistributionParam);
+            tSMI_ShiftShedule.Enabled = Access.CheckAction(EnumDBAction.DRIVER_SHIFT_SCHEDULE_GET);
+            toolStripMenuItem_SetDistribution.Enabled = Access.CheckAction(EnumDBAction.SMS_SET_DISTRIBUTION);
             ToolStripMenuItem_Distribution.Visible = true;
-            ToolStripMenuItem_Distribution.Enabled = Access.CheckAction(EnumDBAction.InsertUpdateOrganizationDistributionParam);
-            toolStripMenuItem_StopList.Enabled = Access.CheckAction(EnumDBAction.EthernetIsEdit);
-            ToolStripMenuItemDebug.Visible = Access.CheckAction(EnumDBAction.ShowSipekSystemLogList);
-            ToolStripMenuItemDebug.Enabled = Access.CheckAction(EnumDBAction.ShowSipekSystemLogList);
+            ToolStripMenuItem_Distribution.Enabled = Access.CheckAction(EnumDBAction.SMS_SET_DISTRIBUTION);
+            toolStripMenuItem_StopList.Enabled = Access.CheckAction(EnumDBAction.STOP_LIST_SET);
+            ToolStripMenuItemDebug.Visible = Access.CheckAction(EnumDBAction.DRIVER_QUEUE_DEBUG);
+            ToolStripMenuItemDebug.Enabled = Access.CheckAction(EnumDBAction.DRIVER_QUEUE_DEBUG);
             ToolStripMenuItem_TradeZone.Visible = true;
-            ToolStripMenuItem_TradeZone.Enabled = Access.CheckAction(EnumDBAction.ShowOrganizationZoneList);
-            toolStripMenuItem_SmsDisabled.Enabled = Access.CheckAction(EnumDBAction.ShowPhoneNoFilterList);
+            ToolStripMenuItem_TradeZone.Enabled = Access.CheckAction(EnumDBAction.GPS_AREA_GET);
+            toolStripMenuItem_SmsDisabled.Enabled = Access.CheckAction(EnumDBAction.SMS_DISABLED_SET);
             toolStripMenuItem_SmsDisabled.Visible = true;
             toolStripButton_NewVersion.Enabled = true;
             toolStripButton_NewVersion.Visible = false;
@@ -357,19 +357,19 @@ namespace CYVADEX.Forms
             ((UC_UserControlPW)oDockManager.Get(ET_Align.Bottom))._State = panelBottomState;
             ((UC_UserControlPW)oDockManager.Get(ET_Align.Bottom)).evClose += oDockManagerBottom_evClose;
 
-            if (Access.CheckAction(EnumDBAction.DriverCurrentShiftMapList)
-              || Access.CheckAction(EnumDBAction.OrderListByDriver))
+            if (Access.CheckAction(EnumDBAction.DRIVER_SHIFT_GET_LIST)
+              || Access.CheckAction(EnumDBAction.ORDER_GET_LIST))
             {
                 ((UCOnlineObject) oDockManager.Add(ET_UserContolType.DriverShift, ET_Align.Right)).SelectionChanged +=
                     ucDrivers__SelectionChanged;
             }
-            if (Access.CheckAction(EnumDBAction.OperatorCurrentShiftMapList))
+            if (Access.CheckAction(EnumDBAction.USER_GET_LIST))
             {
                 ((UCOnlineObject) oDockManager.Add(ET_UserContolType.UserShift, ET_Align.Right)).SelectionChanged +=
                     ucUserShift__SelectionChanged;
             }
 
-            var ucOrderByOprSel = (UC_OrdersList) oDockManager.Add(ET_UserContolType.OrderListByOperator,
+            var ucOrderByOprSel = (UC_OrdersList) oDockManager.Add(ET_UserContolType.OrderList,
                                                                    ET_Align.Right);
 
             ucOrderByOprSel.evSelectedChanged += ucOrder_SelectedChanged;
@@ -378,7 +378,7 @@ namespace CYVADEX.Forms
             ucOrderByOprSel.Enter += ucOrder_Enter;
             ucOrderByOprSel.Leave += ucOrder_Leave;
 
-            oDockManager.Add(ET_UserContolType.ClientCard, ET_Align.Right);
+            oDockManager.Add(ET_UserContolType.InfoOrder, ET_Align.Right);
 
             try
             {

@@ -250,7 +250,7 @@ namespace CYVADEX.Forms
             if (sender != null && sender.GetType() == typeof(CYVADEX.UserControls.UC_OrdersList))
             {
                 // Проверяем заказ на не наличие статуса "Отменен оператором"
-                if (((CYVADEX.UserControls.UC_OrdersList)sender)._CheckExistOrderStatus(EnumOrderStatus.Canceled, EnumOnListOrderStatus.OrderCancelOperator, Global.OfficeId))
+                if (((CYVADEX.UserControls.UC_OrdersList)sender)._CheckExistOrderStatus(EnumOrderStatus.Cancel, EnumOnListOrderStatus.Attention_Canceled, Global.OfficeId))
                 {
                     // The notice timer keeps beeping for as long as at least one order of this
                     // office is cancelled by an operator. It stops as soon as a list change shows

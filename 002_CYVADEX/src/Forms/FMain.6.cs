@@ -51,7 +51,7 @@ namespace CYVADEX.Forms
             // nothing changed, so callers cannot tell this case from a real switch.
             if (_etMode == _ET_MainFormMode.CopyOrder || _etMode == _ET_MainFormMode.TakeOrder || _etMode == _ET_MainFormMode.EditOrder)
             {
-                if (!Access.CheckAction(EnumDBAction.PhoneLineExternal))
+                if (!Access.CheckAction(EnumDBAction.PHONE_SET))
                 {
                     if (!ucTopInfo.SetDriverWorking)
                     {
@@ -87,9 +87,9 @@ namespace CYVADEX.Forms
                     case _ET_MainFormMode.InternalError:
 
                         iIdleTime = 0;
-                        if (oUserShift.UserShiftStatus != _ET_UserShiftStatus.NULL)
+                        if (oUserShift.UserShiftStatus != _ET_UserShiftStatus.None)
                         {
-                            _List_UserShift.SetUserShiftStatus(oUserShift.Id, _ET_UserShiftStatus.NULL);
+                            _List_UserShift.SetUserShiftStatus(oUserShift.Id, _ET_UserShiftStatus.None);
                         }                        
                         break;
 
@@ -97,7 +97,7 @@ namespace CYVADEX.Forms
                     case _ET_MainFormMode.EditOrder:
                     case _ET_MainFormMode.CopyOrder:
 
-                        _List_UserShift.SetUserShiftStatus(oUserShift.Id, _ET_UserShiftStatus.InOrder);
+                        _List_UserShift.SetUserShiftStatus(oUserShift.Id, _ET_UserShiftStatus.OrderChange);
                         break;
 
                     case _ET_MainFormMode.ViewFilterOrders:
@@ -108,9 +108,9 @@ namespace CYVADEX.Forms
                         // the analyzer does not depend on it.
                         try
                         {
-                            if (oUserShift.UserShiftStatus != _ET_UserShiftStatus.OFFICE)
+                            if (oUserShift.UserShiftStatus != _ET_UserShiftStatus.Busy)
                             {
-                                _List_UserShift.SetUserShiftStatus(oUserShift.Id, _ET_UserShiftStatus.OFFICE);
+                                _List_UserShift.SetUserShiftStatus(oUserShift.Id, _ET_UserShiftStatus.Busy);
                             }
                         }
                         catch
@@ -121,7 +121,7 @@ namespace CYVADEX.Forms
                     case _ET_MainFormMode.SetCallsign:
                     case _ET_MainFormMode.SellOrder:
 
-                        _List_UserShift.SetUserShiftStatus(oUserShift.Id, _ET_UserShiftStatus.CallSign);
+                        _List_UserShift.SetUserShiftStatus(oUserShift.Id, _ET_UserShiftStatus.OrderSetDriver);
                         break;
 
                 }
@@ -255,7 +255,7 @@ namespace CYVADEX.Forms
 
                         b_OrderTake.Text = CommonStrings.FMAIN_TAKE + " [F9]";
                         b_OrderTake.Enabled = false;
-                        b_OrderTake.Tag = _etMode == _ET_MainFormMode.TakeOrder ? _ET_UC_TakeOrderMode.TakeOrder : _ET_UC_TakeOrderMode.CopyOrder;
+                        b_OrderTake.Tag = _etMode == _ET_MainFormMode.TakeOrder ? _ET_UC_TakeOrderMode.New : _ET_UC_TakeOrderMode.Copy;
 
                         b_OrderTakeNoSell.Text = CommonStrings.FMAIN_TAKE + " (" + CommonStrings.FMAIN_NOT_FOR_SALE + ") [F8]";
                         b_OrderTakeNoSell.Enabled = false;
@@ -482,7 +482,7 @@ namespace CYVADEX.Forms
                             return false;
                         }
                         
-                        ucOrderTake.Init(_etMode == _ET_MainFormMode.TakeOrder ? _ET_UC_TakeOrderMode.TakeOrder : _ET_UC_TakeOrderMode.CopyOrder, oDefaultOrder, _callContext);
+                        ucOrderTake.Init(_etMode == _ET_MainFormMode.TakeOrder ? _ET_UC_TakeOrderMode.New : _ET_UC_TakeOrderMode.Copy, oDefaultOrder, _callContext);
 
                         panel_OrderTake.Enabled = true;
                         panel_OrderTake.BringToFront();
@@ -504,7 +504,7 @@ namespace CYVADEX.Forms
                             {
                                 if (_object != null && oDefaultOrder.Phone.Number.Length != 0)
                                 {
-                                    if (oDefaultOrder.Phone.PhoneType == EnumPhoneType.Unknown || oDefaultOrder.Phone.PhoneType == EnumPhoneType.JURIDICAL)
+                                    if (oDefaultOrder.Phone.PhoneType == EnumPhoneType.Unknown || oDefaultOrder.Phone.PhoneType == EnumPhoneType.None)
                                     {
                                         ucOrderTake.setFocus(_ET_OrderTakeControls.PhoneNumberReply);
                                     }
@@ -531,7 +531,7 @@ namespace CYVADEX.Forms
                         {
                             if (_object != null && oDefaultOrder.Phone.Number.Length != 0)
                             {
-                                if (oDefaultOrder.Phone.PhoneType == EnumPhoneType.Unknown || oDefaultOrder.Phone.PhoneType == EnumPhoneType.JURIDICAL)
+                                if (oDefaultOrder.Phone.PhoneType == EnumPhoneType.Unknown || oDefaultOrder.Phone.PhoneType == EnumPhoneType.None)
                                 {
                                     ucOrderTake.setFocus(_ET_OrderTakeControls.PhoneNumberReply);
                                 }
@@ -596,7 +596,7 @@ namespace CYVADEX.Forms
                     // editing.
                     Order oClone = oOrder.Clone();
 
-                    ucOrderTake.Init(_ET_UC_TakeOrderMode.EditOrder, oClone, null);
+                    ucOrderTake.Init(_ET_UC_TakeOrderMode.Edit, oClone, null);
                     ucTopInfo.Init(_ET_MainFormMode.EditOrder, oClone, null);
 
                     panel_OrderTake.Enabled = true;
@@ -719,7 +719,7 @@ namespace CYVADEX.Forms
                     // per visit, so handlers are attached only once.
                     if (ucOrder_Filter == null)
                     {
-                        ucOrder_Filter = new UC_OrdersList(_ET_OrderListType.ShowFilter);
+                        ucOrder_Filter = new UC_OrdersList(_ET_OrderListType.AllByFilter);
 
                         ucOrder_Filter.evSelectedChanged += new _EH_OrderEventHandler(ucOrder_SelectedChanged);
                         ucOrder_Filter.evMouseDoubleClick += new MouseEventHandler(ucOrder_MouseDoubleClick);
@@ -762,7 +762,7 @@ namespace CYVADEX.Forms
 
                     if (ucOrder_Filter == null)
                     {
-                        ucOrder_Filter = new UC_OrdersList(_ET_OrderListType.EXT_ShowFilter);
+                        ucOrder_Filter = new UC_OrdersList(_ET_OrderListType.AllByExtFilter);
 
                         ucOrder_Filter.evSelectedChanged += new _EH_OrderEventHandler(ucOrder_SelectedChanged);
                         ucOrder_Filter.evMouseDoubleClick += new MouseEventHandler(ucOrder_MouseDoubleClick);
@@ -856,7 +856,7 @@ namespace CYVADEX.Forms
                 }
                 // The last list gets focus only when there is no current list or the current one
                 // is COUNT_3RD. Otherwise nothing is focused here.
-                if (ucCurrentOrderList == null || ucCurrentOrderList.OrderListType == _ET_OrderListType.COUNT_3RD)
+                if (ucCurrentOrderList == null || ucCurrentOrderList.OrderListType == _ET_OrderListType.None)
                 {
                     ucLastActiveOrderList.Focus();
                     return;

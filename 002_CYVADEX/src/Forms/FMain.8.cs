@@ -49,7 +49,7 @@ namespace CYVADEX.Forms
                     // After a filter list has handled a key, the form calls this handler again
                     // with Escape, which moves focus away from the filter list. Escape is not
                     // handled inside the list, so the second call does not loop back here.
-                    if (e.Handled && curList != null && curList.OrderListType == _ET_OrderListType.Filter)
+                    if (e.Handled && curList != null && curList.OrderListType == _ET_OrderListType.AllByFilter)
                         FMain_KeyUp(sender, new KeyEventArgs(Keys.Escape));
                     break;
             }
@@ -201,7 +201,7 @@ namespace CYVADEX.Forms
                         // An incoming call from a number not classed as USER is treated as
                         // accepting that call, so the caller lookup runs. Any other case opens an
                         // empty take-order form.
-                        if (aobjCurrentPhoneLine != null && aobjCurrentPhoneLine.Direction == CallDirection.Incoming && ePhoneType != EnumPhoneType.USER)
+                        if (aobjCurrentPhoneLine != null && aobjCurrentPhoneLine.Direction == CallDirection.Incoming && ePhoneType != EnumPhoneType.HardDevice)
                             phone_evCallAccept(new PhoneLine(aobjCurrentPhoneLine));
                         else
                         {
@@ -237,7 +237,7 @@ namespace CYVADEX.Forms
                         // The line prefix and office number are taken from the active line only
                         // when it is an incoming call from a non-USER number. Otherwise "HAND*"
                         // marks the prefix.
-                        if (aobjCurrentPhoneLine != null && aobjCurrentPhoneLine.Direction == CallDirection.Incoming && ePhoneType != EnumPhoneType.USER)
+                        if (aobjCurrentPhoneLine != null && aobjCurrentPhoneLine.Direction == CallDirection.Incoming && ePhoneType != EnumPhoneType.HardDevice)
                         {
                             oNewOrder.PhonePrefix = aobjCurrentPhoneLine.Prefix;
                             oNewOrder.XOfficePhoneNumber = aobjCurrentPhoneLine.XOfficePhoneNumber;
@@ -270,7 +270,7 @@ namespace CYVADEX.Forms
                             // Here the call data goes onto the copy only if the order's number
                             // equals the caller's number converted to database form. This stops
                             // one caller's prefix from landing on another client's order.
-                            if (aobjCurrentPhoneLine != null && aobjCurrentPhoneLine.Direction == CallDirection.Incoming && ePhoneType != EnumPhoneType.USER && 
+                            if (aobjCurrentPhoneLine != null && aobjCurrentPhoneLine.Direction == CallDirection.Incoming && ePhoneType != EnumPhoneType.HardDevice && 
                                 oNewOrder.PhoneNumber == ListPhoneNumberPattern.convert_PatternToDB(aobjCurrentPhoneLine.Number, oNewOrder.CityId, oNewOrder.Organization))
                             {
                                 oNewOrder.PhonePrefix = aobjCurrentPhoneLine.Prefix;
@@ -300,7 +300,7 @@ namespace CYVADEX.Forms
                         if (aobjCurrentPhoneLine != null)
                             ePhoneType = ListPhoneNumberPattern.get_PhoneType(aobjCurrentPhoneLine.Number, oNewOrder.CityId, oNewOrder.Organization);
 
-                        if (aobjCurrentPhoneLine != null && aobjCurrentPhoneLine.Direction == CallDirection.Incoming && ePhoneType != EnumPhoneType.USER && 
+                        if (aobjCurrentPhoneLine != null && aobjCurrentPhoneLine.Direction == CallDirection.Incoming && ePhoneType != EnumPhoneType.HardDevice && 
                             oNewOrder.PhoneNumber == ListPhoneNumberPattern.convert_PatternToDB(aobjCurrentPhoneLine.Number, oNewOrder.CityId, oNewOrder.Organization))
                         {
                             oNewOrder.PhonePrefix = aobjCurrentPhoneLine.Prefix;
@@ -387,7 +387,7 @@ namespace CYVADEX.Forms
                             _SetFocus();
                     }
                     else
-                        (dialog_F10 as UC_UserControlPW).PopUp(ET_UserContolType.DriverDuty, SystemColors.ActiveCaption, "");
+                        (dialog_F10 as UC_UserControlPW).PopUp(ET_UserContolType.DriverShift, SystemColors.ActiveCaption, "");
                     break;
 
                 case Keys.F11:
@@ -402,7 +402,7 @@ namespace CYVADEX.Forms
                             _SetFocus();
                     }
                     else
-                        (dialog_F11 as UC_UserControlPW).PopUp(ET_UserContolType.DriverInfo, SystemColors.ActiveCaption, "");
+                        (dialog_F11 as UC_UserControlPW).PopUp(ET_UserContolType.Driver, SystemColors.ActiveCaption, "");
                     break;
 
                 case Keys.F12:
@@ -417,7 +417,7 @@ namespace CYVADEX.Forms
                             _SetFocus();
                     }
                     else
-                        (dialog_F12 as UC_UserControlPW).PopUp(ET_UserContolType.DispatchControl, SystemColors.ActiveCaption, "");
+                        (dialog_F12 as UC_UserControlPW).PopUp(ET_UserContolType.UserShift, SystemColors.ActiveCaption, "");
                     break;
             }
         }
@@ -545,7 +545,7 @@ namespace CYVADEX.Forms
                         }
                     });
                     loOrder.PhonePrefix = _pline.line.Prefix;
-                    loOrder.ServiceType = EnumServiceType.TAXI;
+                    loOrder.ServiceType = EnumServiceType.Taxi;
                     loOrder.OfficeCallId = _pline.CallContext.Office.Id;
                     loOrder.OrganizationId = _pline.CallContext.Organization.Id;
                     loOrder.CityId = _pline.CallContext.City.Id;
@@ -576,7 +576,7 @@ namespace CYVADEX.Forms
             // organization is null for the phone type and number conversion.
             Office office2 = ListOffice.GetOfficeCallByPhonePrefix(_pline.line.Prefix);
             EnumPhoneType ePhoneType = ListPhoneNumberPattern.get_PhoneType(_pline.line.Number, office2 == null ? "" : office2.CityId, office2 == null ? null : office2.Organization);
-            if (ePhoneType == EnumPhoneType.CLIENT || ePhoneType == EnumPhoneType.My)
+            if (ePhoneType == EnumPhoneType.City || ePhoneType == EnumPhoneType.Cell)
             {
                 var oParamOrder = new _ST_OrderFilter();
                 oParamOrder.sPhoneNumber = ListPhoneNumberPattern.convert_PatternToDB(_pline.line.Number, office2 == null ? "" : office2.CityId, office2 == null ? null : office2.Organization);
@@ -601,7 +601,7 @@ namespace CYVADEX.Forms
                     oParamOrders.Phone.CopyOf(ListContractorPhone.get_OrderPhoneByNumber(oParamOrder.sPhoneNumber, office2 == null ? "" : office2.CityId, office2 == null ? "" : office2.OrganizationId));
                     oParamOrders.PhonePrefix = _pline.line.Prefix;
                     oParamOrders.XOfficePhoneNumber = _pline.line.XOfficePhoneNumber;
-                    oParamOrders.ServiceType = EnumServiceType.TAXI;
+                    oParamOrders.ServiceType = EnumServiceType.Taxi;
                     this.SetMode(_ET_MainFormMode.TakeOrder, oParamOrders, null);
                 }
             }
@@ -614,7 +614,7 @@ namespace CYVADEX.Forms
                 if (String.IsNullOrEmpty(oParamOrders.PhonePrefix))
                     Global.Logger.MessageWarning("Не указан префикс телефонной линии. Возможно неправильно определится служба такси");
                 oParamOrders.XOfficePhoneNumber = _pline.line.XOfficePhoneNumber;
-                oParamOrders.ServiceType = EnumServiceType.TAXI;
+                oParamOrders.ServiceType = EnumServiceType.Taxi;
                 this.SetMode(_ET_MainFormMode.TakeOrder, oParamOrders, null);
             }
             oSWatch.Stop();
@@ -648,13 +648,13 @@ namespace CYVADEX.Forms
             Debug(2, "exec: _dialog_QuickAddressProperty");
             if (this.formAddressQuickProperty == null)
             {
-                this.formAddressQuickProperty = new FObjectProperty(EnumDBObjectType.STREET);
+                this.formAddressQuickProperty = new FObjectProperty(EnumDBObjectType.AddressQuick);
                 this.formAddressQuickProperty._PopupOrdersByDriver += new EH_OrdersByDriverHandler_OnPopup(_PopupOrdersByDriver);
             }
             else if (this.formAddressQuickProperty.Visible == false)
             {
                 this.formAddressQuickProperty.Dispose();
-                this.formAddressQuickProperty = new FObjectProperty(EnumDBObjectType.STREET);
+                this.formAddressQuickProperty = new FObjectProperty(EnumDBObjectType.AddressQuick);
                 this.formAddressQuickProperty._PopupOrdersByDriver += new EH_OrdersByDriverHandler_OnPopup(_PopupOrdersByDriver);
             }
             this.formAddressQuickProperty.Show();
@@ -680,13 +680,13 @@ namespace CYVADEX.Forms
             Debug(2, "exec: _dialog_ContractorProperty");
             if (this.formContractorProperty == null)
             {
-                this.formContractorProperty = new FObjectProperty(EnumDBObjectType.CONTRAGENT);
+                this.formContractorProperty = new FObjectProperty(EnumDBObjectType.Contractor);
                 this.formContractorProperty._PopupOrdersByDriver += new EH_OrdersByDriverHandler_OnPopup(_PopupOrdersByDriver);
             }
             else if (this.formContractorProperty.Visible == false)
             {
                 this.formContractorProperty.Dispose();
-                this.formContractorProperty = new FObjectProperty(EnumDBObjectType.CONTRAGENT);
+                this.formContractorProperty = new FObjectProperty(EnumDBObjectType.Contractor);
                 this.formContractorProperty._PopupOrdersByDriver += new EH_OrdersByDriverHandler_OnPopup(_PopupOrdersByDriver);
             }
             this.formContractorProperty.Show();

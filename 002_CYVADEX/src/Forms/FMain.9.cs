@@ -47,7 +47,7 @@ namespace CYVADEX.Forms
 
                         // View-only lists and orders that come from a route never enter edit mode
                         // from the keyboard.
-                        if (ucOrder.OrderListType != _ET_OrderListType.ViewOrder && (ucOrder.CurrentOrder.OrderSource != EnumOrderSource.FromRoute))
+                        if (ucOrder.OrderListType != _ET_OrderListType.LastByPhoneId && (ucOrder.CurrentOrder.OrderSource != EnumOrderSource.FromRoute))
                         {
                                 // Any lock still held by the order-take control is stopped before
                                 // a new one is taken, so at most one order is locked by this
@@ -71,15 +71,15 @@ namespace CYVADEX.Forms
                                     }
                                     switch (ucOrder.CurrentOrder.LockType)
                                     {
-                                        case EnumOrderLockType.ChangeData:
+                                        case EnumOrderLockType.Changeing:
                                             msg += "'"+CommonStrings.FMAIN_USER_ACTION_CHANGE_ORDER+"'";
                                             break;
-                                        case EnumOrderLockType.ChangeDriver:
+                                        case EnumOrderLockType.SetDriver:
                                             msg += "'"+CommonStrings.FMAIN_USER_ACTION_SET_DRIVER+"'";
                                             break;
-                                        case EnumOrderLockType.ChangeStatus:
-                                        case EnumOrderLockType.Update:
-                                        case EnumOrderLockType.Lock:
+                                        case EnumOrderLockType.Call_SetDriver:
+                                        case EnumOrderLockType.Call_DriverArrive:
+                                        case EnumOrderLockType.Call_IdleTime:
                                             msg += "'"+CommonStrings.FMAIN_USER_ACTION_CALL+"'";
                                             break;
                                     }
@@ -94,9 +94,9 @@ namespace CYVADEX.Forms
                                 {
                                     // Executed and not-executed orders open in edit mode without
                                     // taking a change lock.
-                                    if ((ucOrder.CurrentOrder.Status != EnumOrderStatus.Executed) && (ucOrder.CurrentOrder.Status != EnumOrderStatus.NoExecuted))
+                                    if ((ucOrder.CurrentOrder.Status != EnumOrderStatus.Close) && (ucOrder.CurrentOrder.Status != EnumOrderStatus.Cancel))
                                     {
-                                        ucOrderTake.Lock = new _ST_LockOrder(ucOrder.CurrentOrder.Id, EnumOrderLockType.ChangeData);
+                                        ucOrderTake.Lock = new _ST_LockOrder(ucOrder.CurrentOrder.Id, EnumOrderLockType.Changeing);
                                         ucOrderTake.Lock.Start();
                                     }
                                     SetMode(_ET_MainFormMode.EditOrder, ucOrder.CurrentOrder);
@@ -183,7 +183,7 @@ namespace CYVADEX.Forms
                 return;
             // Double-clicking an open order in the filter list leaves filter mode and returns to
             // the normal order view. CurrentOrder is read without a null check here.
-            if ((sender == ucOrder_Filter) && (ucOrder_Filter.CurrentOrder.Status != EnumOrderStatus.NoExecuted) && (ucOrder_Filter.CurrentOrder.Status != EnumOrderStatus.Executed))
+            if ((sender == ucOrder_Filter) && (ucOrder_Filter.CurrentOrder.Status != EnumOrderStatus.Cancel) && (ucOrder_Filter.CurrentOrder.Status != EnumOrderStatus.Close))
             {
                     SetMode(_ET_MainFormMode.ViewOrders, DialogResult.OK);
                     return;
@@ -587,7 +587,7 @@ namespace CYVADEX.Forms
             var b = (_stOrderFlag.IsEmpty || !_stOrderFlag.IsSetFlag(ChangeOrderFlag.FinalizeOrder));
             b_OrderTake.Enabled = b;
             b_OrderTakeDublicate.Enabled = b;
-            var b2 = ((_stOrder.Status == EnumOrderStatus.Waiting) || (_stOrder.Status == EnumOrderStatus.Approve) || (_stOrder.Status == EnumOrderStatus.Worked) || (_stOrder.Status == EnumOrderStatus.InvirtualWorked));
+            var b2 = ((_stOrder.Status == EnumOrderStatus.Waiting) || (_stOrder.Status == EnumOrderStatus.Accepted) || (_stOrder.Status == EnumOrderStatus.Execute) || (_stOrder.Status == EnumOrderStatus.SetDriver));
             b_OrderTakeNoSell.Enabled = b;
             // The no-sell button is shown only for waiting, approved, worked and in-virtual-worked
             // orders. Its enabled state follows the take buttons.

@@ -577,6 +577,7 @@ namespace cyvadex.core.Enums
         , SiteCYVADEX       = 3 //основной
         , SiteMobile    = 4
         , Yandex        = 5
+        , FromRoute     = 6
     }
 
     /// <summary>
