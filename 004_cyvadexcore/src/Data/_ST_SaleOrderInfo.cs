@@ -12,6 +12,30 @@ namespace cyvadex.core.Data
         [JsonProperty("sale-order-info-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
+        [JsonProperty("order-status-id")]
+        public EnumOrderStatus OrderStatus { get; set; }
+
+        public DateTime? LastSetDriverDate { get; set; }
+
+        [JsonProperty("last-set-driver-dt")]
+        public string LastSetDriverDateString
+        {
+            get { return datetime_to_string(LastSetDriverDate); }
+            set { LastSetDriverDate = string_to_datetime_nullable(value); }
+        }
+
+        /// <summary>
+        /// Null when the server names no office or callsign; the order's own are shown then.
+        /// </summary>
+        [JsonProperty("office-short-name")]
+        public string OfficeShortName { get; set; }
+
+        [JsonProperty("callsign-name")]
+        public string CallsignName { get; set; }
+
+        [JsonProperty("car-name")]
+        public string CarName { get; set; } = "";
+
         public _ST_SaleOrderInfo() { }
         public _ST_SaleOrderInfo(string json) : base(json) { }
 
@@ -19,6 +43,11 @@ namespace cyvadex.core.Data
         {
             var st = (_ST_SaleOrderInfo)_obj;
             base.CopyOf(st);
+            OrderStatus = st.OrderStatus;
+            LastSetDriverDate = st.LastSetDriverDate;
+            OfficeShortName = st.OfficeShortName;
+            CallsignName = st.CallsignName;
+            CarName = st.CarName;
         }
 
         public override BaseObject CopyOf()
