@@ -513,15 +513,15 @@ namespace CYVADEX.UserControls
                                 // At most one beep per pass. A beep is due for a sale-accepted
                                 // order that is new or whose on-list status changed, unless the
                                 // new status is one of the listed calm states.
-                                if (!bRefreshSpeaker && stOrder.Status == EnumOrderStatus.e_2_Order_SaleAccepted)
+                                if (!bRefreshSpeaker && stOrder.Status == EnumOrderStatus.AcceptedToSale)
                                 {
                                     if (((stOrder.OLStatus != stOLOrderStatus.OLStatus||
                                           stOrder.OLStatus == default(EnumOnListOrderStatus))|| bNewRow) && 
                                         stOLOrderStatus.OLStatus != EnumOnListOrderStatus.o_62_TimeToBuy &&
                                         stOLOrderStatus.OLStatus != EnumOnListOrderStatus.o_60_MustBeAccepted &&
                                         stOLOrderStatus.OLStatus != EnumOnListOrderStatus.o_61_OrderState_OnTime &&
-                                        stOLOrderStatus.OLStatus != EnumOnListOrderStatus.e_Expired &&
-                                        stOLOrderStatus.OLStatus != EnumOnListOrderStatus.e_MustBeExecute &&
+                                        stOLOrderStatus.OLStatus != EnumOnListOrderStatus.Expired &&
+                                        stOLOrderStatus.OLStatus != EnumOnListOrderStatus.Attention_WaitForfeit &&
                                         !bWarningNow)
                                     {
                                         bRefreshSpeaker = true;
@@ -787,9 +787,9 @@ namespace CYVADEX.UserControls
             }
 
             oValue = getCell_Address(stOrder, _dtNow, stOLStatus, stOfficeDelay);
-            if (oValue.DataType == EnumCellDataType.e_CDT_Null)
+            if (oValue.DataType == EnumCellDataType.None)
             {
-                oValue.DataType = EnumCellDataType.e_CDT_String;
+                oValue.DataType = EnumCellDataType.Text;
             }
             // Text and sort text are set after getCell_Address, so they override whatever it
             // produced. Short form is used for display and the sort form for ordering.
@@ -812,12 +812,12 @@ namespace CYVADEX.UserControls
                     oValue.foreColor = _ST_OL_Color.LightBlue;
                     break;
 
-                case EnumOnListOrderStatus.e_Expired:
+                case EnumOnListOrderStatus.Expired:
                     oValue.backColor = _ST_OL_Color.White;
                     oValue.foreColor = _ST_OL_Color.Brown;
                     break;
 
-                case EnumOnListOrderStatus.e_MustBeExecute:
+                case EnumOnListOrderStatus.Attention_WaitForfeit:
                     oValue.backColor = _ST_OL_Color.White;
                     oValue.foreColor = _ST_OL_Color.Gold;
                     break;
@@ -884,9 +884,9 @@ namespace CYVADEX.UserControls
 
             #region AddressFrom---------------------
             Cell oValue = getCell_Address(stOrder, _dtNow, stOLStatus, stOfficeDelay);
-            if (oValue.DataType == EnumCellDataType.e_CDT_Null)
+            if (oValue.DataType == EnumCellDataType.None)
             {
-                oValue.DataType = EnumCellDataType.e_CDT_String;
+                oValue.DataType = EnumCellDataType.Text;
             }
             oValue.sText = stOrder.AddressFrom.get_AddressShort(ListOffice.CurrentOffice.Organization.SettlementId);
             oValue.sTextForSort = stOrder.AddressFrom.get_AddressFrendly_ForSort(ListOffice.CurrentOffice.Organization.SettlementId);

@@ -22,7 +22,7 @@ namespace CYVADEX.UserControls
             // The countdown cell is refreshed only while the order still belongs to the
             // man_all_orders list. Otherwise this column keeps whatever the previous refresh left
             // in it.
-            if (IsOrderBelongsToList(stOrder, _ET_OrderListType.man_all_orders, null, null, _dtNow, stOfficeDelay))
+            if (IsOrderBelongsToList(stOrder, _ET_OrderListType.All, null, null, _dtNow, stOfficeDelay))
             {
                 currentCell = getCell_CountDown(stOrder, _dtNow, stOLStatus, stOfficeDelay);
                 // This is checked against the value the row holds now, before that value is
@@ -58,7 +58,7 @@ namespace CYVADEX.UserControls
             currentCell = getCell_Address(stOrder, _dtNow, stOLStatus, stOfficeDelay);
             // A plain String type is promoted to Address. Any other type chosen by getCell_Address
             // is kept.
-            if (currentCell.DataType == EnumCellDataType.String)
+            if (currentCell.DataType == EnumCellDataType.Text)
                 currentCell.DataType = EnumCellDataType.Address;
 
             // The display text and sort text come from two different formatters, so sorting does
@@ -327,7 +327,7 @@ namespace CYVADEX.UserControls
 
             //------------------------
             currentCell = getCell_Address(stOrder, _dtNow, stOLStatus, stOfficeDelay);
-            if (currentCell.DataType == EnumCellDataType.String)
+            if (currentCell.DataType == EnumCellDataType.Text)
                 currentCell.DataType = EnumCellDataType.Address;
 
             currentCell.sText = stOrder.AddressFrom.get_AddressFrendly_prefix(ListOffice.CurrentOffice.Organization.SettlementId);

@@ -130,7 +130,7 @@ namespace CYVADEX.UserControls
         {
             Cell cellAddress = getCell_Address(stOrder, _dtNow, stOLStatus, stOfficeDelay);
             if (cellAddress.DataType == EnumCellDataType.None)
-                cellAddress.DataType = EnumCellDataType.String;
+                cellAddress.DataType = EnumCellDataType.Text;
 
             // The route reads "from => to", followed by each extra address joined with "; ". For
             // example "A => B; C; D". The sort text is built the same way from the sort-friendly
@@ -217,15 +217,15 @@ namespace CYVADEX.UserControls
 
             switch (stOrder.Status)
             {
-                case EnumOrderStatus.Canceled:
+                case EnumOrderStatus.Cancel:
                     // Canceled and Closed orders turn NavajoWhite once no remaining time is left
                     // (zero or negative minutes).
                     rowBackColor = stOrder.GetRemainderTime(_dtNow).TotalMinutes > 0 ? Color.White : Color.NavajoWhite;
                     break;
-                case EnumOrderStatus.Closed:
+                case EnumOrderStatus.Close:
                     rowBackColor = stOrder.GetRemainderTime(_dtNow).TotalMinutes > 0 ? Color.White : Color.NavajoWhite;
                     break;
-                case EnumOrderStatus.Arrived:
+                case EnumOrderStatus.DriverArrive:
                     // An advance order with time still remaining stays white. Otherwise the row
                     // turns PapayaWhip when more than 10 minutes have passed since the last status
                     // change.
@@ -241,7 +241,7 @@ namespace CYVADEX.UserControls
                     // white. The Executed branch below uses >= instead.
                     rowBackColor = stOrder.GetTimeFromLastStatus(_dtNow).TotalMinutes > 10 ? Color.PapayaWhip : Color.White;
                     break;
-                case EnumOrderStatus.Executed:
+                case EnumOrderStatus.Execute:
                     if (stOrder.IsAdvance)
                     {
                         if (stOrder.GetRemainderTime(_dtNow).TotalMinutes > 0)
@@ -289,7 +289,7 @@ namespace CYVADEX.UserControls
 
             //Дата/Время
             Cell cellTimeTo = new Cell();
-            cellTimeTo.DataType = EnumCellDataType.String;
+            cellTimeTo.DataType = EnumCellDataType.Text;
             // The displayed text is the time of the last status change, but sorting uses TimeTo.
             // The column therefore sorts by target time, not by what it shows.
             cellTimeTo.sText = stOrder.DateOfStatusLastChange.ToShortDateString() + " " + stOrder.DateOfStatusLastChange.ToShortTimeString();
@@ -316,7 +316,7 @@ namespace CYVADEX.UserControls
 
             //Сумма
             Cell cellPaySum = new Cell();
-            cellPaySum.DataType = EnumCellDataType.String;
+            cellPaySum.DataType = EnumCellDataType.Text;
             // The contractor's close sum takes precedence when it is non-zero. Otherwise the
             // order's close sum is shown, and a zero sum shows as blank. For example, (0, 350)
             // shows "350" and (0, 0) shows "".
@@ -343,7 +343,7 @@ namespace CYVADEX.UserControls
 
             //Отмена
             Cell cellCancelDescription = new Cell();
-            cellCancelDescription.DataType = EnumCellDataType.String;
+            cellCancelDescription.DataType = EnumCellDataType.Text;
             // With a cancel type and a non-empty description the text is "Type (description)".
             // Without a type, only the bare description is shown, which may be null.
             cellCancelDescription.sText = (stOrder.CancelType != null ? stOrder.CancelType.ToString() : "") + ((stOrder.CancelType != null && stOrder.CancelDescription != null && stOrder.CancelDescription.Length > 0) ? (" (" + stOrder.CancelDescription + ")") : stOrder.CancelDescription);
@@ -431,7 +431,7 @@ namespace CYVADEX.UserControls
         public void FillCell_stcServiceLevel(Order stOrder, DataGridViewRow row)
         {
             Cell cellOrderServiceLevel = new Cell();
-            cellOrderServiceLevel.DataType = EnumCellDataType.String;
+            cellOrderServiceLevel.DataType = EnumCellDataType.Text;
             cellOrderServiceLevel.tfFlag = TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter;
 
             // Without a contractor tariff, the level comes from the office and client tariff pair.
@@ -613,7 +613,7 @@ namespace CYVADEX.UserControls
                 return false;
 
             OfficeDelay stOfficeDelay = null;
-            if (_stOrder.Status == EnumOrderStatus.Advance)
+            if (_stOrder.Status == EnumOrderStatus.AcceptedAdvance)
             {
                 // Advance orders fall back to a default OfficeDelay when none is configured, so
                 // the delay arithmetic below never sees null.
@@ -645,7 +645,7 @@ namespace CYVADEX.UserControls
                 // Assigning staff to new or invited or waiting advance orders is blocked until
                 // accept time plus GoldDelay plus OrderDelay has passed. The delay is reused if
                 // the advance branch already fetched it.
-                if (_stOrder.Status == EnumOrderStatus.New || _stOrder.Status == EnumOrderStatus.Advance_Invite || _stOrder.Status == EnumOrderStatus.Advance_Waiting)
+                if (_stOrder.Status == EnumOrderStatus.Accepted || _stOrder.Status == EnumOrderStatus.Advance_Invite || _stOrder.Status == EnumOrderStatus.Advance_Waiting)
                 {
                     if (stOfficeDelay == null)
                         stOfficeDelay = _List_Orders.GetAdvanceOrderDelay(Global.OfficeId, Convert.ToInt32(_stOrder.ServiceType).ToString(), _stOrder) ?? new OfficeDelay();

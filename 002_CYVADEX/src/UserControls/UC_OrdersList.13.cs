@@ -534,7 +534,7 @@ namespace CYVADEX.UserControls
 				// A newly created order needs a description from the dialog and goes through
 				// reset_OrderForSale. Orders in any other status go through set_OrderForSale with
 				// an empty description.
-				if (_stOrder.Status == EnumOrderStatus.ET_ORDER_STATUS_CREATED)
+				if (_stOrder.Status == EnumOrderStatus.Accepted)
 				{
 					var formOrderSetForSale = new FOrderSetForSale(_stOrder);
 					if (formOrderSetForSale.ShowDialog(this) != DialogResult.Yes)
@@ -583,7 +583,7 @@ namespace CYVADEX.UserControls
 				// _clickForActivate is set only when the click lands on a toolbar item.
 				if (tS_Top.GetItemAt(e.Location) != null)
 					_clickForActivate = true;
-				if (OrderListType != _ET_OrderListType.ET_ORDER_LIST_TYPE_ARCHIVE_ORDER)
+				if (OrderListType != _ET_OrderListType.Archive)
 				{
 					Focus();
 					dGV_Orders.Focus();

@@ -319,7 +319,7 @@ namespace CYVADEX.UserControls
 							}
 							else if(order.CallsignName.Length > 0 && order.OfficeId.Length > 0)
 							{
-								var driverList = ListStaff.Get().GetDriverIdByCallsignName(order.CallsignName, order.OfficeId, EnumDriverState.All, order, out var callsignStatus);
+								var driverList = ListStaff.Get().GetDriverIdByCallsignName(order.CallsignName, order.OfficeId, EnumDriverState.Any, order, out var callsignStatus);
 								if(driverList.Count > 0)
 								{
 									staff = ListStaff.Get().Find(driverList[0]);
@@ -646,7 +646,7 @@ namespace CYVADEX.UserControls
 					else if(orderAes.CallsignName.Length > 0 && orderAes.OfficeId.Length > 0)
 					{
 						var driverList = ListStaff.Get()
-							.GetDriverIdByCallsignName(orderAes.CallsignName, orderAes.OfficeId, EnumDriverState.All, orderAes, out var callsignStatus);
+							.GetDriverIdByCallsignName(orderAes.CallsignName, orderAes.OfficeId, EnumDriverState.Any, orderAes, out var callsignStatus);
 						if(driverList.Count > 0)
 						{
 							staff = ListStaff.Get().Find(driverList[0]);
@@ -796,7 +796,7 @@ namespace CYVADEX.UserControls
 		{
 			// Lists of advance, autocall and swap type are not redrawn when the data changes. The
 			// change event is still raised for them.
-			if(OrderListType != _ET_OrderListType.OLT_ADVANCE && OrderListType != _ET_OrderListType.OLT_AUTOCALL && OrderListType != _ET_OrderListType.OLT_SWAP)
+			if(OrderListType != _ET_OrderListType.Advance && OrderListType != _ET_OrderListType.OLT_AUTOCALL && OrderListType != _ET_OrderListType.OLT_SWAP)
 				_Refresh();
 
 			evOrderListChanged?.Invoke(this); // посылка информации наружу
@@ -805,10 +805,10 @@ namespace CYVADEX.UserControls
 		private void timer_GRID_Refresh_Tick(object sender, EventArgs e)
 		{
 			// The grid is refreshed on the timer only for list types outside this set.
-			if(OrderListType != _ET_OrderListType.OLT_ADVANCE &&
+			if(OrderListType != _ET_OrderListType.Advance &&
 				OrderListType != _ET_OrderListType.OLT_AUTOCALL &&
 					OrderListType != _ET_OrderListType.OLT_SWAP &&
-						OrderListType != _ET_OrderListType.OLT_ADVANCE)
+						OrderListType != _ET_OrderListType.Advance)
 			{
 				// The timer is stopped while the refresh runs so ticks cannot pile up behind a
 				// slow refresh. It is restarted afterwards.

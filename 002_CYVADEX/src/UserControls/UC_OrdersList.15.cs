@@ -397,13 +397,13 @@ namespace CYVADEX.UserControls
 							// only the pending list is drawn as polyline "0x02".
 							var pointsWithoutPendingOrders =
 								_pcDriverTrack.PointsOfTrack
-								.Where(p => p.OrderStatus != EnumOrderStatus.ST_ORDER_STATUS_NA)
+								.Where(p => p.OrderStatus != EnumOrderStatus.None)
 								.Select(p => new NewMapViewer.Abstract.GeoPoint(p.Latitude, p.Longitude))
 								.ToList();
 
 							var pointsWithPendingOrders =
 								_pcDriverTrack.PointsOfTrack
-								.Where(p => p.OrderStatus == EnumOrderStatus.ST_ORDER_STATUS_NA)
+								.Where(p => p.OrderStatus == EnumOrderStatus.None)
 								.Select(p => new NewMapViewer.Abstract.GeoPoint(p.Latitude, p.Longitude))
 								.ToList();
 
@@ -559,17 +559,17 @@ namespace CYVADEX.UserControls
 
 				Debug(5, "UC_OrderList::MakeCall_DialogResult<" + dGV_Orders.CurrentRowId + ", " + _stArgs.stOrder.Id + ", " + sPrefix + ", " + sPhoneClient + ">");
 
-				EnumOrderLockType enumLockType = EnumOrderLockType.ST_ORDER_LOCK_NA;
+				EnumOrderLockType enumLockType = EnumOrderLockType.None;
 				#region _enumDBAction => _enumLockType
 
 				switch (_stArgs.enumDBAction)
 				{
 					case EnumDBAction.ORDER_CALL_DRIVER_ASSIGN:
-						enumLockType = EnumOrderLockType.ST_ORDER_LOCK_CALL;
+						enumLockType = EnumOrderLockType.Call_SetDriver;
 						break;
 
 					case EnumDBAction.ORDER_CALL_DRIVER_ARRIVE:
-						enumLockType = EnumOrderLockType.ST_ORDER_LOCK_ARRIVED;
+						enumLockType = EnumOrderLockType.Call_DriverArrive;
 						break;
 
 					default:
@@ -600,16 +600,16 @@ namespace CYVADEX.UserControls
 
 					switch (_stArgs.stOrder.LockType)
 					{
-						case cyvadex.core.Enums.EnumOrderLockType.ST_ORDER_LOCK_ORDER:
+						case cyvadex.core.Enums.EnumOrderLockType.Changeing:
 							sFormerStaff += "\'" + CommonStrings.FMAIN_USER_ACTION_CHANGE_ORDER + "\'";
 							break;
 
-						case cyvadex.core.Enums.EnumOrderLockType.ST_ORDER_LOCK_DRIVER:
+						case cyvadex.core.Enums.EnumOrderLockType.SetDriver:
 							sFormerStaff += "\'" + CommonStrings.FMAIN_USER_ACTION_SET_DRIVER + "\'";
 							break;
 
-						case cyvadex.core.Enums.EnumOrderLockType.ST_ORDER_LOCK_CALL:
-						case cyvadex.core.Enums.EnumOrderLockType.ST_ORDER_LOCK_ARRIVED:
+						case cyvadex.core.Enums.EnumOrderLockType.Call_SetDriver:
+						case cyvadex.core.Enums.EnumOrderLockType.Call_DriverArrive:
 						case cyvadex.core.Enums.EnumOrderLockType.ST_ORDER_LOCK_INSPECTOR:
 							sFormerStaff += "\'" + CommonStrings.FMAIN_USER_ACTION_CALL + "\'";
 							break;
@@ -662,7 +662,7 @@ namespace CYVADEX.UserControls
 					{
 						Order _instOrder = (Order)((EST_ObjectTag)dGV_Orders.Rows[i].Tag).Tag1;
 
-						if (_etOrderStatus == EnumOrderStatus.ST_ORDER_STATUS_COMPLETIED)
+						if (_etOrderStatus == EnumOrderStatus.Close)
 						{
 							// For completed orders: an empty operator id in _oParam1 matches any
 							// operator, and _oParam2 is the minimum minutes since the last status

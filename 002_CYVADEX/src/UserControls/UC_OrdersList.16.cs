@@ -28,7 +28,7 @@ namespace CYVADEX.UserControls
 			// A pre-order is always bought, with or without a chosen driver; a free order goes to
 			// a driver of another organization by buying it and to its own organization's driver
 			// by a plain set; every other case releases the current driver.
-			if (_stOrder.Status == EnumOrderStatus.PreOrder)
+			if (_stOrder.Status == EnumOrderStatus.AcceptedAdvance)
 			{
 				_cmd = new _JSON_PCBuyOrder
 				{
@@ -146,7 +146,7 @@ namespace CYVADEX.UserControls
 						Global.Logger.SetLastAction(EnumLogType.Info, LocalizationStrings.CommonStrings.ORDER + " (" + _stOrder.Caption + "): " + LocalizationStrings.CommonStrings.SET_DRIVER_COMPLETE + " (" + _stStaff2.prpCallsignName + ", " + _stDriverShift.prpCarFull + ")");
 					}
 					// A bought pre-order leaves the sale list once the assignment succeeds.
-					if (_stOrder.Status == EnumOrderStatus.PreOrder)
+					if (_stOrder.Status == EnumOrderStatus.AcceptedAdvance)
 					{
 						_List_Orders.RemoveSale(_stOrder);
 					}

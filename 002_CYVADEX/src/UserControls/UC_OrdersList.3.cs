@@ -197,7 +197,7 @@ namespace CYVADEX.UserControls
                     dGV_Orders.Sort(dGV_Orders.Columns[_T_Options.CN_ORDER_STATE_1.Name], ListSortDirection.Descending);
 
                     break;
-                case _ET_OrderListType.LIST_ALL_ORDERS:
+                case _ET_OrderListType.All:
                     iColumn = dGV_Orders.ColumnsAdd(_T_Options.CN_ORDER_OFFICE.Name, _T_Options.CN_ORDER_OFFICE.ToolTipText);
                     dGV_Orders.Columns[iColumn].Width = _T_Options.CN_ORDER_OFFICE.Width;
                     dGV_Orders.Columns[iColumn].Resizable = DataGridViewTriState.False;
@@ -218,7 +218,7 @@ namespace CYVADEX.UserControls
                     // Ascending by driver callsign.
                     dGV_Orders.Sort(dGV_Orders.Columns[_T_Options.CN_DRIVER_CALLSIGN.Name], ListSortDirection.Ascending);
                     break;
-                case _ET_OrderListType.LIST_ARCHIVE:
+                case _ET_OrderListType.Archive:
                     iColumn = dGV_Orders.ColumnsAdd(_T_Options.CN_ORDER_OFFICE.Name, _T_Options.CN_ORDER_OFFICE.Name);
                     dGV_Orders.Columns[iColumn].Width = _T_Options.CN_ORDER_OFFICE.Width;
                     dGV_Orders.Columns[iColumn].Resizable = DataGridViewTriState.False;

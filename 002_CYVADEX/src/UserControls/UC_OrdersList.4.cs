@@ -295,7 +295,7 @@ namespace CYVADEX.UserControls
                     }
                 // Searcher offers reset, close, shift end and message, then the filter. It has no
                 // assign, buy or sale actions.
-                case _ET_OrderListType.Searcher:
+                case _ET_OrderListType.AllByFilter:
                     {
                         ToolStripButton button;
                         if (Access.CheckAction(_T_Options.DB_ACTION_ORDER_RESET_DRIVER.enumDBAction))

@@ -27,7 +27,7 @@ namespace CYVADEX.UserControls {
         public EnumDBObjectType DbObjectType {
             get {
                 switch (OrderListType) {
-                case _ET_OrderListType.OPERATING: return EnumDBObjectType.DBOT_CLIENT_ORDER;
+                case _ET_OrderListType.OPERATING: return EnumDBObjectType.Order;
                 case _ET_OrderListType.GROUPS: return EnumDBObjectType.DBOT_CLIENT_GROUP_ORDER;
                 default: return EnumDBObjectType.DBOT_CLIENT;
                 }
@@ -50,12 +50,12 @@ namespace CYVADEX.UserControls {
                         // all later buttons.
                         EnumDBAction action = ((_ST_Action)((EST_ObjectTag)item.Tag).Tag1).enumDBAction;
                         switch (action) {
-                        case EnumDBAction.DB_ACTION_ORDER_ACCEPT:
-                        case EnumDBAction.DB_ACTION_ORDER_NOACCEPT:
+                        case EnumDBAction.ORDER_ACCEPT:
+                        case EnumDBAction.ORDER_NOACCEPT:
                             item.Enabled = _stOrder != null && _List_OrderAction.check_Action(_stOrder.Status, action)
                                                && _stOrder.OrderSource != EnumOrderSource.CoreMessage;
                             break;
-                        case EnumDBAction.DB_ACTION_ORDER_RESET_DRIVER:
+                        case EnumDBAction.ORDER_SET_DRIVER:
                             // With no order selected the button stays visible, so the toolbar
                             // layout does not jump when the selection clears.
                             item.Visible = _stOrder == null || _List_OrderAction.check_Action(_stOrder.Status, action);
@@ -121,7 +121,7 @@ namespace CYVADEX.UserControls {
                                 item.Enabled = item.Enabled && _stOrder.OrderSource != EnumOrderSource.CoreMessage;
                             }
                             break;
-                        case EnumDBAction.DB_ACTION_ORDER_GET:
+                        case EnumDBAction.ORDER_BUY:
                             if (_stOrder == null) {
                                 item.Enabled = false;
                             } else {
@@ -140,7 +140,7 @@ namespace CYVADEX.UserControls {
                         // Does not depend on the order. In JOBS it needs supervision and more than
                         // one allowable city. Elsewhere more than one enabled office login is also
                         // enough. The button is hidden whenever it is disabled.
-                        case EnumDBAction.DB_ACTION_OPERATOR_LOGIN: {
+                        case EnumDBAction.OPERATOR_LOGIN: {
                             if (OrderListType == _ET_OrderListType.JOBS) {
                                 item.Enabled = ListOrganization.IsSupervised("") && ListAllowableCity.FindAll(true, true).Count > 1;
                             } else {
@@ -151,31 +151,31 @@ namespace CYVADEX.UserControls {
                         }
                         break;
 
-                        case EnumDBAction.DB_ACTION_ORDER_CHANGE:
+                        case EnumDBAction.ORDER_CHANGE_ORDER:
                             // With no selection the previous Enabled value is kept unchanged.
                             if (_stOrder != null) {
                                 item.Enabled = OrderListType == _ET_OrderListType.GROUP ||
                                                OrderListType == _ET_OrderListType.GROUP_ORDER_LINE;
                             }
                             break;
-                        case EnumDBAction.DB_ACTION_ORDER_MOVE_SELECT:
-                        case EnumDBAction.DB_ACTION_ORDER_MOVE_AUTO_SELECT:
-                        case EnumDBAction.DB_ACTION_ORDERS_EXPORT:
+                        case EnumDBAction.ORDER_MOVE_SELECT:
+                        case EnumDBAction.ORDER_MOVE_AUTO_SELECT:
+                        case EnumDBAction.EXPORT_EXCEL:
                             item.Enabled = true;
                             // Uses continue instead of break, so these buttons skip the ReadOnly
                             // check below and stay enabled even for read-only orders.
                             continue;
-                        case EnumDBAction.DB_ACTION_ORDER_PRIHV:
+                        case EnumDBAction.ORDER_PRIHV:
                             // Enabled if the status allows either PRIHV or
                             // EXPECTED_BY_COORDINATION. Without a selected row the previous state
                             // is kept.
                             if (_stOrder != null && dGV_Orders.CurrentRowId.Length > 0) {
-                                item.Enabled = _List_OrderAction.check_Action(_stOrder.Status, EnumDBAction.DB_ACTION_ORDER_PRIHV) ||
+                                item.Enabled = _List_OrderAction.check_Action(_stOrder.Status, EnumDBAction.ORDER_PRIHV) ||
                                                _List_OrderAction.check_Action(_stOrder.Status,
-                                                                              EnumDBAction.DB_ACTION_ORDER_EXPECTED_BY_COORDINATION);
+                                                                              EnumDBAction.ORDER_EXPECTED_BY_COORDINATION);
                             }
                             break;
-                        case EnumDBAction.DB_ACTION_ORDER_GET_OUT: {
+                        case EnumDBAction.ORDER_CANCEL_BOUGHT: {
                             // The buyer lookup applies only to an OPERATING list with an order
                             // selected, and an auto buyer or an unknown buyer disables the button.
                             if (_stOrder == null || OrderListType != _ET_OrderListType.OPERATING) {
@@ -188,7 +188,7 @@ namespace CYVADEX.UserControls {
                             }
                         }
                         break;
-                        case EnumDBAction.DB_ACTION_ORDER_MOVE_TO_OTHER_OFFICES: {
+                        case EnumDBAction.ORDER_MOVE_TO_OTHER_OFFICES: {
                             item.Enabled = _stOrder != null && Access.CheckAction(action) && dGV_Orders.CurrentRowId.Length > 0;
                             // An unassigned order that has a seller can be moved only if the
                             // seller organization is supervised.
@@ -206,16 +206,16 @@ namespace CYVADEX.UserControls {
                                 // result, and they run only when the generic check already passed
                                 // and a row is current.
                                 if (dGV_Orders.CurrentRowId.Length > 0 && item.Enabled) {
-                                    if (action == EnumDBAction.DB_ACTION_CHANGE_EXEC_TIME) {
+                                    if (action == EnumDBAction.CHANGE_EXEC_TIME) {
                                         item.Enabled = _stOrder != null && !_stOrder.IsNoSell &&
-                                                       _stOrder.ServiceParentType == EnumServiceType.TAXI &&
+                                                       _stOrder.ServiceParentType == EnumServiceType.Taxi &&
                                                        _stOrder.OrganizationSellerId.Trim().Length == 0 &&
                                                        !_stOrder.Tariff.Contractor.NoSell.GetValueOrDefault() &&
                                                        !_stOrder.IsBadStory;
                                     }
-                                    if (action == EnumDBAction.DB_ACTION_ORDER_COMPLETE) {
-                                        item.Enabled = _stOrder != null && _stOrder.Status != EnumOrderStatus.ODPS_CLOSED &&
-                                                       !_stOrder.IsNoSell && _stOrder.ServiceParentType == EnumServiceType.TAXI &&
+                                    if (action == EnumDBAction.ORDER_COMPLETE) {
+                                        item.Enabled = _stOrder != null && _stOrder.Status != EnumOrderStatus.Close &&
+                                                       !_stOrder.IsNoSell && _stOrder.ServiceParentType == EnumServiceType.Taxi &&
                                                        !_stOrder.Tariff.Contractor.NoSell.GetValueOrDefault() &&
                                                        !_stOrder.IsBadStory &&
                                                        !_stOrder.IsSpam;
@@ -224,9 +224,9 @@ namespace CYVADEX.UserControls {
                                         item.Visible = _stOrder != null && _stOrder.Status != EnumOrderStatus.ODPS_INCOMPLETED
                                                        && _stOrder.Status != EnumOrderStatus.ODPS_CLIENTERROR;
                                     }
-                                    if (action == EnumDBAction.DB_ACTION_ORDER_COMPLETE_CLOSED) {
-                                        item.Enabled = _stOrder != null && _stOrder.Status != EnumOrderStatus.ODPS_CLOSED
-                                                       && !_stOrder.IsNoSell && _stOrder.ServiceParentType == EnumServiceType.TAXI &&
+                                    if (action == EnumDBAction.ORDER_COMPLETE_CLOSED) {
+                                        item.Enabled = _stOrder != null && _stOrder.Status != EnumOrderStatus.Close
+                                                       && !_stOrder.IsNoSell && _stOrder.ServiceParentType == EnumServiceType.Taxi &&
                                                        !_stOrder.Tariff.Contractor.NoSell.GetValueOrDefault();
                                         if (_stOrder != null) {
                                             item.Visible = _stOrder.Status == EnumOrderStatus.ODPS_INCOMPLETED ||
@@ -256,12 +256,12 @@ namespace CYVADEX.UserControls {
             foreach (ToolStripItem item in _contextMenu.Items) {
                 EnumDBAction action = ((_ST_Action)((EST_ObjectTag)item.Tag).Tag1).enumDBAction;
                 switch (action) {
-                case EnumDBAction.DB_ACTION_ORDER_ACCEPT:
-                case EnumDBAction.DB_ACTION_ORDER_NOACCEPT:
-                case EnumDBAction.DB_ACTION_ORDER_CHANGE_SERVISE:
+                case EnumDBAction.ORDER_ACCEPT:
+                case EnumDBAction.ORDER_NOACCEPT:
+                case EnumDBAction.ORDER_CHANGE_SERVISE:
                     enabled = _List_OrderAction.check_Action(_stOrder.Status, action) && _stOrder.OrderSource != EnumOrderSource.CoreMessage;
                     break;
-                case EnumDBAction.DB_ACTION_ORDER_RESET_DRIVER:
+                case EnumDBAction.ORDER_SET_DRIVER:
                     if (((EST_ObjectTag)item.Tag).Tag1 == _T_Options.DB_ACTION_ORDER_RESET_DRIVER) {
                         enabled = (_stOrder.IsSetCallsign || _stOrder.IsSetDriver) &&
                                   _List_OrderAction.check_Action(_stOrder.Status, action);
@@ -304,11 +304,11 @@ namespace CYVADEX.UserControls {
                     }
                     enabled = enabled && _stOrder.OrderSource != EnumOrderSource.CoreMessage;
                     break;
-                case EnumDBAction.DB_ACTION_ORDER_CHANGE:
+                case EnumDBAction.ORDER_CHANGE_ORDER:
                     enabled = _stOrder.Status != EnumOrderStatus.None && (OrderListType == _ET_OrderListType.GROUP ||
                                OrderListType == _ET_OrderListType.GROUP_ORDER_LINE);
                     break;
-                case EnumDBAction.DB_ACTION_ORDER_MOVE_GOLD: {
+                case EnumDBAction.ORDER_CLEAR_CHANGE_FLAG: {
                     if (((EST_ObjectTag)item.Tag).Tag1 == _T_Options.DB_ACTION_ORDER_CLEAR_DOUBLE_PENETRATION_FLAG) {
                         // Bit 0x800000 (8388608) of ChangeFlag chooses which of the two tagged
                         // items shows. The clearing item needs the bit set, and the other item
@@ -319,56 +319,56 @@ namespace CYVADEX.UserControls {
                     }
                 }
                 break;
-                case EnumDBAction.DB_ACTION_ORDER_ACCEPT_CHANGE_EXEC_TIME:
-                    enabled = action == EnumDBAction.DB_ACTION_ORDER_ACCEPT_CHANGE_EXEC_TIME &&
+                case EnumDBAction.ORDER_ACCEPT_CHANGE_EXEC_TIME:
+                    enabled = action == EnumDBAction.ORDER_ACCEPT_CHANGE_EXEC_TIME &&
                               _stOrder.ChangeFlag.IsSetFlag(268435456L) && Access.CheckAction(action);
                     break;
 
-                case EnumDBAction.DB_ACTION_CHANGE_EXEC_TIME:
+                case EnumDBAction.CHANGE_EXEC_TIME:
                     enabled = _stOrder.OrganizationSellerId.Length == 0 && _stOrder.Status != EnumOrderStatus.None && _List_OrderAction.check_Action(_stOrder.Status, action)
-                              && _stOrder.ServiceParentType == EnumServiceType.TAXI && !_stOrder.IsNoSell &&
+                              && _stOrder.ServiceParentType == EnumServiceType.Taxi && !_stOrder.IsNoSell &&
                               !_stOrder.Tariff.Contractor.NoSell.GetValueOrDefault()
                               && !_stOrder.IsBadStory;
                     break;
-                case EnumDBAction.DB_ACTION_ORDER_COMPLETE:
+                case EnumDBAction.ORDER_COMPLETE:
                     enabled = _stOrder.Status != EnumOrderStatus.None && _List_OrderAction.check_Action(_stOrder.Status, action)
-                              && _stOrder.ServiceParentType == EnumServiceType.TAXI &&
+                              && _stOrder.ServiceParentType == EnumServiceType.Taxi &&
                               !_stOrder.IsNoSell &&
                               _stOrder.Status != EnumOrderStatus.ODPS_CLIENTERROR &&
                               !_stOrder.Tariff.Contractor.NoSell.GetValueOrDefault()
                               && !_stOrder.IsBadStory && !_stOrder.IsSpam;
                     _List_OrderAction.check_Action(_stOrder.Status, action);
                     break;
-                case EnumDBAction.DB_ACTION_ORDER_COMPLETE_CLOSED:
+                case EnumDBAction.ORDER_COMPLETE_CLOSED:
                     enabled = _stOrder.Status != EnumOrderStatus.None && _List_OrderAction.check_Action(_stOrder.Status, action)
-                              && _stOrder.ServiceParentType == EnumServiceType.TAXI &&
+                              && _stOrder.ServiceParentType == EnumServiceType.Taxi &&
                               !_stOrder.IsNoSell &&
                               _stOrder.Status == EnumOrderStatus.ODPS_CLIENTERROR &&
                               !_stOrder.Tariff.Contractor.NoSell.GetValueOrDefault();
                     break;
 
-                case EnumDBAction.DB_ACTION_ORDER_PRIHV:
-                    enabled = _stOrder.Status != EnumOrderStatus.None && (_List_OrderAction.check_Action(_stOrder.Status, EnumDBAction.DB_ACTION_ORDER_PRIHV) ||
+                case EnumDBAction.ORDER_PRIHV:
+                    enabled = _stOrder.Status != EnumOrderStatus.None && (_List_OrderAction.check_Action(_stOrder.Status, EnumDBAction.ORDER_PRIHV) ||
                                                              _List_OrderAction.check_Action(_stOrder.Status,
-                                                                                            EnumDBAction.DB_ACTION_ORDER_EXPECTED_BY_COORDINATION));
+                                                                                            EnumDBAction.ORDER_EXPECTED_BY_COORDINATION));
                     break;
-                case EnumDBAction.DB_ACTION_ORDER_GET_OUT:
-                    enabled = _stOrder.Status != EnumOrderStatus.None && _List_OrderAction.check_Action(_stOrder.Status, EnumDBAction.DB_ACTION_ORDER_GET_OUT);
+                case EnumDBAction.ORDER_CANCEL_BOUGHT:
+                    enabled = _stOrder.Status != EnumOrderStatus.None && _List_OrderAction.check_Action(_stOrder.Status, EnumDBAction.ORDER_CANCEL_BOUGHT);
                     if (OrderListType == _ET_OrderListType.OPERATING && _stOrder.Status != EnumOrderStatus.None) {
                         Organization buyer = ((ListBase<Organization>)ListOrganization.Get()).Find(_stOrder.OrganizationBuyerId);
-                        enabled = buyer != null && _List_OrderAction.check_Action(_stOrder.Status, EnumDBAction.DB_ACTION_ORDER_GET_OUT) && !buyer.IsAuto;
+                        enabled = buyer != null && _List_OrderAction.check_Action(_stOrder.Status, EnumDBAction.ORDER_CANCEL_BOUGHT) && !buyer.IsAuto;
                     } else {
-                        enabled = _stOrder.Status != EnumOrderStatus.None && _List_OrderAction.check_Action(_stOrder.Status, EnumDBAction.DB_ACTION_ORDER_GET_OUT);
+                        enabled = _stOrder.Status != EnumOrderStatus.None && _List_OrderAction.check_Action(_stOrder.Status, EnumDBAction.ORDER_CANCEL_BOUGHT);
                     }
                     break;
-                case EnumDBAction.DB_ACTION_ORDER_MOVE_TO_OTHER_OFFICES:
+                case EnumDBAction.ORDER_MOVE_TO_OTHER_OFFICES:
                     enabled = Access.CheckAction(action);
                     if (_stOrder != null && _stOrder.OrganizationSellerId.Length > 0 && !_stOrder.IsSetCallsign
                         && !_stOrder.IsSetDriver) {
                         enabled = enabled && ListOrganization.IsSupervised(_stOrder.OrganizationSellerId);
                     }
                     break;
-                case EnumDBAction.DB_ACTION_ORDER_GET: {
+                case EnumDBAction.ORDER_BUY: {
                     if (_stOrder != null) {
                         var delay = _List_Orders.GetAdvanceOrderDelay(Global.OfficeId, ((int)_stOrder.ServiceType).ToString(), _stOrder) ?? new OfficeDelay();
                         enabled = _List_OrderAction.check_Action(_stOrder.Status, action) && dGV_Orders.CurrentRowId.Length > 0
@@ -386,12 +386,12 @@ namespace CYVADEX.UserControls {
                               && _stOrder.OrganizationSellerId.Length == 0 && _stOrder.IsCashless
                               && Access.CheckAction(action);
                     break;
-                case EnumDBAction.DB_ACTION_ORDER_MOVE_TO_CONFIRM:
+                case EnumDBAction.ORDER_MOVE_TO_CONFIRM:
                     enabled = _stOrder.Status == EnumOrderStatus.WAIT_REPEAT_BROADCAST_RETURN_TO_WARNING && _stOrder.OrganizationBuyerId.Length == 0
                               && _stOrder.OrganizationSellerId.Length == 0 && !_stOrder.IsCashless
                               && Access.CheckAction(action);
                     break;
-                case EnumDBAction.DB_ACTION_ORDER_MOVE_TO_DISTRIBUTION:
+                case EnumDBAction.ORDER_MOVE_TO_DISTRIBUTION:
                     enabled = (_stOrder.Status == EnumOrderStatus.WAIT_REPEAT_BROADCAST_RETURN_TO_WARNING ||
                                _stOrder.Status == EnumOrderStatus.WAIT_REPEAT_BROADCAST) &&
                               Access.CheckAction(action);
@@ -403,7 +403,7 @@ namespace CYVADEX.UserControls {
                         true
                     );
                     break;
-                case EnumDBAction.DB_ACTION_ORDER_UPLIST:
+                case EnumDBAction.ORDER_UPLIST:
                     enabled = _stOrder.Status != EnumOrderStatus.None && _List_OrderAction.check_Action(_stOrder.Status, action);
 
                     Organization buyer1 = ((ListBase<Organization>)ListOrganization.Get()).Find(_stOrder.OrganizationBuyerId);
@@ -444,8 +444,8 @@ namespace CYVADEX.UserControls {
                                 dGV_Orders[z, i].Value = null;
                             }
                         }
-                        if (OrderListType == _ET_OrderListType.ACCEPTED || OrderListType == _ET_OrderListType.PURCHASED ||
-                            OrderListType == _ET_OrderListType.HISTORY) {
+                        if (OrderListType == _ET_OrderListType.Accepted || OrderListType == _ET_OrderListType.Sold ||
+                            OrderListType == _ET_OrderListType.History) {
                             // In these list types the Order reference is cut from the tag before
                             // removal.
                             if (dGV_Orders.Rows[i].Tag != null && ((EST_ObjectTag) dGV_Orders.Rows[i].Tag).Tag1 != null)

@@ -128,10 +128,10 @@ namespace CYVADEX.UserControls
                 {
                     case _ET_OrderListType.BY_OFFICE:
                     case _ET_OrderListType.CALL_CENTER:
-                    case _ET_OrderListType.SALE:
-                    case _ET_OrderListType.CURRENT_ADVANCE:
-                    case _ET_OrderListType.CLOSED:
-                    case _ET_OrderListType.BY_CALLSIGN:
+                    case _ET_OrderListType.OnSale_Accepted:
+                    case _ET_OrderListType.Advance:
+                    case _ET_OrderListType.Closed:
+                    case _ET_OrderListType.AllByDriver:
                         {
                             List<EST_BASE> listAllOrder = new List<EST_BASE>(_List_Orders.FindAll());
                             // Walk backwards so that RemoveAt(i) does not shift the entries still
@@ -165,7 +165,7 @@ namespace CYVADEX.UserControls
                                 // belongs to another organization and another operator.
                                 if (isAllowed == false ||
                                     (orderStatus == EnumOrderStatus.PENDING ||
-                                     orderStatus == EnumOrderStatus.WAITING ||
+                                     orderStatus == EnumOrderStatus.Waiting ||
                                      orderStatus == EnumOrderStatus.DELAY) && !isModeOrderSupervision && (res >0 || (order.OrganizationId != ListOffice.CurrentOffice.OrganizationId && order.OperatorId != Global.UserId)))
                                 {
                                     listAllOrder.RemoveAt(i);
@@ -176,7 +176,7 @@ namespace CYVADEX.UserControls
                             // For the sale list, sale orders are merged into the filtered general
                             // list. A sale copy wins over the general copy unless this operator
                             // owns the order or we are in supervision mode.
-                            if (etOrderListType == _ET_OrderListType.SALE)
+                            if (etOrderListType == _ET_OrderListType.OnSale_Accepted)
                             {
                                 // Entries are removed from the list returned by ListOrderSale as
                                 // they are handled.
@@ -238,7 +238,7 @@ namespace CYVADEX.UserControls
                         }
 
                     // ALL and ALL_BY_EXT_FILTER return an empty result when _orderFilter is null.
-                    case _ET_OrderListType.ALL:
+                    case _ET_OrderListType.All:
                         if (_orderFilter != null)
                             listOrder = _List_Orders.get_ListCurrentOrders(_orderFilter);
                         break;
@@ -325,8 +325,8 @@ namespace CYVADEX.UserControls
                 bool isAllowed = false;
                 switch (_etOrderListType)
                 {
-                        #region _ET_OrderListType.BY_CALLSIGN :
-                    case _ET_OrderListType.BY_CALLSIGN:
+                        #region _ET_OrderListType.AllByDriver :
+                    case _ET_OrderListType.AllByDriver:
                     {
                         string callsignName = _oParam1 as string;
                         isAllowed = !String.IsNullOrEmpty(callsignName);
@@ -354,7 +354,7 @@ namespace CYVADEX.UserControls
 
                         break;
                     }
-                        #endregion _ET_OrderListType.BY_CALLSIGN
+                        #endregion _ET_OrderListType.AllByDriver
                         #region _ET_OrderListType.CALL_CENTER :
                     case _ET_OrderListType.CALL_CENTER:
                     {
@@ -393,13 +393,13 @@ namespace CYVADEX.UserControls
                         // of 300 s gives 30 − 5 = 25 minutes. The SALE branch uses the opposite of
                         // this threshold.
                         isAllowed = orderStatus == EnumOrderStatus.PENDING
-                                    || (orderStatus == EnumOrderStatus.WAITING && _stOrder.IsCurrent) ||
+                                    || (orderStatus == EnumOrderStatus.Waiting && _stOrder.IsCurrent) ||
                                     (_stOrder.IsTimePlus &&
                                      (orderStatus == EnumOrderStatus.DELAY ||
-                                      orderStatus == EnumOrderStatus.WAITING)) ||
+                                      orderStatus == EnumOrderStatus.Waiting)) ||
                                     (!_stOrder.IsTimePlus &&
                                      (orderStatus == EnumOrderStatus.DELAY ||
-                                      orderStatus == EnumOrderStatus.WAITING) &&
+                                      orderStatus == EnumOrderStatus.Waiting) &&
                                      (_stOrder.getOrigRemainderTime_minut(_dtNow) <=
                                       (30 - TimeSpan.FromSeconds(officeDelay.OrderDelay).TotalMinutes)));
 
@@ -421,13 +421,13 @@ namespace CYVADEX.UserControls
                         break;
                     }
                         #endregion _ET_OrderListType.BY_OFFICE
-                        #region _ET_OrderListType.CURRENT_ADVANCE :
-                    case _ET_OrderListType.CURRENT_ADVANCE:
+                        #region _ET_OrderListType.Advance :
+                    case _ET_OrderListType.Advance:
                     {
                         // Advance orders that are ACCEPTED show here once 30 minutes or fewer
                         // remain. Above 30 they fall to the SALE list.
-                        isAllowed = (orderStatus == EnumOrderStatus.ACCEPTED && _stOrder.IsCurrent) ||
-                                    (orderStatus == EnumOrderStatus.ACCEPTED && _stOrder.IsAdvance &&
+                        isAllowed = (orderStatus == EnumOrderStatus.Accepted && _stOrder.IsCurrent) ||
+                                    (orderStatus == EnumOrderStatus.Accepted && _stOrder.IsAdvance &&
                                      _stOrder.getOrigRemainderTime_minut(_dtNow) <= 30) ||
                                     (orderStatus == EnumOrderStatus.ALDLY || orderStatus == EnumOrderStatus.ALWAIT) ||
                                     (orderStatus == EnumOrderStatus.WARNING);
@@ -443,11 +443,11 @@ namespace CYVADEX.UserControls
                                          _stOrder.OfficeId.Length == 0 || _stOrder.OfficeId == (String) _oParam2;
                         break;
                     }
-                        #endregion _ET_OrderListType.CURRENT_ADVANCE
-                        #region _ET_OrderListType.CLOSED :
-                    case _ET_OrderListType.CLOSED:
+                        #endregion _ET_OrderListType.Advance
+                        #region _ET_OrderListType.Closed :
+                    case _ET_OrderListType.Closed:
                         {
-                            isAllowed = (orderStatus == EnumOrderStatus.CLOSED) && (
+                            isAllowed = (orderStatus == EnumOrderStatus.Close) && (
                                 ListOrganization.IsSupervised(_stOrder.OrganizationId) ||
                                 (!String.IsNullOrEmpty(_stOrder.OrganizationBuyerId) && ListOrganization.IsSupervised(_stOrder.OrganizationBuyerId)));
 
@@ -457,9 +457,9 @@ namespace CYVADEX.UserControls
 
                             break;
                         }
-                        #endregion _ET_OrderListType.CLOSED
-                        #region _ET_OrderListType.SALE :
-                    case _ET_OrderListType.SALE:
+                        #endregion _ET_OrderListType.Closed
+                        #region _ET_OrderListType.OnSale_Accepted :
+                    case _ET_OrderListType.OnSale_Accepted:
                         {
                             var officeDelay = _stOfficeDelay ??
                                               _List_Orders.GetAdvanceOrderDelay(Global.OfficeId,
@@ -472,8 +472,8 @@ namespace CYVADEX.UserControls
                             // needs the technical sale delay to have passed, more than 30 minutes
                             // to remain, and no time-plus.
                             if (_stOrder.IsAdvance && (orderStatus == EnumOrderStatus.NP
-                                                        || ((orderStatus == EnumOrderStatus.DELAY || orderStatus == EnumOrderStatus.WAITING) && !_stOrder.IsTimePlus && _stOrder.getOrigRemainderTime_minut(_dtNow) > (30 - TimeSpan.FromSeconds(officeDelay.OrderDelay).TotalMinutes))
-                                                        || ((orderStatus == EnumOrderStatus.NONAME) &&
+                                                        || ((orderStatus == EnumOrderStatus.DELAY || orderStatus == EnumOrderStatus.Waiting) && !_stOrder.IsTimePlus && _stOrder.getOrigRemainderTime_minut(_dtNow) > (30 - TimeSpan.FromSeconds(officeDelay.OrderDelay).TotalMinutes))
+                                                        || ((orderStatus == EnumOrderStatus.None) &&
                                                             (_dtNow.Subtract(_stOrder.TimeSell).TotalSeconds > Global.SaleOrderTechnicalDelay && _stOrder.getOrigRemainderTime_minut(_dtNow) > 30 && !_stOrder.IsTimePlus)
                                                             && _stOrder.OrganizationSellerId != ListOffice.CurrentOffice.OrganizationId
                                                             && (blAllowedCity || (_oParam2 == null || ((String)_oParam2).Length == 0)))
@@ -481,7 +481,7 @@ namespace CYVADEX.UserControls
                             {
                                 isAllowed = true;
                             }
-                            else if (_stOrder.IsAdvance && orderStatus == EnumOrderStatus.ACCEPTED)
+                            else if (_stOrder.IsAdvance && orderStatus == EnumOrderStatus.Accepted)
                             {
                                 // An ACCEPTED advance order stays on sale only while more than 30
                                 // minutes remain.
@@ -496,13 +496,13 @@ namespace CYVADEX.UserControls
                             // buyer or seller. NONAME orders need another seller and an allowed
                             // city.
                             if (isAllowed)
-                                isAllowed &= orderStatus != EnumOrderStatus.NONAME &&
+                                isAllowed &= orderStatus != EnumOrderStatus.None &&
                                              (ListOrganization.IsSupervised(_stOrder.OrganizationId) ||
                                               (!String.IsNullOrEmpty(_stOrder.OrganizationBuyerId) &&
                                                ListOrganization.IsSupervised(_stOrder.OrganizationBuyerId)) ||
                                               (!String.IsNullOrEmpty(_stOrder.OrganizationSellerId) &&
                                                ListOrganization.IsSupervised(_stOrder.OrganizationSellerId))) ||
-                                             ((orderStatus == EnumOrderStatus.NONAME &&
+                                             ((orderStatus == EnumOrderStatus.None &&
                                                _stOrder.OrganizationSellerId != ListOffice.CurrentOffice.OrganizationId) && blAllowedCity);
 
                             if (isAllowed)
@@ -512,7 +512,7 @@ namespace CYVADEX.UserControls
                             // NONAME orders from another organization face extra seller checks.
                             // Supervised sellers are excluded here, because those orders are
                             // matched in get_ListOrder.
-                            if (isAllowed && orderStatus == EnumOrderStatus.NONAME &&
+                            if (isAllowed && orderStatus == EnumOrderStatus.None &&
                                 _stOrder.OrganizationSellerId.Length != 0 &&
                                 _stOrder.OrganizationSellerId != ListOffice.CurrentOffice.OrganizationId)
                             {
@@ -567,7 +567,7 @@ namespace CYVADEX.UserControls
 
                             // NONAME orders whose tariff is other than "1" depend on the
                             // organization's ShowTradeContractorOrder setting.
-                            if (isAllowed && orderStatus == EnumOrderStatus.NONAME &&
+                            if (isAllowed && orderStatus == EnumOrderStatus.None &&
                                 !String.IsNullOrEmpty(_stOrder.TariffId) && _stOrder.TariffId != "1")
                             {
                                 isAllowed &= ListOffice.CurrentOffice.Organization.ShowTradeContractorOrder;
@@ -575,14 +575,14 @@ namespace CYVADEX.UserControls
 
                             // YAND-sourced orders are shown only when the organization enables
                             // ShowTradeYandexOrder.
-                            if (isAllowed && _stOrder.OrderSource == EnumOrderSource.YAND)
+                            if (isAllowed && _stOrder.OrderSource == EnumOrderSource.Yandex)
                             {
                                 isAllowed &= ListOffice.CurrentOffice.Organization.ShowTradeYandexOrder;
                             }
 
                             break;
                         }
-                        #endregion _ET_OrderListType.SALE
+                        #endregion _ET_OrderListType.OnSale_Accepted
                         #region _ET_OrderListType.SALEDESK :
                     case _ET_OrderListType.SALEDESK:
                         {
@@ -645,7 +645,7 @@ namespace CYVADEX.UserControls
                                 isAllowed &= ListOffice.CurrentOffice.Organization.ShowTradeContractorOrder;
                             }
 
-                            if (isAllowed && _stOrder.OrderSource == EnumOrderSource.YAND)
+                            if (isAllowed && _stOrder.OrderSource == EnumOrderSource.Yandex)
                             {
                                 isAllowed &= ListOffice.CurrentOffice.Organization.ShowTradeYandexOrder;
                             }

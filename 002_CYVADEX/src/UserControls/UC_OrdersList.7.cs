@@ -49,7 +49,7 @@ namespace CYVADEX.UserControls
                 {
                     return false;
                 }
-                if (stOrder.Status == EnumOrderStatus.ADVANCE) // Если заказ - это предварительный, то проверим время на возможность работы
+                if (stOrder.Status == EnumOrderStatus.AcceptedAdvance) // Если заказ - это предварительный, то проверим время на возможность работы
                 {
                     // Advance orders can be handled only after their buy time plus the GoldDelay
                     // in milliseconds plus the office OrderDelay in seconds. If no office delay is
@@ -206,10 +206,10 @@ namespace CYVADEX.UserControls
                                     case cyvadex.core.Enums.EnumOrderLockType.ACTION:
                                         sWarning += '\'' + CommonStrings.FMAIN_USER_ACTION_CALL + '\'';
                                         break;
-                                    case cyvadex.core.Enums.EnumOrderLockType.CHANGE_ORDER:
+                                    case cyvadex.core.Enums.EnumOrderLockType.Changeing:
                                         sWarning += '\'' + CommonStrings.FMAIN_USER_ACTION_CHANGE_ORDER + '\'';
                                         break;
-                                    case cyvadex.core.Enums.EnumOrderLockType.SET_DRIVER:
+                                    case cyvadex.core.Enums.EnumOrderLockType.SetDriver:
                                         sWarning += '\'' + CommonStrings.FMAIN_USER_ACTION_SET_DRIVER + '\'';
                                         break;
                                     case cyvadex.core.Enums.EnumOrderLockType.SET_ACTION:
@@ -349,7 +349,7 @@ namespace CYVADEX.UserControls
                             // reserve, then the phone counters.
                             if (stOrder.ChangeFlag.IsSetFlag(_e_Flags.FLAG_BIT_ALARMTIME) &&
                                 stOrder.Status != EnumOrderStatus.ORDERED_ACCEPTED_BY_AUTO &&
-                                stOrder.Status != EnumOrderStatus.ORDERED &&
+                                stOrder.Status != EnumOrderStatus.Accepted &&
                                 stOrder.Status != EnumOrderStatus.ORDERED_BY_CORRIDOR)
                             {
                                 MessageBox.Show(CommonStrings.ORDER_DEFAULT_ACTION_ERROR_1, ErrorList.Error_20102, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -357,7 +357,7 @@ namespace CYVADEX.UserControls
                             }
                             if (stOrder.ChangeFlag.IsSetFlag(_e_Flags.FLAG_BIT_RESERVE) &&
                                 stOrder.Status != EnumOrderStatus.ORDERED_ACCEPTED_BY_AUTO &&
-                                stOrder.Status != EnumOrderStatus.ORDERED &&
+                                stOrder.Status != EnumOrderStatus.Accepted &&
                                 stOrder.Status != EnumOrderStatus.ORDERED_BY_CORRIDOR)
                             {
                                 MessageBox.Show(CommonStrings.ORDER_DEFAULT_ACTION_ERROR_2 + '\n' + CommonStrings.ORDER_DEFAULT_ACTION_ERROR_4,
@@ -368,7 +368,7 @@ namespace CYVADEX.UserControls
                             if ((stOrder.ChangeFlag.IsSetFlag(_e_Flags.FLAG_BIT_COUNT_PHONE_GIVE_INFO) ||
                                  stOrder.ChangeFlag.IsSetFlag(_e_Flags.FLAG_BIT_COUNT_PHONE_TAKE_FaX)) &&
                                 (stOrder.Status != EnumOrderStatus.ORDERED_ACCEPTED_BY_AUTO &&
-                                 stOrder.Status != EnumOrderStatus.ORDERED &&
+                                 stOrder.Status != EnumOrderStatus.Accepted &&
                                  stOrder.Status != EnumOrderStatus.ORDERED_BY_CORRIDOR))
                             {
                                 // The seller organization is looked up twice. If it is not found,
@@ -383,7 +383,7 @@ namespace CYVADEX.UserControls
                             // LONG_ORDER, sends the operator to F6 to clear it first.
                             if (stOrder.ChangeFlag.IsSet && _e_Flags.FLAG_BIT_LONG_ORDER != stOrder.ChangeFlag.Value &&
                                 stOrder.Status != EnumOrderStatus.ORDERED_ACCEPTED_BY_AUTO &&
-                                stOrder.Status != EnumOrderStatus.ORDERED &&
+                                stOrder.Status != EnumOrderStatus.Accepted &&
                                 stOrder.Status != EnumOrderStatus.ORDERED_BY_CORRIDOR)
                             {
                                 MessageBox.Show(ErrorList.Error_20229 + " [F6]", ErrorList.Error_20102, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -596,7 +596,7 @@ namespace CYVADEX.UserControls
             // In history, or when nothing is selected, listeners get a null order. For the
             // remaining advance and temporary driver lists, the selected row is made current and
             // republished. Other list types keep their state.
-            if (dGV_Orders.SelectedRows.Count == 0 || OrderListType == _ET_OrderListType.ORDER_HISTORY)
+            if (dGV_Orders.SelectedRows.Count == 0 || OrderListType == _ET_OrderListType.History)
             {
                 OnEvSelectedChanged(null);
             }
@@ -637,7 +637,7 @@ namespace CYVADEX.UserControls
         private static Cell getCell_Service(Order _stOrder, DateTime _dtNow, _ET_OrderListType _type)
         {
             var stCell = new Cell();
-            stCell.DataType = EnumCellDataType.IMAGE;
+            stCell.DataType = EnumCellDataType.Image;
 
             // A lock icon and its tooltip replace the service image only when there is both a
             // locking user and a lock type. An unknown lock type keeps the service image.
@@ -655,7 +655,7 @@ namespace CYVADEX.UserControls
                         stCell.sToolTip = CommonStrings.FMAIN_USER_ACTION_CALL + "\r\n";
                         break;
                     }
-                    case cyvadex.core.Enums.EnumOrderLockType.CHANGE_ORDER:
+                    case cyvadex.core.Enums.EnumOrderLockType.Changeing:
                     {
                         stCell.Image = new CellImage
                         {
@@ -665,7 +665,7 @@ namespace CYVADEX.UserControls
                         stCell.sToolTip = CommonStrings.FMAIN_USER_ACTION_CHANGE_ORDER + "\r\n";
                         break;
                     }
-                    case cyvadex.core.Enums.EnumOrderLockType.SET_DRIVER:
+                    case cyvadex.core.Enums.EnumOrderLockType.SetDriver:
                     {
                         stCell.Image = new CellImage
                         {
@@ -742,7 +742,7 @@ namespace CYVADEX.UserControls
             stCell.iSortValue = Convert.ToInt64(_stOrder.ServiceParentType) * (long)1E10;
             stCell.iSortValue += Convert.ToInt64(_stOrder.ServiceType) * (long)1E8;
             stCell.iSortValue += Convert.ToInt64(_stOrder.IsAdvance) * (long)1E7;
-            if (_type == _ET_OrderListType.ORDER_HISTORY)
+            if (_type == _ET_OrderListType.History)
             {
                 // History sorts by the age of the last status change. Other lists sort by the time
                 // remaining.
@@ -757,7 +757,7 @@ namespace CYVADEX.UserControls
         // ==========================================================================================================
         private static Cell getCell_Callsign(Order _stOrder, DateTime _dtNow, _ET_OrderListType _type)
         {
-            var stCell = new Cell {DataType = EnumCellDataType.STRING};
+            var stCell = new Cell {DataType = EnumCellDataType.Text};
 
             try
             {
@@ -779,7 +779,7 @@ namespace CYVADEX.UserControls
                 // The callsign must be numeric or Convert throws. The catch below then logs it,
                 // and the cell keeps its text but has a partial sort key.
                 stCell.iSortValue = stCell.sText.Trim().Length > 0 ? Convert.ToInt64(stCell.sText) * (long)1E15 : 0;
-                if (_type == _ET_OrderListType.ORDER_HISTORY)
+                if (_type == _ET_OrderListType.History)
                 {
                     // The layout is callsign × 1e15, then seconds × 1e8, then order id. This
                     // requires ids below 1e8 and seconds below 1e7 to keep the bands apart.

@@ -56,34 +56,34 @@ namespace CYVADEX.UserControls {
             stCell.iSortValue = (int)_stOrder.StatusSMS;
             // SMS states not listed here leave the tooltip unset.
             switch (_stOrder.StatusSMS) {
-                case EnumOrderStatusSMS.DISABLED:
+                case EnumOrderStatusSMS.Disabled:
                     stCell.sToolTip = DBActionAndStatus.ORDER_STATUS_SMS_DISABLED;
                     break;
-                case EnumOrderStatusSMS.NONE:
+                case EnumOrderStatusSMS.None:
                     stCell.sToolTip = DBActionAndStatus.ORDER_STATUS_SMS_NONE;
                     break;
-                case EnumOrderStatusSMS.MUST_SENT:
+                case EnumOrderStatusSMS.MustSent:
                     stCell.sToolTip = DBActionAndStatus.ORDER_STATUS_SMS_MUST_SENT;
                     break;
-                case EnumOrderStatusSMS.SENT_SMPP_QUEUED:
+                case EnumOrderStatusSMS.Queued:
                     stCell.sToolTip = DBActionAndStatus.ORDER_STATUS_SMS_QUEUED;
                     break;
-                case EnumOrderStatusSMS.SENT_SMPP_SEND_OK:
+                case EnumOrderStatusSMS.Sent:
                     stCell.sToolTip = DBActionAndStatus.ORDER_STATUS_SMS_SENT;
                     break;
-                case EnumOrderStatusSMS.SENT_DELIVERED:
+                case EnumOrderStatusSMS.Delivered:
                     stCell.sToolTip = DBActionAndStatus.ORDER_STATUS_SMS_DELIVERED;
                     break;
-                case EnumOrderStatusSMS.SENT_NOT_DELIVERED:
+                case EnumOrderStatusSMS.NotDelivered:
                     stCell.sToolTip = DBActionAndStatus.ORDER_STATUS_SMS_NOT_DELIVERED;
                     break;
-                case EnumOrderStatusSMS.NOT_SENT:
+                case EnumOrderStatusSMS.NotSent:
                     stCell.sToolTip = DBActionAndStatus.ORDER_STATUS_SMS_NOT_SENT;
                     break;
-                case EnumOrderStatusSMS.SENT_SMPP_SEND_ERROR:
+                case EnumOrderStatusSMS.SentError:
                     stCell.sToolTip = DBActionAndStatus.ORDER_STATUS_SMS_SENT_ERROR;
                     break;
-                case EnumOrderStatusSMS.SENT_LOCAL:
+                case EnumOrderStatusSMS.SentLocal:
                     stCell.sToolTip = DBActionAndStatus.ORDER_STATUS_SMS_SENT_LOCAL;
                     break;
             }
@@ -106,8 +106,8 @@ namespace CYVADEX.UserControls {
             // status part.
             stCell.iSortValue = (200L - (int)stOLStatus.OLStatus) * 100000000L;
             switch (_stOrder.Status) {
-                case EnumOrderStatus.ORDER_ARRIVED:
-                case EnumOrderStatus.ORDER_STARTED:
+                case EnumOrderStatus.DriverArrive:
+                case EnumOrderStatus.Execute:
                     // Zero or negative remaining minutes show an empty cell. The overdue state is
                     // carried by colour only.
                     stCell.sText = _stOrder.getRemainderTime_minut(_dtNow) > 0 ? _stOrder.getRemainderTime_minut(_dtNow).ToString() : "";
@@ -124,7 +124,7 @@ namespace CYVADEX.UserControls {
                         stCell.backColor = _ST_OL_Color.White;
                     }
                     break;
-                case EnumOrderStatus.ORDER_WAITING:
+                case EnumOrderStatus.Waiting:
                     stCell.sText = _stOrder.getRemainderTime_minut(_dtNow) > 0 ? _stOrder.getRemainderTime_minut(_dtNow).ToString() : "";
                     stCell.sToolTip = CommonStrings.ORDER_REMAINDER_TIME;
                     stCell.iSortValue = Convert.ToInt64(_stOrder.GetRemainderTime(_dtNow).TotalMilliseconds);
@@ -135,9 +135,9 @@ namespace CYVADEX.UserControls {
                         stCell.backColor = _ST_OL_Color.Red_orig;
                     }
                     break;
-                case EnumOrderStatus.ORDER_ALLOCATED:
+                case EnumOrderStatus.SetDriver:
                 case EnumOrderStatus.ORDER_CARCOMING:
-                case EnumOrderStatus.ORDER_ACCOMPLISHED:
+                case EnumOrderStatus.Close:
                     int iMinutes = _stOrder.getRemainderTime_minut(_dtNow);
                     // Unlike the arrived and started cases, zero is still shown here; only
                     // negative minutes are blanked.
@@ -171,7 +171,7 @@ namespace CYVADEX.UserControls {
                             stCell.backColor = (_stOrder.Status == EnumOrderStatus.ORDER_CARCOMING) ? _ST_OL_Color.Green : _ST_OL_Color.Yellow;
                             break;
 
-                        case EnumOnListOrderStatus.TIMEISUP:
+                        case EnumOnListOrderStatus.Expired:
                             // A time-plus order that is out of time keeps its default background.
                             if (!_stOrder.IsTimePlus)
                             {
@@ -179,7 +179,7 @@ namespace CYVADEX.UserControls {
                             }
                             break;
 
-                        case EnumOnListOrderStatus.TIMEALERT:
+                        case EnumOnListOrderStatus.Attention_Expired:
                             stCell.backColor = _ST_OL_Color.Red_orig;
                             if (_stOrder.IsNoSell) {
                                 stCell.backColor = _ST_OL_Color.Purple;
@@ -219,8 +219,8 @@ namespace CYVADEX.UserControls {
                     if (_stOrder.Status == EnumOrderStatus.ORDER_ALLOCATED_WAIT) {
                         // Once the SMS is reported sent OK or delivered, the cell shows waiting
                         // time instead of remaining time.
-                        if (_stOrder.StatusSMS == EnumOrderStatusSMS.SENT_DELIVERED ||
-                            _stOrder.StatusSMS == EnumOrderStatusSMS.SENT_SMPP_SEND_OK) {
+                        if (_stOrder.StatusSMS == EnumOrderStatusSMS.Delivered ||
+                            _stOrder.StatusSMS == EnumOrderStatusSMS.Sent) {
                             iMinutes2 = _stOrder.getWaitingTime_minut(_dtNow);
                             stCell.sToolTip = CommonStrings.ORDER_WAITING_TIME;
                         } else {
@@ -246,7 +246,7 @@ namespace CYVADEX.UserControls {
                                 stCell.foreColor = _ST_OL_Color.Black;
                             }
                             break;
-                        case EnumOnListOrderStatus.TIMEISUP:
+                        case EnumOnListOrderStatus.Expired:
                             if (_stOrder.IsTimePlus) {
                                 stCell.backColor = _ST_OL_Color.White;
                                 stCell.foreColor = _ST_OL_Color.Red_orig;
@@ -262,7 +262,7 @@ namespace CYVADEX.UserControls {
                                 }
                             }
                             break;
-                        case EnumOnListOrderStatus.TIMEALERT:
+                        case EnumOnListOrderStatus.Attention_Expired:
                             stCell.backColor = _ST_OL_Color.Red_orig;
                             stCell.foreColor = _ST_OL_Color.White;
                             if (Math.Abs(_stOrder.getRemainderTime_minut(_dtNow)) >= 2) {
@@ -318,7 +318,7 @@ namespace CYVADEX.UserControls {
                     // Only whole waiting minutes are added on top of the list-status part of the
                     // key.
                     stCell.iSortValue += (int)minsWaiting;
-                    if (stOLStatus.OLStatus == EnumOnListOrderStatus.TIMEISUP) {
+                    if (stOLStatus.OLStatus == EnumOnListOrderStatus.Expired) {
                         stCell.sToolTip = CommonStrings.ORDER_DOWN_TIME;
                         stCell.backColor = _ST_OL_Color.Red_orig;
                         stCell.foreColor = _ST_OL_Color.White;
@@ -429,7 +429,7 @@ namespace CYVADEX.UserControls {
             switch (_etOLStatus) {
                 case EnumOnListOrderStatus.ACCOMPLISHED:
                     return Color.Yellow;
-                case EnumOnListOrderStatus.TIMEISUP:
+                case EnumOnListOrderStatus.Expired:
                     return Color.Red;
             }
             throw new Exception("UC_OrderList::getColorsByOLStatus");

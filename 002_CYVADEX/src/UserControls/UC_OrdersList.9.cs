@@ -98,11 +98,11 @@ namespace CYVADEX.UserControls
                             break;
                     }
                     break;
-                case EnumOrderStatus.StateCanceled:
+                case EnumOrderStatus.Cancel:
                     switch (l_stOLStatus.OLStatus)
                     {
                         case EnumOnListOrderStatus.STATE_CANCEL_FAULTED:
-                        case EnumOnListOrderStatus.STATE_CANCEL_OK:
+                        case EnumOnListOrderStatus.Attention_Canceled:
                             // These two states share one branch: the faulted cancel is shown in
                             // blue and the successful cancel in light blue, both with white text.
                             c.backColor = l_stOLStatus.OLStatus == EnumOnListOrderStatus.STATE_CANCEL_FAULTED ? _ST_OL_Color.Blue : _ST_OL_Color.LightBlue2;
@@ -156,12 +156,12 @@ namespace CYVADEX.UserControls
                     break;
                 // StateNothing leaves the cell at the Cell defaults, with no colours set. The
                 // overlays below still apply to it.
-                case EnumOrderStatus.StateNothing:
+                case EnumOrderStatus.None:
                     break;
                 default:
                     switch (l_stOLStatus.OLStatus)
                     {
-                        case EnumOnListOrderStatus.STATE_NULL_0:
+                        case EnumOnListOrderStatus.None:
                         case EnumOnListOrderStatus.STATE_APPLY_FREE_PRE:
                             // Uses the original remaining time in minutes. A negative value means
                             // the original time is already past, so the cell turns red however the
@@ -192,7 +192,7 @@ namespace CYVADEX.UserControls
                             }
                             break;
                         case EnumOnListOrderStatus.STATE_CANCEL_FAULTED:
-                        case EnumOnListOrderStatus.STATE_CANCEL_OK:
+                        case EnumOnListOrderStatus.Attention_Canceled:
                             c.backColor = l_stOLStatus.OLStatus == EnumOnListOrderStatus.STATE_CANCEL_FAULTED ? _ST_OL_Color.Blue : _ST_OL_Color.LightBlue2;
                             c.foreColor = _ST_OL_Color.White;
                             break;
@@ -346,7 +346,7 @@ namespace CYVADEX.UserControls
             // The Yandex and widget checks compare the same OrderSource value, so at most one
             // source icon is added. The image slots can hold at most spam, source and star
             // together.
-            if (_stOrder.OrderSource == EnumOrderSource.YandexGo)
+            if (_stOrder.OrderSource == EnumOrderSource.Yandex)
             {
                 c.DataType = EnumCellDataType.Image;
                 CellImage ci = new CellImage();
@@ -440,8 +440,8 @@ namespace CYVADEX.UserControls
             c.DataType = EnumCellDataType.Text;
 
             if (
-                _stOrder.Status == EnumOrderStatus.StateDone ||
-                _stOrder.Status == EnumOrderStatus.StateRunning
+                _stOrder.Status == EnumOrderStatus.Close ||
+                _stOrder.Status == EnumOrderStatus.Execute
                 )
             {
                 return c;
@@ -768,7 +768,7 @@ namespace CYVADEX.UserControls
             Debug(5, "Refresh_Async _etOrderListType = " + ((int)OrderListType).ToString());
             if (OrderListType == _ET_OrderListType.chat ||
                 OrderListType == _ET_OrderListType.archive_request ||
-                OrderListType == _ET_OrderListType.archive_done
+                OrderListType == _ET_OrderListType.Archive
                 )
             {
                 delegate_Refresh _delegateRefresh = new delegate_Refresh(Refresh_Sync);

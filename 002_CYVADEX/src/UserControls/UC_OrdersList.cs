@@ -40,7 +40,7 @@ namespace CYVADEX.UserControls
             // Change and cancel go at the top of every menu except the reserve list. The reserve
             // case below adds only the buy action. Because of that, a reserve-list menu holds just
             // that action and the unsell item added after the switch.
-            if (OrderListType != _ET_OrderListType.OrdersListTypeReserv)
+            if (OrderListType != _ET_OrderListType.Advance)
             {
                 // ImageScaling None draws each icon at its own size instead of scaling it to the
                 // menu's image area. Icons of different sizes therefore make rows of different
@@ -287,7 +287,7 @@ namespace CYVADEX.UserControls
                 // The assign list is a reduced shift list. It keeps flag clearing, reset driver,
                 // close, shift end and message, but omits the call, arrival, execute and unset
                 // steps.
-                case _ET_OrderListType.OrdersListTypeAssign:
+                case _ET_OrderListType.DriverAssign:
                     _Menu = new ToolStripMenuItem(_T_Options.DB_ACTION_ORDER_CLEAR_CHANGE_FLAG.ToString())
                     {
                         ImageScaling = ToolStripItemImageScaling.None,
@@ -453,7 +453,7 @@ namespace CYVADEX.UserControls
 
                 // The reserve list offers only the buy action, plus unsell after the switch.
                 // Change and cancel are deliberately skipped by the check above the switch.
-                case _ET_OrderListType.OrdersListTypeReserv:
+                case _ET_OrderListType.Advance:
                     _Menu = new ToolStripMenuItem(_T_Options.DB_ACTION_ORDER_SET_DRIVER_BUY.ToString())
                     {
                         ImageScaling = ToolStripItemImageScaling.None,
@@ -468,7 +468,7 @@ namespace CYVADEX.UserControls
                 // In this list, close comes first, ahead of the change-flag item, unlike the other
                 // lists where it sits further down. The reset-for-sale item appears here and in
                 // the close-all lists, but never in the open, today, assign or shift lists.
-                case _ET_OrderListType.OrdersListTypeClose:
+                case _ET_OrderListType.Closed:
                     _Menu = new ToolStripMenuItem(_T_Options.DB_ACTION_ORDER_CLOSE.ToString())
                     {
                         ImageScaling = ToolStripItemImageScaling.None,

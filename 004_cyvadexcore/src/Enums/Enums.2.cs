@@ -83,6 +83,7 @@ namespace cyvadex.core.Enums
         DocType,
         OrganizationCurrency,
         OrderListByDriverShift,
+        DBOT_CLIENT, DBOT_CLIENT_GROUP_ORDER,
     }
 
     /// <summary>
@@ -500,7 +501,15 @@ namespace cyvadex.core.Enums
           /// <summary> время исполнить нарушено
           Attention_WaitForfeit_Expired = 106,
           /// <summary> надо закрыть обязательно
-          Attention_MandatoryDispatcherClose = 107
+          Attention_MandatoryDispatcherClose = 107,
+          // 002's order list: the colour states of its rows and log marks
+          STATE_NULL_1, STATE_APPLY_FREE, STATE_APPLY_FREE_2, STATE_APPLY_FREE_3, STATE_APPLY_FREE_PRE, STATE_APPLY_FREE_RED,
+          STATE_APPLY_FREE_GREENE, STATE_APPLY_FREE_GREENE_2, STATE_APPLY_FREE_GREENE_3, STATE_APPLY_FREE_GREENE_4,
+          STATE_APPLY_FREE_GREENE_5, STATE_APPLY_FREE_GREENE_6, STATE_APPLY_MY_RED, STATE_APPLY_RED, STATE_APPLY_RED_BLINK,
+          STATE_APPLY_RED_BLINK_ALT, STATE_APPLY_RED_DARKGREENE, STATE_APPLY_RED_BLINK_DARKGREENE, STATE_CANCEL_FAULTED,
+          STATE_CANCEL_FAULTED_PRE, ACCOMPLISHED, ACCOMPLISHED1, ACCOMPLISHED2, KOOS10_OK, KOOS10_WARNING, e_Execute,
+          o_60_MustBeAccepted, o_61_OrderState_OnTime, o_62_TimeToBuy, APPROVED_LOG, CANCELLED_LOG, ARRIVED_LOG, STARTED_LOG,
+          CARCOMING_LOG, ACCOMPLISHED_LOG
 
     }
 
@@ -551,6 +560,8 @@ namespace cyvadex.core.Enums
         , Call_SetDriver
         , Call_DriverArrive
         , Call_IdleTime
+        // 002's order list: the locks it takes for a call or an action
+        , ACTION, SET_ACTION, SET_PHONE, ST_ORDER_LOCK_INSPECTOR
     }
 
     public enum EnumOrderPDAStatus
@@ -565,6 +576,8 @@ namespace cyvadex.core.Enums
         , VirtualPDA        = 2 // Мертвая заявка. Видимо удалится при следующем обновлении
         , RealVirtualPhone  = 3 // Дожен прейти в virtual_phone по истечении timeoutVirtualPhone_sec
         , VirtualPhone      = 4 // Мертвая заявка. Видимо удалится при следующем обновлении
+        // 002's order list: the order's state on the driver's PDA
+        , ST_ORDER_PDA_STATUS_NA, ORDERED, ODRERED_TAKEN, WAITED
     }
     public enum EnumOrderSource
     {
@@ -577,6 +590,7 @@ namespace cyvadex.core.Enums
         , SiteCYVADEX       = 3 //основной
         , SiteMobile    = 4
         , Yandex        = 5
+        , CoreMessage, Eventcall, Jida, Widget
     }
 
     /// <summary>
@@ -637,6 +651,12 @@ namespace cyvadex.core.Enums
         , SaledByMe     = 101
         , ActionAll     = -1
         , ActionForCall = -2
+        // 002's order list: the states of the order-status model it shows and colours
+        , StateApply = 200, StateApplyPre, Accepted_0, Assigned_1, CarAssigned_3, CarAppoved_4, InWork_6, CarArrivedToClient_8
+        , ExternalSystemAccepted_10, AddressesEdited_12, CalledToDriver_13, Advance_Invite, Advance_Waiting, ACCEPTEDEE
+        , ALARM, ALDLY, ALWAIT, DELAY, NP, RES, PENDING, PROCESSING, TRANSFERRED, WARNING, ODPS_CLIENTERROR, ODPS_INCOMPLETED
+        , ORDERED_ACCEPTED_BY_AUTO, ORDERED_BY_CORRIDOR, ORDER_ALLOCATED_WAIT, ORDER_CALCULATED, ORDER_CARCOMING
+        , ORDER_DISPATCHED, ORDER_STANDING, ST_ORDER_STATUS_NEDODAN, WAIT_REPEAT_BROADCAST, WAIT_REPEAT_BROADCAST_RETURN_TO_WARNING
     }
     public enum EnumOrderStatusSMS
     {
