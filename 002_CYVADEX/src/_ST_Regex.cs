@@ -7,7 +7,7 @@ namespace CYVADEX
     public Regex rx;
     public bool bCheckOnly;
 
-    public _ST_Regex(string _srx, bool _bCheckOnly)
+    public _ST_Regex(string _srx, bool _bCheckOnly = true)
     {
       // IgnoreCase applies to every pattern; Singleline lets '.' match newlines.
       rx = new Regex(_srx, RegexOptions.IgnoreCase | RegexOptions.Singleline);

@@ -287,7 +287,7 @@ namespace CYVADEX.UserControls
                     {
                         //раньше выставлялась услуга по умолчанию, найденная по PhonePrefix_
                         //теперь устанавливается по офису, указанного в заказе
-                        var office = ListOffice.Find(stOrder.OfficeCallId);
+                        var office = ListOffice.Get().Find(stOrder.OfficeCallId);
 
                         if (office != null)
                         {
@@ -335,7 +335,7 @@ namespace CYVADEX.UserControls
                         // order uses IdleTime. DateTime.MinValue is passed on as null.
                         DateTime dtIdleTime = stOrder.TimeType == EnumOrderTimeType.Advance ? (stOrder.TimeTo > stOrder.IdleTime ? stOrder.TimeTo : stOrder.IdleTime) : stOrder.IdleTime;
 
-                        var _officeCall = ListOffice.Find(stOrder.OfficeCallId);
+                        var _officeCall = ListOffice.Get().Find(stOrder.OfficeCallId);
                         // The balance is asked for only when the phone has an id or a number;
                         // otherwise it is 0.
                         if ((stOrder.Phone.Id.Length > 0) || (stOrder.Phone.Number.Length > 0))
@@ -351,7 +351,7 @@ namespace CYVADEX.UserControls
 
                         _ST_OrderFilter stFilter = new _ST_OrderFilter();
                         stFilter.sPhoneNumber = stOrder.Phone.Number;
-                        var office = ListOffice.Find(stOrder.OfficeCallId);
+                        var office = ListOffice.Get().Find(stOrder.OfficeCallId);
                         stFilter.sPhonePrefix = office == null ? null : office.PhonePrefix_();
                         stFilter.sOfficeCallId = stOrder.OfficeCallId;
                         // ServiceType All becomes an empty string, meaning the filter does not
@@ -383,7 +383,7 @@ namespace CYVADEX.UserControls
                         if (stOrder.TimeType == EnumOrderTimeType.Advance)
                             dtIdleTime = stOrder.TimeTo > stOrder.IdleTime ? stOrder.TimeTo : stOrder.IdleTime;
                         else dtIdleTime = stOrder.IdleTime;
-                        var _officeCall = ListOffice.Find(stOrder.OfficeCallId);
+                        var _officeCall = ListOffice.Get().Find(stOrder.OfficeCallId);
                         if ((stOrder.Phone.Id.Length > 0) || (stOrder.Phone.Number.Length > 0))
                         {
                             stOrder.ClientBalanceWithOrder = _List_Orders.get_ClientBalanceWithOrders(stOrder.Phone.Id, stOrder.Phone.Number,

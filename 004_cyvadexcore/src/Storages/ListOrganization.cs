@@ -154,9 +154,9 @@ namespace cyvadex.core.Storages
                 throw new Exception(CommonStrings.ERROR_CONNECTION);
         }
 
-        public static Organization getOrganizationByCallsign(string _sCallsign)
+        public static Organization getOrganizationByCallsign(string _sCallsign, string _sCityId = null)
         {
-            return Get().FirstOrDefault(o => o.Callsign == _sCallsign);
+            return Get().FirstOrDefault(o => o.Callsign == _sCallsign && (_sCityId == null || o.IsWorkingInThisCity(_sCityId)));
         }
 
         public static int GetAllowableOrganizationCount()
