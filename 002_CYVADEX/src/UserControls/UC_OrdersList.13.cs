@@ -494,9 +494,9 @@ namespace CYVADEX.UserControls
 			{
                 SplasherAction.Show();
 
-				// Assigning this property is the whole action. Any database work happens inside
-				// its setter.
-				_List_Orders.OrderNoSell = _stOrder;
+				// This call is the whole action. Any database work happens inside
+				// it.
+				_List_Orders.set_OrderNoSell(_stOrder);
 			}
 			catch (InternalException iex)
 			{

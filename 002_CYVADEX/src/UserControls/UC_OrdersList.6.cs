@@ -180,7 +180,7 @@ namespace CYVADEX.UserControls
                             {
                                 // Entries are removed from the list returned by ListOrderSale as
                                 // they are handled.
-                                List<Order> listSaleOrder = _List_Orders.ListOrderSale;
+                                List<Order> listSaleOrder = _List_Orders.get_ListOrderSale();
                                 for (Int32 i = listSaleOrder.Count - 1; i >= 0; i--)
                                 {
                                     Order order = listSaleOrder[i];
@@ -259,7 +259,7 @@ namespace CYVADEX.UserControls
                     // removed from the list returned by ListOrderSale.
                     case _ET_OrderListType.SALEDESK:
                     {
-                        listOrder = _List_Orders.ListOrderSale;
+                        listOrder = _List_Orders.get_ListOrderSale();
                         for (Int32 i = listOrder.Count - 1; i >= 0; i--)
                         {
                             Order order = listOrder[i];

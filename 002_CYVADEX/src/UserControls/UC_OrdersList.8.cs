@@ -11,6 +11,7 @@ using cyvadex.core.Data;
 using cyvadex.core.Gui;
 using cyvadex.core;
 using cyvadex.core.Storages;
+using cyvadex.core.Utils;
 using CYVADEX.ESTControls;
 
 namespace CYVADEX.UserControls {
@@ -26,7 +27,7 @@ namespace CYVADEX.UserControls {
 
             Cell stCell = new Cell();
             stCell.DataType = EnumCellDataType.Image;
-            stCell.Image = App._T_Options.get_OrderStatusImage(_stOrder);
+            stCell.Image = CellContent.get_OrderStatusImage(_stOrder);
             // Sort key packs three fields, from most to least significant: status priority ×
             // 10^13, list status × 10^7, then the negated remaining or waiting time in tenths of a
             // second. For example, priority 2, list status 3 and 90 s left give 20000030000000 +
@@ -52,7 +53,7 @@ namespace CYVADEX.UserControls {
         private Cell getCell_OrderStatusSMS(cyvadex.core.Data.Order _stOrder) {
             Cell stCell = new Cell();
             stCell.DataType = EnumCellDataType.Image;
-            stCell.Image = App._T_Options.get_OrderStatusSMSImage(_stOrder);
+            stCell.Image = CellContent.get_OrderStatusSMSImage(_stOrder);
             stCell.iSortValue = (int)_stOrder.StatusSMS;
             // SMS states not listed here leave the tooltip unset.
             switch (_stOrder.StatusSMS) {
