@@ -59,7 +59,7 @@ namespace CYVADEX.UserControls {
       otBuildingType = new EST_ObjectTag(new List<EnumBuildingType>());
       cB_BuildingType.Items.Clear();
       cB_BuildingType.Items.Add("<" + CommonStrings.UNKNOWN + ">");
-      ((List<EnumBuildingType>)otBuildingType.Tag1).Add(EnumBuildingType.Not);
+      ((List<EnumBuildingType>)otBuildingType.Tag1).Add(EnumBuildingType.None);
       foreach (var t in _List_BuildingType.FindAll()) {
         var building = (_ST_BuildingType)t;
         cB_BuildingType.Items.Add(building.Name);
@@ -68,7 +68,7 @@ namespace CYVADEX.UserControls {
       otBuildingTypeAlt = new EST_ObjectTag(new List<EnumBuildingType>());
       cB_BuildingTypeAlt.Items.Clear();
       cB_BuildingTypeAlt.Items.Add("<" +CommonStrings.UNKNOWN + ">");
-      ((List<EnumBuildingType>)otBuildingTypeAlt.Tag1).Add(EnumBuildingType.Not);
+      ((List<EnumBuildingType>)otBuildingTypeAlt.Tag1).Add(EnumBuildingType.None);
       foreach (var t in _List_BuildingType.FindAll()) {
         var building = (_ST_BuildingType)t;
         cB_BuildingTypeAlt.Items.Add(building.Name);
@@ -77,7 +77,7 @@ namespace CYVADEX.UserControls {
       otHouseColor = new EST_ObjectTag(new List<EnumHouseColor>());
       cB_HouseColor.Items.Clear();
       cB_HouseColor.Items.Add("<" + CommonStrings.UNKNOWN + ">");
-      ((List<EnumHouseColor>)otHouseColor.Tag1).Add(EnumHouseColor.Not);
+      ((List<EnumHouseColor>)otHouseColor.Tag1).Add(EnumHouseColor.None);
       foreach (var t in _List_HouseColor.FindAll()) {
         var houseColor = (_ST_HouseColor)t;
         int res;
@@ -91,7 +91,7 @@ namespace CYVADEX.UserControls {
       otHouseColorAlt = new EST_ObjectTag(new List<EnumHouseColor>());
       cB_HouseColorAlt.Items.Clear();
       cB_HouseColorAlt.Items.Add("<" + CommonStrings.UNKNOWN + ">");
-      ((List<EnumHouseColor>)otHouseColorAlt.Tag1).Add(EnumHouseColor.Not);
+      ((List<EnumHouseColor>)otHouseColorAlt.Tag1).Add(EnumHouseColor.None);
       foreach (var t in _List_HouseColor.FindAll()) {
         var houseColor = (_ST_HouseColor)t;
         int res;
@@ -103,7 +103,7 @@ namespace CYVADEX.UserControls {
       otHouseUseType = new EST_ObjectTag(new List<EnumHouseUseType>());
       cB_HouseUseType.Items.Clear();
       cB_HouseUseType.Items.Add("<" + CommonStrings.UNKNOWN + ">");
-      ((List<EnumHouseUseType>)otHouseUseType.Tag1).Add(EnumHouseUseType.Not);
+      ((List<EnumHouseUseType>)otHouseUseType.Tag1).Add(EnumHouseUseType.None);
       foreach (var t in _List_HouseUseType.FindAll()) {
         var houseUseType = (_ST_HouseUseType)t;
         int res;
@@ -208,19 +208,19 @@ namespace CYVADEX.UserControls {
       cB_BuildingType.Leave += _onLeave;
       cB_BuildingType.Validating += _Validating;
       //Building Type Dop
-      cB_BuildingTypeAlt.Tag = EnumAddressProperties.BuildingTypeAlt;
+      cB_BuildingTypeAlt.Tag = EnumAddressProperties.BuildingTypeAlternative;
       cB_BuildingTypeAlt.SelectedIndexChanged += _onPropertyChange;
       cB_BuildingTypeAlt.Enter += _onEnter;
       cB_BuildingTypeAlt.Leave += _onLeave;
       cB_BuildingTypeAlt.Validating += _Validating;
       //House Color
-      cB_HouseColor.Tag = EnumAddressProperties.Color;
+      cB_HouseColor.Tag = EnumAddressProperties.HouseColor;
       cB_HouseColor.SelectedIndexChanged += _onPropertyChange;
       cB_HouseColor.Enter += _onEnter;
       cB_HouseColor.Leave += _onLeave;
       cB_HouseColor.Validating += _Validating;
       //House Color Dop
-      cB_HouseColorAlt.Tag = EnumAddressProperties.ColorAlt;
+      cB_HouseColorAlt.Tag = EnumAddressProperties.HouseColorAlternative;
       cB_HouseColorAlt.SelectedIndexChanged += _onPropertyChange;
       cB_HouseColorAlt.Enter += _onEnter;
       cB_HouseColorAlt.Leave += _onLeave;
@@ -663,23 +663,23 @@ namespace CYVADEX.UserControls {
           // SelectedIndex indexes straight into the list filled by Init. The placeholder maps to
           // Not, which is then stored as null.
           quickAddress.BuildingType = ((List<EnumBuildingType>)otBuildingType.Tag1)[((ComboBox)sender).SelectedIndex];
-          if (quickAddress.BuildingType == EnumBuildingType.Not) quickAddress.BuildingType = null;
+          if (quickAddress.BuildingType == EnumBuildingType.None) quickAddress.BuildingType = null;
           break;
-        case EnumAddressProperties.BuildingTypeAlt:
+        case EnumAddressProperties.BuildingTypeAlternative:
           quickAddress.BuildingTypeAlt = ((List<EnumBuildingType>)otBuildingTypeAlt.Tag1)[((ComboBox)sender).SelectedIndex];
-          if (quickAddress.BuildingTypeAlt == EnumBuildingType.Not) quickAddress.BuildingTypeAlt = null;
+          if (quickAddress.BuildingTypeAlt == EnumBuildingType.None) quickAddress.BuildingTypeAlt = null;
           break;
-        case EnumAddressProperties.Color:
+        case EnumAddressProperties.HouseColor:
           quickAddress.Color = ((List<EnumHouseColor>)otHouseColor.Tag1)[((ComboBox)sender).SelectedIndex];
-          if (quickAddress.Color == EnumHouseColor.Not) quickAddress.Color = null;
+          if (quickAddress.Color == EnumHouseColor.None) quickAddress.Color = null;
           break;
-        case EnumAddressProperties.ColorAlt:
+        case EnumAddressProperties.HouseColorAlternative:
           quickAddress.ColorAlt = ((List<EnumHouseColor>)otHouseColorAlt.Tag1)[((ComboBox)sender).SelectedIndex];
-          if (quickAddress.ColorAlt == EnumHouseColor.Not) quickAddress.ColorAlt = null;
+          if (quickAddress.ColorAlt == EnumHouseColor.None) quickAddress.ColorAlt = null;
           break;
         case EnumAddressProperties.HouseUseType:
           quickAddress.HouseUseType = ((List<EnumHouseUseType>)otHouseUseType.Tag1)[((ComboBox)sender).SelectedIndex];
-          if (quickAddress.HouseUseType == EnumHouseUseType.Not) quickAddress.HouseUseType = null;
+          if (quickAddress.HouseUseType == EnumHouseUseType.None) quickAddress.HouseUseType = null;
           break;
         case EnumAddressProperties.QuickAddressType:
           quickAddress.QuickAddressTypeId = ((List<string>)otQuickAddressType.Tag1)[((ComboBox)sender).SelectedIndex];
@@ -715,7 +715,7 @@ namespace CYVADEX.UserControls {
             var value = new Area();
             CB_Stand.Items.Add(value);
             if (quickAddress.Area != null) {
-              foreach (var value1 in ListArea.FindAll(EnumAreaType.Not, quickAddress.Area.Id, null)) {
+              foreach (var value1 in ListArea.FindAll(EnumAreaType.None, quickAddress.Area.Id, null)) {
                 if (value1 != null) CB_Stand.Items.Add(value1);
               }
             }
@@ -796,7 +796,7 @@ namespace CYVADEX.UserControls {
               st.IsFirstTab = true;
               OnComplete(st);
             } else {
-              _T_Options.SelectIncorrectControl(this, EnumDBObjectType.ADDRESS, quickAddress);
+              _T_Options.SelectIncorrectControl(this, EnumDBObjectType.AddressQuick, quickAddress);
             }
             return;
           }
@@ -908,7 +908,7 @@ namespace CYVADEX.UserControls {
               st.IsSave = true;
               OnComplete(st);
             } else {
-              _T_Options.SelectIncorrectControl(this, EnumDBObjectType.ADDRESS, quickAddress);
+              _T_Options.SelectIncorrectControl(this, EnumDBObjectType.AddressQuick, quickAddress);
             }
           }
           break;
@@ -1199,7 +1199,7 @@ namespace CYVADEX.UserControls {
           if (ret != 0) throw new InternalException(-ret, ApiQueryResult);
           foreach (var t in listFilterStreet) {
             if (t.GetType() != typeof(FindStreet)) continue;
-            var filter = new _ST_AddressFilter((FindStreet)t) { FilterType = _ET_AddressFilterType.ADDRESS_STREET_FIND };
+            var filter = new _ST_AddressFilter((FindStreet)t) { FilterType = _ET_AddressFilterType.Street };
             // Display and match text follow the same settlement rule as InitProperties. The value
             // after the colour is FilterType plus 1000 for entries with IsLocArea.
             bralaFenItemsNew.Add(new _ST_BralaFenItem(filter.get_AddressFrendly(quickAddress.Organization == null ? quickAddress.MainSettlementId : quickAddress.Organization.SettlementId), filter.get_AddressFrendly(quickAddress.Organization == null ? quickAddress.MainSettlementId : quickAddress.Organization.SettlementId), filter, System.Drawing.Color.Silver, System.Convert.ToInt32(filter.FilterType) + 1000 * (filter.IsLocArea ? 1 : 0), cnt));

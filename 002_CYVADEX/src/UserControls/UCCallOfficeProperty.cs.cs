@@ -92,7 +92,7 @@ namespace CYVADEX.UserControls
         private void _InitService()
         {
             dGV_Service.Columns.Clear();
-            dGV_Service.Tag = cyvadex.core.Enums.EnumOfficeProperties.SERVICE;
+            dGV_Service.Tag = cyvadex.core.Enums.EnumOfficeProperties.AllowableServiceList;
 
             // all service check
             DataGridViewCheckBoxColumn cColumn = new DataGridViewCheckBoxColumn(false);
@@ -302,7 +302,7 @@ namespace CYVADEX.UserControls
             // read-only.
             if (dGV_Service.Columns[e.ColumnIndex].Name == CYVADEX.App._T_Options.PR_CN_OFFICE_SERVICE_CAR_CLASS)
             {
-                dGV_Service.Tag = cyvadex.core.Enums.EnumOfficeProperties.SERVICE;
+                dGV_Service.Tag = cyvadex.core.Enums.EnumOfficeProperties.AllowableServiceList;
                 _onPropertyChange(sender, new EventArgs());
             }
         }
@@ -349,67 +349,67 @@ namespace CYVADEX.UserControls
         private void _InitDefaultSettings()
         {
             #region TextBox subscribe
-            tB_Name.Tag = cyvadex.core.Enums.EnumOfficeProperties.NAME;
+            tB_Name.Tag = cyvadex.core.Enums.EnumOfficeProperties.Name;
             tB_Name.TextChanged += _onPropertyChange;
             tB_Name.Enter += _onEnter;
             tB_Name.Leave += _onLeave;
             tB_Name.Validating += _Validating;
 
-            rTB_Description.Tag = cyvadex.core.Enums.EnumOfficeProperties.DESCRIPTION;
+            rTB_Description.Tag = cyvadex.core.Enums.EnumOfficeProperties.Description;
             rTB_Description.TextChanged += _onPropertyChange;
             rTB_Description.Enter += _onEnter;
             rTB_Description.Leave += _onLeave;
             rTB_Description.Validating += _Validating;
 
-            tB_PhonePrefix.Tag = cyvadex.core.Enums.EnumOfficeProperties.PHONE_PREFFIX;
+            tB_PhonePrefix.Tag = cyvadex.core.Enums.EnumOfficeProperties.PhonePrefix;
             tB_PhonePrefix.TextChanged += _onPropertyChange;
             tB_PhonePrefix.Enter += _onEnter;
             tB_PhonePrefix.Leave += _onLeave;
             tB_PhonePrefix.Validating += _Validating;
 
-            tB_CallPriority.Tag = cyvadex.core.Enums.EnumOfficeProperties.CALL_PRIORITY;
+            tB_CallPriority.Tag = cyvadex.core.Enums.EnumOfficeProperties.CallPriority;
             tB_CallPriority.TextChanged += _onPropertyChange;
             tB_CallPriority.Enter += _onEnter;
             tB_CallPriority.Leave += _onLeave;
             tB_CallPriority.Validating += _Validating;
 
-            checkBox_MandatoryDistance.Tag = cyvadex.core.Enums.EnumOfficeProperties.MANDATORY_DISTANCE;
+            checkBox_MandatoryDistance.Tag = cyvadex.core.Enums.EnumOfficeProperties.MandatoryDistance;
             checkBox_MandatoryDistance.CheckedChanged += _onPropertyChange;
             checkBox_MandatoryDistance.Enter += _onEnter;
             checkBox_MandatoryDistance.Leave += _onLeave;
             checkBox_MandatoryDistance.Validating += _Validating;
 
-            checkBox_MandatorySum.Tag = cyvadex.core.Enums.EnumOfficeProperties.MANDATORY_SUM;
+            checkBox_MandatorySum.Tag = cyvadex.core.Enums.EnumOfficeProperties.MandatorySum;
             checkBox_MandatorySum.CheckedChanged += _onPropertyChange;
             checkBox_MandatorySum.Enter += _onEnter;
             checkBox_MandatorySum.Leave += _onLeave;
             checkBox_MandatorySum.Validating += _Validating;
 
-            checkBox_AutoSell.Tag = cyvadex.core.Enums.EnumOfficeProperties.AUTO_SELL;
+            checkBox_AutoSell.Tag = cyvadex.core.Enums.EnumOfficeProperties.AutoSell;
             checkBox_AutoSell.CheckedChanged += _onPropertyChange;
             checkBox_AutoSell.Enter += _onEnter;
             checkBox_AutoSell.Leave += _onLeave;
             checkBox_AutoSell.Validating += _Validating;
 
-            cbOwnDriverDelay.Tag = cyvadex.core.Enums.EnumOfficeProperties.OWN_DRIVER_DELAY;
+            cbOwnDriverDelay.Tag = cyvadex.core.Enums.EnumOfficeProperties.OwnDriverDelay;
             cbOwnDriverDelay.SelectedValueChanged += _onPropertyChange;
             cbOwnDriverDelay.Enter += _onEnter;
             cbOwnDriverDelay.Leave += _onLeave;
             cbOwnDriverDelay.Validating += _Validating;
 
-            checkBox_SendInviteToCaller.Tag = cyvadex.core.Enums.EnumOfficeProperties.INVITE;
+            checkBox_SendInviteToCaller.Tag = cyvadex.core.Enums.EnumOfficeProperties.SendInviteToCaller;
             checkBox_SendInviteToCaller.CheckedChanged += _onPropertyChange;
             checkBox_SendInviteToCaller.Enter += _onEnter;
             checkBox_SendInviteToCaller.Leave += _onLeave;
             checkBox_SendInviteToCaller.Validating += _Validating;
 
-            textBoxX_InviteTemplate.Tag = cyvadex.core.Enums.EnumOfficeProperties.INVITE_TEXT;
+            textBoxX_InviteTemplate.Tag = cyvadex.core.Enums.EnumOfficeProperties.InviteTemplate;
             textBoxX_InviteTemplate.TextChanged += _onPropertyChange;
             textBoxX_InviteTemplate.Enter += _onEnter;
             textBoxX_InviteTemplate.Leave += _onLeave;
             textBoxX_InviteTemplate.Validating += _Validating;
 
-            comboBoxEx_SMSSignature.Tag = cyvadex.core.Enums.EnumOfficeProperties.INVITE_SIGNATURE;
+            comboBoxEx_SMSSignature.Tag = cyvadex.core.Enums.EnumOfficeProperties.SMSSignature;
             // The signature combo is followed through TextChanged.
             comboBoxEx_SMSSignature.TextChanged += _onPropertyChange;
             comboBoxEx_SMSSignature.Enter += _onEnter;
@@ -419,19 +419,19 @@ namespace CYVADEX.UserControls
 
 
 
-            comboBox_ServiceDefault.Tag = cyvadex.core.Enums.EnumOfficeProperties.SERVICE_DEFAULT;
+            comboBox_ServiceDefault.Tag = cyvadex.core.Enums.EnumOfficeProperties.AllowableServiceDefault;
             comboBox_ServiceDefault.SelectedValueChanged += _onPropertyChange;
             comboBox_ServiceDefault.Enter += _onEnter;
             comboBox_ServiceDefault.Leave += _onLeave;
             comboBox_ServiceDefault.Validating += _Validating;
 
-            checkBox_SendOrderCheck.Tag = cyvadex.core.Enums.EnumOfficeProperties.SEND_ORDER_CHECK;
+            checkBox_SendOrderCheck.Tag = cyvadex.core.Enums.EnumOfficeProperties.SendOrderCheck;
             checkBox_SendOrderCheck.CheckedChanged += _onPropertyChange;
             checkBox_SendOrderCheck.Enter += _onEnter;
             checkBox_SendOrderCheck.Leave += _onLeave;
             checkBox_SendOrderCheck.Validating += _Validating;
 
-            checkBox_IsPrimaryOffice.Tag = cyvadex.core.Enums.EnumOfficeProperties.IS_PRIMARY_OFFICE;
+            checkBox_IsPrimaryOffice.Tag = cyvadex.core.Enums.EnumOfficeProperties.IsPrimaryOffice;
             checkBox_IsPrimaryOffice.CheckedChanged += _onPropertyChange;
             checkBox_IsPrimaryOffice.Enter += _onEnter;
             checkBox_IsPrimaryOffice.Leave += _onLeave;
@@ -440,12 +440,12 @@ namespace CYVADEX.UserControls
             if (!cyvadex.core.Utils.VersionControl.DBVer_1_11_2_3.IsValid(null))
                 checkBox_IsPrimaryOffice.Visible = false;
 
-            checkBox_SendOrderNew.Tag = cyvadex.core.Enums.EnumOfficeProperties.SEND_ORDER_NEW;
+            checkBox_SendOrderNew.Tag = cyvadex.core.Enums.EnumOfficeProperties.SendOrderNew;
             checkBox_SendOrderNew.CheckedChanged += _onPropertyChange;
             checkBox_SendOrderNew.Enter += _onEnter;
             checkBox_SendOrderNew.Leave += _onLeave;
             checkBox_SendOrderNew.Validating += _Validating;
-            checkBox_SendOrderPaySum.Tag = cyvadex.core.Enums.EnumOfficeProperties.SEND_ORDER_PAY_SUM;
+            checkBox_SendOrderPaySum.Tag = cyvadex.core.Enums.EnumOfficeProperties.SendOrderPaySum;
             checkBox_SendOrderPaySum.CheckedChanged += _onPropertyChange;
             checkBox_SendOrderPaySum.Enter += _onEnter;
             checkBox_SendOrderPaySum.Leave += _onLeave;
@@ -543,7 +543,7 @@ namespace CYVADEX.UserControls
 
                 // The form is editable only if the caller allows it and the user has
                 // OFFICE_UPDATE_DDBO.
-                _InitROControls(isReadOnly || !cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.OFFICE_UPDATE_DDBO));
+                _InitROControls(isReadOnly || !cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.OFFICE_UPDATE));
                 // The office is refreshed before any field is read, so the controls show current
                 // stored values.
                 office.Refresh();
@@ -555,7 +555,7 @@ namespace CYVADEX.UserControls
                 // The phone list is built for this office after ListOfficePhone has been refreshed
                 // for its Id.
                 ucPhoneList = new UC_ObjectList(cyvadex.core.Enums.EnumDBObjectType.OfficePhone, new cyvadex.core.Storages.ListOfficePhone(), office);
-                ucPhoneList.Tag = cyvadex.core.Enums.EnumOfficeProperties.PHONE_NUMBER;
+                ucPhoneList.Tag = cyvadex.core.Enums.EnumOfficeProperties.ListPhone;
                 ucPhoneList.Parent = gB_PhoneList;
                 ucPhoneList.Dock = DockStyle.Fill;
 
@@ -582,7 +582,7 @@ namespace CYVADEX.UserControls
                 }
                 else
                 {
-                    if (cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.OFFICE_UPDATE_ALLOWABLE_CITY))
+                    if (cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.OFFICE_UPDATE))
                         allowableCitiesId = office.GetAllowableCities;
                     if (allowableCitiesId.Count == 0) allowableCitiesId.Add(office.Organization != null ? office.Organization.CityId : cyvadex.core.Storages.ListOffice.CurrentOffice.CityId);
                 }
@@ -919,25 +919,25 @@ namespace CYVADEX.UserControls
             }
             switch (_Prop)
             {
-                case cyvadex.core.Enums.EnumOfficeProperties.NAME:
+                case cyvadex.core.Enums.EnumOfficeProperties.Name:
                     office.Name = ((TextBox)sender).Text;
                     break;
-                case cyvadex.core.Enums.EnumOfficeProperties.LOCAL_PHONE:
+                case cyvadex.core.Enums.EnumOfficeProperties.LocalPhone:
                     office.LocalPhone = ((ComboBox)sender).Text.Length == 0 ? null : ((ComboBox)sender).Text;
                     break;
-                case cyvadex.core.Enums.EnumOfficeProperties.CITY:
+                case cyvadex.core.Enums.EnumOfficeProperties.AddressCity:
                     office.AddressCity = ((TextBox)sender).Text.Length == 0 ? null : ((TextBox)sender).Text;
                     break;
-                case cyvadex.core.Enums.EnumOfficeProperties.HOUSE:
+                case cyvadex.core.Enums.EnumOfficeProperties.AddressHouse:
                     office.ParseHouse = ((CYVADEX.ESTControls.EST_TextBox)sender).Text;
                     break;
-                case cyvadex.core.Enums.EnumOfficeProperties.FLAT:
+                case cyvadex.core.Enums.EnumOfficeProperties.AddressFlat:
                     office.AddressFlat = ((CYVADEX.ESTControls.EST_TextBox)sender).Text.Length == 0 ? null : ((CYVADEX.ESTControls.EST_TextBox)sender).Text;
                     break;
-                case cyvadex.core.Enums.EnumOfficeProperties.DESCRIPTION:
+                case cyvadex.core.Enums.EnumOfficeProperties.Description:
                     office.Description = ((TextBoxBase)sender).Text.Length == 0 ? null : ((TextBoxBase)sender).Text;
                     break;
-                case cyvadex.core.Enums.EnumOfficeProperties.SERVICE_DEFAULT:
+                case cyvadex.core.Enums.EnumOfficeProperties.AllowableServiceDefault:
                     // With no default service, IsDefault is cleared on this city's entries and ""
                     // is kept as the city's default.
                     if (comboBox_ServiceDefault.SelectedItem == null)
@@ -963,7 +963,7 @@ namespace CYVADEX.UserControls
                         office.AllowableServiceDefault[AllowableCity.Id] = ((cyvadex.core.Data.Service)comboBox_ServiceDefault.SelectedItem).Id;
                     }
                     break;
-                case cyvadex.core.Enums.EnumOfficeProperties.SERVICE:
+                case cyvadex.core.Enums.EnumOfficeProperties.AllowableServiceList:
                 {
                     
                     // Each city is added to ChangedServicesInCitylist at most once, however many
@@ -1071,11 +1071,11 @@ namespace CYVADEX.UserControls
                     }
                     break;
                 }
-                case cyvadex.core.Enums.EnumOfficeProperties.PHONE_PREFFIX:
+                case cyvadex.core.Enums.EnumOfficeProperties.PhonePrefix:
                     office.PhonePrefixWithoutAsterisk = ((TextBox)sender).Text.Length == 0 ? null : ((TextBox)sender).Text;
                     break;
                 // Text that is not an integer, including empty text, sets the priority to null.
-                case cyvadex.core.Enums.EnumOfficeProperties.CALL_PRIORITY:
+                case cyvadex.core.Enums.EnumOfficeProperties.CallPriority:
                     int priority;
                     if (Int32.TryParse(((TextBox)sender).Text, out priority))
                     {
@@ -1086,7 +1086,7 @@ namespace CYVADEX.UserControls
                         office.CallPriority = null;
                     }
                     break;
-                case cyvadex.core.Enums.EnumOfficeProperties.END_TIME:
+                case cyvadex.core.Enums.EnumOfficeProperties.EndDriverShiftTimeDate:
                     // The time text is prefixed with today's short date before it is handed to
                     // EndDriverShiftTimeString; empty text clears the time.
                     if (((CYVADEX.ESTControls.EST_TextBox)sender).Text.Length == 0)
@@ -1094,16 +1094,16 @@ namespace CYVADEX.UserControls
                     else
                         office.EndDriverShiftTimeString = DateTime.Today.ToShortDateString() + " " + ((CYVADEX.ESTControls.EST_TextBox)sender).Text;
                     break;
-                case cyvadex.core.Enums.EnumOfficeProperties.IS_PRIMARY_OFFICE:
+                case cyvadex.core.Enums.EnumOfficeProperties.IsPrimaryOffice:
                     office.IsPrimaryOffice = ((CheckBox)sender).Checked;
                     break;
-                case cyvadex.core.Enums.EnumOfficeProperties.MANDATORY_DISTANCE:
+                case cyvadex.core.Enums.EnumOfficeProperties.MandatoryDistance:
                     office.MandatoryDistance = ((CheckBox)sender).Checked;
                     break;
-                case cyvadex.core.Enums.EnumOfficeProperties.MANDATORY_SUM:
+                case cyvadex.core.Enums.EnumOfficeProperties.MandatorySum:
                     office.MandatorySum = ((CheckBox)sender).Checked;
                     break;
-                case cyvadex.core.Enums.EnumOfficeProperties.AUTO_SELL:
+                case cyvadex.core.Enums.EnumOfficeProperties.AutoSell:
                     office.AutoSell = ((CheckBox)sender).Checked;
                     if (cyvadex.core.Utils.VersionControl.DBVer_1_11_1_0.IsValid(null))
                     {
@@ -1119,7 +1119,7 @@ namespace CYVADEX.UserControls
                             _onPropertyChange(cbOwnDriverDelay, null);
                     }
                     break;
-                case cyvadex.core.Enums.EnumOfficeProperties.OWN_DRIVER_DELAY:
+                case cyvadex.core.Enums.EnumOfficeProperties.OwnDriverDelay:
                     // A hidden combo or a database where DBVer_1_11_1_0 is not valid stores null.
                     // An item that does not parse as an integer only logs a warning and leaves the
                     // previous delay in place.
@@ -1130,11 +1130,11 @@ namespace CYVADEX.UserControls
                     else
                         cyvadex.core.Utils.Global.Logger.MessageWarning($"Не удалось распарсить задержку на свои заказы: '{cbOwnDriverDelay.SelectedItem}'");
                     break;
-                case cyvadex.core.Enums.EnumOfficeProperties.RECEIVER_ID:
+                case cyvadex.core.Enums.EnumOfficeProperties.OrganizationReceiverId:
                     ComboBox comboBoxReceiver = (ComboBox)sender;
                     office.OrganizationReceiverId = comboBoxReceiver.SelectedIndex == -1 ? null : ((cyvadex.core.Data.Organization)comboBoxReceiver.SelectedItem).Id;
                     break;
-                case cyvadex.core.Enums.EnumOfficeProperties.INVITE:
+                case cyvadex.core.Enums.EnumOfficeProperties.SendInviteToCaller:
                     // Turning the invite on with an empty template fills in the stock template,
                     // but only when the CYVADEX_3870 check is not valid. Setting Text raises
                     // INVITE_TEXT for the new text.
@@ -1150,7 +1150,7 @@ namespace CYVADEX.UserControls
                     break;
                 // The limit covers the whole outgoing text: the template, a space, a line break
                 // and the client link. A longer link leaves less room for the template.
-                case cyvadex.core.Enums.EnumOfficeProperties.INVITE_TEXT:
+                case cyvadex.core.Enums.EnumOfficeProperties.InviteTemplate:
                     string signature = textBoxX_InviteTemplate.Text + " \r" + textBoxX_Link.Text;
 
                     // Windows and Unix line breaks are both folded to a single CR, so each break
@@ -1197,12 +1197,12 @@ namespace CYVADEX.UserControls
                     // follow the new text.
                     _Validating(checkBox_SendInviteToCaller, new System.ComponentModel.CancelEventArgs()); 
                     break;
-                case cyvadex.core.Enums.EnumOfficeProperties.INVITE_SIGNATURE:
+                case cyvadex.core.Enums.EnumOfficeProperties.SMSSignature:
                     // Only SelectedIndex -1 stores null; picking the empty first item stores "".
                     office.SMSSignature = ((DevComponents.DotNetBar.Controls.ComboBoxEx)sender).SelectedIndex == -1 ? null : ((DevComponents.DotNetBar.Controls.ComboBoxEx)sender).Text;
                     _Validating(checkBox_SendInviteToCaller, new System.ComponentModel.CancelEventArgs()); 
                     break;
-                case cyvadex.core.Enums.EnumOfficeProperties.SEND_ORDER_CHECK:
+                case cyvadex.core.Enums.EnumOfficeProperties.SendOrderCheck:
                     office.SendOrderCheck = ((CheckBox)sender).Checked;
                     // Turning the order check on forces both mandatory boxes on, and their
                     // CheckedChanged events write those values through this same method. Both
@@ -1220,10 +1220,10 @@ namespace CYVADEX.UserControls
                     checkBox_MandatoryDistance.Enabled = !_isReadOnly && !office.SendOrderCheck;
                     checkBox_MandatorySum.Enabled = !_isReadOnly && !office.SendOrderCheck;
                     break;
-                case cyvadex.core.Enums.EnumOfficeProperties.SEND_ORDER_NEW:
+                case cyvadex.core.Enums.EnumOfficeProperties.SendOrderNew:
                     office.SendOrderNew = ((CheckBox)sender).Checked;
                     break;
-                case cyvadex.core.Enums.EnumOfficeProperties.SEND_ORDER_PAY_SUM:
+                case cyvadex.core.Enums.EnumOfficeProperties.SendOrderPaySum:
                     office.SendOrderPaySum = ((CheckBox)sender).Checked;
                     break;
             }
@@ -1500,7 +1500,7 @@ namespace CYVADEX.UserControls
         /// </summary>
         private void tSB_Add_Click(object sender, EventArgs e)
         {
-            if (!cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.OFFICE_UPDATE_DDBO)) return;
+            if (!cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.OFFICE_UPDATE)) return;
             if(office.Id.Length == 0)
             {
                 return;
@@ -1510,7 +1510,7 @@ namespace CYVADEX.UserControls
             // A clone is shown in the list before the dialog opens. If the dialog ends with OK but
             // the phone still has no Id, the provisional entry is rolled back.
             ucPhoneList._NewObject(_officePhone.Clone());
-            _officePhone.Tag = cyvadex.core.Storages.UpdateListOfficePhoneType.NEW;
+            _officePhone.Tag = cyvadex.core.Storages.UpdateListOfficePhoneType.Add;
             CYVADEX.Forms.FObjectProperty fOfficePhone = new CYVADEX.Forms.FObjectProperty(_officePhone, CYVADEX.Forms.EnumObjectPropertyMode.One);
             if (fOfficePhone.ShowDialog(this) != DialogResult.OK)
                 return;
@@ -1597,14 +1597,14 @@ namespace CYVADEX.UserControls
             }
             try
             {
-                if (!cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.OFFICE_UPDATE_DDBO)) return;
+                if (!cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.OFFICE_UPDATE)) return;
                 foreach (string selectedPhone in ucPhoneList._getSelectedObjects())
                 {
                     // A selected phone missing from ListOfficePhone ends the edit.
                     if (cyvadex.core.Storages.ListOfficePhone.Find(selectedPhone) == null)
                         break;
                     cyvadex.core.Data.EST_BASE _officePhone = (cyvadex.core.Data.EST_BASE)cyvadex.core.Storages.ListOfficePhone.Find(selectedPhone).CopyOf();
-                    _officePhone.Tag = cyvadex.core.Storages.UpdateListOfficePhoneType.UPDATE;
+                    _officePhone.Tag = cyvadex.core.Storages.UpdateListOfficePhoneType.Update;
                     CYVADEX.Forms.FObjectProperty fOfficePhone = new CYVADEX.Forms.FObjectProperty(_officePhone, CYVADEX.Forms.EnumObjectPropertyMode.One);
                     if (fOfficePhone.ShowDialog(this) != DialogResult.OK)
                         break;
@@ -1647,7 +1647,7 @@ namespace CYVADEX.UserControls
         /// </summary>
         private void tSB_Delete_Click(object sender, EventArgs e)
         {
-            if (!cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.OFFICE_UPDATE_DDBO)) return;
+            if (!cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.OFFICE_UPDATE)) return;
             if (ucPhoneList._getSelectedObjects().Count == 0)
                 return;
             if (DialogResult.Yes != MessageBox.Show(LocalizationStrings.CommonStrings.PHONE_DELETE_CONFIRMATION, LocalizationStrings.CommonStrings.PHONE_DELETE,
@@ -2259,7 +2259,7 @@ namespace CYVADEX.UserControls
             // type is DRIVING. A tariff row passes its own object, not a copy, so the dialog edits
             // the grouped tariff. A plain service row starts a new tariff for this office's
             // organisation. The grid reloads only after OK.
-            if (!cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.OFFICE_UPDATE_DDBO))
+            if (!cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.OFFICE_UPDATE))
                 return;
             if (dGV_Service.SelectedRows.Count <= 0)
                 return;
@@ -2341,8 +2341,8 @@ namespace CYVADEX.UserControls
         private void dGV_Service_SelectionChanged(object sender, EventArgs e)
         {
             // These enable rules repeat the guards in the two click handlers.
-            button_SaveFromGlobal.Enabled = cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.OFFICE_UPDATE_DDBO) && dGV_Service.SelectedRows.Count > 0 && dGV_Service.SelectedRows[0].Tag is cyvadex.core.Data.TariffClient_old && !((cyvadex.core.Data.TariffClient_old)dGV_Service.SelectedRows[0].Tag).Local;
-            button_New.Enabled = cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.OFFICE_UPDATE_DDBO) && dGV_Service.SelectedRows.Count > 0 && dGV_Service.SelectedRows[0].Cells[CYVADEX.App._T_Options.CN_GLOBAL_CLIENT_TARIFF_SERVICE.Name].Value is cyvadex.core.Data.Service && ((cyvadex.core.Data.Service)dGV_Service.SelectedRows[0].Cells[CYVADEX.App._T_Options.CN_GLOBAL_CLIENT_TARIFF_SERVICE.Name].Value).ServiceTypeParent == cyvadex.core.Enums.EnumServiceType.DRIVING;
+            button_SaveFromGlobal.Enabled = cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.OFFICE_UPDATE) && dGV_Service.SelectedRows.Count > 0 && dGV_Service.SelectedRows[0].Tag is cyvadex.core.Data.TariffClient_old && !((cyvadex.core.Data.TariffClient_old)dGV_Service.SelectedRows[0].Tag).Local;
+            button_New.Enabled = cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.OFFICE_UPDATE) && dGV_Service.SelectedRows.Count > 0 && dGV_Service.SelectedRows[0].Cells[CYVADEX.App._T_Options.CN_GLOBAL_CLIENT_TARIFF_SERVICE.Name].Value is cyvadex.core.Data.Service && ((cyvadex.core.Data.Service)dGV_Service.SelectedRows[0].Cells[CYVADEX.App._T_Options.CN_GLOBAL_CLIENT_TARIFF_SERVICE.Name].Value).ServiceTypeParent == cyvadex.core.Enums.EnumServiceType.DRIVING;
         }
 
         private void tabControl1_TabIndexChanged(object sender, EventArgs e)

@@ -34,21 +34,21 @@ namespace CYVADEX.UserControls
             EST_TB_Regnum.evKeyPress += EST_TB_Regnum_evKeyPress;
             EST_TB_Regnum.Validated += EST_TB_Regnum_Validated;
 
-            est_cB_Brand.Tag = EnumCarProperties.Brand;
+            est_cB_Brand.Tag = EnumCarProperties.BrandId;
             est_cB_Brand.TextChanged += _onPropertyChange;
             est_cB_Brand.Enter += _onEnter;
             est_cB_Brand.Leave += _onLeave;
             est_cB_Brand.Validating += _Validating;
             est_cB_Brand.evChoiceComplete += EST_CB_ChoiceComplete;
 
-            esT_cB_Model.Tag = EnumCarProperties.Model;
+            esT_cB_Model.Tag = EnumCarProperties.ModelId;
             esT_cB_Model.TextChanged += _onPropertyChange;
             esT_cB_Model.Enter += _onEnter;
             esT_cB_Model.Leave += _onLeave;
             esT_cB_Model.Validating += _Validating;
             esT_cB_Model.evChoiceComplete += EST_CB_ChoiceComplete;
 
-            est_cB_Color.Tag = EnumCarProperties.Color;
+            est_cB_Color.Tag = EnumCarProperties.ColorId;
             est_cB_Color.TextChanged += _onPropertyChange;
             est_cB_Color.Enter += _onEnter;
             est_cB_Color.Leave += _onLeave;
@@ -141,7 +141,7 @@ namespace CYVADEX.UserControls
             // The unit count is 1 to 5 digits, so the largest value is 99999.
             est_tb_RentUnitCount.RxList = new List<_ST_Regex> { new _ST_Regex(@"^\d{1,5}$", false) };
             
-            comboBox_CostGroup.Tag = EnumCarProperties.RentCostGroup;
+            comboBox_CostGroup.Tag = EnumCarProperties.CostGroup;
             // List-only combos report changes through SelectedIndexChanged rather than
             // TextChanged.
             comboBox_CostGroup.SelectedIndexChanged += _onPropertyChange;
@@ -216,7 +216,7 @@ namespace CYVADEX.UserControls
             // Keys typed into the place field go through the capitalising key filter.
             tB_RegnumPlace.KeyPress += _KeyPress_ToCapital;
 
-            EST_MDP_RegnumDate.Tag = EnumCarProperties.EST_MDP_RegnumDate;
+            EST_MDP_RegnumDate.Tag = EnumCarProperties.RegnumDate;
             EST_MDP_RegnumDate.TextChanged += _onPropertyChange;
             EST_MDP_RegnumDate.Enter += _onEnter;
             EST_MDP_RegnumDate.Leave += _onLeave;
@@ -307,36 +307,36 @@ namespace CYVADEX.UserControls
 
             // All three radio buttons share the CarMainType tag with their group box. The group
             // box handles enter and leave, and each button reports its own CheckedChanged.
-            gB_OwnerType.Tag = EnumCarProperties.CarMainType;
+            gB_OwnerType.Tag = EnumCarProperties.OwnerType;
             gB_OwnerType.Enter += _onEnter;
             gB_OwnerType.Leave += _onLeave;
 
-            rB_1.Tag = EnumCarProperties.CarMainType;
+            rB_1.Tag = EnumCarProperties.OwnerType;
             rB_1.CheckedChanged += _onPropertyChange;
 
-            rB_2.Tag = EnumCarProperties.CarMainType;
+            rB_2.Tag = EnumCarProperties.OwnerType;
             rB_2.CheckedChanged += _onPropertyChange;
 
-            rB_3.Tag = EnumCarProperties.CarMainType;
+            rB_3.Tag = EnumCarProperties.OwnerType;
             rB_3.CheckedChanged += _onPropertyChange;
 
 
 
             //tamgochi
-            estMDP_CheckupNextDate.Tag = EnumCarProperties.CarCheckupNextDate;
+            estMDP_CheckupNextDate.Tag = EnumCarProperties.CheckupNextDate;
             estMDP_CheckupNextDate.TextChanged += _onPropertyChange;
             estMDP_CheckupNextDate.Enter += _onEnter;
             estMDP_CheckupNextDate.Leave += _onLeave;
             estMDP_CheckupNextDate.Validating += _Validating;
 
             
-            tB_CheckupSerNum.Tag = EnumCarProperties.CarCheckupSerNum;
+            tB_CheckupSerNum.Tag = EnumCarProperties.CheckupSerNum;
             tB_CheckupSerNum.TextChanged += _onPropertyChange;
             tB_CheckupSerNum.Enter += _onEnter;
             tB_CheckupSerNum.Leave += _onLeave;
             tB_CheckupSerNum.Validating += _Validating;
             
-            tB_CheckupDescription.Tag = EnumCarProperties.CarCheckupDescription;
+            tB_CheckupDescription.Tag = EnumCarProperties.CheckupDescription;
             tB_CheckupDescription.TextChanged += _onPropertyChange;
             tB_CheckupDescription.Enter += _onEnter;
             tB_CheckupDescription.Leave += _onLeave;
@@ -344,19 +344,19 @@ namespace CYVADEX.UserControls
             
             // страховка
 
-            estMDP_InsuranceBegin.Tag = EnumCarProperties.InsuranceBegin;
+            estMDP_InsuranceBegin.Tag = EnumCarProperties.InsuranceBeginDate;
             estMDP_InsuranceBegin.TextChanged += _onPropertyChange;
             estMDP_InsuranceBegin.Enter += _onEnter;
             estMDP_InsuranceBegin.Leave += _onLeave;
             estMDP_InsuranceBegin.Validating += _Validating;
             
-            estMDP_InsuranceEnd.Tag = EnumCarProperties.InsuranceEnd;
+            estMDP_InsuranceEnd.Tag = EnumCarProperties.InsuranceEndDate;
             estMDP_InsuranceEnd.TextChanged += _onPropertyChange;
             estMDP_InsuranceEnd.Enter += _onEnter;
             estMDP_InsuranceEnd.Leave += _onLeave;
             estMDP_InsuranceEnd.Validating += _Validating;
             
-            tB_InsuranceSerNum.Tag = EnumCarProperties.InsuranceDescription;
+            tB_InsuranceSerNum.Tag = EnumCarProperties.InsuranceSerNum;
             tB_InsuranceSerNum.TextChanged += _onPropertyChange;
             tB_InsuranceSerNum.Enter += _onEnter;
             tB_InsuranceSerNum.Leave += _onLeave;
@@ -373,7 +373,7 @@ namespace CYVADEX.UserControls
             comboBox_1_CarSize.Items.Add(CommonStrings.MEDIUM);
             comboBox_1_CarSize.Items.Add(CommonStrings.BIG);
 
-            esT_CheckBox_HasRadio.Tag = EnumCarProperties.RadioSys;
+            esT_CheckBox_HasRadio.Tag = EnumCarProperties.HasRadio;
             esT_CheckBox_HasRadio.CheckedChanged += _onPropertyChange;
             esT_CheckBox_HasRadio.Enter += _onEnter;
             esT_CheckBox_HasRadio.Leave += _onLeave;
@@ -390,7 +390,7 @@ namespace CYVADEX.UserControls
             comboBox_2_CarLabelType.Items.Add(CommonStrings.STICKER);
 
             // This button only gets a Tag here, with no handlers.
-            button_Add.Tag = EnumCarProperties.Driver;
+            button_Add.Tag = EnumCarProperties.DriverId;
 
             comboBox_Country.Items.Clear();
             // The first item is a Country whose Id is null and stands for no country. Selecting it

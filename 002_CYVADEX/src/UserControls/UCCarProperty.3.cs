@@ -99,7 +99,7 @@ namespace CYVADEX.UserControls
 
 			// The panel is read-only when the caller asks for it or when the user lacks the Edit
 			// right on the database.
-			_InitROControls(isReadOnly || !Access.CheckAction(EnumDBAction.Edit));
+			_InitROControls(isReadOnly || !Access.CheckAction(EnumDBAction.CAR_UPDATE));
 			stCar.Refresh();
 
 			mTB_VIN.Text = stCar.VIN;
@@ -195,18 +195,18 @@ namespace CYVADEX.UserControls
 			// below.
 			switch ((EnumCarOwnerType)stCar.CarOwnerType)
 			{
-				case EnumCarOwnerType.Unknown:
+				case EnumCarOwnerType.None:
 					rB_1.Checked = true;
 					stCar.OwnerId = null;
 					gB_OwnerFIO.Enabled = false;
 					gB_OwnerAddress.Enabled = false;
 					break;
-				case EnumCarOwnerType.Company:
+				case EnumCarOwnerType.Organization:
 					rB_2.Checked = true;
 					gB_OwnerFIO.Enabled = false;
 					gB_OwnerAddress.Enabled = false;
 					break;
-				case EnumCarOwnerType.StaffMember:
+				case EnumCarOwnerType.Driver:
 					rB_3.Checked = true;
 					stCar.OwnerId = null;
 					gB_OwnerFIO.Enabled = !_isReadOnly;
@@ -275,7 +275,7 @@ namespace CYVADEX.UserControls
 			// This replaces the name group's state set in the switch above. From here on, only the
 			// Company type keeps it disabled.
 			gB_OwnerFIO.Enabled = !_isReadOnly;
-			if (stCar.CarOwnerType == EnumCarOwnerType.Company)
+			if (stCar.CarOwnerType == EnumCarOwnerType.Organization)
 			{
 				gB_OwnerFIO.Enabled = false;
 			}
@@ -358,7 +358,7 @@ namespace CYVADEX.UserControls
 
 			// A new staff list control is created on each call and placed over the drivers group.
 			ucStaffList = new UC_ObjectList(EnumDBObjectType.Staff, ListStaff.Get(), stCar);
-			ucStaffList.Tag = EnumCarProperties.Drivers;
+			ucStaffList.Tag = EnumCarProperties.DriverId;
 			ucStaffList._ObjectListChanged += new EventHandler(_onPropertyChange);
 			ucStaffList._KeyDown += new KeyEventHandler(ucStaffList_KeyDown);
 			ucStaffList._MouseClick += new ST_ObjectMouseClickEventHandler(ucStaffList_MouseClick);

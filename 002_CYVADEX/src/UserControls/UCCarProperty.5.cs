@@ -47,7 +47,7 @@ namespace CYVADEX.UserControls
 
       switch (enumProp)
       {
-        case EnumCarProperties.CAR_REGNUM: //регистрационный номер
+        case EnumCarProperties.Regnum: //регистрационный номер
           if (((EST_TextBox)sender).MaskCompleted && ((EST_TextBox)sender).PhListCurrent != null)
           {
             stCar.CarRegnumMaskId = ((EST_TextBox)sender).PhListCurrent.Id;
@@ -70,31 +70,31 @@ namespace CYVADEX.UserControls
           }
           break;
 
-        case EnumCarProperties.BRANDID:
+        case EnumCarProperties.BrandId:
           {
             Init_Filter_Brand((BralaFen)sender, ((BralaFen)sender).Filter);
             break;
           }
-        case EnumCarProperties.MODELID:
+        case EnumCarProperties.ModelId:
           {
             Init_Filter_Model((BralaFen)sender, ((BralaFen)sender).Filter);
             break;
           }
-        case EnumCarProperties.COLORID:
+        case EnumCarProperties.ColorId:
           {
             Init_Filter_Color((BralaFen)sender, ((BralaFen)sender).Filter);
             break;
           }
-        case EnumCarProperties.CARKINDID:
+        case EnumCarProperties.CarKind:
           {
             Init_Filter_CarKind((BralaFen)sender, ((BralaFen)sender).Filter);
             break;
           }
-        case EnumCarProperties.VIN: //вин номер
+        case EnumCarProperties.Vin: //вин номер
           stCar.VIN = ((TextBoxBase)sender).Text.Length == 0 ? null : ((TextBoxBase)sender).Text;
           break;
 
-        case EnumCarProperties.YEAR: //год выпуска
+        case EnumCarProperties.Year: //год выпуска
           int iVal;
           if (int.TryParse(((EST_TextBox)sender).Text, out iVal))
           {
@@ -106,25 +106,25 @@ namespace CYVADEX.UserControls
           }
           break;
 
-        case EnumCarProperties.ENGINE_NUMBER: //номер двигателя
+        case EnumCarProperties.EngineNumber: //номер двигателя
           stCar.EngineNumber = ((TextBoxBase)sender).Text.Length == 0 ? null : ((TextBoxBase)sender).Text;
           break;
 
-        case EnumCarProperties.CHASSIS_NUMBER: //номер шасси
+        case EnumCarProperties.ChassisNumber: //номер шасси
           stCar.ChassisNumber = ((TextBoxBase)sender).Text.Length == 0 ? null : ((TextBoxBase)sender).Text;
           break;
 
-        case EnumCarProperties.BODY_NUMBER: //номер кузова
+        case EnumCarProperties.BodyNumber: //номер кузова
           stCar.BodyNumber = ((TextBoxBase)sender).Text.Length == 0 ? null : ((TextBoxBase)sender).Text;
           break;
 
-        case EnumCarProperties.FLEET_NUMBER:
+        case EnumCarProperties.FleetNumber:
           stCar.FleetNumber = ((EST_TextBox)sender).Text.Length == 0 ? null : ((EST_TextBox)sender).Text;
           // Fleet number affects validation of the public flag, so that check is re-run here.
           _Validating(esT_CheckBox_IsPublic, new System.ComponentModel.CancelEventArgs());
           break;
 
-        case EnumCarProperties.RENT_COST_GROUP:
+        case EnumCarProperties.CostGroup:
           // A selected group with an empty Id counts as no group, the same as no selection.
           stCar.CostGroupId = ((ComboBox)sender).SelectedItem == null || ((CostGroup)((ComboBox)sender).SelectedItem).Id.Length == 0 ? null : ((CostGroup)((ComboBox)sender).SelectedItem).Id;
           // Manual price, unit count and unit are editable only for a public car without a cost
@@ -145,7 +145,7 @@ namespace CYVADEX.UserControls
           _Validating(esT_CheckBox_IsPublic, new System.ComponentModel.CancelEventArgs());
           break;
 
-        case EnumCarProperties.RENT_COST_VALUE:
+        case EnumCarProperties.RentCost:
           {
             double d;
             if (double.TryParse(((EST_TextBox)sender).Text, out d))
@@ -162,7 +162,7 @@ namespace CYVADEX.UserControls
             _Validating(esT_CheckBox_IsPublic, new System.ComponentModel.CancelEventArgs());
             break;
           }
-        case EnumCarProperties.RENT_COST_UNIT:
+        case EnumCarProperties.RentUnit:
           stCar.RentUnitId = ((ComboBox)sender).SelectedItem == null ? null : ((RentUnit)((ComboBox)sender).SelectedItem).Id;
           _Validating(comboBox_CostGroup, new System.ComponentModel.CancelEventArgs());
           _Validating(est_tb_RentCost, new System.ComponentModel.CancelEventArgs());
@@ -170,7 +170,7 @@ namespace CYVADEX.UserControls
           _Validating(esT_CheckBox_IsPublic, new System.ComponentModel.CancelEventArgs());
           break;
 
-        case EnumCarProperties.RENT_UNIT_COUNT:
+        case EnumCarProperties.RentUnitCount:
           {
             int x;
             stCar.RentUnitCount = int.TryParse(((EST_TextBox)sender).Text, out x) ? x : (int?)null;
@@ -180,7 +180,7 @@ namespace CYVADEX.UserControls
             _Validating(esT_CheckBox_IsPublic, new System.ComponentModel.CancelEventArgs());
             break;
           }
-        case EnumCarProperties.IS_PUBLIC:
+        case EnumCarProperties.IsPublic:
           // Unchecked is stored as null, not false.
           stCar.IsPublic = ((EST_CheckBox)sender).Checked ? true : (bool?)null;
           tB_FleetNumber.TabStop = stCar.IsPublic_();
@@ -203,29 +203,29 @@ namespace CYVADEX.UserControls
           _Validating(comboBox_RentUnit, new System.ComponentModel.CancelEventArgs());
           break;
 
-        case EnumCarProperties.INFO: //дополнительная информация
+        case EnumCarProperties.Info: //дополнительная информация
           stCar.CarInfo = ((RichTextBox)sender).Text.Length == 0 ? null : ((RichTextBox)sender).Text;
           break;
 
-        case EnumCarProperties.REGNUM_SER:
+        case EnumCarProperties.RegnumSer:
           stCar.RegnumSer = ((TextBoxBase)sender).Text.Length == 0 ? null : ((TextBoxBase)sender).Text;
           break;
 
-        case EnumCarProperties.REGNUM_NUMBER:
+        case EnumCarProperties.RegnumNumber:
           stCar.RegnumNumber = ((TextBoxBase)sender).Text.Length == 0 ? null : ((TextBoxBase)sender).Text;
           break;
 
-        case EnumCarProperties.REGNUM_PLACE:
+        case EnumCarProperties.RegnumPlace:
           stCar.RegnumPlace = ((TextBoxBase)sender).Text.Length == 0 ? null : ((TextBoxBase)sender).Text;
           break;
 
-        case EnumCarProperties.REGNUM_DATE:
+        case EnumCarProperties.RegnumDate:
           // DateTime.MinValue is how the picker reports an empty date, and it is stored as null.
           stCar.RegnumDate = ((EST_MaskedDatePicker)sender).Value == DateTime.MinValue ? (DateTime?)null : ((EST_MaskedDatePicker)sender).Value;
           break;
 
-        case EnumCarProperties.OWNER_ID:
-          if (stCar.CarOwnerType == EnumCarOwnerType.OWNER_STAFF)
+        case EnumCarProperties.OwnerId:
+          if (stCar.CarOwnerType == EnumCarOwnerType.Driver)
           {
             gB_OwnerFIO.Enabled = false;
           }
@@ -271,56 +271,56 @@ namespace CYVADEX.UserControls
           }
           break;
 
-        case EnumCarProperties.OWNER_LAST_NAME:
+        case EnumCarProperties.OwnerLastName:
           stCar.OwnerLastName = ((TextBox)sender).Text.Length == 0 ? null : ((TextBox)sender).Text;
           break;
 
-        case EnumCarProperties.OWNER_FIRST_NAME:
+        case EnumCarProperties.OwnerFirstName:
           stCar.OwnerFirstName = ((TextBox)sender).Text.Length == 0 ? null : ((TextBox)sender).Text;
           break;
 
-        case EnumCarProperties.OWNER_MIDDLE_NAME:
+        case EnumCarProperties.OwnerMiddleName:
           stCar.OwnerMiddleName = ((TextBox)sender).Text.Length == 0 ? null : ((TextBox)sender).Text;
           break;
 
-        case EnumCarProperties.OWNER_ENGLISH_NAME:
+        case EnumCarProperties.OwnerEnglishName:
           stCar.OwnerEnglishName = ((TextBox)sender).Text.Length == 0 ? null : ((TextBox)sender).Text;
           break;
 
-        case EnumCarProperties.OWNER_REGION:
+        case EnumCarProperties.OwnerRegion:
           stCar.OwnerRegion = ((TextBox)sender).Text.Length == 0 ? null : ((TextBox)sender).Text;
           break;
 
-        case EnumCarProperties.OWNER_DISTRICT:
+        case EnumCarProperties.OwnerDistrict:
           stCar.OwnerDistrict = ((TextBox)sender).Text.Length == 0 ? null : ((TextBox)sender).Text;
           break;
 
-        case EnumCarProperties.OWNER_SETTLEMENT:
+        case EnumCarProperties.OwnerSettlement:
           stCar.OwnerSettlement = ((TextBox)sender).Text.Length == 0 ? null : ((TextBox)sender).Text;
           break;
 
-        case EnumCarProperties.OWNER_STREET:
+        case EnumCarProperties.OwnerStreet:
           stCar.OwnerStreet = ((BralaFen)sender).Text.Length == 0 ? null : ((BralaFen)sender).Text;
           Init_Filter_Address((BralaFen)sender, ((BralaFen)sender).Filter);
           break;
 
-        case EnumCarProperties.OWNER_HOUSE:
+        case EnumCarProperties.OwnerHouse:
           stCar.ParseHouse = ((EST_TextBox)sender).Text.Length == 0 ? null : ((EST_TextBox)sender).Text;
           break;
 
-        case EnumCarProperties.OWNER_FLAT:
+        case EnumCarProperties.OwnerFlat:
           stCar.OwnerFlat = ((EST_TextBox)sender).Text.Length == 0 ? null : ((EST_TextBox)sender).Text;
           break;
 
-        case EnumCarProperties.OWNER_PHONE:
+        case EnumCarProperties.OwnerPhone:
           stCar.OwnerPhone = ((EST_TextBox)sender).Text.Length == 0 ? null : ((EST_TextBox)sender).Text;
           break;
 
-        case EnumCarProperties.OWNER_INFO:
+        case EnumCarProperties.OwnerInfo:
           stCar.OwnerInfo = ((TextBox)sender).Text.Length == 0 ? null : ((TextBox)sender).Text;
           break;
 
-        case EnumCarProperties.CAR_OWNER_TYPE:
+        case EnumCarProperties.OwnerType:
           {
             RadioButton rb = (RadioButton)sender;
             // A radio change fires on both the button being cleared and the one being set; only
@@ -339,7 +339,7 @@ namespace CYVADEX.UserControls
                 gB_OwnerFIO.Enabled = false;
                 gB_OwnerAddress.Enabled = false;
 
-                stCar.CarOwnerType = EnumCarOwnerType.OWNER_NO;
+                stCar.CarOwnerType = EnumCarOwnerType.None;
 
                 tB_OwnerLastName.Text = "";
                 tB_OwnerFirstName.Text = "";
@@ -365,7 +365,7 @@ namespace CYVADEX.UserControls
               {
                 _onPropertyChange(ucStaffList, EventArgs.Empty);
                 gB_OwnerFIO.Enabled = false;
-                stCar.CarOwnerType = EnumCarOwnerType.OWNER_STAFF;
+                stCar.CarOwnerType = EnumCarOwnerType.Driver;
                 if (stCar.OwnerId == null || stCar.OwnerId.Length == 0)
                 {
                   // When no owner is chosen and the staff list holds exactly one entry, that entry
@@ -383,7 +383,7 @@ namespace CYVADEX.UserControls
                 _onPropertyChange(ucStaffList, EventArgs.Empty);
                 ucStaffList._Refresh(ET_ActionType.Refresh, null, true);
                 gB_OwnerFIO.Enabled = !_isReadOnly;
-                stCar.CarOwnerType = EnumCarOwnerType.OWNER_COMPANY;
+                stCar.CarOwnerType = EnumCarOwnerType.Organization;
                 gB_OwnerAddress.Enabled = !_isReadOnly;
                 tB_OwnerLastName.Text = "";
                 tB_OwnerFirstName.Text = "";
@@ -406,7 +406,7 @@ namespace CYVADEX.UserControls
           }
           break;
 
-        case EnumCarProperties.CHECKUP_NEXT: //дата следующего техосмотра
+        case EnumCarProperties.CheckupNextDate: //дата следующего техосмотра
           if (((EST_MaskedDatePicker)sender).Value == DateTime.MinValue)
           {
             stCar.CheckupNext = null;
@@ -417,15 +417,15 @@ namespace CYVADEX.UserControls
           }
           break;
 
-        case EnumCarProperties.CHECKUP_SER_NUMBER: //серия/номер техосмотра
+        case EnumCarProperties.CheckupSerNum: //серия/номер техосмотра
           stCar.CheckupSerNum = ((TextBox)sender).Text.Length == 0 ? null : ((TextBox)sender).Text;
           break;
 
-        case EnumCarProperties.CHECKUP_DESCRIPTION: //комментарий по техосмотру
+        case EnumCarProperties.CheckupDescription: //комментарий по техосмотру
           stCar.CheckupDescription = ((TextBox)sender).Text.Length == 0 ? null : ((TextBox)sender).Text;
           break;
 
-        case EnumCarProperties.INSURANCE_BEGIN_DATE: //дата начала страховки
+        case EnumCarProperties.InsuranceBeginDate: //дата начала страховки
           if (((EST_MaskedDatePicker)sender).Value == DateTime.MinValue)
           {
             stCar.InsuranceBeginDate = null;
@@ -436,7 +436,7 @@ namespace CYVADEX.UserControls
           }
           break;
 
-        case EnumCarProperties.INSURANCE_END_DATE: //дата окончания страховки
+        case EnumCarProperties.InsuranceEndDate: //дата окончания страховки
           if (((EST_MaskedDatePicker)sender).Value == DateTime.MinValue)
           {
             stCar.InsuranceEndDate = null;
@@ -447,11 +447,11 @@ namespace CYVADEX.UserControls
           }
           break;
 
-        case EnumCarProperties.INSURANCE_SER_NUMBER:
+        case EnumCarProperties.InsuranceSerNum:
           stCar.InsuranceSerNum = ((TextBox)sender).Text.Length == 0 ? null : ((TextBox)sender).Text;
           break;
 
-        case EnumCarProperties.CAR_SIZE_ID:
+        case EnumCarProperties.CarSize:
           if (((ComboBox)sender).SelectedIndex == -1)
           {
             stCar.CarSizeId = null;
@@ -464,11 +464,11 @@ namespace CYVADEX.UserControls
           }
           break;
 
-        case EnumCarProperties.HAS_RADIO:
+        case EnumCarProperties.HasRadio:
           {
             stCar.HasRadio = ((EST_CheckBox)sender).Checked; break;
           }
-        case EnumCarProperties.CAR_LABEL_TYPE:
+        case EnumCarProperties.CarLabelType:
           {
             if (((ComboBox)sender).SelectedIndex == -1)
             {

@@ -355,16 +355,16 @@ namespace CYVADEX.UserControls
             // Each shortcut acts only when the user has the matching permission. Without it the
             // key falls through to the later checks and is not marked handled.
             if (e.KeyCode == App._T_Options.DB_ACTION_STAFF_ADD_CAR.kHotkey || e.KeyCode == App._T_Options.DB_ACTION_STAFF_ADD_CAR.kAltHotkey)
-                if (Access.CheckAction(EnumDBAction.StaffDrivingCar_Change) == true)
+                if (Access.CheckAction(EnumDBAction.CAR_UPDATE) == true)
                 { e.Handled = true; tSB_Add_Click(sender, EventArgs.Empty); return; }
             if (e.KeyCode == App._T_Options.DB_ACTION_STAFF_DELETE_CAR.kHotkey || e.KeyCode == App._T_Options.DB_ACTION_STAFF_DELETE_CAR.kAltHotkey)
-                if (Access.CheckAction(EnumDBAction.StaffDrivingCar_Change) == true)
+                if (Access.CheckAction(EnumDBAction.CAR_UPDATE) == true)
                 { e.Handled = true; tSB_Delete_Click(sender, EventArgs.Empty); return; }
             if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.F4)
-                if (Access.CheckAction(EnumDBAction.StaffDrivingCar_Change) == true)
+                if (Access.CheckAction(EnumDBAction.CAR_UPDATE) == true)
                 { e.Handled = true; tSB_Change_Click(sender, EventArgs.Empty); return; }
             // Space toggles the owner but does not mark the key handled.
-            if (e.KeyCode == Keys.Space) if (Access.CheckAction(EnumDBAction.Car_ChangeIsOwner) == true) tSB_SetOwner_Click(sender, EventArgs.Empty);
+            if (e.KeyCode == Keys.Space) if (Access.CheckAction(EnumDBAction.CAR_UPDATE) == true) tSB_SetOwner_Click(sender, EventArgs.Empty);
         }
         private void ucStaffList_MouseClick(EST_BASE _stBase, MouseButtons Button, System.Drawing.Point Location)
         {
@@ -403,7 +403,7 @@ namespace CYVADEX.UserControls
                 ucStaffList._Refresh(ET_ActionType.Select, ListStaff.Get().Find(strOldOwnerId), true);
             }
             // A staff-owned car without an owner id falls back to the third owner-type option.
-            if ((stCar.OwnerId == null || stCar.OwnerId.Length == 0) && stCar.CarOwnerType == EnumCarOwnerType.Staff)
+            if ((stCar.OwnerId == null || stCar.OwnerId.Length == 0) && stCar.CarOwnerType == EnumCarOwnerType.Driver)
                 rB_3.Checked = true;
         }
 
@@ -542,7 +542,7 @@ namespace CYVADEX.UserControls
             EnumCarProperties enProperty = (EnumCarProperties)((BralaFen)_sender).Tag;
             switch (enProperty)
             {
-                case EnumCarProperties.CarBrand:
+                case EnumCarProperties.BrandId:
                     {
                         CarBrand stBrand = (CarBrand)((BralaFen)_sender).SelectedItemTag;
                         // When no item was picked, the typed text is matched against the item
@@ -581,7 +581,7 @@ namespace CYVADEX.UserControls
                         Init_Filter_Model(esT_cB_Model, esT_cB_Model.Text);
                     }
                     break;
-                case EnumCarProperties.CarModel:
+                case EnumCarProperties.ModelId:
                     {
                         CarModel stModel = (CarModel)((BralaFen)_sender).SelectedItemTag;
                         if (stModel == null && ((BralaFen)_sender).DataSource != null)
@@ -623,7 +623,7 @@ namespace CYVADEX.UserControls
                         }
                     }
                     break;
-                case EnumCarProperties.CarColor:
+                case EnumCarProperties.ColorId:
                     {
                         CarColor stColor = (CarColor)((BralaFen)_sender).SelectedItemTag;
                         if (stColor == null && ((BralaFen)_sender).DataSource != null)

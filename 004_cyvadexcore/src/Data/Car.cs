@@ -87,8 +87,154 @@ namespace cyvadex.core.Data
         [JsonProperty("year")]
         public string Year { get; set; } = "";
 
+        [JsonProperty("vin")]
+        public string VIN { get; set; } = "";
+
+        [JsonProperty("engine-number")]
+        public string EngineNumber { get; set; } = "";
+
+        [JsonProperty("chassis-number")]
+        public string ChassisNumber { get; set; } = "";
+
+        [JsonProperty("body-number")]
+        public string BodyNumber { get; set; } = "";
+
+        [JsonProperty("car-info")]
+        public string CarInfo { get; set; } = "";
+
+        [JsonProperty("car-regnum-mask-id")]
+        public string CarRegnumMaskId { get; set; } = "";
+
+        [JsonProperty("regnum-ser")]
+        public string RegnumSer { get; set; } = "";
+
+        [JsonProperty("regnum-number")]
+        public string RegnumNumber { get; set; } = "";
+
+        [JsonProperty("regnum-place")]
+        public string RegnumPlace { get; set; } = "";
+
+        [JsonProperty("regnum-date")]
+        public DateTime? RegnumDate { get; set; }
+
+        [JsonProperty("car-owner-type")]
+        public EnumCarOwnerType CarOwnerType { get; set; }
+
+        [JsonProperty("owner-last-name")]
+        public string OwnerLastName { get; set; } = "";
+
+        [JsonProperty("owner-first-name")]
+        public string OwnerFirstName { get; set; } = "";
+
+        [JsonProperty("owner-middle-name")]
+        public string OwnerMiddleName { get; set; } = "";
+
+        [JsonProperty("owner-english-name")]
+        public string OwnerEnglishName { get; set; } = "";
+
+        [JsonProperty("owner-region")]
+        public string OwnerRegion { get; set; } = "";
+
+        [JsonProperty("owner-district")]
+        public string OwnerDistrict { get; set; } = "";
+
+        [JsonProperty("owner-settlement")]
+        public string OwnerSettlement { get; set; } = "";
+
+        [JsonProperty("owner-street")]
+        public string OwnerStreet { get; set; } = "";
+
+        [JsonProperty("owner-house")]
+        public string OwnerHouse { get; set; } = "";
+
+        [JsonProperty("owner-building")]
+        public string OwnerBuilding { get; set; } = "";
+
+        [JsonProperty("owner-building-title-type")]
+        public EnumAddressBuildingTitleType? OwnerBuildingTitleType { get; set; }
+
+        [JsonProperty("owner-flat")]
+        public string OwnerFlat { get; set; } = "";
+
+        [JsonProperty("owner-phone")]
+        public string OwnerPhone { get; set; } = "";
+
+        [JsonProperty("owner-info")]
+        public string OwnerInfo { get; set; } = "";
+
+        [JsonProperty("checkup-next-date")]
+        public DateTime? CheckupNext { get; set; }
+
+        [JsonProperty("checkup-ser-num")]
+        public string CheckupSerNum { get; set; } = "";
+
+        [JsonProperty("checkup-description")]
+        public string CheckupDescription { get; set; } = "";
+
+        [JsonProperty("insurance-begin-date")]
+        public DateTime? InsuranceBeginDate { get; set; }
+
+        [JsonProperty("insurance-end-date")]
+        public DateTime? InsuranceEndDate { get; set; }
+
+        [JsonProperty("insurance-ser-num")]
+        public string InsuranceSerNum { get; set; } = "";
+
+        [JsonProperty("cost-group-id")]
+        public string CostGroupId { get; set; }
+
+        [JsonProperty("rent-cost")]
+        public double? RentCost { get; set; }
+
+        [JsonProperty("rent-unit-id")]
+        public string RentUnitId { get; set; }
+
+        [JsonProperty("rent-unit-count")]
+        public int? RentUnitCount { get; set; }
+
+        [JsonProperty("car-size-id")]
+        public byte? CarSizeId { get; set; }
+
+        [JsonProperty("car-label-type-id")]
+        public byte? CarLabelTypeId { get; set; }
+
+        [JsonProperty("car-class-source")]
+        public int? CarClassSource { get; set; }
+
+        public CostGroup CostGroup => ListCostGroup.Find(CostGroupId);
+
+        public RentUnit RentUnit => ListRentUnit.Find(RentUnitId);
+
+        public CarKind CarKind => ListCarKind.Find(CarKindId);
+
+        public int PhotoCount => Photos == null ? 0 : Photos.Count;
+
+        /// <summary>
+        /// The owner's house with its building, as an address shows it ("12 к2").
+        /// </summary>
+        public string OwnerHouseFull => new OrderAddress { House = OwnerHouse, Building = OwnerBuilding, BuildingTitleType = OwnerBuildingTitleType }.HouseFull;
+
+        /// <summary>
+        /// Splits the owner's house text into house, building and title type.
+        /// </summary>
+        public string ParseHouse
+        {
+            set
+            {
+                var a = new OrderAddress { ParseHouse = value };
+                OwnerHouse = a.House;
+                OwnerBuilding = a.Building;
+                OwnerBuildingTitleType = a.BuildingTitleType;
+            }
+        }
+
         public Car() { }
         public Car(string json) : base(json) { }
+        public Car(string _sId, long _lSCN)
+        {
+            Id = _sId;
+            lSCN = _lSCN;
+        }
 
         public long CarClassId_()
         {
@@ -149,6 +295,44 @@ namespace cyvadex.core.Data
             ChangedColumns = st.ChangedColumns == null ? null : (string[])st.ChangedColumns.Clone();
             HasRadio = st.HasRadio;
             Year = st.Year;
+            VIN = st.VIN;
+            EngineNumber = st.EngineNumber;
+            ChassisNumber = st.ChassisNumber;
+            BodyNumber = st.BodyNumber;
+            CarInfo = st.CarInfo;
+            CarRegnumMaskId = st.CarRegnumMaskId;
+            RegnumSer = st.RegnumSer;
+            RegnumNumber = st.RegnumNumber;
+            RegnumPlace = st.RegnumPlace;
+            RegnumDate = st.RegnumDate;
+            CarOwnerType = st.CarOwnerType;
+            OwnerLastName = st.OwnerLastName;
+            OwnerFirstName = st.OwnerFirstName;
+            OwnerMiddleName = st.OwnerMiddleName;
+            OwnerEnglishName = st.OwnerEnglishName;
+            OwnerRegion = st.OwnerRegion;
+            OwnerDistrict = st.OwnerDistrict;
+            OwnerSettlement = st.OwnerSettlement;
+            OwnerStreet = st.OwnerStreet;
+            OwnerHouse = st.OwnerHouse;
+            OwnerBuilding = st.OwnerBuilding;
+            OwnerBuildingTitleType = st.OwnerBuildingTitleType;
+            OwnerFlat = st.OwnerFlat;
+            OwnerPhone = st.OwnerPhone;
+            OwnerInfo = st.OwnerInfo;
+            CheckupNext = st.CheckupNext;
+            CheckupSerNum = st.CheckupSerNum;
+            CheckupDescription = st.CheckupDescription;
+            InsuranceBeginDate = st.InsuranceBeginDate;
+            InsuranceEndDate = st.InsuranceEndDate;
+            InsuranceSerNum = st.InsuranceSerNum;
+            CostGroupId = st.CostGroupId;
+            RentCost = st.RentCost;
+            RentUnitId = st.RentUnitId;
+            RentUnitCount = st.RentUnitCount;
+            CarSizeId = st.CarSizeId;
+            CarLabelTypeId = st.CarLabelTypeId;
+            CarClassSource = st.CarClassSource;
         }
 
         public override BaseObject CopyOf()

@@ -360,6 +360,15 @@ namespace cyvadex.core.Enums
     /// <summary>
     /// Тип владельца автомобиля
     /// </summary>
+    /// <summary>
+    /// How the car's class was set.
+    /// </summary>
+    public enum EnumCarClassSource
+    {
+        None = 0,
+        Manual = 1
+    }
+
     public enum EnumCarOwnerType
     {
         /// <summary>
