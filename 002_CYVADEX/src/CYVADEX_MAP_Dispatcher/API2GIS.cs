@@ -180,7 +180,7 @@ namespace CYVADEX.CYVADEX_MAP_Dispatcher
       IMapGraphics pGRPH = (pInBaseViewThread.Frame.Map as IMapGraphics);
 
       //Удалили все созданные графические объекты
-      for (int i = 0; i < pGRPH.GraphicCount; i++)
+      for (int i = pGRPH.GraphicCount - 1; i >= 0; i--)
       {
         IGraphicBase pGraphic = pGRPH.get_GraphicByIndex(i);
         if (pGraphic != null)
