@@ -201,7 +201,7 @@ namespace cyvadex.core.Data
         [JsonProperty("car-class-source")]
         public int? CarClassSource { get; set; }
 
-        public CostGroup CostGroup => ListCostGroup.Find(CostGroupId);
+        public CostGroup CostGroup => string.IsNullOrEmpty(CostGroupId) ? null : ListCostGroup.Find(CostGroupId);
 
         public RentUnit RentUnit => ListRentUnit.Find(RentUnitId);
 
