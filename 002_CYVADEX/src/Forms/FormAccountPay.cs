@@ -605,7 +605,7 @@ namespace CYVADEX.Forms
                                 if (ce != 0)
                                     throw new InternalException(-ce, r);
                                 //
-                                this.LoadAccountPay(((Pay)dGV_Pay.SelectedRows[0].Tag).PayTypeId, PayDirectionType.ALL);
+                                this.LoadAccountPay(((Pay)dGV_Pay.SelectedRows[0].Tag).PayTypeId, PayDirectionType.Both);
                                 this.AccountPayRefresh();
                             }
                             catch (InternalException ie)
@@ -755,8 +755,8 @@ namespace CYVADEX.Forms
                     c.BeginDate = this.dTP_Start.Value;
                     c.EndDate = this.dTP_End.Value;
                     c.PayTypeId = null;
-                    if (this.PayDirectionType != PayDirectionType.ALL)
-                        c.DB_CR = (this.PayDirectionType == PayDirectionType.DB) ? "DB" : "CR";
+                    if (this.PayDirectionType != PayDirectionType.Both)
+                        c.DB_CR = (this.PayDirectionType == PayDirectionType.Debet) ? "DB" : "CR";
                     c.WithStorno = this.checkBox_WithStorno.Checked;
                     // The account type is sent only for non-first accounts and only when a
                     // specific type is chosen.
@@ -952,8 +952,8 @@ namespace CYVADEX.Forms
                 //
                 this.label_PayFilter.Text = LocalizationStrings.CommonStrings.PAY_TYPE + ": " + ((_sPayTypeId.Length == 0) ? LocalizationStrings.CommonStrings.OPERATION_ALL : (cyvadex.core.Storages.ListPayType.Find(_sPayTypeId)).Name) +
                     ", " + LocalizationStrings.CommonStrings.PAY_DIRECTION + ": " + (
-                    (payDirectionType == PayDirectionType.DB) ? LocalizationStrings.CommonStrings.DEBET : (
-                    (payDirectionType == PayDirectionType.CR) ? LocalizationStrings.CommonStrings.CREDIT : LocalizationStrings.CommonStrings.ALL));
+                    (payDirectionType == PayDirectionType.Debet) ? LocalizationStrings.CommonStrings.DEBET : (
+                    (payDirectionType == PayDirectionType.Credit) ? LocalizationStrings.CommonStrings.CREDIT : LocalizationStrings.CommonStrings.ALL));
                 this.sPayTypeId = _sPayTypeId;
                 //
                 this.dGV_Pay.Columns[_T_Options.CN_ACCOUNT_PAY_PAY_TYPE.Name].Visible = (_sPayTypeId.Length == 0);
@@ -996,8 +996,8 @@ namespace CYVADEX.Forms
                 c.EndDate = this.dTP_End.Value;
                 if (_sPayTypeId.Length != 0)
                     c.PayTypeId = _sPayTypeId;
-                if (payDirectionType != PayDirectionType.ALL)
-                    c.DB_CR = (payDirectionType == PayDirectionType.DB) ? "DB" : "CR";
+                if (payDirectionType != PayDirectionType.Both)
+                    c.DB_CR = (payDirectionType == PayDirectionType.Debet) ? "DB" : "CR";
                 c.WithStorno = this.checkBox_WithStorno.Checked;
                 if (cB_Account.SelectedIndex != 0 && AccountType.Id.Length != 0)
                     c.AccountType = AccountType.Id;
@@ -1070,7 +1070,7 @@ namespace CYVADEX.Forms
                     _r.Cells[_T_Options.CN_ACCOUNT_PAY_SALDO_BEGIN.Name].Value = p.SumIn;
                     // A payment fills either the debit or the credit cell, never both. The empty
                     // cell stays null and is skipped when summing.
-                    if (p.DirectionType == PayDirectionType.DB)
+                    if (p.DirectionType == PayDirectionType.Debet)
                         _r.Cells[_T_Options.CN_ACCOUNT_PAY_PAY_SUM_DB.Name].Value = p.Sum;
                     else
                         _r.Cells[_T_Options.CN_ACCOUNT_PAY_PAY_SUM_CR.Name].Value = p.Sum;
@@ -1417,9 +1417,9 @@ namespace CYVADEX.Forms
             {
                 switch (this.cB_DB_CR.SelectedIndex)
                 {
-                    case 1: return PayDirectionType.DB;
-                    case 2: return PayDirectionType.CR;
-                    default: return PayDirectionType.ALL;
+                    case 1: return PayDirectionType.Debet;
+                    case 2: return PayDirectionType.Credit;
+                    default: return PayDirectionType.Both;
                 }
             }
         }
@@ -1439,21 +1439,21 @@ namespace CYVADEX.Forms
                 {
                     if (dgv.Rows[hi.RowIndex].Tag != null && dgv.Rows[hi.RowIndex].Tag.GetType() == typeof(_ST_PayTotal))
                     {
-                        PayDirectionType payDirectionType = PayDirectionType.ALL;
+                        PayDirectionType payDirectionType = PayDirectionType.Both;
                         if (dgv.Columns[hi.ColumnIndex].Name == _T_Options.CN_ACCOUNT_PAY_PAY_SUM_DB.Name)
-                            payDirectionType = PayDirectionType.DB;
+                            payDirectionType = PayDirectionType.Debet;
                         else if (dgv.Columns[hi.ColumnIndex].Name == _T_Options.CN_ACCOUNT_PAY_PAY_SUM_CR.Name)
-                            payDirectionType = PayDirectionType.CR;
+                            payDirectionType = PayDirectionType.Credit;
                         this.LoadAccountPay(((_ST_PayTotal)dgv.Rows[hi.RowIndex].Tag).PayTypeId, payDirectionType);
                         this.AccountPayRefresh();
                     }
                     else if (dgv.Rows[hi.RowIndex].Tag != null && dgv.Rows[hi.RowIndex].Tag.GetType() == typeof(string) && ((string)dgv.Rows[hi.RowIndex].Tag) == LocalizationStrings.CommonStrings.TOTAL)
                     {
-                        PayDirectionType payDirectionType = PayDirectionType.ALL;
+                        PayDirectionType payDirectionType = PayDirectionType.Both;
                         if (dgv.Columns[hi.ColumnIndex].Name == _T_Options.CN_ACCOUNT_PAY_PAY_SUM_DB.Name)
-                            payDirectionType = PayDirectionType.DB;
+                            payDirectionType = PayDirectionType.Debet;
                         else if (dgv.Columns[hi.ColumnIndex].Name == _T_Options.CN_ACCOUNT_PAY_PAY_SUM_CR.Name)
-                            payDirectionType = PayDirectionType.CR;
+                            payDirectionType = PayDirectionType.Credit;
                         this.LoadAccountPay("", payDirectionType);
                         this.AccountPayRefresh();
                     }

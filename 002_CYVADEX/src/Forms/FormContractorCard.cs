@@ -526,7 +526,7 @@ namespace CYVADEX.Forms
         /// <summary>
         /// Fetches the payments for one contractor and period into listContractorPay. The list is
         /// cleared first, so a missing right or a failed call leaves the detail grid empty rather
-        /// than stale. An empty _sPayTypeId or PayDirectionType._NULL leaves that filter unset on
+        /// than stale. An empty _sPayTypeId or PayDirectionType.Both leaves that filter unset on
         /// the command.
         /// </summary>
         private void LoadPay(string _sPayTypeId, PayDirectionType payDirectionType) {
@@ -544,7 +544,7 @@ namespace CYVADEX.Forms
 
                 if (_sPayTypeId.Length != 0) pCommand.IdPayType = _sPayTypeId;
                 // The command takes the direction as the literal strings "DB" or "CR".
-                if (payDirectionType != PayDirectionType._NULL) pCommand.DB_CR = payDirectionType == PayDirectionType.DB ? "DB" : "CR";
+                if (payDirectionType != PayDirectionType.Both) pCommand.DB_CR = payDirectionType == PayDirectionType.Debet ? "DB" : "CR";
 
                 JsonCommandResult _res; 
 
@@ -594,7 +594,7 @@ namespace CYVADEX.Forms
                     dGV_Pay[CYVADEX.App._T_Options.CN_ACCOUNT_PAY_SALDO_BEGIN.Name, rowIndex].Value = pay.SumIn;
                     // A payment's sum goes into either the debit or the credit column, never both.
                     // The other cell stays null, which the summing loop skips.
-                    if (pay.DirectionType == PayDirectionType.DB)
+                    if (pay.DirectionType == PayDirectionType.Debet)
                         dGV_Pay[CYVADEX.App._T_Options.CN_ACCOUNT_PAY_PAY_SUM_DB.Name, rowIndex].Value = pay.Sum;
                     else
                         dGV_Pay[CYVADEX.App._T_Options.CN_ACCOUNT_PAY_PAY_SUM_CR.Name, rowIndex].Value = pay.Sum;
@@ -1140,10 +1140,10 @@ namespace CYVADEX.Forms
                 DataGridView.HitTestInfo hit = dgv.HitTest(e.X, e.Y);
                 if (hit.Type == DataGridViewHitTestType.Cell && hit.ColumnIndex >= 0 && hit.RowIndex >= 0 && dgv.Rows[hit.RowIndex].Tag != null) {
                     if (dgv.Rows[hit.RowIndex].Tag.GetType() == typeof(_ST_PayTotal)) {
-                        PayDirectionType payDirectionType = PayDirectionType._NULL;
+                        PayDirectionType payDirectionType = PayDirectionType.Both;
 
-                        if (dgv.Columns[hit.ColumnIndex].Name == CYVADEX.App._T_Options.CN_ACCOUNT_PAY_PAY_SUM_DB.Name) payDirectionType = PayDirectionType.DB;
-                        else if (dgv.Columns[hit.ColumnIndex].Name == CYVADEX.App._T_Options.CN_ACCOUNT_PAY_PAY_SUM_CR.Name) payDirectionType = PayDirectionType.CR;
+                        if (dgv.Columns[hit.ColumnIndex].Name == CYVADEX.App._T_Options.CN_ACCOUNT_PAY_PAY_SUM_DB.Name) payDirectionType = PayDirectionType.Debet;
+                        else if (dgv.Columns[hit.ColumnIndex].Name == CYVADEX.App._T_Options.CN_ACCOUNT_PAY_PAY_SUM_CR.Name) payDirectionType = PayDirectionType.Credit;
 
                         // LoadPay must run before PayRefresh, because PayRefresh renders whatever
                         // listContractorPay holds at that moment.
@@ -1151,10 +1151,10 @@ namespace CYVADEX.Forms
                         PayRefresh(((_ST_PayTotal)dgv.Rows[hit.RowIndex].Tag).PayTypeId);
                     }
                     else if (dgv.Rows[hit.RowIndex].Tag.GetType() == typeof(string) && (string)dgv.Rows[hit.RowIndex].Tag == LocalizationStrings.CommonStrings.TOTAL) { 
-                        PayDirectionType payDirectionType = PayDirectionType._NULL;
+                        PayDirectionType payDirectionType = PayDirectionType.Both;
 
-                        if (dgv.Columns[hit.ColumnIndex].Name == CYVADEX.App._T_Options.CN_ACCOUNT_PAY_PAY_SUM_DB.Name) payDirectionType = PayDirectionType.DB;
-                        else if (dgv.Columns[hit.ColumnIndex].Name == CYVADEX.App._T_Options.CN_ACCOUNT_PAY_PAY_SUM_CR.Name) payDirectionType = PayDirectionType.CR;
+                        if (dgv.Columns[hit.ColumnIndex].Name == CYVADEX.App._T_Options.CN_ACCOUNT_PAY_PAY_SUM_DB.Name) payDirectionType = PayDirectionType.Debet;
+                        else if (dgv.Columns[hit.ColumnIndex].Name == CYVADEX.App._T_Options.CN_ACCOUNT_PAY_PAY_SUM_CR.Name) payDirectionType = PayDirectionType.Credit;
 
                         LoadPay("", payDirectionType);
                         PayRefresh("");

@@ -258,7 +258,7 @@ namespace CYVADEX.UserControls
         private void _InitDefaultSettings()
         {
 
-            tB_Name.Tag = EnumContractorProperties.NAME;
+            tB_Name.Tag = EnumContractorProperties.Name;
             tB_Name.TextChanged += new EventHandler(_onPropertyChange);
             tB_Name.Enter += new EventHandler(_onEnter);
             tB_Name.Leave += new EventHandler(_onLeave);
@@ -266,52 +266,52 @@ namespace CYVADEX.UserControls
 
 
             // тип оплаты
-            cbTariffPayType.Tag = EnumContractorProperties.TARIFF_PAY_TYPE;
+            cbTariffPayType.Tag = EnumContractorProperties.TariffPayType;
             cbTariffPayType.Items.Clear();
-            cbTariffPayType.Items.Add(new _ST_BralaFenItem(CommonStrings.PAY_TYPE_CASH, EnumTariffPayType.CASH));
-            cbTariffPayType.Items.Add(new _ST_BralaFenItem(CommonStrings.PAY_TYPE_CASHLESS, EnumTariffPayType.CASHLESS));
-            cbTariffPayType.Items.Add(new _ST_BralaFenItem(CommonStrings.PAY_TYPE_BARTER, EnumTariffPayType.BARTER));
+            cbTariffPayType.Items.Add(new _ST_BralaFenItem(CommonStrings.PAY_TYPE_CASH, EnumTariffPayType.Cash));
+            cbTariffPayType.Items.Add(new _ST_BralaFenItem(CommonStrings.PAY_TYPE_CASHLESS, EnumTariffPayType.Cashless));
+            cbTariffPayType.Items.Add(new _ST_BralaFenItem(CommonStrings.PAY_TYPE_BARTER, EnumTariffPayType.Barter));
             cbTariffPayType.SelectedIndexChanged += new EventHandler(_onPropertyChange);
             cbTariffPayType.Enter += new EventHandler(_onEnter);
             cbTariffPayType.Leave += new EventHandler(_onLeave);
             cbTariffPayType.Validating += new CancelEventHandler(_Validating);
 
             // не принимает заказы
-            checkBox_NoSell.Tag = EnumContractorProperties.NO_SELL;
+            checkBox_NoSell.Tag = EnumContractorProperties.NoSell;
             checkBox_NoSell.CheckedChanged += new EventHandler(_onPropertyChange);
             checkBox_NoSell.Enter += new EventHandler(_onEnter);
             checkBox_NoSell.Leave += new EventHandler(_onLeave);
             checkBox_NoSell.Validating += new CancelEventHandler(_Validating);
 
             // время по умолчанию на прибытие
-            textBox_DefaultArriveMinute.Tag = EnumContractorProperties.DEFAULT_ARRIVE_MINUTE;
+            textBox_DefaultArriveMinute.Tag = EnumContractorProperties.DefaultArriveMinute;
             textBox_DefaultArriveMinute.TextChanged += new EventHandler(_onPropertyChange);
             textBox_DefaultArriveMinute.Enter += new EventHandler(_onEnter);
             textBox_DefaultArriveMinute.Leave += new EventHandler(_onLeave);
             textBox_DefaultArriveMinute.Validating += new CancelEventHandler(_Validating);
 
-            checkBox_ShowSum.Tag = EnumContractorProperties.SHOWSUM;
+            checkBox_ShowSum.Tag = EnumContractorProperties.ShowSum;
             checkBox_ShowSum.CheckedChanged += new EventHandler(_onPropertyChange);
             checkBox_ShowSum.Enter += new EventHandler(_onEnter);
             checkBox_ShowSum.Leave += new EventHandler(_onLeave);
             checkBox_ShowSum.Validating += new CancelEventHandler(_Validating);
 
-            checkBox_UnboundPhone.Tag = EnumContractorProperties.UNBOUNDPHONE;
+            checkBox_UnboundPhone.Tag = EnumContractorProperties.UnboundPhone;
             checkBox_UnboundPhone.CheckedChanged += new EventHandler(_onPropertyChange);
             checkBox_UnboundPhone.Enter += new EventHandler(_onEnter);
             checkBox_UnboundPhone.Leave += new EventHandler(_onLeave);
             checkBox_UnboundPhone.Validating += new CancelEventHandler(_Validating);
 
-            textBox_ContractorPassword.Tag = EnumContractorProperties.PASSWORD;
+            textBox_ContractorPassword.Tag = EnumContractorProperties.ContractorPassword;
             textBox_ContractorPassword.TextChanged += new EventHandler(_onPropertyChange);
             textBox_ContractorPassword.Enter += new EventHandler(_onEnter);
             textBox_ContractorPassword.Leave += new EventHandler(_onLeave);
             textBox_ContractorPassword.Validating += new CancelEventHandler(_Validating);
 
             // вид расценки
-            cbTariffCostType.Tag = EnumContractorProperties.TARIFF_COST_TYPE;
+            cbTariffCostType.Tag = EnumContractorProperties.TariffCostType;
             cbTariffCostType.Items.Clear();
-            foreach (_ST_TariffType st in _List_TariffType.FindAll((int)EnumTariffType.CONTRACTOR_BASE)) cbTariffCostType.Items.Add(st);
+            foreach (_ST_TariffType st in _List_TariffType.FindAll((int)EnumTariffClass.Contractor)) cbTariffCostType.Items.Add(st);
             cbTariffCostType.SelectedIndexChanged += new EventHandler(_onPropertyChange);
             cbTariffCostType.TextChanged += new EventHandler(_onPropertyChange);
             cbTariffCostType.Enter += new EventHandler(_onEnter);
@@ -319,58 +319,58 @@ namespace CYVADEX.UserControls
             cbTariffCostType.Validating += new CancelEventHandler(_Validating);
 
             // сумма оплаты за километр
-            textBox_PaySumKM.Tag = EnumContractorProperties.PAY_SUM_KM;
+            textBox_PaySumKM.Tag = EnumContractorProperties.PaySumKM;
             textBox_PaySumKM.TextChanged += new EventHandler(_onPropertyChange);
             textBox_PaySumKM.Enter += new EventHandler(_onEnter);
             textBox_PaySumKM.Leave += new EventHandler(_onLeave);
             textBox_PaySumKM.Validating += new CancelEventHandler(_Validating);
 
             // сумма оплаты за час
-            textBox_PaySumHour.Tag = EnumContractorProperties.PAY_SUM_HOUR;
+            textBox_PaySumHour.Tag = EnumContractorProperties.PaySumHour;
             textBox_PaySumHour.TextChanged += new EventHandler(_onPropertyChange);
             textBox_PaySumHour.Enter += new EventHandler(_onEnter);
             textBox_PaySumHour.Leave += new EventHandler(_onLeave);
             textBox_PaySumHour.Validating += new CancelEventHandler(_Validating);
 
             // сумма оплаты за минуту простоя
-            textBox_PaySumIdleTime.Tag = EnumContractorProperties.PAY_SUM_IDLE_MINUTE;
+            textBox_PaySumIdleTime.Tag = EnumContractorProperties.PaySumIdleTime;
             textBox_PaySumIdleTime.TextChanged += new EventHandler(_onPropertyChange);
             textBox_PaySumIdleTime.Enter += new EventHandler(_onEnter);
             textBox_PaySumIdleTime.Leave += new EventHandler(_onLeave);
             textBox_PaySumIdleTime.Validating += new CancelEventHandler(_Validating);
 
             // сумма минимального километра
-            textBox_PaySumMinKM.Tag = EnumContractorProperties.PAY_SUM_MIN_KM;
+            textBox_PaySumMinKM.Tag = EnumContractorProperties.PaySumMinKM;
             textBox_PaySumMinKM.TextChanged += new EventHandler(_onPropertyChange);
             textBox_PaySumMinKM.Enter += new EventHandler(_onEnter);
             textBox_PaySumMinKM.Leave += new EventHandler(_onLeave);
             textBox_PaySumMinKM.Validating += new CancelEventHandler(_Validating);
 
             // минимальный километр
-            textBox_MinKM.Tag = EnumContractorProperties.MIN_KM;
+            textBox_MinKM.Tag = EnumContractorProperties.MinKM;
             textBox_MinKM.TextChanged += new EventHandler(_onPropertyChange);
             textBox_MinKM.Enter += new EventHandler(_onEnter);
             textBox_MinKM.Leave += new EventHandler(_onLeave);
             textBox_MinKM.Validating += new CancelEventHandler(_Validating);
 
             // сумма за минимальную минуту
-            textBox_PaySumMinMinute.Tag = EnumContractorProperties.PAY_SUM_MIN_MINUTE;
+            textBox_PaySumMinMinute.Tag = EnumContractorProperties.PaySumMinMinute;
             textBox_PaySumMinMinute.TextChanged += new EventHandler(_onPropertyChange);
             textBox_PaySumMinMinute.Enter += new EventHandler(_onEnter);
             textBox_PaySumMinMinute.Leave += new EventHandler(_onLeave);
             textBox_PaySumMinMinute.Validating += new CancelEventHandler(_Validating);
 
             // минимальная минута
-            textBox_MinMinute.Tag = EnumContractorProperties.MIN_MINUTE;
+            textBox_MinMinute.Tag = EnumContractorProperties.MinMinute;
             textBox_MinMinute.TextChanged += new EventHandler(_onPropertyChange);
             textBox_MinMinute.Enter += new EventHandler(_onEnter);
             textBox_MinMinute.Leave += new EventHandler(_onLeave);
             textBox_MinMinute.Validating += new CancelEventHandler(_Validating);
 
             // вид расценки водителя
-            cbDriverTariffCostType.Tag = EnumContractorProperties.DRIVER_TARIFF_COST_TYPE;
+            cbDriverTariffCostType.Tag = EnumContractorProperties.DriverTariffCostType;
             cbDriverTariffCostType.Items.Clear();
-            foreach (_ST_TariffType st in _List_TariffType.FindAll((int)EnumTariffType.DRIVER_BASE)) cbDriverTariffCostType.Items.Add(st);
+            foreach (_ST_TariffType st in _List_TariffType.FindAll((int)EnumTariffClass.Driver)) cbDriverTariffCostType.Items.Add(st);
             cbDriverTariffCostType.SelectedIndexChanged += new EventHandler(_onPropertyChange);
             cbDriverTariffCostType.TextChanged += new EventHandler(_onPropertyChange);
             cbDriverTariffCostType.Enter += new EventHandler(_onEnter);
@@ -379,135 +379,135 @@ namespace CYVADEX.UserControls
 
 
             // сумма оплаты за километр
-            textBox_DriverPaySumKM.Tag = EnumContractorProperties.DRIVER_PAY_SUM_KM;
+            textBox_DriverPaySumKM.Tag = EnumContractorProperties.DriverPaySumKM;
             textBox_DriverPaySumKM.TextChanged += new EventHandler(_onPropertyChange);
             textBox_DriverPaySumKM.Enter += new EventHandler(_onEnter);
             textBox_DriverPaySumKM.Leave += new EventHandler(_onLeave);
             textBox_DriverPaySumKM.Validating += new CancelEventHandler(_Validating);
 
             // сумма оплаты за час
-            textBox_DriverPaySumHour.Tag = EnumContractorProperties.DRIVER_PAY_SUM_HOUR;
+            textBox_DriverPaySumHour.Tag = EnumContractorProperties.DriverPaySumHour;
             textBox_DriverPaySumHour.TextChanged += new EventHandler(_onPropertyChange);
             textBox_DriverPaySumHour.Enter += new EventHandler(_onEnter);
             textBox_DriverPaySumHour.Leave += new EventHandler(_onLeave);
             textBox_DriverPaySumHour.Validating += new CancelEventHandler(_Validating);
 
             // сумма оплаты за минуту простоя
-            textBox_DriverPaySumIdleTime.Tag = EnumContractorProperties.DRIVER_PAY_SUM_IDLE_MINUTE;
+            textBox_DriverPaySumIdleTime.Tag = EnumContractorProperties.DriverPaySumIdleTime;
             textBox_DriverPaySumIdleTime.TextChanged += new EventHandler(_onPropertyChange);
             textBox_DriverPaySumIdleTime.Enter += new EventHandler(_onEnter);
             textBox_DriverPaySumIdleTime.Leave += new EventHandler(_onLeave);
             textBox_DriverPaySumIdleTime.Validating += new CancelEventHandler(_Validating);
 
             // сумма минимального километра
-            textBox_DriverPaySumMinKM.Tag = EnumContractorProperties.DRIVER_PAY_SUM_MIN_KM;
+            textBox_DriverPaySumMinKM.Tag = EnumContractorProperties.DriverPaySumMinKM;
             textBox_DriverPaySumMinKM.TextChanged += new EventHandler(_onPropertyChange);
             textBox_DriverPaySumMinKM.Enter += new EventHandler(_onEnter);
             textBox_DriverPaySumMinKM.Leave += new EventHandler(_onLeave);
             textBox_DriverPaySumMinKM.Validating += new CancelEventHandler(_Validating);
 
             // минимальный километр
-            textBox_DriverMinKM.Tag = EnumContractorProperties.DRIVER_MIN_KM;
+            textBox_DriverMinKM.Tag = EnumContractorProperties.DriverMinKM;
             textBox_DriverMinKM.TextChanged += new EventHandler(_onPropertyChange);
             textBox_DriverMinKM.Enter += new EventHandler(_onEnter);
             textBox_DriverMinKM.Leave += new EventHandler(_onLeave);
             textBox_DriverMinKM.Validating += new CancelEventHandler(_Validating);
 
             // сумма за минимальную минуту
-            textBox_DriverPaySumMinMinute.Tag = EnumContractorProperties.DRIVER_PAY_SUM_MIN_MINUTE;
+            textBox_DriverPaySumMinMinute.Tag = EnumContractorProperties.DriverPaySumMinMinute;
             textBox_DriverPaySumMinMinute.TextChanged += new EventHandler(_onPropertyChange);
             textBox_DriverPaySumMinMinute.Enter += new EventHandler(_onEnter);
             textBox_DriverPaySumMinMinute.Leave += new EventHandler(_onLeave);
             textBox_DriverPaySumMinMinute.Validating += new CancelEventHandler(_Validating);
 
             // минимальная минута
-            textBox_DriverMinMinute.Tag = EnumContractorProperties.DRIVER_MIN_MINUTE;
+            textBox_DriverMinMinute.Tag = EnumContractorProperties.DriverMinMinute;
             textBox_DriverMinMinute.TextChanged += new EventHandler(_onPropertyChange);
             textBox_DriverMinMinute.Enter += new EventHandler(_onEnter);
             textBox_DriverMinMinute.Leave += new EventHandler(_onLeave);
             textBox_DriverMinMinute.Validating += new CancelEventHandler(_Validating);
 
             // процент от контрагентского тарифа
-            textBox_DriverPercentOfContrSum.Tag = EnumContractorProperties.DRIVER_PERCENT_OF_CONTRACTOR_SUM;
+            textBox_DriverPercentOfContrSum.Tag = EnumContractorProperties.DriverPercentOfContrSum;
             textBox_DriverPercentOfContrSum.TextChanged += new EventHandler(_onPropertyChange);
             textBox_DriverPercentOfContrSum.Enter += new EventHandler(_onEnter);
             textBox_DriverPercentOfContrSum.Leave += new EventHandler(_onLeave);
             textBox_DriverPercentOfContrSum.Validating += new CancelEventHandler(_Validating);
 
-            CYVADEX_TB_ControlPhoneNumber.Tag = EnumContractorProperties.CONTROL_PHONE_NUMBER;
+            CYVADEX_TB_ControlPhoneNumber.Tag = EnumContractorProperties.ControlPhoneNumber;
             CYVADEX_TB_ControlPhoneNumber.TextChanged += new EventHandler(_onPropertyChange);
             CYVADEX_TB_ControlPhoneNumber.Enter += new EventHandler(_onEnter);
             CYVADEX_TB_ControlPhoneNumber.Leave += new EventHandler(_onLeave);
             CYVADEX_TB_ControlPhoneNumber.Validating += new CancelEventHandler(_Validating);
 
-            checkBox_ShowDistance.Tag = EnumContractorProperties.SHOW_DISTANCE;
+            checkBox_ShowDistance.Tag = EnumContractorProperties.ShowDistance;
             checkBox_ShowDistance.CheckedChanged += new EventHandler(_onPropertyChange);
             checkBox_ShowDistance.Enter += new EventHandler(_onEnter);
             checkBox_ShowDistance.Leave += new EventHandler(_onLeave);
             checkBox_ShowDistance.Validating += new CancelEventHandler(_Validating);
 
-            checkBox_ShowTime.Tag = EnumContractorProperties.SHOW_TIME;
+            checkBox_ShowTime.Tag = EnumContractorProperties.ShowTime;
             checkBox_ShowTime.CheckedChanged += new EventHandler(_onPropertyChange);
             checkBox_ShowTime.Enter += new EventHandler(_onEnter);
             checkBox_ShowTime.Leave += new EventHandler(_onLeave);
             checkBox_ShowTime.Validating += new CancelEventHandler(_Validating);
 
-            button_CarClass.Tag = EnumContractorProperties.CAR_CLASS_ID;
+            button_CarClass.Tag = EnumContractorProperties.CarClass;
             button_CarClass.Enter += new EventHandler(_onEnter);
             button_CarClass.Leave += new EventHandler(_onLeave);
             button_CarClass.Validating += new CancelEventHandler(_Validating);
 
-            checkBox_MandatoryDistance.Tag = EnumContractorProperties.MANDATORY_DISTANCE;
+            checkBox_MandatoryDistance.Tag = EnumContractorProperties.MandatoryDistance;
             checkBox_MandatoryDistance.CheckedChanged += new EventHandler(_onPropertyChange);
             checkBox_MandatoryDistance.Enter += new EventHandler(_onEnter);
             checkBox_MandatoryDistance.Leave += new EventHandler(_onLeave);
             checkBox_MandatoryDistance.Validating += new CancelEventHandler(_Validating);
 
-            checkBox_MandatorySum.Tag = EnumContractorProperties.MANDATORY_SUM;
+            checkBox_MandatorySum.Tag = EnumContractorProperties.MandatorySum;
             checkBox_MandatorySum.CheckedChanged += new EventHandler(_onPropertyChange);
             checkBox_MandatorySum.Enter += new EventHandler(_onEnter);
             checkBox_MandatorySum.Leave += new EventHandler(_onLeave);
             checkBox_MandatorySum.Validating += new CancelEventHandler(_Validating);
 
-            checkBox_MandatoryDispatcherClose.Tag = EnumContractorProperties.MANDATORY_DISPATCHER_CLOSE;
+            checkBox_MandatoryDispatcherClose.Tag = EnumContractorProperties.MandatoryDispatcherClose;
             checkBox_MandatoryDispatcherClose.CheckedChanged += new EventHandler(_onPropertyChange);
             checkBox_MandatoryDispatcherClose.Enter += new EventHandler(_onEnter);
             checkBox_MandatoryDispatcherClose.Leave += new EventHandler(_onLeave);
             checkBox_MandatoryDispatcherClose.Validating += new CancelEventHandler(_Validating);
 
-            comboBox_Service.Tag = EnumContractorProperties.SERVICE;
+            comboBox_Service.Tag = EnumContractorProperties.ServiceId;
             comboBox_Service.SelectedIndexChanged += _onPropertyChange;
             comboBox_Service.Enter += _onEnter;
             comboBox_Service.Leave += _onLeave;
             comboBox_Service.Validating += _Validating;
 
-            comboBox_DefaultCarClass.Tag = EnumContractorProperties.CAR_CLASS_ID;
+            comboBox_DefaultCarClass.Tag = EnumContractorProperties.CarClass;
             comboBox_DefaultCarClass.SelectedIndexChanged += _onPropertyChange;
             comboBox_DefaultCarClass.Enter += _onEnter;
             comboBox_DefaultCarClass.Leave += _onLeave;
             comboBox_DefaultCarClass.Validating += _Validating;
             comboBox_DefaultCarClass.Items.Clear();
 
-            comboBox_RoundTime.Tag = EnumContractorProperties.ROUND_TIME;
+            comboBox_RoundTime.Tag = EnumContractorProperties.RoundTime;
             comboBox_RoundTime.SelectedIndexChanged += _onPropertyChange;
             comboBox_RoundTime.Enter += _onEnter;
             comboBox_RoundTime.Leave += _onLeave;
             comboBox_RoundTime.Validating += _Validating;
 
-            comboBox_RoundSum.Tag = EnumContractorProperties.ROUND_SUM;
+            comboBox_RoundSum.Tag = EnumContractorProperties.RoundSum;
             comboBox_RoundSum.SelectedIndexChanged += _onPropertyChange;
             comboBox_RoundSum.Enter += _onEnter;
             comboBox_RoundSum.Leave += _onLeave;
             comboBox_RoundSum.Validating += _Validating;
 
             // минимальный баланс
-            textBox_MinBalance.Tag = EnumContractorProperties.MIN_BALANCE;
+            textBox_MinBalance.Tag = EnumContractorProperties.MinBalance;
             textBox_MinBalance.TextChanged += new EventHandler(_onPropertyChange);
             textBox_MinBalance.Enter += new EventHandler(_onEnter);
             textBox_MinBalance.Leave += new EventHandler(_onLeave);
             textBox_MinBalance.Validating += new CancelEventHandler(_Validating);
 
-            textBox_ContractorFullName.Tag = EnumContractorProperties.CONTRACTOR_FULL_NAME;
+            textBox_ContractorFullName.Tag = EnumContractorProperties.ContractorFullName;
             textBox_ContractorFullName.TextChanged += new EventHandler(_onPropertyChange);
             textBox_ContractorFullName.Enter += new EventHandler(_onEnter);
             textBox_ContractorFullName.Leave += new EventHandler(_onLeave);
@@ -525,28 +525,28 @@ namespace CYVADEX.UserControls
             textBox_KPP.Leave += new EventHandler(_onLeave);
             textBox_KPP.Validating += new CancelEventHandler(_Validating);
 
-            textBox_AddressDeJure.Tag = EnumContractorProperties.ADDRESS_DE_JURE;
+            textBox_AddressDeJure.Tag = EnumContractorProperties.AddressDeJure;
             textBox_AddressDeJure.TextChanged += new EventHandler(_onPropertyChange);
             textBox_AddressDeJure.Enter += new EventHandler(_onEnter);
             textBox_AddressDeJure.Leave += new EventHandler(_onLeave);
             textBox_AddressDeJure.Validating += new CancelEventHandler(_Validating);
 
-            textBox_Description.Tag = EnumContractorProperties.DESCRIPTION;
+            textBox_Description.Tag = EnumContractorProperties.Description;
             textBox_Description.TextChanged += new EventHandler(_onPropertyChange);
             textBox_Description.Enter += new EventHandler(_onEnter);
             textBox_Description.Leave += new EventHandler(_onLeave);
             textBox_Description.Validating += new CancelEventHandler(_Validating);
 
-            comboBox_ServiceLevel.Tag = EnumContractorProperties.ID_SERVICE_LEVEL;
+            comboBox_ServiceLevel.Tag = EnumContractorProperties.IdServiceLevel;
             comboBox_ServiceLevel.SelectedIndexChanged += new EventHandler(_onPropertyChange);
             comboBox_ServiceLevel.Enter += new EventHandler(_onEnter);
             comboBox_ServiceLevel.Leave += new EventHandler(_onLeave);
             comboBox_ServiceLevel.Validating += new CancelEventHandler(_Validating);
 
-            buttonSelectContractorClientTariff.Tag = EnumContractorProperties.ID_CONTRACTOR_CLIENT_TARIFF;
-            buttonSelectDriverClientTariff.Tag = EnumContractorProperties.ID_DRIVER_CLIENT_TARIFF;
+            buttonSelectContractorClientTariff.Tag = EnumContractorProperties.IdContractorClientTariff;
+            buttonSelectDriverClientTariff.Tag = EnumContractorProperties.IdDriverClientTariff;
 
-            checkBoxIsCashless.Tag = EnumContractorProperties.IS_CASHLESS;
+            checkBoxIsCashless.Tag = EnumContractorProperties.IsCashless;
             checkBoxIsCashless.CheckedChanged += new EventHandler(_onPropertyChange);
             checkBoxIsCashless.Enter += new EventHandler(_onEnter);
             checkBoxIsCashless.Leave += new EventHandler(_onLeave);
@@ -840,7 +840,7 @@ namespace CYVADEX.UserControls
             textBox_DriverPercentOfContrSum.Text = stContractor.DriverPercentOfContrSum.HasValue ? stContractor.DriverPercentOfContrSum.Value.ToString() : "";
             SetControlColors(textBox_DriverPercentOfContrSum, Storages.ListContractor.IsCorrectProperty(stContractor, (EnumContractorProperties)textBox_DriverPercentOfContrSum.Tag), false);
 
-            if (stContractor.DriverTariffCostType == EnumTariffCostType.WITH_SHARING_OF_INCOME || stContractor.DriverTariffCostType == EnumTariffCostType.IDENTICAL || stContractor.DriverTariffCostType == EnumTariffCostType.NONE)
+            if (stContractor.DriverTariffCostType == EnumTariffCostType.IncomeSharing || stContractor.DriverTariffCostType == EnumTariffCostType.Contractor || stContractor.DriverTariffCostType == EnumTariffCostType.None)
             {
                 InitDriverCost();
             }
@@ -848,7 +848,7 @@ namespace CYVADEX.UserControls
 
 
             ucPhoneList = new UC_ObjectList(EnumDBObjectType.ContractorPhone, new ListContractorPhone(), stContractor);
-            ucPhoneList.Tag = EnumContractorProperties.PHONE;
+            ucPhoneList.Tag = EnumContractorProperties.ListPhone;
             ucPhoneList._ObjectListChanged += new EventHandler(_onPropertyChange);
             ucPhoneList._MouseDoubleClick += new MouseEventHandler(ucPhoneList_MouseDoubleClick);
             ucPhoneList._KeyDown += new KeyEventHandler(ucPhoneList_KeyDown);
@@ -1047,13 +1047,13 @@ namespace CYVADEX.UserControls
         {
             switch (stContractor.TariffCostType)
             {
-                case EnumTariffCostType.PER_TIME:
+                case EnumTariffCostType.Time:
                     textBox_MinMinute.Text = "";
                     textBox_PaySumMinMinute.Text = "";
                     textBox_PaySumHour.Text = "";
                     break;
 
-                case EnumTariffCostType.PER_DISTANCE:
+                case EnumTariffCostType.Distance:
                     textBox_MinKM.Text = "";
                     textBox_PaySumMinKM.Text = "";
                     textBox_PaySumKM.Text = "";
@@ -1069,11 +1069,11 @@ namespace CYVADEX.UserControls
                     break;
             }
 
-            textBox_PaySumKM.Enabled = textBox_PaySumMinKM.Enabled = textBox_MinKM.Enabled = (stContractor.TariffCostType != EnumTariffCostType.PER_DISTANCE &&
-                                                                                                stContractor.TariffCostType != EnumTariffCostType.NONE);
+            textBox_PaySumKM.Enabled = textBox_PaySumMinKM.Enabled = textBox_MinKM.Enabled = (stContractor.TariffCostType != EnumTariffCostType.Distance &&
+                                                                                                stContractor.TariffCostType != EnumTariffCostType.None);
 
-            textBox_PaySumHour.Enabled = textBox_PaySumMinMinute.Enabled = textBox_MinMinute.Enabled = (stContractor.TariffCostType != EnumTariffCostType.PER_TIME &&
-                                                                                                            stContractor.TariffCostType != EnumTariffCostType.NONE);
+            textBox_PaySumHour.Enabled = textBox_PaySumMinMinute.Enabled = textBox_MinMinute.Enabled = (stContractor.TariffCostType != EnumTariffCostType.Time &&
+                                                                                                            stContractor.TariffCostType != EnumTariffCostType.None);
 
             textBox_PaySumIdleTime.Enabled = true;
 
@@ -1090,21 +1090,21 @@ namespace CYVADEX.UserControls
 
             switch (stContractor.DriverTariffCostType)
             {
-                case EnumTariffCostType.PER_TIME:
+                case EnumTariffCostType.Time:
                     textBox_DriverMinMinute.Text = "";
                     textBox_DriverPaySumMinMinute.Text = "";
                     textBox_DriverPaySumHour.Text = "";
                     textBox_DriverPercentOfContrSum.Text = "";
                     break;
 
-                case EnumTariffCostType.PER_DISTANCE:
+                case EnumTariffCostType.Distance:
                     textBox_DriverMinKM.Text = "";
                     textBox_DriverPaySumMinKM.Text = "";
                     textBox_DriverPaySumKM.Text = "";
                     textBox_DriverPercentOfContrSum.Text = "";
                     break;
 
-                case EnumTariffCostType.WITH_SHARING_OF_INCOME:
+                case EnumTariffCostType.IncomeSharing:
                     textBox_DriverMinKM.Text = textBox_MinKM.Text;
                     textBox_DriverPaySumMinKM.Text = textBox_PaySumMinKM.Text;
                     textBox_DriverPaySumKM.Text = textBox_PaySumKM.Text;
@@ -1114,8 +1114,8 @@ namespace CYVADEX.UserControls
                     textBox_DriverPaySumIdleTime.Text = textBox_PaySumIdleTime.Text;
                     break;
 
-                case EnumTariffCostType.IDENTICAL:
-                    if (stContractor.TariffPayType == EnumTariffPayType.CASH && calculatedTariffKM != null)
+                case EnumTariffCostType.Contractor:
+                    if (stContractor.TariffPayType == EnumTariffPayType.Cash && calculatedTariffKM != null)
                     {
 
                         textBox_DriverMinKM.Text = calculatedTariffKM.MinKM == null
@@ -1140,8 +1140,8 @@ namespace CYVADEX.UserControls
                             ? ""
                             : calculatedTariffKM.PaySumIdleTime.Value.ToString(Global.Provider);
                     }
-                    else if ((stContractor.TariffPayType == EnumTariffPayType.CASHLESS
-                              || stContractor.TariffPayType == EnumTariffPayType.BARTER)
+                    else if ((stContractor.TariffPayType == EnumTariffPayType.Cashless
+                              || stContractor.TariffPayType == EnumTariffPayType.Barter)
                              && calculatedTariffHour != null)
                     {
                         textBox_DriverMinKM.Text = calculatedTariffHour.MinKM == null
@@ -1252,24 +1252,24 @@ namespace CYVADEX.UserControls
                     break;
             }
 
-            textBox_DriverPaySumKM.Enabled = textBox_DriverPaySumMinKM.Enabled = textBox_DriverMinKM.Enabled = stContractor.DriverTariffCostType != EnumTariffCostType.PER_DISTANCE
-                                                                                                                  && stContractor.DriverTariffCostType != EnumTariffCostType.WITH_SHARING_OF_INCOME
-                                                                                                                  && stContractor.DriverTariffCostType != EnumTariffCostType.IDENTICAL
+            textBox_DriverPaySumKM.Enabled = textBox_DriverPaySumMinKM.Enabled = textBox_DriverMinKM.Enabled = stContractor.DriverTariffCostType != EnumTariffCostType.Distance
+                                                                                                                  && stContractor.DriverTariffCostType != EnumTariffCostType.IncomeSharing
+                                                                                                                  && stContractor.DriverTariffCostType != EnumTariffCostType.Contractor
                                                                                                                   && stContractor.DriverTariffCostType != EnumTariffCostType.Default
-                                                                                                                  && stContractor.DriverTariffCostType != EnumTariffCostType.NONE;
+                                                                                                                  && stContractor.DriverTariffCostType != EnumTariffCostType.None;
 
-            textBox_DriverPaySumHour.Enabled = textBox_DriverPaySumMinMinute.Enabled = textBox_DriverMinMinute.Enabled = stContractor.DriverTariffCostType != EnumTariffCostType.PER_TIME
-                                                                                                                         && stContractor.DriverTariffCostType != EnumTariffCostType.WITH_SHARING_OF_INCOME
-                                                                                                                         && stContractor.DriverTariffCostType != EnumTariffCostType.IDENTICAL
+            textBox_DriverPaySumHour.Enabled = textBox_DriverPaySumMinMinute.Enabled = textBox_DriverMinMinute.Enabled = stContractor.DriverTariffCostType != EnumTariffCostType.Time
+                                                                                                                         && stContractor.DriverTariffCostType != EnumTariffCostType.IncomeSharing
+                                                                                                                         && stContractor.DriverTariffCostType != EnumTariffCostType.Contractor
                                                                                                                          && stContractor.DriverTariffCostType != EnumTariffCostType.Default
-                                                                                                                         && stContractor.DriverTariffCostType != EnumTariffCostType.NONE;
+                                                                                                                         && stContractor.DriverTariffCostType != EnumTariffCostType.None;
 
-            textBox_DriverPaySumIdleTime.Enabled = stContractor.DriverTariffCostType != EnumTariffCostType.WITH_SHARING_OF_INCOME
-                                                   && stContractor.DriverTariffCostType != EnumTariffCostType.IDENTICAL
+            textBox_DriverPaySumIdleTime.Enabled = stContractor.DriverTariffCostType != EnumTariffCostType.IncomeSharing
+                                                   && stContractor.DriverTariffCostType != EnumTariffCostType.Contractor
                                                    && stContractor.DriverTariffCostType != EnumTariffCostType.Default
-                                                   && stContractor.DriverTariffCostType != EnumTariffCostType.NONE;
+                                                   && stContractor.DriverTariffCostType != EnumTariffCostType.None;
 
-            textBox_DriverPercentOfContrSum.Enabled = stContractor.DriverTariffCostType == EnumTariffCostType.WITH_SHARING_OF_INCOME;
+            textBox_DriverPercentOfContrSum.Enabled = stContractor.DriverTariffCostType == EnumTariffCostType.IncomeSharing;
 
             CheckMandatoryDistance();
         }
@@ -1279,23 +1279,23 @@ namespace CYVADEX.UserControls
             _ST_DriverTariff calculatedTariffKM = _List_DriverTariff.Find("1");
             _ST_DriverTariff calculatedTariffHour = _List_DriverTariff.Find("2");
 
-            if (stContractor.TariffCostType == EnumTariffCostType.PER_TIME //Если выбрано «По времени»
+            if (stContractor.TariffCostType == EnumTariffCostType.Time //Если выбрано «По времени»
                 ||
                 stContractor.TariffCostType == EnumTariffCostType.Personal //Если выбрано «Личный график»
                 ||
-                stContractor.DriverTariffCostType == EnumTariffCostType.PER_TIME //Если у водителя выбрано «По времени»
+                stContractor.DriverTariffCostType == EnumTariffCostType.Time //Если у водителя выбрано «По времени»
                 ||
-                ((stContractor.DriverTariffCostType == EnumTariffCostType.WITH_SHARING_OF_INCOME) && (stContractor.TariffCostType == EnumTariffCostType.PER_TIME || stContractor.TariffCostType == EnumTariffCostType.Personal)) //Если у водителя процент от «по времени» или «Личный график»
+                ((stContractor.DriverTariffCostType == EnumTariffCostType.IncomeSharing) && (stContractor.TariffCostType == EnumTariffCostType.Time || stContractor.TariffCostType == EnumTariffCostType.Personal)) //Если у водителя процент от «по времени» или «Личный график»
                 ||
-                stContractor.DriverTariffCostType == EnumTariffCostType.IDENTICAL //Если у водителя выбранао «Аналогично контрагенту»
+                stContractor.DriverTariffCostType == EnumTariffCostType.Contractor //Если у водителя выбранао «Аналогично контрагенту»
                    &&
-                   ((stContractor.TariffPayType == EnumTariffPayType.CASH //a. И вид расчетов в тарифе  - «Наличный»
+                   ((stContractor.TariffPayType == EnumTariffPayType.Cash //a. И вид расчетов в тарифе  - «Наличный»
                      && calculatedTariffKM != null
-                     && (calculatedTariffKM.TariffType == EnumTariffCostType.PER_TIME || calculatedTariffKM.TariffType == EnumTariffCostType.Personal)) //И у контрагента вид тарифа «По времени» или «Личный график» (см п. 1)
-                    || ((stContractor.TariffPayType == EnumTariffPayType.CASHLESS
-                         || stContractor.TariffPayType == EnumTariffPayType.BARTER) //b. И вид тарифа «Безналичный» или «Бартер»
+                     && (calculatedTariffKM.TariffType == EnumTariffCostType.Time || calculatedTariffKM.TariffType == EnumTariffCostType.Personal)) //И у контрагента вид тарифа «По времени» или «Личный график» (см п. 1)
+                    || ((stContractor.TariffPayType == EnumTariffPayType.Cashless
+                         || stContractor.TariffPayType == EnumTariffPayType.Barter) //b. И вид тарифа «Безналичный» или «Бартер»
                         && calculatedTariffHour != null
-                        && (calculatedTariffHour.TariffType == EnumTariffCostType.PER_TIME || calculatedTariffHour.TariffType == EnumTariffCostType.Personal) //И у водителя вид тарифа «По времени» или «Личный график» (см п. 2)
+                        && (calculatedTariffHour.TariffType == EnumTariffCostType.Time || calculatedTariffHour.TariffType == EnumTariffCostType.Personal) //И у водителя вид тарифа «По времени» или «Личный график» (см п. 2)
                        )))
             {//обязательно наличие время в маршруте, т.е. чекбокс не должен быть активен 
                 checkBox_MandatoryDistance.Enabled = false;
@@ -1307,7 +1307,7 @@ namespace CYVADEX.UserControls
                 checkBox_MandatoryDistance.Enabled = !_isReadOnly;
             }
 
-            if (stContractor.TariffCostType == EnumTariffCostType.PER_TIME)
+            if (stContractor.TariffCostType == EnumTariffCostType.Time)
             {
                 comboBox_RoundTime.Enabled = false;
                 comboBox_RoundTime.SelectedIndex = -1;
@@ -1472,12 +1472,12 @@ namespace CYVADEX.UserControls
             EnumContractorProperties enumProperty = (EnumContractorProperties)((Control)sender).Tag;
             switch (enumProperty)
             {
-                case EnumContractorProperties.NAME:
+                case EnumContractorProperties.Name:
                     stContractor.Name = ((TextBox)sender).Text;
                     break;
 
                 // вид оплаты
-                case EnumContractorProperties.TARIFF_PAY_TYPE:
+                case EnumContractorProperties.TariffPayType:
                     try
                     {
                         _ST_BralaFenItem stSelected = (_ST_BralaFenItem)cbTariffPayType.SelectedItem;
@@ -1487,14 +1487,14 @@ namespace CYVADEX.UserControls
                         }
                         else
                         {
-                            stContractor.TariffPayType = EnumTariffPayType.NONE;
+                            stContractor.TariffPayType = EnumTariffPayType.None;
                         }
 
-                        if (stContractor.TariffPayType == EnumTariffPayType.CASHLESS)
+                        if (stContractor.TariffPayType == EnumTariffPayType.Cashless)
                         {
                             checkBox_ShowSum.Checked = true;
                         }
-                        else if (stContractor.TariffPayType == EnumTariffPayType.BARTER)
+                        else if (stContractor.TariffPayType == EnumTariffPayType.Barter)
                         {
                             checkBox_ShowSum.Checked = false;
                         }
@@ -1508,12 +1508,12 @@ namespace CYVADEX.UserControls
                     break;
 
                 // Не принимает заказы?
-                case EnumContractorProperties.NO_SELL:
+                case EnumContractorProperties.NoSell:
                     stContractor.NoSell = (((CheckBox)sender).Checked == true ? (bool?)null : true);
                     break;
 
                 // время по умолчанию на прибытие
-                case EnumContractorProperties.DEFAULT_ARRIVE_MINUTE:
+                case EnumContractorProperties.DefaultArriveMinute:
 
                     try
                     {
@@ -1525,23 +1525,23 @@ namespace CYVADEX.UserControls
                     }
                     break;
 
-                case EnumContractorProperties.SHOWSUM:
+                case EnumContractorProperties.ShowSum:
                     stContractor.ShowSum = (((CheckBox)sender).Checked == false ? (bool?)null : true);
                     break;
-                case EnumContractorProperties.PASSWORD:
+                case EnumContractorProperties.ContractorPassword:
                     stContractor.ContractorPassword = ((TextBox)sender).Text;
                     break;
 
-                case EnumContractorProperties.UNBOUNDPHONE:
+                case EnumContractorProperties.UnboundPhone:
                     stContractor.UnboundPhone = (((CheckBox)sender).Checked == false ? (bool?)null : true);
                     break;
 
 
                 #region Тарифы
                 // вид расценки
-                case EnumContractorProperties.TARIFF_COST_TYPE:
+                case EnumContractorProperties.TariffCostType:
                     if (cbTariffCostType.SelectedItem == null)
-                        stContractor.TariffCostType = EnumTariffCostType.NONE;
+                        stContractor.TariffCostType = EnumTariffCostType.None;
                     else
                     {
                         _ST_TariffType stTariff = (_ST_TariffType)cbTariffCostType.SelectedItem;
@@ -1558,7 +1558,7 @@ namespace CYVADEX.UserControls
                     break;
 
                 // сумма оплаты за километр
-                case EnumContractorProperties.PAY_SUM_KM:
+                case EnumContractorProperties.PaySumKM:
                     {
                         decimal decPaySumKM = 0;
                         if (decimal.TryParse(((TextBox)sender).Text, out decPaySumKM))
@@ -1570,14 +1570,14 @@ namespace CYVADEX.UserControls
                             stContractor.PaySumKM = null;
                         }
 
-                        if (stContractor.DriverTariffCostType == EnumTariffCostType.WITH_SHARING_OF_INCOME)
+                        if (stContractor.DriverTariffCostType == EnumTariffCostType.IncomeSharing)
                         {
                             InitDriverCost();
                         }
                         break;
                     }
                 // сумма оплаты за час
-                case EnumContractorProperties.PAY_SUM_HOUR:
+                case EnumContractorProperties.PaySumHour:
                     {
                         decimal decPaySumHour = 0;
                         if (decimal.TryParse(((TextBox)sender).Text, out decPaySumHour))
@@ -1589,14 +1589,14 @@ namespace CYVADEX.UserControls
                             stContractor.PaySumHour = null;
                         }
 
-                        if (stContractor.DriverTariffCostType == EnumTariffCostType.WITH_SHARING_OF_INCOME)
+                        if (stContractor.DriverTariffCostType == EnumTariffCostType.IncomeSharing)
                         {
                             InitDriverCost();
                         }
                         break;
                     }
                 // сумма оплаты за минуту простоя
-                case EnumContractorProperties.PAY_SUM_IDLE_MINUTE:
+                case EnumContractorProperties.PaySumIdleTime:
                     {
                         decimal decPaySumIdleTime = 0;
                         if (decimal.TryParse(((TextBox)sender).Text, out decPaySumIdleTime))
@@ -1608,14 +1608,14 @@ namespace CYVADEX.UserControls
                             stContractor.PaySumIdleTime = null;
                         }
 
-                        if (stContractor.DriverTariffCostType == EnumTariffCostType.WITH_SHARING_OF_INCOME)
+                        if (stContractor.DriverTariffCostType == EnumTariffCostType.IncomeSharing)
                         {
                             InitDriverCost();
                         }
                         break;
                     }
                 // сумма минимального километра
-                case EnumContractorProperties.PAY_SUM_MIN_KM:
+                case EnumContractorProperties.PaySumMinKM:
                     {
                         decimal decPaySumMinKM = 0;
                         if (decimal.TryParse(((TextBox)sender).Text, out decPaySumMinKM))
@@ -1627,14 +1627,14 @@ namespace CYVADEX.UserControls
                             stContractor.PaySumMinKM = null;
                         }
 
-                        if (stContractor.DriverTariffCostType == EnumTariffCostType.WITH_SHARING_OF_INCOME)
+                        if (stContractor.DriverTariffCostType == EnumTariffCostType.IncomeSharing)
                         {
                             InitDriverCost();
                         }
                         break;
                     }
                 // минимальный километр
-                case EnumContractorProperties.MIN_KM:
+                case EnumContractorProperties.MinKM:
                     {
                         decimal decMinKM = 0;
                         if (decimal.TryParse(((TextBox)sender).Text, out decMinKM))
@@ -1646,14 +1646,14 @@ namespace CYVADEX.UserControls
                             stContractor.MinKM = null;
                         }
 
-                        if (stContractor.DriverTariffCostType == EnumTariffCostType.WITH_SHARING_OF_INCOME)
+                        if (stContractor.DriverTariffCostType == EnumTariffCostType.IncomeSharing)
                         {
                             InitDriverCost();
                         }
                         break;
                     }
                 // сумма за минимальную минуту
-                case EnumContractorProperties.PAY_SUM_MIN_MINUTE:
+                case EnumContractorProperties.PaySumMinMinute:
                     {
                         decimal decPaySumMinMinute = 0;
                         if (decimal.TryParse(((TextBox)sender).Text, out decPaySumMinMinute))
@@ -1665,14 +1665,14 @@ namespace CYVADEX.UserControls
                             stContractor.PaySumMinMinute = null;
                         }
 
-                        if (stContractor.DriverTariffCostType == EnumTariffCostType.WITH_SHARING_OF_INCOME)
+                        if (stContractor.DriverTariffCostType == EnumTariffCostType.IncomeSharing)
                         {
                             InitDriverCost();
                         }
                         break;
                     }
                 // минимальная минута
-                case EnumContractorProperties.MIN_MINUTE:
+                case EnumContractorProperties.MinMinute:
                     {
                         int iMinMinute = 0;
                         if (int.TryParse(((TextBox)sender).Text, out iMinMinute))
@@ -1684,7 +1684,7 @@ namespace CYVADEX.UserControls
                             stContractor.MinMinute = null;
                         }
 
-                        if (stContractor.DriverTariffCostType == EnumTariffCostType.WITH_SHARING_OF_INCOME)
+                        if (stContractor.DriverTariffCostType == EnumTariffCostType.IncomeSharing)
                         {
                             InitDriverCost();
                         }
@@ -1693,9 +1693,9 @@ namespace CYVADEX.UserControls
 
                 #region Цены для водителя
                 // вид расценки
-                case EnumContractorProperties.DRIVER_TARIFF_COST_TYPE:
+                case EnumContractorProperties.DriverTariffCostType:
                     if (cbDriverTariffCostType.SelectedItem == null)
-                        stContractor.DriverTariffCostType = EnumTariffCostType.NONE;
+                        stContractor.DriverTariffCostType = EnumTariffCostType.None;
                     else
                     {
                         _ST_TariffType stTariff = (_ST_TariffType)cbDriverTariffCostType.SelectedItem;
@@ -1713,9 +1713,9 @@ namespace CYVADEX.UserControls
                     break;
 
                 // сумма оплаты за километр
-                case EnumContractorProperties.DRIVER_PAY_SUM_KM:
+                case EnumContractorProperties.DriverPaySumKM:
                     {
-                        if ((stContractor.DriverTariffCostType == EnumTariffCostType.WITH_SHARING_OF_INCOME) || (stContractor.DriverTariffCostType == EnumTariffCostType.IDENTICAL)) //"Процент", "Аналогично контрагенту" 
+                        if ((stContractor.DriverTariffCostType == EnumTariffCostType.IncomeSharing) || (stContractor.DriverTariffCostType == EnumTariffCostType.Contractor)) //"Процент", "Аналогично контрагенту" 
                         {
                             stContractor.DriverPaySumKM = null;
                         }
@@ -1735,9 +1735,9 @@ namespace CYVADEX.UserControls
                         break;
                     }
                 // сумма оплаты за час
-                case EnumContractorProperties.DRIVER_PAY_SUM_HOUR:
+                case EnumContractorProperties.DriverPaySumHour:
                     {
-                        if ((stContractor.DriverTariffCostType == EnumTariffCostType.WITH_SHARING_OF_INCOME) || (stContractor.DriverTariffCostType == EnumTariffCostType.IDENTICAL)) //"Процент", "Аналогично контрагенту" 
+                        if ((stContractor.DriverTariffCostType == EnumTariffCostType.IncomeSharing) || (stContractor.DriverTariffCostType == EnumTariffCostType.Contractor)) //"Процент", "Аналогично контрагенту" 
                         {
                             stContractor.DriverPaySumHour = null;
                         }
@@ -1757,9 +1757,9 @@ namespace CYVADEX.UserControls
                         break;
                     }
                 // сумма оплаты за минуту простоя
-                case EnumContractorProperties.DRIVER_PAY_SUM_IDLE_MINUTE:
+                case EnumContractorProperties.DriverPaySumIdleTime:
                     {
-                        if ((stContractor.DriverTariffCostType == EnumTariffCostType.WITH_SHARING_OF_INCOME) || (stContractor.DriverTariffCostType == EnumTariffCostType.IDENTICAL)) //"Процент", "Аналогично контрагенту" 
+                        if ((stContractor.DriverTariffCostType == EnumTariffCostType.IncomeSharing) || (stContractor.DriverTariffCostType == EnumTariffCostType.Contractor)) //"Процент", "Аналогично контрагенту" 
                         {
                             stContractor.DriverPaySumIdleTime = null;
                         }
@@ -1779,9 +1779,9 @@ namespace CYVADEX.UserControls
                         break;
                     }
                 // сумма минимального километра
-                case EnumContractorProperties.DRIVER_PAY_SUM_MIN_KM:
+                case EnumContractorProperties.DriverPaySumMinKM:
                     {
-                        if ((stContractor.DriverTariffCostType == EnumTariffCostType.WITH_SHARING_OF_INCOME) || (stContractor.DriverTariffCostType == EnumTariffCostType.IDENTICAL)) //"Процент", "Аналогично контрагенту" 
+                        if ((stContractor.DriverTariffCostType == EnumTariffCostType.IncomeSharing) || (stContractor.DriverTariffCostType == EnumTariffCostType.Contractor)) //"Процент", "Аналогично контрагенту" 
                         {
                             stContractor.DriverPaySumMinKM = null;
                         }
@@ -1801,9 +1801,9 @@ namespace CYVADEX.UserControls
                         break;
                     }
                 // минимальный километр
-                case EnumContractorProperties.DRIVER_MIN_KM:
+                case EnumContractorProperties.DriverMinKM:
                     {
-                        if ((stContractor.DriverTariffCostType == EnumTariffCostType.WITH_SHARING_OF_INCOME) || (stContractor.DriverTariffCostType == EnumTariffCostType.IDENTICAL)) //"Процент", "Аналогично контрагенту" 
+                        if ((stContractor.DriverTariffCostType == EnumTariffCostType.IncomeSharing) || (stContractor.DriverTariffCostType == EnumTariffCostType.Contractor)) //"Процент", "Аналогично контрагенту" 
                         {
                             stContractor.DriverMinKM = null;
                         }
@@ -1823,9 +1823,9 @@ namespace CYVADEX.UserControls
                         break;
                     }
                 // сумма за минимальную минуту
-                case EnumContractorProperties.DRIVER_PAY_SUM_MIN_MINUTE:
+                case EnumContractorProperties.DriverPaySumMinMinute:
                     {
-                        if ((stContractor.DriverTariffCostType == EnumTariffCostType.WITH_SHARING_OF_INCOME) || (stContractor.DriverTariffCostType == EnumTariffCostType.IDENTICAL)) //"Процент", "Аналогично контрагенту" 
+                        if ((stContractor.DriverTariffCostType == EnumTariffCostType.IncomeSharing) || (stContractor.DriverTariffCostType == EnumTariffCostType.Contractor)) //"Процент", "Аналогично контрагенту" 
                         {
                             stContractor.DriverPaySumMinMinute = null;
                         }
@@ -1844,9 +1844,9 @@ namespace CYVADEX.UserControls
                         break;
                     }
                 // минимальная минута
-                case EnumContractorProperties.DRIVER_MIN_MINUTE:
+                case EnumContractorProperties.DriverMinMinute:
                     {
-                        if ((stContractor.DriverTariffCostType == EnumTariffCostType.WITH_SHARING_OF_INCOME) || (stContractor.DriverTariffCostType == EnumTariffCostType.IDENTICAL)) //"Процент", "Аналогично контрагенту" 
+                        if ((stContractor.DriverTariffCostType == EnumTariffCostType.IncomeSharing) || (stContractor.DriverTariffCostType == EnumTariffCostType.Contractor)) //"Процент", "Аналогично контрагенту" 
                         {
                             stContractor.DriverMinMinute = null;
                         }
@@ -1865,9 +1865,9 @@ namespace CYVADEX.UserControls
                         break;
                     }
                 // процент от контрагентского тарифа
-                case EnumContractorProperties.DRIVER_PERCENT_OF_CONTRACTOR_SUM:
+                case EnumContractorProperties.DriverPercentOfContrSum:
                     {
-                        if (stContractor.DriverTariffCostType != EnumTariffCostType.WITH_SHARING_OF_INCOME) //"Процент" 
+                        if (stContractor.DriverTariffCostType != EnumTariffCostType.IncomeSharing) //"Процент" 
                         {
                             stContractor.DriverPercentOfContrSum = null;
                         }
@@ -1891,7 +1891,7 @@ namespace CYVADEX.UserControls
                 #endregion
 
                 //в "Авто" при выборе класса автомобиля
-                case EnumContractorProperties.CAR_CLASS_ID:
+                case EnumContractorProperties.CarClass:
                     {
                         if (!(sender is ComboBox))
                         {
@@ -1912,50 +1912,50 @@ namespace CYVADEX.UserControls
                     }
                     break;
 
-                case EnumContractorProperties.CONTROL_PHONE_NUMBER:
+                case EnumContractorProperties.ControlPhoneNumber:
                     {
                         stContractor.ControlPhoneNumber = Storages.ListPhoneNumberPattern.convert_PatternToDB((sender as CYVADEX.ESTControls.EST_TextBox).Text, stContractor.Organization == null ? "" : stContractor.Organization.CityId, stContractor.Organization);
                     }
                     break;
 
-                case EnumContractorProperties.SHOW_DISTANCE:
+                case EnumContractorProperties.ShowDistance:
                     {
                         stContractor.ShowDistance = (((CheckBox)sender).Checked == false ? (bool?)null : true);
                     }
                     break;
 
-                case EnumContractorProperties.SHOW_TIME:
+                case EnumContractorProperties.ShowTime:
                     {
                         stContractor.ShowTime = (((CheckBox)sender).Checked == false ? (bool?)null : true);
                     }
                     break;
 
-                case EnumContractorProperties.MANDATORY_DISTANCE:
+                case EnumContractorProperties.MandatoryDistance:
                     {
                         stContractor.MandatoryDistantce = (((CheckBox)sender).Checked == false ? (bool?)null : true);
                     }
                     break;
 
-                case EnumContractorProperties.MANDATORY_SUM:
+                case EnumContractorProperties.MandatorySum:
                     {
                         stContractor.MandatorySum = (((CheckBox)sender).Checked == false ? (bool?)null : true);
                     }
                     break;
 
-                case EnumContractorProperties.MANDATORY_DISPATCHER_CLOSE:
+                case EnumContractorProperties.MandatoryDispatcherClose:
                     {
                         stContractor.MandatoryDispatcherClose = (((CheckBox)sender).Checked == false ? (bool?)null : true);
                     }
                     break;
 
-                case EnumContractorProperties.SERVICE:
+                case EnumContractorProperties.ServiceId:
                     {
                         stContractor.ServiceId = ((ComboBox)sender).SelectedItem == null || String.IsNullOrEmpty(((Service)((ComboBox)sender).SelectedItem).Id)
                             ? null
                             : ((Service)((ComboBox)sender).SelectedItem).Id;
                     }
                     break;
-                case EnumContractorProperties.ROUND_TIME:
+                case EnumContractorProperties.RoundTime:
                     {
                         switch (((ComboBox)sender).SelectedIndex)
                         {
@@ -1972,7 +1972,7 @@ namespace CYVADEX.UserControls
                     }
                     break;
 
-                case EnumContractorProperties.ROUND_SUM:
+                case EnumContractorProperties.RoundSum:
                     {
                         switch (((ComboBox)sender).SelectedIndex)
                         {
@@ -2002,7 +2002,7 @@ namespace CYVADEX.UserControls
                     break;
                 #region Оплата
                 // минимальный баланс
-                case EnumContractorProperties.MIN_BALANCE:
+                case EnumContractorProperties.MinBalance:
                     {
                         decimal decMinBalance = 0;
                         if (decimal.TryParse(((TextBox)sender).Text, out decMinBalance))
@@ -2016,7 +2016,7 @@ namespace CYVADEX.UserControls
                         break;
                     }
                 #endregion Оплата
-                case EnumContractorProperties.CONTRACTOR_FULL_NAME:
+                case EnumContractorProperties.ContractorFullName:
                     {
                         stContractor.ContractorFullName = ((TextBox)sender).Text.Length == 0 ? null : ((TextBox)sender).Text;
                     }
@@ -2031,23 +2031,23 @@ namespace CYVADEX.UserControls
                         stContractor.KPP = ((TextBox)sender).Text.Length == 0 ? null : ((TextBox)sender).Text;
                     }
                     break;
-                case EnumContractorProperties.ADDRESS_DE_JURE:
+                case EnumContractorProperties.AddressDeJure:
                     {
                         stContractor.AddressDeJure = ((TextBox)sender).Text.Length == 0 ? null : ((TextBox)sender).Text;
                     }
                     break;
-                case EnumContractorProperties.DESCRIPTION:
+                case EnumContractorProperties.Description:
                     {
                         stContractor.Description = ((TextBox)sender).Text.Length == 0 ? null : ((TextBox)sender).Text;
                     }
                     break;
-                case EnumContractorProperties.ID_SERVICE_LEVEL:
+                case EnumContractorProperties.IdServiceLevel:
                     {
                         var item = ((ComboBox)sender).SelectedItem;
                         stContractor.IdServiceLevel = item is ServiceLevel ? ((item as ServiceLevel).Id) : null;
                     }
                     break;
-                case EnumContractorProperties.ID_CONTRACTOR_CLIENT_TARIFF:
+                case EnumContractorProperties.IdContractorClientTariff:
                     {
                         labelContractorClientTariff.Text = "";
                         if (!String.IsNullOrEmpty(stContractor.IdContractorClientTariff))
@@ -2060,7 +2060,7 @@ namespace CYVADEX.UserControls
                         }
                     }
                     break;
-                case EnumContractorProperties.ID_DRIVER_CLIENT_TARIFF:
+                case EnumContractorProperties.IdDriverClientTariff:
                     {
                         labelDriverClientTariff.Text = "";
                         if (!String.IsNullOrEmpty(stContractor.IdDriverClientTariff))
@@ -2073,7 +2073,7 @@ namespace CYVADEX.UserControls
                         }
                     }
                     break;
-                case EnumContractorProperties.IS_CASHLESS:
+                case EnumContractorProperties.IsCashless:
                     {
                         stContractor.IsCashless = checkBoxIsCashless.Checked == true ? (bool?)true : null;
                         if (stContractor.IsCashless != true)

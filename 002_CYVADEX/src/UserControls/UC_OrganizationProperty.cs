@@ -163,7 +163,7 @@ namespace CYVADEX.UserControls {
 			cB_Callsign.Leave += new System.EventHandler(_onLeave);
 			cB_Callsign.Validating += new System.ComponentModel.CancelEventHandler(this._Validating);
 
-			esT_CheckBoxOrganizationLevel.Tag = EnumOrganizationProperties.OrganizationLevel;
+			esT_CheckBoxOrganizationLevel.Tag = EnumOrganizationProperties.Level;
 			esT_CheckBoxOrganizationLevel.CheckedChanged += new EventHandler(_onPropertyChange);
 			esT_CheckBoxOrganizationLevel.Enter += new System.EventHandler(_onEnter);
 			esT_CheckBoxOrganizationLevel.Leave += new System.EventHandler(_onLeave);
@@ -175,7 +175,7 @@ namespace CYVADEX.UserControls {
 			esT_CheckBoxIsPay.Leave += new System.EventHandler(_onLeave);
 			esT_CheckBoxIsPay.Validating += new System.ComponentModel.CancelEventHandler(this._Validating);
 
-			cB_City.Tag = EnumOrganizationProperties.CityId;
+			cB_City.Tag = EnumOrganizationProperties.City;
 			cB_City.TextChanged += new EventHandler(_onPropertyChange);
 			cB_City.Enter += new System.EventHandler(_onEnter);
 			cB_City.Leave += new System.EventHandler(_onLeave);
@@ -201,7 +201,7 @@ namespace CYVADEX.UserControls {
             button_Param_5_AutoCloseSelledOrder.Enter += new EventHandler(_onEnter);
             button_Param_5_AutoCloseSelledOrder.Leave += new EventHandler(_onLeave);
 
-			tB_Account.Tag = EnumOrganizationProperties.AccountId;
+			tB_Account.Tag = EnumOrganizationProperties.Account;
 			tB_Account.Enter += new System.EventHandler(_onEnter);
 			tB_Account.Leave += new System.EventHandler(_onLeave);
 			tB_Account.Validating += new System.ComponentModel.CancelEventHandler(this._Validating);
@@ -293,12 +293,12 @@ namespace CYVADEX.UserControls {
 
 			// Company-level names are locked, like callsign and city below. Account and level are
 			// never editable here.
-			tB_Name.ReadOnly = _isReadOnly || stOrganization == null || stOrganization.OrganizationLevel == EnumOrganizationLevel.Company;
+			tB_Name.ReadOnly = _isReadOnly || stOrganization == null || stOrganization.OrganizationLevel == EnumOrganizationLevel.MZ;
 			tB_Account.ReadOnly = true;
 			esT_CheckBoxOrganizationLevel.Enabled = false;
 			esT_CheckBoxIsPay.Enabled = !_isReadOnly && stOrganization != null && !stOrganization.IsAuto;
-			cB_Callsign.Enabled = !_isReadOnly && (stOrganization == null || stOrganization.OrganizationLevel != EnumOrganizationLevel.Company);
-			cB_City.Enabled = !_isReadOnly && (stOrganization == null || stOrganization.OrganizationLevel != EnumOrganizationLevel.Company);
+			cB_Callsign.Enabled = !_isReadOnly && (stOrganization == null || stOrganization.OrganizationLevel != EnumOrganizationLevel.MZ);
+			cB_City.Enabled = !_isReadOnly && (stOrganization == null || stOrganization.OrganizationLevel != EnumOrganizationLevel.MZ);
 
             // Trade parameters are editable only for automatic organizations other than the owner
             // itself.
@@ -312,7 +312,7 @@ namespace CYVADEX.UserControls {
 
 			// Auto-closing of sold orders applies only to a company-level organization that is not
 			// automatic.
-			button_Param_5_AutoCloseSelledOrder.Enabled = !_isReadOnly && stOrganization != null && !stOrganization.IsAuto && stOrganization.OrganizationLevel == EnumOrganizationLevel.Company;
+			button_Param_5_AutoCloseSelledOrder.Enabled = !_isReadOnly && stOrganization != null && !stOrganization.IsAuto && stOrganization.OrganizationLevel == EnumOrganizationLevel.MZ;
 
 			textBox_OrganizationFullName.ReadOnly = _isReadOnly;
 			textBox_AddressDeJure.ReadOnly = _isReadOnly;
@@ -326,7 +326,7 @@ namespace CYVADEX.UserControls {
 
 			// The phone toolbar appears for an editable organization below company level, or for a
 			// supervised company-level one.
-			toolStrip1.Visible = !_isReadOnly && stOrganization != null && (stOrganization.OrganizationLevel != EnumOrganizationLevel.Company || ListOrganization.IsSupervised(stOrganization.Id));
+			toolStrip1.Visible = !_isReadOnly && stOrganization != null && (stOrganization.OrganizationLevel != EnumOrganizationLevel.MZ || ListOrganization.IsSupervised(stOrganization.Id));
             toolStrip1.BringToFront();
 
 			comboBox_SMSSignature.Enabled = !_isReadOnly;
@@ -398,11 +398,11 @@ namespace CYVADEX.UserControls {
 			tB_Name.Text = stOrganization.Name;
 			SetControlColors(tB_Name, ListOrganization.IsCorrectProperty(stOrganization, (EnumOrganizationProperties)tB_Name.Tag), false);
 
-			esT_CheckBoxOrganizationLevel.Checked = (stOrganization.OrganizationLevel == EnumOrganizationLevel.Company);
+			esT_CheckBoxOrganizationLevel.Checked = (stOrganization.OrganizationLevel == EnumOrganizationLevel.MZ);
 			SetControlColors(esT_CheckBoxOrganizationLevel, ListOrganization.IsCorrectProperty(stOrganization, (EnumOrganizationProperties)esT_CheckBoxOrganizationLevel.Tag), false);
 			
 			cB_Callsign.Items.Clear();
-			if (stOrganization.OrganizationLevel == EnumOrganizationLevel.Organization) {
+			if (stOrganization.OrganizationLevel == EnumOrganizationLevel.Local) {
 				// Organization-level entries choose callsigns from 1000 to 1999; every other level
 				// chooses from 1 to 999.
 				for (int i = 1000; i < 2000; i ++) {
@@ -851,7 +851,7 @@ namespace CYVADEX.UserControls {
                     stOrganization.IsPay = ((EST_CheckBox)sender).Checked;
                     break;
 
-                case EnumOrganizationProperties.CityId:
+                case EnumOrganizationProperties.City:
                     stOrganization.CityId = ((ComboBox)sender).SelectedItem == null ? "" : ((City)((ComboBox)sender).SelectedItem).Id;
                     break;
 
@@ -1390,7 +1390,7 @@ namespace CYVADEX.UserControls {
 		private void event_SelectionChanged (EST_BASE estObject) {
 			// Phones can be managed only for a saved organization that is below company level or
 			// supervised.
-			Boolean isBaseExist = stOrganization.Id.Length != 0 && (stOrganization.OrganizationLevel == EnumOrganizationLevel.Organization || ListOrganization.IsSupervised(stOrganization.Id));
+			Boolean isBaseExist = stOrganization.Id.Length != 0 && (stOrganization.OrganizationLevel == EnumOrganizationLevel.Local || ListOrganization.IsSupervised(stOrganization.Id));
 			tSB_Add.Enabled = isBaseExist;
 			tSB_Change.Enabled = isBaseExist && estObject != null;
 			tSB_Delete.Enabled = isBaseExist && estObject != null;

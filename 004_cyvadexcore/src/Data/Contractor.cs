@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using cyvadex.core.Enums;
 using cyvadex.core.Storages;
+using cyvadex.core.Commands;
+using cyvadex.core.Utils;
 
 namespace cyvadex.core.Data
 {
@@ -110,6 +112,75 @@ namespace cyvadex.core.Data
         [JsonProperty("description")]
         public string Description { get; set; } = "";
 
+        [JsonProperty("min-km")]
+        public decimal? MinKM { get; set; }
+
+        [JsonProperty("round-time")]
+        public int? RoundTime { get; set; }
+
+        [JsonProperty("min-balance")]
+        public decimal? MinBalance { get; set; }
+
+        [JsonProperty("show-sum")]
+        public bool? ShowSum { get; set; }
+
+        [JsonProperty("show-distance")]
+        public bool? ShowDistance { get; set; }
+
+        [JsonProperty("show-time")]
+        public bool? ShowTime { get; set; }
+
+        [JsonProperty("mandatory-distance")]
+        public bool? MandatoryDistantce { get; set; }
+
+        [JsonProperty("mandatory-sum")]
+        public bool? MandatorySum { get; set; }
+
+        [JsonProperty("mandatory-dispatcher-close")]
+        public bool? MandatoryDispatcherClose { get; set; }
+
+        [JsonProperty("control-phone-number")]
+        public string ControlPhoneNumber { get; set; } = "";
+
+        [JsonProperty("contractor-full-name")]
+        public string ContractorFullName { get; set; } = "";
+
+        [JsonProperty("inn")]
+        public string INN { get; set; } = "";
+
+        [JsonProperty("kpp")]
+        public string KPP { get; set; } = "";
+
+        [JsonProperty("address-de-jure")]
+        public string AddressDeJure { get; set; } = "";
+
+        [JsonProperty("driver-tariff-cost-type")]
+        public EnumTariffCostType DriverTariffCostType { get; set; }
+
+        [JsonProperty("driver-pay-sum-km")]
+        public decimal? DriverPaySumKM { get; set; }
+
+        [JsonProperty("driver-pay-sum-hour")]
+        public decimal? DriverPaySumHour { get; set; }
+
+        [JsonProperty("driver-pay-sum-idle-time")]
+        public decimal? DriverPaySumIdleTime { get; set; }
+
+        [JsonProperty("driver-pay-sum-min-km")]
+        public decimal? DriverPaySumMinKM { get; set; }
+
+        [JsonProperty("driver-min-km")]
+        public decimal? DriverMinKM { get; set; }
+
+        [JsonProperty("driver-pay-sum-min-minute")]
+        public decimal? DriverPaySumMinMinute { get; set; }
+
+        [JsonProperty("driver-min-minute")]
+        public double? DriverMinMinute { get; set; }
+
+        [JsonProperty("driver-percent-of-contr-sum")]
+        public decimal? DriverPercentOfContrSum { get; set; }
+
         public Service Service => ListService.Find(ServiceId);
 
         public Contractor() { }
@@ -123,6 +194,27 @@ namespace cyvadex.core.Data
         public bool UnboundPhone_()
         {
             return UnboundPhone.HasValue && UnboundPhone.Value;
+        }
+
+        public bool ShowSum_() { return ShowSum.HasValue && ShowSum.Value; }
+        public bool ShowDistance_() { return ShowDistance.HasValue && ShowDistance.Value; }
+        public bool ShowTime_() { return ShowTime.HasValue && ShowTime.Value; }
+        public bool MandatoryDistantce_() { return MandatoryDistantce.HasValue && MandatoryDistantce.Value; }
+        public bool MandatorySum_() { return MandatorySum.HasValue && MandatorySum.Value; }
+        public bool MandatoryDispatcherClose_() { return MandatoryDispatcherClose.HasValue && MandatoryDispatcherClose.Value; }
+
+        /// <summary>
+        /// The balance of the contractor's account now, or at the date given; null when the server gives none.
+        /// </summary>
+        public decimal? GetBalance(DateTime? _dt = null)
+        {
+            var cmd = new PCGetAccountBalance { AccountId = AccountId, Date = _dt };
+            JsonCommandResult res;
+            decimal d;
+            if (Global.Commander.action(cmd, true, out res) != 0 || res == null
+                || !decimal.TryParse(res.Result, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out d))
+                return null;
+            return d;
         }
 
         public override void CopyOf(BaseObject _obj)
@@ -159,6 +251,29 @@ namespace cyvadex.core.Data
             CarClassId = st.CarClassId;
             ContractorPassword = st.ContractorPassword;
             Description = st.Description;
+            MinKM = st.MinKM;
+            RoundTime = st.RoundTime;
+            MinBalance = st.MinBalance;
+            ShowSum = st.ShowSum;
+            ShowDistance = st.ShowDistance;
+            ShowTime = st.ShowTime;
+            MandatoryDistantce = st.MandatoryDistantce;
+            MandatorySum = st.MandatorySum;
+            MandatoryDispatcherClose = st.MandatoryDispatcherClose;
+            ControlPhoneNumber = st.ControlPhoneNumber;
+            ContractorFullName = st.ContractorFullName;
+            INN = st.INN;
+            KPP = st.KPP;
+            AddressDeJure = st.AddressDeJure;
+            DriverTariffCostType = st.DriverTariffCostType;
+            DriverPaySumKM = st.DriverPaySumKM;
+            DriverPaySumHour = st.DriverPaySumHour;
+            DriverPaySumIdleTime = st.DriverPaySumIdleTime;
+            DriverPaySumMinKM = st.DriverPaySumMinKM;
+            DriverMinKM = st.DriverMinKM;
+            DriverPaySumMinMinute = st.DriverPaySumMinMinute;
+            DriverMinMinute = st.DriverMinMinute;
+            DriverPercentOfContrSum = st.DriverPercentOfContrSum;
         }
 
         public override BaseObject CopyOf()

@@ -1013,6 +1013,10 @@ namespace cyvadex.core.Enums
         , Default = 5
         // дополнительные услуги
         , Service = 6
+        // процент от суммы контрагента
+        , IncomeSharing = 7
+        // личный график
+        , Personal = 8
     }
 
     public enum EnumStaffGender
@@ -1193,5 +1197,11 @@ namespace cyvadex.core.Enums
         , Contractor        = 0x4
         , Driver            = 0x8
         , Mixed             = Organization | Driver
+    }
+
+    public enum EnumCommandError
+    {
+        // команда выполнена
+        COMMERR_OK = 0
     }
 }
