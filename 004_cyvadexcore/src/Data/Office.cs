@@ -111,6 +111,85 @@ namespace cyvadex.core.Data
         [JsonProperty("driver-phone-prefix")]
         public string DriverPhonePrefix { get; set; } = "";
 
+        [JsonProperty("description")]
+        public string Description { get; set; } = "";
+
+        [JsonProperty("address-city")]
+        public string AddressCity { get; set; } = "";
+
+        [JsonProperty("address-house")]
+        public string AddressHouse { get; set; } = "";
+
+        [JsonProperty("address-building")]
+        public string AddressBuilding { get; set; } = "";
+
+        [JsonProperty("address-building-title-type")]
+        public EnumAddressBuildingTitleType? AddressBuildingTitleType { get; set; }
+
+        [JsonProperty("address-flat")]
+        public string AddressFlat { get; set; } = "";
+
+        [JsonProperty("auto-sell")]
+        public bool AutoSell { get; set; }
+
+        [JsonProperty("is-primary-office")]
+        public bool IsPrimaryOffice { get; set; }
+
+        [JsonProperty("own-driver-delay")]
+        public int? OwnDriverDelay { get; set; }
+
+        [JsonProperty("send-invite-to-caller")]
+        public bool SendInviteToCaller { get; set; }
+
+        [JsonProperty("invite-template")]
+        public string InviteTemplate { get; set; } = "";
+
+        [JsonProperty("default-invite-text")]
+        public string DefaultInviteText { get; set; } = "";
+
+        [JsonProperty("send-order-check")]
+        public bool SendOrderCheck { get; set; }
+
+        [JsonProperty("send-order-new")]
+        public bool SendOrderNew { get; set; }
+
+        [JsonProperty("send-order-pay-sum")]
+        public bool SendOrderPaySum { get; set; }
+
+        [JsonProperty("end-driver-shift-time")]
+        public DateTime? EndDriverShiftTime { get; set; }
+
+        [JsonProperty("changed-services-in-city-list")]
+        public List<string> ChangedServicesInCitylist { get; set; }
+
+        /// <summary>
+        /// The cities the office has services in.
+        /// </summary>
+        public List<string> GetAllowableCities => AllowableServiceDictionary == null ? new List<string>() : AllowableServiceDictionary.Keys.ToList();
+
+        /// <summary>
+        /// The end of the drivers' shift as text; text that is not a date clears it.
+        /// </summary>
+        public string EndDriverShiftTimeString
+        {
+            get { return EndDriverShiftTime.HasValue ? EndDriverShiftTime.Value.ToString() : ""; }
+            set { DateTime dt; EndDriverShiftTime = DateTime.TryParse(value, out dt) ? dt : (DateTime?)null; }
+        }
+
+        /// <summary>
+        /// Splits the house text into house, building and title type.
+        /// </summary>
+        public string ParseHouse
+        {
+            set
+            {
+                var a = new OrderAddress { ParseHouse = value };
+                AddressHouse = a.House;
+                AddressBuilding = a.Building;
+                AddressBuildingTitleType = a.BuildingTitleType;
+            }
+        }
+
         public Office() { }
         public Office(string json) : base(json) { }
 
@@ -241,6 +320,23 @@ namespace cyvadex.core.Data
             Roles = st.Roles;
             ClientPhonePrefix = st.ClientPhonePrefix;
             DriverPhonePrefix = st.DriverPhonePrefix;
+            Description = st.Description;
+            AddressCity = st.AddressCity;
+            AddressHouse = st.AddressHouse;
+            AddressBuilding = st.AddressBuilding;
+            AddressBuildingTitleType = st.AddressBuildingTitleType;
+            AddressFlat = st.AddressFlat;
+            AutoSell = st.AutoSell;
+            IsPrimaryOffice = st.IsPrimaryOffice;
+            OwnDriverDelay = st.OwnDriverDelay;
+            SendInviteToCaller = st.SendInviteToCaller;
+            InviteTemplate = st.InviteTemplate;
+            DefaultInviteText = st.DefaultInviteText;
+            SendOrderCheck = st.SendOrderCheck;
+            SendOrderNew = st.SendOrderNew;
+            SendOrderPaySum = st.SendOrderPaySum;
+            EndDriverShiftTime = st.EndDriverShiftTime;
+            ChangedServicesInCitylist = st.ChangedServicesInCitylist == null ? null : new List<string>(st.ChangedServicesInCitylist);
         }
 
         public override BaseObject CopyOf()

@@ -125,10 +125,10 @@ namespace cyvadex.core.Data
         public bool IsOffice { get; set; }
 
         [JsonProperty("is-inter-city")]
-        public bool IsInterCity { get; set; }
+        public bool? IsInterCity { get; set; }
 
         [JsonProperty("is-transfer")]
-        public bool IsTransfer { get; set; }
+        public bool? IsTransfer { get; set; }
 
         [JsonProperty("is-loc-area")]
         public bool IsLocArea { get; set; }
@@ -162,8 +162,23 @@ namespace cyvadex.core.Data
 
         public bool IsInterCity_()
         {
-            return IsInterCity;
+            return IsInterCity ?? false;
         }
+
+        public bool IsTransfer_()
+        {
+            return IsTransfer ?? false;
+        }
+
+        public EnumBuildingType BuildingType_() { return BuildingType ?? EnumBuildingType.None; }
+
+        public EnumBuildingType BuildingTypeAlt_() { return BuildingTypeAlt ?? EnumBuildingType.None; }
+
+        public EnumHouseColor Color_() { return Color ?? EnumHouseColor.None; }
+
+        public EnumHouseColor ColorAlt_() { return ColorAlt ?? EnumHouseColor.None; }
+
+        public EnumHouseUseType HouseUseType_() { return HouseUseType ?? EnumHouseUseType.None; }
 
         public EnumAddressBuildingTitleType BuildingTitleType_()
         {

@@ -28,6 +28,10 @@ namespace cyvadex.core.Data
         [JsonProperty("comment")]
         public string Comment { get; set; } = "";
 
+        public City City => ListAllowableCity.Get().Find(CityId);
+
+        public Organization Organization => ListOrganization.Get().Find(OrganizationId);
+
         public QuickAddress() { }
         public QuickAddress(string json) : base(json) { }
 

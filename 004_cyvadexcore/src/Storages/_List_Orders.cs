@@ -1659,7 +1659,7 @@ namespace cyvadex.core.Storages
                 {
                     if (newOrder.AddressFrom.Id.Length != 0) stAddressFrom.PhoneAddressId = newOrder.AddressFrom.Id; //pw1 "Адрес.Адрес в телефоне"
                 }
-                stAddressFrom.IsInterCity = newOrder.AddressFrom.IsInterCity;
+                stAddressFrom.IsInterCity = newOrder.AddressFrom.IsInterCity_();
                 PCTN.AddressFrom = stAddressFrom;
 
                 if (!newOrder.IsPhoneAddressTo)
@@ -1729,7 +1729,7 @@ namespace cyvadex.core.Storages
                 {
                     if (newOrder.AddressTo.Id.Length != 0) stAddressTo.PhoneAddressId = newOrder.AddressTo.Id; //pw1 "Адрес.Адрес от клиента"
                 }
-                stAddressTo.IsInterCity = newOrder.AddressTo.IsInterCity;
+                stAddressTo.IsInterCity = newOrder.AddressTo.IsInterCity_();
                 PCTN.AddressTo = stAddressTo;
 
 
