@@ -1630,5 +1630,45 @@ namespace CYVADEX.App
             }
             return bmp;
         }
+
+        /// <summary>
+        /// The order panel's colour: bad story first, then a read-only order, a cashless order
+        /// (darker once its tariff was locked), else the window colour.
+        /// </summary>
+        public static Color get_ColorByTariffPayType(bool _bCashless, bool _bTariffLocked, bool _bReadOnly, bool _bBadStory)
+        {
+            if (_bBadStory) return Color.MistyRose;
+            if (_bReadOnly) return Color.Gainsboro;
+            if (_bCashless) return _bTariffLocked ? Color.LightSteelBlue : Color.LightCyan;
+            return SystemColors.Control;
+        }
+
+        /// <summary>
+        /// The service cell's colour, in the same order of weight: bad story, cashless, intercity,
+        /// a woman driver only; white for a plain order.
+        /// </summary>
+        public static Color get_ServicePayType_BackColor(bool _bCashless, bool _bInterCity, bool _bBadStory, bool _bOnlyWoman)
+        {
+            if (_bBadStory) return Color.MistyRose;
+            if (_bCashless) return Color.LightCyan;
+            if (_bInterCity) return Color.PaleGoldenrod;
+            if (_bOnlyWoman) return Color.Pink;
+            return Color.White;
+        }
+
+        /// <summary>
+        /// The innermost focused control under _control (following ActiveControl down); null when
+        /// nothing is given.
+        /// </summary>
+        public static Control FindFocused(Control _control)
+        {
+            ContainerControl container = _control as ContainerControl;
+            while (container != null && container.ActiveControl != null && container.ActiveControl != _control)
+            {
+                _control = container.ActiveControl;
+                container = _control as ContainerControl;
+            }
+            return _control;
+        }
     }
 }

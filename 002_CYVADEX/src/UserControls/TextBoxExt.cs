@@ -61,6 +61,8 @@ namespace CYVADEX.UserControls
         PhoneName,
         IsInterCityFrom,
         IsInterCityTo
+        // 002's order entry and top panel
+        , AddressInfoFullTo
     }
 
     public enum _ET_OrderInfoControls
@@ -114,6 +116,8 @@ namespace CYVADEX.UserControls
         BadStory = 4/*   100*/,
 
         ExtFilter = 8
+        // 002's order entry and top panel
+        , Messages = 16, OrderHistory = 32
     }
 
     /// <summary>

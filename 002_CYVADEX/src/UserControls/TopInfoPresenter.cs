@@ -92,7 +92,7 @@ namespace CYVADEX.UserControls {
                 // по улице
                 if (t == typeof(FindStreet)) {
                     stAddress = new _ST_AddressFilter((FindStreet)o);
-                    stAddress.FilterType = _ET_AddressFilterType.Filter_ByStreet;
+                    stAddress.FilterType = _ET_AddressFilterType.Street;
 
                     int iSort = Convert.ToInt32(stAddress.FilterType);
                     // Streets in a local area get 1000 added to their sort key, which puts them
@@ -123,7 +123,7 @@ namespace CYVADEX.UserControls {
                             stQuickAddress.IsCorrectCoords ||
                             (!string.IsNullOrEmpty(stQuickAddress.QuickAddressTypeId) && stQuickAddress.QuickAddressTypeId != "1")) {
                             stAddress = new _ST_AddressFilter(stQuickAddress);
-                            stAddress.FilterType = _ET_AddressFilterType.Filter_ByQuickAddress;
+                            stAddress.FilterType = _ET_AddressFilterType.Quick;
 
                             _lastResultFilterStreets.Add(new App._ST_BralaFenItem(stAddress.get_AddressFrendly(stAddress.MainSettlementId), stAddress.get_AddressFrendly(stAddress.MainSettlementId),
                                 stAddress,
@@ -233,11 +233,11 @@ namespace CYVADEX.UserControls {
 
                     // Pre-seeding the known statuses fixes their enumeration order; statuses not
                     // listed are added as they first appear.
-                    dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.Executing, new List<NewMapViewer.Abstract.GeoPoint>());
-                    dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.MoveToClient, new List<NewMapViewer.Abstract.GeoPoint>());
-                    dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.ServicesExecution, new List<NewMapViewer.Abstract.GeoPoint>());
-                    dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.Cancelled, new List<NewMapViewer.Abstract.GeoPoint>());
-                    dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.WaitingForOrderExecution, new List<NewMapViewer.Abstract.GeoPoint>());
+                    dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.Execute, new List<NewMapViewer.Abstract.GeoPoint>());
+                    dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.SetDriver, new List<NewMapViewer.Abstract.GeoPoint>());
+                    dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.Execute, new List<NewMapViewer.Abstract.GeoPoint>());
+                    dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.Cancel, new List<NewMapViewer.Abstract.GeoPoint>());
+                    dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.Waiting, new List<NewMapViewer.Abstract.GeoPoint>());
 
                     foreach (_ST_PCPointOfTrack stPoint in _tempDriverTrack.PointsOfTrack) {
                         List<NewMapViewer.Abstract.GeoPoint> lstSet;
@@ -258,12 +258,12 @@ namespace CYVADEX.UserControls {
                     // and other statuses are not collected.
                     foreach (KeyValuePair<EnumOrderStatus, List<NewMapViewer.Abstract.GeoPoint>> pairPointOfTrackByStatus in dicBlockPointOfTrackByStatus) {
                         switch (pairPointOfTrackByStatus.Key) {
-                            case EnumOrderStatus.Executing:
-                            case EnumOrderStatus.MoveToClient:
-                            case EnumOrderStatus.ServicesExecution:
+                            case EnumOrderStatus.Execute:
+                            case EnumOrderStatus.SetDriver:
+                            case EnumOrderStatus.Execute:
                                 lstExecutng.AddRange(pairPointOfTrackByStatus.Value);
                                 break;
-                            case EnumOrderStatus.WaitingForOrderExecution:
+                            case EnumOrderStatus.Waiting:
                                 lstWaitingForOrderExecution.AddRange(pairPointOfTrackByStatus.Value);
                                 break;
                         }
@@ -342,11 +342,11 @@ namespace CYVADEX.UserControls {
                     _tempDriverTrack != null &&
                     _tempDriverTrack.PointsOfTrack != null) {
 
-                    dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.Executing, new List<NewMapViewer.Abstract.GeoPoint>());
-                    dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.MoveToClient, new List<NewMapViewer.Abstract.GeoPoint>());
-                    dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.ServicesExecution, new List<NewMapViewer.Abstract.GeoPoint>());
-                    dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.Cancelled, new List<NewMapViewer.Abstract.GeoPoint>());
-                    dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.WaitingForOrderExecution, new List<NewMapViewer.Abstract.GeoPoint>());
+                    dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.Execute, new List<NewMapViewer.Abstract.GeoPoint>());
+                    dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.SetDriver, new List<NewMapViewer.Abstract.GeoPoint>());
+                    dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.Execute, new List<NewMapViewer.Abstract.GeoPoint>());
+                    dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.Cancel, new List<NewMapViewer.Abstract.GeoPoint>());
+                    dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.Waiting, new List<NewMapViewer.Abstract.GeoPoint>());
 
                     foreach (_ST_PCPointOfTrack stPoint in _tempDriverTrack.PointsOfTrack) {
                         List<NewMapViewer.Abstract.GeoPoint> lstSet;
@@ -365,12 +365,12 @@ namespace CYVADEX.UserControls {
 
                     foreach (KeyValuePair<EnumOrderStatus, List<NewMapViewer.Abstract.GeoPoint>> pairPointOfTrackByStatus in dicBlockPointOfTrackByStatus) {
                         switch (pairPointOfTrackByStatus.Key) {
-                            case EnumOrderStatus.Executing:
-                            case EnumOrderStatus.MoveToClient:
-                            case EnumOrderStatus.ServicesExecution:
+                            case EnumOrderStatus.Execute:
+                            case EnumOrderStatus.SetDriver:
+                            case EnumOrderStatus.Execute:
                                 lstExecutng.AddRange(pairPointOfTrackByStatus.Value);
                                 break;
-                            case EnumOrderStatus.WaitingForOrderExecution:
+                            case EnumOrderStatus.Waiting:
                                 lstWaitingForOrderExecution.AddRange(pairPointOfTrackByStatus.Value);
                                 break;
                         }

@@ -26,9 +26,9 @@ namespace CYVADEX.UserControls
                                                           _serviceLevelElement =>
                                                               _serviceLevelElement.IdServiceLevel.Equals(stOrder.IdServiceLevel)) > 0
                                                   && stOrder.IdServiceLevel != null
-                                                  && (stOrder.Status == EnumOrderStatus.Fresh
+                                                  && (stOrder.Status == EnumOrderStatus.Accepted
                                                       || stOrder.Status == EnumOrderStatus.NeedInspection
-                                                      || stOrder.Status == EnumOrderStatus.Discarded
+                                                      || stOrder.Status == EnumOrderStatus.Cancel
                                                       || stOrder.Status == EnumOrderStatus.PreExecution);
             // Keeps the text box in step with the button.
             EST_TB_AdditionalService.Enabled = buttonMoreAdditionalService.Enabled;

@@ -42,8 +42,8 @@ namespace CYVADEX.UserControls
                 buttonMoreAdditionalService.Enabled = bralaFen_ServiceLevel.SelectedItemTag != null
                                       && (ListServiceLevelElement.Get().Count(_serviceLevelElement => _serviceLevelElement.IdServiceLevel.Equals(stOrder.IdServiceLevel)) > 0)
                                       && stOrder.IdServiceLevel != null
-                                      && (stOrder.Status == EnumOrderStatus.OS_NONE
-                                          || stOrder.Status == EnumOrderStatus.OS_NEW
+                                      && (stOrder.Status == EnumOrderStatus.None
+                                          || stOrder.Status == EnumOrderStatus.Accepted
                                           || stOrder.Status == EnumOrderStatus.OS_SELECTCAR
                                           || stOrder.Status == EnumOrderStatus.OS_SELECTCARGRPS);
 
@@ -84,7 +84,7 @@ namespace CYVADEX.UserControls
                         : _stOrder.Organization.TownId, _stOrder.Organization == null
                             ? _stOrder.CityId
                             : _stOrder.Organization.CityId);
-            this.EST_tB_AdditionalPhone.PhList.AddRange(ListPhoneNumberPattern.getList(EnumPhoneType.PhoneCenter,
+            this.EST_tB_AdditionalPhone.PhList.AddRange(ListPhoneNumberPattern.getList(EnumPhoneType.PhoneStation,
                     _stOrder.Organization == null ? _stOrder.CityId : _stOrder.Organization.TownId, _stOrder.Organization == null
                         ? _stOrder.CityId
                         : _stOrder.Organization.CityId));
@@ -95,7 +95,7 @@ namespace CYVADEX.UserControls
             this.panelOrderList.Height = 0;
             if (this.ucOrderList == null)
             {
-                this.ucOrderList = new UC_OrdersList(_ET_OrderListType.OtLastCallerOrders)
+                this.ucOrderList = new UC_OrdersList(_ET_OrderListType.LastByPhoneId)
                 {
                     Parent = this.panelOrderList,
                     Dock = DockStyle.Fill,
@@ -114,8 +114,8 @@ namespace CYVADEX.UserControls
 
             switch (_etAction)
             {
-                case _ET_UC_TakeOrderMode.OTM_TakeOrder:
-                case _ET_UC_TakeOrderMode.OTM_ReplaceOrder:
+                case _ET_UC_TakeOrderMode.New:
+                case _ET_UC_TakeOrderMode.NewFromOrder:
                     {
                         // Cleared before the Init_* calls that follow.
                         bInitService = false;
@@ -138,7 +138,7 @@ namespace CYVADEX.UserControls
                         // Car class can change only before a car is being assigned. OS_NEW is not
                         // in this list, unlike the service combo.
                         EST_CB_CarClass.Enabled =
-                            (stOrder.Status == EnumOrderStatus.OS_NONE
+                            (stOrder.Status == EnumOrderStatus.None
                                 || stOrder.Status == EnumOrderStatus.OS_SELECTCAR
                                 || stOrder.Status == EnumOrderStatus.OS_SELECTCARGRPS);
 
@@ -148,7 +148,7 @@ namespace CYVADEX.UserControls
                         // counted from the DB clock to TimeTo. For example, TimeTo 10:20 and a DB
                         // time of 10:07:40 give 12.33, shown as 12. Math.Round rounds halves to
                         // even, and the value is negative once TimeTo has passed.
-                        if (_etAction == _ET_UC_TakeOrderMode.OTM_ReplaceOrder && !this.stOrder.IsAdvance)
+                        if (_etAction == _ET_UC_TakeOrderMode.NewFromOrder && !this.stOrder.IsAdvance)
                         {
                             EST_tB_IdleTime.Text =
                                 ((long)Math.Round(_stOrder.TimeTo.Subtract(Clock.DBDateTime).TotalMinutes))
@@ -196,16 +196,16 @@ namespace CYVADEX.UserControls
                         checkBox_InterCityFrom.Enabled = true;
                         checkBox_InterCityTo.Enabled = true;
 
-                        EST_CB_Service.Enabled = ((stOrder.Status == EnumOrderStatus.OS_NONE)
-                         || (stOrder.Status == EnumOrderStatus.OS_NEW)
+                        EST_CB_Service.Enabled = ((stOrder.Status == EnumOrderStatus.None)
+                         || (stOrder.Status == EnumOrderStatus.Accepted)
                          || (stOrder.Status == EnumOrderStatus.OS_SELECTCAR)
                          || (stOrder.Status == EnumOrderStatus.OS_SELECTCARGRPS));
 
                         // The level is editable only in the early statuses and only when neither
                         // the tariff nor the order carries a contractor or contractor client
                         // tariff.
-                        bralaFen_ServiceLevel.Enabled = ((stOrder.Status == EnumOrderStatus.OS_NONE)
-                         || (stOrder.Status == EnumOrderStatus.OS_NEW)
+                        bralaFen_ServiceLevel.Enabled = ((stOrder.Status == EnumOrderStatus.None)
+                         || (stOrder.Status == EnumOrderStatus.Accepted)
                          || (stOrder.Status == EnumOrderStatus.OS_SELECTCAR)
                          || (stOrder.Status == EnumOrderStatus.OS_SELECTCARGRPS))
                          && string.IsNullOrEmpty(stOrder.Tariff.ContractorId)
@@ -216,7 +216,7 @@ namespace CYVADEX.UserControls
                         // in this order: the order's level id, then its client tariff id, then the
                         // only item, then the first level marked default.
                         if (TariffTwoZeroHelper.IsEnabled(stOrder.OrganizationId)
-                        || (Mode == _ET_UC_TakeOrderMode.OTM_EditOrder && stOrderOrig.IsTariffTwoZero))
+                        || (Mode == _ET_UC_TakeOrderMode.Edit && stOrderOrig.IsTariffTwoZero))
                         {
                             EST_CB_Service.SelectByObjectId("1");
                             bralaFen_ServiceLevel.SelectedIndex = -1;
@@ -271,7 +271,7 @@ namespace CYVADEX.UserControls
                                 Office _office = ListOffice.Get().Find(stOrder.OfficeCallId);
                                 if (_office != null)
                                 {
-                                    if (stOrder.ServiceType != EnumServiceType.ST_UNDEFINED)
+                                    if (stOrder.ServiceType != EnumServiceType.None)
                                     {
                                         Service _service = ListService.Find(stOrder.ServiceType);
                                         bool _find = false;
@@ -299,11 +299,11 @@ namespace CYVADEX.UserControls
 
                                         if (!_find)
                                         {
-                                            stOrder.ServiceType = EnumServiceType.ST_UNDEFINED;
+                                            stOrder.ServiceType = EnumServiceType.None;
                                         }
                                     }
 
-                                    if (stOrder.ServiceType == EnumServiceType.ST_UNDEFINED)
+                                    if (stOrder.ServiceType == EnumServiceType.None)
                                     {
                                         if (_office.IsServiceAllowable("", this.stOrder.CityId))
                                         {
@@ -340,7 +340,7 @@ namespace CYVADEX.UserControls
 
                             // A contractor's car class overrides the order's, except on replace,
                             // which keeps the class already on the order.
-                            if (stOrder.Tariff.Contractor.CarClassId_() != 0 && _etAction != _ET_UC_TakeOrderMode.OTM_ReplaceOrder)
+                            if (stOrder.Tariff.Contractor.CarClassId_() != 0 && _etAction != _ET_UC_TakeOrderMode.NewFromOrder)
                             {
                                 stOrder.CarClassId = stOrder.Tariff.Contractor.CarClassId;
                             }
@@ -381,16 +381,16 @@ namespace CYVADEX.UserControls
                             this.EST_CB_Street.SelectedIndex = 0;
                             this.EST_CB_Street.IsCompleted = true;
                             // The full-address hint is shown only for point-type addresses.
-                            this.label_HintFrom.Text = addr.AddressType == EnumAddressType.AddressPoint ? addr.FullAddress2(stOrder.Organization.SettlementId) : "";
+                            this.label_HintFrom.Text = addr.AddressType == EnumAddressType.Base ? addr.FullAddress2(stOrder.Organization.SettlementId) : "";
 
                             // Дом
                             this.EST_CB_House.Text = stOrder.AddressFrom.HouseFull;
                             switch (stOrder.AddressFrom.BuildingType)
                             {
-                                case EnumBuildingType.PrivateHouse:
+                                case EnumBuildingType.Private:
                                     this.label_House.Text = LocalizationStrings.CommonStrings.PRIVATE_HOUSE;
                                     break;
-                                case EnumBuildingType.Cottage:
+                                case EnumBuildingType.Kotedzh:
                                     this.label_House.Text = LocalizationStrings.CommonStrings.COTTAGE;
                                     break;
                                 case EnumBuildingType.Hostel:
@@ -567,7 +567,7 @@ namespace CYVADEX.UserControls
                         
                         break;
                     }
-                case _ET_UC_TakeOrderMode.OTM_EditOrder:
+                case _ET_UC_TakeOrderMode.Edit:
                     {
                         EST_tB_IdleTime.Enabled = true;
                         // Edit starts with an empty idle time.
@@ -575,8 +575,8 @@ namespace CYVADEX.UserControls
                         init_EditOrder(_stOrder);
                         set_LightFields(_stOrder.ChangeFlag);
                         // Deleted and reject-deleted orders get no route.
-                        if (_stOrder.Status != EnumOrderStatus.OS_DELETED &&
-                            _stOrder.Status != EnumOrderStatus.OS_REJECTDELETED)
+                        if (_stOrder.Status != EnumOrderStatus.Cancel &&
+                            _stOrder.Status != EnumOrderStatus.Cancel)
                         {
                             this.get_Route();
                         }
@@ -770,7 +770,7 @@ namespace CYVADEX.UserControls
             // Enabled only for a station phone with a known call office and update rights.
             button_SendInvite.Enabled = order.Phone.PhoneType == EnumPhoneType.PhoneStation
                   && order.OfficeCall != null
-                  && Access.CheckAction(EnumDBAction.DBA_UPDATE);
+                  && Access.CheckAction(EnumDBAction.ORDER_CHANGE_ORDER);
         }
 
         /// <summary>

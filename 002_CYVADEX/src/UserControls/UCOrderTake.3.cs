@@ -306,16 +306,16 @@ namespace CYVADEX.UserControls
 
                 // An unknown address type gets an undefined filter and the "address unknown" hint.
                 // A non-street type gets an empty hint.
-                if (_stAddressPhone.AddressType == EnumAddressType.UNKNOWN)
+                if (_stAddressPhone.AddressType == EnumAddressType.Unknown)
                 {
-                    stAdr.FilterType = cyvadex.core.Data._ET_AddressFilterType.Undef;
+                    stAdr.FilterType = cyvadex.core.Data._ET_AddressFilterType.None;
 
                     labelHintOne.Text = LocalizationStrings.CommonStrings.ADDRESS_UNKNOWN;
                 }
                 else
                 {
                     stAdr.FilterType = cyvadex.core.Data._ET_AddressFilterType.Department;
-                    if (stAdr.AddressType == EnumAddressType.STREET)
+                    if (stAdr.AddressType == EnumAddressType.Street)
                     {
                         if (stOrder != null)
                             labelHintOne.Text = stAdr.FullAddress2(stOrder.Organization.SettlementId);
@@ -488,7 +488,7 @@ namespace CYVADEX.UserControls
 
             // Service, service level and car fields stay editable only while the order is FREE,
             // IN_POOL_BY_TIME or IN_POOL.
-            var IsNotFinished = (stOrder.Status == EnumOrderStatus.FREE) || (stOrder.Status == EnumOrderStatus.IN_POOL_BY_TIME) || (stOrder.Status == EnumOrderStatus.IN_POOL);
+            var IsNotFinished = (stOrder.Status == EnumOrderStatus.Free) || (stOrder.Status == EnumOrderStatus.IN_POOL_BY_TIME) || (stOrder.Status == EnumOrderStatus.IN_POOL);
 
             EST_CB_Street.Enabled = !IsContractorOnlyRead || !IsTarif;
             EST_CB_House.Enabled = !IsContractorOnlyRead || !IsTarif;
@@ -528,15 +528,15 @@ namespace CYVADEX.UserControls
 
             // Выбираем улицу
             _ST_BralaFenItem itemOne;
-            if (stOrder.AddressFrom.AddressType == EnumAddressType.UNKNOWN)
+            if (stOrder.AddressFrom.AddressType == EnumAddressType.Unknown)
             {
-                stAdr.FilterType = cyvadex.core.Data._ET_AddressFilterType.Undef;
+                stAdr.FilterType = cyvadex.core.Data._ET_AddressFilterType.None;
                 label_HintFrom.Text = LocalizationStrings.CommonStrings.ADDRESS_UNKNOWN;
             }
             else
             {
                 stAdr.FilterType = cyvadex.core.Data._ET_AddressFilterType.Department;
-                if (stAdr.AddressType == EnumAddressType.STREET)
+                if (stAdr.AddressType == EnumAddressType.Street)
                 {
                     label_HintFrom.Text = stAdr.FullAddress2(stOrder.Organization.SettlementId);
 
@@ -589,11 +589,11 @@ namespace CYVADEX.UserControls
                     label_House.Text = LocalizationStrings.CommonStrings.PRIVATE_HOUSE;
                     break;
 
-                case EnumBuildingType.COTTAGE:
+                case EnumBuildingType.Kotedzh:
                     label_House.Text = LocalizationStrings.CommonStrings.COTTAGE;
                     break;
 
-                case EnumBuildingType.HOSTEL:
+                case EnumBuildingType.Hostel:
                     label_House.Text = LocalizationStrings.CommonStrings.HOSTEL;
                     break;
 
@@ -637,7 +637,7 @@ namespace CYVADEX.UserControls
 
             // The edited order is checked against the original copy in EDIT mode, and focus moves
             // to the first reported problem.
-            var errorMode = Storages._List_Orders.IsReadyToTake(stOrder, stOrderOrig, _ET_UC_TakeOrderMode.EDIT);
+            var errorMode = Storages._List_Orders.IsReadyToTake(stOrder, stOrderOrig, _ET_UC_TakeOrderMode.Edit);
             TrySetFocusToError(errorMode);
         }
 
@@ -646,7 +646,7 @@ namespace CYVADEX.UserControls
             // A deleted order of FREE time type with under 10 minutes of original remainder time
             // gets an empty destination, and its extra stops are not loaded.
             if (
-                (_stOrder.Status == EnumOrderStatus.DELETED)
+                (_stOrder.Status == EnumOrderStatus.Cancel)
                 && (_stOrder.TimeType == EnumOrderTimeType.FREE)
                 && _stOrder.GetOrigRemainderTime(Clock.DBDateTimeLast) < TimeSpan.FromMinutes(10)
             )
@@ -659,16 +659,16 @@ namespace CYVADEX.UserControls
             var stAdrTo = new cyvadex.core.Data._ST_AddressFilter(stOrder.AddressTo);
 
             _ST_BralaFenItem itemOne;
-            if (stOrder.AddressTo.AddressType == EnumAddressType.UNKNOWN)
+            if (stOrder.AddressTo.AddressType == EnumAddressType.Unknown)
             {
-                stAdrTo.FilterType = cyvadex.core.Data._ET_AddressFilterType.Undef;
+                stAdrTo.FilterType = cyvadex.core.Data._ET_AddressFilterType.None;
 
                 label_HintTo.Text = LocalizationStrings.CommonStrings.ADDRESS_UNKNOWN;
             }
             else
             {
                 stAdrTo.FilterType = cyvadex.core.Data._ET_AddressFilterType.Department;
-                if (stAdrTo.AddressType == EnumAddressType.STREET)
+                if (stAdrTo.AddressType == EnumAddressType.Street)
                 {
                     label_HintTo.Text = stAdrTo.FullAddress2(stOrder.Organization.SettlementId);
 

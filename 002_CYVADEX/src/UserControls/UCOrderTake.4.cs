@@ -36,7 +36,7 @@ namespace CYVADEX.UserControls
 
             switch (etMode)
             {
-                case _ET_UC_TakeOrderMode.Update:
+                case _ET_UC_TakeOrderMode.Edit:
                     {
                         if (stOrder.IsCurrent)
                         {
@@ -158,7 +158,7 @@ namespace CYVADEX.UserControls
             // Because && binds tighter than ||, this is true when the order's organization has the
             // mode enabled, or when an existing order being edited was already marked
             // IsTariffTwoZero.
-            var bTariffTwoZero = TariffTwoZeroHelper.IsEnabled(stOrder.OrganizationId) || Mode == _ET_UC_TakeOrderMode.Update && stOrderOrig.IsTariffTwoZero;
+            var bTariffTwoZero = TariffTwoZeroHelper.IsEnabled(stOrder.OrganizationId) || Mode == _ET_UC_TakeOrderMode.Edit && stOrderOrig.IsTariffTwoZero;
             switch (_stOrderProperty.Value)
             {
                 case (long)ET_ChangeOrder.OfficeCallId:
@@ -167,16 +167,16 @@ namespace CYVADEX.UserControls
                     // one of these four statuses.
                     EST_CB_Service.Enabled = stOrder.Status == EnumOrderStatus.NeedReview
                                         || stOrder.Status == EnumOrderStatus.NeedDistribute
-                                        || stOrder.Status == EnumOrderStatus.DelayedCall
-                                        || stOrder.Status == EnumOrderStatus.NoPlaces;
+                                        || stOrder.Status == EnumOrderStatus.DELAY
+                                        || stOrder.Status == EnumOrderStatus.NP;
                     EST_CB_CarKind.Enabled = stOrder.Status == EnumOrderStatus.NeedReview
                                         || stOrder.Status == EnumOrderStatus.NeedDistribute
-                                        || stOrder.Status == EnumOrderStatus.DelayedCall
-                                        || stOrder.Status == EnumOrderStatus.NoPlaces;
+                                        || stOrder.Status == EnumOrderStatus.DELAY
+                                        || stOrder.Status == EnumOrderStatus.NP;
                     EST_CB_CarClass.Enabled = stOrder.Status == EnumOrderStatus.NeedReview
                                         || stOrder.Status == EnumOrderStatus.NeedDistribute
-                                        || stOrder.Status == EnumOrderStatus.DelayedCall
-                                        || stOrder.Status == EnumOrderStatus.NoPlaces;
+                                        || stOrder.Status == EnumOrderStatus.DELAY
+                                        || stOrder.Status == EnumOrderStatus.NP;
                     if (!stOrder.ClientTransferSum.HasValue)
                         InitClientTransferSum();
                     // The background reflects cashless payment, whether the tariff lock time has
@@ -396,15 +396,15 @@ namespace CYVADEX.UserControls
                         Init_Service(); 
                         EST_CB_Service.Enabled = stOrder.Status == EnumOrderStatus.NeedReview
                             || stOrder.Status == EnumOrderStatus.NeedDistribute
-                            || stOrder.Status == EnumOrderStatus.DelayedCall
-                            || stOrder.Status == EnumOrderStatus.NoPlaces;
+                            || stOrder.Status == EnumOrderStatus.DELAY
+                            || stOrder.Status == EnumOrderStatus.NP;
 
                         // The level can be edited only in the same four statuses, and only when
                         // neither a contractor tariff nor a contractor client tariff is attached.
                         bralaFen_ServiceLevel.Enabled = (stOrder.Status == EnumOrderStatus.NeedReview
                             || stOrder.Status == EnumOrderStatus.NeedDistribute
-                            || stOrder.Status == EnumOrderStatus.DelayedCall
-                            || stOrder.Status == EnumOrderStatus.NoPlaces) && string.IsNullOrEmpty(stOrder.Tariff.ContractorId)
+                            || stOrder.Status == EnumOrderStatus.DELAY
+                            || stOrder.Status == EnumOrderStatus.NP) && string.IsNullOrEmpty(stOrder.Tariff.ContractorId)
                             && string.IsNullOrEmpty(stOrder.IdContractorClientTariff);
 
                         Init_ServiceLevel();

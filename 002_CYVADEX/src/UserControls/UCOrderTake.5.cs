@@ -645,8 +645,8 @@ namespace CYVADEX.UserControls
                     if (compTag == _ET_OrderComponents.from_Address_House || compTag == _ET_OrderComponents.from_Address_Flat)
                     {
                         stOrder.AddressFrom.PhoneId = null;
-                        stOrder.AddressFrom.BuildingType = stOrder.AddressFrom.BuildingType == EnumBuildingType.PrivateHouse ? (EnumBuildingType?)null : EnumBuildingType.PrivateHouse;
-                        label_House.Text = stOrder.AddressFrom.BuildingType == EnumBuildingType.PrivateHouse ? CommonStrings.PRIVATE_HOUSE : CommonStrings.HOUSE;
+                        stOrder.AddressFrom.BuildingType = stOrder.AddressFrom.BuildingType == EnumBuildingType.Private ? (EnumBuildingType?)null : EnumBuildingType.Private;
+                        label_House.Text = stOrder.AddressFrom.BuildingType == EnumBuildingType.Private ? CommonStrings.PRIVATE_HOUSE : CommonStrings.HOUSE;
                         return true;
                     }
                     break;
@@ -767,11 +767,11 @@ namespace CYVADEX.UserControls
                 switch (eOrderComponent)
                 {
                     case _ET_OrderComponents.AddressInfoFull:
-                    case _ET_OrderComponents.Street:
+                    case _ET_OrderComponents.from_Address_Street:
                         // The departure field is red when the address has no type. Otherwise it is
                         // red only when edited, non-empty text has no suggestions, or only a
                         // text-message item.
-                        if (stOrder.AddressFrom.AddressType == EnumAddressType.noAddress)
+                        if (stOrder.AddressFrom.AddressType == EnumAddressType.None)
                         {
                             _control.BackColor = _ST_OL_Color.Red;
                         }
@@ -795,7 +795,7 @@ namespace CYVADEX.UserControls
                         }
                         break;
                     case _ET_OrderComponents.AddressInfoFullTo:
-                    case _ET_OrderComponents.StreetTo:
+                    case _ET_OrderComponents.to_Address_Street:
                         // A null Tag2 means the main destination combo. Otherwise Tag2 is an index
                         // into listAddressTo, and the colour goes to that row's combo rather than
                         // to the control passed in.
@@ -816,7 +816,7 @@ namespace CYVADEX.UserControls
                             ecb = (BralaFen)((EST_ObjectTag)listAddressTo[iAddressToIndex].Tag2).Tag1;
                             tAddressTo = (OrderAddress)listAddressTo[iAddressToIndex].Tag1;
                         }
-                        if (tAddressTo.AddressType == EnumAddressType.noAddress)
+                        if (tAddressTo.AddressType == EnumAddressType.None)
                         {
                             ecb.BackColor = _ST_OL_Color.Red;
                         }

@@ -271,7 +271,7 @@ namespace CYVADEX.UserControls
 							// a description. Any other id goes through get_TariffPaySum, with
 							// distance divided by 1000, so 12500 becomes 12.5. With two-zero,
 							// get_Cost is always used.
-							if (!TariffTwoZeroHelper.IsEnabled(stOrder.OrganizationId) && (!(Mode == _ET_UC_TakeOrderMode.repeat && stOrderOrig.IsTariffTwoZero)))
+							if (!TariffTwoZeroHelper.IsEnabled(stOrder.OrganizationId) && (!(Mode == _ET_UC_TakeOrderMode.Copy && stOrderOrig.IsTariffTwoZero)))
 							{
 								// считаем расстояние и стоимость, если этого нужно
 								if (stOrder.Distance != distance)
@@ -404,7 +404,7 @@ namespace CYVADEX.UserControls
 				{
 					// Some stop still lacks coordinates. The description is refreshed for tariff
 					// "1" without two-zero, and any previous distance and price are cleared.
-					bool bTariffTwoZero = TariffTwoZeroHelper.IsEnabled(stOrder.OrganizationId) || (Mode == _ET_UC_TakeOrderMode.repeat && stOrderOrig.IsTariffTwoZero);
+					bool bTariffTwoZero = TariffTwoZeroHelper.IsEnabled(stOrder.OrganizationId) || (Mode == _ET_UC_TakeOrderMode.Copy && stOrderOrig.IsTariffTwoZero);
 					if ((stOrder.ContractorTariffId.Length != 0 ? stOrder.ContractorTariffId : stOrder.Tariff.Id) == "1" && !bTariffTwoZero)
 					{
 						string cost_desc = "";
@@ -505,7 +505,7 @@ namespace CYVADEX.UserControls
 				case _ET_OrderComponents.from_Address_Street:
 					{
 						Global.Logger.MessageInfo("<ucOrderTake::InitFilter> from_Address_Street Init_Filter_street start");
-						Init_Filter_street(_control, _control.Filter.TrimStart(), EnumPhoneAddressType.Departure);
+						Init_Filter_street(_control, _control.Filter.TrimStart(), EnumPhoneAddressType.From);
 						Global.Logger.MessageInfo("<ucOrderTake::InitFilter> from_Address_Street Init_Filter_street done");
 					}
 
@@ -522,7 +522,7 @@ namespace CYVADEX.UserControls
 				// улица куда заказ
 				case _ET_OrderComponents.to_Address_Street:
 
-					Init_Filter_street(_control, _control.Filter.TrimStart(), EnumPhoneAddressType.Reception);
+					Init_Filter_street(_control, _control.Filter.TrimStart(), EnumPhoneAddressType.To);
 
 					set_ControlColor(_control);
 					break;
@@ -580,14 +580,14 @@ namespace CYVADEX.UserControls
 				var cmdFindAddress = new PCFindAddress();
 				switch (_etPhoneAddrType)
 				{
-					case EnumPhoneAddressType.Departure:
+					case EnumPhoneAddressType.From:
 						{
 							// для НД используем номер абонента НАЗЫВАЮЩЕГО, если он есть
 							if (stOrder.Phone.Number.Length != 0)
 								cmdFindAddress.PhoneNumber = stOrder.Phone.Number;
 						}
 						break;
-					case EnumPhoneAddressType.Reception:
+					case EnumPhoneAddressType.To:
 						{
 							// для НД используем номер абонента ОТВЕЧАЮЩЕГО, если он есть
 							if (stOrder.PhoneReply.Exist)
@@ -602,7 +602,7 @@ namespace CYVADEX.UserControls
 						throw new Exception("UC_OrderTake::Init_Filter_street:asda35ewew3533");
 				}
 
-				cmdFindAddress.AddressDirectionType = (_etPhoneAddrType == EnumPhoneAddressType.Departure) ? EnumAddressDirectionType.AddressFrom : EnumAddressDirectionType.AddressTo;
+				cmdFindAddress.AddressDirectionType = (_etPhoneAddrType == EnumPhoneAddressType.From) ? EnumAddressDirectionType.From : EnumAddressDirectionType.To;
 
 				if (_sFilter.Length != 0)
 					cmdFindAddress.Pattern = _sFilter;
@@ -634,7 +634,7 @@ namespace CYVADEX.UserControls
 					// The exact type must match. Subclasses are not taken.
 					if (o.GetType() == typeof(PhoneAddress))
 					{
-						var _stAf = new _ST_AddressFilter((PhoneAddress)o) { FilterType = _ET_AddressFilterType.phone, PhoneId = ((PhoneAddress)o).PhoneId };
+						var _stAf = new _ST_AddressFilter((PhoneAddress)o) { FilterType = _ET_AddressFilterType.Phone, PhoneId = ((PhoneAddress)o).PhoneId };
 
 						// если к телефону привязан город, то берём адреса только с этим городом
 						if ((_stAf.Area != null) && (_stAf.Area.CityId != stOrder.CityId))
@@ -657,7 +657,7 @@ namespace CYVADEX.UserControls
 				{
 					if (o.GetType() == typeof(FindStreet))
 					{
-						var _stAf = new _ST_AddressFilter((FindStreet)o) { FilterType = _ET_AddressFilterType.street };
+						var _stAf = new _ST_AddressFilter((FindStreet)o) { FilterType = _ET_AddressFilterType.Street };
 
 						// unknown street
 						if (_stAf.StreetId == "0")
@@ -698,7 +698,7 @@ namespace CYVADEX.UserControls
 
 						// Departure hides quick addresses with no street, no settlement and no
 						// valid coordinates, and those of type "1". Destination shows them all.
-						if (_etPhoneAddrType != EnumPhoneAddressType.Reception)
+						if (_etPhoneAddrType != EnumPhoneAddressType.To)
 						{
 							if  ( string.IsNullOrEmpty(((QuickAddress)o).Street)
 							   && string.IsNullOrEmpty(((QuickAddress)o).SettlementName)
@@ -710,7 +710,7 @@ namespace CYVADEX.UserControls
 						}
 
 						var _stAf = new _ST_AddressFilter((QuickAddress)o);
-						_stAf.FilterType = _ET_AddressFilterType.QuickAddress;
+						_stAf.FilterType = _ET_AddressFilterType.Quick;
 
 						var iListNo = iNo++;
 						if ((_stAf.QuickAddressType == null) || (_stAf.QuickAddressType.NoSearch))
@@ -736,10 +736,10 @@ namespace CYVADEX.UserControls
 				}
 
 				// телефон есть в GTS но нет адресов - телефон-адрес
-				if ((arrItems.Count == 0) && (_etPhoneAddrType == EnumPhoneAddressType.Departure) && (stOrder.Phone.PhoneType == EnumPhoneType.Customer) && stOrder.Phone.Exist_GTSInfo)
+				if ((arrItems.Count == 0) && (_etPhoneAddrType == EnumPhoneAddressType.From) && (stOrder.Phone.PhoneType == EnumPhoneType.CLIENT) && stOrder.Phone.Exist_GTSInfo)
 				{
 					var _stAf = new _ST_AddressFilter(stOrder.Phone.Info_GTS.Address);
-					_stAf.FilterType = _ET_AddressFilterType.QuickAddress_Phone_GTS;
+					_stAf.FilterType = _ET_AddressFilterType.Phone;
 
 					var datasourceItem = new _ST_BralaFenItem(
 						_stAf.get_AddressFrendly(stOrder.Organization.SettlementId),

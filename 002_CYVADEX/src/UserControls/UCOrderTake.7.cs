@@ -113,7 +113,7 @@ namespace CYVADEX.UserControls
         // проверка, что заполнен адрес подачи рактически до конца (остается только указать подъезд и квартиру)
         private bool check_AddressInfo_from()
         {
-            return ListQuickAddress.check_IsReadyToCreate(stOrder.AddressFrom, EnumPhoneAddressType.FROMaddress);
+            return ListQuickAddress.check_IsReadyToCreate(stOrder.AddressFrom, EnumPhoneAddressType.From);
         }
         #region handlers
 
@@ -191,7 +191,7 @@ namespace CYVADEX.UserControls
             {
                 // В режиме добавления
                 case _ET_UC_TakeOrderMode.Template:
-                case _ET_UC_TakeOrderMode.Add:
+                case _ET_UC_TakeOrderMode.New:
                     if (chB_Advance.Checked)
                     {
                         // Each time the box becomes checked, the stored offset moves one step: 0
@@ -267,7 +267,7 @@ namespace CYVADEX.UserControls
                         // cleared but left editable, and other types change nothing.
                         switch (stOrderOrig.TimeType)
                         {
-                            case EnumOrderTimeType.asap_time:
+                            case EnumOrderTimeType.Current:
 
                                 EST_tB_IdleTime.Text = "";      //ставим состояние ждать машину не
                                 EST_tB_IdleTime.Enabled = false;//блокируем реакцию на данное состояние 
@@ -315,7 +315,7 @@ namespace CYVADEX.UserControls
                                 est_AdvanceTime.Select(0, 0); //снятие автовыделения
                                 break;
 
-                            case EnumOrderTimeType.period:
+                            case EnumOrderTimeType.Advance:
 
                                 EST_tB_IdleTime.Text = "";
                                 EST_tB_IdleTime.Enabled = true;
@@ -374,13 +374,13 @@ namespace CYVADEX.UserControls
                         // period order.
                         switch (stOrderOrig.TimeType)
                         {
-                            case EnumOrderTimeType.asap_time:
+                            case EnumOrderTimeType.Current:
 
                                 EST_tB_IdleTime.Enabled = true;
                                 EST_tB_IdleTime.Text = "";
                                 break;
 
-                            case EnumOrderTimeType.period:
+                            case EnumOrderTimeType.Advance:
 
                                 EST_tB_IdleTime.Enabled = true;
                                 EST_tB_IdleTime.Text = stOrder.Tariff.DefaultArriveMinute.ToString();
@@ -461,7 +461,7 @@ namespace CYVADEX.UserControls
                         if (stAddressFilter_To.QuickAddressTypeId != null) { stQuickAddressType = ListQuickAddressType.Find(stAddressFilter_To.QuickAddressTypeId); }
                         // The quick address type name is appended only for types of the address
                         // class.
-                        if (stQuickAddressType != null && stQuickAddressType.Class == EnumQuickAddressClass.address)
+                        if (stQuickAddressType != null && stQuickAddressType.Class == EnumQuickAddressClass.Address)
                         {
                             _label_HintTo.Text += " (" + stQuickAddressType.Name + ")";
                         }
@@ -525,10 +525,9 @@ namespace CYVADEX.UserControls
             {
                 switch ((_ET_OrderComponents)((EST_ObjectTag)((Control)sender).Tag).Tag1)
                 {
-                    case _ET_OrderComponents.PhoneStart:
+                    case _ET_OrderComponents.Phone:
                     case _ET_OrderComponents.PhoneAdditional:
-                    case _ET_OrderComponents.TariffNumber:
-                    case _ET_OrderComponents.TariffName:
+                    case _ET_OrderComponents.Tariff:
                         park_Mouse();
                         break;
                 }

@@ -47,7 +47,7 @@ namespace CYVADEX.UserControls
 						stOrder.AddressFrom.Id = "";
 						stOrder.AddressFrom.QuickId = null;
 						stOrder.AddressFrom.AddressType = stOrder.AddressFrom.ParentId != ""
-															? cyvadex.core.Enums.EnumAddressType.House
+															? cyvadex.core.Enums.EnumAddressType.Base
 															: stOrder.AddressFrom.StreetId != null && stOrder.AddressFrom.StreetId != ""
 																? cyvadex.core.Enums.EnumAddressType.StreetBound
 																: cyvadex.core.Enums.EnumAddressType.Other;
@@ -79,7 +79,7 @@ namespace CYVADEX.UserControls
 							// focus does not go back.
 							if (pattern == null
 								|| pattern.PhoneType != EnumPhoneType.Cell
-								&& pattern.PhoneType != EnumPhoneType.Regular)
+								&& pattern.PhoneType != EnumPhoneType.NORMAL)
 								return null;
 
 							// The stored phone is looked up again only when the number differs, so
@@ -113,9 +113,9 @@ namespace CYVADEX.UserControls
 							buttonMoreAdditionalService.Enabled = bralaFen_ServiceLevel.SelectedItemTag != null
 															 && ListServiceLevelElement.Get().Count(_serviceLevelElement => _serviceLevelElement.IdServiceLevel.Equals(stOrder.IdServiceLevel)) > 0
 															 && stOrder.IdServiceLevel != null
-							                                   && (stOrder.Status == EnumOrderStatus.New 
+							                                   && (stOrder.Status == EnumOrderStatus.Accepted 
 																   || stOrder.Status == EnumOrderStatus.WaitingForReview 
-																   || stOrder.Status == EnumOrderStatus.ReadyForPreorder
+																   || stOrder.Status == EnumOrderStatus.AcceptedAdvance
 								                                   || stOrder.Status == EnumOrderStatus.WaitingForEstimation);
 							EST_TB_AdditionalService.Enabled = buttonMoreAdditionalService.Enabled;
 
@@ -128,9 +128,9 @@ namespace CYVADEX.UserControls
 								Init_AdditionalService();
 								buttonMoreAdditionalService.Enabled = bralaFen_ServiceLevel.SelectedItemTag != null
 																 && ListServiceLevelElement.Get().Count(_serviceLevelElement => _serviceLevelElement.IdServiceLevel.Equals(stOrder.IdServiceLevel)) > 0
-								                                   && (stOrder.Status == EnumOrderStatus.New 
+								                                   && (stOrder.Status == EnumOrderStatus.Accepted 
 																	   || stOrder.Status == EnumOrderStatus.WaitingForReview 
-																	   || stOrder.Status == EnumOrderStatus.ReadyForPreorder
+																	   || stOrder.Status == EnumOrderStatus.AcceptedAdvance
 									                                   || stOrder.Status == EnumOrderStatus.WaitingForEstimation);
 								EST_TB_AdditionalService.Enabled = buttonMoreAdditionalService.Enabled;
                                 AddAdditionalAddressToAdditionalList(stOrder.OrderAddressList.Count);
@@ -287,14 +287,14 @@ namespace CYVADEX.UserControls
 							// service type changed. The TariffTwoZeroHelper setting, or an order
 							// being updated that was stored with it, selects this path. Otherwise,
 							// the price is recalculated below.
-							if ((TariffTwoZeroHelper.IsEnabled(stOrder.OrganizationId) || (Mode == _ET_UC_TakeOrderMode.Update && stOrderOrig.IsTariffTwoZero)) && !bIsServiceTypeChanged)
+							if ((TariffTwoZeroHelper.IsEnabled(stOrder.OrganizationId) || (Mode == _ET_UC_TakeOrderMode.Edit && stOrderOrig.IsTariffTwoZero)) && !bIsServiceTypeChanged)
 							{
 								// The level may be chosen only while the order is still editable
 								// (New, WaitingForReview, ReadyForPreorder, WaitingForEstimation)
 								// and has no contractor tariff.
-								bralaFen_ServiceLevel.Enabled = (stOrder.Status == EnumOrderStatus.New
+								bralaFen_ServiceLevel.Enabled = (stOrder.Status == EnumOrderStatus.Accepted
 																			|| stOrder.Status == EnumOrderStatus.WaitingForReview
-																			|| stOrder.Status == EnumOrderStatus.ReadyForPreorder
+																			|| stOrder.Status == EnumOrderStatus.AcceptedAdvance
 																			|| stOrder.Status == EnumOrderStatus.WaitingForEstimation)
 								                                    && string.IsNullOrEmpty(stOrder.Tariff.ContractorId)
 								                                    && string.IsNullOrEmpty(stOrder.IdContractorClientTariff);
@@ -798,7 +798,7 @@ namespace CYVADEX.UserControls
 					{
 						switch (_filter.FilterType)
 						{
-							case _ET_AddressFilterType.SpecialObjects:
+							case _ET_AddressFilterType.AnyPlaceOrganization:
 
 								stOrder.AddressFrom.CopyOf(_filter);
 
@@ -818,7 +818,7 @@ namespace CYVADEX.UserControls
 								EST_CB_Street.Text = stOrder.AddressFrom.Street != null && stOrder.AddressFrom.Street.Trim().Length > 0 ? stOrder.AddressFrom.FullStreetWithSufix(stOrder.Organization.SettlementId) : stOrder.AddressFrom.QuickName == null ? "" : stOrder.AddressFrom.QuickName;
 								EST_CB_House.Text = stOrder.AddressFrom.HouseFull;
 								if (EST_CB_House.DataSource != null)
-									EST_CB_House.DataSource.Clear();
+									EST_CB_House.Items.Clear();
 								EST_tB_Flat.Text = stOrder.AddressFrom.Flat;
 								if (stOrder.AddressFrom.Porch != null && stOrder.AddressFrom.Porch.Trim().Length > 0)
 								{
@@ -871,7 +871,7 @@ namespace CYVADEX.UserControls
 
 								switch (_filter.AddressType)
 								{
-									case cyvadex.core.Enums.EnumAddressType.House:
+									case cyvadex.core.Enums.EnumAddressType.Base:
 									case cyvadex.core.Enums.EnumAddressType.StreetBound:
 									case cyvadex.core.Enums.EnumAddressType.Other:
 										// A failure while formatting is only logged, so the boxes
@@ -902,7 +902,7 @@ namespace CYVADEX.UserControls
 
 								if (stOrder.AddressFrom.BuildingType == EnumBuildingType.Apartment)
 									label_House.Text = LocalizationStrings.CommonStrings.PRIVATE_HOUSE;
-								else if (stOrder.AddressFrom.BuildingType == EnumBuildingType.Kottage)
+								else if (stOrder.AddressFrom.BuildingType == EnumBuildingType.Kotedzh)
 									label_House.Text = LocalizationStrings.CommonStrings.COTTAGE;
 								else if (stOrder.AddressFrom.BuildingType == EnumBuildingType.Hostel)
 									label_House.Text = LocalizationStrings.CommonStrings.HOSTEL;
@@ -953,7 +953,7 @@ namespace CYVADEX.UserControls
 									if (EST_tB_AddressInfo.Text.Trim().Length > 0)
 										setESTControlColor_warning(EST_tB_AddressInfo);
 									if (EST_CB_House.DataSource != null)
-										EST_CB_House.DataSource.Clear();
+										EST_CB_House.Items.Clear();
 									// Completion is re-run for the house box so that a house
 									// already typed is resolved against the newly chosen street.
 									// The focus target it returns is discarded, and _return stays
@@ -979,7 +979,7 @@ namespace CYVADEX.UserControls
 								if (EST_CB_House.Text.Trim().Length > 0)
 									setESTControlColor_warning(EST_CB_House);
 								if (EST_CB_House.DataSource != null)
-									EST_CB_House.DataSource.Clear();
+									EST_CB_House.Items.Clear();
 
 								if (EST_tB_Flat.Text.Trim().Length > 0)
 									setESTControlColor_warning(EST_tB_Flat);
@@ -1041,7 +1041,7 @@ namespace CYVADEX.UserControls
 							// An unrecognised house keeps the address bound to its street: House,
 							// InterCity and StreetBound all become StreetBound, and other types
 							// stay as they are.
-							if (stOrder.AddressFrom.AddressType == EnumAddressType.House
+							if (stOrder.AddressFrom.AddressType == EnumAddressType.Base
 								|| stOrder.AddressFrom.AddressType == EnumAddressType.InterCity
 								|| stOrder.AddressFrom.AddressType == EnumAddressType.StreetBound)
 							{
@@ -1066,7 +1066,7 @@ namespace CYVADEX.UserControls
 							stOrder.AddressFrom.QuickAddressTypeId = null;
 							stOrder.AddressFrom.QuickId = null;
 							stOrder.AddressFrom.QuickName = null;
-							stOrder.AddressFrom.AddressType = EnumAddressType.House;
+							stOrder.AddressFrom.AddressType = EnumAddressType.Base;
 
 							stOrder.AddressFrom.Coords.CopyOf(_filter.Coords);
 							break;
@@ -1110,7 +1110,7 @@ namespace CYVADEX.UserControls
 						}
 						switch (_filter.FilterType)
 						{
-							case _ET_AddressFilterType.SpecialObjects:
+							case _ET_AddressFilterType.AnyPlaceOrganization:
 								{
 									// Special objects need no house, so the house box is skipped
 									// on tab and marked completed.
@@ -1127,7 +1127,7 @@ namespace CYVADEX.UserControls
 									CB_STREET.Text = oAddress.Street != null && oAddress.Street.Trim().Length > 0 ? oAddress.Street2 : oAddress.QuickName == null ? "" : oAddress.QuickName;
 									CB_HOUSE.Text = oAddress.HouseFull;
 									if (CB_HOUSE.DataSource != null)
-										CB_HOUSE.DataSource.Clear();
+										CB_HOUSE.Items.Clear();
 									CB_HOUSE.IsCompleted = true;
 									// Only the last destination point moves focus on. For an
 									// earlier point _return stays null.
@@ -1141,13 +1141,13 @@ namespace CYVADEX.UserControls
 
 							// A street object fills the area hint and clears the house, which is
 							// not needed for it.
-							case _ET_AddressFilterType.StreetObject:
+							case _ET_AddressFilterType.Street:
 								lb_hint.Text = LocalizationStrings.CommonStrings.AREA;
 								CB_STREET.Text = (_filter).get_AddressFrendly(stOrder.Organization.SettlementId);
 								oAddress.CopyOf(_filter);
 								CB_HOUSE.Text = "";
 								if (CB_HOUSE.DataSource != null)
-									CB_HOUSE.DataSource.Clear();
+									CB_HOUSE.Items.Clear();
 								CB_HOUSE.IsCompleted = true;
 								if (number_point + 1 == this.listAddressTo.Count)
 								{
@@ -1161,9 +1161,9 @@ namespace CYVADEX.UserControls
 								lb_hint.Text = LocalizationStrings.ColumnName.CN_BAD_STORY_ADDRESS_NAME_TOOLTIP;
 								switch (_filter.AddressType)
 								{
-									case cyvadex.core.Enums.EnumAddressType.House:
+									case cyvadex.core.Enums.EnumAddressType.Base:
 									case cyvadex.core.Enums.EnumAddressType.StreetBound:
-									case cyvadex.core.Enums.EnumAddressType.SpecialObject:
+									case cyvadex.core.Enums.EnumAddressType.Quick:
 									case cyvadex.core.Enums.EnumAddressType.Other:
 										CB_STREET.Text = (_filter).FullStreetWithSufix(stOrder.Organization.SettlementId);
 										break;
@@ -1210,7 +1210,7 @@ namespace CYVADEX.UserControls
 								oAddress.QuickName = null;
 								oAddress.AddressType = _filter.AddressType;
 								if (CB_HOUSE.DataSource != null)
-									CB_HOUSE.DataSource.Clear();
+									CB_HOUSE.Items.Clear();
 								break;
 						}
 
@@ -1261,7 +1261,7 @@ namespace CYVADEX.UserControls
 								oAddress.ParseHouse = CB_HOUSE.Text;
 								// An unrecognised destination house keeps a street-bound type when
 								// the address had one; anything else becomes Other.
-								if (oAddress.AddressType == EnumAddressType.House
+								if (oAddress.AddressType == EnumAddressType.Base
 									|| oAddress.AddressType == EnumAddressType.InterCity
 									|| oAddress.AddressType == EnumAddressType.StreetBound)
 								{
@@ -1290,7 +1290,7 @@ namespace CYVADEX.UserControls
 									oAddress.Building = (_filter).Building;
 									oAddress.BuildingTitleType = (_filter).BuildingTitleType;
 								}
-								oAddress.AddressType = EnumAddressType.House;
+								oAddress.AddressType = EnumAddressType.Base;
 								if (number_point + 1 == this.listAddressTo.Count)
 								{
 									_return = EST_tB_IdleTime.Visible ? (Control)EST_tB_IdleTime : EST_CB_Street;

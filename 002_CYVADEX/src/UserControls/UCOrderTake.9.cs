@@ -92,7 +92,7 @@ namespace CYVADEX.UserControls
                             // Street was filled from a previously used address (no ParentId,
                             // street and house already known, not a park). The house step is
                             // completed here as well instead of waiting for the operator.
-                            if ((_ET_OrderComponents)((EST_ObjectTag)((Control)_sender).Tag).Tag1 == _ET_OrderComponents.from_Address_Street && stOrder.AddressFrom.ParentId.Length < 1 && stOrder.AddressFrom.StreetId != null && stOrder.AddressFrom.StreetId.Length > 0 && stOrder.AddressFrom.HouseFull != null && stOrder.AddressFrom.HouseFull.Length > 0 && stOrder.AddressFrom.AddressType != EnumAddressType.aptPARK)
+                            if ((_ET_OrderComponents)((EST_ObjectTag)((Control)_sender).Tag).Tag1 == _ET_OrderComponents.from_Address_Street && stOrder.AddressFrom.ParentId.Length < 1 && stOrder.AddressFrom.StreetId != null && stOrder.AddressFrom.StreetId.Length > 0 && stOrder.AddressFrom.HouseFull != null && stOrder.AddressFrom.HouseFull.Length > 0 && stOrder.AddressFrom.AddressType != EnumAddressType.Area)
                             {//Контрол заполнен из последней использованной квартиры
                                 EST_control_Complete(EST_CB_House);
                             }
@@ -167,7 +167,7 @@ namespace CYVADEX.UserControls
                                     cHouse = (BralaFen)((EST_ObjectTag)listAddressTo[_iIdxPoint].Tag2).Tag2;
                                     pAddress = (OrderAddress)listAddressTo[_iIdxPoint].Tag1;
                                 }
-                                if (pAddress.ParentId.Length < 1 && pAddress.StreetId != null && pAddress.StreetId.Length > 0 && pAddress.HouseFull != null && pAddress.HouseFull.Length > 0 && pAddress.AddressType != EnumAddressType.aptPARK)
+                                if (pAddress.ParentId.Length < 1 && pAddress.StreetId != null && pAddress.StreetId.Length > 0 && pAddress.HouseFull != null && pAddress.HouseFull.Length > 0 && pAddress.AddressType != EnumAddressType.Area)
                                     EST_control_Complete(cHouse);
                             }
                             get_Route();
@@ -280,8 +280,8 @@ namespace CYVADEX.UserControls
                     var bEmpty = false;
                     //Выбор стоянки и района
                     for (var i = 0; i < CB_District.Items.Count; i++)
-                        if (stOrder.AddressFrom.Area.AreaTypeId == EnumAreaType.atDistrict && stOrder.AddressFrom.Area.Id == ((Area)CB_District.Items[i]).Id ||
-                                stOrder.AddressFrom.Area.AreaTypeId == EnumAreaType.atStand && stOrder.AddressFrom.Area.ParentAreaId == ((Area)CB_District.Items[i]).Id)
+                        if (stOrder.AddressFrom.Area.AreaTypeId == EnumAreaType.District && stOrder.AddressFrom.Area.Id == ((Area)CB_District.Items[i]).Id ||
+                                stOrder.AddressFrom.Area.AreaTypeId == EnumAreaType.Stand && stOrder.AddressFrom.Area.ParentAreaId == ((Area)CB_District.Items[i]).Id)
                         {
                             // bEmpty is set when a matching district is found. A district area
                             // matches by its own Id, a stand matches through its ParentAreaId.
@@ -297,7 +297,7 @@ namespace CYVADEX.UserControls
                     }
 
                     // The stand is chosen only after its district has been committed.
-                    if (stOrder.AddressFrom.Area.AreaTypeId == EnumAreaType.atStand)
+                    if (stOrder.AddressFrom.Area.AreaTypeId == EnumAreaType.Stand)
                         for (var i = 0; i < CB_Stand.Items.Count; i++)
                             if (stOrder.AddressFrom.Area.Id == ((Area)CB_Stand.Items[i]).Id)
                             {
@@ -464,7 +464,7 @@ namespace CYVADEX.UserControls
             // Offered statuses.
             var f = new FormChooseAdditionalService(
                 stOrder.IdServiceLevel,
-                stOrder.Status != EnumOrderStatus.New && stOrder.Status != EnumOrderStatus.PreOrder && stOrder.Status != EnumOrderStatus.FromSite && stOrder.Status != EnumOrderStatus.Offered,
+                stOrder.Status != EnumOrderStatus.Accepted && stOrder.Status != EnumOrderStatus.AcceptedAdvance && stOrder.Status != EnumOrderStatus.FromSite && stOrder.Status != EnumOrderStatus.Offered,
                 stOrder.AdditionalServicesWithNumbers,
                 stOrder.CityId);
             if (DialogResult.OK == f.ShowDialog())
@@ -680,7 +680,7 @@ namespace CYVADEX.UserControls
             Console.WriteLine("{0} - {1} - {2} - {3} - {4} - {5}",stOrder.IsCashless,stOrder.IdContractorClientTariff,stOrder.Phone.PhoneType,stOrder.ServiceParentType,min_necessary_transfer_sum,f_office);
             // Offered only for a cash order without a contractor tariff, from a mobile phone, for
             // a taxi service, and with a positive minimum step.
-            var showClientTransferSum = !stOrder.IsCashless && string.IsNullOrEmpty(stOrder.IdContractorClientTariff) && stOrder.Phone.PhoneType == EnumPhoneType.Cell && stOrder.ServiceParentType == EnumServiceType.TAXI && min_necessary_transfer_sum > 0;
+            var showClientTransferSum = !stOrder.IsCashless && string.IsNullOrEmpty(stOrder.IdContractorClientTariff) && stOrder.Phone.PhoneType == EnumPhoneType.Cell && stOrder.ServiceParentType == EnumServiceType.Taxi && min_necessary_transfer_sum > 0;
             if (!showClientTransferSum)
             {
                 // With no seller, or a supervised one, the sum and trip discount are cleared and

@@ -191,7 +191,7 @@ namespace CYVADEX.UserControls
       CB_Stand.Items.Clear();
       CB_Stand.Items.Add( new Area() );    // нулевой пункт выбора адреса - нету
       // Получить только стоянки относящиея к району
-      List<Area>   ListAreaWithTypeStand = ListArea.FindAll( EnumAreaType.STAND, selectedDistrict, stOrder.CityId );
+      List<Area>   ListAreaWithTypeStand = ListArea.FindAll( EnumAreaType.Stand, selectedDistrict, stOrder.CityId );
       foreach( Area tmpArea in ListAreaWithTypeStand )
       {
         CB_Stand.Items.Add( tmpArea );

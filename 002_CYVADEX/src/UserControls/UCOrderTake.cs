@@ -178,7 +178,7 @@ namespace CYVADEX.UserControls
             // The newer tariff scheme applies if the organisation has it enabled, or if an order
             // being edited was created under it. This keeps such orders on that scheme even after
             // the organisation switches it off.
-            var isTariffTwoZeroEnabled = TariffTwoZeroHelper.IsEnabled(stOrder.OrganizationId) || (Mode == _ET_UC_TakeOrderMode._ET_ORDER_EDIT && stOrderOrig.IsTariffTwoZero);
+            var isTariffTwoZeroEnabled = TariffTwoZeroHelper.IsEnabled(stOrder.OrganizationId) || (Mode == _ET_UC_TakeOrderMode.Edit && stOrderOrig.IsTariffTwoZero);
             EST_CB_Service.Clear();
             foreach (var st in ListService.FindAll())
             {
@@ -191,7 +191,7 @@ namespace CYVADEX.UserControls
 
                 // Under the newer scheme the taxi service is always listed and skips the office
                 // check. Every other service has to be allowed for the order's city.
-                if (!(isTariffTwoZeroEnabled && st.ServiceType == EnumServiceType._STT_TAXI))
+                if (!(isTariffTwoZeroEnabled && st.ServiceType == EnumServiceType.Taxi))
                 {
                     // The order's call office decides which services are allowed when it is set
                     // and known. Otherwise the current office decides.
@@ -219,7 +219,7 @@ namespace CYVADEX.UserControls
 
         public void Init_AdditionalService()
         {
-            var isTariffTwoZeroEnabled = TariffTwoZeroHelper.IsEnabled(stOrder.OrganizationId) || (Mode == _ET_UC_TakeOrderMode._ET_ORDER_EDIT && stOrderOrig.IsTariffTwoZero);
+            var isTariffTwoZeroEnabled = TariffTwoZeroHelper.IsEnabled(stOrder.OrganizationId) || (Mode == _ET_UC_TakeOrderMode.Edit && stOrderOrig.IsTariffTwoZero);
 
             if (!isTariffTwoZeroEnabled)
             {
@@ -237,9 +237,9 @@ namespace CYVADEX.UserControls
             EST_TB_AdditionalService.Clear();
             // Additional services can be edited only when a service level is chosen and the order
             // is new, free, redial or preorder.
-            EST_TB_AdditionalService.Enabled = (stOrder.IdServiceLevel != null) && (stOrder.Status == EnumOrderStatus._STT_ORDER_NEW || stOrder.Status == EnumOrderStatus._STT_ORDER_FREE || stOrder.Status == EnumOrderStatus._STT_ORDER_REDIAL || stOrder.Status == EnumOrderStatus._STT_ORDER_PREORDER);
+            EST_TB_AdditionalService.Enabled = (stOrder.IdServiceLevel != null) && (stOrder.Status == EnumOrderStatus.Accepted || stOrder.Status == EnumOrderStatus.Free || stOrder.Status == EnumOrderStatus._STT_ORDER_REDIAL || stOrder.Status == EnumOrderStatus.AcceptedAdvance);
             buttonMoreAdditionalService.Visible = true;
-            buttonMoreAdditionalService.Enabled = (stOrder.IdServiceLevel != null) && (stOrder.Status == EnumOrderStatus._STT_ORDER_NEW || stOrder.Status == EnumOrderStatus._STT_ORDER_FREE || stOrder.Status == EnumOrderStatus._STT_ORDER_REDIAL || stOrder.Status == EnumOrderStatus._STT_ORDER_PREORDER);
+            buttonMoreAdditionalService.Enabled = (stOrder.IdServiceLevel != null) && (stOrder.Status == EnumOrderStatus.Accepted || stOrder.Status == EnumOrderStatus.Free || stOrder.Status == EnumOrderStatus._STT_ORDER_REDIAL || stOrder.Status == EnumOrderStatus.AcceptedAdvance);
 
 
             if (stOrder.IdServiceLevel == null)
@@ -261,7 +261,7 @@ namespace CYVADEX.UserControls
                 // && binds tighter than ||. A null list is always filled with defaults, but an
                 // empty list is filled only for a new order. This way an operator's cleared list
                 // on an existing order stays empty.
-                if (stOrder.AdditionalServicesWithNumbers == null || !stOrder.AdditionalServicesWithNumbers.Any() && stOrder.Status == EnumOrderStatus._STT_ORDER_NEW)
+                if (stOrder.AdditionalServicesWithNumbers == null || !stOrder.AdditionalServicesWithNumbers.Any() && stOrder.Status == EnumOrderStatus.Accepted)
                 {
                     var list = new List<AdditionalServiceWithNumber>();
                     foreach (var serviceLevelElement in serviceLevelElementsListRequiredAndDefaultOn)
@@ -285,7 +285,7 @@ namespace CYVADEX.UserControls
 
         public void Init_ServiceLevel()
         {
-            var isTariffTwoZeroEnabled = TariffTwoZeroHelper.IsEnabled(stOrder.OrganizationId) || (Mode == _ET_UC_TakeOrderMode._ET_ORDER_EDIT && stOrderOrig.IsTariffTwoZero);
+            var isTariffTwoZeroEnabled = TariffTwoZeroHelper.IsEnabled(stOrder.OrganizationId) || (Mode == _ET_UC_TakeOrderMode.Edit && stOrderOrig.IsTariffTwoZero);
             // Under the older scheme the level combo is hidden and label1 is renamed. The service
             // combo moves up into the level combo's place.
             if (!isTariffTwoZeroEnabled)
@@ -312,7 +312,7 @@ namespace CYVADEX.UserControls
             bralaFen_ServiceLevel.Clear();
             // Service levels are offered only for the taxi service type. For any other type the
             // combo stays empty.
-            if (stOrder.ServiceType != EnumServiceType._STT_TAXI)
+            if (stOrder.ServiceType != EnumServiceType.Taxi)
                 return;
 
             // Both the organisation and the call office are needed to look up office service
@@ -411,7 +411,7 @@ namespace CYVADEX.UserControls
                 {
                     // On the first pass in edit mode the order's saved car class is kept. After
                     // that the car class follows the selected service level.
-                    if (etMode == _ET_UC_TakeOrderMode._ET_ORDER_EDIT && !_firsInitEditMode)
+                    if (etMode == _ET_UC_TakeOrderMode.Edit && !_firsInitEditMode)
                     {
                         EST_CB_CarClass.SelectByObjectId(stOrder.CarClassId.HasValue ? stOrder.CarClassId.ToString() : "");
                         _firsInitEditMode = true;
@@ -459,7 +459,7 @@ namespace CYVADEX.UserControls
                 // When the order has a service type, only car kinds whose ServiceId is the type's
                 // numeric value as invariant text are kept. For example, a type value of 2 matches
                 // ServiceId "2".
-                if (stOrder.ServiceType != EnumServiceType._STT_NONE && stCarKind.ServiceId != ((int)stOrder.ServiceType).ToString(CultureInfo.InvariantCulture))
+                if (stOrder.ServiceType != EnumServiceType.None && stCarKind.ServiceId != ((int)stOrder.ServiceType).ToString(CultureInfo.InvariantCulture))
                 {
                     continue;
                 }

@@ -1627,10 +1627,10 @@ namespace CYVADEX.UserControls
                                                     sValueHRow = ctr.Name;
                                                     switch (ctr.TariffPayType)
                                                     {
-                                                        case EnumTariffPayType.CYVADEX_TARIFF_PAY_TYPE_PERCENT:
+                                                        case EnumTariffPayType.PERCENT:
                                                             foreColor = Color.FromArgb(31, 143, 22);
                                                             break;
-                                                        case EnumTariffPayType.CYVADEX_TARIFF_PAY_TYPE_BONUS:
+                                                        case EnumTariffPayType.BONUS:
                                                             foreColor = Color.Blue;
                                                             break;
                                                     }

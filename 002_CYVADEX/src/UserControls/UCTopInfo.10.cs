@@ -389,7 +389,7 @@ namespace CYVADEX.UserControls
                     {
                         tp_DriverInfo.Text = LocalizationStrings.CommonStrings.DRIVER;
 
-                        if (Access.CheckAction(EnumDBAction.Action_620_Driver_Account_Balance))
+                        if (Access.CheckAction(EnumDBAction.ACCOUNT_DRIVER_READ))
                         {
                             label_Account.Visible = true;
 
@@ -430,7 +430,7 @@ namespace CYVADEX.UserControls
                         if (!string.IsNullOrEmpty(_st_Staff.CityId)) label_DriverCity.Text += ListAllowableCity.Get().Find(_st_Staff.CityId).CityName;
 
                         buttonWorkDriverShift.Visible = supervisingStaffFilter;
-                        buttonWorkDriverShift.Enabled = Access.CheckAction(EnumDBAction.Action_325_Works_Shift_Driver_Compose);
+                        buttonWorkDriverShift.Enabled = Access.CheckAction(EnumDBAction.DRIVER_SHIFT_SCHEDULE_SET);
 
                         // Non-short-circuit &, but both sides are plain booleans, so the result is
                         // the same as &&. The button is enabled only when a shift is known.
@@ -550,7 +550,7 @@ namespace CYVADEX.UserControls
 			ClearDriverParkingList();
 			listDriverParking.Clear();
 
-			if (stOrder.ServiceParentType != EnumServiceType.TaxiService)
+			if (stOrder.ServiceParentType != EnumServiceType.Taxi)
 				return;
 
 			// When copying, editing or taking an order, the queue depends on the pickup area, so
@@ -567,11 +567,11 @@ namespace CYVADEX.UserControls
 
 			try
 			{
-				if (stOrder.Id.Length == 0 || _List_OrderAction.check_Action(stOrder.Status, EnumDBAction.procedure41247_Set_Order_Reject) || _List_OrderAction.check_Action(stOrder.Status, EnumDBAction.Creaate_Print_check_or_packing) )
+				if (stOrder.Id.Length == 0 || _List_OrderAction.check_Action(stOrder.Status, EnumDBAction.ORDER_NOACCEPT) || _List_OrderAction.check_Action(stOrder.Status, EnumDBAction.Creaate_Print_check_or_packing) )
 				{
 					// Orders in work or arrived get no queue. The check above allows an order
 					// whose status permits rejection or check printing.
-					if (stOrder.Status != EnumOrderStatus.In_work && stOrder.Status != EnumOrderStatus.Arrived )
+					if (stOrder.Status != EnumOrderStatus.Execute && stOrder.Status != EnumOrderStatus.DriverArrive )
 					{
 						// Orders without an organization use the current office's organization.
 						string organizationId = string.IsNullOrEmpty(stOrder.OrganizationId) ?

@@ -31,7 +31,7 @@ namespace CYVADEX.UserControls
                     return;
                 }
 
-                if (stOrder.ServiceParentType != EnumServiceType.TAXI)
+                if (stOrder.ServiceParentType != EnumServiceType.Taxi)
                 {
                     Global.Logger.MessageDebug((int)EnumLogType.Debug,"RefreshDriverParkingList_Sync услуга не такси");
 
@@ -51,7 +51,7 @@ namespace CYVADEX.UserControls
                 // Drivers are listed only for a new order with an empty Id, or when the status
                 // allows calling drivers. A status where a driver was already asked or accepted
                 // lists no one, so the labels stay empty after the clear above.
-                if (stOrder.Id.Length == 0 || _List_OrderAction.check_Action(stOrder.Status, EnumDBAction.ASTS_CallingDrivers) || _List_OrderAction.check_Action(stOrder.Status, EnumDBAction.ASTS_CallingDrivers_andTheNext))
+                if (stOrder.Id.Length == 0 || _List_OrderAction.check_Action(stOrder.Status, EnumDBAction.ORDER_CALL_DRIVER_ASSIGN) || _List_OrderAction.check_Action(stOrder.Status, EnumDBAction.ORDER_CALL_DRIVER_ARRIVE))
                 {
                     if (stOrder.Status != EnumOrderStatus.DriverAccessAsked && stOrder.Status != EnumOrderStatus.DriverAccessGetted)
                     {
@@ -195,7 +195,7 @@ namespace CYVADEX.UserControls
                                     continue;
                                 }
 
-                                if (stDriverShift.Driver.Gender != EnumStaffGender.female)
+                                if (stDriverShift.Driver.Gender != EnumStaffGender.Female)
                                 {
                                     Global.Logger.MessageDebug((int)EnumLogType.Debug, "RefreshDriverParkingList_Sync foreach водитель женщина не соответствует");
                                     continue;
@@ -268,7 +268,7 @@ namespace CYVADEX.UserControls
                             #endregion
 
                             //Yandex
-                            if(stOrder.OrderSource != EnumOrderSource.YANDEX_API || (stDriverParking.Staff.Organization.ShowTradeYandexOrder == true && stDriverParking.Staff.HideYandexOrder_ == false))
+                            if(stOrder.OrderSource != EnumOrderSource.Yandex || (stDriverParking.Staff.Organization.ShowTradeYandexOrder == true && stDriverParking.Staff.HideYandexOrder_ == false))
                                 listDriverParking.Add((_ST_DriverParking)stDriverParking.Clone());
                         }
 
@@ -638,7 +638,7 @@ namespace CYVADEX.UserControls
                         }
                         CYVADEX_tb_Email.Text = stOrder.Phone.ClientEmail;
                         CYVADEX_cb_Gender.SelectedIndex = stOrder.Phone.ClientGender;
-                        stOrder.IsCashless = stOrder.Tariff.PayType == EnumTariffPayType.CASHLESS || stOrder.Tariff.PayType == EnumTariffPayType.CASHLESS_PREPAID;
+                        stOrder.IsCashless = stOrder.Tariff.PayType == EnumTariffPayType.Cashless || stOrder.Tariff.PayType == EnumTariffPayType.CASHLESS_PREPAID;
                         bPhoneNameOk = true;
                         break;
                     }
@@ -669,7 +669,7 @@ namespace CYVADEX.UserControls
                             }
                             CYVADEX_cb_Gender.Enabled = false;
                             stOrder.Tariff.CopyOf((ContractorTariff)CYVADEX_cb_Organization.Items[i].oTag);
-                            stOrder.IsCashless = stOrder.Tariff.PayType == EnumTariffPayType.CASHLESS || stOrder.Tariff.PayType == EnumTariffPayType.CASHLESS_PREPAID;
+                            stOrder.IsCashless = stOrder.Tariff.PayType == EnumTariffPayType.Cashless || stOrder.Tariff.PayType == EnumTariffPayType.CASHLESS_PREPAID;
                             stOrder.ContractorTariffId = stOrder.Tariff.ContractorId;
                             cyvadex_Control_ChoiceComplete(CYVADEX_cb_Organization, true);
                             bPhoneNameOk = true;

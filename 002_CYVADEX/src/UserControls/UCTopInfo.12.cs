@@ -165,8 +165,8 @@ namespace CYVADEX.UserControls
             // The parking labels and driver filter are shown only while the client is not yet in
             // the car and the order is not rejected. The office label is moved right of them when
             // they show and back to the filter button's place when they hide.
-            if (_stOrder.Status != EnumOrderStatus.CLIENT_IN_CAR
-            && _stOrder.Status != EnumOrderStatus.REJECTED)
+            if (_stOrder.Status != EnumOrderStatus.Execute
+            && _stOrder.Status != EnumOrderStatus.Cancel)
             {
                 label_OfficeCall.Left = label_DriverParking5.Left + label_DriverParking5.Width + 5;
                 button_FilterDrivers.Visible = true;
@@ -242,7 +242,7 @@ namespace CYVADEX.UserControls
             }
             else
             {
-                CellImage stServiceImage = App._T_Options.get_ServiceImage(EnumServiceImageType.SERVICE_NOT_SET);
+                CellImage stServiceImage = App._T_Options.get_ServiceImage(EnumServiceImageType.None);
                 if (stServiceImage == null)
                 {
                     pB_Service.BackgroundImage = null;
@@ -355,7 +355,7 @@ namespace CYVADEX.UserControls
         }
         private void SetSaleOrderStatusImage(Order _stOrder)
         {
-            CellImage stCellImage = App._T_Options.get_OrderStatusImage(_stOrder);
+            CellImage stCellImage = CellContent.get_OrderStatusImage(_stOrder);
             if (stCellImage == null)
             {
                 pB_DriverStatus.Image = null;
@@ -364,7 +364,7 @@ namespace CYVADEX.UserControls
             {
                 pB_DriverStatus.Image = stCellImage.Image;
             }
-            toolTipMgr.SetToolTip(pB_DriverStatus, App._T_Options.get_OrderStatus_Text(_stOrder.Status));
+            toolTipMgr.SetToolTip(pB_DriverStatus, CellContent.get_OrderStatus_Text(_stOrder.Status));
             pB_DriverStatus.Invalidate();
         }
 

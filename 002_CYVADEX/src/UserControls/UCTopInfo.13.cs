@@ -225,7 +225,7 @@ namespace CYVADEX.UserControls
                         }
 
                         if (stOrder != null)
-                            stOrder.IsCashless = (stOrder.Tariff.PayType == EnumTariffPayType.FIXCOST || stOrder.Tariff.PayType == EnumTariffPayType.NOCASH);
+                            stOrder.IsCashless = (stOrder.Tariff.PayType == EnumTariffPayType.FIXCOST || stOrder.Tariff.PayType == EnumTariffPayType.Cashless);
 
                         stOrder.ContractorTariffId = stOrder.Tariff.ContractorId;
 
@@ -618,10 +618,10 @@ namespace CYVADEX.UserControls
                     Init_Filter_house(_control, stAddressTo.StreetId, _control.Filter.TrimStart());
                     break;
                 case _ET_OrderComponents.from_Address_Street:
-                    Init_Filter_street(_control, _control.Filter.TrimStart(), EnumPhoneAddressType.StreetFrom);
+                    Init_Filter_street(_control, _control.Filter.TrimStart(), EnumPhoneAddressType.From);
                     break;
                 case _ET_OrderComponents.to_Address_Street:
-                    Init_Filter_street(_control, _control.Filter.TrimStart(), EnumPhoneAddressType.StreetTo);
+                    Init_Filter_street(_control, _control.Filter.TrimStart(), EnumPhoneAddressType.To);
                     break;
             }
         }

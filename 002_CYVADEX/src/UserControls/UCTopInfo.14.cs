@@ -60,11 +60,11 @@ namespace CYVADEX.UserControls
                     // If nothing was picked from the list, match the typed text case-insensitively
                     // against the friendly address or Street2 of each entry. The first match wins,
                     // so the list order decides between duplicates.
-                    if (stFilter == null && cb_StreetFrom.DataSource != null && cb_StreetFrom.DataSource.Count > 0)
+                    if (stFilter == null && cb_StreetFrom.DataSource != null && cb_StreetFrom.Items.Count > 0)
                     {
-                        for (int i = 0; i < cb_StreetFrom.DataSource.Count; i++)
+                        for (int i = 0; i < cb_StreetFrom.Items.Count; i++)
                         {
-                            _ST_AddressFilter item = (_ST_AddressFilter)cb_StreetFrom.DataSource[i].oTag;
+                            _ST_AddressFilter item = (_ST_AddressFilter)cb_StreetFrom.Items[i].oTag;
                             // Every item in the DataSource is expected to carry an
                             // _ST_AddressFilter in oTag with a non-null Street2, or this line
                             // throws.
@@ -82,9 +82,9 @@ namespace CYVADEX.UserControls
                     // Only the first list entry is checked against the typed house. This exact,
                     // case-sensitive match leaves the switch at once, skipping the IsChanged check
                     // below.
-                    if (stFilter == null && cb_HouseFrom.DataSource != null && cb_HouseFrom.DataSource.Count > 0)
+                    if (stFilter == null && cb_HouseFrom.DataSource != null && cb_HouseFrom.Items.Count > 0)
                     {
-                        _ST_AddressFilter item = (_ST_AddressFilter)cb_HouseFrom.DataSource[0].oTag;
+                        _ST_AddressFilter item = (_ST_AddressFilter)cb_HouseFrom.Items[0].oTag;
                         if (item.House == cb_HouseFrom.Text)
                         {
                             stFilter = item;
@@ -113,11 +113,11 @@ namespace CYVADEX.UserControls
                         InitFilter(cb_StreetTo);
                     }
 
-                    if (stFilter == null && cb_StreetTo.DataSource != null && cb_StreetTo.DataSource.Count > 0)
+                    if (stFilter == null && cb_StreetTo.DataSource != null && cb_StreetTo.Items.Count > 0)
                     {
-                        for (int i = 0; i < cb_StreetTo.DataSource.Count; i++)
+                        for (int i = 0; i < cb_StreetTo.Items.Count; i++)
                         {
-                            _ST_AddressFilter item = (_ST_AddressFilter)cb_StreetTo.DataSource[i].oTag;
+                            _ST_AddressFilter item = (_ST_AddressFilter)cb_StreetTo.Items[i].oTag;
                             if (item.get_AddressFrendly(item.MainSettlementId).ToUpper() == cb_StreetTo.Text.ToUpper() || item.Street2.ToUpper() == cb_StreetTo.Text.ToUpper())
                             {
                                 stFilter = item;
@@ -129,11 +129,11 @@ namespace CYVADEX.UserControls
                 case _ET_OrderComponents.to_Address_House:
                     BralaFen cb_HouseTo = (BralaFen)_control;
                     stFilter = (_ST_AddressFilter)cb_HouseTo.SelectedItemTag;
-                    if (stFilter == null && cb_HouseTo.DataSource != null && cb_HouseTo.DataSource.Count > 0)
+                    if (stFilter == null && cb_HouseTo.DataSource != null && cb_HouseTo.Items.Count > 0)
                     {
                         // As with the pickup house, only entry 0 is compared, and a match breaks
                         // out before the IsChanged check.
-                        _ST_AddressFilter item = (_ST_AddressFilter)cb_HouseTo.DataSource[0].oTag;
+                        _ST_AddressFilter item = (_ST_AddressFilter)cb_HouseTo.Items[0].oTag;
                         if (item.House == cb_HouseTo.Text)
                         {
                             stFilter = item;
@@ -158,8 +158,8 @@ namespace CYVADEX.UserControls
                 // with AddressType NULL. The street text goes into Street and the house text into
                 // ParseHouse.
                 stFilter = new _ST_AddressFilter();
-                stFilter.FilterType = _ET_AddressFilterType.PERCENT_QUICK_STREET;
-                stFilter.AddressType = EnumAddressType.NULL;
+                stFilter.FilterType = _ET_AddressFilterType.Quick;
+                stFilter.AddressType = EnumAddressType.None;
                 if (currentComponenet == _ET_OrderComponents.from_Address_Street || currentComponenet == _ET_OrderComponents.to_Address_Street)
                     stFilter.Street = ((BralaFen)_control).Text;
                 if (currentComponenet == _ET_OrderComponents.from_Address_House || currentComponenet == _ET_OrderComponents.to_Address_House)
@@ -173,7 +173,7 @@ namespace CYVADEX.UserControls
                     // changes nothing for the street component.
                     switch (stFilter.FilterType)
                     {
-                        case _ET_AddressFilterType.Street2:
+                        case _ET_AddressFilterType.Street:
                             ExtFilter_HouseFrom.Enabled = true;
 
                             // CopyOf replaces the whole pickup address first. House is then taken
@@ -191,7 +191,7 @@ namespace CYVADEX.UserControls
                                 ExtFilter_control_Complete(ExtFilter_HouseFrom);
                             break;
 
-                        case _ET_AddressFilterType.PERCENT_QUICK_STREET:
+                        case _ET_AddressFilterType.Quick:
                             ExtFilter_HouseFrom.Enabled = true;
 
                             // Free text: every id is cleared so that no street, quick address or
@@ -227,7 +227,7 @@ namespace CYVADEX.UserControls
                     // the lookup result is kept.
                     stAddressFrom.ParentId = stFilter.ParentId;
                     stAddressFrom.ParseHouse = stFilter.HouseFull;
-                    stAddressFrom.AddressType = EnumAddressType.HOUSE;
+                    stAddressFrom.AddressType = EnumAddressType.Base;
 
                     // Если находимся на закладке просмотра, то Адрес из быстрых списков должен быть быстрым, независимо от наличия в нем букв
                     stAddressFrom.ParentId = ListQuickAddress.Get().GetAddressId(stAddressFrom.StreetId, stAddressFrom.House, stAddressFrom.Building, stAddressFrom.BuildingTitleType);
@@ -236,7 +236,7 @@ namespace CYVADEX.UserControls
                 case _ET_OrderComponents.to_Address_Street:
                     switch (stFilter.FilterType)
                     {
-                        case _ET_AddressFilterType.Street2:
+                        case _ET_AddressFilterType.Street:
                             ExtFilter_HouseTo.Enabled = true;
 
                             // Mirror of the pickup Street2 branch for the drop-off address.
@@ -249,7 +249,7 @@ namespace CYVADEX.UserControls
                                 ExtFilter_control_Complete(ExtFilter_HouseTo);
                             break;
 
-                        case _ET_AddressFilterType.PERCENT_QUICK_STREET:
+                        case _ET_AddressFilterType.Quick:
                             ExtFilter_HouseTo.Enabled = true;
 
                             // Clears all drop-off ids so the free text stands alone.
@@ -280,7 +280,7 @@ namespace CYVADEX.UserControls
                     // Overwritten below by the quick-list lookup, the same as for pickup.
                     stAddressTo.ParentId = stFilter.ParentId;
                     stAddressTo.ParseHouse = stFilter.HouseFull;
-                    stAddressTo.AddressType = EnumAddressType.HOUSE;
+                    stAddressTo.AddressType = EnumAddressType.Base;
 
                     // Если находимся на закладке просмотра, то ID из быстрых списков должен быть быстрым, независимо от наличия в нем букв
                     stAddressTo.ParentId = ListQuickAddress.Get().GetAddressId(stAddressTo.StreetId, stAddressTo.House, stAddressTo.Building, stAddressTo.BuildingTitleType);
@@ -595,9 +595,9 @@ namespace CYVADEX.UserControls
                             if (staff != null)
                             {
                                 EnumDriverState state = staff.prpState;
-                                bool state_driver_orders = (state & EnumDriverState.DRIVER_ORDERS) == EnumDriverState.DRIVER_ORDERS;
-                                bool state_on_shift = (state & EnumDriverState.ON_SHIFT) == EnumDriverState.ON_SHIFT;
-                                bool state_driver_queue = (state & EnumDriverState.DRIVER_QUEUE) == EnumDriverState.DRIVER_QUEUE;
+                                bool state_driver_orders = (state & EnumDriverState.AssignedForOrder) == EnumDriverState.AssignedForOrder;
+                                bool state_on_shift = (state & EnumDriverState.Shift) == EnumDriverState.Shift;
+                                bool state_driver_queue = (state & EnumDriverState.Working) == EnumDriverState.Working;
 
                                 foreach (ToolStripItem mitem in cmenu.Items)
                                 {
@@ -613,7 +613,7 @@ namespace CYVADEX.UserControls
                                         // and has DriverStatusId "0". Either kind also needs the
                                         // driver's office city to equal the area's city.
                                         mitem.Visible = ((((ToolStripMenuItem)mitem).DropDownItems.Count == 0 // Если это не пункт с абонементом/областью
-                                                            && (state_driver_orders && (staff.prpOrderState == EnumOrderStatus.COMING) // на заказе и на подъезде
+                                                            && (state_driver_orders && (staff.prpOrderState == EnumOrderStatus.SetDriver) // на заказе и на подъезде
                                                             || state_driver_orders == false && stDriverShift != null && stDriverShift.DriverStatusId != "0")) // или не на заказе и не находится на ГЗ
                                                         || ((((ToolStripMenuItem)mitem).DropDownItems.Count != 0 // Если это пункт с абонементом/областью
                                                             && state_driver_orders == false && stDriverShift != null && stDriverShift.DriverStatusId == "0"))) // и не находится на ГЗ

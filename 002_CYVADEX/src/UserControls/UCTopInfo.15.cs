@@ -230,7 +230,7 @@ namespace CYVADEX.UserControls
 				if (etDriverParkingFilter != frm.DriverParkingFilter)
 				{
 					etDriverParkingFilter = frm.DriverParkingFilter;
-					button_FilterDrivers.Image = etDriverParkingFilter == EnumDriverParkingFilter.FilterOff ? Resources.filter_drivers_void : Resources.filter_drivers;
+					button_FilterDrivers.Image = etDriverParkingFilter == EnumDriverParkingFilter.None ? Resources.filter_drivers_void : Resources.filter_drivers;
 
 					App.Settings.DriverParkingFilter = (Int32)etDriverParkingFilter;
 					App.Settings.Save();

@@ -171,7 +171,7 @@ namespace CYVADEX.UserControls
                     // search includes what this request brought in.
                     Global.Commander.action(cmd, true);
 
-                    listMessage = ListMessage.FindAll(orderId, "", "", "", EnumMessageStatus.Show);
+                    listMessage = ListMessage.FindAll(orderId, "", "", "", EnumMessageStatus.Read);
                 }
                 else
                 {

@@ -241,7 +241,7 @@ namespace CYVADEX.UserControls
                 return;
 
             // для администраторов не разрешать удалять только имеющиеся у него
-            toolStripButtonMessageRead.Enabled = Access.CheckAction(EnumDBAction.ORDERS_MESSAGE_READ) && dGV_Message.SelectedRows.Count > 0 && dGV_Message.SelectedRows[0].Tag != null &&
+            toolStripButtonMessageRead.Enabled = Access.CheckAction(EnumDBAction.MESSAGE_GET) && dGV_Message.SelectedRows.Count > 0 && dGV_Message.SelectedRows[0].Tag != null &&
                 (dGV_Message.SelectedRows[0].Tag.GetType() == typeof(cyvadex.core.Data.Message)) &&
                 (_T_ORACLE_CON.RoleId == "1" || ((_T_ORACLE_CON.RoleId == "2" || _T_ORACLE_CON.RoleId == "8") && ((cyvadex.core.Data.Message)dGV_Message.SelectedRows[0].Tag).UserFromId.Length == 0 || ((cyvadex.core.Data.Message)dGV_Message.SelectedRows[0].Tag).UserToId == Global.UserId)) &&
                 ((cyvadex.core.Data.Message)dGV_Message.SelectedRows[0].Tag).Status != EnumMessageStatus.VERIFIED && ((cyvadex.core.Data.Message)dGV_Message.SelectedRows[0].Tag).Status != EnumMessageStatus.CREATED;
@@ -257,7 +257,7 @@ namespace CYVADEX.UserControls
             Debug(5, "exec Init_CMenu");
             cmenu.Items.Clear();
 
-            if (Access.CheckAction(EnumDBAction.AREA_VIEW))
+            if (Access.CheckAction(EnumDBAction.GPS_AREA_GET))
             {
                 ToolStripMenuItem item = null;
                 ToolStripMenuItem itemArea = null;
@@ -269,7 +269,7 @@ namespace CYVADEX.UserControls
                     item = new ToolStripMenuItem() { Text = areaCity.Name, Tag = areaCity, Image = null, Enabled = true };
                     items.Add(item);
                     List<ToolStripMenuItem> itemsArea = new List<ToolStripMenuItem>();
-                    foreach (Area areaStand in ListArea.FindAll(EnumAreaType.PARK_STAND, areaCity.Id, null))
+                    foreach (Area areaStand in ListArea.FindAll(EnumAreaType.Stand, areaCity.Id, null))
                     {
                         // Null stands are skipped so the menu is still built if the list holds
                         // gaps.
@@ -288,14 +288,14 @@ namespace CYVADEX.UserControls
                 cmenu.Items.AddRange(items.ToArray());
             }
 
-            if (Access.CheckAction(EnumDBAction.STAFF_STATUS))
+            if (Access.CheckAction(EnumDBAction.DRIVER_SHIFT_SET_STATUS))
             {
                 // Separators are added only when an earlier group has put items in the menu, so
                 // the menu never starts with a separator.
                 if (cmenu.Items.Count != 0) cmenu.Items.Add(new ToolStripSeparator()); ;
 
                 ToolStripMenuItem item = null;
-                foreach (StaffStatus staff_status in ListStaffStatus.FindAll(EnumStaffStatusType.DRIVER))
+                foreach (StaffStatus staff_status in ListStaffStatus.FindAll(EnumStaffStatusType.DriverShift))
                 {
                     item = new ToolStripMenuItem() { Text = staff_status.Description, Tag = staff_status };
                     // Status ids 2, 3 and 4 get their own icons. Any other status is shown without
@@ -317,7 +317,7 @@ namespace CYVADEX.UserControls
                 }
             }
 
-            if (Access.CheckAction(EnumDBAction.DRIVERSHIFT_END))
+            if (Access.CheckAction(EnumDBAction.DRIVER_SHIFT_END))
             {
                 if (cmenu.Items.Count != 0) cmenu.Items.Add(new ToolStripSeparator());
 
@@ -341,7 +341,7 @@ namespace CYVADEX.UserControls
             if (((ToolStripMenuItem)sender).Tag.GetType() == typeof(EnumDBAction))
             {
                 EnumDBAction eAction = (EnumDBAction)((ToolStripMenuItem)sender).Tag;
-                if (eAction == EnumDBAction.DRIVERSHIFT_END)
+                if (eAction == EnumDBAction.DRIVER_SHIFT_END)
                 {
                     string driverShiftId = stDriverParkingCurrent.DriverShiftId;
                     Staff staff = ListStaff.Get().Find(ListDriverShift.get_DriverIdByDriverShiftId(driverShiftId));
@@ -365,7 +365,7 @@ namespace CYVADEX.UserControls
                         RefreshDriverParkingList(true);
                     }
                 }
-                else if (eAction == EnumDBAction.DRIVERSHIFT_STATUS_UNSET)
+                else if (eAction == EnumDBAction.DRIVER_SHIFT_UNSET_STATUS)
                 {
                     try
                     {

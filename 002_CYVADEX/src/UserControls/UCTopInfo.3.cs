@@ -559,7 +559,7 @@ namespace CYVADEX.UserControls
               LeftSelectedTab = EnumOrderInfoPageTypeLeft.BadStory;
             // ВНИМАНИЕ: Сначала необходимо провести смену мода специально для смены значений у компонентов
             Boolean bNotSupervised = string.IsNullOrEmpty(stOrder.OrganizationSellerId) || cyvadex.core.Storages.ListOrganization.IsSupervised(stOrder.OrganizationSellerId);
-            bNotSupervised &= stOrder.Status == EnumOrderStatus.EnumNew || stOrder.Status == EnumOrderStatus.EnumActive || stOrder.Status == EnumOrderStatus.EnumInDbPreOrder || stOrder.Status == EnumOrderStatus.EnumWebClientPreOrder;
+            bNotSupervised &= stOrder.Status == EnumOrderStatus.Accepted || stOrder.Status == EnumOrderStatus.EnumActive || stOrder.Status == EnumOrderStatus.AcceptedAdvance || stOrder.Status == EnumOrderStatus.AcceptedAdvance;
             CYVADEX_cb_Organization.ReadOnly = !bNotSupervised;
             CYVADEX_cb_Organization.Enabled = bNotSupervised;
             CYVADEX_cb_Organization.ViewType = _ET_BralaFenViewType.Standart;

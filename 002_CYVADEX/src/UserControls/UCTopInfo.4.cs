@@ -581,7 +581,7 @@ namespace CYVADEX.UserControls
 					// Free street text is used only when neither a parent nor a quick address id
 					// is set. A selected building address supplies its street instead of the typed
 					// text.
-					stFilter.sFrom = (stAddressFrom.ParentId.Length == 0 && (stAddressFrom.QuickId == null || stAddressFrom.QuickId.Length == 0)) ? ((this.ExtFilter_StreetFrom.SelectedItemTag == null || ((OrderAddress)((_ST_AddressFilter)this.ExtFilter_StreetFrom.SelectedItemTag)).AddressType != EnumAddressType.BUILDING) ? ((stAddressFrom.AddressType != EnumAddressType.BUILDING) ? this.ExtFilter_StreetFrom.Text : stAddressFrom.Street) : ((OrderAddress)((_ST_AddressFilter)this.ExtFilter_StreetFrom.SelectedItemTag)).Street) : "";
+					stFilter.sFrom = (stAddressFrom.ParentId.Length == 0 && (stAddressFrom.QuickId == null || stAddressFrom.QuickId.Length == 0)) ? ((this.ExtFilter_StreetFrom.SelectedItemTag == null || ((OrderAddress)((_ST_AddressFilter)this.ExtFilter_StreetFrom.SelectedItemTag)).AddressType != EnumAddressType.Base) ? ((stAddressFrom.AddressType != EnumAddressType.Base) ? this.ExtFilter_StreetFrom.Text : stAddressFrom.Street) : ((OrderAddress)((_ST_AddressFilter)this.ExtFilter_StreetFrom.SelectedItemTag)).Street) : "";
 					// A quick id takes priority, so the parent id is sent only when no quick id is
 					// present.
 					stFilter.sFromId = (stAddressFrom.QuickId != null && stAddressFrom.QuickId.Length != 0) ? "" : stAddressFrom.ParentId;
@@ -592,7 +592,7 @@ namespace CYVADEX.UserControls
 					stFilter.sOperatorId = this.ExtFilter_Operator.SelectedIndex == -1 ? "" : ((Staff)this.ExtFilter_Operator.SelectedItem).Id;
 					stFilter.sOperatorId = (stFilter.sOperatorId == "-1") ? "" : stFilter.sOperatorId;
 					stFilter.sPhoneNumber = ListPhoneNumberPattern.convert_PatternToDB(ExtFilter_PhoneNumber.Text, "", (Organization)null);
-					stFilter.sTo = (stAddressTo.ParentId.Length == 0 && (stAddressTo.QuickId == null || stAddressTo.QuickId.Length == 0)) ? ((this.ExtFilter_StreetTo.SelectedItemTag == null || ((OrderAddress)((_ST_AddressFilter)this.ExtFilter_StreetTo.SelectedItemTag)).AddressType != EnumAddressType.BUILDING) ? ((stAddressTo.AddressType != EnumAddressType.BUILDING) ? this.ExtFilter_StreetTo.Text : stAddressTo.Street) : ((OrderAddress)((_ST_AddressFilter)this.ExtFilter_StreetTo.SelectedItemTag)).Street) : "";
+					stFilter.sTo = (stAddressTo.ParentId.Length == 0 && (stAddressTo.QuickId == null || stAddressTo.QuickId.Length == 0)) ? ((this.ExtFilter_StreetTo.SelectedItemTag == null || ((OrderAddress)((_ST_AddressFilter)this.ExtFilter_StreetTo.SelectedItemTag)).AddressType != EnumAddressType.Base) ? ((stAddressTo.AddressType != EnumAddressType.Base) ? this.ExtFilter_StreetTo.Text : stAddressTo.Street) : ((OrderAddress)((_ST_AddressFilter)this.ExtFilter_StreetTo.SelectedItemTag)).Street) : "";
 					stFilter.sToId = (stAddressTo.QuickId != null && stAddressTo.QuickId.Length != 0) ? "" : stAddressTo.ParentId;
 					stFilter.sQuickToId = (stAddressTo.QuickId == null) ? "" : stAddressTo.QuickId;
 

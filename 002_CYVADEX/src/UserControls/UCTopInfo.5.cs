@@ -343,7 +343,7 @@ namespace CYVADEX.UserControls
                         // and the order list is refreshed to show the change.
                         if (
                             (ListStaff.Get().Find(idSet).prpState &
-                             EnumDriverState.Busy) == EnumDriverState.Busy
+                             EnumDriverState.AssignedForOrder) == EnumDriverState.AssignedForOrder
                         )
                         {
                             if (
@@ -461,7 +461,7 @@ namespace CYVADEX.UserControls
 
                 // Checks that show a message box also throw, so the caller's catch ends the
                 // set-driver mode.
-                if (stOrder.OnlyWoman && (ds.Driver.Gender != EnumStaffGender.Women))
+                if (stOrder.OnlyWoman && (ds.Driver.Gender != EnumStaffGender.Female))
                 {
                     MessageBox.Show(CommonStrings.SET_DRIVER_SHIFT_ERROR_6, CommonStrings.SET_DRIVER_SHIFT,
                         MessageBoxButtons.OK, MessageBoxIcon.Hand);

@@ -205,7 +205,7 @@ namespace CYVADEX.UserControls
                     return;
 
                 int errCode;
-                List<string> aDriverId = ListStaff.Get().GetDriverIdByCallsignName(sDriverCall, sOfficeId, EnumDriverState.OnLine, stOrder, out errCode);
+                List<string> aDriverId = ListStaff.Get().GetDriverIdByCallsignName(sDriverCall, sOfficeId, EnumDriverState.Working, stOrder, out errCode);
                 if (aDriverId.Count == 0)
                     return;
 
@@ -243,7 +243,7 @@ namespace CYVADEX.UserControls
                 {
                     // The second lookup uses no office filter and a different driver state. The
                     // popup opens only if it finds at least one driver.
-                    aDriverId = ListStaff.Get().GetDriverIdByCallsignName(sDriverCall, "", EnumDriverState.OutLine, stOrder, out errCode);
+                    aDriverId = ListStaff.Get().GetDriverIdByCallsignName(sDriverCall, "", EnumDriverState.Closed, stOrder, out errCode);
                     if (aDriverId.Count != 0)
                     {
                         _PopupOrdersByDriver(sDriverCall, Global.OfficeId, false, SystemColors.ActiveCaption, "");
@@ -508,7 +508,7 @@ namespace CYVADEX.UserControls
             ucOrderList._Clear();
             // For a calculated order the list stays empty, and the remembered ids are not updated,
             // so the next call with the same ids reloads.
-            if (stOrder != null && stOrder.Status == EnumOrderStatus.Calculated)
+            if (stOrder != null && stOrder.Status == EnumOrderStatus.ORDER_CALCULATED)
             {
                 return;
             }
@@ -536,7 +536,7 @@ namespace CYVADEX.UserControls
         {
             return;
         }
-        if (!Access.CheckAction(EnumDBAction.GetHistory))
+        if (!Access.CheckAction(EnumDBAction.ORDER_HISTORY))
         {
             return;
         }
@@ -547,7 +547,7 @@ namespace CYVADEX.UserControls
             // An order that has not been calculated and that involves a non-supervised buyer or
             // seller always uses the asynchronous main history, with the organization column
             // shown.
-            if (_stOrder.Status != EnumOrderStatus.Calculated &&
+            if (_stOrder.Status != EnumOrderStatus.ORDER_CALCULATED &&
                 (_stOrder.OrganizationBuyerId.Length != 0 && !ListOrganization.IsSupervised(_stOrder.OrganizationBuyerId) ||
                 _stOrder.OrganizationSellerId.Length != 0 && !ListOrganization.IsSupervised(_stOrder.OrganizationSellerId)))
             {
@@ -565,7 +565,7 @@ namespace CYVADEX.UserControls
             bool isExistsMainOrderAction = false;
             foreach (OrderHistory oh in listOrderHistory)
             {
-                if (oh.Action == EnumDBAction.ActOperator)
+                if (oh.Action == EnumDBAction.OPERATOR_LOGIN)
                 {
                     isExistsMainOrderAction = true;
                     break;
@@ -694,7 +694,7 @@ namespace CYVADEX.UserControls
                 dGV_OrderHistory[App._T_Options.CN_ORDER_HISTORY_DATE_TIME.Name, ir].Value = oh.DateTime.AddHours((city == null ? 0 : city.TimeZoneOffset));
 
                 Cell cellStateEnd = new Cell();
-                cellStateEnd.DataType = EnumCellDataType.Img;
+                cellStateEnd.DataType = EnumCellDataType.Image;
                 order.Status = oh.StatusEnd;
                 // A status change resets the counters to one success. Calls and driver assignments
                 // that leave the status unchanged then accumulate. For example, change, fail, fail
@@ -704,7 +704,7 @@ namespace CYVADEX.UserControls
                     iCountSuccess = 1;
                     iCountUnsuccess = 0;
                 }
-                else if (oh.Action == EnumDBAction.ActCalling || oh.Action == EnumDBAction.ActSetDriver)
+                else if (oh.Action == EnumDBAction.ORDER_CALL_DRIVER_ASSIGN || oh.Action == EnumDBAction.ORDER_SET_DRIVER)
                 {
                     if (oh.IsSuccess.HasValue && oh.IsSuccess.Value)
                     {
@@ -718,13 +718,13 @@ namespace CYVADEX.UserControls
                 }
                 order.CallCountUnsuccess = iCountUnsuccess;
                 order.CallCountSuccess = iCountSuccess;
-                cellStateEnd.Image = App._T_Options.get_OrderStatusImage(order);
+                cellStateEnd.Image = CellContent.get_OrderStatusImage(order);
 
                 // Without an image the state cell stays empty, and only the tooltip carries the
                 // action name.
                 if (cellStateEnd.Image == null || cellStateEnd.Image.Image == null)
                 {
-                    cellStateEnd.DataType = EnumCellDataType.Str;
+                    cellStateEnd.DataType = EnumCellDataType.Text;
                 }
                 else
                 {
@@ -733,12 +733,12 @@ namespace CYVADEX.UserControls
                 dGV_OrderHistory[App._T_Options.CN_ORDER_HISTORY_STATE_END.Name, ir].ToolTipText = oh.ActionName;
 
                 Cell cell = new Cell();
-                cell.DataType = EnumCellDataType.Str;
+                cell.DataType = EnumCellDataType.Text;
                 cell.sText = oh.ActionName;
                 dGV_OrderHistory[App._T_Options.CN_ORDER_HISTORY_ACTION_NAME.Name, ir].Value = cell.sText;
 
                 cell = new Cell();
-                cell.DataType = EnumCellDataType.Str;
+                cell.DataType = EnumCellDataType.Text;
                 if (oh.StaffName.Length != 0)
                 {
                     cell.sText = oh.StaffName;
@@ -761,7 +761,7 @@ namespace CYVADEX.UserControls
                 dGV_OrderHistory[App._T_Options.CN_ORDER_HISTORY_USER_NAME.Name, ir].Value = cell.sText;
 
                 cell = new Cell();
-                cell.DataType = EnumCellDataType.Str;
+                cell.DataType = EnumCellDataType.Text;
                 cell.sText = oh.ActionInfo;
                 dGV_OrderHistory[App._T_Options.CN_ORDER_HISTORY_INFO.Name, ir].Value = cell.sText;
             }

@@ -157,7 +157,7 @@ namespace CYVADEX.UserControls
                     return;
                 }
 
-                if (!Access.CheckAction(Enums.EnumDBAction.MessageGridRefresh))
+                if (!Access.CheckAction(Enums.EnumDBAction.MESSAGE_GET))
                 {
                     return;
                 }
@@ -363,14 +363,14 @@ namespace CYVADEX.UserControls
 
         private void RefreshOrderPay(Order _stOrder)
         {
-            if (!Access.CheckAction(Enums.EnumDBAction.PayRefresh))
+            if (!Access.CheckAction(Enums.EnumDBAction.PAY_READ))
             {
                 return;
             }
 
             // Leaving the payment tab, clearing the order or cancelling it empties the grid;
             // sPayOrderId is kept, so returning to the same order will not reload it.
-            if (tabControl_Right.SelectedTab != tp_Payment || _stOrder == null || _stOrder.Status == Enums.EnumOrderStatus.Canceled)
+            if (tabControl_Right.SelectedTab != tp_Payment || _stOrder == null || _stOrder.Status == Enums.EnumOrderStatus.Cancel)
             {
                 dGV_OrderPay.Rows.Clear();
                 return;
@@ -403,7 +403,7 @@ namespace CYVADEX.UserControls
                     dGV_OrderPay[App._T_Options.CN_ORDER_PAY_PAY_TYPE.Name, iRow].Value = objOrderPay.PayType == null ? "id_pay_type=" + objOrderPay.PayTypeId : objOrderPay.PayType.Name;
                     // Negative-direction payments are shown with a minus sign, so a 500 refund
                     // appears as -500.
-                    dGV_OrderPay[App._T_Options.CN_ORDER_PAY_PAY_SUM.Name, iRow].Value = objOrderPay.DirectionType == PayDirectionType.Negative ? -objOrderPay.Sum : objOrderPay.Sum;
+                    dGV_OrderPay[App._T_Options.CN_ORDER_PAY_PAY_SUM.Name, iRow].Value = objOrderPay.DirectionType == PayDirectionType.Credit ? -objOrderPay.Sum : objOrderPay.Sum;
                     dGV_OrderPay[App._T_Options.CN_ORDER_PAY_PAY_TEXT.Name, iRow].Value = objOrderPay.Text;
                     dGV_OrderPay[App._T_Options.CN_ORDER_PAY_USER.Name, iRow].Value = objOrderPay.UserId.Length == 0 ? "" : objOrderPay.User == null ? "" : objOrderPay.User.prpFullName;
                     dGV_OrderPay[App._T_Options.CN_ORDER_PAY_CONTRACTOR_NAME.Name, iRow].Value = objOrderPay.ContractorName;

@@ -127,7 +127,7 @@ namespace CYVADEX.UserControls
 						CYVADEX_tb_Office.Tag = null;
 						CYVADEX_tb_Callsign.Text = (org == null) ? "" : org.Callsign;
 						bInitCallsign = false;
-						if (Access.CheckAction(EnumDBAction.ORDER_REFRESH_BALANCE))
+						if (Access.CheckAction(EnumDBAction.ACCOUNT_CLIENT_ACCOUNT))
 						{
 							try
 							{
@@ -171,7 +171,7 @@ namespace CYVADEX.UserControls
 						App._T_Log._SetLastAction(EnumLogType.Error, "UC_TopInfo::init_forExistOrder::" + stOrder.Status.ToString() + "::<" + exc.Message + ">");
 					}
 					break;
-				case EnumOrderStatus.New_FromCustomer:
+				case EnumOrderStatus.Accepted:
 					bInitCallsign = true;
 					CYVADEX_tb_Office.Text = (stOrder.Office == null) ? "" : stOrder.Office.ShortName;
 					CYVADEX_tb_Office.Tag = stOrder.Office;
@@ -209,10 +209,10 @@ namespace CYVADEX.UserControls
 
 					this.RefreshDriverParkingList(true);
 					break;
-				case EnumOrderStatus.DriverAccept:
+				case EnumOrderStatus.SetDriver:
 				case EnumOrderStatus.DriverRefusal:
 				case EnumOrderStatus.DriverWait:
-				case EnumOrderStatus.DriverOnSite:
+				case EnumOrderStatus.DriverArrive:
 					try
 					{
 						bInitCallsign = true;
@@ -324,7 +324,7 @@ namespace CYVADEX.UserControls
 					}
 					break;
 				case EnumOrderStatus.Sold:
-				case EnumOrderStatus.Archived:
+				case EnumOrderStatus.Close:
 					try
 					{
 						bInitCallsign = true;
@@ -485,7 +485,7 @@ namespace CYVADEX.UserControls
 
 			// For an immediate bid with less than 10 minutes left before the original time, the
 			// destination is hidden. With 9 minutes left it is empty; with 11 minutes it is shown.
-			if (stOrder.Status == EnumOrderStatus.Bid && stOrder.TimeType == EnumOrderTimeType.CurrentTime && stOrder.GetOrigRemainderTime(Clock.DBDateTimeLast) < TimeSpan.FromMinutes(10))
+			if (stOrder.Status == EnumOrderStatus.Bid && stOrder.TimeType == EnumOrderTimeType.Current && stOrder.GetOrigRemainderTime(Clock.DBDateTimeLast) < TimeSpan.FromMinutes(10))
 				CYVADEX_tb_To.Text = "";
 			else
 			{
@@ -654,7 +654,7 @@ namespace CYVADEX.UserControls
 			CYVADEX_tb_CarClass.Text = ListCarClass.CarClassToString(stOrder.CarClassId);
 			CarKind _ck = ListCarKind.Find(stOrder.CarKindId);
 			CYVADEX_tb_CarKind.Text = (_ck == null) ? "" : _ck.Name;
-			CYVADEX_tb_OrderStatus.Text = App._T_Options.get_OrderStatus_Text(stOrder.Status);
+			CYVADEX_tb_OrderStatus.Text = CellContent.get_OrderStatus_Text(stOrder.Status);
 
 			// Green marks fields that hold any non-blank text.
 			if (CYVADEX_tb_OrderInfo.Text.Trim().Length > 0)
@@ -692,10 +692,10 @@ namespace CYVADEX.UserControls
 
 			switch (stOrder.Status)
 			{
-				case EnumOrderStatus.DriverAccept:
+				case EnumOrderStatus.SetDriver:
 				case EnumOrderStatus.DriverRefusal:
 				case EnumOrderStatus.DriverWait:
-				case EnumOrderStatus.DriverOnSite:
+				case EnumOrderStatus.DriverArrive:
 					CYVADEX_tb_WayTime.Text = stOrder.TimeFromLastSetDriver;
 					break;
 				case EnumOrderStatus.DriverOnOrder:
@@ -749,7 +749,7 @@ namespace CYVADEX.UserControls
 				RefreshOrderPay(_stOrder);
 			}
 			else
-				if (_stOrder != null && (_stOrder.Status == EnumOrderStatus.Sold || _stOrder.Status == EnumOrderStatus.Archived))
+				if (_stOrder != null && (_stOrder.Status == EnumOrderStatus.Sold || _stOrder.Status == EnumOrderStatus.Close))
 				{
 					if (tp_Payment.Parent == null)
 						tabControl_Right.TabPages.Insert(1, tp_Payment);

@@ -90,12 +90,7 @@ namespace CYVADEX.UserControls {
         private _ST_SaleOrderInfo stSaleOrderInfo;
         private PCGetPhoneBadStory pcGetPhoneBadStory;
         /// <summary>
-        /// The numeric values are explicit, so code that casts to or from int or compares by order
-        /// depends on Old = -1 up to New = 2.
-        /// </summary>
-        private enum EnumDriverParkingFilter { Old = -1, Hide = 0, Mid = 1, New = 2 };
-        /// <summary>
-        /// Left at its default, this field is 0, which is Hide.
+        /// Left at its default, this field is 0, which is None.
         /// </summary>
         private EnumDriverParkingFilter etDriverParkingFilter;
 

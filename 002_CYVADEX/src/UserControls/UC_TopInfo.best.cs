@@ -140,7 +140,7 @@ namespace CYVADEX.UserControls
 			// Without the permViewACT right, the history tab is detached from its tab control and
 			// never shown; its Tag is set just above, so code that reads page tags still sees it
 			// even though it cannot be selected.
-			if (!Access.CheckAction(EnumDBAction.permViewACT))
+			if (!Access.CheckAction(EnumDBAction.ACCESS_LOG_GET))
 				tp_History.Parent = null;
 			tp_DriverInfo.Tag = _ET_OrderInfoPageType_Right.DriverInfo;
 			tp_Message.Tag = _ET_OrderInfoPageType_Right.Message;
@@ -465,7 +465,7 @@ namespace CYVADEX.UserControls
 			// The saved setting is cast to the enum, and the icon is the "void" image only for
 			// NO_FILTER; every other value shows the active filter icon.
 			this.etDriverParkingFilter = (EnumDriverParkingFilter)Settings.DriverParkingFilter;
-			this.button_FilterDrivers.Image = this.etDriverParkingFilter == EnumDriverParkingFilter.NO_FILTER
+			this.button_FilterDrivers.Image = this.etDriverParkingFilter == EnumDriverParkingFilter.None
 				? Properties.Resources.filter_drivers_void
 				: Properties.Resources.filter_drivers;
 			#endregion

@@ -132,6 +132,8 @@ namespace cyvadex.core.Data
         /// Не выбрано
         /// </summary>
         Unknown = 0
+        // 002's order entry and top panel
+        , House, BUILDING, Department, FULL_ADDRESS, AddressTextMessage, Task, TOSETFORHOUSE, Whole
     }
 
     public enum _ET_DriverLockTypeProperties

@@ -18,6 +18,8 @@ namespace cyvadex.core.Enums
         Wooden = 5,
 
         Hostel = 6
+        // 002's order entry and top panel
+        , Apartment, STATE_HOUSE
     }
 
     public enum EnumAddressBuildingTitleType
@@ -42,5 +44,7 @@ namespace cyvadex.core.Enums
         Stand = 1,
 
         District = 2
+        // 002's order entry and top panel
+        , CITY
     }
 }

@@ -212,6 +212,8 @@ namespace cyvadex.core.Enums
         /// </summary>
         State = 56,
         Ordered = 57
+        // 002's order entry and top panel
+        , Classes_WithoutCar
     };
 
     public enum EnumAddressDirectionType
@@ -275,6 +277,8 @@ namespace cyvadex.core.Enums
         /// Не выбрано
         /// </summary>
         Unknown = 6
+        // 002's order entry and top panel
+        , InterCity, Other, StreetBound, TOaddress
     }
 
     /// <summary>

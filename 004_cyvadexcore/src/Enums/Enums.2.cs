@@ -134,6 +134,8 @@ namespace cyvadex.core.Enums
         , New
         // Новый заказ по образцу другого
         , NewFromOrder
+        // 002's order entry and top panel
+        , ModalSplit, Site_NoClient, Sms, Template
     };
 
 
@@ -276,6 +278,8 @@ namespace cyvadex.core.Enums
         , DoNotSend      = 4
         , Read           = 8
         , All            = Send | Recieved | DoNotSend | Read
+        // 002's order entry and top panel
+        , Active = 16, CREATED = 32, VERIFIED = 64
     }
 
 
@@ -547,6 +551,8 @@ namespace cyvadex.core.Enums
      , OrderDirect                  = 0x400
       /// <summary> заказ из веб-приложения клиента </summary>
      , OrderFromPWA                 = 0x10000
+     // 002's order entry and top panel
+     , CAN_GLOBALE_PHONE = 0x20000, PhoneOnly = 0x40000
     }
 
     /// <summary>
@@ -658,6 +664,8 @@ namespace cyvadex.core.Enums
         , ALARM, ALDLY, ALWAIT, DELAY, NP, RES, PENDING, PROCESSING, TRANSFERRED, WARNING, ODPS_CLIENTERROR, ODPS_INCOMPLETED
         , ORDERED_ACCEPTED_BY_AUTO, ORDERED_BY_CORRIDOR, ORDER_ALLOCATED_WAIT, ORDER_CALCULATED, ORDER_CARCOMING
         , ORDER_DISPATCHED, ORDER_STANDING, ST_ORDER_STATUS_NEDODAN, WAIT_REPEAT_BROADCAST, WAIT_REPEAT_BROADCAST_RETURN_TO_WARNING
+        // 002's order entry and top panel
+        , Bid, EnumActive, NeedReview, NeedDistribute, WaitingForReview, WaitingForEstimation, OS_SELECTCAR, OS_SELECTCARGRPS, PreversionGold, ParkingFree, DriverRefusal, Free, _STT_ORDER_REDIAL, IN_POOL, IN_POOL_BY_TIME, Break, Customer_Took, DriverAccessAsked, DriverAccessGetted, NeedInspection, PreExecution, SetFromDrive, SetFromServer, Taked_Update, Test, WAITING_MONEY, Offered, FromSite, ServicesExecution, DriverWait
     }
     public enum EnumOrderStatusSMS
     {
@@ -688,6 +696,8 @@ namespace cyvadex.core.Enums
         Current         = 0,
         /// <summary> E_ORDT_advance
         Advance         = 1
+        // 002's order entry and top panel
+        , FREE
     }
 
     public enum EnumOrganizationLevel
@@ -815,6 +825,8 @@ namespace cyvadex.core.Enums
           None = 0
         , From // Адрес отправления
         , To // Адрес назначения
+        // 002's order entry and top panel
+        , QuickAddress
     }
 
     public enum EnumPhoneNumberPatternProperties
@@ -866,6 +878,8 @@ namespace cyvadex.core.Enums
         , Local         = 3     // местный
         , HardDevice    = 4     // спаренный телефон
         , Unknown       = 99    // неозначеный
+        // 002's order entry and top panel
+        , CLIENT, CORPORATE, GLOBAL, INPHONE, OUTPHONE, NORMAL, OFFICE, PhoneStation, SOON, SYSTEM, TAXI, USER
     }
 
     public enum EnumQuickAddressClass
@@ -878,6 +892,8 @@ namespace cyvadex.core.Enums
         , Object_Unoccupped     = 2
         , Object_Occupped       = 3
         , Unknown               = 4
+        // 002's order entry and top panel
+        , Airport, OBJECT_NAME, Address
     }
 
 
@@ -981,6 +997,8 @@ namespace cyvadex.core.Enums
         , Deshevoe              = 15
         , SKoles                = 16
         , Super                 = 17
+        // 002's order entry and top panel
+        , All
     }
 
     public enum EnumTariffPayType
@@ -994,6 +1012,8 @@ namespace cyvadex.core.Enums
         , Cashless = 2
         // бартер
         , Barter = 3
+        // 002's order entry and top panel
+        , By_Contract, CASHLESS_PREPAID, CORPORATE_ACCOUNT, CORPORATE_ACCOUNT_NO_BILL, ON_Account, FIXCOST, PERCENT, BONUS
     }
 
     public enum EnumTariffCostType
@@ -1154,6 +1174,8 @@ namespace cyvadex.core.Enums
         , Locked        = 0x10
         // Водитель назначен на заказ
         , AssignedForOrder = 0x20
+        // 002's order entry and top panel
+        , Card = 0x40
     }
 
     public enum _ET_UserShiftStatus
