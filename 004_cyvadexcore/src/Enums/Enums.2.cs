@@ -1033,6 +1033,10 @@ namespace cyvadex.core.Enums
         , Default = 5
         // дополнительные услуги
         , Service = 6
+        // процент от суммы контрагента
+        , IncomeSharing = 7
+        // личный график
+        , Personal = 8
     }
 
     public enum EnumStaffGender
@@ -1215,5 +1219,11 @@ namespace cyvadex.core.Enums
         , Contractor        = 0x4
         , Driver            = 0x8
         , Mixed             = Organization | Driver
+    }
+
+    public enum EnumCommandError
+    {
+        // команда выполнена
+        COMMERR_OK = 0
     }
 }
