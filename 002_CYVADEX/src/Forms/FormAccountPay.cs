@@ -585,7 +585,7 @@ namespace CYVADEX.Forms
                 case 0:
                 {
                     //
-                    if (Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PAY_STORNO))
+                    if (Access.CheckAction(cyvadex.core.Enums.EnumDBAction.ACCOUNT_PAY_STORNO))
                     {
                         // Reversal needs both the PAY_STORNO right and a Yes from the dialog. An
                         // empty description sends no text.
@@ -731,7 +731,7 @@ namespace CYVADEX.Forms
             if (account_query_type == 0)
                 return;
 
-            if (Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PCGetPayTotal))
+            if (Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PAY_READ))
             {
                 try
                 {
@@ -781,7 +781,7 @@ namespace CYVADEX.Forms
             if (
                 (account_query_type == 1 && Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PAY_READ))
                     || (account_query_type == 2 && Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PAY_READ))
-                    || (account_query_type == 3 && Access.CheckAction(cyvadex.core.Enums.EnumDBAction.ORG_ACCOUNT_TOTAL))
+                    || (account_query_type == 3 && Access.CheckAction(cyvadex.core.Enums.EnumDBAction.ACCOUNT_ORG_ACCOUNT_GET))
                     || (account_query_type == 4 && Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PAY_READ))
                 )
             {

@@ -71,7 +71,7 @@ namespace CYVADEX.Forms
             if (sender != null && sender.GetType() == typeof(ToolStripMenuItem)  && 
                 dGV_Pay.SelectedRows[0].Tag != null && dGV_Pay.SelectedRows[0].Tag.GetType() == typeof(Pay)) {
                 if ((int)((ToolStripMenuItem)sender).Tag == 0) {
-                    if (!Access.CheckAction(EnumDBAction.DI_PAY_STORNO)) {
+                    if (!Access.CheckAction(EnumDBAction.ACCOUNT_PAY_STORNO)) {
                         MessageBox.Show(this, LocalizationStrings.CommonStrings.ACCESS_DENIED, LocalizationStrings.CommonStrings.PAY_STORNO, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
@@ -297,7 +297,7 @@ namespace CYVADEX.Forms
             else cB_City.Enabled = ListOrganization.IsSupervised("");
 
 
-            button_CorrectBalance.Enabled = Access.CheckAction(EnumDBAction.RF_D_CONTRACTOR_CORRECT_BALANCE);
+            button_CorrectBalance.Enabled = Access.CheckAction(EnumDBAction.CONTRACTOR_CORRECT_BALANCE);
 
             // The post button starts disabled; tB_Sum_TextChanged enables it once the sum parses.
             button_Make.Enabled = false;
@@ -396,7 +396,7 @@ namespace CYVADEX.Forms
                 return;
             }
 
-            if (!Access.CheckAction(EnumDBAction.BN_PAY))
+            if (!Access.CheckAction(EnumDBAction.CONTRACTOR_PAY))
             {
                 MessageBox.Show(this, LocalizationStrings.CommonStrings.ACCESS_DENIED, button_Make.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -479,7 +479,7 @@ namespace CYVADEX.Forms
         /// </summary>
         private void RefreshBalance()
         {
-            if (Contractor == null || Contractor.AccountId.Length == 0 || !Access.CheckAction(EnumDBAction.RF_D_CONTRACTOR_GET_ACCOUNT))
+            if (Contractor == null || Contractor.AccountId.Length == 0 || !Access.CheckAction(EnumDBAction.ACCOUNT_CONTRACTOR_READ))
             {
                 tB_Balance.Text = "???";
                 textBox_SaldoBegin.Text = "???";
@@ -532,7 +532,7 @@ namespace CYVADEX.Forms
         private void LoadPay(string _sPayTypeId, PayDirectionType payDirectionType) {
             listContractorPay.Clear();
 
-            if (!Access.CheckAction(EnumDBAction.RF_D_CONTRACTOR_PAY_GET_TOTAL_BY_CONTRACTOR_ID)) return;
+            if (!Access.CheckAction(EnumDBAction.ACCOUNT_CONTRACTOR_READ)) return;
             
             try {
                 PCGetContractorPay pCommand = new PCGetContractorPay();
@@ -900,7 +900,7 @@ namespace CYVADEX.Forms
 
             listPayTotal.Clear();
 
-            if (!Access.CheckAction(EnumDBAction.RF_D_CONTRACTOR_PAY_GET_TOTAL_BY_CONTRACTOR_ID)) return;
+            if (!Access.CheckAction(EnumDBAction.ACCOUNT_CONTRACTOR_READ)) return;
 
             try {
                 PCGetContractorPayTotal pCommand = new PCGetContractorPayTotal();
@@ -1250,7 +1250,7 @@ namespace CYVADEX.Forms
                 return;
             }
 
-            if (!Access.CheckAction(EnumDBAction.RF_D_CONTRACTOR_CORRECT_BALANCE)) {
+            if (!Access.CheckAction(EnumDBAction.CONTRACTOR_CORRECT_BALANCE)) {
                 MessageBox.Show(this, LocalizationStrings.CommonStrings.ACCESS_DENIED, toolTip1.GetToolTip(button_CorrectBalance), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }

@@ -210,7 +210,7 @@ namespace CYVADEX.UserControls
                     var winterStubCarClass = new CarClass { Name = "(не задано)" };
                     comboBox_DefaultCarClass.Items.Add(winterStubCarClass);
                     comboBox_DefaultCarClass.SelectedIndex = 0;
-                    foreach (var carClass in Storages.ListCarClass.FindAll())
+                    foreach (CarClass carClass in Storages.ListCarClass.FindAll())
                     {
                         long id;
                         bool isLong = Int64.TryParse(carClass.Id, out id);
@@ -859,7 +859,7 @@ namespace CYVADEX.UserControls
             ucPhoneList._Init();
 
             // номер контролирующего телефона
-            CYVADEX_TB_ControlPhoneNumber.PhList = Storages.ListPhoneNumberPattern.getList(EnumPhoneType.FULL, stContractor.Organization.TownId, stContractor.Organization.CityId);
+            CYVADEX_TB_ControlPhoneNumber.PhList = Storages.ListPhoneNumberPattern.getList(EnumPhoneType.None, stContractor.Organization.TownId, stContractor.Organization.CityId);
             CYVADEX_TB_ControlPhoneNumber.PhList.Sort(new PhonePatternComparer());
             CYVADEX_TB_ControlPhoneNumber.Text = stContractor.ControlPhoneNumber;
             SetControlColors(CYVADEX_TB_ControlPhoneNumber, Storages.ListContractor.IsCorrectProperty(stContractor, (EnumContractorProperties)CYVADEX_TB_ControlPhoneNumber.Tag), false);

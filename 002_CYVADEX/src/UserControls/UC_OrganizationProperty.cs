@@ -483,7 +483,7 @@ namespace CYVADEX.UserControls {
 			if (!string.IsNullOrEmpty(stOrganization.Id)) {
 				OrganizationCurrency stCurrency = ListOrganizationCurrency.Find(stOrganization.Id);
 				if (stCurrency != null) {
-					label_OrganizationCurrency.Text = string.Format("Валюта: {0} ({1}), точность {2:N}", stCurrency.Currency, stCurrency.CurrencyName, stCurrency.Precision);
+					label_OrganizationCurrency.Text = string.Format("Валюта: {0} ({1}), точность {2:N}", stCurrency.Currency, stCurrency.Name, stCurrency.Precision);
 				}
 			}
 
@@ -1416,7 +1416,7 @@ namespace CYVADEX.UserControls {
 		private void toolStripButton_Change_Click (object sender, EventArgs e) {
 			if (ucPeriodPaymentInstanceList._prpCurrentObject == null) return;
 
-			FObjectProperty fObjectProperty = new FObjectProperty(ucPeriodPaymentInstanceList._prpCurrentObject.CopyOf(), EnumObjectPropertyMode.One);
+			FObjectProperty fObjectProperty = new FObjectProperty((EST_BASE)ucPeriodPaymentInstanceList._prpCurrentObject.CopyOf(), EnumObjectPropertyMode.One);
 			if (DialogResult.OK == fObjectProperty.ShowDialog(this)) {
 				ucPeriodPaymentInstanceList._Refresh();
 			}

@@ -66,6 +66,11 @@ namespace cyvadex.core.Data
         public ContractorPhone() { }
         public ContractorPhone(string json) : base(json) { }
 
+        public ContractorPhone Clone()
+        {
+            return (ContractorPhone)CopyOf();
+        }
+
         public bool NoSendSMS_()
         {
             return NoSendSMS.HasValue && NoSendSMS.Value;

@@ -111,6 +111,45 @@ namespace cyvadex.core.Data
         [JsonProperty("hide-client-phone-number")]
         public bool HideClientPhoneNumber { get; set; }
 
+        [JsonProperty("is-pay")]
+        public bool IsPay { get; set; }
+
+        [JsonProperty("organization-full-name")]
+        public string OrganizationFullName { get; set; } = "";
+
+        [JsonProperty("address-de-jure")]
+        public string AddressDeJure { get; set; } = "";
+
+        [JsonProperty("director")]
+        public string Director { get; set; } = "";
+
+        [JsonProperty("bookkeeper")]
+        public string Bookkeeper { get; set; } = "";
+
+        [JsonProperty("is-ip")]
+        public bool IsIP { get; set; }
+
+        [JsonProperty("ip-details")]
+        public string IPDetails { get; set; } = "";
+
+        [JsonProperty("nds-use-type")]
+        public int? NDSUseType { get; set; }
+
+        [JsonProperty("nds-rate")]
+        public decimal NDSRate { get; set; }
+
+        [JsonProperty("default-job-name")]
+        public string DefaultJobName { get; set; } = "";
+
+        [JsonProperty("invite-text")]
+        public string InviteText { get; set; } = "";
+
+        [JsonProperty("default-invite-text")]
+        public string DefaultInviteText { get; set; } = "";
+
+        [JsonProperty("ref-code")]
+        public string RefCode { get; set; } = "";
+
         public Organization() { }
         public Organization(string json) : base(json) { }
 
@@ -228,6 +267,19 @@ namespace cyvadex.core.Data
             AccountId = st.AccountId;
             CountryId = st.CountryId;
             SMSSignature = st.SMSSignature;
+            IsPay = st.IsPay;
+            OrganizationFullName = st.OrganizationFullName;
+            AddressDeJure = st.AddressDeJure;
+            Director = st.Director;
+            Bookkeeper = st.Bookkeeper;
+            IsIP = st.IsIP;
+            IPDetails = st.IPDetails;
+            NDSUseType = st.NDSUseType;
+            NDSRate = st.NDSRate;
+            DefaultJobName = st.DefaultJobName;
+            InviteText = st.InviteText;
+            DefaultInviteText = st.DefaultInviteText;
+            RefCode = st.RefCode;
         }
 
         public override BaseObject CopyOf()

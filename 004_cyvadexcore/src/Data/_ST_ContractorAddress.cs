@@ -27,6 +27,15 @@ namespace cyvadex.core.Data
         [JsonProperty("address-to-id")]
         public string AddressToId { get; set; } = "";
 
+        [JsonProperty("phone-number")]
+        public string PhoneNumber_ { get; set; } = "";
+
+        [JsonProperty("address-from")]
+        public string AddressFrom_ { get; set; } = "";
+
+        [JsonProperty("address-to")]
+        public string AddressTo_ { get; set; } = "";
+
         public _ST_ContractorAddress() { }
         public _ST_ContractorAddress(string json) : base(json) { }
 
@@ -43,6 +52,9 @@ namespace cyvadex.core.Data
             PhoneId = st.PhoneId;
             AddressFromId = st.AddressFromId;
             AddressToId = st.AddressToId;
+            PhoneNumber_ = st.PhoneNumber_;
+            AddressFrom_ = st.AddressFrom_;
+            AddressTo_ = st.AddressTo_;
         }
 
         public override BaseObject CopyOf()

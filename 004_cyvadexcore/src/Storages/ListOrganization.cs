@@ -96,6 +96,14 @@ namespace cyvadex.core.Storages
         }
 
         /// <summary>
+        /// The organizations working in the city; all of them for an empty city.
+        /// </summary>
+        public static List<Organization> FindAll(string _sCityId)
+        {
+            return Get().Where(o => string.IsNullOrEmpty(_sCityId) || o.IsWorkingInThisCity(_sCityId)).ToList();
+        }
+
+        /// <summary>
         /// True when the seller may not sell now: its sale is locked.
         /// </summary>
         public static bool SaleIsLocked(string _sCityId, string _sOrganizationSellerId)
