@@ -174,7 +174,7 @@ namespace rentenix.Data.Connect
                 }
                 // The intercity mark is sent for both the saved-address and the rebuilt-address
                 // paths.
-                addressFrom.IsInterCity = savedOrder.AddressFrom.IsInterCity;
+                addressFrom.IsInterCity = savedOrder.AddressFrom.IsInterCity_();
                 h_takeOrderRequest.AddressFrom = addressFrom;
 
 
@@ -261,7 +261,7 @@ namespace rentenix.Data.Connect
                 {
                     addressTo.PhoneAddressId = savedOrder.AddressTo.Id;
                 }
-                addressTo.IsInterCity = savedOrder.AddressTo.IsInterCity;
+                addressTo.IsInterCity = savedOrder.AddressTo.IsInterCity_();
                 h_takeOrderRequest.AddressTo = addressTo;
 
 
