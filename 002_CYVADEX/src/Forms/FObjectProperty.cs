@@ -256,7 +256,7 @@ namespace CYVADEX.Forms
                 // which cities are offered. The admin level sees every allowable city.
                 var org = string.IsNullOrEmpty(_idOrganization) ? ListOffice.CurrentOffice.Organization : ListOrganization.Get().Find(_idOrganization);
                 // инициализация списка городов и списка стран для администратора
-                if (org.OrganizationLevel == EnumOrganizationLevel.Admin)
+                if (org.OrganizationLevel == EnumOrganizationLevel.Global)
                 {
                     // проход по списку разрешенных городов текущего пользователя
                     foreach (var c in  ListAllowableCity.Get())
@@ -1380,7 +1380,7 @@ namespace CYVADEX.Forms
                         // Quick addresses are loaded on demand, only when the user may view them
                         // and they are not loaded yet. Without that permission the list may stay
                         // empty.
-                        if (Access.CheckAction(EnumDBAction.PERMIT_ADDRESS_QUICK_VIEW) && !ListQuickAddress.Loaded)
+                        if (Access.CheckAction(EnumDBAction.ADDRESS_GET_LIST) && !ListQuickAddress.Loaded)
                             ListQuickAddress.Refresh();
 
                         newList = ListQuickAddress.Get();
@@ -1479,7 +1479,7 @@ namespace CYVADEX.Forms
                     width = 600;
                     break;
 
-                case EnumDBObjectType.OT_STAFF_BLOCK:
+                case EnumDBObjectType.StaffEditBlocks:
                     userControl = new UCStaffPropertyBlocks();
                     // Read-only panels hide Save and move it to Cancel's place. Cancel becomes a
                     // close button.
@@ -1488,7 +1488,7 @@ namespace CYVADEX.Forms
                     bCancel.Text = "Закрыть";
                     break;
 
-                case EnumDBObjectType.OT_PEREKLIUCHATEL_INFO:
+                case EnumDBObjectType.StaffEditPDA:
                     var ucPDAProperties = new UCStaffPropertyPDA();
                     ucPDAProperties.InitProperties(stBase);
                     userControl = ucPDAProperties;
@@ -2112,6 +2112,150 @@ namespace CYVADEX.Forms
         private void tSB_Control_KeyUp(object sender, KeyEventArgs e)
         {
             if(e.KeyCode == Keys.Return) tSB_Control_Click(sender, EventArgs.Empty);
+        }
+
+        // The one handler of the tool strips: the tag of the pressed item names the action and
+        // the object type. Filters refill the combos below them and rebuild the list; the other
+        // actions work on the list's current object and refresh its row.
+        private void tSB_Control_Click(object sender, EventArgs e)
+        {
+            if (!(((ToolStripItem)sender).Tag is T_ObjectAction)) return;
+            T_ObjectAction oAction = (T_ObjectAction)((ToolStripItem)sender).Tag;
+            EST_BASE stCurrent = ucObjectList != null ? ucObjectList._prpCurrentObject : null;
+            try
+            {
+                switch (oAction.ActionType)
+                {
+                    case ET_ActionType.Filter:
+                        if (sender == tsiCB_country)
+                        {
+                            if (SelectedCountry == null) return;
+                            RefreshTsiCB_city(SelectedCountry.Id);
+                            sender = tsiCB_city;
+                        }
+                        if (sender == tsiCB_city || sender == tsiCB_organization)
+                        {
+                            object idOrg = SelectedOrg != null ? SelectedOrg.Id : null;
+                            if (sender == tsiCB_city && SelectedCity != null)
+                                RefreshTsiCB_organization(SelectedCity.Id, etObjectType == EnumDBObjectType.Organization, ref idOrg);
+                            string idCity = SelectedCity != null ? SelectedCity.Id : null;
+                            // The slots of city and organization per type are the ones CreateObject
+                            // and UC_ObjectList read.
+                            switch (etObjectType)
+                            {
+                                case EnumDBObjectType.Staff:
+                                case EnumDBObjectType.Driver: oParam3 = idCity; oParam2 = idOrg; break;
+                                case EnumDBObjectType.Office:
+                                case EnumDBObjectType.CallOffice: oParam2 = idCity; oParam3 = idOrg; break;
+                                case EnumDBObjectType.AddressQuick:
+                                case EnumDBObjectType.Organization: oParam1 = idCity; oParam3 = idOrg; break;
+                                default: oParam1 = idCity; oParam2 = idOrg; break;
+                            }
+                        }
+                        else if (sender is ToolStripButton)
+                            oParam2 = ((ToolStripButton)sender).Checked;
+                        else if (oAction.DbObjectType == EnumDBObjectType.CarModel)
+                            oParam1 = ((ToolStripComboBox)sender).SelectedItem is EST_BASE ? ((EST_BASE)((ToolStripComboBox)sender).SelectedItem).Id : null;
+                        else // the staff category: staff "1", drivers "2", car owners "3", dismissed "4"
+                            oParam1 = (((ToolStripComboBox)sender).SelectedIndex + 1).ToString(CultureInfo.InvariantCulture);
+                        _InitList();
+                        _Init_Buttons(null);
+                        return;
+
+                    case ET_ActionType.FilterReset:
+                        ucObjectList.listFilter.Clear();
+                        ucObjectList._Refresh(ET_ActionType.Refresh, null);
+                        _Init_Buttons(stCurrent);
+                        return;
+
+                    case ET_ActionType.Export:
+                        var dgv = ucObjectList.Controls.Find("my_dGV_ObjectList_" + etObjectType, true).OfType<DataGridView>().FirstOrDefault();
+                        if (dgv != null) new Export(dgv, Text, Text).Create();
+                        return;
+
+                    case ET_ActionType.Create:
+                        CreateObject(oAction.DbObjectType);
+                        return;
+                }
+
+                if (stCurrent == null) return;
+                switch (oAction.ActionType)
+                {
+                    case ET_ActionType.Delete:
+                        if (oAction.DbObjectType == EnumDBObjectType.Staff)
+                        {
+                            var fDismiss = new FDismissStaff((Staff)stCurrent);
+                            if (fDismiss.ShowDialog(this) != DialogResult.OK) return;
+                            Global.Commander.action(new PCDismissStaff { StaffId = stCurrent.Id, DismissDate = fDismiss.DismissDate, StaffDismissTypeId = fDismiss.StaffDismissType, DismissInfo = fDismiss.DismissInfo }, true);
+                            break;
+                        }
+                        if (MessageBox.Show(this, stCurrent.ToString(), Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+                            return;
+                        switch (oAction.DbObjectType)
+                        {
+                            case EnumDBObjectType.Office:
+                            case EnumDBObjectType.CallOffice: Global.Commander.action(new PCDeleteOffice { OfficeId = stCurrent.Id }, true); break;
+                            case EnumDBObjectType.Organization: Global.Commander.action(new PCDeleteOrganization { OrganizationId = stCurrent.Id }, true); break;
+                            case EnumDBObjectType.AddressQuick: Global.Commander.action(new PCDeleteQuickAddress { QuickAddressId = stCurrent.Id }, true); break;
+                            case EnumDBObjectType.OrganizationPhone: ListOrganizationPhone.Delete(stCurrent); break;
+                            case EnumDBObjectType.Car: ListCar.Get().Delete(stCurrent.Id); break;
+                            case EnumDBObjectType.Contractor: ListContractor.Get().Delete(stCurrent.Id); break;
+                            case EnumDBObjectType.PeriodPayment: ListPeriodPayment.Get().Delete(stCurrent.Id); break;
+                        }
+                        ucObjectList._Refresh(ET_ActionType.Refresh, null);
+                        _Init_Buttons(null);
+                        return;
+
+                    case ET_ActionType.Undelete:
+                        Global.Commander.action(new PCAcceptFiredStaff { StaffId = stCurrent.Id, OfficeId = ((Staff)stCurrent).OfficeId, CallsignName = ((Staff)stCurrent).CallsignName, AcceptDate = DateTime.Now }, true);
+                        break;
+
+                    case ET_ActionType.Lock:
+                    case ET_ActionType.Unlock:
+                        bool bLock = oAction.ActionType == ET_ActionType.Lock;
+                        switch (oAction.DbObjectType)
+                        {
+                            case EnumDBObjectType.Driver:
+                                if (!bLock) { Global.Commander.action(new PCUnlockDriver { DriverId = stCurrent.Id }, true); break; }
+                                var fLock = new FLockDriver(stCurrent.Id);
+                                if (fLock.ShowDialog(this) != DialogResult.OK) return;
+                                Global.Commander.action(new PCLockDriver { DriverId = fLock.DriverId, DriverLockTypeId = fLock.DriverLockType, LockDescription = fLock.DriverLockDescription,
+                                                                           LockDate = fLock.LockDate, UnlockDate = fLock.UnlockDate, CancelOrder = fLock.CancelOrder }, true, _json_PCLockDriver_CallBack);
+                                if (bExistOrder && _PopupOrdersByDriver != null)
+                                    _PopupOrdersByDriver(((Staff)stCurrent).prpCallsignName, ((Staff)stCurrent).OfficeId, true, Color.PaleGreen, CommonStrings.DRIVER_LOCKED);
+                                break;
+                            case EnumDBObjectType.Staff:
+                                ((Staff)stCurrent).UserLocked = bLock;
+                                ListStaff.Get().Update((Staff)stCurrent);
+                                break;
+                            case EnumDBObjectType.Contractor:
+                                if (!bLock) { Global.Commander.action(new PCUnlockContractor { ContractorId = stCurrent.Id }, true); break; }
+                                var fLockC = new FLockContractor();
+                                if (fLockC.ShowDialog(this) != DialogResult.OK) return;
+                                ((Contractor)stCurrent).LockDate = fLockC.prpDateLock;
+                                ((Contractor)stCurrent).LockInfo = fLockC.prpDescription;
+                                ListContractor.Update((Contractor)stCurrent);
+                                break;
+                            case EnumDBObjectType.AddressQuick:
+                                if (bLock) Global.Commander.action(new PCBanQuickAddress { QuickAddressId = stCurrent.Id, OrganizationId = (string)oParam3 }, true);
+                                else Global.Commander.action(new PCUnbanQuickAddress { QuickAddressId = stCurrent.Id, OrganizationId = (string)oParam3 }, true);
+                                break;
+                        }
+                        break;
+
+                    case ET_ActionType.Up:
+                    case ET_ActionType.Down:
+                        ((Office)stCurrent).Priority += oAction.ActionType == ET_ActionType.Up ? 1 : -1;
+                        ListOffice.Update((Office)stCurrent);
+                        break;
+                }
+                ucObjectList._Refresh(ET_ActionType.Update, stCurrent);
+                _Init_Buttons(stCurrent);
+            }
+            catch (Exception ex)
+            {
+                _T_Log._MessageError("FObjectProperty::tSB_Control_Click::<" + ex.Message + ">");
+            }
         }
 
         #region Панель инструментов
@@ -2801,19 +2945,19 @@ namespace CYVADEX.Forms
                                     bCheckAccess = Access.CheckAction(EnumDBAction.QUICK_ADDRESS_SET);
                                     break;
                                 case EnumDBObjectType.Contractor:
-                                    bCheckAccess = Access.CheckAction(EnumDBAction.CONTRACTOR_ALL);
+                                    bCheckAccess = Access.CheckAction(EnumDBAction.CONTRACTOR_UPDATE);
                                     break;
                                 case EnumDBObjectType.Organization:
-                                    bCheckAccess = Access.CheckAction(EnumDBAction.ORGANIZATION_CHANGE);
+                                    bCheckAccess = Access.CheckAction(EnumDBAction.ORGANIZATION_UPDATE);
                                     break;
                                 case EnumDBObjectType.OrganizationPhone:
-                                    bCheckAccess = Access.CheckAction(EnumDBAction.ORGANIZATION_CHANGE);
+                                    bCheckAccess = Access.CheckAction(EnumDBAction.ORGANIZATION_UPDATE);
                                     break;
                                 case EnumDBObjectType.PeriodPaymentInstance:
-                                    bCheckAccess = Access.CheckAction(EnumDBAction.PERIOD_PAYMENT_INSTANCE_ALL) || Access.CheckAction(EnumDBAction.PERIOD_PAYMENT_EMPTY_UPDATE);
+                                    bCheckAccess = Access.CheckAction(EnumDBAction.STAFF_PERIOD_PAYMENT_SET) || Access.CheckAction(EnumDBAction.ORGANIZATION_PERIOD_PAYMENT_SET);
                                     break;
                                 case EnumDBObjectType.PeriodPayment:
-                                    bCheckAccess = Access.CheckAction(EnumDBAction.PERIOD_PAYMENT_UPDATE);
+                                    bCheckAccess = Access.CheckAction(EnumDBAction.PERIOD_PAYMENT_SET);
                                     break;
                                 case EnumDBObjectType.CarModel:
                                     bCheckAccess = true;

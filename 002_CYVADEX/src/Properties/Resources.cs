@@ -1041,6 +1041,20 @@ namespace CYVADEX.Properties {
             }
         }
         
+        internal static System.Drawing.Bitmap order_add_16x16 {
+            get {
+                object obj = ResourceManager.GetObject("order_add_16x16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap order_cancel_16x16 {
+            get {
+                object obj = ResourceManager.GetObject("order_cancel_16x16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
         internal static System.Drawing.Bitmap status_3 {
             get {
                 object obj = ResourceManager.GetObject("status_3", resourceCulture);

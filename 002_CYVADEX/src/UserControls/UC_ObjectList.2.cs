@@ -170,8 +170,8 @@ namespace CYVADEX.UserControls
 					// The three driver types share one layout. The only differences are the order
 					// state visibility and the source of the sort.
 					case EnumDBObjectType.Driver:
-					case EnumDBObjectType.EST_DRIVER_TARIFF:
-					case EnumDBObjectType.EST_DRIVER_ON_TABLO:
+					case EnumDBObjectType.DriverTariff:
+					case EnumDBObjectType.DriverNonShift:
 						this.Text = _T_Options.PR_CN_DRIVER_STRING;
 						// Only a boxed true in oParam2 selects the compact driver layout. A null,
 						// a false or a value of another type gives the full layout.
@@ -193,7 +193,7 @@ namespace CYVADEX.UserControls
 							my_dGV_ObjectList.Columns[_T_Options.PW_DRIVER_ORDER_STATE_STRING].Width = _T_Options.PW_DRIVER_ORDER_STATE_WIDTH;
 							// The order state column is still created for the tablo type but
 							// hidden, so lookups of it by name keep working.
-							my_dGV_ObjectList.Columns[_T_Options.PW_DRIVER_ORDER_STATE_STRING].Visible = (_Type != EnumDBObjectType.EST_DRIVER_ON_TABLO);
+							my_dGV_ObjectList.Columns[_T_Options.PW_DRIVER_ORDER_STATE_STRING].Visible = (_Type != EnumDBObjectType.DriverNonShift);
 							my_dGV_ObjectList.Columns[_T_Options.PW_DRIVER_ORDER_STATE_STRING].Resizable = DataGridViewTriState.False;
 							my_dGV_ObjectList.Columns[_T_Options.PW_DRIVER_ORDER_STATE_STRING].HeaderCell.Style.WrapMode = DataGridViewTriState.False;
 							
@@ -221,7 +221,7 @@ namespace CYVADEX.UserControls
 							
 							my_dGV_ObjectList.Columns.Add(_T_Options.PW_DRIVER_ORDER_STATE_STRING, _T_Options.PW_DRIVER_ORDER_STATE_STRING);
 							my_dGV_ObjectList.Columns[_T_Options.PW_DRIVER_ORDER_STATE_STRING].Width = _T_Options.PW_DRIVER_ORDER_STATE_WIDTH;
-							my_dGV_ObjectList.Columns[_T_Options.PW_DRIVER_ORDER_STATE_STRING].Visible = (_Type != EnumDBObjectType.EST_DRIVER_ON_TABLO);
+							my_dGV_ObjectList.Columns[_T_Options.PW_DRIVER_ORDER_STATE_STRING].Visible = (_Type != EnumDBObjectType.DriverNonShift);
 							my_dGV_ObjectList.Columns[_T_Options.PW_DRIVER_ORDER_STATE_STRING].Resizable = DataGridViewTriState.False;
 							my_dGV_ObjectList.Columns[_T_Options.PW_DRIVER_ORDER_STATE_STRING].HeaderCell.Style.WrapMode = DataGridViewTriState.False;
 							

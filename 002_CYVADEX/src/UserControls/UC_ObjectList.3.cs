@@ -64,7 +64,7 @@ namespace CYVADEX.UserControls
           case EnumDBObjectType.Message:
             lBase._Remove(stCurObject);
             break;
-          case EnumDBObjectType.cDBT_UserGroup:
+          case EnumDBObjectType.Role:
             lBase._Remove(stCurObject);
             break;
           case EnumDBObjectType.cDBT_ChallengeResponse:

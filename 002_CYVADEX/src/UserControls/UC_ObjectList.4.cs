@@ -324,7 +324,7 @@ namespace CYVADEX.UserControls
                                         break;
 
                                     case EnumDBObjectType.Driver:
-                                    case EnumDBObjectType.edotDriver2:
+                                    case EnumDBObjectType.DriverNonShift:
                                         #region EnumDBObjectType.Driver
                                         {
                                             // edotDriver and edotDriver2 share this layout. The
@@ -1130,7 +1130,7 @@ namespace CYVADEX.UserControls
                                     break;
                                 #endregion
                             
-                                case EnumDBObjectType.edotDriver2:
+                                case EnumDBObjectType.DriverNonShift:
                                 case EnumDBObjectType.Driver: // UC_ObjectsList::RefreshList + EnumDBObjectType.Driver
                                     #region EnumDBObjectType.Driver
                                     // A driver is dropped when any of these holds: dismissed; not
@@ -1185,7 +1185,7 @@ namespace CYVADEX.UserControls
                                         if (((_ST_OrganizationPhone)(object)stItem).Organization == null)
                                             continue;
 
-                                        if (((_ST_OrganizationPhone)(object)stItem).Organization.OrganizationLevel != EnumOrganizationLevel.orgLengthPoint)
+                                        if (((_ST_OrganizationPhone)(object)stItem).Organization.OrganizationLevel != EnumOrganizationLevel.Local)
                                             break;
                                     }
 
@@ -1294,9 +1294,9 @@ namespace CYVADEX.UserControls
                                     {
 
                                         int iSelect = (int)oParam2;
-                                        var isAutoSelected = ((iSelect & 1) == 1) && ((Organization)(object)stItem).IsAuto && ((Organization)(object)stItem).OrganizationLevel == EnumOrganizationLevel.orgLengthPoint;
-                                        var isNotAutoSelected = ((iSelect & 2) == 2) && !((Organization)(object)stItem).IsAuto && ((Organization)(object)stItem).OrganizationLevel == EnumOrganizationLevel.orgLengthPoint; // показывать ручные организации/автоорганизации, если установлен соответствующий фильтр
-                                        var isMyCompany = ((iSelect & 4) == 4) && ((Organization)(object)stItem).OrganizationLevel == EnumOrganizationLevel.orgLengthPoint; // показывать нашу организацию, если установлен фильтр по ней
+                                        var isAutoSelected = ((iSelect & 1) == 1) && ((Organization)(object)stItem).IsAuto && ((Organization)(object)stItem).OrganizationLevel == EnumOrganizationLevel.Local;
+                                        var isNotAutoSelected = ((iSelect & 2) == 2) && !((Organization)(object)stItem).IsAuto && ((Organization)(object)stItem).OrganizationLevel == EnumOrganizationLevel.Local; // показывать ручные организации/автоорганизации, если установлен соответствующий фильтр
+                                        var isMyCompany = ((iSelect & 4) == 4) && ((Organization)(object)stItem).OrganizationLevel == EnumOrganizationLevel.Local; // показывать нашу организацию, если установлен фильтр по ней
 
                                         if (!(isAutoSelected || isNotAutoSelected || isMyCompany))
                                         {
@@ -1381,7 +1381,7 @@ namespace CYVADEX.UserControls
                                     // while oParam2 is true; oParam3 is a non-empty string; and
                                     // its OrganizationId is empty or equal to oParam3. Every other
                                     // address is dropped.
-                                    if ((((QuickAddress)(object)stItem).AddressType == EnumAddressType.QuickAddress) && oParam1 != null &&
+                                    if ((((QuickAddress)(object)stItem).AddressType == EnumAddressType.Quick) && oParam1 != null &&
                                         !(((oParam1.GetType() == typeof(String)) && (((string)oParam1) != ((QuickAddress)(object)stItem).CityId))
                                         || (oParam2 != null) && (oParam2.GetType() == typeof(Boolean) && ((Boolean)oParam2) && !((QuickAddress)(object)stItem).IsLocal))
                                         && (oParam3 != null) && (oParam3.GetType() == typeof(String)) && (((string)oParam3).Length > 0)
@@ -1759,7 +1759,7 @@ namespace CYVADEX.UserControls
                                     break;
                                 #endregion
 
-                                case EnumDBObjectType.edotDriver2:
+                                case EnumDBObjectType.DriverNonShift:
                                 case EnumDBObjectType.Driver: // UC_ObjectsList::RefreshList + EnumDBObjectType.Driver
                                     #region EnumDBObjectType.Driver
                                     {

@@ -90,7 +90,7 @@ namespace CYVADEX.UserControls
 						Name = _T_Options.PW_DRIVER_NON_SHIFT_CAPTION_STRING,
 						ToolTipText = _T_Options.PW_DRIVER_NON_SHIFT_CAPTION_STRING,
 						DisplayStyle = ToolStripItemDisplayStyle.Image,
-						Tag = new T_ObjectAction(ET_ActionType.action_Refresh, EnumDBObjectType.Driver),
+						Tag = new T_ObjectAction(ET_ActionType.Refresh, EnumDBObjectType.Driver),
 						Image = _T_Options.PW_DRIVER_SHIFT_STATE_2_IMAGE
 					};
 					item.Click += event_tSB_Control_Click;
@@ -103,7 +103,7 @@ namespace CYVADEX.UserControls
 						Name = _T_Options.PW_DRIVER_SHIFT_CAPTION_STRING,
 						ToolTipText = _T_Options.PW_DRIVER_SHIFT_CAPTION_STRING,
 						DisplayStyle = ToolStripItemDisplayStyle.Image,
-						Tag = new T_ObjectAction(ET_ActionType.action_Refresh, EnumDBObjectType.DriverShift),
+						Tag = new T_ObjectAction(ET_ActionType.Refresh, EnumDBObjectType.DriverShift),
 						Image = _T_Options.PW_DRIVER_SHIFT_STATE_4_IMAGE
 					};
 					item.Click += event_tSB_Control_Click;
@@ -118,7 +118,7 @@ namespace CYVADEX.UserControls
 						Name = _T_Options.DB_ACTION_DRIVER_SHIFT_END_ALL.sCaption,
 						Image = _T_Options.DB_ACTION_DRIVER_SHIFT_END_ALL.image,
 						ToolTipText = _T_Options.DB_ACTION_DRIVER_SHIFT_END_ALL.ToString(),
-						Tag = new T_ObjectAction(ET_ActionType.action_Delete, EnumDBObjectType.DriverShift)
+						Tag = new T_ObjectAction(ET_ActionType.Delete, EnumDBObjectType.DriverShift)
 					};
 					item.Click += event_tSB_Control_Click;
 					tS_Control.Items.Add(item);
@@ -133,7 +133,7 @@ namespace CYVADEX.UserControls
 							Name = _T_Options.DB_ACTION_DRIVER_OWN_OFFICE.sCaption,
 							ToolTipText = _T_Options.DB_ACTION_DRIVER_OWN_OFFICE.sCaption,
 							DisplayStyle = ToolStripItemDisplayStyle.Text,
-							Tag = new T_ObjectAction(ET_ActionType.action_View, _dbObjectType)
+							Tag = new T_ObjectAction(ET_ActionType.Filter, _dbObjectType)
 						};
 						((ToolStripButton)item).CheckOnClick = true;
 						((ToolStripButton)item).CheckedChanged += event_tSB_Control_Click;
@@ -145,7 +145,7 @@ namespace CYVADEX.UserControls
 						ToolTipText = _T_Options.PR_CN_STAFF_DENIED_SHIFT_STRING,
 						Name = _T_Options.PR_CN_STAFF_DENIED_SHIFT_STRING,
 						DisplayStyle = ToolStripItemDisplayStyle.Image,
-						Tag = new T_ObjectAction(ET_ActionType.action_Lock, _dbObjectType)
+						Tag = new T_ObjectAction(ET_ActionType.Lock, _dbObjectType)
 					};
 					item.Click += event_tSB_Control_Click;
 					item.Image = Properties.Resources.status_3;
@@ -157,7 +157,7 @@ namespace CYVADEX.UserControls
 						ToolTipText = _T_Options.PR_CN_STAFF_ACCESS_SHIFT_STRING,
 						Name = _T_Options.PR_CN_STAFF_ACCESS_SHIFT_STRING,
 						DisplayStyle = ToolStripItemDisplayStyle.Image,
-						Tag = new T_ObjectAction(ET_ActionType.action_Unlock, _dbObjectType)
+						Tag = new T_ObjectAction(ET_ActionType.Unlock, _dbObjectType)
 					};
 					item.Click += event_tSB_Control_Click;
 					item.Image = Properties.Resources.status_4;
@@ -172,7 +172,7 @@ namespace CYVADEX.UserControls
 						Name = _T_Options.DB_ACTION_SET_MESSAGE.sCaption,
 						Image = _T_Options.DB_ACTION_SET_MESSAGE.image,
 						ToolTipText = _T_Options.DB_ACTION_SET_MESSAGE.ToString(),
-						Tag = new T_ObjectAction(ET_ActionType.action_Message, EnumDBObjectType.DriverShift)
+						Tag = new T_ObjectAction(ET_ActionType.SetMessage, EnumDBObjectType.DriverShift)
 					};
 					item.Click += event_tSB_Control_Click;
 					tS_Control.Items.Add(item);
@@ -182,7 +182,7 @@ namespace CYVADEX.UserControls
 						Name = _T_Options.DB_ACTION_DRIVER_SHIFT_ONLINE.sCaption,
 						ToolTipText = _T_Options.DB_ACTION_DRIVER_SHIFT_ONLINE.sCaption,
 						DisplayStyle = ToolStripItemDisplayStyle.Text,
-						Tag = new T_ObjectAction(ET_ActionType.action_Commander, _dbObjectType)
+						Tag = new T_ObjectAction(ET_ActionType.Online, _dbObjectType)
 					};
 					((ToolStripButton)item).CheckOnClick = true;
 					((ToolStripButton)item).CheckedChanged += event_tSB_Control_Click;
@@ -196,7 +196,7 @@ namespace CYVADEX.UserControls
 						Name = _T_Options.DB_ACTION_OPEN_OFFFICE_EXPORT.sCaption,
 						Image = _T_Options.DB_ACTION_OPEN_OFFFICE_EXPORT.image,
 						ToolTipText = _T_Options.DB_ACTION_OPEN_OFFFICE_EXPORT.ToString(),
-						Tag = new T_ObjectAction(ET_ActionType.action_OpenOfficeExport, EnumDBObjectType.DriverShift)
+						Tag = new T_ObjectAction(ET_ActionType.OpenOfficeExport, EnumDBObjectType.DriverShift)
 					};
 					item.Click += event_tSB_Control_Click;
 					tS_Control.Items.Add(item);
@@ -218,7 +218,7 @@ namespace CYVADEX.UserControls
 					// An organization at the Refocus level sees every allowable city. Other
 					// organizations see only the cities of supervised organizations, matched by
 					// city id.
-					if (currentOrganization.Organization.OrganizationLevel == EnumOrganizationLevel.Refocus)
+					if (currentOrganization.Organization.OrganizationLevel == EnumOrganizationLevel.Global)
 					{
 						foreach (var city in ListAllowableCity.Get())
 						{
@@ -269,7 +269,7 @@ namespace CYVADEX.UserControls
 						Name = CommonStrings.ORG_IS_AUTO,
 						ToolTipText = CommonStrings.ORG_IS_AUTO_TOOLTIP,
 						DisplayStyle = ToolStripItemDisplayStyle.Text,
-						Tag = new T_ObjectAction(ET_ActionType.action_Refresh, _dbObjectType)
+						Tag = new T_ObjectAction(ET_ActionType.Refresh, _dbObjectType)
 					};
 					((ToolStripButton)item).CheckOnClick = true;
 					((ToolStripButton)item).Checked = true;
@@ -281,7 +281,7 @@ namespace CYVADEX.UserControls
 						Name = CommonStrings.ORG_NOT_IS_AUTO,
 						ToolTipText = CommonStrings.ORG_NOT_IS_AUTO_TOOLTIP,
 						DisplayStyle = ToolStripItemDisplayStyle.Text,
-						Tag = new T_ObjectAction(ET_ActionType.action_Refresh, _dbObjectType)
+						Tag = new T_ObjectAction(ET_ActionType.Refresh, _dbObjectType)
 					};
 					((ToolStripButton)item).CheckOnClick = true;
 					((ToolStripButton)item).CheckedChanged += event_tSB_Control_Click;
@@ -292,7 +292,7 @@ namespace CYVADEX.UserControls
 						Name = CommonStrings.ORG_IS_LOCAL,
 						ToolTipText = CommonStrings.ORG_IS_LOCAL_TOOLTIP,
 						DisplayStyle = ToolStripItemDisplayStyle.Text,
-						Tag = new T_ObjectAction(ET_ActionType.action_Refresh, _dbObjectType)
+						Tag = new T_ObjectAction(ET_ActionType.Refresh, _dbObjectType)
 					};
 					((ToolStripButton)item).CheckOnClick = true;
 					((ToolStripButton)item).CheckedChanged += event_tSB_Control_Click;
@@ -304,7 +304,7 @@ namespace CYVADEX.UserControls
 						ToolTipText = CommonStrings.ORG_CALL_TOOLTIP,
 						DisplayStyle = ToolStripItemDisplayStyle.Image,
 						ImageScaling = ToolStripItemImageScaling.None,
-						Tag = new T_ObjectAction(ET_ActionType.action_MakeCall, _dbObjectType),
+						Tag = new T_ObjectAction(ET_ActionType.Call, _dbObjectType),
 						Image = Properties.Resources.CityPhone
 					};
 					item.Click += event_tSB_Control_Click;
@@ -412,7 +412,7 @@ namespace CYVADEX.UserControls
 						Name = CommonStrings.USER_SHIFT_STATUS_DINNER,
 						ToolTipText = CommonStrings.USER_SHIFT_STATUS_DINNER_ON,
 						DisplayStyle = ToolStripItemDisplayStyle.Image,
-						Tag = new T_ObjectAction(ET_ActionType.action_Refresh, EnumDBObjectType.UserShift),
+						Tag = new T_ObjectAction(ET_ActionType.Refresh, EnumDBObjectType.UserShift),
 						Image = Properties.Resources.staff_status_dinner
 					};
 					item.Click += event_tSB_Control_Click;
@@ -433,7 +433,7 @@ namespace CYVADEX.UserControls
 				ToolTipText = _T_Options.PR_CN_FILTER_RESET,
 				Name = _T_Options.PR_CN_FILTER_RESET,
 				DisplayStyle = ToolStripItemDisplayStyle.Text,
-				Tag = new T_ObjectAction(ET_ActionType.action_View, EnumDBObjectType.DBO_Other)
+				Tag = new T_ObjectAction(ET_ActionType.Filter, EnumDBObjectType.None)
 			};
 			item.Click += event_tSB_Control_Click;
 			item.Alignment = ToolStripItemAlignment.Right;
@@ -519,8 +519,8 @@ namespace CYVADEX.UserControls
 			if (tS_Control.Items.ContainsKey(_T_Options.DB_ACTION_SET_MESSAGE.sCaption))
 			{
 				// Messaging needs both a selected row and the message right.
-				tS_Control.Items[_T_Options.DB_ACTION_SET_MESSAGE.sCaption].Visible = _stBase != null && Access.CheckAction(EnumDBAction.action_Message);
-				tS_Control.Items[_T_Options.DB_ACTION_SET_MESSAGE.sCaption].Enabled = _stBase != null && Access.CheckAction(EnumDBAction.action_Message);
+				tS_Control.Items[_T_Options.DB_ACTION_SET_MESSAGE.sCaption].Visible = _stBase != null && Access.CheckAction(EnumDBAction.MESSAGE_SET);
+				tS_Control.Items[_T_Options.DB_ACTION_SET_MESSAGE.sCaption].Enabled = _stBase != null && Access.CheckAction(EnumDBAction.MESSAGE_SET);
 			}
 			if (tS_Control.Items.ContainsKey(_T_Options.DB_ACTION_DRIVER_SHIFT_ONLINE.sCaption))
 			{
@@ -586,7 +586,7 @@ namespace CYVADEX.UserControls
 					{
 						// The break button works only while the user has a shift that is not
 						// already on break.
-						tS_Control.Items[CommonStrings.USER_SHIFT_STATUS_DINNER].Enabled = _stUserShift != null && _stUserShift.UserShiftStatus != _ET_UserShiftStatus.UserShiftDinner;	
+						tS_Control.Items[CommonStrings.USER_SHIFT_STATUS_DINNER].Enabled = _stUserShift != null && _stUserShift.UserShiftStatus != _ET_UserShiftStatus.Dinner;	
 					}
 					break;
 
@@ -705,21 +705,21 @@ namespace CYVADEX.UserControls
 			switch (_dbObjectType)
 			{
 				case EnumDBObjectType.Staff:
-					oObjectList._Refresh(ET_ActionType.action_Refresh_Default, _stBase);
+					oObjectList._Refresh(ET_ActionType.Refresh, _stBase);
 					break;
 				case EnumDBObjectType.Driver:
 				case EnumDBObjectType.DriverShift:
-					oObjectList._Refresh(ET_ActionType.action_Refresh_Default, _stBase);
+					oObjectList._Refresh(ET_ActionType.Refresh, _stBase);
 					break;
-				case EnumDBObjectType.DBO_CarYard:
-					oObjectList._Refresh(ET_ActionType.action_Update, _stBase);
+				case EnumDBObjectType.Car:
+					oObjectList._Refresh(ET_ActionType.Update, _stBase);
 					break;
 				case EnumDBObjectType.Organization:
-					oObjectList._Refresh(ET_ActionType.action_Update, _stBase);
+					oObjectList._Refresh(ET_ActionType.Update, _stBase);
 					break;
 				
 				case EnumDBObjectType.UserShift:
-					oObjectList._Refresh(ET_ActionType.action_Refresh_Default, _stBase);
+					oObjectList._Refresh(ET_ActionType.Refresh, _stBase);
 					break;
 			}
 		}
@@ -768,7 +768,7 @@ namespace CYVADEX.UserControls
 			T_ObjectAction oParam = (T_ObjectAction)((ToolStripButton)sender).Tag;
 			switch (oParam.ActionType)
 			{
-			case ET_ActionType.action_Commander:
+			case ET_ActionType.Online:
 				switch (oParam.DbObjectType)
 				{
 					case EnumDBObjectType.Staff:
@@ -781,7 +781,7 @@ namespace CYVADEX.UserControls
 						break;
 				}
 				break;
-			case ET_ActionType.action_View:
+			case ET_ActionType.Filter:
 				switch (oParam.DbObjectType)
 				{
 					case EnumDBObjectType.Staff:
@@ -794,24 +794,24 @@ namespace CYVADEX.UserControls
 						_Init_Buttons(null);
 						break;
 
-					case EnumDBObjectType.DBO_Other:
+					case EnumDBObjectType.None:
 						if (oObjectList == null)
 						{
 							return;
 						}
 
 						oObjectList.listFilter.Clear();
-						oObjectList._Refresh(ET_ActionType.action_Update, oObjectList._prpCurrentObject);
+						oObjectList._Refresh(ET_ActionType.Update, oObjectList._prpCurrentObject);
 						_Init_Buttons(oObjectList._prpCurrentObject);
 						break;
 				}
 				break;
 
-			case ET_ActionType.action_Update:
+			case ET_ActionType.Update:
 				_Refresh();
 				break;
 
-			case ET_ActionType.action_Refresh:
+			case ET_ActionType.Refresh:
 				switch (oParam.DbObjectType)
 				{
 					case EnumDBObjectType.Staff:
@@ -849,7 +849,7 @@ namespace CYVADEX.UserControls
 
 						// Sets the user's own shift to the break status. Without a user shift
 						// nothing happens.
-						_List_UserShift.SetUserShiftStatus(_stUserShift.Id, _ET_UserShiftStatus.UserShiftDinner);
+						_List_UserShift.SetUserShiftStatus(_stUserShift.Id, _ET_UserShiftStatus.Dinner);
 						_Refresh();
 						break;
 					
@@ -867,7 +867,7 @@ namespace CYVADEX.UserControls
 				}
 				break;
 
-			case ET_ActionType.action_Delete:
+			case ET_ActionType.Delete:
 				switch (oParam.DbObjectType)
 				{
 					case EnumDBObjectType.Staff:
@@ -886,7 +886,7 @@ namespace CYVADEX.UserControls
 				}
 				break;
 
-			case ET_ActionType.action_Message:
+			case ET_ActionType.SetMessage:
 				string sDriverId = "";
 				// The message, export, lock and unlock actions resolve the driver the same way. A
 				// staff or driver row gives the id directly, and a shift row is looked up. A
@@ -925,7 +925,7 @@ namespace CYVADEX.UserControls
 				frmMessageList.ShowDialog(this);
 				break;
 
-			case ET_ActionType.action_MakeCall:
+			case ET_ActionType.Call:
 				if (_dbObjectType == EnumDBObjectType.Organization && oObjectList != null && oObjectList._prpCurrentObject != null)
 				{
 					Organization organization = ListOrganization.Get().Find(oObjectList._prpCurrentObject.Id);
@@ -958,7 +958,7 @@ namespace CYVADEX.UserControls
 				}
 				break;
 
-			case ET_ActionType.action_OpenOfficeExport:
+			case ET_ActionType.OpenOfficeExport:
 				string sDriverId2 = "";
 				switch (_dbObjectType)
 				{
@@ -1138,7 +1138,7 @@ namespace CYVADEX.UserControls
 
 				break;
 
-			case ET_ActionType.action_Lock:
+			case ET_ActionType.Lock:
 				string sDriverId1L = "";
 				switch (_dbObjectType)
 				{
@@ -1231,7 +1231,7 @@ namespace CYVADEX.UserControls
 					
 					if (oObjectList != null)
 					{
-						oObjectList._Refresh(ET_ActionType.action_Update, oObjectList._prpCurrentObject);
+						oObjectList._Refresh(ET_ActionType.Update, oObjectList._prpCurrentObject);
 						_Init_Buttons(oObjectList._prpCurrentObject);
 					}
 				}
@@ -1249,7 +1249,7 @@ namespace CYVADEX.UserControls
 				}
 				break;
 
-			case ET_ActionType.action_Unlock:
+			case ET_ActionType.Unlock:
 				string sDriverId1D = "";
 				switch (_dbObjectType)
 				{
@@ -1314,7 +1314,7 @@ namespace CYVADEX.UserControls
 
 					if (oObjectList != null)
 					{
-						oObjectList._Refresh(ET_ActionType.action_Update, oObjectList._prpCurrentObject);
+						oObjectList._Refresh(ET_ActionType.Update, oObjectList._prpCurrentObject);
 						_Init_Buttons(oObjectList._prpCurrentObject);
 					}
 				}                              
@@ -1378,13 +1378,13 @@ namespace CYVADEX.UserControls
 			{
 				switch ((EnumDBAction)((ToolStripMenuItem)sender).Tag)
 				{
-					case EnumDBAction.action_DriverShift_Begin:
+					case EnumDBAction.DRIVER_SHIFT_BEGIN:
 						event_KeyDown(sender, new KeyEventArgs(_T_Options.DB_ACTION_DRIVER_SHIFT_BEGIN.kHotkey));
 						break;
-					case EnumDBAction.action_DriverShift_End:
+					case EnumDBAction.DRIVER_SHIFT_END:
 						event_KeyDown(sender, new KeyEventArgs(_T_Options.DB_ACTION_DRIVER_SHIFT_END.kHotkey));
 						break;
-					case EnumDBAction.action_DriverShift_UnsetStatus:
+					case EnumDBAction.DRIVER_SHIFT_UNSET_STATUS:
 						try
 						{
 							string sDriverShiftId = "";
@@ -1912,7 +1912,7 @@ namespace CYVADEX.UserControls
 			{
 				case EnumDBObjectType.Staff:
 				case EnumDBObjectType.Driver:
-				case EnumDBObjectType.DBO_StaffCar:
+				case EnumDBObjectType.DriverNonShift:
 					bObject = ListStaff.Get().Find(_stBase.Id);
 					break;
 				case EnumDBObjectType.DriverShift:
@@ -1962,7 +1962,7 @@ namespace CYVADEX.UserControls
 			}
 			EST_BASE bObject = stCurObject;
 
-			if ((e.KeyCode == _T_Options.DB_ACTION_DRIVER_SHIFT_BEGIN.kHotkey) && Access.CheckAction(EnumDBAction.action_DriverShift_Begin))
+			if ((e.KeyCode == _T_Options.DB_ACTION_DRIVER_SHIFT_BEGIN.kHotkey) && Access.CheckAction(EnumDBAction.DRIVER_SHIFT_BEGIN))
 			{
 				switch (_dbObjectType)
 				{
@@ -1980,7 +1980,7 @@ namespace CYVADEX.UserControls
 				return;
 			}
 			
-			if ((e.KeyCode == _T_Options.DB_ACTION_DRIVER_SHIFT_END.kHotkey) && Access.CheckAction(EnumDBAction.action_DriverShift_End))
+			if ((e.KeyCode == _T_Options.DB_ACTION_DRIVER_SHIFT_END.kHotkey) && Access.CheckAction(EnumDBAction.DRIVER_SHIFT_END))
 			{
 				switch (_dbObjectType)
 				{
