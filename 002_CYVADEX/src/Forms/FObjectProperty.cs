@@ -282,7 +282,7 @@ namespace CYVADEX.Forms
                     }
                     // проход по списку разрешенных городов текущего пользователя
                     // проверка, что данный город присутствует в списке городов разрешенных организаций текущего пользователя
-                    foreach (var c in ListAllowableCity.FindAll(false, true))
+                    foreach (City c in ListAllowableCity.FindAll(false, true))
                     {
                         if (cities.Contains(c.Id))
                             _citiesList.Add(c);

@@ -55,10 +55,10 @@ namespace CYVADEX.UserControls
       {
         switch(stCurObject.Type)
         {
-          case EnumDBObjectType.cDBT_AuthSession:
+          case EnumDBObjectType.AuthSession:
             lBase._Remove(stCurObject);
             break;
-          case EnumDBObjectType.cDBT_Job:
+          case EnumDBObjectType.Job:
             lBase._Remove(stCurObject);
             break;
           case EnumDBObjectType.Message:
@@ -67,7 +67,7 @@ namespace CYVADEX.UserControls
           case EnumDBObjectType.Role:
             lBase._Remove(stCurObject);
             break;
-          case EnumDBObjectType.cDBT_ChallengeResponse:
+          case EnumDBObjectType.ChallengeResponse:
             lBase._Remove(stCurObject);
             break;
         }

@@ -79,7 +79,7 @@ namespace CYVADEX.UserControls
                                         // name keeps default colours. The else branch resets both
                                         // colours, so a balance back at zero or above loses the
                                         // red.
-                                        if (((Staff)(object)oBase).StaffBalance?.AccountSaldo < 0)
+                                        if (((Staff)(object)oBase).StaffBalance < 0)
                                         {
                                             my_dGV_ObjectList.Rows[i].Cells[App._T_Options.PR_CN_STAFF_STRING].Style.ForeColor = Color.Red;
                                             my_dGV_ObjectList.Rows[i].Cells[App._T_Options.PR_CN_STAFF_STRING].Style.SelectionForeColor = Color.Red;
@@ -816,7 +816,7 @@ namespace CYVADEX.UserControls
 
                                         // Idle shifts get a yellow row. Every other status resets
                                         // both row colours to the grid defaults.
-                                        if (((_ST_UserShift)(object)oBase).UserShiftStatus == _ET_UserShiftStatus.psIdle)
+                                        if (((_ST_UserShift)(object)oBase).UserShiftStatus == _ET_UserShiftStatus.Away)
                                         {
                                             my_dGV_ObjectList.Rows[i].DefaultCellStyle.BackColor = Color.Yellow;
                                             my_dGV_ObjectList.Rows[i].DefaultCellStyle.SelectionForeColor = Color.Yellow;
@@ -1107,7 +1107,7 @@ namespace CYVADEX.UserControls
                                                 // those with a non-empty AreaId, and those whose
                                                 // last order is not completed while DriverStatusId
                                                 // is "1". What remains are drivers without an area.
-                                                if (((((DriverShift)(object)stItem).stLastOrder != null) && (((DriverShift)(object)stItem).stLastOrder.Status != EnumOrderStatus.osCompleted) && (((DriverShift)(object)stItem).DriverStatusId == "1")) || ((((DriverShift)(object)stItem).AreaId != null) && (((DriverShift)(object)stItem).AreaId.Length != 0)))
+                                                if (((((DriverShift)(object)stItem).stLastOrder != null) && (((DriverShift)(object)stItem).stLastOrder.Status != EnumOrderStatus.Close) && (((DriverShift)(object)stItem).DriverStatusId == "1")) || ((((DriverShift)(object)stItem).AreaId != null) && (((DriverShift)(object)stItem).AreaId.Length != 0)))
                                                     continue;
 
                                             }
@@ -1143,7 +1143,7 @@ namespace CYVADEX.UserControls
                                         (!((Staff)(object)stItem).IsDriver) ||
                                         (oParam1 != null && ((string)oParam1).Length != 0 && (string)oParam1 != ((Staff)(object)stItem).OfficeId) ||
                                         (((Staff)(object)stItem).Office == null || (!ListOrganization.IsSupervised(((Staff)(object)stItem).Office.OrganizationId))) ||
-                                        (oParam2 != null && oParam2.GetType() == typeof(String) && ((String)oParam2).Length != 0 && ((Staff)(object)stItem).prpState != EnumDriverState.Online))
+                                        (oParam2 != null && oParam2.GetType() == typeof(String) && ((String)oParam2).Length != 0 && ((Staff)(object)stItem).prpState != EnumDriverState.Shift))
                                         continue;
 
                                     // The same non-empty string oParam2 also requires an entry in
@@ -1185,7 +1185,7 @@ namespace CYVADEX.UserControls
                                         if (((_ST_OrganizationPhone)(object)stItem).Organization == null)
                                             continue;
 
-                                        if (((_ST_OrganizationPhone)(object)stItem).Organization.OrganizationLevel != EnumOrganizationLevel.Local)
+                                        if (((_ST_OrganizationPhone)(object)stItem).Organization.OrganizationLevel != EnumOrganizationLevel.MZ)
                                             break;
                                     }
 
@@ -1294,9 +1294,9 @@ namespace CYVADEX.UserControls
                                     {
 
                                         int iSelect = (int)oParam2;
-                                        var isAutoSelected = ((iSelect & 1) == 1) && ((Organization)(object)stItem).IsAuto && ((Organization)(object)stItem).OrganizationLevel == EnumOrganizationLevel.Local;
-                                        var isNotAutoSelected = ((iSelect & 2) == 2) && !((Organization)(object)stItem).IsAuto && ((Organization)(object)stItem).OrganizationLevel == EnumOrganizationLevel.Local; // показывать ручные организации/автоорганизации, если установлен соответствующий фильтр
-                                        var isMyCompany = ((iSelect & 4) == 4) && ((Organization)(object)stItem).OrganizationLevel == EnumOrganizationLevel.Local; // показывать нашу организацию, если установлен фильтр по ней
+                                        var isAutoSelected = ((iSelect & 1) == 1) && ((Organization)(object)stItem).IsAuto && ((Organization)(object)stItem).OrganizationLevel == EnumOrganizationLevel.MZ;
+                                        var isNotAutoSelected = ((iSelect & 2) == 2) && !((Organization)(object)stItem).IsAuto && ((Organization)(object)stItem).OrganizationLevel == EnumOrganizationLevel.MZ; // показывать ручные организации/автоорганизации, если установлен соответствующий фильтр
+                                        var isMyCompany = ((iSelect & 4) == 4) && ((Organization)(object)stItem).OrganizationLevel == EnumOrganizationLevel.MZ; // показывать нашу организацию, если установлен фильтр по ней
 
                                         if (!(isAutoSelected || isNotAutoSelected || isMyCompany))
                                         {
@@ -1524,7 +1524,7 @@ namespace CYVADEX.UserControls
                                         // A null StaffBalance compares as not negative. Only the
                                         // red case is written here; the row's back colour was
                                         // reset to white just above.
-                                        if (stStaff.StaffBalance?.AccountSaldo < 0)
+                                        if (stStaff.StaffBalance < 0)
                                         {
                                             rowCurrent.Cells[App._T_Options.PR_CN_STAFF_STRING].Style.ForeColor = Color.Red;
                                             rowCurrent.Cells[App._T_Options.PR_CN_STAFF_STRING].Style.SelectionForeColor = Color.Red;
@@ -2335,7 +2335,7 @@ namespace CYVADEX.UserControls
                                         cellUserRole.sText = cellUserRole.sToolTip.Substring(0, 1);
                                     }
 
-                                    if (stUS.UserShiftStatus == _ET_UserShiftStatus.psIdle)
+                                    if (stUS.UserShiftStatus == _ET_UserShiftStatus.Away)
                                     {
                                         rowCurrent.DefaultCellStyle.BackColor = Color.Yellow;
                                         rowCurrent.DefaultCellStyle.SelectionForeColor = Color.Yellow;

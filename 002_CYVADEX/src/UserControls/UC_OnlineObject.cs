@@ -250,7 +250,7 @@ namespace CYVADEX.UserControls
 							}
 						}
 
-						foreach (var city in ListAllowableCity.FindAll(false, true))
+						foreach (City city in ListAllowableCity.FindAll(false, true))
 						{
 							if (listCityId.Contains(city.Id))
 							{
@@ -735,7 +735,7 @@ namespace CYVADEX.UserControls
 
 		public string Caption
 		{
-			get { return oObjectList._Caption; }
+			get { return oObjectList.Text; }
 		}
 
 		public EnumDBObjectType DbObjectType
@@ -1014,7 +1014,7 @@ namespace CYVADEX.UserControls
 								_lDriverCar = ListDriverCar.getDriverCar(sDriverId2, "");
 								if (staff.IsWithoutCar_())
 								{
-									List<Car> lCarAll = ListCar.FindAll(EnumCarProperties.CAR_PROPERTIES_mask_account, true);
+									List<Car> lCarAll = ListCar.FindAll(EnumCarProperties.IsPublic, true);
 									lCarAll.Sort(ListCar.CompareCarByFleetNumber);
 									foreach (Car stCar in lCarAll)
 									{
@@ -1527,7 +1527,7 @@ namespace CYVADEX.UserControls
                 Staff stStaff = ListStaff.Get().Find(sDriverId);
                 // Only a shift in the NEW_SHIFT state is undone. Either way the method returns
                 // after refreshing, so no second shift is offered.
-                if ((stStaff.prpState & EnumDriverState.NEW_SHIFT) == EnumDriverState.NEW_SHIFT)
+                if ((stStaff.prpState & EnumDriverState.Shift) == EnumDriverState.Shift)
 				{
                     ListDriverShift.undo_DriverShift(sDriverShiftId, true);
 				}
@@ -1550,7 +1550,7 @@ namespace CYVADEX.UserControls
 
 			if (sDriverId.Length != 0 && ListStaff.Get().Find(sDriverId).IsWithoutCar_())
 			{
-				List<Car> lCarAll = ListCar.FindAll(EnumCarProperties.CAR_PROPERTIES_mask_account, true);
+				List<Car> lCarAll = ListCar.FindAll(EnumCarProperties.IsPublic, true);
 				lCarAll.Sort(ListCar.CompareCarByFleetNumber);
 				foreach (Car stCar in lCarAll)
 				{
@@ -1987,7 +1987,7 @@ namespace CYVADEX.UserControls
 				case EnumDBObjectType.Staff:
 					Staff stStaff = ListStaff.Get().Find(bObject.Id);
 					Staff stSelDriver = stStaff;
-					if (((stSelDriver.prpState & EnumDriverState.ON_SHIFT) == EnumDriverState.ON_SHIFT)
+					if (((stSelDriver.prpState & EnumDriverState.Shift) == EnumDriverState.Shift)
 						&& DialogResult.OK == MessageBox.Show((CommonStrings.END_DRIVER_SHIFT_QUESTION_1 + " " + stSelDriver.prpCallsignName + " " + CommonStrings.END_DRIVER_SHIFT_QUESTION_2).Trim() + "?", _T_Options.DB_ACTION_DRIVER_SHIFT_END.sCaption, MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1))
 					{
 						string sDriverShiftId = ListDriverShift.get_DriverShiftIdByDriverId(bObject.Id);
@@ -2028,7 +2028,7 @@ namespace CYVADEX.UserControls
 				case EnumDBObjectType.DriverShift:
 					Staff _stStaff = ListStaff.Get().Find(ListDriverShift.get_DriverIdByDriverShiftId(bObject.Id));
 					Staff _stSelDriver = _stStaff;
-					if (((_stSelDriver.prpState & EnumDriverState.ON_SHIFT) == EnumDriverState.ON_SHIFT)
+					if (((_stSelDriver.prpState & EnumDriverState.Shift) == EnumDriverState.Shift)
 						&& DialogResult.OK == MessageBox.Show((CommonStrings.END_DRIVER_SHIFT_QUESTION_1 + " " + _stSelDriver.prpCallsignName + " " + CommonStrings.END_DRIVER_SHIFT_QUESTION_2).Trim() + "?", CommonStrings.END_DRIVER_SHIFT, MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1))
 					{
 						bool bEnd = true;
@@ -2253,7 +2253,7 @@ namespace CYVADEX.UserControls
 		/// </summary>
 		private void _DriverShift_Begin(Staff _stDriver)
 		{
-			if (((_stDriver.prpState & EnumDriverState.NEW_SHIFT) == EnumDriverState.NEW_SHIFT)
+			if (((_stDriver.prpState & EnumDriverState.Shift) == EnumDriverState.Shift)
 			    &&
 			    (DialogResult.Yes ==
 			     MessageBox.Show(CommonStrings.BEGIN_DRIVER_SHIFT_Q3, _T_Options.DB_ACTION_DRIVER_SHIFT_BEGIN.sCaption,
@@ -2262,7 +2262,7 @@ namespace CYVADEX.UserControls
 				ToolStripMenuItem thisItem = new ToolStripMenuItem { Name = _stDriver.Id };
 				event_cm_DriverItem_Click(thisItem, EventArgs.Empty);
 			}
-			else if (_stDriver.prpState == EnumDriverState.OFF_SHIFT)
+			else if (_stDriver.prpState == EnumDriverState.None)
 			{
 				if (DialogResult.OK ==
 					MessageBox.Show((CommonStrings.SET_DRIVER_SHIFT_Q1 + " " + _stDriver.prpCallsignName + " " + CommonStrings.SET_DRIVER_SHIFT_Q2).Trim() + "?",

@@ -172,6 +172,9 @@ namespace cyvadex.core.Data
         /// <summary>
         /// The organization's order-buying parameters for the city.
         /// </summary>
+        /// <summary> The buy parameters of the organization's own city. </summary>
+        public OrgBuyOrderParam BuyOrderParam => GetOrgBuyOrderParamByCity(CityId);
+
         public OrgBuyOrderParam GetOrgBuyOrderParamByCity(string _sCityId)
         {
             return ListOrgBuyOrderParam.Get().FirstOrDefault(p => p.IdOrg == Id && p.IdCity == _sCityId);

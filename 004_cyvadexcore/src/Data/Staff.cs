@@ -321,6 +321,9 @@ namespace cyvadex.core.Data
         [JsonProperty("staff-balance")]
         public decimal? StaffBalance { get; set; }
 
+        /// <summary> The administrator's staff id (Global.IsAdmin). </summary>
+        public const string c_stStaffAdminId = "1";
+
         [JsonProperty("role-name")]
         public string prpRoleName { get; set; } = "";
 

@@ -84,6 +84,8 @@ namespace cyvadex.core.Enums
         OrganizationCurrency,
         OrderListByDriverShift,
         DBOT_CLIENT, DBOT_CLIENT_GROUP_ORDER,
+        // 002's object list: entries it drops unsaved
+        AuthSession, Job, ChallengeResponse,
     }
 
     /// <summary>

@@ -29,6 +29,31 @@ namespace cyvadex.core.Storages
 
         #endregion IReference:
 
+        private static readonly System.Collections.Concurrent.ConcurrentDictionary<string, bool> _cacheUnconfirmedChanges = new System.Collections.Concurrent.ConcurrentDictionary<string, bool>();
+
+        /// <summary>
+        /// Whether a supervised car of the country, city and organization (each optional) waits for
+        /// its changes to be confirmed; the answer is kept until RefreshCacheUnconfirmedChanges.
+        /// </summary>
+        public static bool IsHasUnconfirmedCar(string countryId = null, string cityId = null, string orgId = null)
+        {
+            return _cacheUnconfirmedChanges.GetOrAdd(countryId + ":" + cityId + ":" + orgId, k => CheckUnconfirmedChanges(countryId, cityId, orgId));
+        }
+
+        public static void RefreshCacheUnconfirmedChanges(string countryId = null, string cityId = null, string orgId = null)
+        {
+            _cacheUnconfirmedChanges[countryId + ":" + cityId + ":" + orgId] = CheckUnconfirmedChanges(countryId, cityId, orgId);
+        }
+
+        private static bool CheckUnconfirmedChanges(string countryId, string cityId, string orgId)
+        {
+            List<string> citiesIds = string.IsNullOrEmpty(countryId) ? null : ListAllowableCity.GetCountrysCities(countryId).Select(x => x.Id).ToList();
+            return Get().Any(car => car.IsHasUnconfirmedChanges && ListOrganization.IsSupervised(car.OrganizationId)
+                                    && (string.IsNullOrEmpty(orgId) || car.OrganizationId == orgId)
+                                    && (citiesIds == null || (car.Organization != null && citiesIds.Contains(car.Organization.CityId)))
+                                    && (string.IsNullOrEmpty(cityId) || (car.Organization != null && car.Organization.CityId == cityId)));
+        }
+
         /// <summary>
         /// Builds every car's list of driver ids again from the driver-car links; with a car id,
         /// that car's only.
