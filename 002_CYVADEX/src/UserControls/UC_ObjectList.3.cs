@@ -55,19 +55,19 @@ namespace CYVADEX.UserControls
       {
         switch(stCurObject.Type)
         {
-          case EnumDBObjectType.cDBT_AuthSession:
+          case EnumDBObjectType.AuthSession:
             lBase._Remove(stCurObject);
             break;
-          case EnumDBObjectType.cDBT_Job:
+          case EnumDBObjectType.Job:
             lBase._Remove(stCurObject);
             break;
           case EnumDBObjectType.Message:
             lBase._Remove(stCurObject);
             break;
-          case EnumDBObjectType.cDBT_UserGroup:
+          case EnumDBObjectType.Role:
             lBase._Remove(stCurObject);
             break;
-          case EnumDBObjectType.cDBT_ChallengeResponse:
+          case EnumDBObjectType.ChallengeResponse:
             lBase._Remove(stCurObject);
             break;
         }
