@@ -235,7 +235,7 @@ namespace CYVADEX.UserControls {
                     // listed are added as they first appear.
                     dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.Execute, new List<NewMapViewer.Abstract.GeoPoint>());
                     dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.SetDriver, new List<NewMapViewer.Abstract.GeoPoint>());
-                    dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.Execute, new List<NewMapViewer.Abstract.GeoPoint>());
+                    dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.ServicesExecution, new List<NewMapViewer.Abstract.GeoPoint>());
                     dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.Cancel, new List<NewMapViewer.Abstract.GeoPoint>());
                     dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.Waiting, new List<NewMapViewer.Abstract.GeoPoint>());
 
@@ -260,7 +260,7 @@ namespace CYVADEX.UserControls {
                         switch (pairPointOfTrackByStatus.Key) {
                             case EnumOrderStatus.Execute:
                             case EnumOrderStatus.SetDriver:
-                            case EnumOrderStatus.Execute:
+                            case EnumOrderStatus.ServicesExecution:
                                 lstExecutng.AddRange(pairPointOfTrackByStatus.Value);
                                 break;
                             case EnumOrderStatus.Waiting:
@@ -344,7 +344,7 @@ namespace CYVADEX.UserControls {
 
                     dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.Execute, new List<NewMapViewer.Abstract.GeoPoint>());
                     dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.SetDriver, new List<NewMapViewer.Abstract.GeoPoint>());
-                    dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.Execute, new List<NewMapViewer.Abstract.GeoPoint>());
+                    dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.ServicesExecution, new List<NewMapViewer.Abstract.GeoPoint>());
                     dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.Cancel, new List<NewMapViewer.Abstract.GeoPoint>());
                     dicBlockPointOfTrackByStatus.Add(EnumOrderStatus.Waiting, new List<NewMapViewer.Abstract.GeoPoint>());
 
@@ -367,7 +367,7 @@ namespace CYVADEX.UserControls {
                         switch (pairPointOfTrackByStatus.Key) {
                             case EnumOrderStatus.Execute:
                             case EnumOrderStatus.SetDriver:
-                            case EnumOrderStatus.Execute:
+                            case EnumOrderStatus.ServicesExecution:
                                 lstExecutng.AddRange(pairPointOfTrackByStatus.Value);
                                 break;
                             case EnumOrderStatus.Waiting:

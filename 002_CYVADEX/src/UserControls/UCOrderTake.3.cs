@@ -325,7 +325,7 @@ namespace CYVADEX.UserControls
                             quickOne = Storages.ListQuickAddressType.Find(stAdr.QuickAddressTypeId);
                         }
 
-                        if (quickOne != null && quickOne.Class == EnumQuickAddressClass.OBJECT_NAME)
+                        if (quickOne != null && quickOne.Class == (int)EnumQuickAddressClass.OBJECT_NAME)
                         {
                             labelHintOne.Text += " (" + quickOne.Name + ")";
                         }
@@ -546,7 +546,7 @@ namespace CYVADEX.UserControls
                         quickOne = Storages.ListQuickAddressType.Find(stAdr.QuickAddressTypeId);
                     }
 
-                    if (quickOne != null && quickOne.Class == EnumQuickAddressClass.OBJECT_NAME)
+                    if (quickOne != null && quickOne.Class == (int)EnumQuickAddressClass.OBJECT_NAME)
                     {
                         label_HintFrom.Text += " (" + quickOne.Name + ")";
                     }
@@ -678,7 +678,7 @@ namespace CYVADEX.UserControls
                         quickOne = Storages.ListQuickAddressType.Find(stAdrTo.QuickAddressTypeId);
                     }
 
-                    if (quickOne != null && quickOne.Class == EnumQuickAddressClass.OBJECT_NAME)
+                    if (quickOne != null && quickOne.Class == (int)EnumQuickAddressClass.OBJECT_NAME)
                     {
                         label_HintTo.Text += " (" + quickOne.Name + ")";
                     }
@@ -716,7 +716,7 @@ namespace CYVADEX.UserControls
             cPreviousControl = EST_CB_Street;
 
             // Установка данных в контролы
-            Init_EST_Controls();
+            Init_CYVADEX_Controls();
             Init_Controls();
             
             transferSumButtons.Add(button_transfer_sum_1);

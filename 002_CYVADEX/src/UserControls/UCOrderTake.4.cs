@@ -92,9 +92,8 @@ namespace CYVADEX.UserControls
             }
 
             stOrder.IsInterCity = chB_InterCity.Checked;
-            // An unchecked box stores null rather than false.
-            stOrder.AddressFrom.IsInterCity = checkBox_InterCityFrom.Checked ? (bool?) true : null;
-            stOrder.AddressTo.IsInterCity = checkBox_InterCityTo.Checked ? (bool?)true : null;
+            stOrder.AddressFrom.IsInterCity = checkBox_InterCityFrom.Checked;
+            stOrder.AddressTo.IsInterCity = checkBox_InterCityTo.Checked;
             foreach (CYVADEX.Core.EST_ObjectTag val in listAddressTo)
             {
                 // Each extra destination row keeps its address in Tag1 and its checkbox in Tag1 of
@@ -102,7 +101,7 @@ namespace CYVADEX.UserControls
                 var _adr = (cyvadex.core.Data.OrderAddress) val.Tag1;
                 var _cb = (System.Windows.Forms.CheckBox)((CYVADEX.Core.EST_ObjectTag) val.Tag4).Tag1;
 
-                _adr.IsInterCity = _cb.Checked ? (bool?)true : null;
+                _adr.IsInterCity = _cb.Checked;
             }
 
             stOrder.OnlyWoman = chB_OnlyWoman.Checked;
@@ -161,7 +160,7 @@ namespace CYVADEX.UserControls
             var bTariffTwoZero = TariffTwoZeroHelper.IsEnabled(stOrder.OrganizationId) || Mode == _ET_UC_TakeOrderMode.Edit && stOrderOrig.IsTariffTwoZero;
             switch (_stOrderProperty.Value)
             {
-                case (long)ET_ChangeOrder.OfficeCallId:
+                case (long)ChangeOrderFlag.OfficeCallId:
                     park_Mouse();
                     // Service, car kind and car class can be changed only while the order is in
                     // one of these four statuses.
@@ -329,7 +328,7 @@ namespace CYVADEX.UserControls
                     UpdateTariffLevelInOrderInfo();
                     break;
                 
-                case (long)ET_ChangeOrder.IdleTime: //связано с балансом(после изменения номера, изменяется время создания заказа)
+                case (long)ChangeOrderFlag.IdleTime: //связано с балансом(после изменения номера, изменяется время создания заказа)
                     {
                         // An advance order uses the later of TimeTo and IdleTime, and a current
                         // order uses IdleTime. DateTime.MinValue is passed on as null.
@@ -371,9 +370,9 @@ namespace CYVADEX.UserControls
                         UpdateButtonSendInviteState(stOrder);
                         break;
                     }
-                case (long)ET_ChangeOrder.Transfer_Summ:
+                case (long)ChangeOrderFlag.Transfer_Summ:
                     break;
-                case (long)ET_ChangeOrder.TimeType://связано с балансом(после изменения времени создания заказа, изменяется баланс)
+                case (long)ChangeOrderFlag.SwitchOrderTimeType://связано с балансом(после изменения времени создания заказа, изменяется баланс)
                     //есть два вызова с этого места при добавлении заказа
                     {
                         // The sum is cleared so that InitClientTransferSum below starts from null.
@@ -522,7 +521,7 @@ namespace CYVADEX.UserControls
                         UpdateButtonSendInviteState(stOrder);
                         break;
                     }
-                case (long)ET_ChangeOrder.City:
+                case (long)ChangeOrderFlag.CityId:
                     // The order's city is used, and the current office's city when the order has
                     // none. An organization's TownId and CityId override both for the phone
                     // patterns.
@@ -552,7 +551,7 @@ namespace CYVADEX.UserControls
                     ClearAddressTo();
                     Init_Area(stOrder);
                     break;
-                case (long)ET_ChangeOrder.Tariff:
+                case (long)ChangeOrderFlag.Tariff:
                     // A tariff change only recolours the panel; nothing else is reloaded.
                     this.BackColor = _T_Options.get_ColorByTariffPayType(stOrder.IsCashless, stOrder.Tariff.LockDate <= Clock.DBDateTimeLast.AddHours(stOrder.City == null ? 0 : stOrder.City.TimeZoneOffset), stOrder.ReadOnly, stOrder.IsBadStory);                    
                     break;     

@@ -38,11 +38,11 @@ namespace CYVADEX.UserControls
 				List<AdditionalServiceWithNumber> arrAddServIdNmbr = stOrder.AdditionalServicesWithNumbers.ToList();
 				// Without this check First() below would throw. With count 0 and no entry, nothing
 				// changes and the box is not refreshed.
-				if (!arrAddServIdNmbr.Exists(addServ => addServ.AddServiceAcronym.Equals(SERVICE.SERVICE_ADDITIONAL_ADDRESS.ToString())))
+				if (!arrAddServIdNmbr.Exists(addServ => addServ.AddServiceAcronym.Equals("SERVICE_ADDITIONAL_ADDRESS")))
 				{
 					return;
 				}
-				AdditionalServiceWithNumber add_Addr_Servet = arrAddServIdNmbr.First(addServ => addServ.AddServiceAcronym.Equals(SERVICE.SERVICE_ADDITIONAL_ADDRESS.ToString()));
+				AdditionalServiceWithNumber add_Addr_Servet = arrAddServIdNmbr.First(addServ => addServ.AddServiceAcronym.Equals("SERVICE_ADDITIONAL_ADDRESS"));
 				arrAddServIdNmbr.Remove(add_Addr_Servet);
 
 				stOrder.AdditionalServicesWithNumbers = arrAddServIdNmbr.ToArray();
@@ -55,7 +55,7 @@ namespace CYVADEX.UserControls
 			{
 				// The query is lazy, so Count() and each First() run it again over
 				// ListServiceLevelElement.Get().
-				IEnumerable<ServiceLevelElement> additionalAddressServiceElement =  ListServiceLevelElement.Get().Where(serviceLevelElement => serviceLevelElement.IdServiceLevel.Equals(stOrder.IdServiceLevel) && serviceLevelElement.AdditionalService.IsAuto ==  true && serviceLevelElement.AddServiceAcronym.Equals(SERVICE.SERVICE_ADDITIONAL_ADDRESS.ToString()));
+				IEnumerable<ServiceLevelElement> additionalAddressServiceElement =  ListServiceLevelElement.Get().Where(serviceLevelElement => serviceLevelElement.IdServiceLevel.Equals(stOrder.IdServiceLevel) && serviceLevelElement.AdditionalService.IsAuto ==  true && serviceLevelElement.AddServiceAcronym.Equals("SERVICE_ADDITIONAL_ADDRESS"));
 
 				// The level has no auto additional-address service, so nothing is added and the
 				// box is not refreshed.
@@ -167,13 +167,13 @@ namespace CYVADEX.UserControls
 				{
 					var arrCoords = new List<GeoCoordinate>();
 					var coord = new GeoCoordinate();
-					coord.Latitude = stOrder.AddressFrom.Latitude.Value;
-					coord.Longitude = stOrder.AddressFrom.Longitude.Value;
+					coord.Latitude = stOrder.AddressFrom.Latitude;
+					coord.Longitude = stOrder.AddressFrom.Longitude;
 					arrCoords.Add(coord);
 
 					coord = new GeoCoordinate();
-					coord.Latitude = stOrder.AddressTo.Latitude.Value;
-					coord.Longitude = stOrder.AddressTo.Longitude.Value;
+					coord.Latitude = stOrder.AddressTo.Latitude;
+					coord.Longitude = stOrder.AddressTo.Longitude;
 					arrCoords.Add(coord);
 
 					for (int i = 0; i < listAddressTo.Count; i++)
@@ -184,12 +184,12 @@ namespace CYVADEX.UserControls
 
 						// Extra stops with missing or zero latitude or longitude are left out of
 						// the distance request.
-						if (addressTo.Latitude.HasValue && addressTo.Latitude.Value != 0d
-							&& addressTo.Longitude.HasValue && addressTo.Longitude.Value != 0d)
+						if (addressTo.Latitude != 0d
+							&& addressTo.Longitude != 0d)
 						{
 							coord = new GeoCoordinate();
-							coord.Latitude = addressTo.Latitude.Value;
-							coord.Longitude = addressTo.Longitude.Value;
+							coord.Latitude = addressTo.Latitude;
+							coord.Longitude = addressTo.Longitude;
 							arrCoords.Add(coord);
 						}
 					}
@@ -643,7 +643,7 @@ namespace CYVADEX.UserControls
 						string sAddrFrendly = _stAf.FullAddress2(stOrder.Organization.SettlementId);
 						if (string.IsNullOrEmpty(sAddrFrendly))
 						{
-							var stAddress = _stAf.FullStreetWithSufix2(stOrder.Organization.SettlementId);
+							var stAddress = _stAf.FullStreetWithSufix(stOrder.Organization.SettlementId);
 							sAddrFrendly = (_stAf.get_AddressFrendly(stOrder.Organization.SettlementId)) + (string.IsNullOrEmpty(stAddress) ? "" : " (" + stAddress + ")");
 						}
 
@@ -713,13 +713,13 @@ namespace CYVADEX.UserControls
 						_stAf.FilterType = _ET_AddressFilterType.Quick;
 
 						var iListNo = iNo++;
-						if ((_stAf.QuickAddressType == null) || (_stAf.QuickAddressType.NoSearch))
+						if ((ListQuickAddressType.Find(_stAf.QuickAddressTypeId) == null) || (ListQuickAddressType.Find(_stAf.QuickAddressTypeId).NoSearch))
 							iListNo += 1000;
 
 						string sAddrFrendly = _stAf.FullAddress2(stOrder.Organization.SettlementId);
 						if (string.IsNullOrEmpty(sAddrFrendly))
 						{
-							var stAddress = _stAf.FullStreetWithSufix2(stOrder.Organization.SettlementId);
+							var stAddress = _stAf.FullStreetWithSufix(stOrder.Organization.SettlementId);
 							sAddrFrendly = (_stAf.get_AddressFrendly(stOrder.Organization.SettlementId)) + (string.IsNullOrEmpty(stAddress) ? "" : " (" + stAddress + ")");
 						}
 

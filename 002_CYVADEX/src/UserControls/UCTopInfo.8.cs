@@ -272,7 +272,7 @@ namespace CYVADEX.UserControls
 					}
 					this.RefreshDriverParkingList(true);
 					break;
-				case EnumOrderStatus.DriverOnOrder:
+				case EnumOrderStatus.Execute:
 					try
 					{
 						bInitCallsign = true;
@@ -698,7 +698,7 @@ namespace CYVADEX.UserControls
 				case EnumOrderStatus.DriverArrive:
 					CYVADEX_tb_WayTime.Text = stOrder.TimeFromLastSetDriver;
 					break;
-				case EnumOrderStatus.DriverOnOrder:
+				case EnumOrderStatus.Execute:
 					CYVADEX_tb_WayTime.Text = stOrder.TimeFromLastStatusChange;
 					break;
 			}

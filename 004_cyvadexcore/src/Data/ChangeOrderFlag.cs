@@ -130,6 +130,9 @@ namespace cyvadex.core.Data
         public const long TakeOtherError = 1L << 45;
         public const long ContractorArmRequestInvalid = 1L << 46;
         public const long NotСreateTaxiorderhistory = 1L << 47;
+        // 002's order entry: the idle time and the client's transfer sum changed
+        public const long IdleTime = 1L << 48;
+        public const long Transfer_Summ = 1L << 49;
 
         private long lValue;
 

@@ -18,6 +18,10 @@ namespace cyvadex.core.Data
         [JsonProperty("name")]
         public string Name { get; set; } = "";
 
+        // addresses of this type are listed after the others in the order entry's search
+        [JsonProperty("no_search")]
+        public bool NoSearch { get; set; }
+
         public QuickAddressType() { }
         public QuickAddressType(string json) : base(json) { }
 
