@@ -524,7 +524,7 @@ namespace CYVADEX.UserControls
                                                                 stOrder.ServiceType
                                                                 ==
                                                                 EnumServiceType.
-                                                                ST_UNDEFINED
+                                                                None
                                                                 ? ""
                                                                 : ((int)
                                                                 stOrder.

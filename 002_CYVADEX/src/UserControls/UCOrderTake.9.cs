@@ -533,7 +533,7 @@ namespace CYVADEX.UserControls
         {
             if (stOrder.OfficeCall != null)
             {
-                if (ListRestrictedOrganizations.IsRestrictedOrganization(stOrder.OfficeCall.Organization.Id))
+                if (ListRestrictedOrganizations.IsRestrictedOrganization(stOrder.OfficeCall.OrganizationId))
                 {
                     MessageBox.Show(this, LocalizationStrings.CommonStrings.SMS_DISTRIBUTION_FORBIDDEN, LocalizationStrings.CommonStrings.SMS_DISTRIBUTION, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;

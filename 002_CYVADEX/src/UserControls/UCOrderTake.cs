@@ -386,7 +386,7 @@ namespace CYVADEX.UserControls
                 var emptyItem = new App._ST_BralaFenItem("", "", new CarClass()) { Id = "" };
                 EST_CB_CarClass.Items.Add(emptyItem);
 
-                foreach (var carClass in ListCarClass.FindAll())
+                foreach (CarClass carClass in ListCarClass.FindAll())
                 {
                     if (carClass.IsHidden)
                     {

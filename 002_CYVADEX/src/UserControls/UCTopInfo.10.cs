@@ -166,7 +166,7 @@ namespace CYVADEX.UserControls
                             if (_st_driverShiftForOrder.PDAProfile.PDAPhoneTypeId != null)
                                 label_PDA.Text += _st_driverShiftForOrder.PDAProfile.PDAPhoneType + " " + _st_driverShiftForOrder.PDAProfile.Model + " ";
                             else
-                                label_PDA.Text += (_st_driverShiftForOrder.PDAProfile.Model.Length == 0 ? _st_driverShiftForOrder.PDAProfile.DeviceId : _st_driverShiftForOrder.PDAProfile.Model) + " ";
+                                label_PDA.Text += (_st_driverShiftForOrder.PDAProfile.Model == null ? _st_driverShiftForOrder.PDAProfile.DeviceId : _st_driverShiftForOrder.PDAProfile.Model.Name) + " ";
                         }
                         else
                         {
@@ -193,7 +193,7 @@ namespace CYVADEX.UserControls
                                 if (st_PDAProfile.PDAPhoneTypeId != null)
                                     label_PDA.Text += st_PDAProfile.PDAPhoneType + " " + st_PDAProfile.Model + " ";
                                 else
-                                    label_PDA.Text += (st_PDAProfile.Model.Length == 0 ? st_PDAProfile.DeviceId : st_PDAProfile.Model) + " ";
+                                    label_PDA.Text += (st_PDAProfile.Model == null ? st_PDAProfile.DeviceId : st_PDAProfile.Model.Name) + " ";
                             }
                         }
 

@@ -481,9 +481,9 @@ namespace CYVADEX.UserControls
             // Notes are built in this order: block info, contractor password, contractor note,
             // order trade info. Each one goes on its own line and is skipped when empty.
             tb_TradeInfo.Text = "";
-            if (!string.IsNullOrEmpty(stOrder.Tariff.LockInfo))
+            if (!string.IsNullOrEmpty(stOrder.Tariff.LockDescription))
             {
-                tb_TradeInfo.Text += LocalizationStrings.CommonStrings.BLOCK + ": " + stOrder.Tariff.LockInfo;
+                tb_TradeInfo.Text += LocalizationStrings.CommonStrings.BLOCK + ": " + stOrder.Tariff.LockDescription;
             }
             if (!string.IsNullOrEmpty(stOrder.Tariff.Contractor.ContractorPassword))
             {

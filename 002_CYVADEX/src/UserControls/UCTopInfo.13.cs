@@ -251,9 +251,9 @@ namespace CYVADEX.UserControls
                         // skipped when empty.
                         this.tb_TradeInfo.Text = "";
 
-                        if (!String.IsNullOrEmpty(stOrder.Tariff.LockInfo))
+                        if (!String.IsNullOrEmpty(stOrder.Tariff.LockDescription))
                         {
-                            tb_TradeInfo.Text += LocalizationStrings.CommonStrings.BLOCK + ": " + stOrder.Tariff.LockInfo;
+                            tb_TradeInfo.Text += LocalizationStrings.CommonStrings.BLOCK + ": " + stOrder.Tariff.LockDescription;
                         }
 
                         if (!String.IsNullOrEmpty(stOrder.Tariff.Contractor.ContractorPassword))

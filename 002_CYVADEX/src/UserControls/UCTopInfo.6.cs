@@ -565,7 +565,7 @@ namespace CYVADEX.UserControls
             bool isExistsMainOrderAction = false;
             foreach (OrderHistory oh in listOrderHistory)
             {
-                if (oh.Action == EnumDBAction.OPERATOR_LOGIN)
+                if (oh.Action == EnumDBAction.OPERATOR_LOGIN.ToString())
                 {
                     isExistsMainOrderAction = true;
                     break;
@@ -659,12 +659,8 @@ namespace CYVADEX.UserControls
     {
             PCGetMainOrderHistory cmd = new PCGetMainOrderHistory();
             cmd.OrderId = _sOrderId;
-            // The order id is passed as callback state, and the callback checks it against the
-            // current order on return.
-            ClientJSON.Instance.action(cmd,
-                                        new ClientJSON.dlgOnObjectCallback(_json_PCGetMainOrderHistory_Callback),
-                                        _sOrderId);
-            await ClientJSON.Instance.doCommand();
+            // The reply carries the order id, and the callback checks it against the current order.
+            await cmd.SendAsync((delegate_JSON_ActionResult)_json_PCGetMainOrderHistory_Callback);
       
     }
 
@@ -691,7 +687,7 @@ namespace CYVADEX.UserControls
                 dGV_OrderHistory[App._T_Options.CN_ORDER_HISTORY_ORGANIZATION.Name, ir].Value = oh.Organization;
                 // History times are shifted by the city's time zone offset in hours, or by 0 when
                 // the order has no city.
-                dGV_OrderHistory[App._T_Options.CN_ORDER_HISTORY_DATE_TIME.Name, ir].Value = oh.DateTime.AddHours((city == null ? 0 : city.TimeZoneOffset));
+                dGV_OrderHistory[App._T_Options.CN_ORDER_HISTORY_DATE_TIME.Name, ir].Value = oh.DateTime?.AddHours((city == null ? 0 : city.TimeZoneOffset));
 
                 Cell cellStateEnd = new Cell();
                 cellStateEnd.DataType = EnumCellDataType.Image;
@@ -704,9 +700,9 @@ namespace CYVADEX.UserControls
                     iCountSuccess = 1;
                     iCountUnsuccess = 0;
                 }
-                else if (oh.Action == EnumDBAction.ORDER_CALL_DRIVER_ASSIGN || oh.Action == EnumDBAction.ORDER_SET_DRIVER)
+                else if (oh.Action == EnumDBAction.ORDER_CALL_DRIVER_ASSIGN.ToString() || oh.Action == EnumDBAction.ORDER_SET_DRIVER.ToString())
                 {
-                    if (oh.IsSuccess.HasValue && oh.IsSuccess.Value)
+                    if (oh.IsSuccess)
                     {
                         iCountSuccess++;
                         iCountUnsuccess = 0;

@@ -710,8 +710,8 @@ namespace CYVADEX.UserControls
 
 			tb_TradeInfo.Text = "";
 
-			if (!string.IsNullOrEmpty(stOrder.Tariff.LockInfo))
-				tb_TradeInfo.Text += LocalizationStrings.CommonStrings.BLOCK + ": " + stOrder.Tariff.LockInfo;
+			if (!string.IsNullOrEmpty(stOrder.Tariff.LockDescription))
+				tb_TradeInfo.Text += LocalizationStrings.CommonStrings.BLOCK + ": " + stOrder.Tariff.LockDescription;
 			if (!string.IsNullOrEmpty(stOrder.Tariff.Contractor.ContractorPassword))
 				tb_TradeInfo.Text += (tb_TradeInfo.Text.Length == 0 ? "" : "\r\n") + LocalizationStrings.CommonStrings.CONTRACTOR_PASSWORD + ": " + stOrder.Tariff.Contractor.ContractorPassword;
 			if (!string.IsNullOrEmpty(stOrder.Tariff.Contractor.Description))

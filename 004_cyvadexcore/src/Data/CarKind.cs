@@ -18,6 +18,13 @@ namespace cyvadex.core.Data
         [JsonProperty("name-frendly")]
         public string NameFrendly { get; set; } = "";
 
+        [JsonProperty("is-hidden")]
+        public bool IsHidden { get; set; }
+
+        // the service type (its number as text) the kind belongs to; empty for every service
+        [JsonProperty("service-id")]
+        public string ServiceId { get; set; } = "";
+
         public CarKind() { }
         public CarKind(string json) : base(json) { }
 
@@ -27,6 +34,8 @@ namespace cyvadex.core.Data
             base.CopyOf(st);
             Name = st.Name;
             NameFrendly = st.NameFrendly;
+            IsHidden = st.IsHidden;
+            ServiceId = st.ServiceId;
         }
 
         public override BaseObject CopyOf()

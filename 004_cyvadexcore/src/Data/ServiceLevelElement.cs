@@ -29,6 +29,10 @@ namespace cyvadex.core.Data
         [JsonProperty("is-required")]
         public bool IsRequired { get; set; }
 
+        // switched on by default in a new order (it can still be switched off)
+        [JsonProperty("is-default-on")]
+        public bool IsDefaultOn { get; set; }
+
         [JsonProperty("city-id")]
         public string CityId { get; set; } = "";
 
@@ -44,6 +48,7 @@ namespace cyvadex.core.Data
             IdOrganization = st.IdOrganization;
             AddCost4DistUnitIsLinked = st.AddCost4DistUnitIsLinked;
             IsRequired = st.IsRequired;
+            IsDefaultOn = st.IsDefaultOn;
             CityId = st.CityId;
         }
 
