@@ -2847,5 +2847,13 @@ namespace CYVADEX.UserControls
                 bRefresh = false;
             }
         }
+
+        // An organization working under the double tariff gets its row in blue, the colour the
+        // main window's double-tariff label flashes in.
+        private void PaintDGVRowForDoubleTariff(Organization org, DataGridViewRow row)
+        {
+            if (org != null && row != null && org.IsDoubleTariff)
+                row.DefaultCellStyle.ForeColor = row.DefaultCellStyle.SelectionForeColor = Color.Blue;
+        }
     }
 }

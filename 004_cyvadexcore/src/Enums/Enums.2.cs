@@ -1180,6 +1180,8 @@ namespace cyvadex.core.Enums
         , Locked        = 0x10
         // Водитель назначен на заказ
         , AssignedForOrder = 0x20
+        // Водитель на связи (002's lists show him in red)
+        , IsConnected = 0x40
         // 002's order entry and top panel
         , Card = 0x40
     }
