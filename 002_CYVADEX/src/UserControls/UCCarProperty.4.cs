@@ -32,7 +32,7 @@ namespace CYVADEX.UserControls
                 if (car == null) return;
                 // A record with no changed columns returns early, so no tab switches to owner
                 // drawing.
-                if (car.ChangedColumns == null || car.ChangedColumns.Count <= 0) return;
+                if (car.ChangedColumns == null || car.ChangedColumns.Length <= 0) return;
 
                 var navigateColumns = car.ChangedColumns;
 

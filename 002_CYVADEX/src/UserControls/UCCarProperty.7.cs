@@ -500,7 +500,7 @@ namespace CYVADEX.UserControls
             {
                 Regex re = new Regex(@"[\s]");
                 string[] s_words = re.Split(_sFilter);
-                foreach (CarModel _componentСlass in ListCarModel.FindAll(cyvadex.core.Enums.EnumCarModelProperties.CarBrandId, stCar.CarBrandId))
+                foreach (CarModel _componentСlass in ListCarModel.FindAll(cyvadex.core.Enums.EnumCarModelProperties.BrandId, stCar.CarBrandId))
                 {
                     if (_sFilter == "")
                     {

@@ -28,7 +28,7 @@ namespace cyvadex.core.Commands
         public string BodyNumber { get; set; }
 
         [JsonProperty("year")]
-        public string Year { get; set; }
+        public int? Year { get; set; }
 
         [JsonProperty("vin")]
         public string VIN { get; set; }

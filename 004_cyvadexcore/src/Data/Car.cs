@@ -85,7 +85,7 @@ namespace cyvadex.core.Data
         public bool HasRadio { get; set; }
 
         [JsonProperty("year")]
-        public string Year { get; set; } = "";
+        public int? Year { get; set; }
 
         [JsonProperty("vin")]
         public string VIN { get; set; } = "";

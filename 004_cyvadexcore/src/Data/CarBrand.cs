@@ -21,6 +21,9 @@ namespace cyvadex.core.Data
         [JsonProperty("logo")]
         public byte[] Logo { get; set; }
 
+        [JsonProperty("english-name")]
+        public string EnglishName { get; set; } = "";
+
         public CarBrand() { }
         public CarBrand(string json) : base(json) { }
 
@@ -30,6 +33,7 @@ namespace cyvadex.core.Data
             base.CopyOf(st);
             NameFrendly = st.NameFrendly;
             Name = st.Name;
+            EnglishName = st.EnglishName;
             Logo = st.Logo == null ? null : (byte[])st.Logo.Clone();
         }
 

@@ -35,6 +35,12 @@ namespace cyvadex.core.Data
 
         public CarPhoto() { }
         public CarPhoto(string json) : base(json) { }
+        public CarPhoto(string _sId, string _sCarId, long _lSCN)
+        {
+            Id = _sId;
+            CarId = _sCarId;
+            lSCN = _lSCN;
+        }
 
         public override void CopyOf(BaseObject _obj)
         {

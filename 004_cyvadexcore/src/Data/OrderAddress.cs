@@ -261,7 +261,7 @@ namespace cyvadex.core.Data
         /// The address with house, flat, porch and the settlement when it is not the given one;
         /// a quick address shows its name; with _bShort the flat and porch are left out.
         /// </summary>
-        public string get_AddressFrendly_sufix(string _sSettlementId, bool _bShort)
+        public string get_AddressFrendly_sufix(string _sSettlementId, bool _bShort = false)
         {
             string s;
             if (etAddressType == EnumAddressType.Quick || etAddressType == EnumAddressType.QuickAlias)

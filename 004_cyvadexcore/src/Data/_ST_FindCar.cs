@@ -42,6 +42,36 @@ namespace cyvadex.core.Data
         [JsonProperty("chassis-number-equal")]
         public int? ChassisNumberEqual { get; set; }
 
+        [JsonProperty("body-number-equal")]
+        public int? BodyNumberEqual { get; set; }
+
+        [JsonProperty("year-equal")]
+        public int? YearEqual { get; set; }
+
+        [JsonProperty("vin-equal")]
+        public int? VINEqual { get; set; }
+
+        public DateTime? CreateDate { get; set; }
+
+        [JsonProperty("create-date")]
+        public string CreateDateString
+        {
+            get { return datetime_to_string(CreateDate); }
+            set { CreateDate = string_to_datetime_nullable(value); }
+        }
+
+        [JsonProperty("regnum")]
+        public string Regnum { get; set; } = "";
+
+        [JsonProperty("year")]
+        public int? Year { get; set; }
+
+        [JsonProperty("car-color-id")]
+        public string CarColorId { get; set; } = "";
+
+        [JsonProperty("car-model-id")]
+        public string CarModelId { get; set; } = "";
+
         public _ST_FindCar() { }
         public _ST_FindCar(string json) : base(json) { }
 
@@ -57,6 +87,14 @@ namespace cyvadex.core.Data
             CarModelEqual = st.CarModelEqual;
             EngineNumberEqual = st.EngineNumberEqual;
             ChassisNumberEqual = st.ChassisNumberEqual;
+            BodyNumberEqual = st.BodyNumberEqual;
+            YearEqual = st.YearEqual;
+            VINEqual = st.VINEqual;
+            CreateDate = st.CreateDate;
+            Regnum = st.Regnum;
+            Year = st.Year;
+            CarColorId = st.CarColorId;
+            CarModelId = st.CarModelId;
         }
 
         public override BaseObject CopyOf()
