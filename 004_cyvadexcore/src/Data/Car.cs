@@ -203,9 +203,9 @@ namespace cyvadex.core.Data
 
         public CostGroup CostGroup => string.IsNullOrEmpty(CostGroupId) ? null : ListCostGroup.Find(CostGroupId);
 
-        public RentUnit RentUnit => ListRentUnit.Find(RentUnitId);
+        public RentUnit RentUnit => string.IsNullOrEmpty(RentUnitId) ? null : ListRentUnit.Find(RentUnitId);
 
-        public CarKind CarKind => ListCarKind.Find(CarKindId);
+        public CarKind CarKind => string.IsNullOrEmpty(CarKindId) ? null : ListCarKind.Find(CarKindId);
 
         public int PhotoCount => Photos == null ? 0 : Photos.Count;
 
