@@ -18,7 +18,6 @@ namespace Tests.Cyvadex
         {
             var grid = new DataGridView();
             var lastAction = new ToolStripTextBox();
-            Global.Logger = new _T_Log();
             ((_T_Log)Global.Logger).Init(1, grid, lastAction);
 
             Global.Logger.MessageDebug(1, "shown");

@@ -1,0 +1,23 @@
+using CYVADEX.App;
+using cyvadex.core.Utils;
+using Xunit.Abstractions;
+using Xunit.Sdk;
+
+[assembly: Xunit.TestFramework("Tests.TestStartup", "Tests")]
+
+namespace Tests
+{
+    // The program registers its logger once at start, before any screen or storage is used
+    // (cyvadex.core.Data.Access and others log from their static constructors); the tests do the same.
+    public class TestStartup : XunitTestFramework
+    {
+        public TestStartup(IMessageSink messageSink) : base(messageSink)
+        {
+            lock (typeof(TestStartup))
+            {
+                try { Global.Logger.ToString(); }
+                catch (System.Exception) { Global.Logger = new _T_Log(); }
+            }
+        }
+    }
+}
