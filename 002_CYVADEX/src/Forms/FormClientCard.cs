@@ -213,7 +213,7 @@ namespace CYVADEX.Forms
 
 			if ((int)((ToolStripMenuItem)sender).Tag == 0)
 			{
-				if (!Access.CheckAction(EnumDBAction.CLIENT_PAY_STORNO))
+				if (!Access.CheckAction(EnumDBAction.ACCOUNT_PAY_STORNO))
 				{
 					MessageBox.Show(this, LocalizationStrings.CommonStrings.ACCESS_DENIED, LocalizationStrings.CommonStrings.PAY_STORNO, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					return;
@@ -292,7 +292,7 @@ namespace CYVADEX.Forms
 			}
 			if ((int)((ToolStripMenuItem)sender).Tag == 2)
 			{
-				if (!Access.CheckAction(EnumDBAction.CLIENT_BONUS))
+				if (!Access.CheckAction(EnumDBAction.ACCOUNT_CLIENT_BONUS_ORDER_HANDS))
 				{
 					MessageBox.Show(this, LocalizationStrings.CommonStrings.ACCESS_DENIED, LocalizationStrings.CommonStrings.ACCOUNT_CLIENT_BONUS_ORDER_HANDS, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					return;
@@ -735,7 +735,7 @@ namespace CYVADEX.Forms
 				tB_Sum.Select();
 				return;
 			}
-			if (!Access.CheckAction(EnumDBAction.CLIENT_BONUS))
+			if (!Access.CheckAction(EnumDBAction.ACCOUNT_CLIENT_BONUS_ORDER_HANDS))
 			{
 				MessageBox.Show(this, LocalizationStrings.CommonStrings.ACCESS_DENIED, button_Make.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
@@ -759,7 +759,7 @@ namespace CYVADEX.Forms
 					cklientStimul.ClientAccountId = account.ClientAccountId;
 					// Operation index 0 sends pay type "54" and any other index sends "59". The
 					// list order of cB_Operation items must stay aligned with these ids.
-					cklientStimul.PayTypeId = cB_Operation.SelectedIndex == 0 ? "54" : "59";
+					cklientStimul.PayTypeId = cB_Operation.SelectedIndex == 0 ? 54 : 59;
 					cklientStimul.Sum = decSum;
 					if (tB_Comment.Text.Length != 0)
 						cklientStimul.Text = tB_Comment.Text;
@@ -771,7 +771,7 @@ namespace CYVADEX.Forms
 					if (stPhone.Id.Length != 0)
 						cklientStimul.PhoneId = stPhone.Id;
 					cklientStimul.PhoneNumber = stPhone.Number;
-					cklientStimul.PayTypeId = cB_Operation.SelectedIndex == 0 ? "54" : "59";
+					cklientStimul.PayTypeId = cB_Operation.SelectedIndex == 0 ? 54 : 59;
 					cklientStimul.Sum = decSum;
 					if (tB_Comment.Text.Length != 0)
 						cklientStimul.Text = tB_Comment.Text;
@@ -891,7 +891,7 @@ namespace CYVADEX.Forms
 		{
 			try
 			{
-				if (Access.CheckAction(EnumDBAction.CLIENT_BALANCE) && stPhone.Id.Length != 0)
+				if (Access.CheckAction(EnumDBAction.ACCOUNT_CLIENT_ACCOUNT) && stPhone.Id.Length != 0)
 				{
 					int iResult = -1;
 					dBalance = 0;
@@ -941,13 +941,13 @@ namespace CYVADEX.Forms
 		/// <summary>
 		/// Fills listPay on the account-based path or listClientPay on the phone-based path.
 		/// Failures are only logged, leaving the list empty. An empty _sPayTypeId means no pay-type
-		/// filter, and PayDirectionType.None sends no DB_CR value.
+		/// filter, and PayDirectionType.Both sends no DB_CR value.
 		/// </summary>
 		private void LoadClientPay(string _sPayTypeId, PayDirectionType payDirectionType)
 		{
 			listClientPay.Clear();
 
-			if (!Access.CheckAction(EnumDBAction.CLIENT_PAY_GET))
+			if (!Access.CheckAction(EnumDBAction.ACCOUNT_CLIENT_PAY))
 				return;
 			try
 			{
@@ -967,8 +967,8 @@ namespace CYVADEX.Forms
 					
 					cmd.AccountId = (this.cb_Account.SelectedItem as ClientAccount).ClientAccountId;
 					cmd.WithStorno = checkBox_WithStorno.Checked;
-					if(payDirectionType != PayDirectionType.None)
-						cmd.DB_CR = payDirectionType == PayDirectionType.DB ? "DB" : "CR";
+					if(payDirectionType != PayDirectionType.Both)
+						cmd.DB_CR = payDirectionType == PayDirectionType.Debet ? "DB" : "CR";
 					if (_sPayTypeId.Length != 0)
 						cmd.PayTypeId = _sPayTypeId;
 					cmd.BeginDate = dTP_Start.Value;
@@ -990,8 +990,8 @@ namespace CYVADEX.Forms
 					cmd.EndDate = dTP_End.Value;
 					if (_sPayTypeId.Length != 0)
 						cmd.PayTypeId = _sPayTypeId;
-					if (payDirectionType != PayDirectionType.None)
-						cmd.DB_CR = payDirectionType == PayDirectionType.DB ? "DB" : "CR";
+					if (payDirectionType != PayDirectionType.Both)
+						cmd.DB_CR = payDirectionType == PayDirectionType.Debet ? "DB" : "CR";
 					cmd.WithStorno = checkBox_WithStorno.Checked;
 
 					if (!string.IsNullOrEmpty(this.ClientOfficeId))
@@ -1042,7 +1042,7 @@ namespace CYVADEX.Forms
 						dGV_ClientPay[App._T_Options.CN_ACCOUNT_PAY_DT.Name, iRow].Value = pay.PayDateTime;
 						dGV_ClientPay[App._T_Options.CN_ACCOUNT_PAY_PAY_TYPE.Name, iRow].Value = pay.PayType == null ? "id_pay_type=" + pay.PayTypeId : pay.PayType.Name;
 
-						if(pay.DirectionType == PayDirectionType.DB)
+						if(pay.DirectionType == PayDirectionType.Debet)
 							dGV_ClientPay[App._T_Options.CN_ACCOUNT_PAY_PAY_SUM_DB.Name, iRow].Value = pay.Sum;
 						else
 							dGV_ClientPay[App._T_Options.CN_ACCOUNT_PAY_PAY_SUM_CR.Name, iRow].Value = pay.Sum;
@@ -1075,7 +1075,7 @@ namespace CYVADEX.Forms
 						dGV_ClientPay[App._T_Options.CN_ACCOUNT_PAY_DT.Name, iRow].Value = pay.PayDateTime;
 						dGV_ClientPay[App._T_Options.CN_ACCOUNT_PAY_PAY_TYPE.Name, iRow].Value = pay.PayType == null ? "id_pay_type=" + pay.PayTypeId : pay.PayType.Name;
 
-						if (pay.DirectionType == PayDirectionType.DB)
+						if (pay.DirectionType == PayDirectionType.Debet)
 							dGV_ClientPay[App._T_Options.CN_ACCOUNT_PAY_PAY_SUM_DB.Name, iRow].Value = pay.Sum;
 						else
 							dGV_ClientPay[App._T_Options.CN_ACCOUNT_PAY_PAY_SUM_CR.Name, iRow].Value = pay.Sum;
@@ -1388,7 +1388,7 @@ namespace CYVADEX.Forms
 			if (string.IsNullOrEmpty(stPhone.Id))
 				return;
 
-			if (!Access.CheckAction(EnumDBAction.CLIENT_PAY_GET))
+			if (!Access.CheckAction(EnumDBAction.ACCOUNT_CLIENT_PAY))
 				return;
 			try
 			{
@@ -1677,11 +1677,11 @@ namespace CYVADEX.Forms
 				{
 					if (dGV.Rows[hit.RowIndex].Tag.GetType() == typeof(_ST_ClientPayTotal))
 					{
-						PayDirectionType payType = PayDirectionType.None;
+						PayDirectionType payType = PayDirectionType.Both;
 						if (dGV.Columns[hit.ColumnIndex].Name == App._T_Options.CN_ACCOUNT_PAY_PAY_SUM_DB.Name)
-							payType = PayDirectionType.DB;
+							payType = PayDirectionType.Debet;
 						else if (dGV.Columns[hit.ColumnIndex].Name == App._T_Options.CN_ACCOUNT_PAY_PAY_SUM_CR.Name)
-							payType = PayDirectionType.CR;
+							payType = PayDirectionType.Credit;
 
 						LoadClientPay(((_ST_ClientPayTotal)dGV.Rows[hit.RowIndex].Tag).PayTypeId, payType);
 						ClientPayRefresh(((_ST_ClientPayTotal)dGV.Rows[hit.RowIndex].Tag).PayTypeId);
@@ -1689,22 +1689,22 @@ namespace CYVADEX.Forms
 					else if (dGV.Rows[hit.RowIndex].Tag.GetType() == typeof(string)
 						&& (string)dGV.Rows[hit.RowIndex].Tag == LocalizationStrings.CommonStrings.TOTAL)
 					{
-						PayDirectionType payType = PayDirectionType.None;
+						PayDirectionType payType = PayDirectionType.Both;
 						if (dGV.Columns[hit.ColumnIndex].Name == App._T_Options.CN_ACCOUNT_PAY_PAY_SUM_DB.Name)
-							payType = PayDirectionType.DB;
+							payType = PayDirectionType.Debet;
 						else if (dGV.Columns[hit.ColumnIndex].Name == App._T_Options.CN_ACCOUNT_PAY_PAY_SUM_CR.Name)
-							payType = PayDirectionType.CR;
+							payType = PayDirectionType.Credit;
 
 						LoadClientPay("", payType);
 						ClientPayRefresh("");
 					}
 					else if (dGV.Rows[hit.RowIndex].Tag.GetType() == typeof(_ST_PayTotal))
 					{
-						PayDirectionType payType = PayDirectionType.None;
+						PayDirectionType payType = PayDirectionType.Both;
 						if (dGV.Columns[hit.ColumnIndex].Name == App._T_Options.CN_ACCOUNT_PAY_PAY_SUM_DB.Name)
-							payType = PayDirectionType.DB;
+							payType = PayDirectionType.Debet;
 						else if (dGV.Columns[hit.ColumnIndex].Name == App._T_Options.CN_ACCOUNT_PAY_PAY_SUM_CR.Name)
-							payType = PayDirectionType.CR;
+							payType = PayDirectionType.Credit;
 
 						LoadClientPay(((_ST_PayTotal)dGV.Rows[hit.RowIndex].Tag).PayTypeId, payType);
 						ClientPayRefresh(((_ST_PayTotal)dGV.Rows[hit.RowIndex].Tag).PayTypeId);
@@ -1789,7 +1789,7 @@ namespace CYVADEX.Forms
 			try
 			{
 				button_Save.Enabled = false;
-				OrderPhone stNewPhone = stPhone.Clone();
+				OrderPhone stNewPhone = (OrderPhone)stPhone.CopyOf();
 
 				stNewPhone.ClientFirstName = textBox_ClientFirstName.Text;
 				stNewPhone.ClientMiddleName = textBox_ClientMiddleName.Text;
@@ -1803,7 +1803,7 @@ namespace CYVADEX.Forms
 					stNewPhone.stInfoByContractor.BirthDate = null;
 				stNewPhone.ClientGender = comboBox_Gender.SelectedIndex == -1 ? -1 : comboBox_Gender.SelectedIndex - 1;
 
-				stPhone.Id = _List_Orders.CreateOrUpdatePhone(stNewPhone).Id;
+				stPhone.Id = _List_Orders.CreateOrUpdatePhone(stNewPhone, true).Id;
 				stPhone.ClientFirstName = stNewPhone.ClientFirstName;
 				stPhone.ClientMiddleName = stNewPhone.ClientMiddleName;
 				stPhone.ClientLastName = stNewPhone.ClientLastName;
@@ -1924,7 +1924,7 @@ namespace CYVADEX.Forms
 			if (Organization != null)
 			{
 				EST_tB_PhoneNum.PhList.AddRange(ListPhoneNumberPattern.getList(EnumPhoneType.Cell, Organization.TownId, Organization.CityId));
-				EST_tB_PhoneNum.PhList.AddRange(ListPhoneNumberPattern.getList(EnumPhoneType.OFFICE_HOT_LINE, Organization.TownId, Organization.CityId));
+				EST_tB_PhoneNum.PhList.AddRange(ListPhoneNumberPattern.getList(EnumPhoneType.OfficeHotLine, Organization.TownId, Organization.CityId));
 				EST_tB_PhoneNum.PhList.Sort(new PhonePatternComparer());
 			}
 
@@ -2122,7 +2122,7 @@ namespace CYVADEX.Forms
 				dataGridView_PhoneOrder[App._T_Options.CN_ORDER_CAR.Name, iRow].Value = iOrder.CarName;
 				Cell cOrderStatus = new Cell();
 				cOrderStatus.DataType = EnumCellDataType.IMAGE_WITH_TOOLTIP;
-				cOrderStatus.Image = App._T_Options.get_OrderStatusImage(iOrder);
+				cOrderStatus.Image = CellContent.get_OrderStatusImage(iOrder);
 				// Status priority × 10^13 dominates. Within a priority, less remaining time (in
 				// tenths of seconds, negated) sorts higher.
 				cOrderStatus.iSortValue = (long)_List_Orders.get_OrderStatusPriority(iOrder) * 10000000000000;
@@ -2130,7 +2130,7 @@ namespace CYVADEX.Forms
 				dataGridView_PhoneOrder[App._T_Options.CN_ORDER_STATUS.Name, iRow].Value = cOrderStatus;
 
 				Cell cAddressFrom = new Cell();
-				cAddressFrom.DataType = EnumCellDataType.TEXT;
+				cAddressFrom.DataType = EnumCellDataType.Text;
 				if (iOrder.IsSpam)
 				{
 					cAddressFrom.DataType = EnumCellDataType.TEXT_WITH_IMAGES;
@@ -2139,17 +2139,17 @@ namespace CYVADEX.Forms
 					spamImage.Image = App._T_Options.order_source_spam;
 					cAddressFrom.Image = spamImage;
 				}
-				if (iOrder.OrderSource == EnumOrderSource.CELLPHONE)
+				if (iOrder.OrderSource == EnumOrderSource.AppClient)
 				{
 					cAddressFrom.DataType = EnumCellDataType.TEXT_WITH_IMAGES;
 					CellImage csrcImage = new CellImage();
-					if (((int)iOrder.OrderFlag & (int)EnumOrderFlag.TAGGING_STATUS_CONFIRMED) == (int)EnumOrderFlag.TAGGING_STATUS_CONFIRMED)
+					if (((int)iOrder.OrderFlag & (int)EnumOrderFlag.TaggingStatusConfirmed) == (int)EnumOrderFlag.TaggingStatusConfirmed)
 					{
 						csrcImage.Id = "order_source_cellphone1";
 						csrcImage.Image = App._T_Options.order_source_cellphone1;
 					}
 					else
-						if (((int)iOrder.OrderFlag & (int)EnumOrderFlag.TAGGING_STATUS_DECLINED) == (int)EnumOrderFlag.TAGGING_STATUS_DECLINED)
+						if (((int)iOrder.OrderFlag & (int)EnumOrderFlag.TaggingStatusDeclined) == (int)EnumOrderFlag.TaggingStatusDeclined)
 						{
 							csrcImage.Id = "order_source_cellphone3";
 							csrcImage.Image = App._T_Options.order_source_cellphone3;

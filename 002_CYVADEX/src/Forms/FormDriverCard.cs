@@ -131,7 +131,7 @@ namespace CYVADEX.Forms
                             break;
                         }
                     }
-                    LoadStaffPay(_sPayTypeId, PayDirectionType.None);
+                    LoadStaffPay(_sPayTypeId, PayDirectionType.Both);
                     StaffPayRefresh();
                 }
             }
@@ -244,7 +244,7 @@ namespace CYVADEX.Forms
             if (((int)((ToolStripMenuItem)sender).Tag) == 0)
             {
                 // Reversal needs its own right, separate from the right to open the menu.
-                if (!Access.CheckAction(EnumDBAction.PayStorno))
+                if (!Access.CheckAction(EnumDBAction.ACCOUNT_PAY_STORNO))
                 {
                     MessageBox.Show(
                         this,
@@ -529,8 +529,8 @@ namespace CYVADEX.Forms
             tsiCB_City.DropDownWidth = 110;
             tsiCB_City.FlatStyle = FlatStyle.Standard;
             tsiCB_City.Tag = new T_ObjectAction(
-                ET_ActionType.ObjectValueChanged,
-                EnumDBObjectType.Gr_Staff
+                ET_ActionType.Update,
+                EnumDBObjectType.Staff
             );
             tsiCB_City.KeyUp += new KeyEventHandler(tSB_Control_KeyUp);
             tsiCB_City.DropDownClosed += new EventHandler(tSB_Control_DropDownClosed);
@@ -541,7 +541,7 @@ namespace CYVADEX.Forms
 
             // Top-level organisations see every allowed city. Others see only cities of
             // organisations they supervise.
-            if (_office.Organization.OrganizationLevel == EnumOrganizationLevel.App)
+            if (_office.Organization.OrganizationLevel == EnumOrganizationLevel.Global)
             {
                 foreach (City _c in ListAllowableCity.Get())
                 {
@@ -611,8 +611,8 @@ namespace CYVADEX.Forms
             tsiCB_StaffType.DropDownWidth = 110;
             tsiCB_StaffType.FlatStyle = FlatStyle.Standard;
             tsiCB_StaffType.Tag = new T_ObjectAction(
-                ET_ActionType.ObjectValueChanged,
-                EnumDBObjectType.Gr_Staff
+                ET_ActionType.Update,
+                EnumDBObjectType.Staff
             );
             tsiCB_StaffType.KeyUp += new KeyEventHandler(tSB_Control_KeyUp);
             tsiCB_StaffType.DropDownClosed += new EventHandler(tSB_Control_DropDownClosed);
@@ -632,8 +632,8 @@ namespace CYVADEX.Forms
             tsiCB_Adv.DropDownWidth = 139;
             tsiCB_Adv.FlatStyle = FlatStyle.Standard;
             tsiCB_Adv.Tag = new T_ObjectAction(
-                ET_ActionType.ObjectValueChanged,
-                EnumDBObjectType.Gr_Staff
+                ET_ActionType.Update,
+                EnumDBObjectType.Staff
             );
             tsiCB_Adv.KeyUp += new KeyEventHandler(tSB_Control_KeyUp);
             tsiCB_Adv.DropDownClosed += new EventHandler(tSB_Control_DropDownClosed);
@@ -680,7 +680,7 @@ namespace CYVADEX.Forms
             tsi.ToolTipText = App._T_Options.PR_CN_FILTER_RESET;
             tsi.Name = App._T_Options.PR_CN_FILTER_RESET;
             tsi.DisplayStyle = ToolStripItemDisplayStyle.Text;
-            tsi.Tag = new T_ObjectAction(ET_ActionType.Reset);
+            tsi.Tag = new T_ObjectAction(ET_ActionType.FilterReset, EnumDBObjectType.Staff);
 
             tsi.Click += new EventHandler(tSB_Control_Click);
             tsi.Alignment = ToolStripItemAlignment.Right;
@@ -710,12 +710,12 @@ namespace CYVADEX.Forms
             });
 
             ucStaffList = new UC_ObjectList(
-                EnumDBObjectType.Gr_Staff,
+                EnumDBObjectType.Staff,
                 ListStaff.Get(),
                 listParams
             )
             {
-                Tag = EnumCarProperties.Mark,
+                Tag = EnumCarProperties.BrandId,
                 Parent = panel_StaffList,
                 Dock = DockStyle.Fill,
                 TabStop = true
@@ -859,7 +859,7 @@ namespace CYVADEX.Forms
                 tB_Sum.RxList = App.LocalizedValues.SumRegex(((Staff)estObject).Organization);
                 tB_Sum_TextChanged(null, EventArgs.Empty);
 
-                if (estObject.Type != EnumDBObjectType.Gr_Staff)
+                if (estObject.Type != EnumDBObjectType.Staff)
                 {
                     throw new Exception(
                         "FormDriverCard::event_SelectionChanged(est.core.Data.EST_BASE estObject) unknown _ET_DBObjectType: " + estObject.Type
@@ -880,7 +880,7 @@ namespace CYVADEX.Forms
                 cB_Operation.Items.Clear();
                 if (stStaff.IsDriver)
                 {
-                    if (Access.CheckAction(EnumDBAction.DriverPayDebet))
+                    if (Access.CheckAction(EnumDBAction.PAY_DRIVER_CASH))
                     {
                         _ST_PayClass temp_PayClass = new _ST_PayClass();
 
@@ -896,7 +896,7 @@ namespace CYVADEX.Forms
                         temp_PayClass.Name = LocalizationStrings.CommonStrings.PAY_CLASS_CASH_OUT;
                         cB_Operation.Items.Add(temp_PayClass);
                     }
-                    if (Access.CheckAction(EnumDBAction.DriverPayCredit))
+                    if (Access.CheckAction(EnumDBAction.PAY_DRIVER_STIMUL))
                     {
                         _ST_PayClass temp_PayClass = new _ST_PayClass();
 
@@ -922,7 +922,7 @@ namespace CYVADEX.Forms
                 }
                 else
                 {
-                    if (Access.CheckAction(EnumDBAction.StaffPayDebet))
+                    if (Access.CheckAction(EnumDBAction.PAY_STAFF_CASH))
                     {
                         _ST_PayClass temp_PayClass = new _ST_PayClass();
 
@@ -939,7 +939,7 @@ namespace CYVADEX.Forms
                         // at index 1. Drivers start on the first item.
                         cB_Operation.SelectedIndex = 1;
                     }
-                    if (Access.CheckAction(EnumDBAction.StaffPayCredit))
+                    if (Access.CheckAction(EnumDBAction.PAY_STAFF_STIMUL))
                     {
                         cB_Operation.Items.Add(new _ST_PayClass()
                         {
@@ -1175,8 +1175,8 @@ namespace CYVADEX.Forms
                 {
                     case 18:    
                     case 19:
-                        if (stStaff.IsDriver && !Access.CheckAction(EnumDBAction.DriverPayDebet)
-                            || !stStaff.IsDriver && !Access.CheckAction(EnumDBAction.StaffPayDebet)
+                        if (stStaff.IsDriver && !Access.CheckAction(EnumDBAction.PAY_DRIVER_CASH)
+                            || !stStaff.IsDriver && !Access.CheckAction(EnumDBAction.PAY_STAFF_CASH)
                         )
                         {
                             MessageBox.Show(
@@ -1232,8 +1232,8 @@ namespace CYVADEX.Forms
                     case 20:
                     case 98:
                     case 21:
-                        if (stStaff.IsDriver && !Access.CheckAction(EnumDBAction.DriverPayCredit)
-                            || !stStaff.IsDriver && !Access.CheckAction(EnumDBAction.StaffPayCredit)
+                        if (stStaff.IsDriver && !Access.CheckAction(EnumDBAction.PAY_DRIVER_STIMUL)
+                            || !stStaff.IsDriver && !Access.CheckAction(EnumDBAction.PAY_STAFF_STIMUL)
                         )
                         {
                             MessageBox.Show(
@@ -1848,7 +1848,7 @@ namespace CYVADEX.Forms
                 return;
             }
 
-            PayDirectionType direction = PayDirectionType.None;
+            PayDirectionType direction = PayDirectionType.Both;
             if (dGV.Columns[hit.ColumnIndex].Name == App._T_Options.CN_ACCOUNT_PAY_PAY_SUM_DB.Name)
             {
                 direction = PayDirectionType.Debet;
@@ -2270,7 +2270,7 @@ namespace CYVADEX.Forms
                     {
                         o.PayTypeId = _sPayTypeId;
                     }
-                    if (payDirectionType != PayDirectionType.None)
+                    if (payDirectionType != PayDirectionType.Both)
                     {
                         // The server takes direction as "DB" for debit or "CR" for credit; the
                         // field is left unset for both.
@@ -2292,7 +2292,7 @@ namespace CYVADEX.Forms
                     {
                         o.PayTypeId = _sPayTypeId;
                     }
-                    if (payDirectionType != PayDirectionType.None)
+                    if (payDirectionType != PayDirectionType.Both)
                     {
                         o.DB_CR = (payDirectionType == PayDirectionType.Debet) ? "DB" : "CR";
                     }
@@ -2796,7 +2796,7 @@ namespace CYVADEX.Forms
             }
 
             string CashBalance = "";
-            if (Access.CheckAction(EnumDBAction.CashBalance))
+            if (Access.CheckAction(EnumDBAction.ACCOUNT_ORG_CASH_READ))
             {
                 string _id = ListOffice.CurrentOffice.OrganizationId;
                 if ((oParam2 as string)?.Length > 0)
@@ -3605,7 +3605,7 @@ namespace CYVADEX.Forms
                 }
 
                 string sCashBalance = "";
-                if (Access.CheckAction(EnumDBAction.CashBalance))
+                if (Access.CheckAction(EnumDBAction.ACCOUNT_ORG_CASH_READ))
                 {
                     // The cash balance belongs to the organisation in oParam2 when one was given,
                     // for example by the constructor that opens a known staff. Otherwise it

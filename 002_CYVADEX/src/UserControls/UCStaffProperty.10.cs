@@ -280,7 +280,7 @@ namespace CYVADEX.UserControls
                             // The row tag holds a lightweight Staff with only the id, organisation
                             // and photo flag set. Code that reads the tag must not expect the
                             // other fields.
-                            Staff stStaffHistory = new Staff( stFindStaff.StaffId, 0 );
+                            Staff stStaffHistory = new Staff() { Id = stFindStaff.StaffId };
                             stStaffHistory.OrganizationId = stFindStaff.OrganizationId;
                             stStaffHistory.ExistPhoto = stFindStaff.ExistPhoto;
                             dGV_History.Rows[RowIndex].Tag = stStaffHistory;

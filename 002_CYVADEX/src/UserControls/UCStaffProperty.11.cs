@@ -10,6 +10,7 @@ using cyvadex.core.Utils;
 using cyvadex.core.Commands;
 using System.IO;
 using cyvadex.core.Storages;
+using Enums = cyvadex.core.Enums;
 using CYVADEX.ESTControls;
 
 namespace CYVADEX.UserControls
@@ -538,7 +539,7 @@ namespace CYVADEX.UserControls
       {
         return null;
       }
-      var staff = this.cyvadexObject as Staff;
+      var staff = this.estObject as Staff;
       if (staff == null)
       {
         Global.Logger.MessageError("<StaffProperty::button1_Click> Невозможно определить организацию сотрудника т.к это не сотрудник");
@@ -672,7 +673,7 @@ namespace CYVADEX.UserControls
 
     private void LoadStaffHistory()
     {
-      Staff staff = (Staff)this.cyvadexObject;
+      Staff staff = (Staff)this.estObject;
       if (staff == null || staff.Id.Length == 0)
       {
         return;
@@ -717,7 +718,7 @@ namespace CYVADEX.UserControls
         this.dGV_StaffHistory.Rows.Clear();
 
         int nRowIndex = 0;
-        Staff staff = (Staff)this.cyvadexObject;
+        Staff staff = (Staff)this.estObject;
 
         foreach (_ST_StaffHistory item in this.listStaffHistory)
         {

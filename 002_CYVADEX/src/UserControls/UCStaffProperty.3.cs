@@ -71,14 +71,14 @@ namespace CYVADEX.UserControls
 			mTB_OGRN.ReadOnly = _isReadOnly;
 			estMDP_OGRNDate.ReadOnly = _isReadOnly;
 			pB_HistoryStaffPhoto.Enabled = !_isReadOnly;
-			cyvaDex_CheckBox_HasRadio.Enabled = !_isReadOnly;
+			esT_CheckBox_HasRadio.Enabled = !_isReadOnly;
 			textBoxPIN.Enabled = !_isReadOnly;
 
 			// Editable only in edit mode and when the record is a Staff whose Organization has a
 			// City with YandexEnabled equal to 1. Each null check must precede the next cast, so a
 			// missing object, organization or city leaves the box disabled instead of throwing.
 			// Any other YandexEnabled value, such as 0 or 2, also disables it.
-			cyvaDex_CheckBox_HideYandexOrder.Enabled =
+			esT_CheckBox_HideYandexOrder.Enabled =
 				!_isReadOnly 
 				&& estObject != null 
 				&& ((Staff) estObject).Organization != null

@@ -237,7 +237,7 @@ namespace CYVADEX.UserControls
 
                 // The home phone box accepts both WORK and HOME patterns for the organisation's
                 // town and city, sorted together. The mobile boxes accept HOME patterns only.
-                EST_TB_PhoneHome.PhList = ListPhoneNumberPattern.getList(EnumPhoneType.WORK, staff.Organization.TownId, staff.Organization.CityId);
+                EST_TB_PhoneHome.PhList = ListPhoneNumberPattern.getList(EnumPhoneType.Local, staff.Organization.TownId, staff.Organization.CityId);
                 EST_TB_PhoneHome.PhList.AddRange(ListPhoneNumberPattern.getList(EnumPhoneType.City, staff.Organization.TownId, staff.Organization.CityId));
                 EST_TB_PhoneHome.PhList.Sort(new PhonePatternComparer());
                 EST_TB_PhoneHome.Text = ListPhoneNumberPattern.convert_DBToPattern(staff.PhoneHome, staff.Organization.CityId, staff.Organization);
@@ -449,9 +449,9 @@ namespace CYVADEX.UserControls
                 // Whether roles are visible depends on whether the user is editing their own
                 // record or someone else's. Editing them needs the separate ComputerEditRole
                 // right.
-                listBox_Role.Visible = (staff.Id == util.Global.UserId) ? cyvadex.core.Data.Access.CheckAction(EnumDBAction.ComputerEditRoleSelf) : cyvadex.core.Data.Access.CheckAction(EnumDBAction.ComputerEditRoleOther);
+                listBox_Role.Visible = (staff.Id == util.Global.UserId) ? cyvadex.core.Data.Access.CheckAction(EnumDBAction.USER_ROLE_READ_OWN) : cyvadex.core.Data.Access.CheckAction(EnumDBAction.USER_ROLE_GET_LIST);
 
-                listBox_Role.Enabled = cyvadex.core.Data.Access.CheckAction(EnumDBAction.ComputerEditRole);
+                listBox_Role.Enabled = cyvadex.core.Data.Access.CheckAction(EnumDBAction.ACCESS_EDIT);
                 SetControlColors(this.listBox_Role, ListStaff.Get().IsCorrectProperty(staff, (EnumStaffProperties)this.listBox_Role.Tag), false);
 
                 mTB_DriverLic_Category.Text = staff.LicenseCategory;
@@ -497,7 +497,7 @@ namespace CYVADEX.UserControls
                 {
                     // otOffice.Tag2 holds office ids in the same order as the names in cB_1Office.
                     // The index in one list maps to the other.
-                    otOffice = new EST_ObjectTag(EnumStaffProperties.OFFICE, new List<string>());
+                    otOffice = new EST_ObjectTag(EnumStaffProperties.driver_Office, new List<string>());
                     cB_1Office.Items.Clear();
 
                     foreach (Office ost in ListOffice.Get())
@@ -569,7 +569,7 @@ namespace CYVADEX.UserControls
                     }
 
                     ucCarList = new UC_ObjectList(EnumDBObjectType.Car, ListCar.Get(), staff);
-                    ucCarList.Tag = EnumStaffProperties.EXECUTOR_CAR;
+                    ucCarList.Tag = EnumStaffProperties.driver_ListCar;
                     ucCarList._ObjectListChanged += new EventHandler(this._onPropertyChange);
                     ucCarList._MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(ucCarList_MouseDoubleClick);
                     ucCarList._KeyDown += new System.Windows.Forms.KeyEventHandler(ucCarList_KeyDown);
@@ -670,7 +670,7 @@ namespace CYVADEX.UserControls
                 bSmartChange = false;
 
                 button_SendInvite.Visible = staff.IsDriver;
-                button_SendInvite.Enabled = (cyvadex.core.Data.Access.CheckAction(EnumDBAction.LoginInfoSend)) && (staff.Id.Length > 0);
+                button_SendInvite.Enabled = (cyvadex.core.Data.Access.CheckAction(EnumDBAction.SMS_SEND_INVITE)) && (staff.Id.Length > 0);
 
                 bSendMessage.Visible = staff.IsDriver;
                 bSendMessage.Enabled = button_SendInvite.Enabled;

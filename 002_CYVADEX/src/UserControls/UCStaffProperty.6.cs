@@ -36,7 +36,7 @@ namespace CYVADEX.UserControls
             switch (enumTag)
             {
                 // Личная информация
-                case cyvadex.core.Enums.EnumStaffProperties.FirstName:
+                case cyvadex.core.Enums.EnumStaffProperties.common_FirstName:
                     ((Staff)estObject).FirstName = ((TextBoxBase)sender).Text.Length == 0 ? null : ((TextBoxBase)sender).Text;
                     // A surname change must reach the login box when the login is tied to the
                     // name, so the name checkbox handler is run again with the text box as sender.
@@ -44,31 +44,31 @@ namespace CYVADEX.UserControls
                     cB_CorrFIO_CheckedChanged(sender, EventArgs.Empty);
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.LastName:
+                case cyvadex.core.Enums.EnumStaffProperties.common_LastName:
                     ((Staff)estObject).LastName = ((TextBoxBase)sender).Text.Length == 0 ? null : ((TextBoxBase)sender).Text;
                     cB_CorrFIO_CheckedChanged(sender, EventArgs.Empty);
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.MiddleName:
+                case cyvadex.core.Enums.EnumStaffProperties.common_MiddleName:
                     ((Staff)estObject).MiddleName = ((TextBoxBase)sender).Text.Length == 0 ? null : ((TextBoxBase)sender).Text;
                     cB_CorrFIO_CheckedChanged(sender, EventArgs.Empty);
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.Email:
+                case cyvadex.core.Enums.EnumStaffProperties.common_Email:
                     ((Staff)estObject).Email = ((TextBoxBase)sender).Text.Length == 0 ? null : ((TextBoxBase)sender).Text;
                     break;
 
 
                 // Адрес проживания
 
-                case cyvadex.core.Enums.EnumStaffProperties.AddrReg:
+                case cyvadex.core.Enums.EnumStaffProperties.common_AddrReg_City:
                     ((Staff)estObject).AddrRegCity = ((TextBoxBase)sender).Text.Length == 0 ? null : ((TextBoxBase)sender).Text;
                     // Registration address edits are copied to the actual address while the "same
                     // as registration" box is checked.
                     cB_CorrRes_CheckedChanged(sender, EventArgs.Empty);
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.AddrRegStreet:
+                case cyvadex.core.Enums.EnumStaffProperties.common_AddrReg_Street:
                     ((Staff)estObject).AddrRegStreet = ((CYVADEX.ESTControls.BralaFen)sender).Text.Length == 0 ? null : ((CYVADEX.ESTControls.BralaFen)sender).Text;
                     // The street list is filtered by city only when the city combo is visible and
                     // its text matches a known city; otherwise the filter runs with no city, over
@@ -81,23 +81,23 @@ namespace CYVADEX.UserControls
                     cB_CorrRes_CheckedChanged(sender, EventArgs.Empty);
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.AddrRegHouse:
+                case cyvadex.core.Enums.EnumStaffProperties.common_AddrReg_House:
                     ((Staff)estObject).ParseAddrReg_House = ((CYVADEX.ESTControls.EST_TextBox)sender).Text.Length == 0 ? null : ((CYVADEX.ESTControls.EST_TextBox)sender).Text;
                     cB_CorrRes_CheckedChanged(sender, EventArgs.Empty);
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.AddrRegApart:
+                case cyvadex.core.Enums.EnumStaffProperties.common_AddrReg_Flat:
                     ((Staff)estObject).AddrRegFlat = ((CYVADEX.ESTControls.EST_TextBox)sender).Text.Length == 0 ? null : ((CYVADEX.ESTControls.EST_TextBox)sender).Text;
                     cB_CorrRes_CheckedChanged(sender, EventArgs.Empty);
                     break;
 
 
                 // Адрес фактического проживания
-                case cyvadex.core.Enums.EnumStaffProperties.AddrFact:
+                case cyvadex.core.Enums.EnumStaffProperties.common_AddrFact_City:
                     ((Staff)estObject).AddrFactCity = ((TextBoxBase)sender).Text.Length == 0 ? null : ((TextBoxBase)sender).Text;
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.AddrFactStreet:
+                case cyvadex.core.Enums.EnumStaffProperties.common_AddrFact_Street:
                     ((Staff)estObject).AddrFactStreet = ((CYVADEX.ESTControls.BralaFen)sender).Text.Length == 0 ? null : ((CYVADEX.ESTControls.BralaFen)sender).Text;
                     // Same city-scoped street filtering as the registration street, using the
                     // actual-address city combo.
@@ -108,17 +108,17 @@ namespace CYVADEX.UserControls
                         Init_Filter_Address((CYVADEX.ESTControls.BralaFen)sender, ((CYVADEX.ESTControls.BralaFen)sender).Filter, null);
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.AddrFactHouse:
+                case cyvadex.core.Enums.EnumStaffProperties.common_AddrFact_House:
                     ((Staff)estObject).ParseAddrFact_House = ((CYVADEX.ESTControls.EST_TextBox)sender).Text.Length == 0 ? null : ((CYVADEX.ESTControls.EST_TextBox)sender).Text;
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.AddrFactApart:
+                case cyvadex.core.Enums.EnumStaffProperties.common_AddrFact_Flat:
                     ((Staff)estObject).AddrFactFlat = ((CYVADEX.ESTControls.EST_TextBox)sender).Text.Length == 0 ? null : ((CYVADEX.ESTControls.EST_TextBox)sender).Text;
                     break;
 
 
                 // Панель «Логин»
-                case cyvadex.core.Enums.EnumStaffProperties.Login:
+                case cyvadex.core.Enums.EnumStaffProperties.user_Login:
                     ((Staff)estObject).UserName = ((TextBoxBase)sender).Text.Length == 0 ? null : ((TextBoxBase)sender).Text;
                     // Changing the login re-checks both password boxes, since their validity is
                     // judged together with the login.
@@ -126,29 +126,29 @@ namespace CYVADEX.UserControls
                     _Validating(tB_PasswordReply, new CancelEventArgs());
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.Password:
+                case cyvadex.core.Enums.EnumStaffProperties.user_Password:
                     ((Staff)estObject).sPassword = ((TextBoxBase)sender).Text.Length == 0 ? null : ((TextBoxBase)sender).Text;
                     // Password and its repeat are checked against each other, so editing one
                     // re-validates the other.
                     _Validating(tB_PasswordReply, new CancelEventArgs());
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.PasswordReply:
+                case cyvadex.core.Enums.EnumStaffProperties.user_PasswordReply:
                     ((Staff)estObject).sPasswordReply = ((TextBoxBase)sender).Text.Length == 0 ? null : ((TextBoxBase)sender).Text;
                     _Validating(tB_Password, new CancelEventArgs());
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.IsLocked:
+                case cyvadex.core.Enums.EnumStaffProperties.user_Lock:
                     ((Staff)estObject).UserLocked = ((CheckBox)sender).Checked;
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.UserPhone:
+                case cyvadex.core.Enums.EnumStaffProperties.user_PhoneNumber:
                     ((Staff)estObject).UserPhoneNumber = ((ComboBox)sender).Text;
                     break;
 
                 // The role list is rebuilt from the current selection each time: clear then add,
                 // so nothing is duplicated and deselected roles drop out.
-                case cyvadex.core.Enums.EnumStaffProperties.Role:
+                case cyvadex.core.Enums.EnumStaffProperties.user_Role:
                     ((Staff)estObject).Roles.Clear();
                     foreach (var role in ((ListBox)sender).SelectedItems)
                     {
@@ -157,7 +157,7 @@ namespace CYVADEX.UserControls
                     break;
 
                 // Общая информация
-                case cyvadex.core.Enums.EnumStaffProperties.Birth:
+                case cyvadex.core.Enums.EnumStaffProperties.common_BirthDate:
                     // The date picker reports DateTime.MinValue for an empty date; that is stored
                     // as null rather than as a real date.
                     if (((CYVADEX.ESTControls.EST_MaskedDatePicker)sender).Value == DateTime.MinValue)
@@ -172,19 +172,19 @@ namespace CYVADEX.UserControls
                     _Validating(EST_MDP_2_AcceptDate, new CancelEventArgs());
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.BirthPlace:
+                case cyvadex.core.Enums.EnumStaffProperties.common_BirthPlace:
                     ((Staff)estObject).BirthPlace = ((TextBoxBase)sender).Text.Length == 0 ? null : ((TextBoxBase)sender).Text;
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.PensionInsuranceNumber:
+                case cyvadex.core.Enums.EnumStaffProperties.common_PensionInsurance:
                     ((Staff)estObject).PensionInsurance = ((TextBoxBase)sender).Text.Length == 0 ? null : ((TextBoxBase)sender).Text;
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.TaxNumber:
+                case cyvadex.core.Enums.EnumStaffProperties.common_TaxNum:
                     ((Staff)estObject).TaxNum = ((CYVADEX.ESTControls.EST_TextBox)sender).Text.Length == 0 ? null : ((CYVADEX.ESTControls.EST_TextBox)sender).Text;
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.PhoneHand:
+                case cyvadex.core.Enums.EnumStaffProperties.common_PhoneHome:
                     // An empty or whitespace-only phone is stored as null; anything else is
                     // converted from the display pattern to the stored form using the
                     // organization's city. This path requires Organization to be set on the
@@ -195,14 +195,14 @@ namespace CYVADEX.UserControls
                     ((Staff)estObject).PhoneHome = sPhoneHome;
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.PhoneMobile:
+                case cyvadex.core.Enums.EnumStaffProperties.common_PhoneMobile:
                     string sPhoneMobile = null;
                     if (!string.IsNullOrWhiteSpace(((CYVADEX.ESTControls.EST_TextBox)sender).Text))
                         sPhoneMobile = ListPhoneNumberPattern.convert_PatternToDB(((CYVADEX.ESTControls.EST_TextBox)sender).Text, ((Staff)estObject).Organization.CityId, ((Staff)estObject).Organization);
                     ((Staff)estObject).PhoneMobile = sPhoneMobile;
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.PhoneMobileAlternative:
+                case cyvadex.core.Enums.EnumStaffProperties.common_PhoneMobileAlternative:
                     string sPhoneMobileAlternative = null;
                     if (!string.IsNullOrWhiteSpace(((CYVADEX.ESTControls.EST_TextBox)sender).Text))
                         sPhoneMobileAlternative = ListPhoneNumberPattern.convert_PatternToDB(((CYVADEX.ESTControls.EST_TextBox)sender).Text, ((Staff)estObject).Organization.CityId, ((Staff)estObject).Organization);
@@ -210,7 +210,7 @@ namespace CYVADEX.UserControls
                     break;
 
                 // Документ
-                case cyvadex.core.Enums.EnumStaffProperties.PassportSer:
+                case cyvadex.core.Enums.EnumStaffProperties.common_PassportSer:
                     ((Staff)estObject).PassportSer = ((CYVADEX.ESTControls.EST_TextBox)sender).Text.Length == 0 ? null : ((CYVADEX.ESTControls.EST_TextBox)sender).Text;
                     // Passport series, number, issuing code, issuer and issue date are validated
                     // as a group, so editing any one re-checks the others.
@@ -220,7 +220,7 @@ namespace CYVADEX.UserControls
                     _Validating(EST_MDP_Passport_DateIssued, new CancelEventArgs());
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.PassportNum:
+                case cyvadex.core.Enums.EnumStaffProperties.common_PassportNum:
                     ((Staff)estObject).PassportNum = ((CYVADEX.ESTControls.EST_TextBox)sender).Text.Length == 0 ? null : ((CYVADEX.ESTControls.EST_TextBox)sender).Text;
                     _Validating(mTB_Passport_DivCode, new CancelEventArgs());
                     _Validating(EST_TB_PassportSer, new CancelEventArgs());
@@ -228,7 +228,7 @@ namespace CYVADEX.UserControls
                     _Validating(EST_MDP_Passport_DateIssued, new CancelEventArgs());
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.PassportPlaceCode:
+                case cyvadex.core.Enums.EnumStaffProperties.common_Passport_DivCode:
                     ((Staff)estObject).DocPlaceCode = ((TextBoxBase)sender).Text.Length == 0 ? null : ((TextBoxBase)sender).Text;
                     cyvadex.core.Data.DocPlace curDocPlace = null;
                     // Only a complete 7-character code is looked up in ListDocPlace; a shorter or
@@ -247,7 +247,7 @@ namespace CYVADEX.UserControls
                     _Validating(EST_MDP_Passport_DateIssued, new CancelEventArgs());
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.PassportPlace:
+                case cyvadex.core.Enums.EnumStaffProperties.common_Passport_Issued:
                     ((Staff)estObject).DocPlace = ((TextBoxBase)sender).Text.Length == 0 ? null : ((TextBoxBase)sender).Text;
                     _Validating(mTB_Passport_DivCode, new CancelEventArgs());
                     _Validating(EST_TB_PassportNum, new CancelEventArgs());
@@ -255,7 +255,7 @@ namespace CYVADEX.UserControls
                     _Validating(EST_MDP_Passport_DateIssued, new CancelEventArgs());
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.PassportData:
+                case cyvadex.core.Enums.EnumStaffProperties.common_Passport_DateIssued:
                     if (((CYVADEX.ESTControls.EST_MaskedDatePicker)sender).Value == DateTime.MinValue)
                         ((Staff)estObject).DocDate = null;
                     else
@@ -268,11 +268,11 @@ namespace CYVADEX.UserControls
 
 
                 // Дополнительно
-                case cyvadex.core.Enums.EnumStaffProperties.Info:
+                case cyvadex.core.Enums.EnumStaffProperties.common_Info:
                     ((Staff)estObject).StaffInfo = ((RichTextBox)sender).Text;
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.AcceptDate:
+                case cyvadex.core.Enums.EnumStaffProperties.common_AcceptDate:
                     if (((CYVADEX.ESTControls.EST_MaskedDatePicker)sender).Value == DateTime.MinValue)
                         ((Staff)estObject).AcceptDate = null;
                     else
@@ -281,22 +281,22 @@ namespace CYVADEX.UserControls
 
 
                 // Права
-                case cyvadex.core.Enums.EnumStaffProperties.LicenseCategory:
+                case cyvadex.core.Enums.EnumStaffProperties.common_DriverLicenseCategory:
                     ((Staff)estObject).LicenseCategory = ((TextBoxBase)sender).Text.Length == 0 ? null : ((TextBoxBase)sender).Text;
                     break;
 
                 // The licence series is forced to upper case before it is stored. Writing Text
                 // back can raise this handler again, but then the text is already upper case.
-                case cyvadex.core.Enums.EnumStaffProperties.LicenseSerial:
+                case cyvadex.core.Enums.EnumStaffProperties.common_DriverLicenseSeries:
                     ((CYVADEX.ESTControls.EST_TextBox)sender).Text = ((CYVADEX.ESTControls.EST_TextBox)sender).Text.ToUpper();
                     ((Staff)estObject).LicenseSer = ((CYVADEX.ESTControls.EST_TextBox)sender).Text.Length == 0 ? null : ((CYVADEX.ESTControls.EST_TextBox)sender).Text;
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.LicenseNumber:
+                case cyvadex.core.Enums.EnumStaffProperties.common_DriverLicenseNumber:
                     ((Staff)estObject).LicenseNum = ((CYVADEX.ESTControls.EST_TextBox)sender).Text.Length == 0 ? null : ((CYVADEX.ESTControls.EST_TextBox)sender).Text;
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.LicenseBegin:
+                case cyvadex.core.Enums.EnumStaffProperties.common_DriverLicenseDateBegin:
                     if (((CYVADEX.ESTControls.EST_MaskedDatePicker)sender).Value == DateTime.MinValue)
                         ((Staff)estObject).LicenseBegin = null;
                     else
@@ -306,7 +306,7 @@ namespace CYVADEX.UserControls
                     _Validating(EST_MDP_DriverLic_ReallyBefore, new CancelEventArgs());
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.LicenseEnd:
+                case cyvadex.core.Enums.EnumStaffProperties.common_DriverLicenseDateEnd:
                     if (((CYVADEX.ESTControls.EST_MaskedDatePicker)sender).Value == DateTime.MinValue)
                         ((Staff)estObject).LicenseEnd = null;
                     else
@@ -314,13 +314,13 @@ namespace CYVADEX.UserControls
                     _Validating(EST_MDP_DriverLic_DateIssued, new CancelEventArgs());
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.LicensePlace:
+                case cyvadex.core.Enums.EnumStaffProperties.common_DriverLicensePlace:
                     ((Staff)estObject).LicensePlace = ((TextBoxBase)sender).Text.Length == 0 ? null : ((TextBoxBase)sender).Text;
                     break;
 
 
                 // Позывной
-                case cyvadex.core.Enums.EnumStaffProperties.Callsign:
+                case cyvadex.core.Enums.EnumStaffProperties.driver_Callsign:
                     // A plain ComboBox stores the text as it is; an BralaFen has its callsign
                     // list filtered by the typed text first.
                     if (sender is ComboBox)
@@ -332,7 +332,7 @@ namespace CYVADEX.UserControls
                     }
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.IsWithoutCar:
+                case cyvadex.core.Enums.EnumStaffProperties.driver_IsWithoutCar:
                     // An unchecked box stores null, not false, so the record has only two states:
                     // true or unset.
                     if (((CYVADEX.ESTControls.EST_CheckBox)sender).Checked)
@@ -343,7 +343,7 @@ namespace CYVADEX.UserControls
 
 
                 // Организация
-                case cyvadex.core.Enums.EnumStaffProperties.Office:
+                case cyvadex.core.Enums.EnumStaffProperties.driver_Office:
                     // otOffice.Tag2 holds office IDs parallel to the items of cB_1Office; with no
                     // selection the ID is an empty string.
                     string strOfficeID = (cB_1Office.SelectedIndex < 0 ? "" : ((List<string>)otOffice.Tag2)[cB_1Office.SelectedIndex]);
@@ -359,22 +359,22 @@ namespace CYVADEX.UserControls
                     break;
 
                 // This cast assumes cB_City always has a City selected when it raises the event.
-                case cyvadex.core.Enums.EnumStaffProperties.City:
+                case cyvadex.core.Enums.EnumStaffProperties.driver_City:
                     ((Staff)estObject).CityId = ((City)cB_City.SelectedItem).Id;
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.MedicalCertificateDate:
+                case cyvadex.core.Enums.EnumStaffProperties.medical_certificate_dt:
                     if (((CYVADEX.ESTControls.EST_MaskedDatePicker)sender).Value == DateTime.MinValue)
                         ((Staff)estObject).MedicalCertificateDate = null;
                     else
                         ((Staff)estObject).MedicalCertificateDate = ((CYVADEX.ESTControls.EST_MaskedDatePicker)sender).Value;
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.MedicalCertificateSerNum:
+                case cyvadex.core.Enums.EnumStaffProperties.medical_certificate_ser_num:
                     ((Staff)estObject).MedicalCertificateSerNum = ((TextBoxBase)sender).Text.Length == 0 ? null : ((TextBoxBase)sender).Text;
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.MedicalCertificateYear:
+                case cyvadex.core.Enums.EnumStaffProperties.medical_certificate_year:
                     {
                         int tmpYear;
                         // Year text that does not parse as an integer, including empty text,
@@ -386,26 +386,26 @@ namespace CYVADEX.UserControls
                         break;
                     }
 
-                case cyvadex.core.Enums.EnumStaffProperties.OGRNDate:
+                case cyvadex.core.Enums.EnumStaffProperties.common_OGRNDate:
                     if (((CYVADEX.ESTControls.EST_MaskedDatePicker)sender).Value == DateTime.MinValue)
                         ((Staff)estObject).OGRNDate = null;
                     else
                         ((Staff)estObject).OGRNDate = ((CYVADEX.ESTControls.EST_MaskedDatePicker)sender).Value;
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.PensionNum:
+                case cyvadex.core.Enums.EnumStaffProperties.common_OGRN:
                     ((Staff)estObject).OGRN = ((TextBoxBase)sender).Text.Length == 0 ? null : ((TextBoxBase)sender).Text;
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.FromRadioCenter:
+                case cyvadex.core.Enums.EnumStaffProperties.driver_HasRadio:
                     ((Staff)estObject).HasRadio = ((CYVADEX.ESTControls.EST_CheckBox)sender).Checked;
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.Gender:
+                case cyvadex.core.Enums.EnumStaffProperties.gender:
                     ((Staff)estObject).Gender = (cyvadex.core.Enums.EnumStaffGender)(((ComboBox)sender).SelectedIndex);
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.PIN:
+                case cyvadex.core.Enums.EnumStaffProperties.pin:
                     ((Staff)estObject).PIN = ((TextBoxBase)sender).Text.Trim().Length == 0
                         ? (String)null
                         : ((TextBoxBase)sender).Text.Trim();
@@ -417,11 +417,11 @@ namespace CYVADEX.UserControls
 
                 // Photo and video are tagged controls but change no field here; the validation and
                 // OnChanged below still run.
-                case cyvadex.core.Enums.EnumStaffProperties.Photo:
-                case cyvadex.core.Enums.EnumStaffProperties.Video:
+                case cyvadex.core.Enums.EnumStaffProperties.common_Photo:
+                case cyvadex.core.Enums.EnumStaffProperties.common_Video:
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.City_Res:
+                case cyvadex.core.Enums.EnumStaffProperties.common_AddrReg_City_select:
                     // The city is stored first as typed and the city list is filtered by it. If
                     // the text matches a known city, the street, house and flat are cleared and
                     // the stored name is replaced by the canonical city name.
@@ -442,7 +442,7 @@ namespace CYVADEX.UserControls
                     }
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.City_Fact:
+                case cyvadex.core.Enums.EnumStaffProperties.common_AddrFact_City_select:
                     string sCity_Fact = String.IsNullOrEmpty((sender as CYVADEX.ESTControls.BralaFen).Text) ? null : (sender as CYVADEX.ESTControls.BralaFen).Text.Trim();
                     ((Staff)estObject).AddrFactCity = sCity_Fact;
                     Init_Filter_City(est_cbPlaceFactCity, sCity_Fact, false);
@@ -458,7 +458,7 @@ namespace CYVADEX.UserControls
                     }
                     break;
 
-                case cyvadex.core.Enums.EnumStaffProperties.Null:
+                case cyvadex.core.Enums.EnumStaffProperties.None:
                 case cyvadex.core.Enums.EnumStaffProperties.Guid:
                 case cyvadex.core.Enums.EnumStaffProperties.PlacementEnd:
                 default:
@@ -467,7 +467,7 @@ namespace CYVADEX.UserControls
                     cyvadex.core.Utils.Global.Logger.MessageError(String.Concat("<staffProperty::_onPropertyChange> Неизвестный тэг контрола", enumTag));
                     break;
             }
-            if (enumTag == cyvadex.core.Enums.EnumStaffProperties.IsLocked)
+            if (enumTag == cyvadex.core.Enums.EnumStaffProperties.user_Lock)
             {
                 // For the lock checkbox the enter logic is run again so the highlight and saved
                 // previous value follow the new state.

@@ -35,15 +35,15 @@ namespace CYVADEX.UserControls
             switch (pType)
             {
                 // Leaving any identity or callsign field rechecks the history.
-                case EnumStaffProperties.CallsignDate:
-                case EnumStaffProperties.CallsignType:
-                case EnumStaffProperties.Callsign:
-                case EnumStaffProperties.LastName:
-                case EnumStaffProperties.FirstName:
-                case EnumStaffProperties.MiddleName:
-                case EnumStaffProperties.BirthDate:
-                case EnumStaffProperties.DriverLic_Number:
-                case EnumStaffProperties.DriverLic_End:
+                case EnumStaffProperties.driver_CallsignDate:
+                case EnumStaffProperties.driver_CallsignType:
+                case EnumStaffProperties.driver_Callsign:
+                case EnumStaffProperties.common_LastName:
+                case EnumStaffProperties.common_FirstName:
+                case EnumStaffProperties.common_MiddleName:
+                case EnumStaffProperties.common_BirthDate:
+                case EnumStaffProperties.common_DriverLicenseNumber:
+                case EnumStaffProperties.common_DriverLicenseDateEnd:
                     CheckHistory();
                     break;
                 case EnumStaffProperties.ContactName:
@@ -67,7 +67,7 @@ namespace CYVADEX.UserControls
         {
             var oCar = new Car();
             ListCar.Get().Add(oCar);
-            var oObjProperty = new FObjectProperty(oCar.CopyOf());
+            var oObjProperty = new FObjectProperty((EST_BASE)oCar.CopyOf());
             oObjProperty.ShowDialog(this);
         }
 
@@ -77,7 +77,7 @@ namespace CYVADEX.UserControls
 
         private void tSB_CarAdd_Click(object sender, System.EventArgs e)
         {
-            if (!Access.CheckAction(EnumDBAction.Staff_EditCarList))
+            if (!Access.CheckAction(EnumDBAction.STAFF_UPDATE))
                 return;
             // A new record has no Id yet. It is validated and then saved first, because the car
             // dialog needs the staff Id. If validation or the save fails, the method stops at the
@@ -154,7 +154,7 @@ namespace CYVADEX.UserControls
 
         private void tSB_CarDelete_Click(object sender, System.EventArgs e)
         {
-            if (!Access.CheckAction(EnumDBAction.Staff_EditCarList))
+            if (!Access.CheckAction(EnumDBAction.STAFF_UPDATE))
                 return;
             if (DialogResult.Yes ==
                 MessageBox.Show(LocalizationStrings.CommonStrings.DELETE_DRIVER_CAR_CONFIRMATION,
@@ -361,7 +361,7 @@ namespace CYVADEX.UserControls
 
         private void tSB_MakeDefault_Click(object sender, System.EventArgs e)
         {
-            if (!Access.CheckAction(EnumDBAction.Staff_EditCarList))
+            if (!Access.CheckAction(EnumDBAction.STAFF_UPDATE))
                 return;
             string sOldDefaultCarId = ((Staff) estObject).sCarId;
             if (sOldDefaultCarId == null)
@@ -385,7 +385,7 @@ namespace CYVADEX.UserControls
             if (sOldDefaultCarId.Length != 0)
             {
                 _onPropertyChange(ucCarList, e);
-                ucCarList._Refresh(ET_ActionType.ActUpdAlias,
+                ucCarList._Refresh(ET_ActionType.Update,
                     ListCar.Get().Find(sOldDefaultCarId), true);
             }
         }
@@ -396,15 +396,15 @@ namespace CYVADEX.UserControls
 
         private void tSB_Change_Click(object sender, System.EventArgs e)
         {
-            if (!Access.CheckAction(EnumDBAction.Staff_EditCarList))
+            if (!Access.CheckAction(EnumDBAction.STAFF_UPDATE))
                 return;
             foreach (string Id in ucCarList._getSelectedObjects())
             {
                 // The dialog edits a copy, and the grid is then refreshed with that copy.
-                EST_BASE oCarCopy = ListCar.Get().Find(Id).CopyOf();
+                EST_BASE oCarCopy = (EST_BASE)ListCar.Get().Find(Id).CopyOf();
                 var oObjProperty = new FObjectProperty(oCarCopy);
                 oObjProperty.ShowDialog(this);
-                ucCarList._Refresh(ET_ActionType.ActInsAlias, oCarCopy);
+                ucCarList._Refresh(ET_ActionType.Create, oCarCopy);
                 break;
             }
         }
@@ -494,7 +494,7 @@ namespace CYVADEX.UserControls
                             OnComplete(oSt);
                         }
                         else
-                            App._T_Options.SelectIncorrectControl(this, EnumDBObjectType.otCallsign, estObject);
+                            App._T_Options.SelectIncorrectControl(this, EnumDBObjectType.Staff, estObject);
                     }
                     else
                     {
@@ -641,7 +641,7 @@ namespace CYVADEX.UserControls
                             OnComplete(oSt);
                         }
                         else
-                            App._T_Options.SelectIncorrectControl(this, EnumDBObjectType.otCallsign, estObject);
+                            App._T_Options.SelectIncorrectControl(this, EnumDBObjectType.Staff, estObject);
                     }
                     break;
             }
@@ -656,7 +656,7 @@ namespace CYVADEX.UserControls
             if ((e.KeyCode == App._T_Options.DB_ACTION_STAFF_ADD_CAR.kHotkey) ||
                 (e.KeyCode == App._T_Options.DB_ACTION_STAFF_ADD_CAR.kAltHotkey))
             {
-                if (Access.CheckAction(EnumDBAction.Staff_EditCarList))
+                if (Access.CheckAction(EnumDBAction.STAFF_UPDATE))
                 {
                     tSB_CarAdd_Click(sender, EventArgs.Empty);
                     return;
@@ -665,7 +665,7 @@ namespace CYVADEX.UserControls
             if ((e.KeyCode == App._T_Options.DB_ACTION_STAFF_DELETE_CAR.kHotkey) ||
                 (e.KeyCode == App._T_Options.DB_ACTION_STAFF_DELETE_CAR.kAltHotkey))
             {
-                if (Access.CheckAction(EnumDBAction.Staff_EditCarList))
+                if (Access.CheckAction(EnumDBAction.STAFF_UPDATE))
                 {
                     tSB_CarDelete_Click(sender, EventArgs.Empty);
                     return;
@@ -673,7 +673,7 @@ namespace CYVADEX.UserControls
             }
             if (e.KeyCode == App._T_Options.DB_ACTION_STAFF_SET_DEFAULT_CAR.kHotkey)
             {
-                if (Access.CheckAction(EnumDBAction.Staff_EditCarList))
+                if (Access.CheckAction(EnumDBAction.STAFF_UPDATE))
                 {
                     e.Handled = true;
                     tSB_MakeDefault_Click(sender, EventArgs.Empty);
@@ -682,7 +682,7 @@ namespace CYVADEX.UserControls
             }
             if ((e.KeyCode == Keys.Return) || (e.KeyCode == Keys.F4))
             {
-                if (Access.CheckAction(EnumDBAction.Staff_EditCarList))
+                if (Access.CheckAction(EnumDBAction.STAFF_UPDATE))
                 {
                     e.Handled = true;
                     tSB_Change_Click(sender, EventArgs.Empty);
@@ -737,7 +737,7 @@ namespace CYVADEX.UserControls
         {
             if (_bValidated &&
                    estObject != null &&
-                    (EnumStaffProperties) ((Control) _sender).Tag == EnumStaffProperties.DriverLic_Begin)
+                    (EnumStaffProperties) ((Control) _sender).Tag == EnumStaffProperties.common_DriverLicenseDateBegin)
             {
                 // A valid licence start proposes an end date 10 years later, so a start of
                 // 2015-03-01 gives 2025-03-01. This overwrites any end already entered.

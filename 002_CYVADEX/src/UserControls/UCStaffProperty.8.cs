@@ -46,14 +46,14 @@ namespace CYVADEX.UserControls
 			if (ResultAddress != null)
 				switch (StaffPropertyTag)
 				{
-					case EnumStaffProperties.AddrRegStreet:
+					case EnumStaffProperties.common_AddrReg_Street:
 						((ESTControls.BralaFen)_sender).Text = ResultAddress.FullStreetWithSufix(((Staff)estObject).Organization.SettlementId);
 						((Staff)estObject).AddrRegStreet = ResultAddress.FullStreetWithSufix(((Staff)estObject).Organization.SettlementId);
 						// Changing the registered street reruns the same-address handler so the
 						// actual address can follow it.
 						this.cB_CorrRes_CheckedChanged(this.EST_CB_PlaceFact_Street, EventArgs.Empty);
 						break;
-					case EnumStaffProperties.AddrFactStreet:
+					case EnumStaffProperties.common_AddrFact_Street:
 						((ESTControls.BralaFen)_sender).Text = ResultAddress.FullStreetWithSufix(((Staff)estObject).Organization.SettlementId);
 						((Staff)estObject).AddrFactStreet = ResultAddress.FullStreetWithSufix(((Staff)estObject).Organization.SettlementId);
 						break;
@@ -99,10 +99,10 @@ namespace CYVADEX.UserControls
 
 				switch (esPropertyId)
 				{
-					case EnumStaffProperties.AddrRegCity:
+					case EnumStaffProperties.common_AddrReg_City_select:
 						((Staff)estObject).AddrRegCity = _new_city;
 						break;
-					case EnumStaffProperties.AddrFactCity:
+					case EnumStaffProperties.common_AddrFact_City_select:
 						((Staff)estObject).AddrFactCity = _new_city;
 						break;
 				}
@@ -115,7 +115,7 @@ namespace CYVADEX.UserControls
 				{
 					switch (esPropertyId)
 					{
-						case EnumStaffProperties.AddrRegCity:
+						case EnumStaffProperties.common_AddrReg_City_select:
 							((Staff)estObject).AddrRegCity = c.CityName;
 							EST_CB_PlaceRes_Street.Items.Clear();
 							EST_CB_PlaceRes_Street.Text = null;
@@ -123,7 +123,7 @@ namespace CYVADEX.UserControls
 							tB_PlaceRes_Apart.Clear();
 							cB_CorrRes_CheckedChanged(null, EventArgs.Empty);
 							break;
-						case EnumStaffProperties.AddrFactCity:
+						case EnumStaffProperties.common_AddrFact_City_select:
 							((Staff)estObject).AddrFactCity = c.CityName;
 							EST_CB_PlaceFact_Street.Items.Clear();
 							EST_CB_PlaceFact_Street.Text = null;
@@ -143,10 +143,10 @@ namespace CYVADEX.UserControls
 				// value.
 				switch (esPropertyId)
 				{
-					case EnumStaffProperties.AddrRegCity:
+					case EnumStaffProperties.common_AddrReg_City_select:
 						this._onPropertyChange(EST_CB_PlaceRes_Street, null);
 						break;
-					case EnumStaffProperties.AddrFactCity:
+					case EnumStaffProperties.common_AddrFact_City_select:
 						this._onPropertyChange(EST_CB_PlaceFact_Street, null);
 						break;
 				}
@@ -206,7 +206,7 @@ namespace CYVADEX.UserControls
 							{
 								_ST_AddressFilter order = new _ST_AddressFilter((FindStreet)item);
 
-								order.FilterType = _ET_AddressFilterType.aft_Street;
+								order.FilterType = _ET_AddressFilterType.Street;
 
 								int iColor = Convert.ToInt32(order.FilterType);
 								// Local-area entries get their colour code shifted by 1000 so they
@@ -401,7 +401,7 @@ namespace CYVADEX.UserControls
 		{
 			if (!(ucPeriodPaymentInstanceList._prpCurrentObject == null))
 			{
-				var fPropertyDialog = new FObjectProperty(ucPeriodPaymentInstanceList._prpCurrentObject.CopyOf(), EnumObjectPropertyMode.One);
+				var fPropertyDialog = new FObjectProperty((EST_BASE)ucPeriodPaymentInstanceList._prpCurrentObject.CopyOf(), EnumObjectPropertyMode.One);
 				if (DialogResult.OK == fPropertyDialog.ShowDialog(this))
 					ucPeriodPaymentInstanceList._Refresh();
 			}

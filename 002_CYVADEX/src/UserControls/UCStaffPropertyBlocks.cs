@@ -31,7 +31,7 @@ namespace CYVADEX.UserControls
 
 		private bool bSmartChange;
 		private EST_BASE cyvadexObject;
-		private bool _isReadOnly = !Access.CheckAction(EnumDBAction.StaffRW);
+		private bool _isReadOnly = !Access.CheckAction(EnumDBAction.STAFF_UPDATE);
 		private UC_ObjectList ucCarList;
 		private UC_ObjectList ucPeriodPaymentInstanceList;
 		private string sPrevValue = "";
@@ -232,46 +232,46 @@ namespace CYVADEX.UserControls
 
 			switch (etProperty)
 			{
-				case EnumStaffProperties.AddrFact_City:
+				case EnumStaffProperties.common_AddrFact_City:
 					((Staff)cyvadexObject).AddrFactCity = ((((TextBoxBase)sender).Text.Length == 0) ? null : ((TextBoxBase)sender).Text);
 					break;
 
-				case EnumStaffProperties.ParseAddrFact_House:
+				case EnumStaffProperties.common_AddrFact_House:
 					((Staff)cyvadexObject).ParseAddrFact_House = ((((EST_TextBox)sender).Text.Length == 0) ? null : ((EST_TextBox)sender).Text);
 					break;
 
-				case EnumStaffProperties.AddrFact_Apartment:
+				case EnumStaffProperties.common_AddrFact_Flat:
 					((Staff)cyvadexObject).AddrFactFlat = ((((EST_TextBox)sender).Text.Length == 0) ? null : ((EST_TextBox)sender).Text);
 					break;
 
-				case EnumStaffProperties.UserLocked:
+				case EnumStaffProperties.user_Lock:
 					((Staff)cyvadexObject).UserLocked = ((CheckBox)sender).Checked;
 					break;
 
-				case EnumStaffProperties.UserPhoneNumber:
+				case EnumStaffProperties.user_PhoneNumber:
 					((Staff)cyvadexObject).UserPhoneNumber = ((ComboBox)sender).Text;
 					break;
 
-				case EnumStaffProperties.Roles:
+				case EnumStaffProperties.user_Role:
 					((Staff)cyvadexObject).Roles.Clear();
 
 					foreach (object item in ((ListBox)sender).SelectedItems)
 						((Staff)cyvadexObject).Roles.Add(((UserRole)item).Id);
 					break;
 
-				case EnumStaffProperties.BirthPlace:
+				case EnumStaffProperties.common_BirthPlace:
 					((Staff)cyvadexObject).BirthPlace = ((((TextBoxBase)sender).Text.Length == 0) ? null : ((TextBoxBase)sender).Text);
 					break;
 
-				case EnumStaffProperties.PensionInsurance:
+				case EnumStaffProperties.common_PensionInsurance:
 					((Staff)cyvadexObject).PensionInsurance = ((((TextBoxBase)sender).Text.Length == 0) ? null : ((TextBoxBase)sender).Text);
 					break;
 
-				case EnumStaffProperties.TaxNum:
+				case EnumStaffProperties.common_TaxNum:
 					((Staff)cyvadexObject).TaxNum = ((((EST_TextBox)sender).Text.Length == 0) ? null : ((EST_TextBox)sender).Text);
 					break;
 
-				case EnumStaffProperties.PhoneHome:
+				case EnumStaffProperties.common_PhoneHome:
 					{
 						string sPhoneHome = null;
 						if (!string.IsNullOrWhiteSpace(((EST_TextBox)sender).Text))
@@ -283,7 +283,7 @@ namespace CYVADEX.UserControls
 						break;
 					}
 
-				case EnumStaffProperties.PhoneMobile:
+				case EnumStaffProperties.common_PhoneMobile:
 					{
 						string sPhoneMobile = null;
 						if (!string.IsNullOrWhiteSpace(((EST_TextBox)sender).Text))
@@ -295,7 +295,7 @@ namespace CYVADEX.UserControls
 						break;
 					}
 
-				case EnumStaffProperties.PhoneMobileAlternative:
+				case EnumStaffProperties.common_PhoneMobileAlternative:
 					{
 						string sPhoneMobileAlternative = null;
 						if (!string.IsNullOrWhiteSpace(((EST_TextBox)sender).Text))
@@ -307,11 +307,11 @@ namespace CYVADEX.UserControls
 						break;
 					}
 
-				case EnumStaffProperties.StaffInfo:
+				case EnumStaffProperties.common_Info:
 					((Staff)cyvadexObject).StaffInfo = ((RichTextBox)sender).Text;
 					break;
 
-				case EnumStaffProperties.AcceptDate:
+				case EnumStaffProperties.common_AcceptDate:
 					// DateTime.MinValue from the date picker means no date and is stored as null.
 					if (((EST_MaskedDatePicker)sender).Value == DateTime.MinValue)
 						((Staff)cyvadexObject).AcceptDate = null;
@@ -319,44 +319,44 @@ namespace CYVADEX.UserControls
 						((Staff)cyvadexObject).AcceptDate = ((EST_MaskedDatePicker)sender).Value;
 					break;
 
-				case EnumStaffProperties.LicenseCategory:
+				case EnumStaffProperties.common_DriverLicenseCategory:
 					((Staff)cyvadexObject).LicenseCategory = ((((TextBoxBase)sender).Text.Length == 0) ? null : ((TextBoxBase)sender).Text);
 					break;
 
-				case EnumStaffProperties.LicenseSer:
+				case EnumStaffProperties.common_DriverLicenseSeries:
 					((EST_TextBox)sender).Text = ((EST_TextBox)sender).Text.ToUpper();
 					((Staff)cyvadexObject).LicenseSer = ((((EST_TextBox)sender).Text.Length == 0) ? null : ((EST_TextBox)sender).Text);
 					break;
 
-				case EnumStaffProperties.Number:
+				case EnumStaffProperties.common_DriverLicenseNumber:
 					((Staff)cyvadexObject).LicenseNum = ((((EST_TextBox)sender).Text.Length == 0) ? null : ((EST_TextBox)sender).Text);
 					break;
 
-				case EnumStaffProperties.LicensePlace:
+				case EnumStaffProperties.common_DriverLicensePlace:
 					((Staff)cyvadexObject).LicensePlace = ((((TextBoxBase)sender).Text.Length == 0) ? null : ((TextBoxBase)sender).Text);
 					break;
 
-				case EnumStaffProperties.CallsignName:
+				case EnumStaffProperties.driver_Callsign:
 					((Staff)cyvadexObject).CallsignName = ((((ComboBox)sender).Text.Length == 0) ? null : ((ComboBox)sender).Text);
 					break;
 
 				// An unchecked box stores null, not false.
-				case EnumStaffProperties.IsWithoutCar:
+				case EnumStaffProperties.driver_IsWithoutCar:
 					((Staff)cyvadexObject).IsWithoutCar = ((EST_CheckBox)sender).Checked ? true : default(bool?);
 					break;
 
-				case EnumStaffProperties.MedicalCertificateDate:
+				case EnumStaffProperties.medical_certificate_dt:
 					if (((EST_MaskedDatePicker)sender).Value == DateTime.MinValue)
 						((Staff)cyvadexObject).MedicalCertificateDate = null;
 					else
 						((Staff)cyvadexObject).MedicalCertificateDate = ((EST_MaskedDatePicker)sender).Value;
 					break;
 
-				case EnumStaffProperties.MedicalCertificateSerNum:
+				case EnumStaffProperties.medical_certificate_ser_num:
 					((Staff)cyvadexObject).MedicalCertificateSerNum = ((((TextBoxBase)sender).Text.Length == 0) ? null : ((TextBoxBase)sender).Text);
 					break;
 
-				case EnumStaffProperties.MedicalCertificateYear:
+				case EnumStaffProperties.medical_certificate_year:
 					{
 						Int32 intYear;
 						if (Int32.TryParse(((ComboBox)sender).Text, out intYear))
@@ -366,28 +366,28 @@ namespace CYVADEX.UserControls
 					}
 					break;
 
-				case EnumStaffProperties.OGRNDate:
+				case EnumStaffProperties.common_OGRNDate:
 					if (((EST_MaskedDatePicker)sender).Value == DateTime.MinValue)
 						((Staff)cyvadexObject).OGRNDate = null;
 					else
 						((Staff)cyvadexObject).OGRNDate = ((EST_MaskedDatePicker)sender).Value;
 					break;
 
-				case EnumStaffProperties.OGRN:
+				case EnumStaffProperties.common_OGRN:
 					((Staff)cyvadexObject).OGRN = ((((TextBoxBase)sender).Text.Length == 0) ? null : ((TextBoxBase)sender).Text);
 					break;
 
-				case EnumStaffProperties.HasRadio:
+				case EnumStaffProperties.driver_HasRadio:
 					((Staff)cyvadexObject).HasRadio = ((EST_CheckBox)sender).Checked;
 					break;
 
 				// The combo box item order must match the EnumStaffGender values, since the index
 				// is cast directly.
-				case EnumStaffProperties.Gender:
+				case EnumStaffProperties.gender:
 					((Staff)cyvadexObject).Gender = (EnumStaffGender)((ComboBox)sender).SelectedIndex;
 					break;
 
-				case EnumStaffProperties.PIN:
+				case EnumStaffProperties.pin:
 					((Staff)cyvadexObject).PIN = ((((TextBoxBase)sender).Text.Trim().Length == 0) ? null : ((TextBoxBase)sender).Text.Trim());
 					break;
 
@@ -396,7 +396,7 @@ namespace CYVADEX.UserControls
 					break;
 			}
 
-			if (etProperty == EnumStaffProperties.UserLocked)
+			if (etProperty == EnumStaffProperties.user_Lock)
 			{
 				_onEnter(sender, EventArgs.Empty);
 			}
@@ -982,7 +982,7 @@ namespace CYVADEX.UserControls
 		{
 			// Permission is checked again at click time, not taken from _isReadOnly, which was
 			// fixed when the control was built.
-			if (!Access.CheckAction(EnumDBAction.StaffRW) ||
+			if (!Access.CheckAction(EnumDBAction.STAFF_UPDATE) ||
 				cyvadexObject == null ||
 				cyvadexObject.Id.Length == 0)
 				return;

@@ -15,6 +15,9 @@ namespace cyvadex.core.Commands
         [JsonProperty("organization-id")]
         public string OrganizationId { get; set; }
 
+        [JsonProperty("driver-id")]
+        public string DriverId { get; set; }
+
         public PCGetPDAProfileList() { }
         public PCGetPDAProfileList(string json) : base(json) { }
     }

@@ -7,28 +7,29 @@ using cyvadex.core.Storages;
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "driver-account", MemberSerialization = MemberSerialization.OptIn)]
-    public class DriverAccount : EST_BASE
+    public class DriverAccount : Account
     {
         [JsonProperty("driver-account-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
         [JsonProperty("account-id")]
-        public string AccountId { get; set; } = "";
+        public new string AccountId { get; set; } = "";
 
+        // The server's fields land in Account's members, whose setters are protected.
         [JsonProperty("staff-id")]
-        public string StaffId { get; set; } = "";
+        private string JsonStaffId { get { return StaffId; } set { StaffId = value; } }
 
         [JsonProperty("account-currency")]
-        public string AccountCurrency { get; set; } = "";
+        private string JsonAccountCurrency { get { return AccountCurrency; } set { AccountCurrency = value; } }
 
         [JsonProperty("org-id")]
-        public string OrgId { get; set; } = "";
+        private string JsonOrgId { get { return OrgId; } set { OrgId = value; } }
 
         [JsonProperty("account-num")]
-        public string AccountNum { get; set; } = "";
+        private string JsonAccountNum { get { return AccountNum; } set { AccountNum = value; } }
 
         [JsonProperty("account-saldo")]
-        public decimal? AccountSaldo { get; set; }
+        private decimal? JsonAccountSaldo { get { return AccountSaldo; } set { AccountSaldo = value ?? 0; } }
 
         public DriverAccount() { }
         public DriverAccount(string json) : base(json) { }

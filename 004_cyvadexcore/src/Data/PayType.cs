@@ -15,6 +15,9 @@ namespace cyvadex.core.Data
         [JsonProperty("name")]
         public string Name { get; set; } = "";
 
+        [JsonProperty("can-storno")]
+        public bool CanStorno { get; set; }
+
         public PayType() { }
         public PayType(string json) : base(json) { }
 
@@ -23,6 +26,7 @@ namespace cyvadex.core.Data
             var st = (PayType)_obj;
             base.CopyOf(st);
             Name = st.Name;
+            CanStorno = st.CanStorno;
         }
 
         public override BaseObject CopyOf()

@@ -64,6 +64,13 @@ namespace cyvadex.core.Data
             MaskSeparator = _sMaskSeparator;
         }
 
+        public PhoneNumberPattern(string _sId, int _iPriority, string _sName, string _sRegex, string _sFilter, string _sMask, string _sMaskSeparator, EnumPhoneType _etPhoneType, string _sCityId)
+            : this(_sId, _iPriority, _sName, _sRegex, _sFilter, _sMask, _sMaskSeparator)
+        {
+            PhoneType = _etPhoneType;
+            CityId = _sCityId;
+        }
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (PhoneNumberPattern)_obj;

@@ -149,7 +149,7 @@ namespace cyvadex.core.Data
         public bool IsPDALocked { get; set; }
 
         [JsonProperty("is-without-car")]
-        public bool IsWithoutCar { get; set; }
+        public bool? IsWithoutCar { get; set; }
 
         [JsonProperty("last-name")]
         public string LastName { get; set; } = "";
@@ -309,6 +309,9 @@ namespace cyvadex.core.Data
         [JsonProperty("addr-reg_house-full")]
         public string AddrReg_HouseFull { get; set; } = "";
 
+        [JsonProperty("addr-fact_house-full")]
+        public string AddrFact_HouseFull { get; set; } = "";
+
         [JsonProperty("parse-addr-reg_house")]
         public string ParseAddrReg_House { get; set; } = "";
 
@@ -319,7 +322,7 @@ namespace cyvadex.core.Data
         public bool IsVirtual { get; set; }
 
         [JsonProperty("staff-balance")]
-        public decimal? StaffBalance { get; set; }
+        public StaffAccount StaffBalance { get; set; }
 
         [JsonProperty("role-name")]
         public string prpRoleName { get; set; } = "";
@@ -342,7 +345,7 @@ namespace cyvadex.core.Data
 
         public bool IsWithoutCar_()
         {
-            return IsWithoutCar;
+            return IsWithoutCar ?? false;
         }
 
         /// <summary>
@@ -474,6 +477,7 @@ namespace cyvadex.core.Data
             sPassword = st.sPassword;
             sPasswordReply = st.sPasswordReply;
             AddrReg_HouseFull = st.AddrReg_HouseFull;
+            AddrFact_HouseFull = st.AddrFact_HouseFull;
             ParseAddrReg_House = st.ParseAddrReg_House;
             ParseAddrFact_House = st.ParseAddrFact_House;
             IsVirtual = st.IsVirtual;

@@ -547,6 +547,10 @@ namespace cyvadex.core.Enums
      , OrderDirect                  = 0x400
       /// <summary> заказ из веб-приложения клиента </summary>
      , OrderFromPWA                 = 0x10000
+      /// <summary> клиент мобильного приложения подтвердил заказ </summary>
+     , TaggingStatusConfirmed       = 0x20000
+      /// <summary> клиент мобильного приложения отклонил заказ </summary>
+     , TaggingStatusDeclined        = 0x40000
     }
 
     /// <summary>
@@ -858,13 +862,14 @@ namespace cyvadex.core.Enums
     {
           /// <summary>
           /// Unknown (99) is a separate value from None (0). Both are kept apart from the real
-          /// types 1 to 4.
+          /// types 1 to 5.
           /// </summary>
           None          = 0     // неизвестный
         , City          = 1     // городской
         , Cell          = 2     // сотовый
         , Local         = 3     // местный
         , HardDevice    = 4     // спаренный телефон
+        , OfficeHotLine = 5     // горячая линия офиса
         , Unknown       = 99    // неозначеный
     }
 
@@ -1033,7 +1038,7 @@ namespace cyvadex.core.Enums
     public enum EnumStaffProperties
     {
           /// <summary>
-          /// Values are explicit from 1 to 69 with no gaps, so a new property should take 70.
+          /// Values are explicit from 1 to 75 with no gaps, so a new property should take 76.
           /// </summary>
           None = 0
         , common_FirstName               = 1   // имя
@@ -1109,6 +1114,12 @@ namespace cyvadex.core.Enums
         , pin                            = 67
         , HideYandexOrder                = 68
         , common_Email                   = 69 // e-mail
+        , common_Video                   = 70 // видео сотрудника
+        , Guid                           = 71
+        , PlacementEnd                   = 72
+        , driver_CallsignDate            = 73 // дата позывного
+        , driver_CallsignType            = 74 // тип позывного
+        , ContactName                    = 75 // контактное лицо
     }
 
     public enum EnumStaffStatusType
