@@ -1018,6 +1018,10 @@ namespace cyvadex.core.Enums
         , Default = 5
         // дополнительные услуги
         , Service = 6
+        // процент от суммы контрагента
+        , IncomeSharing = 7
+        // личный график
+        , Personal = 8
     }
 
     public enum EnumStaffGender
@@ -1204,5 +1208,11 @@ namespace cyvadex.core.Enums
         , Contractor        = 0x4
         , Driver            = 0x8
         , Mixed             = Organization | Driver
+    }
+
+    public enum EnumCommandError
+    {
+        // команда выполнена
+        COMMERR_OK = 0
     }
 }
