@@ -683,7 +683,7 @@ namespace CYVADEX.UserControls
 
       // Without access to staff history, the grid is still refreshed with the empty list, so stale
       // rows do not remain.
-      if (!Access.CheckAction(Enums.EnumDBAction.SOC_ACCESS_TO_STAFF_HISTORY) || staff == null || staff.Id == null || staff.Id.Length == 0)
+      if (!Access.CheckAction(Enums.EnumDBAction.STAFF_HISTORY_READ) || staff == null || staff.Id == null || staff.Id.Length == 0)
       {
         this.StaffHistoryRefresh();
         return;

@@ -75,6 +75,9 @@ namespace cyvadex.core.Data
         [JsonProperty("is-on-shift")]
         public bool IsOnShift { get; set; }
 
+        [JsonProperty("on-move")]
+        public bool OnMove { get; set; }
+
         [JsonProperty("regnum")]
         public string Regnum { get; set; } = "";
 
@@ -291,6 +294,7 @@ namespace cyvadex.core.Data
             Photos = st.Photos == null ? null : new List<CarPhoto>(st.Photos);
             OwnerId = st.OwnerId;
             IsOnShift = st.IsOnShift;
+            OnMove = st.OnMove;
             Regnum = st.Regnum;
             ChangedColumns = st.ChangedColumns == null ? null : (string[])st.ChangedColumns.Clone();
             HasRadio = st.HasRadio;

@@ -208,10 +208,14 @@ namespace cyvadex.core.Enums
         CarClass = 55,
         /// <summary>
         /// The car's state and its place in the ordered list (the rent screens list cars by them).
-        /// Ordered = 57 is the last number in use. New fields take 58 or higher.
+        /// OnMove = 58 is the last number in use. New fields take 59 or higher.
         /// </summary>
         State = 56,
-        Ordered = 57
+        Ordered = 57,
+        /// <summary>
+        /// Машина на ходу (исправна)
+        /// </summary>
+        OnMove = 58
     };
 
     public enum EnumAddressDirectionType

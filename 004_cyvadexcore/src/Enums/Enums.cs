@@ -393,6 +393,7 @@ namespace cyvadex.core.Enums
         ORDER_CORRECTION_EDIT,
 
         DRIVER_QUEUE_DEBUG = 391,
+        STAFF_HISTORY_READ, // 392: the staff card's history of the staff
 
         REPORT_PARTNER_PRORGRAM = 395, // отчет для партнерской программы
 
