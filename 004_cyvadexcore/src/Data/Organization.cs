@@ -64,12 +64,6 @@ namespace cyvadex.core.Data
         [JsonProperty("name")]
         public string Name { get; set; } = "";
 
-        /// <summary>
-        /// The organization's referral code, appended to the invite link.
-        /// </summary>
-        [JsonProperty("ref-code")]
-        public string RefCode { get; set; } = "";
-
         public string NameWithCity => Name;
 
         [JsonProperty("settlement-id")]
@@ -261,7 +255,6 @@ namespace cyvadex.core.Data
             IsDoubleTariff = st.IsDoubleTariff;
             TariffId = st.TariffId;
             Name = st.Name;
-            RefCode = st.RefCode;
             SettlementId = st.SettlementId;
             TariffTwoZeroEnabled = st.TariffTwoZeroEnabled;
             TariffTwoZeroTurnOnDisabled = st.TariffTwoZeroTurnOnDisabled;
