@@ -208,7 +208,7 @@ namespace cyvadex.core.Enums
         CarClass = 55,
         /// <summary>
         /// The car's state and its place in the ordered list (the rent screens list cars by them).
-        /// OnMove = 58 is the last number in use. New fields take 59 or higher.
+        /// Classes_WithoutCar = 59 is the last number in use. New fields take 60 or higher.
         /// </summary>
         State = 56,
         Ordered = 57,
@@ -216,6 +216,8 @@ namespace cyvadex.core.Enums
         /// Машина на ходу (исправна)
         /// </summary>
         OnMove = 58
+        // 002's order entry and top panel
+        , Classes_WithoutCar
     };
 
     public enum EnumAddressDirectionType
@@ -279,6 +281,8 @@ namespace cyvadex.core.Enums
         /// Не выбрано
         /// </summary>
         Unknown = 6
+        // 002's order entry and top panel
+        , InterCity, Other, StreetBound, TOaddress
     }
 
     /// <summary>
