@@ -475,7 +475,7 @@ namespace CYVADEX.UserControls
 
 				// The price regex follows the city's country. With no city, an empty country id is
 				// passed.
-				CYVADEX_tb_Price.RxList = LocalizedValues.SumRegex((EST_BASE) this.stOrder.City == (EST_BASE) null ? "" : this.stOrder.City.CountryId);
+				CYVADEX_tb_Price.RxList = LocalizedValues.SumRegex(this.stOrder.Organization);
 				this.toolTipMgr.SetToolTip((Control) this.CYVADEX_tb_PhoneNum, this.CreatePhoneTooltip(false));
 				break;
 			}

@@ -62,7 +62,7 @@ namespace CYVADEX.UserControls
             }
         }
 
-        private async void RefreshBadStory(OrderPhone _stOrderPhone, string _sAddressId, bool bForce)
+        private async void RefreshBadStory(OrderPhone _stOrderPhone, string _sAddressId, bool bForce = false)
         {
             // Retries until the command returns status 0; a persistent non-zero status keeps this
             // loop running without pause.
@@ -73,7 +73,7 @@ namespace CYVADEX.UserControls
                     listPhoneBadStory.Clear();
 
                     pcGetPhoneBadStory = new PCGetPhoneBadStory();
-                    pcGetPhoneBadStory.Number = _stOrderPhone.Number;
+                    pcGetPhoneBadStory.PhoneNumber = _stOrderPhone.Number;
                     pcGetPhoneBadStory.AddressId = _sAddressId;
                     pcGetPhoneBadStory.CityId = _stOrderPhone.CityId;
                     // Cleared so no parameters from an earlier request are sent again.
@@ -581,9 +581,9 @@ namespace CYVADEX.UserControls
             if (Global.UserId == "1" && CYVADEX_tb_PhoneNum.PhListCurrent != null)
             {
                 var pattern = ListPhoneNumberPattern.GetCurrentPattern(
-                    number: CYVADEX_tb_PhoneNum.Text,
-                    cityId: stOrder.CityId,
-                    org: stOrder.Organization);
+                    _sText: CYVADEX_tb_PhoneNum.Text,
+                    _sCityId: stOrder.CityId,
+                    _stOrganization: stOrder.Organization);
 
                 if (pattern != null)
                     CYVADEX_tb_PhoneNum.PhListCurrent = pattern;
@@ -611,7 +611,7 @@ namespace CYVADEX.UserControls
                         // First throws InvalidOperationException when the pattern's CityId matches
                         // no town, so a pattern pointing at an unknown city breaks the whole
                         // tooltip.
-                        var dbCity = ListTown.FindAll(_town_id: null).First(_town => _town.Id.Equals(CYVADEX_tb_PhoneNum.PhListCurrent.CityId));
+                        var dbCity = ListTown.FindAll(_sCityId: null).First(_town => _town.Id.Equals(CYVADEX_tb_PhoneNum.PhListCurrent.CityId));
                         strValue += "\nCity: " + dbCity.CityName;
                     }
                 }

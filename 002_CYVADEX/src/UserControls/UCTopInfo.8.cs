@@ -739,7 +739,7 @@ namespace CYVADEX.UserControls
 				if (ListStaff.Get().GetDriverIdByCallsignName(CYVADEX_tb_Callsign.Text, stOrder.OfficeId, EnumDriverState.Card, _stOrder, out driverProfileId).Count > 0)
 					_PopupOrdersByDriver(CYVADEX_tb_Callsign.Text, stOrder.OfficeId, false, SystemColors.ActiveCaption, "");
 				else
-					RefreshDriverInfo();
+					RefreshDriverInfo(sStaffId);
 			}
 
 			// The payment tab is refreshed if it is open. Otherwise it is kept, inserted at

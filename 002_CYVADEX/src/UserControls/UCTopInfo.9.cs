@@ -89,7 +89,7 @@ namespace CYVADEX.UserControls
 
                 // The allowable list filters the gathered ids, so an id with no allowable city
                 // never shows up as an item.
-                foreach (var city in Storages.ListAllowableCity.FindAll(false, true))
+                foreach (City city in Storages.ListAllowableCity.FindAll(false, true))
                 {
                     if (cityIds.Contains(city.Id))
                     {
@@ -352,7 +352,7 @@ namespace CYVADEX.UserControls
                         // start date stays at default.
                         if (!string.IsNullOrEmpty(stOrder.Id))
                         {
-                            dbStartDate = FormOrderClose.RoundDateToMinutes(Storages._List_Orders.OrderStartTime(stOrder));
+                            dbStartDate = FormOrderClose.RoundDateToMinutes(Storages._List_Orders.get_OrderStartTime(stOrder));
                         }
                     }
                     else
