@@ -116,7 +116,7 @@ namespace CYVADEX.UserControls {
       cB_QuickAddressType.Items.Clear();
       cB_QuickAddressType.Items.Add("<" + CommonStrings.UNKNOWN + ">");
       ((List<string>)otQuickAddressType.Tag1).Add("");
-      foreach (var t in ListQuickAddressType.FindAll()) {
+      foreach (QuickAddressType t in ListQuickAddressType.FindAll()) {
         cB_QuickAddressType.Items.Add(t.Name);
         ((List<string>)otQuickAddressType.Tag1).Add(t.Id);
       }

@@ -150,6 +150,9 @@ namespace cyvadex.core.Data
         [JsonProperty("ref-code")]
         public string RefCode { get; set; } = "";
 
+        [JsonProperty("allow-change-prefix")]
+        public bool AllowChangePrefix { get; set; }
+
         public Organization() { }
         public Organization(string json) : base(json) { }
 
@@ -250,6 +253,7 @@ namespace cyvadex.core.Data
             ShowTradeYandexOrder = st.ShowTradeYandexOrder;
             OrganizationLevel = st.OrganizationLevel;
             IsSaleLocked = st.IsSaleLocked;
+            AllowChangePrefix = st.AllowChangePrefix;
             TariffDelay = st.TariffDelay;
             HideClientPhoneNumber = st.HideClientPhoneNumber;
             Callsign = st.Callsign;

@@ -13,7 +13,7 @@ namespace cyvadex.core.Data
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
         [JsonProperty("class")]
-        public int Class { get; set; }
+        public EnumQuickAddressClass Class { get; set; }
 
         [JsonProperty("name")]
         public string Name { get; set; } = "";

@@ -43,7 +43,12 @@ namespace cyvadex.core.Enums
 
         Stand = 1,
 
-        District = 2
+        District = 2,
+
+        /// <summary>
+        /// A part of a district (its ParentAreaId is the district).
+        /// </summary>
+        Region = 3
         // 002's order entry and top panel
         , CITY
     }

@@ -894,6 +894,9 @@ namespace cyvadex.core.Enums
         , Object_Unoccupped     = 2
         , Object_Occupped       = 3
         , Unknown               = 4
+        , Pickup                = 5
+        , Exchange              = 6
+        , Local                 = 7
         // 002's order entry and top panel
         , Airport, OBJECT_NAME, Address
     }
