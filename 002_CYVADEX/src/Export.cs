@@ -56,6 +56,36 @@ namespace CYVADEX
             File.WriteAllText(_sFileName, sb.ToString(), Encoding.UTF8);
         }
 
+        /// <summary>
+        /// Exports the staff member's card (and the car, when a car id is given) as "field;value"
+        /// lines to a file the user chooses, for the office suite to open.
+        /// </summary>
+        public static void OpenOfficeExport(cyvadex.core.Data.Staff _stStaff, string _sCarId)
+        {
+            if (_stStaff == null)
+                return;
+            cyvadex.core.Data.Car stCar = string.IsNullOrEmpty(_sCarId) ? null : cyvadex.core.Storages.ListCar.Get().Find(_sCarId);
+            using (SaveFileDialog sfd = new SaveFileDialog())
+            {
+                sfd.Filter = "CSV (*.csv)|*.csv";
+                sfd.FileName = (_stStaff.CallsignName + " " + _stStaff.prpFullName).Trim() + ".csv";
+                if (sfd.ShowDialog() != DialogResult.OK)
+                    return;
+                StringBuilder sb = new StringBuilder();
+                sb.AppendLine("CallsignName;" + Field(_stStaff.CallsignName));
+                sb.AppendLine("FullName;" + Field(_stStaff.prpFullName));
+                sb.AppendLine("Passport;" + Field((_stStaff.PassportSer + " " + _stStaff.PassportNum).Trim()));
+                sb.AppendLine("PhoneMobile;" + Field(_stStaff.PhoneMobile));
+                if (stCar != null)
+                {
+                    sb.AppendLine("Car;" + Field(Convert.ToString(stCar)));
+                    sb.AppendLine("Regnum;" + Field(stCar.Regnum));
+                    sb.AppendLine("FleetNumber;" + Field(stCar.FleetNumber));
+                }
+                File.WriteAllText(sfd.FileName, sb.ToString(), Encoding.UTF8);
+            }
+        }
+
         private static string Field(string _s)
         {
             _s = _s ?? "";

@@ -529,7 +529,7 @@ namespace CYVADEX.Forms
             tsiCB_City.DropDownWidth = 110;
             tsiCB_City.FlatStyle = FlatStyle.Standard;
             tsiCB_City.Tag = new T_ObjectAction(
-                ET_ActionType.Update,
+                ET_ActionType.Filter,
                 EnumDBObjectType.Staff
             );
             tsiCB_City.KeyUp += new KeyEventHandler(tSB_Control_KeyUp);
@@ -611,7 +611,7 @@ namespace CYVADEX.Forms
             tsiCB_StaffType.DropDownWidth = 110;
             tsiCB_StaffType.FlatStyle = FlatStyle.Standard;
             tsiCB_StaffType.Tag = new T_ObjectAction(
-                ET_ActionType.Update,
+                ET_ActionType.Filter,
                 EnumDBObjectType.Staff
             );
             tsiCB_StaffType.KeyUp += new KeyEventHandler(tSB_Control_KeyUp);
@@ -632,7 +632,7 @@ namespace CYVADEX.Forms
             tsiCB_Adv.DropDownWidth = 139;
             tsiCB_Adv.FlatStyle = FlatStyle.Standard;
             tsiCB_Adv.Tag = new T_ObjectAction(
-                ET_ActionType.Update,
+                ET_ActionType.Filter,
                 EnumDBObjectType.Staff
             );
             tsiCB_Adv.KeyUp += new KeyEventHandler(tSB_Control_KeyUp);
@@ -771,6 +771,40 @@ namespace CYVADEX.Forms
         /// Closing a dropdown, pressing Enter or leaving a filter combo all apply the filter
         /// through tSB_Control_Click.
         /// </summary>
+        // The tool strip's one handler: a filter combo sets its slot of the list's parameters (the
+        // city in oParam3, the staff kind in oParam1: none for all, "1" staff, "2" drivers) and
+        // rebuilds the list; the reset button drops the list's column filters.
+        private void tSB_Control_Click(object sender, EventArgs e)
+        {
+            if (!(((ToolStripItem)sender).Tag is T_ObjectAction)) return;
+            switch (((T_ObjectAction)((ToolStripItem)sender).Tag).ActionType)
+            {
+                case ET_ActionType.Filter:
+                    var cb = sender as ToolStripComboBox;
+                    if (cb == null || cb.SelectedItem == null) return;
+                    if (cb.SelectedItem is City)
+                        oParam3 = ((City)cb.SelectedItem).Id;
+                    else
+                        oParam1 = cb.SelectedIndex <= 0 ? null : cb.SelectedIndex.ToString();
+                    if (ucStaffList != null)
+                    {
+                        ucStaffList.Dispose();
+                        ucStaffList = null;
+                    }
+                    _InitList();
+                    _Init_Buttons(null);
+                    break;
+
+                case ET_ActionType.FilterReset:
+                    if (ucStaffList == null) return;
+                    ucStaffList.listFilter.Clear();
+                    ucStaffList._Refresh(ET_ActionType.Refresh, null);
+                    _Init_Buttons(null);
+                    RefreshRowCount();
+                    break;
+            }
+        }
+
         private void tSB_Control_DropDownClosed(object sender, EventArgs e)
         {
             tSB_Control_Click(sender, e);
