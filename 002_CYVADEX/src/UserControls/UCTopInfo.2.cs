@@ -345,7 +345,7 @@ namespace CYVADEX.UserControls
                 {
                     string driverShiftId = stDriverParkingCurrent.DriverShiftId;
                     Staff staff = ListStaff.Get().Find(ListDriverShift.get_DriverIdByDriverShiftId(driverShiftId));
-                    if ((((int)staff.prpState) & (int)EnumStaffState.DRIVER_SHIFT_END_ENABLED) == (int)EnumStaffState.DRIVER_SHIFT_END_ENABLED &&
+                    if ((((int)staff.prpState) & (int)EnumDriverState.Shift) == (int)EnumDriverState.Shift &&
                          System.Windows.Forms.DialogResult.OK == System.Windows.Forms.MessageBox.Show((LocalizationStrings.CommonStrings.END_DRIVER_SHIFT_QUESTION_1 + " " + staff.prpCallsignName + " " + LocalizationStrings.CommonStrings.END_DRIVER_SHIFT_QUESTION_2).Trim() + "?", LocalizationStrings.CommonStrings.END_DRIVER_SHIFT, System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1))
                     {
                         bool bEndShift = true;

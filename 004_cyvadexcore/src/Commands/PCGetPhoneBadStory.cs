@@ -19,6 +19,10 @@ namespace cyvadex.core.Commands
         [JsonProperty("address-id")]
         public string AddressId { get { return sAddressId; } set { sAddressId = value; } }
 
+        private string sCityId;
+        [JsonProperty("city-id")]
+        public string CityId { get { return sCityId; } set { sCityId = value; } }
+
         bool? bWithDeleted;
         [JsonProperty("with-deleted")]
         public bool? WithDeleted { get { return bWithDeleted; } set { bWithDeleted = value; } }

@@ -90,6 +90,13 @@ namespace cyvadex.core.Data
 
         public System.Drawing.Image StatusImage => Properties.Resources.letter16x16;
 
+        // a message with no status of its own shows its SMS status (StatusSMSId holds the number)
+        public EnumOrderStatusSMS StatusSMS { get { int i; return int.TryParse(StatusSMSId, out i) ? (EnumOrderStatusSMS)i : EnumOrderStatusSMS.None; } }
+
+        public string StatusSMSInfo => StatusSMS.ToString();
+
+        public System.Drawing.Image StatusSMSImage => Utils.CellContent.get_OrderStatusSMSImage(new Order { StatusSMS = StatusSMS })?.Image;
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (Message)_obj;
