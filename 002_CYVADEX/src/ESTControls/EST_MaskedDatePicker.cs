@@ -24,6 +24,9 @@ namespace CYVADEX.ESTControls
 
         public string TextHint { get; set; } = "";
 
+        // the patterns the form hands over, as to EST_TextBox; the mask itself follows CustomFormat
+        public System.Collections.Generic.List<cyvadex.core.Data.PhoneNumberPattern> PhList { get; set; }
+
         public int MaxTextCount
         {
             get { return MaxLength; }

@@ -325,7 +325,7 @@ namespace CYVADEX.UserControls
                             quickOne = Storages.ListQuickAddressType.Find(stAdr.QuickAddressTypeId);
                         }
 
-                        if (quickOne != null && quickOne.Class == (int)EnumQuickAddressClass.OBJECT_NAME)
+                        if (quickOne != null && quickOne.Class == EnumQuickAddressClass.OBJECT_NAME)
                         {
                             labelHintOne.Text += " (" + quickOne.Name + ")";
                         }
@@ -546,7 +546,7 @@ namespace CYVADEX.UserControls
                         quickOne = Storages.ListQuickAddressType.Find(stAdr.QuickAddressTypeId);
                     }
 
-                    if (quickOne != null && quickOne.Class == (int)EnumQuickAddressClass.OBJECT_NAME)
+                    if (quickOne != null && quickOne.Class == EnumQuickAddressClass.OBJECT_NAME)
                     {
                         label_HintFrom.Text += " (" + quickOne.Name + ")";
                     }
@@ -678,7 +678,7 @@ namespace CYVADEX.UserControls
                         quickOne = Storages.ListQuickAddressType.Find(stAdrTo.QuickAddressTypeId);
                     }
 
-                    if (quickOne != null && quickOne.Class == (int)EnumQuickAddressClass.OBJECT_NAME)
+                    if (quickOne != null && quickOne.Class == EnumQuickAddressClass.OBJECT_NAME)
                     {
                         label_HintTo.Text += " (" + quickOne.Name + ")";
                     }

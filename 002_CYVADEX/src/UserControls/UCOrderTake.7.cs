@@ -461,7 +461,7 @@ namespace CYVADEX.UserControls
                         if (stAddressFilter_To.QuickAddressTypeId != null) { stQuickAddressType = ListQuickAddressType.Find(stAddressFilter_To.QuickAddressTypeId); }
                         // The quick address type name is appended only for types of the address
                         // class.
-                        if (stQuickAddressType != null && stQuickAddressType.Class == (int)EnumQuickAddressClass.Address)
+                        if (stQuickAddressType != null && stQuickAddressType.Class == EnumQuickAddressClass.Address)
                         {
                             _label_HintTo.Text += " (" + stQuickAddressType.Name + ")";
                         }

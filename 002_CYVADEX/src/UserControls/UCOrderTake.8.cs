@@ -1122,7 +1122,7 @@ namespace CYVADEX.UserControls
 										quickAddressType = ListQuickAddressType.Find(oAddress.QuickAddressTypeId);
 									// For airports, the quick-address type name is appended to the
 									// hint.
-									if (quickAddressType != null && quickAddressType.Class == (int)EnumQuickAddressClass.Airport)
+									if (quickAddressType != null && quickAddressType.Class == EnumQuickAddressClass.Airport)
 										lb_hint.Text = lb_hint.Text + " (" + quickAddressType.Name + ")";
 									CB_STREET.Text = oAddress.Street != null && oAddress.Street.Trim().Length > 0 ? oAddress.Street2 : oAddress.QuickName == null ? "" : oAddress.QuickName;
 									CB_HOUSE.Text = oAddress.HouseFull;
