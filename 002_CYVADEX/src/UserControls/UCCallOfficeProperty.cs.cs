@@ -1294,7 +1294,7 @@ namespace CYVADEX.UserControls
                             }
                             else
                             {
-                                CYVADEX.App._T_Options.SelectIncorrectControl(this, cyvadex.core.Enums.EnumDBObjectType.REGION, office);
+                                CYVADEX.App._T_Options.SelectIncorrectControl(this, cyvadex.core.Enums.EnumDBObjectType.CallOffice, office);
                             }
                             return;
                         }
@@ -1454,7 +1454,7 @@ namespace CYVADEX.UserControls
                         }
                         else
                         {
-                            CYVADEX.App._T_Options.SelectIncorrectControl(this, cyvadex.core.Enums.EnumDBObjectType.REGION, office);
+                            CYVADEX.App._T_Options.SelectIncorrectControl(this, cyvadex.core.Enums.EnumDBObjectType.CallOffice, office);
                         }
                     }
                     break;
@@ -2160,7 +2160,7 @@ namespace CYVADEX.UserControls
                         }
                         // если есть локальный тариф
                         // если в версии 2.0 категория транспортировки багажа, то НИКОГДА не жирный, считаем, что сплошь глобальный
-                        if (tariffClient.ServiceType != cyvadex.core.Enums.EnumServiceType.CARRYING_BAGGAGE)
+                        if (tariffClient.ServiceType != cyvadex.core.Enums.EnumServiceType.CarryingBaggage)
                         {
                             bool bFindLocalTariff = false;
                             foreach (cyvadex.core.Data.TariffClient_old local in listGroupedTariffClient)
@@ -2267,7 +2267,7 @@ namespace CYVADEX.UserControls
                 return;
             if (!(dGV_Service.SelectedRows[0].Cells[CYVADEX.App._T_Options.CN_GLOBAL_CLIENT_TARIFF_SERVICE.Name].Value is cyvadex.core.Data.Service))
                 return;
-            if (((cyvadex.core.Data.Service)dGV_Service.SelectedRows[0].Cells[CYVADEX.App._T_Options.CN_GLOBAL_CLIENT_TARIFF_SERVICE.Name].Value).ServiceTypeParent != cyvadex.core.Enums.EnumServiceType.DRIVING)
+            if (((cyvadex.core.Data.Service)dGV_Service.SelectedRows[0].Cells[CYVADEX.App._T_Options.CN_GLOBAL_CLIENT_TARIFF_SERVICE.Name].Value).ServiceTypeParent != cyvadex.core.Enums.EnumServiceType.Driving)
                 return;
 
             cyvadex.core.Data.TariffClient_old t;
@@ -2342,7 +2342,7 @@ namespace CYVADEX.UserControls
         {
             // These enable rules repeat the guards in the two click handlers.
             button_SaveFromGlobal.Enabled = cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.OFFICE_UPDATE) && dGV_Service.SelectedRows.Count > 0 && dGV_Service.SelectedRows[0].Tag is cyvadex.core.Data.TariffClient_old && !((cyvadex.core.Data.TariffClient_old)dGV_Service.SelectedRows[0].Tag).Local;
-            button_New.Enabled = cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.OFFICE_UPDATE) && dGV_Service.SelectedRows.Count > 0 && dGV_Service.SelectedRows[0].Cells[CYVADEX.App._T_Options.CN_GLOBAL_CLIENT_TARIFF_SERVICE.Name].Value is cyvadex.core.Data.Service && ((cyvadex.core.Data.Service)dGV_Service.SelectedRows[0].Cells[CYVADEX.App._T_Options.CN_GLOBAL_CLIENT_TARIFF_SERVICE.Name].Value).ServiceTypeParent == cyvadex.core.Enums.EnumServiceType.DRIVING;
+            button_New.Enabled = cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.OFFICE_UPDATE) && dGV_Service.SelectedRows.Count > 0 && dGV_Service.SelectedRows[0].Cells[CYVADEX.App._T_Options.CN_GLOBAL_CLIENT_TARIFF_SERVICE.Name].Value is cyvadex.core.Data.Service && ((cyvadex.core.Data.Service)dGV_Service.SelectedRows[0].Cells[CYVADEX.App._T_Options.CN_GLOBAL_CLIENT_TARIFF_SERVICE.Name].Value).ServiceTypeParent == cyvadex.core.Enums.EnumServiceType.Driving;
         }
 
         private void tabControl1_TabIndexChanged(object sender, EventArgs e)

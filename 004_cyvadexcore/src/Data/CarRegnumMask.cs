@@ -34,6 +34,33 @@ namespace cyvadex.core.Data
         [JsonProperty("city-id")]
         public string CityId { get; set; } = "";
 
+        /// <summary>
+        /// The registration number laid into the mask (its placeholders take the number's
+        /// characters in turn, other characters stand as they are), drawn as a plate.
+        /// </summary>
+        public System.Drawing.Bitmap get_NumplatePicture(string _sRegnum)
+        {
+            var sb = new System.Text.StringBuilder();
+            var n = 0;
+            var number = (_sRegnum ?? "").Replace(" ", "");
+            foreach (var c in Mask ?? "")
+            {
+                if (n >= number.Length) break;
+                sb.Append("0L9AaC#?&".IndexOf(c) >= 0 ? number[n++] : c);
+            }
+            if (n < number.Length) sb.Append(number.Substring(n));
+            var bmp = new System.Drawing.Bitmap(200, 44);
+            using (var g = System.Drawing.Graphics.FromImage(bmp))
+            using (var font = new System.Drawing.Font("Arial", 18, System.Drawing.FontStyle.Bold))
+            {
+                g.Clear(System.Drawing.Color.White);
+                g.DrawRectangle(new System.Drawing.Pen(System.Drawing.Color.Black, 3), 1, 1, bmp.Width - 3, bmp.Height - 3);
+                var format = new System.Drawing.StringFormat { Alignment = System.Drawing.StringAlignment.Center, LineAlignment = System.Drawing.StringAlignment.Center };
+                g.DrawString(sb.ToString(), font, System.Drawing.Brushes.Black, new System.Drawing.RectangleF(0, 0, bmp.Width, bmp.Height), format);
+            }
+            return bmp;
+        }
+
         public CarRegnumMask() { }
         public CarRegnumMask(string json) : base(json) { }
 

@@ -1004,6 +1004,9 @@ namespace cyvadex.core.Enums
         , Super                 = 17
         // 002's order entry and top panel
         , All
+        // трезвый водитель, перевозка багажа
+        , Driving               = 19
+        , CarryingBaggage       = 20
     }
 
     public enum EnumTariffPayType
