@@ -1241,7 +1241,7 @@ namespace CYVADEX.UserControls {
           var cnt = 0;
           foreach (var t in listFilterAddress) {
             if (t.GetType() != typeof(FindAddress)) continue;
-            var filter = new _ST_AddressFilter((FindAddress)t) { FilterType = _ET_AddressFilterType.ADDRESS_HOUSE_FIND, StreetId = _sStreetId };
+            var filter = new _ST_AddressFilter((FindAddress)t) { FilterType = _ET_AddressFilterType.House, StreetId = _sStreetId };
             // With a non-empty part 1, an entry stays if its Building equals part 1 exactly, or if
             // its HouseFull starts with the typed text, both with spaces removed and upper-cased.
             // For example, typed "12 a" compares as "12A".

@@ -79,7 +79,7 @@ namespace CYVADEX.UserControls
                                         // name keeps default colours. The else branch resets both
                                         // colours, so a balance back at zero or above loses the
                                         // red.
-                                        if (((Staff)(object)oBase).StaffBalance < 0)
+                                        if (((Staff)(object)oBase).StaffBalance?.AccountSaldo < 0)
                                         {
                                             my_dGV_ObjectList.Rows[i].Cells[App._T_Options.PR_CN_STAFF_STRING].Style.ForeColor = Color.Red;
                                             my_dGV_ObjectList.Rows[i].Cells[App._T_Options.PR_CN_STAFF_STRING].Style.SelectionForeColor = Color.Red;
@@ -1524,7 +1524,7 @@ namespace CYVADEX.UserControls
                                         // A null StaffBalance compares as not negative. Only the
                                         // red case is written here; the row's back colour was
                                         // reset to white just above.
-                                        if (stStaff.StaffBalance < 0)
+                                        if (stStaff.StaffBalance?.AccountSaldo < 0)
                                         {
                                             rowCurrent.Cells[App._T_Options.PR_CN_STAFF_STRING].Style.ForeColor = Color.Red;
                                             rowCurrent.Cells[App._T_Options.PR_CN_STAFF_STRING].Style.SelectionForeColor = Color.Red;

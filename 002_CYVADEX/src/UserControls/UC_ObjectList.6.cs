@@ -90,7 +90,7 @@ namespace CYVADEX.UserControls
                                 {
                                     row.DefaultCellStyle.BackColor = Color.White;
 
-                                    if (oFindStaff.StaffBalance != null && oFindStaff.StaffBalance < 0)
+                                    if (oFindStaff.StaffBalance != null && oFindStaff.StaffBalance.AccountSaldo < 0)
                                     {
                                         this.my_dGV_ObjectList.Rows[iRow].Cells[App._T_Options.PR_CN_STAFF_STRING].Style.ForeColor = Color.Red;
                                         this.my_dGV_ObjectList.Rows[iRow].Cells[App._T_Options.PR_CN_STAFF_STRING].Style.SelectionForeColor = Color.Red;

@@ -16,10 +16,10 @@ namespace cyvadex.core.Data
         public string CityId { get; set; } = "";
 
         [JsonProperty("mandatory-distance")]
-        public double? MandatoryDistance { get; set; }
+        public bool MandatoryDistance { get; set; }
 
         [JsonProperty("mandatory-sum")]
-        public double? MandatorySum { get; set; }
+        public bool MandatorySum { get; set; }
 
         [JsonProperty("name")]
         public string Name { get; set; } = "";

@@ -44,10 +44,10 @@ namespace cyvadex.core.Data
         public List<string> ListPhone { get; set; } = new List<string>();
 
         [JsonProperty("mandatory-distance")]
-        public double? MandatoryDistance { get; set; }
+        public bool MandatoryDistance { get; set; }
 
         [JsonProperty("mandatory-sum")]
-        public double? MandatorySum { get; set; }
+        public bool MandatorySum { get; set; }
 
         [JsonProperty("name")]
         public string Name { get; set; } = "";
