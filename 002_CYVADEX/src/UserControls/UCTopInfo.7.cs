@@ -76,8 +76,6 @@ namespace CYVADEX.UserControls
                     pcGetPhoneBadStory.PhoneNumber = _stOrderPhone.Number;
                     pcGetPhoneBadStory.AddressId = _sAddressId;
                     pcGetPhoneBadStory.CityId = _stOrderPhone.CityId;
-                    // Cleared so no parameters from an earlier request are sent again.
-                    pcGetPhoneBadStory.StructObject.stArrayParam = null;
 
                     JsonCommandResult stRetValue;
                     int nStatus = Core.Commander.Instance.action(pcGetPhoneBadStory, true, out stRetValue);
@@ -198,7 +196,7 @@ namespace CYVADEX.UserControls
                     List<Message> listMessage = new List<Message>();
                     // A null result leaves an empty list, which clears the grid rather than
                     // keeping old rows.
-                    if (stCmdResult != null) listMessage = (List<Message>)stCmdResult.Value;
+                    if (stCmdResult != null) listMessage = ListMessage.FindAll(orderId ?? "", driverId ?? "", "", "", Enums.EnumMessageStatus.None);
 
                     // Invoke is synchronous, so this method waits until the grid is rebuilt on the
                     // UI thread.

@@ -12,6 +12,18 @@ namespace cyvadex.core.Data
         [JsonProperty("driver-queue-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
+        [JsonProperty("order-id")]
+        public string OrderId { get; set; } = "";
+
+        [JsonProperty("organization-id")]
+        public string OrganizationId { get; set; } = "";
+
+        /// <summary>
+        /// The drivers queued for the order.
+        /// </summary>
+        [JsonProperty("driver-queue-for-order")]
+        public List<_ST_OrderQueueItem> DriverQueueForOrder { get; set; } = new List<_ST_OrderQueueItem>();
+
         public DriverQueue() { }
         public DriverQueue(string json) : base(json) { }
 
@@ -19,6 +31,9 @@ namespace cyvadex.core.Data
         {
             var st = (DriverQueue)_obj;
             base.CopyOf(st);
+            OrderId = st.OrderId;
+            OrganizationId = st.OrganizationId;
+            DriverQueueForOrder = st.DriverQueueForOrder;
         }
 
         public override BaseObject CopyOf()

@@ -61,6 +61,14 @@ namespace cyvadex.core.Data
         [JsonProperty("gender")]
         public string Gender { get; set; } = "";
 
+        /// <summary>
+        /// Phone directory (GTS) info of the number; null when the directory has none.
+        /// </summary>
+        [JsonProperty("info-gts")]
+        public PhoneGTSInfo Info_GTS { get; set; }
+
+        public bool Exist_GTSInfo => Info_GTS != null;
+
         public OrderPhone() { }
         public OrderPhone(string json) : base(json) { }
 
@@ -83,6 +91,7 @@ namespace cyvadex.core.Data
             PhoneType = st.PhoneType;
             stInfoByContractor = st.stInfoByContractor;
             Gender = st.Gender;
+            Info_GTS = st.Info_GTS;
         }
 
         public override BaseObject CopyOf()
@@ -91,5 +100,15 @@ namespace cyvadex.core.Data
             st.CopyOf(this);
             return st;
         }
+    }
+
+    /// <summary>
+    /// Phone directory (GTS) record of a number: the address it is registered at.
+    /// </summary>
+    [JsonObject(MemberSerialization = MemberSerialization.OptIn)]
+    public class PhoneGTSInfo
+    {
+        [JsonProperty("address")]
+        public PhoneAddress Address { get; set; }
     }
 }

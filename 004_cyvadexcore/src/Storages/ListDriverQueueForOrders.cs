@@ -16,5 +16,13 @@ namespace cyvadex.core.Storages
         {
             return ListCollection.Instance.Get().ListDriverQueueForOrders;
         }
+
+        /// <summary>
+        /// The queue record of the order in the organization, or null.
+        /// </summary>
+        public DriverQueue FindDriverQueue(string _orderId, string _organizationId)
+        {
+            return this.FirstOrDefault(q => q.OrderId == _orderId && q.OrganizationId == _organizationId);
+        }
     }
 }
