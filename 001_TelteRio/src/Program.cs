@@ -8,6 +8,7 @@ using System.Globalization;
 using System.Runtime.InteropServices;
 using CYVADEX;
 using CYVADEX.App;
+using App = CYVADEX.App;
 using CYVADEX.Core;
 using CYVADEX.Forms;
 using cyvadex.core.Enums;

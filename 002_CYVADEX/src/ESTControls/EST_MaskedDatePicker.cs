@@ -19,6 +19,8 @@ namespace CYVADEX.ESTControls
 
         public EST_MaskedDatePicker()
         {
+            // the screens lay it on their panels with a transparent back colour
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             CustomFormat = "dd.MM.yyyy";
         }
 

@@ -2291,7 +2291,7 @@ namespace CYVADEX.Forms
                                     var org = ListOrganization.Get().Find(((Office) ucObjectList._prpCurrentObject).OrganizationId);
                                     // The warning is shown on its own thread so the save returns
                                     // without waiting for the user to dismiss it.
-                                    if (org != null && org.OfficeGuarantedDelay() > org.ConfigParameterValue("1093"))
+                                    if (org != null && org.OfficeGuarantedDelay() > Convert.ToInt32(org.ConfigParameterValue("1093")))
                                     {
                                         var t = new Thread(
                                             delegate()

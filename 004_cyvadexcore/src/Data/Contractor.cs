@@ -98,7 +98,7 @@ namespace cyvadex.core.Data
         public Organization Organization => ListOrganization.Get().Find(OrganizationId);
 
         [JsonProperty("tariff-class")]
-        public int TariffClass { get; set; }
+        public EnumTariffClass TariffClass { get; set; }
 
         [JsonProperty("account-id")]
         public string AccountId { get; set; } = "";

@@ -100,6 +100,10 @@ namespace cyvadex.core.Data
         [JsonProperty("call-priority")]
         public int? CallPriority { get; set; }
 
+        /// <summary>The delay (minutes) the office guarantees its clients.</summary>
+        [JsonProperty("guaranteed-delay")]
+        public int GuaranteedDelay { get; set; }
+
         public City City => ListAllowableCity.Get().Find(CityId);
 
         [JsonProperty("roles")]

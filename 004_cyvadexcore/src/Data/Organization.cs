@@ -289,6 +289,12 @@ namespace cyvadex.core.Data
             RefCode = st.RefCode;
         }
 
+        /// <summary>The longest delay any of the organization's offices guarantees (0 when none).</summary>
+        public int OfficeGuarantedDelay()
+        {
+            return ListOffice.Get().Where(o => o.OrganizationId == Id && !o.IsCallOffice).Select(o => o.GuaranteedDelay).DefaultIfEmpty(0).Max();
+        }
+
         public override BaseObject CopyOf()
         {
             var st = new Organization();

@@ -1240,6 +1240,9 @@ namespace cyvadex.core.Enums
         , Contractor        = 0x4
         , Driver            = 0x8
         , Mixed             = Organization | Driver
+        // contractor tariff classes (002's contractor directory): the class forced when tariffs 2.0 are off, and the 2.0-only class
+        , ECONOMY           = 0x10
+        , TariffZero        = 0x20
     }
 
     public enum EnumCommandError

@@ -106,6 +106,12 @@ namespace cyvadex.core.Storages
         /// <summary>
         /// True when the seller may not sell now: its sale is locked.
         /// </summary>
+        public static bool EnabledSaleIsLocked(string _sCityId, string _sOrganizationOwnerId)
+        {
+            // the owner may switch its organizations' sale only while its own sale is not locked
+            return !SaleIsLocked(_sCityId, _sOrganizationOwnerId);
+        }
+
         public static bool SaleIsLocked(string _sCityId, string _sOrganizationSellerId)
         {
             var org = Get().Find(_sOrganizationSellerId);
