@@ -145,6 +145,13 @@ namespace TelteRioServer
             _s.OfficeId = (string)_body["office-id"] ?? "";
             _a.Item("java-server-info", (JObject)data["server-info"]);
             _a.Item("pc-ses-params", SessionParams());
+            // the office logged in to and its organization come with the login: the main window
+            // reads them while it is built, before it asks for the references
+            var office = Items("office").Select(p => (JObject)p.Value).FirstOrDefault(o => (string)o["office-id"] == _s.OfficeId);
+            if (office == null) return;
+            _a.Item("office", office);
+            foreach (var org in Items("organization").Select(p => (JObject)p.Value).Where(o => (string)o["organization-id"] == (string)office["organization-id"]))
+                _a.Item("organization", org);
         }
 
         /// <summary>UPPER(hex(MD5(UTF8(password + salt)))), as the client computes it.</summary>

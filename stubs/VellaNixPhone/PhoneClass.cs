@@ -104,7 +104,7 @@ namespace VellaNix
         private void Raise(Action raise)
         {
             lock (this)
-                events = events.ContinueWith(done => raise());
+                events = events.ContinueWith(done => raise(), TaskScheduler.Default);
         }
 
         internal void RaiseAccountStatus(IAccount account, EAccountStatus status, int code, string reason)

@@ -23,7 +23,7 @@ namespace Tests.Resources
             var screens = types
                 .Where(t => { try { return typeof(Control).IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters; } catch (TypeLoadException) { return false; } })
                 .Select(t => new { Type = t, Init = t.GetMethod("InitializeComponent", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null) })
-                .Where(s => s.Init != null)
+                .Where(s => s.Init != null && s.Type != typeof(CYVADEX.Forms.FMain)) // built after a login: Main/MainWindowTests
                 .ToList();
             foreach (var s in screens)
             {

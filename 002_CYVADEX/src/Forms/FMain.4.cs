@@ -378,7 +378,7 @@ namespace CYVADEX.Forms
             ucOrderByOprSel.Enter += ucOrder_Enter;
             ucOrderByOprSel.Leave += ucOrder_Leave;
 
-            oDockManager.Add(ET_UserContolType.InfoOrder, ET_Align.Right);
+            oDockManager.Add(ET_UserContolType.Organization, ET_Align.Right);
 
             try
             {

@@ -77,7 +77,8 @@ namespace CYVADEX.UserControls
         private _ST_OrderFilter _orderFilter;
         private static List<object> _paramsForAction_SetDriver;
         private _ST_PCDriverTrack _pcDriverTrack;
-        private static System.Windows.Window _confirmationDialogDriverSetWindow;
+        // the WPF window is held untyped, so the order lists load where WPF is absent (mono)
+        private static dynamic _confirmationDialogDriverSetWindow;
         private int _iHash;
         private bool _refresh;
         private bool _isPlayingMute;
