@@ -2477,10 +2477,12 @@ namespace CYVADEX.UserControls
                         }
 
                         int position = -1;
-                        // At least one column must be visible, because GetFirstColumn returns no
-                        // column otherwise and .Index throws. Selection uses this column, not
-                        // column 0, so a hidden first column never holds the selected cell.
-                        int firstColumnVisible = my_dGV_ObjectList.Columns.GetFirstColumn(DataGridViewElementStates.Visible).Index;
+                        // At least one column must be visible, because First finds no column
+                        // otherwise and throws. Selection uses this column, not column 0, so a
+                        // hidden first column never holds the selected cell. (Mono's
+                        // GetFirstColumn always returns null, so the first visible column by
+                        // display order is looked up here.)
+                        int firstColumnVisible = my_dGV_ObjectList.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).First().Index;
 
                         #region пытаемся выделить выделенный ранее объект
                         // The previously selected object is found again by Id among visible rows

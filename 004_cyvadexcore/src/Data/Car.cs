@@ -9,6 +9,8 @@ namespace cyvadex.core.Data
     [JsonObject(Id = "car", MemberSerialization = MemberSerialization.OptIn)]
     public class Car : EST_BASE
     {
+        public override EnumDBObjectType Type => EnumDBObjectType.Car;
+
         [JsonProperty("car-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 

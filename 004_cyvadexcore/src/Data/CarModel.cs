@@ -9,6 +9,8 @@ namespace cyvadex.core.Data
     [JsonObject(Id = "car-model", MemberSerialization = MemberSerialization.OptIn)]
     public class CarModel : EST_BASE
     {
+        public override EnumDBObjectType Type => EnumDBObjectType.CarModel;
+
         [JsonProperty("car-model-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 

@@ -11,6 +11,8 @@ namespace cyvadex.core.Data
     [JsonObject(Id = "contractor-merged", MemberSerialization = MemberSerialization.OptIn)]
     public class Contractor : EST_BASE
     {
+        public override EnumDBObjectType Type => EnumDBObjectType.Contractor;
+
         [JsonProperty("contractor-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 

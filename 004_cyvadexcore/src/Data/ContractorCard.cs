@@ -9,6 +9,8 @@ namespace cyvadex.core.Data
     [JsonObject(Id = "contractor-card", MemberSerialization = MemberSerialization.OptIn)]
     public class ContractorCard : EST_BASE
     {
+        public override EnumDBObjectType Type => EnumDBObjectType.ContractorCard;
+
         [JsonProperty("contractor-card-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 

@@ -9,6 +9,8 @@ namespace cyvadex.core.Data
     [JsonObject(Id = "contractor-phone", MemberSerialization = MemberSerialization.OptIn)]
     public class ContractorPhone : EST_BASE
     {
+        public override EnumDBObjectType Type => EnumDBObjectType.ContractorPhone;
+
         [JsonProperty("contractor-phone-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 

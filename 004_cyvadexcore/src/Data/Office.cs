@@ -10,6 +10,8 @@ namespace cyvadex.core.Data
     [JsonObject(Id = "office", MemberSerialization = MemberSerialization.OptIn)]
     public class Office : EST_BASE
     {
+        public override EnumDBObjectType Type => EnumDBObjectType.Office;
+
         [JsonProperty("office-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 

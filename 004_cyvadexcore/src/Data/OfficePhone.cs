@@ -9,6 +9,8 @@ namespace cyvadex.core.Data
     [JsonObject(Id = "office-phone", MemberSerialization = MemberSerialization.OptIn)]
     public class OfficePhone : EST_BASE
     {
+        public override EnumDBObjectType Type => EnumDBObjectType.OfficePhone;
+
         [JsonProperty("office-phone-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 

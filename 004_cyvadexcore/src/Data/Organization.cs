@@ -10,6 +10,8 @@ namespace cyvadex.core.Data
     [JsonObject(Id = "organization", MemberSerialization = MemberSerialization.OptIn)]
     public class Organization : EST_BASE
     {
+        public override EnumDBObjectType Type => EnumDBObjectType.Organization;
+
         [JsonProperty("organization-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 

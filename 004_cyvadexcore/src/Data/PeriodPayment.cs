@@ -9,6 +9,8 @@ namespace cyvadex.core.Data
     [JsonObject(Id = "period-payment", MemberSerialization = MemberSerialization.OptIn)]
     public class PeriodPayment : EST_BASE
     {
+        public override EnumDBObjectType Type => EnumDBObjectType.PeriodPayment;
+
         [JsonProperty("period-payment-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 

@@ -13,6 +13,8 @@ namespace cyvadex.core.Data
     [JsonObject(Id = "quick-address", MemberSerialization = MemberSerialization.OptIn)]
     public class QuickAddress : OrderAddress
     {
+        public override EnumDBObjectType Type => EnumDBObjectType.AddressQuick;
+
         [JsonProperty("quick-address-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 

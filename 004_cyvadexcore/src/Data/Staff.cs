@@ -10,6 +10,8 @@ namespace cyvadex.core.Data
     [JsonObject(Id = "staff", MemberSerialization = MemberSerialization.OptIn)]
     public class Staff : EST_BASE
     {
+        public override EnumDBObjectType Type => EnumDBObjectType.Staff;
+
         [JsonProperty("staff-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 

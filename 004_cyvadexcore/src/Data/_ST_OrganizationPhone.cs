@@ -9,6 +9,8 @@ namespace cyvadex.core.Data
     [JsonObject(Id = "organization-phone", MemberSerialization = MemberSerialization.OptIn)]
     public class _ST_OrganizationPhone : EST_BASE
     {
+        public override EnumDBObjectType Type => EnumDBObjectType.OrganizationPhone;
+
         [JsonProperty("organization-phone-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
