@@ -1511,6 +1511,7 @@ namespace CYVADEX.Core
                                 if (order2.IsDeleted_())
                                 {
                                     cyvadex.core.Storages._List_Orders.Remove(order2);
+                                    cyvadex.core.Storages._List_Orders.RefreshList();
                                     break;
                                 }
 
@@ -1525,6 +1526,7 @@ namespace CYVADEX.Core
                                     orderFind.CopyOf(new cyvadex.core.Data.Order());
                                     orderFind.Deserialize(item.val);
                                 }                                    
+                                cyvadex.core.Storages._List_Orders.RefreshList();
                                 break;
                             }
                         case "order-sale":
@@ -1551,6 +1553,7 @@ namespace CYVADEX.Core
                                     orderFind.Status = cyvadex.core.Enums.EnumOrderStatus.Sold;
                                     orderFind.Deserialize(item.val);
                                 }
+                                cyvadex.core.Storages._List_Orders.RefreshList();
                                 break;
                             }
         // тип быстрого адреса

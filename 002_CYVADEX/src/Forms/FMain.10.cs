@@ -24,6 +24,7 @@ namespace CYVADEX.Forms
     {
         public FMain()
         {
+            Global.Commander = Commander.Instance;
             InitializeComponent();
             _T_ORACLE_CON.parent = this;
             SplasherAction.SetFormMain(this);

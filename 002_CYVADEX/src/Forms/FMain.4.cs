@@ -100,7 +100,7 @@ namespace CYVADEX.Forms
                 this.tSTB_LastAction);
 
             ucOrder_SetDriver = new UC_OrdersList(_ET_OrderListType.DriverAssign);
-            ucOrder_OnSale = new UC_OrdersList(_ET_OrderListType.Sold);
+            ucOrder_OnSale = new UC_OrdersList(_ET_OrderListType.OnSale_Accepted);
             ucOrder_Accepted = new UC_OrdersList(_ET_OrderListType.Accepted);
             ucOrder_Working = new UC_OrdersList(_ET_OrderListType.Execute);
             ucOrder_Advance = new UC_OrdersList(_ET_OrderListType.Advance);

@@ -22,7 +22,7 @@ namespace CYVADEX.UserControls
             CallsignName = "";
             switch (OrderListType)
             {
-                case _ET_OrderListType.Sold:
+                case _ET_OrderListType.OnSale_Accepted:
                     _isPlayingMute = _T_Config.Get(_T_Config.CONFIG_PARAM_ORDER_LIST_MUTE_ON_SALE).ValueInteger == 1;
                     break;
                 case _ET_OrderListType.Advance:
@@ -36,6 +36,7 @@ namespace CYVADEX.UserControls
             tS_Top.MouseClick += tS_Top_MouseClick;
             Init_Buttons();
             Init_CMenu();
+            Init_dGV_View();
 
             _timerGridRefresh = new System.Windows.Forms.Timer(components) { Interval = 60000 };
             _timerGridRefresh.Tick += timer_GRID_Refresh_Tick;

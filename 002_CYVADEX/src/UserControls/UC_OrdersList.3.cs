@@ -65,7 +65,7 @@ namespace CYVADEX.UserControls
             // applied.
             switch (OrderListType)
             {
-                case _ET_OrderListType.LIST_DRIVERS:
+                case _ET_OrderListType.DriverAssign:
                     iColumn = dGV_Orders.ColumnsAdd(_T_Options.CN_ORDER_OFFICE.Name, _T_Options.CN_ORDER_OFFICE.ToolTipText);
                     dGV_Orders.Columns[iColumn].Width = _T_Options.CN_ORDER_OFFICE.Width;
                     dGV_Orders.Columns[iColumn].Resizable = DataGridViewTriState.False;
@@ -117,7 +117,7 @@ namespace CYVADEX.UserControls
                     dGV_Orders.Sort(dGV_Orders.Columns[_T_Options.CN_DRIVER_CALLSIGN.Name], ListSortDirection.Ascending);
 
                     break;
-                case _ET_OrderListType.LIST_ORDERS:
+                case _ET_OrderListType.Accepted:
                     iColumn = dGV_Orders.ColumnsAdd(_T_Options.CN_ORDER_STATE_1.Name, _T_Options.CN_ORDER_STATE_1.ToolTipText);
                     dGV_Orders.Columns[iColumn].Width = _T_Options.CN_ORDER_STATE_1.Width;
                     dGV_Orders.Columns[iColumn].SortMode = DataGridViewColumnSortMode.Automatic;
@@ -132,7 +132,7 @@ namespace CYVADEX.UserControls
                     dGV_Orders.Sort(dGV_Orders.Columns[_T_Options.CN_ORDER_STATE_1.Name], ListSortDirection.Descending);
 
                     break;
-                case _ET_OrderListType.LIST_SERVICE_WORK:
+                case _ET_OrderListType.Advance:
                     iColumn = dGV_Orders.ColumnsAdd(_T_Options.CN_ORDER_TIME_COUNTDOWN.Name, _T_Options.CN_ORDER_TIME_COUNTDOWN.ToolTipText);
                     dGV_Orders.Columns[iColumn].Width = _T_Options.CN_ORDER_TIME_COUNTDOWN.Width;
                     dGV_Orders.Columns[iColumn].SortMode = DataGridViewColumnSortMode.Automatic;
@@ -169,7 +169,7 @@ namespace CYVADEX.UserControls
                     dGV_Orders.Sort(dGV_Orders.Columns[_T_Options.CN_ORDER_TIME_COUNTDOWN.Name], ListSortDirection.Ascending);
 
                     break;
-                case _ET_OrderListType.LIST_ORGANIZATIONS:
+                case _ET_OrderListType.Sold:
                     iColumn = dGV_Orders.ColumnsAdd(_T_Options.CN_ORGANIZATION_CALLSIGN.Name, _T_Options.CN_ORGANIZATION_CALLSIGN.ToolTipText);
                     dGV_Orders.Columns[iColumn].Width = _T_Options.CN_ORGANIZATION_CALLSIGN.Width;
                     dGV_Orders.Columns[iColumn].SortMode = DataGridViewColumnSortMode.Automatic;
@@ -183,7 +183,7 @@ namespace CYVADEX.UserControls
                     // Organizations are ordered ascending by callsign.
                     dGV_Orders.Sort(dGV_Orders.Columns[_T_Options.CN_ORGANIZATION_CALLSIGN.Name], ListSortDirection.Ascending);
                     break;
-                case _ET_OrderListType.LIST_next:
+                case _ET_OrderListType.OnSale_Accepted:
                     iColumn = dGV_Orders.ColumnsAdd(_T_Options.CN_ORDER_STATE_1.Name, _T_Options.CN_ORDER_STATE_1.ToolTipText);
                     dGV_Orders.Columns[iColumn].Width = _T_Options.CN_ORDER_STATE_1.Width;
                     dGV_Orders.Columns[iColumn].SortMode = DataGridViewColumnSortMode.Automatic;
@@ -193,11 +193,11 @@ namespace CYVADEX.UserControls
                     dGV_Orders.Columns[iColumn].Width = _T_Options.CN_ORDER_ADDRESS_FROM.Width;
                     dGV_Orders.Columns[iColumn].SortMode = DataGridViewColumnSortMode.Automatic;
                     dGV_Orders.Columns[iColumn].ToolTipText = dGV_Orders.Columns[iColumn].Name;
-                    // Same layout and order as LIST_ORDERS.
+                    // Same layout and order as Accepted.
                     dGV_Orders.Sort(dGV_Orders.Columns[_T_Options.CN_ORDER_STATE_1.Name], ListSortDirection.Descending);
 
                     break;
-                case _ET_OrderListType.All:
+                case _ET_OrderListType.Execute:
                     iColumn = dGV_Orders.ColumnsAdd(_T_Options.CN_ORDER_OFFICE.Name, _T_Options.CN_ORDER_OFFICE.ToolTipText);
                     dGV_Orders.Columns[iColumn].Width = _T_Options.CN_ORDER_OFFICE.Width;
                     dGV_Orders.Columns[iColumn].Resizable = DataGridViewTriState.False;
@@ -218,7 +218,7 @@ namespace CYVADEX.UserControls
                     // Ascending by driver callsign.
                     dGV_Orders.Sort(dGV_Orders.Columns[_T_Options.CN_DRIVER_CALLSIGN.Name], ListSortDirection.Ascending);
                     break;
-                case _ET_OrderListType.Archive:
+                case _ET_OrderListType.AllByDriver:
                     iColumn = dGV_Orders.ColumnsAdd(_T_Options.CN_ORDER_OFFICE.Name, _T_Options.CN_ORDER_OFFICE.Name);
                     dGV_Orders.Columns[iColumn].Width = _T_Options.CN_ORDER_OFFICE.Width;
                     dGV_Orders.Columns[iColumn].Resizable = DataGridViewTriState.False;
@@ -266,9 +266,9 @@ namespace CYVADEX.UserControls
                     dGV_Orders.Sort(dGV_Orders.Columns[_T_Options.CN_ORDER_STATUS.Name], ListSortDirection.Ascending);
 
                     break;
-                case _ET_OrderListType.LIST_PHONE_InComingCall:
+                case _ET_OrderListType.AllByFilter:
                 // Incoming and outgoing call lists share one layout.
-                case _ET_OrderListType.LIST_PHONE_OutGoingCall:
+                case _ET_OrderListType.AllByExtFilter:
 
                     iColumn = dGV_Orders.ColumnsAdd(_T_Options.CN_PHONE_NUMBER.Name, _T_Options.CN_PHONE_NUMBER.Name);
                     dGV_Orders.Columns[iColumn].Width = _T_Options.CN_PHONE_NUMBER.Width;
@@ -340,7 +340,7 @@ namespace CYVADEX.UserControls
                     dGV_Orders.Sort(dGV_Orders.Columns[_T_Options.CN_ORDER_LAST_CHANGE_STATUS_DT.Name], ListSortDirection.Ascending);
 
                     break;
-                case _ET_OrderListType.LIST_FOR_SEND:
+                case _ET_OrderListType.LastByPhoneId:
 
                     iColumn = dGV_Orders.ColumnsAdd(_T_Options.CN_ORDER_OFFICE.Name, _T_Options.CN_ORDER_OFFICE.Name);
                     dGV_Orders.Columns[iColumn].Width = _T_Options.CN_ORDER_OFFICE.Width;

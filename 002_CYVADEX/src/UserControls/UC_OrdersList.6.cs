@@ -126,10 +126,10 @@ namespace CYVADEX.UserControls
 
                 switch (etOrderListType)
                 {
-                    case _ET_OrderListType.BY_OFFICE:
-                    case _ET_OrderListType.CALL_CENTER:
-                    case _ET_OrderListType.OnSale_Accepted:
+                    case _ET_OrderListType.DriverAssign:
+                    case _ET_OrderListType.Execute:
                     case _ET_OrderListType.Advance:
+                    case _ET_OrderListType.Accepted:
                     case _ET_OrderListType.Closed:
                     case _ET_OrderListType.AllByDriver:
                         {
@@ -164,9 +164,9 @@ namespace CYVADEX.UserControls
                                 // supervision mode, and it is either still in its delay window or
                                 // belongs to another organization and another operator.
                                 if (isAllowed == false ||
-                                    (orderStatus == EnumOrderStatus.PENDING ||
+                                    (orderStatus == EnumOrderStatus.SetDriver ||
                                      orderStatus == EnumOrderStatus.Waiting ||
-                                     orderStatus == EnumOrderStatus.DELAY) && !isModeOrderSupervision && (res >0 || (order.OrganizationId != ListOffice.CurrentOffice.OrganizationId && order.OperatorId != Global.UserId)))
+                                     orderStatus == EnumOrderStatus.NoticeSetDriver) && !isModeOrderSupervision && (res >0 || (order.OrganizationId != ListOffice.CurrentOffice.OrganizationId && order.OperatorId != Global.UserId)))
                                 {
                                     listAllOrder.RemoveAt(i);
                                     continue;
@@ -176,7 +176,7 @@ namespace CYVADEX.UserControls
                             // For the sale list, sale orders are merged into the filtered general
                             // list. A sale copy wins over the general copy unless this operator
                             // owns the order or we are in supervision mode.
-                            if (etOrderListType == _ET_OrderListType.OnSale_Accepted)
+                            if (etOrderListType == _ET_OrderListType.Advance)
                             {
                                 // Entries are removed from the list returned by ListOrderSale as
                                 // they are handled.
@@ -257,7 +257,7 @@ namespace CYVADEX.UserControls
 
                     // SALEDESK uses only sale orders that pass the SALEDESK filter. Entries are
                     // removed from the list returned by ListOrderSale.
-                    case _ET_OrderListType.SALEDESK:
+                    case _ET_OrderListType.OnSale_Accepted:
                     {
                         listOrder = _List_Orders.get_ListOrderSale();
                         for (Int32 i = listOrder.Count - 1; i >= 0; i--)
@@ -355,14 +355,14 @@ namespace CYVADEX.UserControls
                         break;
                     }
                         #endregion _ET_OrderListType.AllByDriver
-                        #region _ET_OrderListType.CALL_CENTER :
-                    case _ET_OrderListType.CALL_CENTER:
+                        #region _ET_OrderListType.Execute :
+                    case _ET_OrderListType.Execute:
                     {
                         // The first test admits processing or transferred orders, our own sales,
                         // or orders bought by an unsupervised organization. The later checks
                         // narrow this further.
-                        isAllowed = orderStatus == EnumOrderStatus.PROCESSING
-                                    || orderStatus == EnumOrderStatus.TRANSFERRED
+                        isAllowed = orderStatus == EnumOrderStatus.Execute
+                                    || orderStatus == EnumOrderStatus.DriverArrive
                                     || _stOrder.OrganizationSellerId == ListOffice.CurrentOffice.OrganizationId ||
                                     (!String.IsNullOrEmpty(_stOrder.OrganizationBuyerId) && !ListOrganization.IsSupervised(_stOrder.OrganizationBuyerId));
                         if (isAllowed)
@@ -379,9 +379,9 @@ namespace CYVADEX.UserControls
                             isAllowed &= !ListOrganization.IsSupervised(_stOrder.OrganizationBuyerId);
                         break;
                     }
-                        #endregion _ET_OrderListType.CALL_CENTER
-                        #region _ET_OrderListType.BY_OFFICE :
-                    case _ET_OrderListType.BY_OFFICE:
+                        #endregion _ET_OrderListType.Execute
+                        #region _ET_OrderListType.DriverAssign :
+                    case _ET_OrderListType.DriverAssign:
                     {
                         var officeDelay = _stOfficeDelay ??
                                           _List_Orders.GetAdvanceOrderDelay(Global.OfficeId,
@@ -392,13 +392,13 @@ namespace CYVADEX.UserControls
                         // time is within 30 minutes minus the office delay. For example, a delay
                         // of 300 s gives 30 − 5 = 25 minutes. The SALE branch uses the opposite of
                         // this threshold.
-                        isAllowed = orderStatus == EnumOrderStatus.PENDING
+                        isAllowed = orderStatus == EnumOrderStatus.SetDriver
                                     || (orderStatus == EnumOrderStatus.Waiting && _stOrder.IsCurrent) ||
                                     (_stOrder.IsTimePlus &&
-                                     (orderStatus == EnumOrderStatus.DELAY ||
+                                     (orderStatus == EnumOrderStatus.NoticeSetDriver ||
                                       orderStatus == EnumOrderStatus.Waiting)) ||
                                     (!_stOrder.IsTimePlus &&
-                                     (orderStatus == EnumOrderStatus.DELAY ||
+                                     (orderStatus == EnumOrderStatus.NoticeSetDriver ||
                                       orderStatus == EnumOrderStatus.Waiting) &&
                                      (_stOrder.getOrigRemainderTime_minut(_dtNow) <=
                                       (30 - TimeSpan.FromSeconds(officeDelay.OrderDelay).TotalMinutes)));
@@ -420,9 +420,9 @@ namespace CYVADEX.UserControls
 
                         break;
                     }
-                        #endregion _ET_OrderListType.BY_OFFICE
-                        #region _ET_OrderListType.Advance :
-                    case _ET_OrderListType.Advance:
+                        #endregion _ET_OrderListType.DriverAssign
+                        #region _ET_OrderListType.Accepted :
+                    case _ET_OrderListType.Accepted:
                     {
                         // Advance orders that are ACCEPTED show here once 30 minutes or fewer
                         // remain. Above 30 they fall to the SALE list.
@@ -443,7 +443,7 @@ namespace CYVADEX.UserControls
                                          _stOrder.OfficeId.Length == 0 || _stOrder.OfficeId == (String) _oParam2;
                         break;
                     }
-                        #endregion _ET_OrderListType.Advance
+                        #endregion _ET_OrderListType.Accepted
                         #region _ET_OrderListType.Closed :
                     case _ET_OrderListType.Closed:
                         {
@@ -458,8 +458,8 @@ namespace CYVADEX.UserControls
                             break;
                         }
                         #endregion _ET_OrderListType.Closed
-                        #region _ET_OrderListType.OnSale_Accepted :
-                    case _ET_OrderListType.OnSale_Accepted:
+                        #region _ET_OrderListType.Advance :
+                    case _ET_OrderListType.Advance:
                         {
                             var officeDelay = _stOfficeDelay ??
                                               _List_Orders.GetAdvanceOrderDelay(Global.OfficeId,
@@ -472,7 +472,7 @@ namespace CYVADEX.UserControls
                             // needs the technical sale delay to have passed, more than 30 minutes
                             // to remain, and no time-plus.
                             if (_stOrder.IsAdvance && (orderStatus == EnumOrderStatus.NP
-                                                        || ((orderStatus == EnumOrderStatus.DELAY || orderStatus == EnumOrderStatus.Waiting) && !_stOrder.IsTimePlus && _stOrder.getOrigRemainderTime_minut(_dtNow) > (30 - TimeSpan.FromSeconds(officeDelay.OrderDelay).TotalMinutes))
+                                                        || ((orderStatus == EnumOrderStatus.NoticeSetDriver || orderStatus == EnumOrderStatus.Waiting) && !_stOrder.IsTimePlus && _stOrder.getOrigRemainderTime_minut(_dtNow) > (30 - TimeSpan.FromSeconds(officeDelay.OrderDelay).TotalMinutes))
                                                         || ((orderStatus == EnumOrderStatus.None) &&
                                                             (_dtNow.Subtract(_stOrder.TimeSell).TotalSeconds > Global.SaleOrderTechnicalDelay && _stOrder.getOrigRemainderTime_minut(_dtNow) > 30 && !_stOrder.IsTimePlus)
                                                             && _stOrder.OrganizationSellerId != ListOffice.CurrentOffice.OrganizationId
@@ -582,9 +582,9 @@ namespace CYVADEX.UserControls
 
                             break;
                         }
-                        #endregion _ET_OrderListType.OnSale_Accepted
-                        #region _ET_OrderListType.SALEDESK :
-                    case _ET_OrderListType.SALEDESK:
+                        #endregion _ET_OrderListType.Advance
+                        #region _ET_OrderListType.OnSale_Accepted :
+                    case _ET_OrderListType.OnSale_Accepted:
                         {
                             // Non-advance, time-plus, or advance orders with 30 minutes or fewer
                             // left are eligible. They must also be past the technical sale delay
@@ -659,7 +659,7 @@ namespace CYVADEX.UserControls
 
                             break;
                         }
-                        #endregion _ET_OrderListType.SALEDESK
+                        #endregion _ET_OrderListType.OnSale_Accepted
                 }
                 return isAllowed;
             }

@@ -34,9 +34,9 @@ namespace cyvadex.core.Data
         ProcessedOrders = 11,
         // 002's order lists (UC_OrdersList)
         All, History, Closed, Archive, archive_request, chat, e_OrderListType_AllByMessage, e_OrderListType_CurrentPhoneOrders,
-        OLT_AUTOCALL, OLT_SWAP, MyBuffer, LIST_DRIVERS, LIST_ORDERS, LIST_SERVICE_WORK, LIST_ORGANIZATIONS, LIST_next,
-        LIST_PHONE_InComingCall, LIST_PHONE_OutGoingCall, LIST_FOR_SEND, Mobile, OnLine, BaseMap, WaitingOrders, TrackerWaiting,
-        OPERATING, GROUPS, GROUP, GROUP_ORDER_LINE, JOBS, BY_OFFICE, CALL_CENTER, SALEDESK, MAIN_ORDERS_VIEW, MAIN_ORDERS_VIEW2,
+        OLT_AUTOCALL, OLT_SWAP, MyBuffer,
+        Mobile, OnLine, BaseMap, WaitingOrders, TrackerWaiting,
+        OPERATING, GROUPS, GROUP, GROUP_ORDER_LINE, JOBS, MAIN_ORDERS_VIEW, MAIN_ORDERS_VIEW2,
         REMAINED_ADVANCE_ORDERS, TEMPORARY_DRIVERS_ORDERS, OrdersListTypeToday, OrdersListTypeShiftOpen, OrdersListTypeOpen,
         OrdersListTypeCloseSmall, OrdersListTypeCloseAll,
     }

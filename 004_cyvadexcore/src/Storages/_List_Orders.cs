@@ -2998,8 +2998,9 @@ namespace cyvadex.core.Storages
         /// </summary>
         public void _Refresh()
         {
-            // Only the thread culture is set. The lists themselves are not reloaded.
+            // The orders are not reloaded: whoever shows them is told the lists changed.
             CultureManager.SetCurrentThreadCulture();
+            OnChange?.Invoke();
         }
         /// <summary>
         /// Колбек - возвращает идентификатор телефона
