@@ -24,6 +24,8 @@ namespace CYVADEX.Forms
     {
         public FMain()
         {
+            // the designer's controls already load lists (UCTopInfo: phone patterns, user actions)
+            Global.Commander = Commander.Instance;
             InitializeComponent();
             _T_ORACLE_CON.parent = this;
             SplasherAction.SetFormMain(this);

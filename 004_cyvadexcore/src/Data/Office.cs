@@ -273,6 +273,11 @@ namespace cyvadex.core.Data
             return city == null ? ShortName : ShortName + " (" + city.CityName + ")";
         }
 
+        public override string ToString()
+        {
+            return Name;
+        }
+
         /// <summary>
         /// By short name.
         /// </summary>

@@ -39,6 +39,11 @@ namespace cyvadex.core.Data
         public UserRole() { }
         public UserRole(string json) : base(json) { }
 
+        public override string ToString()
+        {
+            return Name;
+        }
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (UserRole)_obj;
