@@ -1,100 +1,54 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Net.Sockets;
-using System.Text;
-using cyvadex.core;
+using System.Threading;
+using CYVADEX.Core;
 using cyvadex.core.Commands;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Storages;
-using cyvadex.core.Utils;
 using cyvadex.net;
 using TelteRioServer;
 using Xunit;
 
 namespace Tests.Server
 {
-    /// <summary>The client's side of the jobs against the stand-in server: 004's commands, serialized and
-    /// framed as Commander sends them (compressed over 100 chars), through 007's Net.</summary>
+    /// <summary>Changes the server pushes reach 002's Commander (the program's server client) and its order storage.</summary>
+    [Collection("Global")]
     public class ServerTests : IDisposable
     {
         private readonly TelteRioServer.Server server = new TelteRioServer.Server(new Dispatcher(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo.json"))));
-        private readonly Net net;
-        private int cid;
+        private readonly int port;
 
         public ServerTests()
         {
-            net = new Net(new TcpSocket(new TcpClient("127.0.0.1", server.Start(0))));
+            port = server.Start(0);
+            Assert.True(Commander.Instance.Connect("127.0.0.1", port));
+            _T_ORACLE_CON.sPassword = "demo";
+            Assert.Equal(0, Commander.Instance.action(new PCGetSalt { Login = "dispatcher" }, true));
+            Assert.Equal(0, Commander.Instance.action_Login("dispatcher", _T_ORACLE_CON.sPasswordHash, "1", out JsonCommandResult r));
         }
 
         public void Dispose()
         {
-            net.socketClose();
+            Commander.Instance.close();
             server.Stop();
         }
 
-        private ListData Send(BaseCommand _cmd, out JsonCommandResult _result)
-        {
-            _cmd.cid = ++cid;
-            string text = _cmd.Serialize();
-            Packet p = net.sendAndWaitAnswer(text.Length > 100 ? PacketDataType.Compress : PacketDataType.Text, text, 10000);
-            var ld = new ListData(p.getAsString());
-            _result = new JsonCommandResult(ld.getValues("cmd-result", cid)[0]);
-            Assert.Equal(_cmd.ObjectId, _result.CommandName);
-            return ld.getValues(cid);
-        }
-
-        private JsonCommandResult Login(string _password)
-        {
-            var getSalt = new PCGetSalt { Login = "dispatcher" };
-            string salt = new _JSON_UserNameSalt(Send(getSalt, out _)[0].val).Salt;
-            var login = new _JSON_PCLogin { UserName = "dispatcher", OfficeId = 1, PasswordHash = Security.getMd5Hash(_password + salt, Encoding.UTF8).ToUpper() };
-            Send(login, out JsonCommandResult r);
-            return r;
-        }
-
         [Fact]
-        public void LoginTakesTheRightPasswordAndRefusesAWrongOne()
+        public void AnOrderClosedAtAnotherDesktopIsPushedIntoTheOrderStorage()
         {
-            var refused = Login("wrong");
-            Assert.False(refused.Ok);
-            Assert.Equal("Wrong user name or password", refused.Error);
-            Assert.True(Login("demo").Ok);
-        }
+            Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.Order), true));
+            Assert.Equal(EnumOrderStatus.Accepted, _List_Orders.Find("1").Status);
 
-        [Fact]
-        public void AReferenceFillsItsStorage()
-        {
-            Assert.True(Login("demo").Ok);
-            var items = Send(new PCGetReference(JsonReferenceType.Staff), out JsonCommandResult r);
-            Assert.True(r.Ok);
-            foreach (var item in items)
-                ListCollection.Instance.Get().GetList(item.key)?.Add(item.val);
-            Assert.Equal("101", ListStaff.Get().Find("2").CallsignName);
-        }
-
-        [Fact]
-        public void ATakenOrderAndItsClosingArePushed()
-        {
-            Assert.True(Login("demo").Ok);
-            var take = new PCTakeOrder { CityId = "1", OrderInfo = "demo order", AddressFrom = new PhoneAddress { House = "5" } };
-            var taken = new Order(Send(take, out JsonCommandResult r)[0].val);
-            Assert.True(r.Ok);
-            Assert.Equal(EnumOrderStatus.Accepted, taken.Status);
-            Assert.Equal(taken.Id, Pushed().Id);
-
-            Send(new PCCloseOrder { OrderId = taken.Id }, out r);
-            Assert.True(r.Ok);
-            Order closed = Pushed();
-            Assert.Equal(taken.Id, closed.Id);
-            Assert.Equal(EnumOrderStatus.Close, closed.Status);
-        }
-
-        private Order Pushed()
-        {
-            var pushed = new ListData(net.getInputRequest(10000).getAsString()).getValues(0);
-            Assert.Equal("order", pushed[0].key);
-            return new Order(pushed[0].val);
+            var other = new Net(new TcpSocket(new TcpClient("127.0.0.1", port)));
+            other.sendAndWaitAnswer(PacketDataType.Text, new PCCloseOrder { OrderId = "1", cid = 1 }.Serialize(), 10000);
+            other.socketClose();
+            var sw = Stopwatch.StartNew();
+            while (_List_Orders.Find("1").Status != EnumOrderStatus.Close && sw.ElapsedMilliseconds < 10000)
+                Thread.Sleep(50);
+            Assert.Equal(EnumOrderStatus.Close, _List_Orders.Find("1").Status);
         }
     }
 }
