@@ -58,7 +58,7 @@ namespace CYVADEX.Forms
                 // shown again and brought to front.
                 if (formStaffProperty == null)
                 {
-                    formStaffProperty = new FObjectProperty(cyvadex.core.Enums.EnumDBObjectType.Driver);
+                    formStaffProperty = new FObjectProperty(cyvadex.core.Enums.EnumDBObjectType.Staff);
                     formStaffProperty._PopupOrdersByDriver += new cyvadex.core.Data.EH_OrdersByDriverHandler_OnPopup(_PopupOrdersByDriver);
                     formStaffProperty.Closing += new System.ComponentModel.CancelEventHandler(formStaffProperty_Closing);
                 }
@@ -69,7 +69,7 @@ namespace CYVADEX.Forms
                     // instead of the state left from its last use.
                     formStaffProperty.Closing -= new System.ComponentModel.CancelEventHandler(formStaffProperty_Closing);
                     formStaffProperty.Dispose();
-                    formStaffProperty = new FObjectProperty(cyvadex.core.Enums.EnumDBObjectType.Driver);
+                    formStaffProperty = new FObjectProperty(cyvadex.core.Enums.EnumDBObjectType.Staff);
                     formStaffProperty._PopupOrdersByDriver += new cyvadex.core.Data.EH_OrdersByDriverHandler_OnPopup(_PopupOrdersByDriver);
                     formStaffProperty.Closing += new System.ComponentModel.CancelEventHandler(formStaffProperty_Closing);
                 }

@@ -227,7 +227,7 @@ namespace cyvadex.core.Data
         public string OrganizationId { get; set; } = "";
 
         [JsonProperty("pin")]
-        public string PIN { get; set; } = "";
+        public string PIN { get; set; }
 
         [JsonProperty("passport-num")]
         public string PassportNum { get; set; } = "";
