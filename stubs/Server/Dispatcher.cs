@@ -115,6 +115,24 @@ namespace TelteRioServer
                 case "pc-take-order":
                     TakeOrder(_s, _body, _a);
                     return;
+                case "pc-find-address":
+                    // the streets of the city whose name holds the typed pattern
+                    foreach (var o in Items("find-street").Where(o => (string)o.Value["city-id"] == (string)_body["city-id"]
+                        && ((string)o.Value["street-name"]).IndexOf((string)_body["pattern"] ?? "", StringComparison.OrdinalIgnoreCase) >= 0))
+                        _a.Item(o.Name, (JObject)o.Value);
+                    return;
+                case "pc-find-building":
+                    foreach (var o in Items("find-address").Where(o => (string)o.Value["street-id"] == (string)_body["street-id"]
+                        && ((string)o.Value["house"]).StartsWith((string)_body["house"] ?? "", StringComparison.OrdinalIgnoreCase)))
+                        _a.Item(o.Name, (JObject)o.Value);
+                    return;
+            }
+            // pc-get-<name> lists the store's reference of that name, where there is one
+            if (_cmd.StartsWith("pc-get-") && References[_cmd.Substring(7)] != null)
+            {
+                foreach (var o in Items(_cmd.Substring(7)))
+                    _a.Item(o.Name, (JObject)o.Value);
+                return;
             }
             if (OrderCommands.TryGetValue(_cmd, out int? status))
             {
@@ -209,6 +227,14 @@ namespace TelteRioServer
                 if (_b["address-" + side] is JObject addr)
                     foreach (var p in addr.Properties().Where(p => p.Value is JValue && p.Name != "_CID_"))
                         order[p.Name + "-" + side] = p.Value;
+            // an address sent by its id (addr-id) gets its street and house from the store
+            foreach (var side in new[] { "from", "to" })
+            {
+                var addr = Items("find-address").Select(p => (JObject)p.Value).FirstOrDefault(a => (string)a["addr-id"] != "" && (string)a["addr-id"] == (string)order["addr-id-" + side]);
+                if (addr == null) continue;
+                order["street-name-" + side] = addr["street-name"] + " " + addr["street-socr"];
+                order["house-" + side] = addr["house"];
+            }
             Upsert("order", "order", order);
             _a.Item("order", order);
             PushObject("order", order);

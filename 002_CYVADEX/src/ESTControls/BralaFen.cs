@@ -12,8 +12,8 @@ namespace CYVADEX.ESTControls
     /// into them) are shown under the box when they match the typed text (Filter): every word of
     /// the filter must be in the item's Name, case and spaces aside. The owner may also refill
     /// DataSource from the text (TextChanged). Enter, a click or a double click chooses the
-    /// marked item: the box takes its Text and evChoiceComplete reports true; Escape closes the
-    /// list. Modelled on 006's SysaZa.Controls.BralaFen, for 002's _ST_BralaFenItem.
+    /// marked item: the box takes its Text and evChoiceComplete reports false (a choice, not a
+    /// validation, as EST_TextBox's Enter: the owner moves on); Escape closes the list. Modelled on 006's SysaZa.Controls.BralaFen, for 002's _ST_BralaFenItem.
     /// </summary>
     public class BralaFen : UserControl, _I_EST_Control
     {
@@ -376,7 +376,7 @@ namespace CYVADEX.ESTControls
             IsCompleted = true;
             sFilter = Text;
             RefreshList();
-            evChoiceComplete?.Invoke(this, true);
+            evChoiceComplete?.Invoke(this, false);
         }
 
         private int IndexOf(_ST_BralaFenItem _item)

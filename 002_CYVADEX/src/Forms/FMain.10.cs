@@ -24,6 +24,8 @@ namespace CYVADEX.Forms
     {
         public FMain()
         {
+            // the top panel's lists ask the server (Access, phone patterns) while the layout is built
+            Global.Commander = Commander.Instance;
             InitializeComponent();
             _T_ORACLE_CON.parent = this;
             SplasherAction.SetFormMain(this);

@@ -74,7 +74,7 @@ namespace CYVADEX.UserControls
                         if (stAddress.GetType() != typeof(FindAddress)) { continue; }
 
                         _ST_AddressFilter stAddressFilter = new _ST_AddressFilter((FindAddress)stAddress);
-                        stAddressFilter.FilterType = _ET_AddressFilterType.Whole;
+                        stAddressFilter.FilterType = _ET_AddressFilterType.House;
                         stAddressFilter.StreetId = _sStreetId;
 
                         // фильтр дома

@@ -79,7 +79,7 @@ namespace CYVADEX.UserControls
 							// focus does not go back.
 							if (pattern == null
 								|| pattern.PhoneType != EnumPhoneType.Cell
-								&& pattern.PhoneType != EnumPhoneType.NORMAL)
+								&& pattern.PhoneType != EnumPhoneType.City)
 								return null;
 
 							// The stored phone is looked up again only when the number differs, so
@@ -853,8 +853,8 @@ namespace CYVADEX.UserControls
 
 								break;
 
-							case _ET_AddressFilterType.Task:
-							case _ET_AddressFilterType.Street:
+							case _ET_AddressFilterType.Quick:
+							case _ET_AddressFilterType.Phone:
 								stOrder.AddressFrom.CopyOf(_filter);
 
 								label_HintFrom.Text = LocalizationStrings.ColumnName.CN_BAD_STORY_ADDRESS_NAME_TOOLTIP;
@@ -930,7 +930,7 @@ namespace CYVADEX.UserControls
 							// The chosen street needs a house. Fields after the house stay
 							// disabled, and values already typed are kept but marked, since they
 							// may not fit the new street.
-							case _ET_AddressFilterType.House:
+							case _ET_AddressFilterType.Street:
 								{
 									label_HintFrom.Text = "";
 									EST_CB_House.Enabled = true;
@@ -1141,7 +1141,7 @@ namespace CYVADEX.UserControls
 
 							// A street object fills the area hint and clears the house, which is
 							// not needed for it.
-							case _ET_AddressFilterType.Street:
+							case _ET_AddressFilterType.Area:
 								lb_hint.Text = LocalizationStrings.CommonStrings.AREA;
 								CB_STREET.Text = (_filter).get_AddressFrendly(stOrder.Organization.SettlementId);
 								oAddress.CopyOf(_filter);
@@ -1155,7 +1155,7 @@ namespace CYVADEX.UserControls
 								}
 								break;
 
-							case _ET_AddressFilterType.Task:
+							case _ET_AddressFilterType.Quick:
 								oAddress.CopyOf(_filter);
 								CB_HOUSE.TabStop = false;
 								lb_hint.Text = LocalizationStrings.ColumnName.CN_BAD_STORY_ADDRESS_NAME_TOOLTIP;
@@ -1180,7 +1180,7 @@ namespace CYVADEX.UserControls
 								}
 								break;
 
-							case _ET_AddressFilterType.House:
+							case _ET_AddressFilterType.Street:
 								lb_hint.Text = "";
 								CB_STREET.Text = (_filter).get_AddressFrendly(stOrder.Organization.SettlementId);
 								oAddress.CopyOf(_filter);

@@ -59,11 +59,11 @@ namespace CYVADEX.UserControls
                             {
                                 if (stPhonePattern != null)
                                 {
-                                    // Only a number matching a corporate or taxi pattern replaces
+                                    // Only a number matching a city or cell pattern replaces
                                     // the order phone; for other pattern types, or when no pattern
                                     // matches, the order is left as it was.
-                                    if (stPhonePattern.PhoneType == EnumPhoneType.CORPORATE-1
-                                            || stPhonePattern.PhoneType == EnumPhoneType.TAXI-1)
+                                    if (stPhonePattern.PhoneType == EnumPhoneType.City
+                                            || stPhonePattern.PhoneType == EnumPhoneType.Cell)
                                     {
                                         stOrder.Phone
                                             .CopyOf(ListContractorPhone.get_OrderPhoneByNumber(
@@ -72,9 +72,9 @@ namespace CYVADEX.UserControls
                                         // The type is checked a second time because the record
                                         // loaded by number can differ from the pattern's type; the
                                         // current-orders search runs only when the loaded phone is
-                                        // still corporate or taxi.
-                                        if (stOrder.Phone.PhoneType == EnumPhoneType.CORPORATE-1
-                                                || stOrder.Phone.PhoneType == EnumPhoneType.TAXI-1)
+                                        // still a city or cell one.
+                                        if (stOrder.Phone.PhoneType == EnumPhoneType.City
+                                                || stOrder.Phone.PhoneType == EnumPhoneType.Cell)
                                         {
                                             _ST_OrderFilter stFilter = new _ST_OrderFilter();
 

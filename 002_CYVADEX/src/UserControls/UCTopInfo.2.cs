@@ -65,15 +65,15 @@ namespace CYVADEX.UserControls
                     // NORMAL masks are assigned first and replace the list. SOON masks are then
                     // appended, skipping any entry the list already contains, so a mask present in
                     // both sets appears once.
-                    CYVADEX_tb_PhoneNum.PhList = ListPhoneNumberPattern.getList(EnumPhoneType.NORMAL, _order.CityId, _order.CityId);
-                    CYVADEX_tb_PhoneNum.PhListAddRangeExcludeContains(ListPhoneNumberPattern.getList(EnumPhoneType.SOON, _order.CityId, _order.CityId));
+                    CYVADEX_tb_PhoneNum.PhList = ListPhoneNumberPattern.getList(EnumPhoneType.City, _order.CityId, _order.CityId);
+                    CYVADEX_tb_PhoneNum.PhListAddRangeExcludeContains(ListPhoneNumberPattern.getList(EnumPhoneType.Cell, _order.CityId, _order.CityId));
                 }
                 else
                 {
-                    CYVADEX_tb_PhoneNum.PhList = ListPhoneNumberPattern.getList(EnumPhoneType.NORMAL, townId, townId);
-                    CYVADEX_tb_PhoneNum.PhListAddRangeExcludeContains(ListPhoneNumberPattern.getList(EnumPhoneType.SOON, townId, townId));
-                    CYVADEX_tb_PhoneNum.PhListAddRangeExcludeContains(ListPhoneNumberPattern.getList(EnumPhoneType.NORMAL, townId, cityId));
-                    CYVADEX_tb_PhoneNum.PhListAddRangeExcludeContains(ListPhoneNumberPattern.getList(EnumPhoneType.SOON, townId, cityId));
+                    CYVADEX_tb_PhoneNum.PhList = ListPhoneNumberPattern.getList(EnumPhoneType.City, townId, townId);
+                    CYVADEX_tb_PhoneNum.PhListAddRangeExcludeContains(ListPhoneNumberPattern.getList(EnumPhoneType.Cell, townId, townId));
+                    CYVADEX_tb_PhoneNum.PhListAddRangeExcludeContains(ListPhoneNumberPattern.getList(EnumPhoneType.City, townId, cityId));
+                    CYVADEX_tb_PhoneNum.PhListAddRangeExcludeContains(ListPhoneNumberPattern.getList(EnumPhoneType.Cell, townId, cityId));
                 }
 
                 // The list is sorted twice. The comparer sort runs last, so its order is the one

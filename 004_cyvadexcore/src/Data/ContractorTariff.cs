@@ -15,11 +15,12 @@ namespace cyvadex.core.Data
         private Contractor stContractor;
         /// <summary>
         /// The contractor from the list by ContractorId, or the one given to this tariff (the
-        /// storage's default tariff has no contractor in the list).
+        /// storage's default tariff has no contractor in the list); a tariff without a contractor
+        /// (a new order's) has the default tariff's.
         /// </summary>
         public Contractor Contractor
         {
-            get { return stContractor ?? ListContractor.Get().Find(ContractorId); }
+            get { return stContractor ?? (string.IsNullOrEmpty(ContractorId) ? ListContractorTariff.Find("1").Contractor : ListContractor.Get().Find(ContractorId)); }
             set { stContractor = value; }
         }
 

@@ -133,7 +133,7 @@ namespace cyvadex.core.Data
         /// </summary>
         Unknown = 0
         // 002's order entry and top panel
-        , House, BUILDING, Department, FULL_ADDRESS, AddressTextMessage, Task, TOSETFORHOUSE, Whole
+        , House, BUILDING, Department, FULL_ADDRESS, AddressTextMessage, TOSETFORHOUSE
     }
 
     public enum _ET_DriverLockTypeProperties

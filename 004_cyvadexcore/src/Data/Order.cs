@@ -1161,7 +1161,7 @@ namespace cyvadex.core.Data
 	public List<string> AddressAreaList
 	{
 		get; set;
-	}
+	} = new List<string>();
 	
 	public EnumOnListOrderStatus OLStatus
 	{
