@@ -40,6 +40,9 @@ namespace TelteRioServer
         private long nextId = 1000;
         private readonly List<string> pushes = new List<string>();
 
+        /// <summary>The map files served (get-maps-file-info, pc-get-map-file): one per city, named by its id.</summary>
+        public string MapsFolder = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "maps");
+
         public Dispatcher(string _json)
         {
             data = JObject.Parse(_json);
@@ -114,6 +117,20 @@ namespace TelteRioServer
                     return;
                 case "pc-take-order":
                     TakeOrder(_s, _body, _a);
+                    return;
+                case "get-maps-file-info":
+                    foreach (var f in System.IO.Directory.Exists(MapsFolder) ? System.IO.Directory.GetFiles(MapsFolder) : new string[0])
+                        using (var md5 = MD5.Create())
+                            _a.Item("map-file-info", new JObject { ["city-id"] = System.IO.Path.GetFileNameWithoutExtension(f), ["ext"] = System.IO.Path.GetExtension(f),
+                                ["size"] = new System.IO.FileInfo(f).Length, ["md5"] = string.Concat(md5.ComputeHash(System.IO.File.ReadAllBytes(f)).Select(b => b.ToString("x2"))) });
+                    return;
+                case "pc-get-map-file":
+                    // the answer is the part of the file itself, not JSON
+                    var map = System.IO.Directory.GetFiles(MapsFolder, (string)_body["city-id"] + ".*").Select(System.IO.File.ReadAllBytes).First();
+                    _s.Binary = map.Skip((int)_body["offset"]).Take((int)_body["size"]).ToArray();
+                    return;
+                case "pc-get-distance":
+                    Route(_body, _a);
                     return;
             }
             if (OrderCommands.TryGetValue(_cmd, out int? status))
@@ -240,6 +257,24 @@ namespace TelteRioServer
                 order[p.Name] = p.Value;
             _a.Item("order", order);
             PushObject("order", order);
+        }
+
+        /// <summary>The route through the points in their order, straight from one to the next; its length in km.</summary>
+        private static void Route(JObject _b, Answer _a)
+        {
+            var points = ((JArray)_b["coords"] ?? new JArray()).Select(c => new { lat = (double)c["latitude"], lon = (double)c["longitude"] }).ToList();
+            double km = 0;
+            for (int i = 1; i < points.Count; i++)
+            {
+                double f1 = points[i - 1].lat * Math.PI / 180, f2 = points[i].lat * Math.PI / 180;
+                double df = f2 - f1, dl = (points[i].lon - points[i - 1].lon) * Math.PI / 180;
+                double h = Math.Sin(df / 2) * Math.Sin(df / 2) + Math.Cos(f1) * Math.Cos(f2) * Math.Sin(dl / 2) * Math.Sin(dl / 2);
+                km += 2 * 6371.0 * Math.Asin(Math.Sqrt(h));
+            }
+            var route = new JObject { ["length"] = Math.Round(km, 3) };
+            if (((int?)_b["need-route"] ?? 0) == 1)
+                route["coords"] = new JArray(points.Select(p => new JObject { ["latitude"] = p.lat, ["longitude"] = p.lon }));
+            _a.Item("pc-route", route);
         }
 
         private static void Copy(JObject _from, JObject _to, string _src, string _dst)

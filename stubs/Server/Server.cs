@@ -95,7 +95,11 @@ namespace TelteRioServer
                         else if (p.header.type == PacketType.Request)
                         {
                             string answer = server.dispatcher.Handle(State, p.data == null ? "" : Encoding.UTF8.GetString(p.data), out string[] pushes);
-                            Send(PacketType.Answer, p.header.id, answer);
+                            if (State.Binary != null)
+                                Write(new Packet(new NetPacketHeader(PacketType.Answer, PacketDataType.Text, p.header.id, State.Binary.Length), State.Binary));
+                            else
+                                Send(PacketType.Answer, p.header.id, answer);
+                            State.Binary = null;
                             foreach (string push in pushes) server.PushToAll(push);
                         }
                         // Answers are the client's acknowledgements of pushes: nothing to do.
@@ -176,5 +180,7 @@ namespace TelteRioServer
         public string Salt = "";
         public Newtonsoft.Json.Linq.JObject User;
         public string OfficeId = "";
+        /// <summary>A binary answer (a part of a map file) sent in place of the JSON one.</summary>
+        public byte[] Binary;
     }
 }

@@ -28,6 +28,7 @@ namespace CYVADEX.Forms
             _T_ORACLE_CON.parent = this;
             SplasherAction.SetFormMain(this);
             iDebugLevel = Settings.DebugLevel;
+            _T_CheckVersion.Init(Application.ProductVersion);
             InitMain();
             Init();
         }

@@ -145,9 +145,9 @@ namespace SysaZa
 				// Preselects the current organization's country. InitCbCities then derives the
 				// country again from the city id, so the city takes precedence.
 				cbCountry.SelectedItem = countryies.FirstOrDefault(countryId => countryId.Id == Global.CurrentOrganization.CountryId);
-
-				InitCbCities(Global.CurrentOrganization.CityId);
 			}
+
+			InitCbCities(Global.CurrentOrganization.CityId);
 
 			_isUpdatingcbCountry = false;
 		}
