@@ -14,6 +14,7 @@ using Xunit;
 
 namespace Tests.Map
 {
+    [Collection("Global")]
     public class MapFileManagerTests
     {
         /// <summary>Answers the map commands as the server does: the file list, then parts of a file.</summary>

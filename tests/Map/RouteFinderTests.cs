@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using CYVADEX.App;
+using CYVADEX.Core;
+using CYVADEX.CYVADEX_MAP_Dispatcher;
+using cyvadex.core.Commands;
+using cyvadex.core.Data;
+using cyvadex.core.Utils;
+using NewMapViewer.Abstract;
+using TelteRioServer;
+using Xunit;
+
+namespace Tests.Map
+{
+    [Collection("Global")]
+    public class RouteFinderTests
+    {
+        [Fact]
+        public void TheRouteOfAnOrderComesFromTheServer()
+        {
+            var server = new TelteRioServer.Server(new Dispatcher(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo.json"))));
+            try
+            {
+                try { Global.Logger.ToString(); } catch { Global.Logger = new _T_Log(); }
+                Assert.True(Commander.Instance.Connect("127.0.0.1", server.Start(0)));
+                Global.Commander = Commander.Instance;
+                _T_ORACLE_CON.sLogin = "dispatcher";
+                _T_ORACLE_CON.sPassword = "demo";
+                Assert.Equal(0, Commander.Instance.action(new PCGetSalt { Login = "dispatcher" }, true));
+                Assert.Equal(0, Commander.Instance.action_Login("dispatcher", _T_ORACLE_CON.sPasswordHash, "1", out JsonCommandResult r));
+                var points = new[] { new GeoPoint(55.025, 82.908), new GeoPoint(55.045, 82.94) };
+                List<GeoPoint> route = new DSRouteFinder().FindRoute(points.Select(p => new RoutePoint { Location = p }).ToList(), "1");
+                Assert.Equal(points.Select(p => p.Lat + " " + p.Lng), route.Select(p => p.Lat + " " + p.Lng));
+            }
+            finally
+            {
+                Commander.Instance.close();
+                server.Stop();
+            }
+        }
+    }
+}
