@@ -24,12 +24,13 @@ namespace CYVADEX.Forms
     {
         public FMain()
         {
-            // the top panel's lists ask the server (Access, phone patterns) while the layout is built
+            // the designer's controls already load lists (UCTopInfo: phone patterns, user actions)
             Global.Commander = Commander.Instance;
             InitializeComponent();
             _T_ORACLE_CON.parent = this;
             SplasherAction.SetFormMain(this);
             iDebugLevel = Settings.DebugLevel;
+            _T_CheckVersion.Init(Application.ProductVersion);
             InitMain();
             Init();
         }

@@ -10,6 +10,8 @@ namespace cyvadex.core.Data
     [JsonObject(Id = "office", MemberSerialization = MemberSerialization.OptIn)]
     public class Office : EST_BASE
     {
+        public override EnumDBObjectType Type => EnumDBObjectType.Office;
+
         [JsonProperty("office-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
@@ -271,6 +273,11 @@ namespace cyvadex.core.Data
         {
             var city = _bShowCity ? ListAllowableCity.Get().Find(CityId) : null;
             return city == null ? ShortName : ShortName + " (" + city.CityName + ")";
+        }
+
+        public override string ToString()
+        {
+            return Name;
         }
 
         /// <summary>
