@@ -58,7 +58,7 @@ namespace Tests.Cyvadex
                 keyDown.Invoke(box, new object[] { null, new KeyEventArgs(Keys.Down) });
                 keyDown.Invoke(box, new object[] { null, new KeyEventArgs(Keys.Enter) });
 
-                Assert.True(reported);
+                Assert.False(reported); // a choice, not a validation: the owner moves on
                 Assert.Equal("S", box.SelectedItemTag);
                 Assert.Equal("Lesnaya", box.Text);
                 Assert.True(box.IsCompleted);
