@@ -109,7 +109,8 @@ namespace TelteRioServer
                         _a.Item("access-office", new JObject { ["office-id"] = o.Value["office-id"], ["office-name"] = o.Value["name"] });
                     return;
                 case "get-reference":
-                    foreach (var o in Items((string)_body["ref-name"]))
+                case "pc-get-service":
+                    foreach (var o in Items((string)_body["ref-name"] ?? "service"))
                         _a.Item(o.Name, (JObject)o.Value);
                     return;
                 case "pc-take-order":
@@ -183,6 +184,8 @@ namespace TelteRioServer
                 // advance orders (a time type other than 0) are AcceptedAdvance, the others Accepted
                 ["order-status-id"] = ((int?)_b["order-time-type-id"] ?? 0) != 0 ? 14 : 1,
                 ["office-id"] = _s.OfficeId,
+                // the order belongs to the organization of the office that took it
+                ["org-id"] = Items("office").Select(p => p.Value).FirstOrDefault(o => (string)o["office-id"] == _s.OfficeId)?["organization-id"],
                 ["dispatcher-id"] = _s.User?["user-id"],
                 ["operator-id"] = _s.User?["user-id"],
             };

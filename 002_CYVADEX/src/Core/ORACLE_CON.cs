@@ -399,6 +399,8 @@ namespace CYVADEX.Core
             // The list is kept sorted by next refresh time because the handler only looks at the
             // first entry.
             listObj.Sort(Sort_RefreshObjects);
+            // the handler may be waiting out a longer period: it looks again now
+            aeQuery.Set();
         }
 
         public static void ObjectRefreshNow(object _obj)

@@ -448,6 +448,8 @@ namespace CYVADEX.Forms
             ucOrder_Advance._PopupOrdersByDriver += _PopupOrdersByDriver;
             ucOrder_Advance.evOrdersOwnOffice += ucOrder_evOrdersOwnOffice;
             ucOrder_Advance.evOrderListChanged += ucOrder_Advance_evOrderListChanged;
+            // the advance list follows neither list changes nor its grid timer: the scheduler refreshes it
+            _T_ORACLE_CON.Subscribe(ucOrder_Advance, new TimeSpan(0, 0, 5));
 
             SetMode(_ET_MainFormMode.ViewOrders);
             if (App.Settings.DemoMode == 1)

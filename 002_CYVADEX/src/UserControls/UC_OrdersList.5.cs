@@ -499,9 +499,8 @@ namespace CYVADEX.UserControls {
         /// <returns>причем 0 значит верхняя строчка таблицы</returns>
         private int get_RowIndexByOrderId(string _sOrderId) {
             for (int i = 0; i < dGV_Orders.RowCount; i++) {
-                // Every row tag must hold an Order in Tag1. A row whose Tag1 was nulled in
-                // delete_OldRows throws here.
-                if (((Order) ((EST_ObjectTag) dGV_Orders.Rows[i].Tag).Tag1).Id == _sOrderId) return i;
+                // A row whose Tag1 was nulled in delete_OldRows (being removed) is no order's row.
+                if ((((EST_ObjectTag) dGV_Orders.Rows[i].Tag).Tag1 as Order)?.Id == _sOrderId) return i;
             }
             return -1;
         }

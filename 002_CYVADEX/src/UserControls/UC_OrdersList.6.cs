@@ -466,12 +466,12 @@ namespace CYVADEX.UserControls
                                                   ((int) _stOrder.ServiceType).ToString(), _stOrder) ??
                                               new OfficeDelay();
  
-                            // Advance orders go to sale when they are NP, when they are a
+                            // Advance orders go to sale when they are AcceptedAdvance, when they are a
                             // DELAY/WAITING order still beyond the BY_OFFICE threshold, or when
                             // they are a NONAME order from another seller. A NONAME order also
                             // needs the technical sale delay to have passed, more than 30 minutes
                             // to remain, and no time-plus.
-                            if (_stOrder.IsAdvance && (orderStatus == EnumOrderStatus.NP
+                            if (_stOrder.IsAdvance && (orderStatus == EnumOrderStatus.AcceptedAdvance
                                                         || ((orderStatus == EnumOrderStatus.NoticeSetDriver || orderStatus == EnumOrderStatus.Waiting) && !_stOrder.IsTimePlus && _stOrder.getOrigRemainderTime_minut(_dtNow) > (30 - TimeSpan.FromSeconds(officeDelay.OrderDelay).TotalMinutes))
                                                         || ((orderStatus == EnumOrderStatus.None) &&
                                                             (_dtNow.Subtract(_stOrder.TimeSell).TotalSeconds > Global.SaleOrderTechnicalDelay && _stOrder.getOrigRemainderTime_minut(_dtNow) > 30 && !_stOrder.IsTimePlus)
