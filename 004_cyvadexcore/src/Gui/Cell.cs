@@ -49,8 +49,9 @@ namespace cyvadex.core.Gui
         public bool bBlink;
         public Color backColor = Color.Empty;
         public Color backColorAlt = Color.Empty;
-        public Color foreColor = Color.Empty;
-        public Color foreColorSelected = Color.Empty;
+        // the lists draw the text in these colours as they stand (Empty would be invisible)
+        public Color foreColor = Color.Black;
+        public Color foreColorSelected = Color.Black;
         public TextFormatFlags tfFlag = TextFormatFlags.Left | TextFormatFlags.VerticalCenter;
 
         /// <summary>
