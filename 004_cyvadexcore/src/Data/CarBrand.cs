@@ -27,6 +27,12 @@ namespace cyvadex.core.Data
         public CarBrand() { }
         public CarBrand(string json) : base(json) { }
 
+        // the car model list's brand filter shows brands by name
+        public override string ToString()
+        {
+            return Name;
+        }
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (CarBrand)_obj;
