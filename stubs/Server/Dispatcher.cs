@@ -63,6 +63,7 @@ namespace TelteRioServer
             var cmd = req.Properties().First();
             var body = cmd.Value as JObject ?? new JObject();
             int cid = (int?)body["_CID_"] ?? 0;
+            _s.Async = ((int?)body["_ASYNC_"] ?? 0) != 0;
             Console.WriteLine("<< " + cmd.Name + " " + body.ToString(Formatting.None));
             var answer = new Answer(cmd.Name, cid);
             lock (sync)

@@ -97,6 +97,8 @@ namespace TelteRioServer
                             string answer = server.dispatcher.Handle(State, p.data == null ? "" : Encoding.UTF8.GetString(p.data), out string[] pushes);
                             if (State.Binary != null)
                                 Write(new Packet(new NetPacketHeader(PacketType.Answer, PacketDataType.Text, p.header.id, State.Binary.Length), State.Binary));
+                            else if (State.Async)
+                                Push(answer); // the client takes an asynchronous request's answer from what the server sends it
                             else
                                 Send(PacketType.Answer, p.header.id, answer);
                             State.Binary = null;
@@ -182,5 +184,7 @@ namespace TelteRioServer
         public string OfficeId = "";
         /// <summary>A binary answer (a part of a map file) sent in place of the JSON one.</summary>
         public byte[] Binary;
+        /// <summary>The request being answered was sent "_ASYNC_": its answer goes as a push.</summary>
+        public bool Async;
     }
 }
