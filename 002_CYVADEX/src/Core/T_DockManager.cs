@@ -42,7 +42,9 @@ namespace CYVADEX.Core
             switch (align)
             {
                 case ET_Align.Right:
-                    _panelRight = new UC_UserControlPW(state, ET_Align.Right, parentControl,_mainControl);
+                    // The pop-up panel lays out a right-hand strip (vertical labels, sliding out to
+                    // the left) under ET_Align.Left.
+                    _panelRight = new UC_UserControlPW(state, ET_Align.Left, parentControl,_mainControl);
                     if (popupOrdersByDriver != null)
                     {
                         _panelRight._PopupOrdersByDriver += popupOrdersByDriver;

@@ -37,6 +37,14 @@ namespace CYVADEX.Forms
 
         private void FMain_Load(object sender, EventArgs e)
         {
+            // The dock panels made their windows before the main window had one; set into it
+            // again now (mono keeps such a window out of its parent until then).
+            foreach (var panel in new[] { ET_Align.Right, ET_Align.Bottom, ET_Align.Left, ET_Align.Center }.Select(a => oDockManager.Get(a)).Where(p => p != null && p.Parent != null))
+            {
+                var parent = panel.Parent;
+                panel.Parent = null;
+                panel.Parent = parent;
+            }
             tSB_PhoneOn_Click(sender, e);
             Init_CheckUpdate();
             timer_check_sleep.Interval = 1000;
