@@ -112,7 +112,8 @@ namespace TelteRioServer
                         _a.Item("access-office", new JObject { ["office-id"] = o.Value["office-id"], ["office-name"] = o.Value["name"] });
                     return;
                 case "get-reference":
-                    foreach (var o in Items((string)_body["ref-name"]))
+                case "pc-get-service":
+                    foreach (var o in Items((string)_body["ref-name"] ?? "service"))
                         _a.Item(o.Name, (JObject)o.Value);
                     return;
                 case "pc-take-order":
@@ -132,6 +133,24 @@ namespace TelteRioServer
                 case "pc-get-distance":
                     Route(_body, _a);
                     return;
+                case "pc-find-address":
+                    // the streets of the city whose name holds the typed pattern
+                    foreach (var o in Items("find-street").Where(o => (string)o.Value["city-id"] == (string)_body["city-id"]
+                        && ((string)o.Value["street-name"]).IndexOf((string)_body["pattern"] ?? "", StringComparison.OrdinalIgnoreCase) >= 0))
+                        _a.Item(o.Name, (JObject)o.Value);
+                    return;
+                case "pc-find-building":
+                    foreach (var o in Items("find-address").Where(o => (string)o.Value["street-id"] == (string)_body["street-id"]
+                        && ((string)o.Value["house"]).StartsWith((string)_body["house"] ?? "", StringComparison.OrdinalIgnoreCase)))
+                        _a.Item(o.Name, (JObject)o.Value);
+                    return;
+            }
+            // pc-get-<name> lists the store's reference of that name, where there is one
+            if (_cmd.StartsWith("pc-get-") && References[_cmd.Substring(7)] != null)
+            {
+                foreach (var o in Items(_cmd.Substring(7)))
+                    _a.Item(o.Name, (JObject)o.Value);
+                return;
             }
             if (OrderCommands.TryGetValue(_cmd, out int? status))
             {
@@ -200,6 +219,8 @@ namespace TelteRioServer
                 // advance orders (a time type other than 0) are AcceptedAdvance, the others Accepted
                 ["order-status-id"] = ((int?)_b["order-time-type-id"] ?? 0) != 0 ? 14 : 1,
                 ["office-id"] = _s.OfficeId,
+                // the order belongs to the organization of the office that took it
+                ["org-id"] = Items("office").Select(p => p.Value).FirstOrDefault(o => (string)o["office-id"] == _s.OfficeId)?["organization-id"],
                 ["dispatcher-id"] = _s.User?["user-id"],
                 ["operator-id"] = _s.User?["user-id"],
             };
@@ -226,6 +247,14 @@ namespace TelteRioServer
                 if (_b["address-" + side] is JObject addr)
                     foreach (var p in addr.Properties().Where(p => p.Value is JValue && p.Name != "_CID_"))
                         order[p.Name + "-" + side] = p.Value;
+            // an address sent by its id (addr-id) gets its street and house from the store
+            foreach (var side in new[] { "from", "to" })
+            {
+                var addr = Items("find-address").Select(p => (JObject)p.Value).FirstOrDefault(a => (string)a["addr-id"] != "" && (string)a["addr-id"] == (string)order["addr-id-" + side]);
+                if (addr == null) continue;
+                order["street-name-" + side] = addr["street-name"] + " " + addr["street-socr"];
+                order["house-" + side] = addr["house"];
+            }
             Upsert("order", "order", order);
             _a.Item("order", order);
             PushObject("order", order);
