@@ -15,7 +15,6 @@ namespace CYVADEX.Core
         UC_UserControlPW _panelRight;
         UC_UserControlPW _panelBottom;
         UC_UserControlPW _panelLeft;
-        UC_UserControlPW _panelCenter;
 
         public T_DockManager(Control mainControl)
         {
@@ -24,13 +23,12 @@ namespace CYVADEX.Core
         }
 
         /// <summary>
-        /// The left panel (the order form's side pop-ups) and the centre one (F10 to F12) have no
-        /// host panel of their own: they pop up over the main control.
+        /// The left panel (the order form's side pop-ups) has no host panel of its own: it pops up
+        /// over the main control. F10 to F12 pop up the lists of the right panel (the centre).
         /// </summary>
         private void Init()
         {
             _panelLeft = new UC_UserControlPW(ET_PanelControlState.None, ET_Align.Left, _mainControl, _mainControl);
-            _panelCenter = new UC_UserControlPW(ET_PanelControlState.None, ET_Align.Center, _mainControl, _mainControl);
         }
 
         /// <summary>
@@ -72,7 +70,7 @@ namespace CYVADEX.Core
                 case ET_Align.Left:
                     panel = _panelLeft; break;
                 case ET_Align.Center:
-                    panel = _panelCenter; break;
+                    panel = _panelRight; break;
             }
             // InitPanel must have been called for this side first. Otherwise panel is null and
             // this throws.
@@ -95,7 +93,7 @@ namespace CYVADEX.Core
                 case ET_Align.Left:
                     ctrl = _panelLeft; break;
                 case ET_Align.Center:
-                    ctrl = _panelCenter; break;
+                    ctrl = _panelRight; break;
             }
             return ctrl;
         }

@@ -570,6 +570,7 @@ namespace CYVADEX.UserControls
                         case ET_UserContolType.InfoOrder:
                         case ET_UserContolType.DriverShift:
                         case ET_UserContolType.DriverNonShift:
+                        case ET_UserContolType.Driver:
                             for (int i = 0; i < oTabControl.TabPages.Count; i++)
                             {
                                 // Driver list, non-shift and shift all live in one control. Its
@@ -599,10 +600,11 @@ namespace CYVADEX.UserControls
                             }
                             break;
                         case ET_UserContolType.OrderListByDriverShift:
+                        case ET_UserContolType.UserShift:
 
                             for (int i = 0; i < oTabControl.TabPages.Count; i++)
                             {
-                                if (oTabControl.TabPages[i].Tag != null && ((IUserControl) oTabControl.TabPages[i].Tag).DbObjectType == EnumDBObjectType.OrderListByDriverShift)
+                                if (oTabControl.TabPages[i].Tag != null && ((IUserControl) oTabControl.TabPages[i].Tag).DbObjectType == (userContolType == ET_UserContolType.UserShift ? EnumDBObjectType.UserShift : EnumDBObjectType.OrderListByDriverShift))
                                 {
                                     PopUp(oTabControl.TabPages[i], _cError, _sErrorText);
                                     break;
@@ -630,6 +632,7 @@ namespace CYVADEX.UserControls
                         case ET_UserContolType.InfoOrder:
                         case ET_UserContolType.DriverShift:
                         case ET_UserContolType.DriverNonShift:
+                        case ET_UserContolType.Driver:
                             for (int i = 0; i < oToolStrip.Items.Count; i++)
                             {
                                 if (oToolStrip.Items[i].Tag != null && (((IUserControl) oToolStrip.Items[i].Tag).DbObjectType == EnumDBObjectType.DriverNonShift || ((IUserControl)oToolStrip.Items[i].Tag).DbObjectType == EnumDBObjectType.Driver || ((IUserControl)oToolStrip.Items[i].Tag).DbObjectType == EnumDBObjectType.DriverShift))
@@ -654,10 +657,11 @@ namespace CYVADEX.UserControls
                             }
                             break;
                         case ET_UserContolType.OrderListByDriverShift:
+                        case ET_UserContolType.UserShift:
 
                             for (int i = 0; i < oToolStrip.Items.Count; i++)
                             {
-                                if (oToolStrip.Items[i].Tag != null && ((IUserControl) oToolStrip.Items[i].Tag).DbObjectType == EnumDBObjectType.OrderListByDriverShift)
+                                if (oToolStrip.Items[i].Tag != null && ((IUserControl) oToolStrip.Items[i].Tag).DbObjectType == (userContolType == ET_UserContolType.UserShift ? EnumDBObjectType.UserShift : EnumDBObjectType.OrderListByDriverShift))
                                 {
                                     PopUp(oToolStrip.Items[i], _cError, _sErrorText);
                                     return;
