@@ -119,6 +119,11 @@ namespace TelteRioServer
                 case "pc-take-order":
                     TakeOrder(_s, _body, _a);
                     return;
+                case "pc-get-order-info":
+                case "pc-find-order":
+                    foreach (var o in FindOrders(_body))
+                        _a.Item("order", o);
+                    return;
                 case "get-maps-file-info":
                     foreach (var f in System.IO.Directory.Exists(MapsFolder) ? System.IO.Directory.GetFiles(MapsFolder) : new string[0])
                         using (var md5 = MD5.Create())
@@ -258,6 +263,29 @@ namespace TelteRioServer
             Upsert("order", "order", order);
             _a.Item("order", order);
             PushObject("order", order);
+        }
+
+        /// <summary>The stored orders a search (pc-find-order) or an order id (pc-get-order-info) names.</summary>
+        private IEnumerable<JObject> FindOrders(JObject _b)
+        {
+            Func<string, string, bool> has = (f, v) => _b[f] == null || ((string)_b[f]).Length == 0 || ((v ?? "").IndexOf((string)_b[f], StringComparison.OrdinalIgnoreCase) >= 0);
+            Func<string, string, bool> eq = (f, v) => _b[f] == null || ((string)_b[f]).Length == 0 || (string)_b[f] == v;
+            var found = Items("order").Select(p => (JObject)p.Value).Where(o =>
+            {
+                int status = (int?)o["order-status-id"] ?? 0;
+                DateTime dt = DateTime.TryParse((string)o["order-dt"], out dt) ? dt : DateTime.MinValue;
+                return eq("order-id", (string)o["order-id"]) && has("phone-number", (string)o["phone-number"])
+                    && has("address-from", (string)o["street-name-from"]) && has("address-to", (string)o["street-name-to"])
+                    && eq("service-id", (string)o["service"]) && eq("callsign-name", (string)o["callsign-name"])
+                    && eq("office-id", (string)o["office-id"]) && eq("dispatcher-id", (string)o["dispatcher-id"])
+                    && eq("operator-id", (string)o["operator-id"]) && eq("office-call-id", (string)o["office-call-id"])
+                    && eq("organization-id", (string)o["org-id"])
+                    && (_b["order-time-begin"] == null || dt >= (DateTime)_b["order-time-begin"])
+                    && (_b["order-time-end"] == null || dt <= (DateTime)_b["order-time-end"])
+                    && (_b["order-id"] != null || (status == 100 ? (bool?)_b["close-order"] ?? false : status == 99 ? (bool?)_b["cancel-order"] ?? false : (bool?)_b["current-order"] ?? false));
+            });
+            int max = (int?)_b["max-count"] ?? 0;
+            return max > 0 ? found.Take(max) : found;
         }
 
         private void ChangeOrder(JObject _b, int? _status, Answer _a)

@@ -134,7 +134,7 @@ namespace CYVADEX.UserControls
                             }
                             return;
                         }
-                        if (OrderListType == _ET_OrderListType.e_OrderListType_CurrentPhoneOrders && _orderFilter != null && !String.IsNullOrEmpty(_orderFilter.sPhoneNumber))
+                        if (OrderListType == _ET_OrderListType.AllByFilter && _orderFilter != null && !String.IsNullOrEmpty(_orderFilter.sPhoneNumber))
                         {
                             // Ожидается получение ответа от сервера.
                             if (_List_Orders.get_ListCurrentOrders(_orderFilter).Count == 0)
@@ -453,7 +453,7 @@ namespace CYVADEX.UserControls
                         // A junior operator sees only their own orders, except in the by-message
                         // list. A skipped order is already removed from the list, so its existing
                         // row keeps the old hash and is deleted afterwards.
-                        if (Global.IsJuniorOperator && OrderListType != _ET_OrderListType.e_OrderListType_AllByMessage && !OperatorJunRulesManager.IsItMyOrder(stOrder))
+                        if (Global.IsJuniorOperator && OrderListType != _ET_OrderListType.AllByExtFilter && !OperatorJunRulesManager.IsItMyOrder(stOrder))
                         {
                             continue;
                         }
@@ -741,9 +741,9 @@ namespace CYVADEX.UserControls
                         case _ET_OrderListType.AllByDriver:
                             FillRow_AllByDriver(stOrder, dtNow, stOLOrderStatus, officeDelay, row);
                             break;
-                        // The by-message list and the current-phone list share one row layout.
-                        case _ET_OrderListType.e_OrderListType_AllByMessage:
-                        case _ET_OrderListType.e_OrderListType_CurrentPhoneOrders:
+                        // The filter list and the extended filter list share one row layout.
+                        case _ET_OrderListType.AllByExtFilter:
+                        case _ET_OrderListType.AllByFilter:
                             FillRow_AllByExtFilter(stOrder, dtNow, stOLOrderStatus, officeDelay, row);
                             break;
                         case _ET_OrderListType.LastByPhoneId:

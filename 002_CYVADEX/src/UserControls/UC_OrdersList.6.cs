@@ -238,7 +238,7 @@ namespace CYVADEX.UserControls
                         }
 
                     // ALL and ALL_BY_EXT_FILTER return an empty result when _orderFilter is null.
-                    case _ET_OrderListType.All:
+                    case _ET_OrderListType.AllByFilter:
                         if (_orderFilter != null)
                             listOrder = _List_Orders.get_ListCurrentOrders(_orderFilter);
                         break;

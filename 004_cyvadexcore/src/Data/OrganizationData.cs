@@ -33,7 +33,7 @@ namespace cyvadex.core.Data
         /// </summary>
         ProcessedOrders = 11,
         // 002's order lists (UC_OrdersList)
-        All, History, Closed, Archive, archive_request, chat, e_OrderListType_AllByMessage, e_OrderListType_CurrentPhoneOrders,
+        All, History, Closed, Archive, archive_request, chat,
         OLT_AUTOCALL, OLT_SWAP, MyBuffer,
         Mobile, OnLine, BaseMap, WaitingOrders, TrackerWaiting,
         OPERATING, GROUPS, GROUP, GROUP_ORDER_LINE, JOBS, MAIN_ORDERS_VIEW, MAIN_ORDERS_VIEW2,
