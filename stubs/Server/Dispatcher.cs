@@ -268,7 +268,9 @@ namespace TelteRioServer
         /// <summary>The stored orders a search (pc-find-order) or an order id (pc-get-order-info) names.</summary>
         private IEnumerable<JObject> FindOrders(JObject _b)
         {
-            Func<string, string, bool> has = (f, v) => _b[f] == null || ((string)_b[f]).Length == 0 || ((v ?? "").IndexOf((string)_b[f], StringComparison.OrdinalIgnoreCase) >= 0);
+            // a part of the text (a phone number also with its country code before it)
+            Func<string, string, bool> has = (f, v) => _b[f] == null || ((string)_b[f]).Length == 0 || ((v ?? "").IndexOf((string)_b[f], StringComparison.OrdinalIgnoreCase) >= 0)
+                || (!string.IsNullOrEmpty(v) && ((string)_b[f]).EndsWith(v));
             Func<string, string, bool> eq = (f, v) => _b[f] == null || ((string)_b[f]).Length == 0 || (string)_b[f] == v;
             var found = Items("order").Select(p => (JObject)p.Value).Where(o =>
             {

@@ -20,8 +20,11 @@ namespace Tests.Cyvadex
     [Collection("Global")]
     public class OrdersListTests
     {
+        static CYVADEX_DataGridView Grid(UC_OrdersList _list) =>
+            (CYVADEX_DataGridView)typeof(UC_OrdersList).GetField("dGV_Orders", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_list);
+
         [Fact]
-        public void OrderGridShowsTheOrdersPushedIntoTheOrderListWithTheOptionsColumns()
+        public void OrderGridShowsTheOrdersPushedIntoTheOrderListWithTheOptionsColumnsAndFollowsTheirState()
         {
             var server = new TelteRioServer.Server(new Dispatcher(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo.json"))));
             try
@@ -32,15 +35,17 @@ namespace Tests.Cyvadex
                 _T_ORACLE_CON.sPassword = "demo";
                 Assert.Equal(0, Commander.Instance.action(new PCGetSalt { Login = "dispatcher" }, true));
                 Assert.Equal(0, Commander.Instance.action_Login("dispatcher", _T_ORACLE_CON.sPasswordHash, "1", out JsonCommandResult r));
-                Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.AllowableOrganization), true));
+                foreach (var reference in new[] { JsonReferenceType.AllowableOrganization, JsonReferenceType.AllowableService })
+                    Assert.Equal(0, Commander.Instance.action(new PCGetReference(reference), true));
                 _List_Orders.RemoveAll();
                 using (var form = new Form())
                 {
-                    var list = new UC_OrdersList(_ET_OrderListType.Accepted) { Dock = DockStyle.Fill };
-                    form.Controls.Add(list);
+                    var list = new UC_OrdersList(_ET_OrderListType.Accepted) { Dock = DockStyle.Top };
+                    var driverSet = new UC_OrdersList(_ET_OrderListType.DriverAssign) { Dock = DockStyle.Fill };
+                    form.Controls.AddRange(new Control[] { driverSet, list });
                     form.Show();
-                    var grid = (CYVADEX_DataGridView)typeof(UC_OrdersList).GetField("dGV_Orders", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list);
-                    Assert.Equal(0, grid.Rows.Count);
+                    var grid = Grid(list);
+                    Assert.Empty(grid.Rows);
 
                     // the orders come as the program asks for them; the list follows _List_Orders
                     Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.Order), true));
@@ -48,6 +53,11 @@ namespace Tests.Cyvadex
                     Assert.Equal("1", ((Order)((EST_ObjectTag)row.Tag).Tag1).Id);
                     Assert.StartsWith("Main st.", ((Cell)row.Cells[_T_Options.CN_ORDER_ADDRESS_FROM.Name].Value).sText);
                     Assert.NotNull(grid.Columns[_T_Options.CN_ORDER_STATE_1.Name]);
+
+                    // a driver set on the order moves it to the driver-set list
+                    Assert.Equal(0, Commander.Instance.action(new _JSON_PCSetDriver { OrderId = "1", DriverId = "2" }, true));
+                    Assert.Empty(grid.Rows);
+                    Assert.Contains(Grid(driverSet).Rows.Cast<DataGridViewRow>(), x => ((Order)((EST_ObjectTag)x.Tag).Tag1).Id == "1");
                 }
             }
             finally
