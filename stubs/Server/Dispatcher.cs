@@ -220,6 +220,8 @@ namespace TelteRioServer
                 ["office-id"] = _s.OfficeId,
                 ["dispatcher-id"] = _s.User?["user-id"],
                 ["operator-id"] = _s.User?["user-id"],
+                // the order belongs to the organization of the office it was called to
+                ["org-id"] = Items("office").Select(p => p.Value).FirstOrDefault(o => (string)o["office-id"] == ((string)_b["office-call-id"] ?? _s.OfficeId))?["organization-id"],
             };
             Copy(_b, order, "city-id", "city-id");
             Copy(_b, order, "client-tariff-id", "client-tariff-id");
@@ -259,7 +261,7 @@ namespace TelteRioServer
 
         private void ChangeOrder(JObject _b, int? _status, Answer _a)
         {
-            string id = (string)_b["order-id"];
+            string id = (string)(_b["order-id"] ?? _b["id-order"]);  // pc-structured-change-order names it id-order
             var order = Items("order").Select(p => (JObject)p.Value).FirstOrDefault(o => (string)o["order-id"] == id);
             if (order == null)
             {

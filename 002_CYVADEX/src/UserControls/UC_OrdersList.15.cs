@@ -226,7 +226,8 @@ namespace CYVADEX.UserControls
 
 		void dGV_Orders_CellEndEdit(object sender, DataGridViewCellEventArgs e)
 		{
-			if (((EST_DataGridViewCell)dGV_Orders[e.ColumnIndex, e.RowIndex]).IsCommit && !((EST_DataGridViewCell)dGV_Orders[e.ColumnIndex, e.RowIndex]).IsCancel)
+			// only the idle-time column's cells are edited (mono ends an edit of any cell on leave)
+			if (dGV_Orders[e.ColumnIndex, e.RowIndex] is EST_DataGridViewCell cell && cell.IsCommit && !cell.IsCancel)
 			{
 				if (dGV_Orders[e.ColumnIndex, e.RowIndex].Value != null)
 				{
