@@ -26,6 +26,12 @@ namespace cyvadex.core.Data
         public CarClass() { }
         public CarClass(string json) : base(json) { }
 
+        // the lists and combo boxes of car classes show them by name
+        public override string ToString()
+        {
+            return Name;
+        }
+
         public long CarClassId_()
         {
             return CarClassId.GetValueOrDefault();
