@@ -95,7 +95,7 @@ namespace cyvadex.core.Data
         public string OrganizationOwnerId { get; set; } = "";
 
         [JsonProperty("inter-param")]
-        public List<OrgTradeParameter> InterParam { get; set; }
+        public List<OrgTradeParameter> InterParam { get; set; } = new List<OrgTradeParameter>();
 
         [JsonProperty("account-id")]
         public string AccountId { get; set; } = "";
