@@ -18,6 +18,10 @@ namespace cyvadex.core.Data
         [JsonProperty("quick-address-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
+        // the place's name: the directory edits it and lists it, so it travels with the object
+        [JsonProperty("name")]
+        public new string Name { get { return base.Name; } set { base.Name = value; } }
+
         [JsonProperty("organization-id")]
         public string OrganizationId { get; set; } = "";
 
