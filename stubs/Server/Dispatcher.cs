@@ -120,6 +120,9 @@ namespace TelteRioServer
                 case "pc-take-order":
                     TakeOrder(_s, _body, _a);
                     return;
+                case "pc-get-current-phone-orders":
+                    _body["current-order"] = true; // the caller's orders not yet closed or cancelled
+                    goto case "pc-find-order";
                 case "pc-get-order-info":
                 case "pc-find-order":
                     foreach (var o in FindOrders(_body))
