@@ -12,7 +12,7 @@ namespace CYVADEX.UserControls
 
         private ToolStripLabel tSL_Caption = new ToolStripLabel();
 
-        private EnumDBObjectType _dbObjectType = EnumDBObjectType.Order;
+        private EnumDBObjectType _dbObjectType = EnumDBObjectType.OrderListByDriverShift;
 
         public UC_OrderListByDriverShift()
         {
