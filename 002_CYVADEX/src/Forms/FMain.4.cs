@@ -449,7 +449,7 @@ namespace CYVADEX.Forms
             ucOrder_Advance.evOrdersOwnOffice += ucOrder_evOrdersOwnOffice;
             ucOrder_Advance.evOrderListChanged += ucOrder_Advance_evOrderListChanged;
             // the advance list follows neither list changes nor its grid timer: the scheduler refreshes it
-            _T_ORACLE_CON.Subscribe(ucOrder_Advance, new TimeSpan(0, 0, 5));
+            _T_ORACLE_CON.Subscribe(ucOrder_Advance, new TimeSpan(0, 0, 5), false);
 
             SetMode(_ET_MainFormMode.ViewOrders);
             if (App.Settings.DemoMode == 1)
