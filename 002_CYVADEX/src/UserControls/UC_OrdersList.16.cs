@@ -196,30 +196,8 @@ namespace CYVADEX.UserControls
 								MessageBox.Show("Данный водитель не может предоставить требуемые доп. услуги: " + _additionalServicesText, @"Данный водитель не может предоставить требуемые допуслуги", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 								return;
 							}
-							System.Windows.Window window = new System.Windows.Window();
-							ConfirmationDialogDriverSetViewModel viewModel = new ConfirmationDialogDriverSetViewModel();
-							string s = "Нет возможности назначить водителя на заказ".ToUpper();
-							viewModel.Show(s, _additionalServicesText, (string)null, "Назначить насильно", "Отмена", delegate
-							{
-								action_DeleteAllAdditionalServiceThatDriverCantProvide();
-							}, window.Close, null, true);
-							ConfirmationDialogDriverSetView view = new ConfirmationDialogDriverSetView();
-							((System.Windows.Controls.Control)view).Background = null;
-							((System.Windows.FrameworkElement)view).DataContext = viewModel;
-							_confirmationDialogDriverSetWindow = window;
-							window.MouseLeftButtonDown += delegate
-							{
-								window.DragMove();
-							};
-							window.Content = view;
-							window.WindowStyle = System.Windows.WindowStyle.None;
-							window.AllowsTransparency = true;
-							window.ResizeMode = System.Windows.ResizeMode.NoResize;
-							window.Background = null;
-							window.Height = ((System.Windows.FrameworkElement)view).Height;
-							window.Width = ((System.Windows.FrameworkElement)view).Width;
-							window.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen;
-							window.ShowDialog();
+							// the WPF window is built in its own method: only reaching it needs WPF
+							ShowConfirmationDialogDriverSet(_additionalServicesText);
 							// Runs after the modal dialog closes, whichever button was pressed,
 							// clearing the order's lock marker.
 							_stOrder.LockUserId = "";
@@ -247,6 +225,34 @@ namespace CYVADEX.UserControls
 				Global.Logger.SetLastAction(EnumLogType.Error, LocalizationStrings.CommonStrings.ORDER + " (" + _stOrder.Caption + "). " + _e.Message);
 				throw _e;
 			}
+		}
+
+		private static void ShowConfirmationDialogDriverSet(string _additionalServicesText)
+		{
+			System.Windows.Window window = new System.Windows.Window();
+			ConfirmationDialogDriverSetViewModel viewModel = new ConfirmationDialogDriverSetViewModel();
+			string s = "Нет возможности назначить водителя на заказ".ToUpper();
+			viewModel.Show(s, _additionalServicesText, (string)null, "Назначить насильно", "Отмена", delegate
+			{
+				action_DeleteAllAdditionalServiceThatDriverCantProvide();
+			}, window.Close, null, true);
+			ConfirmationDialogDriverSetView view = new ConfirmationDialogDriverSetView();
+			((System.Windows.Controls.Control)view).Background = null;
+			((System.Windows.FrameworkElement)view).DataContext = viewModel;
+			_confirmationDialogDriverSetWindow = window;
+			window.MouseLeftButtonDown += delegate
+			{
+				window.DragMove();
+			};
+			window.Content = view;
+			window.WindowStyle = System.Windows.WindowStyle.None;
+			window.AllowsTransparency = true;
+			window.ResizeMode = System.Windows.ResizeMode.NoResize;
+			window.Background = null;
+			window.Height = ((System.Windows.FrameworkElement)view).Height;
+			window.Width = ((System.Windows.FrameworkElement)view).Width;
+			window.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen;
+			window.ShowDialog();
 		}
 
 		public static void action_SetIdleTime(Order _stOrder, TimeSpan _ts)

@@ -826,7 +826,7 @@ namespace cyvadex.core.Data
 		}
 
 		public string CarId { get; set;}
-		public string CarName { get; set;}
+		public string CarName { get; set;} = "";
 
 		public ContractorTariff Tariff { get; } = new ContractorTariff();
 

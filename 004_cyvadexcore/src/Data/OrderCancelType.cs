@@ -15,6 +15,9 @@ namespace cyvadex.core.Data
         [JsonProperty("name")]
         public string Name { get; set; } = "";
 
+        /// <summary>The cancel form's list shows the types themselves.</summary>
+        public override string ToString() => Name;
+
         public OrderCancelType() { }
         public OrderCancelType(string json) : base(json) { }
 
