@@ -63,6 +63,7 @@ namespace TelteRioServer
             var cmd = req.Properties().First();
             var body = cmd.Value as JObject ?? new JObject();
             int cid = (int?)body["_CID_"] ?? 0;
+            _s.Async = ((int?)body["_ASYNC_"] ?? 0) != 0;
             Console.WriteLine("<< " + cmd.Name + " " + body.ToString(Formatting.None));
             var answer = new Answer(cmd.Name, cid);
             lock (sync)
@@ -270,7 +271,9 @@ namespace TelteRioServer
         /// <summary>The stored orders a search (pc-find-order) or an order id (pc-get-order-info) names.</summary>
         private IEnumerable<JObject> FindOrders(JObject _b)
         {
-            Func<string, string, bool> has = (f, v) => _b[f] == null || ((string)_b[f]).Length == 0 || ((v ?? "").IndexOf((string)_b[f], StringComparison.OrdinalIgnoreCase) >= 0);
+            // a part of the text (a phone number also with its country code before it)
+            Func<string, string, bool> has = (f, v) => _b[f] == null || ((string)_b[f]).Length == 0 || ((v ?? "").IndexOf((string)_b[f], StringComparison.OrdinalIgnoreCase) >= 0)
+                || (!string.IsNullOrEmpty(v) && ((string)_b[f]).EndsWith(v));
             Func<string, string, bool> eq = (f, v) => _b[f] == null || ((string)_b[f]).Length == 0 || (string)_b[f] == v;
             var found = Items("order").Select(p => (JObject)p.Value).Where(o =>
             {
