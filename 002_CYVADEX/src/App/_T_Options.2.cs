@@ -824,9 +824,10 @@ namespace CYVADEX.App
 
             // ------------------------ CN_UNFINISHED_REGISTRATION ---------
 
-            CN_UNFINISHED_REG_DRIVER_ID = new EST_Column(ET_ColumnType.String, "Id Водителя", 0);
-            // Zero width again: the organization ID travels with the row but is not displayed.
-            CN_UNFINISHED_REG_DRIVER_ID_ORG = new EST_Column(ET_ColumnType.String, "Id Организации", 0);
+            // The two id columns are hidden; 5 is the least width a grid column takes (mono refuses less).
+            CN_UNFINISHED_REG_DRIVER_ID = new EST_Column(ET_ColumnType.String, "Id Водителя", 5);
+            // The organization ID travels with the row but is not displayed.
+            CN_UNFINISHED_REG_DRIVER_ID_ORG = new EST_Column(ET_ColumnType.String, "Id Организации", 5);
             // This block uses literal captions and tooltips, not LocalizationStrings.
             CN_UNFINISHED_REG_DRIVER_DATE = new EST_Column(ET_ColumnType.String, "Дата регистрации", 150, "Дата регистрации водителя");
             CN_UNFINISHED_REG_DRIVER_NAME = new EST_Column(ET_ColumnType.String, "Водитель", 250);
