@@ -28,6 +28,27 @@ namespace CYVADEX.CYVADEXControls
             get { return ContainsFocus; }
         }
 
+        private bool bEditFromCode;
+
+        public new bool BeginEdit(bool _bSelectAll)
+        {
+            bEditFromCode = true;
+            try { return base.BeginEdit(_bSelectAll); }
+            finally { bEditFromCode = false; }
+        }
+
+        /// <summary>
+        /// With EditProgrammatically only an edit begun from code runs (mono begins one on a click
+        /// of the current cell whatever the EditMode, and its end writes the cell's text over the value).
+        /// </summary>
+        protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
+        {
+            if (EditMode == DataGridViewEditMode.EditProgrammatically && !bEditFromCode)
+                e.Cancel = true;
+            else
+                base.OnCellBeginEdit(e);
+        }
+
         public int ColumnsAdd(string _sName, string _sToolTipText)
         {
             int iColumn = Columns.Add(_sName, _sName);
