@@ -224,6 +224,13 @@ namespace TelteRio
                 // Registered only on the normal path; both update branches return before reaching
                 // it.
                 AppDomain.CurrentDomain.UnhandledException += MyHandler;
+                // A window's handler that lets an exception through: Windows shows it and the program
+                // goes on; mono (not "interactive" there) would end the program, so it is shown here.
+                Application.ThreadException += (s, e) =>
+                {
+                    _T_Log._MessageError(e.Exception.Message + "\r\n" + e.Exception.StackTrace);
+                    MessageBox.Show(e.Exception.Message, CommonStrings.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                };
             }
             catch (Exception exc2)
             {
