@@ -76,7 +76,7 @@ namespace CYVADEX.UserControls
                 // The today list offers the flag-clearing actions, sale actions and driver
                 // assignment. Driver assignment appears only when the user holds the right,
                 // checked below.
-                case _ET_OrderListType.OrdersListTypeToday:
+                case _ET_OrderListType.Accepted:
                     _Menu = new ToolStripMenuItem(_T_Options.DB_ACTION_ORDER_CLEAR_CHANGE_FLAG.ToString())
                     {
                         ImageScaling = ToolStripItemImageScaling.None,
@@ -162,7 +162,7 @@ namespace CYVADEX.UserControls
                 // The open-shift list carries the full set of driver-progress actions: assign
                 // call, arrival, arrival call, execute, close and unset driver. It ends with
                 // driver shift end and message. It has no driver-assignment or sale items.
-                case _ET_OrderListType.OrdersListTypeShiftOpen:
+                case _ET_OrderListType.DriverAssign:
                     _Menu = new ToolStripMenuItem(_T_Options.DB_ACTION_ORDER_CLEAR_CHANGE_FLAG.ToString())
                     {
                         ImageScaling = ToolStripItemImageScaling.None,
@@ -287,7 +287,7 @@ namespace CYVADEX.UserControls
                 // The assign list is a reduced shift list. It keeps flag clearing, reset driver,
                 // close, shift end and message, but omits the call, arrival, execute and unset
                 // steps.
-                case _ET_OrderListType.DriverAssign:
+                case _ET_OrderListType.Execute:
                     _Menu = new ToolStripMenuItem(_T_Options.DB_ACTION_ORDER_CLEAR_CHANGE_FLAG.ToString())
                     {
                         ImageScaling = ToolStripItemImageScaling.None,
@@ -362,7 +362,7 @@ namespace CYVADEX.UserControls
 
                 // The open list has no double-flag or cancel-description clearing. It does offer
                 // both the gated assignment and reset/unset driver, along with the sale actions.
-                case _ET_OrderListType.OrdersListTypeOpen:
+                case _ET_OrderListType.OnSale_Accepted:
                     _Menu = new ToolStripMenuItem(_T_Options.DB_ACTION_ORDER_CLEAR_CHANGE_FLAG.ToString())
                     {
                         ImageScaling = ToolStripItemImageScaling.None,

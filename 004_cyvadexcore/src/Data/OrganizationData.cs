@@ -37,7 +37,7 @@ namespace cyvadex.core.Data
         OLT_AUTOCALL, OLT_SWAP, MyBuffer,
         Mobile, OnLine, BaseMap, WaitingOrders, TrackerWaiting,
         OPERATING, GROUPS, GROUP, GROUP_ORDER_LINE, JOBS, MAIN_ORDERS_VIEW, MAIN_ORDERS_VIEW2,
-        REMAINED_ADVANCE_ORDERS, TEMPORARY_DRIVERS_ORDERS, OrdersListTypeToday, OrdersListTypeShiftOpen, OrdersListTypeOpen,
+        REMAINED_ADVANCE_ORDERS, TEMPORARY_DRIVERS_ORDERS,
         OrdersListTypeCloseSmall, OrdersListTypeCloseAll,
     }
 
