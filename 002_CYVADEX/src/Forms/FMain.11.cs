@@ -307,11 +307,12 @@ namespace CYVADEX.Forms
         }
 
         /// <summary>
-        /// A new demand (without an order) is typed in FormDemandAction.
+        /// A new demand without an order is typed in FormDemandCreate (FormDemandAction answers an
+        /// existing demand).
         /// </summary>
         private void ToolStripMenuItem_Demand_Click(object sender, EventArgs e)
         {
-            new FormDemandAction(null, _ET_DemandState.Initiated).ShowDialog(this);
+            new FormDemandCreate(ListOffice.CurrentOffice.CityId, ListOffice.CurrentOffice.OrganizationId, "", "", "", "").ShowDialog(this);
         }
 
         private void ToolStripMenuItem_DemandOrder_Click(object sender, EventArgs e)
