@@ -392,6 +392,9 @@ namespace CYVADEX.Core
                         case "order-action":
                             cyvadex.core.Storages._List_OrderAction.RemoveAll();
                             break;
+                        case "unset-driver-type":
+                            cyvadex.core.Storages._List_UnsetDriverType.RemoveAll();
+                            break;
                         case "staff-balance":
                             cyvadex.core.Storages.ListStaffBalance.RemoveAll();
                             break;

@@ -53,6 +53,7 @@ namespace CYVADEX.Forms
 
             App.SplasherStartup.Status = CommonStrings.FMAIN_LOAD_LIST + " " + CommonStrings.FMAIN_LOAD_LIST_ORDER_CANCEL_TYPE;
             new ListOrderCancelType();
+            _List_UnsetDriverType.RefreshList();
 
             App.SplasherStartup.Status = CommonStrings.FMAIN_LOAD_LIST + " " + CommonStrings.FMAIN_LOAD_LIST_MAIN_OFFICE;
             new ListMainOffice();

@@ -61,6 +61,19 @@ namespace cyvadex.core.Storages
             return FindAll().GetEnumerator();
         }
 
+        /// <summary>
+        /// Asks the server for the types (the unset-driver form lists them); the answer's types
+        /// come back through the callback.
+        /// </summary>
+        public static void RefreshList()
+        {
+            Global.Commander.action(new PCGetReference(new ReferenceType("unset-driver-type")), true, _obj =>
+            {
+                foreach (var st in (_obj as List<object> ?? new List<object>()).OfType<_ST_UnsetDriverType>())
+                    Add(st);
+            });
+        }
+
         public static _ST_UnsetDriverType Find(string _sId)
         {
             if (_sId == null) return null;
