@@ -50,5 +50,13 @@ namespace Tests.Orders
             Assert.Equal("4957778899", taken.Phone.Number);
             Assert.Equal("10", taken.AddressFrom.House);
         }
+
+        [Fact]
+        public void TheUnsetDriverFormsReasonsAreLoaded()
+        {
+            // FOrderUnsetDriver lists them and its OK reads the chosen one
+            _List_UnsetDriverType.RefreshList();
+            Assert.Equal("Other reason", _List_UnsetDriverType.Find("3").ToString());
+        }
     }
 }
