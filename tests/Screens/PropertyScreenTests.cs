@@ -3,6 +3,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using cyvadex.core.Data;
+using cyvadex.core.Enums;
 using cyvadex.core.Interfaces;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;
@@ -45,6 +46,18 @@ namespace Tests.Screens
 
             name.Text = "Corolla";
             Assert.True(correct);
+        }
+
+        // Staff (job 11): a driver saved without a PIN is correct (an empty PIN is none); a PIN
+        // has four digits.
+        [Fact]
+        public void DriverWithoutPinIsCorrect()
+        {
+            if (Global.Commander == null) Global.Commander = new EmptyServer();
+            var driver = new Staff { IsDriver = true };
+            Assert.True(ListStaff.Get().IsCorrectProperty(driver, EnumStaffProperties.pin));
+            driver.PIN = "12";
+            Assert.False(ListStaff.Get().IsCorrectProperty(driver, EnumStaffProperties.pin));
         }
 
         // Period payments (job 11): the sum a driver paid is turned into the end of the paid
