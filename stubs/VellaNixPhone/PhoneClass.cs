@@ -2,7 +2,8 @@
 // creates). There is no COM here and no SIP stack: accounts register at once when their settings are
 // complete, calls change state as they are dialled, answered, held, transferred and hung up, and
 // Ring() (or a datagram on the ring port, see the README) makes an incoming call. As from the engine,
-// events come afterwards, one at a time and in order, on a thread of their own. Built into
+// events come afterwards, one at a time and in order: through the message loop of the thread that
+// created the phone (as COM hands an apartment object's events to it), else on a thread of their own. Built into
 // VellaNix.dll by 008_VellaNix/VellaNix.csproj, beside the engine's interop declarations.
 namespace VellaNix
 {
@@ -25,6 +26,7 @@ namespace VellaNix
         private readonly AudioCodecList audioCodecs = new AudioCodecList();
         private UdpClient ringPort;
         private Task events = Task.FromResult(0);
+        private readonly SynchronizationContext owner = SynchronizationContext.Current;
 
         public PhoneClass()
         {
@@ -103,6 +105,11 @@ namespace VellaNix
 
         private void Raise(Action raise)
         {
+            if (owner != null)
+            {
+                owner.Post(state => raise(), null);
+                return;
+            }
             lock (this)
                 events = events.ContinueWith(done => raise(), TaskScheduler.Default);
         }
