@@ -74,13 +74,21 @@ namespace VellaNix
         }
 
         /// <summary>
-        /// An incoming call from the given address, reported through OnIncomingCall; refused with
-        /// null while the engine is stopped or no account is registered.
+        /// An incoming call from the given address, reported through OnIncomingCall (or the answer of
+        /// the call being dialled to it); refused with null while the engine is stopped or no account
+        /// is registered.
         /// </summary>
         public ICall Ring(string remoteAddress, string sipMessage)
         {
             if (!Started || !accounts.Exists(a => a.Registered))
                 return null;
+            // the far end of a call being dialled to that address picks up
+            Call dialled = calls.Find(c => c.Status == ECallStatus.ECS_Dialing && c.RemoteAddress == remoteAddress);
+            if (dialled != null)
+            {
+                dialled.Answered();
+                return dialled;
+            }
             Call call = calls.AddCall();
             call.Incoming(remoteAddress);
             Raise(() => OnIncomingCall?.Invoke(call, new SipSignal(sipMessage ?? "")));
@@ -244,6 +252,8 @@ namespace VellaNix
             RemoteAddress = remoteAddress;
             Status = ECallStatus.ECS_Incoming;
         }
+
+        internal void Answered() { SetStatus(ECallStatus.ECS_Connected); }
 
         private void SetStatus(ECallStatus status)
         {
