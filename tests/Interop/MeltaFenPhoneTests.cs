@@ -19,7 +19,11 @@ namespace Tests.Interop
             phone.evIncomeCall += line => { incoming = line; rung.Set(); };
             phone.evCallStatus += line => { if (line.State == LineState.Connected) connected.Set(); };
 
+            // no message loop here: the engine raises its events on a thread of its own, which the waits below need
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
             object engine = new VellaNix.Phone();
+            SynchronizationContext.SetSynchronizationContext(context);
             Assert.True(phone.init(engine));
             Assert.True(phone.register("012_305", "secret", "127.0.0.1"));
             Assert.True(registered.Wait(5000));
