@@ -1514,7 +1514,6 @@ namespace CYVADEX.Core
                                 if (order2.IsDeleted_())
                                 {
                                     cyvadex.core.Storages._List_Orders.Remove(order2);
-                                    cyvadex.core.Storages._List_Orders.RefreshList();
                                     break;
                                 }
 
@@ -1529,7 +1528,6 @@ namespace CYVADEX.Core
                                     orderFind.CopyOf(new cyvadex.core.Data.Order());
                                     orderFind.Deserialize(item.val);
                                 }                                    
-                                cyvadex.core.Storages._List_Orders.RefreshList();
                                 break;
                             }
                         case "order-sale":
@@ -1556,7 +1554,6 @@ namespace CYVADEX.Core
                                     orderFind.Status = cyvadex.core.Enums.EnumOrderStatus.Sold;
                                     orderFind.Deserialize(item.val);
                                 }
-                                cyvadex.core.Storages._List_Orders.RefreshList();
                                 break;
                             }
         // тип быстрого адреса
@@ -3911,6 +3908,9 @@ namespace CYVADEX.Core
 
                 #endregion
             }
+            // the order lists are told once that the orders an answer or a push carried have changed
+            if (lst.Exists(item => item.key == "order" || item.key == "order-sale"))
+                cyvadex.core.Storages._List_Orders.RefreshList();
             cyvadex.core.log.Log.debug((int)cyvadex.core.Enums.EnumLogType.Debug, "parseRefresh count: " + i);
         }
 
