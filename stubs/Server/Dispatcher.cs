@@ -192,7 +192,7 @@ namespace TelteRioServer
             _a.Item("pc-ses-params", SessionParams());
             // the office logged in to and its organization come with the login: the main window
             // reads them while it is built, before it asks for the references
-            var office = Items("office").Select(p => (JObject)p.Value).FirstOrDefault(o => (string)o["office-id"] == _s.OfficeId);
+            var office = Find("office", "office-id", _s.OfficeId);
             if (office == null) return;
             _a.Item("office", office);
             foreach (var org in Items("organization").Select(p => (JObject)p.Value).Where(o => (string)o["organization-id"] == (string)office["organization-id"]))
@@ -228,12 +228,10 @@ namespace TelteRioServer
                 // advance orders (a time type other than 0) are AcceptedAdvance, the others Accepted
                 ["order-status-id"] = ((int?)_b["order-time-type-id"] ?? 0) != 0 ? 14 : 1,
                 ["office-id"] = _s.OfficeId,
-                // the order belongs to the organization of the office that took it
-                ["org-id"] = Items("office").Select(p => p.Value).FirstOrDefault(o => (string)o["office-id"] == _s.OfficeId)?["organization-id"],
                 ["dispatcher-id"] = _s.User?["user-id"],
                 ["operator-id"] = _s.User?["user-id"],
                 // the order belongs to the organization of the office it was called to
-                ["org-id"] = Items("office").Select(p => p.Value).FirstOrDefault(o => (string)o["office-id"] == ((string)_b["office-call-id"] ?? _s.OfficeId))?["organization-id"],
+                ["org-id"] = Find("office", "office-id", (string)_b["office-call-id"] ?? _s.OfficeId)?["organization-id"],
             };
             Copy(_b, order, "city-id", "city-id");
             Copy(_b, order, "client-tariff-id", "client-tariff-id");
@@ -261,7 +259,7 @@ namespace TelteRioServer
             // an address sent by its id (addr-id) gets its street and house from the store
             foreach (var side in new[] { "from", "to" })
             {
-                var addr = Items("find-address").Select(p => (JObject)p.Value).FirstOrDefault(a => (string)a["addr-id"] != "" && (string)a["addr-id"] == (string)order["addr-id-" + side]);
+                var addr = Find("find-address", "addr-id", (string)order["addr-id-" + side]);
                 if (addr == null) continue;
                 order["street-name-" + side] = addr["street-name"] + " " + addr["street-socr"];
                 order["house-" + side] = addr["house"];
@@ -299,7 +297,7 @@ namespace TelteRioServer
         private void ChangeOrder(JObject _b, int? _status, Answer _a)
         {
             string id = (string)(_b["order-id"] ?? _b["id-order"]);  // pc-structured-change-order names it id-order
-            var order = Items("order").Select(p => (JObject)p.Value).FirstOrDefault(o => (string)o["order-id"] == id);
+            var order = Find("order", "order-id", id);
             if (order == null)
             {
                 _a.Fail("Order " + id + " not found");
@@ -311,11 +309,11 @@ namespace TelteRioServer
                 order["last-change-status-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             }
             if (_status == 1) { order.Remove("driver-shift-id"); order.Remove("callsign-name"); }
-            var driver = Items("staff").Select(p => (JObject)p.Value).FirstOrDefault(d => _b["driver-id"] != null && (string)d["staff-id"] == (string)_b["driver-id"]);
+            var driver = Find("staff", "staff-id", (string)_b["driver-id"]);
             if (driver != null && _status == 2)
             {
                 order["callsign-name"] = driver["callsign-name"];
-                var shift = Items("driver-shift").Select(p => (JObject)p.Value).FirstOrDefault(d => (string)d["driver-id"] == (string)driver["staff-id"]);
+                var shift = Find("driver-shift", "driver-id", (string)driver["staff-id"]);
                 if (shift != null) order["driver-shift-id"] = shift["driver-shift-id"];
             }
             foreach (var p in _b.Properties().Where(p => p.Value is JValue && p.Name != "_CID_" && p.Name != "_ASYNC_"))
@@ -353,6 +351,12 @@ namespace TelteRioServer
         {
             var list = _refName == null ? null : References[_refName] as JArray;
             return list == null ? Enumerable.Empty<JProperty>() : list.Children<JObject>().Select(o => o.Properties().First());
+        }
+
+        /// <summary>The first stored object of a reference whose field holds the value; none for no value.</summary>
+        private JObject Find(string _refName, string _field, string _value)
+        {
+            return string.IsNullOrEmpty(_value) ? null : Items(_refName).Select(p => (JObject)p.Value).FirstOrDefault(o => (string)o[_field] == _value);
         }
 
         private static string IdOf(string _key, JObject _o)
