@@ -64,13 +64,12 @@ namespace CYVADEX.Core
             switch (align)
             {
                 case ET_Align.Right:
+                case ET_Align.Center:
                     panel = _panelRight; break;
                 case ET_Align.Bottom:
                     panel = _panelBottom; break;
                 case ET_Align.Left:
                     panel = _panelLeft; break;
-                case ET_Align.Center:
-                    panel = _panelRight; break;
             }
             // InitPanel must have been called for this side first. Otherwise panel is null and
             // this throws.
@@ -87,13 +86,12 @@ namespace CYVADEX.Core
             switch (align)
             {
                 case ET_Align.Right:
+                case ET_Align.Center:
                     ctrl = _panelRight; break;
                 case ET_Align.Bottom:
                     ctrl = _panelBottom; break;
                 case ET_Align.Left:
                     ctrl = _panelLeft; break;
-                case ET_Align.Center:
-                    ctrl = _panelRight; break;
             }
             return ctrl;
         }

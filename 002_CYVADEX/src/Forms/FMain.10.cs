@@ -39,7 +39,7 @@ namespace CYVADEX.Forms
         {
             // The dock panels made their windows before the main window had one; set into it
             // again now (mono keeps such a window out of its parent until then).
-            foreach (var panel in new[] { ET_Align.Right, ET_Align.Bottom, ET_Align.Left, ET_Align.Center }.Select(a => oDockManager.Get(a)).Where(p => p != null && p.Parent != null))
+            foreach (var panel in new[] { ET_Align.Right, ET_Align.Bottom, ET_Align.Left }.Select(a => oDockManager.Get(a)).Where(p => p != null && p.Parent != null))
             {
                 var parent = panel.Parent;
                 panel.Parent = null;
