@@ -130,6 +130,16 @@ namespace DevComponents.DotNetBar.Controls
         public eDotNetBarStyle Style { get; set; }
         public bool PreventEnterBeep { get; set; }
         public string WatermarkText { get; set; }
+
+        /// <summary>Owner-drawn, it draws each item's text itself (as DotNetBar's combo does), then the DrawItem handlers.</summary>
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            e.DrawBackground();
+            if (e.Index >= 0 && e.Index < Items.Count)
+                TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), e.Font, e.Bounds, e.ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+            e.DrawFocusRectangle();
+            base.OnDrawItem(e);
+        }
     }
 
     public class DataGridViewX : DataGridView

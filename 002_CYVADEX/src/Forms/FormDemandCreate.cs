@@ -231,14 +231,16 @@ namespace CYVADEX.Forms
             if (City == null)
             {
                 comboBox_City.Focus();
-                comboBox_City.DroppedDown = true;
+                // An empty list is not dropped down: its empty pop-up would keep the input.
+                comboBox_City.DroppedDown = comboBox_City.Items.Count > 0;
                 return;
             }
 
             if (Org == null)
             {
                 comboBox_Organization.Focus();
-                comboBox_Organization.DroppedDown = true;
+                // An empty list is not dropped down: its empty pop-up would keep the input.
+                comboBox_Organization.DroppedDown = comboBox_Organization.Items.Count > 0;
                 return;
             }
 

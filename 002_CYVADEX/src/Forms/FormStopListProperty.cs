@@ -68,7 +68,9 @@ namespace CYVADEX.Forms
         {
             PhoneNumberPattern phoneNumberPattern;
 
-            ListPhoneNumberPattern.convert_PatternToDB(stStopList.PhoneNumber,
+            // The stored number is in the database form, so its pattern is found the way the
+            // database form is read back.
+            ListPhoneNumberPattern.convert_DBToPattern(stStopList.PhoneNumber,
                 stStopList.Organization == null ? "" : stStopList.Organization.CityId, stStopList.Organization,
                 out phoneNumberPattern);
 

@@ -520,10 +520,10 @@ namespace CYVADEX.UserControls
             FMain f = TopLevelControl != null && TopLevelControl.GetType() == typeof(FMain)? (FMain)TopLevelControl : null;
             if(f != null)
             {
-                // Clicking a grid closes the top and left docked panels of the main form, if they
+                // Clicking a grid closes the right and left docked panels of the main form, if they
                 // are visible. Both are cast to UC_UserControlPW. Nothing happens when the control
                 // is hosted outside FMain.
-                UC_UserControlPW _UserControlPW = (UC_UserControlPW)f.oDockManager.Get(ET_Align.Top);
+                UC_UserControlPW _UserControlPW = (UC_UserControlPW)f.oDockManager.Get(ET_Align.Right);
                 if (_UserControlPW.Visible)
                 {
                     _UserControlPW._Close(sender, e);

@@ -503,9 +503,9 @@ namespace CYVADEX.UserControls
             var formMain = TopLevelControl != null && TopLevelControl.GetType() == typeof(FMain) ? (FMain)TopLevelControl : null;
             if (formMain != null)
             {
-                // This assumes the dock manager always returns a UC_UserControlPW for Top and Left
+                // This assumes the dock manager always returns a UC_UserControlPW for Right and Left
                 // when the top-level form is FMain.
-                var ucPW = (UC_UserControlPW)formMain.oDockManager.Get(ET_Align.Top);
+                var ucPW = (UC_UserControlPW)formMain.oDockManager.Get(ET_Align.Right);
                 if (ucPW.Visible)
                     ucPW._Close(sender, e);
                 ucPW = (UC_UserControlPW)formMain.oDockManager.Get(ET_Align.Left);

@@ -188,6 +188,11 @@ namespace cyvadex.core.Data
         public Contractor() { }
         public Contractor(string json) : base(json) { }
 
+        public override string ToString()
+        {
+            return Name;
+        }
+
         public long CarClassId_()
         {
             return CarClassId.GetValueOrDefault();

@@ -41,6 +41,11 @@ namespace cyvadex.core.Data
 
         public Organization Organization => string.IsNullOrEmpty(OrganizationId) ? null : ListOrganization.Get().Find(OrganizationId);
 
+        public override string ToString()
+        {
+            return Name;
+        }
+
         /// <summary>
         /// The payment's flags: IsPrepaid and IsFixedSum stand in IsPrepayment and IsFixedSum,
         /// the other bits are kept as set.

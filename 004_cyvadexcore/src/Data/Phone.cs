@@ -15,11 +15,11 @@ namespace cyvadex.core.Data
         public Phone(string json) : base(json) { }
 
         /// <summary>
-        /// A client e-mail is kept only when it has the form name@domain.zone.
+        /// A client e-mail is kept only when it is empty (none given) or has the form name@domain.zone.
         /// </summary>
         public static bool IsEmailValid(string _sEmail)
         {
-            return !string.IsNullOrWhiteSpace(_sEmail) && System.Text.RegularExpressions.Regex.IsMatch(_sEmail.Trim(), @"^[^@\s]+@[^@\s]+\.[^@\s]+$");
+            return string.IsNullOrWhiteSpace(_sEmail) || System.Text.RegularExpressions.Regex.IsMatch(_sEmail.Trim(), @"^[^@\s]+@[^@\s]+\.[^@\s]+$");
         }
     }
 }

@@ -394,6 +394,11 @@ namespace cyvadex.core.Data
             return HasRadio;
         }
 
+        public override string ToString()
+        {
+            return prpCallsignNameFull;
+        }
+
         public static int CompareByCallsign(Staff _s1, Staff _s2)
         {
             return string.Compare(_s1 == null ? "" : _s1.CallsignName, _s2 == null ? "" : _s2.CallsignName, StringComparison.Ordinal);
