@@ -251,22 +251,39 @@ namespace TelteRioServer
             Copy(_b, order, "add-services", "add-services");
             var phone = _b["phone"] as JObject;
             if (phone != null) Copy(phone, order, phone["number"] != null ? "number" : "phone-number", "phone-number");
-            // address fields take the order's "-from" / "-to" suffix (street-name -> street-name-from)
             foreach (var side in new[] { "from", "to" })
                 if (_b["address-" + side] is JObject addr)
-                    foreach (var p in addr.Properties().Where(p => p.Value is JValue && p.Name != "_CID_"))
-                        order[p.Name + "-" + side] = p.Value;
-            // an address sent by its id (addr-id) gets its street and house from the store
-            foreach (var side in new[] { "from", "to" })
-            {
-                var addr = Find("find-address", "addr-id", (string)order["addr-id-" + side]);
-                if (addr == null) continue;
-                order["street-name-" + side] = addr["street-name"] + " " + addr["street-socr"];
-                order["house-" + side] = addr["house"];
-            }
+                    SetAddress(order, side, addr);
             Upsert("order", "order", order);
             _a.Item("order", order);
             PushObject("order", order);
+        }
+
+        /// <summary>
+        /// Puts an address the client sent on the order's side ("from"/"to"): by its id, by its street id and
+        /// house, as a quick address or as typed; the street, house and coordinates come from the store.
+        /// pc-take-order names the ids addr-id, street-id, quick-addr-id; pc-set-phone-address id-address, id-street, id-quick-address.
+        /// </summary>
+        private void SetAddress(JObject _order, string _side, JObject _addr)
+        {
+            Func<string, string, string> id = (a, b) => (string)(_addr[a] ?? _addr[b]);
+            foreach (var f in new[] { "addr-{0}-id", "street-{0}-id", "quick-addr-{0}-id", "quick-addr-name-{0}", "street-socr-{0}", "latitude-{0}", "longitude-{0}",
+                "house-{0}", "building-{0}", "flat-{0}", "porch-{0}", "street-name-{0}", "addr-info-{0}" })
+                _order.Remove(string.Format(f, _side)); // an edited address replaces the one the order had
+            foreach (var f in new[] { "house", "building", "flat", "porch", "street-name" })
+                Copy(_addr, _order, f, f + "-" + _side);
+            Copy(_addr, _order, "address-info", "addr-info-" + _side);
+            var found = Find("find-address", "addr-id", id("addr-id", "id-address"))
+                ?? Items("find-address").Select(p => (JObject)p.Value).FirstOrDefault(a => (string)a["street-id"] == id("street-id", "id-street") && (string)a["house"] == (string)_addr["house"])
+                ?? Find("quick-address", "quick-address-id", id("quick-addr-id", "id-quick-address"))
+                ?? Find("find-street", "street-id", id("street-id", "id-street"));
+            if (found == null) return;
+            Copy(found, _order, "addr-id", "addr-" + _side + "-id");
+            Copy(found, _order, "street-id", "street-" + _side + "-id");
+            Copy(found, _order, "quick-address-id", "quick-addr-" + _side + "-id");
+            Copy(found, _order, "name", "quick-addr-name-" + _side);
+            foreach (var f in new[] { "street-name", "street-socr", "house", "latitude", "longitude" })
+                Copy(found, _order, f, f + "-" + _side);
         }
 
         /// <summary>The stored orders a search (pc-find-order) or an order id (pc-get-order-info) names.</summary>
@@ -316,10 +333,50 @@ namespace TelteRioServer
                 var shift = Find("driver-shift", "driver-id", (string)driver["staff-id"]);
                 if (shift != null) order["driver-shift-id"] = shift["driver-shift-id"];
             }
-            foreach (var p in _b.Properties().Where(p => p.Value is JValue && p.Name != "_CID_" && p.Name != "_ASYNC_"))
-                order[p.Name] = p.Value;
+            if (_b["id-order"] != null)
+                ApplyStructuredChange(order, _b);
+            else
+                foreach (var p in _b.Properties().Where(p => p.Value is JValue && p.Name != "_CID_" && p.Name != "_ASYNC_"))
+                    order[p.Name] = p.Value;
             _a.Item("order", order);
             PushObject("order", order);
+        }
+
+        // pc-structured-change-order's parts ("<part>/<field>") and the order's fields they change
+        private static readonly Dictionary<string, string> ChangeFields = new Dictionary<string, string>
+        {
+            { "change-order/order-info", "info" }, { "change-order/id-car-class", "car-class" }, { "change-order/id-car-kind", "car-kind-id" },
+            { "change-order-service/id-service", "service" }, { "change-order-address/distance-orig", "distance" },
+            { "change-order-tariff/id-tariff", "tariff" }, { "change-order-tariff/id-client-tariff", "client-tariff-id" },
+            { "change-order-tariff/id-contractor-tariff", "contractor-tariff-id" }, { "change-order-tariff/id-contractor-client-tariff", "id-contractor-client-tariff" },
+            { "change-order-tariff/id-service-level", "id-service-level" }, { "change-order-tariff/id-contractor", "id-contractor" },
+            { "change-order-tariff/contractor-card-id", "contractor-card-id" }, { "change-order-tariff/add-services", "add-services" },
+            { "change-order-time-type/id-order-time-type", "time-type" }, { "change-order-time-type/order-time", "time" },
+            { "set-order-idle-time/idle-time", "idle-time" }, { "set-phone/number", "phone-number" }, { "set-phone-reply/number", "phone-number-reply" },
+        };
+
+        /// <summary>Applies a pc-structured-change-order: each part it carries changes its fields of the order.</summary>
+        private void ApplyStructuredChange(JObject _order, JObject _b)
+        {
+            Copy(_b, _order, "pay-sum-orig", "pay-sum");
+            foreach (var f in ChangeFields)
+            {
+                var part = _b[f.Key.Split('/')[0]] as JObject;
+                if (part != null) Copy(part, _order, f.Key.Split('/')[1], f.Value);
+            }
+            if (_b["change-order"] is JObject change)
+            {
+                // only-woman, spam and inter-city are bits of the order's flag (004's EnumOrderFlag)
+                long flag = ((long?)_order["flag"] ?? 0) & ~(0x80L | 0x8000L | 0x20L);
+                _order["flag"] = flag | ((bool?)change["only-woman"] == true ? 0x80L : 0) | ((bool?)change["is-spam"] == true ? 0x8000L : 0) | ((bool?)change["is-inter-city"] == true ? 0x20L : 0);
+            }
+            if (_b["set-no-sell-flag"] is JObject) _order["no-sell"] = 1;
+            foreach (var side in new[] { "from", "to" })
+                if (_b["set-phone-address-" + side] is JObject addr)
+                    SetAddress(_order, side, addr);
+            // a destination typed as text only comes as the change's address-to
+            if (_b["set-phone-address-to"] == null && _b["change-order-address"]?["address-to"] is JValue to && to.Type == JTokenType.String)
+                SetAddress(_order, "to", new JObject { ["street-name"] = to });
         }
 
         /// <summary>The route through the points in their order, straight from one to the next; its length in km.</summary>

@@ -50,5 +50,25 @@ namespace Tests.Server
                 Thread.Sleep(50);
             Assert.Equal(EnumOrderStatus.Close, _List_Orders.Find("1").Status);
         }
+
+        [Fact]
+        public void ATakenOrderKeepsItsAddressesCoordinates()
+        {
+            var take = new PCTakeOrder { CityId = "1", ServiceId = "1", AddressFrom = new PhoneAddress { AddressId = "1" }, AddressTo = new PhoneAddress { StreetId = "2", House = "1" } };
+            Assert.Equal(0, Commander.Instance.action(take, true));
+            Order order = _List_Orders.Find("1000");
+            Assert.Equal(55.025, order.LatitudeFrom);
+            Assert.Equal(82.94, order.LongitudeTo);
+        }
+
+        [Fact]
+        public void AnEditedOrderComesBackWithTheEdit()
+        {
+            Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.Order), true));
+            var change = new PCStructuredChangeOrder { OrderId = "1", ChangeOrder = new PCChangeOrder { OrderInfo = "edited" }, SetPhoneAddressFrom = new PCSetPhoneAddress { AddressId = "2" } };
+            Assert.Equal(0, Commander.Instance.action(change, true));
+            Assert.Equal("edited", _List_Orders.Find("1").Info);
+            Assert.Equal("12", _List_Orders.Find("1").AddressFrom.House);
+        }
     }
 }
