@@ -81,7 +81,8 @@ namespace TelteRioServer
             switch (_cmd)
             {
                 case "pc-get-salt":
-                    _s.Salt = Guid.NewGuid().ToString("N").Substring(0, 16);
+                    // a user whose password was changed keeps the salt its hash was made with
+                    _s.Salt = (string)User("login", (string)_body["login"])?["passwd-salt"] ?? Guid.NewGuid().ToString("N").Substring(0, 16);
                     _a.Item("user-name-salt", new JObject { ["salt"] = _s.Salt });
                     return;
                 case "pc-login":
@@ -166,6 +167,12 @@ namespace TelteRioServer
                 ChangeOrder(_body, status, _a);
                 return;
             }
+            // a new password (pc-update-staff, FormChangePassword): its hash and salt replace the user's password
+            if (_body["change-user-password"] is JObject pw && User("user-id", (string)pw["user-id"]) is JObject u)
+            {
+                u["passwd-hash"] = pw["passwd-hash"];
+                u["passwd-salt"] = pw["passwd-salt"];
+            }
             // A write that carries an object under a key the store knows: store it and push it.
             foreach (var p in _body.Properties().Where(p => p.Value is JObject).ToList())
             {
@@ -180,8 +187,8 @@ namespace TelteRioServer
         private void Login(SessionState _s, JObject _body, Answer _a)
         {
             string login = (string)(_body["user"] ?? _body["login"]) ?? "";
-            var user = data["users"].Children<JObject>().FirstOrDefault(u => (string)u["login"] == login);
-            if (user == null || !string.Equals((string)_body["passwd-hash"], PasswordHash((string)user["password"], _s.Salt), StringComparison.Ordinal))
+            var user = User("login", login);
+            if (user == null || !string.Equals((string)_body["passwd-hash"], (string)user["passwd-hash"] ?? PasswordHash((string)user["password"], _s.Salt), StringComparison.Ordinal))
             {
                 _a.Fail("Wrong user name or password");
                 return;
@@ -197,6 +204,11 @@ namespace TelteRioServer
             _a.Item("office", office);
             foreach (var org in Items("organization").Select(p => (JObject)p.Value).Where(o => (string)o["organization-id"] == (string)office["organization-id"]))
                 _a.Item("organization", org);
+        }
+
+        private JObject User(string _field, string _value)
+        {
+            return data["users"].Children<JObject>().FirstOrDefault(u => (string)u[_field] == _value);
         }
 
         /// <summary>UPPER(hex(MD5(UTF8(password + salt)))), as the client computes it.</summary>

@@ -70,5 +70,20 @@ namespace Tests.Server
             Assert.Equal("edited", _List_Orders.Find("1").Info);
             Assert.Equal("12", _List_Orders.Find("1").AddressFrom.House);
         }
+
+        [Fact]
+        public void AChangedPasswordIsTheOneTheNextLoginNeeds()
+        {
+            string hash = cyvadex.core.Utils.Security.getMd5Hash("secret" + _T_ORACLE_CON.sSalt, System.Text.Encoding.UTF8).ToUpper();
+            var change = new ChangeUserPasswordSub { PassHash = hash, Salt = _T_ORACLE_CON.sSalt, UserId = "1" };
+            Assert.Equal(0, Commander.Instance.action(new PCUpdateStaff { StaffId = "1", ChangeUserPasswordSub = change }, true));
+            foreach (string password in new[] { "secret", "demo" })
+            {
+                _T_ORACLE_CON.sPassword = password;
+                Assert.Equal(0, Commander.Instance.action(new PCGetSalt { Login = "dispatcher" }, true));
+                int res = Commander.Instance.action_Login("dispatcher", _T_ORACLE_CON.sPasswordHash, "1", out JsonCommandResult r);
+                Assert.Equal(password == "secret", res == 0);
+            }
+        }
     }
 }
