@@ -114,8 +114,17 @@ namespace CYVADEX.ESTControls
                 // The flag makes OnTextChanged ignore the text change the base class raises while
                 // the mask is replaced, which would otherwise pick a pattern again in the middle
                 // of the change.
+                // As in .NET's MaskedTextBox, the same mask changes nothing and a new one keeps the
+                // typed characters and the text format, as the callers expect; mono's empties the
+                // text (or leaves prompts when the mask goes) and resets the format.
+                if (value == base.Mask)
+                    return;
                 bMaskChanging = true;
+                string sTyped = base.Mask.Length == 0 ? base.Text : MaskedTextProvider.ToString(false, false);
+                MaskFormat format = TextMaskFormat;
                 base.Mask = value;
+                TextMaskFormat = format;
+                base.Text = sTyped;
                 bMaskChanging = false;
             }
         }
@@ -568,12 +577,12 @@ namespace CYVADEX.ESTControls
                         {
                             if (!e.Handled)
                             {
-                                // Setting the text first up to the new character lets the masked
-                                // box place the caret right after it; that position is kept, then
-                                // the full text with the trailing digits is set and the caret
-                                // restored.
+                                // The text is set up to the new character and the caret goes right
+                                // after it (the last assigned mask place; mono's masked box leaves
+                                // it at 0), then the full text with the trailing digits is set and
+                                // the caret restored.
                                 Text = sText3 + e.KeyChar.ToString();
-                                int nOldCurPosition = this.SelectionStart == 0 ? 1 : this.SelectionStart;
+                                int nOldCurPosition = Mask.Length == 0 ? TextLength : MaskedTextProvider.LastAssignedPosition + 1;
                                 Text = sText3 + e.KeyChar.ToString() + sText4;
                                 this.SelectionStart = nOldCurPosition;
                             }
@@ -583,8 +592,10 @@ namespace CYVADEX.ESTControls
                         this.SelectionStart = nSelectionStart > 0 ? nSelectionStart : 1;
                     
                         // Every branch that reaches here has already written the text itself, so
-                        // the base handling must not insert the character again.
+                        // the base handling must not insert the character again (mono's masked box
+                        // inserts it even when handled).
                         e.Handled = true;
+                        return;
                     }
                     else
                     {

@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using cyvadex.core.Data;
+using CYVADEX.ESTControls;
+using Xunit;
+
+namespace Tests.Controls
+{
+    /// <summary>EST_TextBox as the order, filter, organization, phone-line and report boxes set it up,
+    /// typed into key by key (the key press mono's text box hands on).</summary>
+    public class TextBoxTests
+    {
+        class Box : EST_TextBox
+        {
+            public Box(List<PhoneNumberPattern> patterns)
+            {
+                InsertKeyMode = InsertKeyMode.Overwrite;
+                TextMaskFormat = MaskFormat.IncludePromptAndLiterals;
+                PhList = patterns;
+                new Form { Controls = { this } }.Show();
+                Focus();
+            }
+
+            public string Type(string keys)
+            {
+                foreach (char c in keys) OnKeyPress(new KeyPressEventArgs(c));
+                return Text;
+            }
+        }
+
+        // Job 3 (and the phone line, the organization phone): a phone typed left to right is that
+        // phone, with the demo's unmasked pattern as with a server's masked one.
+        [Fact]
+        public void APhoneIsTypedLeftToRight()
+        {
+            Assert.Equal("4957778899", new Box(new List<PhoneNumberPattern> { new PhoneNumberPattern("1", 1, "Phone", "^[0-9]{10}$", "[0-9]{1,10}", "", "") }).Type("4957778899"));
+            Assert.Equal("495-777-88-99", new Box(new List<PhoneNumberPattern> { new PhoneNumberPattern("1", 1, "Phone", "^[0-9]{10}$", "[0-9]{1,10}", "000-000-00-00", "-") }).Type("4957778899"));
+        }
+
+        // Jobs 5 and 14: a time box (the extended filter's, the reports') starts at its "00:00" and
+        // a time typed over it from the start is that time.
+        [Fact]
+        public void ATimeBoxHoldsItsTimeAndATypedOne()
+        {
+            var box = new Box(new List<PhoneNumberPattern> { new PhoneNumberPattern("", 0, "time", "^\\d{4}$", "^[\\d_]{0,4}$", "00:00", ":") }) { Text = "00:00" };
+            Assert.Equal("00:00", box.Text);
+            box.SelectionStart = 0;
+            Assert.Equal("23:59", box.Type("2359"));
+        }
+    }
+}
