@@ -24,7 +24,9 @@ namespace CYVADEX.UserControls
                 grid.Name = FieldName(grid);
                 if (grid != dGV_ContractorOrderCount)
                     resources.ApplyResources(grid, grid.Name);
-                grid.Dock = DockStyle.Fill;
+                // The order-count grid fills its own page; tabControl1_SizeChanged places the others under the filter rows.
+                if (grid == dGV_OrderCount)
+                    grid.Dock = DockStyle.Fill;
                 grid.BackgroundColor = System.Drawing.Color.White;
                 grid.BorderStyle = System.Windows.Forms.BorderStyle.None;
                 grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
@@ -97,7 +99,6 @@ namespace CYVADEX.UserControls
             this.tabControlOrderCount.Controls.Add(this.tabPageOrderCountGraph);
             this.tabControlOrderCount.Controls.Add(this.tabPageOrderCountData);
             resources.ApplyResources(this.tabControlOrderCount, "tabControlOrderCount");
-            this.tabControlOrderCount.Dock = DockStyle.Fill;
             this.tabControlOrderCount.Name = "tabControlOrderCount";
             this.tabControlOrderCount.SelectedIndex = 0;
             // 
