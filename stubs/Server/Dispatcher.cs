@@ -49,6 +49,9 @@ namespace TelteRioServer
             // the demo orders were taken when the server started
             foreach (var o in Items("order").Select(p => (JObject)p.Value).Where(o => o["order-dt"] == null))
                 o["order-dt"] = o["last-change-status-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            // and the demo weather is today's
+            foreach (var w in Items("main-weather").Select(p => (JObject)p.Value).Where(w => w["dto"] == null))
+                w["dto"] = DateTime.Today.ToString("yyyy-MM-dd HH:mm:ss");
         }
 
         private JObject References { get { return (JObject)data["references"]; } }
@@ -118,6 +121,13 @@ namespace TelteRioServer
                     foreach (var o in Items((string)_body["ref-name"] ?? "service"))
                         _a.Item(o.Name, (JObject)o.Value);
                     return;
+                case "pc-get-phone":
+                    if (Phone((string)_body["phone-number"], null) is JObject phone)
+                        _a.Item("phone-number", phone);
+                    return;
+                case "pc-set-phone":
+                    _a.Result = (string)Phone((string)_body["phone-number-obj"]?["number"], _body["phone-number-obj"] as JObject)?["phone-id"] ?? "";
+                    return;
                 case "pc-take-order":
                     TakeOrder(_s, _body, _a);
                     return;
@@ -155,10 +165,12 @@ namespace TelteRioServer
                         _a.Item(o.Name, (JObject)o.Value);
                     return;
             }
-            // pc-get-<name> lists the store's reference of that name, where there is one
+            // pc-get-<name> lists the store's reference of that name, where there is one; an id the request
+            // names (order-id, staff-id, ...) leaves out the objects that hold another one
             if (_cmd.StartsWith("pc-get-") && References[_cmd.Substring(7)] != null)
             {
-                foreach (var o in Items(_cmd.Substring(7)))
+                var ids = _body.Properties().Where(p => p.Name.EndsWith("-id") && p.Value is JValue && !string.IsNullOrEmpty((string)p.Value)).ToList();
+                foreach (var o in Items(_cmd.Substring(7)).Where(o => ids.All(p => string.IsNullOrEmpty((string)(o.Value[p.Name] as JValue)) || (string)o.Value[p.Name] == (string)p.Value)))
                     _a.Item(o.Name, (JObject)o.Value);
                 return;
             }
@@ -173,16 +185,55 @@ namespace TelteRioServer
                 u["passwd-hash"] = pw["passwd-hash"];
                 u["passwd-salt"] = pw["passwd-salt"];
             }
-            // A write that carries an object under a key the store knows: store it and push it.
-            foreach (var p in _body.Properties().Where(p => p.Value is JObject).ToList())
+            // A write that carries an object under a key the store knows (or that a command creates) stores and
+            // pushes it; an object without its id is new and gets the next one. The answer's result is the
+            // object's id (creates read it there).
+            if (System.Text.RegularExpressions.Regex.IsMatch(_cmd, "^(pc-get-|get-|pc-find-|report::)")) return;
+            bool create = System.Text.RegularExpressions.Regex.IsMatch(_cmd, "^pc-(create|add|begin)-") || FlatCreates.ContainsKey(_cmd);
+            var objects = _body.Properties().Where(p => p.Value is JObject).Select(p => new JProperty(p.Name, p.Value)).ToList();
+            string[] flat = FlatCreates.TryGetValue(_cmd, out string spec) ? spec.Split(' ') : null;
+            if (flat != null)
             {
-                string refName = References.Properties().FirstOrDefault(r => r.Value.Any(i => ((JObject)i)[p.Name] != null))?.Name;
+                var o = new JObject();
+                foreach (var p in _body.Properties().Where(p => p.Value is JValue && !p.Name.StartsWith("_")))
+                    o[flat.Skip(2).Select(r => r.Split('=')).FirstOrDefault(r => r[0] == p.Name)?[1] ?? p.Name] = p.Value;
+                objects = new List<JProperty> { new JProperty(flat[0], o) };
+            }
+            foreach (var p in objects)
+            {
+                var o = (JObject)p.Value;
+                string refName = References.Properties().FirstOrDefault(r => r.Value.Any(i => ((JObject)i)[p.Name] != null))?.Name ?? (create ? p.Name : null);
                 if (refName == null) continue;
-                Upsert(refName, p.Name, (JObject)p.Value);
-                _a.Item(p.Name, (JObject)p.Value);
-                PushObject(p.Name, (JObject)p.Value);
+                string idField = flat?[1] ?? IdField(p.Name, Items(refName).Select(i => (JObject)i.Value).FirstOrDefault() ?? o) ?? p.Name + "-id";
+                if (string.IsNullOrEmpty((string)o[idField])) o[idField] = (nextId++).ToString();
+                _a.Result = (string)o[idField];
+                Upsert(refName, p.Name, o, idField);
+                _a.Item(p.Name, o);
+                PushObject(p.Name, o);
             }
         }
+
+        /// <summary>The stored phone with the number (taking the fields sent), or a new one with the next id; none for a number that is not all digits.</summary>
+        private JObject Phone(string _number, JObject _fields)
+        {
+            var phone = Find("phone", "number", _number);
+            if (phone == null && !string.IsNullOrEmpty(_number) && _number.All(char.IsDigit))
+                Upsert("phone", "phone-number", phone = new JObject { ["phone-id"] = (nextId++).ToString(), ["number"] = _number });
+            if (phone != null && _fields != null)
+                foreach (var p in _fields.Properties().Where(p => p.Value is JValue && p.Name != "phone-id" && !p.Name.StartsWith("_")))
+                    phone[p.Name] = p.Value;
+            return phone;
+        }
+
+        // Creates whose object comes as the command's own fields: the object's wrapper key, its id field and
+        // the command's names for its fields (command=object)
+        private static readonly Dictionary<string, string> FlatCreates = new Dictionary<string, string>
+        {
+            { "pc-begin-staff-rent", "staff-rent rent-id" },
+            { "pc-set-rent-cost", "rent-cost rent-cost-id cost-value=value start-dt=begin-date" },
+            { "pc-create-demand", "demand demand-id org-src-id=org-src org-dst-id=org-dst" },
+            { "pc-create-organization", "organization organization-id organization-name=name organization-callsign=callsign" },
+        };
 
         private void Login(SessionState _s, JObject _body, Answer _a)
         {
@@ -428,19 +479,19 @@ namespace TelteRioServer
             return string.IsNullOrEmpty(_value) ? null : Items(_refName).Select(p => (JObject)p.Value).FirstOrDefault(o => (string)o[_field] == _value);
         }
 
-        private static string IdOf(string _key, JObject _o)
+        /// <summary>The name of the object's id field: "<key>-id", "id" or its first "...-id" field.</summary>
+        private static string IdField(string _key, JObject _o)
         {
-            var p = _o.Property(_key + "-id") ?? _o.Property("id") ?? _o.Properties().FirstOrDefault(x => x.Name.EndsWith("-id"));
-            return p == null ? null : (string)p.Value;
+            return (_o.Property(_key + "-id") ?? _o.Property("id") ?? _o.Properties().FirstOrDefault(x => x.Name.EndsWith("-id")))?.Name;
         }
 
-        /// <summary>Adds the object to the reference, or replaces the one with its id.</summary>
-        private void Upsert(string _refName, string _key, JObject _o)
+        /// <summary>Adds the object to the reference, or replaces the one with its id (in _idField, or the one IdField names).</summary>
+        private void Upsert(string _refName, string _key, JObject _o, string _idField = null)
         {
             var list = References[_refName] as JArray;
             if (list == null) References[_refName] = list = new JArray();
-            string id = IdOf(_key, _o);
-            var old = list.Children<JObject>().FirstOrDefault(i => i[_key] is JObject x && id != null && IdOf(_key, x) == id);
+            string field = _idField ?? IdField(_key, _o), id = field == null ? null : (string)_o[field];
+            var old = list.Children<JObject>().FirstOrDefault(i => i[_key] is JObject x && !string.IsNullOrEmpty(id) && (string)x[field] == id);
             if (old != null) old[_key] = _o;
             else list.Add(new JObject { [_key] = _o });
         }

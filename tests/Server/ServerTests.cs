@@ -85,5 +85,12 @@ namespace Tests.Server
                 Assert.Equal(password == "secret", res == 0);
             }
         }
+
+        [Fact]
+        public void AClientPhoneSavedGetsItsNewId()
+        {
+            OrderPhone phone = _List_Orders.CreateOrUpdatePhone(new OrderPhone { Number = "79001112233" }, false);
+            Assert.False(string.IsNullOrEmpty(phone.Id));
+        }
     }
 }
