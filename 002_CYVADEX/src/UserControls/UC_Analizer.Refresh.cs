@@ -1,18 +1,84 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CYVADEX.App;
+using CYVADEX.Reports;
+using cyvadex.core.Data;
+using ZedGraph;
 
 namespace CYVADEX.UserControls
 {
     public partial class UC_Analizer
     {
         /// <summary>
-        /// Redraws the grid of the current mode from the list GetData filled: one row per item,
-        /// the item on the row and cell Tag, the cell values from the item's public members in
-        /// declaration order, rows failing a filter of listFilter left out. The mode's chart, if any, is redrawn.
+        /// The member each column of a mode shows, in the order InitDataGridView adds the columns
+        /// ("" leaves the column empty). Modes not named here show the item's public members in
+        /// declaration order.
+        /// </summary>
+        private static readonly Dictionary<_ET_AnalizerMode, string[]> columnMembers = new Dictionary<_ET_AnalizerMode, string[]>
+        {
+            { _ET_AnalizerMode.ClientPayCount, new[] { "ClientOfficeId", "PayTypeId", "Count", "SumDebet", "SumCredit", "Sum", "AccountSaldoBegin", "AccountSaldoEnd", "AvilableSum" } },
+            { _ET_AnalizerMode.DriverOrderCount, new[] { "OfficeName", "CallsignName", "DriverName", "DriverShiftCount", "WorkDriverShiftCount", "SMSCount", "UnsetDriverCount", "CancelOrderCount", "", "BuyOrderCount", "OrderCount", "PaySum", "PaySumOrig", "BarterOrderCount", "OrderPDAPhoneCount", "TransferFromOrderCount", "TransferToOrderCount", "InterCityOrderCount" } },
+            { _ET_AnalizerMode.DriverOrder, new[] { "ServiceId", "Office", "Driver", "PhoneNumber", "AddressFrom", "AddressTo", "PaySum", "PaySumOrig", "Distance", "IsTransferFrom", "IsTransferTo", "IsInterCity", "OrderDate", "OrderTime", "DriverArriveDate", "BeginTime", "ExecuteDate", "EndTime", "DownMinutes", "DownTimeDuringTheWay", "" } },
+            { _ET_AnalizerMode.OrgSellOrderCount, new[] { "ServiceName", "OrganizationCallsign", "OrganizationName", "City", "OrderCount" } },
+            { _ET_AnalizerMode.OrgBuyOrderCount, new[] { "ServiceName", "OrganizationCallsign", "OrganizationName", "City", "OrderCount", "UnsetDriverCount", "CancelOrderCount" } },
+            { _ET_AnalizerMode.OrgSellOrder, new[] { "ServiceId", "OrganizationName", "OrganizationCallsign", "PhoneNumber", "OrderDate", "CloseDate", "AddressFrom", "AddressTo", "OrderInfo", "PaySum" } },
+            { _ET_AnalizerMode.OrgBuyOrder, new[] { "ServiceId", "OrganizationName", "OrganizationCallsign", "PhoneNumber", "OrderDate", "CloseDate", "AddressFrom", "AddressTo", "OrderInfo" } },
+            { _ET_AnalizerMode.OrgBuyUnsetDriver, new[] { "ServiceId", "OrganizationName", "OrganizationCallsign", "PhoneNumber", "OrderDate", "UnsetDriverDate", "UnsetDriverType", "UnsetDriverDescription", "OrderStatus", "LastChangeStatusDate", "AddressFrom", "AddressTo", "OrderInfo", "OfficeShortName", "CallsignName" } },
+            { _ET_AnalizerMode.OrgBuyCancelOrder, new[] { "ServiceId", "OrganizationName", "OrganizationCallsign", "PhoneNumber", "OrderDate", "CancelDate", "CancelType", "CancelDescription", "AddressFrom", "AddressTo", "OrderInfo" } },
+            { _ET_AnalizerMode.DispatcherAction, new[] { "StaffName", "ActionCount" } },
+            { _ET_AnalizerMode.CallStat, new[] { "Office", "CallPriority", "CallOfficePhone", "TakenOrders", "ConversionPercent", "TotalCalls", "AcceptedCalls", "", "MissedCalls", "", "CanceledCalls", "", "BusyCalls", "", "MissedByTechError", "" } },
+            { _ET_AnalizerMode.StaffPaying, new[] { "StaffName", "PaySum" } },
+            { _ET_AnalizerMode.DriverBarterOrderCount, new[] { "OfficeShortName", "CallsignName", "DriverName", "Distance", "PaySum", "OrderCount", "Time" } },
+            { _ET_AnalizerMode.DriverBarterOrder, new[] { "OrderTime", "BeginTime", "EndTime", "Minutes", "PaySum", "Distance", "DownMinutes", "DownTimeDuringTheWay", "AddressFrom", "AddressTo", "PhoneNumberFrendly", "ContractorName", "ClientName", "", "" } },
+            { _ET_AnalizerMode.ContractorOrderCount, new[] { "ContractorName", "IsCashless", "DistanceKM", "PaySum", "DriverSum", "IncomeSum", "OrderCount", "Time", "TimeRound" } },
+            { _ET_AnalizerMode.ContractorOrder, new[] { "ServiceId", "OrganizationBuyerId", "OfficeShortName", "CallsignName", "DriverName", "OrderTime", "BeginTime", "EndTime", "Minutes", "RoundMinutes", "DistanceKM", "DownMinutes", "DownTimeDuringTheWay", "PaySum", "DriverSum", "IncomeSum", "AddressFrom", "AddressTo", "PhoneNumberFrendly", "Contractor", "ClientName", "IsCashless", "HourCost", "KmCost", "MinuteInDownCost", "PassengerName", "CarModel", "Regnum", "CarClass", "OrderInfo" } },
+            { _ET_AnalizerMode.OrgMultiCashPayStaff, new[] { "AccountId", "OfficeName", "CallsignName", "ClientName", "Count", "DriverSum" } },
+            { _ET_AnalizerMode.OrgMultiCashPay, new[] { "ProcessDt", "PayDt", "MulticashOrg", "NumCheck", "DriverSum", "MulticashNumber", "MulticashAddress" } },
+            { _ET_AnalizerMode.OrderCount, new[] { "TradeStatus", "OrderSourceId", "PDAType", "OrderStatusId", "ServiceId", "IdServiceLevel", "OfficeCallId", "NewClient", "OfficeId", "CityId", "Count", "" } },
+            { _ET_AnalizerMode.InexPayCount, new[] { "CountDB", "CountCR", "SumDB", "SumCR", "Sum", "PayTypeName", "OfficeCallName", "OfficeName", "ServiceName" } },
+            { _ET_AnalizerMode.DriverCar, new[] { "", "CallsignName", "DriverName", "CarModelName", "CarRegNum", "CarColorName", "IsDefault" } },
+            { _ET_AnalizerMode.Driver, new[] { "Accept", "OfficeName", "CallsignName", "DriverName", "IsPhone", "IsPDA", "AccountSaldo", "RateValue", "RateNext", "", "", "" } },
+            { _ET_AnalizerMode.AutoassignOffersByOrganization, new[] { "DriverCallsign", "DriverName", "AcceptedCount", "DeclinedCount", "ExpiredCount", "RecallCount", "Loyality" } },
+            { _ET_AnalizerMode.AutoassignOffersByDriver, new[] { "OrderId", "OfferStatus", "CreateDateTime", "ChangeStatusDateTime", "ReactionTime", "Distance", "Description" } },
+            { _ET_AnalizerMode.DialPrefix, new[] { "CityName", "OrganizationName", "CallOfficeName", "PrefixType", "Prefix" } },
+            { _ET_AnalizerMode.StaffPeriodPayment, new[] { "", "", "Staff", "PeriodPayment", "BeginDate", "EndDate" } },
+            { _ET_AnalizerMode.StaffRent, new[] { "", "", "Staff", "Car", "", "", "ReadOnly", "BeginDate", "EndDate" } },
+            { _ET_AnalizerMode.SMSReaction, new[] { "IntervalNumber", "QuantityCall", "QuantitySMS", "QuantityMix", "", "", "" } },
+            { _ET_AnalizerMode.AutoassignOffers, new[] { "BeginPeriod", "AcceptedCount", "" } },
+        };
+
+        /// <summary>
+        /// The reports with a column per day (after the columns above): one row per key member,
+        /// the day's count in the day's column, the other numbers summed over the period.
+        /// </summary>
+        private static readonly Dictionary<_ET_AnalizerMode, string[]> dayColumns = new Dictionary<_ET_AnalizerMode, string[]>
+        {
+            { _ET_AnalizerMode.DriverOrderCount, new[] { "DriverId", "OrderCount" } },
+            { _ET_AnalizerMode.DriverBarterOrderCount, new[] { "DriverId", "OrderCount" } },
+            { _ET_AnalizerMode.OrgMultiCashPayStaff, new[] { "AccountId", "Count" } },
+        };
+
+        /// <summary>
+        /// The order-count chart groups by the member the grouping chosen names (its GroupId).
+        /// </summary>
+        private static readonly string[] orderCountGroupMembers = { "", "TradeStatus", "OrderStatusId", "ServiceId", "PDAType", "OfficeId", "NewClient", "OfficeCallId", "OrderSourceId", "CityId", "IdServiceLevel" };
+
+        private static object MemberValue(object _item, string _sMember)
+        {
+            PropertyInfo p = string.IsNullOrEmpty(_sMember) ? null : _item.GetType().GetProperty(_sMember, BindingFlags.Public | BindingFlags.Instance);
+            return p == null ? null : p.GetValue(_item, null);
+        }
+
+        /// <summary>
+        /// Redraws the grid of the current mode from the list GetData filled: one row per item
+        /// (per key for the reports with day columns), the item on the row and cell Tag, the cell
+        /// values from the members the mode's columns show, rows failing a filter of listFilter
+        /// left out. The mode's chart, if any, is drawn from the same list.
         /// </summary>
         private void RefreshDataGridView()
         {
@@ -33,7 +99,7 @@ namespace CYVADEX.UserControls
                 case _ET_AnalizerMode.OrgBuyUnsetDriver: dgv = dGV_OrgBuyUnsetDriver; list = listBuyOrderUnsetDriver; break;
                 case _ET_AnalizerMode.OrgBuyCancelOrder: dgv = dGV_OrgBuyCancelOrder; list = listBuyCancelOrder; break;
                 case _ET_AnalizerMode.DispatcherAction: dgv = dGV_DispatcherAction; list = listDispatcherAction; break;
-                case _ET_AnalizerMode.CallStat: dgv = dGV_CallStat; list = listPCReportCallStat; break;
+                case _ET_AnalizerMode.CallStat: dgv = dGV_CallStat; list = listReportCallStatAgg; break;
                 case _ET_AnalizerMode.StaffPaying: dgv = dGV_StaffPaying; list = listStaffPaying; break;
                 case _ET_AnalizerMode.DriverBarterOrderCount: dgv = dGV_DriverBarterOrderCount; list = listDriverBarterOrderCount; break;
                 case _ET_AnalizerMode.DriverBarterOrder: dgv = dGV_DriverBarterOrder; list = listDriverBarterOrder; break;
@@ -58,14 +124,27 @@ namespace CYVADEX.UserControls
 
             if (dgv != null && list != null)
             {
+                string[] members;
+                columnMembers.TryGetValue(etMode, out members);
+                string[] day;
+                dayColumns.TryGetValue(etMode, out day);
+
                 dgv.Rows.Clear();
-                foreach (object item in list)
+                foreach (object item in day == null ? list.Cast<object>() : Pivot(list, day[0], day[1]))
                 {
                     List<object> values = new List<object>();
-                    foreach (MemberInfo m in item.GetType().GetMembers(BindingFlags.Public | BindingFlags.Instance))
+                    if (members != null)
                     {
-                        if (m is FieldInfo) values.Add(((FieldInfo)m).GetValue(item));
-                        else if (m is PropertyInfo && ((PropertyInfo)m).GetIndexParameters().Length == 0) values.Add(((PropertyInfo)m).GetValue(item, null));
+                        foreach (string m in members)
+                            values.Add(MemberValue(item, m));
+                    }
+                    else
+                    {
+                        foreach (MemberInfo m in item.GetType().GetMembers(BindingFlags.Public | BindingFlags.Instance))
+                        {
+                            if (m is FieldInfo) values.Add(((FieldInfo)m).GetValue(item));
+                            else if (m is PropertyInfo && ((PropertyInfo)m).GetIndexParameters().Length == 0) values.Add(((PropertyInfo)m).GetValue(item, null));
+                        }
                     }
 
                     bool bPass = true;
@@ -86,13 +165,86 @@ namespace CYVADEX.UserControls
                         dgv[c, r].Value = c < values.Count ? values[c] : null;
                         dgv[c, r].Tag = item;
                     }
+                    // the day columns: the count of that day, the day's item in the Tag (a drill-down opens that day)
+                    if (day != null)
+                    {
+                        foreach (object dayItem in list)
+                        {
+                            DateTime? date = (DateTime?)MemberValue(dayItem, "Date");
+                            if (date == null || !Equals(MemberValue(dayItem, day[0]), MemberValue(item, day[0])) || !dgv.Columns.Contains(date.Value.ToShortDateString()))
+                                continue;
+                            DataGridViewCell cell = dgv[date.Value.ToShortDateString(), r];
+                            cell.Value = Convert.ToInt32(cell.Value ?? 0) + Convert.ToInt32(MemberValue(dayItem, day[1]));
+                            cell.Tag = dayItem;
+                        }
+                    }
                 }
+                labelCount.Text = dgv.Rows.Count.ToString();
             }
 
             if (zed != null)
             {
+                if (zed == zedGraph1)
+                {
+                    GroupTypeOrderCount stGTOC = cbGroupOrderCount.SelectedItem as GroupTypeOrderCount;
+                    string sGroup = orderCountGroupMembers[stGTOC == null || stGTOC.GroupId >= orderCountGroupMembers.Length ? 1 : stGTOC.GroupId];
+                    DrawBars(zed, listOrderCount.GroupBy(o => Convert.ToString(MemberValue(o, sGroup)))
+                        .Select(g => new KeyValuePair<string, IEnumerable<PointPair>>(g.Key, g.Select(o => new PointPair(new XDate(o.Date ?? DateTime.MinValue), o.Count)))));
+                }
+                else if (zed == zedGraphControl_AutosetDriversCount)
+                {
+                    DrawBars(zed, new[] { "AcceptedCount", "DeclinedCount", "ExpiredCount", "RecallCount" }.Select(m => new KeyValuePair<string, IEnumerable<PointPair>>(m,
+                        listAutosetDriversCount.Select(o => new PointPair(new XDate(o.BeginPeriod ?? DateTime.MinValue), Convert.ToDouble(MemberValue(o, m)))))));
+                }
+                else if (zed == zedGraphControl_SMSReaction)
+                {
+                    // the first commit draws the reaction curves when their line type is chosen
+                    SMSReactionChangeCurveType(new ToolStripMenuItem { Tag = LineType.Normal }, EventArgs.Empty);
+                }
                 zed.AxisChange();
                 zed.Invalidate();
+            }
+        }
+
+        /// <summary>
+        /// One row per value of the key member: a copy of the key's first item without its day,
+        /// the numbers of the key's items summed.
+        /// </summary>
+        private static IEnumerable<object> Pivot(IList _list, string _sKey, string _sCount)
+        {
+            foreach (var g in _list.Cast<BaseObject>().GroupBy(o => Convert.ToString(MemberValue(o, _sKey))))
+            {
+                BaseObject row = (BaseObject)Activator.CreateInstance(g.First().GetType(), g.First().Serialize());
+                foreach (PropertyInfo p in row.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+                {
+                    if (!p.CanWrite || p.GetIndexParameters().Length > 0)
+                        continue;
+                    if (p.Name == "Date")
+                        p.SetValue(row, null, null);
+                    else if (p.PropertyType == typeof(int) || p.PropertyType == typeof(float) || p.PropertyType == typeof(decimal) || p.PropertyType == typeof(double))
+                        p.SetValue(row, Convert.ChangeType(g.Sum(o => Convert.ToDecimal(p.GetValue(o, null))), p.PropertyType), null);
+                }
+                yield return row;
+            }
+        }
+
+        /// <summary>
+        /// The chart's bars: one curve per label, in the chart's colors.
+        /// </summary>
+        private static void DrawBars(ZedGraphControl _zed, IEnumerable<KeyValuePair<string, IEnumerable<PointPair>>> _curves)
+        {
+            Color[] colors = { Color.SteelBlue, Color.OrangeRed, Color.SeaGreen, Color.Goldenrod, Color.MediumPurple, Color.Sienna, Color.Teal, Color.Crimson };
+            _zed.GraphPane.CurveList.Clear();
+            int n = 0;
+            foreach (var curve in _curves)
+            {
+                PointPairList points = new PointPairList();
+                foreach (PointPair p in curve.Value.OrderBy(p => p.X))
+                    points.Add(p);
+                Color color = colors[n++ % colors.Length];
+                BarItem bar = _zed.GraphPane.AddBar(curve.Key, points, color);
+                bar.Bar.Fill = new Fill(color);
+                bar.Bar.Border.IsVisible = false;
             }
         }
     }
