@@ -21,5 +21,20 @@ namespace Tests.Forms
             fine.Text = "1200";
             Assert.False(ok.Enabled);
         }
+
+        // Client card (job 13): a client is saved without an e-mail (none given is not a wrong
+        // one); a wrong one is refused.
+        [Fact]
+        public void ClientCardSavesWithoutAnEmail()
+        {
+            if (cyvadex.core.Utils.Global.Commander == null) cyvadex.core.Utils.Global.Commander = new Tests.Screens.PropertyScreenTests.EmptyServer();
+            var form = new FormClientCard(null);
+            var save = form.Controls.Find("button_Save", true).Single();
+            form.Controls.Find("textBox_ClientFirstName", true).Single().Text = "Ivan";
+            Assert.True(save.Enabled);
+
+            form.Controls.Find("textBox_ClientEmail", true).Single().Text = "ivan@";
+            Assert.False(save.Enabled);
+        }
     }
 }

@@ -15,7 +15,7 @@ namespace Tests.Screens
     public class PropertyScreenTests
     {
         /// <summary>A server that has nothing to send: the directories the screen reads stay empty.</summary>
-        class EmptyServer : ICommander
+        internal class EmptyServer : ICommander
         {
             public int action(BaseCommand _cmdVal, bool _bForeground, delegate_JSON_ActionResult _fnCallback, out JsonCommandResult cmdRes) { cmdRes = null; return 0; }
             public int action(BaseCommand _cmdVal, bool _bForeground) { return 0; }

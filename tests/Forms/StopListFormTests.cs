@@ -1,0 +1,62 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using cyvadex.core.Data;
+using cyvadex.core.Enums;
+using cyvadex.core.Interfaces;
+using cyvadex.core.Storages;
+using cyvadex.core.Utils;
+using CYVADEX.Forms;
+using Xunit;
+
+namespace Tests.Forms
+{
+    public class StopListFormTests
+    {
+        /// <summary>A server that knows one phone: every number asked for is that phone.</summary>
+        class PhoneServer : ICommander
+        {
+            public int action(BaseCommand _cmdVal, bool _bForeground, delegate_JSON_ActionResult _fnCallback, out JsonCommandResult cmdRes) { cmdRes = null; return action(_cmdVal, _bForeground, _fnCallback); }
+            public int action(BaseCommand _cmdVal, bool _bForeground) { return 0; }
+            public int action(BaseCommand _cmdVal, bool _bForeground, out JsonCommandResult cmdRes) { cmdRes = null; return 0; }
+            public int action(BaseCommand _cmdVal, bool _bForeground, delegate_JSON_ActionResult _fnCallback)
+            {
+                if (_cmdVal is cyvadex.core.Commands.PCGetPhone && _fnCallback != null)
+                    _fnCallback(new List<object> { new PhoneNumber { Id = "77" } });
+                return 0;
+            }
+            public JavaServerInfo ServerInfo => null;
+            public string LocalSchema { get; set; }
+            public Task<CommanderResult> AsyncAction(BaseCommand _cmdVal, delegate_JSON_ActionResult _fnCallback = null) { throw new NotSupportedException(); }
+        }
+
+        // SMS stop list (job 15): a city number typed in a country pattern (stored with the country
+        // code in place of the trunk code) is found by the server and can be added.
+        [Fact]
+        public void ATypedCityNumberCanBeAdded()
+        {
+            var server = Global.Commander;
+            Global.Commander = new PhoneServer();
+            try
+            {
+                ListCountry.Get().Add("{\"country-id\":\"s15\",\"country-name\":\"Stopland\",\"trunk-code\":\"8\",\"country-phone-code\":\"7\"}");
+                ListAllowableCity.Get().Add(new City { Id = "s15", CountryId = "s15", CityName = "Stop City" });
+                ListOrganization.Get().Add(new Organization { Id = "s15", CityId = "s15", TownId = "s15" });
+                new ListPhoneNumberPattern()._Add(new PhoneNumberPattern { Id = "s15", Name = "City", CountryId = "s15", PhoneType = EnumPhoneType.City,
+                    RegexStr = "^8[0-9]{10}$", Filter = "8[0-9]{0,10}", Mask = "0-000-000-00-00", MaskSeparator = "-" });
+                var form = new FormStopListProperty(new _ST_StopList { OrganizationId = "s15" });
+                var ok = form.Controls.Find("buttonX_OK", true).Single();
+                Assert.False(ok.Enabled);
+
+                form.Controls.Find("CYVADEX_tB_PhoneNum", true).Single().Text = "84951112233";
+                Assert.True(ok.Enabled);
+            }
+            finally
+            {
+                Global.Commander = server;
+            }
+        }
+    }
+}
