@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -9,6 +10,7 @@ using CYVADEX.Forms;
 using CYVADEX.UserControls;
 using cyvadex.core.Commands;
 using cyvadex.core.Data;
+using cyvadex.core.Enums;
 using cyvadex.core.Utils;
 using TelteRioServer;
 using Xunit;
@@ -69,6 +71,50 @@ namespace Tests.Main
             Field<ToolStripButton>("tSB_ChangePassword").PerformClick();
             using (var screen = Application.OpenForms.OfType<FormChangePassword>().Single())
                 Assert.True(screen.Visible);
+        }
+
+        private static T Get<T>(object _o, string _name)
+        {
+            return (T)_o.GetType().GetField(_name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_o);
+        }
+
+        [Fact]
+        public void DockPanelsShowTheirListsAndTheDriversCallsigns()
+        {
+            Access.Refresh(); // the rights of this login (loaded once, on first use, in the program)
+            main = new FMain();
+            main.Show();
+            Application.DoEvents();
+            var dock = Field<T_DockManager>("oDockManager");
+            var right = Get<UC_UserControlPW>(dock, "_panelRight");
+            var bottom = Get<UC_UserControlPW>(dock, "_panelBottom");
+            Action<Keys> key = k => { typeof(FMain).GetMethod("FMain_KeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, new KeyEventArgs(k) }); Application.DoEvents(); };
+
+            // F10 the drivers' shifts, F11 the drivers (their callsigns drawn), F12 the operators
+            key(Keys.F10);
+            Assert.Equal(EnumDBObjectType.DriverShift, right._CurrentType);
+            key(Keys.F11);
+            Assert.Equal(EnumDBObjectType.Driver, right._CurrentType);
+            var grid = Get<DataGridView>(Get<UC_ObjectList>(right._UserControl, "oObjectList"), "my_dGV_ObjectList");
+            var cell = grid.GetCellDisplayRectangle(grid.Columns[_T_Options.PW_DRIVER_CALLSIGN_STRING].Index, 0, false);
+            using (var bmp = new Bitmap(grid.Width, grid.Height))
+            {
+                grid.DrawToBitmap(bmp, new Rectangle(0, 0, grid.Width, grid.Height));
+                var colours = Enumerable.Range(cell.X + 2, cell.Width - 4).SelectMany(x => Enumerable.Range(cell.Y + 2, cell.Height - 4).Select(y => bmp.GetPixel(x, y))).Distinct();
+                Assert.True(colours.Count() > 1, "the callsign cell is blank");
+            }
+            key(Keys.F12);
+            Assert.Equal(EnumDBObjectType.UserShift, right._CurrentType);
+
+            // the order list in a panel (as its pop-up holds it), entered, keeps the panel open; a main list closes it
+            var byDriver = (UC_OrderListByDriverShift)bottom._Get(ET_UserContolType.OrderListByDriverShift);
+            byDriver.Parent = bottom.panelMain;
+            bottom.Show();
+            Action<Control> enter = c => typeof(Control).GetMethod("OnEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
+            enter(byDriver._OrderList);
+            Assert.True(bottom.Visible);
+            enter(Field<UC_OrdersList>("ucOrder_Accepted"));
+            Assert.False(bottom.Visible);
         }
     }
 }

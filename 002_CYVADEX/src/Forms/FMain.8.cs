@@ -409,7 +409,7 @@ namespace CYVADEX.Forms
                     if (Mode == _ET_MainFormMode.CopyOrder || Mode == _ET_MainFormMode.TakeOrder || Mode == _ET_MainFormMode.EditOrder)
                         return;
                     UserControl dialog_F12 = oDockManager.Get(ET_Align.Center);
-                    if (dialog_F12.Visible == true && (dialog_F12 as UC_UserControlPW)._CurrentType == EnumDBObjectType.Staff)
+                    if (dialog_F12.Visible == true && (dialog_F12 as UC_UserControlPW)._CurrentType == EnumDBObjectType.UserShift)
                     {
                         if (ucLastActiveOrderList != null)
                             ucLastActiveOrderList.Focus();

@@ -124,16 +124,17 @@ namespace CYVADEX.Forms
             ucCurrentOrderList = (UC_OrdersList) sender;
 
             // закрываю доп.список заказов, если перешёл в нормальный список
+            // (a panel's own list entering does not close that panel)
             if (ucCurrentOrderList.DbObjectType != EnumDBObjectType.Order && ucCurrentOrderList.DbObjectType != EnumDBObjectType.None)
             {
 
                 var vFilter = (UC_UserControlPW) oDockManager.Get(ET_Align.Right);
-                if (vFilter.Visible)
+                if (vFilter.Visible && !vFilter.Contains(ucCurrentOrderList))
                 {
                     vFilter._Close(sender, e);
                 }
                 var vBottom = (UC_UserControlPW) oDockManager.Get(ET_Align.Bottom);
-                if (vBottom.Visible)
+                if (vBottom.Visible && !vBottom.Contains(ucCurrentOrderList))
                 {
                     vBottom._Close(sender, e);
                 }

@@ -574,6 +574,11 @@ namespace CYVADEX.UserControls {
                             }
                         }
                         break;
+                    case EnumCellDataType.Сustom:
+                        // The grid draws the cell's text in the colours set above (over the
+                        // selection colour when the row is selected).
+                        e.Paint(e.ClipBounds, DataGridViewPaintParts.SelectionBackground | DataGridViewPaintParts.ContentForeground);
+                        break;
                 }
 
                 // The tooltip is written only when the Cell has one. An earlier tooltip stays on

@@ -29,6 +29,7 @@ namespace CYVADEX.UserControls {
                 switch (OrderListType) {
                 case _ET_OrderListType.OPERATING: return EnumDBObjectType.Order;
                 case _ET_OrderListType.GROUPS: return EnumDBObjectType.DBOT_CLIENT_GROUP_ORDER;
+                case _ET_OrderListType.ProcessedOrders: return EnumDBObjectType.OrdersSold;
                 default: return EnumDBObjectType.DBOT_CLIENT;
                 }
             }

@@ -574,20 +574,21 @@ namespace CYVADEX.UserControls
                             for (int i = 0; i < oTabControl.TabPages.Count; i++)
                             {
                                 // Driver list, non-shift and shift all live in one control. Its
-                                // DbObjectType is switched in place: DriverOnline maps to
-                                // DriverList, DriverNonShift to DriverNonShift, and InfoOrder to
-                                // DriverShift.
+                                // DbObjectType is switched in place: Driver maps to Driver,
+                                // DriverNonShift to DriverNonShift, and InfoOrder and DriverShift
+                                // to DriverShift.
                                 if (oTabControl.TabPages[i].Tag != null && (((IUserControl) oTabControl.TabPages[i].Tag).DbObjectType == EnumDBObjectType.DriverNonShift || ((IUserControl)oTabControl.TabPages[i].Tag).DbObjectType == EnumDBObjectType.Driver || ((IUserControl)oTabControl.TabPages[i].Tag).DbObjectType == EnumDBObjectType.DriverShift))
                                 {
                                     switch (userContolType)
                                     {
-                                        case ET_UserContolType.DriverShift:
+                                        case ET_UserContolType.Driver:
                                             ((IUserControl)oTabControl.TabPages[i].Tag).DbObjectType = EnumDBObjectType.Driver;
                                             break;
                                         case ET_UserContolType.DriverNonShift:
                                             ((IUserControl)oTabControl.TabPages[i].Tag).DbObjectType = EnumDBObjectType.DriverNonShift;
                                             break;
                                         case ET_UserContolType.InfoOrder:
+                                        case ET_UserContolType.DriverShift:
                                             ((IUserControl)oTabControl.TabPages[i].Tag).DbObjectType = EnumDBObjectType.DriverShift;
                                             break;
                                     }
@@ -639,13 +640,14 @@ namespace CYVADEX.UserControls
                                 {
                                     switch (userContolType)
                                     {
-                                        case ET_UserContolType.DriverShift:
+                                        case ET_UserContolType.Driver:
                                             ((IUserControl)oToolStrip.Items[i].Tag).DbObjectType = EnumDBObjectType.Driver;
                                             break;
                                         case ET_UserContolType.DriverNonShift:
                                             ((IUserControl)oToolStrip.Items[i].Tag).DbObjectType = EnumDBObjectType.DriverNonShift;
                                             break;
                                         case ET_UserContolType.InfoOrder:
+                                        case ET_UserContolType.DriverShift:
                                             ((IUserControl)oToolStrip.Items[i].Tag).DbObjectType = EnumDBObjectType.DriverShift;
                                             break;
                                     }
