@@ -13,7 +13,7 @@ using Newtonsoft.Json.Linq;
 
 namespace TelteRioServer
 {
-    public class Dispatcher
+    public partial class Dispatcher
     {
         // Order state commands and the status (004's EnumOrderStatus) they give the order;
         // null keeps the status and only takes the fields sent.
@@ -47,7 +47,7 @@ namespace TelteRioServer
         {
             data = JObject.Parse(_json);
             // the demo orders were taken when the server started
-            foreach (var o in Items("order").Select(p => (JObject)p.Value).Where(o => o["order-dt"] == null))
+            foreach (var o in Items("order").Concat(Items("order-sale")).Select(p => (JObject)p.Value).Where(o => o["order-dt"] == null))
                 o["order-dt"] = o["last-change-status-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             // and the demo weather is today's
             foreach (var w in Items("main-weather").Select(p => (JObject)p.Value).Where(w => w["dto"] == null))
@@ -128,6 +128,23 @@ namespace TelteRioServer
                 case "pc-set-phone":
                     _a.Result = (string)Phone((string)_body["phone-number-obj"]?["number"], _body["phone-number-obj"] as JObject)?["phone-id"] ?? "";
                     return;
+                case "pc-add-phone-to-stop-list":
+                    var entry = new JObject { ["phone-id"] = _body["phone-id"], ["phone-number"] = Find("phone", "phone-id", (string)_body["phone-id"])?["number"], ["organization-id"] = _body["organization-id"] };
+                    Upsert("stop-list", "stop-list", entry, "stop-list-id");
+                    PushObject("stop-list", entry);
+                    return;
+                case "pc-delete-phone-from-stop-list":
+                    foreach (var i in Items("stop-list").Where(p => (string)p.Value["phone-id"] == (string)_body["phone-id"] && (string)p.Value["organization-id"] == (string)_body["organization-id"]).ToList())
+                        i.Parent.Remove();
+                    return;
+                case "pc-set-distribution":
+                case "pc-send-broadcast-sms":
+                    Distribution(_cmd, _body, _a);
+                    return;
+                case "pc-stop-distribution":
+                    if (Find("distribution", "distribution-id", (string)_body["distribution-id"]) is JObject stopped)
+                        stopped["cancel-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                    return;
                 case "pc-take-order":
                     TakeOrder(_s, _body, _a);
                     return;
@@ -165,6 +182,8 @@ namespace TelteRioServer
                         _a.Item(o.Name, (JObject)o.Value);
                     return;
             }
+            if (Report(_cmd, _body, _a))
+                return;
             // pc-get-<name> lists the store's reference of that name, where there is one; an id the request
             // names (order-id, staff-id, ...) leaves out the objects that hold another one
             if (_cmd.StartsWith("pc-get-") && References[_cmd.Substring(7)] != null)
@@ -176,7 +195,7 @@ namespace TelteRioServer
             }
             if (OrderCommands.TryGetValue(_cmd, out int? status))
             {
-                ChangeOrder(_body, status, _a);
+                ChangeOrder(_s, _body, status, _a);
                 return;
             }
             // a new password (pc-update-staff, FormChangePassword): its hash and salt replace the user's password
@@ -211,6 +230,28 @@ namespace TelteRioServer
                 _a.Item(p.Name, o);
                 PushObject(p.Name, o);
             }
+        }
+
+        /// <summary>
+        /// An SMS distribution: its result is the number of recipients the store holds for the selection (the org's
+        /// drivers (type 0) or staff (1) of the office, the distinct client phones of a call office's orders (2, 3),
+        /// the phones listed for a broadcast); unless only counted it is stored, as pc-get-distribution lists it.
+        /// </summary>
+        private void Distribution(string _cmd, JObject _b, Answer _a)
+        {
+            int type = (int?)_b["messaging-type"] ?? 0;
+            Func<JObject, bool> staff = s => (string)s["organization-id"] == (string)_b["org-id"] && Is(_b, "driver-office-id", (string)s["office-id"]) && ((int?)s["is-dismissed"] ?? 0) == 0;
+            int count = _cmd == "pc-send-broadcast-sms" ? ((JArray)_b["phones-list"] ?? new JArray()).Count
+                : type <= 1 ? Items("staff").Select(p => (JObject)p.Value).Count(s => staff(s) && ((int?)s["is-driver"] ?? 0) == (type == 0 ? 1 : 0))
+                : Items("order").Select(p => (JObject)p.Value).Where(o => (string)o["office-call-id"] == (string)_b["office-call-id"]).Select(o => (string)o["phone-number"]).Distinct().Count();
+            _a.Result = count.ToString();
+            if (((bool?)_b["only-count"]) == true) return;
+            var d = new JObject
+            {
+                ["distribution-id"] = (nextId++).ToString(), ["organization-id"] = _b["org-id"], ["distribution-type-id"] = type, ["text"] = _b["text"],
+                ["begin-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ["sms-signature"] = _b["signature"], ["cnt-all"] = count, ["cnt-successfuly"] = 0, ["delay"] = _b["delay"] ?? 0,
+            };
+            Upsert("distribution", "distribution", d);
         }
 
         /// <summary>The stored phone with the number (taking the fields sent), or a new one with the next id; none for a number that is not all digits.</summary>
@@ -374,10 +415,14 @@ namespace TelteRioServer
             return max > 0 ? found.Take(max) : found;
         }
 
-        private void ChangeOrder(JObject _b, int? _status, Answer _a)
+        private void ChangeOrder(SessionState _s, JObject _b, int? _status, Answer _a)
         {
             string id = (string)(_b["order-id"] ?? _b["id-order"]);  // pc-structured-change-order names it id-order
             var order = Find("order", "order-id", id);
+            // an order another organization has up for sale becomes one of the store's orders when bought
+            var sale = Find("order-sale", "order-id", id);
+            if (order == null && sale != null)
+                Upsert("order", "order", order = (JObject)sale.DeepClone());
             if (order == null)
             {
                 _a.Fail("Order " + id + " not found");
@@ -387,7 +432,11 @@ namespace TelteRioServer
             {
                 order["order-status-id"] = _status.Value;
                 order["last-change-status-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                // who cancelled or closed it (the dispatcher-action report counts them)
+                if (_status == 99) order["user-cancel-order-id"] = _s.User?["user-id"];
+                if (_status == 100) order["close-user-id"] = _s.User?["user-id"];
             }
+            if (_status == 12) order["org-buyer-id"] = Find("office", "office-id", _s.OfficeId)?["organization-id"];
             if (_status == 1) { order.Remove("driver-shift-id"); order.Remove("callsign-name"); }
             var driver = Find("staff", "staff-id", (string)_b["driver-id"]);
             if (driver != null && _status == 2)
@@ -403,6 +452,25 @@ namespace TelteRioServer
                     order[p.Name] = p.Value;
             _a.Item("order", order);
             PushObject("order", order);
+            // an order set for sale (AcceptedToSale) is offered to the other organizations as an order-sale,
+            // which leaves the sale list when the order's status changes again
+            if ((int?)order["order-status-id"] == 13)
+            {
+                sale = (JObject)order.DeepClone();
+                sale["org-seller-id"] = order["org-id"];
+                Upsert("order-sale", "order-sale", sale, "order-id");
+                PushObject("order-sale", sale);
+            }
+            else if (sale != null)
+                Delete("order-sale", "order-sale", "order-id", id);
+        }
+
+        /// <summary>Removes the stored objects whose field holds the id and tells the clients (obj-del).</summary>
+        private void Delete(string _refName, string _key, string _field, string _id)
+        {
+            foreach (var i in Items(_refName).Where(p => p.Name == _key && (string)p.Value[_field] == _id).Select(p => p.Parent).ToList())
+                i.Remove();
+            pushes.Add(new JObject { ["obj-del"] = new JObject { ["obj-name"] = _key, ["ids"] = new JArray(_id) } }.ToString(Formatting.None) + "\n");
         }
 
         // pc-structured-change-order's parts ("<part>/<field>") and the order's fields they change
@@ -522,6 +590,8 @@ namespace TelteRioServer
             public void Item(string _key, JObject _o)
             {
                 var copy = (JObject)_o.DeepClone();
+                foreach (var p in copy.Properties().Where(p => p.Value.Type == JTokenType.Null).ToList())
+                    p.Remove(); // a value the store does not hold is left out
                 copy["_CID_"] = cid;
                 text.Append(new JObject { [_key] = copy }.ToString(Formatting.None)).Append('\n');
             }

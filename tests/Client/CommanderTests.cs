@@ -51,7 +51,7 @@ namespace Tests.Client
         {
             Assert.Equal(0, Login("demo"));
             Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.Staff), true));
-            Assert.Equal("101", ListStaff.Get().Find("2").CallsignName);
+            Assert.Equal("101", ListStaff.Get().Find("12").CallsignName);
 
             int before = _List_Orders.FindAll().Count;
             Assert.Equal(0, Commander.Instance.action(new PCTakeOrder { CityId = "1", OrderInfo = "demo order", AddressFrom = new PhoneAddress { House = "5" } }, true));

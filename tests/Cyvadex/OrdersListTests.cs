@@ -55,7 +55,7 @@ namespace Tests.Cyvadex
                     Assert.NotNull(grid.Columns[_T_Options.CN_ORDER_STATE_1.Name]);
 
                     // a driver set on the order moves it to the driver-set list
-                    Assert.Equal(0, Commander.Instance.action(new _JSON_PCSetDriver { OrderId = "1", DriverId = "2" }, true));
+                    Assert.Equal(0, Commander.Instance.action(new _JSON_PCSetDriver { OrderId = "1", DriverId = "12" }, true));
                     Assert.Empty(grid.Rows);
                     Assert.Contains(Grid(driverSet).Rows.Cast<DataGridViewRow>(), x => ((Order)((EST_ObjectTag)x.Tag).Tag1).Id == "1");
                 }

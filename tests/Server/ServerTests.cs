@@ -24,6 +24,7 @@ namespace Tests.Server
         public ServerTests()
         {
             port = server.Start(0);
+            cyvadex.core.Utils.Global.Commander = Commander.Instance;
             Assert.True(Commander.Instance.Connect("127.0.0.1", port));
             _T_ORACLE_CON.sPassword = "demo";
             Assert.Equal(0, Commander.Instance.action(new PCGetSalt { Login = "dispatcher" }, true));
@@ -75,8 +76,8 @@ namespace Tests.Server
         public void AChangedPasswordIsTheOneTheNextLoginNeeds()
         {
             string hash = cyvadex.core.Utils.Security.getMd5Hash("secret" + _T_ORACLE_CON.sSalt, System.Text.Encoding.UTF8).ToUpper();
-            var change = new ChangeUserPasswordSub { PassHash = hash, Salt = _T_ORACLE_CON.sSalt, UserId = "1" };
-            Assert.Equal(0, Commander.Instance.action(new PCUpdateStaff { StaffId = "1", ChangeUserPasswordSub = change }, true));
+            var change = new ChangeUserPasswordSub { PassHash = hash, Salt = _T_ORACLE_CON.sSalt, UserId = "11" };
+            Assert.Equal(0, Commander.Instance.action(new PCUpdateStaff { StaffId = "11", ChangeUserPasswordSub = change }, true));
             foreach (string password in new[] { "secret", "demo" })
             {
                 _T_ORACLE_CON.sPassword = password;
@@ -91,6 +92,17 @@ namespace Tests.Server
         {
             OrderPhone phone = _List_Orders.CreateOrUpdatePhone(new OrderPhone { Number = "79001112233" }, false);
             Assert.False(string.IsNullOrEmpty(phone.Id));
+        }
+
+        [Fact]
+        public void TheDriverOrderCountReportCountsTheStoredOrdersOfItsPeriod()
+        {
+            var rows = new System.Collections.Generic.List<object>();
+            var report = new _JSON_PCGetDriverOrderCount { BeginDate = DateTime.Today, EndDate = DateTime.Today.AddDays(1), OrganizationId = "1" };
+            Assert.Equal(0, Commander.Instance.action(report, true, o => rows.AddRange((System.Collections.Generic.List<object>)o), out JsonCommandResult r));
+            object row = Assert.Single(rows);
+            Assert.Equal("12", row.GetType().GetProperty("DriverId").GetValue(row));
+            Assert.Equal(1, row.GetType().GetProperty("OrderCount").GetValue(row));
         }
     }
 }
