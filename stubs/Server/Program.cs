@@ -9,7 +9,7 @@ namespace TelteRioServer
 {
     public static class Program
     {
-        /// <summary>The port the shipped TelteRio.exe.settings.xml points at.</summary>
+        /// <summary>The port rentenix's Call-exchange.offices points at (TelteRio's comes from its settings file).</summary>
         public const int DefaultPort = 7070;
 
         public static int Main(string[] args)
