@@ -53,14 +53,16 @@ namespace CYVADEX.UserControls
         };
 
         /// <summary>
-        /// The reports with a column per day (after the columns above): one row per key member,
-        /// the day's count in the day's column, the other numbers summed over the period.
+        /// The reports with a column per day (or per dispatcher action) after the columns above:
+        /// one row per key member, the count in the column its item names (key, count, column
+        /// member, and the header of a column added for it), the other numbers summed.
         /// </summary>
         private static readonly Dictionary<_ET_AnalizerMode, string[]> dayColumns = new Dictionary<_ET_AnalizerMode, string[]>
         {
-            { _ET_AnalizerMode.DriverOrderCount, new[] { "DriverId", "OrderCount" } },
-            { _ET_AnalizerMode.DriverBarterOrderCount, new[] { "DriverId", "OrderCount" } },
-            { _ET_AnalizerMode.OrgMultiCashPayStaff, new[] { "AccountId", "Count" } },
+            { _ET_AnalizerMode.DriverOrderCount, new[] { "DriverId", "OrderCount", "Date" } },
+            { _ET_AnalizerMode.DriverBarterOrderCount, new[] { "DriverId", "OrderCount", "Date" } },
+            { _ET_AnalizerMode.OrgMultiCashPayStaff, new[] { "AccountId", "Count", "Date" } },
+            { _ET_AnalizerMode.DispatcherAction, new[] { "StaffId", "ActionCount", "ColumnName", "ColumnHeaderText" } },
         };
 
         /// <summary>
@@ -170,10 +172,15 @@ namespace CYVADEX.UserControls
                     {
                         foreach (object dayItem in list)
                         {
-                            DateTime? date = (DateTime?)MemberValue(dayItem, "Date");
-                            if (date == null || !Equals(MemberValue(dayItem, day[0]), MemberValue(item, day[0])) || !dgv.Columns.Contains(date.Value.ToShortDateString()))
+                            object column = MemberValue(dayItem, day[2]);
+                            string sColumn = column is DateTime ? ((DateTime)column).ToShortDateString() : Convert.ToString(column);
+                            if (column == null || !Equals(MemberValue(dayItem, day[0]), MemberValue(item, day[0])))
                                 continue;
-                            DataGridViewCell cell = dgv[date.Value.ToShortDateString(), r];
+                            if (!dgv.Columns.Contains(sColumn) && day.Length > 3)
+                                dgv.Columns[dgv.Columns.Add(sColumn, Convert.ToString(MemberValue(dayItem, day[3])))].Tag = typeof(int);
+                            if (!dgv.Columns.Contains(sColumn))
+                                continue;
+                            DataGridViewCell cell = dgv[sColumn, r];
                             cell.Value = Convert.ToInt32(cell.Value ?? 0) + Convert.ToInt32(MemberValue(dayItem, day[1]));
                             cell.Tag = dayItem;
                         }

@@ -1,0 +1,61 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CYVADEX.App;
+using CYVADEX.Core;
+using CYVADEX.UserControls;
+using cyvadex.core.Commands;
+using cyvadex.core.Data;
+using cyvadex.core.Utils;
+using TelteRioServer;
+using Xunit;
+
+namespace Tests.Screens
+{
+    [Collection("Global")]
+    public class ReportTests
+    {
+        // Reports (job 14): Make asks the server for the dispatchers' actions over the period
+        // shown, and the grid counts the orders the dispatcher has taken, the next one included.
+        [Fact]
+        public void DispatcherActionsCountTheTakenOrders()
+        {
+            var server = new TelteRioServer.Server(new Dispatcher(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo.json"))));
+            try
+            {
+                Global.Commander = Commander.Instance;
+                Global.OfficeId = "1";
+                Assert.True(Commander.Instance.Connect("127.0.0.1", server.Start(0)));
+                _T_ORACLE_CON.sPassword = "demo";
+                Assert.Equal(0, Commander.Instance.action(new PCGetSalt { Login = "dispatcher" }, true));
+                Assert.Equal(0, Commander.Instance.action_Login("dispatcher", _T_ORACLE_CON.sPasswordHash, "1", out JsonCommandResult r));
+                foreach (var reference in new[] { JsonReferenceType.Office, JsonReferenceType.Organization, JsonReferenceType.AllowableOrganization, JsonReferenceType.Staff })
+                    Assert.Equal(0, Commander.Instance.action(new PCGetReference(reference), true));
+                Access.Refresh();
+                Func<int> take = () => Commander.Instance.action(new PCTakeOrder { CityId = "1", ServiceId = "1", AddressFrom = new PhoneAddress { House = "5" } }, true);
+                Assert.Equal(0, take());
+
+                var uc = new UC_Analizer(_ET_AnalizerMode.None);
+                new Form { Controls = { uc } }.Show();
+                var tabs = (TabControl)uc.Controls.Find("tabControl1", true).Single();
+                tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(p => Equals(p.Tag, _ET_AnalizerMode.DispatcherAction));
+                var make = (Button)uc.Controls.Find("button_Make", true).Single();
+                var grid = (DataGridView)uc.Controls.Find("dGV_DispatcherAction", true).Single();
+                Func<int> taken = () => (int)grid.Rows.Cast<DataGridViewRow>().Single(x => Equals(x.Cells[0].Value, "Dispatcher Demo")).Cells[1].Value;
+
+                make.PerformClick();
+                int before = taken();
+                Assert.True(before >= 1);
+                Assert.Equal(0, take());
+                make.PerformClick();
+                Assert.Equal(before + 1, taken());
+            }
+            finally
+            {
+                Commander.Instance.close();
+                server.Stop();
+            }
+        }
+    }
+}
