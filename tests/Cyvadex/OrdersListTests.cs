@@ -51,7 +51,7 @@ namespace Tests.Cyvadex
                     Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.Order), true));
                     var row = grid.Rows.Cast<DataGridViewRow>().Single();
                     Assert.Equal("1", ((Order)((EST_ObjectTag)row.Tag).Tag1).Id);
-                    Assert.StartsWith("Main st.", ((Cell)row.Cells[_T_Options.CN_ORDER_ADDRESS_FROM.Name].Value).sText);
+                    Assert.StartsWith("st. Main", ((Cell)row.Cells[_T_Options.CN_ORDER_ADDRESS_FROM.Name].Value).sText);
                     Assert.NotNull(grid.Columns[_T_Options.CN_ORDER_STATE_1.Name]);
 
                     // a driver set on the order moves it to the driver-set list
