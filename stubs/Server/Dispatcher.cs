@@ -171,7 +171,10 @@ namespace TelteRioServer
                     Route(_body, _a);
                     return;
                 case "pc-find-address":
-                    // the streets of the city whose name holds the typed pattern
+                    // the caller's stored addresses, then the streets of the city whose name holds the typed pattern
+                    foreach (var o in Items("phone-address").Where(o => !string.IsNullOrEmpty((string)_body["phone-number"]) && (string)o.Value["phone-id"] == (string)Find("phone", "number", (string)_body["phone-number"])?["phone-id"]
+                        && ((string)o.Value["street-name"] ?? "").IndexOf((string)_body["pattern"] ?? "", StringComparison.OrdinalIgnoreCase) >= 0))
+                        _a.Item(o.Name, (JObject)o.Value);
                     foreach (var o in Items("find-street").Where(o => (string)o.Value["city-id"] == (string)_body["city-id"]
                         && ((string)o.Value["street-name"]).IndexOf((string)_body["pattern"] ?? "", StringComparison.OrdinalIgnoreCase) >= 0))
                         _a.Item(o.Name, (JObject)o.Value);
@@ -364,30 +367,55 @@ namespace TelteRioServer
         }
 
         /// <summary>
-        /// Puts an address the client sent on the order's side ("from"/"to"): by its id, by its street id and
-        /// house, as a quick address or as typed; the street, house and coordinates come from the store.
-        /// pc-take-order names the ids addr-id, street-id, quick-addr-id; pc-set-phone-address id-address, id-street, id-quick-address.
+        /// Puts an address the client sent on the order's side ("from"/"to"): one of the phone's stored addresses, by
+        /// its id, by its street id and house, as a quick address or as typed; the street, house and coordinates come
+        /// from the store. pc-take-order names the ids phone-address-id, addr-id, street-id, quick-addr-id;
+        /// pc-set-phone-address id-address, id-street, id-quick-address.
+        /// The address is kept as one of the order's phone's addresses (phone-addr-*-id), as a real server keeps it.
         /// </summary>
         private void SetAddress(JObject _order, string _side, JObject _addr)
         {
-            Func<string, string, string> id = (a, b) => (string)(_addr[a] ?? _addr[b]);
+            Func<string[], string> id = names => names.Select(n => (string)_addr[n]).FirstOrDefault(v => !string.IsNullOrEmpty(v));
             foreach (var f in new[] { "addr-{0}-id", "street-{0}-id", "quick-addr-{0}-id", "quick-addr-name-{0}", "street-socr-{0}", "latitude-{0}", "longitude-{0}",
-                "house-{0}", "building-{0}", "flat-{0}", "porch-{0}", "street-name-{0}", "addr-info-{0}" })
+                "house-{0}", "building-{0}", "flat-{0}", "porch-{0}", "street-name-{0}", "addr-info-{0}", "phone-addr-{0}-id" })
                 _order.Remove(string.Format(f, _side)); // an edited address replaces the one the order had
+            var phoneAddr = Find("phone-address", "phone-addr-id", id(new[] { "phone-address-id", "phone-addr-id" }));
             foreach (var f in new[] { "house", "building", "flat", "porch", "street-name" })
-                Copy(_addr, _order, f, f + "-" + _side);
+                Copy(phoneAddr ?? _addr, _order, f, f + "-" + _side);
             Copy(_addr, _order, "address-info", "addr-info-" + _side);
-            var found = Find("find-address", "addr-id", id("addr-id", "id-address"))
-                ?? Items("find-address").Select(p => (JObject)p.Value).FirstOrDefault(a => (string)a["street-id"] == id("street-id", "id-street") && (string)a["house"] == (string)_addr["house"])
-                ?? Find("quick-address", "quick-address-id", id("quick-addr-id", "id-quick-address"))
-                ?? Find("find-street", "street-id", id("street-id", "id-street"));
-            if (found == null) return;
-            Copy(found, _order, "addr-id", "addr-" + _side + "-id");
-            Copy(found, _order, "street-id", "street-" + _side + "-id");
-            Copy(found, _order, "quick-address-id", "quick-addr-" + _side + "-id");
-            Copy(found, _order, "name", "quick-addr-name-" + _side);
-            foreach (var f in new[] { "street-name", "street-socr", "house", "latitude", "longitude" })
-                Copy(found, _order, f, f + "-" + _side);
+            var found = phoneAddr ?? Find("find-address", "addr-id", id(new[] { "addr-id", "id-address" }))
+                ?? Items("find-address").Select(p => (JObject)p.Value).FirstOrDefault(a => (string)a["street-id"] == id(new[] { "street-id", "id-street" }) && (string)a["house"] == (string)_addr["house"])
+                ?? Find("quick-address", "quick-address-id", id(new[] { "quick-addr-id", "id-quick-address" }))
+                ?? Find("find-street", "street-id", id(new[] { "street-id", "id-street" }));
+            if (found != null)
+            {
+                Copy(found, _order, "addr-id", "addr-" + _side + "-id");
+                Copy(found, _order, "street-id", "street-" + _side + "-id");
+                Copy(found, _order, found["quick-address-id"] == null ? "quick-addr-id" : "quick-address-id", "quick-addr-" + _side + "-id");
+                Copy(found, _order, found["name"] == null ? "quick-address-name" : "name", "quick-addr-name-" + _side);
+                foreach (var f in new[] { "street-name", "street-socr", "house", "latitude", "longitude" })
+                    Copy(found, _order, f, f + "-" + _side);
+            }
+            if (string.IsNullOrEmpty((string)_order["street-name-" + _side]) && _order["quick-addr-" + _side + "-id"] == null)
+                return;
+            var phone = Phone((string)_order["phone-number"], null);
+            if (phone != null) _order["phone-id"] = phone["phone-id"];
+            Func<JObject, string> key = a => string.Join("|", new[] { "phone-id", "addr-id", "quick-addr-id", "street-name", "house" }.Select(f => (string)a[f]));
+            if (phoneAddr == null)
+            {
+                phoneAddr = new JObject { ["phone-id"] = phone?["phone-id"] };
+                foreach (var f in new[] { "addr-{0}-id=addr-id", "street-{0}-id=street-id", "quick-addr-{0}-id=quick-addr-id", "quick-addr-name-{0}=quick-address-name",
+                    "street-name-{0}=street-name", "street-socr-{0}=street-socr", "house-{0}=house", "building-{0}=building", "flat-{0}=flat", "porch-{0}=porch",
+                    "latitude-{0}=latitude", "longitude-{0}=longitude" }.Select(f => string.Format(f, _side).Split('=')))
+                    Copy(_order, phoneAddr, f[0], f[1]);
+                phoneAddr = Items("phone-address").Select(p => (JObject)p.Value).FirstOrDefault(a => key(a) == key(phoneAddr)) ?? phoneAddr;
+                if (phoneAddr["phone-addr-id"] == null)
+                {
+                    phoneAddr["phone-addr-id"] = (nextId++).ToString();
+                    Upsert("phone-address", "phone-address", phoneAddr, "phone-addr-id");
+                }
+            }
+            _order["phone-addr-" + _side + "-id"] = phoneAddr["phone-addr-id"];
         }
 
         /// <summary>The stored orders a search (pc-find-order) or an order id (pc-get-order-info) names.</summary>

@@ -60,6 +60,7 @@ namespace Tests.Server
             Order order = _List_Orders.Find("1000");
             Assert.Equal(55.025, order.LatitudeFrom);
             Assert.Equal(82.94, order.LongitudeTo);
+            Assert.NotEqual("", order.AddressFrom.Id); // kept as one of the phone's addresses, as a copy of the order needs
         }
 
         [Fact]
