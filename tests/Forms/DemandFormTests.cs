@@ -6,6 +6,7 @@ using Xunit;
 
 namespace Tests.Forms
 {
+    [Collection("Global")]
     public class DemandFormTests
     {
         // Demands (job 13): confirming a demand with fines is refused while the fines together

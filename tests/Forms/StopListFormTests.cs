@@ -13,6 +13,7 @@ using Xunit;
 
 namespace Tests.Forms
 {
+    [Collection("Global")]
     public class StopListFormTests
     {
         /// <summary>A server that knows one phone: every number asked for is that phone.</summary>
@@ -38,14 +39,16 @@ namespace Tests.Forms
         public void ATypedCityNumberCanBeAdded()
         {
             var server = Global.Commander;
+            PhoneNumberPattern pattern = null;
             Global.Commander = new PhoneServer();
             try
             {
                 ListCountry.Get().Add("{\"country-id\":\"s15\",\"country-name\":\"Stopland\",\"trunk-code\":\"8\",\"country-phone-code\":\"7\"}");
                 ListAllowableCity.Get().Add(new City { Id = "s15", CountryId = "s15", CityName = "Stop City" });
                 ListOrganization.Get().Add(new Organization { Id = "s15", CityId = "s15", TownId = "s15" });
-                new ListPhoneNumberPattern()._Add(new PhoneNumberPattern { Id = "s15", Name = "City", CountryId = "s15", PhoneType = EnumPhoneType.City,
-                    RegexStr = "^8[0-9]{10}$", Filter = "8[0-9]{0,10}", Mask = "0-000-000-00-00", MaskSeparator = "-" });
+                pattern = new PhoneNumberPattern { Id = "s15", Name = "City", CountryId = "s15", PhoneType = EnumPhoneType.City,
+                    RegexStr = "^8[0-9]{10}$", Filter = "8[0-9]{0,10}", Mask = "0-000-000-00-00", MaskSeparator = "-" };
+                new ListPhoneNumberPattern()._Add(pattern);
                 var form = new FormStopListProperty(new _ST_StopList { OrganizationId = "s15" });
                 var ok = form.Controls.Find("buttonX_OK", true).Single();
                 Assert.False(ok.Enabled);
@@ -55,6 +58,7 @@ namespace Tests.Forms
             }
             finally
             {
+                if (pattern != null) ListPhoneNumberPattern.Remove(pattern);
                 Global.Commander = server;
             }
         }

@@ -30,10 +30,16 @@ namespace Tests.Screens
                 _T_ORACLE_CON.sPassword = "demo";
                 Assert.Equal(0, Commander.Instance.action(new PCGetSalt { Login = "dispatcher" }, true));
                 Assert.Equal(0, Commander.Instance.action_Login("dispatcher", _T_ORACLE_CON.sPasswordHash, "1", out JsonCommandResult r));
-                foreach (var reference in new[] { JsonReferenceType.Office, JsonReferenceType.Organization, JsonReferenceType.AllowableOrganization, JsonReferenceType.Staff })
+                foreach (var reference in new[] { JsonReferenceType.Office, JsonReferenceType.Organization, JsonReferenceType.AllowableOrganization, JsonReferenceType.AllowableService, JsonReferenceType.Staff })
                     Assert.Equal(0, Commander.Instance.action(new PCGetReference(reference), true));
                 Access.Refresh();
-                Func<int> take = () => Commander.Instance.action(new PCTakeOrder { CityId = "1", ServiceId = "1", AddressFrom = new PhoneAddress { House = "5" } }, true);
+                // the taken order is pushed to every list; the window's message loop hands it on before the next click
+                Func<int> take = () =>
+                {
+                    int res = Commander.Instance.action(new PCTakeOrder { CityId = "1", ServiceId = "1", AddressFrom = new PhoneAddress { House = "5" } }, true);
+                    for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
+                    return res;
+                };
                 Assert.Equal(0, take());
 
                 var uc = new UC_Analizer(_ET_AnalizerMode.None);
