@@ -9,10 +9,13 @@ namespace CYVADEX.App
     /// </summary>
     public static class _T_BorderPanel
     {
-        private static readonly Panel pBorder = new Panel { BackColor = Color.DodgerBlue, TabStop = false };
+        private static Panel pBorder;
 
         public static void setBorderPanel(object _oControl)
         {
+            // the form that last held the panel disposes it when it closes: make a new one then
+            if (pBorder == null || pBorder.IsDisposed)
+                pBorder = new Panel { BackColor = Color.DodgerBlue, TabStop = false };
             var control = _oControl as Control;
             if (control == null || control.Parent == null)
             {

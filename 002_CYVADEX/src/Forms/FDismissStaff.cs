@@ -170,7 +170,7 @@ namespace CYVADEX.Forms
 
 			// The dismissal is stored from within the dialog, so the caller sees OK only after
 			// Dismiss has returned.
-			ListStaff.Dismiss (this.stStaff, this.DismissDate, this.StaffDismissType, this.DismissInfo);
+			ListStaff.Dismiss (this.stStaff, this.DismissDate, this.StaffDismissType, this.DismissInfo, this.DismissWithCar);
 
 			this.DialogResult = DialogResult.OK;
 		}

@@ -2184,9 +2184,8 @@ namespace CYVADEX.Forms
                     case ET_ActionType.Delete:
                         if (oAction.DbObjectType == EnumDBObjectType.Staff)
                         {
-                            var fDismiss = new FDismissStaff((Staff)stCurrent);
-                            if (fDismiss.ShowDialog(this) != DialogResult.OK) return;
-                            Global.Commander.action(new PCDismissStaff { StaffId = stCurrent.Id, DismissDate = fDismiss.DismissDate, StaffDismissTypeId = fDismiss.StaffDismissType, DismissInfo = fDismiss.DismissInfo }, true);
+                            // the dialog sends the dismissal itself
+                            if (new FDismissStaff((Staff)stCurrent).ShowDialog(this) != DialogResult.OK) return;
                             break;
                         }
                         if (MessageBox.Show(this, stCurrent.ToString(), Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
@@ -2207,7 +2206,8 @@ namespace CYVADEX.Forms
                         return;
 
                     case ET_ActionType.Undelete:
-                        Global.Commander.action(new PCAcceptFiredStaff { StaffId = stCurrent.Id, OfficeId = ((Staff)stCurrent).OfficeId, CallsignName = ((Staff)stCurrent).CallsignName, AcceptDate = DateTime.Now }, true);
+                        // the dialog asks the date (and a driver's office and call sign) and sends the acceptance
+                        if (new FAcceptStaff((Staff)stCurrent).ShowDialog(this) != DialogResult.OK) return;
                         break;
 
                     case ET_ActionType.Lock:

@@ -337,7 +337,7 @@ namespace CYVADEX.UserControls
 											   _T_Options.PR_CN_CONTRACTOR_SORT_DIRECTION);
 						break;
 						
-					case EnumDBObjectType.Phone:
+					case EnumDBObjectType.ContractorPhone:
 						this.Text = _T_Options.PR_CN_PHONE_CAPTION;
 						// добавляем колонки
 						my_dGV_ObjectList.Columns.Add(_T_Options.PR_CN_PHONE_STRING, _T_Options.PR_CN_PHONE_STRING);

@@ -227,14 +227,6 @@ namespace CYVADEX.UserControls
 								listCity.Add(city);
 							}
 						}
-
-						foreach (City city in listCity)
-						{
-							if (!listContry.Contains(city.Country))
-							{
-								listContry.Add(city.Country);
-							}
-						}
 					}
 					else
 					{
@@ -256,6 +248,14 @@ namespace CYVADEX.UserControls
 							{
 								listCity.Add(city);
 							}
+						}
+					}
+					// the country list offers the countries of the cities found, on either level
+					foreach (City city in listCity)
+					{
+						if (!listContry.Contains(city.Country))
+						{
+							listContry.Add(city.Country);
 						}
 					}
 					oParam1 = listCity;

@@ -490,7 +490,7 @@ namespace CYVADEX.UserControls
                 #region Organization List by tariff levels
 
                 case ET_UserContolType.Organization:
-                    userControl = new UCOnlineObject(EnumDBObjectType.OrganizationStatus);
+                    userControl = new UCOnlineObject(EnumDBObjectType.Organization);
                     ((IUserControl)userControl).KeyDownEventHandler += OnKeyDown;
                     ((UCOnlineObject) userControl).ListChanged += UC_UserControlPW_OrganizationStatusListChanged;
 
@@ -789,7 +789,7 @@ namespace CYVADEX.UserControls
                             // starts, although it is already shown and focused.
                             cPopWin.Region = new Region(new Rectangle(0, 0, 0, cPopWin.Height));
 
-                            if (_CurrentType == EnumDBObjectType.UserShift || _CurrentType == EnumDBObjectType.OrganizationStatus)
+                            if (_CurrentType == EnumDBObjectType.UserShift || _CurrentType == EnumDBObjectType.Organization)
                             {
                                 // The widest popup (580) is only used for the staff-shift list
                                 // when more than one office login is enabled and RoleId is "1" or
@@ -1024,7 +1024,7 @@ namespace CYVADEX.UserControls
                     return _T_Options.PW_ORDER_LIST_BY_DRIVER_SHIFT_CAPTION_STRING;
                 case EnumDBObjectType.OrdersSold:
                     return _T_Options.PW_ORDERS_SOLD_CAPTION_STRING;
-                case EnumDBObjectType.OrganizationStatus:
+                case EnumDBObjectType.Organization:
                     return _T_Options.PW_ORGANIZATION_STATUS_CAPTION_STRING;
                 case EnumDBObjectType.UserShift:
                     return _T_Options.PW_STAFF_SHIFT_CAPTION_STRING;
@@ -1141,7 +1141,7 @@ namespace CYVADEX.UserControls
 
         private void UC_UserControlPW_OrganizationStatusListChanged(object sender)
         {
-            if (sender != null && sender.GetType() == typeof(UCOnlineObject) && ((UCOnlineObject)sender).DbObjectType == EnumDBObjectType.OrganizationStatus)
+            if (sender != null && sender.GetType() == typeof(UCOnlineObject) && ((UCOnlineObject)sender).DbObjectType == EnumDBObjectType.Organization)
             {
                 bool _exists = false;
 
@@ -1198,7 +1198,7 @@ namespace CYVADEX.UserControls
                     }
                 }
             }
-            else if (sender != null && sender.GetType() == typeof(UCOnlineObject) && ((UCOnlineObject)sender).DbObjectType == EnumDBObjectType.OrganizationStatus)
+            else if (sender != null && sender.GetType() == typeof(UCOnlineObject) && ((UCOnlineObject)sender).DbObjectType == EnumDBObjectType.Organization)
             {
                 bool _exists = false;
 

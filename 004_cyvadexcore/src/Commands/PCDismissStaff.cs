@@ -24,6 +24,9 @@ namespace cyvadex.core.Commands
         [JsonProperty("dismiss-info")]
         public string DismissInfo { get; set; }
 
+        [JsonProperty("dismiss-with-car")]
+        public bool? DismissWithCar { get; set; }
+
         [JsonProperty("force")]
         public int? Force { get; set; }
 

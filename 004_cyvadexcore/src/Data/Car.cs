@@ -274,6 +274,15 @@ namespace cyvadex.core.Data
         /// </summary>
         public CarPhoto PhotoDefault => Photos == null ? null : Photos.Find(p => p.IsDefault) ?? Photos.Find(p => true);
 
+        /// <summary>
+        /// Takes the stored car's values again (an edit rolled back); a car not stored keeps its own.
+        /// </summary>
+        public override void Refresh()
+        {
+            var stored = string.IsNullOrEmpty(Id) ? null : ListCar.Get().Find(Id);
+            if (stored != null && !ReferenceEquals(stored, this)) CopyOf(stored);
+        }
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (Car)_obj;

@@ -1166,13 +1166,14 @@ namespace cyvadex.core.Storages
             _stStaff.bPhotoLoaded = true;            
         }
 
-        public static void Dismiss(Staff _stStaff, DateTime _dtDismissDate, string _sStaffDismissType, string _sDismissInfo)
+        public static void Dismiss(Staff _stStaff, DateTime _dtDismissDate, string _sStaffDismissType, string _sDismissInfo, bool _bWithCar = false)
         {            
             var cmd = new PCDismissStaff
                           {
                               StaffId = _stStaff.Id,
                               DismissDate = _dtDismissDate,
-                              StaffDismissTypeId = _sStaffDismissType
+                              StaffDismissTypeId = _sStaffDismissType,
+                              DismissWithCar = _bWithCar
                           };
 
             if (_sDismissInfo.Length != 0) 

@@ -47,10 +47,13 @@ namespace cyvadex.core.Storages
         }
 
         /// <summary>
-        /// Lists and arrays are the same when they hold the same items in the same order.
+        /// Lists and arrays are the same when they hold the same items in the same order; an empty
+        /// text or list is the same as none (the screens write null for a field left empty, the
+        /// photos of a car are loaded into its copy only).
         /// </summary>
         private static bool SameValue(object _v1, object _v2)
         {
+            if (IsEmpty(_v1) && IsEmpty(_v2)) return true;
             var l1 = _v1 as System.Collections.IEnumerable;
             var l2 = _v2 as System.Collections.IEnumerable;
             if (l1 == null || l2 == null || _v1 is string)
@@ -59,6 +62,11 @@ namespace cyvadex.core.Storages
             foreach (var o in l1)
                 if (!e2.MoveNext() || !Equals(o, e2.Current)) return false;
             return !e2.MoveNext();
+        }
+
+        private static bool IsEmpty(object _v)
+        {
+            return _v == null || (_v is System.Collections.IEnumerable && !((System.Collections.IEnumerable)_v).GetEnumerator().MoveNext());
         }
 
         public static bool IsModify(object _obj, object _stored, Type _tEnum)
