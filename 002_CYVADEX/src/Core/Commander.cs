@@ -3818,6 +3818,7 @@ namespace CYVADEX.Core
                         case "pay-config-by-organization":
                             {
                                 var st = new cyvadex.core.Data.PayConfigByOrg(item.val);
+                                cyvadex.core.Storages.ListPayConfigByOrg.Add(st);
                                 if (listOut != null)
                                 {
                                     listOut.Add(st);

@@ -10,14 +10,15 @@ using LocalizationStrings;
 namespace CYVADEX.Forms
 {
     /// <summary>
-    /// The action costs (config values) of the office's organization: listed here, added and
-    /// changed in FormConfigValueProperty, which sends them; deleted here.
+    /// The action costs (config values) of the office's organization: listed here, added (for
+    /// the pay setting picked under "+") and changed in FormConfigValueProperty, which sends them;
+    /// deleted here.
     /// </summary>
     public class FormConfigValue : Form
     {
         private DataGridView dGV_ConfigValue;
         private ToolStrip tS_Top;
-        private ToolStripButton tSB_Add;
+        private ToolStripDropDownButton tSB_Add;
         private ToolStripButton tSB_Edit;
         private ToolStripButton tSB_Delete;
 
@@ -37,6 +38,8 @@ namespace CYVADEX.Forms
             Organization org = Organization;
             try
             {
+                // the pay settings the values are of (pay-config-by-organization, kept by Commander)
+                Global.Commander.action(new cyvadex.core.Commands._JSON_PCGetPayConfig(), true);
                 ListConfigValue.Refresh(null, null, null, null, null, org == null ? null : org.Id, null);
             }
             catch (InternalException ex)
@@ -44,6 +47,9 @@ namespace CYVADEX.Forms
                 MessageBox.Show(this, Global.get_OracleErrorText(ex), CommonStrings.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             dGV_ConfigValue.Rows.Clear();
+            tSB_Add.DropDownItems.Clear();
+            foreach (PayConfigByOrg config in ListPayConfigByOrg.FindAll())
+                tSB_Add.DropDownItems.Add(config.Name).Tag = config;
             foreach (ConfigValue value in ListConfigValue.FindAll().OfType<ConfigValue>().OrderBy(v => v.PayConfigName))
             {
                 int i = dGV_ConfigValue.Rows.Add(value.PayConfigName, value.Value, value.BeginDate, value.EndDate);
@@ -65,10 +71,10 @@ namespace CYVADEX.Forms
             }
         }
 
-        private void tSB_Add_Click(object sender, EventArgs e)
+        private void tSB_Add_Click(object sender, ToolStripItemClickedEventArgs e)
         {
             Organization org = Organization;
-            Edit(new ConfigValue { OrganizationId = org == null ? null : org.Id, BeginDate = DateTime.Today });
+            Edit(new ConfigValue { ConfigId = ((PayConfigByOrg)e.ClickedItem.Tag).Id, OrganizationId = org == null ? null : org.Id, BeginDate = DateTime.Today });
         }
 
         private void tSB_Edit_Click(object sender, EventArgs e)
@@ -98,12 +104,12 @@ namespace CYVADEX.Forms
         {
             dGV_ConfigValue = new DataGridView();
             tS_Top = new ToolStrip();
-            tSB_Add = new ToolStripButton();
+            tSB_Add = new ToolStripDropDownButton();
             tSB_Edit = new ToolStripButton();
             tSB_Delete = new ToolStripButton();
             SuspendLayout();
             tSB_Add.Text = "+";
-            tSB_Add.Click += tSB_Add_Click;
+            tSB_Add.DropDownItemClicked += tSB_Add_Click;
             tSB_Edit.Text = "...";
             tSB_Edit.Click += tSB_Edit_Click;
             tSB_Delete.Text = "-";

@@ -48,6 +48,23 @@ namespace cyvadex.core.Data
         public RentCost() { }
         public RentCost(string json) : base(json) { }
 
+        /// <summary>
+        /// An edited copy differs from its original when any of its values does (the property
+        /// screen enables OK only then); EST_BASE's == compares id, type and SCN alone.
+        /// </summary>
+        public static bool operator ==(RentCost _a, RentCost _b)
+        {
+            if (ReferenceEquals(_a, _b)) return true;
+            if ((object)_a == null || (object)_b == null) return false;
+            return _a.Id == _b.Id && _a.BeginDate == _b.BeginDate && _a.EndDate == _b.EndDate && _a.CarId == _b.CarId
+                && _a.CostGroupId == _b.CostGroupId && _a.UnitId == _b.UnitId && _a.Value == _b.Value && _a.UnitCount == _b.UnitCount;
+        }
+
+        public static bool operator !=(RentCost _a, RentCost _b)
+        {
+            return !(_a == _b);
+        }
+
         public RentCost Clone()
         {
             return (RentCost)CopyOf();
