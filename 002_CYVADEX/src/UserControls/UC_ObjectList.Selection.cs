@@ -62,10 +62,13 @@ namespace CYVADEX.UserControls
 
         /// <summary>
         /// A new, not yet saved object gets a row of its own, drawn like the others, and becomes
-        /// the current object (_Rollback drops the row again).
+        /// the current object (_Rollback drops the row again). A list of the phones' kind (not one
+        /// the server fills, ListBaseSuperb) keeps it under its empty id as the stored copy the
+        /// edited one is compared with, until saving replaces it (ListOfficePhone.Create).
         /// </summary>
         public void _NewObject(EST_BASE _stBase)
         {
+            if (lBase != null && !(lBase is cyvadex.core.Storages.ListBaseSuperb)) lBase._Add(_stBase);
             int row = my_dGV_ObjectList.Rows.Add();
             my_dGV_ObjectList.Rows[row].Tag = _stBase;
             my_dGV_ObjectList.ClearSelection();

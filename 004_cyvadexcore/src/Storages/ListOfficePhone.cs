@@ -528,8 +528,8 @@ namespace cyvadex.core.Storages
             switch (_etOfficePhoneProp)
             {
                 case EnumOfficePhoneProperties.Number:
-                    // строка 
-                    ListPhoneNumberPattern.convert_PatternToDB(_stOfficePhone.Number, _stOfficePhone.Office.CityId, _stOfficePhone.Office.Organization, out _newPhone);
+                    // строка (the number is kept in its database form, so its pattern is found as that form is read back)
+                    ListPhoneNumberPattern.convert_DBToPattern(_stOfficePhone.Number, _stOfficePhone.Office.CityId, _stOfficePhone.Office.Organization, out _newPhone);
                     // A number is valid only if the pattern converter parses it as a cell or city
                     // phone and no other phone of the same office has the same text.
                     res = (_newPhone != null) && ((_newPhone.PhoneType == EnumPhoneType.Cell) || (_newPhone.PhoneType == EnumPhoneType.City));
@@ -560,7 +560,7 @@ namespace cyvadex.core.Storages
                         _stOfficePhone.ReferrerPhoneNumber = null;
                         return true;
                     }
-                    ListPhoneNumberPattern.convert_PatternToDB(_stOfficePhone.ReferrerPhoneNumber, _stOfficePhone.Office.CityId, _stOfficePhone.Office.Organization, out _newPhone);
+                    ListPhoneNumberPattern.convert_DBToPattern(_stOfficePhone.ReferrerPhoneNumber, _stOfficePhone.Office.CityId, _stOfficePhone.Office.Organization, out _newPhone);
                     res = (_newPhone != null) && ((_newPhone.PhoneType == EnumPhoneType.Cell) || (_newPhone.PhoneType == EnumPhoneType.City));
                     break;
             }
