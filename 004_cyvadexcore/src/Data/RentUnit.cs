@@ -12,6 +12,12 @@ namespace cyvadex.core.Data
         [JsonProperty("rent-get-unit-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
+        [JsonProperty("name")]
+        public string Name { get; set; } = "";
+
+        [JsonProperty("short-name")]
+        public string ShortName { get; set; } = "";
+
         public RentUnit() { }
         public RentUnit(string json) : base(json) { }
 
@@ -19,6 +25,13 @@ namespace cyvadex.core.Data
         {
             var st = (RentUnit)_obj;
             base.CopyOf(st);
+            Name = st.Name;
+            ShortName = st.ShortName;
+        }
+
+        public override string ToString()
+        {
+            return Name;
         }
 
         public override BaseObject CopyOf()
