@@ -57,5 +57,26 @@ namespace Tests.Client
             Assert.Equal(0, Commander.Instance.action(new PCTakeOrder { CityId = "1", OrderInfo = "demo order", AddressFrom = new PhoneAddress { House = "5" } }, true));
             Assert.Equal(before + 1, _List_Orders.FindAll().Count);
         }
+        // Action cost (job 16): the pay settings the server sends are kept, so a config value
+        // is named by its setting.
+        [Fact]
+        public void PayConfigsTheServerSendsNameTheConfigValues()
+        {
+            Commander.Instance.close();
+            string demo = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo.json"));
+            var own = new TelteRioServer.Server(new Dispatcher(demo.Replace("\"references\": {", "\"references\": {\"pay-config\": [{\"pay-config-by-organization\": "
+                + "{\"config-id\": \"77\", \"config-name\": \"Order fee\", \"config-class-flag\": 256, \"config-level-flag\": 4}}],")));
+            try
+            {
+                Assert.True(Commander.Instance.Connect("127.0.0.1", own.Start(0)));
+                Assert.Equal(0, Login("demo"));
+                Assert.Equal(0, Commander.Instance.action(new _JSON_PCGetPayConfig(), true));
+                Assert.Equal("Order fee", new ConfigValue { ConfigId = "77" }.PayConfigName);
+            }
+            finally
+            {
+                own.Stop();
+            }
+        }
     }
 }

@@ -7,6 +7,7 @@ using cyvadex.core.Enums;
 using cyvadex.core.Interfaces;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;
+using CYVADEX.Forms;
 using CYVADEX.UserControls;
 using Xunit;
 
@@ -75,6 +76,42 @@ namespace Tests.Screens
             uc.Controls.Find("button1", true).OfType<Button>().Single().PerformClick();
 
             Assert.Equal("12.01.2026", uc.Controls.Find("cyvadexMDP_EndDate", true).Single().Text);
+        }
+        // Rent cost (job 16): OK enables once the edited copy's values differ from the original
+        // and the group, unit, count and value are given.
+        [Fact]
+        public void RentCostOkFollowsTheTypedValues()
+        {
+            if (Global.Commander == null) Global.Commander = new EmptyServer();
+            var unit = new RentUnit { Id = "r7", Name = "Day" };
+            new ListRentUnit()["r7"] = unit;
+            var group = new CostGroup { Id = "g7", Name = "Base" };
+            ListCostGroup.Add(group);
+            var form = new FormRentCostProperty(group, new RentCost(), _Form_Manage.REQUEST_ADD);
+            var ok = form.Controls.Find("button_OK", true).Single();
+            Assert.False(ok.Enabled);
+
+            form.Controls.Find("cB_Agent", true).OfType<ComboBox>().Single().SelectedItem = group;
+            form.Controls.Find("cB_RentUnit", true).OfType<ComboBox>().Single().SelectedItem = unit;
+            form.Controls.Find("tB_UnitCount", true).Single().Text = "2";
+            form.Controls.Find("tB_Value", true).Single().Text = "150";
+            Assert.True(ok.Enabled);
+        }
+
+        // Office phones (job 11): a new phone's row keeps it in the office phones, so the phone
+        // being typed is compared with it (not refused as missing) and counts as changed.
+        [Fact]
+        public void NewOfficePhoneIsComparedWithItsNewEntry()
+        {
+            if (Global.Commander == null) Global.Commander = new EmptyServer();
+            var list = new UC_ObjectList(EnumDBObjectType.OfficePhone, new ListOfficePhone(), new Office { Id = "o8" });
+            list._Init();
+            var phone = new OfficePhone("", "o8");
+            list._NewObject(phone.Clone());
+
+            phone.Number = "74957778899";
+            Assert.True(ListOfficePhone.IsModifyProperty(phone, EnumOfficePhoneProperties.Number));
+            ListOfficePhone.Remove(phone);
         }
     }
 }

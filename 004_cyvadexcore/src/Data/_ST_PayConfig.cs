@@ -52,6 +52,17 @@ namespace cyvadex.core.Data
 
         public override void CopyOf(BaseObject _obj)
         {
+            // ConfigValue.PayConfig fills it from the setting of the organization (PayConfigByOrg)
+            var org = _obj as PayConfigByOrg;
+            if (org != null)
+            {
+                base.CopyOf(org);
+                Id = org.Id;
+                ClassFlag = org.ClassFlag;
+                ConfigLevelFlag = org.ConfigLevelFlag;
+                Name = org.Name;
+                return;
+            }
             var st = (_ST_PayConfig)_obj;
             base.CopyOf(st);
             ClassFlag = st.ClassFlag;

@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using cyvadex.core.Commands;
+using cyvadex.core.Data;
+using cyvadex.core.Interfaces;
+using cyvadex.core.Utils;
+using CYVADEX.Forms;
+using Xunit;
+
+namespace Tests.Forms
+{
+    [Collection("Global")]
+    public class StaffFormTests
+    {
+        /// <summary>Keeps the commands sent; every one succeeds.</summary>
+        class RecordingServer : ICommander
+        {
+            public readonly List<BaseCommand> Sent = new List<BaseCommand>();
+            public int action(BaseCommand _cmdVal, bool _bForeground, delegate_JSON_ActionResult _fnCallback, out JsonCommandResult cmdRes) { Sent.Add(_cmdVal); cmdRes = new JsonCommandResult(); return 0; }
+            public int action(BaseCommand _cmdVal, bool _bForeground) { Sent.Add(_cmdVal); return 0; }
+            public int action(BaseCommand _cmdVal, bool _bForeground, out JsonCommandResult cmdRes) { Sent.Add(_cmdVal); cmdRes = new JsonCommandResult(); return 0; }
+            public int action(BaseCommand _cmdVal, bool _bForeground, delegate_JSON_ActionResult _fnCallback) { Sent.Add(_cmdVal); return 0; }
+            public JavaServerInfo ServerInfo => null;
+            public string LocalSchema { get; set; }
+            public Task<CommanderResult> AsyncAction(BaseCommand _cmdVal, delegate_JSON_ActionResult _fnCallback = null) { throw new NotSupportedException(); }
+        }
+
+        // Dismiss staff (job 10): OK sends one dismissal, with the reason, the text typed and the
+        // "With Car" box of a driver who has a car.
+        [Fact]
+        public void DismissSendsTheReasonTextAndCarBox()
+        {
+            var old = Global.Commander;
+            var server = new RecordingServer();
+            Global.Commander = server;
+            try
+            {
+                new _List_StaffDismissType()._Add(new _ST_StaffDismissType { Id = "1", Name = "Own wish" });
+                var form = new FDismissStaff(new Staff { Id = "s9", IsDriver = true, listCar = new List<string> { "c9" } });
+                form.Show();
+                form.Controls.Find("tB_DismissInfo", true).Single().Text = "moved away";
+                server.Sent.Clear();
+                form.Controls.Find("b_OK", true).OfType<Button>().Single().PerformClick();
+
+                var sent = server.Sent.OfType<PCDismissStaff>().Single();
+                Assert.Equal("s9", sent.StaffId);
+                Assert.Equal("1", sent.StaffDismissTypeId);
+                Assert.Equal("moved away", sent.DismissInfo);
+                Assert.True(sent.DismissWithCar);
+                form.Dispose();
+            }
+            finally
+            {
+                Global.Commander = old;
+            }
+        }
+    }
+}
