@@ -13,7 +13,7 @@ using Newtonsoft.Json.Linq;
 
 namespace TelteRioServer
 {
-    public class Dispatcher
+    public partial class Dispatcher
     {
         // Order state commands and the status (004's EnumOrderStatus) they give the order;
         // null keeps the status and only takes the fields sent.
@@ -47,8 +47,11 @@ namespace TelteRioServer
         {
             data = JObject.Parse(_json);
             // the demo orders were taken when the server started
-            foreach (var o in Items("order").Select(p => (JObject)p.Value).Where(o => o["order-dt"] == null))
+            foreach (var o in Items("order").Concat(Items("order-sale")).Select(p => (JObject)p.Value).Where(o => o["order-dt"] == null))
                 o["order-dt"] = o["last-change-status-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            // and the demo weather is today's
+            foreach (var w in Items("main-weather").Select(p => (JObject)p.Value).Where(w => w["dto"] == null))
+                w["dto"] = DateTime.Today.ToString("yyyy-MM-dd HH:mm:ss");
         }
 
         private JObject References { get { return (JObject)data["references"]; } }
@@ -118,6 +121,30 @@ namespace TelteRioServer
                     foreach (var o in Items((string)_body["ref-name"] ?? "service"))
                         _a.Item(o.Name, (JObject)o.Value);
                     return;
+                case "pc-get-phone":
+                    if (Phone((string)_body["phone-number"], null) is JObject phone)
+                        _a.Item("phone-number", phone);
+                    return;
+                case "pc-set-phone":
+                    _a.Result = (string)Phone((string)_body["phone-number-obj"]?["number"], _body["phone-number-obj"] as JObject)?["phone-id"] ?? "";
+                    return;
+                case "pc-add-phone-to-stop-list":
+                    var entry = new JObject { ["phone-id"] = _body["phone-id"], ["phone-number"] = Find("phone", "phone-id", (string)_body["phone-id"])?["number"], ["organization-id"] = _body["organization-id"] };
+                    Upsert("stop-list", "stop-list", entry, "stop-list-id");
+                    PushObject("stop-list", entry);
+                    return;
+                case "pc-delete-phone-from-stop-list":
+                    foreach (var i in Items("stop-list").Where(p => (string)p.Value["phone-id"] == (string)_body["phone-id"] && (string)p.Value["organization-id"] == (string)_body["organization-id"]).ToList())
+                        i.Parent.Remove();
+                    return;
+                case "pc-set-distribution":
+                case "pc-send-broadcast-sms":
+                    Distribution(_cmd, _body, _a);
+                    return;
+                case "pc-stop-distribution":
+                    if (Find("distribution", "distribution-id", (string)_body["distribution-id"]) is JObject stopped)
+                        stopped["cancel-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                    return;
                 case "pc-take-order":
                     TakeOrder(_s, _body, _a);
                     return;
@@ -155,16 +182,20 @@ namespace TelteRioServer
                         _a.Item(o.Name, (JObject)o.Value);
                     return;
             }
-            // pc-get-<name> lists the store's reference of that name, where there is one
+            if (Report(_cmd, _body, _a))
+                return;
+            // pc-get-<name> lists the store's reference of that name, where there is one; an id the request
+            // names (order-id, staff-id, ...) leaves out the objects that hold another one
             if (_cmd.StartsWith("pc-get-") && References[_cmd.Substring(7)] != null)
             {
-                foreach (var o in Items(_cmd.Substring(7)))
+                var ids = _body.Properties().Where(p => p.Name.EndsWith("-id") && p.Value is JValue && !string.IsNullOrEmpty((string)p.Value)).ToList();
+                foreach (var o in Items(_cmd.Substring(7)).Where(o => ids.All(p => string.IsNullOrEmpty((string)(o.Value[p.Name] as JValue)) || (string)o.Value[p.Name] == (string)p.Value)))
                     _a.Item(o.Name, (JObject)o.Value);
                 return;
             }
             if (OrderCommands.TryGetValue(_cmd, out int? status))
             {
-                ChangeOrder(_body, status, _a);
+                ChangeOrder(_s, _body, status, _a);
                 return;
             }
             // a new password (pc-update-staff, FormChangePassword): its hash and salt replace the user's password
@@ -173,16 +204,77 @@ namespace TelteRioServer
                 u["passwd-hash"] = pw["passwd-hash"];
                 u["passwd-salt"] = pw["passwd-salt"];
             }
-            // A write that carries an object under a key the store knows: store it and push it.
-            foreach (var p in _body.Properties().Where(p => p.Value is JObject).ToList())
+            // A write that carries an object under a key the store knows (or that a command creates) stores and
+            // pushes it; an object without its id is new and gets the next one. The answer's result is the
+            // object's id (creates read it there).
+            if (System.Text.RegularExpressions.Regex.IsMatch(_cmd, "^(pc-get-|get-|pc-find-|report::)")) return;
+            bool create = System.Text.RegularExpressions.Regex.IsMatch(_cmd, "^pc-(create|add|begin)-") || FlatCreates.ContainsKey(_cmd);
+            var objects = _body.Properties().Where(p => p.Value is JObject).Select(p => new JProperty(p.Name, p.Value)).ToList();
+            string[] flat = FlatCreates.TryGetValue(_cmd, out string spec) ? spec.Split(' ') : null;
+            if (flat != null)
             {
-                string refName = References.Properties().FirstOrDefault(r => r.Value.Any(i => ((JObject)i)[p.Name] != null))?.Name;
+                var o = new JObject();
+                foreach (var p in _body.Properties().Where(p => p.Value is JValue && !p.Name.StartsWith("_")))
+                    o[flat.Skip(2).Select(r => r.Split('=')).FirstOrDefault(r => r[0] == p.Name)?[1] ?? p.Name] = p.Value;
+                objects = new List<JProperty> { new JProperty(flat[0], o) };
+            }
+            foreach (var p in objects)
+            {
+                var o = (JObject)p.Value;
+                string refName = References.Properties().FirstOrDefault(r => r.Value.Any(i => ((JObject)i)[p.Name] != null))?.Name ?? (create ? p.Name : null);
                 if (refName == null) continue;
-                Upsert(refName, p.Name, (JObject)p.Value);
-                _a.Item(p.Name, (JObject)p.Value);
-                PushObject(p.Name, (JObject)p.Value);
+                string idField = flat?[1] ?? IdField(p.Name, Items(refName).Select(i => (JObject)i.Value).FirstOrDefault() ?? o) ?? p.Name + "-id";
+                if (string.IsNullOrEmpty((string)o[idField])) o[idField] = (nextId++).ToString();
+                _a.Result = (string)o[idField];
+                Upsert(refName, p.Name, o, idField);
+                _a.Item(p.Name, o);
+                PushObject(p.Name, o);
             }
         }
+
+        /// <summary>
+        /// An SMS distribution: its result is the number of recipients the store holds for the selection (the org's
+        /// drivers (type 0) or staff (1) of the office, the distinct client phones of a call office's orders (2, 3),
+        /// the phones listed for a broadcast); unless only counted it is stored, as pc-get-distribution lists it.
+        /// </summary>
+        private void Distribution(string _cmd, JObject _b, Answer _a)
+        {
+            int type = (int?)_b["messaging-type"] ?? 0;
+            Func<JObject, bool> staff = s => (string)s["organization-id"] == (string)_b["org-id"] && Is(_b, "driver-office-id", (string)s["office-id"]) && ((int?)s["is-dismissed"] ?? 0) == 0;
+            int count = _cmd == "pc-send-broadcast-sms" ? ((JArray)_b["phones-list"] ?? new JArray()).Count
+                : type <= 1 ? Items("staff").Select(p => (JObject)p.Value).Count(s => staff(s) && ((int?)s["is-driver"] ?? 0) == (type == 0 ? 1 : 0))
+                : Items("order").Select(p => (JObject)p.Value).Where(o => (string)o["office-call-id"] == (string)_b["office-call-id"]).Select(o => (string)o["phone-number"]).Distinct().Count();
+            _a.Result = count.ToString();
+            if (((bool?)_b["only-count"]) == true) return;
+            var d = new JObject
+            {
+                ["distribution-id"] = (nextId++).ToString(), ["organization-id"] = _b["org-id"], ["distribution-type-id"] = type, ["text"] = _b["text"],
+                ["begin-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ["sms-signature"] = _b["signature"], ["cnt-all"] = count, ["cnt-successfuly"] = 0, ["delay"] = _b["delay"] ?? 0,
+            };
+            Upsert("distribution", "distribution", d);
+        }
+
+        /// <summary>The stored phone with the number (taking the fields sent), or a new one with the next id; none for a number that is not all digits.</summary>
+        private JObject Phone(string _number, JObject _fields)
+        {
+            var phone = Find("phone", "number", _number);
+            if (phone == null && !string.IsNullOrEmpty(_number) && _number.All(char.IsDigit))
+                Upsert("phone", "phone-number", phone = new JObject { ["phone-id"] = (nextId++).ToString(), ["number"] = _number });
+            if (phone != null && _fields != null)
+                foreach (var p in _fields.Properties().Where(p => p.Value is JValue && p.Name != "phone-id" && !p.Name.StartsWith("_")))
+                    phone[p.Name] = p.Value;
+            return phone;
+        }
+
+        // Creates whose object comes as the command's own fields: the object's wrapper key, its id field and
+        // the command's names for its fields (command=object)
+        private static readonly Dictionary<string, string> FlatCreates = new Dictionary<string, string>
+        {
+            { "pc-begin-staff-rent", "staff-rent rent-id" },
+            { "pc-set-rent-cost", "rent-cost rent-cost-id cost-value=value start-dt=begin-date" },
+            { "pc-create-demand", "demand demand-id org-src-id=org-src org-dst-id=org-dst" },
+            { "pc-create-organization", "organization organization-id organization-name=name organization-callsign=callsign" },
+        };
 
         private void Login(SessionState _s, JObject _body, Answer _a)
         {
@@ -323,10 +415,14 @@ namespace TelteRioServer
             return max > 0 ? found.Take(max) : found;
         }
 
-        private void ChangeOrder(JObject _b, int? _status, Answer _a)
+        private void ChangeOrder(SessionState _s, JObject _b, int? _status, Answer _a)
         {
             string id = (string)(_b["order-id"] ?? _b["id-order"]);  // pc-structured-change-order names it id-order
             var order = Find("order", "order-id", id);
+            // an order another organization has up for sale becomes one of the store's orders when bought
+            var sale = Find("order-sale", "order-id", id);
+            if (order == null && sale != null)
+                Upsert("order", "order", order = (JObject)sale.DeepClone());
             if (order == null)
             {
                 _a.Fail("Order " + id + " not found");
@@ -336,7 +432,11 @@ namespace TelteRioServer
             {
                 order["order-status-id"] = _status.Value;
                 order["last-change-status-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                // who cancelled or closed it (the dispatcher-action report counts them)
+                if (_status == 99) order["user-cancel-order-id"] = _s.User?["user-id"];
+                if (_status == 100) order["close-user-id"] = _s.User?["user-id"];
             }
+            if (_status == 12) order["org-buyer-id"] = Find("office", "office-id", _s.OfficeId)?["organization-id"];
             if (_status == 1) { order.Remove("driver-shift-id"); order.Remove("callsign-name"); }
             var driver = Find("staff", "staff-id", (string)_b["driver-id"]);
             if (driver != null && _status == 2)
@@ -352,6 +452,25 @@ namespace TelteRioServer
                     order[p.Name] = p.Value;
             _a.Item("order", order);
             PushObject("order", order);
+            // an order set for sale (AcceptedToSale) is offered to the other organizations as an order-sale,
+            // which leaves the sale list when the order's status changes again
+            if ((int?)order["order-status-id"] == 13)
+            {
+                sale = (JObject)order.DeepClone();
+                sale["org-seller-id"] = order["org-id"];
+                Upsert("order-sale", "order-sale", sale, "order-id");
+                PushObject("order-sale", sale);
+            }
+            else if (sale != null)
+                Delete("order-sale", "order-sale", "order-id", id);
+        }
+
+        /// <summary>Removes the stored objects whose field holds the id and tells the clients (obj-del).</summary>
+        private void Delete(string _refName, string _key, string _field, string _id)
+        {
+            foreach (var i in Items(_refName).Where(p => p.Name == _key && (string)p.Value[_field] == _id).Select(p => p.Parent).ToList())
+                i.Remove();
+            pushes.Add(new JObject { ["obj-del"] = new JObject { ["obj-name"] = _key, ["ids"] = new JArray(_id) } }.ToString(Formatting.None) + "\n");
         }
 
         // pc-structured-change-order's parts ("<part>/<field>") and the order's fields they change
@@ -428,19 +547,19 @@ namespace TelteRioServer
             return string.IsNullOrEmpty(_value) ? null : Items(_refName).Select(p => (JObject)p.Value).FirstOrDefault(o => (string)o[_field] == _value);
         }
 
-        private static string IdOf(string _key, JObject _o)
+        /// <summary>The name of the object's id field: "<key>-id", "id" or its first "...-id" field.</summary>
+        private static string IdField(string _key, JObject _o)
         {
-            var p = _o.Property(_key + "-id") ?? _o.Property("id") ?? _o.Properties().FirstOrDefault(x => x.Name.EndsWith("-id"));
-            return p == null ? null : (string)p.Value;
+            return (_o.Property(_key + "-id") ?? _o.Property("id") ?? _o.Properties().FirstOrDefault(x => x.Name.EndsWith("-id")))?.Name;
         }
 
-        /// <summary>Adds the object to the reference, or replaces the one with its id.</summary>
-        private void Upsert(string _refName, string _key, JObject _o)
+        /// <summary>Adds the object to the reference, or replaces the one with its id (in _idField, or the one IdField names).</summary>
+        private void Upsert(string _refName, string _key, JObject _o, string _idField = null)
         {
             var list = References[_refName] as JArray;
             if (list == null) References[_refName] = list = new JArray();
-            string id = IdOf(_key, _o);
-            var old = list.Children<JObject>().FirstOrDefault(i => i[_key] is JObject x && id != null && IdOf(_key, x) == id);
+            string field = _idField ?? IdField(_key, _o), id = field == null ? null : (string)_o[field];
+            var old = list.Children<JObject>().FirstOrDefault(i => i[_key] is JObject x && !string.IsNullOrEmpty(id) && (string)x[field] == id);
             if (old != null) old[_key] = _o;
             else list.Add(new JObject { [_key] = _o });
         }
@@ -471,6 +590,8 @@ namespace TelteRioServer
             public void Item(string _key, JObject _o)
             {
                 var copy = (JObject)_o.DeepClone();
+                foreach (var p in copy.Properties().Where(p => p.Value.Type == JTokenType.Null).ToList())
+                    p.Remove(); // a value the store does not hold is left out
                 copy["_CID_"] = cid;
                 text.Append(new JObject { [_key] = copy }.ToString(Formatting.None)).Append('\n');
             }
