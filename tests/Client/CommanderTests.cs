@@ -6,6 +6,7 @@ using cyvadex.core.Commands;
 using cyvadex.core.Data;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;
+using Newtonsoft.Json.Linq;
 using TelteRioServer;
 using Xunit;
 
@@ -63,9 +64,9 @@ namespace Tests.Client
         public void PayConfigsTheServerSendsNameTheConfigValues()
         {
             Commander.Instance.close();
-            string demo = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo.json"));
-            var own = new TelteRioServer.Server(new Dispatcher(demo.Replace("\"references\": {", "\"references\": {\"pay-config\": [{\"pay-config-by-organization\": "
-                + "{\"config-id\": \"77\", \"config-name\": \"Order fee\", \"config-class-flag\": 256, \"config-level-flag\": 4}}],")));
+            var demo = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo.json")));
+            demo["references"]["pay-config"] = JArray.Parse("[{'pay-config-by-organization': {'config-id': '77', 'config-name': 'Order fee', 'config-class-flag': 256, 'config-level-flag': 4}}]");
+            var own = new TelteRioServer.Server(new Dispatcher(demo.ToString()));
             try
             {
                 Assert.True(Commander.Instance.Connect("127.0.0.1", own.Start(0)));

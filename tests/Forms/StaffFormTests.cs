@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using cyvadex.core.Commands;
@@ -15,13 +16,13 @@ namespace Tests.Forms
     [Collection("Global")]
     public class StaffFormTests
     {
-        /// <summary>Keeps the commands sent; every one succeeds.</summary>
+        /// <summary>Keeps the commands sent; every one succeeds with nothing to send back (as PropertyScreenTests.EmptyServer).</summary>
         class RecordingServer : ICommander
         {
             public readonly List<BaseCommand> Sent = new List<BaseCommand>();
-            public int action(BaseCommand _cmdVal, bool _bForeground, delegate_JSON_ActionResult _fnCallback, out JsonCommandResult cmdRes) { Sent.Add(_cmdVal); cmdRes = new JsonCommandResult(); return 0; }
+            public int action(BaseCommand _cmdVal, bool _bForeground, delegate_JSON_ActionResult _fnCallback, out JsonCommandResult cmdRes) { Sent.Add(_cmdVal); cmdRes = null; return 0; }
             public int action(BaseCommand _cmdVal, bool _bForeground) { Sent.Add(_cmdVal); return 0; }
-            public int action(BaseCommand _cmdVal, bool _bForeground, out JsonCommandResult cmdRes) { Sent.Add(_cmdVal); cmdRes = new JsonCommandResult(); return 0; }
+            public int action(BaseCommand _cmdVal, bool _bForeground, out JsonCommandResult cmdRes) { Sent.Add(_cmdVal); cmdRes = null; return 0; }
             public int action(BaseCommand _cmdVal, bool _bForeground, delegate_JSON_ActionResult _fnCallback) { Sent.Add(_cmdVal); return 0; }
             public JavaServerInfo ServerInfo => null;
             public string LocalSchema { get; set; }
@@ -40,10 +41,11 @@ namespace Tests.Forms
             {
                 new _List_StaffDismissType()._Add(new _ST_StaffDismissType { Id = "1", Name = "Own wish" });
                 var form = new FDismissStaff(new Staff { Id = "s9", IsDriver = true, listCar = new List<string> { "c9" } });
-                form.Show();
                 form.Controls.Find("tB_DismissInfo", true).Single().Text = "moved away";
                 server.Sent.Clear();
-                form.Controls.Find("b_OK", true).OfType<Button>().Single().PerformClick();
+                // the button's click as a mouse gives it (PerformClick needs a shown form)
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(form.Controls.Find("b_OK", true).Single(), new object[] { EventArgs.Empty });
 
                 var sent = server.Sent.OfType<PCDismissStaff>().Single();
                 Assert.Equal("s9", sent.StaffId);
