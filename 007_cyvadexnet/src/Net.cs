@@ -764,7 +764,10 @@ namespace cyvadex.net {
 		public int read(Byte[] _buf,int _offset,int _size) {
 			if(tcp==null || tcp.Client==null) return(0);
 			try {
-				return(tcp.Client.Receive(_buf,_offset,_size,System.Net.Sockets.SocketFlags.None));
+				int n = tcp.Client.Receive(_buf,_offset,_size,System.Net.Sockets.SocketFlags.None);
+				// nothing read without a time-out: the other end closed the link, so this one is closed too
+				if(n==0 && _size>0) tcp.Client.Close();
+				return(n);
 			}
 			catch(Exception) {
 				return(0);

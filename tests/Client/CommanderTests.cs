@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using CYVADEX.App;
 using CYVADEX.Core;
 using cyvadex.core.Commands;
@@ -56,6 +58,47 @@ namespace Tests.Client
             int before = _List_Orders.FindAll().Count;
             Assert.Equal(0, Commander.Instance.action(new PCTakeOrder { CityId = "1", OrderInfo = "demo order", AddressFrom = new PhoneAddress { House = "5" } }, true));
             Assert.Equal(before + 1, _List_Orders.FindAll().Count);
+        }
+
+        [Fact]
+        public void AChangedPasswordIsTheOneTheSessionLogsInWithAgain()
+        {
+            Assert.Equal(0, Login("demo"));
+            Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.Staff), true));
+            using (var form = new CYVADEX.Forms.FormChangePassword())
+            {
+                foreach (var box in new[] { "textBoxX_Password:demo", "textBoxX_PasswordNew:new1", "textBoxX_PasswordNewReplay:new1" })
+                    ((System.Windows.Forms.Control)form.GetType().GetField(box.Split(':')[0], BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text = box.Split(':')[1];
+                // the "password changed" message box is closed as soon as it shows
+                var closer = new System.Windows.Forms.Timer { Interval = 200 };
+                closer.Tick += (o, e) => { foreach (var f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f != form).ToList()) f.Close(); };
+                closer.Start();
+                form.GetType().GetMethod("bOk_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                closer.Stop();
+            }
+            // a reconnect's login (FMain.cmd_evConnected): the salt, then the hash of the session's password
+            Assert.Equal(0, Commander.Instance.action(new PCGetSalt { Login = "dispatcher" }, true));
+            JsonCommandResult r;
+            Assert.Equal(0, Commander.Instance.action_Login("dispatcher", _T_ORACLE_CON.sPasswordHash, "1", out r));
+        }
+
+        private static bool Within(int _seconds, Func<bool> _condition)
+        {
+            for (var end = DateTime.Now.AddSeconds(_seconds); DateTime.Now < end; System.Threading.Thread.Sleep(100))
+                if (_condition()) return true;
+            return false;
+        }
+
+        [Fact]
+        public void ALostServerShowsOfflineAndIsReconnectedWhenBackOnItsPort()
+        {
+            Assert.Equal(0, Login("demo"));
+            Assert.False(Global.IsOffline);
+            server.Stop();
+            Assert.True(Within(10, () => Global.IsOffline));
+            server.Start(Commander.Instance.Port);
+            Assert.True(Within(20, () => Commander.Instance.ConnectionState == System.Data.ConnectionState.Open && Login("demo") == 0));
+            Assert.False(Global.IsOffline);
         }
     }
 }

@@ -4291,6 +4291,8 @@ namespace CYVADEX.Core
                             try
                             {
                                 bReconnecting = true;
+                                // the link is lost: offline until the server's session parameters say otherwise
+                                cyvadex.core.Utils.Global.IsOffline = true;
                                 CYVADEX.App.SplasherStartup.Show();
                                 while (!CYVADEX.App.SplasherStartup.Shown)
                                 {

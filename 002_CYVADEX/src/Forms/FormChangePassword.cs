@@ -74,6 +74,8 @@ namespace CYVADEX.Forms
                 var com_res = Core.Commander.Instance.action(command, true, out res);
                 if (com_res != 0)
                     throw new InternalException(-com_res, res);
+                // a later reconnect logs in again with the session's password
+                Core._T_ORACLE_CON.sPassword = textBoxX_PasswordNew.Text;
 
             }
             catch (InternalException ex)
