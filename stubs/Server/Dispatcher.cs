@@ -145,6 +145,23 @@ namespace TelteRioServer
                     if (Find("distribution", "distribution-id", (string)_body["distribution-id"]) is JObject stopped)
                         stopped["cancel-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                     return;
+                case "pc-get-demand":
+                    // the demands delivered to the organization, in the state asked
+                    foreach (var o in Items("demand").Where(o => (string)o.Value["org-dst"] == (string)_body["org-id"]
+                        && (_body["state"] == null || (int?)o.Value["demand-state"] == (int?)_body["state"])))
+                        _a.Item(o.Name, (JObject)o.Value);
+                    return;
+                case "pc-confirm-demand":
+                case "pc-decline-demand":
+                case "pc-close-demand":
+                case "pc-cancel-demand":
+                    // 004's _ET_DemandState: Confirmed 3, NotConfirmed 4, Closed 5, Canceled 6
+                    if (Find("demand", "demand-id", (string)_body["demand-id"]) is JObject demand)
+                    {
+                        demand["demand-state"] = Array.IndexOf(new[] { "pc-confirm-demand", "pc-decline-demand", "pc-close-demand", "pc-cancel-demand" }, _cmd) + 3;
+                        PushObject("demand", demand);
+                    }
+                    return;
                 case "pc-take-order":
                     TakeOrder(_s, _body, _a);
                     return;
@@ -220,6 +237,7 @@ namespace TelteRioServer
                 foreach (var p in _body.Properties().Where(p => p.Value is JValue && !p.Name.StartsWith("_")))
                     o[flat.Skip(2).Select(r => r.Split('=')).FirstOrDefault(r => r[0] == p.Name)?[1] ?? p.Name] = p.Value;
                 objects = new List<JProperty> { new JProperty(flat[0], o) };
+                if (flat[0] == "demand") { o["demand-state"] = 2; o["create-date"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); } // sent: Delivered
             }
             foreach (var p in objects)
             {
