@@ -133,10 +133,6 @@ namespace TelteRioServer
                     Upsert("stop-list", "stop-list", entry, "stop-list-id");
                     PushObject("stop-list", entry);
                     return;
-                case "pc-delete-phone-from-stop-list":
-                    foreach (var i in Items("stop-list").Where(p => (string)p.Value["phone-id"] == (string)_body["phone-id"] && (string)p.Value["organization-id"] == (string)_body["organization-id"]).ToList())
-                        i.Parent.Remove();
-                    return;
                 case "pc-set-distribution":
                 case "pc-send-broadcast-sms":
                     Distribution(_cmd, _body, _a);
@@ -160,6 +156,17 @@ namespace TelteRioServer
                     {
                         demand["demand-state"] = Array.IndexOf(new[] { "pc-confirm-demand", "pc-decline-demand", "pc-close-demand", "pc-cancel-demand" }, _cmd) + 3;
                         PushObject("demand", demand);
+                    }
+                    return;
+                case "pc-set-local-car-class":
+                case "pc-unset-local-car-class":
+                    // the model's class set here (car-class-source 1) or back to its own
+                    if (Find("car-model", "car-model-id", (string)_body["car-model-id"]) is JObject model)
+                    {
+                        if (model["own-car-class-id"] == null) model["own-car-class-id"] = model["car-class-id"];
+                        model["car-class-id"] = _cmd == "pc-set-local-car-class" ? _body["car-class-id"] : model["own-car-class-id"];
+                        model["car-class-source"] = _cmd == "pc-set-local-car-class" ? 1 : 0;
+                        PushObject("car-model", model);
                     }
                     return;
                 case "pc-take-order":
@@ -191,6 +198,10 @@ namespace TelteRioServer
                     // the caller's stored addresses, then the streets of the city whose name holds the typed pattern
                     foreach (var o in Items("phone-address").Where(o => !string.IsNullOrEmpty((string)_body["phone-number"]) && (string)o.Value["phone-id"] == (string)Find("phone", "number", (string)_body["phone-number"])?["phone-id"]
                         && ((string)o.Value["street-name"] ?? "").IndexOf((string)_body["pattern"] ?? "", StringComparison.OrdinalIgnoreCase) >= 0))
+                        _a.Item(o.Name, (JObject)o.Value);
+                    // for an organization, also the quick addresses of the city whose name or street holds the pattern
+                    foreach (var o in Items("quick-address").Where(o => !string.IsNullOrEmpty((string)_body["organization-id"]) && (string)o.Value["city-id"] == (string)_body["city-id"]
+                        && ((string)o.Value["name"] + " " + (string)o.Value["street-name"]).IndexOf((string)_body["pattern"] ?? "", StringComparison.OrdinalIgnoreCase) >= 0))
                         _a.Item(o.Name, (JObject)o.Value);
                     foreach (var o in Items("find-street").Where(o => (string)o.Value["city-id"] == (string)_body["city-id"]
                         && ((string)o.Value["street-name"]).IndexOf((string)_body["pattern"] ?? "", StringComparison.OrdinalIgnoreCase) >= 0))
@@ -224,6 +235,19 @@ namespace TelteRioServer
                 u["passwd-hash"] = pw["passwd-hash"];
                 u["passwd-salt"] = pw["passwd-salt"];
             }
+            // pc-delete-* removes the stored objects that hold every value the request names, and tells the clients
+            if (_cmd.StartsWith("pc-delete-"))
+            {
+                var fields = _body.Properties().Where(p => p.Value is JValue && !p.Name.StartsWith("_")).ToList();
+                foreach (var r in References.Properties().ToList())
+                    foreach (var i in Items(r.Name).Where(i => fields.Count > 0 && fields.All(f => (string)(i.Value[f.Name] as JValue) == (string)f.Value)).ToList())
+                        Delete(r.Name, i.Name, IdField(i.Name, (JObject)i.Value), (string)i.Value[IdField(i.Name, (JObject)i.Value)]);
+                return;
+            }
+            // a client tariff replaces the organization's one for the same city and service
+            if (_body["client-tariff"] is JObject tariff && Items("client-tariffs").Select(p => (JObject)p.Value).FirstOrDefault(c => new[] { "organization-id", "city-id", "service-type" }
+                .All(f => (string)c[f] == (string)tariff[f])) is JObject same)
+                tariff["tariff-id"] = same["tariff-id"];
             // A write that carries an object under a key the store knows (or that a command creates) stores and
             // pushes it; an object without its id is new and gets the next one. The answer's result is the
             // object's id (creates read it there).
