@@ -133,10 +133,6 @@ namespace TelteRioServer
                     Upsert("stop-list", "stop-list", entry, "stop-list-id");
                     PushObject("stop-list", entry);
                     return;
-                case "pc-delete-phone-from-stop-list":
-                    foreach (var i in Items("stop-list").Where(p => (string)p.Value["phone-id"] == (string)_body["phone-id"] && (string)p.Value["organization-id"] == (string)_body["organization-id"]).ToList())
-                        i.Parent.Remove();
-                    return;
                 case "pc-set-distribution":
                 case "pc-send-broadcast-sms":
                     Distribution(_cmd, _body, _a);
@@ -144,6 +140,34 @@ namespace TelteRioServer
                 case "pc-stop-distribution":
                     if (Find("distribution", "distribution-id", (string)_body["distribution-id"]) is JObject stopped)
                         stopped["cancel-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                    return;
+                case "pc-get-demand":
+                    // the demands delivered to the organization, in the state asked
+                    foreach (var o in Items("demand").Where(o => (string)o.Value["org-dst"] == (string)_body["org-id"]
+                        && (_body["state"] == null || (int?)o.Value["demand-state"] == (int?)_body["state"])))
+                        _a.Item(o.Name, (JObject)o.Value);
+                    return;
+                case "pc-confirm-demand":
+                case "pc-decline-demand":
+                case "pc-close-demand":
+                case "pc-cancel-demand":
+                    // 004's _ET_DemandState: Confirmed 3, NotConfirmed 4, Closed 5, Canceled 6
+                    if (Find("demand", "demand-id", (string)_body["demand-id"]) is JObject demand)
+                    {
+                        demand["demand-state"] = Array.IndexOf(new[] { "pc-confirm-demand", "pc-decline-demand", "pc-close-demand", "pc-cancel-demand" }, _cmd) + 3;
+                        PushObject("demand", demand);
+                    }
+                    return;
+                case "pc-set-local-car-class":
+                case "pc-unset-local-car-class":
+                    // the model's class set here (car-class-source 1) or back to its own
+                    if (Find("car-model", "car-model-id", (string)_body["car-model-id"]) is JObject model)
+                    {
+                        if (model["own-car-class-id"] == null) model["own-car-class-id"] = model["car-class-id"];
+                        model["car-class-id"] = _cmd == "pc-set-local-car-class" ? _body["car-class-id"] : model["own-car-class-id"];
+                        model["car-class-source"] = _cmd == "pc-set-local-car-class" ? 1 : 0;
+                        PushObject("car-model", model);
+                    }
                     return;
                 case "pc-take-order":
                     TakeOrder(_s, _body, _a);
@@ -171,7 +195,14 @@ namespace TelteRioServer
                     Route(_body, _a);
                     return;
                 case "pc-find-address":
-                    // the streets of the city whose name holds the typed pattern
+                    // the caller's stored addresses, then the streets of the city whose name holds the typed pattern
+                    foreach (var o in Items("phone-address").Where(o => !string.IsNullOrEmpty((string)_body["phone-number"]) && (string)o.Value["phone-id"] == (string)Find("phone", "number", (string)_body["phone-number"])?["phone-id"]
+                        && ((string)o.Value["street-name"] ?? "").IndexOf((string)_body["pattern"] ?? "", StringComparison.OrdinalIgnoreCase) >= 0))
+                        _a.Item(o.Name, (JObject)o.Value);
+                    // for an organization, also the quick addresses of the city whose name or street holds the pattern
+                    foreach (var o in Items("quick-address").Where(o => !string.IsNullOrEmpty((string)_body["organization-id"]) && (string)o.Value["city-id"] == (string)_body["city-id"]
+                        && ((string)o.Value["name"] + " " + (string)o.Value["street-name"]).IndexOf((string)_body["pattern"] ?? "", StringComparison.OrdinalIgnoreCase) >= 0))
+                        _a.Item(o.Name, (JObject)o.Value);
                     foreach (var o in Items("find-street").Where(o => (string)o.Value["city-id"] == (string)_body["city-id"]
                         && ((string)o.Value["street-name"]).IndexOf((string)_body["pattern"] ?? "", StringComparison.OrdinalIgnoreCase) >= 0))
                         _a.Item(o.Name, (JObject)o.Value);
@@ -204,6 +235,19 @@ namespace TelteRioServer
                 u["passwd-hash"] = pw["passwd-hash"];
                 u["passwd-salt"] = pw["passwd-salt"];
             }
+            // pc-delete-* removes the stored objects that hold every value the request names, and tells the clients
+            if (_cmd.StartsWith("pc-delete-"))
+            {
+                var fields = _body.Properties().Where(p => p.Value is JValue && !p.Name.StartsWith("_")).ToList();
+                foreach (var r in References.Properties().ToList())
+                    foreach (var i in Items(r.Name).Where(i => fields.Count > 0 && fields.All(f => (string)(i.Value[f.Name] as JValue) == (string)f.Value)).ToList())
+                        Delete(r.Name, i.Name, IdField(i.Name, (JObject)i.Value), (string)i.Value[IdField(i.Name, (JObject)i.Value)]);
+                return;
+            }
+            // a client tariff replaces the organization's one for the same city and service
+            if (_body["client-tariff"] is JObject tariff && Items("client-tariffs").Select(p => (JObject)p.Value).FirstOrDefault(c => new[] { "organization-id", "city-id", "service-type" }
+                .All(f => (string)c[f] == (string)tariff[f])) is JObject same)
+                tariff["tariff-id"] = same["tariff-id"];
             // A write that carries an object under a key the store knows (or that a command creates) stores and
             // pushes it; an object without its id is new and gets the next one. The answer's result is the
             // object's id (creates read it there).
@@ -217,6 +261,7 @@ namespace TelteRioServer
                 foreach (var p in _body.Properties().Where(p => p.Value is JValue && !p.Name.StartsWith("_")))
                     o[flat.Skip(2).Select(r => r.Split('=')).FirstOrDefault(r => r[0] == p.Name)?[1] ?? p.Name] = p.Value;
                 objects = new List<JProperty> { new JProperty(flat[0], o) };
+                if (flat[0] == "demand") { o["demand-state"] = 2; o["create-date"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); } // sent: Delivered
             }
             foreach (var p in objects)
             {
@@ -364,30 +409,55 @@ namespace TelteRioServer
         }
 
         /// <summary>
-        /// Puts an address the client sent on the order's side ("from"/"to"): by its id, by its street id and
-        /// house, as a quick address or as typed; the street, house and coordinates come from the store.
-        /// pc-take-order names the ids addr-id, street-id, quick-addr-id; pc-set-phone-address id-address, id-street, id-quick-address.
+        /// Puts an address the client sent on the order's side ("from"/"to"): one of the phone's stored addresses, by
+        /// its id, by its street id and house, as a quick address or as typed; the street, house and coordinates come
+        /// from the store. pc-take-order names the ids phone-address-id, addr-id, street-id, quick-addr-id;
+        /// pc-set-phone-address id-address, id-street, id-quick-address.
+        /// The address is kept as one of the order's phone's addresses (phone-addr-*-id), as a real server keeps it.
         /// </summary>
         private void SetAddress(JObject _order, string _side, JObject _addr)
         {
-            Func<string, string, string> id = (a, b) => (string)(_addr[a] ?? _addr[b]);
+            Func<string[], string> id = names => names.Select(n => (string)_addr[n]).FirstOrDefault(v => !string.IsNullOrEmpty(v));
             foreach (var f in new[] { "addr-{0}-id", "street-{0}-id", "quick-addr-{0}-id", "quick-addr-name-{0}", "street-socr-{0}", "latitude-{0}", "longitude-{0}",
-                "house-{0}", "building-{0}", "flat-{0}", "porch-{0}", "street-name-{0}", "addr-info-{0}" })
+                "house-{0}", "building-{0}", "flat-{0}", "porch-{0}", "street-name-{0}", "addr-info-{0}", "phone-addr-{0}-id" })
                 _order.Remove(string.Format(f, _side)); // an edited address replaces the one the order had
+            var phoneAddr = Find("phone-address", "phone-addr-id", id(new[] { "phone-address-id", "phone-addr-id" }));
             foreach (var f in new[] { "house", "building", "flat", "porch", "street-name" })
-                Copy(_addr, _order, f, f + "-" + _side);
+                Copy(phoneAddr ?? _addr, _order, f, f + "-" + _side);
             Copy(_addr, _order, "address-info", "addr-info-" + _side);
-            var found = Find("find-address", "addr-id", id("addr-id", "id-address"))
-                ?? Items("find-address").Select(p => (JObject)p.Value).FirstOrDefault(a => (string)a["street-id"] == id("street-id", "id-street") && (string)a["house"] == (string)_addr["house"])
-                ?? Find("quick-address", "quick-address-id", id("quick-addr-id", "id-quick-address"))
-                ?? Find("find-street", "street-id", id("street-id", "id-street"));
-            if (found == null) return;
-            Copy(found, _order, "addr-id", "addr-" + _side + "-id");
-            Copy(found, _order, "street-id", "street-" + _side + "-id");
-            Copy(found, _order, "quick-address-id", "quick-addr-" + _side + "-id");
-            Copy(found, _order, "name", "quick-addr-name-" + _side);
-            foreach (var f in new[] { "street-name", "street-socr", "house", "latitude", "longitude" })
-                Copy(found, _order, f, f + "-" + _side);
+            var found = phoneAddr ?? Find("find-address", "addr-id", id(new[] { "addr-id", "id-address" }))
+                ?? Items("find-address").Select(p => (JObject)p.Value).FirstOrDefault(a => (string)a["street-id"] == id(new[] { "street-id", "id-street" }) && (string)a["house"] == (string)_addr["house"])
+                ?? Find("quick-address", "quick-address-id", id(new[] { "quick-addr-id", "id-quick-address" }))
+                ?? Find("find-street", "street-id", id(new[] { "street-id", "id-street" }));
+            if (found != null)
+            {
+                Copy(found, _order, "addr-id", "addr-" + _side + "-id");
+                Copy(found, _order, "street-id", "street-" + _side + "-id");
+                Copy(found, _order, found["quick-address-id"] == null ? "quick-addr-id" : "quick-address-id", "quick-addr-" + _side + "-id");
+                Copy(found, _order, found["name"] == null ? "quick-address-name" : "name", "quick-addr-name-" + _side);
+                foreach (var f in new[] { "street-name", "street-socr", "house", "latitude", "longitude" })
+                    Copy(found, _order, f, f + "-" + _side);
+            }
+            if (string.IsNullOrEmpty((string)_order["street-name-" + _side]) && _order["quick-addr-" + _side + "-id"] == null)
+                return;
+            var phone = Phone((string)_order["phone-number"], null);
+            if (phone != null) _order["phone-id"] = phone["phone-id"];
+            Func<JObject, string> key = a => string.Join("|", new[] { "phone-id", "addr-id", "quick-addr-id", "street-name", "house" }.Select(f => (string)a[f]));
+            if (phoneAddr == null)
+            {
+                phoneAddr = new JObject { ["phone-id"] = phone?["phone-id"] };
+                foreach (var f in new[] { "addr-{0}-id=addr-id", "street-{0}-id=street-id", "quick-addr-{0}-id=quick-addr-id", "quick-addr-name-{0}=quick-address-name",
+                    "street-name-{0}=street-name", "street-socr-{0}=street-socr", "house-{0}=house", "building-{0}=building", "flat-{0}=flat", "porch-{0}=porch",
+                    "latitude-{0}=latitude", "longitude-{0}=longitude" }.Select(f => string.Format(f, _side).Split('=')))
+                    Copy(_order, phoneAddr, f[0], f[1]);
+                phoneAddr = Items("phone-address").Select(p => (JObject)p.Value).FirstOrDefault(a => key(a) == key(phoneAddr)) ?? phoneAddr;
+                if (phoneAddr["phone-addr-id"] == null)
+                {
+                    phoneAddr["phone-addr-id"] = (nextId++).ToString();
+                    Upsert("phone-address", "phone-address", phoneAddr, "phone-addr-id");
+                }
+            }
+            _order["phone-addr-" + _side + "-id"] = phoneAddr["phone-addr-id"];
         }
 
         /// <summary>The stored orders a search (pc-find-order) or an order id (pc-get-order-info) names.</summary>
