@@ -73,6 +73,24 @@ namespace Tests.Main
                 Assert.True(screen.Visible);
         }
 
+        [Fact]
+        public void AClientsCallShowsTheCallersNumber()
+        {
+            main = new FMain();
+            main.Show();
+            Application.DoEvents();
+            var phoneLine = CYVADEX.App._T_GLOBAL.ucPhoneLine;
+            CYVADEX.App._T_GLOBAL.phone = new CYVADEX.CYVADEX_Phone.MeltaFenPhone(); // as Init_Phone makes it
+            try
+            {
+                typeof(UCPhoneLine).GetMethod("add_Call", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(phoneLine, new object[] { new CYVADEX.CYVADEX_Phone.Line(null, "sip:84951112233@127.0.0.1", CYVADEX.CYVADEX_Phone.CallDirection.Incoming, false, "") });
+            }
+            finally { CYVADEX.App._T_GLOBAL.phone = null; }
+            var history = Get<DataGridView>(phoneLine, "dGV_LineHistory");
+            Assert.Equal("8-495-111-22-33 (Central office)", ((UCPhoneLine.PhoneLine)history.Rows[0].Tag).caption);
+        }
+
         private static T Get<T>(object _o, string _name)
         {
             return (T)_o.GetType().GetField(_name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_o);

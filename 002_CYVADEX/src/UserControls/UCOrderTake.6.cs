@@ -736,7 +736,7 @@ namespace CYVADEX.UserControls
 				}
 
 				// телефон есть в GTS но нет адресов - телефон-адрес
-				if ((arrItems.Count == 0) && (_etPhoneAddrType == EnumPhoneAddressType.From) && (stOrder.Phone.PhoneType == EnumPhoneType.CLIENT) && stOrder.Phone.Exist_GTSInfo)
+				if ((arrItems.Count == 0) && (_etPhoneAddrType == EnumPhoneAddressType.From) && (stOrder.Phone.PhoneType == EnumPhoneType.City) && stOrder.Phone.Exist_GTSInfo)
 				{
 					var _stAf = new _ST_AddressFilter(stOrder.Phone.Info_GTS.Address);
 					_stAf.FilterType = _ET_AddressFilterType.Phone;

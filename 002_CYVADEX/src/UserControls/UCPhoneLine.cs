@@ -314,6 +314,8 @@ namespace CYVADEX.UserControls
             CYVADEX_tB_PhoneNum.TextHint = ColumnName.CN_PDA_PROFILE_PHONE_NUMBER;
             CYVADEX_tB_PhoneNum.Name = "CYVADEX_tB_PhoneNum";
             CYVADEX_tB_PhoneNum.Width = 110;
+            // mono's tool strip gives a hosted text box its preferred width (4) even when the host is not auto-sized
+            CYVADEX_tB_PhoneNum.MinimumSize = new Size(110, 0);
             var ctr = new ToolStripControlHost(CYVADEX_tB_PhoneNum, App._T_Options.DB_ACTION_ORDER_SET_IDLE_TIME.sCaption)
                           {
                               Alignment = ToolStripItemAlignment.Right,
@@ -348,6 +350,8 @@ namespace CYVADEX.UserControls
             transfNumber.TextChanged += new EventHandler(CYVADEX_tB_PhoneNum_TextChanged);
             transfNumber.TextHint = ColumnName.CN_PDA_PROFILE_PHONE_NUMBER;
             transfNumber.Width = 110;
+            // mono's tool strip gives a hosted text box its preferred width (4) even when the host is not auto-sized
+            transfNumber.MinimumSize = new Size(110, 0);
             transfNumber.PhList = ListPhoneNumberPattern.getList(ListOffice.CurrentOffice.Organization.TownId, ListOffice.CurrentOffice.Organization.CityId);
             transfNumber.PhList.Sort(new PhonePatternComparer());
 
@@ -1591,10 +1595,10 @@ namespace CYVADEX.UserControls
                             {
                                 ePhoneType = phonePattern.PhoneType;
                             }
-                            // Only CLIENT and SYSTEM numbers are checked against contractor
+                            // Only City and Cell (client) numbers are checked against contractor
                             // phones. A match sets bTransfer, which later makes the call a Barter
                             // call and skips the driver lookup.
-                            if (ePhoneType == EnumPhoneType.CLIENT || ePhoneType == EnumPhoneType.SYSTEM)
+                            if (ePhoneType == EnumPhoneType.City || ePhoneType == EnumPhoneType.Cell)
                             {
                                 // client
                                 ListPhoneNumberPattern.convert_DBToPattern(_stLine.Number,
@@ -1651,7 +1655,7 @@ namespace CYVADEX.UserControls
                                     Console.WriteLine("UCPhoneLine add_call loop contractor phone = {0} мс", stopwatch.ElapsedMilliseconds);
                                 }
                             }
-                            else if (ePhoneType == EnumPhoneType.USER)
+                            else if (ePhoneType == EnumPhoneType.HardDevice)
                             {
                                 var stopwatch = new Stopwatch();
                                 if (String.IsNullOrEmpty(_stLine.orgid))
@@ -1709,10 +1713,10 @@ namespace CYVADEX.UserControls
                             sValueHRow = sValueHRow + " (" + office.Name + ")";
                         }
 
-                        // USER and GLOBAL numbers skip this check. Any other call must reach a
+                        // HardDevice (user) and GLOBAL numbers skip this check. Any other call must reach a
                         // call office of a supervised organization, or it is hung up and never
                         // shown.
-                        if (ePhoneType != EnumPhoneType.USER && ePhoneType != EnumPhoneType.GLOBAL) // check self office call
+                        if (ePhoneType != EnumPhoneType.HardDevice && ePhoneType != EnumPhoneType.GLOBAL) // check self office call
                         {
                             var bCallToCurrentTaxiSruvice = false;
                             foreach (var officeRow2 in ListOffice.Get())
@@ -2397,7 +2401,7 @@ namespace CYVADEX.UserControls
         #region Сбросить
         /// <summary>
         /// Dials the typed number. The prefix comes from the organization's client prefix, or else
-        /// its driver prefix. It is dropped unless the number matches a CLIENT or SYSTEM pattern.
+        /// its driver prefix. It is dropped unless the number matches a City or Cell pattern.
         /// </summary>
         private void tSB_Dial_Click(object sender, EventArgs e)
         {
@@ -2432,7 +2436,7 @@ namespace CYVADEX.UserControls
                                                                               "",
                                                                               null, out phonePattern);
                 
-                if (phonePattern == null || phonePattern.PhoneType != EnumPhoneType.CLIENT && phonePattern.PhoneType != EnumPhoneType.SYSTEM)
+                if (phonePattern == null || phonePattern.PhoneType != EnumPhoneType.City && phonePattern.PhoneType != EnumPhoneType.Cell)
                 {
                     prefix = "";
                 }
@@ -2999,7 +3003,7 @@ namespace CYVADEX.UserControls
         }
 
         /// <summary>
-        /// Clicking a history row redials it only for CLIENT, SYSTEM and USER numbers, and closes
+        /// Clicking a history row redials it only for City, Cell and HardDevice numbers, and closes
         /// the history view first.
         /// </summary>
         private void dGV_LineHistory_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
@@ -3014,8 +3018,8 @@ namespace CYVADEX.UserControls
                         {
                             var ePhoneType = ListPhoneNumberPattern.get_PhoneType(pLine.line.Number, "", null);
 
-                            if (ePhoneType != EnumPhoneType.CLIENT && ePhoneType != EnumPhoneType.SYSTEM &&
-                                ePhoneType != EnumPhoneType.USER) return;
+                            if (ePhoneType != EnumPhoneType.City && ePhoneType != EnumPhoneType.Cell &&
+                                ePhoneType != EnumPhoneType.HardDevice) return;
                             tSB_ShowHistory.Checked = false;
                             tS_Top.Visible = true;
                             tS_Bottom.Visible = true;

@@ -886,7 +886,7 @@ namespace cyvadex.core.Enums
         , OfficeHotLine = 5     // горячая линия офиса
         , Unknown       = 99    // неозначеный
         // 002's order entry and top panel
-        , CLIENT, GLOBAL, INPHONE, OUTPHONE, OFFICE, PhoneStation, SYSTEM, USER
+        , GLOBAL, INPHONE, OUTPHONE, OFFICE, PhoneStation
     }
 
     public enum EnumQuickAddressClass
