@@ -119,13 +119,20 @@ namespace cyvadex.core.Storages
         }
 
         /// <summary>
-        /// Sends the changed phone to the server, which pushes it back.
+        /// Sends the changed phone to the server, which pushes it back; a new phone takes the ids
+        /// of that copy (its contractor lists it by its phone id).
         /// </summary>
         public static void Update(ContractorPhone _st)
         {
             if (_st == null || !IsCorrectProperty(_st) || !IsNeedUpdate(_st)) return;
             if (new PCUpdateContractorPhone { ContractorPhone = _st }.Send().ResultStatusCode != 0)
                 throw new Exception(LocalizationStrings.CommonStrings.ERROR_CONNECTION);
+            var saved = string.IsNullOrEmpty(_st.PhoneId) ? FindAll().FirstOrDefault(p => p.ContractorId == _st.ContractorId && p.Number == _st.Number) : null;
+            if (saved != null)
+            {
+                _st.Id = saved.Id;
+                _st.PhoneId = saved.PhoneId;
+            }
         }
 
         /// <summary>
