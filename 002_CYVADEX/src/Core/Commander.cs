@@ -3818,6 +3818,7 @@ namespace CYVADEX.Core
                         case "pay-config-by-organization":
                             {
                                 var st = new cyvadex.core.Data.PayConfigByOrg(item.val);
+                                cyvadex.core.Storages.ListPayConfigByOrg.Add(st);
                                 if (listOut != null)
                                 {
                                     listOut.Add(st);
@@ -4291,6 +4292,8 @@ namespace CYVADEX.Core
                             try
                             {
                                 bReconnecting = true;
+                                // the link is lost: offline until the server's session parameters say otherwise
+                                cyvadex.core.Utils.Global.IsOffline = true;
                                 CYVADEX.App.SplasherStartup.Show();
                                 while (!CYVADEX.App.SplasherStartup.Shown)
                                 {
