@@ -270,6 +270,13 @@ namespace TelteRioServer
                 if (refName == null) continue;
                 string idField = flat?[1] ?? IdField(p.Name, Items(refName).Select(i => (JObject)i.Value).FirstOrDefault() ?? o) ?? p.Name + "-id";
                 if (string.IsNullOrEmpty((string)o[idField])) o[idField] = (nextId++).ToString();
+                // a phone sent without its phone id is the stored phone of its number (or a new one)
+                if (o["phone-id"] != null && string.IsNullOrEmpty((string)o["phone-id"]) && Phone((string)o["number"], null) is JObject phone)
+                    o["phone-id"] = phone["phone-id"];
+                // a contractor lists its phones by phone id
+                if (p.Name == "contractor-phone" && Find("contractor", "contractor-id", (string)o["contractor-id"]) is JObject contractor
+                    && !((contractor["list-phone"] as JArray) ?? (JArray)(contractor["list-phone"] = new JArray())).Any(x => (string)x == (string)o["phone-id"]))
+                    ((JArray)contractor["list-phone"]).Add(o["phone-id"]);
                 _a.Result = (string)o[idField];
                 Upsert(refName, p.Name, o, idField);
                 _a.Item(p.Name, o);

@@ -76,6 +76,9 @@ namespace Tests.Main
         [Fact]
         public void AClientsCallShowsTheCallersNumber()
         {
+            // the phone patterns as the program loads them once, after its login (a test run earlier may have made the list without them)
+            Access.Refresh();
+            typeof(cyvadex.core.Storages.ListPhoneNumberPattern).GetMethod("_Refresh", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new cyvadex.core.Storages.ListPhoneNumberPattern(), null);
             main = new FMain();
             main.Show();
             Application.DoEvents();

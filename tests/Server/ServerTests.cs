@@ -96,6 +96,19 @@ namespace Tests.Server
         }
 
         [Fact]
+        public void ANewContractorPhoneGetsThePhoneOfItsNumber()
+        {
+            var phone = new ContractorPhone { ContractorId = "1", Number = "74951234567", LastName = "Petrov", FirstName = "Petr" };
+            try
+            {
+                ListContractorPhone.Update(phone);
+                Assert.NotEqual("", phone.PhoneId);
+                Assert.Equal("74951234567", ListContractorPhone.Find("1", phone.PhoneId).Number);
+            }
+            finally { ListContractorPhone.RemoveAll(); } // the list is the program's: other tests start without it
+        }
+
+        [Fact]
         public void TheDriverOrderCountReportCountsTheStoredOrdersOfItsPeriod()
         {
             var rows = new System.Collections.Generic.List<object>();
