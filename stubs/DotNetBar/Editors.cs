@@ -209,6 +209,17 @@ namespace DevComponents.Editors.DateTimeAdv
             }
         }
 
+        /// <summary>An empty text empties the input (as AllowEmptyState lets it), other text is read as a date.</summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                if (string.IsNullOrWhiteSpace(value) && AllowEmptyState) ValueObject = null;
+                else base.Text = value;
+            }
+        }
+
         public object ValueObject
         {
             get { return IsEmpty ? null : (object)base.Value; }

@@ -70,6 +70,11 @@ namespace cyvadex.core.Data
             Name = st.Name;
         }
 
+        public override string ToString()
+        {
+            return Name;
+        }
+
         public override BaseObject CopyOf()
         {
             var st = new _ST_PayConfig();
