@@ -12,7 +12,10 @@ namespace cyvadex.core.Commands
         [JsonProperty("office-phone")]
         public OfficePhone OfficePhone { get; set; }
 
-        public PCBeginOfficePhone() { }
-        public PCBeginOfficePhone(string json) : base(json) { }
+        /// <summary>
+        /// The new phone's id comes back as a string result (ListOfficePhone.Create reads it).
+        /// </summary>
+        public PCBeginOfficePhone() { ResultType = EnumCommandResultType.String; }
+        public PCBeginOfficePhone(string json) : base(json) { ResultType = EnumCommandResultType.String; }
     }
 }

@@ -25,6 +25,11 @@ namespace cyvadex.core.Data
             Name = st.Name;
         }
 
+        public override string ToString()
+        {
+            return Name;
+        }
+
         public override BaseObject CopyOf()
         {
             var st = new CarType();
