@@ -34,8 +34,9 @@ namespace cyvadex.core.Data
         [JsonProperty("quick-addr-id")]
         public string QuickId { get; set; } = "";
 
+        // a quick address's name is the address's name (_ST_AddressFilter copies Name and shows QuickName)
         [JsonProperty("quick-addr-name")]
-        public string QuickName { get; set; } = "";
+        public string QuickName { get { return sName; } set { sName = value ?? ""; } }
 
         [JsonProperty("quick-addr-type-id")]
         public string QuickAddressTypeId { get; set; }

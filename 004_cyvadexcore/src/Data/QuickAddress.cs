@@ -15,15 +15,17 @@ namespace cyvadex.core.Data
     {
         public override EnumDBObjectType Type => EnumDBObjectType.AddressQuick;
 
+        // a quick address is its own quick address: as an address (QuickId) it names itself
         [JsonProperty("quick-address-id")]
-        public new string Id { get { return base.Id; } set { base.Id = value; } }
+        public new string Id { get { return base.Id; } set { base.Id = value; QuickId = value; } }
 
         // the place's name: the directory edits it and lists it, so it travels with the object
         [JsonProperty("name")]
         public new string Name { get { return base.Name; } set { base.Name = value; } }
 
+        // none (null) for a quick address of every organization, as the screens test it
         [JsonProperty("organization-id")]
-        public string OrganizationId { get; set; } = "";
+        public string OrganizationId { get; set; }
 
         [JsonProperty("city-id")]
         public string CityId { get; set; } = "";
