@@ -32,6 +32,19 @@ namespace Tests.Core2
             Assert.True(copy.ChangeFlag.IsSetFlag(ChangeOrderFlag.ALERT_FLAG_ACTIVE_FOR_CLIENT));
         }
 
+        // Quick-address tariffs (job 16): a quick address the search finds, of no organization,
+        // is offered under its name and saved by its id.
+        [Fact]
+        public void AFoundQuickAddressIsOfferedByItsName()
+        {
+            var found = new QuickAddress("{\"quick-address\":{\"quick-address-id\":\"5\",\"name\":\"Central Station\",\"address-type\":2}}");
+            var offered = new _ST_AddressFilter((OrderAddress)found) { FilterType = _ET_AddressFilterType.Quick };
+
+            Assert.Null(found.OrganizationId);
+            Assert.Equal("Central Station", offered.get_AddressFrendly(null));
+            Assert.Equal("5", offered.Id);
+        }
+
         [Fact]
         public void EveryDataObjectAndCommandHasOneMemberPerJsonName()
         {
