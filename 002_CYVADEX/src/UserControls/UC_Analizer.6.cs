@@ -442,12 +442,7 @@ namespace CYVADEX.UserControls
 
                             var item = (_ST_StaffPaying)dGV[hit.ColumnIndex, hit.RowIndex].Tag; 
 
-                            var formDriverCard = new FormDriverCard(
-                                dtStart,
-                                dtEnd,
-                                item.StaffId,
-                                item.PayTypeId);
-                            formDriverCard.Show();
+                            ShowDriverCard(dtStart, dtEnd, item);
 
                         }
                         else if (dGV == dGV_AutosetDriversByOrg)
@@ -665,6 +660,20 @@ namespace CYVADEX.UserControls
             {
                 SetMode((_ET_AnalizerMode)tabControl1.SelectedTab.Tag, null);
             }
+        }
+
+        /// <summary>
+        /// The driver card holds a WPF window, which mono cannot load: only this method names it,
+        /// so the other drill-downs of the double click work without WPF.
+        /// </summary>
+        private static void ShowDriverCard(DateTime? _dtStart, DateTime? _dtEnd, _ST_StaffPaying _item)
+        {
+            var formDriverCard = new FormDriverCard(
+                _dtStart,
+                _dtEnd,
+                _item.StaffId,
+                _item.PayTypeId);
+            formDriverCard.Show();
         }
 
         #region Events

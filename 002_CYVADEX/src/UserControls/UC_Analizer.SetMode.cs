@@ -399,6 +399,13 @@ namespace CYVADEX.UserControls
                     if ((_ET_AnalizerMode)tp.Tag == etMode)
                     {
                         tabControl1.SelectedTab = tp;
+                        // Mono shows a page inserted where the selected one was taken out only when
+                        // it is selected anew (SetMode ignores the selections it makes itself).
+                        if (!tp.Visible)
+                        {
+                            tabControl1.SelectedIndex = -1;
+                            tabControl1.SelectedTab = tp;
+                        }
                         if (etMode == _ET_AnalizerMode.DriverOrderCount ||
                             etMode == _ET_AnalizerMode.OrgSellOrderCount ||
                             etMode == _ET_AnalizerMode.OrgBuyOrderCount ||
