@@ -76,6 +76,9 @@ namespace Tests.Main
         [Fact]
         public void AClientsCallShowsTheCallersNumber()
         {
+            // the rights and phone patterns of this login (loaded once, on first use, in the program)
+            Access.Refresh();
+            typeof(cyvadex.core.Storages.ListPhoneNumberPattern).GetMethod("_Refresh", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new cyvadex.core.Storages.ListPhoneNumberPattern(), null);
             main = new FMain();
             main.Show();
             Application.DoEvents();

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Data.SQLite;
 using System.Drawing;
 using System.IO;
@@ -73,6 +75,23 @@ namespace Tests.Map
             Assert.Equal("Testcity ver.1.2", manager.GetMapInfo("55").ToString());
         }
     
+
+        [Fact]
+        public void AnOrderRouteFarOffTheMapStillShowsItsMarks()
+        {
+            var view = new View();
+            var map = new MapAdapter { MapView = view };
+            map.RegisterMap(new MapFileInfo { Id = "55", Name = WriteSQLiteMap(), Key = "" });
+            // 2500 km west of the map: beyond the local units of its projection
+            var points = new List<GeoPoint> { new GeoPoint(55.75, 37.6), new GeoPoint(55.76, 37.62) };
+            map.UpdateMapData("55", MapType.VectorESM, null, new[] { new MapLabel(points[0], MarkerType.RouteStart, "A"), new MapLabel(points[1], MarkerType.RouteFinish, "B") },
+                new[] { new RouteWrap { Points = points, Type = RouteType.AllOptimalRoute } }, true);
+
+            var bitmap = new Bitmap(200, 200);
+            view.MapControl.DrawToBitmap(bitmap, new Rectangle(0, 0, 200, 200));
+            int pin = Color.FromArgb(200, 30, 30).ToArgb();
+            Assert.Contains(pin, Enumerable.Range(0, 200 * 200).Select(i => bitmap.GetPixel(i % 200, i / 200).ToArgb()));
+        }
 
         class View : IMapView
         {

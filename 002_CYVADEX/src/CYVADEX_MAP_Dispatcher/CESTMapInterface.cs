@@ -96,13 +96,14 @@ namespace CYVADEX.CYVADEX_MAP_Dispatcher
             Run(() => Update(formMap.Map.MapId, false));
         }
 
+        /// <summary>
+        /// Shows the driver's city map. No driver marks are put on the map (UpdateMapData is given
+        /// none), so no mark is picked: the map's ShowDriver would match an order mark, whose ids
+        /// are its places in the route ("0", "1", ...).
+        /// </summary>
         public static void ShowDriver(string _sDriverId, string _sCityId)
         {
-            Run(() =>
-            {
-                if (SelectCity(_sCityId))
-                    formMap.Map.ShowDriver(_sDriverId);
-            });
+            Run(() => SelectCity(_sCityId));
         }
 
         public static void ShowPoint(OrderAddress _address, string _sCityId)

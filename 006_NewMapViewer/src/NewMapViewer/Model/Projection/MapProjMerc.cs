@@ -105,10 +105,11 @@ namespace NewMapViewer.Model.Projection
                     oY = Convert.ToInt32(yW*100.0f);
                     oIsSet = true;
                 }
-                var resultX = (Convert.ToInt32(xW*100.0f) - oX)*10;
+                // A point too far from the origin for the local units overflows into the catch below.
+                var resultX = checked((Convert.ToInt32(xW*100.0f) - oX)*10);
                 // Y adds oY, while X subtracts oX. Deproject undoes this with y = -local.Y/10 -
                 // oY, so the sign convention must stay the same in both methods.
-                var resultY = (Convert.ToInt32(yW*100.0f) + oY)*10;
+                var resultY = checked((Convert.ToInt32(yW*100.0f) + oY)*10);
                 return new Point(resultX, resultY);
             }
             catch
