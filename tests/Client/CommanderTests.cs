@@ -8,6 +8,7 @@ using cyvadex.core.Commands;
 using cyvadex.core.Data;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;
+using Newtonsoft.Json.Linq;
 using TelteRioServer;
 using Xunit;
 
@@ -58,6 +59,28 @@ namespace Tests.Client
             int before = _List_Orders.FindAll().Count;
             Assert.Equal(0, Commander.Instance.action(new PCTakeOrder { CityId = "1", OrderInfo = "demo order", AddressFrom = new PhoneAddress { House = "5" } }, true));
             Assert.Equal(before + 1, _List_Orders.FindAll().Count);
+        }
+
+        // Action cost (job 16): the pay settings the server sends are kept, so a config value
+        // is named by its setting.
+        [Fact]
+        public void PayConfigsTheServerSendsNameTheConfigValues()
+        {
+            Commander.Instance.close();
+            var demo = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo.json")));
+            demo["references"]["pay-config"] = JArray.Parse("[{'pay-config-by-organization': {'config-id': '77', 'config-name': 'Order fee', 'config-class-flag': 256, 'config-level-flag': 4}}]");
+            var own = new TelteRioServer.Server(new Dispatcher(demo.ToString()));
+            try
+            {
+                Assert.True(Commander.Instance.Connect("127.0.0.1", own.Start(0)));
+                Assert.Equal(0, Login("demo"));
+                Assert.Equal(0, Commander.Instance.action(new _JSON_PCGetPayConfig(), true));
+                Assert.Equal("Order fee", new ConfigValue { ConfigId = "77" }.PayConfigName);
+            }
+            finally
+            {
+                own.Stop();
+            }
         }
 
         [Fact]
