@@ -306,7 +306,10 @@ namespace cyvadex.core.Data
 
         public string sPasswordReply { get; set; } = "";
 
-        public string prpCallsignNameFull => (CallsignName + " " + prpFullName).Trim();
+        /// <summary>
+        /// The callsign with its office (the screens put the full name after it).
+        /// </summary>
+        public string prpCallsignNameFull => prpOfficeCallsign;
 
         [JsonProperty("addr-reg_house-full")]
         public string AddrReg_HouseFull { get; set; } = "";
@@ -396,7 +399,7 @@ namespace cyvadex.core.Data
 
         public override string ToString()
         {
-            return prpCallsignNameFull;
+            return (prpCallsignNameFull + " " + prpFullName).Trim();
         }
 
         public static int CompareByCallsign(Staff _s1, Staff _s2)
