@@ -279,6 +279,8 @@ namespace TelteRioServer
                     ((JArray)contractor["list-phone"]).Add(o["phone-id"]);
                 _a.Result = (string)o[idField];
                 Upsert(refName, p.Name, o, idField);
+                // the client lists an office phone it created itself (004 ListOfficePhone.Create): that create answers the id only
+                if (_cmd == "pc-begin-office-phone") continue;
                 _a.Item(p.Name, o);
                 PushObject(p.Name, o);
             }

@@ -109,6 +109,20 @@ namespace Tests.Server
         }
 
         [Fact]
+        public void ANewOfficePhoneIsListedOnce()
+        {
+            Access.Refresh();
+            var phone = new OfficePhone { OfficeId = "1", IdCity = "1", Number = "74957778899" };
+            try
+            {
+                ListOfficePhone.Update(phone, UpdateListOfficePhoneType.Add);
+                Thread.Sleep(300); // what the server pushes is read on the link's own thread
+                Assert.Single(ListOfficePhone.FindAll(), p => p.Id == phone.Id);
+            }
+            finally { ListOfficePhone.RemoveAll(); }
+        }
+
+        [Fact]
         public void TheDriverOrderCountReportCountsTheStoredOrdersOfItsPeriod()
         {
             var rows = new System.Collections.Generic.List<object>();
