@@ -4,7 +4,7 @@ using LocalizationStrings;
 namespace CYVADEX.Forms
 {
     /// <summary>
-    /// Confirms putting a newly created order up for sale again and takes the reason; the caller
+    /// Confirms taking an order that is up for sale off sale and takes the reason; the caller
     /// sends it (_List_Orders.reset_OrderForSale).
     /// </summary>
     public class FOrderSetForSale : FormDescriptionDialog

@@ -149,9 +149,9 @@ namespace CYVADEX.Forms
 			foreach (OrderCancelType st in ListOrderCancelType.FindAll())
 			{
 				// Является только клиент (и не работал ни один водитель)
-				if (stOrder.Status == EnumOrderStatus.Accepted)
+				if (stOrder.Status == EnumOrderStatus.DriverArrive)
 				{
-					// For ClientNoshow only types "5", "6" and "7" are offered. With no callsign,
+					// For a no-show (driver arrived) only types "5", "6" and "7" are offered. With no callsign,
 					// those three and "10" are dropped. Otherwise only "6" and "7" are dropped.
 					if (st.Id == "5" || st.Id == "6" || st.Id == "7")
 						cB_Text.Items.Insert(1, st);

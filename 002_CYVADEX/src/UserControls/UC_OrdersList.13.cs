@@ -531,10 +531,10 @@ namespace CYVADEX.UserControls
 					return;
 
 				var strDescription = "";
-				// A newly created order needs a description from the dialog and goes through
-				// reset_OrderForSale. Orders in any other status go through set_OrderForSale with
-				// an empty description.
-				if (_stOrder.Status == EnumOrderStatus.Accepted)
+				// An order already put up for sale needs a description from the dialog and goes
+				// through reset_OrderForSale (taken off sale). Orders in any other status go
+				// through set_OrderForSale with an empty description.
+				if (_stOrder.Status == EnumOrderStatus.AcceptedToSale)
 				{
 					var formOrderSetForSale = new FOrderSetForSale(_stOrder);
 					if (formOrderSetForSale.ShowDialog(this) != DialogResult.Yes)
