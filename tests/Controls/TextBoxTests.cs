@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using cyvadex.core.Data;
@@ -7,14 +8,14 @@ using Xunit;
 namespace Tests.Controls
 {
     /// <summary>EST_TextBox as the order, filter, organization, phone-line and report boxes set it up,
-    /// typed into key by key (the key press mono's text box hands on).</summary>
+    /// typed into key by key (WM_CHAR, as mono's text box gets a key).</summary>
     public class TextBoxTests
     {
         class Box : EST_TextBox
         {
-            public Box(List<PhoneNumberPattern> patterns)
+            public Box(List<PhoneNumberPattern> patterns, bool overwrite = true)
             {
-                InsertKeyMode = InsertKeyMode.Overwrite;
+                InsertKeyMode = overwrite ? InsertKeyMode.Overwrite : InsertKeyMode.Default;
                 TextMaskFormat = MaskFormat.IncludePromptAndLiterals;
                 PhList = patterns;
                 new Form { Controls = { this } }.Show();
@@ -23,7 +24,11 @@ namespace Tests.Controls
 
             public string Type(string keys)
             {
-                foreach (char c in keys) OnKeyPress(new KeyPressEventArgs(c));
+                foreach (char c in keys)
+                {
+                    var m = System.Windows.Forms.Message.Create(Handle, 0x0102 /* WM_CHAR */, (IntPtr)c, IntPtr.Zero);
+                    WndProc(ref m);
+                }
                 return Text;
             }
         }
@@ -46,6 +51,16 @@ namespace Tests.Controls
             Assert.Equal("00:00", box.Text);
             box.SelectionStart = 0;
             Assert.Equal("23:59", box.Type("2359"));
+        }
+
+        // Job 6: a sum typed into FormOrderClose's price box, whose value is selected when the box
+        // is entered, replaces that value.
+        [Fact]
+        public void ATypedSumReplacesTheSelectedOne()
+        {
+            var box = new Box(null, false) { RxList = CYVADEX.App.LocalizedValues.SumRegex(null), Text = "350" };
+            box.SelectAll();
+            Assert.Equal("450", box.Type("450"));
         }
     }
 }

@@ -43,7 +43,14 @@ namespace CYVADEX.App
                 }
                 // This lets a waiting Close go ahead, since the form field is now set.
                 autoEvent.Set();
-                mySplashForm.ShowDialog();
+                // The form runs this thread's own message loop, as ShowDialog does on Windows, where
+                // it blocks only this thread's windows; mono's ShowDialog disables every form of the
+                // program, so the main form's controls could take no focus until it closed.
+                System.Windows.Forms.Application.Run(mySplashForm);
+                // The main form's active control gets the focus back, as when Windows activates
+                // the main form again; mono leaves the focus nowhere once the splash is gone.
+                if (formMain != null && formMain.IsHandleCreated)
+                    formMain.BeginInvoke(new System.Windows.Forms.MethodInvoker(() => formMain.ActiveControl?.Focus()));
             }
             catch (ThreadAbortException)
             {

@@ -21,11 +21,16 @@ namespace CYVADEX.CYVADEXControls
         }
 
         /// <summary>
-        /// The grid or one of its editing controls has the focus.
+        /// The grid or one of its editing controls is the active control of the control that holds
+        /// it (the active order list), also while a dialog or the splash has the focus.
         /// </summary>
         public bool IsActive
         {
-            get { return ContainsFocus; }
+            get
+            {
+                Control active = (Parent?.GetContainerControl() as ContainerControl)?.ActiveControl;
+                return active != null && (active == this || Contains(active));
+            }
         }
 
         private bool bEditFromCode;

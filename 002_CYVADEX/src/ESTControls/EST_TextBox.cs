@@ -521,7 +521,8 @@ namespace CYVADEX.ESTControls
                     e.Handled = true;
 
                 bool bMatch = false;
-                this.SelectionStart = this.SelectionStart > this.Text.Length ? this.Text.Length : this.SelectionStart;
+                // The selection is kept, as .NET's SelectionStart setter does (mono's drops it).
+                this.Select(Math.Min(this.SelectionStart, this.Text.Length), this.SelectionLength);
                 int sSelectionStart = this.SelectionStart;
                 string sText3 = get_DeletePathSimbols(this.Text.Substring(0, this.SelectionStart));
                 string sText4 = get_DeletePathSimbols(this.Text.Substring(this.SelectionStart + this.SelectionLength));

@@ -27,7 +27,7 @@ namespace CYVADEX.UserControls
     {
 
         /// <summary>
-        /// Fills the control from an order. Take and replace share one path, and edit has its own.
+        /// Fills the control from an order. Take and copy share one path, and edit has its own.
         /// bInit stays true until the end of this method.
         /// </summary>
         public void Init(_ET_UC_TakeOrderMode _etAction, Order _stOrder, PCZMQGetCallContext.Answer _callContext = null)
@@ -115,7 +115,7 @@ namespace CYVADEX.UserControls
             switch (_etAction)
             {
                 case _ET_UC_TakeOrderMode.New:
-                case _ET_UC_TakeOrderMode.NewFromOrder:
+                case _ET_UC_TakeOrderMode.Copy:
                     {
                         // Cleared before the Init_* calls that follow.
                         bInitService = false;
@@ -144,11 +144,11 @@ namespace CYVADEX.UserControls
 
                         EST_tB_IdleTime.Enabled = true;
 
-                        // A replaced non-advance order keeps its remaining wait in whole minutes,
+                        // A copied non-advance order keeps its remaining wait in whole minutes,
                         // counted from the DB clock to TimeTo. For example, TimeTo 10:20 and a DB
                         // time of 10:07:40 give 12.33, shown as 12. Math.Round rounds halves to
                         // even, and the value is negative once TimeTo has passed.
-                        if (_etAction == _ET_UC_TakeOrderMode.NewFromOrder && !this.stOrder.IsAdvance)
+                        if (_etAction == _ET_UC_TakeOrderMode.Copy && !this.stOrder.IsAdvance)
                         {
                             EST_tB_IdleTime.Text =
                                 ((long)Math.Round(_stOrder.TimeTo.Subtract(Clock.DBDateTime).TotalMinutes))
@@ -338,9 +338,9 @@ namespace CYVADEX.UserControls
                                 }
                             }
 
-                            // A contractor's car class overrides the order's, except on replace,
+                            // A contractor's car class overrides the order's, except on a copy,
                             // which keeps the class already on the order.
-                            if (stOrder.Tariff.Contractor.CarClassId_() != 0 && _etAction != _ET_UC_TakeOrderMode.NewFromOrder)
+                            if (stOrder.Tariff.Contractor.CarClassId_() != 0 && _etAction != _ET_UC_TakeOrderMode.Copy)
                             {
                                 stOrder.CarClassId = stOrder.Tariff.Contractor.CarClassId;
                             }

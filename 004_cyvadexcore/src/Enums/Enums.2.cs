@@ -134,8 +134,6 @@ namespace cyvadex.core.Enums
         , Copy
         // Новый заказ
         , New
-        // Новый заказ по образцу другого
-        , NewFromOrder
         // 002's order entry and top panel
         , ModalSplit, Site_NoClient, Sms, Template
     };

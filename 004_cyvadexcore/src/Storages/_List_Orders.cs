@@ -783,7 +783,7 @@ namespace cyvadex.core.Storages
 
                     break;
                 case _ET_UC_TakeOrderMode.New:
-                case _ET_UC_TakeOrderMode.NewFromOrder:
+                case _ET_UC_TakeOrderMode.Copy:
                     if (_stOrderChanged.IsAdvance)
                         if (_stOrderChanged.getRemainderTime_minut() < DL_ADVANCE_ATTENTION_EXPIRED)
                             stAlert.Append(ChangeOrderFlag.ALERT_FLAG_DATE_TIME);        // Время подачи

@@ -1,0 +1,156 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using CYVADEX.App;
+using CYVADEX.Core;
+using CYVADEX.CYVADEXControls;
+using CYVADEX.ESTControls;
+using CYVADEX.Forms;
+using CYVADEX.UserControls;
+using cyvadex.core.Commands;
+using cyvadex.core.Data;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
+using cyvadex.core.Utils;
+using TelteRioServer;
+using Xunit;
+
+namespace Tests.Orders
+{
+    /// <summary>Jobs 4, 5, 7 and 8 in the main window, after the login against the stand-in server,
+    /// as a dispatcher works the accepted list.</summary>
+    [Collection("Global")]
+    public class OrderActionsTests : IDisposable
+    {
+        private readonly TelteRioServer.Server server = new TelteRioServer.Server(new Dispatcher(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo.json"))));
+        private readonly FMain main;
+
+        public OrderActionsTests()
+        {
+            Settings.JSONServerTemp = Commander.Instance.IP = "127.0.0.1";
+            Settings.JSONPortTemp = Commander.Instance.Port = server.Start(0);
+            _T_ORACLE_CON.sLogin = "dispatcher";
+            _T_ORACLE_CON.sPassword = "demo";
+            Global.OfficeId = "1";
+            Assert.True(Commander.Instance.Connect(Commander.Instance.IP, Commander.Instance.Port));
+            Assert.Equal(0, Commander.Instance.action(new PCGetSalt { Login = _T_ORACLE_CON.sLogin }, true));
+            Assert.Equal(0, Commander.Instance.action_Login(_T_ORACLE_CON.sLogin, _T_ORACLE_CON.sPasswordHash, Global.OfficeId, out JsonCommandResult r));
+            Global.RoleId = "1";
+            Access.Refresh(); // the user's rights, read once per program start (another test may have read none)
+            _List_Orders.RemoveAll();
+            // the order lists of main windows other tests made stop following the orders (the program makes one)
+            typeof(_List_Orders).GetField("OnChange", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            main = new FMain();
+            main.Show();
+            Pump(() => _List_Orders.Find("1") != null);
+        }
+
+        public void Dispose()
+        {
+            typeof(Commander).GetEvent("evConnected").RemoveEventHandler(Commander.Instance, Delegate.CreateDelegate(typeof(_EH_JSONCommanderConnected), main, "cmd_evConnected"));
+            typeof(Commander).GetEvent("evOracleMainSessionKilled").RemoveEventHandler(Commander.Instance, Delegate.CreateDelegate(typeof(_EH_JSONCommanderConnected), main, "cmd_evOracleMainSessionKilled"));
+            _T_BorderPanel.setBorderPanel(null); // the one focus frame of the program is not disposed with this window
+            main.Dispose();
+            Commander.Instance.close();
+            _T_ORACLE_CON.ShedullerStop();
+            server.Stop();
+        }
+
+        private static T Field<T>(object _o, string _name) =>
+            (T)_o.GetType().GetField(_name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(_o);
+
+        private UC_OrdersList Accepted => Field<UC_OrdersList>(main, "ucOrder_Accepted");
+        private UCTopInfo TopInfo => Field<UCTopInfo>(main, "ucTopInfo");
+
+        private static void Pump(Func<bool> _until)
+        {
+            for (int i = 0; i < 100 && !_until(); i++) { Application.DoEvents(); Thread.Sleep(50); }
+        }
+
+        /// <summary>A new order taken as the take panel sends it, and picked in the accepted list.</summary>
+        private Order TakeAndSelect(string _phone)
+        {
+            var order = new Order { CityId = "1", OfficeCallId = "1" };
+            order.Phone.Number = _phone;
+            order.AddressFrom.ParentId = "1";
+            order.AddressFrom.AddressType = EnumAddressType.Base;
+            Assert.True(_List_Orders.action_Take(order).IsEmpty);
+            var grid = Field<CYVADEX_DataGridView>(Accepted, "dGV_Orders");
+            Accepted._Refresh();
+            grid.Focus();
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(x => ((Order)((EST_ObjectTag)x.Tag).Tag1).Id == order.Id).Cells[0];
+            Application.DoEvents();
+            return _List_Orders.Find(order.Id);
+        }
+
+        // Job 4: a copy opens the take panel with the pickup it copies (the order's stored address).
+        [Fact]
+        public void ACopyShowsThePickup()
+        {
+            var order = TakeAndSelect("5551112222");
+            order.AddressFrom.Id = "7";
+            main.SetMode(_ET_MainFormMode.CopyOrder, order);
+            Assert.Contains("Main", Field<BralaFen>(Field<UCOrderTake>(main, "ucOrderTake"), "EST_CB_Street").Text);
+        }
+
+        // Job 5: when the selected order is cancelled (its dialog and the wait splash take the focus
+        // meanwhile), the top panel shows the order selected in its place.
+        [Fact]
+        public void TheTopPanelFollowsTheSelectionWhenAnOrderIsCancelled()
+        {
+            var order = TakeAndSelect("5551112222");
+            Assert.Equal(order.Id, TopInfo.get_Order().Id);
+            var answer = new System.Windows.Forms.Timer { Interval = 300 };
+            answer.Tick += (s, e) =>
+            {
+                foreach (var form in Application.OpenForms.OfType<form_OrderCancel>().ToList())
+                {
+                    Field<ComboBox>(form, "cB_Text").SelectedIndex = 1;
+                    Field<Button>(form, "bYes").PerformClick();
+                }
+            };
+            answer.Start();
+            Accepted.make_ActionOrderCancel(order);
+            answer.Stop();
+            Pump(() => TopInfo.get_Order()?.Id == "1");
+            Assert.Equal("1", TopInfo.get_Order()?.Id);
+        }
+
+        // Job 7: an accepted order is offered the cancel types.
+        [Fact]
+        public void AnAcceptedOrderIsOfferedTheCancelTypes()
+        {
+            using (var form = new form_OrderCancel(_List_Orders.Find("1")))
+                Assert.Contains(Field<ComboBox>(form, "cB_Text").Items.Cast<object>(), x => x.ToString() == "Client refused");
+        }
+
+        // Job 8: set for sale puts an accepted order up for sale.
+        [Fact]
+        public void SetForSalePutsAnAcceptedOrderUpForSale()
+        {
+            var order = TakeAndSelect("5551112222");
+            var close = new System.Windows.Forms.Timer { Interval = 200 };
+            close.Tick += (s, e) => Application.OpenForms.OfType<FOrderSetForSale>().ToList().ForEach(x => x.Close());
+            close.Start();
+            Accepted.make_ActionOrderSetForSale(order, EnumDBAction.ORDER_SET_FOR_SALE);
+            close.Stop();
+            Pump(() => _List_Orders.Find(order.Id).Status == EnumOrderStatus.AcceptedToSale);
+            Assert.Equal(EnumOrderStatus.AcceptedToSale, _List_Orders.Find(order.Id).Status);
+        }
+
+        // Job 8: to sell, the buyer's callsign box has the focus once the wait splash is gone.
+        [Fact]
+        public void SellGivesTheCallsignBoxTheFocus()
+        {
+            var order = TakeAndSelect("5551112222");
+            Accepted.make_ActionOrderSell(order);
+            var splash = typeof(SplasherAction).GetField("mySplashThread", BindingFlags.NonPublic | BindingFlags.Static);
+            Pump(() => splash.GetValue(null) == null);
+            Pump(() => TopInfo.CYVADEX_tb_Callsign.Focused);
+            Assert.True(TopInfo.CYVADEX_tb_Callsign.Focused);
+        }
+    }
+}
