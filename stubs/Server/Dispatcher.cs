@@ -13,7 +13,7 @@ using Newtonsoft.Json.Linq;
 
 namespace TelteRioServer
 {
-    public class Dispatcher
+    public partial class Dispatcher
     {
         // Order state commands and the status (004's EnumOrderStatus) they give the order;
         // null keeps the status and only takes the fields sent.
@@ -47,8 +47,11 @@ namespace TelteRioServer
         {
             data = JObject.Parse(_json);
             // the demo orders were taken when the server started
-            foreach (var o in Items("order").Select(p => (JObject)p.Value).Where(o => o["order-dt"] == null))
+            foreach (var o in Items("order").Concat(Items("order-sale")).Select(p => (JObject)p.Value).Where(o => o["order-dt"] == null))
                 o["order-dt"] = o["last-change-status-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            // and the demo weather is today's
+            foreach (var w in Items("main-weather").Select(p => (JObject)p.Value).Where(w => w["dto"] == null))
+                w["dto"] = DateTime.Today.ToString("yyyy-MM-dd HH:mm:ss");
         }
 
         private JObject References { get { return (JObject)data["references"]; } }
@@ -118,6 +121,54 @@ namespace TelteRioServer
                     foreach (var o in Items((string)_body["ref-name"] ?? "service"))
                         _a.Item(o.Name, (JObject)o.Value);
                     return;
+                case "pc-get-phone":
+                    if (Phone((string)_body["phone-number"], null) is JObject phone)
+                        _a.Item("phone-number", phone);
+                    return;
+                case "pc-set-phone":
+                    _a.Result = (string)Phone((string)_body["phone-number-obj"]?["number"], _body["phone-number-obj"] as JObject)?["phone-id"] ?? "";
+                    return;
+                case "pc-add-phone-to-stop-list":
+                    var entry = new JObject { ["phone-id"] = _body["phone-id"], ["phone-number"] = Find("phone", "phone-id", (string)_body["phone-id"])?["number"], ["organization-id"] = _body["organization-id"] };
+                    Upsert("stop-list", "stop-list", entry, "stop-list-id");
+                    PushObject("stop-list", entry);
+                    return;
+                case "pc-set-distribution":
+                case "pc-send-broadcast-sms":
+                    Distribution(_cmd, _body, _a);
+                    return;
+                case "pc-stop-distribution":
+                    if (Find("distribution", "distribution-id", (string)_body["distribution-id"]) is JObject stopped)
+                        stopped["cancel-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                    return;
+                case "pc-get-demand":
+                    // the demands delivered to the organization, in the state asked
+                    foreach (var o in Items("demand").Where(o => (string)o.Value["org-dst"] == (string)_body["org-id"]
+                        && (_body["state"] == null || (int?)o.Value["demand-state"] == (int?)_body["state"])))
+                        _a.Item(o.Name, (JObject)o.Value);
+                    return;
+                case "pc-confirm-demand":
+                case "pc-decline-demand":
+                case "pc-close-demand":
+                case "pc-cancel-demand":
+                    // 004's _ET_DemandState: Confirmed 3, NotConfirmed 4, Closed 5, Canceled 6
+                    if (Find("demand", "demand-id", (string)_body["demand-id"]) is JObject demand)
+                    {
+                        demand["demand-state"] = Array.IndexOf(new[] { "pc-confirm-demand", "pc-decline-demand", "pc-close-demand", "pc-cancel-demand" }, _cmd) + 3;
+                        PushObject("demand", demand);
+                    }
+                    return;
+                case "pc-set-local-car-class":
+                case "pc-unset-local-car-class":
+                    // the model's class set here (car-class-source 1) or back to its own
+                    if (Find("car-model", "car-model-id", (string)_body["car-model-id"]) is JObject model)
+                    {
+                        if (model["own-car-class-id"] == null) model["own-car-class-id"] = model["car-class-id"];
+                        model["car-class-id"] = _cmd == "pc-set-local-car-class" ? _body["car-class-id"] : model["own-car-class-id"];
+                        model["car-class-source"] = _cmd == "pc-set-local-car-class" ? 1 : 0;
+                        PushObject("car-model", model);
+                    }
+                    return;
                 case "pc-take-order":
                     TakeOrder(_s, _body, _a);
                     return;
@@ -144,7 +195,14 @@ namespace TelteRioServer
                     Route(_body, _a);
                     return;
                 case "pc-find-address":
-                    // the streets of the city whose name holds the typed pattern
+                    // the caller's stored addresses, then the streets of the city whose name holds the typed pattern
+                    foreach (var o in Items("phone-address").Where(o => !string.IsNullOrEmpty((string)_body["phone-number"]) && (string)o.Value["phone-id"] == (string)Find("phone", "number", (string)_body["phone-number"])?["phone-id"]
+                        && ((string)o.Value["street-name"] ?? "").IndexOf((string)_body["pattern"] ?? "", StringComparison.OrdinalIgnoreCase) >= 0))
+                        _a.Item(o.Name, (JObject)o.Value);
+                    // for an organization, also the quick addresses of the city whose name or street holds the pattern
+                    foreach (var o in Items("quick-address").Where(o => !string.IsNullOrEmpty((string)_body["organization-id"]) && (string)o.Value["city-id"] == (string)_body["city-id"]
+                        && ((string)o.Value["name"] + " " + (string)o.Value["street-name"]).IndexOf((string)_body["pattern"] ?? "", StringComparison.OrdinalIgnoreCase) >= 0))
+                        _a.Item(o.Name, (JObject)o.Value);
                     foreach (var o in Items("find-street").Where(o => (string)o.Value["city-id"] == (string)_body["city-id"]
                         && ((string)o.Value["street-name"]).IndexOf((string)_body["pattern"] ?? "", StringComparison.OrdinalIgnoreCase) >= 0))
                         _a.Item(o.Name, (JObject)o.Value);
@@ -155,16 +213,20 @@ namespace TelteRioServer
                         _a.Item(o.Name, (JObject)o.Value);
                     return;
             }
-            // pc-get-<name> lists the store's reference of that name, where there is one
+            if (Report(_cmd, _body, _a))
+                return;
+            // pc-get-<name> lists the store's reference of that name, where there is one; an id the request
+            // names (order-id, staff-id, ...) leaves out the objects that hold another one
             if (_cmd.StartsWith("pc-get-") && References[_cmd.Substring(7)] != null)
             {
-                foreach (var o in Items(_cmd.Substring(7)))
+                var ids = _body.Properties().Where(p => p.Name.EndsWith("-id") && p.Value is JValue && !string.IsNullOrEmpty((string)p.Value)).ToList();
+                foreach (var o in Items(_cmd.Substring(7)).Where(o => ids.All(p => string.IsNullOrEmpty((string)(o.Value[p.Name] as JValue)) || (string)o.Value[p.Name] == (string)p.Value)))
                     _a.Item(o.Name, (JObject)o.Value);
                 return;
             }
             if (OrderCommands.TryGetValue(_cmd, out int? status))
             {
-                ChangeOrder(_body, status, _a);
+                ChangeOrder(_s, _body, status, _a);
                 return;
             }
             // a new password (pc-update-staff, FormChangePassword): its hash and salt replace the user's password
@@ -173,16 +235,91 @@ namespace TelteRioServer
                 u["passwd-hash"] = pw["passwd-hash"];
                 u["passwd-salt"] = pw["passwd-salt"];
             }
-            // A write that carries an object under a key the store knows: store it and push it.
-            foreach (var p in _body.Properties().Where(p => p.Value is JObject).ToList())
+            // pc-delete-* removes the stored objects that hold every value the request names, and tells the clients
+            if (_cmd.StartsWith("pc-delete-"))
             {
-                string refName = References.Properties().FirstOrDefault(r => r.Value.Any(i => ((JObject)i)[p.Name] != null))?.Name;
+                var fields = _body.Properties().Where(p => p.Value is JValue && !p.Name.StartsWith("_")).ToList();
+                foreach (var r in References.Properties().ToList())
+                    foreach (var i in Items(r.Name).Where(i => fields.Count > 0 && fields.All(f => (string)(i.Value[f.Name] as JValue) == (string)f.Value)).ToList())
+                        Delete(r.Name, i.Name, IdField(i.Name, (JObject)i.Value), (string)i.Value[IdField(i.Name, (JObject)i.Value)]);
+                return;
+            }
+            // a client tariff replaces the organization's one for the same city and service
+            if (_body["client-tariff"] is JObject tariff && Items("client-tariffs").Select(p => (JObject)p.Value).FirstOrDefault(c => new[] { "organization-id", "city-id", "service-type" }
+                .All(f => (string)c[f] == (string)tariff[f])) is JObject same)
+                tariff["tariff-id"] = same["tariff-id"];
+            // A write that carries an object under a key the store knows (or that a command creates) stores and
+            // pushes it; an object without its id is new and gets the next one. The answer's result is the
+            // object's id (creates read it there).
+            if (System.Text.RegularExpressions.Regex.IsMatch(_cmd, "^(pc-get-|get-|pc-find-|report::)")) return;
+            bool create = System.Text.RegularExpressions.Regex.IsMatch(_cmd, "^pc-(create|add|begin)-") || FlatCreates.ContainsKey(_cmd);
+            var objects = _body.Properties().Where(p => p.Value is JObject).Select(p => new JProperty(p.Name, p.Value)).ToList();
+            string[] flat = FlatCreates.TryGetValue(_cmd, out string spec) ? spec.Split(' ') : null;
+            if (flat != null)
+            {
+                var o = new JObject();
+                foreach (var p in _body.Properties().Where(p => p.Value is JValue && !p.Name.StartsWith("_")))
+                    o[flat.Skip(2).Select(r => r.Split('=')).FirstOrDefault(r => r[0] == p.Name)?[1] ?? p.Name] = p.Value;
+                objects = new List<JProperty> { new JProperty(flat[0], o) };
+                if (flat[0] == "demand") { o["demand-state"] = 2; o["create-date"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); } // sent: Delivered
+            }
+            foreach (var p in objects)
+            {
+                var o = (JObject)p.Value;
+                string refName = References.Properties().FirstOrDefault(r => r.Value.Any(i => ((JObject)i)[p.Name] != null))?.Name ?? (create ? p.Name : null);
                 if (refName == null) continue;
-                Upsert(refName, p.Name, (JObject)p.Value);
-                _a.Item(p.Name, (JObject)p.Value);
-                PushObject(p.Name, (JObject)p.Value);
+                string idField = flat?[1] ?? IdField(p.Name, Items(refName).Select(i => (JObject)i.Value).FirstOrDefault() ?? o) ?? p.Name + "-id";
+                if (string.IsNullOrEmpty((string)o[idField])) o[idField] = (nextId++).ToString();
+                _a.Result = (string)o[idField];
+                Upsert(refName, p.Name, o, idField);
+                _a.Item(p.Name, o);
+                PushObject(p.Name, o);
             }
         }
+
+        /// <summary>
+        /// An SMS distribution: its result is the number of recipients the store holds for the selection (the org's
+        /// drivers (type 0) or staff (1) of the office, the distinct client phones of a call office's orders (2, 3),
+        /// the phones listed for a broadcast); unless only counted it is stored, as pc-get-distribution lists it.
+        /// </summary>
+        private void Distribution(string _cmd, JObject _b, Answer _a)
+        {
+            int type = (int?)_b["messaging-type"] ?? 0;
+            Func<JObject, bool> staff = s => (string)s["organization-id"] == (string)_b["org-id"] && Is(_b, "driver-office-id", (string)s["office-id"]) && ((int?)s["is-dismissed"] ?? 0) == 0;
+            int count = _cmd == "pc-send-broadcast-sms" ? ((JArray)_b["phones-list"] ?? new JArray()).Count
+                : type <= 1 ? Items("staff").Select(p => (JObject)p.Value).Count(s => staff(s) && ((int?)s["is-driver"] ?? 0) == (type == 0 ? 1 : 0))
+                : Items("order").Select(p => (JObject)p.Value).Where(o => (string)o["office-call-id"] == (string)_b["office-call-id"]).Select(o => (string)o["phone-number"]).Distinct().Count();
+            _a.Result = count.ToString();
+            if (((bool?)_b["only-count"]) == true) return;
+            var d = new JObject
+            {
+                ["distribution-id"] = (nextId++).ToString(), ["organization-id"] = _b["org-id"], ["distribution-type-id"] = type, ["text"] = _b["text"],
+                ["begin-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ["sms-signature"] = _b["signature"], ["cnt-all"] = count, ["cnt-successfuly"] = 0, ["delay"] = _b["delay"] ?? 0,
+            };
+            Upsert("distribution", "distribution", d);
+        }
+
+        /// <summary>The stored phone with the number (taking the fields sent), or a new one with the next id; none for a number that is not all digits.</summary>
+        private JObject Phone(string _number, JObject _fields)
+        {
+            var phone = Find("phone", "number", _number);
+            if (phone == null && !string.IsNullOrEmpty(_number) && _number.All(char.IsDigit))
+                Upsert("phone", "phone-number", phone = new JObject { ["phone-id"] = (nextId++).ToString(), ["number"] = _number });
+            if (phone != null && _fields != null)
+                foreach (var p in _fields.Properties().Where(p => p.Value is JValue && p.Name != "phone-id" && !p.Name.StartsWith("_")))
+                    phone[p.Name] = p.Value;
+            return phone;
+        }
+
+        // Creates whose object comes as the command's own fields: the object's wrapper key, its id field and
+        // the command's names for its fields (command=object)
+        private static readonly Dictionary<string, string> FlatCreates = new Dictionary<string, string>
+        {
+            { "pc-begin-staff-rent", "staff-rent rent-id" },
+            { "pc-set-rent-cost", "rent-cost rent-cost-id cost-value=value start-dt=begin-date" },
+            { "pc-create-demand", "demand demand-id org-src-id=org-src org-dst-id=org-dst" },
+            { "pc-create-organization", "organization organization-id organization-name=name organization-callsign=callsign" },
+        };
 
         private void Login(SessionState _s, JObject _body, Answer _a)
         {
@@ -272,30 +409,55 @@ namespace TelteRioServer
         }
 
         /// <summary>
-        /// Puts an address the client sent on the order's side ("from"/"to"): by its id, by its street id and
-        /// house, as a quick address or as typed; the street, house and coordinates come from the store.
-        /// pc-take-order names the ids addr-id, street-id, quick-addr-id; pc-set-phone-address id-address, id-street, id-quick-address.
+        /// Puts an address the client sent on the order's side ("from"/"to"): one of the phone's stored addresses, by
+        /// its id, by its street id and house, as a quick address or as typed; the street, house and coordinates come
+        /// from the store. pc-take-order names the ids phone-address-id, addr-id, street-id, quick-addr-id;
+        /// pc-set-phone-address id-address, id-street, id-quick-address.
+        /// The address is kept as one of the order's phone's addresses (phone-addr-*-id), as a real server keeps it.
         /// </summary>
         private void SetAddress(JObject _order, string _side, JObject _addr)
         {
-            Func<string, string, string> id = (a, b) => (string)(_addr[a] ?? _addr[b]);
+            Func<string[], string> id = names => names.Select(n => (string)_addr[n]).FirstOrDefault(v => !string.IsNullOrEmpty(v));
             foreach (var f in new[] { "addr-{0}-id", "street-{0}-id", "quick-addr-{0}-id", "quick-addr-name-{0}", "street-socr-{0}", "latitude-{0}", "longitude-{0}",
-                "house-{0}", "building-{0}", "flat-{0}", "porch-{0}", "street-name-{0}", "addr-info-{0}" })
+                "house-{0}", "building-{0}", "flat-{0}", "porch-{0}", "street-name-{0}", "addr-info-{0}", "phone-addr-{0}-id" })
                 _order.Remove(string.Format(f, _side)); // an edited address replaces the one the order had
+            var phoneAddr = Find("phone-address", "phone-addr-id", id(new[] { "phone-address-id", "phone-addr-id" }));
             foreach (var f in new[] { "house", "building", "flat", "porch", "street-name" })
-                Copy(_addr, _order, f, f + "-" + _side);
+                Copy(phoneAddr ?? _addr, _order, f, f + "-" + _side);
             Copy(_addr, _order, "address-info", "addr-info-" + _side);
-            var found = Find("find-address", "addr-id", id("addr-id", "id-address"))
-                ?? Items("find-address").Select(p => (JObject)p.Value).FirstOrDefault(a => (string)a["street-id"] == id("street-id", "id-street") && (string)a["house"] == (string)_addr["house"])
-                ?? Find("quick-address", "quick-address-id", id("quick-addr-id", "id-quick-address"))
-                ?? Find("find-street", "street-id", id("street-id", "id-street"));
-            if (found == null) return;
-            Copy(found, _order, "addr-id", "addr-" + _side + "-id");
-            Copy(found, _order, "street-id", "street-" + _side + "-id");
-            Copy(found, _order, "quick-address-id", "quick-addr-" + _side + "-id");
-            Copy(found, _order, "name", "quick-addr-name-" + _side);
-            foreach (var f in new[] { "street-name", "street-socr", "house", "latitude", "longitude" })
-                Copy(found, _order, f, f + "-" + _side);
+            var found = phoneAddr ?? Find("find-address", "addr-id", id(new[] { "addr-id", "id-address" }))
+                ?? Items("find-address").Select(p => (JObject)p.Value).FirstOrDefault(a => (string)a["street-id"] == id(new[] { "street-id", "id-street" }) && (string)a["house"] == (string)_addr["house"])
+                ?? Find("quick-address", "quick-address-id", id(new[] { "quick-addr-id", "id-quick-address" }))
+                ?? Find("find-street", "street-id", id(new[] { "street-id", "id-street" }));
+            if (found != null)
+            {
+                Copy(found, _order, "addr-id", "addr-" + _side + "-id");
+                Copy(found, _order, "street-id", "street-" + _side + "-id");
+                Copy(found, _order, found["quick-address-id"] == null ? "quick-addr-id" : "quick-address-id", "quick-addr-" + _side + "-id");
+                Copy(found, _order, found["name"] == null ? "quick-address-name" : "name", "quick-addr-name-" + _side);
+                foreach (var f in new[] { "street-name", "street-socr", "house", "latitude", "longitude" })
+                    Copy(found, _order, f, f + "-" + _side);
+            }
+            if (string.IsNullOrEmpty((string)_order["street-name-" + _side]) && _order["quick-addr-" + _side + "-id"] == null)
+                return;
+            var phone = Phone((string)_order["phone-number"], null);
+            if (phone != null) _order["phone-id"] = phone["phone-id"];
+            Func<JObject, string> key = a => string.Join("|", new[] { "phone-id", "addr-id", "quick-addr-id", "street-name", "house" }.Select(f => (string)a[f]));
+            if (phoneAddr == null)
+            {
+                phoneAddr = new JObject { ["phone-id"] = phone?["phone-id"] };
+                foreach (var f in new[] { "addr-{0}-id=addr-id", "street-{0}-id=street-id", "quick-addr-{0}-id=quick-addr-id", "quick-addr-name-{0}=quick-address-name",
+                    "street-name-{0}=street-name", "street-socr-{0}=street-socr", "house-{0}=house", "building-{0}=building", "flat-{0}=flat", "porch-{0}=porch",
+                    "latitude-{0}=latitude", "longitude-{0}=longitude" }.Select(f => string.Format(f, _side).Split('=')))
+                    Copy(_order, phoneAddr, f[0], f[1]);
+                phoneAddr = Items("phone-address").Select(p => (JObject)p.Value).FirstOrDefault(a => key(a) == key(phoneAddr)) ?? phoneAddr;
+                if (phoneAddr["phone-addr-id"] == null)
+                {
+                    phoneAddr["phone-addr-id"] = (nextId++).ToString();
+                    Upsert("phone-address", "phone-address", phoneAddr, "phone-addr-id");
+                }
+            }
+            _order["phone-addr-" + _side + "-id"] = phoneAddr["phone-addr-id"];
         }
 
         /// <summary>The stored orders a search (pc-find-order) or an order id (pc-get-order-info) names.</summary>
@@ -323,10 +485,14 @@ namespace TelteRioServer
             return max > 0 ? found.Take(max) : found;
         }
 
-        private void ChangeOrder(JObject _b, int? _status, Answer _a)
+        private void ChangeOrder(SessionState _s, JObject _b, int? _status, Answer _a)
         {
             string id = (string)(_b["order-id"] ?? _b["id-order"]);  // pc-structured-change-order names it id-order
             var order = Find("order", "order-id", id);
+            // an order another organization has up for sale becomes one of the store's orders when bought
+            var sale = Find("order-sale", "order-id", id);
+            if (order == null && sale != null)
+                Upsert("order", "order", order = (JObject)sale.DeepClone());
             if (order == null)
             {
                 _a.Fail("Order " + id + " not found");
@@ -336,7 +502,11 @@ namespace TelteRioServer
             {
                 order["order-status-id"] = _status.Value;
                 order["last-change-status-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                // who cancelled or closed it (the dispatcher-action report counts them)
+                if (_status == 99) order["user-cancel-order-id"] = _s.User?["user-id"];
+                if (_status == 100) order["close-user-id"] = _s.User?["user-id"];
             }
+            if (_status == 12) order["org-buyer-id"] = Find("office", "office-id", _s.OfficeId)?["organization-id"];
             if (_status == 1) { order.Remove("driver-shift-id"); order.Remove("callsign-name"); }
             var driver = Find("staff", "staff-id", (string)_b["driver-id"]);
             if (driver != null && _status == 2)
@@ -352,6 +522,25 @@ namespace TelteRioServer
                     order[p.Name] = p.Value;
             _a.Item("order", order);
             PushObject("order", order);
+            // an order set for sale (AcceptedToSale) is offered to the other organizations as an order-sale,
+            // which leaves the sale list when the order's status changes again
+            if ((int?)order["order-status-id"] == 13)
+            {
+                sale = (JObject)order.DeepClone();
+                sale["org-seller-id"] = order["org-id"];
+                Upsert("order-sale", "order-sale", sale, "order-id");
+                PushObject("order-sale", sale);
+            }
+            else if (sale != null)
+                Delete("order-sale", "order-sale", "order-id", id);
+        }
+
+        /// <summary>Removes the stored objects whose field holds the id and tells the clients (obj-del).</summary>
+        private void Delete(string _refName, string _key, string _field, string _id)
+        {
+            foreach (var i in Items(_refName).Where(p => p.Name == _key && (string)p.Value[_field] == _id).Select(p => p.Parent).ToList())
+                i.Remove();
+            pushes.Add(new JObject { ["obj-del"] = new JObject { ["obj-name"] = _key, ["ids"] = new JArray(_id) } }.ToString(Formatting.None) + "\n");
         }
 
         // pc-structured-change-order's parts ("<part>/<field>") and the order's fields they change
@@ -428,19 +617,19 @@ namespace TelteRioServer
             return string.IsNullOrEmpty(_value) ? null : Items(_refName).Select(p => (JObject)p.Value).FirstOrDefault(o => (string)o[_field] == _value);
         }
 
-        private static string IdOf(string _key, JObject _o)
+        /// <summary>The name of the object's id field: "<key>-id", "id" or its first "...-id" field.</summary>
+        private static string IdField(string _key, JObject _o)
         {
-            var p = _o.Property(_key + "-id") ?? _o.Property("id") ?? _o.Properties().FirstOrDefault(x => x.Name.EndsWith("-id"));
-            return p == null ? null : (string)p.Value;
+            return (_o.Property(_key + "-id") ?? _o.Property("id") ?? _o.Properties().FirstOrDefault(x => x.Name.EndsWith("-id")))?.Name;
         }
 
-        /// <summary>Adds the object to the reference, or replaces the one with its id.</summary>
-        private void Upsert(string _refName, string _key, JObject _o)
+        /// <summary>Adds the object to the reference, or replaces the one with its id (in _idField, or the one IdField names).</summary>
+        private void Upsert(string _refName, string _key, JObject _o, string _idField = null)
         {
             var list = References[_refName] as JArray;
             if (list == null) References[_refName] = list = new JArray();
-            string id = IdOf(_key, _o);
-            var old = list.Children<JObject>().FirstOrDefault(i => i[_key] is JObject x && id != null && IdOf(_key, x) == id);
+            string field = _idField ?? IdField(_key, _o), id = field == null ? null : (string)_o[field];
+            var old = list.Children<JObject>().FirstOrDefault(i => i[_key] is JObject x && !string.IsNullOrEmpty(id) && (string)x[field] == id);
             if (old != null) old[_key] = _o;
             else list.Add(new JObject { [_key] = _o });
         }
@@ -471,6 +660,8 @@ namespace TelteRioServer
             public void Item(string _key, JObject _o)
             {
                 var copy = (JObject)_o.DeepClone();
+                foreach (var p in copy.Properties().Where(p => p.Value.Type == JTokenType.Null).ToList())
+                    p.Remove(); // a value the store does not hold is left out
                 copy["_CID_"] = cid;
                 text.Append(new JObject { [_key] = copy }.ToString(Formatting.None)).Append('\n');
             }

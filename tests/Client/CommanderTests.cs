@@ -1,11 +1,14 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using CYVADEX.App;
 using CYVADEX.Core;
 using cyvadex.core.Commands;
 using cyvadex.core.Data;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;
+using Newtonsoft.Json.Linq;
 using TelteRioServer;
 using Xunit;
 
@@ -51,11 +54,74 @@ namespace Tests.Client
         {
             Assert.Equal(0, Login("demo"));
             Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.Staff), true));
-            Assert.Equal("101", ListStaff.Get().Find("2").CallsignName);
+            Assert.Equal("101", ListStaff.Get().Find("12").CallsignName);
 
             int before = _List_Orders.FindAll().Count;
             Assert.Equal(0, Commander.Instance.action(new PCTakeOrder { CityId = "1", OrderInfo = "demo order", AddressFrom = new PhoneAddress { House = "5" } }, true));
             Assert.Equal(before + 1, _List_Orders.FindAll().Count);
+        }
+
+        // Action cost (job 16): the pay settings the server sends are kept, so a config value
+        // is named by its setting.
+        [Fact]
+        public void PayConfigsTheServerSendsNameTheConfigValues()
+        {
+            Commander.Instance.close();
+            var demo = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo.json")));
+            demo["references"]["pay-config"] = JArray.Parse("[{'pay-config-by-organization': {'config-id': '77', 'config-name': 'Order fee', 'config-class-flag': 256, 'config-level-flag': 4}}]");
+            var own = new TelteRioServer.Server(new Dispatcher(demo.ToString()));
+            try
+            {
+                Assert.True(Commander.Instance.Connect("127.0.0.1", own.Start(0)));
+                Assert.Equal(0, Login("demo"));
+                Assert.Equal(0, Commander.Instance.action(new _JSON_PCGetPayConfig(), true));
+                Assert.Equal("Order fee", new ConfigValue { ConfigId = "77" }.PayConfigName);
+            }
+            finally
+            {
+                own.Stop();
+            }
+        }
+
+        [Fact]
+        public void AChangedPasswordIsTheOneTheSessionLogsInWithAgain()
+        {
+            Assert.Equal(0, Login("demo"));
+            Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.Staff), true));
+            using (var form = new CYVADEX.Forms.FormChangePassword())
+            {
+                foreach (var box in new[] { "textBoxX_Password:demo", "textBoxX_PasswordNew:new1", "textBoxX_PasswordNewReplay:new1" })
+                    ((System.Windows.Forms.Control)form.GetType().GetField(box.Split(':')[0], BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text = box.Split(':')[1];
+                // the "password changed" message box is closed as soon as it shows
+                var closer = new System.Windows.Forms.Timer { Interval = 200 };
+                closer.Tick += (o, e) => { foreach (var f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f != form).ToList()) f.Close(); };
+                closer.Start();
+                form.GetType().GetMethod("bOk_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                closer.Stop();
+            }
+            // a reconnect's login (FMain.cmd_evConnected): the salt, then the hash of the session's password
+            Assert.Equal(0, Commander.Instance.action(new PCGetSalt { Login = "dispatcher" }, true));
+            JsonCommandResult r;
+            Assert.Equal(0, Commander.Instance.action_Login("dispatcher", _T_ORACLE_CON.sPasswordHash, "1", out r));
+        }
+
+        private static bool Within(int _seconds, Func<bool> _condition)
+        {
+            for (var end = DateTime.Now.AddSeconds(_seconds); DateTime.Now < end; System.Threading.Thread.Sleep(100))
+                if (_condition()) return true;
+            return false;
+        }
+
+        [Fact]
+        public void ALostServerShowsOfflineAndIsReconnectedWhenBackOnItsPort()
+        {
+            Assert.Equal(0, Login("demo"));
+            Assert.False(Global.IsOffline);
+            server.Stop();
+            Assert.True(Within(10, () => Global.IsOffline));
+            server.Start(Commander.Instance.Port);
+            Assert.True(Within(20, () => Commander.Instance.ConnectionState == System.Data.ConnectionState.Open && Login("demo") == 0));
+            Assert.False(Global.IsOffline);
         }
     }
 }

@@ -51,11 +51,11 @@ namespace Tests.Cyvadex
                     Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.Order), true));
                     var row = grid.Rows.Cast<DataGridViewRow>().Single();
                     Assert.Equal("1", ((Order)((EST_ObjectTag)row.Tag).Tag1).Id);
-                    Assert.StartsWith("Main st.", ((Cell)row.Cells[_T_Options.CN_ORDER_ADDRESS_FROM.Name].Value).sText);
+                    Assert.StartsWith("st. Main", ((Cell)row.Cells[_T_Options.CN_ORDER_ADDRESS_FROM.Name].Value).sText);
                     Assert.NotNull(grid.Columns[_T_Options.CN_ORDER_STATE_1.Name]);
 
                     // a driver set on the order moves it to the driver-set list
-                    Assert.Equal(0, Commander.Instance.action(new _JSON_PCSetDriver { OrderId = "1", DriverId = "2" }, true));
+                    Assert.Equal(0, Commander.Instance.action(new _JSON_PCSetDriver { OrderId = "1", DriverId = "12" }, true));
                     Assert.Empty(grid.Rows);
                     Assert.Contains(Grid(driverSet).Rows.Cast<DataGridViewRow>(), x => ((Order)((EST_ObjectTag)x.Tag).Tag1).Id == "1");
                 }

@@ -6,6 +6,7 @@ using Xunit;
 
 namespace Tests.Forms
 {
+    [Collection("Global")]
     public class DemandFormTests
     {
         // Demands (job 13): confirming a demand with fines is refused while the fines together
@@ -20,6 +21,21 @@ namespace Tests.Forms
 
             fine.Text = "1200";
             Assert.False(ok.Enabled);
+        }
+
+        // Client card (job 13): a client is saved without an e-mail (none given is not a wrong
+        // one); a wrong one is refused.
+        [Fact]
+        public void ClientCardSavesWithoutAnEmail()
+        {
+            if (cyvadex.core.Utils.Global.Commander == null) cyvadex.core.Utils.Global.Commander = new Tests.Screens.PropertyScreenTests.EmptyServer();
+            var form = new FormClientCard(null);
+            var save = form.Controls.Find("button_Save", true).Single();
+            form.Controls.Find("textBox_ClientFirstName", true).Single().Text = "Ivan";
+            Assert.True(save.Enabled);
+
+            form.Controls.Find("textBox_ClientEmail", true).Single().Text = "ivan@";
+            Assert.False(save.Enabled);
         }
     }
 }

@@ -442,12 +442,7 @@ namespace CYVADEX.UserControls
 
                             var item = (_ST_StaffPaying)dGV[hit.ColumnIndex, hit.RowIndex].Tag; 
 
-                            var formDriverCard = new FormDriverCard(
-                                dtStart,
-                                dtEnd,
-                                item.StaffId,
-                                item.PayTypeId);
-                            formDriverCard.Show();
+                            ShowDriverCard(dtStart, dtEnd, item);
 
                         }
                         else if (dGV == dGV_AutosetDriversByOrg)
@@ -503,9 +498,9 @@ namespace CYVADEX.UserControls
             var formMain = TopLevelControl != null && TopLevelControl.GetType() == typeof(FMain) ? (FMain)TopLevelControl : null;
             if (formMain != null)
             {
-                // This assumes the dock manager always returns a UC_UserControlPW for Top and Left
+                // This assumes the dock manager always returns a UC_UserControlPW for Right and Left
                 // when the top-level form is FMain.
-                var ucPW = (UC_UserControlPW)formMain.oDockManager.Get(ET_Align.Top);
+                var ucPW = (UC_UserControlPW)formMain.oDockManager.Get(ET_Align.Right);
                 if (ucPW.Visible)
                     ucPW._Close(sender, e);
                 ucPW = (UC_UserControlPW)formMain.oDockManager.Get(ET_Align.Left);
@@ -665,6 +660,20 @@ namespace CYVADEX.UserControls
             {
                 SetMode((_ET_AnalizerMode)tabControl1.SelectedTab.Tag, null);
             }
+        }
+
+        /// <summary>
+        /// The driver card holds a WPF window, which mono cannot load: only this method names it,
+        /// so the other drill-downs of the double click work without WPF.
+        /// </summary>
+        private static void ShowDriverCard(DateTime? _dtStart, DateTime? _dtEnd, _ST_StaffPaying _item)
+        {
+            var formDriverCard = new FormDriverCard(
+                _dtStart,
+                _dtEnd,
+                _item.StaffId,
+                _item.PayTypeId);
+            formDriverCard.Show();
         }
 
         #region Events
