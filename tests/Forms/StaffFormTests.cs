@@ -6,7 +6,9 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using cyvadex.core.Commands;
 using cyvadex.core.Data;
+using cyvadex.core.Enums;
 using cyvadex.core.Interfaces;
+using cyvadex.core.Storages;
 using cyvadex.core.Utils;
 using CYVADEX.Forms;
 using Xunit;
@@ -52,6 +54,37 @@ namespace Tests.Forms
                 Assert.Equal("1", sent.StaffDismissTypeId);
                 Assert.Equal("moved away", sent.DismissInfo);
                 Assert.True(sent.DismissWithCar);
+                form.Dispose();
+            }
+            finally
+            {
+                Global.Commander = old;
+            }
+        }
+
+        // Staff directory (job 11): leaving the category combo rebuilds the list only when its
+        // choice changed; rebuilding moves the focus, which validates the combo again.
+        [Fact]
+        public void LeavingTheCategoryComboRebuildsTheListOnce()
+        {
+            var old = Global.Commander;
+            Global.Commander = new RecordingServer();
+            try
+            {
+                ListOffice.Get().Add("{\"office-id\":\"1\",\"city-id\":\"1\",\"organization-id\":\"1\"}");
+                ListAllowableCity.Get().Add(new City { Id = "1", CityName = "Town" });
+                ListOrganization.Get().Add(new Organization { Id = "1", CityId = "1" });
+                Global.OfficeId = "1";
+                var form = new FObjectProperty(EnumDBObjectType.Staff);
+                var flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                var combo = (ToolStripComboBox)typeof(FObjectProperty).GetField("tsiCB", flags).GetValue(form);
+                var list = typeof(FObjectProperty).GetField("ucObjectList", flags);
+                var validated = typeof(FObjectProperty).GetMethod("tsiCB_Validated", flags);
+                combo.SelectedIndex = 0;
+                validated.Invoke(form, new object[] { combo, EventArgs.Empty });
+                var built = list.GetValue(form);
+                validated.Invoke(form, new object[] { combo, EventArgs.Empty });
+                Assert.Same(built, list.GetValue(form));
                 form.Dispose();
             }
             finally

@@ -46,6 +46,8 @@ namespace CYVADEX.Forms
         private bool bModified;
 
         private bool bLeaving;
+        // The item each filter combo last filtered by (see tsiCB_Validated).
+        private readonly Dictionary<object, object> dFilteredBy = new Dictionary<object, object>();
         private bool bCorrect = true;
         private bool bExistOrder;
 
@@ -1105,6 +1107,11 @@ namespace CYVADEX.Forms
         /// </summary>
         private void tsiCB_Validated(object sender, EventArgs e)
         {
+            // Only a changed choice is applied: rebuilding the list moves the focus, which
+            // validates the combo again, and that must not rebuild it once more.
+            object oFiltered;
+            if (dFilteredBy.TryGetValue(sender, out oFiltered) && Equals(oFiltered, ((ToolStripComboBox)sender).SelectedItem))
+                return;
             tSB_Control_Click(sender, EventArgs.Empty);
         }
 
@@ -2127,6 +2134,8 @@ namespace CYVADEX.Forms
                 switch (oAction.ActionType)
                 {
                     case ET_ActionType.Filter:
+                        if (sender is ToolStripComboBox)
+                            dFilteredBy[sender] = ((ToolStripComboBox)sender).SelectedItem;
                         if (sender == tsiCB_country)
                         {
                             if (SelectedCountry == null) return;
