@@ -42,6 +42,15 @@ namespace Tests.Controls
             Assert.Equal("495-777-88-99", new Box(new List<PhoneNumberPattern> { new PhoneNumberPattern("1", 1, "Phone", "^[0-9]{10}$", "[0-9]{1,10}", "000-000-00-00", "-") }).Type("4957778899"));
         }
 
+        // Job 21 (the phone line's number to dial): a number that outgrows the city pattern's mask
+        // into the long distance one, and a last digit mistyped and erased.
+        [Fact]
+        public void ANumberToDialIsTypedAcrossPatterns()
+        {
+            var box = new Box(new List<PhoneNumberPattern> { new PhoneNumberPattern("3", 1, "City", "^[0-9]{7}$", "[0-9]{1,7}", "000-00-00", "-"), new PhoneNumberPattern("2", 1, "Phone", "^8[0-9]{10}$", "8[0-9]{0,10}", "0-000-000-00-00", "-") }, false);
+            Assert.Equal("8-495-111-22-33", box.Type("84951112234\b3"));
+        }
+
         // Jobs 5 and 14: a time box (the extended filter's, the reports') starts at its "00:00" and
         // a time typed over it from the start is that time.
         [Fact]

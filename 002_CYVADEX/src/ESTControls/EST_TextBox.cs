@@ -323,6 +323,10 @@ namespace CYVADEX.ESTControls
                     Mask = "";
                     base.Text = value;
                 }
+                // A text set into a mask leaves the caret after its last character, as .NET's
+                // MaskedTextBox does (mono's leaves it at 0).
+                if (Mask.Length > 0)
+                    SelectionStart = MaskedTextProvider.LastAssignedPosition + 1;
             }
         }
 
@@ -493,6 +497,9 @@ namespace CYVADEX.ESTControls
                 // Back пропускаем
                 if (e.KeyChar == (char)8)
                 {
+                    // mono's masked box erases on the key press (.NET's on the key down)
+                    if (Mask.Length > 0)
+                        base.OnKeyPress(e);
                     return;
                 }
 
