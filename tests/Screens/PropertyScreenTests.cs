@@ -1,7 +1,9 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using cyvadex.core.Commands;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Interfaces;
@@ -112,6 +114,53 @@ namespace Tests.Screens
             phone.Number = "74957778899";
             Assert.True(ListOfficePhone.IsModifyProperty(phone, EnumOfficePhoneProperties.Number));
             ListOfficePhone.Remove(phone);
+        }
+
+        /// <summary>Stores a contractor phone sent to it under new ids, as the server answers.</summary>
+        class PhoneSavingServer : ICommander
+        {
+            public int action(BaseCommand _cmdVal, bool _bForeground, delegate_JSON_ActionResult _fnCallback, out JsonCommandResult cmdRes)
+            {
+                var sent = (_cmdVal as PCUpdateContractorPhone)?.ContractorPhone;
+                if (sent != null) ListContractorPhone.Add(new ContractorPhone { Id = "cp8", PhoneId = "p8", ContractorId = sent.ContractorId, Number = sent.Number, LastName = sent.LastName });
+                cmdRes = null;
+                return 0;
+            }
+            public int action(BaseCommand _cmdVal, bool _bForeground) { return 0; }
+            public int action(BaseCommand _cmdVal, bool _bForeground, out JsonCommandResult cmdRes) { cmdRes = null; return 0; }
+            public int action(BaseCommand _cmdVal, bool _bForeground, delegate_JSON_ActionResult _fnCallback) { return 0; }
+            public JavaServerInfo ServerInfo => null;
+            public string LocalSchema { get; set; }
+            public Task<CommanderResult> AsyncAction(BaseCommand _cmdVal, delegate_JSON_ActionResult _fnCallback = null) { throw new NotSupportedException(); }
+        }
+
+        // Contractor phones (job 11): the row a new phone was added in shows it once it is saved
+        // (UC_ContractorProperty updates the row of the saved phone by its new id).
+        [Fact]
+        public void ASavedContractorPhoneFillsItsNewRow()
+        {
+            var old = Global.Commander;
+            Global.Commander = new PhoneSavingServer();
+            try
+            {
+                var list = new UC_ObjectList(EnumDBObjectType.ContractorPhone, new ListContractorPhone(), new Contractor { Id = "c8" });
+                list._Init();
+                var phone = new ContractorPhone { ContractorId = "c8" };
+                list._NewObject(phone.Clone());
+                phone.Number = "74951234567";
+                phone.LastName = "Petrov";
+                phone.FirstName = "Petr";
+
+                ListContractorPhone.Update(phone);
+                list._Refresh(ET_ActionType.Update, phone);
+                var grid = (DataGridView)typeof(UC_ObjectList).GetField("my_dGV_ObjectList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list);
+                Assert.Equal(phone.FullName, grid.Rows[grid.RowCount - 1].Cells[CYVADEX.App._T_Options.PR_CN_PHONE_CUSTOMER_NAME].Value);
+                ListContractorPhone.Remove(phone);
+            }
+            finally
+            {
+                Global.Commander = old;
+            }
         }
     }
 }

@@ -64,7 +64,9 @@ namespace CYVADEX.UserControls
         /// A new, not yet saved object gets a row of its own, drawn like the others, and becomes
         /// the current object (_Rollback drops the row again). A list of the phones' kind (not one
         /// the server fills, ListBaseSuperb) keeps it under its empty id as the stored copy the
-        /// edited one is compared with, until saving replaces it (ListOfficePhone.Create).
+        /// edited one is compared with, until saving replaces it (ListOfficePhone.Create) or gives
+        /// it the new ids (ListContractorPhone.Update), so the row keeps that entry, not the copy
+        /// drawing puts in, and an update of the saved object finds its row.
         /// </summary>
         public void _NewObject(EST_BASE _stBase)
         {
@@ -73,8 +75,9 @@ namespace CYVADEX.UserControls
             my_dGV_ObjectList.Rows[row].Tag = _stBase;
             my_dGV_ObjectList.ClearSelection();
             my_dGV_ObjectList.Rows[row].Selected = true;
-            stCurObject = _stBase;
             _Refresh(ET_ActionType.Update, _stBase);
+            my_dGV_ObjectList.Rows[row].Tag = _stBase;
+            stCurObject = _stBase;
             _SelectionChanged?.Invoke(stCurObject);
         }
 

@@ -120,7 +120,8 @@ namespace cyvadex.core.Storages
 
         /// <summary>
         /// Sends the changed phone to the server, which pushes it back; a new phone takes the ids
-        /// of that copy (its contractor lists it by its phone id).
+        /// of that copy (its contractor lists it by its phone id), and so does the new-row entry
+        /// kept under the empty id (UC_ObjectList._NewObject), whose row then shows the phone.
         /// </summary>
         public static void Update(ContractorPhone _st)
         {
@@ -132,6 +133,10 @@ namespace cyvadex.core.Storages
             {
                 _st.Id = saved.Id;
                 _st.PhoneId = saved.PhoneId;
+                var newRow = Find("");
+                if (newRow == null) return;
+                Remove(newRow);
+                newRow.CopyOf(saved);
             }
         }
 
