@@ -158,6 +158,20 @@ namespace TelteRioServer
                         PushObject("demand", demand);
                     }
                     return;
+                case "pc-accept-fired-staff":
+                    // a dismissed employee taken back: one of the staff again, with the accept date, office and callsign sent
+                    if (Find("staff-fired", "staff-id", (string)_body["staff-id"]) is JObject fired)
+                    {
+                        fired.Parent.Parent.Remove();
+                        foreach (var f in new[] { "dismiss-date", "dismiss-type", "dismiss-info" })
+                            fired.Remove(f);
+                        fired["is-dismissed"] = 0;
+                        foreach (var f in new[] { "accept-date", "office-id", "callsign-name" })
+                            Copy(_body, fired, f, f);
+                        Upsert("staff", "staff", fired);
+                        PushObject("staff", fired);
+                    }
+                    return;
                 case "pc-set-local-car-class":
                 case "pc-unset-local-car-class":
                     // the model's class set here (car-class-source 1) or back to its own

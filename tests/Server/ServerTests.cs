@@ -123,6 +123,18 @@ namespace Tests.Server
         }
 
         [Fact]
+        public void ADismissedDriverAcceptedBackIsNoLongerDismissed()
+        {
+            try
+            {
+                ListStaff.Accept(new Staff { Id = "14" }, DateTime.Today, "1", "104");
+                Assert.False(ListStaff.Get().Find("14").IsDismissed);
+                Assert.Null(ListStaff.Get().Find("14").DismissDate);
+            }
+            finally { ListStaff.Get().Remove("14"); }
+        }
+
+        [Fact]
         public void TheDriverOrderCountReportCountsTheStoredOrdersOfItsPeriod()
         {
             var rows = new System.Collections.Generic.List<object>();
