@@ -38,6 +38,7 @@ namespace Tests.Main
             Assert.Equal(0, Commander.Instance.action(new PCGetSalt { Login = _T_ORACLE_CON.sLogin }, true));
             Assert.Equal(0, Commander.Instance.action_Login(_T_ORACLE_CON.sLogin, _T_ORACLE_CON.sPasswordHash, Global.OfficeId, out JsonCommandResult r));
             Global.RoleId = "1";
+            Global.Commander = Commander.Instance; // as FMain sets it before the rights are read
         }
 
         public void Dispose()

@@ -39,6 +39,7 @@ namespace Tests.Orders
             Assert.Equal(0, Commander.Instance.action(new PCGetSalt { Login = _T_ORACLE_CON.sLogin }, true));
             Assert.Equal(0, Commander.Instance.action_Login(_T_ORACLE_CON.sLogin, _T_ORACLE_CON.sPasswordHash, Global.OfficeId, out JsonCommandResult r));
             Global.RoleId = "1";
+            Global.Commander = Commander.Instance; // as FMain sets it before the rights are read
             Access.Refresh(); // the user's rights, read once per program start (another test may have read none)
             _List_Orders.RemoveAll();
             // the order lists of main windows other tests made stop following the orders (the program makes one)
