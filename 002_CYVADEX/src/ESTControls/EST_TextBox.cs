@@ -383,13 +383,27 @@ namespace CYVADEX.ESTControls
         protected override void OnPaintBackground(PaintEventArgs e)
         {
             base.OnPaintBackground(e);
+            DrawTextHint(e.Graphics);
+        }
+
+        protected override void WndProc(ref System.Windows.Forms.Message m)
+        {
+            base.WndProc(ref m);
+            // mono's text box paints its text area over what OnPaintBackground drew: the hint is drawn once it is painted
+            if (m.Msg == App.api.WM_PAINT)
+                using (var g = CreateGraphics())
+                    DrawTextHint(g);
+        }
+
+        void DrawTextHint(Graphics g)
+        {
             using (var drawFont = new Font(this.Font.FontFamily, this.Font.Size, System.Drawing.FontStyle.Regular))
             {
                 using (var drawBrush = new SolidBrush(System.Drawing.SystemColors.GrayText))
                 {
                     if (Text.Length == 0)
                     {
-                        e.Graphics.DrawString(TextHint, drawFont, drawBrush, new PointF(0, 0));
+                        g.DrawString(TextHint, drawFont, drawBrush, new PointF(0, 0));
 
                     }
                 }
