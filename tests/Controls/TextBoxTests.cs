@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using cyvadex.core.Data;
 using CYVADEX.ESTControls;
@@ -49,6 +51,20 @@ namespace Tests.Controls
         {
             var box = new Box(new List<PhoneNumberPattern> { new PhoneNumberPattern("3", 1, "City", "^[0-9]{7}$", "[0-9]{1,7}", "000-00-00", "-"), new PhoneNumberPattern("2", 1, "Phone", "^8[0-9]{10}$", "8[0-9]{0,10}", "0-000-000-00-00", "-") }, false);
             Assert.Equal("8-495-111-22-33", box.Type("84951112234\b3"));
+        }
+
+        // Job 3: the take price, which the top panel shows as the empty price box's hint, is seen on the screen.
+        [Fact]
+        public void AnEmptyBoxShowsItsHint()
+        {
+            var box = new Box(null) { TextHint = "350", BackColor = Color.White, Width = 80 };
+            box.Refresh();
+            using (var shot = new Bitmap(box.Width, box.Height))
+            {
+                using (var g = Graphics.FromImage(shot))
+                    g.CopyFromScreen(box.PointToScreen(Point.Empty), Point.Empty, box.Size);
+                Assert.NotEmpty(Enumerable.Range(0, box.Width * box.Height).Select(i => shot.GetPixel(i % box.Width, i / box.Width).GetBrightness()).Where(x => x > 0.2 && x < 0.8)); // grey text (not the black caret or frame)
+            }
         }
 
         // Jobs 5 and 14: a time box (the extended filter's, the reports') starts at its "00:00" and
