@@ -97,6 +97,33 @@ namespace Tests.Orders
             Assert.Contains("Main", Field<BralaFen>(Field<UCOrderTake>(main, "ucOrderTake"), "EST_CB_Street").Text);
         }
 
+        // Job 3: a new order of an organization on tariff 2.0 chooses its service level's additional services.
+        [Fact]
+        public void ANewOrderOnTariffTwoZeroChoosesAdditionalServices()
+        {
+            ListOrganization.Get().Find("1").TariffTwoZeroEnabled = true;
+            ListServiceLevelElement.Get().Add(new ServiceLevelElement { Id = "1", AddServiceAcronym = "child-seat", IdServiceLevel = "1", IdOrganization = "1", CityId = "1" });
+            try
+            {
+                main.SetMode(_ET_MainFormMode.TakeOrder, null);
+                var choose = Field<Button>(Field<UCOrderTake>(main, "ucOrderTake"), "buttonMoreAdditionalService");
+                int n = 0;
+                Pump(() => ++n > 10); // what the new order's panels post to the window is done
+                string offered = null;
+                var answer = new System.Windows.Forms.Timer { Interval = 300 };
+                answer.Tick += (s, e) => Application.OpenForms.OfType<FormChooseAdditionalService>().ToList().ForEach(x => { offered = x.Controls.OfType<DevComponents.DotNetBar.Controls.CheckBoxX>().Single().Text; x.Close(); });
+                answer.Start();
+                choose.PerformClick();
+                answer.Stop();
+                Assert.Equal("Child seat", offered);
+            }
+            finally
+            {
+                ListOrganization.Get().Find("1").TariffTwoZeroEnabled = false;
+                ListServiceLevelElement.Get().Remove("1");
+            }
+        }
+
         // Job 5: when the selected order is cancelled (its dialog and the wait splash take the focus
         // meanwhile), the top panel shows the order selected in its place.
         [Fact]

@@ -113,7 +113,7 @@ namespace CYVADEX.UserControls
 							buttonMoreAdditionalService.Enabled = bralaFen_ServiceLevel.SelectedItemTag != null
 															 && ListServiceLevelElement.Get().Count(_serviceLevelElement => _serviceLevelElement.IdServiceLevel.Equals(stOrder.IdServiceLevel)) > 0
 															 && stOrder.IdServiceLevel != null
-							                                   && (stOrder.Status == EnumOrderStatus.Accepted 
+							                                   && (stOrder.Status == EnumOrderStatus.None 
 																   || stOrder.Status == EnumOrderStatus.WaitingForReview 
 																   || stOrder.Status == EnumOrderStatus.AcceptedAdvance
 								                                   || stOrder.Status == EnumOrderStatus.WaitingForEstimation);
@@ -128,7 +128,7 @@ namespace CYVADEX.UserControls
 								Init_AdditionalService();
 								buttonMoreAdditionalService.Enabled = bralaFen_ServiceLevel.SelectedItemTag != null
 																 && ListServiceLevelElement.Get().Count(_serviceLevelElement => _serviceLevelElement.IdServiceLevel.Equals(stOrder.IdServiceLevel)) > 0
-								                                   && (stOrder.Status == EnumOrderStatus.Accepted 
+								                                   && (stOrder.Status == EnumOrderStatus.None 
 																	   || stOrder.Status == EnumOrderStatus.WaitingForReview 
 																	   || stOrder.Status == EnumOrderStatus.AcceptedAdvance
 									                                   || stOrder.Status == EnumOrderStatus.WaitingForEstimation);
@@ -292,7 +292,7 @@ namespace CYVADEX.UserControls
 								// The level may be chosen only while the order is still editable
 								// (New, WaitingForReview, ReadyForPreorder, WaitingForEstimation)
 								// and has no contractor tariff.
-								bralaFen_ServiceLevel.Enabled = (stOrder.Status == EnumOrderStatus.Accepted
+								bralaFen_ServiceLevel.Enabled = (stOrder.Status == EnumOrderStatus.None
 																			|| stOrder.Status == EnumOrderStatus.WaitingForReview
 																			|| stOrder.Status == EnumOrderStatus.AcceptedAdvance
 																			|| stOrder.Status == EnumOrderStatus.WaitingForEstimation)

@@ -464,7 +464,7 @@ namespace CYVADEX.UserControls
             // Offered statuses.
             var f = new FormChooseAdditionalService(
                 stOrder.IdServiceLevel,
-                stOrder.Status != EnumOrderStatus.Accepted && stOrder.Status != EnumOrderStatus.AcceptedAdvance && stOrder.Status != EnumOrderStatus.FromSite && stOrder.Status != EnumOrderStatus.Offered,
+                stOrder.Status != EnumOrderStatus.None && stOrder.Status != EnumOrderStatus.AcceptedAdvance && stOrder.Status != EnumOrderStatus.FromSite && stOrder.Status != EnumOrderStatus.Offered,
                 stOrder.AdditionalServicesWithNumbers,
                 stOrder.CityId);
             if (DialogResult.OK == f.ShowDialog())

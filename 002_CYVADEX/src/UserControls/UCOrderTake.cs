@@ -237,9 +237,9 @@ namespace CYVADEX.UserControls
             EST_TB_AdditionalService.Clear();
             // Additional services can be edited only when a service level is chosen and the order
             // is new, free, redial or preorder.
-            EST_TB_AdditionalService.Enabled = (stOrder.IdServiceLevel != null) && (stOrder.Status == EnumOrderStatus.Accepted || stOrder.Status == EnumOrderStatus.Free || stOrder.Status == EnumOrderStatus._STT_ORDER_REDIAL || stOrder.Status == EnumOrderStatus.AcceptedAdvance);
+            EST_TB_AdditionalService.Enabled = (stOrder.IdServiceLevel != null) && (stOrder.Status == EnumOrderStatus.None || stOrder.Status == EnumOrderStatus.Free || stOrder.Status == EnumOrderStatus._STT_ORDER_REDIAL || stOrder.Status == EnumOrderStatus.AcceptedAdvance);
             buttonMoreAdditionalService.Visible = true;
-            buttonMoreAdditionalService.Enabled = (stOrder.IdServiceLevel != null) && (stOrder.Status == EnumOrderStatus.Accepted || stOrder.Status == EnumOrderStatus.Free || stOrder.Status == EnumOrderStatus._STT_ORDER_REDIAL || stOrder.Status == EnumOrderStatus.AcceptedAdvance);
+            buttonMoreAdditionalService.Enabled = (stOrder.IdServiceLevel != null) && (stOrder.Status == EnumOrderStatus.None || stOrder.Status == EnumOrderStatus.Free || stOrder.Status == EnumOrderStatus._STT_ORDER_REDIAL || stOrder.Status == EnumOrderStatus.AcceptedAdvance);
 
 
             if (stOrder.IdServiceLevel == null)
@@ -261,7 +261,7 @@ namespace CYVADEX.UserControls
                 // && binds tighter than ||. A null list is always filled with defaults, but an
                 // empty list is filled only for a new order. This way an operator's cleared list
                 // on an existing order stays empty.
-                if (stOrder.AdditionalServicesWithNumbers == null || !stOrder.AdditionalServicesWithNumbers.Any() && stOrder.Status == EnumOrderStatus.Accepted)
+                if (stOrder.AdditionalServicesWithNumbers == null || !stOrder.AdditionalServicesWithNumbers.Any() && stOrder.Status == EnumOrderStatus.None)
                 {
                     var list = new List<AdditionalServiceWithNumber>();
                     foreach (var serviceLevelElement in serviceLevelElementsListRequiredAndDefaultOn)

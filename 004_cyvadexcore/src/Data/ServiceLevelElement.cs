@@ -18,7 +18,7 @@ namespace cyvadex.core.Data
         public AdditionalService AdditionalService => ListAdditionalService.Get().Find(AddServiceAcronym);
 
         [JsonProperty("id-service-level")]
-        public int IdServiceLevel { get; set; }
+        public string IdServiceLevel { get; set; } = "";
 
         [JsonProperty("id-organization")]
         public string IdOrganization { get; set; } = "";
