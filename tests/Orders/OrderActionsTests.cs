@@ -66,6 +66,27 @@ namespace Tests.Orders
         private UC_OrdersList Accepted => Field<UC_OrdersList>(main, "ucOrder_Accepted");
         private UCTopInfo TopInfo => Field<UCTopInfo>(main, "ucTopInfo");
 
+        /// <summary>Counts the async void operations the program starts (a mode change sends the user shift status so),
+        /// whose ends come back through the window's messages.</summary>
+        class Operations : SynchronizationContext
+        {
+            public readonly SynchronizationContext inner = Current;
+            public int Open;
+            public override void OperationStarted() => Interlocked.Increment(ref Open);
+            public override void OperationCompleted() => Interlocked.Decrement(ref Open);
+            public override void Post(SendOrPostCallback d, object state) => inner.Post(d, state);
+        }
+
+        /// <summary>Does what the user does and pumps the window's messages until what it started has ended.</summary>
+        private static void Settled(Action _do)
+        {
+            var operations = new Operations();
+            SynchronizationContext.SetSynchronizationContext(operations);
+            _do();
+            SynchronizationContext.SetSynchronizationContext(operations.inner);
+            Pump(() => operations.Open == 0);
+        }
+
         private static void Pump(Func<bool> _until)
         {
             for (int i = 0; i < 100 && !_until(); i++) { Application.DoEvents(); Thread.Sleep(50); }
@@ -105,10 +126,8 @@ namespace Tests.Orders
             ListServiceLevelElement.Get().Add(new ServiceLevelElement { Id = "1", AddServiceAcronym = "child-seat", IdServiceLevel = "1", IdOrganization = "1", CityId = "1" });
             try
             {
-                main.SetMode(_ET_MainFormMode.TakeOrder, null);
+                Settled(() => main.SetMode(_ET_MainFormMode.TakeOrder, null));
                 var choose = Field<Button>(Field<UCOrderTake>(main, "ucOrderTake"), "buttonMoreAdditionalService");
-                int n = 0;
-                Pump(() => ++n > 10); // what the new order's panels post to the window is done
                 string offered = null;
                 var answer = new System.Windows.Forms.Timer { Interval = 300 };
                 answer.Tick += (s, e) => Application.OpenForms.OfType<FormChooseAdditionalService>().ToList().ForEach(x => { offered = x.Controls.OfType<DevComponents.DotNetBar.Controls.CheckBoxX>().Single().Text; x.Close(); });
@@ -122,6 +141,17 @@ namespace Tests.Orders
                 ListOrganization.Get().Find("1").TariffTwoZeroEnabled = false;
                 ListServiceLevelElement.Get().Remove("1");
             }
+        }
+
+        // Job 5: the number of a caller with a current order, typed into a new order, opens the filter of the caller's orders.
+        [Fact]
+        public void ACallersNumberOpensTheFilterOfItsOrders()
+        {
+            Settled(() => main.SetMode(_ET_MainFormMode.TakeOrder, null));
+            var phone = Field<EST_TextBox>(TopInfo, "CYVADEX_tb_PhoneNum");
+            phone.Text = "1112233"; // order 1's phone in the city's pattern
+            Settled(() => TopInfo.GetType().GetMethod("cyvadex_Control_ChoiceComplete", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(TopInfo, new object[] { phone, true }));
+            Assert.Equal(_ET_MainFormMode.ViewFilterOrders, main.Mode);
         }
 
         // Job 5: when the selected order is cancelled (its dialog and the wait splash take the focus

@@ -173,6 +173,7 @@ namespace cyvadex.core.Storages
         {
             var st = new OrderPhone { Number = _sNumber ?? "", CityId = _sCityId ?? "", OrganizationId = _sOrganizationId ?? "" };
             if (string.IsNullOrEmpty(_sNumber)) return st;
+            st.PhoneType = ListPhoneNumberPattern.get_PhoneType(_sNumber, _sCityId, ListOrganization.Get().Find(_sOrganizationId));
             Global.Commander.action(new PCGetPhone { PhoneNumber = _sNumber }, true, _obj =>
             {
                 var l = _obj as List<object>;
