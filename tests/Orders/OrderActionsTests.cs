@@ -185,6 +185,22 @@ namespace Tests.Orders
                 Assert.Contains(Field<ComboBox>(form, "cB_Text").Items.Cast<object>(), x => x.ToString() == "Client refused");
         }
 
+        // Job 9: an accepted order's menu opens the order's messages.
+        [Fact]
+        public void TheOrderMenuOpensTheOrdersMessages()
+        {
+            TakeAndSelect("5551112222");
+            var item = Field<ContextMenuStrip>(Accepted, "_contextMenu").Items.Cast<ToolStripItem>().Single(x => (x.Tag as EST_ObjectTag)?.Tag1 == _T_Options.DB_ACTION_SET_MESSAGE);
+            bool opened = false;
+            var close = new System.Windows.Forms.Timer { Interval = 300 };
+            close.Tick += (s, e) => Application.OpenForms.OfType<FormMessageList>().ToList().ForEach(x => { opened = true; x.Close(); });
+            close.Start();
+            Assert.True(item.Available);
+            Settled(() => item.PerformClick());
+            close.Stop();
+            Assert.True(opened);
+        }
+
         // Job 8: set for sale puts an accepted order up for sale.
         [Fact]
         public void SetForSalePutsAnAcceptedOrderUpForSale()

@@ -1462,7 +1462,7 @@ namespace CYVADEX.App
             );
 
             DB_ACTION_SET_MESSAGE = new _ST_Action(
-                EnumDBAction.MESSAGE_SET,
+                EnumDBAction.MESSAGE_GET,
                 LocalizationStrings.DBActionAndStatus.DB_ACTION_SET_MESSAGE,
                 Keys.None,
                 CYVADEX.Properties.Resources.letter30x20
