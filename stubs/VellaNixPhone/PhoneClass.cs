@@ -89,6 +89,9 @@ namespace VellaNix
                 dialled.Answered();
                 return dialled;
             }
+            // an INVITE carries the Call-ID of its call: a message sent without one gets its own
+            if ((sipMessage ?? "").IndexOf("Call-ID:", StringComparison.OrdinalIgnoreCase) < 0)
+                sipMessage += "\r\nCall-ID: " + Guid.NewGuid().ToString("N") + "@127.0.0.1\r\n";
             Call call = calls.AddCall();
             call.Incoming(remoteAddress);
             Raise(() => OnIncomingCall?.Invoke(call, new SipSignal(sipMessage ?? "")));

@@ -638,7 +638,8 @@ namespace CYVADEX.UserControls
                     }
 
                     tSB_Transfer.Visible = IsEnableTransfer();
-                    tSB_BasicTransfer.Visible = IsEnableBasicTransfer();
+                    // enabled with its visibility: under mono the number box's TextChanged reads the text with its prompts
+                    tSB_BasicTransfer.Visible = tSB_BasicTransfer.Enabled = IsEnableBasicTransfer();
                     for (int i = 0; i < dGV_Line.Rows.Count; i++)
                     {
                         update_LineState((PhoneLine) dGV_Line.Rows[i].Tag);
