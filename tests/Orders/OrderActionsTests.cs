@@ -87,9 +87,10 @@ namespace Tests.Orders
             Pump(() => operations.Open == 0);
         }
 
+        /// <summary>Pumps the window's messages until the condition holds (20 s at most: a loaded machine answers and pushes slowly).</summary>
         private static void Pump(Func<bool> _until)
         {
-            for (int i = 0; i < 100 && !_until(); i++) { Application.DoEvents(); Thread.Sleep(50); }
+            for (int i = 0; i < 400 && !_until(); i++) { Application.DoEvents(); Thread.Sleep(50); }
         }
 
         /// <summary>A new order taken as the take panel sends it, and picked in the accepted list.</summary>
@@ -201,18 +202,38 @@ namespace Tests.Orders
             Assert.True(opened);
         }
 
-        // Job 8: set for sale puts an accepted order up for sale.
+        // Job 9: End in the driver-set list opens the selected order's idle time for editing.
+        [Fact]
+        public void EndEditsTheIdleTimeInTheDriverSetList()
+        {
+            var list = Field<UC_OrdersList>(main, "ucOrder_SetDriver");
+            var grid = Field<CYVADEX_DataGridView>(list, "dGV_Orders");
+            list._Refresh();
+            grid.Focus();
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(x => ((Order)((EST_ObjectTag)x.Tag).Tag1).Id == "2").Cells[0];
+            Application.DoEvents();
+            Settled(() => list.action_KeyUp(new KeyEventArgs(Keys.End)));
+            Assert.True(grid.IsCurrentCellInEditMode);
+        }
+
+        // Job 8: set for sale puts an accepted order up for sale, and F5 on it opens the form that takes it off.
         [Fact]
         public void SetForSalePutsAnAcceptedOrderUpForSale()
         {
             var order = TakeAndSelect("5551112222");
             var close = new System.Windows.Forms.Timer { Interval = 200 };
-            close.Tick += (s, e) => Application.OpenForms.OfType<FOrderSetForSale>().ToList().ForEach(x => x.Close());
+            bool opened = false;
+            close.Tick += (s, e) => Application.OpenForms.OfType<FOrderSetForSale>().ToList().ForEach(x => { opened = true; x.Close(); });
             close.Start();
             Accepted.make_ActionOrderSetForSale(order, EnumDBAction.ORDER_SET_FOR_SALE);
             close.Stop();
             Pump(() => _List_Orders.Find(order.Id).Status == EnumOrderStatus.AcceptedToSale);
             Assert.Equal(EnumOrderStatus.AcceptedToSale, _List_Orders.Find(order.Id).Status);
+            // F5's default action on it opens the form that takes it off sale
+            close.Start();
+            Accepted.make_Action(_List_Orders.Find(order.Id), _List_OrderAction.get_DefaultAction(EnumOrderStatus.AcceptedToSale));
+            close.Stop();
+            Assert.True(opened);
         }
 
         // Job 8: to sell, the buyer's callsign box has the focus once the wait splash is gone.

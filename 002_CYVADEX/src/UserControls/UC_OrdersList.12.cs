@@ -561,8 +561,8 @@ namespace CYVADEX.UserControls
                     case EnumDBAction.ORDER_SET_NO_SELL_FLAG:
                         make_ActionOrderSetNoSellFlag(_stOrder);
                         break;
-                    case EnumDBAction.ForSale_SetByOtherOffice:
-                    case EnumDBAction.ForSale_ByInternetFromSite:
+                    case EnumDBAction.ORDER_SET_FOR_SALE:
+                    case EnumDBAction.ORDER_RESET_FOR_SALE:
                         make_ActionOrderSetForSale(_stOrder, _enumDBAction);
                         break;
                 }

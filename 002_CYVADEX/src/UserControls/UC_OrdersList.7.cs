@@ -518,12 +518,12 @@ namespace CYVADEX.UserControls
                         break;
                     // ==========================================================================
                     case Keys.End:
-                        // Idle time can be set only from the two main order views. In other list
-                        // types, End does nothing.
+                        // Idle time can be set only from the two main order views (the driver-set and
+                        // working lists). In other list types, End does nothing.
                         switch (OrderListType)
                         {
-                            case _ET_OrderListType.MAIN_ORDERS_VIEW:
-                            case _ET_OrderListType.MAIN_ORDERS_VIEW2:
+                            case _ET_OrderListType.DriverAssign:
+                            case _ET_OrderListType.Execute:
                                 if (stOrder != null)
                                 {
                                     if (_List_OrderAction.check_Action(stOrder.Status, EnumDBAction.ORDER_SET_IDLE_TIME))

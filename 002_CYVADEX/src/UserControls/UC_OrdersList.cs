@@ -500,10 +500,10 @@ namespace CYVADEX.UserControls
                     _contextMenu.Items.Add(_Menu);
                     break;
 
-                // Both close-list variants fall through to one shared set of actions, so any edit
-                // here changes both lists.
-                case _ET_OrderListType.OrdersListTypeCloseSmall:
-                case _ET_OrderListType.OrdersListTypeCloseAll:
+                // Both close-list variants (the phone and the extended filter lists, which also hold
+                // closed orders) fall through to one shared set of actions, so any edit here changes both lists.
+                case _ET_OrderListType.AllByFilter:
+                case _ET_OrderListType.AllByExtFilter:
                     // The same build-time permission check. Here it runs first, so for users
                     // without the right the menu starts with the buy action instead.
                     if (Access.CheckAction(_T_Options.DB_ACTION_ORDER_SET_DRIVER.enumDBAction))

@@ -36,9 +36,8 @@ namespace cyvadex.core.Data
         All, History, Closed, Archive, archive_request, chat,
         OLT_AUTOCALL, OLT_SWAP, MyBuffer,
         Mobile, OnLine, BaseMap, WaitingOrders, TrackerWaiting,
-        OPERATING, GROUPS, GROUP, GROUP_ORDER_LINE, JOBS, MAIN_ORDERS_VIEW, MAIN_ORDERS_VIEW2,
+        OPERATING, GROUPS, GROUP, GROUP_ORDER_LINE, JOBS,
         REMAINED_ADVANCE_ORDERS, TEMPORARY_DRIVERS_ORDERS,
-        OrdersListTypeCloseSmall, OrdersListTypeCloseAll,
     }
 
     /// <summary>

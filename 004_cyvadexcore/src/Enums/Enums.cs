@@ -420,7 +420,7 @@ namespace cyvadex.core.Enums
         ORDER_ACCEPT, ORDER_NOACCEPT, ORDER_CHANGE_SERVISE, OPERATOR_LOGIN, ORDER_MOVE_SELECT, ORDER_MOVE_AUTO_SELECT,
         ORDER_PRIHV, ORDER_EXPECTED_BY_COORDINATION, ORDER_MOVE_TO_OTHER_OFFICES, ORDER_ACCEPT_CHANGE_EXEC_TIME,
         CHANGE_EXEC_TIME, ORDER_COMPLETE, ORDER_COMPLETE_CLOSED, ORDER_MOVE_TO_CONFIRM, ORDER_MOVE_TO_DISTRIBUTION,
-        ORDER_UPLIST, ForSale_SetByOtherOffice, ForSale_ByInternetFromSite, dbOrderRecallDriver, dbOrderSetForSaleAuction
+        ORDER_UPLIST, dbOrderRecallDriver, dbOrderSetForSaleAuction
         // 002's order entry and top panel
         , Creaate_Print_check_or_packing
     };
