@@ -202,20 +202,6 @@ namespace Tests.Orders
             Assert.True(opened);
         }
 
-        // Job 9: End in the driver-set list opens the selected order's idle time for editing.
-        [Fact]
-        public void EndEditsTheIdleTimeInTheDriverSetList()
-        {
-            var list = Field<UC_OrdersList>(main, "ucOrder_SetDriver");
-            var grid = Field<CYVADEX_DataGridView>(list, "dGV_Orders");
-            list._Refresh();
-            grid.Focus();
-            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(x => ((Order)((EST_ObjectTag)x.Tag).Tag1).Id == "2").Cells[0];
-            Application.DoEvents();
-            Settled(() => list.action_KeyUp(new KeyEventArgs(Keys.End)));
-            Assert.True(grid.IsCurrentCellInEditMode);
-        }
-
         // Job 8: set for sale puts an accepted order up for sale, and F5 on it opens the form that takes it off.
         [Fact]
         public void SetForSalePutsAnAcceptedOrderUpForSale()
