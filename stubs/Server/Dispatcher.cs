@@ -52,6 +52,9 @@ namespace TelteRioServer
             // and the demo weather is today's
             foreach (var w in Items("main-weather").Select(p => (JObject)p.Value).Where(w => w["dto"] == null))
                 w["dto"] = DateTime.Today.ToString("yyyy-MM-dd HH:mm:ss");
+            // the drivers' positions were last sent now
+            foreach (var l in Items("driver-location").Select(p => (JObject)p.Value).Where(l => l["loc-date"] == null))
+                l["loc-date"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
         }
 
         private JObject References { get { return (JObject)data["references"]; } }
@@ -186,6 +189,50 @@ namespace TelteRioServer
                 case "pc-take-order":
                     TakeOrder(_s, _body, _a);
                     return;
+                case "pc-get-driver-location":
+                    // the last positions of the driver's open shifts
+                    foreach (var shift in Items("driver-shift").Select(p => (JObject)p.Value).Where(d => (string)d["driver-id"] == (string)_body["driver-id"] && d["end-dt"] == null))
+                        if (Find("driver-location", "driver-shift-id", (string)shift["driver-shift-id"]) is JObject location)
+                            _a.Item("driver-location", location);
+                    return;
+                case "pc-get-message-list":
+                    // the messages of the order, of the driver (from or to him) and of the user (from or to him)
+                    foreach (var m in Items("message").Select(p => (JObject)p.Value).Where(m => Is(_body, "order-id", (string)m["order-id"])
+                        && (string.IsNullOrEmpty((string)_body["driver-id"]) || new[] { "driver-from-id", "driver-to-id" }.Any(f => (string)m[f] == (string)_body["driver-id"]))
+                        && (string.IsNullOrEmpty((string)_body["user-id"]) || new[] { "user-from-id", "user-to-id" }.Any(f => (string)m[f] == (string)_body["user-id"]))))
+                        _a.Item("message", m);
+                    return;
+                case "pc-dismiss-staff":
+                    // the employee leaves the staff for the dismissed staff, with the date, type and reason sent
+                    if (Find("staff", "staff-id", (string)_body["staff-id"]) is JObject staff)
+                    {
+                        staff.Parent.Parent.Remove();
+                        staff["is-dismissed"] = 1;
+                        Copy(_body, staff, "dismiss-date", "dismiss-date");
+                        Copy(_body, staff, "staff-dismiss-type-id", "dismiss-type");
+                        Copy(_body, staff, "dismiss-info", "dismiss-info");
+                        Upsert("staff-fired", "staff", staff);
+                        PushObject("staff", staff);
+                    }
+                    return;
+                case "pc-find-address-street":
+                    // the city's (and settlement's) streets whose name holds the pattern
+                    var streets = Items("find-street").Where(o => (string)o.Value["city-id"] == (string)_body["city-id"] && Is(_body, "settlement-id", (string)o.Value["settlement-id"])
+                        && ((string)o.Value["street-name"]).IndexOf((string)_body["pattern"] ?? "", StringComparison.OrdinalIgnoreCase) >= 0);
+                    foreach (var o in streets.Take((int?)_body["max-count"] > 0 ? (int)_body["max-count"] : int.MaxValue))
+                        _a.Item(o.Name, (JObject)o.Value);
+                    return;
+                case "pc-set-area-tariff":
+                    // each area tariff sent is stored (a new one gets an id) and pushed; the ids to unset are deleted
+                    foreach (JObject t in (JArray)_body["area-tariffs"] ?? new JArray())
+                    {
+                        if (string.IsNullOrEmpty((string)t["area-tariff-id"])) t["area-tariff-id"] = (nextId++).ToString();
+                        Upsert("area-tariff", "area-tariff", t, "area-tariff-id");
+                        PushObject("area-tariff", t);
+                    }
+                    foreach (var id in (JArray)_body["unset-area-tariff-ids"] ?? new JArray())
+                        Delete("area-tariff", "area-tariff", "area-tariff-id", (string)id);
+                    return;
                 case "pc-get-current-phone-orders":
                     _body["current-order"] = true; // the caller's orders not yet closed or cancelled
                     goto case "pc-find-order";
@@ -291,6 +338,7 @@ namespace TelteRioServer
                 if (p.Name == "contractor-phone" && Find("contractor", "contractor-id", (string)o["contractor-id"]) is JObject contractor
                     && !((contractor["list-phone"] as JArray) ?? (JArray)(contractor["list-phone"] = new JArray())).Any(x => (string)x == (string)o["phone-id"]))
                     ((JArray)contractor["list-phone"]).Add(o["phone-id"]);
+                Fill(p.Name, o);
                 _a.Result = (string)o[idField];
                 Upsert(refName, p.Name, o, idField);
                 // the client lists an office phone it created itself (004 ListOfficePhone.Create): that create answers the id only
@@ -320,6 +368,30 @@ namespace TelteRioServer
                 ["begin-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ["sms-signature"] = _b["signature"], ["cnt-all"] = count, ["cnt-successfuly"] = 0, ["delay"] = _b["delay"] ?? 0,
             };
             Upsert("distribution", "distribution", d);
+        }
+
+        /// <summary>
+        /// Fills what the server gives an object it stores: an organization phone's friendly number (the number
+        /// laid into the phone pattern it matches), a PDA profile's phone number (from its phone) and create date.
+        /// </summary>
+        private void Fill(string _key, JObject _o)
+        {
+            if (_key == "organization-phone" && string.IsNullOrEmpty((string)_o["number-frendly"]))
+                _o["number-frendly"] = Frendly((string)_o["number"]);
+            if (_key == "pda-profile")
+            {
+                if (string.IsNullOrEmpty((string)_o["phone-number"])) _o["phone-number"] = Find("phone", "phone-id", (string)_o["phone-id"])?["number"];
+                if (string.IsNullOrEmpty((string)_o["create-date"])) _o["create-date"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            }
+        }
+
+        /// <summary>The number laid into the mask of the first phone pattern whose expression it matches (each 0 a digit); else as it is.</summary>
+        private string Frendly(string _number)
+        {
+            var mask = Items("phone-mask").Select(p => p.Value).FirstOrDefault(m => System.Text.RegularExpressions.Regex.IsMatch(_number ?? "", (string)m["regex-str"] ?? "$^"));
+            if (mask == null) return _number;
+            int i = 0;
+            return new string(((string)mask["mask"]).Select(c => c == '0' && i < _number.Length ? _number[i++] : c).ToArray());
         }
 
         /// <summary>The stored phone with the number (taking the fields sent), or a new one with the next id; none for a number that is not all digits.</summary>
@@ -407,6 +479,7 @@ namespace TelteRioServer
             };
             Copy(_b, order, "city-id", "city-id");
             Copy(_b, order, "client-tariff-id", "client-tariff-id");
+            Copy(_b, order, "tariff-id", "tariff");
             Copy(_b, order, "id-service-level", "id-service-level");
             Copy(_b, order, "order-info", "info");
             Copy(_b, order, "order-time", "time");
@@ -476,7 +549,7 @@ namespace TelteRioServer
                 phoneAddr = Items("phone-address").Select(p => (JObject)p.Value).FirstOrDefault(a => key(a) == key(phoneAddr)) ?? phoneAddr;
                 if (phoneAddr["phone-addr-id"] == null)
                 {
-                    phoneAddr["phone-addr-id"] = (nextId++).ToString();
+                    phoneAddr["phone-addr-id"] = phoneAddr["phone-address-id"] = (nextId++).ToString(); // the client reads the second
                     Upsert("phone-address", "phone-address", phoneAddr, "phone-addr-id");
                 }
             }
@@ -530,7 +603,14 @@ namespace TelteRioServer
                 if (_status == 100) order["close-user-id"] = _s.User?["user-id"];
             }
             if (_status == 12) order["org-buyer-id"] = Find("office", "office-id", _s.OfficeId)?["organization-id"];
+            // a driver unset from the order (the reports of bought orders and offers list it)
+            if (_status == 1 && _b["unset-driver-type-id"] != null && order["driver-shift-id"] != null)
+            {
+                order["unset-driver-dt"] = order["last-change-status-dt"];
+                order["unset-driver-shift-id"] = order["driver-shift-id"];
+            }
             if (_status == 1) { order.Remove("driver-shift-id"); order.Remove("callsign-name"); }
+            if (_status == 2) order["last-set-driver-dt"] = order["last-change-status-dt"];
             var driver = Find("staff", "staff-id", (string)_b["driver-id"]);
             if (driver != null && _status == 2)
             {
@@ -545,6 +625,15 @@ namespace TelteRioServer
                     order[p.Name] = p.Value;
             _a.Item("order", order);
             PushObject("order", order);
+            // the driver is where he arrived (the pickup) or where he closed the order (the destination)
+            string side = _status == 3 ? "from" : _status == 100 ? "to" : null;
+            if (side != null && order["latitude-" + side] != null && Find("driver-location", "driver-shift-id", (string)order["driver-shift-id"]) is JObject location)
+            {
+                location["loc-latitude"] = order["latitude-" + side];
+                location["loc-longitude"] = order["longitude-" + side];
+                location["loc-date"] = order["last-change-status-dt"];
+                PushObject("driver-location", location);
+            }
             // an order set for sale (AcceptedToSale) is offered to the other organizations as an order-sale,
             // which leaves the sale list when the order's status changes again
             if ((int?)order["order-status-id"] == 13)
@@ -603,7 +692,7 @@ namespace TelteRioServer
                 SetAddress(_order, "to", new JObject { ["street-name"] = to });
         }
 
-        /// <summary>The route through the points in their order, straight from one to the next; its length in km.</summary>
+        /// <summary>The route through the points in their order, straight from one to the next; its length in metres (as the client reads it).</summary>
         private static void Route(JObject _b, Answer _a)
         {
             var points = ((JArray)_b["coords"] ?? new JArray()).Select(c => new { lat = (double)c["latitude"], lon = (double)c["longitude"] }).ToList();
@@ -615,7 +704,7 @@ namespace TelteRioServer
                 double h = Math.Sin(df / 2) * Math.Sin(df / 2) + Math.Cos(f1) * Math.Cos(f2) * Math.Sin(dl / 2) * Math.Sin(dl / 2);
                 km += 2 * 6371.0 * Math.Asin(Math.Sqrt(h));
             }
-            var route = new JObject { ["length"] = Math.Round(km, 3) };
+            var route = new JObject { ["length"] = Math.Round(km * 1000) };
             if (((int?)_b["need-route"] ?? 0) == 1)
                 route["coords"] = new JArray(points.Select(p => new JObject { ["latitude"] = p.lat, ["longitude"] = p.lon }));
             _a.Item("pc-route", route);

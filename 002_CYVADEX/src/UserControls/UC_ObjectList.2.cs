@@ -167,9 +167,10 @@ namespace CYVADEX.UserControls
 							my_dGV_ObjectList.Columns[_T_Options.PR_CN_STAFF_IS_OWNER_STRING].Width = _T_Options.PR_CN_STAFF_IS_OWNER_WIDTH;
 						}
 						break;
-					// The three driver types share one layout. The only differences are the order
-					// state visibility and the source of the sort.
+					// The driver types and the drivers' shifts share one layout. The only differences
+					// are the order state visibility and the source of the sort.
 					case EnumDBObjectType.Driver:
+					case EnumDBObjectType.DriverShift:
 					case EnumDBObjectType.DriverTariff:
 					case EnumDBObjectType.DriverNonShift:
 						this.Text = _T_Options.PR_CN_DRIVER_STRING;

@@ -113,11 +113,11 @@ namespace cyvadex.core.Commands
     public class PCRoute : BaseCommand
     {
         /// <summary>
-        /// route length, km 
+        /// route length, m
         /// </summary>
         private decimal iLength = 0.0M;
         /// <summary>
-        /// route length, km 
+        /// route length, m
         /// </summary>
         [JsonProperty("length")]
         public decimal Length
