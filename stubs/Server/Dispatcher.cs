@@ -480,6 +480,7 @@ namespace TelteRioServer
             Copy(_b, order, "city-id", "city-id");
             Copy(_b, order, "client-tariff-id", "client-tariff-id");
             Copy(_b, order, "tariff-id", "tariff");
+            Copy(_b, order, "id-contractor", "id-contractor");
             Copy(_b, order, "id-service-level", "id-service-level");
             Copy(_b, order, "order-info", "info");
             Copy(_b, order, "order-time", "time");

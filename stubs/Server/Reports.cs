@@ -27,13 +27,17 @@ namespace TelteRioServer
                             ["office-name"] = Find("office", "office-id", (string)d["office-id"])?["name"], ["service-id"] = g.Key.s, ["dto"] = g.Key.day,
                             ["order-count"] = g.Count(o => Status(o) != 99), ["cancel-order-count"] = g.Count(o => Status(o) == 99),
                             ["buy-order-count"] = g.Count(o => !string.IsNullOrEmpty((string)o["org-buyer-id"])),
+                            ["barter-order-count"] = g.Count(o => !string.IsNullOrEmpty((string)o["org-buyer-id"])),
+                            ["unset-driver-count"] = Period(_b).Count(o => (string)ShiftDriver((string)o["unset-driver-shift-id"])?["staff-id"] == g.Key.d && Day(o) == g.Key.day && (string)o["service"] == g.Key.s),
                             ["pay-sum"] = g.Sum(o => (decimal?)o["pay-sum"] ?? 0), ["pay-sum-orig"] = g.Sum(o => (decimal?)o["pay-sum"] ?? 0),
                             ["driver-shift-count"] = g.Select(o => (string)o["driver-shift-id"]).Distinct().Count(),
                         });
                     }
                     return true;
                 case "report::pc-get-driver-order":
-                    foreach (var o in Period(_b).Where(o => Driver(o) != null && Is(_b, "driver-id", (string)Driver(o)["staff-id"]) && Is(_b, "service-id", (string)o["service"])))
+                    // only-buy, only-barter: the orders bought from another organization
+                    foreach (var o in Period(_b).Where(o => Driver(o) != null && Is(_b, "driver-id", (string)Driver(o)["staff-id"]) && Is(_b, "service-id", (string)o["service"])
+                        && ((((int?)_b["only-buy"] ?? 0) == 0 && ((int?)_b["only-barter"] ?? 0) == 0) || !string.IsNullOrEmpty((string)o["org-buyer-id"]))))
                         _a.Item("report::driver-order", new JObject
                         {
                             ["driver-id"] = Driver(o)["staff-id"], ["order-id"] = o["order-id"], ["service-id"] = o["service"], ["phone-number"] = o["phone-number"],
@@ -84,6 +88,7 @@ namespace TelteRioServer
                             ["dto"] = g.Key.day, ["order-count"] = g.Count(), ["city-id"] = g.Key.city,
                         };
                         if (!sell) item["cancel-order-count"] = g.Count(o => Status(o) == 99);
+                        if (!sell) item["unset-driver-count"] = g.Count(o => o["unset-driver-dt"] != null);
                         _a.Item(sell ? "report::sell-order-count" : "report::buy-order-count", item);
                     }
                     return true;
@@ -91,9 +96,10 @@ namespace TelteRioServer
                 case "report::pc-get-buy-order":
                 case "report::pc-get-buy-order-unset-driver":
                 case "report::pc-get-buy-cancel-order":
-                    // the traded orders; of the bought ones also those a driver was unset from, or that were cancelled
+                    // the traded orders; of the bought ones (or of a driver's, when one is named) also those a driver
+                    // was unset from, or that were cancelled
                     bool sold = _cmd.Contains("sell"), unset = _cmd.EndsWith("unset-driver"), cancel = _cmd.EndsWith("cancel-order");
-                    foreach (var o in Traded(_b, sold).Where(o => Is(_b, sold ? "organization-buyer-id" : "organization-seller-id", Partner(o, sold)) && Is(_b, "service-id", (string)o["service"])
+                    foreach (var o in ((unset || cancel) && !string.IsNullOrEmpty((string)_b["driver-id"]) ? Period(_b) : Traded(_b, sold)).Where(o => Is(_b, sold ? "organization-buyer-id" : "organization-seller-id", Partner(o, sold)) && Is(_b, "service-id", (string)o["service"])
                         && (!unset || (o["unset-driver-dt"] != null && Is(_b, "driver-id", (string)ShiftDriver((string)o["unset-driver-shift-id"])?["staff-id"])))
                         && (!cancel || (Status(o) == 99 && Is(_b, "driver-id", (string)Driver(o)?["staff-id"])))))
                     {
@@ -259,7 +265,9 @@ namespace TelteRioServer
                             _a.Item("report::autoassign-offer-by-driver", new JObject
                             {
                                 ["order-id"] = x.o["order-id"], ["offer-status-id"] = x.accepted ? 1 : 2, ["create-dt"] = x.o["order-dt"], ["change-status-dt"] = x.dt,
-                                ["reaction"] = (int)(Dt(x.dt) - Dt(x.o["order-dt"])).TotalSeconds, ["distance"] = 0, ["description"] = x.accepted ? "" : x.o["description"],
+                                ["reaction"] = (int)(Dt(x.dt) - Dt(x.o["order-dt"])).TotalSeconds, ["distance"] = 0,
+                                // the offer's description is a JSON object in a text, as AutoassignOfferByDriver parses it
+                                ["description"] = new JObject { ["type"] = x.accepted ? "accepted" : (string)x.o["description"] ?? "declined", ["time"] = x.dt, ["callsign"] = x.d["callsign-name"] }.ToString(Newtonsoft.Json.Formatting.None),
                             });
                     else if (_cmd.EndsWith("organization"))
                         foreach (var g in offers.GroupBy(x => (string)x.d["staff-id"]))
