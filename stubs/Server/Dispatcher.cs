@@ -372,12 +372,21 @@ namespace TelteRioServer
 
         /// <summary>
         /// Fills what the server gives an object it stores: an organization phone's friendly number (the number
-        /// laid into the phone pattern it matches), a PDA profile's phone number (from its phone) and create date.
+        /// laid into the phone pattern it matches), a PDA profile's phone number (from its phone) and create date,
+        /// a contractor address's phone number and address texts.
         /// </summary>
         private void Fill(string _key, JObject _o)
         {
             if (_key == "organization-phone" && string.IsNullOrEmpty((string)_o["number-frendly"]))
                 _o["number-frendly"] = Frendly((string)_o["number"]);
+            if (_key == "contractor-address")
+            {
+                // its phone's number and its addresses as text, from the phone and the houses it names
+                if (string.IsNullOrEmpty((string)_o["phone-number"])) _o["phone-number"] = Find("phone", "phone-id", (string)_o["phone-id"])?["number"];
+                foreach (var side in new[] { "from", "to" })
+                    if (string.IsNullOrEmpty((string)_o["address-" + side]) && Find("find-address", "addr-id", (string)_o["address-" + side + "-id"]) is JObject a)
+                        _o["address-" + side] = ((string)a["street-socr"] + " " + (string)a["street-name"]).Trim() + ", " + (string)a["house"];
+            }
             if (_key == "pda-profile")
             {
                 if (string.IsNullOrEmpty((string)_o["phone-number"])) _o["phone-number"] = Find("phone", "phone-id", (string)_o["phone-id"])?["number"];

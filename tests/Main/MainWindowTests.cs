@@ -112,9 +112,10 @@ namespace Tests.Main
             var bottom = Get<UC_UserControlPW>(dock, "_panelBottom");
             Action<Keys> key = k => { typeof(FMain).GetMethod("FMain_KeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, new KeyEventArgs(k) }); Application.DoEvents(); };
 
-            // F10 the drivers' shifts, F11 the drivers (their callsigns drawn), F12 the operators
+            // F10 the drivers' shifts (listed), F11 the drivers (their callsigns drawn), F12 the operators
             key(Keys.F10);
             Assert.Equal(EnumDBObjectType.DriverShift, right._CurrentType);
+            Assert.Equal(2, Get<DataGridView>(Get<UC_ObjectList>(right._UserControl, "oObjectList"), "my_dGV_ObjectList").RowCount); // the demo's open shifts
             key(Keys.F11);
             Assert.Equal(EnumDBObjectType.Driver, right._CurrentType);
             var grid = Get<DataGridView>(Get<UC_ObjectList>(right._UserControl, "oObjectList"), "my_dGV_ObjectList");

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Diagnostics;
 using System.IO;
 using System.Net.Sockets;
@@ -132,6 +133,115 @@ namespace Tests.Server
                 Assert.Null(ListStaff.Get().Find("14").DismissDate);
             }
             finally { ListStaff.Get().Remove("14"); }
+        }
+
+        /// <summary>Waits for what the server pushes (read on the link's own thread) to come true.</summary>
+        private static void WaitFor(Func<bool> _done)
+        {
+            var sw = Stopwatch.StartNew();
+            while (!_done() && sw.ElapsedMilliseconds < 5000)
+                Thread.Sleep(50);
+        }
+
+        private static System.Collections.Generic.List<object> Answer(BaseCommand _cmd)
+        {
+            var items = new System.Collections.Generic.List<object>();
+            Assert.Equal(0, Commander.Instance.action(_cmd, true, o => items.AddRange((System.Collections.Generic.List<object>)o), out JsonCommandResult r));
+            return items;
+        }
+
+        [Fact]
+        public void ARouteComesInTheMetresAnOrdersDistanceHolds()
+        {
+            // Main 10 to Station 1, as the take panel asks it (jobs 3, 6)
+            var route = Answer(new PCGetDistance { CityId = "1", NeedRoute = 1, Coords = new[] { new GeoCoordinate { Latitude = 55.025, Longitude = 82.908 }, new GeoCoordinate { Latitude = 55.045, Longitude = 82.94 } } })
+                .OfType<PCRoute>().Single();
+            var order = new Order { Distance = route.Length };
+            Assert.Equal("3" + global::LocalizationStrings.CommonStrings.KILOMETER_BRIEF + " 17" + global::LocalizationStrings.CommonStrings.METER_BRIEF, order.DistanceFrendlyText);
+        }
+
+        [Fact]
+        public void ATakenOrderKeepsItsTariff()
+        {
+            var take = new PCTakeOrder { CityId = "1", ServiceId = "1", TariffId = "1", AddressFrom = new PhoneAddress { AddressId = "1" } };
+            Assert.Equal("1", Answer(take).OfType<Order>().Single().TariffId);
+        }
+
+        [Fact]
+        public void ADriversPositionIsAnsweredAndMovesWhereHeArrives()
+        {
+            Assert.Equal(0, Commander.Instance.action(new _JSON_PCGetDriverLocation { DriverId = "12" }, true));
+            Assert.Equal(55.031, ListDriverLocation.Find("1").Latitude);
+
+            var other = new Net(new TcpSocket(new TcpClient("127.0.0.1", port)));
+            other.sendAndWaitAnswer(PacketDataType.Text, new _JSON_PCDriverArrive { OrderId = "2", cid = 1 }.Serialize(), 10000);
+            other.socketClose();
+            WaitFor(() => ListDriverLocation.Find("1").Latitude == 55.035);
+            Assert.Equal(82.916, ListDriverLocation.Find("1").Longitude); // demo order 2's pickup
+        }
+
+        [Fact]
+        public void ADismissedDriverIsOneOfTheDismissedStaff()
+        {
+            try
+            {
+                ListStaff.Dismiss(new Staff { Id = "13" }, DateTime.Today, "1", "Moved away");
+                WaitFor(() => ListStaff.Get().Find("13")?.IsDismissed == true);
+                Assert.True(ListStaff.Get().Find("13").IsDismissed);
+                Assert.Contains(Answer(new PCGetReference(JsonReferenceType.Staff)).OfType<Staff>(), s => s.Id == "12");
+                Assert.DoesNotContain(Answer(new PCGetReference(JsonReferenceType.Staff)).OfType<Staff>(), s => s.Id == "13");
+            }
+            finally { ListStaff.Get().Remove("13"); }
+        }
+
+        [Fact]
+        public void AContractorAddressFindsItsStreetAndIsSavedWithItsPhoneAndAddresses()
+        {
+            var street = Answer(new PCFindAddressStreet { CityId = "1", Pattern = "Stat", MaxCount = 10 }).OfType<FindStreet>().Single();
+            Assert.Equal("2", street.StreetId);
+
+            var address = new _ST_ContractorAddress { ContractorId = "1", PhoneId = "3", AddressFromId = "1", AddressToId = "3" };
+            var saved = Answer(new _JSON_PCCreateContractorAddress { ContractorAddress = address }).OfType<_ST_ContractorAddress>().Single();
+            Assert.Equal("79161234567", saved.PhoneNumber_);
+            Assert.Equal("st. Main, 10", saved.AddressFrom_);
+            Assert.Equal("sq. Station, 1", saved.AddressTo_);
+        }
+
+        [Fact]
+        public void TheServerFillsANewOrganizationPhonesFriendlyNumberAndANewPDAProfilesPhone()
+        {
+            var phone = Answer(new PCCreateOrganizationPhone { OrganizationPhone = new _ST_OrganizationPhone { OrganizationId = "1", Number = "84951234567" } }).OfType<_ST_OrganizationPhone>().Single();
+            Assert.Equal("8-495-123-45-67", phone.NumberFrendly);
+
+            var profile = Answer(new PCCreatePDAProfile { PDAProfile = new PDAProfile { OrganizationId = "1", PhoneId = "1" } }).OfType<PDAProfile>().Single();
+            Assert.Equal("74951112233", profile.PhoneNumber);
+            Assert.Equal(DateTime.Today, profile.CreateDate.Value.Date);
+        }
+
+        [Fact]
+        public void AreaTariffsAreSetAndUnsetAsAList()
+        {
+            try
+            {
+                ListAreaTariff.Set(new[] { new AreaTariff { OfficeId = "1", CityId = "1", AreaFromId = "1", AreaToId = "2" }, new AreaTariff { OfficeId = "1", CityId = "1", AreaFromId = "2", AreaToId = "1" } }, null);
+                WaitFor(() => ListAreaTariff.FindAll("1").Count == 2);
+                var back = ListAreaTariff.Find("1", "1", "2", "1");
+                ListAreaTariff.Set(new AreaTariff[0], new[] { back.Id });
+                WaitFor(() => ListAreaTariff.FindAll("1").Count == 1);
+                Assert.Equal("2", ListAreaTariff.FindAll("1").Single().AreaToId);
+            }
+            finally { ListAreaTariff.Get().RemoveAll(); }
+        }
+
+        [Fact]
+        public void TheOffersReportListsTheOrdersADriverWasSetToAndUnsetFrom()
+        {
+            foreach (var cmd in new BaseCommand[] { new _JSON_PCSetDriver { OrderId = "1", DriverId = "12" }, new PCUnsetDriver { OrderId = "1", DriverId = "12", UnsetDriverTypeId = "1", Description = "car broke" } })
+                Assert.Equal(0, Commander.Instance.action(cmd, true));
+            var offers = Answer(new PCGetAutoassignOffersByDriver { DriverId = "12", BeginDate = DateTime.Today, EndDate = DateTime.Today.AddDays(1) }).OfType<CYVADEX.Reports.AutoassignOfferByDriver>().ToList();
+            var declined = Assert.Single(offers);
+            Assert.Equal(2, declined.OfferStatusId);
+            Assert.Equal("car broke", declined.DescriptionObj.Type);
         }
 
         [Fact]
