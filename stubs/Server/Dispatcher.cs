@@ -189,6 +189,9 @@ namespace TelteRioServer
                 case "pc-take-order":
                     TakeOrder(_s, _body, _a);
                     return;
+                case "pc-calculate-trip-cost":
+                    _a.Item("trip-cost-calculation-result", TripCost(_body));
+                    return;
                 case "pc-get-driver-location":
                     // the last positions of the driver's open shifts
                     foreach (var shift in Items("driver-shift").Select(p => (JObject)p.Value).Where(d => (string)d["driver-id"] == (string)_body["driver-id"] && d["end-dt"] == null))
@@ -700,6 +703,34 @@ namespace TelteRioServer
             // a destination typed as text only comes as the change's address-to
             if (_b["set-phone-address-to"] == null && _b["change-order-address"]?["address-to"] is JValue to && to.Type == JTokenType.String)
                 SetAddress(_order, "to", new JObject { ["street-name"] = to });
+        }
+
+        /// <summary>
+        /// A trip's cost by the client tariff named (else the organization's for the city): the minimum sum covers the
+        /// minimum km, each further km costs cost-km, each address past the second cost-additional-address, each
+        /// minute of downtime cost-time; in the organization's currency.
+        /// </summary>
+        private JObject TripCost(JObject _b)
+        {
+            var tariffs = Items("client-tariffs").Select(p => (JObject)p.Value).ToList();
+            var t = tariffs.FirstOrDefault(c => (string)c["tariff-id"] == (string)_b["id-client-tariff"])
+                ?? tariffs.FirstOrDefault(c => (string)c["organization-id"] == (string)_b["id-org"] && (string)c["city-id"] == (string)_b["city-id"]) ?? new JObject();
+            Func<string, decimal> v = f => (decimal?)t[f] ?? 0;
+            decimal km = (decimal?)_b["distance"] ?? 0, down = (decimal?)_b["downtime"] ?? 0;
+            int addresses = ((JArray)_b["all-addresses"] ?? new JArray()).Count;
+            var parts = new JArray
+            {
+                new JObject { ["code"] = "distance", ["units"] = km, ["sum"] = v("minimum-sum") + Math.Max(0, km - v("minimum-km")) * v("cost-km") },
+                new JObject { ["code"] = "additional-address", ["units"] = Math.Max(0, addresses - 2), ["sum"] = Math.Max(0, addresses - 2) * v("cost-additional-address") },
+                new JObject { ["code"] = "downtime", ["units"] = down, ["sum"] = down * v("cost-time") },
+            };
+            var currency = (JObject)Items("currency").FirstOrDefault()?.Value ?? new JObject();
+            return new JObject
+            {
+                ["trip-details"] = new JObject { ["trip-detail-array"] = parts, ["total-cost"] = Math.Round(parts.Sum(p => (decimal)p["sum"]), 2) },
+                ["organization-currency"] = new JObject { ["organization-id"] = _b["id-org"], ["precision"] = currency["precision"], ["currency-short-name"] = currency["currency-short-name"],
+                    ["full-name"] = currency["currency-full-name"], ["name"] = currency["currency-name"], ["currency-code"] = currency["currency"] },
+            };
         }
 
         /// <summary>The route through the points in their order, straight from one to the next; its length in metres (as the client reads it).</summary>
