@@ -52,6 +52,9 @@ namespace TelteRioServer
             // and the demo weather is today's
             foreach (var w in Items("main-weather").Select(p => (JObject)p.Value).Where(w => w["dto"] == null))
                 w["dto"] = DateTime.Today.ToString("yyyy-MM-dd HH:mm:ss");
+            // the demo client's pays were made today
+            foreach (var p in Items("pay").Select(p => (JObject)p.Value).Where(p => p["pay-dt"] == null))
+                p["pay-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             // the drivers' positions were last sent now
             foreach (var l in Items("driver-location").Select(p => (JObject)p.Value).Where(l => l["loc-date"] == null))
                 l["loc-date"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
@@ -188,6 +191,19 @@ namespace TelteRioServer
                     return;
                 case "pc-take-order":
                     TakeOrder(_s, _body, _a);
+                    return;
+                case "pc-get-pay-2.0":
+                case "pc-get-pay-total-2.0":
+                    // the account's pays of the period (of the direction and pay type asked), or their totals by pay type
+                    var pays = Items("pay").Select(p => (JObject)p.Value).Where(p => (string)p["account-id"] == (string)_body["account-id"] && Is(_body, "db-cr", (string)p["db-cr"])
+                        && Is(_body, "pay-type-id", (string)p["pay-type-id"]) && Dt(p["pay-dt"]) >= Dt(_body["begin-date"]) && Dt(p["pay-dt"]) < Dt(_body["end-date"], DateTime.MaxValue)).ToList();
+                    if (_cmd == "pc-get-pay-2.0")
+                        foreach (var p in pays)
+                            _a.Item("pay", p);
+                    else
+                        foreach (var g in pays.GroupBy(p => (string)p["pay-type-id"]))
+                            _a.Item("pay-total", new JObject { ["pay-total-id"] = g.Key, ["pay-type-id"] = g.Key, ["count"] = g.Count(),
+                                ["sum-db"] = g.Where(p => (string)p["db-cr"] == "DB").Sum(p => (decimal?)p["pay-sum"] ?? 0), ["sum-cr"] = g.Where(p => (string)p["db-cr"] == "CR").Sum(p => (decimal?)p["pay-sum"] ?? 0) });
                     return;
                 case "pc-calculate-trip-cost":
                     _a.Item("trip-cost-calculation-result", TripCost(_body));
