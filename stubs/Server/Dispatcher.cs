@@ -144,8 +144,13 @@ namespace TelteRioServer
                     Distribution(_cmd, _body, _a);
                     return;
                 case "pc-stop-distribution":
-                    if (Find("distribution", "distribution-id", (string)_body["distribution-id"]) is JObject stopped)
+                    // 1: stopped now; 0: it had already ended or been cancelled (or is not stored)
+                    _a.Result = "0";
+                    if (Find("distribution", "distribution-id", (string)_body["distribution-id"]) is JObject stopped && stopped["end-dt"] == null && stopped["cancel-dt"] == null)
+                    {
                         stopped["cancel-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                        _a.Result = "1";
+                    }
                     return;
                 case "pc-get-demand":
                     // the demands delivered to the organization, in the state asked
