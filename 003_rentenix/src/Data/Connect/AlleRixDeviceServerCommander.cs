@@ -1080,6 +1080,10 @@ namespace rentenix.Data.Connect
                                 cyvaDexBase.Deserialize(item.val);
                             }
                             break;
+                        case "organization":
+                            // the office's organization (its settlement names the order, Order.Caption)
+                            ListOrganization.Get().Add(item.val);
+                            break;
                         case "organization-status":
                             {
                                 var status = new OrganizationStatus(item.val);

@@ -11,6 +11,7 @@ using cyvadex.core.Commands;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Interfaces;
+using cyvadex.core.Storages;
 using cyvadex.core.Utils;
 
 
@@ -107,6 +108,12 @@ namespace rentenix.Data.Connect
         {
             AdditionalServiceReference = new ObservableSubscribedReferenceStorage<AdditionalService>(JsonReferenceType.AdditionalService);
             OfficeReference = new ObservableSubscribedReferenceStorage<Office>(JsonReferenceType.Office);
+            // The core's order checks (_List_Orders.IsReadyToTake) read the offices from its ListOffice.
+            OfficeReference.CollectionChanged += (sender, args) =>
+            {
+                foreach (Office office in args.OldItems ?? new Office[0]) ListOffice.Get().Remove(office.Id);
+                foreach (Office office in args.NewItems ?? new Office[0]) ListOffice.Get().Add(office);
+            };
             ServiceLevelReference = new ObservableSubscribedReferenceStorage<ServiceLevel>(JsonReferenceType.ServiceLevel);
             OfficeServiceLevelReference =
                 new ObservableSubscribedReferenceStorage<OfficeServiceLevel>(JsonReferenceType.OfficeServiceLevel);
@@ -235,6 +242,8 @@ namespace rentenix.Data.Connect
 
                 //все ок - ставим текущий офис
                 CurrentDispatcherOffice = alleRixDispatcherOffice;
+                // the core's current office (ListOffice.CurrentOffice), as the dispatcher's login sets it
+                Global.OfficeId = alleRixDispatcherOffice.Id;
                 CurrentServer = serverTo;
 
                 // Reference loading runs in the background, so TryConnect returns true before the
@@ -270,6 +279,9 @@ namespace rentenix.Data.Connect
                             continue;
                         }
                     }
+                    // the core's call offices, which an order's office is looked up in (Order.OfficeCall),
+                    // loaded once the offices are here, as the dispatcher's start loads them
+                    new ListMainOffice();
                 });
 
                 return true;
