@@ -4,6 +4,8 @@ using rentenix.Data.Connect;
 using rentenix.Service;
 using rentenix.UI.View;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
+
 namespace rentenix
 {
     static class Program
@@ -16,7 +18,9 @@ namespace rentenix
         [STAThread]
         static void Main(string[] args)
         {
-            // The core's lists and commands send through Global.Commander: this client's commander.
+            // The core's lists and commands send through Global.Commander: this client's commander;
+            // they log through Global.Logger: this client's log.
+            cyvadex.core.Utils.Global.Logger = AlleRixLogger.Instance;
             cyvadex.core.Utils.Global.Commander = ConnectManager.Commander;
             var window = new MainWindow();
             if (args.Length >= 2)

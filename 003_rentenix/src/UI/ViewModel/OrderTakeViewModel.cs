@@ -1,7 +1,6 @@
 using System;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
-using cyvadex.core.Storages;
 using rentenix.Data.Connect;
 using rentenix.Service;
 using rentenix.UI.Model;
@@ -66,6 +65,12 @@ namespace rentenix.UI.ViewModel
             {
                 Order.AddressFrom.CopyOf(AddressFrom.ToOrderAddress());
                 Order.AddressTo.CopyOf(AddressTo.ToOrderAddress());
+                // The office's default service in the order's city (its allowable services), of the
+                // services loaded after login.
+                Office office = ConnectManager.OfficeReference.Find(Order.OfficeCallId);
+                var service = ConnectManager.ServiceReference.Find(office?.DefaultService(Order.CityId));
+                if (service != null)
+                    Order.ServiceType = service.ServiceType;
 
                 ChangeOrderFlag notReady = OrderManager.IsReadyToTake(Order, null);
                 if (notReady.IsSet)
@@ -74,12 +79,11 @@ namespace rentenix.UI.ViewModel
                     return;
                 }
 
-                // The take itself is the core's (through Global.Commander, which the start points at
-                // this client's commander).
-                ChangeOrderFlag result = _List_Orders.action_Take(Order, true);
-                if (result.IsSet)
+                string errorMessage;
+                ChangeOrderFlag result = OrderManager.TakeOrder(Order, ConnectManager.Commander, out errorMessage);
+                if (result.IsSet || errorMessage != null)
                 {
-                    Message = "Заказ не принят";
+                    Message = errorMessage ?? "Заказ не принят";
                     return;
                 }
                 Close();
