@@ -35,7 +35,7 @@ namespace Tests.Cyvadex
                 _T_ORACLE_CON.sPassword = "demo";
                 Assert.Equal(0, Commander.Instance.action(new PCGetSalt { Login = "dispatcher" }, true));
                 Assert.Equal(0, Commander.Instance.action_Login("dispatcher", _T_ORACLE_CON.sPasswordHash, "1", out JsonCommandResult r));
-                foreach (var reference in new[] { JsonReferenceType.AllowableOrganization, JsonReferenceType.AllowableService })
+                foreach (var reference in new[] { JsonReferenceType.Organization, JsonReferenceType.AllowableOrganization, JsonReferenceType.AllowableService }) // as FMain loads them
                     Assert.Equal(0, Commander.Instance.action(new PCGetReference(reference), true));
                 _List_Orders.RemoveAll();
                 using (var form = new Form())
