@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using cyvadex.core.Data;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
 using NewMapViewer.Abstract;
 using NewMapViewer.Facade;
 using NewMapViewer.MapWraps.Entities;
@@ -38,6 +40,8 @@ namespace CYVADEX.CYVADEX_MAP_Dispatcher
             if (formMap != null)
                 return;
             formMap = new fSelneRio(MapFileManager.MapFiles);
+            // a city chosen in the window shows its drivers
+            formMap.OnChangedMapId += _sMapId => Update(_sMapId, false);
             MapFileManager.MapFilesUpdate += (sender, e) => Run(() => formMap.AddMaps(MapFileManager.MapFiles));
         }
 
@@ -97,13 +101,48 @@ namespace CYVADEX.CYVADEX_MAP_Dispatcher
         }
 
         /// <summary>
-        /// Shows the driver's city map. No driver marks are put on the map (UpdateMapData is given
-        /// none), so no mark is picked: the map's ShowDriver would match an order mark, whose ids
-        /// are its places in the route ("0", "1", ...).
+        /// Shows the driver's city map, centred on the driver's mark with its caption.
         /// </summary>
         public static void ShowDriver(string _sDriverId, string _sCityId)
         {
-            Run(() => SelectCity(_sCityId));
+            Run(() =>
+            {
+                if (!SelectCity(_sCityId))
+                    return;
+                Update(_sCityId, false);
+                formMap.Map.ShowDriver(_sDriverId);
+            });
+        }
+
+        /// <summary>
+        /// Redraws the drivers' marks; called as a driver's position arrives, on the link's thread.
+        /// </summary>
+        public static void RefreshDrivers()
+        {
+            fSelneRio f = formMap;
+            if (f != null && !f.IsDisposed && f.IsHandleCreated)
+                f.BeginInvoke((Action)(() => Run(() => Update(f.Map.MapId, false))));
+        }
+
+        /// <summary>
+        /// The drivers' positions (kept by driver shift) as the map's drivers, each marked by its
+        /// driver's id (as ShowDriver is given) and captioned with callsign, name and car.
+        /// </summary>
+        private static List<IDriver> Drivers()
+        {
+            List<IDriver> drivers = new List<IDriver>();
+            foreach (DriverLocation location in ListDriverLocation.FindAll())
+            {
+                DriverShift shift = ListDriverShift.Get().Find(location.Id);
+                if (shift == null)
+                    continue;
+                DriverStatus status = shift.OrderStatus == EnumOrderStatus.Free || shift.OrderStatus == EnumOrderStatus.Test ? DriverStatus.Free
+                    : shift.OrderStatus == EnumOrderStatus.Break ? DriverStatus.Lunch
+                    : shift.OrderStatus == EnumOrderStatus.DriverArrive ? DriverStatus.Arrive
+                    : shift.OrderStatus == EnumOrderStatus.Execute ? DriverStatus.Run : DriverStatus.Busy;
+                drivers.Add(new DriverStub(shift.DriverId, new GeoPoint(location.Latitude, location.Longitude), status, shift.Driver + ", " + shift.prpCarFull));
+            }
+            return drivers;
         }
 
         public static void ShowPoint(OrderAddress _address, string _sCityId)
@@ -176,7 +215,7 @@ namespace CYVADEX.CYVADEX_MAP_Dispatcher
             if (string.IsNullOrEmpty(_sMapId))
                 return;
             List<RouteWrap> routes = orderRoutes.Concat(polylines.Values).ToList();
-            formMap.Map.UpdateMapData(_sMapId, formMap.Map.MapType, null, orderLabels, routes, _bFitRoute && routes.Count > 0);
+            formMap.Map.UpdateMapData(_sMapId, formMap.Map.MapType, Drivers(), orderLabels, routes, _bFitRoute && routes.Count > 0);
         }
 
         /// <summary>

@@ -1908,6 +1908,7 @@ namespace CYVADEX.Core
                                     driverLocationFind.CopyOf(new cyvadex.core.Data.DriverLocation());
                                     driverLocationFind.Deserialize(item.val);
                                 }
+                                CYVADEX.CYVADEX_MAP_Dispatcher.CESTMapInterface.RefreshDrivers();
                                 break;
                             }
         // назначенные пользователю смены

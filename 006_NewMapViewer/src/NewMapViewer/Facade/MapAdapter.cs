@@ -25,8 +25,8 @@ namespace NewMapViewer.Facade
         private List<MapLabel> labelCache = new List<MapLabel>();
         private List<IRoute> routeCache = new List<IRoute>();
         private int labelOverlayId = 1;
-        private int routeOverlayId = 1;
-        private int driverOverlayId = 1;
+        private int routeOverlayId = 2;
+        private int driverOverlayId = 3;
         private MarkerIconFactory markerIconFactory = MarkerIconFactory.Instance;
         private IMapManager mapManager;
         private IMapView mapView;
