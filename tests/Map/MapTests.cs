@@ -93,6 +93,25 @@ namespace Tests.Map
             Assert.Contains(pin, Enumerable.Range(0, 200 * 200).Select(i => bitmap.GetPixel(i % 200, i / 200).ToArgb()));
         }
 
+        // Map (job 19): a route fitted to the view leaves room for its pins: the start pin of a
+        // short north-south route, standing on the route's top edge, is drawn whole.
+        [Fact]
+        public void AFittedRouteShowsItsPinsWhole()
+        {
+            var view = new View();
+            var map = new MapAdapter { MapView = view };
+            map.RegisterMap(new MapFileInfo { Id = "55", Name = WriteSQLiteMap(), Key = "" });
+            var points = new List<GeoPoint> { new GeoPoint(54.805, 82.79), new GeoPoint(54.8, 82.79) };
+            map.UpdateMapData("55", MapType.VectorESM, null, new[] { new MapLabel(points[0], MarkerType.RouteStart, "A") },
+                new[] { new RouteWrap { Points = points, Type = RouteType.AllOptimalRoute } }, true);
+
+            var bitmap = new Bitmap(200, 200);
+            view.MapControl.DrawToBitmap(bitmap, new Rectangle(0, 0, 200, 200));
+            int pin = Color.FromArgb(200, 30, 30).ToArgb();
+            int top = Enumerable.Range(0, 200 * 200).First(i => bitmap.GetPixel(i % 200, i / 200).ToArgb() == pin) / 200;
+            Assert.True(top > 0, "the pin is cut at the top edge");
+        }
+
         class View : IMapView
         {
             public MapControl MapControl { get; } = new MapControl { Size = new Size(200, 200) };

@@ -111,16 +111,18 @@ namespace NewMapViewer.Adapters.Vector
         }
 
         /// <summary>
-        /// Centres the rectangle and takes the smallest scale at which all of it is visible.
+        /// Centres the rectangle and takes the smallest scale at which all of it is visible with a
+        /// pin's height to spare on each side, so a mark on its edge is seen whole.
         /// </summary>
         public void ToFitRect(GeoRectangle rect)
         {
+            const int margin = 2 * 40;
             Point topLeft = Projection.Project(new GeoPoint(rect.Lat, rect.Lng));
             Point bottomRight = Projection.Project(new GeoPoint(rect.Lat - rect.HeightLat, rect.Lng + rect.WidthLng));
             center = new PointF((topLeft.X + bottomRight.X) / 2f, -(topLeft.Y + bottomRight.Y) / 2f);
             Size size = ViewSize;
-            if (size.Width > 0 && size.Height > 0)
-                scale = Math.Max((double)Math.Abs(bottomRight.X - topLeft.X) / size.Width, (double)Math.Abs(bottomRight.Y - topLeft.Y) / size.Height);
+            if (size.Width > margin && size.Height > margin)
+                scale = Math.Max((double)Math.Abs(bottomRight.X - topLeft.X) / (size.Width - margin), (double)Math.Abs(bottomRight.Y - topLeft.Y) / (size.Height - margin));
             Scale = scale;
         }
 
