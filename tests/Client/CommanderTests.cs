@@ -105,6 +105,36 @@ namespace Tests.Client
             Assert.Equal(0, Commander.Instance.action_Login("dispatcher", _T_ORACLE_CON.sPasswordHash, "1", out r));
         }
 
+        // Contractor address (job 13): a new address is answered with the id the server gave it,
+        // which the address screen reads from the answer.
+        [Fact]
+        public void ANewContractorAddressIsAnsweredWithItsId()
+        {
+            Assert.Equal(0, Login("demo"));
+            var answer = new System.Collections.Generic.List<object>();
+            var create = new _JSON_PCCreateContractorAddress { ContractorAddress = new _ST_ContractorAddress { ContractorId = "1", PhoneId = "3" } };
+            Assert.Equal(0, Commander.Instance.action(create, true, o => answer.AddRange((System.Collections.Generic.List<object>)o), out JsonCommandResult r));
+            Assert.False(string.IsNullOrEmpty(answer.OfType<string>().Single()));
+        }
+
+        // Action cost (job 16): the edit screen gets a copy of the stored value (FormConfigValue),
+        // whose change is sent and kept by the server.
+        [Fact]
+        public void AnActionCostChangedInItsCopyIsSent()
+        {
+            Assert.Equal(0, Login("demo"));
+            Access.Refresh();
+            // as the screen asks: the pay settings the values are of, then the organization's values
+            Assert.Equal(0, Commander.Instance.action(new _JSON_PCGetPayConfig(), true));
+            ListConfigValue.Refresh(null, null, null, null, null, "1", null);
+            var copy = (ConfigValue)ListConfigValue.Find("1").CopyOf();
+            Assert.Equal(10, copy.Value);
+            copy.Value = 15;
+            ListConfigValue.Update(copy);
+            ListConfigValue.Refresh(null, null, null, null, null, "1", null);
+            Assert.Equal(15, ListConfigValue.Find("1").Value);
+        }
+
         private static bool Within(int _seconds, Func<bool> _condition)
         {
             for (var end = DateTime.Now.AddSeconds(_seconds); DateTime.Now < end; System.Threading.Thread.Sleep(100))

@@ -80,7 +80,7 @@ namespace CYVADEX.Forms
         private void tSB_Edit_Click(object sender, EventArgs e)
         {
             if (Current != null)
-                Edit(Current);
+                Edit((ConfigValue)Current.CopyOf());
         }
 
         private void tSB_Delete_Click(object sender, EventArgs e)

@@ -12,7 +12,7 @@ namespace cyvadex.core.Commands
         [JsonProperty("contractor-address")]
         public _ST_ContractorAddress ContractorAddress { get; set; }
 
-        public _JSON_PCCreateContractorAddress() { }
-        public _JSON_PCCreateContractorAddress(string json) : base(json) { }
+        public _JSON_PCCreateContractorAddress() { ResultType = EnumCommandResultType.String; }
+        public _JSON_PCCreateContractorAddress(string json) : base(json) { ResultType = EnumCommandResultType.String; }
     }
 }

@@ -259,6 +259,7 @@ namespace cyvadex.core.Data
             stPayConfig = configValue.stPayConfig;
             BeginDate = configValue.BeginDate;
             EndDate = configValue.EndDate;
+            Value = configValue.Value;
 
             OrganizationId = configValue.OrganizationId;
             OrganizationInteractionId = configValue.OrganizationInteractionId;

@@ -62,6 +62,9 @@ namespace cyvadex.core.Data
 
         public string FullName => string.Join(" ", new[] { LastName, FirstName, MiddleName }).Trim();
 
+        /// <summary>The number and the caller's name, as the contractor address screen offers the phone.</summary>
+        public override string ToString() => (NumberFrendly + " " + FullName).Trim();
+
         [JsonProperty("lock-info")]
         public string LockInfo { get; set; } = "";
 

@@ -63,5 +63,22 @@ namespace cyvadex.core.Data
             st.CopyOf(this);
             return st;
         }
+
+        /// <summary>
+        /// The same address of the same contractor: its phone and addresses (the address screen
+        /// saves an edited copy only when it differs from the original).
+        /// </summary>
+        public static bool operator ==(_ST_ContractorAddress _obj1, _ST_ContractorAddress _obj2)
+        {
+            if (ReferenceEquals(_obj1, _obj2)) return true;
+            if ((object)_obj1 == null || (object)_obj2 == null) return false;
+            return _obj1.Id == _obj2.Id && _obj1.ContractorId == _obj2.ContractorId && _obj1.PhoneId == _obj2.PhoneId
+                && _obj1.AddressFromId == _obj2.AddressFromId && _obj1.AddressToId == _obj2.AddressToId;
+        }
+
+        public static bool operator !=(_ST_ContractorAddress _obj1, _ST_ContractorAddress _obj2)
+        {
+            return !(_obj1 == _obj2);
+        }
     }
 }
