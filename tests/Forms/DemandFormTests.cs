@@ -23,6 +23,20 @@ namespace Tests.Forms
             Assert.False(ok.Enabled);
         }
 
+        // Demands (job 13): a delivered demand without an order, opened to be declined, shows
+        // its comment and its OK below it, within the window.
+        [Fact]
+        public void ADemandWithoutAnOrderShowsItsCommentAndOk()
+        {
+            using (var form = new FormDemandAction(new _ST_Demand { PaySum = 300 }, _ET_DemandState.NotConfirmed))
+            {
+                var ok = form.Controls.Find("button_OK", true).Single();
+                var comments = form.Controls.Find("textBox_Comments", true).Single();
+                Assert.True(ok.Enabled);
+                Assert.True(comments.Parent.Bottom <= ok.Top && ok.Bottom <= ok.Parent.ClientSize.Height);
+            }
+        }
+
         // Client card (job 13): a client is saved without an e-mail (none given is not a wrong
         // one); a wrong one is refused.
         [Fact]

@@ -340,7 +340,8 @@ namespace CYVADEX.Forms
 
         /// <summary>
         /// Demands delivered to this organization and not yet answered are put before the
-        /// dispatcher when the window first shows.
+        /// dispatcher when the window first shows: Yes confirms one, No declines it (each in
+        /// FormDemandAction, whose OK sends the answer), Cancel leaves it for later.
         /// </summary>
         private void DemandAlertCheck()
         {
@@ -351,7 +352,24 @@ namespace CYVADEX.Forms
             if (Commander.Instance.action(cmd, true, _json_PCGetDemand_CallBack, out res) != 0)
                 return;
             foreach (_ST_Demand demand in listDemand.ToList())
-                new FormDemandAction(demand, _ET_DemandState.Delivered).ShowDialog(this);
+            {
+                DialogResult answer = MessageBox.Show(this, CommonStrings.DEMAND_FROM + " " + demand.OrgSrc + " ("
+                    + CommonStrings.DEMAND_SUM + " " + demand.PaySum + ")\n" + CommonStrings.DEMAND_CONFIRM + "?", CommonStrings.DEMAND, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                if (answer == DialogResult.Cancel)
+                    continue;
+                bool confirm = answer == DialogResult.Yes;
+                using (var form = new FormDemandAction(demand, confirm ? _ET_DemandState.Confirmed : _ET_DemandState.NotConfirmed))
+                {
+                    if (form.ShowDialog(this) != DialogResult.OK)
+                        continue;
+                    BaseCommand reply = confirm
+                        ? (BaseCommand)new _JSON_PCConfirmDemand { DemandId = demand.Id, Comments = form.Comments, DriverFineSum = form.DriverFineSum, DriverId = form.DriverId, StaffFineSum = form.StaffFineSum, StaffId = form.StaffId }
+                        : new _JSON_PCDeclineDemand { DemandId = demand.Id, Comments = form.Comments };
+                    int code = Commander.Instance.action(reply, true, out res);
+                    if (code != 0)
+                        MessageBox.Show(this, Global.get_OracleErrorText(new InternalException(-code, res)), CommonStrings.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            }
         }
 
         /// <summary>
