@@ -129,12 +129,13 @@ namespace DevComponents.Editors.DateTimeAdv
     }
 
     /// <summary>
-    /// A date/time input. <see cref="ValueObject"/> is the date, or null while the input is empty (emptied by
+    /// A date/time input, empty until a date is given. <see cref="ValueObject"/> is the date, or null while the input is empty (emptied by
     /// setting null, or by unticking its check box); <see cref="Value"/> is the date itself.
     /// </summary>
     public class DateTimeInput : DateTimePicker, System.ComponentModel.ISupportInitialize
     {
-        private bool empty;
+        private bool empty = true;
+        private bool allowEmptyState = true;
         private eDateTimePickerFormat format = eDateTimePickerFormat.Short;
         private string customFormat;
 
@@ -151,7 +152,12 @@ namespace DevComponents.Editors.DateTimeAdv
         public InputButtonSettings ButtonDropDown { get; } = new InputButtonSettings();
         public InputButtonSettings ButtonFreeText { get; } = new InputButtonSettings();
         public eDotNetBarStyle Style { get; set; }
-        public bool AllowEmptyState { get; set; } = true;
+        /// <summary>An input that may not be empty shows its date from the start.</summary>
+        public bool AllowEmptyState
+        {
+            get { return allowEmptyState; }
+            set { allowEmptyState = value; if (!value && empty) { empty = false; ApplyFormat(); } }
+        }
         public bool AutoSelectDate { get; set; }
         public string SelectNextInputCharacters { get; set; }
         public string WatermarkText { get; set; }

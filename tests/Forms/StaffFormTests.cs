@@ -92,5 +92,26 @@ namespace Tests.Forms
                 Global.Commander = old;
             }
         }
+
+        // Lock driver (job 10): the lock opens with neither date given, so OK is allowed; a
+        // ticked unlock date starts a week ahead.
+        [Fact]
+        public void LockDriverOpensWithoutDates()
+        {
+            var type = new _ST_DriverLockType { Id = "l9", Name = "Debt" };
+            new _List_DriverLockType()._Add(type);
+            try
+            {
+                using (var form = new FLockDriver("12"))
+                {
+                    Assert.Null(form.LockDate);
+                    Assert.Null(form.UnlockDate);
+                    Assert.True(form.Controls.Find("b_OK", true).Single().Enabled);
+                    ((CheckBox)form.Controls.Find("checkBox_UnlockDate", true).Single()).Checked = true;
+                    Assert.Equal(Clock.DBDateTimeLast.Date.AddDays(7), form.UnlockDate);
+                }
+            }
+            finally { new _List_DriverLockType()._Remove(type); }
+        }
     }
 }
