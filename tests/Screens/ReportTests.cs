@@ -21,18 +21,9 @@ namespace Tests.Screens
         [Fact]
         public void DispatcherActionsCountTheTakenOrders()
         {
-            var server = new TelteRioServer.Server(new Dispatcher(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo.json"))));
+            var server = LogIn();
             try
             {
-                Global.Commander = Commander.Instance;
-                Global.OfficeId = "1";
-                Assert.True(Commander.Instance.Connect("127.0.0.1", server.Start(0)));
-                _T_ORACLE_CON.sPassword = "demo";
-                Assert.Equal(0, Commander.Instance.action(new PCGetSalt { Login = "dispatcher" }, true));
-                Assert.Equal(0, Commander.Instance.action_Login("dispatcher", _T_ORACLE_CON.sPasswordHash, "1", out JsonCommandResult r));
-                foreach (var reference in new[] { JsonReferenceType.Office, JsonReferenceType.Organization, JsonReferenceType.AllowableOrganization, JsonReferenceType.AllowableService, JsonReferenceType.Staff })
-                    Assert.Equal(0, Commander.Instance.action(new PCGetReference(reference), true));
-                Access.Refresh();
                 // the taken order is pushed to every list; the window's message loop hands it on before the next click
                 Func<int> take = () =>
                 {
@@ -56,6 +47,46 @@ namespace Tests.Screens
                 Assert.Equal(0, take());
                 make.PerformClick();
                 Assert.Equal(before + 1, taken());
+            }
+            finally
+            {
+                Commander.Instance.close();
+                server.Stop();
+            }
+        }
+
+        /// <summary>The stand-in server, logged in to as the program does, with the references and rights the reports read.</summary>
+        private static TelteRioServer.Server LogIn()
+        {
+            var server = new TelteRioServer.Server(new Dispatcher(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo.json"))));
+            Global.Commander = Commander.Instance;
+            Global.OfficeId = "1";
+            Assert.True(Commander.Instance.Connect("127.0.0.1", server.Start(0)));
+            _T_ORACLE_CON.sPassword = "demo";
+            Assert.Equal(0, Commander.Instance.action(new PCGetSalt { Login = "dispatcher" }, true));
+            Assert.Equal(0, Commander.Instance.action_Login("dispatcher", _T_ORACLE_CON.sPasswordHash, "1", out JsonCommandResult r));
+            foreach (var reference in new[] { JsonReferenceType.Office, JsonReferenceType.Organization, JsonReferenceType.AllowableOrganization, JsonReferenceType.AllowableService, JsonReferenceType.Staff })
+                Assert.Equal(0, Commander.Instance.action(new PCGetReference(reference), true));
+            Access.Refresh();
+            return server;
+        }
+
+        // Reports (job 14): Count Active Driver lists per office the drivers who had orders in the
+        // period, from the driver order count it asks for: the demo driver's order of today.
+        [Fact]
+        public void CountActiveDriverListsTheOfficesDrivers()
+        {
+            var server = LogIn();
+            try
+            {
+                var uc = new UC_Analizer(_ET_AnalizerMode.None);
+                new Form { Controls = { uc } }.Show();
+                var tabs = (TabControl)uc.Controls.Find("tabControl1", true).Single();
+                tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(p => Equals(p.Tag, _ET_AnalizerMode.CountActiveDriver));
+                ((Button)uc.Controls.Find("button_Make", true).Single()).PerformClick();
+
+                var row = ((DataGridView)uc.Controls.Find("dGV_CountActiveDriver", true).Single()).Rows.Cast<DataGridViewRow>().Single();
+                Assert.Equal(new object[] { "Central office", 1.0, 1 }, row.Cells.Cast<DataGridViewCell>().Select(c => c.Value));
             }
             finally
             {

@@ -50,6 +50,7 @@ namespace CYVADEX.UserControls
             { _ET_AnalizerMode.StaffRent, new[] { "", "", "Staff", "Car", "", "", "ReadOnly", "BeginDate", "EndDate" } },
             { _ET_AnalizerMode.SMSReaction, new[] { "IntervalNumber", "QuantityCall", "QuantitySMS", "QuantityMix", "", "", "" } },
             { _ET_AnalizerMode.AutoassignOffers, new[] { "BeginPeriod", "AcceptedCount", "" } },
+            { _ET_AnalizerMode.CountActiveDriver, new[] { "Office", "Average", "Count" } },
         };
 
         /// <summary>
@@ -117,7 +118,7 @@ namespace CYVADEX.UserControls
                 case _ET_AnalizerMode.StaffPeriodPayment: dgv = dGV_StaffPeriodPayment; list = listStaffPeriodPayment; break;
                 case _ET_AnalizerMode.StaffRent: dgv = dGV_StaffRent; list = listStaffRent; break;
                 case _ET_AnalizerMode.SMSReaction: dgv = dGV_SMSReaction; list = listSMSReaction; zed = zedGraphControl_SMSReaction; break;
-                case _ET_AnalizerMode.CountActiveDriver: dgv = dGV_CountActiveDriver; zed = zedGraphControl_CountActiveDriver; break;
+                case _ET_AnalizerMode.CountActiveDriver: dgv = dGV_CountActiveDriver; list = ActiveDrivers().ToList(); zed = zedGraphControl_CountActiveDriver; break;
                 case _ET_AnalizerMode.DialPrefix: dgv = dGV_DialPrefix; list = listDialPrefix; break;
                 case _ET_AnalizerMode.AutoassignOffers: dgv = dGV_AutosetDriversCount; list = listAutosetDriversCount; zed = zedGraphControl_AutosetDriversCount; break;
                 case _ET_AnalizerMode.AutoassignOffersByOrganization: dgv = dGV_AutosetDriversByOrg; list = listAutosetDriversByOrg; break;
@@ -203,6 +204,11 @@ namespace CYVADEX.UserControls
                     DrawBars(zed, new[] { "AcceptedCount", "DeclinedCount", "ExpiredCount", "RecallCount" }.Select(m => new KeyValuePair<string, IEnumerable<PointPair>>(m,
                         listAutosetDriversCount.Select(o => new PointPair(new XDate(o.BeginPeriod ?? DateTime.MinValue), Convert.ToDouble(MemberValue(o, m)))))));
                 }
+                else if (zed == zedGraphControl_CountActiveDriver)
+                {
+                    DrawBars(zed, listDriverOrderCount.GroupBy(o => o.OfficeName).Select(g => new KeyValuePair<string, IEnumerable<PointPair>>(g.Key,
+                        g.GroupBy(o => o.Date).Select(d => new PointPair(new XDate(d.Key ?? DateTime.MinValue), d.Select(o => o.DriverId).Distinct().Count())))));
+                }
                 else if (zed == zedGraphControl_SMSReaction)
                 {
                     // the first commit draws the reaction curves when their line type is chosen
@@ -211,6 +217,20 @@ namespace CYVADEX.UserControls
                 zed.AxisChange();
                 zed.Invalidate();
             }
+        }
+
+        /// <summary>
+        /// Count Active Driver, from the driver order count its request is answered with: per
+        /// office, the drivers with orders on an average day of the period and in all of it.
+        /// </summary>
+        private IEnumerable<object> ActiveDrivers()
+        {
+            return listDriverOrderCount.GroupBy(o => o.OfficeName).Select(g => new
+            {
+                Office = g.Key,
+                Average = Math.Round(g.GroupBy(o => o.Date).Average(d => d.Select(o => o.DriverId).Distinct().Count()), 2),
+                Count = g.Select(o => o.DriverId).Distinct().Count()
+            });
         }
 
         /// <summary>
