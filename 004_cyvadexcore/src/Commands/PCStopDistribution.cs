@@ -12,7 +12,7 @@ namespace cyvadex.core.Commands
         [JsonProperty("distribution-id")]
         public string DistributionId { get; set; }
 
-        public PCStopDistribution() { }
-        public PCStopDistribution(string json) : base(json) { }
+        public PCStopDistribution() { ResultType = EnumCommandResultType.Int; }
+        public PCStopDistribution(string json) : base(json) { ResultType = EnumCommandResultType.Int; }
     }
 }
