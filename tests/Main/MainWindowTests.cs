@@ -95,6 +95,31 @@ namespace Tests.Main
             Assert.Equal("8-495-111-22-33 (Central office)", ((UCPhoneLine.PhoneLine)history.Rows[0].Tag).caption);
         }
 
+        // Keys (jobs 11, 12): a window that takes the focus while the splash shows (a directory
+        // opening while its list loads) keeps it when the splash goes; only when nothing has
+        // the focus does the main window's control get it back.
+        [Fact]
+        public void AWindowOpenedUnderTheSplashKeepsTheFocus()
+        {
+            main = new FMain();
+            main.Show();
+            Application.DoEvents();
+            using (var window = new Form())
+            {
+                var box = new TextBox();
+                window.Controls.Add(box);
+                SplasherAction.Show();
+                for (int i = 0; i < 200 && !Application.OpenForms.OfType<FormSplashAction>().Any(f => f.Visible); i++) System.Threading.Thread.Sleep(25);
+                window.Show();
+                box.Focus();
+                SplasherAction.Close();
+                // the splash goes on its own thread, then hands the focus on through the main window's queue
+                for (int i = 0; i < 200 && Application.OpenForms.OfType<FormSplashAction>().Any(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
+                for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
+                Assert.True(box.Focused);
+            }
+        }
+
         private static T Get<T>(object _o, string _name)
         {
             return (T)_o.GetType().GetField(_name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_o);

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading;
 using CYVADEX.Forms;
 using cyvadex.core.Utils;
@@ -47,10 +48,15 @@ namespace CYVADEX.App
                 // it blocks only this thread's windows; mono's ShowDialog disables every form of the
                 // program, so the main form's controls could take no focus until it closed.
                 System.Windows.Forms.Application.Run(mySplashForm);
-                // The main form's active control gets the focus back, as when Windows activates
-                // the main form again; mono leaves the focus nowhere once the splash is gone.
+                // Mono leaves the focus nowhere once the splash is gone: then the main form's active
+                // control gets it back, as when Windows activates the main form again. A window
+                // that took the focus meanwhile (one the splash was shown for) keeps it.
                 if (formMain != null && formMain.IsHandleCreated)
-                    formMain.BeginInvoke(new System.Windows.Forms.MethodInvoker(() => formMain.ActiveControl?.Focus()));
+                    formMain.BeginInvoke(new System.Windows.Forms.MethodInvoker(() =>
+                    {
+                        if (!System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Any(f => f.ContainsFocus))
+                            formMain.ActiveControl?.Focus();
+                    }));
             }
             catch (ThreadAbortException)
             {
