@@ -311,6 +311,12 @@ namespace TelteRioServer
             }
             if (OrderCommands.TryGetValue(_cmd, out int? status))
             {
+                // an order taken back from sale is no longer its organization's order for sale
+                if (_cmd == "pc-reset-for-sale" && Find("order", "order-id", (string)_body["order-id"]) is JObject reset)
+                {
+                    reset.Remove("org-seller-id");
+                    reset.Remove("time-sell");
+                }
                 ChangeOrder(_s, _body, status, _a);
                 return;
             }
@@ -637,6 +643,8 @@ namespace TelteRioServer
                 if (_status == 100) order["close-user-id"] = _s.User?["user-id"];
             }
             if (_status == 12) order["org-buyer-id"] = Find("office", "office-id", _s.OfficeId)?["organization-id"];
+            // set for sale by the session's organization, now
+            if (_status == 13) { order["org-seller-id"] = Find("office", "office-id", _s.OfficeId)?["organization-id"]; order["time-sell"] = order["last-change-status-dt"]; }
             // a driver unset from the order (the reports of bought orders and offers list it)
             if (_status == 1 && _b["unset-driver-type-id"] != null && order["driver-shift-id"] != null)
             {
