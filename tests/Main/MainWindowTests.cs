@@ -95,6 +95,31 @@ namespace Tests.Main
             Assert.Equal("8-495-111-22-33 (Central office)", ((UCPhoneLine.PhoneLine)history.Rows[0].Tag).caption);
         }
 
+        // Keys (jobs 11, 12): a window that takes the focus while the splash shows (a directory
+        // opening while its list loads) keeps it when the splash goes; only when nothing has
+        // the focus does the main window's control get it back.
+        [Fact]
+        public void AWindowOpenedUnderTheSplashKeepsTheFocus()
+        {
+            main = new FMain();
+            main.Show();
+            Application.DoEvents();
+            using (var window = new Form())
+            {
+                var box = new TextBox();
+                window.Controls.Add(box);
+                SplasherAction.Show();
+                for (int i = 0; i < 200 && !Application.OpenForms.OfType<FormSplashAction>().Any(f => f.Visible); i++) System.Threading.Thread.Sleep(25);
+                window.Show();
+                box.Focus();
+                SplasherAction.Close();
+                // the splash goes on its own thread, then hands the focus on through the main window's queue
+                for (int i = 0; i < 200 && Application.OpenForms.OfType<FormSplashAction>().Any(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
+                for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
+                Assert.True(box.Focused);
+            }
+        }
+
         private static T Get<T>(object _o, string _name)
         {
             return (T)_o.GetType().GetField(_name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_o);
@@ -112,9 +137,10 @@ namespace Tests.Main
             var bottom = Get<UC_UserControlPW>(dock, "_panelBottom");
             Action<Keys> key = k => { typeof(FMain).GetMethod("FMain_KeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, new KeyEventArgs(k) }); Application.DoEvents(); };
 
-            // F10 the drivers' shifts, F11 the drivers (their callsigns drawn), F12 the operators
+            // F10 the drivers' shifts (listed), F11 the drivers (their callsigns drawn), F12 the operators
             key(Keys.F10);
             Assert.Equal(EnumDBObjectType.DriverShift, right._CurrentType);
+            Assert.Equal(2, Get<DataGridView>(Get<UC_ObjectList>(right._UserControl, "oObjectList"), "my_dGV_ObjectList").RowCount); // the demo's open shifts
             key(Keys.F11);
             Assert.Equal(EnumDBObjectType.Driver, right._CurrentType);
             var grid = Get<DataGridView>(Get<UC_ObjectList>(right._UserControl, "oObjectList"), "my_dGV_ObjectList");
