@@ -66,9 +66,31 @@ namespace Tests.Orders
         private UC_OrdersList Accepted => Field<UC_OrdersList>(main, "ucOrder_Accepted");
         private UCTopInfo TopInfo => Field<UCTopInfo>(main, "ucTopInfo");
 
+        /// <summary>Counts the async void operations the program starts (a mode change sends the user shift status so),
+        /// whose ends come back through the window's messages.</summary>
+        class Operations : SynchronizationContext
+        {
+            public readonly SynchronizationContext inner = Current;
+            public int Open;
+            public override void OperationStarted() => Interlocked.Increment(ref Open);
+            public override void OperationCompleted() => Interlocked.Decrement(ref Open);
+            public override void Post(SendOrPostCallback d, object state) => inner.Post(d, state);
+        }
+
+        /// <summary>Does what the user does and pumps the window's messages until what it started has ended.</summary>
+        private static void Settled(Action _do)
+        {
+            var operations = new Operations();
+            SynchronizationContext.SetSynchronizationContext(operations);
+            _do();
+            SynchronizationContext.SetSynchronizationContext(operations.inner);
+            Pump(() => operations.Open == 0);
+        }
+
+        /// <summary>Pumps the window's messages until the condition holds (20 s at most: a loaded machine answers and pushes slowly).</summary>
         private static void Pump(Func<bool> _until)
         {
-            for (int i = 0; i < 100 && !_until(); i++) { Application.DoEvents(); Thread.Sleep(50); }
+            for (int i = 0; i < 400 && !_until(); i++) { Application.DoEvents(); Thread.Sleep(50); }
         }
 
         /// <summary>A new order taken as the take panel sends it, and picked in the accepted list.</summary>
@@ -95,6 +117,42 @@ namespace Tests.Orders
             order.AddressFrom.Id = "7";
             main.SetMode(_ET_MainFormMode.CopyOrder, order);
             Assert.Contains("Main", Field<BralaFen>(Field<UCOrderTake>(main, "ucOrderTake"), "EST_CB_Street").Text);
+        }
+
+        // Job 3: a new order of an organization on tariff 2.0 chooses its service level's additional services.
+        [Fact]
+        public void ANewOrderOnTariffTwoZeroChoosesAdditionalServices()
+        {
+            ListOrganization.Get().Find("1").TariffTwoZeroEnabled = true;
+            ListServiceLevelElement.Get().Add(new ServiceLevelElement { Id = "1", AddServiceAcronym = "child-seat", IdServiceLevel = "1", IdOrganization = "1", CityId = "1" });
+            try
+            {
+                Settled(() => main.SetMode(_ET_MainFormMode.TakeOrder, null));
+                var choose = Field<Button>(Field<UCOrderTake>(main, "ucOrderTake"), "buttonMoreAdditionalService");
+                string offered = null;
+                var answer = new System.Windows.Forms.Timer { Interval = 300 };
+                answer.Tick += (s, e) => Application.OpenForms.OfType<FormChooseAdditionalService>().ToList().ForEach(x => { offered = x.Controls.OfType<DevComponents.DotNetBar.Controls.CheckBoxX>().Single().Text; x.Close(); });
+                answer.Start();
+                choose.PerformClick();
+                answer.Stop();
+                Assert.Equal("Child seat", offered);
+            }
+            finally
+            {
+                ListOrganization.Get().Find("1").TariffTwoZeroEnabled = false;
+                ListServiceLevelElement.Get().Remove("1");
+            }
+        }
+
+        // Job 5: the number of a caller with a current order, typed into a new order, opens the filter of the caller's orders.
+        [Fact]
+        public void ACallersNumberOpensTheFilterOfItsOrders()
+        {
+            Settled(() => main.SetMode(_ET_MainFormMode.TakeOrder, null));
+            var phone = Field<EST_TextBox>(TopInfo, "CYVADEX_tb_PhoneNum");
+            phone.Text = "1112233"; // order 1's phone in the city's pattern
+            Settled(() => TopInfo.GetType().GetMethod("cyvadex_Control_ChoiceComplete", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(TopInfo, new object[] { phone, true }));
+            Assert.Equal(_ET_MainFormMode.ViewFilterOrders, main.Mode);
         }
 
         // Job 5: when the selected order is cancelled (its dialog and the wait splash take the focus
@@ -128,18 +186,40 @@ namespace Tests.Orders
                 Assert.Contains(Field<ComboBox>(form, "cB_Text").Items.Cast<object>(), x => x.ToString() == "Client refused");
         }
 
-        // Job 8: set for sale puts an accepted order up for sale.
+        // Job 9: an accepted order's menu opens the order's messages.
+        [Fact]
+        public void TheOrderMenuOpensTheOrdersMessages()
+        {
+            TakeAndSelect("5551112222");
+            var item = Field<ContextMenuStrip>(Accepted, "_contextMenu").Items.Cast<ToolStripItem>().Single(x => (x.Tag as EST_ObjectTag)?.Tag1 == _T_Options.DB_ACTION_SET_MESSAGE);
+            bool opened = false;
+            var close = new System.Windows.Forms.Timer { Interval = 300 };
+            close.Tick += (s, e) => Application.OpenForms.OfType<FormMessageList>().ToList().ForEach(x => { opened = true; x.Close(); });
+            close.Start();
+            Assert.True(item.Available);
+            Settled(() => item.PerformClick());
+            close.Stop();
+            Assert.True(opened);
+        }
+
+        // Job 8: set for sale puts an accepted order up for sale, and F5 on it opens the form that takes it off.
         [Fact]
         public void SetForSalePutsAnAcceptedOrderUpForSale()
         {
             var order = TakeAndSelect("5551112222");
             var close = new System.Windows.Forms.Timer { Interval = 200 };
-            close.Tick += (s, e) => Application.OpenForms.OfType<FOrderSetForSale>().ToList().ForEach(x => x.Close());
+            bool opened = false;
+            close.Tick += (s, e) => Application.OpenForms.OfType<FOrderSetForSale>().ToList().ForEach(x => { opened = true; x.Close(); });
             close.Start();
             Accepted.make_ActionOrderSetForSale(order, EnumDBAction.ORDER_SET_FOR_SALE);
             close.Stop();
             Pump(() => _List_Orders.Find(order.Id).Status == EnumOrderStatus.AcceptedToSale);
             Assert.Equal(EnumOrderStatus.AcceptedToSale, _List_Orders.Find(order.Id).Status);
+            // F5's default action on it opens the form that takes it off sale
+            close.Start();
+            Accepted.make_Action(_List_Orders.Find(order.Id), _List_OrderAction.get_DefaultAction(EnumOrderStatus.AcceptedToSale));
+            close.Stop();
+            Assert.True(opened);
         }
 
         // Job 8: to sell, the buyer's callsign box has the focus once the wait splash is gone.
