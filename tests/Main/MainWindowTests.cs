@@ -120,6 +120,26 @@ namespace Tests.Main
             }
         }
 
+        // Cars (job 11): a new car in the car directory puts the focus in its plate box (the new
+        // row's lists load under the splash), and the box keeps it when the splash goes.
+        [Fact]
+        public void ANewCarHasTheFocusInItsPlateBox()
+        {
+            Access.Refresh(); // the rights of this login (loaded once, on first use, in the program)
+            main = new FMain();
+            main.Show();
+            Application.DoEvents();
+            Field<ToolStripMenuItem>("TSMI_Car").PerformClick();
+            using (var cars = Application.OpenForms.OfType<FObjectProperty>().Single())
+            {
+                var strip = (ToolStrip)cars.Controls.Find("tS_Control", true).Single();
+                strip.Items[_T_Options.PR_CN_CAR_NEW_STRING].PerformClick();
+                for (int i = 0; i < 200 && Application.OpenForms.OfType<FormSplashAction>().Any(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
+                for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
+                Assert.True(cars.Controls.Find("EST_TB_Regnum", true).Single().Focused);
+            }
+        }
+
         private static T Get<T>(object _o, string _name)
         {
             return (T)_o.GetType().GetField(_name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_o);

@@ -31,6 +31,11 @@ namespace CYVADEX.App
         static FMain formMain;
 
         /// <summary>
+        /// The window that had the focus when the splash was shown
+        /// </summary>
+        static System.Windows.Forms.Form formFocus;
+
+        /// <summary>
         /// Старт формы splash
         /// </summary>
         private static void ShowThread()
@@ -48,14 +53,18 @@ namespace CYVADEX.App
                 // it blocks only this thread's windows; mono's ShowDialog disables every form of the
                 // program, so the main form's controls could take no focus until it closed.
                 System.Windows.Forms.Application.Run(mySplashForm);
-                // Mono leaves the focus nowhere once the splash is gone: then the main form's active
-                // control gets it back, as when Windows activates the main form again. A window
-                // that took the focus meanwhile (one the splash was shown for) keeps it.
+                // Mono leaves the focus nowhere once the splash is gone: then the active control of
+                // the window that had it when the splash came (the main form if none) gets it back,
+                // as when Windows activates that window again. The focus messages the splash's
+                // thread sent are handled first, so that control no longer counts as focused. A
+                // window that took the focus meanwhile (one the splash was shown for) keeps it.
+                System.Windows.Forms.Form form = formFocus != null && !formFocus.IsDisposed && formFocus.Visible ? formFocus : formMain;
                 if (formMain != null && formMain.IsHandleCreated)
                     formMain.BeginInvoke(new System.Windows.Forms.MethodInvoker(() =>
                     {
+                        System.Windows.Forms.Application.DoEvents();
                         if (!System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Any(f => f.ContainsFocus))
-                            formMain.ActiveControl?.Focus();
+                            form.ActiveControl?.Focus();
                     }));
             }
             catch (ThreadAbortException)
@@ -101,6 +110,9 @@ namespace CYVADEX.App
                 return;
             }
             sMsg = _sMsg;
+            // A splash that follows another finds the focus on none of the program's windows: the
+            // window found before stays.
+            formFocus = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.ContainsFocus && !(f is FormSplashAction)) ?? formFocus;
             mySplashThread = new Thread(new ThreadStart(ShowThread));
             mySplashThread.IsBackground = true;
             mySplashThread.SetApartmentState(ApartmentState.STA);

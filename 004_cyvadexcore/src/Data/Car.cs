@@ -63,7 +63,7 @@ namespace cyvadex.core.Data
         public long PhotoSCN { get; set; }
 
         [JsonProperty("photos")]
-        public List<CarPhoto> Photos { get; set; }
+        public List<CarPhoto> Photos { get; set; } = new List<CarPhoto>();
 
         public Staff OwnerDriver => ListStaff.Get().Find(OwnerId);
 

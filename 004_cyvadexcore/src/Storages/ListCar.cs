@@ -133,7 +133,7 @@ namespace cyvadex.core.Storages
         /// </summary>
         public static void LoadPhoto(Car _stCar, bool _bForce)
         {
-            if (_stCar == null || string.IsNullOrEmpty(_stCar.Id) || (_stCar.Photos != null && !_bForce)) return;
+            if (_stCar == null || string.IsNullOrEmpty(_stCar.Id) || (_stCar.Photos.Count > 0 && !_bForce)) return;
             Global.Commander.action(new PCGetCarPhoto { CarId = _stCar.Id }, true, _obj =>
             {
                 var l = _obj as List<object>;
