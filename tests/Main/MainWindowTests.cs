@@ -140,6 +140,24 @@ namespace Tests.Main
             }
         }
 
+        // Organization tariff (job 16): the form lists Demo Taxi's tariff row with its tariff,
+        // one of the tariffs the server sends (pc-get-tariff), and chooses it in the tariff box.
+        [Fact]
+        public void TheOrganizationTariffRowShowsItsTariff()
+        {
+            Access.Refresh(); // the rights of this login (loaded once, on first use, in the program)
+            main = new FMain();
+            main.Show();
+            Application.DoEvents();
+            Field<ToolStripMenuItem>("ToolStripMuneItemOrganizationTariffNew").PerformClick();
+            using (var form = Application.OpenForms.OfType<FormOrganizationTariff>().Single())
+            {
+                var grid = (DataGridView)form.Controls.Find("dGV_OrganizationTariff", true).Single();
+                Assert.Equal("Base", grid[_T_Options.CN_ORGANIZATION_TARIFF_TARIFF_NAME.Name, 0].Value?.ToString());
+                Assert.Equal("Base", form.Controls.Find("cB_Tariff", true).OfType<ComboBox>().Single().Text);
+            }
+        }
+
         private static T Get<T>(object _o, string _name)
         {
             return (T)_o.GetType().GetField(_name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_o);
