@@ -31,11 +31,6 @@ namespace CYVADEX.App
         static FMain formMain;
 
         /// <summary>
-        /// The window that had the focus when the splash was shown
-        /// </summary>
-        static System.Windows.Forms.Form formFocus;
-
-        /// <summary>
         /// Старт формы splash
         /// </summary>
         private static void ShowThread()
@@ -53,18 +48,19 @@ namespace CYVADEX.App
                 // it blocks only this thread's windows; mono's ShowDialog disables every form of the
                 // program, so the main form's controls could take no focus until it closed.
                 System.Windows.Forms.Application.Run(mySplashForm);
-                // Mono leaves the focus nowhere once the splash is gone: then the active control of
-                // the window that had it when the splash came (the main form if none) gets it back,
-                // as when Windows activates that window again. The focus messages the splash's
-                // thread sent are handled first, so that control no longer counts as focused. A
-                // window that took the focus meanwhile (one the splash was shown for) keeps it.
-                System.Windows.Forms.Form form = formFocus != null && !formFocus.IsDisposed && formFocus.Visible ? formFocus : formMain;
-                if (formMain != null && formMain.IsHandleCreated)
+                // Mono leaves the focus nowhere once the splash is gone: then the control the splash
+                // took it from gets it back, as when Windows activates its window again, once the
+                // focus messages the splash's thread sent are handled (till then the control counts
+                // as focused and takes none). A window that took the focus meanwhile (one the splash
+                // was shown for) keeps it.
+                IntPtr hFocus = mySplashForm.FocusTakenFrom;
+                if (formMain != null && formMain.IsHandleCreated && hFocus != IntPtr.Zero)
                     formMain.BeginInvoke(new System.Windows.Forms.MethodInvoker(() =>
                     {
                         System.Windows.Forms.Application.DoEvents();
-                        if (!System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Any(f => f.ContainsFocus))
-                            form.ActiveControl?.Focus();
+                        var control = System.Windows.Forms.Control.FromHandle(hFocus);
+                        if (control != null && !control.IsDisposed && !System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Any(f => f.ContainsFocus))
+                            control.Focus();
                     }));
             }
             catch (ThreadAbortException)
@@ -110,9 +106,6 @@ namespace CYVADEX.App
                 return;
             }
             sMsg = _sMsg;
-            // A splash that follows another finds the focus on none of the program's windows: the
-            // window found before stays.
-            formFocus = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.ContainsFocus && !(f is FormSplashAction)) ?? formFocus;
             mySplashThread = new Thread(new ThreadStart(ShowThread));
             mySplashThread.IsBackground = true;
             mySplashThread.SetApartmentState(ApartmentState.STA);

@@ -32,6 +32,19 @@ namespace CYVADEX.Forms
                 return cParams;
             }
         }
+
+        /// <summary>
+        /// The window the splash took the focus from when it showed (mono's WM_SETFOCUS names it).
+        /// </summary>
+        public IntPtr FocusTakenFrom { get; private set; }
+
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg == 0x0007 && m.WParam != IntPtr.Zero) // WM_SETFOCUS
+                FocusTakenFrom = m.WParam;
+            base.WndProc(ref m);
+        }
+
         private System.ComponentModel.IContainer components = null;
         private Int32 iCount = 0;
         private System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
