@@ -97,7 +97,7 @@ namespace Tests.Main
 
         // Keys (jobs 11, 12): a window that takes the focus while the splash shows (a directory
         // opening while its list loads) keeps it when the splash goes; only when nothing has
-        // the focus does the main window's control get it back.
+        // the focus does the control the splash took it from get it back.
         [Fact]
         public void AWindowOpenedUnderTheSplashKeepsTheFocus()
         {
