@@ -97,7 +97,7 @@ namespace Tests.Main
 
         // Keys (jobs 11, 12): a window that takes the focus while the splash shows (a directory
         // opening while its list loads) keeps it when the splash goes; only when nothing has
-        // the focus does the main window's control get it back.
+        // the focus does the control the splash took it from get it back.
         [Fact]
         public void AWindowOpenedUnderTheSplashKeepsTheFocus()
         {
@@ -117,6 +117,44 @@ namespace Tests.Main
                 for (int i = 0; i < 200 && Application.OpenForms.OfType<FormSplashAction>().Any(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
                 for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
                 Assert.True(box.Focused);
+            }
+        }
+
+        // Cars (job 11): a new car in the car directory puts the focus in its plate box (the new
+        // row's lists load under the splash), and the box keeps it when the splash goes.
+        [Fact]
+        public void ANewCarHasTheFocusInItsPlateBox()
+        {
+            Access.Refresh(); // the rights of this login (loaded once, on first use, in the program)
+            main = new FMain();
+            main.Show();
+            Application.DoEvents();
+            Field<ToolStripMenuItem>("TSMI_Car").PerformClick();
+            using (var cars = Application.OpenForms.OfType<FObjectProperty>().Single())
+            {
+                var strip = (ToolStrip)cars.Controls.Find("tS_Control", true).Single();
+                strip.Items[_T_Options.PR_CN_CAR_NEW_STRING].PerformClick();
+                for (int i = 0; i < 200 && Application.OpenForms.OfType<FormSplashAction>().Any(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
+                for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
+                Assert.True(cars.Controls.Find("EST_TB_Regnum", true).Single().Focused);
+            }
+        }
+
+        // Organization tariff (job 16): the form lists Demo Taxi's tariff row with its tariff,
+        // one of the tariffs the server sends (pc-get-tariff), and chooses it in the tariff box.
+        [Fact]
+        public void TheOrganizationTariffRowShowsItsTariff()
+        {
+            Access.Refresh(); // the rights of this login (loaded once, on first use, in the program)
+            main = new FMain();
+            main.Show();
+            Application.DoEvents();
+            Field<ToolStripMenuItem>("ToolStripMuneItemOrganizationTariffNew").PerformClick();
+            using (var form = Application.OpenForms.OfType<FormOrganizationTariff>().Single())
+            {
+                var grid = (DataGridView)form.Controls.Find("dGV_OrganizationTariff", true).Single();
+                Assert.Equal("Base", grid[_T_Options.CN_ORGANIZATION_TARIFF_TARIFF_NAME.Name, 0].Value?.ToString());
+                Assert.Equal("Base", form.Controls.Find("cB_Tariff", true).OfType<ComboBox>().Single().Text);
             }
         }
 

@@ -48,14 +48,19 @@ namespace CYVADEX.App
                 // it blocks only this thread's windows; mono's ShowDialog disables every form of the
                 // program, so the main form's controls could take no focus until it closed.
                 System.Windows.Forms.Application.Run(mySplashForm);
-                // Mono leaves the focus nowhere once the splash is gone: then the main form's active
-                // control gets it back, as when Windows activates the main form again. A window
-                // that took the focus meanwhile (one the splash was shown for) keeps it.
-                if (formMain != null && formMain.IsHandleCreated)
+                // Mono leaves the focus nowhere once the splash is gone: then the control the splash
+                // took it from gets it back, as when Windows activates its window again, once the
+                // focus messages the splash's thread sent are handled (till then the control counts
+                // as focused and takes none). A window that took the focus meanwhile (one the splash
+                // was shown for) keeps it.
+                IntPtr hFocus = mySplashForm.FocusTakenFrom;
+                if (formMain != null && formMain.IsHandleCreated && hFocus != IntPtr.Zero)
                     formMain.BeginInvoke(new System.Windows.Forms.MethodInvoker(() =>
                     {
-                        if (!System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Any(f => f.ContainsFocus))
-                            formMain.ActiveControl?.Focus();
+                        System.Windows.Forms.Application.DoEvents();
+                        var control = System.Windows.Forms.Control.FromHandle(hFocus);
+                        if (control != null && !control.IsDisposed && !System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Any(f => f.ContainsFocus))
+                            control.Focus();
                     }));
             }
             catch (ThreadAbortException)
