@@ -222,6 +222,16 @@ namespace Tests.Orders
             Assert.True(opened);
         }
 
+        // Job 8: a sold order (no car of its own) shows in the top panel with the car of its driver's shift.
+        [Fact]
+        public void ASoldOrderShowsTheCarOfItsDriversShift()
+        {
+            _List_Orders.action_SellOrder(_List_Orders.Find("2"), "2", "2");
+            Pump(() => _List_Orders.Find("2").Status == EnumOrderStatus.Sold);
+            TopInfo.Init(_ET_MainFormMode.ViewOrders, _List_Orders.Find("2").Clone());
+            Assert.StartsWith("Vesta white", TopInfo.label_AutoInfo.Text);
+        }
+
         // Job 8: to sell, the buyer's callsign box has the focus once the wait splash is gone.
         [Fact]
         public void SellGivesTheCallsignBoxTheFocus()

@@ -311,7 +311,9 @@ namespace CYVADEX.Forms
                         }
                     }
                     else
-                        if (Mode == _ET_MainFormMode.ViewOrders)                
+                        // Not while the top panel takes a callsign: its box refuses the focus (mono then keeps
+                        // the list as active control and the next Focus throws); its own Escape ends that.
+                        if (Mode == _ET_MainFormMode.ViewOrders && !ucTopInfo.SetDriverWorking)
                             _SetFocus();
 
                     break;

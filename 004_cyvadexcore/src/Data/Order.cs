@@ -825,7 +825,7 @@ namespace cyvadex.core.Data
 			}
 		}
 
-		public string CarId { get; set;}
+		public string CarId { get; set;} = "";
 		public string CarName { get; set;} = "";
 
 		public ContractorTariff Tariff { get; } = new ContractorTariff();
