@@ -52,6 +52,22 @@ namespace Tests.Orders
         }
 
         [Fact]
+        public void ACallersStoredAddressIsTakenAsTheAddressItHolds()
+        {
+            // as the panel lists the caller's stored addresses (pc-find-address) and copies the chosen one
+            var order = new Order { CityId = "1", OfficeCallId = "1" };
+            order.Phone.CopyOf(ListContractorPhone.get_OrderPhoneByNumber("74951112233", "1", "1"));
+            PhoneAddress stored = null;
+            foreach (var o in new PCFindAddress { CityId = "1", PhoneNumber = "74951112233", Pattern = "Main" }.Send(null).ObjectAsList)
+                stored = o as PhoneAddress ?? stored;
+            order.AddressFrom.CopyOf(new _ST_AddressFilter(stored) { FilterType = _ET_AddressFilterType.Phone, PhoneId = stored.PhoneId });
+            order.AddressFrom.PhoneId = null; // leaving the address note unlinks it: it goes out by its fields
+
+            Assert.True(_List_Orders.action_Take(order).IsEmpty);
+            Assert.Equal("10", _List_Orders.Find(order.Id).AddressFrom.House);
+        }
+
+        [Fact]
         public void TheUnsetDriverFormsReasonsAreLoaded()
         {
             // FOrderUnsetDriver lists them and its OK reads the chosen one

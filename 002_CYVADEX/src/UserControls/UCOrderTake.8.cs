@@ -1156,6 +1156,7 @@ namespace CYVADEX.UserControls
 								break;
 
 							case _ET_AddressFilterType.Quick:
+							case _ET_AddressFilterType.Phone:
 								oAddress.CopyOf(_filter);
 								CB_HOUSE.TabStop = false;
 								lb_hint.Text = LocalizationStrings.ColumnName.CN_BAD_STORY_ADDRESS_NAME_TOOLTIP;

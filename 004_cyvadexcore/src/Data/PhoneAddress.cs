@@ -19,7 +19,7 @@ namespace cyvadex.core.Data
         public double? Longitude { get; set; }
 
         [JsonProperty("quick-addr-id")]
-        public string QuickAddressId { get; set; } = "";
+        public string QuickAddressId { get; set; }
 
         [JsonProperty("addr-id")]
         public string AddressId { get; set; } = "";
