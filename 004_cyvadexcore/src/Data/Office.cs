@@ -223,13 +223,13 @@ namespace cyvadex.core.Data
         }
 
         /// <summary>
-        /// True when the office offers the service in the city; an office the server sent no
-        /// services for offers every service.
+        /// True when the office offers the service in the city (an empty service id: any service);
+        /// an office the server sent no services for offers every service.
         /// </summary>
         public bool IsServiceAllowable(string _sServiceId, string _sCityId)
         {
             if (AllowableServiceDictionary == null) return true;
-            return CityServices(_sCityId).Exists(s => s.ServiceId == _sServiceId);
+            return CityServices(_sCityId).Exists(s => _sServiceId.Length == 0 || s.ServiceId == _sServiceId);
         }
 
         /// <summary>
