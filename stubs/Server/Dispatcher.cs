@@ -210,6 +210,22 @@ namespace TelteRioServer
                             _a.Item("pay-total", new JObject { ["pay-total-id"] = g.Key, ["pay-type-id"] = g.Key, ["count"] = g.Count(),
                                 ["sum-db"] = g.Where(p => (string)p["db-cr"] == "DB").Sum(p => (decimal?)p["pay-sum"] ?? 0), ["sum-cr"] = g.Where(p => (string)p["db-cr"] == "CR").Sum(p => (decimal?)p["pay-sum"] ?? 0) });
                     return;
+                case "pc-client-bonus-order-hands":
+                    // the sum is credited for the order to its caller's account at the call office, as the user's pay
+                    var bonusOrder = Find("order", "order-id", (string)_body["order-id"]);
+                    var bonusAccount = Items("client-accounts").Select(p => (JObject)p.Value).FirstOrDefault(c => bonusOrder != null
+                        && (string)c["phone-id"] == (string)bonusOrder["phone-id"] && (string)c["client-office-id"] == (string)_body["client-office-id"]);
+                    if (bonusAccount == null)
+                    {
+                        _a.Fail("no client account for the order");
+                        return;
+                    }
+                    decimal bonus = (decimal?)_body["client-transfer-sum"] ?? 0;
+                    Upsert("pay", "pay", new JObject { ["pay-id"] = (nextId++).ToString(), ["account-id"] = bonusAccount["client-account-id"], ["organization-id"] = bonusOrder["org-id"],
+                        ["pay-type-id"] = PayType(bonusOrder), ["db-cr"] = "CR", ["pay-sum"] = bonus, ["in-sum"] = bonus, ["user-id"] = _s.User?["user-id"], ["order-id"] = bonusOrder["order-id"],
+                        ["pay-text"] = "Bonus for order " + bonusOrder["order-id"], ["pay-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") });
+                    bonusAccount["client-account-saldo"] = ((decimal?)bonusAccount["client-account-saldo"] ?? 0) + bonus;
+                    return;
                 case "pc-calculate-trip-cost":
                     _a.Item("trip-cost-calculation-result", TripCost(_body));
                     return;
