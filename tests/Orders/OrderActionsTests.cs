@@ -20,7 +20,7 @@ using Xunit;
 
 namespace Tests.Orders
 {
-    /// <summary>Jobs 4, 5, 7 and 8 in the main window, after the login against the stand-in server,
+    /// <summary>Jobs 4, 5, 7, 8 and 9 in the main window, after the login against the stand-in server,
     /// as a dispatcher works the accepted list.</summary>
     [Collection("Global")]
     public class OrderActionsTests : IDisposable
@@ -200,6 +200,46 @@ namespace Tests.Orders
             Settled(() => item.PerformClick());
             close.Stop();
             Assert.True(opened);
+        }
+
+        // Job 9: the client card opens on its phone box and lists the caller's pays with their pay types; a pay's
+        // menu credits a bonus for its order, which the account's balance then holds.
+        [Fact]
+        public void TheClientCardCreditsABonusForAPaysOrder()
+        {
+            ListPayType.RefreshList(); // loaded once, on first use, in the program (another test may have loaded none)
+            using (var card = new FormClientCard(main))
+            {
+                card.Show();
+                var phone = Field<EST_TextBox>(card, "EST_tB_PhoneNum");
+                Assert.Same(phone, card.ActiveControl);
+                phone.Text = "84951112233";
+                var totals = Field<DataGridView>(card, "dGV_ClientPayTotal");
+                Click(card, totals, totals.Rows.Cast<DataGridViewRow>().Single(x => x.Tag is _ST_PayTotal).Index, "dGV_PayTotal_MouseDoubleClick", MouseButtons.Left);
+                var pays = Field<DataGridView>(card, "dGV_ClientPay");
+                Click(card, pays, pays.Rows.Cast<DataGridViewRow>().Single(x => (x.Tag as Pay)?.OrderId == "1").Index, "dGV_ClientPay_MouseClick", MouseButtons.Right);
+                var menu = Field<ContextMenuStrip>(card, "cmenu");
+                Assert.True(menu.Visible && menu.Items[2].Enabled);
+                var answer = new System.Windows.Forms.Timer { Interval = 300 };
+                answer.Tick += (s, e) => Application.OpenForms.OfType<FormClientBonusOrderHands>().ToList().ForEach(x =>
+                {
+                    Field<TextBox>(x, "textBox_BonusSum").Text = "100";
+                    Field<Button>(x, "button_Yes").PerformClick();
+                });
+                answer.Start();
+                menu.Items[2].PerformClick();
+                answer.Stop();
+                menu.Close();
+                Assert.Equal(string.Format("{0:N} ", 250m), Field<TextBox>(card, "tB_Balance").Text);
+            }
+        }
+
+        /// <summary>A click of the mouse on the middle of the grid's row, handed to the card's handler of it.</summary>
+        private static void Click(Form _card, DataGridView _grid, int _row, string _handler, MouseButtons _button)
+        {
+            var cell = _grid.GetCellDisplayRectangle(_grid.Columns[_T_Options.CN_ACCOUNT_PAY_PAY_TYPE.Name].Index, _row, false);
+            _card.GetType().GetMethod(_handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(_card, new object[] { _grid, new MouseEventArgs(_button, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0) });
         }
 
         // Job 8: set for sale puts an accepted order up for sale, and F5 on it opens the form that takes it off.

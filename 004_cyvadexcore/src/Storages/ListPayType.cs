@@ -17,6 +17,33 @@ namespace cyvadex.core.Storages
         protected static SortedList<string, EST_BASE> list = new SortedList<string, EST_BASE>();
         private static readonly object thisLock = new object();
 
+        static ListPayType()
+        {
+            RefreshList();
+        }
+
+        /// <summary>
+        /// Asks the server for the pay types (pc-get-pay-type answers pay-type objects); they replace
+        /// the list. Errors are logged and leave the list as it was.
+        /// </summary>
+        public static void RefreshList()
+        {
+            try
+            {
+                Global.Commander.action(new PCGetPayType(), true, _obj =>
+                {
+                    var l = _obj as List<object>;
+                    if (l == null) return;
+                    RemoveAll();
+                    foreach (var o in l.OfType<PayType>()) Add(o);
+                });
+            }
+            catch (Exception e)
+            {
+                Global.Logger.SetLastAction(EnumLogType.InternalError, "ListPayType::RefreshList::" + e.Message);
+            }
+        }
+
         public override void _Add(EST_BASE _stBase)
         {
             lock (thisLock)
