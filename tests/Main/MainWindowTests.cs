@@ -95,6 +95,47 @@ namespace Tests.Main
             Assert.Equal("8-495-111-22-33 (Central office)", ((UCPhoneLine.PhoneLine)history.Rows[0].Tag).caption);
         }
 
+        // Phone line (job 21): on an answered call, a typed internal number enables Basic Transfer, which
+        // transfers the call to that number.
+        [Fact]
+        public void ANumberTypedOnAnAnsweredCallEnablesBasicTransfer()
+        {
+            typeof(cyvadex.core.Storages.ListPhoneNumberPattern).GetMethod("_Refresh", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new cyvadex.core.Storages.ListPhoneNumberPattern(), null);
+            main = new FMain();
+            main.Show();
+            Application.DoEvents();
+            Action<Func<bool>> pump = until => { for (int i = 0; i < 200 && !until(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); } };
+            var phone = new CYVADEX.CYVADEX_Phone.MeltaFenPhone(); // as Init_Phone makes it
+            CYVADEX.CYVADEX_Phone.Line call = null;
+            phone.evIncomeCall += line => call = line;
+            object engine = new VellaNix.Phone();
+            Assert.True(phone.init(engine) && phone.register("101", "", "127.0.0.1"));
+            pump(() => phone.IsRegistered);
+            ((VellaNix.PhoneClass)engine).Ring("sip:84951112233@127.0.0.1", "");
+            pump(() => call != null);
+            Assert.True(phone.answer(call));
+            pump(() => call.State == CYVADEX.CYVADEX_Phone.LineState.Connected);
+            CYVADEX.App._T_GLOBAL.phone = phone;
+            try
+            {
+                var phoneLine = CYVADEX.App._T_GLOBAL.ucPhoneLine;
+                var number = Get<CYVADEX.ESTControls.EST_TextBox>(phoneLine, "CYVADEX_tB_PhoneNum");
+                foreach (char key in "12") // typed: each key press goes through the box's own handling
+                    typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(number, new object[] { new KeyPressEventArgs(key) });
+                var transfer = Get<ToolStripButton>(phoneLine, "tSB_BasicTransfer");
+                pump(() => transfer.Enabled); // the line's timer ticks every half second
+                Assert.True(transfer.Enabled);
+                transfer.PerformClick();
+                pump(() => call.State == CYVADEX.CYVADEX_Phone.LineState.Hangup);
+                Assert.Equal(CYVADEX.CYVADEX_Phone.LineState.Hangup, call.State);
+            }
+            finally
+            {
+                CYVADEX.App._T_GLOBAL.phone = null;
+                phone.shutdown();
+            }
+        }
+
         // Keys (jobs 11, 12): a window that takes the focus while the splash shows (a directory
         // opening while its list loads) keeps it when the splash goes; only when nothing has
         // the focus does the control the splash took it from get it back.
