@@ -194,6 +194,15 @@ namespace TelteRioServer
                         PushObject("car-model", model);
                     }
                     return;
+                case "pc-set-driver-shift-status":
+                case "pc-unset-driver-shift-status":
+                    // the status the dispatcher gives a driver in his shift (or takes back)
+                    if (Find("driver-shift", "driver-shift-id", (string)_body["driver-shift-id"]) is JObject statusShift)
+                    {
+                        statusShift["driver-status-id"] = _cmd == "pc-set-driver-shift-status" ? _body["staff-status-id"] : "";
+                        PushObject("driver-shift", statusShift);
+                    }
+                    return;
                 case "pc-take-order":
                     TakeOrder(_s, _body, _a);
                     return;

@@ -263,6 +263,17 @@ namespace Tests.Orders
         }
 
         // Job 8: a sold order (no car of its own) shows in the top panel with the car of its driver's shift.
+        // Job 10: a status given to a driver in his shift is stored, and set driver's warning names it.
+        [Fact]
+        public void ADriversStatusIsNamedInTheSetDriverWarning()
+        {
+            ListStaffStatus.RefreshList(); // asked on first use, which may have been another test's server
+            ListDriverShift.set_DriverShiftStatus("1", ListStaffStatus.FindAll(EnumStaffStatusType.DriverShift).Single(s => s.Description == "Car repair").Id);
+            Pump(() => ListDriverShift.Get().Find("1").DriverStatus != null);
+            using (var warning = new FormSetDriverWarning(ListStaff.Get().Find("12")))
+                Assert.Contains("'Car repair'", Field<Label>(warning, "label1").Text);
+        }
+
         [Fact]
         public void ASoldOrderShowsTheCarOfItsDriversShift()
         {

@@ -113,7 +113,15 @@ namespace cyvadex.core.Data
 
         public DriverAddService DriverAddService { get; set; }
 
-        public DriverShift DriverShift { get; set; }
+        /// <summary>
+        /// The driver's open shift, null when he is off shift. It is read from the shifts each time (a pushed
+        /// shift replaces the stored one), which leave out an ended shift, so clearing it sets nothing.
+        /// </summary>
+        public DriverShift DriverShift
+        {
+            get { return Storages.ListDriverShift.get_DriverShiftInfoByDriverId(Id ?? ""); }
+            set { }
+        }
 
         [JsonProperty("email")]
         public string Email { get; set; } = "";
@@ -436,7 +444,6 @@ namespace cyvadex.core.Data
             DocPlace = st.DocPlace;
             DocPlaceCode = st.DocPlaceCode;
             DriverAddService = st.DriverAddService;
-            DriverShift = st.DriverShift;
             Email = st.Email;
             ExistPhoto = st.ExistPhoto;
             FirstName = st.FirstName;

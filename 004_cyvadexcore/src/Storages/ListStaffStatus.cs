@@ -17,6 +17,33 @@ namespace cyvadex.core.Storages
         protected static SortedList<string, EST_BASE> list = new SortedList<string, EST_BASE>();
         private static readonly object thisLock = new object();
 
+        static ListStaffStatus()
+        {
+            RefreshList();
+        }
+
+        /// <summary>
+        /// Asks the server for the staff statuses (pc-get-staff-status answers staff-status objects);
+        /// they replace the list. Errors are logged and leave the list as it was.
+        /// </summary>
+        public static void RefreshList()
+        {
+            try
+            {
+                Global.Commander.action(new PCGetStaffStatus(), true, _obj =>
+                {
+                    var l = _obj as List<object>;
+                    if (l == null) return;
+                    RemoveAll();
+                    foreach (var o in l.OfType<StaffStatus>()) Add(o);
+                });
+            }
+            catch (Exception e)
+            {
+                Global.Logger.SetLastAction(EnumLogType.InternalError, "ListStaffStatus::RefreshList::" + e.Message);
+            }
+        }
+
         public override void _Add(EST_BASE _stBase)
         {
             lock (thisLock)
