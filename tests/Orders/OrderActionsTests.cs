@@ -178,6 +178,18 @@ namespace Tests.Orders
             Assert.Equal("1", TopInfo.get_Order()?.Id);
         }
 
+        // Job 5: a list whose only row is the order (the driver-set list, order 2 with its driver) brings it into the
+        // top panel when it gets the focus (mono selects that row while the list has none, so a click changes no selection).
+        [Fact]
+        public void AListWhoseOnlyRowIsTheOrderBringsItIntoTheTopPanel()
+        {
+            var grid = Field<CYVADEX_DataGridView>(Field<UC_OrdersList>(main, "ucOrder_SetDriver"), "dGV_Orders");
+            Pump(() => grid.RowCount == 1);
+            grid.Focus();
+            Pump(() => TopInfo.get_Order()?.Id == "2");
+            Assert.Equal("2", TopInfo.get_Order()?.Id);
+        }
+
         // Job 7: an accepted order is offered the cancel types.
         [Fact]
         public void AnAcceptedOrderIsOfferedTheCancelTypes()

@@ -29,6 +29,9 @@ namespace CYVADEX.UserControls
             dGV_Orders.SortCompare += dGV_Orders_SortCompare;
             dGV_Orders.CellEndEdit += dGV_Orders_CellEndEdit;
             dGV_Orders.SelectionChanged += dGV_Orders_SelectionChanged;
+            // and on getting the focus: mono selects the first row while the grid has no focus,
+            // so a click on that row changes no selection
+            dGV_Orders.GotFocus += dGV_Orders_SelectionChanged;
             dGV_Orders.MouseDoubleClick += dGV_Orders_MouseDoubleClick;
             dGV_Orders.MouseClick += dGV_Orders_MouseClick;
             dGV_Orders.Enter += dGV_Orders_Enter;
