@@ -32,6 +32,7 @@ namespace TelteRioServer
             { "pc-execute-order", 8 },        // Execute
             { "pc-call-driver-arrive", null },
             { "pc-set-order-idle-time", null },
+            { "pc-set-idle-time", null },     // the order lists' idle time (End)
             { "pc-structured-change-order", null },
         };
 

@@ -214,6 +214,25 @@ namespace Tests.Orders
             Assert.True(opened);
         }
 
+        // Job 9: End in the driver-set list takes the order's idle time in minutes, typed into its row and sent with Return.
+        [Fact]
+        public void EndSetsTheIdleTimeInTheDriverSetList()
+        {
+            var list = Field<UC_OrdersList>(main, "ucOrder_SetDriver");
+            var grid = Field<CYVADEX_DataGridView>(list, "dGV_Orders");
+            Pump(() => grid.RowCount == 1);
+            grid.Focus();
+            Settled(() => list.action_KeyUp(new KeyEventArgs(Keys.End)));
+            var splash = typeof(SplasherAction).GetField("mySplashThread", BindingFlags.NonPublic | BindingFlags.Static);
+            Pump(() => splash.GetValue(null) == null);
+            // the keys as the grid gets them (mono's grid sends them on to the cell's editing box)
+            var wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (var key in new[] { (0x0102 /* WM_CHAR */, '1'), (0x0102, '5'), (0x0100 /* WM_KEYDOWN */, '\r') })
+                wndProc.Invoke(grid, new object[] { System.Windows.Forms.Message.Create(grid.Handle, key.Item1, (IntPtr)key.Item2, IntPtr.Zero) });
+            Pump(() => _List_Orders.Find("2").IdleTime > DateTime.Now.AddMinutes(10));
+            Assert.InRange(_List_Orders.Find("2").IdleTime, DateTime.Now.AddMinutes(10), DateTime.Now.AddMinutes(16));
+        }
+
         // Job 8: set for sale puts an accepted order up for sale, and F5 on it opens the form that takes it off.
         [Fact]
         public void SetForSalePutsAnAcceptedOrderUpForSale()

@@ -56,7 +56,8 @@ namespace CYVADEX.CYVADEXControls
 
         public int ColumnsAdd(string _sName, string _sToolTipText)
         {
-            int iColumn = Columns.Add(_sName, _sName);
+            // EST cells: the order list's idle-time edit gives its cell the patterns and reads how the edit ended
+            int iColumn = Columns.Add(new ESTControls.EST_DataGridViewColumn { Name = _sName, HeaderText = _sName });
             Columns[iColumn].ToolTipText = _sToolTipText;
             return iColumn;
         }

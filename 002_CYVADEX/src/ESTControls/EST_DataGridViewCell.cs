@@ -94,7 +94,10 @@ namespace CYVADEX.ESTControls
     public override void InitializeEditingControl(int rowIndex, object initialFormattedValue,
                                                   DataGridViewCellStyle dataGridViewCellStyle)
     {
-      base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+      // mono's grid has already put this cell's editing control (EditType) in itself, and its text
+      // box cell would put a text box of its own in its place; .NET's base adds it to the grid
+      if (DataGridView == null || DataGridView.EditingControl?.Parent != DataGridView)
+        base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
 
       if (this.DataGridView != null)
       {
@@ -136,6 +139,10 @@ namespace CYVADEX.ESTControls
       switch (e.KeyCode)
       {
         case Keys.Return:
+          // mono's grid keeps the focus while a cell is edited and sends its keys on to the editing
+          // control, so no PreviewKeyDown marks the commit: Return marks it here
+          bCommit = true;
+          bCancel = false;
           break;
 
         case Keys.Down:
