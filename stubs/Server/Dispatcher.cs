@@ -33,6 +33,8 @@ namespace TelteRioServer
             { "pc-call-driver-arrive", null },
             { "pc-set-order-idle-time", null },
             { "pc-set-idle-time", null },     // the order lists' idle time (End)
+            { "pc-clear-change-order-flag", null },  // takes the flags left
+            { "pc-clear-cancel-description", null },
             { "pc-structured-change-order", null },
         };
 
@@ -318,6 +320,8 @@ namespace TelteRioServer
                     reset.Remove("org-seller-id");
                     reset.Remove("time-sell");
                 }
+                if (_cmd == "pc-clear-cancel-description" && Find("order", "order-id", (string)_body["order-id"]) is JObject cleared)
+                    cleared.Remove("cancel-desc");
                 ChangeOrder(_s, _body, status, _a);
                 return;
             }

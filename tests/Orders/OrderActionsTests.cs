@@ -233,6 +233,25 @@ namespace Tests.Orders
             Assert.InRange(_List_Orders.Find("2").IdleTime, DateTime.Now.AddMinutes(10), DateTime.Now.AddMinutes(16));
         }
 
+        // Job 7: F6 on an order the server flagged (demo order 1's time expired) opens its cancel form; No there
+        // opens the form that clears its cancel description.
+        [Fact]
+        public void F6OnAFlaggedOrderOffersItsCancel()
+        {
+            var grid = Field<CYVADEX_DataGridView>(Accepted, "dGV_Orders");
+            grid.Focus();
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(x => ((Order)((EST_ObjectTag)x.Tag).Tag1).Id == "1").Cells[0];
+            Application.DoEvents();
+            var opened = new System.Collections.Generic.List<Type>();
+            var close = new System.Windows.Forms.Timer { Interval = 200 };
+            close.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(x => x is FormOrderCancel2 || x is FormOrderClearCancelDescription).ToList()
+                .ForEach(x => { opened.Add(x.GetType()); x.DialogResult = DialogResult.No; });
+            close.Start();
+            Settled(() => Accepted.action_KeyUp(new KeyEventArgs(Keys.F6)));
+            close.Stop();
+            Assert.Equal(new[] { typeof(FormOrderCancel2), typeof(FormOrderClearCancelDescription) }, opened);
+        }
+
         // Job 8: set for sale puts an accepted order up for sale, and F5 on it opens the form that takes it off.
         [Fact]
         public void SetForSalePutsAnAcceptedOrderUpForSale()
