@@ -265,6 +265,10 @@ namespace Tests.Orders
             close.Stop();
             Pump(() => _List_Orders.Find(order.Id).Status == EnumOrderStatus.AcceptedToSale);
             Assert.Equal(EnumOrderStatus.AcceptedToSale, _List_Orders.Find(order.Id).Status);
+            // our own sale stays in the working list
+            var working = Field<CYVADEX_DataGridView>(Field<UC_OrdersList>(main, "ucOrder_Working"), "dGV_Orders");
+            Pump(() => working.RowCount == 1);
+            Assert.Equal(order.Id, ((Order)((EST_ObjectTag)working.Rows[0].Tag).Tag1).Id);
             // F5's default action on it opens the form that takes it off sale
             close.Start();
             Accepted.make_Action(_List_Orders.Find(order.Id), _List_OrderAction.get_DefaultAction(EnumOrderStatus.AcceptedToSale));
