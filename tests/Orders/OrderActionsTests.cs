@@ -214,23 +214,22 @@ namespace Tests.Orders
             Assert.True(opened);
         }
 
-        // Job 9: End in the driver-set list takes the order's idle time in minutes, typed into its row and sent with Return.
+        // Job 9: End in the accepted list takes the order's idle time in minutes, typed into its row and sent with Return.
         [Fact]
-        public void EndSetsTheIdleTimeInTheDriverSetList()
+        public void EndSetsTheIdleTimeInTheAcceptedList()
         {
-            var list = Field<UC_OrdersList>(main, "ucOrder_SetDriver");
-            var grid = Field<CYVADEX_DataGridView>(list, "dGV_Orders");
+            var grid = Field<CYVADEX_DataGridView>(Accepted, "dGV_Orders");
             Pump(() => grid.RowCount == 1);
             grid.Focus();
-            Settled(() => list.action_KeyUp(new KeyEventArgs(Keys.End)));
+            Settled(() => Accepted.action_KeyUp(new KeyEventArgs(Keys.End)));
             var splash = typeof(SplasherAction).GetField("mySplashThread", BindingFlags.NonPublic | BindingFlags.Static);
             Pump(() => splash.GetValue(null) == null);
             // the keys as the grid gets them (mono's grid sends them on to the cell's editing box)
             var wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
             foreach (var key in new[] { (0x0102 /* WM_CHAR */, '1'), (0x0102, '5'), (0x0100 /* WM_KEYDOWN */, '\r') })
                 wndProc.Invoke(grid, new object[] { System.Windows.Forms.Message.Create(grid.Handle, key.Item1, (IntPtr)key.Item2, IntPtr.Zero) });
-            Pump(() => _List_Orders.Find("2").IdleTime > DateTime.Now.AddMinutes(10));
-            Assert.InRange(_List_Orders.Find("2").IdleTime, DateTime.Now.AddMinutes(10), DateTime.Now.AddMinutes(16));
+            Pump(() => _List_Orders.Find("1").IdleTime > DateTime.Now.AddMinutes(10));
+            Assert.InRange(_List_Orders.Find("1").IdleTime, DateTime.Now.AddMinutes(10), DateTime.Now.AddMinutes(16));
         }
 
         // Job 7: F6 on an order the server flagged (demo order 1's time expired) opens its cancel form; No there

@@ -519,11 +519,12 @@ namespace CYVADEX.UserControls
                     // ==========================================================================
                     case Keys.End:
                         // Idle time can be set only from the two main order views (the driver-set and
-                        // working lists). In other list types, End does nothing.
+                        // accepted lists, which show the state column it is typed into). In other list
+                        // types, End does nothing.
                         switch (OrderListType)
                         {
                             case _ET_OrderListType.DriverAssign:
-                            case _ET_OrderListType.Execute:
+                            case _ET_OrderListType.Accepted:
                                 if (stOrder != null)
                                 {
                                     if (_List_OrderAction.check_Action(stOrder.Status, EnumDBAction.ORDER_SET_IDLE_TIME))
