@@ -178,6 +178,18 @@ namespace Tests.Orders
             Assert.Equal("1", TopInfo.get_Order()?.Id);
         }
 
+        // Job 5: a list whose only row is the order (the driver-set list, order 2 with its driver) brings it into the
+        // top panel when it gets the focus (mono selects that row while the list has none, so a click changes no selection).
+        [Fact]
+        public void AListWhoseOnlyRowIsTheOrderBringsItIntoTheTopPanel()
+        {
+            var grid = Field<CYVADEX_DataGridView>(Field<UC_OrdersList>(main, "ucOrder_SetDriver"), "dGV_Orders");
+            Pump(() => grid.RowCount == 1);
+            grid.Focus();
+            Pump(() => TopInfo.get_Order()?.Id == "2");
+            Assert.Equal("2", TopInfo.get_Order()?.Id);
+        }
+
         // Job 7: an accepted order is offered the cancel types.
         [Fact]
         public void AnAcceptedOrderIsOfferedTheCancelTypes()
@@ -200,6 +212,43 @@ namespace Tests.Orders
             Settled(() => item.PerformClick());
             close.Stop();
             Assert.True(opened);
+        }
+
+        // Job 9: End in the accepted list takes the order's idle time in minutes, typed into its row and sent with Return.
+        [Fact]
+        public void EndSetsTheIdleTimeInTheAcceptedList()
+        {
+            var grid = Field<CYVADEX_DataGridView>(Accepted, "dGV_Orders");
+            Pump(() => grid.RowCount == 1);
+            grid.Focus();
+            Settled(() => Accepted.action_KeyUp(new KeyEventArgs(Keys.End)));
+            var splash = typeof(SplasherAction).GetField("mySplashThread", BindingFlags.NonPublic | BindingFlags.Static);
+            Pump(() => splash.GetValue(null) == null);
+            // the keys as the grid gets them (mono's grid sends them on to the cell's editing box)
+            var wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (var key in new[] { (0x0102 /* WM_CHAR */, '1'), (0x0102, '5'), (0x0100 /* WM_KEYDOWN */, '\r') })
+                wndProc.Invoke(grid, new object[] { System.Windows.Forms.Message.Create(grid.Handle, key.Item1, (IntPtr)key.Item2, IntPtr.Zero) });
+            Pump(() => _List_Orders.Find("1").IdleTime > DateTime.Now.AddMinutes(10));
+            Assert.InRange(_List_Orders.Find("1").IdleTime, DateTime.Now.AddMinutes(10), DateTime.Now.AddMinutes(16));
+        }
+
+        // Job 7: F6 on an order the server flagged (demo order 1's time expired) opens its cancel form; No there
+        // opens the form that clears its cancel description.
+        [Fact]
+        public void F6OnAFlaggedOrderOffersItsCancel()
+        {
+            var grid = Field<CYVADEX_DataGridView>(Accepted, "dGV_Orders");
+            grid.Focus();
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(x => ((Order)((EST_ObjectTag)x.Tag).Tag1).Id == "1").Cells[0];
+            Application.DoEvents();
+            var opened = new System.Collections.Generic.List<Type>();
+            var close = new System.Windows.Forms.Timer { Interval = 200 };
+            close.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(x => x is FormOrderCancel2 || x is FormOrderClearCancelDescription).ToList()
+                .ForEach(x => { opened.Add(x.GetType()); x.DialogResult = DialogResult.No; });
+            close.Start();
+            Settled(() => Accepted.action_KeyUp(new KeyEventArgs(Keys.F6)));
+            close.Stop();
+            Assert.Equal(new[] { typeof(FormOrderCancel2), typeof(FormOrderClearCancelDescription) }, opened);
         }
 
         // Job 9: the client card opens on its phone box and lists the caller's pays with their pay types; a pay's
@@ -255,6 +304,10 @@ namespace Tests.Orders
             close.Stop();
             Pump(() => _List_Orders.Find(order.Id).Status == EnumOrderStatus.AcceptedToSale);
             Assert.Equal(EnumOrderStatus.AcceptedToSale, _List_Orders.Find(order.Id).Status);
+            // our own sale stays in the working list
+            var working = Field<CYVADEX_DataGridView>(Field<UC_OrdersList>(main, "ucOrder_Working"), "dGV_Orders");
+            Pump(() => working.RowCount == 1);
+            Assert.Equal(order.Id, ((Order)((EST_ObjectTag)working.Rows[0].Tag).Tag1).Id);
             // F5's default action on it opens the form that takes it off sale
             close.Start();
             Accepted.make_Action(_List_Orders.Find(order.Id), _List_OrderAction.get_DefaultAction(EnumOrderStatus.AcceptedToSale));
