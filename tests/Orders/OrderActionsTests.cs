@@ -109,6 +109,22 @@ namespace Tests.Orders
             return _List_Orders.Find(order.Id);
         }
 
+        // Jobs 4, 8: each row of an order list shows its own order (a new row's cells get their own values).
+        [Fact]
+        public void EachRowOfAListShowsItsOwnOrder()
+        {
+            var order = new Order { CityId = "1", OfficeCallId = "1" };
+            order.Phone.Number = "5553334444";
+            order.AddressFrom.ParentId = "4";
+            order.AddressFrom.AddressType = EnumAddressType.Base;
+            Assert.True(_List_Orders.action_Take(order).IsEmpty);
+            Accepted._Refresh();
+            var rows = Field<CYVADEX_DataGridView>(Accepted, "dGV_Orders").Rows.Cast<DataGridViewRow>().ToList();
+            string From(string _id) => ((cyvadex.core.Gui.Cell)rows.Single(x => ((Order)((EST_ObjectTag)x.Tag).Tag1).Id == _id).Cells[_T_Options.CN_ORDER_ADDRESS_FROM.Name].Value).sText;
+            Assert.Contains("Main", From("1"));
+            Assert.Contains("Park", From(order.Id));
+        }
+
         // Job 4: a copy opens the take panel with the pickup it copies (the order's stored address).
         [Fact]
         public void ACopyShowsThePickup()

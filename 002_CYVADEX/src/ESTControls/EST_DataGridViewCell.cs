@@ -35,7 +35,12 @@ namespace CYVADEX.ESTControls
       // in both cells.
       EST_DataGridViewCell c = base.Clone() as EST_DataGridViewCell;
       if (c != null)
+      {
         c.listRx_editingControl = this.listRx_editingControl;
+        // mono's clone takes this cell's Cell too (.NET's keeps the one its constructor made), and the
+        // order list fills its cells' Cells in place: each clone, a new row's cell, gets its own
+        c.Value = new cyvadex.core.Gui.Cell();
+      }
 
       return c;
     }
