@@ -28,20 +28,7 @@ namespace cyvadex.core.Storages
         /// </summary>
         public static void RefreshList()
         {
-            try
-            {
-                Global.Commander.action(new PCGetTariff(), true, _obj =>
-                {
-                    var l = _obj as List<object>;
-                    if (l == null) return;
-                    RemoveAll();
-                    foreach (var o in l.OfType<OrganizationTariff>()) Add(o);
-                });
-            }
-            catch (Exception e)
-            {
-                Global.Logger.SetLastAction(EnumLogType.InternalError, "ListOrganizationTariff::RefreshList::" + e.Message);
-            }
+            RefreshFrom<OrganizationTariff>(new PCGetTariff(), new ListOrganizationTariff(), RemoveAll);
         }
 
         public override void _Add(EST_BASE _stBase)

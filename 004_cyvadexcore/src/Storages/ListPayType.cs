@@ -28,20 +28,7 @@ namespace cyvadex.core.Storages
         /// </summary>
         public static void RefreshList()
         {
-            try
-            {
-                Global.Commander.action(new PCGetPayType(), true, _obj =>
-                {
-                    var l = _obj as List<object>;
-                    if (l == null) return;
-                    RemoveAll();
-                    foreach (var o in l.OfType<PayType>()) Add(o);
-                });
-            }
-            catch (Exception e)
-            {
-                Global.Logger.SetLastAction(EnumLogType.InternalError, "ListPayType::RefreshList::" + e.Message);
-            }
+            RefreshFrom<PayType>(new PCGetPayType(), new ListPayType(), RemoveAll);
         }
 
         public override void _Add(EST_BASE _stBase)

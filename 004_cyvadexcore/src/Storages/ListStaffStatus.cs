@@ -28,20 +28,7 @@ namespace cyvadex.core.Storages
         /// </summary>
         public static void RefreshList()
         {
-            try
-            {
-                Global.Commander.action(new PCGetStaffStatus(), true, _obj =>
-                {
-                    var l = _obj as List<object>;
-                    if (l == null) return;
-                    RemoveAll();
-                    foreach (var o in l.OfType<StaffStatus>()) Add(o);
-                });
-            }
-            catch (Exception e)
-            {
-                Global.Logger.SetLastAction(EnumLogType.InternalError, "ListStaffStatus::RefreshList::" + e.Message);
-            }
+            RefreshFrom<StaffStatus>(new PCGetStaffStatus(), new ListStaffStatus(), RemoveAll);
         }
 
         public override void _Add(EST_BASE _stBase)
