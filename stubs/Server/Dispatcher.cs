@@ -61,9 +61,43 @@ namespace TelteRioServer
             // the drivers' positions were last sent now
             foreach (var l in Items("driver-location").Select(p => (JObject)p.Value).Where(l => l["loc-date"] == null))
                 l["loc-date"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            DriverStates();
+            pushes.Clear();
         }
 
         private JObject References { get { return (JObject)data["references"]; } }
+
+        /// <summary>
+        /// Keeps each driver's driver-state (004's EnumDriverState bits) as the store has him: None without an open shift,
+        /// else Shift; Locked while a lock of his is in force; IsConnected while the device of his shift is on
+        /// (device-session-status-id 1). A driver whose state changed is pushed.
+        /// </summary>
+        private void DriverStates()
+        {
+            foreach (var d in Items("staff").Select(p => (JObject)p.Value).Where(d => ((int?)d["is-driver"] ?? 0) == 1))
+            {
+                var shift = OpenShift((string)d["staff-id"]);
+                bool locked = Locks((string)d["staff-id"], true).Any();
+                int state = (shift == null ? 0x1 : 0x2) | (locked ? 0x10 : 0) | ((string)shift?["device-session-status-id"] == "1" ? 0x40 : 0);
+                if ((int?)d["driver-state"] == state) continue;
+                d["driver-state"] = state;
+                d["is-driver-locked"] = locked;
+                PushObject("staff", d);
+            }
+        }
+
+        /// <summary>The driver's shift not yet ended (the last begun).</summary>
+        private JObject OpenShift(string _driverId)
+        {
+            return Items("driver-shift").Select(p => (JObject)p.Value).LastOrDefault(s => (string)s["driver-id"] == _driverId && s["end-dt"] == null);
+        }
+
+        /// <summary>The driver's locks; only those in force now (begun and not yet ended) if asked.</summary>
+        private IEnumerable<JObject> Locks(string _driverId, bool _current)
+        {
+            return Items("driver-lock").Select(p => (JObject)p.Value).Where(l => (string)l["driver-id"] == _driverId
+                && (!_current || (Dt(l["lock-dt"]) <= DateTime.Now && (l["unlock-dt"] == null || l["unlock-dt"].Type == JTokenType.Null || Dt(l["unlock-dt"]) > DateTime.Now))));
+        }
 
         /// <summary>Answers one request and gives the pushes it causes (sent after the answer); prints the command.</summary>
         public string Handle(SessionState _s, string _request, out string[] _pushes)
@@ -80,7 +114,7 @@ namespace TelteRioServer
             var answer = new Answer(cmd.Name, cid);
             lock (sync)
             {
-                try { Run(_s, cmd.Name, body, answer); }
+                try { Run(_s, cmd.Name, body, answer); DriverStates(); }
                 catch (Exception e) { answer.Fail(e.Message); }
                 _pushes = pushes.ToArray();
                 pushes.Clear();
@@ -205,6 +239,44 @@ namespace TelteRioServer
                         statusShift["driver-status-id"] = _cmd == "pc-set-driver-shift-status" ? _body["staff-status-id"] : "";
                         PushObject("driver-shift", statusShift);
                     }
+                    return;
+                case "pc-begin-driver-shift":
+                    // the driver's shift opens in the car (its id the result); pc-end-driver-shift closes it (is-closed 1)
+                    var begun = new JObject { ["driver-shift-id"] = (nextId++).ToString(), ["driver-id"] = _body["driver-id"], ["car-id"] = _body["car-id"],
+                        ["id-city"] = Find("staff", "staff-id", (string)_body["driver-id"])?["city-id"], ["begin-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") };
+                    Upsert("driver-shift", "driver-shift", begun);
+                    PushObject("driver-shift", begun);
+                    _a.Result = (string)begun["driver-shift-id"];
+                    return;
+                case "pc-end-driver-shift":
+                    if (Find("driver-shift", "driver-shift-id", (string)_body["driver-shift-id"]) is JObject ended)
+                    {
+                        ended["end-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                        ended["is-closed"] = 1;
+                        PushObject("driver-shift", ended);
+                    }
+                    return;
+                case "pc-lock-driver":
+                    // a lock is kept with its type, reason, dates and who set it; the driver is Locked while one is in force
+                    Upsert("driver-lock", "driver-lock", new JObject { ["lock-driver-id"] = (nextId++).ToString(), ["driver-id"] = _body["driver-id"], ["lock-dt"] = _body["lock-date"] ?? DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
+                        ["unlock-dt"] = _body["unlock-date"], ["driver-lock-type-id"] = _body["driver-lock-type-id"], ["lock-description"] = _body["lock-description"], ["lock-user-id"] = _s.User?["user-id"],
+                        ["driver-lock-type-name"] = Find("driver-lock-type", "driver-lock-type-id", (string)_body["driver-lock-type-id"])?["driver-lock-type-name"], ["lock-user-name"] = Name(Staff((string)_s.User?["user-id"])) });
+                    return;
+                case "pc-unlock-driver":
+                    // ends the lock named (or every lock of the driver in force) now, by the user
+                    foreach (var l in Locks((string)_body["driver-id"], true).Where(l => Is(_body, "driver-lock-id", (string)l["lock-driver-id"])))
+                    {
+                        l["unlock-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                        l["unlock-user-id"] = _s.User?["user-id"];
+                        l["unlock-user-name"] = Name(Staff((string)_s.User?["user-id"]));
+                    }
+                    return;
+                case "pc-get-driver-lock":
+                    foreach (var l in Locks((string)_body["driver-id"], (bool?)_body["only-current"] ?? false))
+                        _a.Item("driver-lock", l);
+                    return;
+                case "pc-get-driver-track":
+                    _a.Item("pc-driver-track", new JObject { ["track"] = new JArray(Items("driver-track").Select(p => p.Value).Where(t => (string)t["order-id"] == (string)_body["order-id"])) });
                     return;
                 case "pc-take-order":
                     TakeOrder(_s, _body, _a);
@@ -664,6 +736,8 @@ namespace TelteRioServer
                 _a.Fail("Order " + id + " not found");
                 return;
             }
+            int before = Status(order);
+            string shiftId = (string)order["driver-shift-id"];
             if (_status.HasValue)
             {
                 order["order-status-id"] = _status.Value;
@@ -687,7 +761,7 @@ namespace TelteRioServer
             if (driver != null && _status == 2)
             {
                 order["callsign-name"] = driver["callsign-name"];
-                var shift = Find("driver-shift", "driver-id", (string)driver["staff-id"]);
+                var shift = OpenShift((string)driver["staff-id"]);
                 if (shift != null) order["driver-shift-id"] = shift["driver-shift-id"];
             }
             if (_b["id-order"] != null)
@@ -697,15 +771,27 @@ namespace TelteRioServer
                     order[p.Name] = p.Value;
             _a.Item("order", order);
             PushObject("order", order);
+            // the driver's shift keeps its last order and that order's status (as "Show driver" finds it)
+            if (_status.HasValue && Find("driver-shift", "driver-shift-id", (string)order["driver-shift-id"] ?? shiftId) is JObject last)
+            {
+                last["last-order-id"] = order["order-id"];
+                last["order-status-id"] = order["order-status-id"];
+                PushObject("driver-shift", last);
+            }
             // the driver is where he arrived (the pickup) or where he closed the order (the destination)
             string side = _status == 3 ? "from" : _status == 100 ? "to" : null;
-            if (side != null && order["latitude-" + side] != null && Find("driver-location", "driver-shift-id", (string)order["driver-shift-id"]) is JObject location)
+            var location = Find("driver-location", "driver-shift-id", (string)order["driver-shift-id"]);
+            if (side != null && order["latitude-" + side] != null && location != null)
             {
                 location["loc-latitude"] = order["latitude-" + side];
                 location["loc-longitude"] = order["longitude-" + side];
                 location["loc-date"] = order["last-change-status-dt"];
                 PushObject("driver-location", location);
             }
+            // where the driver was set and where he then went are the order's track, each point with the status the order had on the way
+            if (location != null && (_status == 2 || side != null))
+                Upsert("driver-track", "pc-point-of-track", new JObject { ["pc-point-of-track-id"] = (nextId++).ToString(), ["order-id"] = order["order-id"], ["rowdate"] = order["last-change-status-dt"],
+                    ["latitude"] = location["loc-latitude"], ["longitude"] = location["loc-longitude"], ["order-status"] = side == null ? 2 : before });
             // an order set for sale (AcceptedToSale) is offered to the other organizations as an order-sale,
             // which leaves the sale list when the order's status changes again
             if ((int?)order["order-status-id"] == 13)

@@ -293,7 +293,7 @@ namespace TelteRioServer
                         });
                     return true;
                 case "report::pc-get-work-driver-shift":
-                    // the driver shifts that overlap the period
+                    // the driver shifts that overlap the period (is-closed: the closing code, none for an open shift)
                     DateTime begin = Dt(_b["begin-dt"]), end = Dt(_b["end-dt"], DateTime.MaxValue);
                     foreach (var s in Items("driver-shift").Select(p => (JObject)p.Value).Where(s => Is(_b, "driver-id", (string)s["driver-id"])
                         && Dt(s["begin-dt"]) < end && (s["end-dt"] == null || Dt(s["end-dt"]) >= begin)))
@@ -301,7 +301,7 @@ namespace TelteRioServer
                         var car = Find("car", "car-id", (string)s["car-id"]);
                         _a.Item("report::work-driver-shift", new JObject
                         {
-                            ["driver-shift-id"] = s["driver-shift-id"], ["driver-id"] = s["driver-id"], ["begin-dt"] = s["begin-dt"], ["end-dt"] = s["end-dt"], ["is-closed"] = s["is-closed"] ?? 0,
+                            ["driver-shift-id"] = s["driver-shift-id"], ["driver-id"] = s["driver-id"], ["begin-dt"] = s["begin-dt"], ["end-dt"] = s["end-dt"], ["is-closed"] = (int?)s["is-closed"] > 0 ? s["is-closed"] : "",
                             ["driver-name"] = Name(Find("staff", "staff-id", (string)s["driver-id"])), ["car-model-name"] = Find("car-model", "car-model-id", (string)car?["car-model-id"])?["name"],
                             ["car-regnum"] = car?["regnum"], ["car-color-name"] = car?["car-color-short-name"],
                             ["last-order-id"] = Items("order").Select(p => p.Value).LastOrDefault(o => (string)o["driver-shift-id"] == (string)s["driver-shift-id"])?["order-id"],

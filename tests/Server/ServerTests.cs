@@ -258,5 +258,52 @@ namespace Tests.Server
             Assert.Equal("12", row.GetType().GetProperty("DriverId").GetValue(row));
             Assert.Equal(1, row.GetType().GetProperty("OrderCount").GetValue(row));
         }
+
+        [Fact]
+        public void ADriverInHisShiftIsInHisShiftAndALockHoldsHimUntilUnlocked()
+        {
+            try
+            {
+                Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.Staff), true));
+                Assert.Equal(EnumDriverState.Shift, ListStaff.Get().Find("13").prpState & EnumDriverState.Shift); // the driver menus offer his status items
+                Assert.Equal(0, Commander.Instance.action(new PCLockDriver { DriverId = "13", DriverLockTypeId = "2", LockDescription = "late fees" }, true));
+                WaitFor(() => ListStaff.Get().Find("13").IsDriverLocked);
+                Assert.Equal(EnumDriverState.Locked, ListStaff.Get().Find("13").prpState & EnumDriverState.Locked);
+                ListStaff.Get().RefreshStaffDriverLock("13", true);
+                Assert.Equal("Debt", ListStaff.Get().Find("13").listDriverLock.Single().DriverLockTypeName);
+
+                Assert.Equal(0, Commander.Instance.action(new PCUnlockDriver { DriverId = "13" }, true));
+                WaitFor(() => !ListStaff.Get().Find("13").IsDriverLocked);
+                ListStaff.Get().RefreshStaffDriverLock("13", false);
+                Assert.NotNull(ListStaff.Get().Find("13").listDriverLock.Single().UnlockDate);
+            }
+            finally { ListStaff.Get().RemoveAll(); }
+        }
+
+        [Fact]
+        public void TheShiftReportTellsAnOpenShiftFromAClosedOne()
+        {
+            Assert.Equal(0, Commander.Instance.action(new PCEndDriverShift { DriverShiftId = "2" }, true));
+            var rows = Answer(new _JSON_PCGetWorkDriverShift { BeginDate = DateTime.Today.AddYears(-1), EndDate = DateTime.Today.AddDays(1) });
+            Func<string, object> status = id => rows.Where(r => (string)r.GetType().GetProperty("DriverShiftId").GetValue(r) == id).Select(r => r.GetType().GetProperty("ClosedStatus").GetValue(r)).Single();
+            Assert.Equal(global::LocalizationStrings.CommonStrings.WORK_DRIVER_SHIFT_CLOSED_STATUS_OPENED, status("1"));
+            Assert.Equal(global::LocalizationStrings.CommonStrings.WORK_DRIVER_SHIFT_CLOSED_STATUS_1, status("2"));
+        }
+
+        [Fact]
+        public void ABusyDriversShiftHasHisLastOrderAndItsTrack()
+        {
+            try
+            {
+                Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.Order), true));
+                Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.DriverShift), true));
+                Assert.Equal(0, Commander.Instance.action(new _JSON_PCSetDriver { OrderId = "1", DriverId = "13" }, true));
+                WaitFor(() => ListDriverShift.get_DriverShiftInfoByDriverId("13").LastOrderId == "1");
+                Assert.Equal(EnumOrderStatus.SetDriver, ListDriverShift.get_DriverShiftInfoByDriverId("13").OrderStatus); // "Show driver" shows the order and its track
+                var track = Answer(new _JSON_PCGetDriverTrack { OrderId = "1" }).OfType<_ST_PCDriverTrack>().Single();
+                Assert.Equal(55.027, track.PointsOfTrack.Single().Latitude); // where the driver was when set
+            }
+            finally { ListDriverShift.Get().RemoveAll(); }
+        }
     }
 }
