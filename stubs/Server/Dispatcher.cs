@@ -505,10 +505,11 @@ namespace TelteRioServer
         /// <summary>
         /// Fills what the server gives an object it stores: an organization phone's friendly number (the number
         /// laid into the phone pattern it matches), a PDA profile's phone number (from its phone) and create date,
-        /// a contractor address's phone number and address texts.
+        /// a contractor address's phone number and address texts, a car's friendly plate number (its plate).
         /// </summary>
         private void Fill(string _key, JObject _o)
         {
+            if (_key == "car") _o["regnum-frendly"] = _o["regnum"];
             if (_key == "organization-phone" && string.IsNullOrEmpty((string)_o["number-frendly"]))
                 _o["number-frendly"] = Frendly((string)_o["number"]);
             if (_key == "contractor-address")

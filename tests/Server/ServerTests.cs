@@ -305,5 +305,17 @@ namespace Tests.Server
             }
             finally { ListDriverShift.Get().RemoveAll(); }
         }
+
+        [Fact]
+        public void ASavedCarIsListedByItsNewPlate()
+        {
+            try
+            {
+                ListCar.Update(new Car { OrganizationId = "1", Regnum = "C303CC" }, false);
+                WaitFor(() => ListCar.Get().Any(c => c.Regnum == "C303CC"));
+                Assert.Equal("C303CC", ListCar.Get().Single(c => c.Regnum == "C303CC").RegnumFrendly);
+            }
+            finally { ListCar.Get().RemoveAll(); }
+        }
     }
 }
