@@ -278,6 +278,27 @@ namespace TelteRioServer
                 case "pc-get-driver-track":
                     _a.Item("pc-driver-track", new JObject { ["track"] = new JArray(Items("driver-track").Select(p => p.Value).Where(t => (string)t["order-id"] == (string)_body["order-id"])) });
                     return;
+                case "pc-set-bad-story":
+                    // the caller's phone gets a bad story at the call office's organization, the cancel type (and text) its reason
+                    var storyOffice = Find("office", "office-id", (string)_body["office-call-id"] ?? _s.OfficeId);
+                    var storyOrg = Find("organization", "organization-id", (string)storyOffice?["organization-id"]);
+                    var storyTown = Find("town", "city-id", (string)storyOffice?["city-id"]);
+                    var story = new JObject { ["phone-bad-story-id"] = (nextId++).ToString(), ["phone-number"] = _body["phone-number"], ["begin-date"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
+                        ["reason"] = ((string)Find("order-cancel-type", "order-cancel-type-id", (string)_body["order-cancel-type-id"])?["name"] + ": " + (string)_body["cancel-description"]).Trim(' ', ':'),
+                        ["organization-id"] = storyOrg?["organization-id"], ["organization-name"] = storyOrg?["name"], ["office-name"] = storyOffice?["name"],
+                        ["city-name"] = storyTown?["city-name"], ["city-socr"] = storyTown?["city-socr"] };
+                    Upsert("phone-bad-story", "phone-bad-story", story);
+                    _a.Result = (string)story["phone-bad-story-id"];
+                    return;
+                case "pc-get-phone-bad-story":
+                    // the phone's bad stories (a deleted one too if asked)
+                    foreach (var b in Items("phone-bad-story").Select(p => (JObject)p.Value).Where(b => (string)b["phone-number"] == (string)_body["phone-number"] && (b["delete-date"] == null || ((bool?)_body["with-deleted"] ?? false))))
+                        _a.Item("phone-bad-story", b);
+                    return;
+                case "pc-delete-bad-story":
+                    if (Find("phone-bad-story", "phone-bad-story-id", (string)_body["bad-story-id"]) is JObject deleted)
+                        deleted["delete-date"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                    return;
                 case "pc-take-order":
                     TakeOrder(_s, _body, _a);
                     return;

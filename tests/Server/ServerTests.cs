@@ -317,5 +317,15 @@ namespace Tests.Server
             }
             finally { ListCar.Get().RemoveAll(); }
         }
+
+        [Fact]
+        public void ABadStorySetOnAPhoneIsListedForIt()
+        {
+            Assert.Equal(0, Commander.Instance.action(new _JSON_PCSetBadStory { PhoneNumber = "79001234567", OrderCancelTypeId = "6", CancelDescription = "rude" }, true));
+            var get = new PCGetPhoneBadStory { PhoneNumber = "79001234567" };
+            var context = new ContextPhoneBadStory(new System.Collections.Generic.List<PhoneBadStory>(), get);
+            Assert.All(Answer(get).OfType<IPhoneBadStory>(), b => Assert.True(b.ExecuteGet(context))); // as FormBadStory reads the answer
+            Assert.Equal("Client misbehaved: rude", context.listPhoneBadStory.Single().Reason);
+        }
     }
 }

@@ -7,7 +7,7 @@ using cyvadex.core.Storages;
 namespace cyvadex.core.Data
 {
     [JsonObject(Id = "phone-bad-story", MemberSerialization = MemberSerialization.OptIn)]
-    public class PhoneBadStory : EST_BASE
+    public class PhoneBadStory : EST_BASE, IPhoneBadStory
     {
         [JsonProperty("phone-bad-story-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
@@ -106,6 +106,13 @@ namespace cyvadex.core.Data
             var st = new PhoneBadStory();
             st.CopyOf(this);
             return st;
+        }
+
+        /// <summary>A bad story of the answer joins the list of the request it answers.</summary>
+        public bool ExecuteGet(ContextPhoneBadStory _contextPhoneBadStory)
+        {
+            _contextPhoneBadStory.listPhoneBadStory.Add(this);
+            return true;
         }
     }
 }
