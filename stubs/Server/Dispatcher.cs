@@ -299,6 +299,28 @@ namespace TelteRioServer
                     if (Find("phone-bad-story", "phone-bad-story-id", (string)_body["bad-story-id"]) is JObject deleted)
                         deleted["delete-date"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                     return;
+                case "pc-set-message":
+                    // a message from the user to a driver or user (else an SMS to the order's client) is stored, pushed and listed by pc-get-message
+                    var message = new JObject { ["message-id"] = (nextId++).ToString(), ["text"] = _body["message-txt"], ["create-date"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ["message-type-id"] = "2", ["status-id"] = "1" };
+                    foreach (var f in new[] { "driver-from-id", "user-from-id", "driver-to-id", "user-to-id", "order-id" })
+                        Copy(_body, message, f, f);
+                    if (_body["driver-to-id"] == null && _body["user-to-id"] == null)
+                    {
+                        message["phone-number-to"] = Find("order", "order-id", (string)_body["order-id"])?["phone-number"];
+                        message["message-type-id"] = "1";
+                        message["status-id"] = "4"; // an SMS queued
+                    }
+                    Upsert("message", "pc-message", message);
+                    PushObject("message", message);
+                    _a.Result = (string)message["message-id"];
+                    return;
+                case "pc-get-message":
+                    // the messages of the order, or from or to the driver or user asked, made in the period
+                    var parties = new[] { "driver-from-id", "driver-to-id", "user-from-id", "user-to-id" };
+                    foreach (var m in Items("message").Select(p => (JObject)p.Value).Where(m => Is(_body, "order-id", (string)m["order-id"]) && Dt(m["create-date"]) >= Dt(_body["create-begin-date"])
+                        && Dt(m["create-date"]) < Dt(_body["create-end-date"], DateTime.MaxValue) && parties.Where(f => !string.IsNullOrEmpty((string)_body[f])).All(f => parties.Any(g => (string)m[g] == (string)_body[f]))))
+                        _a.Item("pc-message", m);
+                    return;
                 case "pc-take-order":
                     TakeOrder(_s, _body, _a);
                     return;
@@ -791,6 +813,13 @@ namespace TelteRioServer
             else
                 foreach (var p in _b.Properties().Where(p => p.Value is JValue && p.Name != "_CID_" && p.Name != "_ASYNC_"))
                     order[p.Name] = p.Value;
+            // a closed order keeps what the close sends under the fields the client reads
+            if (_status == 100)
+            {
+                foreach (var f in new[] { "pay-sum=pay-sum-close", "distance=distance-close", "start-date=start-dt", "finish-date=finish-dt", "trip-details=trip-details-close" }.Select(f => f.Split('=')))
+                    Copy(_b, order, f[0], f[1]);
+                Copy((JObject)_b["contractor-trip-details"] ?? new JObject(), order, "total-cost", "contractor-pay-sum-close");
+            }
             _a.Item("order", order);
             PushObject("order", order);
             // the driver's shift keeps its last order and that order's status (as "Show driver" finds it)

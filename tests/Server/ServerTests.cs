@@ -327,5 +327,24 @@ namespace Tests.Server
             Assert.All(Answer(get).OfType<IPhoneBadStory>(), b => Assert.True(b.ExecuteGet(context))); // as FormBadStory reads the answer
             Assert.Equal("Client misbehaved: rude", context.listPhoneBadStory.Single().Reason);
         }
+
+        [Fact]
+        public void AClosedOrderKeepsWhatTheCloseSentForItsCorrection()
+        {
+            var close = new PCCloseOrder { OrderId = "1", Distance = 5000, PaySum = 420, StartDate = DateTime.Today.AddHours(9), FinishDate = DateTime.Today.AddHours(10) };
+            Assert.Equal(0, Commander.Instance.action(close, true));
+            Order order = Answer(new PCGetOrderInfo { OrderId = "1" }).OfType<Order>().Single(); // as FormCorrectCashlessOrder reads it
+            Assert.Equal(new[] { 5000m, 420m }, new[] { order.DistanceClose, order.PaySumClose });
+            Assert.Equal(close.StartDate, order.StartDate);
+            Assert.Equal(close.FinishDate, order.FinishDate);
+        }
+
+        [Fact]
+        public void AMessageSentOnAnOrderIsInItsMessages()
+        {
+            Access.Refresh();
+            ListMessage.SetMessage("", "11", "12", "", "Client waits at the gate", "2");
+            Assert.Contains(ListMessage.GetMessageHistory("2", "", ""), m => m.Text == "Client waits at the gate" && m.DriverToId == "12");
+        }
     }
 }
