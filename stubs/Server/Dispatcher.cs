@@ -86,6 +86,13 @@ namespace TelteRioServer
             }
         }
 
+        /// <summary>The account's balance (credits less debits) at the date (now if none).</summary>
+        private decimal Balance(string _accountId, JToken _date)
+        {
+            return Items("pay").Select(p => (JObject)p.Value).Where(p => (string)p["account-id"] == _accountId && Dt(p["pay-dt"]) <= Dt(_date, DateTime.MaxValue))
+                .Sum(p => ((string)p["db-cr"] == "DB" ? -1 : 1) * ((decimal?)p["pay-sum"] ?? 0));
+        }
+
         /// <summary>The driver's shift not yet ended (the last begun).</summary>
         private JObject OpenShift(string _driverId)
         {
@@ -321,6 +328,26 @@ namespace TelteRioServer
                         && Dt(m["create-date"]) < Dt(_body["create-end-date"], DateTime.MaxValue) && parties.Where(f => !string.IsNullOrEmpty((string)_body[f])).All(f => parties.Any(g => (string)m[g] == (string)_body[f]))))
                         _a.Item("pc-message", m);
                     return;
+                case "pc-contractor-pay":
+                case "pc-correct-contractor-balance":
+                    // a pay to or from the contractor's account (the pay type's direction); a correction pays what makes the balance at its date the real one
+                    var contractor = Find("contractor", "contractor-id", (string)_body["contractor-id"]);
+                    bool correct = _cmd == "pc-correct-contractor-balance";
+                    decimal paid = correct ? ((decimal?)_body["real-saldo"] ?? 0) - Balance((string)contractor?["account-id"], _body["correct-date"]) : (decimal?)_body["pay-sum"] ?? 0;
+                    string payType = correct ? "78" : (string)_body["pay-type-id"], dbCr = (correct ? paid < 0 : (string)Find("pay-type", "pay-type-id", payType)?["db-cr"] == "DB") ? "DB" : "CR";
+                    Upsert("pay", "pay", new JObject { ["pay-id"] = (nextId++).ToString(), ["account-id"] = contractor?["account-id"], ["organization-id"] = contractor?["organization-id"], ["pay-type-id"] = payType,
+                        ["db-cr"] = dbCr, ["pay-sum"] = Math.Abs(paid), [dbCr == "DB" ? "out-sum" : "in-sum"] = Math.Abs(paid), ["user-id"] = _s.User?["user-id"], ["pay-text"] = _body["pay-text"],
+                        ["contractor-name"] = contractor?["name"], ["pay-dt"] = _body["correct-date"] ?? DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") });
+                    return;
+                case "pc-get-contractor-pay":
+                case "pc-get-contractor-pay-total":
+                    // the pays of the contractor's account
+                    _body["account-id"] = Find("contractor", "contractor-id", (string)_body["id-contractor"])?["account-id"] ?? "";
+                    _body["pay-type-id"] = _body["id-pay-type"];
+                    goto case "pc-get-pay-2.0";
+                case "pc-get-account-balance":
+                    _a.Result = Balance((string)_body["account-id"], _body["date"]).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                    return;
                 case "pc-take-order":
                     TakeOrder(_s, _body, _a);
                     return;
@@ -329,7 +356,7 @@ namespace TelteRioServer
                     // the account's pays of the period (of the direction and pay type asked), or their totals by pay type
                     var pays = Items("pay").Select(p => (JObject)p.Value).Where(p => (string)p["account-id"] == (string)_body["account-id"] && Is(_body, "db-cr", (string)p["db-cr"])
                         && Is(_body, "pay-type-id", (string)p["pay-type-id"]) && Dt(p["pay-dt"]) >= Dt(_body["begin-date"]) && Dt(p["pay-dt"]) < Dt(_body["end-date"], DateTime.MaxValue)).ToList();
-                    if (_cmd == "pc-get-pay-2.0")
+                    if (!_cmd.Contains("total"))
                         foreach (var p in pays)
                             _a.Item("pay", p);
                     else
@@ -504,7 +531,9 @@ namespace TelteRioServer
                 var o = (JObject)p.Value;
                 string refName = References.Properties().FirstOrDefault(r => r.Value.Any(i => ((JObject)i)[p.Name] != null))?.Name ?? (create ? p.Name : null);
                 if (refName == null) continue;
-                string idField = flat?[1] ?? IdField(p.Name, Items(refName).Select(i => (JObject)i.Value).FirstOrDefault() ?? o) ?? p.Name + "-id";
+                // the id field the reference's objects have; the first of a new kind gets its own (<key>-id: a client leaves a null id out)
+                var first = Items(refName).Select(i => (JObject)i.Value).FirstOrDefault();
+                string idField = flat?[1] ?? (first == null ? p.Name + "-id" : IdField(p.Name, first)) ?? p.Name + "-id";
                 if (string.IsNullOrEmpty((string)o[idField])) o[idField] = (nextId++).ToString();
                 // a phone sent without its phone id is the stored phone of its number (or a new one)
                 if (o["phone-id"] != null && string.IsNullOrEmpty((string)o["phone-id"]) && Phone((string)o["number"], null) is JObject phone)

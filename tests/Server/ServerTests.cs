@@ -346,5 +346,20 @@ namespace Tests.Server
             ListMessage.SetMessage("", "11", "12", "", "Client waits at the gate", "2");
             Assert.Contains(ListMessage.GetMessageHistory("2", "", ""), m => m.Text == "Client waits at the gate" && m.DriverToId == "12");
         }
+
+        [Fact]
+        public void AContractorKeepsEachAddressAndItsPaysMakeItsBalance()
+        {
+            Func<_ST_ContractorAddress> create = () => Answer(new _JSON_PCCreateContractorAddress { ContractorAddress = new _ST_ContractorAddress { ContractorId = "1", PhoneId = "3" } })
+                .OfType<_ST_ContractorAddress>().Single();
+            string first = create().Id, second = create().Id;
+            Assert.NotEqual("1", first); // its own id, not its contractor's
+            Assert.NotEqual(first, second);
+
+            Assert.Equal(0, Commander.Instance.action(new ContractorPay { ContractorId = "1", PayTypeId = "76", PaySum = 500 }, true));
+            Assert.Equal(500m, new Contractor { AccountId = "2" }.GetBalance()); // the contractor card's balance
+            Assert.Equal(0, Commander.Instance.action(new _JSON_PCCorrectContractorBalance { ContractorId = "1", RealSaldo = 300 }, true));
+            Assert.Equal(300m, new Contractor { AccountId = "2" }.GetBalance());
+        }
     }
 }

@@ -215,11 +215,10 @@ namespace cyvadex.core.Data
         /// </summary>
         public decimal? GetBalance(DateTime? _dt = null)
         {
+            // the balance comes as the answer's decimal (the command's ResultType), as _List_PayClass reads it
             var cmd = new PCGetAccountBalance { AccountId = AccountId, Date = _dt };
-            JsonCommandResult res;
-            decimal d;
-            if (Global.Commander.action(cmd, true, out res) != 0 || res == null
-                || !decimal.TryParse(res.Result, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out d))
+            decimal? d = null;
+            if (Global.Commander.action(cmd, true, _obj => d = (_obj as List<object>)?.Find(x => x is decimal) as decimal?) != 0)
                 return null;
             return d;
         }
