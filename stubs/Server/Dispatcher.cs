@@ -348,6 +348,12 @@ namespace TelteRioServer
                 case "pc-get-account-balance":
                     _a.Result = Balance((string)_body["account-id"], _body["date"]).ToString(System.Globalization.CultureInfo.InvariantCulture);
                     return;
+                case "pc-get-all-user-role":
+                    // the roles the staff hold (the staff directory keeps them)
+                    foreach (var st in Items("staff").Select(p => (JObject)p.Value))
+                        foreach (var r in (JArray)st["roles"] ?? new JArray())
+                            _a.Item("access-all-user-role", new JObject { ["user-id"] = st["staff-id"], ["role-id"] = r });
+                    return;
                 case "pc-take-order":
                     TakeOrder(_s, _body, _a);
                     return;

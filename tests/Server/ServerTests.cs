@@ -361,5 +361,18 @@ namespace Tests.Server
             Assert.Equal(0, Commander.Instance.action(new _JSON_PCCorrectContractorBalance { ContractorId = "1", RealSaldo = 300 }, true));
             Assert.Equal(300m, new Contractor { AccountId = "2" }.GetBalance());
         }
+
+        [Fact]
+        public void TheStaffKeepTheirRolesWhenTheStaffDirectoryRefreshesThem()
+        {
+            try
+            {
+                Access.Refresh();
+                Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.Staff), true));
+                ListStaff.Get().RefreshAllUsersRoles();
+                Assert.Contains("1", ListStaff.Get().Find("11").Roles); // the reports' Call Stat and Autoassign tabs follow it
+            }
+            finally { ListStaff.Get().RemoveAll(); }
+        }
     }
 }
