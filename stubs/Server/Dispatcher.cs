@@ -354,6 +354,29 @@ namespace TelteRioServer
                         foreach (var r in (JArray)st["roles"] ?? new JArray())
                             _a.Item("access-all-user-role", new JObject { ["user-id"] = st["staff-id"], ["role-id"] = r });
                     return;
+                case "pc-end-staff-rent":
+                    // the rent ends at the date sent (none: now)
+                    if (Find("staff-rent", "rent-id", (string)_body["rent-id"]) is JObject rent)
+                    {
+                        rent["end-dt"] = _body["end-dt"] ?? DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                        PushObject("staff-rent", rent);
+                    }
+                    return;
+                case "pc-change-double-tariff":
+                    // the organization's double-tariff flag (the main window shows it)
+                    if (Find("organization", "organization-id", (string)_body["organization-id"]) is JObject doubled)
+                    {
+                        doubled["is-double-tariff"] = _body["set-double"];
+                        PushObject("organization", doubled);
+                    }
+                    return;
+                case "pc-get-access-log":
+                    // the logins recorded (Login), of the period, user, action, log type and text asked
+                    foreach (var l in Items("access-log").Select(p => (JObject)p.Value).Where(l => Dt(l["access-time"]) >= Dt(_body["begin-dt"]) && Dt(l["access-time"]) < Dt(_body["end-dt"], DateTime.MaxValue)
+                        && Is(_body, "user-id", (string)l["user-id"]) && Is(_body, "action-acronym", (string)l["action-acronym"]) && Is(_body, "log-type", (string)l["log-type"])
+                        && ((string)l["text"]).IndexOf((string)_body["text"] ?? "", StringComparison.OrdinalIgnoreCase) >= 0).Reverse().Take((int?)_body["max-count"] ?? int.MaxValue))
+                        _a.Item("access-log", l);
+                    return;
                 case "pc-take-order":
                     TakeOrder(_s, _body, _a);
                     return;
@@ -647,6 +670,9 @@ namespace TelteRioServer
             }
             _s.User = user;
             _s.OfficeId = (string)_body["office-id"] ?? "";
+            // each login is recorded in the access log (pc-get-access-log)
+            Upsert("access-log", "access-log", new JObject { ["access-log-id"] = (Items("access-log").Count() + 1).ToString(), ["access-time"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ["user-id"] = user["user-id"],
+                ["action-acronym"] = "LOGIN", ["log-type"] = "SYS", ["text"] = "Login " + login + " (office " + _s.OfficeId + ")" });
             _a.Item("java-server-info", (JObject)data["server-info"]);
             _a.Item("pc-ses-params", SessionParams());
             // the office logged in to and its organization come with the login: the main window

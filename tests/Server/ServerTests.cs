@@ -374,5 +374,17 @@ namespace Tests.Server
             }
             finally { ListStaff.Get().RemoveAll(); }
         }
+
+        [Fact]
+        public void TheSettingsKeepTheLoginsTheDoubleTariffAndARentsEnd()
+        {
+            Assert.Contains(Answer(new _JSON_PCGetAccessLog { BeginDate = DateTime.Today, EndDate = DateTime.Today.AddDays(1) }).OfType<CYVADEX.Forms._JSON_AccessLog>(),
+                l => l.UserId == "11" && l.ActionAcronym == "LOGIN"); // this test's login
+            Assert.Equal(0, Commander.Instance.action(new PCChangeDoubleTariff { OrganizationId = "1", SetDouble = 1 }, true));
+            Assert.True(Answer(new PCGetReference(JsonReferenceType.Organization)).OfType<Organization>().Single(o => o.Id == "1").IsDoubleTariff);
+            Access.Refresh();
+            _List_Rent._SetEndDate(new _ST_StaffRent { Id = "1" }, DateTime.Today);
+            Assert.Equal(DateTime.Today, Answer(new _JSON_PCGetStaffRent { StaffId = "13" }).OfType<_ST_StaffRent>().Single().EndDate);
+        }
     }
 }
