@@ -377,6 +377,17 @@ namespace TelteRioServer
                         && ((string)l["text"]).IndexOf((string)_body["text"] ?? "", StringComparison.OrdinalIgnoreCase) >= 0).Reverse().Take((int?)_body["max-count"] ?? int.MaxValue))
                         _a.Item("access-log", l);
                     return;
+                case "pc-update-disabled-sms":
+                    // the organization's SMS groups switched off are stored (as "<organization>:<group>", the client's id), those switched on deleted
+                    foreach (var g in ((JArray)_body["enable-sms-group-ids"] ?? new JArray()).Select(g => _body["organization-id"] + ":" + g))
+                        Delete("disabled-sms", "disabled-sms", "disabled-sms-id", g);
+                    foreach (var g in (JArray)_body["disable-sms-group-ids"] ?? new JArray())
+                    {
+                        var off = new JObject { ["disabled-sms-id"] = _body["organization-id"] + ":" + g, ["organization-id"] = _body["organization-id"], ["sms-group-id"] = g };
+                        Upsert("disabled-sms", "disabled-sms", off, "disabled-sms-id");
+                        PushObject("disabled-sms", off);
+                    }
+                    return;
                 case "pc-take-order":
                     TakeOrder(_s, _body, _a);
                     return;

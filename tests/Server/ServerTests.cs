@@ -386,5 +386,22 @@ namespace Tests.Server
             _List_Rent._SetEndDate(new _ST_StaffRent { Id = "1" }, DateTime.Today);
             Assert.Equal(DateTime.Today, Answer(new _JSON_PCGetStaffRent { StaffId = "13" }).OfType<_ST_StaffRent>().Single().EndDate);
         }
+
+        [Fact]
+        public void AnSmsGroupSwitchedOffStaysOffUntilSwitchedOn()
+        {
+            var disabled = SmsDisabledHelper.GetStorage();
+            try
+            {
+                SmsDisabledHelper.Save("1", null, new[] { "7" }); // as 011's SMS settings save
+                WaitFor(() => disabled.ContainsKey("1:7"));
+                Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.SmsDisabled), true)); // reopened
+                Assert.True(disabled.ContainsKey("1:7"));
+                SmsDisabledHelper.Save("1", new[] { "7" }, null);
+                WaitFor(() => !disabled.ContainsKey("1:7"));
+                Assert.False(disabled.ContainsKey("1:7"));
+            }
+            finally { disabled.Clear(); }
+        }
     }
 }
