@@ -94,5 +94,28 @@ namespace Tests.Screens
                 server.Stop();
             }
         }
+
+        // Reports (job 14): Inter Param Values lists the trade parameters an organization set for another.
+        [Fact]
+        public void InterParamValuesListTheTradeParameters()
+        {
+            var server = LogIn();
+            try
+            {
+                var uc = new UC_Analizer(_ET_AnalizerMode.None);
+                new Form { Controls = { uc } }.Show();
+                var tabs = (TabControl)uc.Controls.Find("tabControl1", true).Single();
+                tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(p => Equals(p.Tag, _ET_AnalizerMode.InterParamValues));
+                ((Button)uc.Controls.Find("button_Make", true).Single()).PerformClick();
+
+                var row = ((DataGridView)uc.Controls.Find("dGV_InterParamValues", true).Single()).Rows.Cast<DataGridViewRow>().Single();
+                Assert.Equal(new object[] { "Demo Taxi", "Partner Cabs", "exchange_full_access" }, new[] { 1, 3, 4 }.Select(i => row.Cells[i].Value));
+            }
+            finally
+            {
+                Commander.Instance.close();
+                server.Stop();
+            }
+        }
     }
 }

@@ -42,6 +42,7 @@ namespace CYVADEX.UserControls
             { _ET_AnalizerMode.OrderCount, new[] { "TradeStatus", "OrderSourceId", "PDAType", "OrderStatusId", "ServiceId", "IdServiceLevel", "OfficeCallId", "NewClient", "OfficeId", "CityId", "Count", "" } },
             { _ET_AnalizerMode.InexPayCount, new[] { "CountDB", "CountCR", "SumDB", "SumCR", "Sum", "PayTypeName", "OfficeCallName", "OfficeName", "ServiceName" } },
             { _ET_AnalizerMode.DriverCar, new[] { "", "CallsignName", "DriverName", "CarModelName", "CarRegNum", "CarColorName", "IsDefault" } },
+            { _ET_AnalizerMode.InterParamValues, new[] { "Callsign", "Name", "Callsign2", "Name2", "ParamId", "ParamValueFrendly", "" } },
             { _ET_AnalizerMode.Driver, new[] { "Accept", "OfficeName", "CallsignName", "DriverName", "IsPhone", "IsPDA", "AccountSaldo", "RateValue", "RateNext", "", "", "" } },
             { _ET_AnalizerMode.AutoassignOffersByOrganization, new[] { "DriverCallsign", "DriverName", "AcceptedCount", "DeclinedCount", "ExpiredCount", "RecallCount", "Loyality" } },
             { _ET_AnalizerMode.AutoassignOffersByDriver, new[] { "OrderId", "OfferStatus", "CreateDateTime", "ChangeStatusDateTime", "ReactionTime", "Distance", "Description" } },
@@ -114,6 +115,10 @@ namespace CYVADEX.UserControls
                 case _ET_AnalizerMode.CanceledOrderCount: dgv = dGV_CanceledOrderCount; list = listCanceledOrderCount; zed = zedGraphControl_CanceledOrderCount; break;
                 case _ET_AnalizerMode.InexPayCount: dgv = dGV_InexPayCount; list = listInexPayCount; break;
                 case _ET_AnalizerMode.DriverCar: dgv = dGV_DriverCar; list = listDriverCar; break;
+                // the trade parameters (of the city chosen) with the names of the two organizations
+                case _ET_AnalizerMode.InterParamValues: dgv = dGV_InterParamValues; list = cyvadex.core.Storages.ListOrgTradeParameters.FindAll().Where(p => !(cbCityTradeParams.SelectedItem is City) || ((City)cbCityTradeParams.SelectedItem).Id == p.CityId)
+                    .Select(p => new { o = cyvadex.core.Storages.ListOrganization.Get().Find(p.OrganizationId), o2 = cyvadex.core.Storages.ListOrganization.Get().Find(p.OrganizationInteractId), p })
+                    .Select(x => new { x.o?.Callsign, x.o?.Name, Callsign2 = x.o2?.Callsign, Name2 = x.o2?.Name, x.p.ParamId, x.p.ParamValueFrendly }).ToList(); break;
                 case _ET_AnalizerMode.Driver: dgv = dGV_Driver; list = listDriver; break;
                 case _ET_AnalizerMode.StaffPeriodPayment: dgv = dGV_StaffPeriodPayment; list = listStaffPeriodPayment; break;
                 case _ET_AnalizerMode.StaffRent: dgv = dGV_StaffRent; list = listStaffRent; break;
