@@ -45,6 +45,9 @@ namespace Tests.Orders
             order.AddressFrom.AddressType = EnumAddressType.Base;
 
             Assert.True(_List_Orders.action_Take(order).IsEmpty);
+            // the server pushes the taken order after its answer, and the link rewrites the listed order in
+            // place as it reads the push: one more answer comes after the push is read
+            Assert.Equal(0, Commander.Instance.action(new PCGetSalt { Login = "dispatcher" }, true));
             Order taken = _List_Orders.Find(order.Id);
             Assert.Equal(EnumOrderStatus.Accepted, taken.Status);
             Assert.Equal("4957778899", taken.Phone.Number);
