@@ -86,6 +86,21 @@ namespace TelteRioServer
             }
         }
 
+        /// <summary>The tariff rows of the organization (of every one if none) not ended by the date.</summary>
+        private IEnumerable<JObject> OrgTariffs(string _orgId, DateTime _date)
+        {
+            return Items("organization-tariff").Select(p => (JObject)p.Value).Where(r => (_orgId == null || (string)r["organization-id"] == _orgId) && Dt(r["end-date"], DateTime.MaxValue) > _date);
+        }
+
+        /// <summary>Puts the tariff (its id, name, level and parent) on an organization's tariff row.</summary>
+        private JObject Tariff(JObject _row, string _tariffId)
+        {
+            var t = Find("tariff", "tariff-id", _tariffId) ?? new JObject { ["tariff-id"] = _tariffId };
+            foreach (var f in new[] { "tariff-id", "tariff", "tariff-level-id", "parent-tariff-id" })
+                _row[f] = t[f]?.DeepClone();
+            return _row;
+        }
+
         /// <summary>The account's balance (credits less debits) at the date (now if none).</summary>
         private decimal Balance(string _accountId, JToken _date)
         {
@@ -368,8 +383,43 @@ namespace TelteRioServer
                     {
                         doubled["is-double-tariff"] = _body["set-double"];
                         PushObject("organization", doubled);
+                        // its tariffs from now on become their double (the level-2 tariff whose parent they are) or, switched off, their parent
+                        foreach (var r in OrgTariffs((string)doubled["organization-id"], DateTime.Now))
+                            if (Items("tariff").Select(p => (JObject)p.Value).FirstOrDefault(t => (int?)_body["set-double"] == 1 ? (string)t["parent-tariff-id"] == (string)r["tariff-id"] && (int?)t["tariff-level-id"] == 2
+                                : (string)t["tariff-id"] == (string)r["parent-tariff-id"]) is JObject to)
+                                PushObject("organization-tariff", Tariff(r, (string)to["tariff-id"]));
                     }
                     return;
+                case "pc-change-organization-tariff":
+                    // the organization's tariff from the start date: its row then in force ends there (one begun later is dropped) and a new row begins
+                    string tariffFrom = (string)_body["start-date"] ?? DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                    foreach (var r in OrgTariffs((string)_body["organization-id"], Dt(tariffFrom)).ToList())
+                        if (Dt(r["begin-date"]) >= Dt(tariffFrom)) Delete("organization-tariff", "organization-tariff", "organization-tariff-id", (string)r["organization-tariff-id"]);
+                        else { r["end-date"] = tariffFrom; PushObject("organization-tariff", r); }
+                    var changed = Tariff(new JObject { ["organization-tariff-id"] = (nextId++).ToString(), ["organization-id"] = _body["organization-id"], ["begin-date"] = tariffFrom }, (string)_body["tariff-id"]);
+                    Upsert("organization-tariff", "organization-tariff", changed);
+                    PushObject("organization-tariff", changed);
+                    return;
+                case "pc-get-organization-tariff":
+                    // the organizations' tariffs in force at the date, of the city's organizations
+                    foreach (var r in OrgTariffs(null, Dt(_body["date"], DateTime.Now)).Where(r => Dt(r["begin-date"]) <= Dt(_body["date"], DateTime.Now)
+                        && Is(_body, "id-city", (string)Find("organization", "organization-id", (string)r["organization-id"])?["city-id"])))
+                        _a.Item("organization-tariff", r);
+                    return;
+                case "pc-set-trade-zone":
+                    // the organization serves the settlements included (each "<organization>:<settlement>", the client's id), no longer those excluded
+                    foreach (var z in ((JArray)_body["exclude-settlement-ids"] ?? new JArray()).Select(z => _body["organization-id"] + ":" + z))
+                        Delete("trade-zone", "trade-zone", "trade-zone-id", z);
+                    foreach (var z in (JArray)_body["include-settlement-ids"] ?? new JArray())
+                    {
+                        var zone = new JObject { ["trade-zone-id"] = _body["organization-id"] + ":" + z, ["org-id"] = _body["organization-id"], ["settlement-id"] = z, ["city-id"] = Find("settlement", "settlement-id", (string)z)?["city-id"] };
+                        Upsert("trade-zone", "trade-zone", zone, "trade-zone-id");
+                        PushObject("trade-zone", zone);
+                    }
+                    return;
+                case "pc-get-trade-zone":
+                    _body["org-id"] = _body["organization-id"]; // a zone names its organization org-id (listed below as pc-get-<name>)
+                    break;
                 case "pc-get-access-log":
                     // the logins recorded (Login), of the period, user, action, log type and text asked
                     foreach (var l in Items("access-log").Select(p => (JObject)p.Value).Where(l => Dt(l["access-time"]) >= Dt(_body["begin-dt"]) && Dt(l["access-time"]) < Dt(_body["end-dt"], DateTime.MaxValue)

@@ -403,5 +403,23 @@ namespace Tests.Server
             }
             finally { disabled.Clear(); }
         }
+
+        [Fact]
+        public void AnOrganizationKeepsItsNewTariffItsDoubleTariffAndItsTradeZone()
+        {
+            DateTime tomorrow = DateTime.Today.AddDays(1);
+            Func<DateTime, string> tariff = d => Answer(new PCGetOrganizationTariff { Date = d, IdCity = "1" }).OfType<_ST_OrganizationTariff>().Single(t => t.OrganizationId == "1").TariffId; // as FormOrganizationTariff lists it
+            Assert.Equal(0, Commander.Instance.action(new PCChangeOrganizationTariff { OrganizationId = "1", TariffId = "2", StartDate = tomorrow }, true));
+            Assert.Equal(new[] { "1", "2" }, new[] { tariff(DateTime.Today), tariff(tomorrow) });
+            Assert.Equal(0, Commander.Instance.action(new PCChangeDoubleTariff { OrganizationId = "1", SetDouble = 1 }, true));
+            Assert.Equal(new[] { "3", "4" }, new[] { tariff(DateTime.Today), tariff(tomorrow) }); // Base double, Extended double
+            try
+            {
+                ListTradeZone.SetTradeZone("1", "1", new System.Collections.Generic.List<string> { "3" }); // as FormTradeZone saves Riverside alone
+                ListTradeZone.GetTradeZone("1", "1");
+                Assert.Equal("3", ((TradeZone)ListTradeZone.FindAll("1").Single()).SettlementId);
+            }
+            finally { ListTradeZone.FindAll("1").ForEach(ListTradeZone.Remove); }
+        }
     }
 }
