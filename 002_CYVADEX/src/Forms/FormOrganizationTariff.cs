@@ -772,7 +772,7 @@ namespace CYVADEX.Forms
             }
             else return;
 
-            var tariffId = orgTariff.Id;
+            var tariffId = orgTariff.TariffId;
             // The parent tariff's id is used when one is set, as in
             // cB_Tariff_SelectionChangeCommitted.
             if (!string.IsNullOrEmpty(orgTariff.Tariff.ParentTariffId))
