@@ -160,6 +160,19 @@ namespace Tests.Orders
             }
         }
 
+        // Job 3: a call office chosen (F10) moves the new order to the office's organization, whose
+        // service level the take panel then offers.
+        [Fact]
+        public void ACallOfficeChosenMovesTheOrderToItsOrganization()
+        {
+            Settled(() => main.SetMode(_ET_MainFormMode.TakeOrder, null));
+            var offices = Field<ComboBox>(TopInfo, "comboBox_OfficeCall");
+            Settled(() => offices.SelectedItem = offices.Items.Cast<Office>().Single(x => x.Id == "3"));
+            var take = Field<UCOrderTake>(main, "ucOrderTake");
+            Assert.Equal("3", take.get_Order().OrganizationId);
+            Assert.Equal("Comfort (Comfort tariff)", Field<BralaFen>(take, "bralaFen_ServiceLevel").Text);
+        }
+
         // Job 5: the number of a caller with a current order, typed into a new order, opens the filter of the caller's orders.
         [Fact]
         public void ACallersNumberOpensTheFilterOfItsOrders()

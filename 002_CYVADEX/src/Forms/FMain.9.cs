@@ -637,6 +637,7 @@ namespace CYVADEX.Forms
                 case ChangeOrderFlag.CallsignList:
                 case ChangeOrderFlag.TariffList:
                 case ChangeOrderFlag.SmsTemplateUpdate:
+                case ChangeOrderFlag.TariffId: case ChangeOrderFlag.OfficeCallId: case ChangeOrderFlag.IdleTime:
                     switch (Mode)
                     {
                         case _ET_MainFormMode.TakeOrder:
@@ -738,6 +739,8 @@ namespace CYVADEX.Forms
                 case ChangeOrderFlag.SmsTemplateSet:
                 case ChangeOrderFlag.PeriodPaymentId:
                 case ChangeOrderFlag.AddressAnalize:
+                case ChangeOrderFlag.FlagPropertyStreetFrom: case ChangeOrderFlag.FlagPropertyHouseFrom:
+                case ChangeOrderFlag.TariffPayType: case ChangeOrderFlag.FlagPropertyDistance: case ChangeOrderFlag.FlagPropertyCost:
                     // Only these flags are forwarded back to the top panel. Others are dropped to
                     // avoid echoing every change.
                     ucTopInfo.notify_ChangeOrder(_stOrderFlag);

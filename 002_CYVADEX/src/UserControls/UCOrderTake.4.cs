@@ -372,7 +372,7 @@ namespace CYVADEX.UserControls
                     }
                 case (long)ChangeOrderFlag.Transfer_Summ:
                     break;
-                case (long)ChangeOrderFlag.SwitchOrderTimeType://связано с балансом(после изменения времени создания заказа, изменяется баланс)
+                case (long)ChangeOrderFlag.TariffId://связано с балансом(после изменения времени создания заказа, изменяется баланс)
                     //есть два вызова с этого места при добавлении заказа
                     {
                         // The sum is cleared so that InitClientTransferSum below starts from null.
@@ -551,7 +551,7 @@ namespace CYVADEX.UserControls
                     ClearAddressTo();
                     Init_Area(stOrder);
                     break;
-                case (long)ChangeOrderFlag.Tariff:
+                case (long)ChangeOrderFlag.TariffPayType:
                     // A tariff change only recolours the panel; nothing else is reloaded.
                     this.BackColor = _T_Options.get_ColorByTariffPayType(stOrder.IsCashless, stOrder.Tariff.LockDate <= Clock.DBDateTimeLast.AddHours(stOrder.City == null ? 0 : stOrder.City.TimeZoneOffset), stOrder.ReadOnly, stOrder.IsBadStory);                    
                     break;     

@@ -7,7 +7,8 @@ namespace cyvadex.core.Data
     /// screens pass it to their handlers. ALERT_FLAG_* say what stops an order from being taken or
     /// what the server marks on it; ADDRESS_FLAG_*, ORDER_FLAG_*, PHONE_FLAG_* and
     /// IS_CASHLESS_CHANGED say what an order change alters; the named flags after them are the
-    /// properties the order screens report as changed.
+    /// properties the order screens report as changed, numbered as the cases of the screens'
+    /// notify_ChangeOrder read them (UCTopInfo's numbered cases).
     /// </summary>
     public class ChangeOrderFlag
     {
@@ -92,37 +93,37 @@ namespace cyvadex.core.Data
         public const long FlagPropertyStreetTo = 1L << 7;
         public const long FlagPropertyHouseTo = 1L << 8;
         public const long FlagPropertyInfo = 1L << 9;
-        public const long FlagPropertyAdditionalPhone = 1L << 10;
-        public const long FlagPropertyCost = 1L << 11;
-        public const long FlagPropertyDistance = 1L << 12;
-        public const long AddressAnalize = 1L << 13;
-        public const long AddressFrom = 1L << 14;
+        public const long FlagPropertyAdditionalPhone = 1L << 11;
+        public const long FlagPropertyCost = 1L << 21;
+        public const long FlagPropertyDistance = 1L << 19;
+        public const long AddressAnalize = 1L << 25;
+        public const long AddressFrom = 1L << 12;
         public const long AddressTo = 1L << 15;
         public const long CallType = 1L << 16;
         public const long CallsignList = 1L << 17;
-        public const long CarClass = 1L << 18;
-        public const long CarClassId = 1L << 19;
-        public const long CarType = 1L << 20;
-        public const long CityId = 1L << 21;
+        public const long CarClass = 1L << 61;
+        public const long CarClassId = 1L << 20;
+        public const long CarType = 1L << 58;
+        public const long CityId = 1L << 59;
         public const long OfficeCall = 1L << 22;
-        public const long OfficeCallId = 1L << 23;
-        public const long OrderClientType = 1L << 24;
-        public const long OrderGroup = 1L << 25;
+        public const long OfficeCallId = 1L << 24;
+        public const long OrderClientType = 1L << 37;
+        public const long OrderGroup = 1L << 23;
         public const long OrderSource = 1L << 26;
         public const long Organization = 1L << 27;
         public const long PaymentType = 1L << 28;
         public const long PeriodPaymentId = 1L << 29;
         public const long Program = 1L << 30;
-        public const long ServiceList = 1L << 31;
+        public const long ServiceList = 1L << 36;
         public const long SmsPhone = 1L << 32;
         public const long SmsTemplateSet = 1L << 33;
         public const long SmsTemplateUpdate = 1L << 34;
         public const long SwitchAdvanceFlaff = 1L << 35;
-        public const long SwitchOrderTimeType = 1L << 36;
-        public const long Tariff = 1L << 37;
-        public const long TariffId = 1L << 38;
+        public const long SwitchOrderTimeType = 1L << 31;
+        public const long Tariff = 1L << 38;
+        public const long TariffId = 1L << 14;
         public const long TariffList = 1L << 39;
-        public const long TariffPayType = 1L << 40;
+        public const long TariffPayType = 1L << 18;
         public const long UnknownCity = 1L << 41;
         public const long FinalizeOrder = 1L << 42;
         public const long OrderWereCancelled = 1L << 43;
@@ -130,8 +131,9 @@ namespace cyvadex.core.Data
         public const long TakeOtherError = 1L << 45;
         public const long ContractorArmRequestInvalid = 1L << 46;
         public const long NotСreateTaxiorderhistory = 1L << 47;
-        // 002's order entry: the idle time and the client's transfer sum changed
-        public const long IdleTime = 1L << 48;
+        // 002's order entry: the phone changed (its balance at the idle time is asked again),
+        // the client's transfer sum changed
+        public const long IdleTime = 1L << 10;
         public const long Transfer_Summ = 1L << 49;
 
         private long lValue;
