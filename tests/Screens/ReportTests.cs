@@ -56,7 +56,7 @@ namespace Tests.Screens
         }
 
         /// <summary>The stand-in server, logged in to as the program does, with the references and rights the reports read.</summary>
-        private static TelteRioServer.Server LogIn()
+        internal static TelteRioServer.Server LogIn()
         {
             var server = new TelteRioServer.Server(new Dispatcher(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo.json"))));
             Global.Commander = Commander.Instance;

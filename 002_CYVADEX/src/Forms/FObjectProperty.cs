@@ -2445,8 +2445,13 @@ namespace CYVADEX.Forms
                     tsiCB_organization.Invalidate();
                     tsiCB_country.Invalidate();
                 }
-                if(ucObjectList != null)
+                if (ucObjectList != null)
+                {
+                    // The redrawn row holds a new copy of the saved object: the panel edits that one
+                    // (as after confirming changes), so a next change is the one Save sends.
                     ucObjectList.RefreshRow(-1);
+                    ((IProperty)userControl).InitProperties(ucObjectList._prpCurrentObject);
+                }
             }
             catch (InternalException ex)
             {

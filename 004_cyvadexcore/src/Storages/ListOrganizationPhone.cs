@@ -106,13 +106,27 @@ namespace cyvadex.core.Storages
 
         /// <summary>
         /// Sends the phone to the server, as a new one when it has no id yet; the server pushes it back.
+        /// A new phone takes the saved copy the create answers, and so does the new-row entry kept
+        /// under the empty id (UC_ObjectList._NewObject), listed again under its id: its row then
+        /// shows the phone.
         /// </summary>
         public static void Update(_ST_OrganizationPhone _st)
         {
             if (_st == null || !IsCorrectProperty(_st) || !IsNeedUpdate(_st)) return;
             BaseCommand cmd = string.IsNullOrEmpty(_st.Id) ? (BaseCommand)new PCCreateOrganizationPhone { OrganizationPhone = _st } : new PCUpdateOrganizationPhone { OrganizationPhone = _st };
-            if (cmd.Send().ResultStatusCode != 0)
+            var res = cmd.Send();
+            if (res.ResultStatusCode != 0)
                 throw new Exception(LocalizationStrings.CommonStrings.ERROR_CONNECTION);
+            var saved = string.IsNullOrEmpty(_st.Id) ? res.ObjectAsList?.OfType<_ST_OrganizationPhone>().FirstOrDefault() : null;
+            if (saved == null) return;
+            var newRow = Find("");
+            if (newRow != null)
+            {
+                Remove(newRow);
+                newRow.CopyOf(saved);
+                Add(newRow);
+            }
+            _st.CopyOf(saved);
         }
 
         /// <summary>

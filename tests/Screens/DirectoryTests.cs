@@ -1,0 +1,56 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using cyvadex.core.Commands;
+using cyvadex.core.Data;
+using cyvadex.core.Enums;
+using cyvadex.core.Storages;
+using CYVADEX.App;
+using CYVADEX.Core;
+using CYVADEX.Forms;
+using Xunit;
+
+namespace Tests.Screens
+{
+    /// <summary>The directory window's saves against the stand-in server, logged in to as the program does.</summary>
+    [Collection("Global")]
+    public class DirectoryTests
+    {
+        // Period payments (jobs 11, 16): a new payment saved (the Save button's Enter, then its
+        // Click) is created once, and a second change in the same window is saved too.
+        [Fact]
+        public void APeriodPaymentIsCreatedOnceAndChangedAgain()
+        {
+            var server = ReportTests.LogIn();
+            new PCGetPeriodPayment().Send();
+            new ListPeriodUnit();
+            var form = new FObjectProperty(EnumDBObjectType.PeriodPayment);
+            try
+            {
+                form.Show();
+                ((ToolStrip)form.Controls.Find("tS_Control", true).Single()).Items[_T_Options.PR_CN_PERIOD_PAYMENT_NEW_STRING].PerformClick();
+                form.Controls.Find("tB_Name", true).Single().Text = "Weekly fee";
+                form.Controls.Find("cB_PeriodUnit", true).OfType<ComboBox>().Single().SelectedIndex = 0;
+                form.Controls.Find("estMDP_StartDate", true).OfType<CYVADEX.ESTControls.EST_MaskedDatePicker>().Single().Value = new DateTime(2026, 1, 1);
+                var sum = form.Controls.Find("tB_PaySum", true).Single();
+                sum.Text = "700";
+                Action<string> save = name => typeof(FObjectProperty).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                save("bSave_Enter");
+                save("bSave_Click");
+                var created = ListPeriodPayment.Get().Where(p => p.Name == "Weekly fee").ToList();
+                Assert.Single(created);
+
+                sum.Text = "800";
+                save("bSave_Click");
+                Assert.Equal(800, ListPeriodPayment.Get().Find(created[0].Id).PaySum);
+            }
+            finally
+            {
+                form.Dispose();
+                Commander.Instance.close();
+                server.Stop();
+            }
+        }
+    }
+}
