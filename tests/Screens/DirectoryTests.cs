@@ -52,5 +52,28 @@ namespace Tests.Screens
                 server.Stop();
             }
         }
+
+        // Cars (job 11): a saved car the server sends back still lists its driver (a car without
+        // drivers is drawn red in the directory).
+        [Fact]
+        public void ASavedCarKeepsItsDriver()
+        {
+            var server = ReportTests.LogIn();
+            try
+            {
+                new PCGetReference(JsonReferenceType.Car).Send();
+                new PCGetReference(JsonReferenceType.DriverCar).Send();
+                var car = (Car)ListCar.Get().Find("1").CopyOf();
+                car.BodyNumber = "B77";
+                ListCar.Update(car);
+                Assert.Equal("B77", ListCar.Get().Find("1").BodyNumber);
+                Assert.Equal(new[] { "12" }, ListCar.Get().Find("1").listDriver);
+            }
+            finally
+            {
+                Commander.Instance.close();
+                server.Stop();
+            }
+        }
     }
 }

@@ -63,10 +63,24 @@ namespace cyvadex.core.Storages
             foreach (var car in this)
             {
                 if (!string.IsNullOrEmpty(_sCarId) && car.Id != _sCarId) continue;
-                car.listDriver.Clear();
-                foreach (DriverCar dc in ListDriverCar.getDriverCar("", car.Id))
-                    car.listDriver.Add(dc.DriverId);
+                FillListDriver(car);
             }
+        }
+
+        private static void FillListDriver(Car _car)
+        {
+            _car.listDriver.Clear();
+            foreach (DriverCar dc in ListDriverCar.getDriverCar("", _car.Id ?? ""))
+                _car.listDriver.Add(dc.DriverId);
+        }
+
+        /// <summary>
+        /// A car the server sends carries no drivers: it lists them from the driver-car links.
+        /// </summary>
+        public override Car Add(Car _item)
+        {
+            if (_item != null) FillListDriver(_item);
+            return base.Add(_item);
         }
 
         /// <summary>
