@@ -71,6 +71,25 @@ namespace Tests.Screens
             return server;
         }
 
+        // Driver rating (job 14): FormRateItemValue finds the driver by office and callsign (North
+        // office's 201), and captions him with the office's short name.
+        [Fact]
+        public void ADriverIsFoundByOfficeAndCallsign()
+        {
+            var server = LogIn();
+            try
+            {
+                var driver = cyvadex.core.Storages.ListStaff.Get().GetStaffByOfficeCallsign("2", "201", false);
+                Assert.Equal("16", driver?.Id);
+                Assert.Equal("North 201", driver.prpCallsignNameFull);
+            }
+            finally
+            {
+                Commander.Instance.close();
+                server.Stop();
+            }
+        }
+
         // Reports (job 14): Count Active Driver lists per office the drivers who had orders in the
         // period, from the driver order count it asks for: the demo driver's order of today.
         [Fact]

@@ -303,7 +303,10 @@ namespace cyvadex.core.Data
 
         public bool prpIsUser => !string.IsNullOrEmpty(UserName);
 
-        public string prpOfficeCallsign => (Office == null ? "" : Office.ShortName + " ") + CallsignName;
+        /// <summary>
+        /// The key ListStaff keeps the staff under by office and callsign (GetStaffByOfficeCallsign).
+        /// </summary>
+        public string prpOfficeCallsign => OfficeId + ":" + CallsignName + ":" + (IsDismissed ? "1" : "0");
 
         [JsonProperty("driver-state")]
         public EnumDriverState prpState { get; set; }
@@ -317,7 +320,7 @@ namespace cyvadex.core.Data
         /// <summary>
         /// The callsign with its office (the screens put the full name after it).
         /// </summary>
-        public string prpCallsignNameFull => prpOfficeCallsign;
+        public string prpCallsignNameFull => (Office == null ? "" : Office.ShortName + " ") + CallsignName;
 
         [JsonProperty("addr-reg_house-full")]
         public string AddrReg_HouseFull { get; set; } = "";
