@@ -219,13 +219,15 @@ namespace TelteRioServer
                         });
                     return true;
                 case "pc-cmd-report::partner-program":
-                    // the drivers invited in the period, by the drivers who invited them
+                    // the drivers invited in the period, by the drivers who invited them, with the call office's phone and city
+                    var callOffice = Find("office", "office-id", (string)_b["id-office-call"]);
                     foreach (var g in Items("driver-invite").Select(p => (JObject)p.Value).Where(i => Dt(i["create-dt"]) >= Dt(_b["begin-dt"]) && Dt(i["create-dt"]) < Dt(_b["end-dt"], DateTime.MaxValue))
                         .GroupBy(i => new { r = (string)i["person-referrer-id"], bin = Bin(Dt(i["create-dt"]), ((int?)_b["id-report-date-grouping-type"] ?? 5) - 1) }))
                         _a.Item("report::partner-program", new JObject
                         {
                             ["report::partner-program-id"] = g.Key.r + "/" + Text(g.Key.bin), ["referrer-id"] = g.Key.r, ["referrer-name"] = Name(Find("staff", "staff-id", g.Key.r)),
-                            ["dto"] = Text(g.Key.bin), ["invite-count"] = g.Count(),
+                            ["dto"] = Text(g.Key.bin), ["invite-count"] = g.Count(), ["office-call-phone-number"] = Find("office-phone", "office-id", (string)callOffice?["office-id"])?["number"],
+                            ["city-name"] = Find("allowable-city", "city-id", (string)callOffice?["city-id"])?["name"],
                         });
                     return true;
                 case "pc-get-report-call-stat-agg":

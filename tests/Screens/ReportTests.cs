@@ -71,6 +71,39 @@ namespace Tests.Screens
             return server;
         }
 
+        // Reports (job 14): Top Activity Client lists each caller's order count and phone, Partner
+        // Program a period's invitations with the call office's city, as the server sends them.
+        [Fact]
+        public void TopActivityClientAndPartnerProgramShowTheirFields()
+        {
+            var server = LogIn();
+            try
+            {
+                Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.AllowableCity), true)); // the organizations are listed with their city
+                var uc = new UC_Analizer(_ET_AnalizerMode.None);
+                new Form { Controls = { uc } }.Show();
+                var tabs = (TabControl)uc.Controls.Find("tabControl1", true).Single();
+                Func<_ET_AnalizerMode, string, DataGridViewRow> make = (mode, grid) =>
+                {
+                    tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(p => Equals(p.Tag, mode));
+                    uc.Controls.Find("mDP_DateBegin", true).OfType<CYVADEX.ESTControls.EST_MaskedDatePicker>().Single().Value = new DateTime(2026, 1, 1);
+                    uc.Controls.Find("mDP_DateEnd", true).OfType<CYVADEX.ESTControls.EST_MaskedDatePicker>().Single().Value = DateTime.Today.AddYears(2);
+                    ((Button)uc.Controls.Find("button_Make", true).Single()).PerformClick();
+                    return ((DataGridView)uc.Controls.Find(grid, true).Single()).Rows.Cast<DataGridViewRow>().First();
+                };
+
+                Assert.Equal(new object[] { 1, "74951112233" }, make(_ET_AnalizerMode.TopActivityClient, "dGV_TopActivityClient").Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+                var invited = make(_ET_AnalizerMode.ReportPartnerProgram, "dGV_ReportPartnerProgram");
+                Assert.Equal("Demo City", invited.Cells[2].Value);
+                Assert.Equal(1, invited.Cells[invited.Cells.Count - 1].Value);
+            }
+            finally
+            {
+                Commander.Instance.close();
+                server.Stop();
+            }
+        }
+
         // Driver rating (job 14): FormRateItemValue finds the driver by office and callsign (North
         // office's 201), and captions him with the office's short name.
         [Fact]

@@ -21,6 +21,8 @@ namespace CYVADEX.UserControls
         /// </summary>
         private static readonly Dictionary<_ET_AnalizerMode, string[]> columnMembers = new Dictionary<_ET_AnalizerMode, string[]>
         {
+            { _ET_AnalizerMode.ReportPartnerProgram, new[] { "Period", "CallOfficePhone", "City", "CancelOrderCount", "DoneOrderCount", "RefererPhone", "RefCode", "IncomeSum", "InviteCount" } },
+            { _ET_AnalizerMode.TopActivityClient, new[] { "OrderCount", "PhoneNumber" } },
             { _ET_AnalizerMode.ClientPayCount, new[] { "ClientOfficeId", "PayTypeId", "Count", "SumDebet", "SumCredit", "Sum", "AccountSaldoBegin", "AccountSaldoEnd", "AvilableSum" } },
             { _ET_AnalizerMode.DriverOrderCount, new[] { "OfficeName", "CallsignName", "DriverName", "DriverShiftCount", "WorkDriverShiftCount", "SMSCount", "UnsetDriverCount", "CancelOrderCount", "", "BuyOrderCount", "OrderCount", "PaySum", "PaySumOrig", "BarterOrderCount", "OrderPDAPhoneCount", "TransferFromOrderCount", "TransferToOrderCount", "InterCityOrderCount" } },
             { _ET_AnalizerMode.DriverOrder, new[] { "ServiceId", "Office", "Driver", "PhoneNumber", "AddressFrom", "AddressTo", "PaySum", "PaySumOrig", "Distance", "IsTransferFrom", "IsTransferTo", "IsInterCity", "OrderDate", "OrderTime", "DriverArriveDate", "BeginTime", "ExecuteDate", "EndTime", "DownMinutes", "DownTimeDuringTheWay", "" } },
@@ -129,6 +131,8 @@ namespace CYVADEX.UserControls
             {
                 string[] members;
                 columnMembers.TryGetValue(etMode, out members);
+                if (etMode == _ET_AnalizerMode.ReportPartnerProgram && cyvadex.core.Utils.VersionControl.CYVADEX_3870.IsNotValid())
+                    members = new[] { "Period", "CallOfficePhone", "City", "OrderCount", "IncomeSum", "InviteCount" }; // its columns before 3870
                 string[] day;
                 dayColumns.TryGetValue(etMode, out day);
 

@@ -12,6 +12,36 @@ namespace cyvadex.core.Data
         [JsonProperty("report::partner-program-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
+        [JsonProperty("dto")]
+        public string Period { get; set; } = "";
+
+        [JsonProperty("office-call-phone-number")]
+        public string CallOfficePhone { get; set; } = "";
+
+        [JsonProperty("city-name")]
+        public string City { get; set; } = "";
+
+        [JsonProperty("cancel-order-count")]
+        public int CancelOrderCount { get; set; }
+
+        [JsonProperty("done-order-count")]
+        public int DoneOrderCount { get; set; }
+
+        [JsonProperty("referrer-phone-number")]
+        public string RefererPhone { get; set; } = "";
+
+        [JsonProperty("refcode")]
+        public string RefCode { get; set; } = "";
+
+        [JsonProperty("order-count")]
+        public int OrderCount { get; set; }
+
+        [JsonProperty("income-sum")]
+        public decimal IncomeSum { get; set; }
+
+        [JsonProperty("invite-count")]
+        public int InviteCount { get; set; }
+
         public PartnerProgram() { }
         public PartnerProgram(string json) : base(json) { }
 
@@ -19,6 +49,16 @@ namespace cyvadex.core.Data
         {
             var st = (PartnerProgram)_obj;
             base.CopyOf(st);
+            Period = st.Period;
+            CallOfficePhone = st.CallOfficePhone;
+            City = st.City;
+            CancelOrderCount = st.CancelOrderCount;
+            DoneOrderCount = st.DoneOrderCount;
+            RefererPhone = st.RefererPhone;
+            RefCode = st.RefCode;
+            OrderCount = st.OrderCount;
+            IncomeSum = st.IncomeSum;
+            InviteCount = st.InviteCount;
         }
 
         public override BaseObject CopyOf()

@@ -12,6 +12,12 @@ namespace cyvadex.core.Data
         [JsonProperty("report::top-activity-client-id")]
         public new string Id { get { return base.Id; } set { base.Id = value; } }
 
+        [JsonProperty("order-count")]
+        public int OrderCount { get; set; }
+
+        [JsonProperty("phone-number")]
+        public string PhoneNumber { get; set; } = "";
+
         public TopActivityClient() { }
         public TopActivityClient(string json) : base(json) { }
 
@@ -19,6 +25,8 @@ namespace cyvadex.core.Data
         {
             var st = (TopActivityClient)_obj;
             base.CopyOf(st);
+            OrderCount = st.OrderCount;
+            PhoneNumber = st.PhoneNumber;
         }
 
         public override BaseObject CopyOf()
