@@ -72,14 +72,16 @@ namespace Tests.Screens
         }
 
         // Reports (job 14): Top Activity Client lists each caller's order count and phone, Partner
-        // Program a period's invitations with the call office's city, as the server sends them.
+        // Program a period's invitations with the call office's city, as the server sends them;
+        // Staff Rent captions the rented car by its plate.
         [Fact]
-        public void TopActivityClientAndPartnerProgramShowTheirFields()
+        public void ReportRowsShowTheirFieldsAndCaptions()
         {
             var server = LogIn();
             try
             {
-                Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.AllowableCity), true)); // the organizations are listed with their city
+                foreach (var reference in new[] { JsonReferenceType.AllowableCity, JsonReferenceType.Car }) // organizations are listed with their city
+                    Assert.Equal(0, Commander.Instance.action(new PCGetReference(reference), true));
                 var uc = new UC_Analizer(_ET_AnalizerMode.None);
                 new Form { Controls = { uc } }.Show();
                 var tabs = (TabControl)uc.Controls.Find("tabControl1", true).Single();
@@ -96,6 +98,7 @@ namespace Tests.Screens
                 var invited = make(_ET_AnalizerMode.ReportPartnerProgram, "dGV_ReportPartnerProgram");
                 Assert.Equal("Demo City", invited.Cells[2].Value);
                 Assert.Equal(1, invited.Cells[invited.Cells.Count - 1].Value);
+                Assert.Equal("B102BB", Convert.ToString(make(_ET_AnalizerMode.StaffRent, "dGV_StaffRent").Cells[3].Value));
             }
             finally
             {

@@ -356,5 +356,10 @@ namespace cyvadex.core.Data
             st.CopyOf(this);
             return st;
         }
+
+        public override string ToString()
+        {
+            return RegnumFrendly;
+        }
     }
 }

@@ -71,5 +71,10 @@ namespace cyvadex.core.Data
             st.CopyOf(this);
             return st;
         }
+
+        public override string ToString()
+        {
+            return NameFrendly;
+        }
     }
 }

@@ -59,5 +59,10 @@ namespace cyvadex.core.Data
             st.CopyOf(this);
             return st;
         }
+
+        public override string ToString()
+        {
+            return Name;
+        }
     }
 }

@@ -31,5 +31,10 @@ namespace cyvadex.core.Data
             st.CopyOf(this);
             return st;
         }
+
+        public override string ToString()
+        {
+            return Name;
+        }
     }
 }
