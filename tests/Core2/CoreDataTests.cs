@@ -45,6 +45,16 @@ namespace Tests.Core2
             Assert.Equal("5", offered.Id);
         }
 
+        // Contractor addresses (job 13): a street the address form's search finds (tagged as found
+        // in the organization's area) is offered under its name.
+        [Fact]
+        public void AStreetFoundForAContractorAddressIsOfferedByItsName()
+        {
+            var found = new FindStreet("{\"find-street\":{\"street-id\":\"1\",\"settlement-id\":\"1\",\"street-socr\":\"st.\",\"street-name\":\"Main\"}}");
+            var offered = new _ST_AddressFilter(found) { FilterType = _ET_AddressFilterType.AnyPlaceOrganization };
+            Assert.Equal("st. Main", offered.get_AddressFrendly("1"));
+        }
+
         [Fact]
         public void EveryDataObjectAndCommandHasOneMemberPerJsonName()
         {

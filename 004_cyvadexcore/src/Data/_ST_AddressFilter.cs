@@ -287,6 +287,7 @@ namespace cyvadex.core.Data {
 						qt = ListQuickAddressType.Find (QuickAddressTypeId);
 					sRetVal += qt != null ? " " + qt.Name : "";
 					break;
+				case _ET_AddressFilterType.AnyPlaceOrganization: // a street found in the organization's area (contractor address)
 				case _ET_AddressFilterType.Street:
 					sRetVal = FullStreetWithSufix(_sSettlementId);
 					break;
