@@ -3099,7 +3099,9 @@ namespace CYVADEX.Forms
         /// </summary>
         private void bSave_Enter(object sender, EventArgs e)
         {
-            if (!bSave.Enabled || !bSave.Visible)
+            // Closing disposes the panel, then the list, which under mono hands the focus on to
+            // Save: a closing form saves nothing (the user may have answered No).
+            if (!bSave.Enabled || !bSave.Visible || userControl == null || userControl.IsDisposed)
                 return;
 
             bSave_Click(sender, e);
