@@ -53,6 +53,27 @@ namespace Tests.Screens
             }
         }
 
+        // Call offices (jobs 5, 11): the saved office the server sends back keeps the services it
+        // allows, by which the order lists choose their orders (they dropped to 0 rows).
+        [Fact]
+        public void ASavedOfficeKeepsItsServices()
+        {
+            var server = ReportTests.LogIn();
+            try
+            {
+                var office = (Office)ListOffice.CurrentOffice.CopyOf();
+                office.SendOrderNew = !office.SendOrderNew;
+                ListOffice.Update(office);
+                Assert.Equal(office.SendOrderNew, ListOffice.CurrentOffice.SendOrderNew);
+                Assert.Equal("1", ListOffice.CurrentOffice.DefaultService("1"));
+            }
+            finally
+            {
+                Commander.Instance.close();
+                server.Stop();
+            }
+        }
+
         // Cars (job 11): a saved car the server sends back still lists its driver (a car without
         // drivers is drawn red in the directory).
         [Fact]

@@ -30,6 +30,22 @@ namespace cyvadex.core.Storages
         #endregion IReference:
 
         /// <summary>
+        /// An office the server sends carries neither its allowable services nor its phones (they
+        /// come with their own objects): it keeps those of the office it replaces.
+        /// </summary>
+        public override Office Add(Office _item)
+        {
+            var stored = _item == null ? null : Find(_item.Id);
+            if (stored != null && _item.AllowableServiceDictionary == null)
+            {
+                _item.AllowableServiceDictionary = stored.AllowableServiceDictionary;
+                _item.AllowableServiceDefault = stored.AllowableServiceDefault;
+            }
+            if (stored != null && _item.ListPhone.Count == 0) _item.ListPhone = stored.ListPhone;
+            return base.Add(_item);
+        }
+
+        /// <summary>
         /// The office the dispatcher logged in to.
         /// </summary>
         public static Office CurrentOffice => Get().Find(Global.OfficeId);
