@@ -56,7 +56,7 @@ namespace Tests.Screens
         }
 
         /// <summary>The stand-in server, logged in to as the program does, with the references and rights the reports read.</summary>
-        private static TelteRioServer.Server LogIn()
+        internal static TelteRioServer.Server LogIn()
         {
             var server = new TelteRioServer.Server(new Dispatcher(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo.json"))));
             Global.Commander = Commander.Instance;
@@ -69,6 +69,61 @@ namespace Tests.Screens
                 Assert.Equal(0, Commander.Instance.action(new PCGetReference(reference), true));
             Access.Refresh();
             return server;
+        }
+
+        // Reports (job 14): Top Activity Client lists each caller's order count and phone, Partner
+        // Program a period's invitations with the call office's city, as the server sends them;
+        // Staff Rent captions the rented car by its plate.
+        [Fact]
+        public void ReportRowsShowTheirFieldsAndCaptions()
+        {
+            var server = LogIn();
+            try
+            {
+                foreach (var reference in new[] { JsonReferenceType.AllowableCity, JsonReferenceType.Car }) // organizations are listed with their city
+                    Assert.Equal(0, Commander.Instance.action(new PCGetReference(reference), true));
+                var uc = new UC_Analizer(_ET_AnalizerMode.None);
+                new Form { Controls = { uc } }.Show();
+                var tabs = (TabControl)uc.Controls.Find("tabControl1", true).Single();
+                Func<_ET_AnalizerMode, string, DataGridViewRow> make = (mode, grid) =>
+                {
+                    tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(p => Equals(p.Tag, mode));
+                    uc.Controls.Find("mDP_DateBegin", true).OfType<CYVADEX.ESTControls.EST_MaskedDatePicker>().Single().Value = new DateTime(2026, 1, 1);
+                    uc.Controls.Find("mDP_DateEnd", true).OfType<CYVADEX.ESTControls.EST_MaskedDatePicker>().Single().Value = DateTime.Today.AddYears(2);
+                    ((Button)uc.Controls.Find("button_Make", true).Single()).PerformClick();
+                    return ((DataGridView)uc.Controls.Find(grid, true).Single()).Rows.Cast<DataGridViewRow>().First();
+                };
+
+                Assert.Equal(new object[] { 1, "74951112233" }, make(_ET_AnalizerMode.TopActivityClient, "dGV_TopActivityClient").Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+                var invited = make(_ET_AnalizerMode.ReportPartnerProgram, "dGV_ReportPartnerProgram");
+                Assert.Equal("Demo City", invited.Cells[2].Value);
+                Assert.Equal(1, invited.Cells[invited.Cells.Count - 1].Value);
+                Assert.Equal("B102BB", Convert.ToString(make(_ET_AnalizerMode.StaffRent, "dGV_StaffRent").Cells[3].Value));
+            }
+            finally
+            {
+                Commander.Instance.close();
+                server.Stop();
+            }
+        }
+
+        // Driver rating (job 14): FormRateItemValue finds the driver by office and callsign (North
+        // office's 201), and captions him with the office's short name.
+        [Fact]
+        public void ADriverIsFoundByOfficeAndCallsign()
+        {
+            var server = LogIn();
+            try
+            {
+                var driver = cyvadex.core.Storages.ListStaff.Get().GetStaffByOfficeCallsign("2", "201", false);
+                Assert.Equal("16", driver?.Id);
+                Assert.Equal("North 201", driver.prpCallsignNameFull);
+            }
+            finally
+            {
+                Commander.Instance.close();
+                server.Stop();
+            }
         }
 
         // Reports (job 14): Count Active Driver lists per office the drivers who had orders in the

@@ -2445,8 +2445,13 @@ namespace CYVADEX.Forms
                     tsiCB_organization.Invalidate();
                     tsiCB_country.Invalidate();
                 }
-                if(ucObjectList != null)
+                if (ucObjectList != null)
+                {
+                    // The redrawn row holds a new copy of the saved object: the panel edits that one
+                    // (as after confirming changes), so a next change is the one Save sends.
                     ucObjectList.RefreshRow(-1);
+                    ((IProperty)userControl).InitProperties(ucObjectList._prpCurrentObject);
+                }
             }
             catch (InternalException ex)
             {
@@ -3094,7 +3099,9 @@ namespace CYVADEX.Forms
         /// </summary>
         private void bSave_Enter(object sender, EventArgs e)
         {
-            if (!bSave.Enabled || !bSave.Visible)
+            // Closing disposes the panel, then the list, which under mono hands the focus on to
+            // Save: a closing form saves nothing (the user may have answered No).
+            if (!bSave.Enabled || !bSave.Visible || userControl == null || userControl.IsDisposed)
                 return;
 
             bSave_Click(sender, e);
