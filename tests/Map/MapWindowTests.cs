@@ -1,13 +1,20 @@
+using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using CYVADEX.Core;
+using CYVADEX.UserControls;
 using cyvadex.core.Data;
+using cyvadex.core.Enums;
 using cyvadex.core.Storages;
+using cyvadex.core.Utils;
 using CYVADEX.CYVADEX_MAP_Dispatcher;
 using NewMapViewer;
 using NewMapViewer.MapWraps.Entities;
 using SysaZa;
+using TelteRioServer;
 using Xunit;
 
 namespace Tests.Map
@@ -15,19 +22,26 @@ namespace Tests.Map
     [Collection("Global")]
     public class MapWindowTests
     {
-        // Map (job 19): the driver the top panel shows is marked on the map window where his
-        // position is, the map centred on him.
+        // Map (job 19): a free driver (his shift has no order) the top panel shows is marked on the
+        // map window where his position is, the map centred on him; the window lists him and the
+        // city's open order.
         [Fact]
-        public void AShownDriverIsMarkedWhereHisPositionIs()
+        public void AShownFreeDriverIsMarkedWhereHisPositionIsAndListed()
         {
+            var server = new TelteRioServer.Server(new Dispatcher(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo.json"))));
             MapFileManager.MapFiles["55"] = new MapFileInfo { Id = "55", Name = MapTests.WriteSQLiteMap(), Key = "" };
             var shift = ListDriverShift.Get().Add(new DriverShift { Id = "ds55", DriverId = "d55", IdCity = "55" });
             var location = new DriverLocation(82.79, 54.8) { Id = "ds55" };
             ListDriverLocation.Add(location);
+            ListOrganization.AddAllowableOrganization(new AllowableOrganization { Id = "55", CityId = "55" });
+            var order = new Order { Id = "o55", CityId = "55", OrganizationId = "55", Status = EnumOrderStatus.Accepted };
+            _List_Orders.Add(order);
             try
             {
+                Assert.True(Commander.Instance.Connect("127.0.0.1", server.Start(0)));
+                Global.Commander = Commander.Instance;
                 CESTMapInterface.InitMapForm();
-                CESTMapInterface.ShowDriver("d55", "55");
+                TopInfoPresenter.ShowDriverOnMap(shift);
 
                 var window = (fSelneRio)typeof(CESTMapInterface).GetField("formMap", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
                 MapControl map = Find<MapControl>(window);
@@ -35,10 +49,15 @@ namespace Tests.Map
                 map.DrawToBitmap(bitmap, new Rectangle(0, 0, map.Width, map.Height));
                 // the pin's tip stands on the driver's point, the middle of the map: its body just above
                 Assert.Equal(Color.FromArgb(200, 30, 30).ToArgb(), bitmap.GetPixel(map.Width / 2, map.Height / 2 - 5).ToArgb());
+                Assert.Equal(new[] { "(1)", "(1)" }, new[] { "tSL_CountDriverShift", "tSL_CountOrders" }.Select(n => ((ToolStripItem)typeof(fSelneRio).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window)).Text));
             }
             finally
             {
                 CESTMapInterface.Dispose();
+                Commander.Instance.close();
+                server.Stop();
+                _List_Orders.Remove(order);
+                ListOrganization.RemoveAllowableOrganization("55");
                 ListDriverLocation.Remove(location);
                 ListDriverShift.Get().Remove(shift.Id);
                 MapFileManager.MapFiles.Remove("55");

@@ -8,7 +8,9 @@ using cyvadex.core.Storages;
 using NewMapViewer.Abstract;
 using NewMapViewer.Facade;
 using NewMapViewer.MapWraps.Entities;
+using SelneRio.ObjectImplementation;
 using SysaZa;
+using SysaZa.Orders;
 
 namespace CYVADEX.CYVADEX_MAP_Dispatcher
 {
@@ -42,6 +44,9 @@ namespace CYVADEX.CYVADEX_MAP_Dispatcher
             formMap = new fSelneRio(MapFileManager.MapFiles);
             // a city chosen in the window shows its drivers
             formMap.OnChangedMapId += _sMapId => Update(_sMapId, false);
+            // pushed orders and shifts reach the window's lists as pushed positions do
+            _List_Orders.OnChange += RefreshDrivers;
+            ListDriverShift.Get().OnReceiveModify += (s, e) => RefreshDrivers();
             MapFileManager.MapFilesUpdate += (sender, e) => Run(() => formMap.AddMaps(MapFileManager.MapFiles));
         }
 
@@ -115,7 +120,8 @@ namespace CYVADEX.CYVADEX_MAP_Dispatcher
         }
 
         /// <summary>
-        /// Redraws the drivers' marks; called as a driver's position arrives, on the link's thread.
+        /// Redraws the drivers' marks and the window's lists; called as a driver's position, a
+        /// shift or an order arrives, on the link's thread.
         /// </summary>
         public static void RefreshDrivers()
         {
@@ -126,9 +132,10 @@ namespace CYVADEX.CYVADEX_MAP_Dispatcher
 
         /// <summary>
         /// The drivers' positions (kept by driver shift) as the map's drivers, each marked by its
-        /// driver's id (as ShowDriver is given) and captioned with callsign, name and car.
+        /// driver's id (as ShowDriver is given) and captioned with callsign, name and car; the
+        /// window's list gets each one's card, kept by driver shift in _cards.
         /// </summary>
-        private static List<IDriver> Drivers()
+        private static List<IDriver> Drivers(Dictionary<string, CGPSDriver> _cards)
         {
             List<IDriver> drivers = new List<IDriver>();
             foreach (DriverLocation location in ListDriverLocation.FindAll())
@@ -136,11 +143,20 @@ namespace CYVADEX.CYVADEX_MAP_Dispatcher
                 DriverShift shift = ListDriverShift.Get().Find(location.Id);
                 if (shift == null)
                     continue;
-                DriverStatus status = shift.OrderStatus == EnumOrderStatus.Free || shift.OrderStatus == EnumOrderStatus.Test ? DriverStatus.Free
-                    : shift.OrderStatus == EnumOrderStatus.Break ? DriverStatus.Lunch
+                GeoPoint point = new GeoPoint(location.Latitude, location.Longitude);
+                long.TryParse(shift.DriverId, out long id);
+                CGPSDriver card = new CGPSDriver(shift.Driver?.Office?.ShortName, shift.Driver?.CallsignName, shift.Driver?.prpFullName, shift.prpCarFull, id, false);
+                card.SetStatusDriver(shift.DriverStatusId, shift.Area.Name, shift.AreaBeginDate ?? DateTime.MinValue, shift.NoAreaTime ?? DateTime.MinValue, null, null);
+                card.SetStatusOrder((_e_OrderStatus)shift.OrderStatus, 0, 0, "", "", true, null, null, shift.LastAddress, null, null);
+                card.SetPosition(point, location.LocDate, DateTime.Now);
+                _cards[shift.Id] = card;
+                // a shift with no running order (none yet, its last one closed or cancelled) is free;
+                // a driver on a break (driver status 2, as the card reads it) is at lunch
+                DriverStatus status = card.StatusDriver == _e_StatusDriver.Dinner ? DriverStatus.Lunch
+                    : shift.OrderStatus == EnumOrderStatus.None || shift.OrderStatus == EnumOrderStatus.Close || shift.OrderStatus == EnumOrderStatus.Cancel ? DriverStatus.Free
                     : shift.OrderStatus == EnumOrderStatus.DriverArrive ? DriverStatus.Arrive
                     : shift.OrderStatus == EnumOrderStatus.Execute ? DriverStatus.Run : DriverStatus.Busy;
-                drivers.Add(new DriverStub(shift.DriverId, new GeoPoint(location.Latitude, location.Longitude), status, shift.Driver + ", " + shift.prpCarFull));
+                drivers.Add(new DriverStub(shift.DriverId, point, status, shift.Driver + ", " + shift.prpCarFull));
             }
             return drivers;
         }
@@ -151,6 +167,7 @@ namespace CYVADEX.CYVADEX_MAP_Dispatcher
                 return;
             GeoPoint point = new GeoPoint(_address.Latitude, _address.Longitude);
             orderLabels = new List<MapLabel> { new MapLabel(point, MarkerType.RouteStart, _address.ToString()) };
+            orderRoutes = new List<RouteWrap>();
             Run(() =>
             {
                 if (!SelectCity(_sCityId))
@@ -215,7 +232,13 @@ namespace CYVADEX.CYVADEX_MAP_Dispatcher
             if (string.IsNullOrEmpty(_sMapId))
                 return;
             List<RouteWrap> routes = orderRoutes.Concat(polylines.Values).ToList();
-            formMap.Map.UpdateMapData(_sMapId, formMap.Map.MapType, Drivers(), orderLabels, routes, _bFitRoute && routes.Count > 0);
+            Dictionary<string, CGPSDriver> cards = new Dictionary<string, CGPSDriver>();
+            formMap.Map.UpdateMapData(_sMapId, formMap.Map.MapType, Drivers(cards), orderLabels, routes, _bFitRoute && routes.Count > 0);
+            // the window's lists: the drivers drawn and the city's open orders, each with its driver's card
+            formMap.RefreshDrivers(cards.Values.ToList());
+            formMap.RefresOrders(orderManager.GetActualOrders(_sMapId).Select(o => new COrder(o.Id, cards.TryGetValue(o.DriverShiftId, out CGPSDriver card) ? card : null,
+                (_e_ServiceType)o.ServiceType, Enum.TryParse(o.ServiceImageType.ToString(), out _e_ServiceImageType image) ? image : _e_ServiceImageType.None,
+                (_e_OrderStatus)o.Status, string.Join(" -> ", orderManager.GetAddressList(o).Select(a => a.ToString()).Where(a => a.Length > 0)))).ToList());
         }
 
         /// <summary>

@@ -300,8 +300,9 @@ namespace CYVADEX.UserControls {
         /// </summary>
         /// <param name="driverShift"></param>
         public static void ShowDriverOnMap(DriverShift driverShift) {
-            // Shows a driver: for a busy driver, the last order and its track; for a free, test or
-            // break status, only the driver position.
+            // Shows a driver: for a busy driver, the last order and its track; for a free one (a
+            // shift with no order yet, or whose last order is closed or cancelled), only the driver
+            // position.
             if (driverShift == null) return;
 
             CYVADEX_MAP_Dispatcher.CESTMapInterface.RemovePolyline("0x03");
@@ -313,9 +314,9 @@ namespace CYVADEX.UserControls {
             Global.Commander.action(cmd, true);
 
             if (
-                driverShift.OrderStatus != EnumOrderStatus.Free &&
-                driverShift.OrderStatus != EnumOrderStatus.Test &&
-                driverShift.OrderStatus != EnumOrderStatus.Break
+                driverShift.OrderStatus != EnumOrderStatus.None &&
+                driverShift.OrderStatus != EnumOrderStatus.Close &&
+                driverShift.OrderStatus != EnumOrderStatus.Cancel
                 ) {
                 Order stOrder = _List_Orders.Find(driverShift.LastOrderId);
                 // If the last order is no longer in the list, the method returns before the map
