@@ -94,14 +94,15 @@ namespace Tests.Map
         }
 
         // Map (job 19): a route fitted to the view leaves room for its pins: the start pin of a
-        // short north-south route, standing on the route's top edge, is drawn whole.
+        // short route from north-east to south-west (the map's grid is turned against the
+        // meridians), standing on the route's top edge, is drawn whole.
         [Fact]
         public void AFittedRouteShowsItsPinsWhole()
         {
             var view = new View();
             var map = new MapAdapter { MapView = view };
             map.RegisterMap(new MapFileInfo { Id = "55", Name = WriteSQLiteMap(), Key = "" });
-            var points = new List<GeoPoint> { new GeoPoint(54.805, 82.79), new GeoPoint(54.8, 82.79) };
+            var points = new List<GeoPoint> { new GeoPoint(54.805, 82.798), new GeoPoint(54.8, 82.79) };
             map.UpdateMapData("55", MapType.VectorESM, null, new[] { new MapLabel(points[0], MarkerType.RouteStart, "A") },
                 new[] { new RouteWrap { Points = points, Type = RouteType.AllOptimalRoute } }, true);
 
@@ -110,6 +111,30 @@ namespace Tests.Map
             int pin = Color.FromArgb(200, 30, 30).ToArgb();
             int top = Enumerable.Range(0, 200 * 200).First(i => bitmap.GetPixel(i % 200, i / 200).ToArgb() == pin) / 200;
             Assert.True(top > 0, "the pin is cut at the top edge");
+        }
+
+        // Map (jobs 19, 23): a driver's caption shows on the vector map while the mouse is over his
+        // pin (as on the tile maps), and goes when the mouse leaves it.
+        [Fact]
+        public void ADriversCaptionShowsWhileTheMouseIsOverHisPin()
+        {
+            var view = new View();
+            var map = new MapAdapter { MapView = view };
+            map.RegisterMap(new MapFileInfo { Id = "55", Name = WriteSQLiteMap(), Key = "" });
+            var point = new GeoPoint(54.8, 82.79);
+            map.UpdateMapData("55", MapType.VectorESM, new IDriver[] { new DriverStub("7", point, DriverStatus.Free, "Ivanov Ivan") }, null, null, false);
+            map.ShowPosition(point);
+            Func<int, int, int> captionAfterMove = (x, y) =>
+            {
+                typeof(System.Windows.Forms.Control).GetMethod("OnMouseMove", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(view.MapControl, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.None, 0, x, y, 0) });
+                var bitmap = new Bitmap(200, 200);
+                view.MapControl.DrawToBitmap(bitmap, new Rectangle(0, 0, 200, 200));
+                return bitmap.GetPixel(125, 55).ToArgb(); // inside the caption's box, up right of the pin
+            };
+            int plain = captionAfterMove(0, 0);
+            Assert.NotEqual(plain, captionAfterMove(100, 90));
+            Assert.Equal(plain, captionAfterMove(150, 150));
         }
 
         class View : IMapView

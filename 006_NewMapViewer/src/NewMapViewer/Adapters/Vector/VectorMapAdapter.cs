@@ -4,6 +4,7 @@ using System.Collections.Specialized;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using NewMapViewer.Abstract;
 using NewMapViewer.MapWraps;
@@ -35,6 +36,8 @@ namespace NewMapViewer.Adapters.Vector
         private PointF dragCenter;
         private bool dragging;
         private bool fitMap = true;
+        private IMapOverlay hoveredOverlay;
+        private string hoveredId;
 
         public VectorMapAdapter(MapFileInfo mapFileInfo)
         {
@@ -112,17 +115,19 @@ namespace NewMapViewer.Adapters.Vector
 
         /// <summary>
         /// Centres the rectangle and takes the smallest scale at which all of it is visible with a
-        /// pin's height to spare on each side, so a mark on its edge is seen whole.
+        /// pin's height to spare on each side, so a mark on its edge is seen whole. The map's grid
+        /// may be turned against the meridians, so all four corners are projected.
         /// </summary>
         public void ToFitRect(GeoRectangle rect)
         {
             const int margin = 2 * 40;
-            Point topLeft = Projection.Project(new GeoPoint(rect.Lat, rect.Lng));
-            Point bottomRight = Projection.Project(new GeoPoint(rect.Lat - rect.HeightLat, rect.Lng + rect.WidthLng));
-            center = new PointF((topLeft.X + bottomRight.X) / 2f, -(topLeft.Y + bottomRight.Y) / 2f);
+            Point[] corners = { Projection.Project(new GeoPoint(rect.Lat, rect.Lng)), Projection.Project(new GeoPoint(rect.Lat, rect.Lng + rect.WidthLng)),
+                Projection.Project(new GeoPoint(rect.Lat - rect.HeightLat, rect.Lng)), Projection.Project(new GeoPoint(rect.Lat - rect.HeightLat, rect.Lng + rect.WidthLng)) };
+            int left = corners.Min(p => p.X), right = corners.Max(p => p.X), bottom = corners.Min(p => p.Y), top = corners.Max(p => p.Y);
+            center = new PointF((left + right) / 2f, -(bottom + top) / 2f);
             Size size = ViewSize;
             if (size.Width > margin && size.Height > margin)
-                scale = Math.Max((double)Math.Abs(bottomRight.X - topLeft.X) / (size.Width - margin), (double)Math.Abs(bottomRight.Y - topLeft.Y) / (size.Height - margin));
+                scale = Math.Max((double)(right - left) / (size.Width - margin), (double)(top - bottom) / (size.Height - margin));
             Scale = scale;
         }
 
@@ -274,9 +279,35 @@ namespace NewMapViewer.Adapters.Vector
         public void OnMouseMove(object sender, MouseEventArgs e)
         {
             if (!dragging)
+            {
+                ShowCaptionUnder(e.Location);
                 return;
+            }
             center = new PointF((float)(dragCenter.X - (e.X - dragStart.X) * scale), (float)(dragCenter.Y - (e.Y - dragStart.Y) * scale));
             Invalidate();
+        }
+
+        /// <summary>
+        /// A marker whose caption is hidden (a driver's) shows it while the mouse is over it, as the
+        /// tile maps' markers do; kept by overlay and id, as the overlays' markers are rebuilt.
+        /// </summary>
+        private void ShowCaptionUnder(Point location)
+        {
+            GeoPoint geoPoint = Projection.Deproject(Point.Round(ToLocal(location)));
+            IMarker shown = hoveredOverlay?.Markers.FirstOrDefault(m => m.Id == hoveredId);
+            if (shown != null && shown.Contains(geoPoint))
+                return;
+            if (shown != null)
+                shown.Tooltip.IsVisible = false;
+            hoveredOverlay = null;
+            foreach (IMapOverlay overlay in Overlays)
+                foreach (IMarker marker in overlay.Markers)
+                    if (hoveredOverlay == null && marker.IsVisible && marker.Tooltip != null && !marker.Tooltip.IsVisible && marker.Contains(geoPoint))
+                    {
+                        hoveredOverlay = overlay;
+                        hoveredId = marker.Id;
+                        marker.Tooltip.IsVisible = true;
+                    }
         }
 
         public void OnMouseUp(object sender, MouseEventArgs e)
