@@ -287,7 +287,8 @@ namespace DevComponents.Editors.DateTimeAdv
                 case eDateTimePickerFormat.ShortTime:
                 case eDateTimePickerFormat.LongTime:
                     base.Format = DateTimePickerFormat.Time; break;
-                case eDateTimePickerFormat.Custom:
+                // a custom format without a pattern shows the short date (as .NET's picker does; mono's shows nothing)
+                case eDateTimePickerFormat.Custom when !string.IsNullOrEmpty(customFormat):
                     base.Format = DateTimePickerFormat.Custom;
                     base.CustomFormat = customFormat;
                     break;

@@ -113,5 +113,23 @@ namespace Tests.Forms
             }
             finally { new _List_DriverLockType()._Remove(type); }
         }
+
+        // Staff rent end (job 16, as the order's date, job 3): FormChooseDate's box, a custom
+        // format without a pattern, shows the date it holds.
+        [Fact]
+        public void TheDateToChooseIsShown()
+        {
+            using (var form = new FormChooseDate("Rent end"))
+            {
+                form.Show();
+                Control input = form.Controls.Find("dateTimeInput_Date", true).Single();
+                using (var shot = new System.Drawing.Bitmap(input.Width, input.Height))
+                {
+                    input.DrawToBitmap(shot, new System.Drawing.Rectangle(0, 0, input.Width, input.Height));
+                    // dark text inside the box, left of its drop-down button
+                    Assert.Contains(Enumerable.Range(0, input.Width / 2 * (input.Height - 8)), i => shot.GetPixel(4 + i % (input.Width / 2), 4 + i / (input.Width / 2)).GetBrightness() < 0.3);
+                }
+            }
+        }
     }
 }
