@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Threading;
 using System.Windows;
 using System.Windows.Input;
 using cyvadex.core.Data;
@@ -78,6 +79,18 @@ namespace wpf_project.gui.ViewModels
             City = Cities.FirstOrDefault(c => c.Id == cityId) ?? Cities.FirstOrDefault();
             Organization = Organizations.FirstOrDefault(o => o.Id == organizationId) ?? Organization;
             Office = Offices.FirstOrDefault(o => o.Id == officeId) ?? Office;
+
+            // the tariffs follow the list as the server's pushes change it (a Save is answered so),
+            // rebuilt on the thread the view was made on
+            SynchronizationContext context = SynchronizationContext.Current;
+            ListBaseUpdated refresh = (s, e) =>
+            {
+                if (context == null || context == SynchronizationContext.Current) RefreshTariffs();
+                else context.Post(_ => RefreshTariffs(), null);
+            };
+            ListAreaTariff.Get().OnReceiveAdd += refresh;
+            ListAreaTariff.Get().OnReceiveModify += refresh;
+            ListAreaTariff.Get().OnReceiveDelete += refresh;
         }
 
         private static string Saved(UserSettingsParameters parameters, string key)
@@ -164,7 +177,7 @@ namespace wpf_project.gui.ViewModels
             get { return _cancelCommand ?? (_cancelCommand = new RelayCommand(p => RefreshTariffs(), p => IsChanged)); }
         }
 
-        /// <summary>Sends the newly ticked pairs and the ids of the unticked ones, then re-reads the list.</summary>
+        /// <summary>Sends the newly ticked pairs and the ids of the unticked ones; the list's pushes then refresh the pairs.</summary>
         public void Save()
         {
             AreaTariff[] set = Tariffs.Where(t => t.IsChanged && t.IsSet)
@@ -180,7 +193,6 @@ namespace wpf_project.gui.ViewModels
                 MessageBox.Show(ex.Message, "Тарифы для районов", MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
             }
-            RefreshTariffs();
         }
 
         /// <summary>
