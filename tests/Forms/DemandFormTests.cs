@@ -37,6 +37,23 @@ namespace Tests.Forms
             }
         }
 
+        // Driver card's photos (job 13): a picture is viewed in the whole window under its tool
+        // bar, whose tools are all on the bar.
+        [Fact]
+        public void APictureFillsTheViewerUnderItsTools()
+        {
+            var png = new System.IO.MemoryStream();
+            new System.Drawing.Bitmap(300, 400).Save(png, System.Drawing.Imaging.ImageFormat.Png);
+            using (var form = new FormViewPicture(png.ToArray(), System.Drawing.Size.Empty, "Photo", 0))
+            {
+                form.Show();
+                var picture = form.Controls.Find("pictureBox1", true).Single();
+                var tools = (ToolStrip)form.Controls.Find("toolStrip1", true).Single();
+                Assert.True(picture.Width == form.ClientSize.Width && picture.Top >= tools.Bottom && picture.Height > form.ClientSize.Height * 9 / 10);
+                Assert.DoesNotContain(tools.Items.Cast<ToolStripItem>(), i => i.Available && i.IsOnOverflow);
+            }
+        }
+
         // Client card (job 13): a client is saved without an e-mail (none given is not a wrong
         // one); a wrong one is refused.
         [Fact]

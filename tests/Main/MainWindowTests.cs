@@ -74,6 +74,7 @@ namespace Tests.Main
                 Assert.True(screen.Visible);
         }
 
+        // Phone line (job 21): a client's call is listed as a row, and its number with the caller's office.
         [Fact]
         public void AClientsCallShowsTheCallersNumber()
         {
@@ -93,6 +94,9 @@ namespace Tests.Main
             finally { CYVADEX.App._T_GLOBAL.phone = null; }
             var history = Get<DataGridView>(phoneLine, "dGV_LineHistory");
             Assert.Equal("8-495-111-22-33 (Central office)", ((UCPhoneLine.PhoneLine)history.Rows[0].Tag).caption);
+            // the call's row is seen in the phone line's list, under its tool bars
+            Application.DoEvents();
+            Assert.Equal(1, Get<DataGridView>(phoneLine, "dGV_Line").DisplayedRowCount(false));
         }
 
         // Phone line (job 21): on an answered call, a typed internal number enables Basic Transfer, which

@@ -171,6 +171,18 @@ namespace Tests.Orders
             Assert.Equal(_ET_MainFormMode.ViewFilterOrders, main.Mode);
         }
 
+        // Job 5: the extended filter's period reads from left to right: the begin's date and time
+        // under their label, then the end's.
+        [Fact]
+        public void TheExtendedFiltersPeriodReadsFromBeginToEnd()
+        {
+            Func<string, Control> c = name => Field<Control>(TopInfo, name);
+            foreach (var side in new[] { "Begin", "End" })
+                Assert.True(c("label_ExtFilter" + side).Left == c("ExtFilter_Date" + side).Left && c("ExtFilter_Date" + side).Left == c("ExtFilter_Time" + side).Left
+                    && c("label_ExtFilter" + side).Bottom <= c("ExtFilter_Date" + side).Top && c("label_ExtFilter" + side).Text == side, side);
+            Assert.True(c("ExtFilter_DateBegin").Right < c("ExtFilter_DateEnd").Left);
+        }
+
         // Job 5: when the selected order is cancelled (its dialog and the wait splash take the focus
         // meanwhile), the top panel shows the order selected in its place.
         [Fact]

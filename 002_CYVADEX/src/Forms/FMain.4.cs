@@ -305,7 +305,8 @@ namespace CYVADEX.Forms
             {
                 splitC_Right.SplitterDistance = App._T_Config.Get("SPLITTER_RIGHT_DISTANCE").ValueInteger;
                 splitC_Right.Panel1MinSize = 100;
-                splitC_Right.Panel2MinSize = 100;
+                // the bottom row holds the phone line, whose call list shows a row under its tool bars from 150 px
+                splitC_Right.Panel2MinSize = 150;
             }
             catch (Exception ex)
             {

@@ -74,6 +74,8 @@ namespace CYVADEX.UserControls
             this.cyvaDex_MaskedDatePicker1 = new CYVADEX.ESTControls.EST_MaskedDatePicker();
             this.ExtFilter_DateEnd = new CYVADEX.ESTControls.EST_MaskedDatePicker();
             this.ExtFilter_DateBegin = new CYVADEX.ESTControls.EST_MaskedDatePicker();
+            this.label_ExtFilterBegin = new System.Windows.Forms.Label();
+            this.label_ExtFilterEnd = new System.Windows.Forms.Label();
             this.panel_OIRight = new System.Windows.Forms.Panel();
             this.cB_FreezPage_Right = new System.Windows.Forms.CheckBox();
             this.tabControl_Right = new System.Windows.Forms.TabControl();
@@ -465,6 +467,8 @@ namespace CYVADEX.UserControls
             this.tp_ExtFilter.Controls.Add(this.cyvaDex_MaskedDatePicker1);
             this.tp_ExtFilter.Controls.Add(this.ExtFilter_DateEnd);
             this.tp_ExtFilter.Controls.Add(this.ExtFilter_DateBegin);
+            this.tp_ExtFilter.Controls.Add(this.label_ExtFilterBegin);
+            this.tp_ExtFilter.Controls.Add(this.label_ExtFilterEnd);
             this.tp_ExtFilter.Name = "tp_ExtFilter";
             this.tp_ExtFilter.UseVisualStyleBackColor = true;
             // 
@@ -703,6 +707,13 @@ namespace CYVADEX.UserControls
             this.ExtFilter_DateEnd.Name = "ExtFilter_DateEnd";
             this.ExtFilter_DateEnd.SelectionStart = 0;
             this.ExtFilter_DateEnd.Value = new System.DateTime(0L);
+            // 
+            // label_ExtFilterBegin, label_ExtFilterEnd
+            // 
+            resources.ApplyResources(this.label_ExtFilterBegin, "label_ExtFilterBegin");
+            this.label_ExtFilterBegin.Name = "label_ExtFilterBegin";
+            resources.ApplyResources(this.label_ExtFilterEnd, "label_ExtFilterEnd");
+            this.label_ExtFilterEnd.Name = "label_ExtFilterEnd";
             // 
             // ExtFilter_DateBegin
             // 

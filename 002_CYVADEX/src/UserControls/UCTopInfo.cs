@@ -181,6 +181,8 @@ namespace CYVADEX.UserControls {
         private System.Windows.Forms.TabPage tp_ExtFilter;
         private CYVADEX.ESTControls.EST_MaskedDatePicker ExtFilter_DateEnd;
         private CYVADEX.ESTControls.EST_MaskedDatePicker ExtFilter_DateBegin;
+        private System.Windows.Forms.Label label_ExtFilterBegin;
+        private System.Windows.Forms.Label label_ExtFilterEnd;
         private CYVADEX.ESTControls.EST_TextBox ExtFilter_PhoneNumber;
         private System.Windows.Forms.Button ApplyExtFilter;
         private CYVADEX.ESTControls.EST_CheckBox ExtFilter_CancelOrders;
