@@ -32,6 +32,7 @@ namespace Tests.Map
             MapFileManager.MapFiles["55"] = new MapFileInfo { Id = "55", Name = MapTests.WriteSQLiteMap(), Key = "" };
             var shift = ListDriverShift.Get().Add(new DriverShift { Id = "ds55", DriverId = "d55", IdCity = "55" });
             var location = new DriverLocation(82.79, 54.8) { Id = "ds55" };
+            ListDriverLocation.RemoveAll(); // the positions other tests left
             ListDriverLocation.Add(location);
             ListOrganization.AddAllowableOrganization(new AllowableOrganization { Id = "55", CityId = "55" });
             var order = new Order { Id = "o55", CityId = "55", OrganizationId = "55", Status = EnumOrderStatus.Accepted };
