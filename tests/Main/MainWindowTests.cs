@@ -74,9 +74,10 @@ namespace Tests.Main
                 Assert.True(screen.Visible);
         }
 
-        // Phone line (job 21): a client's call is listed as a row, and its number with the caller's office.
+        // Phone line (job 21): a client's call is listed as a row, and its number with the caller's office;
+        // its cancel (x) pressed, the row leaves.
         [Fact]
-        public void AClientsCallShowsTheCallersNumber()
+        public void AClientsCallShowsTheCallersNumberAndLeavesOnItsCancel()
         {
             // the rights and phone patterns of this login (loaded once, on first use, in the program)
             Access.Refresh();
@@ -96,7 +97,18 @@ namespace Tests.Main
             Assert.Equal("8-495-111-22-33 (Central office)", ((UCPhoneLine.PhoneLine)history.Rows[0].Tag).caption);
             // the call's row is seen in the phone line's list, under its tool bars
             Application.DoEvents();
-            Assert.Equal(1, Get<DataGridView>(phoneLine, "dGV_Line").DisplayedRowCount(false));
+            var grid = Get<DataGridView>(phoneLine, "dGV_Line");
+            Assert.Equal(1, grid.DisplayedRowCount(false));
+            var cancel = grid.GetCellDisplayRectangle(grid.Columns[_T_Options.CN_PHONE_CANCEL.Name].Index, 0, false);
+            CYVADEX.App._T_GLOBAL.phone = new CYVADEX.CYVADEX_Phone.MeltaFenPhone();
+            try
+            {
+                // pressed through the grid's own mouse handling
+                typeof(DataGridView).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cancel.X + 5, cancel.Y + 5, 0) });
+                Application.DoEvents();
+            }
+            finally { CYVADEX.App._T_GLOBAL.phone = null; }
+            Assert.Equal(0, grid.Rows.Count);
         }
 
         // Phone line (job 21): on an answered call, a typed internal number enables Basic Transfer, which

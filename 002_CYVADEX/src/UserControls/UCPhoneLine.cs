@@ -2217,6 +2217,8 @@ namespace CYVADEX.UserControls
                             }
                         }
                         if (dGV_Line.Columns[e.ColumnIndex].Name == App._T_Options.CN_PHONE_CANCEL.Name)
+                            // after the grid's own handling of the press, which under mono clicks the pressed row after this handler: the hang-up removes the row
+                            BeginInvoke((MethodInvoker)delegate
                         {
                             bool isDriver = pLine.isDriver;
                             bool isSocialst = pLine.isUser;
@@ -2253,7 +2255,7 @@ namespace CYVADEX.UserControls
                                 }
                                 del_Call(pLine);
                             }
-                        }
+                        });
                     }
                     catch (Exception ex)
                     {
