@@ -134,5 +134,14 @@ namespace cyvadex.core.Storages
         {
             return (ListBase<T>)ListCollection.Instance.Get().GetList(typeof(T));
         }
+
+        /// <summary>
+        /// A new object takes the saved copy, whose id the create answers.
+        /// </summary>
+        protected static void TakeSaved(T _st, cyvadex.core.Interfaces.CommanderResult _res)
+        {
+            if (string.IsNullOrEmpty(_st.Id) && Get().Find(_res.ObjectAsList?.OfType<string>().FirstOrDefault()) is T saved)
+                _st.CopyOf(saved);
+        }
     }
 }

@@ -131,9 +131,7 @@ namespace cyvadex.core.Storages
             var res = cmd.Send();
             if (res.ResultStatusCode != 0)
                 throw new Exception(CommonStrings.ERROR_CONNECTION);
-            // a new object takes the saved copy, whose id the create answers
-            if (string.IsNullOrEmpty(_st.Id) && Get().Find(res.ObjectAsList?.OfType<string>().FirstOrDefault()) is Car saved)
-                _st.CopyOf(saved);
+            TakeSaved(_st, res);
         }
 
         /// <summary>
