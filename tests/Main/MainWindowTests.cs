@@ -124,7 +124,12 @@ namespace Tests.Main
             var phone = new CYVADEX.CYVADEX_Phone.MeltaFenPhone(); // as Init_Phone makes it
             CYVADEX.CYVADEX_Phone.Line call = null;
             phone.evIncomeCall += line => call = line;
+            // the engine's events come through the loop of the thread that made it, the window's, as in the program
+            // (mono's WindowsFormsSynchronizationContext posts to the thread of the process's first one, not always this test's)
+            var context = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowContext(main));
             object engine = new VellaNix.Phone();
+            System.Threading.SynchronizationContext.SetSynchronizationContext(context);
             Assert.True(phone.init(engine) && phone.register("101", "", "127.0.0.1"));
             pump(() => phone.IsRegistered);
             ((VellaNix.PhoneClass)engine).Ring("sip:84951112233@127.0.0.1", "");
@@ -150,6 +155,13 @@ namespace Tests.Main
                 CYVADEX.App._T_GLOBAL.phone = null;
                 phone.shutdown();
             }
+        }
+
+        private class WindowContext : System.Threading.SynchronizationContext
+        {
+            private readonly Control window;
+            public WindowContext(Control _window) { window = _window; }
+            public override void Post(System.Threading.SendOrPostCallback _callback, object _state) { window.BeginInvoke(_callback, _state); }
         }
 
         // Keys (jobs 11, 12): a window that takes the focus while the splash shows (a directory
