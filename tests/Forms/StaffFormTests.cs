@@ -10,7 +10,9 @@ using cyvadex.core.Enums;
 using cyvadex.core.Interfaces;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;
+using CYVADEX.Core;
 using CYVADEX.Forms;
+using CYVADEX.UserControls.ContextMenu;
 using Xunit;
 
 namespace Tests.Forms
@@ -90,6 +92,45 @@ namespace Tests.Forms
             finally
             {
                 Global.Commander = old;
+            }
+        }
+
+        // Set status (job 10): the F10/F11 driver menu's "set status" submenu opens, and a status
+        // chosen there becomes the status of the driver's shift.
+        [Fact]
+        public void TheDriverMenusStatusSubmenuOpensAndSetsTheStatus()
+        {
+            var server = Tests.Screens.ReportTests.LogIn();
+            var instance = typeof(ContextMenuDriver).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static);
+            try
+            {
+                ListStaffStatus.RefreshList();
+                Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.DriverShift), true));
+                instance.SetValue(null, null); // the menu as the program first makes it
+                var menu = ContextMenuDriver.Instance;
+                menu.Init(ListStaff.Get().Find("13"));
+                menu.Show(new System.Drawing.Point(100, 100));
+                var strip = (ContextMenuStrip)typeof(CYVADEX_ContextMenu).GetField("Cmenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(menu);
+                var setStatus = strip.Items.OfType<ToolStripMenuItem>().Single(i => Equals(i.Tag, EnumDBAction.DRIVER_SHIFT_SET_STATUS));
+                setStatus.ShowDropDown();
+                Application.DoEvents();
+                // open beside the menu, as tall as its statuses
+                Assert.True(setStatus.DropDown.Left > 100 && setStatus.DropDown.Height >= setStatus.DropDownItems[setStatus.DropDownItems.Count - 1].Bounds.Bottom);
+                setStatus.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Car repair").PerformClick();
+                var sw = System.Diagnostics.Stopwatch.StartNew();
+                while (ListDriverShift.get_DriverShiftInfoByDriverId("13").DriverStatusId != "3" && sw.ElapsedMilliseconds < 5000)
+                    System.Threading.Thread.Sleep(50);
+                Assert.Equal("3", ListDriverShift.get_DriverShiftInfoByDriverId("13").DriverStatusId);
+                strip.Close();
+            }
+            finally
+            {
+                instance.SetValue(null, null);
+                ListStaffStatus.RemoveAll();
+                ListStaff.Get().RemoveAll();
+                ListDriverShift.Get().RemoveAll();
+                Commander.Instance.close();
+                server.Stop();
             }
         }
 

@@ -36,9 +36,7 @@ namespace CYVADEX.UserControls.ContextMenu
         //------------------------------------------------------------------------------------------------------
         private ContextMenuDriver()
         {
-            // Items are built asynchronously. Init must not read the item list before
-            // _isCreatedItems is set.
-            Task.Factory.StartNew(CreateItems);
+            CreateItems();
         }
         //------------------------------------------------------------------------------------------------------
         private void CreateItems()
@@ -200,8 +198,6 @@ namespace CYVADEX.UserControls.ContextMenu
                 }
                 return;
             }
-            // Items are built on a background task started in the constructor. Init polls every
-            // 100 ms on the calling thread until that build finishes.
             while (!_isCreatedItems)
             {
                 Thread.Sleep(100);
