@@ -96,5 +96,26 @@ namespace Tests.Screens
                 server.Stop();
             }
         }
+
+        // Quick addresses (job 11): a new quick address is made on this desktop, so its panel
+        // opens editable: its name can be typed.
+        [Fact]
+        public void ANewQuickAddressOpensEditable()
+        {
+            var server = ReportTests.LogIn();
+            var form = new FObjectProperty(EnumDBObjectType.AddressQuick);
+            try
+            {
+                form.Show();
+                ((ToolStrip)form.Controls.Find("tS_Control", true).Single()).Items[_T_Options.PR_CN_ADDRESS_QUICK_NEW_STRING].PerformClick();
+                Assert.False(((TextBoxBase)form.Controls.Find("tB_Name", true).Single()).ReadOnly);
+            }
+            finally
+            {
+                form.Dispose();
+                Commander.Instance.close();
+                server.Stop();
+            }
+        }
     }
 }

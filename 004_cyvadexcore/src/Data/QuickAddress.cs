@@ -40,7 +40,8 @@ namespace cyvadex.core.Data
 
         public Organization Organization => ListOrganization.Get().Find(OrganizationId);
 
-        public QuickAddress() { }
+        // made on this desktop (a new one of the directory), so it is local: its panel edits it
+        public QuickAddress() { IsLocal = true; }
         public QuickAddress(string json) : base(json) { }
 
         /// <summary>
