@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -12,6 +13,8 @@ using cyvadex.core.Storages;
 using cyvadex.core.Utils;
 using CYVADEX.CYVADEX_MAP_Dispatcher;
 using NewMapViewer;
+using NewMapViewer.Abstract;
+using NewMapViewer.Facade;
 using NewMapViewer.MapWraps.Entities;
 using SysaZa;
 using TelteRioServer;
@@ -62,6 +65,30 @@ namespace Tests.Map
                 ListDriverLocation.Remove(location);
                 ListDriverShift.Get().Remove(shift.Id);
                 MapFileManager.MapFiles.Remove("55");
+            }
+        }
+
+        // Map (job 19): a busy driver's track, as "Show driver" draws it, leaves the map when a
+        // new order's pickup is shown.
+        [Fact]
+        public void ANewOrdersPickupTakesTheDriversTrackOff()
+        {
+            MapFileManager.MapFiles["56"] = new MapFileInfo { Id = "56", Name = MapTests.WriteSQLiteMap(), Key = "" };
+            try
+            {
+                CESTMapInterface.InitMapForm();
+                CESTMapInterface.ShowPoint(new OrderAddress { Latitude = 54.8, Longitude = 82.79 }, "56");
+                var window = (fSelneRio)typeof(CESTMapInterface).GetField("formMap", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                var drawn = (System.Collections.IList)typeof(MapAdapter).GetField("routeCache", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window.Map);
+                CESTMapInterface.AddPolyline("0x03", new List<GeoPoint> { new GeoPoint(54.8, 82.79), new GeoPoint(54.801, 82.792) }, RouteType.Real);
+                Assert.Equal(1, drawn.Count);
+                CESTMapInterface.ShowPoint(new OrderAddress { Latitude = 54.801, Longitude = 82.792 }, "56");
+                Assert.Equal(0, drawn.Count);
+            }
+            finally
+            {
+                CESTMapInterface.Dispose();
+                MapFileManager.MapFiles.Remove("56");
             }
         }
 

@@ -168,6 +168,7 @@ namespace CYVADEX.CYVADEX_MAP_Dispatcher
             GeoPoint point = new GeoPoint(_address.Latitude, _address.Longitude);
             orderLabels = new List<MapLabel> { new MapLabel(point, MarkerType.RouteStart, _address.ToString()) };
             orderRoutes = new List<RouteWrap>();
+            polylines.Clear(); // a track shown before is another order's
             Run(() =>
             {
                 if (!SelectCity(_sCityId))
