@@ -93,11 +93,11 @@ namespace Tests.Map
             Assert.Contains(pin, Enumerable.Range(0, 200 * 200).Select(i => bitmap.GetPixel(i % 200, i / 200).ToArgb()));
         }
 
-        // Map (job 19): a route fitted to the view leaves room for its pins: the start pin of a
-        // short route from north-east to south-west (the map's grid is turned against the
-        // meridians), standing on the route's top edge, is drawn whole.
+        // Map (job 19): a route fitted to the view leaves room for its pins and their captions:
+        // the start pin of a short route from north-east to south-west (the map's grid is turned
+        // against the meridians), standing on the route's top edge, is drawn whole with its caption.
         [Fact]
-        public void AFittedRouteShowsItsPinsWhole()
+        public void AFittedRouteShowsItsPinsAndCaptionsWhole()
         {
             var view = new View();
             var map = new MapAdapter { MapView = view };
@@ -111,6 +111,8 @@ namespace Tests.Map
             int pin = Color.FromArgb(200, 30, 30).ToArgb();
             int top = Enumerable.Range(0, 200 * 200).First(i => bitmap.GetPixel(i % 200, i / 200).ToArgb() == pin) / 200;
             Assert.True(top > 0, "the pin is cut at the top edge");
+            int caption = Color.FromArgb(240, 247, 252).ToArgb(); // its box's fill over the map
+            Assert.True(Enumerable.Range(0, 200 * 200).First(i => bitmap.GetPixel(i % 200, i / 200).ToArgb() == caption) / 200 > 1, "the caption is cut at the top edge");
         }
 
         // Map (jobs 19, 23): a driver's caption shows on the vector map while the mouse is over his

@@ -115,12 +115,13 @@ namespace NewMapViewer.Adapters.Vector
 
         /// <summary>
         /// Centres the rectangle and takes the smallest scale at which all of it is visible with a
-        /// pin's height to spare on each side, so a mark on its edge is seen whole. The map's grid
-        /// may be turned against the meridians, so all four corners are projected.
+        /// pin's caption (its box reaches 60 px above the point) to spare on each side, so a mark on
+        /// its edge is seen whole with its caption. The map's grid may be turned against the
+        /// meridians, so all four corners are projected.
         /// </summary>
         public void ToFitRect(GeoRectangle rect)
         {
-            const int margin = 2 * 40;
+            const int margin = 2 * 64;
             Point[] corners = { Projection.Project(new GeoPoint(rect.Lat, rect.Lng)), Projection.Project(new GeoPoint(rect.Lat, rect.Lng + rect.WidthLng)),
                 Projection.Project(new GeoPoint(rect.Lat - rect.HeightLat, rect.Lng)), Projection.Project(new GeoPoint(rect.Lat - rect.HeightLat, rect.Lng + rect.WidthLng)) };
             int left = corners.Min(p => p.X), right = corners.Max(p => p.X), bottom = corners.Min(p => p.Y), top = corners.Max(p => p.Y);
