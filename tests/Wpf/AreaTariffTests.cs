@@ -11,10 +11,10 @@ namespace Tests.Wpf
     public class AreaTariffTests
     {
         // Area tariffs (job 25, AreaTariffSettingsForm's view): the pairs follow the tariffs the
-        // server pushes (as it answers a Save): a pushed tariff shows its pair as set, a removed
-        // one as unset.
+        // server pushes (as it answers a Save, or another desktop saves): a pushed tariff shows its
+        // pair as set, a removed one as unset; a tick not saved yet stays.
         [Fact]
-        public void PairsFollowPushedTariffs()
+        public void PairsFollowPushedTariffsAndKeepUnsavedTicks()
         {
             // what the main window has loaded when it opens the form (as SmsSettingsTests sets it)
             ListOffice.Get().Add("{\"office-id\":\"1\",\"city-id\":\"1\",\"organization-id\":\"1\"}");
@@ -29,11 +29,13 @@ namespace Tests.Wpf
             {
                 var model = new AreaTariffViewModel(null);
                 model.City = model.Cities.Single(c => c.Id == "1");
+                model.Tariffs.Single(t => t.AreaFrom.Id == "d72" && t.AreaTo.Id == "d71").IsSet = true; // ticked, not saved
                 ListAreaTariff.Get().Add(pushed);
                 Assert.True(model.Tariffs.Single(t => t.AreaFrom.Id == "d71" && t.AreaTo.Id == "d72").IsSet);
                 ListAreaTariff.Get().Remove(pushed.Id);
                 Assert.False(model.Tariffs.Single(t => t.AreaFrom.Id == "d71" && t.AreaTo.Id == "d72").IsSet);
-                Assert.False(model.IsChanged);
+                Assert.True(model.Tariffs.Single(t => t.AreaFrom.Id == "d72" && t.AreaTo.Id == "d71").IsSet);
+                Assert.Equal(1, model.Tariffs.Count(t => t.IsChanged));
             }
             finally
             {

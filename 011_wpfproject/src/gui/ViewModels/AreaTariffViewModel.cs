@@ -80,13 +80,13 @@ namespace wpf_project.gui.ViewModels
             Organization = Organizations.FirstOrDefault(o => o.Id == organizationId) ?? Organization;
             Office = Offices.FirstOrDefault(o => o.Id == officeId) ?? Office;
 
-            // the tariffs follow the list as the server's pushes change it (a Save is answered so),
-            // rebuilt on the thread the view was made on
+            // the pair of a tariff the server pushes (a Save is answered so, another desktop's save too)
+            // follows it, on the thread the view was made on; the other pairs keep their unsaved ticks
             SynchronizationContext context = SynchronizationContext.Current;
             ListBaseUpdated refresh = (s, e) =>
             {
-                if (context == null || context == SynchronizationContext.Current) RefreshTariffs();
-                else context.Post(_ => RefreshTariffs(), null);
+                if (context == null || context == SynchronizationContext.Current) RefreshPair((AreaTariff)e.Object);
+                else context.Post(_ => RefreshPair((AreaTariff)e.Object), null);
             };
             ListAreaTariff.Get().OnReceiveAdd += refresh;
             ListAreaTariff.Get().OnReceiveModify += refresh;
@@ -149,17 +149,27 @@ namespace wpf_project.gui.ViewModels
             List<Area> districts = ListArea.FindAll(EnumAreaType.District, "", _city.Id);
             foreach (Area from in districts)
                 foreach (Area to in districts)
-                {
-                    AreaTariff tariff = ListAreaTariff.Find(_office.Id, _city.Id, from.Id, to.Id);
-                    Tariffs.Add(new AreaTariffItemModel
-                    {
-                        AreaFrom = from,
-                        AreaTo = to,
-                        Tariff = tariff,
-                        IsSet = tariff != null,
-                        IsEditable = tariff == null || tariff.IsEditable != false
-                    });
-                }
+                    Tariffs.Add(Pair(from, to));
+        }
+
+        private AreaTariffItemModel Pair(Area from, Area to)
+        {
+            AreaTariff tariff = ListAreaTariff.Find(_office.Id, _city.Id, from.Id, to.Id);
+            return new AreaTariffItemModel
+            {
+                AreaFrom = from,
+                AreaTo = to,
+                Tariff = tariff,
+                IsSet = tariff != null,
+                IsEditable = tariff == null || tariff.IsEditable != false
+            };
+        }
+
+        private void RefreshPair(AreaTariff pushed)
+        {
+            int i = Tariffs.ToList().FindIndex(t => t.AreaFrom.Id == pushed.AreaFromId && t.AreaTo.Id == pushed.AreaToId);
+            if (i >= 0 && pushed.OfficeId == _office.Id && pushed.CityId == _city.Id)
+                Tariffs[i] = Pair(Tariffs[i].AreaFrom, Tariffs[i].AreaTo);
         }
 
         public bool IsChanged
