@@ -134,6 +134,15 @@ namespace Tests.Forms
             }
         }
 
+        // Parking filter (job 10): the form's two boxes read the captions of the online-only and
+        // free-only filters.
+        [Fact]
+        public void TheParkingFiltersBoxesReadTheirCaptions()
+        {
+            using (var form = new FormChooseDriverParkingFilter(CYVADEX.UserControls.EnumDriverParkingFilter.NotOffline))
+                Assert.Equal(new[] { "Only online drivers", "Only free drivers" }, new[] { "checkBoxX_1", "checkBoxX_2" }.Select(n => form.Controls[n].Text));
+        }
+
         // Lock driver (job 10): the lock opens with neither date given, so OK is allowed; a
         // ticked unlock date starts a week ahead.
         [Fact]

@@ -158,7 +158,7 @@ namespace Tests.Server
             var route = Answer(new PCGetDistance { CityId = "1", NeedRoute = 1, Coords = new[] { new GeoCoordinate { Latitude = 55.025, Longitude = 82.908 }, new GeoCoordinate { Latitude = 55.045, Longitude = 82.94 } } })
                 .OfType<PCRoute>().Single();
             var order = new Order { Distance = route.Length, OrganizationId = "3", OfficeCallId = "3", CityId = "1" };
-            Assert.Equal("3" + global::LocalizationStrings.CommonStrings.KILOMETER_BRIEF + " 17" + global::LocalizationStrings.CommonStrings.METER_BRIEF, order.DistanceFrendlyText);
+            Assert.Equal("3km 17m", order.DistanceFrendlyText); // as the top panel shows it
             // and the trip costs by the client tariff of Comfort Taxi (tariff 2.0): 150 for 2 km, 30 a further km
             Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.MainOffice), true));
             Assert.Equal(180.51m, TariffTwoZeroHelper.CalculateTripCost(order, "3", order.Distance / 1000, 0, 0, order.Distance / 1000, 0).TripDetails.TotalCost);
