@@ -902,6 +902,14 @@ namespace TelteRioServer
                 _a.Fail("Order " + id + " not found");
                 return;
             }
+            // a driver set to the order (or buying it for him) provides each additional service it carries: else -20626 names those he can't
+            var provided = (Find("driver-add-service", "id-driver", (string)_b["driver-id"])?["add-services"] as JArray ?? new JArray()).Where(v => (int?)v["nmbr"] == 1).Select(v => (string)v["add-service-acronym"]);
+            var lacking = (order["add-services"] as JArray ?? new JArray()).Select(v => (string)v["add-service-acronym"]).Except(provided).Select(v => (string)Find("additional-service", "service-acronym", v)?["service-name"] ?? v).ToList();
+            if ((_status == 2 || _status == 12) && _b["driver-id"] != null && lacking.Count > 0)
+            {
+                _a.Fail("The driver can't provide the additional services: " + string.Join(", ", lacking), 20626);
+                return;
+            }
             int before = Status(order);
             string shiftId = (string)order["driver-shift-id"];
             if (_status.HasValue)
@@ -1120,6 +1128,7 @@ namespace TelteRioServer
             private readonly StringBuilder text = new StringBuilder();
             private bool ok = true;
             private string err = "";
+            private int code;
             public string Result = "";
 
             public Answer(string _cmd, int _cid)
@@ -1137,10 +1146,12 @@ namespace TelteRioServer
                 text.Append(new JObject { [_key] = copy }.ToString(Formatting.None)).Append('\n');
             }
 
-            public void Fail(string _err)
+            /// <summary>Fails the command; with a code, as a database error (err-ora-code, and err-ora-text as Oracle writes it: "ORA-20626: " the text and a line end).</summary>
+            public void Fail(string _err, int _code = 0)
             {
                 ok = false;
                 err = _err;
+                code = _code;
             }
 
             public override string ToString()
@@ -1149,6 +1160,7 @@ namespace TelteRioServer
                 {
                     ["cmd-name"] = cmd, ["ok"] = ok ? 1 : 0, ["state"] = 0, ["err"] = err, ["result"] = Result, ["_CID_"] = cid
                 };
+                if (code != 0) { r["err-ora-code"] = code; r["err-ora-text"] = "ORA-" + code + ": " + err + "\n"; }
                 return text + new JObject { ["cmd-result"] = r }.ToString(Formatting.None) + "\n";
             }
         }

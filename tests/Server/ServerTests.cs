@@ -405,6 +405,24 @@ namespace Tests.Server
         }
 
         [Fact]
+        public void ADriverWhoCantProvideAnOrdersServiceIsRefusedUntilItIsDropped()
+        {
+            // job 25: a Comfort Taxi (tariff 2.0) order with a child seat; Comfort's driver 301 has none
+            foreach (var reference in new[] { JsonReferenceType.Organization, JsonReferenceType.AdditionalService })
+                Assert.Equal(0, Commander.Instance.action(new PCGetReference(reference), true));
+            var order = Answer(new PCTakeOrder { CityId = "1", ServiceId = "1", OfficeCallId = "3", ClientTariffId = "3",
+                AdditionalServicesWithNumbers = new[] { new AdditionalServiceWithNumber { AddServiceAcronym = "child-seat", Nmbr = 1 } } }).OfType<Order>().Single();
+            Assert.Equal(-20626, Commander.Instance.action(new _JSON_PCSetDriver { OrderId = order.Id, DriverId = "17" }, true, out JsonCommandResult refused));
+            Assert.EndsWith(": Child seat\n", refused.ErrOraText); // the services UC_OrdersList shows in 011's confirmation
+            // its Assign by force drops them (as action_DeleteAllAdditionalServiceThatDriverCantProvide) and sets the driver again
+            var dropped = new Order();
+            dropped.CopyOf(order);
+            dropped.AdditionalServicesWithNumbers = new AdditionalServiceWithNumber[0];
+            _List_Orders.action_ChangeOrder(order, dropped);
+            Assert.Equal(0, Commander.Instance.action(new _JSON_PCSetDriver { OrderId = order.Id, DriverId = "17" }, true));
+        }
+
+        [Fact]
         public void AnOrganizationKeepsItsNewTariffItsDoubleTariffAndItsTradeZone()
         {
             DateTime tomorrow = DateTime.Today.AddDays(1);
