@@ -606,7 +606,8 @@ namespace TelteRioServer
             // object's id (creates read it there).
             if (System.Text.RegularExpressions.Regex.IsMatch(_cmd, "^(pc-get-|get-|pc-find-|report::)")) return;
             bool create = System.Text.RegularExpressions.Regex.IsMatch(_cmd, "^pc-(create|add|begin)-") || FlatCreates.ContainsKey(_cmd);
-            var objects = _body.Properties().Where(p => p.Value is JObject).Select(p => new JProperty(p.Name, p.Value)).ToList();
+            // (a contractor comes as "contractor", while the client lists and the store keeps contractors as "contractor-merged")
+            var objects = _body.Properties().Where(p => p.Value is JObject).Select(p => new JProperty(p.Name == "contractor" ? "contractor-merged" : p.Name, p.Value)).ToList();
             string[] flat = FlatCreates.TryGetValue(_cmd, out string spec) ? spec.Split(' ') : null;
             if (flat != null)
             {
@@ -672,8 +673,7 @@ namespace TelteRioServer
         private void Fill(string _key, JObject _o)
         {
             if (_key == "car") _o["regnum-frendly"] = _o["regnum"];
-            if (_key == "organization-phone" && string.IsNullOrEmpty((string)_o["number-frendly"]))
-                _o["number-frendly"] = Frendly((string)_o["number"]);
+            if (_key == "organization-phone") _o["number-frendly"] = Frendly((string)_o["number"]);
             if (_key == "contractor-address")
             {
                 // its phone's number and its addresses as text, from the phone and the houses it names

@@ -405,6 +405,28 @@ namespace Tests.Server
         }
 
         [Fact]
+        public void ANewContractorIsSavedOnceAndAnOrganizationPhoneShowsItsNewNumber()
+        {
+            try
+            {
+                // job 11: a new contractor is created, then renamed, and is listed when the contractors are read again
+                var contractor = new Contractor { Name = "Acme", OrganizationId = "1" };
+                ListContractor.Update(contractor);
+                Assert.NotEqual("", contractor.Id);
+                contractor.Name = "Acme Ltd";
+                ListContractor.Update(contractor);
+                Assert.Contains(Answer(new PCGetReference(JsonReferenceType.Contractor)).OfType<Contractor>(), c => c.Id == contractor.Id && c.Name == "Acme Ltd");
+                // a phone saved with a new number shows it (the form sends the old friendly text)
+                var phone = new _ST_OrganizationPhone { OrganizationId = "1", Number = "84951234567" };
+                ListOrganizationPhone.Update(phone);
+                var edited = new _ST_OrganizationPhone { Id = phone.Id, OrganizationId = "1", Number = "84957654321", NumberFrendly = phone.NumberFrendly };
+                ListOrganizationPhone.Update(edited);
+                Assert.Equal("8-495-765-43-21", edited.NumberFrendly);
+            }
+            finally { ListContractor.Get().RemoveAll(); ListOrganizationPhone.RemoveAll(); }
+        }
+
+        [Fact]
         public void ADriverWhoCantProvideAnOrdersServiceIsRefusedUntilItIsDropped()
         {
             // job 25: a Comfort Taxi (tariff 2.0) order with a child seat; Comfort's driver 301 has none

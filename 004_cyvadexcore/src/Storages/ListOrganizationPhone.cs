@@ -106,9 +106,9 @@ namespace cyvadex.core.Storages
 
         /// <summary>
         /// Sends the phone to the server, as a new one when it has no id yet; the server pushes it back.
-        /// A new phone takes the saved copy the create answers, and so does the new-row entry kept
-        /// under the empty id (UC_ObjectList._NewObject), listed again under its id: its row then
-        /// shows the phone.
+        /// The phone takes the saved copy the server answers (with the friendly number it fills), and so
+        /// does its listed entry (a new phone's is the new-row entry kept under the empty id,
+        /// UC_ObjectList._NewObject), listed again under its id: its row then shows the phone.
         /// </summary>
         public static void Update(_ST_OrganizationPhone _st)
         {
@@ -117,9 +117,9 @@ namespace cyvadex.core.Storages
             var res = cmd.Send();
             if (res.ResultStatusCode != 0)
                 throw new Exception(LocalizationStrings.CommonStrings.ERROR_CONNECTION);
-            var saved = string.IsNullOrEmpty(_st.Id) ? res.ObjectAsList?.OfType<_ST_OrganizationPhone>().FirstOrDefault() : null;
+            var saved = res.ObjectAsList?.OfType<_ST_OrganizationPhone>().FirstOrDefault();
             if (saved == null) return;
-            var newRow = Find("");
+            var newRow = Find(_st.Id ?? "");
             if (newRow != null)
             {
                 Remove(newRow);
