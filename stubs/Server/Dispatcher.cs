@@ -952,14 +952,7 @@ namespace TelteRioServer
             }
             _a.Item("order", order);
             PushObject("order", order);
-            // the driver's shift keeps its last order and that order's status (as "Show driver" finds it)
-            if (_status.HasValue && Find("driver-shift", "driver-shift-id", (string)order["driver-shift-id"] ?? shiftId) is JObject last)
-            {
-                last["last-order-id"] = order["order-id"];
-                last["order-status-id"] = order["order-status-id"];
-                PushObject("driver-shift", last);
-            }
-            // the driver is where he arrived (the pickup) or where he closed the order (the destination)
+            // the driver is where he arrived (the pickup) or where he closed the order (the destination), his shift's last address that address (pushed with the shift below)
             string side = _status == 3 ? "from" : _status == 100 ? "to" : null;
             var location = Find("driver-location", "driver-shift-id", (string)order["driver-shift-id"]);
             if (side != null && order["latitude-" + side] != null && location != null)
@@ -968,6 +961,14 @@ namespace TelteRioServer
                 location["loc-longitude"] = order["longitude-" + side];
                 location["loc-date"] = order["last-change-status-dt"];
                 PushObject("driver-location", location);
+                if (Find("driver-shift", "driver-shift-id", (string)location["driver-shift-id"]) is JObject at) at["last-address"] = Address(order, side);
+            }
+            // the driver's shift keeps its last order and that order's status (as "Show driver" finds it)
+            if (_status.HasValue && Find("driver-shift", "driver-shift-id", (string)order["driver-shift-id"] ?? shiftId) is JObject last)
+            {
+                last["last-order-id"] = order["order-id"];
+                last["order-status-id"] = order["order-status-id"];
+                PushObject("driver-shift", last);
             }
             // where the driver was set and where he then went are the order's track, each point with the status the order had on the way
             if (location != null && (_status == 2 || side != null))

@@ -182,6 +182,9 @@ namespace Tests.Server
             other.socketClose();
             WaitFor(() => ListDriverLocation.Find("1").Latitude == 55.035);
             Assert.Equal(82.916, ListDriverLocation.Find("1").Longitude); // demo order 2's pickup
+            WaitFor(() => ListDriverShift.Get().Find("1")?.LastAddress == "ave. Park, 3");
+            Assert.Equal("ave. Park, 3", ListDriverShift.Get().Find("1").LastAddress); // the map window's address column
+            ListDriverShift.Get().RemoveAll();
         }
 
         [Fact]
