@@ -361,6 +361,7 @@ namespace TelteRioServer
                     _body["pay-type-id"] = _body["id-pay-type"];
                     goto case "pc-get-pay-2.0";
                 case "pc-get-account-balance":
+                case "pc-get-account-balance-2.0":
                     _a.Result = Balance((string)_body["account-id"], _body["date"]).ToString(System.Globalization.CultureInfo.InvariantCulture);
                     return;
                 case "pc-get-all-user-role":

@@ -408,6 +408,13 @@ namespace Tests.Server
         }
 
         [Fact]
+        public void TheStatementsSaldoIsTheAccountsBalanceAtTheDateAsked()
+        {
+            // FormAccountPay (job 13): the demo client's pays were made today
+            Assert.Equal(new decimal?[] { 0, 150 }, new[] { DateTime.Today, DateTime.Today.AddDays(1) }.Select(d => _List_PayClass.get_AccountBalance(2, "1", "", "1", d)));
+        }
+
+        [Fact]
         public void ANewContractorIsSavedOnceAndAnOrganizationPhoneShowsItsNewNumber()
         {
             try
