@@ -370,6 +370,20 @@ namespace TelteRioServer
                         foreach (var r in (JArray)st["roles"] ?? new JArray())
                             _a.Item("access-all-user-role", new JObject { ["user-id"] = st["staff-id"], ["role-id"] = r });
                     return;
+                case "pc-set-rate":
+                    // each item's score is kept as a checkup of now, of the driver and the car
+                    foreach (var r in ((JArray)_body["rate-item-id-array"] ?? new JArray()).Select((id, i) => new JObject { ["rate-id"] = (nextId++).ToString(), ["rate-item-id"] = id,
+                        ["item-value"] = _body["item-value-array"]?[i], ["value-comments"] = _body["value-comments-array"]?[i], ["comments"] = _body["comments"], ["driver-id"] = _body["driver-id"],
+                        ["car-id"] = _body["car-id"], ["user-id"] = _s.User?["user-id"], ["checkup-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ["is-active"] = 1 }).ToList())
+                        Upsert("rate", "rate", r);
+                    return;
+                case "pc-get-rate":
+                    // each item's last checkups, newest first: a car's item (rate object 2) of the car asked, any other of the driver asked
+                    Func<JObject, string> rater = r => (string)Find("rate-item", "rate-item-id", (string)r["rate-item-id"])?["rate-object-id"] == "2" ? "car-id" : "driver-id";
+                    foreach (var r in Items("rate").Select(p => (JObject)p.Value).Where(r => !string.IsNullOrEmpty((string)_body[rater(r)]) && (string)r[rater(r)] == (string)_body[rater(r)])
+                        .OrderByDescending(r => Dt(r["checkup-dt"])).GroupBy(r => (string)r["rate-item-id"]).SelectMany(g => g.Take((int?)_body["checkup-number"] ?? int.MaxValue)))
+                        _a.Item("rate", r);
+                    return;
                 case "pc-end-staff-rent":
                     // the rent ends at the date sent (none: now)
                     if (Find("staff-rent", "rent-id", (string)_body["rent-id"]) is JObject rent)

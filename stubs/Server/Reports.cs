@@ -219,16 +219,23 @@ namespace TelteRioServer
                         });
                     return true;
                 case "pc-cmd-report::partner-program":
-                    // the drivers invited in the period, by the drivers who invited them, with the call office's phone and city
+                    // the drivers invited in the period, by the drivers who invited them, with the call office's phone and city, the invited
+                    // drivers' orders of the period (all, done, cancelled, the done ones' sum) and the referrer's phone and ref code
                     var callOffice = Find("office", "office-id", (string)_b["id-office-call"]);
                     foreach (var g in Items("driver-invite").Select(p => (JObject)p.Value).Where(i => Dt(i["create-dt"]) >= Dt(_b["begin-dt"]) && Dt(i["create-dt"]) < Dt(_b["end-dt"], DateTime.MaxValue))
                         .GroupBy(i => new { r = (string)i["person-referrer-id"], bin = Bin(Dt(i["create-dt"]), ((int?)_b["id-report-date-grouping-type"] ?? 5) - 1) }))
+                    {
+                        var referrer = Find("staff", "staff-id", g.Key.r);
+                        var invited = Period(_b).Where(o => g.Any(i => (string)i["person-id"] == (string)Driver(o)?["staff-id"])).ToList();
                         _a.Item("report::partner-program", new JObject
                         {
-                            ["report::partner-program-id"] = g.Key.r + "/" + Text(g.Key.bin), ["referrer-id"] = g.Key.r, ["referrer-name"] = Name(Find("staff", "staff-id", g.Key.r)),
+                            ["report::partner-program-id"] = g.Key.r + "/" + Text(g.Key.bin), ["referrer-id"] = g.Key.r, ["referrer-name"] = Name(referrer),
                             ["dto"] = Text(g.Key.bin), ["invite-count"] = g.Count(), ["office-call-phone-number"] = Find("office-phone", "office-id", (string)callOffice?["office-id"])?["number"],
-                            ["city-name"] = Find("allowable-city", "city-id", (string)callOffice?["city-id"])?["name"],
+                            ["city-name"] = Find("allowable-city", "city-id", (string)callOffice?["city-id"])?["name"], ["order-count"] = invited.Count,
+                            ["done-order-count"] = invited.Count(o => Status(o) == 100), ["cancel-order-count"] = invited.Count(o => Status(o) == 99),
+                            ["income-sum"] = invited.Where(o => Status(o) == 100).Sum(o => (decimal?)o["pay-sum"] ?? 0), ["referrer-phone-number"] = referrer?["phone-mobile"], ["refcode"] = referrer?["ref-code"],
                         });
+                    }
                     return true;
                 case "pc-get-report-call-stat-agg":
                     // the stand-in knows the calls by the orders taken on them: each order one accepted call of its call office

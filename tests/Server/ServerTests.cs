@@ -415,6 +415,21 @@ namespace Tests.Server
         }
 
         [Fact]
+        public void ARatingKeepsItsScoreAndThePartnerProgramCountsTheInvitedDriversOrders()
+        {
+            // job 14: FormRateItemValue saves Clean car 5 for car B102BB and reads it back as its last checkup
+            Assert.Equal(0, Commander.Instance.action(new _JSON_PCSetRate { CarId = "2", RateItemIdArray = new[] { "2" }, ItemValueArray = new[] { "5" }, ValueCommentsArray = new[] { "" } }, true));
+            var rate = Answer(new _JSON_PCGetRate { CarId = "2", CheckupNumber = 2 }).OfType<_ST_Rate>().Single();
+            Assert.Equal(5, rate.ItemValue);
+            Assert.True(rate.IsActive && rate.CheckupDate.HasValue);
+            // Ivanov invited Petrov, who closes demo order 1
+            foreach (var cmd in new BaseCommand[] { new _JSON_PCSetDriver { OrderId = "1", DriverId = "13" }, new PCCloseOrder { OrderId = "1", PaySum = 350 } })
+                Assert.Equal(0, Commander.Instance.action(cmd, true));
+            var row = Answer(new _JSON_PCGetReportPartnerProgram { BeginDate = new DateTime(2026, 12, 1), EndDate = DateTime.Today.AddDays(1) }).OfType<PartnerProgram>().Single();
+            Assert.Equal(new object[] { 1, 1, 0, 350m, "79001110101", "IVAN101" }, new object[] { row.OrderCount, row.DoneOrderCount, row.CancelOrderCount, row.IncomeSum, row.RefererPhone, row.RefCode });
+        }
+
+        [Fact]
         public void ANewContractorIsSavedOnceAndAnOrganizationPhoneShowsItsNewNumber()
         {
             try
