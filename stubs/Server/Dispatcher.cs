@@ -488,6 +488,12 @@ namespace TelteRioServer
                 case "pc-calculate-trip-cost":
                     _a.Item("trip-cost-calculation-result", TripCost(_body));
                     return;
+                case "pc-get-tariff-pay-sum":
+                    // the trip's sum as pc-calculate-trip-cost prices it: by the tariff named, else the session organization's for its city
+                    var payOffice = Find("office", "office-id", _s.OfficeId);
+                    _a.Result = ((decimal)TripCost(new JObject { ["id-client-tariff"] = _body["tariff-id"], ["id-org"] = payOffice?["organization-id"], ["city-id"] = payOffice?["city-id"], ["distance"] = _body["path-km"],
+                        ["downtime"] = ((decimal?)_body["down-time"] ?? 0) + ((decimal?)_body["down-time-way"] ?? 0) })["trip-details"]["total-cost"]).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                    return;
                 case "pc-get-driver-location":
                     // the last positions of the driver's open shifts
                     foreach (var shift in Items("driver-shift").Select(p => (JObject)p.Value).Where(d => (string)d["driver-id"] == (string)_body["driver-id"] && d["end-dt"] == null))

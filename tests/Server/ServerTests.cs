@@ -408,6 +408,13 @@ namespace Tests.Server
         }
 
         [Fact]
+        public void ATripIsRecalculatedByTheTariffTheStandInPricesTripsWith()
+        {
+            // FormOrderClose and FormCorrectCashlessOrder (jobs 6, 9): 12.1 km count as 13, Demo Taxi's tariff: 100 for 2 km, 20 a further km, 5 a minute's downtime
+            Assert.Equal(335m, ListContractorTariff.get_TariffPaySum("", 30, 12.1m, 2, 1));
+        }
+
+        [Fact]
         public void TheStatementsSaldoIsTheAccountsBalanceAtTheDateAsked()
         {
             // FormAccountPay (job 13): the demo client's pays were made today

@@ -24,7 +24,7 @@ namespace cyvadex.core.Commands
         [JsonProperty("tariff-id")]
         public string TariffId { get; set; }
 
-        public PCGetTariffPaySum() { }
-        public PCGetTariffPaySum(string json) : base(json) { }
+        public PCGetTariffPaySum() { ResultType = EnumCommandResultType.Decimal; }
+        public PCGetTariffPaySum(string json) : base(json) { ResultType = EnumCommandResultType.Decimal; }
     }
 }
