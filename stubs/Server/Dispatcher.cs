@@ -494,6 +494,18 @@ namespace TelteRioServer
                     _a.Result = ((decimal)TripCost(new JObject { ["id-client-tariff"] = _body["tariff-id"], ["id-org"] = payOffice?["organization-id"], ["city-id"] = payOffice?["city-id"], ["distance"] = _body["path-km"],
                         ["downtime"] = ((decimal?)_body["down-time"] ?? 0) + ((decimal?)_body["down-time-way"] ?? 0) })["trip-details"]["total-cost"]).ToString(System.Globalization.CultureInfo.InvariantCulture);
                     return;
+                case "pc-debug-get-order-queue":
+                    // the order's queue: the drivers on shift by their distance (km) from their position to the pickup, each with the area
+                    // nearest him and his GPS zone (the whole km ring around the pickup he is in, from 1)
+                    var queued = Find("order", "order-id", (string)_body["order-id"]) ?? new JObject();
+                    int place = 0;
+                    foreach (var q in Items("driver-shift").Select(p => (JObject)p.Value).Where(d => d["end-dt"] == null && queued["latitude-from"] != null)
+                        .Select(d => new { d, l = Find("driver-location", "driver-shift-id", (string)d["driver-shift-id"]) }).Where(q => q.l != null)
+                        .Select(q => new { q.d, q.l, km = Km((double)q.l["loc-latitude"], (double)q.l["loc-longitude"], (double)queued["latitude-from"], (double)queued["longitude-from"]) }).OrderBy(q => q.km).ToList())
+                        _a.Item("debug-order-queue-item", new JObject { ["callsign"] = Staff((string)q.d["driver-id"])?["callsign-name"], ["dist-to-order"] = Math.Round(q.km, 2), ["gps-zone"] = (int)q.km + 1,
+                            ["queue-number"] = ++place, ["area-id"] = Items("areas-with-parents").Select(p => p.Value).Where(a => (string)a["id-city"] == (string)queued["city-id"])
+                                .OrderBy(a => Km((double)a["center-latitude"], (double)a["center-longitude"], (double)q.l["loc-latitude"], (double)q.l["loc-longitude"])).FirstOrDefault()?["area-id"] });
+                    return;
                 case "pc-get-driver-location":
                     // the last positions of the driver's open shifts
                     foreach (var shift in Items("driver-shift").Select(p => (JObject)p.Value).Where(d => (string)d["driver-id"] == (string)_body["driver-id"] && d["end-dt"] == null))
@@ -1087,16 +1099,20 @@ namespace TelteRioServer
             var points = ((JArray)_b["coords"] ?? new JArray()).Select(c => new { lat = (double)c["latitude"], lon = (double)c["longitude"] }).ToList();
             double km = 0;
             for (int i = 1; i < points.Count; i++)
-            {
-                double f1 = points[i - 1].lat * Math.PI / 180, f2 = points[i].lat * Math.PI / 180;
-                double df = f2 - f1, dl = (points[i].lon - points[i - 1].lon) * Math.PI / 180;
-                double h = Math.Sin(df / 2) * Math.Sin(df / 2) + Math.Cos(f1) * Math.Cos(f2) * Math.Sin(dl / 2) * Math.Sin(dl / 2);
-                km += 2 * 6371.0 * Math.Asin(Math.Sqrt(h));
-            }
+                km += Km(points[i - 1].lat, points[i - 1].lon, points[i].lat, points[i].lon);
             var route = new JObject { ["length"] = Math.Round(km * 1000) };
             if (((int?)_b["need-route"] ?? 0) == 1)
                 route["coords"] = new JArray(points.Select(p => new JObject { ["latitude"] = p.lat, ["longitude"] = p.lon }));
             _a.Item("pc-route", route);
+        }
+
+        /// <summary>The great-circle distance in km between two points.</summary>
+        private static double Km(double _lat1, double _lon1, double _lat2, double _lon2)
+        {
+            double f1 = _lat1 * Math.PI / 180, f2 = _lat2 * Math.PI / 180;
+            double df = f2 - f1, dl = (_lon2 - _lon1) * Math.PI / 180;
+            double h = Math.Sin(df / 2) * Math.Sin(df / 2) + Math.Cos(f1) * Math.Cos(f2) * Math.Sin(dl / 2) * Math.Sin(dl / 2);
+            return 2 * 6371.0 * Math.Asin(Math.Sqrt(h));
         }
 
         private static void Copy(JObject _from, JObject _to, string _src, string _dst)

@@ -437,6 +437,16 @@ namespace Tests.Server
         }
 
         [Fact]
+        public void TheDebugQueueListsTheDriversOnShiftByTheirDistanceToThePickup()
+        {
+            // FormDebug (job 16), demo order 2 at Park 3: 101 is 0.46 km away in the Centre, 102 and 301 farther
+            var queue = Answer(new _JSON_PCDebugGetOrderQueue { OrderId = "2" }).OfType<_ST_DebugOrderQueueItem>().ToList();
+            Assert.Equal(new[] { "101", "102", "301" }, queue.Select(q => q.Callsign));
+            Assert.Equal(new int?[] { 1, 2, 3 }, queue.Select(q => q.QueueNumber));
+            Assert.Equal(new object[] { 0.46m, 1, "1" }, new object[] { queue[0].Distance, queue[0].GPSZone, queue[0].AreaId });
+        }
+
+        [Fact]
         public void ANewContractorIsSavedOnceAndAnOrganizationPhoneShowsItsNewNumber()
         {
             try
