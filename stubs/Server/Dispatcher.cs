@@ -361,6 +361,7 @@ namespace TelteRioServer
                     _body["pay-type-id"] = _body["id-pay-type"];
                     goto case "pc-get-pay-2.0";
                 case "pc-get-account-balance":
+                case "pc-get-account-balance-2.0":
                     _a.Result = Balance((string)_body["account-id"], _body["date"]).ToString(System.Globalization.CultureInfo.InvariantCulture);
                     return;
                 case "pc-get-all-user-role":
@@ -368,6 +369,20 @@ namespace TelteRioServer
                     foreach (var st in Items("staff").Select(p => (JObject)p.Value))
                         foreach (var r in (JArray)st["roles"] ?? new JArray())
                             _a.Item("access-all-user-role", new JObject { ["user-id"] = st["staff-id"], ["role-id"] = r });
+                    return;
+                case "pc-set-rate":
+                    // each item's score is kept as a checkup of now, of the driver and the car
+                    foreach (var r in ((JArray)_body["rate-item-id-array"] ?? new JArray()).Select((id, i) => new JObject { ["rate-id"] = (nextId++).ToString(), ["rate-item-id"] = id,
+                        ["item-value"] = _body["item-value-array"]?[i], ["value-comments"] = _body["value-comments-array"]?[i], ["comments"] = _body["comments"], ["driver-id"] = _body["driver-id"],
+                        ["car-id"] = _body["car-id"], ["user-id"] = _s.User?["user-id"], ["checkup-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ["is-active"] = 1 }).ToList())
+                        Upsert("rate", "rate", r);
+                    return;
+                case "pc-get-rate":
+                    // each item's last checkups, newest first: a car's item (rate object 2) of the car asked, any other of the driver asked
+                    Func<JObject, string> rater = r => (string)Find("rate-item", "rate-item-id", (string)r["rate-item-id"])?["rate-object-id"] == "2" ? "car-id" : "driver-id";
+                    foreach (var r in Items("rate").Select(p => (JObject)p.Value).Where(r => !string.IsNullOrEmpty((string)_body[rater(r)]) && (string)r[rater(r)] == (string)_body[rater(r)])
+                        .OrderByDescending(r => Dt(r["checkup-dt"])).GroupBy(r => (string)r["rate-item-id"]).SelectMany(g => g.Take((int?)_body["checkup-number"] ?? int.MaxValue)))
+                        _a.Item("rate", r);
                     return;
                 case "pc-end-staff-rent":
                     // the rent ends at the date sent (none: now)
@@ -472,6 +487,24 @@ namespace TelteRioServer
                     return;
                 case "pc-calculate-trip-cost":
                     _a.Item("trip-cost-calculation-result", TripCost(_body));
+                    return;
+                case "pc-get-tariff-pay-sum":
+                    // the trip's sum as pc-calculate-trip-cost prices it: by the tariff named, else the session organization's for its city
+                    var payOffice = Find("office", "office-id", _s.OfficeId);
+                    _a.Result = ((decimal)TripCost(new JObject { ["id-client-tariff"] = _body["tariff-id"], ["id-org"] = payOffice?["organization-id"], ["city-id"] = payOffice?["city-id"], ["distance"] = _body["path-km"],
+                        ["downtime"] = ((decimal?)_body["down-time"] ?? 0) + ((decimal?)_body["down-time-way"] ?? 0) })["trip-details"]["total-cost"]).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                    return;
+                case "pc-debug-get-order-queue":
+                    // the order's queue: the drivers on shift by their distance (km) from their position to the pickup, each with the area
+                    // nearest him and his GPS zone (the whole km ring around the pickup he is in, from 1)
+                    var queued = Find("order", "order-id", (string)_body["order-id"]) ?? new JObject();
+                    int place = 0;
+                    foreach (var q in Items("driver-shift").Select(p => (JObject)p.Value).Where(d => d["end-dt"] == null && queued["latitude-from"] != null)
+                        .Select(d => new { d, l = Find("driver-location", "driver-shift-id", (string)d["driver-shift-id"]) }).Where(q => q.l != null)
+                        .Select(q => new { q.d, q.l, km = Km((double)q.l["loc-latitude"], (double)q.l["loc-longitude"], (double)queued["latitude-from"], (double)queued["longitude-from"]) }).OrderBy(q => q.km).ToList())
+                        _a.Item("debug-order-queue-item", new JObject { ["callsign"] = Staff((string)q.d["driver-id"])?["callsign-name"], ["dist-to-order"] = Math.Round(q.km, 2), ["gps-zone"] = (int)q.km + 1,
+                            ["queue-number"] = ++place, ["area-id"] = Items("areas-with-parents").Select(p => p.Value).Where(a => (string)a["id-city"] == (string)queued["city-id"])
+                                .OrderBy(a => Km((double)a["center-latitude"], (double)a["center-longitude"], (double)q.l["loc-latitude"], (double)q.l["loc-longitude"])).FirstOrDefault()?["area-id"] });
                     return;
                 case "pc-get-driver-location":
                     // the last positions of the driver's open shifts
@@ -606,7 +639,8 @@ namespace TelteRioServer
             // object's id (creates read it there).
             if (System.Text.RegularExpressions.Regex.IsMatch(_cmd, "^(pc-get-|get-|pc-find-|report::)")) return;
             bool create = System.Text.RegularExpressions.Regex.IsMatch(_cmd, "^pc-(create|add|begin)-") || FlatCreates.ContainsKey(_cmd);
-            var objects = _body.Properties().Where(p => p.Value is JObject).Select(p => new JProperty(p.Name, p.Value)).ToList();
+            // (a contractor comes as "contractor", while the client lists and the store keeps contractors as "contractor-merged")
+            var objects = _body.Properties().Where(p => p.Value is JObject).Select(p => new JProperty(p.Name == "contractor" ? "contractor-merged" : p.Name, p.Value)).ToList();
             string[] flat = FlatCreates.TryGetValue(_cmd, out string spec) ? spec.Split(' ') : null;
             if (flat != null)
             {
@@ -672,8 +706,7 @@ namespace TelteRioServer
         private void Fill(string _key, JObject _o)
         {
             if (_key == "car") _o["regnum-frendly"] = _o["regnum"];
-            if (_key == "organization-phone" && string.IsNullOrEmpty((string)_o["number-frendly"]))
-                _o["number-frendly"] = Frendly((string)_o["number"]);
+            if (_key == "organization-phone") _o["number-frendly"] = Frendly((string)_o["number"]);
             if (_key == "contractor-address")
             {
                 // its phone's number and its addresses as text, from the phone and the houses it names
@@ -902,6 +935,14 @@ namespace TelteRioServer
                 _a.Fail("Order " + id + " not found");
                 return;
             }
+            // a driver set to the order (or buying it for him) provides each additional service it carries: else -20626 names those he can't
+            var provided = (Find("driver-add-service", "id-driver", (string)_b["driver-id"])?["add-services"] as JArray ?? new JArray()).Where(v => (int?)v["nmbr"] == 1).Select(v => (string)v["add-service-acronym"]);
+            var lacking = (order["add-services"] as JArray ?? new JArray()).Select(v => (string)v["add-service-acronym"]).Except(provided).Select(v => (string)Find("additional-service", "service-acronym", v)?["service-name"] ?? v).ToList();
+            if ((_status == 2 || _status == 12) && _b["driver-id"] != null && lacking.Count > 0)
+            {
+                _a.Fail("The driver can't provide the additional services: " + string.Join(", ", lacking), 20626);
+                return;
+            }
             int before = Status(order);
             string shiftId = (string)order["driver-shift-id"];
             if (_status.HasValue)
@@ -944,14 +985,7 @@ namespace TelteRioServer
             }
             _a.Item("order", order);
             PushObject("order", order);
-            // the driver's shift keeps its last order and that order's status (as "Show driver" finds it)
-            if (_status.HasValue && Find("driver-shift", "driver-shift-id", (string)order["driver-shift-id"] ?? shiftId) is JObject last)
-            {
-                last["last-order-id"] = order["order-id"];
-                last["order-status-id"] = order["order-status-id"];
-                PushObject("driver-shift", last);
-            }
-            // the driver is where he arrived (the pickup) or where he closed the order (the destination)
+            // the driver is where he arrived (the pickup) or where he closed the order (the destination), his shift's last address that address (pushed with the shift below)
             string side = _status == 3 ? "from" : _status == 100 ? "to" : null;
             var location = Find("driver-location", "driver-shift-id", (string)order["driver-shift-id"]);
             if (side != null && order["latitude-" + side] != null && location != null)
@@ -960,6 +994,14 @@ namespace TelteRioServer
                 location["loc-longitude"] = order["longitude-" + side];
                 location["loc-date"] = order["last-change-status-dt"];
                 PushObject("driver-location", location);
+                if (Find("driver-shift", "driver-shift-id", (string)location["driver-shift-id"]) is JObject at) at["last-address"] = Address(order, side);
+            }
+            // the driver's shift keeps its last order and that order's status (as "Show driver" finds it)
+            if (_status.HasValue && Find("driver-shift", "driver-shift-id", (string)order["driver-shift-id"] ?? shiftId) is JObject last)
+            {
+                last["last-order-id"] = order["order-id"];
+                last["order-status-id"] = order["order-status-id"];
+                PushObject("driver-shift", last);
             }
             // where the driver was set and where he then went are the order's track, each point with the status the order had on the way
             if (location != null && (_status == 2 || side != null))
@@ -1057,16 +1099,20 @@ namespace TelteRioServer
             var points = ((JArray)_b["coords"] ?? new JArray()).Select(c => new { lat = (double)c["latitude"], lon = (double)c["longitude"] }).ToList();
             double km = 0;
             for (int i = 1; i < points.Count; i++)
-            {
-                double f1 = points[i - 1].lat * Math.PI / 180, f2 = points[i].lat * Math.PI / 180;
-                double df = f2 - f1, dl = (points[i].lon - points[i - 1].lon) * Math.PI / 180;
-                double h = Math.Sin(df / 2) * Math.Sin(df / 2) + Math.Cos(f1) * Math.Cos(f2) * Math.Sin(dl / 2) * Math.Sin(dl / 2);
-                km += 2 * 6371.0 * Math.Asin(Math.Sqrt(h));
-            }
+                km += Km(points[i - 1].lat, points[i - 1].lon, points[i].lat, points[i].lon);
             var route = new JObject { ["length"] = Math.Round(km * 1000) };
             if (((int?)_b["need-route"] ?? 0) == 1)
                 route["coords"] = new JArray(points.Select(p => new JObject { ["latitude"] = p.lat, ["longitude"] = p.lon }));
             _a.Item("pc-route", route);
+        }
+
+        /// <summary>The great-circle distance in km between two points.</summary>
+        private static double Km(double _lat1, double _lon1, double _lat2, double _lon2)
+        {
+            double f1 = _lat1 * Math.PI / 180, f2 = _lat2 * Math.PI / 180;
+            double df = f2 - f1, dl = (_lon2 - _lon1) * Math.PI / 180;
+            double h = Math.Sin(df / 2) * Math.Sin(df / 2) + Math.Cos(f1) * Math.Cos(f2) * Math.Sin(dl / 2) * Math.Sin(dl / 2);
+            return 2 * 6371.0 * Math.Asin(Math.Sqrt(h));
         }
 
         private static void Copy(JObject _from, JObject _to, string _src, string _dst)
@@ -1120,6 +1166,7 @@ namespace TelteRioServer
             private readonly StringBuilder text = new StringBuilder();
             private bool ok = true;
             private string err = "";
+            private int code;
             public string Result = "";
 
             public Answer(string _cmd, int _cid)
@@ -1137,10 +1184,12 @@ namespace TelteRioServer
                 text.Append(new JObject { [_key] = copy }.ToString(Formatting.None)).Append('\n');
             }
 
-            public void Fail(string _err)
+            /// <summary>Fails the command; with a code, as a database error (err-ora-code, and err-ora-text as Oracle writes it: "ORA-20626: " the text and a line end).</summary>
+            public void Fail(string _err, int _code = 0)
             {
                 ok = false;
                 err = _err;
+                code = _code;
             }
 
             public override string ToString()
@@ -1149,6 +1198,7 @@ namespace TelteRioServer
                 {
                     ["cmd-name"] = cmd, ["ok"] = ok ? 1 : 0, ["state"] = 0, ["err"] = err, ["result"] = Result, ["_CID_"] = cid
                 };
+                if (code != 0) { r["err-ora-code"] = code; r["err-ora-text"] = "ORA-" + code + ": " + err + "\n"; }
                 return text + new JObject { ["cmd-result"] = r }.ToString(Formatting.None) + "\n";
             }
         }

@@ -182,6 +182,9 @@ namespace Tests.Server
             other.socketClose();
             WaitFor(() => ListDriverLocation.Find("1").Latitude == 55.035);
             Assert.Equal(82.916, ListDriverLocation.Find("1").Longitude); // demo order 2's pickup
+            WaitFor(() => ListDriverShift.Get().Find("1")?.LastAddress == "ave. Park, 3");
+            Assert.Equal("ave. Park, 3", ListDriverShift.Get().Find("1").LastAddress); // the map window's address column
+            ListDriverShift.Get().RemoveAll();
         }
 
         [Fact]
@@ -402,6 +405,85 @@ namespace Tests.Server
                 Assert.False(disabled.ContainsKey("1:7"));
             }
             finally { disabled.Clear(); }
+        }
+
+        [Fact]
+        public void ATripIsRecalculatedByTheTariffTheStandInPricesTripsWith()
+        {
+            // FormOrderClose and FormCorrectCashlessOrder (jobs 6, 9): 12.1 km count as 13, Demo Taxi's tariff: 100 for 2 km, 20 a further km, 5 a minute's downtime
+            Assert.Equal(335m, ListContractorTariff.get_TariffPaySum("", 30, 12.1m, 2, 1));
+        }
+
+        [Fact]
+        public void TheStatementsSaldoIsTheAccountsBalanceAtTheDateAsked()
+        {
+            // FormAccountPay (job 13): the demo client's pays were made today
+            Assert.Equal(new decimal?[] { 0, 150 }, new[] { DateTime.Today, DateTime.Today.AddDays(1) }.Select(d => _List_PayClass.get_AccountBalance(2, "1", "", "1", d)));
+        }
+
+        [Fact]
+        public void ARatingKeepsItsScoreAndThePartnerProgramCountsTheInvitedDriversOrders()
+        {
+            // job 14: FormRateItemValue saves Clean car 5 for car B102BB and reads it back as its last checkup
+            Assert.Equal(0, Commander.Instance.action(new _JSON_PCSetRate { CarId = "2", RateItemIdArray = new[] { "2" }, ItemValueArray = new[] { "5" }, ValueCommentsArray = new[] { "" } }, true));
+            var rate = Answer(new _JSON_PCGetRate { CarId = "2", CheckupNumber = 2 }).OfType<_ST_Rate>().Single();
+            Assert.Equal(5, rate.ItemValue);
+            Assert.True(rate.IsActive && rate.CheckupDate.HasValue);
+            // Ivanov invited Petrov, who closes demo order 1
+            foreach (var cmd in new BaseCommand[] { new _JSON_PCSetDriver { OrderId = "1", DriverId = "13" }, new PCCloseOrder { OrderId = "1", PaySum = 350 } })
+                Assert.Equal(0, Commander.Instance.action(cmd, true));
+            var row = Answer(new _JSON_PCGetReportPartnerProgram { BeginDate = new DateTime(2026, 12, 1), EndDate = DateTime.Today.AddDays(1) }).OfType<PartnerProgram>().Single();
+            Assert.Equal(new object[] { 1, 1, 0, 350m, "79001110101", "IVAN101" }, new object[] { row.OrderCount, row.DoneOrderCount, row.CancelOrderCount, row.IncomeSum, row.RefererPhone, row.RefCode });
+        }
+
+        [Fact]
+        public void TheDebugQueueListsTheDriversOnShiftByTheirDistanceToThePickup()
+        {
+            // FormDebug (job 16), demo order 2 at Park 3: 101 is 0.46 km away in the Centre, 102 and 301 farther
+            var queue = Answer(new _JSON_PCDebugGetOrderQueue { OrderId = "2" }).OfType<_ST_DebugOrderQueueItem>().ToList();
+            Assert.Equal(new[] { "101", "102", "301" }, queue.Select(q => q.Callsign));
+            Assert.Equal(new int?[] { 1, 2, 3 }, queue.Select(q => q.QueueNumber));
+            Assert.Equal(new object[] { 0.46m, 1, "1" }, new object[] { queue[0].Distance, queue[0].GPSZone, queue[0].AreaId });
+        }
+
+        [Fact]
+        public void ANewContractorIsSavedOnceAndAnOrganizationPhoneShowsItsNewNumber()
+        {
+            try
+            {
+                // job 11: a new contractor is created, then renamed, and is listed when the contractors are read again
+                var contractor = new Contractor { Name = "Acme", OrganizationId = "1" };
+                ListContractor.Update(contractor);
+                Assert.NotEqual("", contractor.Id);
+                contractor.Name = "Acme Ltd";
+                ListContractor.Update(contractor);
+                Assert.Contains(Answer(new PCGetReference(JsonReferenceType.Contractor)).OfType<Contractor>(), c => c.Id == contractor.Id && c.Name == "Acme Ltd");
+                // a phone saved with a new number shows it (the form sends the old friendly text)
+                var phone = new _ST_OrganizationPhone { OrganizationId = "1", Number = "84951234567" };
+                ListOrganizationPhone.Update(phone);
+                var edited = new _ST_OrganizationPhone { Id = phone.Id, OrganizationId = "1", Number = "84957654321", NumberFrendly = phone.NumberFrendly };
+                ListOrganizationPhone.Update(edited);
+                Assert.Equal("8-495-765-43-21", edited.NumberFrendly);
+            }
+            finally { ListContractor.Get().RemoveAll(); ListOrganizationPhone.RemoveAll(); }
+        }
+
+        [Fact]
+        public void ADriverWhoCantProvideAnOrdersServiceIsRefusedUntilItIsDropped()
+        {
+            // job 25: a Comfort Taxi (tariff 2.0) order with a child seat; Comfort's driver 301 has none
+            foreach (var reference in new[] { JsonReferenceType.Organization, JsonReferenceType.AdditionalService })
+                Assert.Equal(0, Commander.Instance.action(new PCGetReference(reference), true));
+            var order = Answer(new PCTakeOrder { CityId = "1", ServiceId = "1", OfficeCallId = "3", ClientTariffId = "3",
+                AdditionalServicesWithNumbers = new[] { new AdditionalServiceWithNumber { AddServiceAcronym = "child-seat", Nmbr = 1 } } }).OfType<Order>().Single();
+            Assert.Equal(-20626, Commander.Instance.action(new _JSON_PCSetDriver { OrderId = order.Id, DriverId = "17" }, true, out JsonCommandResult refused));
+            Assert.EndsWith(": Child seat\n", refused.ErrOraText); // the services UC_OrdersList shows in 011's confirmation
+            // its Assign by force drops them (as action_DeleteAllAdditionalServiceThatDriverCantProvide) and sets the driver again
+            var dropped = new Order();
+            dropped.CopyOf(order);
+            dropped.AdditionalServicesWithNumbers = new AdditionalServiceWithNumber[0];
+            _List_Orders.action_ChangeOrder(order, dropped);
+            Assert.Equal(0, Commander.Instance.action(new _JSON_PCSetDriver { OrderId = order.Id, DriverId = "17" }, true));
         }
 
         [Fact]
