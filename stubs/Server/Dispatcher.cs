@@ -262,6 +262,15 @@ namespace TelteRioServer
                         PushObject("driver-shift", statusShift);
                     }
                     return;
+                case "pc-set-driver-parking":
+                    // the parking the dispatcher puts a driver's shift on, from now
+                    if (Find("driver-shift", "driver-shift-id", (string)_body["driver-shift-id"]) is JObject parkedShift)
+                    {
+                        parkedShift["area-id"] = _body["area-id"];
+                        parkedShift["area-begin-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                        PushObject("driver-shift", parkedShift);
+                    }
+                    return;
                 case "pc-begin-driver-shift":
                     // the driver's shift opens in the car (its id the result); pc-end-driver-shift closes it (is-closed 1)
                     var begun = new JObject { ["driver-shift-id"] = (nextId++).ToString(), ["driver-id"] = _body["driver-id"], ["car-id"] = _body["car-id"],

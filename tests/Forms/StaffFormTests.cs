@@ -95,8 +95,8 @@ namespace Tests.Forms
             }
         }
 
-        // Set status (job 10): the F10/F11 driver menu's "set status" submenu opens, and a status
-        // chosen there becomes the status of the driver's shift.
+        // Set status / parking (job 10): the F10/F11 driver menu's "set status" submenu opens, and a
+        // status chosen there becomes the status of the driver's shift, a station its parking.
         [Fact]
         public void TheDriverMenusStatusSubmenuOpensAndSetsTheStatus()
         {
@@ -105,6 +105,7 @@ namespace Tests.Forms
             try
             {
                 ListStaffStatus.RefreshList();
+                ListArea.RefreshList();
                 Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.DriverShift), true));
                 instance.SetValue(null, null); // the menu as the program first makes it
                 var menu = ContextMenuDriver.Instance;
@@ -121,12 +122,19 @@ namespace Tests.Forms
                 while (ListDriverShift.get_DriverShiftInfoByDriverId("13").DriverStatusId != "3" && sw.ElapsedMilliseconds < 5000)
                     System.Threading.Thread.Sleep(50);
                 Assert.Equal("3", ListDriverShift.get_DriverShiftInfoByDriverId("13").DriverStatusId);
+                // and a station chosen under "set parking" becomes the shift's parking
+                var station = strip.Items.OfType<ToolStripMenuItem>().Single(i => Equals(i.Tag, EnumDBAction.DRIVER_PARKING_SET_PARKING)).DropDownItems.OfType<ToolStripMenuItem>().Last(i => i.DropDownItems.Count == 0);
+                station.PerformClick();
+                for (sw.Restart(); ListDriverShift.get_DriverShiftInfoByDriverId("13").AreaId != ((Area)station.Tag).Id && sw.ElapsedMilliseconds < 5000; )
+                    System.Threading.Thread.Sleep(50);
+                Assert.Equal(((Area)station.Tag).Id, ListDriverShift.get_DriverShiftInfoByDriverId("13").AreaId);
                 strip.Close();
             }
             finally
             {
                 instance.SetValue(null, null);
                 ListStaffStatus.RemoveAll();
+                ListArea.RemoveAll();
                 ListStaff.Get().RemoveAll();
                 ListDriverShift.Get().RemoveAll();
                 Commander.Instance.close();
