@@ -118,15 +118,12 @@ namespace Tests.Forms
                 // open beside the menu, as tall as its statuses
                 Assert.True(setStatus.DropDown.Left > 100 && setStatus.DropDown.Height >= setStatus.DropDownItems[setStatus.DropDownItems.Count - 1].Bounds.Bottom);
                 setStatus.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Car repair").PerformClick();
-                var sw = System.Diagnostics.Stopwatch.StartNew();
-                while (ListDriverShift.get_DriverShiftInfoByDriverId("13").DriverStatusId != "3" && sw.ElapsedMilliseconds < 5000)
-                    System.Threading.Thread.Sleep(50);
+                Tests.Server.ServerTests.WaitFor(() => ListDriverShift.get_DriverShiftInfoByDriverId("13").DriverStatusId == "3");
                 Assert.Equal("3", ListDriverShift.get_DriverShiftInfoByDriverId("13").DriverStatusId);
                 // and a station chosen under "set parking" becomes the shift's parking
                 var station = strip.Items.OfType<ToolStripMenuItem>().Single(i => Equals(i.Tag, EnumDBAction.DRIVER_PARKING_SET_PARKING)).DropDownItems.OfType<ToolStripMenuItem>().Last(i => i.DropDownItems.Count == 0);
                 station.PerformClick();
-                for (sw.Restart(); ListDriverShift.get_DriverShiftInfoByDriverId("13").AreaId != ((Area)station.Tag).Id && sw.ElapsedMilliseconds < 5000; )
-                    System.Threading.Thread.Sleep(50);
+                Tests.Server.ServerTests.WaitFor(() => ListDriverShift.get_DriverShiftInfoByDriverId("13").AreaId == ((Area)station.Tag).Id);
                 Assert.Equal(((Area)station.Tag).Id, ListDriverShift.get_DriverShiftInfoByDriverId("13").AreaId);
                 strip.Close();
             }

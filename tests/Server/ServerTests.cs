@@ -137,7 +137,7 @@ namespace Tests.Server
         }
 
         /// <summary>Waits for what the server pushes (read on the link's own thread) to come true.</summary>
-        private static void WaitFor(Func<bool> _done)
+        internal static void WaitFor(Func<bool> _done)
         {
             var sw = Stopwatch.StartNew();
             while (!_done() && sw.ElapsedMilliseconds < 5000)
