@@ -22,7 +22,7 @@ namespace Tests.LocalizationStrings
                         if (p.PropertyType == typeof(string))
                             Assert.False(string.IsNullOrEmpty((string)p.GetValue(null)), type.Name + "." + p.Name);
                 Assert.Equal("Start correct order", DBActionAndStatus.ORDER_START_CORRECT);
-                Assert.Equal("Change password error 2", CommonStrings.CHANGE_PASSWORD_ERROR_2);
+                Assert.Equal("Enter a new password.", CommonStrings.CHANGE_PASSWORD_ERROR_2);
                 Assert.Equal(615, Images.splash_2_0.Width);
                 Assert.Equal("2 Hour. 05 Minute.", string.Format("{0} " + CommonStrings.HOUR + ". {1:00} " + CommonStrings.MINUTE + ".", 2, 5));
             }
