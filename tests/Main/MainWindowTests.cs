@@ -227,6 +227,26 @@ namespace Tests.Main
             }
         }
 
+        // Debug (job 16): Settings > Debug opens on the selected order and asks its queue.
+        [Fact]
+        public void SettingsDebugListsTheSelectedOrdersQueue()
+        {
+            Access.Refresh(); // the rights of this login (loaded once, on first use, in the program)
+            main = new FMain();
+            main.Show();
+            Application.DoEvents();
+            var debug = new FormDebug();
+            debug.Init("2"); // as selecting order 2 in a list makes it
+            typeof(FMain).GetField("formDebug", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, debug);
+            using (debug)
+            {
+                Field<ToolStripMenuItem>("ToolStripMenuItemDebug").PerformClick();
+                var grid = (DataGridView)debug.Controls.Find("dGV_MarketLog", true).Single();
+                for (int i = 0; i < 200 && grid.RowCount < 3; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
+                Assert.Equal(3, grid.RowCount); // the drivers on shift
+            }
+        }
+
         private static T Get<T>(object _o, string _name)
         {
             return (T)_o.GetType().GetField(_name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_o);

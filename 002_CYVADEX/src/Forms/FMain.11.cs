@@ -498,7 +498,7 @@ namespace CYVADEX.Forms
         {
             if (formDebug == null || formDebug.IsDisposed)
                 formDebug = new FormDebug();
-            formDebug.Show();
+            formDebug.SetVisible();
             formDebug.BringToFront();
         }
 
