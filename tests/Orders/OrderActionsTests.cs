@@ -368,6 +368,20 @@ namespace Tests.Orders
                 Assert.Contains("'Car repair'", Field<Label>(warning, "label1").Text);
         }
 
+        // Job 6: a distance typed on closing an order prices the trip by the tariff (the sum's lock starts closed):
+        // 12.1 km count as 13, Demo Taxi's 100 for 2 km and 20 a further km.
+        [Fact]
+        public void ADistanceTypedOnClosingPricesTheTrip()
+        {
+            using (var close = new FormOrderClose(_List_Orders.Find("2")))
+            {
+                var distance = Field<Control>(close, "cyvadexTB_Distance");
+                distance.Text = "12.1";
+                typeof(FormOrderClose).GetMethod("_Validated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(close, new object[] { distance, EventArgs.Empty });
+                Assert.Equal("320", Field<Control>(close, "cyvadexTB_Price").Text);
+            }
+        }
+
         [Fact]
         public void ASoldOrderShowsTheCarOfItsDriversShift()
         {
