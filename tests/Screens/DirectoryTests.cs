@@ -98,7 +98,7 @@ namespace Tests.Screens
         }
 
         // Quick addresses (job 11): a new quick address is made on this desktop, so its panel
-        // opens editable: its name can be typed.
+        // opens editable: its name can be typed; saved, it is created once and listed.
         [Fact]
         public void ANewQuickAddressOpensEditable()
         {
@@ -108,7 +108,16 @@ namespace Tests.Screens
             {
                 form.Show();
                 ((ToolStrip)form.Controls.Find("tS_Control", true).Single()).Items[_T_Options.PR_CN_ADDRESS_QUICK_NEW_STRING].PerformClick();
-                Assert.False(((TextBoxBase)form.Controls.Find("tB_Name", true).Single()).ReadOnly);
+                var name = (TextBoxBase)form.Controls.Find("tB_Name", true).Single();
+                Assert.False(name.ReadOnly);
+                name.Text = "Airport";
+                Action<string> save = m => typeof(FObjectProperty).GetMethod(m, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                save("bSave_Enter");
+                save("bSave_Click");
+                name.Text = "Airport T1";
+                save("bSave_Click");
+                // one, saved with its id, of the quick type the directory lists
+                Assert.Single(ListQuickAddress.Get(), q => q.Name.StartsWith("Airport") && q.Id != "" && q.AddressType == EnumAddressType.Quick);
             }
             finally
             {

@@ -15,8 +15,10 @@ namespace cyvadex.core.Data
     {
         public override EnumDBObjectType Type => EnumDBObjectType.AddressQuick;
 
-        // a quick address is its own quick address: as an address (QuickId) it names itself
-        [JsonProperty("quick-address-id")]
+        // a quick address is its own quick address: as an address (QuickId) it names itself; sent
+        // last, so that in the saved object the server answers it is read after the phone address
+        // and quick ids it carries as an address (empty in a new one) and is its id
+        [JsonProperty("quick-address-id", Order = 1)]
         public new string Id { get { return base.Id; } set { base.Id = value; QuickId = value; } }
 
         // the place's name: the directory edits it and lists it, so it travels with the object
@@ -40,8 +42,9 @@ namespace cyvadex.core.Data
 
         public Organization Organization => ListOrganization.Get().Find(OrganizationId);
 
-        // made on this desktop (a new one of the directory), so it is local: its panel edits it
-        public QuickAddress() { IsLocal = true; }
+        // made on this desktop (a new one of the directory), so it is local: its panel edits it;
+        // an address of the quick type, as the directory lists quick addresses
+        public QuickAddress() { IsLocal = true; AddressType = EnumAddressType.Quick; }
         public QuickAddress(string json) : base(json) { }
 
         /// <summary>
