@@ -357,12 +357,16 @@ namespace Tests.Orders
         }
 
         // Job 8: a sold order (no car of its own) shows in the top panel with the car of its driver's shift.
-        // Job 10: a status given to a driver in his shift is stored, and set driver's warning names it.
+        // Job 10: a status given to a driver in his shift is stored, the status bar and set driver's warning name it.
         [Fact]
         public void ADriversStatusIsNamedInTheSetDriverWarning()
         {
             ListStaffStatus.RefreshList(); // asked on first use, which may have been another test's server
             ListDriverShift.set_DriverShiftStatus("1", ListStaffStatus.FindAll(EnumStaffStatusType.DriverShift).Single(s => s.Description == "Car repair").Id);
+            EnumLogType type = EnumLogType.Info;
+            string action = "";
+            _T_Log.GetLastAction(ref type, ref action);
+            Assert.EndsWith("(Car repair).", action);
             Pump(() => ListDriverShift.Get().Find("1").DriverStatus != null);
             using (var warning = new FormSetDriverWarning(ListStaff.Get().Find("12")))
                 Assert.Contains("'Car repair'", Field<Label>(warning, "label1").Text);

@@ -21,6 +21,11 @@ namespace cyvadex.core.Data
         public StaffStatus() { }
         public StaffStatus(string json) : base(json) { }
 
+        public override string ToString()
+        {
+            return Description;
+        }
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (StaffStatus)_obj;
