@@ -95,24 +95,27 @@ namespace Tests.Map
 
         // Map (job 19): a route fitted to the view leaves room for its pins and their captions:
         // the start pin of a short route from north-east to south-west (the map's grid is turned
-        // against the meridians), standing on the route's top edge, is drawn whole with its caption.
+        // against the meridians), standing on the route's top right corner, is drawn whole with
+        // its caption, which stands right of it.
         [Fact]
         public void AFittedRouteShowsItsPinsAndCaptionsWhole()
         {
             var view = new View();
+            view.MapControl.Size = new Size(400, 300);
             var map = new MapAdapter { MapView = view };
             map.RegisterMap(new MapFileInfo { Id = "55", Name = WriteSQLiteMap(), Key = "" });
             var points = new List<GeoPoint> { new GeoPoint(54.805, 82.798), new GeoPoint(54.8, 82.79) };
-            map.UpdateMapData("55", MapType.VectorESM, null, new[] { new MapLabel(points[0], MarkerType.RouteStart, "A") },
+            map.UpdateMapData("55", MapType.VectorESM, null, new[] { new MapLabel(points[0], MarkerType.RouteStart, "sq. Station, 1") },
                 new[] { new RouteWrap { Points = points, Type = RouteType.AllOptimalRoute } }, true);
 
-            var bitmap = new Bitmap(200, 200);
-            view.MapControl.DrawToBitmap(bitmap, new Rectangle(0, 0, 200, 200));
+            var bitmap = new Bitmap(400, 300);
+            view.MapControl.DrawToBitmap(bitmap, new Rectangle(0, 0, 400, 300));
+            var pixels = Enumerable.Range(0, 400 * 300).Select(i => new { X = i % 400, Y = i / 400, C = bitmap.GetPixel(i % 400, i / 400).ToArgb() }).ToList();
             int pin = Color.FromArgb(200, 30, 30).ToArgb();
-            int top = Enumerable.Range(0, 200 * 200).First(i => bitmap.GetPixel(i % 200, i / 200).ToArgb() == pin) / 200;
-            Assert.True(top > 0, "the pin is cut at the top edge");
+            Assert.True(pixels.First(p => p.C == pin).Y > 0, "the pin is cut at the top edge");
             int caption = Color.FromArgb(240, 247, 252).ToArgb(); // its box's fill over the map
-            Assert.True(Enumerable.Range(0, 200 * 200).First(i => bitmap.GetPixel(i % 200, i / 200).ToArgb() == caption) / 200 > 1, "the caption is cut at the top edge");
+            Assert.True(pixels.First(p => p.C == caption).Y > 1, "the caption is cut at the top edge");
+            Assert.True(pixels.Where(p => p.C == caption).Max(p => p.X) < 398, "the caption is cut at the right edge");
         }
 
         // Map (jobs 19, 23): a driver's caption shows on the vector map while the mouse is over his

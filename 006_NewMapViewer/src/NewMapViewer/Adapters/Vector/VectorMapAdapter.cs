@@ -114,22 +114,23 @@ namespace NewMapViewer.Adapters.Vector
         }
 
         /// <summary>
-        /// Centres the rectangle and takes the smallest scale at which all of it is visible with a
-        /// pin's caption (its box reaches 60 px above the point) to spare on each side, so a mark on
-        /// its edge is seen whole with its caption. The map's grid may be turned against the
-        /// meridians, so all four corners are projected.
+        /// Takes the smallest scale at which all of the rectangle is visible with a pin's caption
+        /// to spare, so a mark on its edge is seen whole with its caption: its box reaches 60 px
+        /// above the point (64 px are kept on each side) and about 130 px right of it (so 144 px
+        /// are kept on the right, the rectangle set off left of the centre by the difference). The
+        /// map's grid may be turned against the meridians, so all four corners are projected.
         /// </summary>
         public void ToFitRect(GeoRectangle rect)
         {
-            const int margin = 2 * 64;
+            const int margin = 2 * 64, captionRight = 144 - 64;
             Point[] corners = { Projection.Project(new GeoPoint(rect.Lat, rect.Lng)), Projection.Project(new GeoPoint(rect.Lat, rect.Lng + rect.WidthLng)),
                 Projection.Project(new GeoPoint(rect.Lat - rect.HeightLat, rect.Lng)), Projection.Project(new GeoPoint(rect.Lat - rect.HeightLat, rect.Lng + rect.WidthLng)) };
             int left = corners.Min(p => p.X), right = corners.Max(p => p.X), bottom = corners.Min(p => p.Y), top = corners.Max(p => p.Y);
-            center = new PointF((left + right) / 2f, -(bottom + top) / 2f);
             Size size = ViewSize;
-            if (size.Width > margin && size.Height > margin)
-                scale = Math.Max((double)(right - left) / (size.Width - margin), (double)(top - bottom) / (size.Height - margin));
+            if (size.Width > margin + captionRight && size.Height > margin)
+                scale = Math.Max((double)(right - left) / (size.Width - margin - captionRight), (double)(top - bottom) / (size.Height - margin));
             Scale = scale;
+            center = new PointF((float)((left + right) / 2.0 + captionRight / 2.0 * scale), -(bottom + top) / 2f);
         }
 
         public void IncZoom()
