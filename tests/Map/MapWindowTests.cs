@@ -16,6 +16,7 @@ using NewMapViewer;
 using NewMapViewer.Abstract;
 using NewMapViewer.Facade;
 using NewMapViewer.MapWraps.Entities;
+using SelneRio.ObjectImplementation;
 using SysaZa;
 using TelteRioServer;
 using Xunit;
@@ -27,7 +28,7 @@ namespace Tests.Map
     {
         // Map (job 19): a free driver (his shift has no order) the top panel shows is marked on the
         // map window where his position is, the map centred on him; the window lists him and the
-        // city's open order.
+        // city's open order, and his last address as his pushed shift brings it.
         [Fact]
         public void AShownFreeDriverIsMarkedWhereHisPositionIsAndListed()
         {
@@ -54,6 +55,16 @@ namespace Tests.Map
                 // the pin's tip stands on the driver's point, the middle of the map: its body just above
                 Assert.Equal(Color.FromArgb(200, 30, 30).ToArgb(), bitmap.GetPixel(map.Width / 2, map.Height / 2 - 5).ToArgb());
                 Assert.Equal(new[] { "(1)", "(1)" }, new[] { "tSL_CountDriverShift", "tSL_CountOrders" }.Select(n => ((ToolStripItem)typeof(fSelneRio).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window)).Text));
+
+                // his shift pushed again (the link removes and adds it) with a new last address: the list shows it
+                CESTMapInterface.ActivateFormMap(); // the window up, as the map button brings it
+                ListDriverShift.Get().Remove(shift.Id);
+                ListDriverShift.Get().Add(new DriverShift { Id = "ds55", DriverId = "d55", IdCity = "55", LastAddress = "ave. Park, 3" });
+                object panel = typeof(fSelneRio).GetField("p_ucPanelDrivers", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+                Func<string> last = () => ((List<CGPSDriver>)panel.GetType().GetField("pLastDrivers", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel))
+                    .Select(d => (string)typeof(CGPSDriver).GetField("sLastAdress", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d)).SingleOrDefault();
+                for (int i = 0; i < 100 && last() != "ave. Park, 3"; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                Assert.Equal("ave. Park, 3", last());
             }
             finally
             {

@@ -47,6 +47,7 @@ namespace CYVADEX.CYVADEX_MAP_Dispatcher
             // pushed orders and shifts reach the window's lists as pushed positions do
             _List_Orders.OnChange += RefreshDrivers;
             ListDriverShift.Get().OnReceiveModify += (s, e) => RefreshDrivers();
+            ListDriverShift.Get().OnReceiveAdd += (s, e) => RefreshDrivers(); // a pushed shift is removed and added again
             MapFileManager.MapFilesUpdate += (sender, e) => Run(() => formMap.AddMaps(MapFileManager.MapFiles));
         }
 
