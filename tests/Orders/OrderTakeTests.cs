@@ -34,6 +34,23 @@ namespace Tests.Orders
             server.Stop();
         }
 
+        // Job 3: a call office chosen in the panel makes its order list due at once (ObjectRefreshNow), which wakes the
+        // scheduler's handler; the handler sorts the subscriptions (thread_Handler) while they are walked.
+        [Fact]
+        public void AListMadeDueWhileTheSchedulerSortsItsSubscriptions()
+        {
+            var subscriptions = (System.Collections.Generic.List<_ST_RefreshObject>)typeof(_T_ORACLE_CON).GetField("listObj", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            var wake = (System.Threading.AutoResetEvent)typeof(_T_ORACLE_CON).GetField("aeQuery", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            var list = new object();
+            for (int i = 0; i < 2000; i++)
+                subscriptions.Add(new _ST_RefreshObject { obj = list, period = TimeSpan.FromMinutes(1) });
+            bool end = false;
+            var handler = new System.Threading.Thread(() => { while (!end) if (wake.WaitOne(10)) subscriptions.Sort((a, b) => a.dtNextRefresh.CompareTo(b.dtNextRefresh)); });
+            handler.Start();
+            try { _T_ORACLE_CON.ObjectRefreshNow(list); }
+            finally { end = true; handler.Join(); subscriptions.RemoveAll(r => r.obj == list); }
+        }
+
         [Fact]
         public void ANewOrderIsTakenWithItsPhoneAndChosenHouseAndListed()
         {

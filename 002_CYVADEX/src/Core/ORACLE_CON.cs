@@ -405,7 +405,8 @@ namespace CYVADEX.Core
 
         public static void ObjectRefreshNow(object _obj)
         {
-            foreach (_ST_RefreshObject rofData in listObj)
+            // A copy is walked: aeQuery wakes thread_Handler, which sorts listObj meanwhile.
+            foreach (_ST_RefreshObject rofData in listObj.ToArray())
             {
                 // The match is by reference; every subscription of the same object is made due.
                 if (rofData.obj == _obj)
