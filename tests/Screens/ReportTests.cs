@@ -126,6 +126,32 @@ namespace Tests.Screens
             }
         }
 
+        // Driver rating (job 14): the form shows what it places: each item's older-score boxes
+        // (to x 830) within its tab, and the photo panel (from y 408) within the form.
+        [Fact]
+        public void TheRatingFormShowsTheScoreBoxesAndThePhotos()
+        {
+            var server = LogIn();
+            try
+            {
+                Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.RateItem), true)); // as the main window asks them
+                using (var form = new CYVADEX.Forms.FormRateItemValue())
+                {
+                    form.Show();
+                    var boxes = form.Controls.Find("tabControl1", true).Single().Controls.Cast<Control>().SelectMany(p => p.Controls.Cast<Control>())
+                        .Where(c => c.Name.StartsWith("TextBoxXComment1_")).ToList();
+                    Assert.NotEmpty(boxes);
+                    Assert.All(boxes, c => Assert.True(c.Right <= c.Parent.ClientSize.Width, c.Name + " is cut"));
+                    Assert.True(form.Controls.Find("groupPanel1", true).Single().Bottom <= form.ClientSize.Height, "the photos are cut");
+                }
+            }
+            finally
+            {
+                Commander.Instance.close();
+                server.Stop();
+            }
+        }
+
         // Reports (job 14): Count Active Driver lists per office the drivers who had orders in the
         // period, from the driver order count it asks for: the demo driver's order of today.
         [Fact]
