@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Rendering;
 
@@ -38,6 +39,28 @@ namespace DevComponents.DotNetBar
         public bool WordWrap { get { return wordWrap; } set { wordWrap = value; if (value) AutoSize = false; } }
 
         public LabelX() { UpdateAlign(); }
+
+        private bool plain;
+
+        /// <summary>Read back as set; drawn and measured as DotNetBar shows its text markup: without
+        /// the tags, a &lt;br&gt; (&lt;br/&gt;) as a line break.</summary>
+        public override string Text
+        {
+            get { return plain ? Regex.Replace(Regex.Replace(base.Text, @"<br\s*/?>", "\n", RegexOptions.IgnoreCase), "<[^>]*>", "") : base.Text; }
+            set { base.Text = value; }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            plain = true;
+            try { base.OnPaint(e); } finally { plain = false; }
+        }
+
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            plain = true;
+            try { return base.GetPreferredSize(proposedSize); } finally { plain = false; }
+        }
 
         private void UpdateAlign()
         {
