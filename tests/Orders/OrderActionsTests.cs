@@ -357,15 +357,33 @@ namespace Tests.Orders
         }
 
         // Job 8: a sold order (no car of its own) shows in the top panel with the car of its driver's shift.
-        // Job 10: a status given to a driver in his shift is stored, and set driver's warning names it.
+        // Job 10: a status given to a driver in his shift is stored, the status bar and set driver's warning name it.
         [Fact]
         public void ADriversStatusIsNamedInTheSetDriverWarning()
         {
             ListStaffStatus.RefreshList(); // asked on first use, which may have been another test's server
             ListDriverShift.set_DriverShiftStatus("1", ListStaffStatus.FindAll(EnumStaffStatusType.DriverShift).Single(s => s.Description == "Car repair").Id);
+            EnumLogType type = EnumLogType.Info;
+            string action = "";
+            _T_Log.GetLastAction(ref type, ref action);
+            Assert.EndsWith("(Car repair).", action);
             Pump(() => ListDriverShift.Get().Find("1").DriverStatus != null);
             using (var warning = new FormSetDriverWarning(ListStaff.Get().Find("12")))
                 Assert.Contains("'Car repair'", Field<Label>(warning, "label1").Text);
+        }
+
+        // Job 6: a distance typed on closing an order prices the trip by the tariff (the sum's lock starts closed):
+        // 12.1 km count as 13, Demo Taxi's 100 for 2 km and 20 a further km.
+        [Fact]
+        public void ADistanceTypedOnClosingPricesTheTrip()
+        {
+            using (var close = new FormOrderClose(_List_Orders.Find("2")))
+            {
+                var distance = Field<Control>(close, "cyvadexTB_Distance");
+                distance.Text = "12.1";
+                typeof(FormOrderClose).GetMethod("_Validated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(close, new object[] { distance, EventArgs.Empty });
+                Assert.Equal("320", Field<Control>(close, "cyvadexTB_Price").Text);
+            }
         }
 
         [Fact]
