@@ -62,6 +62,7 @@ namespace TelteRioServer
             foreach (var l in Items("driver-location").Select(p => (JObject)p.Value).Where(l => l["loc-date"] == null))
                 l["loc-date"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             DriverStates();
+            DriverQueues();
             pushes.Clear();
         }
 
@@ -83,6 +84,32 @@ namespace TelteRioServer
                 d["driver-state"] = state;
                 d["is-driver-locked"] = locked;
                 PushObject("staff", d);
+            }
+        }
+
+        /// <summary>The order's queue: the drivers on shift, with a position, by their distance (km) from it to the pickup.</summary>
+        private List<(JObject Shift, JObject Location, double Km)> Queue(JObject _order)
+        {
+            return Items("driver-shift").Select(p => (JObject)p.Value).Where(d => d["end-dt"] == null && _order["latitude-from"] != null)
+                .Select(d => (d, l: Find("driver-location", "driver-shift-id", (string)d["driver-shift-id"]))).Where(q => q.l != null)
+                .Select(q => (q.d, q.l, Km((double)q.l["loc-latitude"], (double)q.l["loc-longitude"], (double)_order["latitude-from"], (double)_order["longitude-from"]))).OrderBy(q => q.Item3).ToList();
+        }
+
+        /// <summary>
+        /// Keeps each stored order's driver-queue (the drivers the top panel offers for it): the drivers of the order's
+        /// organization in its queue, each with his distance, GPS zone and place. A queue that changed is pushed.
+        /// </summary>
+        private void DriverQueues()
+        {
+            foreach (var o in Items("order").Concat(Items("order-sale")).Select(p => (JObject)p.Value).GroupBy(o => (string)o["order-id"]).Select(g => g.First()).ToList())
+            {
+                int place = 0;
+                var queue = new JObject { ["driver-queue-id"] = o["order-id"], ["order-id"] = o["order-id"], ["organization-id"] = o["org-id"],
+                    ["driver-queue-for-order"] = new JArray(Queue(o).Where(q => (string)Staff((string)q.Shift["driver-id"])?["organization-id"] == (string)o["org-id"])
+                        .Select(q => new JObject { ["driver-id"] = q.Shift["driver-id"], ["distance"] = Math.Round(q.Km, 2), ["zone"] = (int)q.Km + 1, ["driver-ordinal"] = ++place })) };
+                if (JToken.DeepEquals(Find("driver-queue-for-order", "order-id", (string)o["order-id"]), queue)) continue;
+                Upsert("driver-queue-for-order", "driver-queue", queue, "driver-queue-id");
+                PushObject("driver-queue", queue);
             }
         }
 
@@ -136,7 +163,7 @@ namespace TelteRioServer
             var answer = new Answer(cmd.Name, cid);
             lock (sync)
             {
-                try { Run(_s, cmd.Name, body, answer); DriverStates(); }
+                try { Run(_s, cmd.Name, body, answer); DriverStates(); DriverQueues(); }
                 catch (Exception e) { answer.Fail(e.Message); }
                 _pushes = pushes.ToArray();
                 pushes.Clear();
@@ -506,14 +533,12 @@ namespace TelteRioServer
                 case "pc-debug-get-order-queue":
                     // the order's queue: the drivers on shift by their distance (km) from their position to the pickup, each with the area
                     // nearest him and his GPS zone (the whole km ring around the pickup he is in, from 1)
-                    var queued = Find("order", "order-id", (string)_body["order-id"]) ?? new JObject();
+                    var queued = Find("order", "order-id", (string)_body["order-id"]) ?? Find("order-sale", "order-id", (string)_body["order-id"]) ?? new JObject();
                     int place = 0;
-                    foreach (var q in Items("driver-shift").Select(p => (JObject)p.Value).Where(d => d["end-dt"] == null && queued["latitude-from"] != null)
-                        .Select(d => new { d, l = Find("driver-location", "driver-shift-id", (string)d["driver-shift-id"]) }).Where(q => q.l != null)
-                        .Select(q => new { q.d, q.l, km = Km((double)q.l["loc-latitude"], (double)q.l["loc-longitude"], (double)queued["latitude-from"], (double)queued["longitude-from"]) }).OrderBy(q => q.km).ToList())
-                        _a.Item("debug-order-queue-item", new JObject { ["callsign"] = Staff((string)q.d["driver-id"])?["callsign-name"], ["dist-to-order"] = Math.Round(q.km, 2), ["gps-zone"] = (int)q.km + 1,
+                    foreach (var q in Queue(queued))
+                        _a.Item("debug-order-queue-item", new JObject { ["callsign"] = Staff((string)q.Shift["driver-id"])?["callsign-name"], ["dist-to-order"] = Math.Round(q.Km, 2), ["gps-zone"] = (int)q.Km + 1,
                             ["queue-number"] = ++place, ["area-id"] = Items("areas-with-parents").Select(p => p.Value).Where(a => (string)a["id-city"] == (string)queued["city-id"])
-                                .OrderBy(a => Km((double)a["center-latitude"], (double)a["center-longitude"], (double)q.l["loc-latitude"], (double)q.l["loc-longitude"])).FirstOrDefault()?["area-id"] });
+                                .OrderBy(a => Km((double)a["center-latitude"], (double)a["center-longitude"], (double)q.Location["loc-latitude"], (double)q.Location["loc-longitude"])).FirstOrDefault()?["area-id"] });
                     return;
                 case "pc-get-driver-location":
                     // the last positions of the driver's open shifts

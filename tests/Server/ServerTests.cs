@@ -444,6 +444,24 @@ namespace Tests.Server
             Assert.Equal(new[] { "101", "102", "301" }, queue.Select(q => q.Callsign));
             Assert.Equal(new int?[] { 1, 2, 3 }, queue.Select(q => q.QueueNumber));
             Assert.Equal(new object[] { 0.46m, 1, "1" }, new object[] { queue[0].Distance, queue[0].GPSZone, queue[0].AreaId });
+            Assert.Equal(3, Answer(new _JSON_PCDebugGetOrderQueue { OrderId = "3" }).OfType<_ST_DebugOrderQueueItem>().Count()); // order 3, on sale at the same pickup
+        }
+
+        [Fact]
+        public void AnOrdersDriverQueueIsItsOrganizationsDriversNearestFirstAndFollowsTheirShifts()
+        {
+            // the top panel's drivers (jobs 5, 10): demo order 1 at Main 10 has 102, then 101 (not Comfort's 301); order 3, on sale, has its queue too
+            var queues = ListDriverQueueForOrders.Get();
+            try
+            {
+                Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.DriverQueueForOrder), true));
+                Assert.Equal(new[] { "13", "12" }, queues.FindDriverQueue("1", "1").DriverQueueForOrder.Select(q => q.DriverId));
+                Assert.Empty(queues.FindDriverQueue("3", "2").DriverQueueForOrder);
+                Assert.Equal(0, Commander.Instance.action(new PCEndDriverShift { DriverShiftId = "2" }, true)); // 102 ends his shift
+                WaitFor(() => queues.FindDriverQueue("1", "1").DriverQueueForOrder.Count == 1);
+                Assert.Equal(new[] { "12" }, queues.FindDriverQueue("1", "1").DriverQueueForOrder.Select(q => q.DriverId));
+            }
+            finally { queues.RemoveAll(); }
         }
 
         [Fact]
