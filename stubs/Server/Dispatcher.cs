@@ -1101,7 +1101,7 @@ namespace TelteRioServer
 
         /// <summary>
         /// A trip's cost by the client tariff named (else the organization's for the city): the minimum sum covers the
-        /// minimum km, each further km costs cost-km, each address past the second cost-additional-address, each
+        /// minimum km, each further km costs cost-km, each address past the second (the additional service SERVICE_ADDITIONAL_ADDRESS) cost-additional-address, each
         /// minute of downtime cost-time; in the organization's currency.
         /// </summary>
         private JObject TripCost(JObject _b)
@@ -1115,7 +1115,7 @@ namespace TelteRioServer
             var parts = new JArray
             {
                 new JObject { ["code"] = "distance", ["units"] = km, ["sum"] = v("minimum-sum") + Math.Max(0, km - v("minimum-km")) * v("cost-km") },
-                new JObject { ["code"] = "additional-address", ["units"] = Math.Max(0, addresses - 2), ["sum"] = Math.Max(0, addresses - 2) * v("cost-additional-address") },
+                new JObject { ["code"] = "SERVICE_ADDITIONAL_ADDRESS", ["units"] = Math.Max(0, addresses - 2), ["sum"] = Math.Max(0, addresses - 2) * v("cost-additional-address") },
                 new JObject { ["code"] = "downtime", ["units"] = down, ["sum"] = down * v("cost-time") },
             };
             var currency = (JObject)Items("currency").FirstOrDefault()?.Value ?? new JObject();

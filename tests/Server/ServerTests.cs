@@ -412,6 +412,11 @@ namespace Tests.Server
         {
             // FormOrderClose and FormCorrectCashlessOrder (jobs 6, 9): 12.1 km count as 13, Demo Taxi's tariff: 100 for 2 km, 20 a further km, 5 a minute's downtime
             Assert.Equal(335m, ListContractorTariff.get_TariffPaySum("", 30, 12.1m, 2, 1));
+            // FormOrderClose (job 6) names each part that is no trip sum by its additional service: Comfort's third address costs 40
+            Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.AdditionalService), true));
+            var details = Answer(new PCCalculateTripCost { IdOrganization = "3", CityId = "1", IdClientTariff = "3", Distance = 7,
+                AllAddresses = { new PhoneAddress(), new PhoneAddress(), new PhoneAddress() } }).OfType<TripCostCalculationResult>().Single().TripDetails;
+            Assert.Equal(40m, details.AdditionalTripDetails.Single(d => ListAdditionalService.Get().Find(d.Code) != null).Sum);
         }
 
         [Fact]
