@@ -524,6 +524,21 @@ namespace TelteRioServer
                 case "pc-calculate-trip-cost":
                     _a.Item("trip-cost-calculation-result", TripCost(_body));
                     return;
+                case "pc-correct-cashless-order":
+                    // the closed order keeps the corrected trip (dates, downtimes, distance in metres) and is priced again by the rule trips are priced by;
+                    // a driver's or contractor's sum typed by hand is kept as typed
+                    if (Find("order", "order-id", (string)_body["order-id"]) is JObject corrected)
+                    {
+                        foreach (var f in new[] { "start-date=start-dt", "finish-date=finish-dt", "down-time=down-time", "down-time-during-the-way=down-time-during-the-way", "distance=distance", "distance=distance-close" }.Select(f => f.Split('=')))
+                            Copy(_body, corrected, f[0], f[1]);
+                        var repriced = TripCost(new JObject { ["id-client-tariff"] = corrected["client-tariff-id"], ["id-org"] = corrected["org-id"], ["city-id"] = corrected["city-id"], ["distance"] = ((decimal?)corrected["distance"] ?? 0) / 1000,
+                            ["downtime"] = ((decimal?)corrected["down-time"] ?? 0) + ((decimal?)corrected["down-time-during-the-way"] ?? 0) })["trip-details"];
+                        corrected["trip-details-close"] = repriced;
+                        corrected["pay-sum"] = corrected["pay-sum-close"] = _body["driver-hands-sum"] ?? repriced["total-cost"];
+                        Copy(_body, corrected, "contractor-hands-sum", "contractor-pay-sum-close");
+                        PushObject("order", corrected);
+                    }
+                    return;
                 case "pc-get-tariff-pay-sum":
                     // the trip's sum as pc-calculate-trip-cost prices it: by the tariff named, else the session organization's for its city
                     var payOffice = Find("office", "office-id", _s.OfficeId);
