@@ -219,11 +219,11 @@ namespace TelteRioServer
                         });
                     return true;
                 case "pc-cmd-report::partner-program":
-                    // the drivers invited in the period, by the drivers who invited them, with the call office's phone and city, the invited
+                    // the drivers invited in the period to the call office's organization, by the drivers who invited them, with the call office's phone and city, the invited
                     // drivers' orders of the period (all, done, cancelled, the done ones' sum) and the referrer's phone and ref code
                     var callOffice = Find("office", "office-id", (string)_b["id-office-call"]);
-                    foreach (var g in Items("driver-invite").Select(p => (JObject)p.Value).Where(i => Dt(i["create-dt"]) >= Dt(_b["begin-dt"]) && Dt(i["create-dt"]) < Dt(_b["end-dt"], DateTime.MaxValue))
-                        .GroupBy(i => new { r = (string)i["person-referrer-id"], bin = Bin(Dt(i["create-dt"]), ((int?)_b["id-report-date-grouping-type"] ?? 5) - 1) }))
+                    foreach (var g in Items("driver-invite").Select(p => (JObject)p.Value).Where(i => Dt(i["create-dt"]) >= Dt(_b["begin-dt"]) && Dt(i["create-dt"]) < Dt(_b["end-dt"], DateTime.MaxValue)
+                        && (callOffice == null || (string)i["organization-id"] == (string)callOffice["organization-id"])).GroupBy(i => new { r = (string)i["person-referrer-id"], bin = Bin(Dt(i["create-dt"]), ((int?)_b["id-report-date-grouping-type"] ?? 5) - 1) }))
                     {
                         var referrer = Find("staff", "staff-id", g.Key.r);
                         var invited = Period(_b).Where(o => g.Any(i => (string)i["person-id"] == (string)Driver(o)?["staff-id"])).ToList();

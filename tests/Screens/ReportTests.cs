@@ -90,6 +90,8 @@ namespace Tests.Screens
                     tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(p => Equals(p.Tag, mode));
                     uc.Controls.Find("mDP_DateBegin", true).OfType<CYVADEX.ESTControls.EST_MaskedDatePicker>().Single().Value = new DateTime(2026, 1, 1);
                     uc.Controls.Find("mDP_DateEnd", true).OfType<CYVADEX.ESTControls.EST_MaskedDatePicker>().Single().Value = DateTime.Today.AddYears(2);
+                    var organizations = (ComboBox)uc.Controls.Find("cbOrganization", true).Single(); // Demo Taxi's call office, Central: Demo Taxi invited
+                    organizations.SelectedItem = organizations.Items.OfType<Organization>().FirstOrDefault(o => o.Id == "1") ?? organizations.SelectedItem;
                     ((Button)uc.Controls.Find("button_Make", true).Single()).PerformClick();
                     return ((DataGridView)uc.Controls.Find(grid, true).Single()).Rows.Cast<DataGridViewRow>().First();
                 };

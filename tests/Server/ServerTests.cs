@@ -443,6 +443,8 @@ namespace Tests.Server
                 Assert.Equal(0, Commander.Instance.action(cmd, true));
             var row = Answer(new _JSON_PCGetReportPartnerProgram { BeginDate = new DateTime(2026, 12, 1), EndDate = DateTime.Today.AddDays(1) }).OfType<PartnerProgram>().Single();
             Assert.Equal(new object[] { 1, 1, 0, 350m, "79001110101", "IVAN101" }, new object[] { row.OrderCount, row.DoneOrderCount, row.CancelOrderCount, row.IncomeSum, row.RefererPhone, row.RefCode });
+            // Comfort Taxi's call office has no invitations (Ivanov's is Demo Taxi's)
+            Assert.Empty(Answer(new _JSON_PCGetReportPartnerProgram { BeginDate = new DateTime(2026, 12, 1), EndDate = DateTime.Today.AddDays(1), OfficeCallId = "3" }).OfType<PartnerProgram>());
         }
 
         [Fact]
