@@ -438,6 +438,11 @@ namespace Tests.Server
             var rate = Answer(new _JSON_PCGetRate { CarId = "2", CheckupNumber = 2 }).OfType<_ST_Rate>().Single();
             Assert.Equal(5, rate.ItemValue);
             Assert.True(rate.IsActive && rate.CheckupDate.HasValue);
+            // and a driver's item: FormRateItemValue scores items of type 2 only; Politeness 5 for 201 (in public car B102BB) is read back
+            Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.RateItem), true));
+            Assert.Equal("2", _List_RateItem.FindAll().OfType<_ST_RateItem>().Single(i => i.RateObjectId == "1").ItemTypeId);
+            Assert.Equal(0, Commander.Instance.action(new _JSON_PCSetRate { DriverId = "16", CarId = "2", RateItemIdArray = new[] { "1" }, ItemValueArray = new[] { "5" }, ValueCommentsArray = new[] { "" } }, true));
+            Assert.Equal(5, Answer(new _JSON_PCGetRate { DriverId = "16", CarId = "2", CheckupNumber = 2 }).OfType<_ST_Rate>().Single(r => r.RateItemId == "1").ItemValue);
             // Ivanov invited Petrov, who closes demo order 1
             foreach (var cmd in new BaseCommand[] { new _JSON_PCSetDriver { OrderId = "1", DriverId = "13" }, new PCCloseOrder { OrderId = "1", PaySum = 350 } })
                 Assert.Equal(0, Commander.Instance.action(cmd, true));
