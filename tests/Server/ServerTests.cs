@@ -340,6 +340,10 @@ namespace Tests.Server
             Assert.Equal(new[] { 5000m, 420m }, new[] { order.DistanceClose, order.PaySumClose });
             Assert.Equal(close.StartDate, order.StartDate);
             Assert.Equal(close.FinishDate, order.FinishDate);
+            // corrected to 7 km (FormCorrectCashlessOrder), it is priced again by Demo Taxi's tariff: 100 for 2 km, 20 a further km
+            Assert.Equal(0, Commander.Instance.action(new PCCorrectCashlessOrder { OrderId = "1", Distance = 7000, StartDate = close.StartDate, FinishDate = close.FinishDate }, true));
+            order = Answer(new PCGetOrderInfo { OrderId = "1" }).OfType<Order>().Single();
+            Assert.Equal(new[] { 7000m, 200m }, new[] { order.DistanceClose, order.PaySumClose });
         }
 
         [Fact]
@@ -412,6 +416,11 @@ namespace Tests.Server
         {
             // FormOrderClose and FormCorrectCashlessOrder (jobs 6, 9): 12.1 km count as 13, Demo Taxi's tariff: 100 for 2 km, 20 a further km, 5 a minute's downtime
             Assert.Equal(335m, ListContractorTariff.get_TariffPaySum("", 30, 12.1m, 2, 1));
+            // FormOrderClose (job 6) names each part that is no trip sum by its additional service: Comfort's third address costs 40
+            Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.AdditionalService), true));
+            var details = Answer(new PCCalculateTripCost { IdOrganization = "3", CityId = "1", IdClientTariff = "3", Distance = 7,
+                AllAddresses = { new PhoneAddress(), new PhoneAddress(), new PhoneAddress() } }).OfType<TripCostCalculationResult>().Single().TripDetails;
+            Assert.Equal(40m, details.AdditionalTripDetails.Single(d => ListAdditionalService.Get().Find(d.Code) != null).Sum);
         }
 
         [Fact]
@@ -429,11 +438,18 @@ namespace Tests.Server
             var rate = Answer(new _JSON_PCGetRate { CarId = "2", CheckupNumber = 2 }).OfType<_ST_Rate>().Single();
             Assert.Equal(5, rate.ItemValue);
             Assert.True(rate.IsActive && rate.CheckupDate.HasValue);
+            // and a driver's item: FormRateItemValue scores items of type 2 only; Politeness 5 for 201 (in public car B102BB) is read back
+            Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.RateItem), true));
+            Assert.Equal("2", _List_RateItem.FindAll().OfType<_ST_RateItem>().Single(i => i.RateObjectId == "1").ItemTypeId);
+            Assert.Equal(0, Commander.Instance.action(new _JSON_PCSetRate { DriverId = "16", CarId = "2", RateItemIdArray = new[] { "1" }, ItemValueArray = new[] { "5" }, ValueCommentsArray = new[] { "" } }, true));
+            Assert.Equal(5, Answer(new _JSON_PCGetRate { DriverId = "16", CarId = "2", CheckupNumber = 2 }).OfType<_ST_Rate>().Single(r => r.RateItemId == "1").ItemValue);
             // Ivanov invited Petrov, who closes demo order 1
             foreach (var cmd in new BaseCommand[] { new _JSON_PCSetDriver { OrderId = "1", DriverId = "13" }, new PCCloseOrder { OrderId = "1", PaySum = 350 } })
                 Assert.Equal(0, Commander.Instance.action(cmd, true));
             var row = Answer(new _JSON_PCGetReportPartnerProgram { BeginDate = new DateTime(2026, 12, 1), EndDate = DateTime.Today.AddDays(1) }).OfType<PartnerProgram>().Single();
             Assert.Equal(new object[] { 1, 1, 0, 350m, "79001110101", "IVAN101" }, new object[] { row.OrderCount, row.DoneOrderCount, row.CancelOrderCount, row.IncomeSum, row.RefererPhone, row.RefCode });
+            // Comfort Taxi's call office has no invitations (Ivanov's is Demo Taxi's)
+            Assert.Empty(Answer(new _JSON_PCGetReportPartnerProgram { BeginDate = new DateTime(2026, 12, 1), EndDate = DateTime.Today.AddDays(1), OfficeCallId = "3" }).OfType<PartnerProgram>());
         }
 
         [Fact]
@@ -444,6 +460,24 @@ namespace Tests.Server
             Assert.Equal(new[] { "101", "102", "301" }, queue.Select(q => q.Callsign));
             Assert.Equal(new int?[] { 1, 2, 3 }, queue.Select(q => q.QueueNumber));
             Assert.Equal(new object[] { 0.46m, 1, "1" }, new object[] { queue[0].Distance, queue[0].GPSZone, queue[0].AreaId });
+            Assert.Equal(3, Answer(new _JSON_PCDebugGetOrderQueue { OrderId = "3" }).OfType<_ST_DebugOrderQueueItem>().Count()); // order 3, on sale at the same pickup
+        }
+
+        [Fact]
+        public void AnOrdersDriverQueueIsItsOrganizationsDriversNearestFirstAndFollowsTheirShifts()
+        {
+            // the top panel's drivers (jobs 5, 10): demo order 1 at Main 10 has 102, then 101 (not Comfort's 301); order 3, on sale, has its queue too
+            var queues = ListDriverQueueForOrders.Get();
+            try
+            {
+                Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.DriverQueueForOrder), true));
+                Assert.Equal(new[] { "13", "12" }, queues.FindDriverQueue("1", "1").DriverQueueForOrder.Select(q => q.DriverId));
+                Assert.Empty(queues.FindDriverQueue("3", "2").DriverQueueForOrder);
+                Assert.Equal(0, Commander.Instance.action(new PCEndDriverShift { DriverShiftId = "2" }, true)); // 102 ends his shift
+                WaitFor(() => queues.FindDriverQueue("1", "1").DriverQueueForOrder.Count == 1);
+                Assert.Equal(new[] { "12" }, queues.FindDriverQueue("1", "1").DriverQueueForOrder.Select(q => q.DriverId));
+            }
+            finally { queues.RemoveAll(); }
         }
 
         [Fact]
