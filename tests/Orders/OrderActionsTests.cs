@@ -395,6 +395,17 @@ namespace Tests.Orders
             Assert.StartsWith("Vesta white", TopInfo.label_AutoInfo.Text);
         }
 
+        // Jobs 5, 10: the top panel's first driver box shows the order's queue's first callsign, in a font its inside
+        // (within the border) holds: mono draws no line taller than that.
+        [Fact]
+        public void TheTopPanelsDriverBoxShowsTheQueuesCallsign()
+        {
+            TopInfo.Init(_ET_MainFormMode.ViewOrders, _List_Orders.Find("1").Clone());
+            var box = Field<Label>(TopInfo, "label_DriverParking1");
+            Assert.Equal("102", box.Text);
+            Assert.True(TextRenderer.MeasureText(box.Text, box.Font).Height <= box.ClientSize.Height);
+        }
+
         // Job 8: to sell, the buyer's callsign box has the focus once the wait splash is gone.
         [Fact]
         public void SellGivesTheCallsignBoxTheFocus()
