@@ -357,7 +357,8 @@ namespace Tests.Orders
         }
 
         // Job 8: a sold order (no car of its own) shows in the top panel with the car of its driver's shift.
-        // Job 10: a status given to a driver in his shift is stored, and set driver's warning names it.
+        // Job 10: a status given to a driver in his shift is stored, and set driver's warning names it;
+        // its No leaves the callsign box, with the keys, for another callsign.
         [Fact]
         public void ADriversStatusIsNamedInTheSetDriverWarning()
         {
@@ -366,6 +367,16 @@ namespace Tests.Orders
             Pump(() => ListDriverShift.Get().Find("1").DriverStatus != null);
             using (var warning = new FormSetDriverWarning(ListStaff.Get().Find("12")))
                 Assert.Contains("'Car repair'", Field<Label>(warning, "label1").Text);
+            Accepted.make_ActionOrderSetDriver(TakeAndSelect("5551112222"), EnumDBAction.ORDER_SET_DRIVER);
+            var no = new System.Windows.Forms.Timer { Interval = 200 };
+            no.Tick += (s, e) => Application.OpenForms.OfType<FormSetDriverWarning>().ToList().ForEach(x => Field<Button>(x, "button_No").PerformClick());
+            no.Start();
+            // driver 13 (shift 2) is on a break
+            typeof(UCTopInfo).GetMethod("event_cm_DriverShiftItem_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(TopInfo, new object[] { new ToolStripMenuItem { Name = "13" }, EventArgs.Empty });
+            no.Stop();
+            Assert.True(TopInfo.SetDriverWorking);
+            Assert.True(TopInfo.CYVADEX_tb_Callsign.Focused);
         }
 
         [Fact]

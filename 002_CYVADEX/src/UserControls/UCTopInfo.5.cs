@@ -366,8 +366,9 @@ namespace CYVADEX.UserControls
                         if (newPosition != null)
                         {
                             // For these driver statuses a warning dialog is shown. No keeps the
-                            // menus open without ending the mode, Yes goes on, and any other
-                            // result ends the mode.
+                            // menus open without ending the mode (the callsign box takes the focus
+                            // back: mono gives it to no control when the dialog closes), Yes goes
+                            // on, and any other result ends the mode.
                             if (newPosition.DriverStatusId == "2" || newPosition.DriverStatusId == "3" || newPosition.DriverStatusId == "4")
                             {
                                 var staffStatus = new Forms.FormSetDriverWarning(ListStaff.Get().Find(idSet));
@@ -375,6 +376,7 @@ namespace CYVADEX.UserControls
 
                                 if (dialogStatus == DialogResult.No)
                                 {
+                                    CYVADEX_tb_Callsign.Focus();
                                     return;
                                 }
 
