@@ -271,6 +271,14 @@ namespace Tests.Orders
                 wndProc.Invoke(grid, new object[] { System.Windows.Forms.Message.Create(grid.Handle, key.Item1, (IntPtr)key.Item2, IntPtr.Zero) });
             Pump(() => _List_Orders.Find("1").IdleTime > DateTime.Now.AddMinutes(10));
             Assert.InRange(_List_Orders.Find("1").IdleTime, DateTime.Now.AddMinutes(10), DateTime.Now.AddMinutes(16));
+            // an edit ended without Return, as the focus leaves (here of the pickup cell, which a click makes current), keeps the order in the list
+            grid.CurrentCell = grid.Rows[0].Cells[_T_Options.CN_ORDER_ADDRESS_FROM.Name];
+            Settled(() => Accepted.action_KeyUp(new KeyEventArgs(Keys.End)));
+            Pump(() => splash.GetValue(null) == null);
+            Field<CYVADEX_DataGridView>(Field<UC_OrdersList>(main, "ucOrder_OnSale"), "dGV_Orders").Focus();
+            Application.DoEvents();
+            Accepted._Refresh();
+            Assert.Equal(1, grid.RowCount);
         }
 
         // Job 7: F6 on an order the server flagged (demo order 1's time expired) opens its cancel form; No there

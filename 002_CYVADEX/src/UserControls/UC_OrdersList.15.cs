@@ -246,6 +246,10 @@ namespace CYVADEX.UserControls
 					}
 				}
 			}
+			// mono's grid writes the edit box's text over the cell's Cell however the edit ends (a click
+			// elsewhere too), which the next refresh could not cast: the refresh fills the cell again
+			else if (!(dGV_Orders[e.ColumnIndex, e.RowIndex].Value is Cell))
+				dGV_Orders[e.ColumnIndex, e.RowIndex].Value = null;
 
 			IsCellEditing = false;
 		}
