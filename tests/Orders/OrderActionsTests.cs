@@ -371,15 +371,17 @@ namespace Tests.Orders
         public void ADriversStatusIsNamedInTheSetDriverWarning()
         {
             ListStaffStatus.RefreshList(); // asked on first use, which may have been another test's server
-            ListDriverShift.set_DriverShiftStatus("1", ListStaffStatus.FindAll(EnumStaffStatusType.DriverShift).Single(s => s.Description == "Car repair").Id);
-            Pump(() => ListDriverShift.Get().Find("1").DriverStatus != null);
-            using (var warning = new FormSetDriverWarning(ListStaff.Get().Find("12")))
+            ListDriverShift.set_DriverShiftStatus("2", ListStaffStatus.FindAll(EnumStaffStatusType.DriverShift).Single(s => s.Description == "Car repair").Id);
+            Pump(() => ListDriverShift.Get().Find("2").DriverStatus?.Description == "Car repair");
+            using (var warning = new FormSetDriverWarning(ListStaff.Get().Find("13")))
                 Assert.Contains("'Car repair'", Field<Label>(warning, "label1").Text);
-            Accepted.make_ActionOrderSetDriver(TakeAndSelect("5551112222"), EnumDBAction.ORDER_SET_DRIVER);
+            var order = TakeAndSelect("5551112222");
+            var splash = typeof(SplasherAction).GetField("mySplashThread", BindingFlags.NonPublic | BindingFlags.Static);
+            Pump(() => splash.GetValue(null) == null); // as the sell test, once the wait splash is gone
+            Accepted.make_ActionOrderSetDriver(order, EnumDBAction.ORDER_SET_DRIVER);
             var no = new System.Windows.Forms.Timer { Interval = 200 };
             no.Tick += (s, e) => Application.OpenForms.OfType<FormSetDriverWarning>().ToList().ForEach(x => Field<Button>(x, "button_No").PerformClick());
             no.Start();
-            // driver 13 (shift 2) is on a break
             typeof(UCTopInfo).GetMethod("event_cm_DriverShiftItem_Click", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(TopInfo, new object[] { new ToolStripMenuItem { Name = "13" }, EventArgs.Empty });
             no.Stop();
