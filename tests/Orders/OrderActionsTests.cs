@@ -271,6 +271,14 @@ namespace Tests.Orders
                 wndProc.Invoke(grid, new object[] { System.Windows.Forms.Message.Create(grid.Handle, key.Item1, (IntPtr)key.Item2, IntPtr.Zero) });
             Pump(() => _List_Orders.Find("1").IdleTime > DateTime.Now.AddMinutes(10));
             Assert.InRange(_List_Orders.Find("1").IdleTime, DateTime.Now.AddMinutes(10), DateTime.Now.AddMinutes(16));
+            // an edit ended without Return, as the focus leaves (here of the pickup cell, which a click makes current), keeps the order in the list
+            grid.CurrentCell = grid.Rows[0].Cells[_T_Options.CN_ORDER_ADDRESS_FROM.Name];
+            Settled(() => Accepted.action_KeyUp(new KeyEventArgs(Keys.End)));
+            Pump(() => splash.GetValue(null) == null);
+            Field<CYVADEX_DataGridView>(Field<UC_OrdersList>(main, "ucOrder_OnSale"), "dGV_Orders").Focus();
+            Application.DoEvents();
+            Accepted._Refresh();
+            Assert.Equal(1, grid.RowCount);
         }
 
         // Job 7: F6 on an order the server flagged (demo order 1's time expired) opens its cancel form; No there
@@ -357,19 +365,32 @@ namespace Tests.Orders
         }
 
         // Job 8: a sold order (no car of its own) shows in the top panel with the car of its driver's shift.
-        // Job 10: a status given to a driver in his shift is stored, the status bar and set driver's warning name it.
+        // Job 10: a status given to a driver in his shift is stored, the status bar and set driver's warning name it;
+        // its No leaves the callsign box, with the keys, for another callsign.
         [Fact]
         public void ADriversStatusIsNamedInTheSetDriverWarning()
         {
             ListStaffStatus.RefreshList(); // asked on first use, which may have been another test's server
-            ListDriverShift.set_DriverShiftStatus("1", ListStaffStatus.FindAll(EnumStaffStatusType.DriverShift).Single(s => s.Description == "Car repair").Id);
+            ListDriverShift.set_DriverShiftStatus("2", ListStaffStatus.FindAll(EnumStaffStatusType.DriverShift).Single(s => s.Description == "Car repair").Id);
             EnumLogType type = EnumLogType.Info;
             string action = "";
             _T_Log.GetLastAction(ref type, ref action);
             Assert.EndsWith("(Car repair).", action);
-            Pump(() => ListDriverShift.Get().Find("1").DriverStatus != null);
-            using (var warning = new FormSetDriverWarning(ListStaff.Get().Find("12")))
+            Pump(() => ListDriverShift.Get().Find("2").DriverStatus?.Description == "Car repair");
+            using (var warning = new FormSetDriverWarning(ListStaff.Get().Find("13")))
                 Assert.Contains("'Car repair'", Field<Label>(warning, "label1").Text);
+            var order = TakeAndSelect("5551112222");
+            var splash = typeof(SplasherAction).GetField("mySplashThread", BindingFlags.NonPublic | BindingFlags.Static);
+            Pump(() => splash.GetValue(null) == null); // as the sell test, once the wait splash is gone
+            Accepted.make_ActionOrderSetDriver(order, EnumDBAction.ORDER_SET_DRIVER);
+            var no = new System.Windows.Forms.Timer { Interval = 200 };
+            no.Tick += (s, e) => Application.OpenForms.OfType<FormSetDriverWarning>().ToList().ForEach(x => Field<Button>(x, "button_No").PerformClick());
+            no.Start();
+            typeof(UCTopInfo).GetMethod("event_cm_DriverShiftItem_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(TopInfo, new object[] { new ToolStripMenuItem { Name = "13" }, EventArgs.Empty });
+            no.Stop();
+            Assert.True(TopInfo.SetDriverWorking);
+            Assert.True(TopInfo.CYVADEX_tb_Callsign.Focused);
         }
 
         // Job 6: a distance typed on closing an order prices the trip by the tariff (the sum's lock starts closed):
