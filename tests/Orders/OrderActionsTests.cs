@@ -275,7 +275,7 @@ namespace Tests.Orders
             grid.CurrentCell = grid.Rows[0].Cells[_T_Options.CN_ORDER_ADDRESS_FROM.Name];
             Settled(() => Accepted.action_KeyUp(new KeyEventArgs(Keys.End)));
             Pump(() => splash.GetValue(null) == null);
-            Field<CYVADEX_DataGridView>(Field<UC_OrdersList>(main, "ucOrder_OnSale"), "dGV_Orders").Focus();
+            Field<Control>(TopInfo, "CYVADEX_tb_OrderAccept").Focus(); // a box that picks no order (the on-sale list would pick order 3, whose message to this user opens a dialog)
             Application.DoEvents();
             Accepted._Refresh();
             Assert.Equal(1, grid.RowCount);
@@ -389,6 +389,7 @@ namespace Tests.Orders
             typeof(UCTopInfo).GetMethod("event_cm_DriverShiftItem_Click", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(TopInfo, new object[] { new ToolStripMenuItem { Name = "13" }, EventArgs.Empty });
             no.Stop();
+            Pump(() => TopInfo.CYVADEX_tb_Callsign.Focused); // the focus comes through the window's messages
             Assert.True(TopInfo.SetDriverWorking);
             Assert.True(TopInfo.CYVADEX_tb_Callsign.Focused);
         }
