@@ -1130,9 +1130,10 @@ namespace TelteRioServer
             var parts = new JArray
             {
                 new JObject { ["code"] = "distance", ["units"] = km, ["sum"] = v("minimum-sum") + Math.Max(0, km - v("minimum-km")) * v("cost-km") },
-                new JObject { ["code"] = "SERVICE_ADDITIONAL_ADDRESS", ["units"] = Math.Max(0, addresses - 2), ["sum"] = Math.Max(0, addresses - 2) * v("cost-additional-address") },
                 new JObject { ["code"] = "downtime", ["units"] = down, ["sum"] = down * v("cost-time") },
             };
+            if (addresses > 2)
+                parts.Insert(1, new JObject { ["code"] = "SERVICE_ADDITIONAL_ADDRESS", ["units"] = addresses - 2, ["sum"] = (addresses - 2) * v("cost-additional-address") });
             var currency = (JObject)Items("currency").FirstOrDefault()?.Value ?? new JObject();
             return new JObject
             {

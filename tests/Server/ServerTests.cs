@@ -421,6 +421,9 @@ namespace Tests.Server
             var details = Answer(new PCCalculateTripCost { IdOrganization = "3", CityId = "1", IdClientTariff = "3", Distance = 7,
                 AllAddresses = { new PhoneAddress(), new PhoneAddress(), new PhoneAddress() } }).OfType<TripCostCalculationResult>().Single().TripDetails;
             Assert.Equal(40m, details.AdditionalTripDetails.Single(d => ListAdditionalService.Get().Find(d.Code) != null).Sum);
+            // a trip of two addresses has none (FormOrderClose listed 'Additional address x0 0')
+            Assert.Empty(Answer(new PCCalculateTripCost { IdOrganization = "3", CityId = "1", IdClientTariff = "3", Distance = 7,
+                AllAddresses = { new PhoneAddress(), new PhoneAddress() } }).OfType<TripCostCalculationResult>().Single().TripDetails.AdditionalTripDetails);
         }
 
         [Fact]
