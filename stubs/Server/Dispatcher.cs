@@ -924,6 +924,7 @@ namespace TelteRioServer
                 foreach (var f in new[] { "street-name", "street-socr", "house", "latitude", "longitude" })
                     Copy(found, _order, f, f + "-" + _side);
             }
+            _order["settlement-" + _side + "-id"] = Find("find-street", "street-id", (string)_order["street-" + _side + "-id"])?["settlement-id"]; // its street's settlement
             if (string.IsNullOrEmpty((string)_order["street-name-" + _side]) && _order["quick-addr-" + _side + "-id"] == null)
                 return;
             var phone = Phone((string)_order["phone-number"], null);

@@ -62,6 +62,7 @@ namespace Tests.Server
             Order order = _List_Orders.Find("1000");
             Assert.Equal(55.025, order.LatitudeFrom);
             Assert.Equal(82.94, order.LongitudeTo);
+            Assert.Equal("1", order.AddressFrom.SettlementId); // its street's, which an on-sale list checks against the trade zone
             Assert.NotEqual("", order.AddressFrom.Id); // kept as one of the phone's addresses, as a copy of the order needs
         }
 
@@ -534,11 +535,15 @@ namespace Tests.Server
             Assert.Equal(new[] { "3", "4" }, new[] { tariff(DateTime.Today), tariff(tomorrow) }); // Base double, Extended double
             try
             {
-                ListTradeZone.SetTradeZone("1", "1", new System.Collections.Generic.List<string> { "3" }); // as FormTradeZone saves Riverside alone
+                ListTradeZone.SetTradeZone("1", "1", new System.Collections.Generic.List<string> { "1" }); // as FormTradeZone saves Demo City alone
                 ListTradeZone.GetTradeZone("1", "1");
-                Assert.Equal("3", ((TradeZone)ListTradeZone.FindAll("1").Single()).SettlementId);
+                Assert.Equal("1", ((TradeZone)ListTradeZone.FindAll("1").Single()).SettlementId);
+                // on-sale order 3 picks up in Demo City, so the on-sale list (UC_OrdersList) keeps it
+                Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.OrderSale), true));
+                var sale = _List_Orders.FindSale("3");
+                Assert.True(ListTradeZone.IsInTradeZone("1", sale.AddressFrom.SettlementId, sale.AddressFrom.MainSettlementId, sale.CityId));
             }
-            finally { ListTradeZone.FindAll("1").ForEach(ListTradeZone.Remove); }
+            finally { ListTradeZone.FindAll("1").ForEach(ListTradeZone.Remove); _List_Orders.RemoveAllSale(); }
         }
     }
 }
