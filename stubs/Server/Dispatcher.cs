@@ -282,10 +282,10 @@ namespace TelteRioServer
                     return;
                 case "pc-set-driver-shift-status":
                 case "pc-unset-driver-shift-status":
-                    // the status the dispatcher gives a driver in his shift (or takes back)
+                    // the status the dispatcher gives a driver in his shift (or takes back: "0", none, as a shift begins)
                     if (Find("driver-shift", "driver-shift-id", (string)_body["driver-shift-id"]) is JObject statusShift)
                     {
-                        statusShift["driver-status-id"] = _cmd == "pc-set-driver-shift-status" ? _body["staff-status-id"] : "";
+                        statusShift["driver-status-id"] = _cmd == "pc-set-driver-shift-status" ? _body["staff-status-id"] : "0";
                         PushObject("driver-shift", statusShift);
                     }
                     return;
@@ -301,7 +301,7 @@ namespace TelteRioServer
                 case "pc-begin-driver-shift":
                     // the driver's shift opens in the car (its id the result); pc-end-driver-shift closes it (is-closed 1)
                     var begun = new JObject { ["driver-shift-id"] = (nextId++).ToString(), ["driver-id"] = _body["driver-id"], ["car-id"] = _body["car-id"],
-                        ["id-city"] = Find("staff", "staff-id", (string)_body["driver-id"])?["city-id"], ["begin-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") };
+                        ["id-city"] = Find("staff", "staff-id", (string)_body["driver-id"])?["city-id"], ["begin-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ["driver-status-id"] = "0" };
                     Upsert("driver-shift", "driver-shift", begun);
                     PushObject("driver-shift", begun);
                     _a.Result = (string)begun["driver-shift-id"];

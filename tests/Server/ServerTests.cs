@@ -477,11 +477,17 @@ namespace Tests.Server
                 Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.DriverQueueForOrder), true));
                 Assert.Equal(new[] { "13", "12" }, queues.FindDriverQueue("1", "1").DriverQueueForOrder.Select(q => q.DriverId));
                 Assert.Empty(queues.FindDriverQueue("3", "2").DriverQueueForOrder);
+                // 'Only free drivers' (UCTopInfo) keeps 101, whose shift has no status ("0"), and 102 once his Break is taken back
+                foreach (var reference in new[] { JsonReferenceType.Staff, JsonReferenceType.DriverShift })
+                    Assert.Equal(0, Commander.Instance.action(new PCGetReference(reference), true));
+                ListDriverShift.unset_DriverShiftStatus("2");
+                WaitFor(() => ListDriverShift.Get().Find("2").DriverStatusId != "2");
+                Assert.Equal(new[] { "13", "12" }, queues.FindDriverQueue("1", "1").DriverQueueForOrder.Where(q => q.IsFree).Select(q => q.DriverId));
                 Assert.Equal(0, Commander.Instance.action(new PCEndDriverShift { DriverShiftId = "2" }, true)); // 102 ends his shift
                 WaitFor(() => queues.FindDriverQueue("1", "1").DriverQueueForOrder.Count == 1);
                 Assert.Equal(new[] { "12" }, queues.FindDriverQueue("1", "1").DriverQueueForOrder.Select(q => q.DriverId));
             }
-            finally { queues.RemoveAll(); }
+            finally { queues.RemoveAll(); ListStaff.Get().RemoveAll(); ListDriverShift.Get().RemoveAll(); }
         }
 
         [Fact]
