@@ -321,8 +321,8 @@ namespace TelteRioServer
                         ["driver-lock-type-name"] = Find("driver-lock-type", "driver-lock-type-id", (string)_body["driver-lock-type-id"])?["driver-lock-type-name"], ["lock-user-name"] = Name(Staff((string)_s.User?["user-id"])) });
                     return;
                 case "pc-unlock-driver":
-                    // ends the lock named (or every lock of the driver in force) now, by the user
-                    foreach (var l in Locks((string)_body["driver-id"], true).Where(l => Is(_body, "driver-lock-id", (string)l["lock-driver-id"])))
+                    // ends the lock named, whenever it begins (or every lock of the driver in force), now, by the user
+                    foreach (var l in Locks((string)_body["driver-id"], string.IsNullOrEmpty((string)_body["driver-lock-id"])).Where(l => Is(_body, "driver-lock-id", (string)l["lock-driver-id"])))
                     {
                         l["unlock-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                         l["unlock-user-id"] = _s.User?["user-id"];

@@ -280,6 +280,12 @@ namespace Tests.Server
                 WaitFor(() => !ListStaff.Get().Find("13").IsDriverLocked);
                 ListStaff.Get().RefreshStaffDriverLock("13", false);
                 Assert.NotNull(ListStaff.Get().Find("13").listDriverLock.Single().UnlockDate);
+                // a lock from tomorrow, unlocked by its row (UCStaffPropertyBlocks), is ended too
+                Assert.Equal(0, Commander.Instance.action(new PCLockDriver { DriverId = "13", DriverLockTypeId = "2", LockDate = DateTime.Today.AddDays(1) }, true));
+                ListStaff.Get().RefreshStaffDriverLock("13", false);
+                ListStaff.Get().UnlockDriver("13", ListStaff.Get().Find("13").listDriverLock.Single(l => l.UnlockDate == null).DriverLockId);
+                ListStaff.Get().RefreshStaffDriverLock("13", false);
+                Assert.All(ListStaff.Get().Find("13").listDriverLock, l => Assert.NotNull(l.UnlockDate));
             }
             finally { ListStaff.Get().RemoveAll(); }
         }
