@@ -525,14 +525,14 @@ namespace TelteRioServer
                     _a.Item("trip-cost-calculation-result", TripCost(_body));
                     return;
                 case "pc-correct-cashless-order":
-                    // the closed order keeps the corrected trip (dates, downtimes, distance in metres) and is priced again by the rule trips are priced by;
-                    // a driver's or contractor's sum typed by hand is kept as typed
+                    // the closed order keeps the corrected trip (dates, downtimes, distance in metres) and is priced again as the form prices it, by pc-get-tariff-pay-sum
+                    // with the order's tariff and the km whole (as the client rounds them: up from a tenth); a driver's or contractor's sum typed by hand is kept as typed
                     if (Find("order", "order-id", (string)_body["order-id"]) is JObject corrected)
                     {
                         foreach (var f in new[] { "start-date=start-dt", "finish-date=finish-dt", "down-time=down-time", "down-time-during-the-way=down-time-during-the-way", "distance=distance", "distance=distance-close" }.Select(f => f.Split('=')))
                             Copy(_body, corrected, f[0], f[1]);
-                        var repriced = TripCost(new JObject { ["id-client-tariff"] = corrected["client-tariff-id"], ["id-org"] = corrected["org-id"], ["city-id"] = corrected["city-id"], ["distance"] = ((decimal?)corrected["distance"] ?? 0) / 1000,
-                            ["downtime"] = ((decimal?)corrected["down-time"] ?? 0) + ((decimal?)corrected["down-time-during-the-way"] ?? 0) })["trip-details"];
+                        var repriced = TariffPaySum(_s, new JObject { ["tariff-id"] = string.IsNullOrEmpty((string)corrected["contractor-tariff-id"]) ? corrected["tariff"] : corrected["contractor-tariff-id"],
+                            ["path-km"] = Math.Floor(((decimal?)corrected["distance"] ?? 0) / 1000 + 0.9m), ["down-time"] = corrected["down-time"], ["down-time-way"] = corrected["down-time-during-the-way"] });
                         corrected["trip-details-close"] = repriced;
                         corrected["pay-sum"] = corrected["pay-sum-close"] = _body["driver-hands-sum"] ?? repriced["total-cost"];
                         Copy(_body, corrected, "contractor-hands-sum", "contractor-pay-sum-close");
@@ -540,10 +540,7 @@ namespace TelteRioServer
                     }
                     return;
                 case "pc-get-tariff-pay-sum":
-                    // the trip's sum as pc-calculate-trip-cost prices it: by the tariff named, else the session organization's for its city
-                    var payOffice = Find("office", "office-id", _s.OfficeId);
-                    _a.Result = ((decimal)TripCost(new JObject { ["id-client-tariff"] = _body["tariff-id"], ["id-org"] = payOffice?["organization-id"], ["city-id"] = payOffice?["city-id"], ["distance"] = _body["path-km"],
-                        ["downtime"] = ((decimal?)_body["down-time"] ?? 0) + ((decimal?)_body["down-time-way"] ?? 0) })["trip-details"]["total-cost"]).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                    _a.Result = ((decimal)TariffPaySum(_s, _body)["total-cost"]).ToString(System.Globalization.CultureInfo.InvariantCulture);
                     return;
                 case "pc-debug-get-order-queue":
                     // the order's queue: the drivers on shift by their distance (km) from their position to the pickup, each with the area
@@ -1142,6 +1139,14 @@ namespace TelteRioServer
                 ["organization-currency"] = new JObject { ["organization-id"] = _b["id-org"], ["precision"] = currency["precision"], ["currency-short-name"] = currency["currency-short-name"],
                     ["full-name"] = currency["currency-full-name"], ["name"] = currency["currency-name"], ["currency-code"] = currency["currency"] },
             };
+        }
+
+        /// <summary>The trip details of a pc-get-tariff-pay-sum's trip, priced as pc-calculate-trip-cost prices it: by the tariff named, else the session organization's for its city.</summary>
+        private JToken TariffPaySum(SessionState _s, JObject _b)
+        {
+            var office = Find("office", "office-id", _s.OfficeId);
+            return TripCost(new JObject { ["id-client-tariff"] = _b["tariff-id"], ["id-org"] = office?["organization-id"], ["city-id"] = office?["city-id"], ["distance"] = _b["path-km"],
+                ["downtime"] = ((decimal?)_b["down-time"] ?? 0) + ((decimal?)_b["down-time-way"] ?? 0) })["trip-details"];
         }
 
         /// <summary>The route through the points in their order, straight from one to the next; its length in metres (as the client reads it).</summary>

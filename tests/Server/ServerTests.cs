@@ -347,10 +347,10 @@ namespace Tests.Server
             Assert.Equal(new[] { 5000m, 420m }, new[] { order.DistanceClose, order.PaySumClose });
             Assert.Equal(close.StartDate, order.StartDate);
             Assert.Equal(close.FinishDate, order.FinishDate);
-            // corrected to 7 km (FormCorrectCashlessOrder), it is priced again by Demo Taxi's tariff: 100 for 2 km, 20 a further km
-            Assert.Equal(0, Commander.Instance.action(new PCCorrectCashlessOrder { OrderId = "1", Distance = 7000, StartDate = close.StartDate, FinishDate = close.FinishDate }, true));
+            // corrected to 9.5 km (FormCorrectCashlessOrder), it is priced again as the form prices it, at 10 km by Demo Taxi's tariff: 100 for 2 km, 20 a further km
+            Assert.Equal(0, Commander.Instance.action(new PCCorrectCashlessOrder { OrderId = "1", Distance = 9500, StartDate = close.StartDate, FinishDate = close.FinishDate }, true));
             order = Answer(new PCGetOrderInfo { OrderId = "1" }).OfType<Order>().Single();
-            Assert.Equal(new[] { 7000m, 200m }, new[] { order.DistanceClose, order.PaySumClose });
+            Assert.Equal(new[] { 9500m, 260m }, new[] { order.DistanceClose, order.PaySumClose });
         }
 
         [Fact]
