@@ -62,6 +62,7 @@ namespace Tests.Server
             Order order = _List_Orders.Find("1000");
             Assert.Equal(55.025, order.LatitudeFrom);
             Assert.Equal(82.94, order.LongitudeTo);
+            Assert.Equal("1", order.AddressFrom.SettlementId); // its street's, which an on-sale list checks against the trade zone
             Assert.NotEqual("", order.AddressFrom.Id); // kept as one of the phone's addresses, as a copy of the order needs
         }
 
@@ -279,6 +280,12 @@ namespace Tests.Server
                 WaitFor(() => !ListStaff.Get().Find("13").IsDriverLocked);
                 ListStaff.Get().RefreshStaffDriverLock("13", false);
                 Assert.NotNull(ListStaff.Get().Find("13").listDriverLock.Single().UnlockDate);
+                // a lock from tomorrow, unlocked by its row (UCStaffPropertyBlocks), is ended too
+                Assert.Equal(0, Commander.Instance.action(new PCLockDriver { DriverId = "13", DriverLockTypeId = "2", LockDate = DateTime.Today.AddDays(1) }, true));
+                ListStaff.Get().RefreshStaffDriverLock("13", false);
+                ListStaff.Get().UnlockDriver("13", ListStaff.Get().Find("13").listDriverLock.Single(l => l.UnlockDate == null).DriverLockId);
+                ListStaff.Get().RefreshStaffDriverLock("13", false);
+                Assert.All(ListStaff.Get().Find("13").listDriverLock, l => Assert.NotNull(l.UnlockDate));
             }
             finally { ListStaff.Get().RemoveAll(); }
         }
@@ -340,10 +347,10 @@ namespace Tests.Server
             Assert.Equal(new[] { 5000m, 420m }, new[] { order.DistanceClose, order.PaySumClose });
             Assert.Equal(close.StartDate, order.StartDate);
             Assert.Equal(close.FinishDate, order.FinishDate);
-            // corrected to 7 km (FormCorrectCashlessOrder), it is priced again by Demo Taxi's tariff: 100 for 2 km, 20 a further km
-            Assert.Equal(0, Commander.Instance.action(new PCCorrectCashlessOrder { OrderId = "1", Distance = 7000, StartDate = close.StartDate, FinishDate = close.FinishDate }, true));
+            // corrected to 9.5 km (FormCorrectCashlessOrder), it is priced again as the form prices it, at 10 km by Demo Taxi's tariff: 100 for 2 km, 20 a further km
+            Assert.Equal(0, Commander.Instance.action(new PCCorrectCashlessOrder { OrderId = "1", Distance = 9500, StartDate = close.StartDate, FinishDate = close.FinishDate }, true));
             order = Answer(new PCGetOrderInfo { OrderId = "1" }).OfType<Order>().Single();
-            Assert.Equal(new[] { 7000m, 200m }, new[] { order.DistanceClose, order.PaySumClose });
+            Assert.Equal(new[] { 9500m, 260m }, new[] { order.DistanceClose, order.PaySumClose });
         }
 
         [Fact]
@@ -421,6 +428,9 @@ namespace Tests.Server
             var details = Answer(new PCCalculateTripCost { IdOrganization = "3", CityId = "1", IdClientTariff = "3", Distance = 7,
                 AllAddresses = { new PhoneAddress(), new PhoneAddress(), new PhoneAddress() } }).OfType<TripCostCalculationResult>().Single().TripDetails;
             Assert.Equal(40m, details.AdditionalTripDetails.Single(d => ListAdditionalService.Get().Find(d.Code) != null).Sum);
+            // a trip of two addresses has none (FormOrderClose listed 'Additional address x0 0')
+            Assert.Empty(Answer(new PCCalculateTripCost { IdOrganization = "3", CityId = "1", IdClientTariff = "3", Distance = 7,
+                AllAddresses = { new PhoneAddress(), new PhoneAddress() } }).OfType<TripCostCalculationResult>().Single().TripDetails.AdditionalTripDetails);
         }
 
         [Fact]
@@ -473,11 +483,17 @@ namespace Tests.Server
                 Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.DriverQueueForOrder), true));
                 Assert.Equal(new[] { "13", "12" }, queues.FindDriverQueue("1", "1").DriverQueueForOrder.Select(q => q.DriverId));
                 Assert.Empty(queues.FindDriverQueue("3", "2").DriverQueueForOrder);
+                // 'Only free drivers' (UCTopInfo) keeps 101, whose shift has no status ("0"), and 102 once his Break is taken back
+                foreach (var reference in new[] { JsonReferenceType.Staff, JsonReferenceType.DriverShift })
+                    Assert.Equal(0, Commander.Instance.action(new PCGetReference(reference), true));
+                ListDriverShift.unset_DriverShiftStatus("2");
+                WaitFor(() => ListDriverShift.Get().Find("2").DriverStatusId != "2");
+                Assert.Equal(new[] { "13", "12" }, queues.FindDriverQueue("1", "1").DriverQueueForOrder.Where(q => q.IsFree).Select(q => q.DriverId));
                 Assert.Equal(0, Commander.Instance.action(new PCEndDriverShift { DriverShiftId = "2" }, true)); // 102 ends his shift
                 WaitFor(() => queues.FindDriverQueue("1", "1").DriverQueueForOrder.Count == 1);
                 Assert.Equal(new[] { "12" }, queues.FindDriverQueue("1", "1").DriverQueueForOrder.Select(q => q.DriverId));
             }
-            finally { queues.RemoveAll(); }
+            finally { queues.RemoveAll(); ListStaff.Get().RemoveAll(); ListDriverShift.Get().RemoveAll(); }
         }
 
         [Fact]
@@ -531,11 +547,15 @@ namespace Tests.Server
             Assert.Equal(new[] { "3", "4" }, new[] { tariff(DateTime.Today), tariff(tomorrow) }); // Base double, Extended double
             try
             {
-                ListTradeZone.SetTradeZone("1", "1", new System.Collections.Generic.List<string> { "3" }); // as FormTradeZone saves Riverside alone
+                ListTradeZone.SetTradeZone("1", "1", new System.Collections.Generic.List<string> { "1" }); // as FormTradeZone saves Demo City alone
                 ListTradeZone.GetTradeZone("1", "1");
-                Assert.Equal("3", ((TradeZone)ListTradeZone.FindAll("1").Single()).SettlementId);
+                Assert.Equal("1", ((TradeZone)ListTradeZone.FindAll("1").Single()).SettlementId);
+                // on-sale order 3 picks up in Demo City, so the on-sale list (UC_OrdersList) keeps it
+                Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.OrderSale), true));
+                var sale = _List_Orders.FindSale("3");
+                Assert.True(ListTradeZone.IsInTradeZone("1", sale.AddressFrom.SettlementId, sale.AddressFrom.MainSettlementId, sale.CityId));
             }
-            finally { ListTradeZone.FindAll("1").ForEach(ListTradeZone.Remove); }
+            finally { ListTradeZone.FindAll("1").ForEach(ListTradeZone.Remove); _List_Orders.RemoveAllSale(); }
         }
     }
 }
