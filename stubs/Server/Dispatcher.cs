@@ -70,8 +70,9 @@ namespace TelteRioServer
 
         /// <summary>
         /// Keeps each driver's driver-state (004's EnumDriverState bits) as the store has him: None without an open shift,
-        /// else Shift; Locked while a lock of his is in force; IsConnected while the device of his shift is on
-        /// (device-session-status-id 1). A driver whose state changed is pushed.
+        /// else Shift; Working (busy, as the client's free drivers are not) while an order of his shift is neither cancelled
+        /// nor closed; Locked while a lock of his is in force; IsConnected while the device of his shift is on
+        /// (device-session-status-id 1). A driver whose state changed is pushed, with the queues he stands in.
         /// </summary>
         private void DriverStates()
         {
@@ -79,11 +80,15 @@ namespace TelteRioServer
             {
                 var shift = OpenShift((string)d["staff-id"]);
                 bool locked = Locks((string)d["staff-id"], true).Any();
-                int state = (shift == null ? 0x1 : 0x2) | (locked ? 0x10 : 0) | ((string)shift?["device-session-status-id"] == "1" ? 0x40 : 0);
+                bool busy = shift != null && Items("order").Select(p => (JObject)p.Value).Any(o => (string)o["driver-shift-id"] == (string)shift["driver-shift-id"] && Status(o) < 99);
+                int state = (shift == null ? 0x1 : 0x2) | (busy ? 0x8 : 0) | (locked ? 0x10 : 0) | ((string)shift?["device-session-status-id"] == "1" ? 0x40 : 0);
                 if ((int?)d["driver-state"] == state) continue;
                 d["driver-state"] = state;
                 d["is-driver-locked"] = locked;
                 PushObject("staff", d);
+                // and so are the queues he stands in: the client's queue items keep the staff they first read (_ST_OrderQueueItem.Staff)
+                foreach (var q in Items("driver-queue-for-order").Select(p => (JObject)p.Value).Where(q => q["driver-queue-for-order"].Any(i => (string)i["driver-id"] == (string)d["staff-id"])))
+                    PushObject("driver-queue", q);
             }
         }
 

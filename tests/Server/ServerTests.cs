@@ -483,11 +483,14 @@ namespace Tests.Server
                 Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.DriverQueueForOrder), true));
                 Assert.Equal(new[] { "13", "12" }, queues.FindDriverQueue("1", "1").DriverQueueForOrder.Select(q => q.DriverId));
                 Assert.Empty(queues.FindDriverQueue("3", "2").DriverQueueForOrder);
-                // 'Only free drivers' (UCTopInfo) keeps 101, whose shift has no status ("0"), and 102 once his Break is taken back
+                // 'Only free drivers' (UCTopInfo) keeps 102 once his Break is taken back, and 101, whose shift has no status ("0"), once his order 2 is closed
                 foreach (var reference in new[] { JsonReferenceType.Staff, JsonReferenceType.DriverShift })
                     Assert.Equal(0, Commander.Instance.action(new PCGetReference(reference), true));
                 ListDriverShift.unset_DriverShiftStatus("2");
                 WaitFor(() => ListDriverShift.Get().Find("2").DriverStatusId != "2");
+                Assert.Equal(new[] { "13" }, queues.FindDriverQueue("1", "1").DriverQueueForOrder.Where(q => q.IsFree).Select(q => q.DriverId));
+                Assert.Equal(0, Commander.Instance.action(new PCCloseOrder { OrderId = "2" }, true));
+                WaitFor(() => queues.FindDriverQueue("1", "1").DriverQueueForOrder.Count(q => q.IsFree) == 2);
                 Assert.Equal(new[] { "13", "12" }, queues.FindDriverQueue("1", "1").DriverQueueForOrder.Where(q => q.IsFree).Select(q => q.DriverId));
                 Assert.Equal(0, Commander.Instance.action(new PCEndDriverShift { DriverShiftId = "2" }, true)); // 102 ends his shift
                 WaitFor(() => queues.FindDriverQueue("1", "1").DriverQueueForOrder.Count == 1);
