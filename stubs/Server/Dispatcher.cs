@@ -41,6 +41,7 @@ namespace TelteRioServer
         private readonly JObject data;
         private readonly object sync = new object();
         private long nextId = 1000;
+        private long scn;  // the last change number (dbscn) an order was given
         private readonly List<string> pushes = new List<string>();
 
         /// <summary>The map files served (get-maps-file-info, pc-get-map-file): one per city, named by its id.</summary>
@@ -1214,6 +1215,8 @@ namespace TelteRioServer
 
         private void PushObject(string _key, JObject _o)
         {
+            // a changed order has the next change number, by which an order list (Refresh_rows) shows its row's order anew in the top panel
+            if (_key == "order") _o["dbscn"] = ++scn;
             var copy = (JObject)_o.DeepClone();
             copy.Remove("_CID_");
             pushes.Add(new JObject { [_key] = copy }.ToString(Formatting.None) + "\n");

@@ -348,9 +348,11 @@ namespace Tests.Server
             Assert.Equal(close.StartDate, order.StartDate);
             Assert.Equal(close.FinishDate, order.FinishDate);
             // corrected to 9.5 km (FormCorrectCashlessOrder), it is priced again as the form prices it, at 10 km by Demo Taxi's tariff: 100 for 2 km, 20 a further km
+            long scn = order.SCN;
             Assert.Equal(0, Commander.Instance.action(new PCCorrectCashlessOrder { OrderId = "1", Distance = 9500, StartDate = close.StartDate, FinishDate = close.FinishDate }, true));
             order = Answer(new PCGetOrderInfo { OrderId = "1" }).OfType<Order>().Single();
             Assert.Equal(new[] { 9500m, 260m }, new[] { order.DistanceClose, order.PaySumClose });
+            Assert.NotEqual(scn, order.SCN); // a change number the list's row has not: the Ext Filter list shows it anew in the top panel (UC_OrdersList.Refresh_rows)
         }
 
         [Fact]
