@@ -161,7 +161,7 @@ namespace Tests.Orders
         }
 
         // Job 3: a call office chosen (F10) moves the new order to the office's organization, whose
-        // service level the take panel then offers.
+        // service level the take panel then offers; F9 on it with no pickup sends nothing and puts the focus on the pickup's street.
         [Fact]
         public void ACallOfficeChosenMovesTheOrderToItsOrganization()
         {
@@ -171,6 +171,9 @@ namespace Tests.Orders
             var take = Field<UCOrderTake>(main, "ucOrderTake");
             Assert.Equal("3", take.get_Order().OrganizationId);
             Assert.Equal("Comfort (Comfort tariff)", Field<BralaFen>(take, "bralaFen_ServiceLevel").Text);
+            Settled(() => typeof(FMain).GetMethod("FMain_KeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, new KeyEventArgs(Keys.F9) }));
+            Assert.Equal(_ET_MainFormMode.TakeOrder, main.Mode);
+            Assert.True(Field<Control>(take, "EST_CB_Street").ContainsFocus);
         }
 
         // Job 5: the number of a caller with a current order, typed into a new order, opens the filter of the caller's orders.

@@ -51,7 +51,7 @@ namespace CYVADEX.Forms
         /// <summary>
         /// Saves the order open in the take panel: a new or copied order is taken (pc-take-order),
         /// an edited one is changed. _bNoSell keeps a new order off the sale. On success the window
-        /// goes back to the lists; otherwise the field the server's flags point at gets the focus.
+        /// goes back to the lists; otherwise the field the panel's check or the server's flags point at gets the focus.
         /// Returns the order as it was sent.
         /// </summary>
         private Order dlg_TakeOrder_Ok(bool _bNoSell)
@@ -68,7 +68,9 @@ namespace CYVADEX.Forms
                 {
                     if (_bNoSell)
                         order.NoSell = 1;
-                    flag = _List_Orders.action_Take(order);
+                    flag = _List_Orders.IsReadyToTake(order, ucOrderTake.get_OrderOrig(), ucOrderTake.Mode);
+                    if (flag.IsEmpty)
+                        flag = _List_Orders.action_Take(order);
                 }
 
                 if (flag.IsEmpty)
