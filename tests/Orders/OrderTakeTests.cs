@@ -90,9 +90,15 @@ namespace Tests.Orders
         [Fact]
         public void TheUnsetDriverFormsReasonsAreLoaded()
         {
-            // FOrderUnsetDriver lists them and its OK reads the chosen one
+            // FOrderUnsetDriver lists them and its OK reads the chosen one; it names the driver it removes, no second one
             _List_UnsetDriverType.RefreshList();
             Assert.Equal("Other reason", _List_UnsetDriverType.Find("3").ToString());
+            using (var form = new CYVADEX.Forms.FOrderUnsetDriver("101"))
+            {
+                form.Show();
+                Assert.Contains("101", form.Controls["l_Text1"].Text);
+                Assert.False(form.Controls["l_Text2"].Visible);
+            }
         }
     }
 }
