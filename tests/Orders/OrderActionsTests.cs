@@ -398,7 +398,7 @@ namespace Tests.Orders
         }
 
         // Job 6: a distance typed on closing an order prices the trip by the tariff (the sum's lock starts closed):
-        // 12.1 km count as 13, Demo Taxi's 100 for 2 km and 20 a further km.
+        // 12.1 km count as 13, Demo Taxi's 100 for 2 km and 20 a further km; the box holds only what the form reads.
         [Fact]
         public void ADistanceTypedOnClosingPricesTheTrip()
         {
@@ -408,6 +408,11 @@ namespace Tests.Orders
                 distance.Text = "12.1";
                 typeof(FormOrderClose).GetMethod("_Validated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(close, new object[] { distance, EventArgs.Empty });
                 Assert.Equal("320", Field<Control>(close, "cyvadexTB_Price").Text);
+                // typed key by key, the box takes no comma, which the form would read as no distance
+                distance.Text = "";
+                foreach (char c in "4,5")
+                    typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(distance, new object[] { System.Windows.Forms.Message.Create(distance.Handle, 0x0102 /* WM_CHAR */, (IntPtr)c, IntPtr.Zero) });
+                Assert.Equal("45", distance.Text);
             }
         }
 

@@ -34,7 +34,7 @@ namespace CYVADEX.App
 
         public static List<_ST_Regex> DistanceRegex(Organization _org)
         {
-            return new List<_ST_Regex> { new _ST_Regex(@"^\d{0," + iMaxDistanceDigits + @"}([.,]\d{0,1})?$", false) };
+            return new List<_ST_Regex> { new _ST_Regex(@"^\d{0," + iMaxDistanceDigits + @"}(\.\d{0,1})?$", false) };
         }
 
         public static List<_ST_Regex> HouseRegex(string _sCountryId)
