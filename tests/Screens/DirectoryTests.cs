@@ -53,6 +53,26 @@ namespace Tests.Screens
             }
         }
 
+        // Staff (job 11): a last name emptied in a staff member's panel, then discarded (Cancel, No), is the stored
+        // one again: the directory's rollback refreshes the object its row and panel show (UC_ObjectList._Rollback).
+        [Fact]
+        public void AStaffEditDiscardedIsTheStoredOneAgain()
+        {
+            var server = ReportTests.LogIn();
+            try
+            {
+                EST_BASE shown = ListStaff.Get().Find("12");
+                ((Staff)shown).LastName = null;
+                shown.Refresh();
+                Assert.Equal("Ivanov", ((Staff)shown).LastName);
+            }
+            finally
+            {
+                Commander.Instance.close();
+                server.Stop();
+            }
+        }
+
         // Call offices (jobs 5, 11): the saved office the server sends back keeps the services it
         // allows, by which the order lists choose their orders (they dropped to 0 rows).
         [Fact]

@@ -396,11 +396,14 @@ namespace cyvadex.core.Data
         }
 
         /// <summary>
-        /// Asks the server for this staff member again; the answer replaces it in the list.
+        /// Asks the server for this staff member again (an edit rolled back); the answer replaces it
+        /// in the list by a new object, whose values this one takes.
         /// </summary>
-        public void Refresh()
+        public override void Refresh()
         {
             new Commands.PCGetStaff { StaffId = Id }.Send();
+            var stored = Storages.ListStaff.Get().Find(Id);
+            if (stored != null && !ReferenceEquals(stored, this)) CopyOf(stored);
         }
 
         public bool HasRadio_()
