@@ -258,7 +258,7 @@ namespace Tests.Orders
             Assert.True(opened);
         }
 
-        // Job 9: End in the accepted list takes the order's idle time in minutes, typed into its row and sent with Return.
+        // Jobs 5, 9: End in the accepted list takes the order's idle time in minutes, typed into its row and sent with Return.
         [Fact]
         public void EndSetsTheIdleTimeInTheAcceptedList()
         {
@@ -282,6 +282,13 @@ namespace Tests.Orders
             Application.DoEvents();
             Accepted._Refresh();
             Assert.Equal(1, grid.RowCount);
+            // an edit left with Escape (mono's grid reports no end of it) leaves the list following the orders: a new one is listed
+            grid.Focus();
+            Settled(() => Accepted.action_KeyUp(new KeyEventArgs(Keys.End)));
+            Pump(() => splash.GetValue(null) == null);
+            wndProc.Invoke(grid, new object[] { System.Windows.Forms.Message.Create(grid.Handle, 0x0100 /* WM_KEYDOWN */, (IntPtr)Keys.Escape, IntPtr.Zero) });
+            Assert.False(grid.IsCurrentCellInEditMode);
+            TakeAndSelect("5551112222");
         }
 
         // Job 7: F6 on an order the server flagged (demo order 1's time expired) opens its cancel form; No there

@@ -39,8 +39,9 @@ namespace CYVADEX.UserControls
                 #region Check State Flags of control
 
                 // Rewriting rows while a cell is being edited would throw away the operator's
-                // input, so the refresh is skipped until editing ends.
-                if (IsCellEditing)
+                // input, so the refresh is skipped until editing ends (mono's grid leaves an edit
+                // cancelled with Escape without CellEndEdit, which clears the flag).
+                if (IsCellEditing && dGV_Orders.IsCurrentCellInEditMode)
                 {
                     return;
                 }
