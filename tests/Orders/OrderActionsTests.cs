@@ -161,7 +161,7 @@ namespace Tests.Orders
         }
 
         // Job 3: a call office chosen (F10) moves the new order to the office's organization, whose
-        // service level the take panel then offers.
+        // service level the take panel then offers; F9 on it with no pickup sends nothing and puts the focus on the pickup's street.
         [Fact]
         public void ACallOfficeChosenMovesTheOrderToItsOrganization()
         {
@@ -171,6 +171,9 @@ namespace Tests.Orders
             var take = Field<UCOrderTake>(main, "ucOrderTake");
             Assert.Equal("3", take.get_Order().OrganizationId);
             Assert.Equal("Comfort (Comfort tariff)", Field<BralaFen>(take, "bralaFen_ServiceLevel").Text);
+            Settled(() => typeof(FMain).GetMethod("FMain_KeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, new KeyEventArgs(Keys.F9) }));
+            Assert.Equal(_ET_MainFormMode.TakeOrder, main.Mode);
+            Assert.True(Field<Control>(take, "EST_CB_Street").ContainsFocus);
         }
 
         // Job 5: the number of a caller with a current order, typed into a new order, opens the filter of the caller's orders.
@@ -255,7 +258,7 @@ namespace Tests.Orders
             Assert.True(opened);
         }
 
-        // Job 9: End in the accepted list takes the order's idle time in minutes, typed into its row and sent with Return.
+        // Jobs 5, 9: End in the accepted list takes the order's idle time in minutes, typed into its row and sent with Return.
         [Fact]
         public void EndSetsTheIdleTimeInTheAcceptedList()
         {
@@ -279,6 +282,13 @@ namespace Tests.Orders
             Application.DoEvents();
             Accepted._Refresh();
             Assert.Equal(1, grid.RowCount);
+            // an edit left with Escape (mono's grid reports no end of it) leaves the list following the orders: a new one is listed
+            grid.Focus();
+            Settled(() => Accepted.action_KeyUp(new KeyEventArgs(Keys.End)));
+            Pump(() => splash.GetValue(null) == null);
+            wndProc.Invoke(grid, new object[] { System.Windows.Forms.Message.Create(grid.Handle, 0x0100 /* WM_KEYDOWN */, (IntPtr)Keys.Escape, IntPtr.Zero) });
+            Assert.False(grid.IsCurrentCellInEditMode);
+            TakeAndSelect("5551112222");
         }
 
         // Job 7: F6 on an order the server flagged (demo order 1's time expired) opens its cancel form; No there
@@ -395,7 +405,7 @@ namespace Tests.Orders
         }
 
         // Job 6: a distance typed on closing an order prices the trip by the tariff (the sum's lock starts closed):
-        // 12.1 km count as 13, Demo Taxi's 100 for 2 km and 20 a further km.
+        // 12.1 km count as 13, Demo Taxi's 100 for 2 km and 20 a further km; the box holds only what the form reads.
         [Fact]
         public void ADistanceTypedOnClosingPricesTheTrip()
         {
@@ -405,6 +415,11 @@ namespace Tests.Orders
                 distance.Text = "12.1";
                 typeof(FormOrderClose).GetMethod("_Validated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(close, new object[] { distance, EventArgs.Empty });
                 Assert.Equal("320", Field<Control>(close, "cyvadexTB_Price").Text);
+                // typed key by key, the box takes no comma, which the form would read as no distance
+                distance.Text = "";
+                foreach (char c in "4,5")
+                    typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(distance, new object[] { System.Windows.Forms.Message.Create(distance.Handle, 0x0102 /* WM_CHAR */, (IntPtr)c, IntPtr.Zero) });
+                Assert.Equal("45", distance.Text);
             }
         }
 
