@@ -41,6 +41,7 @@ namespace Tests.Orders
             Global.RoleId = "1";
             Global.Commander = Commander.Instance; // as FMain sets it before the rights are read
             Access.Refresh(); // the user's rights, read once per program start (another test may have read none)
+            typeof(ListPhoneNumberPattern).GetMethod("_Refresh", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new ListPhoneNumberPattern(), null); // and the phone patterns
             _List_Orders.RemoveAll();
             // the order lists of main windows other tests made stop following the orders (the program makes one)
             typeof(_List_Orders).GetField("OnChange", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
@@ -161,7 +162,8 @@ namespace Tests.Orders
         }
 
         // Job 3: a call office chosen (F10) moves the new order to the office's organization, whose
-        // service level the take panel then offers; F9 on it with no pickup sends nothing and puts the focus on the pickup's street.
+        // service level the take panel then offers; F9 on it sends nothing and puts the focus on the
+        // phone while it has none, then on the pickup's street.
         [Fact]
         public void ACallOfficeChosenMovesTheOrderToItsOrganization()
         {
@@ -171,7 +173,13 @@ namespace Tests.Orders
             var take = Field<UCOrderTake>(main, "ucOrderTake");
             Assert.Equal("3", take.get_Order().OrganizationId);
             Assert.Equal("Comfort (Comfort tariff)", Field<BralaFen>(take, "bralaFen_ServiceLevel").Text);
-            Settled(() => typeof(FMain).GetMethod("FMain_KeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, new KeyEventArgs(Keys.F9) }));
+            Action f9 = () => typeof(FMain).GetMethod("FMain_KeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, new KeyEventArgs(Keys.F9) });
+            Settled(f9);
+            var phone = Field<EST_TextBox>(TopInfo, "CYVADEX_tb_PhoneNum");
+            Assert.True(phone.ContainsFocus);
+            phone.Text = "9876543";
+            Settled(() => TopInfo.GetType().GetMethod("cyvadex_Control_ChoiceComplete", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(TopInfo, new object[] { phone, true }));
+            Settled(f9);
             Assert.Equal(_ET_MainFormMode.TakeOrder, main.Mode);
             Assert.True(Field<Control>(take, "EST_CB_Street").ContainsFocus);
         }
@@ -415,11 +423,19 @@ namespace Tests.Orders
                 distance.Text = "12.1";
                 typeof(FormOrderClose).GetMethod("_Validated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(close, new object[] { distance, EventArgs.Empty });
                 Assert.Equal("320", Field<Control>(close, "cyvadexTB_Price").Text);
-                // typed key by key, the box takes no comma, which the form would read as no distance
-                distance.Text = "";
-                foreach (char c in "4,5")
-                    typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(distance, new object[] { System.Windows.Forms.Message.Create(distance.Handle, 0x0102 /* WM_CHAR */, (IntPtr)c, IntPtr.Zero) });
+                // typed key by key, the boxes take no comma, which the form would read as no distance or price
+                void Typed(Control _box, string _text)
+                {
+                    _box.Text = "";
+                    foreach (char c in _text)
+                        typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_box, new object[] { System.Windows.Forms.Message.Create(_box.Handle, 0x0102 /* WM_CHAR */, (IntPtr)c, IntPtr.Zero) });
+                }
+                Typed(distance, "4,5");
                 Assert.Equal("45", distance.Text);
+                var price = Field<Control>(close, "cyvadexTB_Price");
+                typeof(FormOrderClose).GetMethod("buttonSumLock_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(close, new object[] { null, EventArgs.Empty }); // the lock opened
+                Typed(price, "350,5");
+                Assert.Equal("3505", price.Text);
             }
         }
 

@@ -29,7 +29,7 @@ namespace CYVADEX.App
 
         public static List<_ST_Regex> SumRegex(Organization _org, bool _bNegative)
         {
-            return new List<_ST_Regex> { new _ST_Regex(@"^" + (_bNegative ? "-?" : "") + @"\d{0," + iMaxSumDigits + @"}([.,]\d{0,2})?$", false) };
+            return new List<_ST_Regex> { new _ST_Regex(@"^" + (_bNegative ? "-?" : "") + @"\d{0," + iMaxSumDigits + @"}(\.\d{0,2})?$", false) };
         }
 
         public static List<_ST_Regex> DistanceRegex(Organization _org)

@@ -5,7 +5,8 @@ namespace cyvadex.core.Data
     /// <summary>
     /// A set of order change bits, as the server sends it in "change-order-flag" and as the order
     /// screens pass it to their handlers. ALERT_FLAG_* say what stops an order from being taken or
-    /// what the server marks on it; ADDRESS_FLAG_*, ORDER_FLAG_*, PHONE_FLAG_* and
+    /// what the server marks on it, numbered as the take screens' TrySetFocusToError read them (the
+    /// phone 1 << 10, the pickup street 1 << 22); ADDRESS_FLAG_*, ORDER_FLAG_*, PHONE_FLAG_* and
     /// IS_CASHLESS_CHANGED say what an order change alters; the named flags after them are the
     /// properties the order screens report as changed, numbered as the cases of the screens'
     /// notify_ChangeOrder read them (UCTopInfo's numbered cases).
@@ -16,35 +17,35 @@ namespace cyvadex.core.Data
         public const long ALERT_FLAG_ACTIVE_FOR_CLIENT = 1L << 1;
         public const long ALERT_FLAG_ADDITIONAL_SERVICES = 1L << 2;
         public const long ALERT_FLAG_ADDRESS_FROM = 1L << 3;
-        public const long ALERT_FLAG_ADDRESS_TO = 1L << 4;
-        public const long ALERT_FLAG_BIRTHDAY = 1L << 5;
+        public const long ALERT_FLAG_ADDRESS_TO = 1L << 21;
+        public const long ALERT_FLAG_BIRTHDAY = 1L << 51;
         public const long ALERT_FLAG_DATA_SOURCE_ERROR = 1L << 6;
-        public const long ALERT_FLAG_DATE_TIME = 1L << 7;
+        public const long ALERT_FLAG_DATE_TIME = 1L << 15;
         public const long ALERT_FLAG_DISPATCHER_MANDATORY_CLOSE = 1L << 8;
         public const long ALERT_FLAG_DISPATCHER_SET_OUT = 1L << 9;
-        public const long ALERT_FLAG_DRIVER_SET_OUT = 1L << 10;
-        public const long ALERT_FLAG_IDLE_TIME = 1L << 11;
+        public const long ALERT_FLAG_DRIVER_SET_OUT = 1L << 11;
+        public const long ALERT_FLAG_IDLE_TIME = 1L << 17;
         public const long ALERT_FLAG_IDTARIFF_NUMBER = 1L << 12;
         public const long ALERT_FLAG_IS_CASHLESS = 1L << 13;
-        public const long ALERT_FLAG_METER = 1L << 14;
-        public const long ALERT_FLAG_METER_NAME_ORG = 1L << 15;
-        public const long ALERT_FLAG_OFFICE = 1L << 16;
-        public const long ALERT_FLAG_PHONE = 1L << 17;
-        public const long ALERT_FLAG_PHONE_ADDRESS_FROM = 1L << 18;
-        public const long ALERT_FLAG_PHONE_FAMILLY = 1L << 19;
-        public const long ALERT_FLAG_PHONE_NAME = 1L << 20;
-        public const long ALERT_FLAG_PHONE_NAME_FAMILLY = 1L << 21;
-        public const long ALERT_FLAG_PHONE_NAME_NAME = 1L << 22;
-        public const long ALERT_FLAG_PHONE_NAME_SECOND = 1L << 23;
-        public const long ALERT_FLAG_PHONE_SECOND = 1L << 24;
-        public const long ALERT_FLAG_SERVICE = 1L << 25;
-        public const long ALERT_FLAG_SERVICE_LEVEL = 1L << 26;
-        public const long ALERT_FLAG_STREET_FROM = 1L << 27;
-        public const long ALERT_FLAG_STREET_TO = 1L << 28;
-        public const long ALERT_FLAG_TARIFF = 1L << 29;
+        public const long ALERT_FLAG_METER = 1L << 16;
+        public const long ALERT_FLAG_METER_NAME_ORG = 1L << 19;
+        public const long ALERT_FLAG_OFFICE = 1L << 24;
+        public const long ALERT_FLAG_PHONE = 1L << 10;
+        public const long ALERT_FLAG_PHONE_ADDRESS_FROM = 1L << 20;
+        public const long ALERT_FLAG_PHONE_FAMILLY = 1L << 53;
+        public const long ALERT_FLAG_PHONE_NAME = 1L << 55;
+        public const long ALERT_FLAG_PHONE_NAME_FAMILLY = 1L << 48;
+        public const long ALERT_FLAG_PHONE_NAME_NAME = 1L << 50;
+        public const long ALERT_FLAG_PHONE_NAME_SECOND = 1L << 49;
+        public const long ALERT_FLAG_PHONE_SECOND = 1L << 54;
+        public const long ALERT_FLAG_SERVICE = 1L << 18;
+        public const long ALERT_FLAG_SERVICE_LEVEL = 1L << 44;
+        public const long ALERT_FLAG_STREET_FROM = 1L << 22;
+        public const long ALERT_FLAG_STREET_TO = 1L << 7;
+        public const long ALERT_FLAG_TARIFF = 1L << 14;
         public const long ALERT_FLAG_TIME_EXPIRED = 1L << 30;
         public const long ALERT_FLAG_TIME_TO = 1L << 31;
-        public const long ALERT_FLAG_TRANSFER = 1L << 32;
+        public const long ALERT_FLAG_TRANSFER = 1L << 27;
 
         public const long ADDRESS_FLAG_MAIN_STREET = 1L << 0;
         public const long ADDRESS_FLAG_STREET = 1L << 1;
