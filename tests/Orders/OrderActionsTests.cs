@@ -400,6 +400,7 @@ namespace Tests.Orders
             var order = TakeAndSelect("5551112222");
             var splash = typeof(SplasherAction).GetField("mySplashThread", BindingFlags.NonPublic | BindingFlags.Static);
             Pump(() => splash.GetValue(null) == null); // as the sell test, once the wait splash is gone
+            Pump(() => Accepted.make_ActionPrepare(order, EnumDBAction.ORDER_SET_DRIVER)); // and the accept time has passed by the server's clock
             Accepted.make_ActionOrderSetDriver(order, EnumDBAction.ORDER_SET_DRIVER);
             var no = new System.Windows.Forms.Timer { Interval = 200 };
             no.Tick += (s, e) => Application.OpenForms.OfType<FormSetDriverWarning>().ToList().ForEach(x => Field<Button>(x, "button_No").PerformClick());
