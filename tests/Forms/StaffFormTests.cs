@@ -130,12 +130,12 @@ namespace Tests.Forms
             finally
             {
                 instance.SetValue(null, null);
+                Commander.Instance.close(); // first, so no push fills the lists while they are cleared
+                server.Stop();
                 ListStaffStatus.RemoveAll();
                 ListArea.RemoveAll();
                 ListStaff.Get().RemoveAll();
                 ListDriverShift.Get().RemoveAll();
-                Commander.Instance.close();
-                server.Stop();
             }
         }
 
