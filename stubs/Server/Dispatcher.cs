@@ -22,6 +22,7 @@ namespace TelteRioServer
             { "pc-close-order", 100 },        // Close
             { "pc-cancel-order", 99 },        // Cancel
             { "pc-set-driver", 2 },           // SetDriver
+            { "pc-reset-driver", 2 },         // another driver's shift set
             { "pc-unset-driver", 1 },         // back to Accepted
             { "pc-sell-order", 11 },          // Sold
             { "pc-unsell-order", 1 },         // sold back: Accepted
@@ -139,6 +140,21 @@ namespace TelteRioServer
         {
             return Items("pay").Select(p => (JObject)p.Value).Where(p => (string)p["account-id"] == _accountId && Dt(p["pay-dt"]) <= Dt(_date, DateTime.MaxValue))
                 .Sum(p => ((string)p["db-cr"] == "DB" ? -1 : 1) * ((decimal?)p["pay-sum"] ?? 0));
+        }
+
+        /// <summary>Stores a pay the user makes now (its sum the in- or out-sum, by its direction); a client account it is on has its balance moved.</summary>
+        private JObject AddPay(SessionState _s, JObject _pay)
+        {
+            decimal sum = (decimal?)_pay["pay-sum"] ?? 0;
+            bool debit = (string)_pay["db-cr"] == "DB";
+            _pay["pay-id"] = (nextId++).ToString();
+            _pay[debit ? "out-sum" : "in-sum"] = sum;
+            _pay["user-id"] = _s.User?["user-id"];
+            _pay["pay-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            Upsert("pay", "pay", _pay);
+            if (Find("client-accounts", "client-account-id", (string)_pay["account-id"]) is JObject account)
+                account["client-account-saldo"] = ((decimal?)account["client-account-saldo"] ?? 0) + (debit ? -sum : sum);
+            return _pay;
         }
 
         /// <summary>The driver's shift not yet ended (the last begun).</summary>
@@ -313,12 +329,41 @@ namespace TelteRioServer
                     _a.Result = (string)begun["driver-shift-id"];
                     return;
                 case "pc-end-driver-shift":
-                    if (Find("driver-shift", "driver-shift-id", (string)_body["driver-shift-id"]) is JObject ended)
+                case "pc-end-all-driver-shift":
+                    // the shift named ends (or every open one)
+                    foreach (var ended in Items("driver-shift").Select(p => (JObject)p.Value).Where(d => d["end-dt"] == null && (_cmd == "pc-end-all-driver-shift" || (string)d["driver-shift-id"] == (string)_body["driver-shift-id"])))
                     {
                         ended["end-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                         ended["is-closed"] = 1;
                         PushObject("driver-shift", ended);
                     }
+                    return;
+                case "pc-set-driver-add-service":
+                    // the driver's additional services (each with the number he provides), as a driver set to an order is checked against them
+                    var addServices = new JObject { ["id-driver"] = _body["id-driver"], ["add-services"] = _body["add-services"] };
+                    Upsert("driver-add-service", "driver-add-service", addServices, "id-driver");
+                    PushObject("driver-add-service", addServices);
+                    return;
+                case "pc-unlock-contractor":
+                    // the contractor's lock (its date and reason, stored by pc-update-contractor) ends
+                    if (Find("contractor", "contractor-id", (string)_body["contractor-id"]) is JObject unlocked)
+                    {
+                        unlocked["lock-date"] = null;
+                        unlocked["lock-info"] = unlocked["lock-description"] = "";
+                        PushObject("contractor-merged", unlocked);
+                    }
+                    return;
+                case "pc-ban-quick-address":
+                case "pc-unban-quick-address":
+                    // the organization bans the quick address (each ban "<organization>:<quick address>", as the client lists them) or ends the ban, which is
+                    // also pushed deleted: 002's Commander finds no ban by an obj-del (it removes one by an empty id)
+                    var ban = new JObject { ["quick-address-ban-id"] = _body["organization-id"] + ":" + _body["quick-address-id"], ["organization-id"] = _body["organization-id"], ["quick-address-id"] = _body["quick-address-id"] };
+                    if (_cmd == "pc-ban-quick-address") Upsert("quick-address-ban", "quick-address-ban", ban, "quick-address-ban-id");
+                    else { Delete("quick-address-ban", "quick-address-ban", "quick-address-ban-id", (string)ban["quick-address-ban-id"]); ban["is-deleted"] = true; }
+                    PushObject("quick-address-ban", ban);
+                    return;
+                case "pc-get-staff-name":
+                    _a.Result = Name(Staff((string)_s.User?["user-id"])) ?? ""; // the logged-in user's (the main window's title)
                     return;
                 case "pc-lock-driver":
                     // a lock is kept with its type, reason, dates and who set it; the driver is Locked while one is in force
@@ -502,7 +547,8 @@ namespace TelteRioServer
                 case "pc-get-pay-total-2.0":
                     // the account's pays of the period (of the direction and pay type asked), or their totals by pay type
                     var pays = Items("pay").Select(p => (JObject)p.Value).Where(p => (string)p["account-id"] == (string)_body["account-id"] && Is(_body, "db-cr", (string)p["db-cr"])
-                        && Is(_body, "pay-type-id", (string)p["pay-type-id"]) && Dt(p["pay-dt"]) >= Dt(_body["begin-date"]) && Dt(p["pay-dt"]) < Dt(_body["end-date"], DateTime.MaxValue)).ToList();
+                        && Is(_body, "pay-type-id", (string)p["pay-type-id"]) && Dt(p["pay-dt"]) >= Dt(_body["begin-date"]) && Dt(p["pay-dt"]) < Dt(_body["end-date"], DateTime.MaxValue)
+                        && ((bool?)_body["with-storno"] != false || p["pay-storno-id"] == null)).ToList(); // reversed pays and their reversals only if asked
                     if (!_cmd.Contains("total"))
                         foreach (var p in pays)
                             _a.Item("pay", p);
@@ -521,11 +567,37 @@ namespace TelteRioServer
                         _a.Fail("no client account for the order");
                         return;
                     }
-                    decimal bonus = (decimal?)_body["client-transfer-sum"] ?? 0;
-                    Upsert("pay", "pay", new JObject { ["pay-id"] = (nextId++).ToString(), ["account-id"] = bonusAccount["client-account-id"], ["organization-id"] = bonusOrder["org-id"],
-                        ["pay-type-id"] = PayType(bonusOrder), ["db-cr"] = "CR", ["pay-sum"] = bonus, ["in-sum"] = bonus, ["user-id"] = _s.User?["user-id"], ["order-id"] = bonusOrder["order-id"],
-                        ["pay-text"] = "Bonus for order " + bonusOrder["order-id"], ["pay-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") });
-                    bonusAccount["client-account-saldo"] = ((decimal?)bonusAccount["client-account-saldo"] ?? 0) + bonus;
+                    AddPay(_s, new JObject { ["account-id"] = bonusAccount["client-account-id"], ["organization-id"] = bonusOrder["org-id"], ["pay-type-id"] = PayType(bonusOrder), ["db-cr"] = "CR",
+                        ["pay-sum"] = (decimal?)_body["client-transfer-sum"] ?? 0, ["order-id"] = bonusOrder["order-id"], ["pay-text"] = "Bonus for order " + bonusOrder["order-id"] });
+                    return;
+                case "pc-client-stimul":
+                case "pc-client-stimul-2.0":
+                    // a bonus or write-off on the client account (2.0 names it; else the phone's account at the call office), credited or debited by its pay type
+                    var stimulAccount = Find("client-accounts", "client-account-id", (string)_body["client-account-id"]) ?? Items("client-accounts").Select(p => (JObject)p.Value)
+                        .FirstOrDefault(c => (string)c["phone-id"] == (string)_body["phone-id"] && (string)c["client-office-id"] == (string)_body["client-office-id"]);
+                    if (stimulAccount == null)
+                    {
+                        _a.Fail("no client account");
+                        return;
+                    }
+                    string stimulType = (string)_body["pay-type-id"];
+                    AddPay(_s, new JObject { ["account-id"] = stimulAccount["client-account-id"], ["organization-id"] = Find("office", "office-id", (string)stimulAccount["client-office-id"])?["organization-id"],
+                        ["pay-type-id"] = stimulType, ["db-cr"] = (string)Find("pay-type", "pay-type-id", stimulType)?["db-cr"] == "DB" ? "DB" : "CR", ["pay-sum"] = _body["sum"], ["pay-text"] = _body["text"] });
+                    return;
+                case "pc-pay-storno":
+                    // a pay is reversed by one of its sum the other way: each names the other (pay-storno-id), the reversed one of storno type 1, the reversing one of type 2
+                    if (Find("pay", "pay-id", (string)_body["pay-id"]) is JObject reversed && reversed["pay-storno-id"] == null)
+                    {
+                        var storno = AddPay(_s, new JObject { ["account-id"] = reversed["account-id"], ["organization-id"] = reversed["organization-id"], ["pay-type-id"] = reversed["pay-type-id"],
+                            ["db-cr"] = (string)reversed["db-cr"] == "DB" ? "CR" : "DB", ["pay-sum"] = reversed["pay-sum"], ["order-id"] = reversed["order-id"], ["contractor-name"] = reversed["contractor-name"],
+                            ["pay-text"] = _body["pay-text"], ["pay-storno-id"] = reversed["pay-id"], ["storno-type-id"] = "2" });
+                        reversed["pay-storno-id"] = storno["pay-id"];
+                        reversed["storno-type-id"] = "1";
+                    }
+                    return;
+                case "pc-get-pay-by-id":
+                    if (Find("pay", "pay-id", (string)_body["pay-id"]) is JObject byId)
+                        _a.Item("pay", byId);
                     return;
                 case "pc-calculate-trip-cost":
                     _a.Item("trip-cost-calculation-result", TripCost(_body));
@@ -664,6 +736,7 @@ namespace TelteRioServer
                 }
                 if (_cmd == "pc-clear-cancel-description" && Find("order", "order-id", (string)_body["order-id"]) is JObject cleared)
                     cleared.Remove("cancel-desc");
+                if (_cmd == "pc-reset-driver") _body["driver-id"] = ShiftDriver((string)_body["driver-shift-id"])?["staff-id"]; // the driver of the shift named
                 ChangeOrder(_s, _body, status, _a);
                 return;
             }
@@ -1009,8 +1082,8 @@ namespace TelteRioServer
             if (_status == 12) order["org-buyer-id"] = Find("office", "office-id", _s.OfficeId)?["organization-id"];
             // set for sale by the session's organization, now
             if (_status == 13) { order["org-seller-id"] = Find("office", "office-id", _s.OfficeId)?["organization-id"]; order["time-sell"] = order["last-change-status-dt"]; }
-            // a driver unset from the order (the reports of bought orders and offers list it)
-            if (_status == 1 && _b["unset-driver-type-id"] != null && order["driver-shift-id"] != null)
+            // a driver unset from the order, or replaced (the reports of bought orders and offers list it)
+            if (_b["unset-driver-type-id"] != null && order["driver-shift-id"] != null)
             {
                 order["unset-driver-dt"] = order["last-change-status-dt"];
                 order["unset-driver-shift-id"] = order["driver-shift-id"];
@@ -1049,13 +1122,14 @@ namespace TelteRioServer
                 PushObject("driver-location", location);
                 if (Find("driver-shift", "driver-shift-id", (string)location["driver-shift-id"]) is JObject at) at["last-address"] = Address(order, side);
             }
-            // the driver's shift keeps its last order and that order's status (as "Show driver" finds it)
-            if (_status.HasValue && Find("driver-shift", "driver-shift-id", (string)order["driver-shift-id"] ?? shiftId) is JObject last)
-            {
-                last["last-order-id"] = order["order-id"];
-                last["order-status-id"] = order["order-status-id"];
-                PushObject("driver-shift", last);
-            }
+            // the driver's shift keeps its last order and that order's status (as "Show driver" finds it); a shift the order left (unset or replaced) Accepted
+            foreach (var s in new[] { (string)order["driver-shift-id"], shiftId }.Distinct())
+                if (_status.HasValue && Find("driver-shift", "driver-shift-id", s) is JObject last)
+                {
+                    last["last-order-id"] = order["order-id"];
+                    last["order-status-id"] = s == (string)order["driver-shift-id"] ? order["order-status-id"] : 1;
+                    PushObject("driver-shift", last);
+                }
             // where the driver was set and where he then went are the order's track, each point with the status the order had on the way
             if (location != null && (_status == 2 || side != null))
                 Upsert("driver-track", "pc-point-of-track", new JObject { ["pc-point-of-track-id"] = (nextId++).ToString(), ["order-id"] = order["order-id"], ["rowdate"] = order["last-change-status-dt"],

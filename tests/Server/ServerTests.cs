@@ -312,8 +312,17 @@ namespace Tests.Server
                 Assert.Equal(EnumOrderStatus.SetDriver, ListDriverShift.get_DriverShiftInfoByDriverId("13").OrderStatus); // "Show driver" shows the order and its track
                 var track = Answer(new _JSON_PCGetDriverTrack { OrderId = "1" }).OfType<_ST_PCDriverTrack>().Single();
                 Assert.Equal(55.027, track.PointsOfTrack.Single().Latitude); // where the driver was when set
+                // + on the driver-set order (job 8) may set another driver: the demo's order actions allow it, and pc-reset-driver
+                // (UC_OrdersList.action_SetDriver, FOrderUnsetDriver's reason) gives the order 101's shift and leaves 102's
+                Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.OrderAction), true));
+                Assert.True(_List_OrderAction.check_Action(EnumOrderStatus.SetDriver, EnumDBAction.ORDER_SET_DRIVER));
+                Assert.Equal(0, Commander.Instance.action(new _JSON_PCResetDriver { OrderId = "1", DriverShiftId = "1", UnsetDriverTypeId = "1" }, true));
+                WaitFor(() => ListDriverShift.get_DriverShiftInfoByDriverId("12").LastOrderId == "1" && ListDriverShift.get_DriverShiftInfoByDriverId("13").OrderStatus == EnumOrderStatus.Accepted);
+                Assert.Equal(new object[] { "1", EnumOrderStatus.SetDriver, EnumOrderStatus.Accepted }, new object[] { ListDriverShift.get_DriverShiftInfoByDriverId("12").LastOrderId,
+                    ListDriverShift.get_DriverShiftInfoByDriverId("12").OrderStatus, ListDriverShift.get_DriverShiftInfoByDriverId("13").OrderStatus });
+                Assert.Equal("101", _List_Orders.Find("1").CallsignName);
             }
-            finally { ListDriverShift.Get().RemoveAll(); }
+            finally { ListDriverShift.Get().RemoveAll(); _List_OrderAction.RemoveAll(); }
         }
 
         [Fact]
@@ -436,10 +445,21 @@ namespace Tests.Server
         }
 
         [Fact]
-        public void TheStatementsSaldoIsTheAccountsBalanceAtTheDateAsked()
+        public void TheStatementsSaldoIsTheAccountsBalanceAtTheDateAskedAndFollowsABonusAndItsReversal()
         {
             // FormAccountPay (job 13): the demo client's pays were made today
             Assert.Equal(new decimal?[] { 0, 150 }, new[] { DateTime.Today, DateTime.Today.AddDays(1) }.Select(d => _List_PayClass.get_AccountBalance(2, "1", "", "1", d)));
+            // the client card's Bonus (pay type 54) of 30 on the account moves the balance it shows (the account's saldo)
+            Func<decimal> saldo = () => Answer(new PCGetClientAccounts { PhoneId = "1", ClientOfficeId = "1" }).OfType<ClientAccount>().Single().Saldo;
+            Assert.Equal(0, Commander.Instance.action(new _JSON_PCClientStimulv2 { ClientAccountId = "1", PayTypeId = 54, Sum = 30 }, true));
+            Assert.Equal(180m, saldo());
+            // its Storno reverses it: the balance is back, and the statement lists the pay and its reversal only with reversals asked
+            Func<bool, System.Collections.Generic.List<Pay>> statement = with => Answer(new PCGetPayV2 { AccountId = "1", WithStorno = with }).OfType<Pay>().ToList();
+            Assert.Equal(0, Commander.Instance.action(new _JSON_PCPayStorno { PayId = statement(false).Single(p => p.PayTypeId == "54").Id }, true));
+            Assert.Equal(150m, saldo());
+            Assert.Equal(150m, _List_PayClass.get_AccountBalance(2, "1", "", "1", DateTime.Today.AddDays(1)));
+            Assert.DoesNotContain(statement(false), p => p.PayTypeId == "54");
+            Assert.Equal(new[] { "CR:1", "DB:2" }, statement(true).Where(p => p.PayTypeId == "54").Select(p => p.DB_CR + ":" + p.StornoTypeId).OrderBy(d => d)); // the card's colours: reversed, reversing
         }
 
         [Fact]
