@@ -10,33 +10,34 @@ using System.Security.Cryptography;
 using System.Text;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using cyvadex.core.Enums;
 
 namespace TelteRioServer
 {
     public partial class Dispatcher
     {
-        // Order state commands and the status (004's EnumOrderStatus) they give the order;
-        // null keeps the status and only takes the fields sent.
-        private static readonly Dictionary<string, int?> OrderCommands = new Dictionary<string, int?>
+        // Order state commands, the status (004's EnumOrderStatus) they give the order (null keeps the status and only
+        // takes the fields sent) and the action (004's EnumDBAction) the order's history names them by.
+        private static readonly Dictionary<string, (int? Status, EnumDBAction Action)> OrderCommands = new Dictionary<string, (int?, EnumDBAction)>
         {
-            { "pc-close-order", 100 },        // Close
-            { "pc-cancel-order", 99 },        // Cancel
-            { "pc-set-driver", 2 },           // SetDriver
-            { "pc-reset-driver", 2 },         // another driver's shift set
-            { "pc-unset-driver", 1 },         // back to Accepted
-            { "pc-sell-order", 11 },          // Sold
-            { "pc-unsell-order", 1 },         // sold back: Accepted
-            { "pc-buy-order", 12 },           // AcceptedToBuy
-            { "pc-set-for-sale", 13 },        // AcceptedToSale
-            { "pc-reset-for-sale", 1 },
-            { "pc-driver-arrive", 3 },        // DriverArrive
-            { "pc-execute-order", 8 },        // Execute
-            { "pc-call-driver-arrive", null },
-            { "pc-set-order-idle-time", null },
-            { "pc-set-idle-time", null },     // the order lists' idle time (End)
-            { "pc-clear-change-order-flag", null },  // takes the flags left
-            { "pc-clear-cancel-description", null },
-            { "pc-structured-change-order", null },
+            { "pc-close-order", (100, EnumDBAction.ORDER_CLOSE) },        // Close
+            { "pc-cancel-order", (99, EnumDBAction.ORDER_CANCEL) },       // Cancel
+            { "pc-set-driver", (2, EnumDBAction.ORDER_SET_DRIVER) },      // SetDriver
+            { "pc-reset-driver", (2, EnumDBAction.ORDER_SET_DRIVER) },    // another driver's shift set
+            { "pc-unset-driver", (1, EnumDBAction.ORDER_UNSET_DRIVER) },  // back to Accepted
+            { "pc-sell-order", (11, EnumDBAction.ORDER_SELL) },           // Sold
+            { "pc-unsell-order", (1, EnumDBAction.ORDER_UNSELL) },        // sold back: Accepted
+            { "pc-buy-order", (12, EnumDBAction.ORDER_BUY) },             // AcceptedToBuy
+            { "pc-set-for-sale", (13, EnumDBAction.ORDER_SET_FOR_SALE) }, // AcceptedToSale
+            { "pc-reset-for-sale", (1, EnumDBAction.ORDER_RESET_FOR_SALE) },
+            { "pc-driver-arrive", (3, EnumDBAction.ORDER_DRIVER_ARRIVE) },  // DriverArrive
+            { "pc-execute-order", (8, EnumDBAction.ORDER_EXECUTE) },        // Execute
+            { "pc-call-driver-arrive", (null, EnumDBAction.ORDER_CALL_DRIVER_ARRIVE) },
+            { "pc-set-order-idle-time", (null, EnumDBAction.ORDER_SET_IDLE_TIME) },
+            { "pc-set-idle-time", (null, EnumDBAction.ORDER_SET_IDLE_TIME) },     // the order lists' idle time (End)
+            { "pc-clear-change-order-flag", (null, EnumDBAction.ORDER_CLEAR_CHANGE_FLAG) },  // takes the flags left
+            { "pc-clear-cancel-description", (null, EnumDBAction.ORDER_CLEAR_CANCEL_DESCRIPTION) },
+            { "pc-structured-change-order", (null, EnumDBAction.ORDER_CHANGE_ORDER) },
         };
 
         private readonly JObject data;
@@ -155,6 +156,20 @@ namespace TelteRioServer
             if (Find("client-accounts", "client-account-id", (string)_pay["account-id"]) is JObject account)
                 account["client-account-saldo"] = ((decimal?)account["client-account-saldo"] ?? 0) + (debit ? -sum : sum);
             return _pay;
+        }
+
+        /// <summary>The phone's stored orders (by its id or number) taken in the period asked, at the call office asked (an order naming none: its office's) unless any.</summary>
+        private List<JObject> PhoneOrders(JObject _b, bool _anyOffice)
+        {
+            string number = (string)Find("phone", "phone-id", (string)_b["phone-id"])?["number"];
+            return Items("order").Select(p => (JObject)p.Value).Where(o => ((string)o["phone-id"] == (string)_b["phone-id"] || (number != null && (string)o["phone-number"] == number))
+                && (_anyOffice || Is(_b, "office-call-id", (string)o["office-call-id"] ?? (string)o["office-id"])) && Dt(o["order-dt"]) >= Dt(_b["begin-dt"]) && Dt(o["order-dt"]) < Dt(_b["end-dt"], DateTime.MaxValue)).ToList();
+        }
+
+        /// <summary>Whether two values are the same text, or the same date however written.</summary>
+        private static bool Same(JToken _a, JToken _b)
+        {
+            return string.Equals((string)_a, (string)_b, StringComparison.OrdinalIgnoreCase) || (Dt(_a) != DateTime.MinValue && Dt(_a) == Dt(_b));
         }
 
         /// <summary>The driver's shift not yet ended (the last begun).</summary>
@@ -361,6 +376,63 @@ namespace TelteRioServer
                     if (_cmd == "pc-ban-quick-address") Upsert("quick-address-ban", "quick-address-ban", ban, "quick-address-ban-id");
                     else { Delete("quick-address-ban", "quick-address-ban", "quick-address-ban-id", (string)ban["quick-address-ban-id"]); ban["is-deleted"] = true; }
                     PushObject("quick-address-ban", ban);
+                    return;
+                case "pc-get-order-start-time":
+                    // when the order started: its driver's arrival, else its execution, as its history keeps them
+                    _a.Result = (string)Items("order-history").Select(p => p.Value).FirstOrDefault(h => (string)h["order-id"] == (string)_body["order-id"] && new[] { 3, 8 }.Contains((int)h["status-end"]))?["date-time"] ?? "";
+                    return;
+                case "pc-get-pda-profile-owners":
+                    foreach (var o in Items("pda-profile-owner").Where(o => (string)o.Value["pda-profile-id"] == (string)_body["pda-profile-id"]))
+                        _a.Item(o.Name, (JObject)o.Value);
+                    return;
+                case "pc-get-phone-order":
+                case "pc-get-phone-order-count":
+                case "pc-get-phone-order-merged":
+                    // the phone's orders (the merged request's "order") and their count (its "order-count"): those done and cancelled at the call office and at
+                    // any, the average sum of those done there, the last one's date
+                    if ((_cmd == "pc-get-phone-order-merged" ? _body["order"] : _cmd == "pc-get-phone-order" ? _body : null) is JObject listed)
+                        foreach (var o in PhoneOrders(listed, false))
+                            _a.Item("order", o);
+                    if ((_cmd == "pc-get-phone-order-merged" ? _body["order-count"] : _cmd == "pc-get-phone-order-count" ? _body : null) is JObject counted)
+                    {
+                        List<JObject> here = PhoneOrders(counted, false), any = PhoneOrders(counted, true);
+                        _a.Item("phone-order-count", new JObject { ["phone-order-count-id"] = counted["phone-id"], ["order-count"] = here.Count(o => Status(o) == 100), ["cancel-order-count"] = here.Count(o => Status(o) == 99),
+                            ["all-order-count"] = any.Count(o => Status(o) == 100), ["all-cancel-order-count"] = any.Count(o => Status(o) == 99),
+                            ["avg-pay-sum"] = here.Where(o => Status(o) == 100).Select(o => (decimal?)o["pay-sum"] ?? 0).DefaultIfEmpty().Average(), ["last-order-date"] = here.LastOrDefault()?["order-dt"] });
+                    }
+                    return;
+                case "pc-find-staff":
+                    // the staff (and dismissed staff) one of whose identity sets (the names with the birth date, the pension insurance, the tax number, the passport)
+                    // is the one sent, with each field sent told equal (1) or not (0)
+                    var staffFields = new[] { "last-name", "first-name", "middle-name", "birth-date", "pension-insurance", "tax-num", "doc-ser=passport-ser", "doc-num=passport-num", "doc-date" }
+                        .Select(f => f.Split('=')).Where(f => !string.IsNullOrEmpty((string)_body[f[0]])).ToList();
+                    foreach (var st in Items("staff").Concat(Items("staff-fired")).Select(p => (JObject)p.Value))
+                    {
+                        var equal = staffFields.ToDictionary(f => f[0], f => Same(_body[f[0]], st[f.Last()]));
+                        if (!new[] { "last-name first-name birth-date", "pension-insurance", "tax-num", "doc-ser doc-num" }.Any(set => set.Split(' ').All(f => equal.TryGetValue(f, out bool e) && e)))
+                            continue;
+                        var found = new JObject { ["staff-id"] = st["staff-id"], ["organization-id"] = st["organization-id"], ["accept-dt"] = st["accept-date"], ["dismiss-dt"] = st["dismiss-date"],
+                            ["staff-dismiss-type-id"] = st["dismiss-type"], ["dismiss-info"] = st["dismiss-info"], ["exist-photo"] = st["exist-photo"] };
+                        foreach (var e in equal)
+                            found[e.Key + "-equal"] = e.Value ? 1 : 0;
+                        _a.Item("find-staff", found);
+                    }
+                    return;
+                case "pc-find-car-main":
+                    // the cars of the brand whose plate, VIN, engine, chassis or body number is the one sent, with each field sent told equal (1) or not (0)
+                    var carFields = new[] { "regnum", "car-model-id=car-model", "engine-number", "chassis-number", "body-number", "year", "vin" }.Select(f => f.Split('='))
+                        .Where(f => !string.IsNullOrEmpty((string)_body[f[0]])).ToList();
+                    foreach (var car in Items("car").Select(p => (JObject)p.Value).Where(c => (string)c["car-brand-id"] == (string)_body["car-brand-id"]).ToList())
+                    {
+                        var equal = carFields.ToDictionary(f => f.Last(), f => Same(_body[f[0]], car[f[0]]));
+                        if (!new[] { "regnum", "vin", "engine-number", "chassis-number", "body-number" }.Any(f => equal.TryGetValue(f, out bool e) && e))
+                            continue;
+                        var found = new JObject { ["find-car-id"] = car["car-id"], ["car-id"] = car["car-id"], ["organization-id"] = car["organization-id"], ["regnum"] = car["regnum"], ["year"] = car["year"],
+                            ["car-color-id"] = car["car-color-id"], ["car-model-id"] = car["car-model-id"] };
+                        foreach (var e in equal)
+                            found[e.Key + "-equal"] = e.Value ? 1 : 0;
+                        _a.Item("find-car", found);
+                    }
                     return;
                 case "pc-get-staff-name":
                     _a.Result = Name(Staff((string)_s.User?["user-id"])) ?? ""; // the logged-in user's (the main window's title)
@@ -726,7 +798,7 @@ namespace TelteRioServer
                     _a.Item(o.Name, (JObject)o.Value);
                 return;
             }
-            if (OrderCommands.TryGetValue(_cmd, out int? status))
+            if (OrderCommands.TryGetValue(_cmd, out var command))
             {
                 // an order taken back from sale is no longer its organization's order for sale
                 if (_cmd == "pc-reset-for-sale" && Find("order", "order-id", (string)_body["order-id"]) is JObject reset)
@@ -737,7 +809,7 @@ namespace TelteRioServer
                 if (_cmd == "pc-clear-cancel-description" && Find("order", "order-id", (string)_body["order-id"]) is JObject cleared)
                     cleared.Remove("cancel-desc");
                 if (_cmd == "pc-reset-driver") _body["driver-id"] = ShiftDriver((string)_body["driver-shift-id"])?["staff-id"]; // the driver of the shift named
-                ChangeOrder(_s, _body, status, _a);
+                ChangeOrder(_s, _body, command.Status, command.Action, _a);
                 return;
             }
             // a new password (pc-update-staff, FormChangePassword): its hash and salt replace the user's password
@@ -825,7 +897,7 @@ namespace TelteRioServer
 
         /// <summary>
         /// Fills what the server gives an object it stores: an organization phone's friendly number (the number
-        /// laid into the phone pattern it matches), a PDA profile's phone number (from its phone) and create date,
+        /// laid into the phone pattern it matches), a PDA profile's phone number (from its phone) and create date (and an owner's),
         /// a contractor address's phone number and address texts, a car's friendly plate number (its plate).
         /// </summary>
         private void Fill(string _key, JObject _o)
@@ -840,11 +912,8 @@ namespace TelteRioServer
                     if (string.IsNullOrEmpty((string)_o["address-" + side]) && Find("find-address", "addr-id", (string)_o["address-" + side + "-id"]) is JObject a)
                         _o["address-" + side] = ((string)a["street-socr"] + " " + (string)a["street-name"]).Trim() + ", " + (string)a["house"];
             }
-            if (_key == "pda-profile")
-            {
-                if (string.IsNullOrEmpty((string)_o["phone-number"])) _o["phone-number"] = Find("phone", "phone-id", (string)_o["phone-id"])?["number"];
-                if (string.IsNullOrEmpty((string)_o["create-date"])) _o["create-date"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            }
+            if (_key == "pda-profile" && string.IsNullOrEmpty((string)_o["phone-number"])) _o["phone-number"] = Find("phone", "phone-id", (string)_o["phone-id"])?["number"];
+            if ((_key == "pda-profile" || _key == "pda-profile-owner") && string.IsNullOrEmpty((string)_o["create-date"])) _o["create-date"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
         }
 
         /// <summary>The number laid into the mask of the first phone pattern whose expression it matches (each 0 a digit); else as it is.</summary>
@@ -966,8 +1035,21 @@ namespace TelteRioServer
                 if (_b["address-" + side] is JObject addr)
                     SetAddress(order, side, addr);
             Upsert("order", "order", order);
+            History(_s, order, 0, EnumDBAction.ORDER_TAKE);
             _a.Item("order", order);
             PushObject("order", order);
+        }
+
+        /// <summary>
+        /// Keeps an action applied to the order in its history (reference order-history, listed by pc-get-order-history): the
+        /// status before and after, the action by its EnumDBAction name and in words, the user and his staff name, now.
+        /// </summary>
+        private void History(SessionState _s, JObject _order, int _before, EnumDBAction _action)
+        {
+            string action = _action.ToString();
+            Upsert("order-history", "order-history", new JObject { ["order-history-id"] = (nextId++).ToString(), ["order-id"] = _order["order-id"], ["status-begin"] = _before,
+                ["status-end"] = Status(_order), ["action"] = action, ["action-name"] = action.Substring(0, 1) + action.Substring(1).ToLowerInvariant().Replace('_', ' '),
+                ["user-id"] = _s.User?["user-id"], ["staff-name"] = Name(Staff((string)_s.User?["user-id"])), ["date-time"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ["is-success"] = true });
         }
 
         /// <summary>
@@ -1048,7 +1130,7 @@ namespace TelteRioServer
             return max > 0 ? found.Take(max) : found;
         }
 
-        private void ChangeOrder(SessionState _s, JObject _b, int? _status, Answer _a)
+        private void ChangeOrder(SessionState _s, JObject _b, int? _status, EnumDBAction _action, Answer _a)
         {
             string id = (string)(_b["order-id"] ?? _b["id-order"]);  // pc-structured-change-order names it id-order
             var order = Find("order", "order-id", id);
@@ -1109,6 +1191,7 @@ namespace TelteRioServer
                     Copy(_b, order, f[0], f[1]);
                 Copy((JObject)_b["contractor-trip-details"] ?? new JObject(), order, "total-cost", "contractor-pay-sum-close");
             }
+            History(_s, order, before, _action);
             _a.Item("order", order);
             PushObject("order", order);
             // the driver is where he arrived (the pickup) or where he closed the order (the destination), his shift's last address that address (pushed with the shift below)

@@ -173,6 +173,24 @@ namespace Tests.Server
         }
 
         [Fact]
+        public void ATakenOrdersHistoryListsItsTakeAndSetDriverAndItsCallersCardListsIt()
+        {
+            // the top panel's History tab (jobs 4, 5) reads what pc-get-order-history answers (UCTopInfo.RefreshOrderHistory)
+            var order = Answer(new PCTakeOrder { CityId = "1", ServiceId = "1", OfficeCallId = "1", Phone = new PhoneNumber { Number = "74951112233" }, AddressFrom = new PhoneAddress { AddressId = "1" } })
+                .OfType<Order>().Single();
+            Assert.Equal(0, Commander.Instance.action(new _JSON_PCSetDriver { OrderId = order.Id, DriverId = "12" }, true));
+            Assert.Equal(0, Commander.Instance.action(new _JSON_PCGetOrderHistory { OrderId = order.Id }, true));
+            Assert.Equal(new[] { "ORDER_TAKE 0>1 Dispatcher Demo", "ORDER_SET_DRIVER 1>2 Dispatcher Demo" },
+                _List_OrderHistory.FindAll().Select(h => h.Action + " " + (int)h.StatusBegin + ">" + (int)h.StatusEnd + " " + h.StaffName));
+            // the client card (job 13) lists 74951112233's orders at the call office today and counts those done (demo order 1 closed)
+            Assert.Equal(0, Commander.Instance.action(new PCCloseOrder { OrderId = "1", PaySum = 350 }, true));
+            Assert.Equal(new[] { "1", order.Id }, Answer(new _JSON_PCGetPhoneOrder { PhoneId = "1", OfficeCallId = "1", BeginDate = DateTime.Today, EndDate = DateTime.Today.AddDays(1) })
+                .OfType<Order>().Select(o => o.Id));
+            var count = Answer(new _JSON_PCGetPhoneOrderCount { PhoneId = "1", OfficeCallId = "1" }).OfType<_ST_PhoneOrderCount>().Single();
+            Assert.Equal(new object[] { 1, 0, 350m }, new object[] { count.OrderCount, count.CancelOrderCount, count.AvgPaySum });
+        }
+
+        [Fact]
         public void ADriversPositionIsAnsweredAndMovesWhereHeArrives()
         {
             Assert.Equal(0, Commander.Instance.action(new _JSON_PCGetDriverLocation { DriverId = "12" }, true));
