@@ -10,32 +10,34 @@ using System.Security.Cryptography;
 using System.Text;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using cyvadex.core.Enums;
 
 namespace TelteRioServer
 {
     public partial class Dispatcher
     {
-        // Order state commands and the status (004's EnumOrderStatus) they give the order;
-        // null keeps the status and only takes the fields sent.
-        private static readonly Dictionary<string, int?> OrderCommands = new Dictionary<string, int?>
+        // Order state commands, the status (004's EnumOrderStatus) they give the order (null keeps the status and only
+        // takes the fields sent) and the action (004's EnumDBAction) the order's history names them by.
+        private static readonly Dictionary<string, (int? Status, EnumDBAction Action)> OrderCommands = new Dictionary<string, (int?, EnumDBAction)>
         {
-            { "pc-close-order", 100 },        // Close
-            { "pc-cancel-order", 99 },        // Cancel
-            { "pc-set-driver", 2 },           // SetDriver
-            { "pc-unset-driver", 1 },         // back to Accepted
-            { "pc-sell-order", 11 },          // Sold
-            { "pc-unsell-order", 1 },         // sold back: Accepted
-            { "pc-buy-order", 12 },           // AcceptedToBuy
-            { "pc-set-for-sale", 13 },        // AcceptedToSale
-            { "pc-reset-for-sale", 1 },
-            { "pc-driver-arrive", 3 },        // DriverArrive
-            { "pc-execute-order", 8 },        // Execute
-            { "pc-call-driver-arrive", null },
-            { "pc-set-order-idle-time", null },
-            { "pc-set-idle-time", null },     // the order lists' idle time (End)
-            { "pc-clear-change-order-flag", null },  // takes the flags left
-            { "pc-clear-cancel-description", null },
-            { "pc-structured-change-order", null },
+            { "pc-close-order", (100, EnumDBAction.ORDER_CLOSE) },        // Close
+            { "pc-cancel-order", (99, EnumDBAction.ORDER_CANCEL) },       // Cancel
+            { "pc-set-driver", (2, EnumDBAction.ORDER_SET_DRIVER) },      // SetDriver
+            { "pc-reset-driver", (2, EnumDBAction.ORDER_SET_DRIVER) },    // another driver's shift set
+            { "pc-unset-driver", (1, EnumDBAction.ORDER_UNSET_DRIVER) },  // back to Accepted
+            { "pc-sell-order", (11, EnumDBAction.ORDER_SELL) },           // Sold
+            { "pc-unsell-order", (1, EnumDBAction.ORDER_UNSELL) },        // sold back: Accepted
+            { "pc-buy-order", (12, EnumDBAction.ORDER_BUY) },             // AcceptedToBuy
+            { "pc-set-for-sale", (13, EnumDBAction.ORDER_SET_FOR_SALE) }, // AcceptedToSale
+            { "pc-reset-for-sale", (1, EnumDBAction.ORDER_RESET_FOR_SALE) },
+            { "pc-driver-arrive", (3, EnumDBAction.ORDER_DRIVER_ARRIVE) },  // DriverArrive
+            { "pc-execute-order", (8, EnumDBAction.ORDER_EXECUTE) },        // Execute
+            { "pc-call-driver-arrive", (null, EnumDBAction.ORDER_CALL_DRIVER_ARRIVE) },
+            { "pc-set-order-idle-time", (null, EnumDBAction.ORDER_SET_IDLE_TIME) },
+            { "pc-set-idle-time", (null, EnumDBAction.ORDER_SET_IDLE_TIME) },     // the order lists' idle time (End)
+            { "pc-clear-change-order-flag", (null, EnumDBAction.ORDER_CLEAR_CHANGE_FLAG) },  // takes the flags left
+            { "pc-clear-cancel-description", (null, EnumDBAction.ORDER_CLEAR_CANCEL_DESCRIPTION) },
+            { "pc-structured-change-order", (null, EnumDBAction.ORDER_CHANGE_ORDER) },
         };
 
         private readonly JObject data;
@@ -139,6 +141,35 @@ namespace TelteRioServer
         {
             return Items("pay").Select(p => (JObject)p.Value).Where(p => (string)p["account-id"] == _accountId && Dt(p["pay-dt"]) <= Dt(_date, DateTime.MaxValue))
                 .Sum(p => ((string)p["db-cr"] == "DB" ? -1 : 1) * ((decimal?)p["pay-sum"] ?? 0));
+        }
+
+        /// <summary>Stores a pay the user makes now (its sum the in- or out-sum, by its direction); a client account it is on has its balance moved.</summary>
+        private JObject AddPay(SessionState _s, JObject _pay)
+        {
+            decimal sum = (decimal?)_pay["pay-sum"] ?? 0;
+            bool debit = (string)_pay["db-cr"] == "DB";
+            _pay["pay-id"] = (nextId++).ToString();
+            _pay[debit ? "out-sum" : "in-sum"] = sum;
+            _pay["user-id"] = _s.User?["user-id"];
+            _pay["pay-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            Upsert("pay", "pay", _pay);
+            if (Find("client-accounts", "client-account-id", (string)_pay["account-id"]) is JObject account)
+                account["client-account-saldo"] = ((decimal?)account["client-account-saldo"] ?? 0) + (debit ? -sum : sum);
+            return _pay;
+        }
+
+        /// <summary>The phone's stored orders (by its id or number) taken in the period asked, at the call office asked (an order naming none: its office's) unless any.</summary>
+        private List<JObject> PhoneOrders(JObject _b, bool _anyOffice)
+        {
+            string number = (string)Find("phone", "phone-id", (string)_b["phone-id"])?["number"];
+            return Items("order").Select(p => (JObject)p.Value).Where(o => ((string)o["phone-id"] == (string)_b["phone-id"] || (number != null && (string)o["phone-number"] == number))
+                && (_anyOffice || Is(_b, "office-call-id", (string)o["office-call-id"] ?? (string)o["office-id"])) && Dt(o["order-dt"]) >= Dt(_b["begin-dt"]) && Dt(o["order-dt"]) < Dt(_b["end-dt"], DateTime.MaxValue)).ToList();
+        }
+
+        /// <summary>Whether two values are the same text, or the same date however written.</summary>
+        private static bool Same(JToken _a, JToken _b)
+        {
+            return string.Equals((string)_a, (string)_b, StringComparison.OrdinalIgnoreCase) || (Dt(_a) != DateTime.MinValue && Dt(_a) == Dt(_b));
         }
 
         /// <summary>The driver's shift not yet ended (the last begun).</summary>
@@ -313,12 +344,98 @@ namespace TelteRioServer
                     _a.Result = (string)begun["driver-shift-id"];
                     return;
                 case "pc-end-driver-shift":
-                    if (Find("driver-shift", "driver-shift-id", (string)_body["driver-shift-id"]) is JObject ended)
+                case "pc-end-all-driver-shift":
+                    // the shift named ends (or every open one)
+                    foreach (var ended in Items("driver-shift").Select(p => (JObject)p.Value).Where(d => d["end-dt"] == null && (_cmd == "pc-end-all-driver-shift" || (string)d["driver-shift-id"] == (string)_body["driver-shift-id"])))
                     {
                         ended["end-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                         ended["is-closed"] = 1;
                         PushObject("driver-shift", ended);
                     }
+                    return;
+                case "pc-set-driver-add-service":
+                    // the driver's additional services (each with the number he provides), as a driver set to an order is checked against them
+                    var addServices = new JObject { ["id-driver"] = _body["id-driver"], ["add-services"] = _body["add-services"] };
+                    Upsert("driver-add-service", "driver-add-service", addServices, "id-driver");
+                    PushObject("driver-add-service", addServices);
+                    return;
+                case "pc-unlock-contractor":
+                    // the contractor's lock (its date and reason, stored by pc-update-contractor) ends
+                    if (Find("contractor", "contractor-id", (string)_body["contractor-id"]) is JObject unlocked)
+                    {
+                        unlocked["lock-date"] = null;
+                        unlocked["lock-info"] = unlocked["lock-description"] = "";
+                        PushObject("contractor-merged", unlocked);
+                    }
+                    return;
+                case "pc-ban-quick-address":
+                case "pc-unban-quick-address":
+                    // the organization bans the quick address (each ban "<organization>:<quick address>", as the client lists them) or ends the ban, which is
+                    // also pushed deleted: 002's Commander finds no ban by an obj-del (it removes one by an empty id)
+                    var ban = new JObject { ["quick-address-ban-id"] = _body["organization-id"] + ":" + _body["quick-address-id"], ["organization-id"] = _body["organization-id"], ["quick-address-id"] = _body["quick-address-id"] };
+                    if (_cmd == "pc-ban-quick-address") Upsert("quick-address-ban", "quick-address-ban", ban, "quick-address-ban-id");
+                    else { Delete("quick-address-ban", "quick-address-ban", "quick-address-ban-id", (string)ban["quick-address-ban-id"]); ban["is-deleted"] = true; }
+                    PushObject("quick-address-ban", ban);
+                    return;
+                case "pc-get-order-start-time":
+                    // when the order started: its driver's arrival, else its execution, as its history keeps them
+                    _a.Result = (string)Items("order-history").Select(p => p.Value).FirstOrDefault(h => (string)h["order-id"] == (string)_body["order-id"] && new[] { 3, 8 }.Contains((int)h["status-end"]))?["date-time"] ?? "";
+                    return;
+                case "pc-get-pda-profile-owners":
+                    foreach (var o in Items("pda-profile-owner").Where(o => (string)o.Value["pda-profile-id"] == (string)_body["pda-profile-id"]))
+                        _a.Item(o.Name, (JObject)o.Value);
+                    return;
+                case "pc-get-phone-order":
+                case "pc-get-phone-order-count":
+                case "pc-get-phone-order-merged":
+                    // the phone's orders (the merged request's "order") and their count (its "order-count"): those done and cancelled at the call office and at
+                    // any, the average sum of those done there, the last one's date
+                    if ((_cmd == "pc-get-phone-order-merged" ? _body["order"] : _cmd == "pc-get-phone-order" ? _body : null) is JObject listed)
+                        foreach (var o in PhoneOrders(listed, false))
+                            _a.Item("order", o);
+                    if ((_cmd == "pc-get-phone-order-merged" ? _body["order-count"] : _cmd == "pc-get-phone-order-count" ? _body : null) is JObject counted)
+                    {
+                        List<JObject> here = PhoneOrders(counted, false), any = PhoneOrders(counted, true);
+                        _a.Item("phone-order-count", new JObject { ["phone-order-count-id"] = counted["phone-id"], ["order-count"] = here.Count(o => Status(o) == 100), ["cancel-order-count"] = here.Count(o => Status(o) == 99),
+                            ["all-order-count"] = any.Count(o => Status(o) == 100), ["all-cancel-order-count"] = any.Count(o => Status(o) == 99),
+                            ["avg-pay-sum"] = here.Where(o => Status(o) == 100).Select(o => (decimal?)o["pay-sum"] ?? 0).DefaultIfEmpty().Average(), ["last-order-date"] = here.LastOrDefault()?["order-dt"] });
+                    }
+                    return;
+                case "pc-find-staff":
+                    // the staff (and dismissed staff) one of whose identity sets (the names with the birth date, the pension insurance, the tax number, the passport)
+                    // is the one sent, with each field sent told equal (1) or not (0)
+                    var staffFields = new[] { "last-name", "first-name", "middle-name", "birth-date", "pension-insurance", "tax-num", "doc-ser=passport-ser", "doc-num=passport-num", "doc-date" }
+                        .Select(f => f.Split('=')).Where(f => !string.IsNullOrEmpty((string)_body[f[0]])).ToList();
+                    foreach (var st in Items("staff").Concat(Items("staff-fired")).Select(p => (JObject)p.Value))
+                    {
+                        var equal = staffFields.ToDictionary(f => f[0], f => Same(_body[f[0]], st[f.Last()]));
+                        if (!new[] { "last-name first-name birth-date", "pension-insurance", "tax-num", "doc-ser doc-num" }.Any(set => set.Split(' ').All(f => equal.TryGetValue(f, out bool e) && e)))
+                            continue;
+                        var found = new JObject { ["staff-id"] = st["staff-id"], ["organization-id"] = st["organization-id"], ["accept-dt"] = st["accept-date"], ["dismiss-dt"] = st["dismiss-date"],
+                            ["staff-dismiss-type-id"] = st["dismiss-type"], ["dismiss-info"] = st["dismiss-info"], ["exist-photo"] = st["exist-photo"] };
+                        foreach (var e in equal)
+                            found[e.Key + "-equal"] = e.Value ? 1 : 0;
+                        _a.Item("find-staff", found);
+                    }
+                    return;
+                case "pc-find-car-main":
+                    // the cars of the brand whose plate, VIN, engine, chassis or body number is the one sent, with each field sent told equal (1) or not (0)
+                    var carFields = new[] { "regnum", "car-model-id=car-model", "engine-number", "chassis-number", "body-number", "year", "vin" }.Select(f => f.Split('='))
+                        .Where(f => !string.IsNullOrEmpty((string)_body[f[0]])).ToList();
+                    foreach (var car in Items("car").Select(p => (JObject)p.Value).Where(c => (string)c["car-brand-id"] == (string)_body["car-brand-id"]).ToList())
+                    {
+                        var equal = carFields.ToDictionary(f => f.Last(), f => Same(_body[f[0]], car[f[0]]));
+                        if (!new[] { "regnum", "vin", "engine-number", "chassis-number", "body-number" }.Any(f => equal.TryGetValue(f, out bool e) && e))
+                            continue;
+                        var found = new JObject { ["find-car-id"] = car["car-id"], ["car-id"] = car["car-id"], ["organization-id"] = car["organization-id"], ["regnum"] = car["regnum"], ["year"] = car["year"],
+                            ["car-color-id"] = car["car-color-id"], ["car-model-id"] = car["car-model-id"] };
+                        foreach (var e in equal)
+                            found[e.Key + "-equal"] = e.Value ? 1 : 0;
+                        _a.Item("find-car", found);
+                    }
+                    return;
+                case "pc-get-staff-name":
+                    _a.Result = Name(Staff((string)_s.User?["user-id"])) ?? ""; // the logged-in user's (the main window's title)
                     return;
                 case "pc-lock-driver":
                     // a lock is kept with its type, reason, dates and who set it; the driver is Locked while one is in force
@@ -502,7 +619,8 @@ namespace TelteRioServer
                 case "pc-get-pay-total-2.0":
                     // the account's pays of the period (of the direction and pay type asked), or their totals by pay type
                     var pays = Items("pay").Select(p => (JObject)p.Value).Where(p => (string)p["account-id"] == (string)_body["account-id"] && Is(_body, "db-cr", (string)p["db-cr"])
-                        && Is(_body, "pay-type-id", (string)p["pay-type-id"]) && Dt(p["pay-dt"]) >= Dt(_body["begin-date"]) && Dt(p["pay-dt"]) < Dt(_body["end-date"], DateTime.MaxValue)).ToList();
+                        && Is(_body, "pay-type-id", (string)p["pay-type-id"]) && Dt(p["pay-dt"]) >= Dt(_body["begin-date"]) && Dt(p["pay-dt"]) < Dt(_body["end-date"], DateTime.MaxValue)
+                        && ((bool?)_body["with-storno"] != false || p["pay-storno-id"] == null)).ToList(); // reversed pays and their reversals only if asked
                     if (!_cmd.Contains("total"))
                         foreach (var p in pays)
                             _a.Item("pay", p);
@@ -521,11 +639,37 @@ namespace TelteRioServer
                         _a.Fail("no client account for the order");
                         return;
                     }
-                    decimal bonus = (decimal?)_body["client-transfer-sum"] ?? 0;
-                    Upsert("pay", "pay", new JObject { ["pay-id"] = (nextId++).ToString(), ["account-id"] = bonusAccount["client-account-id"], ["organization-id"] = bonusOrder["org-id"],
-                        ["pay-type-id"] = PayType(bonusOrder), ["db-cr"] = "CR", ["pay-sum"] = bonus, ["in-sum"] = bonus, ["user-id"] = _s.User?["user-id"], ["order-id"] = bonusOrder["order-id"],
-                        ["pay-text"] = "Bonus for order " + bonusOrder["order-id"], ["pay-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") });
-                    bonusAccount["client-account-saldo"] = ((decimal?)bonusAccount["client-account-saldo"] ?? 0) + bonus;
+                    AddPay(_s, new JObject { ["account-id"] = bonusAccount["client-account-id"], ["organization-id"] = bonusOrder["org-id"], ["pay-type-id"] = PayType(bonusOrder), ["db-cr"] = "CR",
+                        ["pay-sum"] = (decimal?)_body["client-transfer-sum"] ?? 0, ["order-id"] = bonusOrder["order-id"], ["pay-text"] = "Bonus for order " + bonusOrder["order-id"] });
+                    return;
+                case "pc-client-stimul":
+                case "pc-client-stimul-2.0":
+                    // a bonus or write-off on the client account (2.0 names it; else the phone's account at the call office), credited or debited by its pay type
+                    var stimulAccount = Find("client-accounts", "client-account-id", (string)_body["client-account-id"]) ?? Items("client-accounts").Select(p => (JObject)p.Value)
+                        .FirstOrDefault(c => (string)c["phone-id"] == (string)_body["phone-id"] && (string)c["client-office-id"] == (string)_body["client-office-id"]);
+                    if (stimulAccount == null)
+                    {
+                        _a.Fail("no client account");
+                        return;
+                    }
+                    string stimulType = (string)_body["pay-type-id"];
+                    AddPay(_s, new JObject { ["account-id"] = stimulAccount["client-account-id"], ["organization-id"] = Find("office", "office-id", (string)stimulAccount["client-office-id"])?["organization-id"],
+                        ["pay-type-id"] = stimulType, ["db-cr"] = (string)Find("pay-type", "pay-type-id", stimulType)?["db-cr"] == "DB" ? "DB" : "CR", ["pay-sum"] = _body["sum"], ["pay-text"] = _body["text"] });
+                    return;
+                case "pc-pay-storno":
+                    // a pay is reversed by one of its sum the other way: each names the other (pay-storno-id), the reversed one of storno type 1, the reversing one of type 2
+                    if (Find("pay", "pay-id", (string)_body["pay-id"]) is JObject reversed && reversed["pay-storno-id"] == null)
+                    {
+                        var storno = AddPay(_s, new JObject { ["account-id"] = reversed["account-id"], ["organization-id"] = reversed["organization-id"], ["pay-type-id"] = reversed["pay-type-id"],
+                            ["db-cr"] = (string)reversed["db-cr"] == "DB" ? "CR" : "DB", ["pay-sum"] = reversed["pay-sum"], ["order-id"] = reversed["order-id"], ["contractor-name"] = reversed["contractor-name"],
+                            ["pay-text"] = _body["pay-text"], ["pay-storno-id"] = reversed["pay-id"], ["storno-type-id"] = "2" });
+                        reversed["pay-storno-id"] = storno["pay-id"];
+                        reversed["storno-type-id"] = "1";
+                    }
+                    return;
+                case "pc-get-pay-by-id":
+                    if (Find("pay", "pay-id", (string)_body["pay-id"]) is JObject byId)
+                        _a.Item("pay", byId);
                     return;
                 case "pc-calculate-trip-cost":
                     _a.Item("trip-cost-calculation-result", TripCost(_body));
@@ -654,7 +798,7 @@ namespace TelteRioServer
                     _a.Item(o.Name, (JObject)o.Value);
                 return;
             }
-            if (OrderCommands.TryGetValue(_cmd, out int? status))
+            if (OrderCommands.TryGetValue(_cmd, out var command))
             {
                 // an order taken back from sale is no longer its organization's order for sale
                 if (_cmd == "pc-reset-for-sale" && Find("order", "order-id", (string)_body["order-id"]) is JObject reset)
@@ -664,7 +808,8 @@ namespace TelteRioServer
                 }
                 if (_cmd == "pc-clear-cancel-description" && Find("order", "order-id", (string)_body["order-id"]) is JObject cleared)
                     cleared.Remove("cancel-desc");
-                ChangeOrder(_s, _body, status, _a);
+                if (_cmd == "pc-reset-driver") _body["driver-id"] = ShiftDriver((string)_body["driver-shift-id"])?["staff-id"]; // the driver of the shift named
+                ChangeOrder(_s, _body, command.Status, command.Action, _a);
                 return;
             }
             // a new password (pc-update-staff, FormChangePassword): its hash and salt replace the user's password
@@ -752,7 +897,7 @@ namespace TelteRioServer
 
         /// <summary>
         /// Fills what the server gives an object it stores: an organization phone's friendly number (the number
-        /// laid into the phone pattern it matches), a PDA profile's phone number (from its phone) and create date,
+        /// laid into the phone pattern it matches), a PDA profile's phone number (from its phone) and create date (and an owner's),
         /// a contractor address's phone number and address texts, a car's friendly plate number (its plate).
         /// </summary>
         private void Fill(string _key, JObject _o)
@@ -767,11 +912,8 @@ namespace TelteRioServer
                     if (string.IsNullOrEmpty((string)_o["address-" + side]) && Find("find-address", "addr-id", (string)_o["address-" + side + "-id"]) is JObject a)
                         _o["address-" + side] = ((string)a["street-socr"] + " " + (string)a["street-name"]).Trim() + ", " + (string)a["house"];
             }
-            if (_key == "pda-profile")
-            {
-                if (string.IsNullOrEmpty((string)_o["phone-number"])) _o["phone-number"] = Find("phone", "phone-id", (string)_o["phone-id"])?["number"];
-                if (string.IsNullOrEmpty((string)_o["create-date"])) _o["create-date"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            }
+            if (_key == "pda-profile" && string.IsNullOrEmpty((string)_o["phone-number"])) _o["phone-number"] = Find("phone", "phone-id", (string)_o["phone-id"])?["number"];
+            if ((_key == "pda-profile" || _key == "pda-profile-owner") && string.IsNullOrEmpty((string)_o["create-date"])) _o["create-date"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
         }
 
         /// <summary>The number laid into the mask of the first phone pattern whose expression it matches (each 0 a digit); else as it is.</summary>
@@ -893,8 +1035,21 @@ namespace TelteRioServer
                 if (_b["address-" + side] is JObject addr)
                     SetAddress(order, side, addr);
             Upsert("order", "order", order);
+            History(_s, order, 0, EnumDBAction.ORDER_TAKE);
             _a.Item("order", order);
             PushObject("order", order);
+        }
+
+        /// <summary>
+        /// Keeps an action applied to the order in its history (reference order-history, listed by pc-get-order-history): the
+        /// status before and after, the action by its EnumDBAction name and in words, the user and his staff name, now.
+        /// </summary>
+        private void History(SessionState _s, JObject _order, int _before, EnumDBAction _action)
+        {
+            string action = _action.ToString();
+            Upsert("order-history", "order-history", new JObject { ["order-history-id"] = (nextId++).ToString(), ["order-id"] = _order["order-id"], ["status-begin"] = _before,
+                ["status-end"] = Status(_order), ["action"] = action, ["action-name"] = action.Substring(0, 1) + action.Substring(1).ToLowerInvariant().Replace('_', ' '),
+                ["user-id"] = _s.User?["user-id"], ["staff-name"] = Name(Staff((string)_s.User?["user-id"])), ["date-time"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ["is-success"] = true });
         }
 
         /// <summary>
@@ -975,7 +1130,7 @@ namespace TelteRioServer
             return max > 0 ? found.Take(max) : found;
         }
 
-        private void ChangeOrder(SessionState _s, JObject _b, int? _status, Answer _a)
+        private void ChangeOrder(SessionState _s, JObject _b, int? _status, EnumDBAction _action, Answer _a)
         {
             string id = (string)(_b["order-id"] ?? _b["id-order"]);  // pc-structured-change-order names it id-order
             var order = Find("order", "order-id", id);
@@ -1009,8 +1164,8 @@ namespace TelteRioServer
             if (_status == 12) order["org-buyer-id"] = Find("office", "office-id", _s.OfficeId)?["organization-id"];
             // set for sale by the session's organization, now
             if (_status == 13) { order["org-seller-id"] = Find("office", "office-id", _s.OfficeId)?["organization-id"]; order["time-sell"] = order["last-change-status-dt"]; }
-            // a driver unset from the order (the reports of bought orders and offers list it)
-            if (_status == 1 && _b["unset-driver-type-id"] != null && order["driver-shift-id"] != null)
+            // a driver unset from the order, or replaced (the reports of bought orders and offers list it)
+            if (_b["unset-driver-type-id"] != null && order["driver-shift-id"] != null)
             {
                 order["unset-driver-dt"] = order["last-change-status-dt"];
                 order["unset-driver-shift-id"] = order["driver-shift-id"];
@@ -1036,6 +1191,7 @@ namespace TelteRioServer
                     Copy(_b, order, f[0], f[1]);
                 Copy((JObject)_b["contractor-trip-details"] ?? new JObject(), order, "total-cost", "contractor-pay-sum-close");
             }
+            History(_s, order, before, _action);
             _a.Item("order", order);
             PushObject("order", order);
             // the driver is where he arrived (the pickup) or where he closed the order (the destination), his shift's last address that address (pushed with the shift below)
@@ -1049,13 +1205,14 @@ namespace TelteRioServer
                 PushObject("driver-location", location);
                 if (Find("driver-shift", "driver-shift-id", (string)location["driver-shift-id"]) is JObject at) at["last-address"] = Address(order, side);
             }
-            // the driver's shift keeps its last order and that order's status (as "Show driver" finds it)
-            if (_status.HasValue && Find("driver-shift", "driver-shift-id", (string)order["driver-shift-id"] ?? shiftId) is JObject last)
-            {
-                last["last-order-id"] = order["order-id"];
-                last["order-status-id"] = order["order-status-id"];
-                PushObject("driver-shift", last);
-            }
+            // the driver's shift keeps its last order and that order's status (as "Show driver" finds it); a shift the order left (unset or replaced) Accepted
+            foreach (var s in new[] { (string)order["driver-shift-id"], shiftId }.Distinct())
+                if (_status.HasValue && Find("driver-shift", "driver-shift-id", s) is JObject last)
+                {
+                    last["last-order-id"] = order["order-id"];
+                    last["order-status-id"] = s == (string)order["driver-shift-id"] ? order["order-status-id"] : 1;
+                    PushObject("driver-shift", last);
+                }
             // where the driver was set and where he then went are the order's track, each point with the status the order had on the way
             if (location != null && (_status == 2 || side != null))
                 Upsert("driver-track", "pc-point-of-track", new JObject { ["pc-point-of-track-id"] = (nextId++).ToString(), ["order-id"] = order["order-id"], ["rowdate"] = order["last-change-status-dt"],
