@@ -136,6 +136,26 @@ namespace Tests.Orders
             Assert.Contains("Main", Field<BralaFen>(Field<UCOrderTake>(main, "ucOrderTake"), "EST_CB_Street").Text);
         }
 
+        // Job 4: Home on an order and F9 with nothing changed goes back to the lists, the order unlocked, and sends
+        // nothing (the pickup's blank note reads as the panel writes it): the order keeps its change number.
+        [Fact]
+        public void AnEditWithNothingChangedGoesBackToTheLists()
+        {
+            ListService.Refresh(); // as the program's start reads it, after the references
+            var grid = Field<CYVADEX_DataGridView>(Accepted, "dGV_Orders");
+            grid.Focus();
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(x => ((Order)((EST_ObjectTag)x.Tag).Tag1).Id == "1").Cells[0];
+            var order = _List_Orders.Find("1"); // its pickup has no note
+            long scn = order.SCN;
+            Settled(() => main.ucOrder_KeyUp(Accepted, new KeyEventArgs(Keys.Home)));
+            Assert.Equal(_ET_MainFormMode.EditOrder, main.Mode);
+            Settled(() => typeof(FMain).GetMethod("FMain_KeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, new KeyEventArgs(Keys.F9) }));
+            Assert.Equal(_ET_MainFormMode.ViewOrders, main.Mode);
+            Assert.Null(Field<UCOrderTake>(main, "ucOrderTake").Lock);
+            Assert.Equal(0, Commander.Instance.action(new PCGetSalt { Login = _T_ORACLE_CON.sLogin }, true)); // a push is read before the next answer
+            Assert.Equal(scn, _List_Orders.Find(order.Id).SCN);
+        }
+
         // Job 3: a new order of an organization on tariff 2.0 chooses its service level's additional services.
         [Fact]
         public void ANewOrderOnTariffTwoZeroChoosesAdditionalServices()

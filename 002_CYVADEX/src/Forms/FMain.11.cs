@@ -73,7 +73,7 @@ namespace CYVADEX.Forms
                         flag = _List_Orders.action_Take(order);
                 }
 
-                if (flag.IsEmpty)
+                if (flag == null || flag.IsEmpty) // an edit that changed nothing sends nothing (null)
                 {
                     SetMode(_ET_MainFormMode.ViewOrders, DialogResult.OK);
                 }

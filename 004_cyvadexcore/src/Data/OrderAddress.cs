@@ -87,7 +87,7 @@ namespace cyvadex.core.Data
         public string DoorPhone { get; set; } = "";
 
         [JsonProperty("addr-info")]
-        public string Info { get; set; } = "";
+        public string Info { get; set; }
 
         [JsonProperty("building-type-id")]
         public EnumBuildingType? BuildingType { get; set; }
