@@ -87,6 +87,18 @@ namespace Tests.Orders
             Assert.Equal("10", _List_Orders.Find(order.Id).AddressFrom.House);
         }
 
+        // Job 3: a pickup street typed that matches none (drawn red, kept as Other) is not ready, as no address is:
+        // F9 sends nothing (the take cannot send it) and puts the focus on the street.
+        [Fact]
+        public void APickupStreetThatMatchesNoneIsNotReady()
+        {
+            var order = new Order { CityId = "1", OfficeCallId = "1" };
+            order.Phone.Number = "4957770044";
+            order.AddressFrom.Street = "x";
+            order.AddressFrom.AddressType = EnumAddressType.Other;
+            Assert.True(_List_Orders.IsReadyToTake(order).IsSetFlag(ChangeOrderFlag.ALERT_FLAG_STREET_FROM));
+        }
+
         [Fact]
         public void TheUnsetDriverFormsReasonsAreLoaded()
         {

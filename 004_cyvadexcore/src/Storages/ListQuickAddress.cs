@@ -31,7 +31,7 @@ namespace cyvadex.core.Storages
 
         /// <summary>
         /// True when the address can go into an order: a base address, a street with a house, a
-        /// quick address, or a typed street. An empty destination is allowed.
+        /// quick address, or a typed street (Unknown). An empty destination is allowed.
         /// </summary>
         public static bool check_IsReadyToCreate(OrderAddress _stAddress, EnumPhoneAddressType _etType)
         {
@@ -45,8 +45,10 @@ namespace cyvadex.core.Storages
                 case EnumAddressType.Quick:
                 case EnumAddressType.QuickAlias:
                     return !string.IsNullOrEmpty(_stAddress.QuickId);
-                default:
+                case EnumAddressType.Unknown:
                     return _stAddress.Street2.Length > 0 || _etType == EnumPhoneAddressType.To;
+                default:
+                    return _etType == EnumPhoneAddressType.To; // the take sends no other pickup (a typed street that matches none is Other)
             }
         }
 
