@@ -9,6 +9,7 @@ using cyvadex.core.Storages;
 using CYVADEX.App;
 using CYVADEX.Core;
 using CYVADEX.Forms;
+using CYVADEX.UserControls;
 using Xunit;
 
 namespace Tests.Screens
@@ -68,6 +69,46 @@ namespace Tests.Screens
             }
             finally
             {
+                Commander.Instance.close();
+                server.Stop();
+            }
+        }
+
+        // Contractors, offices, call offices, quick addresses, organizations, car models, period payments (job 11): a
+        // name emptied in the panel, then discarded (Cancel, No), is the stored one again: the directory's rollback
+        // refreshes the copy its row and panel show (UC_ObjectList._Rollback), as it does a staff member's and a car's.
+        [Fact]
+        public void AnEditDiscardedIsTheStoredOneAgain()
+        {
+            var server = ReportTests.LogIn();
+            foreach (var reference in new[] { JsonReferenceType.Contractor, JsonReferenceType.CarModel })
+                Assert.Equal(0, Commander.Instance.action(new PCGetReference(reference), true));
+            ListQuickAddress.Refresh();
+            new PCGetPeriodPayment().Send();
+            var form = new Form();
+            try
+            {
+                var list = new UC_ObjectList(EnumDBObjectType.Contractor, ListContractor.Get(), null, "1"); // Demo Taxi's contractors
+                form.Controls.Add(list);
+                form.Show();
+                list._Init();
+                var grid = (DataGridView)typeof(UC_ObjectList).GetField("my_dGV_ObjectList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list);
+                grid.CurrentCell = grid.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible); // the row clicked
+                var shown = (Contractor)list._prpCurrentObject;
+                shown.Name = ""; // the panel's name box emptied
+                list._Rollback(); // Cancel, No
+                Assert.Equal("Demo Corp", shown.Name);
+                foreach (EST_BASE stored in new EST_BASE[] { ListOffice.Get().Find("2"), ListQuickAddress.Get().First(), ListOrganization.Get().Find("1"), ListCarModel.Get().First(), ListPeriodPayment.Get().First() })
+                {
+                    var copy = (EST_BASE)stored.CopyOf(); // as a row holds it
+                    copy.GetType().GetProperty("Name").SetValue(copy, "");
+                    copy.Refresh();
+                    Assert.Equal(stored.GetType().GetProperty("Name").GetValue(stored), copy.GetType().GetProperty("Name").GetValue(copy));
+                }
+            }
+            finally
+            {
+                form.Dispose();
                 Commander.Instance.close();
                 server.Stop();
             }

@@ -49,6 +49,8 @@ namespace cyvadex.core.Data
         public CarModel() { }
         public CarModel(string json) : base(json) { }
 
+        public override void Refresh() => RefreshFrom(ListCarModel.Get().Find(Id)); // an edit rolled back
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (CarModel)_obj;

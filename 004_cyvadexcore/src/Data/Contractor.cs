@@ -223,6 +223,8 @@ namespace cyvadex.core.Data
             return d;
         }
 
+        public override void Refresh() => RefreshFrom(ListContractor.Get().Find(Id)); // an edit rolled back
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (Contractor)_obj;

@@ -97,6 +97,14 @@ namespace cyvadex.core.Data
         public virtual void Refresh() { }
 
         /// <summary>
+        /// Takes the stored object's values again (the Refresh of an edit rolled back); an object not stored keeps its own.
+        /// </summary>
+        protected void RefreshFrom(EST_BASE _stStored)
+        {
+            if (_stStored != null && !ReferenceEquals(_stStored, this)) CopyOf(_stStored);
+        }
+
+        /// <summary>
         /// Получить HASH для удобного сравнения объектов
         /// </summary>
         public override int GetHashCode()

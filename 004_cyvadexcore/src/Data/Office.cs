@@ -296,6 +296,8 @@ namespace cyvadex.core.Data
             return (_o2 == null ? 0 : _o2.CallPriority ?? 0).CompareTo(_o1 == null ? 0 : _o1.CallPriority ?? 0);
         }
 
+        public override void Refresh() => RefreshFrom(ListOffice.Get().Find(Id)); // an edit rolled back
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (Office)_obj;

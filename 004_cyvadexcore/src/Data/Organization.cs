@@ -243,6 +243,8 @@ namespace cyvadex.core.Data
             return ToString(false);
         }
 
+        public override void Refresh() => RefreshFrom(ListOrganization.Get().Find(Id)); // an edit rolled back
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (Organization)_obj;

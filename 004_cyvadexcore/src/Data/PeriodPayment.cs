@@ -78,6 +78,8 @@ namespace cyvadex.core.Data
         public PeriodPayment() { }
         public PeriodPayment(string json) : base(json) { }
 
+        public override void Refresh() => RefreshFrom(ListPeriodPayment.Get().Find(Id)); // an edit rolled back
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (PeriodPayment)_obj;

@@ -55,6 +55,8 @@ namespace cyvadex.core.Data
             return ListQuickAddressBan.FindAll().Cast<QuickAddressBan>().Any(b => b.QuickAddressId == Id && b.OrganizationId == _sOrganizationId);
         }
 
+        public override void Refresh() => RefreshFrom(ListQuickAddress.Get().Find(Id)); // an edit rolled back
+
         public override void CopyOf(BaseObject _obj)
         {
             var st = (QuickAddress)_obj;
