@@ -217,7 +217,10 @@ namespace CYVADEX.Forms
 
         private void tS_Bottom_SizeChanged(object sender, EventArgs e)
         {
-            tSTB_LastAction.Width = Math.Max(0, tS_Bottom.DisplayRectangle.Width - tS_Bottom.Padding.Horizontal - 2);
+            int width = Math.Max(0, tS_Bottom.DisplayRectangle.Width - tS_Bottom.Padding.Horizontal - 2);
+            // mono lays the box out at its text box's preferred width, which only the text box's minimum raises
+            tSTB_LastAction.TextBox.MinimumSize = new Size(width, 0);
+            tSTB_LastAction.Width = width;
         }
 
         #endregion
