@@ -43,7 +43,7 @@ namespace CYVADEX.UserControls
                         // The placeholder row is never patched in place; the list is rebuilt.
                         if (row.Cells[App._T_Options.PR_CN_STAFF_STRING].Value as string == "Новый сотрудник")
                         {
-                            this._Refresh(ET_ActionType.Update, this._prpCurrentObject, true);
+                            this._Refresh(ET_ActionType.Refresh, this._prpCurrentObject, true);
                             return;
                         }
                         else
@@ -376,7 +376,7 @@ namespace CYVADEX.UserControls
                         // The placeholder row is never patched in place; the list is rebuilt.
                         if (row.Cells[App._T_Options.PR_CN_CAR_STRING].Value as string == "Новый автомобиль")
                         {
-                            this._Refresh(ET_ActionType.Update, this._prpCurrentObject, true);
+                            this._Refresh(ET_ActionType.Refresh, this._prpCurrentObject, true);
                             return;
                         }
                         else
@@ -466,13 +466,13 @@ namespace CYVADEX.UserControls
                 // patched; the whole list is rebuilt.
                 if (bObjectFound == false)
                 {
-                    this._Refresh(ET_ActionType.Update, this._prpCurrentObject, true);
+                    this._Refresh(ET_ActionType.Refresh, this._prpCurrentObject, true);
                 }
             }
             catch (Exception ex)
             {
                 Global.Logger.MessageError("<ucObjectList::RefreshRow> " + ex.GetType() + " " + ex.Message + "\n" + ex.StackTrace);
-                this._Refresh(ET_ActionType.Update, this._prpCurrentObject, true);
+                this._Refresh(ET_ActionType.Refresh, this._prpCurrentObject, true);
             }
         }
 
