@@ -345,11 +345,12 @@ namespace TelteRioServer
                     return;
                 case "pc-end-driver-shift":
                 case "pc-end-all-driver-shift":
-                    // the shift named ends (or every open one)
+                    // the shift named ends (or every open one), answered too: the client's open F10 dock rebuilds as soon as the command returns
                     foreach (var ended in Items("driver-shift").Select(p => (JObject)p.Value).Where(d => d["end-dt"] == null && (_cmd == "pc-end-all-driver-shift" || (string)d["driver-shift-id"] == (string)_body["driver-shift-id"])))
                     {
                         ended["end-dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                         ended["is-closed"] = 1;
+                        _a.Item("driver-shift", ended);
                         PushObject("driver-shift", ended);
                     }
                     return;
