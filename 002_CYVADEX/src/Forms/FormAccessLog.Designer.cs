@@ -329,7 +329,7 @@ namespace CYVADEX.Forms
             this.btn_Refresh.Name = "btn_Refresh";
             this.btn_Refresh.Size = new System.Drawing.Size(76, 23);
             this.btn_Refresh.TabIndex = 13;
-            this.btn_Refresh.Text = "RefreshList";
+            this.btn_Refresh.Text = "Refresh";
             this.btn_Refresh.Click += new System.EventHandler(this.btn_Refresh_Click);
             // 
             // dataGridViewX_AccessLog
