@@ -154,6 +154,32 @@ namespace Tests.Screens
             }
         }
 
+        // Reports (job 14): Order count's organization, call office and office rows stand under
+        // their groups' captions, in each group's display area.
+        [Fact]
+        public void OrderCountRowsStandUnderTheirGroupsCaptions()
+        {
+            var server = LogIn();
+            try
+            {
+                var uc = new UC_Analizer(_ET_AnalizerMode.None);
+                new Form { Controls = { uc } }.Show();
+                var tabs = (TabControl)uc.Controls.Find("tabControl1", true).Single();
+                tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(p => Equals(p.Tag, _ET_AnalizerMode.OrderCount));
+
+                var rows = new[] { "groupPanel_Organization", "groupPanel_OfficeCall", "groupPanel_Office" }
+                    .SelectMany(g => uc.Controls.Find(g, true).Single().Controls.Cast<Control>()).ToList();
+                Assert.Contains(rows, c => c.Text == "Demo Taxi");
+                Assert.Contains(rows, c => c.Text == "North office");
+                Assert.All(rows, c => Assert.True(c.Top >= c.Parent.DisplayRectangle.Top, c.Text + " covers its group's caption"));
+            }
+            finally
+            {
+                Commander.Instance.close();
+                server.Stop();
+            }
+        }
+
         // Reports (job 14): Count Active Driver lists per office the drivers who had orders in the
         // period, from the driver order count it asks for: the demo driver's order of today.
         [Fact]

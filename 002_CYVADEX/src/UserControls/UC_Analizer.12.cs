@@ -126,9 +126,10 @@ namespace CYVADEX.UserControls
                     EST_CheckBox control = new EST_CheckBox();
                     control.AutoSize = true;
                     control.BackColor = Color.Transparent;
-                    // index_X stays 0, so all checkboxes form one column 23 pixels apart. The
-                    // third one lands at y = 3 + 23*2 = 49.
-                    control.Location = new Point(3 + wDelta * index_X, 3 + height_control * currentLine);
+                    // index_X stays 0, so all checkboxes form one column 23 pixels apart, from
+                    // the top of the panel's display area (under its caption). The third one
+                    // lands 3 + 23*2 = 49 below it.
+                    control.Location = new Point(3 + wDelta * index_X, groupPanel_Service.DisplayRectangle.Y + 3 + height_control * currentLine);
                     control.Name = "esT_CheckBox_Service_" + service.Id;
                     // TabIndex starts at 1 and follows the order in which the checkboxes are
                     // added.
@@ -139,12 +140,12 @@ namespace CYVADEX.UserControls
                     groupPanel_Service.Controls.Add(control);
                 }
             }
-            // Panel height is 19 plus 23 per checkbox, with a minimum of 157. Six items give
-            // exactly 157. Seven give 19 + 161 = 180. The service panel has no upper cap or
+            // Panel height is the display area's top plus 19 plus 23 per checkbox, with a
+            // minimum of 157. The service panel has no upper cap or
             // scrolling, unlike the office panels.
-            if (19 + height_control * index > 157)
+            if (groupPanel_Service.DisplayRectangle.Y + 19 + height_control * index > 157)
             {
-                groupPanel_Service.Size = new Size(groupPanel_Service.Size.Width, 19 + height_control * index);
+                groupPanel_Service.Size = new Size(groupPanel_Service.Size.Width, groupPanel_Service.DisplayRectangle.Y + 19 + height_control * index);
             }
             else
             {
@@ -189,7 +190,7 @@ namespace CYVADEX.UserControls
                     EST_CheckBox control = new EST_CheckBox();
                     control.AutoSize = true;
                     control.BackColor = Color.Transparent;
-                    control.Location = new Point(3 + wDelta * index_X, 3 + height_control * currentLine);
+                    control.Location = new Point(3 + wDelta * index_X, groupPanel_OfficeCall.DisplayRectangle.Y + 3 + height_control * currentLine);
                     control.Name = "esT_CheckBox_OfficeCall_" + office.Id;
                     control.TabIndex = index;
                     control.Text = office.Name;
@@ -198,9 +199,9 @@ namespace CYVADEX.UserControls
                     groupPanel_OfficeCall.Controls.Add(control);
                 }
             }
-            if (19 + height_control * index > 157)
+            if (groupPanel_OfficeCall.DisplayRectangle.Y + 19 + height_control * index > 157)
             {
-                groupPanel_OfficeCall.Size = new Size(groupPanel_OfficeCall.Size.Width, 19 + height_control * index);
+                groupPanel_OfficeCall.Size = new Size(groupPanel_OfficeCall.Size.Width, groupPanel_OfficeCall.DisplayRectangle.Y + 19 + height_control * index);
             }
             else
             {
@@ -258,7 +259,7 @@ namespace CYVADEX.UserControls
                     EST_CheckBox control = new EST_CheckBox();
                     control.AutoSize = true;
                     control.BackColor = Color.Transparent;
-                    control.Location = new Point(3 + wDelta * index_X, 3 + height_control * currentLine);
+                    control.Location = new Point(3 + wDelta * index_X, groupPanel_Office.DisplayRectangle.Y + 3 + height_control * currentLine);
                     control.Name = "esT_CheckBox_Office_" + office.Id;
                     control.TabIndex = index;
                     control.Text = office.Name;
@@ -269,9 +270,9 @@ namespace CYVADEX.UserControls
             }
 
             groupPanel_Office.Enabled = true;
-            if (19 + height_control * index > 157)
+            if (groupPanel_Office.DisplayRectangle.Y + 19 + height_control * index > 157)
             {
-                groupPanel_Office.Size = new Size(groupPanel_Office.Size.Width, 19 + height_control * index);
+                groupPanel_Office.Size = new Size(groupPanel_Office.Size.Width, groupPanel_Office.DisplayRectangle.Y + 19 + height_control * index);
             }
             else
             {

@@ -545,6 +545,8 @@ namespace CYVADEX.UserControls
             int row_number = 0;
             int groupPanel_Organization_offset_X = 160;
             int groupPanel_Organization_offset_Y = 23;
+            // The rows start at the top of the panel's display area, under its caption.
+            int groupPanel_Organization_top = groupPanel_Organization.DisplayRectangle.Y;
             OrderCountOrganization = null;
             foreach (Organization item in listOrganization)
             {
@@ -558,9 +560,9 @@ namespace CYVADEX.UserControls
                     checkBoxX_Organization.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
                     checkBoxX_Organization.AutoSize = true;
                     checkBoxX_Organization.BackColor = Color.Transparent;
-                    // Each row is 23 pixels lower. The third organization (row 2) sits at y = 3 +
-                    // 46 = 49.
-                    checkBoxX_Organization.Location = new System.Drawing.Point(3 + groupPanel_Organization_offset_X * row_count, 3 + groupPanel_Organization_offset_Y * row);
+                    // Each row is 23 pixels lower. The third organization (row 2) sits 3 + 46 = 49
+                    // below the top of the display area.
+                    checkBoxX_Organization.Location = new System.Drawing.Point(3 + groupPanel_Organization_offset_X * row_count, groupPanel_Organization_top + 3 + groupPanel_Organization_offset_Y * row);
                     // Only the order-count, SMS and active-driver groups use the bare
                     // "esT_CheckBox_Organization_" name prefix. Those controls live in different
                     // panels, so the names do not clash within one container.
@@ -577,11 +579,11 @@ namespace CYVADEX.UserControls
                         checkBoxX_Organization.Checked = true;
                         OrderCountOrganization = item;
                     }
-                    // The height is the bottom of the last row: 3 + 16 + 23 × n. The panel grows
-                    // only once this exceeds 157, which first happens at 7 organizations (180).
-                    if (3 + 16 + groupPanel_Organization_offset_Y * row_number > 157)
+                    // The height is the bottom of the last row: top + 3 + 16 + 23 × n. The panel
+                    // grows only once this exceeds 157.
+                    if (groupPanel_Organization_top + 3 + 16 + groupPanel_Organization_offset_Y * row_number > 157)
                     {
-                        groupPanel_Organization.Size = new Size(groupPanel_Organization.Size.Width, 3 + 16 + groupPanel_Organization_offset_Y * row_number);
+                        groupPanel_Organization.Size = new Size(groupPanel_Organization.Size.Width, groupPanel_Organization_top + 3 + 16 + groupPanel_Organization_offset_Y * row_number);
                     }
                 }
             }
