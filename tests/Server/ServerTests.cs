@@ -182,6 +182,9 @@ namespace Tests.Server
             Assert.Equal(0, Commander.Instance.action(new _JSON_PCGetOrderHistory { OrderId = order.Id }, true));
             Assert.Equal(new[] { "ORDER_TAKE 0>1 Dispatcher Demo", "ORDER_SET_DRIVER 1>2 Dispatcher Demo" },
                 _List_OrderHistory.FindAll().Select(h => h.Action + " " + (int)h.StatusBegin + ">" + (int)h.StatusEnd + " " + h.StaffName));
+            // the close form (job 6) takes the driver's arrival as the trip's start (FormOrderClose.GetStartTimeOrder), now only without one
+            Assert.Equal(0, Commander.Instance.action(new _JSON_PCDriverArrive { OrderId = order.Id }, true));
+            Assert.InRange(_List_Orders.get_OrderStartTime(order), DateTime.Now.AddMinutes(-1), DateTime.Now);
             // the client card (job 13) lists 74951112233's orders at the call office today and counts those done (demo order 1 closed)
             Assert.Equal(0, Commander.Instance.action(new PCCloseOrder { OrderId = "1", PaySum = 350 }, true));
             Assert.Equal(new[] { "1", order.Id }, Answer(new _JSON_PCGetPhoneOrder { PhoneId = "1", OfficeCallId = "1", BeginDate = DateTime.Today, EndDate = DateTime.Today.AddDays(1) })

@@ -12,7 +12,7 @@ namespace cyvadex.core.Commands
         [JsonProperty("order-id")]
         public string OrderId { get; set; }
 
-        public _JSON_PCGetOrderStartTime() { }
-        public _JSON_PCGetOrderStartTime(string json) : base(json) { }
+        public _JSON_PCGetOrderStartTime() { ResultType = EnumCommandResultType.String; }
+        public _JSON_PCGetOrderStartTime(string json) : base(json) { ResultType = EnumCommandResultType.String; }
     }
 }
