@@ -371,10 +371,12 @@ namespace TelteRioServer
                 case "pc-ban-quick-address":
                 case "pc-unban-quick-address":
                     // the organization bans the quick address (each ban "<organization>:<quick address>", as the client lists them) or ends the ban, which is
-                    // also pushed deleted: 002's Commander finds no ban by an obj-del (it removes one by an empty id)
+                    // also answered and pushed deleted: 002's Commander finds no ban by an obj-del (it removes one by an empty id); answered, as a write's
+                    // object is, so the directory that sent it enables Unlock after Lock (and Lock after Unlock) at once
                     var ban = new JObject { ["quick-address-ban-id"] = _body["organization-id"] + ":" + _body["quick-address-id"], ["organization-id"] = _body["organization-id"], ["quick-address-id"] = _body["quick-address-id"] };
                     if (_cmd == "pc-ban-quick-address") Upsert("quick-address-ban", "quick-address-ban", ban, "quick-address-ban-id");
                     else { Delete("quick-address-ban", "quick-address-ban", "quick-address-ban-id", (string)ban["quick-address-ban-id"]); ban["is-deleted"] = true; }
+                    _a.Item("quick-address-ban", ban);
                     PushObject("quick-address-ban", ban);
                     return;
                 case "pc-get-order-start-time":

@@ -554,6 +554,16 @@ namespace Tests.Server
                 contractor.Name = "Acme Ltd";
                 ListContractor.Update(contractor);
                 Assert.Contains(Answer(new PCGetReference(JsonReferenceType.Contractor)).OfType<Contractor>(), c => c.Id == contractor.Id && c.Name == "Acme Ltd");
+                // locked as the directory's Lock does (on the row's copy: its date and text), then unlocked
+                var locked = (Contractor)ListContractor.Get().Find(contractor.Id).CopyOf();
+                locked.LockDate = DateTime.Today.AddDays(1);
+                locked.LockInfo = "debt";
+                ListContractor.Update(locked);
+                WaitFor(() => ListContractor.Get().Find(contractor.Id).LockInfo == "debt");
+                Assert.Equal("debt", ListContractor.Get().Find(contractor.Id).LockInfo);
+                Assert.Equal(0, Commander.Instance.action(new PCUnlockContractor { ContractorId = contractor.Id }, true));
+                WaitFor(() => ListContractor.Get().Find(contractor.Id).LockInfo == "");
+                Assert.Equal("", ListContractor.Get().Find(contractor.Id).LockInfo);
                 // a phone saved with a new number shows it (the form sends the old friendly text)
                 var phone = new _ST_OrganizationPhone { OrganizationId = "1", Number = "84951234567" };
                 ListOrganizationPhone.Update(phone);

@@ -42,9 +42,13 @@ namespace cyvadex.core.Storages
             return ObjectProperties.IsModify(_st, Get().Find(_st.Id), typeof(EnumContractorProperties));
         }
 
+        /// <summary>
+        /// A changed property, or a changed lock (FObjectProperty's Lock sets its date and text), which no property holds.
+        /// </summary>
         public static bool IsNeedUpdate(Contractor _st)
         {
-            return IsModifyProperty(_st);
+            var stored = Get().Find(_st.Id);
+            return IsModifyProperty(_st) || stored != null && (_st.LockDate != stored.LockDate || _st.LockInfo != stored.LockInfo);
         }
 
         /// <summary>
