@@ -182,6 +182,9 @@ namespace Tests.Server
             Assert.Equal(0, Commander.Instance.action(new _JSON_PCGetOrderHistory { OrderId = order.Id }, true));
             Assert.Equal(new[] { "ORDER_TAKE 0>1 Dispatcher Demo", "ORDER_SET_DRIVER 1>2 Dispatcher Demo" },
                 _List_OrderHistory.FindAll().Select(h => h.Action + " " + (int)h.StatusBegin + ">" + (int)h.StatusEnd + " " + h.StaffName));
+            // the close form (job 6) takes the driver's arrival as the trip's start (FormOrderClose.GetStartTimeOrder), now only without one
+            Assert.Equal(0, Commander.Instance.action(new _JSON_PCDriverArrive { OrderId = order.Id }, true));
+            Assert.InRange(_List_Orders.get_OrderStartTime(order), DateTime.Now.AddMinutes(-1), DateTime.Now);
             // the client card (job 13) lists 74951112233's orders at the call office today and counts those done (demo order 1 closed)
             Assert.Equal(0, Commander.Instance.action(new PCCloseOrder { OrderId = "1", PaySum = 350 }, true));
             Assert.Equal(new[] { "1", order.Id }, Answer(new _JSON_PCGetPhoneOrder { PhoneId = "1", OfficeCallId = "1", BeginDate = DateTime.Today, EndDate = DateTime.Today.AddDays(1) })
@@ -551,6 +554,16 @@ namespace Tests.Server
                 contractor.Name = "Acme Ltd";
                 ListContractor.Update(contractor);
                 Assert.Contains(Answer(new PCGetReference(JsonReferenceType.Contractor)).OfType<Contractor>(), c => c.Id == contractor.Id && c.Name == "Acme Ltd");
+                // locked as the directory's Lock does (on the row's copy: its date and text), then unlocked
+                var locked = (Contractor)ListContractor.Get().Find(contractor.Id).CopyOf();
+                locked.LockDate = DateTime.Today.AddDays(1);
+                locked.LockInfo = "debt";
+                ListContractor.Update(locked);
+                WaitFor(() => ListContractor.Get().Find(contractor.Id).LockInfo == "debt");
+                Assert.Equal("debt", ListContractor.Get().Find(contractor.Id).LockInfo);
+                Assert.Equal(0, Commander.Instance.action(new PCUnlockContractor { ContractorId = contractor.Id }, true));
+                WaitFor(() => ListContractor.Get().Find(contractor.Id).LockInfo == "");
+                Assert.Equal("", ListContractor.Get().Find(contractor.Id).LockInfo);
                 // a phone saved with a new number shows it (the form sends the old friendly text)
                 var phone = new _ST_OrganizationPhone { OrganizationId = "1", Number = "84951234567" };
                 ListOrganizationPhone.Update(phone);
