@@ -279,8 +279,7 @@ namespace cyvadex.core.Data
         /// </summary>
         public override void Refresh()
         {
-            var stored = string.IsNullOrEmpty(Id) ? null : ListCar.Get().Find(Id);
-            if (stored != null && !ReferenceEquals(stored, this)) CopyOf(stored);
+            RefreshFrom(string.IsNullOrEmpty(Id) ? null : ListCar.Get().Find(Id));
         }
 
         public override void CopyOf(BaseObject _obj)

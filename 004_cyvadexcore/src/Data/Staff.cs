@@ -402,8 +402,7 @@ namespace cyvadex.core.Data
         public override void Refresh()
         {
             new Commands.PCGetStaff { StaffId = Id }.Send();
-            var stored = Storages.ListStaff.Get().Find(Id);
-            if (stored != null && !ReferenceEquals(stored, this)) CopyOf(stored);
+            RefreshFrom(Storages.ListStaff.Get().Find(Id));
         }
 
         public bool HasRadio_()
