@@ -95,9 +95,9 @@ namespace Tests.Orders
         }
 
         /// <summary>A new order taken as the take panel sends it, and picked in the accepted list.</summary>
-        private Order TakeAndSelect(string _phone)
+        private Order TakeAndSelect(string _phone, EnumServiceType _service = EnumServiceType.None)
         {
-            var order = new Order { CityId = "1", OfficeCallId = "1" };
+            var order = new Order { CityId = "1", OfficeCallId = "1", ServiceType = _service };
             order.Phone.Number = _phone;
             order.AddressFrom.ParentId = "1";
             order.AddressFrom.AddressType = EnumAddressType.Base;
@@ -141,19 +141,35 @@ namespace Tests.Orders
         [Fact]
         public void AnEditWithNothingChangedGoesBackToTheLists()
         {
-            ListService.Refresh(); // as the program's start reads it, after the references
             var grid = Field<CYVADEX_DataGridView>(Accepted, "dGV_Orders");
             grid.Focus();
             grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(x => ((Order)((EST_ObjectTag)x.Tag).Tag1).Id == "1").Cells[0];
-            var order = _List_Orders.Find("1"); // its pickup has no note
-            long scn = order.SCN;
+            EditWithNothingChanged(_List_Orders.Find("1")); // its pickup has no note
+        }
+
+        // Job 4: the same on an order taken here with no pickup note: the take sends no note, so the order's blank
+        // note is the one the panel writes and F9 sends no change (the take sent an empty one, read as a changed note).
+        [Fact]
+        public void AnEditWithNothingChangedOfAnOrderTakenHereSendsNoChange()
+        {
+            var order = TakeAndSelect("5554446666", EnumServiceType.Taxi); // with its service, as the panel takes it
+            Assert.Equal(0, Commander.Instance.action(new PCGetSalt { Login = _T_ORACLE_CON.sLogin }, true)); // the taken order's push is read
+            Assert.True(string.IsNullOrEmpty(order.AddressFrom.Info));
+            EditWithNothingChanged(order);
+        }
+
+        /// <summary>Home on the picked order and F9 with no edit: back to the lists, the order unlocked, its change number kept.</summary>
+        private void EditWithNothingChanged(Order _order)
+        {
+            ListService.Refresh(); // as the program's start reads it, after the references
+            long scn = _order.SCN;
             Settled(() => main.ucOrder_KeyUp(Accepted, new KeyEventArgs(Keys.Home)));
             Assert.Equal(_ET_MainFormMode.EditOrder, main.Mode);
             Settled(() => typeof(FMain).GetMethod("FMain_KeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, new KeyEventArgs(Keys.F9) }));
             Assert.Equal(_ET_MainFormMode.ViewOrders, main.Mode);
             Assert.Null(Field<UCOrderTake>(main, "ucOrderTake").Lock);
             Assert.Equal(0, Commander.Instance.action(new PCGetSalt { Login = _T_ORACLE_CON.sLogin }, true)); // a push is read before the next answer
-            Assert.Equal(scn, _List_Orders.Find(order.Id).SCN);
+            Assert.Equal(scn, _List_Orders.Find(_order.Id).SCN);
         }
 
         // Job 3: a new order of an organization on tariff 2.0 chooses its service level's additional services.

@@ -27,8 +27,10 @@ namespace cyvadex.core.Data
         [JsonProperty("area-id")]
         public string AreaId { get; set; } = "";
 
+        /// <summary>The address's note (to the driver); none is null, as the take panel writes a blank note and an order
+        /// reads one it was not sent, so a take with no note sends none and the order's blank note compares as unchanged.</summary>
         [JsonProperty("address-info")]
-        public string AddressInfo { get; set; } = "";
+        public string AddressInfo { get; set; }
 
         [JsonProperty("building")]
         public string Building { get; set; } = "";
