@@ -597,6 +597,18 @@ namespace TelteRioServer
                 case "pc-get-trade-zone":
                     _body["org-id"] = _body["organization-id"]; // a zone names its organization org-id (listed below as pc-get-<name>)
                     break;
+                case "pc-get-client-tariffs":
+                    // the organization's own client tariffs in the city (none named: every tariff, the one of no organization too)
+                    foreach (var o in Items("client-tariffs").Where(o => Is(_body, "organization-id", (string)o.Value["organization-id"]) && Is(_body, "city-id", (string)o.Value["city-id"])))
+                        _a.Item(o.Name, (JObject)o.Value);
+                    return;
+                case "pc-get-global-client-tariffs":
+                    // the city's client tariffs of every organization, each with the organization's orders of its service in the city
+                    var cityTariffs = Items("client-tariffs").Select(p => (JObject)p.Value.DeepClone()).Where(t => (string)t["city-id"] == (string)_body["city-id"]).ToList();
+                    foreach (var t in cityTariffs)
+                        t["order-count"] = Items("order").Select(p => p.Value).Count(o => (string)o["org-id"] == (string)t["organization-id"] && (string)o["city-id"] == (string)t["city-id"] && (string)o["service"] == (string)t["service-type"]);
+                    _a.Item("global-client-tariffs", new JObject { ["tariffs"] = new JArray(cityTariffs) });
+                    return;
                 case "pc-get-access-log":
                     // the logins recorded (Login), of the period, user, action, log type and text asked
                     foreach (var l in Items("access-log").Select(p => (JObject)p.Value).Where(l => Dt(l["access-time"]) >= Dt(_body["begin-dt"]) && Dt(l["access-time"]) < Dt(_body["end-dt"], DateTime.MaxValue)

@@ -224,6 +224,17 @@ namespace Tests.Server
         }
 
         [Fact]
+        public void TheClientTariffsScreenListsEveryOrganizationsTariffsAndTheOrganizationsOwn()
+        {
+            // Settings > Client tariffs 2.0 (FormClientTariffs, job 16): the city's tariffs of every organization, Demo Taxi's with its demo orders 1 and 2
+            var all = Answer(new PCGetGlobalClientTariffs { CityId = "1" }).OfType<_JSON_GlobalClientTariffs>().Single().ClientOldTariffs;
+            Assert.Equal(new[] { 2m, 0m }, new[] { "1", "3" }.Select(o => all.Single(t => t.OrganizationId == o).OrderCount));
+            // Comfort Taxi's own, which Save All sends back: its 150 alone, with its downtime on the way
+            var own = Answer(new PCGetClientTariffs_old { CityId = "1", OrganizationId = "3" }).OfType<TariffClient_old>().Single();
+            Assert.Equal(new decimal?[] { 150m, 1m }, new[] { own.MinimumSum, own.UseDownTimeByWay });
+        }
+
+        [Fact]
         public void AContractorAddressFindsItsStreetAndIsSavedWithItsPhoneAndAddresses()
         {
             var street = Answer(new PCFindAddressStreet { CityId = "1", Pattern = "Stat", MaxCount = 10 }).OfType<FindStreet>().Single();
