@@ -303,6 +303,8 @@ namespace TelteRioServer
                         foreach (var f in new[] { "accept-date", "office-id", "callsign-name" })
                             Copy(_body, fired, f, f);
                         Upsert("staff", "staff", fired);
+                        // and a staff history record of his opens with the accept date
+                        Upsert("staff-history", "staff-history", new JObject { ["staff-history-id"] = (nextId++).ToString(), ["staff-id"] = fired["staff-id"], ["accept-dt"] = fired["accept-date"] });
                         PushObject("staff", fired);
                     }
                     return;
@@ -597,6 +599,11 @@ namespace TelteRioServer
                 case "pc-get-trade-zone":
                     _body["org-id"] = _body["organization-id"]; // a zone names its organization org-id (listed below as pc-get-<name>)
                     break;
+                case "pc-update-staff-history":
+                    // the record keeps its employee, whom the client's record does not name (stored below as a write)
+                    if (_body["staff-history"] is JObject record)
+                        record["staff-id"] = Find("staff-history", "staff-history-id", (string)record["staff-history-id"])?["staff-id"];
+                    break;
                 case "pc-get-client-tariffs":
                     // the organization's own client tariffs in the city (none named: every tariff, the one of no organization too)
                     foreach (var o in Items("client-tariffs").Where(o => Is(_body, "organization-id", (string)o.Value["organization-id"]) && Is(_body, "city-id", (string)o.Value["city-id"])))
@@ -740,6 +747,12 @@ namespace TelteRioServer
                         Copy(_body, staff, "staff-dismiss-type-id", "dismiss-type");
                         Copy(_body, staff, "dismiss-info", "dismiss-info");
                         Upsert("staff-fired", "staff", staff);
+                        // his open staff history record (one from his accept date if he has none) is closed with the dismissal
+                        var closed = Items("staff-history").Select(p => (JObject)p.Value).LastOrDefault(h => (string)h["staff-id"] == (string)staff["staff-id"] && h["dismiss-dt"] == null)
+                            ?? new JObject { ["staff-history-id"] = (nextId++).ToString(), ["staff-id"] = staff["staff-id"], ["accept-dt"] = staff["accept-date"] };
+                        foreach (var f in new[] { "dismiss-date=dismiss-dt", "staff-dismiss-type-id=staff-dismiss-type-id", "dismiss-info=dismiss-info" }.Select(f => f.Split('=')))
+                            Copy(_body, closed, f[0], f[1]);
+                        Upsert("staff-history", "staff-history", closed);
                         PushObject("staff", staff);
                     }
                     return;

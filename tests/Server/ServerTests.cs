@@ -210,7 +210,7 @@ namespace Tests.Server
         }
 
         [Fact]
-        public void ADismissedDriverIsOneOfTheDismissedStaff()
+        public void ADismissedDriverIsOneOfTheDismissedStaffAndHisStaffHistoryKeepsTheDismissal()
         {
             try
             {
@@ -219,6 +219,15 @@ namespace Tests.Server
                 Assert.True(ListStaff.Get().Find("13").IsDismissed);
                 Assert.Contains(Answer(new PCGetReference(JsonReferenceType.Staff)).OfType<Staff>(), s => s.Id == "12");
                 Assert.DoesNotContain(Answer(new PCGetReference(JsonReferenceType.Staff)).OfType<Staff>(), s => s.Id == "13");
+                // taken back, his Staff History (UCStaffProperty, job 10) lists the dismissal, which FormDismissStaff changes, and the new acceptance
+                ListStaff.Accept(new Staff { Id = "13" }, DateTime.Today, "1", "102");
+                Func<string, System.Collections.Generic.List<_ST_StaffHistory>> history = id => Answer(new _JSON_PCGetStaffHistory { StaffId = id }).OfType<_ST_StaffHistory>().ToList();
+                var dismissal = history("13").Single(h => h.DismissDate != null);
+                Assert.Equal(new object[] { new DateTime(2020, 1, 1), "Moved away" }, new object[] { dismissal.AcceptDate, dismissal.DismissInfo });
+                dismissal.DismissInfo = "Came back";
+                Assert.Equal(0, Commander.Instance.action(new _JSON_PCUpdateStaffHistory { StaffHistory = dismissal }, true));
+                Assert.Equal(new[] { "Came back", "" }, history("13").OrderBy(h => h.AcceptDate).Select(h => h.DismissInfo));
+                Assert.DoesNotContain(history("12"), h => h.Id == dismissal.Id); // still his alone
             }
             finally { ListStaff.Get().Remove("13"); }
         }
