@@ -599,6 +599,14 @@ namespace TelteRioServer
                 case "pc-get-trade-zone":
                     _body["org-id"] = _body["organization-id"]; // a zone names its organization org-id (listed below as pc-get-<name>)
                     break;
+                case "pc-get-staff":
+                    // a dismissed employee is answered as he is stored, one of the dismissed staff (the others below as pc-get-<name>)
+                    if (Find("staff-fired", "staff-id", (string)_body["staff-id"]) is JObject dismissed)
+                    {
+                        _a.Item("staff", dismissed);
+                        return;
+                    }
+                    break;
                 case "pc-update-staff-history":
                     // the record keeps its employee, whom the client's record does not name (stored below as a write)
                     if (_body["staff-history"] is JObject record)
