@@ -210,7 +210,7 @@ namespace Tests.Server
         }
 
         [Fact]
-        public void ADismissedDriverIsOneOfTheDismissedStaff()
+        public void ADismissedDriverIsOneOfTheDismissedStaffAndHisStaffHistoryKeepsTheDismissal()
         {
             try
             {
@@ -219,8 +219,28 @@ namespace Tests.Server
                 Assert.True(ListStaff.Get().Find("13").IsDismissed);
                 Assert.Contains(Answer(new PCGetReference(JsonReferenceType.Staff)).OfType<Staff>(), s => s.Id == "12");
                 Assert.DoesNotContain(Answer(new PCGetReference(JsonReferenceType.Staff)).OfType<Staff>(), s => s.Id == "13");
+                // taken back, his Staff History (UCStaffProperty, job 10) lists the dismissal, which FormDismissStaff changes, and the new acceptance
+                ListStaff.Accept(new Staff { Id = "13" }, DateTime.Today, "1", "102");
+                Func<string, System.Collections.Generic.List<_ST_StaffHistory>> history = id => Answer(new _JSON_PCGetStaffHistory { StaffId = id }).OfType<_ST_StaffHistory>().ToList();
+                var dismissal = history("13").Single(h => h.DismissDate != null);
+                Assert.Equal(new object[] { new DateTime(2020, 1, 1), "Moved away" }, new object[] { dismissal.AcceptDate, dismissal.DismissInfo });
+                dismissal.DismissInfo = "Came back";
+                Assert.Equal(0, Commander.Instance.action(new _JSON_PCUpdateStaffHistory { StaffHistory = dismissal }, true));
+                Assert.Equal(new[] { "Came back", "" }, history("13").OrderBy(h => h.AcceptDate).Select(h => h.DismissInfo));
+                Assert.DoesNotContain(history("12"), h => h.Id == dismissal.Id); // still his alone
             }
             finally { ListStaff.Get().Remove("13"); }
+        }
+
+        [Fact]
+        public void TheClientTariffsScreenListsEveryOrganizationsTariffsAndTheOrganizationsOwn()
+        {
+            // Settings > Client tariffs 2.0 (FormClientTariffs, job 16): the city's tariffs of every organization, Demo Taxi's with its demo orders 1 and 2
+            var all = Answer(new PCGetGlobalClientTariffs { CityId = "1" }).OfType<_JSON_GlobalClientTariffs>().Single().ClientOldTariffs;
+            Assert.Equal(new[] { 2m, 0m }, new[] { "1", "3" }.Select(o => all.Single(t => t.OrganizationId == o).OrderCount));
+            // Comfort Taxi's own, which Save All sends back: its 150 alone, with its downtime on the way
+            var own = Answer(new PCGetClientTariffs_old { CityId = "1", OrganizationId = "3" }).OfType<TariffClient_old>().Single();
+            Assert.Equal(new decimal?[] { 150m, 1m }, new[] { own.MinimumSum, own.UseDownTimeByWay });
         }
 
         [Fact]
