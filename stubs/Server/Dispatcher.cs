@@ -758,8 +758,9 @@ namespace TelteRioServer
                         // his open staff history record (one from his accept date if he has none) is closed with the dismissal
                         var closed = Items("staff-history").Select(p => (JObject)p.Value).LastOrDefault(h => (string)h["staff-id"] == (string)staff["staff-id"] && h["dismiss-dt"] == null)
                             ?? new JObject { ["staff-history-id"] = (nextId++).ToString(), ["staff-id"] = staff["staff-id"], ["accept-dt"] = staff["accept-date"] };
-                        foreach (var f in new[] { "dismiss-date=dismiss-dt", "staff-dismiss-type-id=staff-dismiss-type-id", "dismiss-info=dismiss-info" }.Select(f => f.Split('=')))
-                            Copy(_body, closed, f[0], f[1]);
+                        Copy(_body, closed, "dismiss-date", "dismiss-dt");
+                        Copy(_body, closed, "staff-dismiss-type-id", "staff-dismiss-type-id");
+                        Copy(_body, closed, "dismiss-info", "dismiss-info");
                         Upsert("staff-history", "staff-history", closed);
                         PushObject("staff", staff);
                     }
