@@ -148,7 +148,7 @@ namespace TelteRio
         }
         /// <summary>
         /// True only when neither KB2600211 nor any 4.5 to 4.8 entry appears under the Updates
-        /// registry tree; a failure answers false.
+        /// registry tree or the installed versions; a failure answers false.
         /// </summary>
         private static bool IsNeedUpdateFrameWork()
         {
@@ -160,10 +160,11 @@ namespace TelteRio
 
                 Global.Logger.MessageInfo("Установленные версии .NET: \n" + netTreeVersionText);
                 Global.Logger.MessageInfo("Установленные обновления .NET: \n" + netTreeUpdateText);
-                // The 4.x search runs over update package names, not the installed-version text,
-                // which is used only for the log.
+                // The 4.x search runs over update package names and the installed-version text.
                 string enableTextPart1 = "Microsoft .NET Framework 4.";
+                string enableVersionPart = "  4.";
                 return !isInstalledUpdate403
+                    && !new[] { "5", "6", "7", "8" }.Any(d => netTreeVersionText.Contains(enableVersionPart + d))
                     && !netTreeUpdateText.Contains(enableTextPart1 + "5")
                     && !netTreeUpdateText.Contains(enableTextPart1 + "6")
                     && !netTreeUpdateText.Contains(enableTextPart1 + "7")
