@@ -175,12 +175,11 @@ namespace TelteRio
                                 File.Delete(destFile);
                                 log += " Deleted";
                             }
-                            // The source is resolved against the current directory, not
-                            // StartupPath, so files are copied only when the app was started from
-                            // its own folder.
-                            if (File.Exists(fileName))
+                            // The source is taken from StartupPath, so files are copied whatever
+                            // the current directory is.
+                            if (File.Exists(fileInfo.FullName))
                             {
-                                File.Copy(fileName, destFile);
+                                File.Copy(fileInfo.FullName, destFile);
                                 log += " Copied";
                             }
                             WriteUpdateLog(log);
