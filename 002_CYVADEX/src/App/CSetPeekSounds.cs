@@ -134,7 +134,15 @@ namespace CYVADEX.App
                 if (_N.TypeNote== _e_TypeNote.Sleep)
                     Thread.Sleep(_N.Duration);
                 else if (_N.TypeNote == _e_TypeNote.Sound)
-                    Console.Beep(_N.Frequency, _N.Duration);
+                {
+                    try
+                    {
+                        Console.Beep(_N.Frequency, _N.Duration);
+                    }
+                    catch (ArgumentOutOfRangeException)
+                    {
+                    }
+                }
             }
         }
 
