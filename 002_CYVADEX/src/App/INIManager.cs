@@ -47,12 +47,12 @@ namespace CYVADEX.App
             var settingsArray = File.ReadAllLines(path);
             foreach (var setting in settingsArray)
             {
-                // A value that itself contains '=' has more than two parts and is read as empty. A
-                // repeated key makes Add throw, which is not caught here.
-                var data = setting.Split('=');
+                // Only the first '=' separates key from value, so a value may itself contain '='. A
+                // repeated key keeps the last value read.
+                var data = setting.Split(new[] { '=' }, 2);
                 var key = data[0];
                 var value = data.Length == 2 ? data[1] : "" ;
-                settingsDictionary.Add(key, value);
+                settingsDictionary[key] = value;
             }
             
             return settingsDictionary;
