@@ -289,7 +289,7 @@ namespace CYVADEX.App
                 }
                 try
                 {
-                    sPhonePass = xmlDoc.GetElementsByTagName("PhonePass")[0].InnerXml;
+                    sPhonePass = xmlDoc.GetElementsByTagName("PhonePass")[0].InnerText;
                 }
                 catch(Exception ex) 
                 {
