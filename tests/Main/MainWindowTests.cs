@@ -189,6 +189,21 @@ namespace Tests.Main
             }
         }
 
+        // Start (job 1), a lost link: the startup splash closed as soon as its form is made (its
+        // window not yet) goes, and the program goes on.
+        [Fact]
+        public void TheStartupSplashClosedAsSoonAsItShowsGoes()
+        {
+            for (int i = 0; i < 5; i++)
+            {
+                SplasherStartup.Show();
+                while (!SplasherStartup.Shown) System.Threading.Thread.Sleep(0);
+                SplasherStartup.Close();
+            }
+            for (int i = 0; i < 200 && Application.OpenForms.OfType<FormSplash2>().Any(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
+            Assert.Empty(Application.OpenForms.OfType<FormSplash2>());
+        }
+
         // Cars (job 11): a new car in the car directory puts the focus in its plate box (the new
         // row's lists load under the splash), and the box keeps it when the splash goes.
         [Fact]

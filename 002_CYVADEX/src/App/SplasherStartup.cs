@@ -76,7 +76,9 @@ namespace CYVADEX.App
             {
                 // The form belongs to the splash thread, so closing it from elsewhere must be
                 // marshalled.
-                if (mySplashForm.InvokeRequired)
+                if (!mySplashForm.IsHandleCreated)
+                    mySplashThread.Abort();
+                else if (mySplashForm.InvokeRequired)
                     mySplashForm.Invoke(new System.Windows.Forms.MethodInvoker(mySplashForm.Close));
                 else
                     mySplashForm.Close();
