@@ -77,8 +77,8 @@ namespace CYVADEX.App {
         }
 
         /// <summary>
-        /// Copies the base state through CopyOf, then each field. sValue is not copied, so the
-        /// clone's ParameterValue is "" while its Value matches the source.
+        /// Copies the base state through CopyOf, then each field. sValue is copied too, so the
+        /// clone's ParameterValue and Value both match the source.
         /// </summary>
         public _ST_UserParameter Clone() {
             _ST_UserParameter _stParam = new _ST_UserParameter();
@@ -86,6 +86,7 @@ namespace CYVADEX.App {
             _stParam.sName = sName;
             _stParam.etType = etType;
             _stParam.oValue = oValue;
+            _stParam.sValue = sValue;
             _stParam.oOldValue = oOldValue;
             _stParam.etLevel = etLevel;
             _stParam.sNameRussian = sNameRussian;
