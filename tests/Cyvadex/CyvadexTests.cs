@@ -64,5 +64,33 @@ namespace Tests.Cyvadex
                 Assert.True(box.IsCompleted);
             }
         }
+
+        // Self-update (job 2): the restore after a copy that failed at its second file puts the
+        // program's files back as they were: the one replaced from its backup, the one not reached kept.
+        [Fact]
+        public void AFailedUpdateCopyIsRestoredToTheOldFiles()
+        {
+            string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
+            string unpacked = System.IO.Path.Combine(root, "unpacked"), program = System.IO.Path.Combine(root, "program");
+            System.IO.Directory.CreateDirectory(unpacked);
+            System.IO.Directory.CreateDirectory(program);
+            foreach (var name in new[] { "CYVADEX.dll", "TelteRio.exe" })
+            {
+                System.IO.File.WriteAllText(System.IO.Path.Combine(unpacked, name), "new");
+                System.IO.File.WriteAllText(System.IO.Path.Combine(program, name), "old");
+            }
+            System.IO.File.Copy(System.IO.Path.Combine(program, "CYVADEX.dll"), System.IO.Path.Combine(program, "CYVADEX.dll.backup"));
+            System.IO.File.Copy(System.IO.Path.Combine(unpacked, "CYVADEX.dll"), System.IO.Path.Combine(program, "CYVADEX.dll"), true);
+            try
+            {
+                _T_CheckVersion.Restore(unpacked, program);
+                Assert.Equal("old", System.IO.File.ReadAllText(System.IO.Path.Combine(program, "CYVADEX.dll")));
+                Assert.Equal("old", System.IO.File.ReadAllText(System.IO.Path.Combine(program, "TelteRio.exe")));
+            }
+            finally
+            {
+                System.IO.Directory.Delete(root, true);
+            }
+        }
     }
 }

@@ -232,6 +232,7 @@ namespace CYVADEX.App
                                     catch (Exception ex)
                                     {
                                         Global.Logger.MessageError(ex.Message);
+                                        if (++numreused > iNumAttemptCopyFile) throw;
                                         Thread.Sleep(1000);
                                     }
                                 }
@@ -299,6 +300,7 @@ namespace CYVADEX.App
                                     catch (Exception ex)
                                     {
                                         Global.Logger.MessageError(ex.Message);
+                                        if (++numreused > iNumAttemptCopyFile) throw;
                                         Thread.Sleep(1000);
                                     }
                                 }
@@ -491,7 +493,15 @@ namespace CYVADEX.App
 
             AddLogActions("\nЗапуск приложения!", ETypeMessages.TMNormal);
             AddLogActions(string.Format("\nЗапуск приложения: {0} {1}", sTmpDirFiles, XmlSetupNewVersion.GetFileNameWhatsName()), ETypeMessages.TMNormal);            
-            Process.Start(Path.Combine(sTmpDirFiles, XmlSetupNewVersion.GetFileNameWhatsName()));            
+            try
+            {
+                Process.Start(Path.Combine(sTmpDirFiles, XmlSetupNewVersion.GetFileNameWhatsName()));
+            }
+            catch (Exception ex)
+            {
+                // No program opens the what's-new file (mono has no opener here): the update is done all the same.
+                AddLogActions("\n" + ex.Message, ETypeMessages.TMError);
+            }
             AddLogActions("\nЗапуск приложения 2", ETypeMessages.TMNormal);
 
             return true;
@@ -537,6 +547,8 @@ namespace CYVADEX.App
                         try
                         {
                             AddLogActions("\n   Ищем процесс : " + p.Id , ETypeMessages.TMNormal);
+                            // Mono still finds an ended child by its id: HasExited tells its end there too.
+                            if (p.HasExited) throw new ArgumentException("Process " + p.Id + " has exited");
                             Process.GetProcessById(p.Id);
                         }
                         catch (Exception ex)
@@ -562,6 +574,12 @@ namespace CYVADEX.App
 
                 AddLogActions("\nФайл разархивирован успешно", ETypeMessages.TMNormal);
                 break;
+            }
+
+            if (!bFlagProcessFound)
+            {
+                AddLogActions(strerror, ETypeMessages.TMError);
+                return false;
             }
 
             try
@@ -603,13 +621,14 @@ namespace CYVADEX.App
                     AddLogActions("\nВосстановление файлов программы:", ETypeMessages.TMNormal);
                     Restore(Path.Combine(sTmpDirFiles, "unpacked"), sDestDirFiles);
                     AddLogActions("\nФайлы восстановлены успешно", ETypeMessages.TMNormal);
+                    return false;
                 }
                 catch (Exception ex1)
                 {
                     strerror = "\nНе удалось восстановить файлы архива!";
                     strerror = strerror + " " + ex1.Message;
                     AddLogActions(strerror, ETypeMessages.TMError);
-                    return true;
+                    return false;
                 }
             }
 
@@ -677,6 +696,7 @@ namespace CYVADEX.App
             catch (Exception ex)
             {
                 AddLogActions("<check_version::CopyAll> " + ex.Message+"\n"+ex.StackTrace, ETypeMessages.TMError); 
+                throw;
             }
         }
 
@@ -733,7 +753,6 @@ namespace CYVADEX.App
                     fi_backup.CopyTo(Path.Combine(target.ToString(), fi.Name), true);
                     fi_backup.Delete();
                 }
-                fi.CopyTo(Path.Combine(target.ToString(), fi.Name), true);
                 AddLogActions("\nФайл \"" + Path.Combine(source.ToString(), fi.Name) + "\" восстановлен успешно", ETypeMessages.TMNormal);
             }
             foreach (DirectoryInfo diSourceSubDir in source.GetDirectories())
