@@ -142,7 +142,9 @@ public class _T_Version {
       * @return Hash kod
       *******************************************************************************/
       public override int GetHashCode() {
-        return base.GetHashCode();
+        int iHash = iDimension;
+        for(int i=0; i<iDimension; i++) iHash = unchecked(iHash*31 + iVersion[i]);
+        return iHash;
       }
       /*******************************************************************************
       * Textova reprezentace
