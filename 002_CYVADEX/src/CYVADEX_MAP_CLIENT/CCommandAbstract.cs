@@ -146,9 +146,8 @@ namespace CYVADEX.CYVADEX_MAP_CLIENT
         {
             try
             {
-                // Returns null, not an exception, when there is no payload, since oDataBuffer is
-                // then null.
-                byte[] DataArray = (byte[])oDataBuffer;
+                // With no payload oDataBuffer is null, and an empty payload is written instead.
+                byte[] DataArray = (byte[])oDataBuffer ?? new byte[0];
                 byte[] MergeArray = new byte[6 + DataArray.Length];
                 MergeArray[0] = (byte)eTypePacket;
                 MergeArray[1] = (byte)eCommandType;
