@@ -107,13 +107,16 @@ namespace CYVADEX.CYVADEX_MAP_Dispatcher
     /// <returns>Результат закрытия карты(true - карта была открыта и закрыта, false - карта 2ГИС не была открыта)</returns>
     public static bool CloseMap()
     {
-      if (pBaseViewThread == null)
+      if (pGrym == null)
       {
         return false;
       }
       try
       {
-        pNavigationLayer.Dispose();
+        if (pBaseViewThread != null)
+        {
+          pNavigationLayer.Dispose();
+        }
         // The 2GIS process is asked to close and then killed at once. Errors are only logged, and
         // the references are cleared in either case.
         System.Diagnostics.Process OpenedGrym = System.Diagnostics.Process.GetProcessById(pGrym.ProcessId);
@@ -178,10 +181,10 @@ namespace CYVADEX.CYVADEX_MAP_Dispatcher
     {
       try
       {
-        // A refresh still in progress is aborted so that only one refresh thread runs at a time.
-        if (pThreadRefresh != null)
+        // While a refresh is still in progress no new one is started, so that only one refresh thread runs at a time.
+        if (pThreadRefresh != null && pThreadRefresh.IsAlive)
         {
-          pThreadRefresh.Abort();
+          return;
         }
         pThreadRefresh = new Thread(RefreshList);
         pThreadRefresh.Start();
