@@ -222,8 +222,11 @@ namespace CYVADEX.CYVADEX_MAP_Dispatcher
         cyvadex.core.Data.Staff pDriver = cyvadex.core.Storages.ListStaff.Get().Find(pDriverShiftItem.DriverId);//Водитель
         cyvadex.core.Data.Staff pStuff = pDriver as cyvadex.core.Data.Staff;
 
-        // Assumes that the driver is found. A missing driver makes this throw, and the whole
-        // refresh stops at this shift.
+        // A shift whose driver is not found is skipped, and its car is then removed as unused.
+        if (pStuff == null)
+        {
+          continue;
+        }
         string sCaption = pStuff.prpCallsignNameFull;
        
         cyvadex.core.Data.Office pOffice = cyvadex.core.Storages.ListOffice.Get().Find(pStuff.OfficeId);
