@@ -11,7 +11,7 @@ namespace CYVADEX.CYVADEX_Phone
 	public class APIDateTime
 	{
 		//Разнообразные функции для работы с датой и временем
-		[DllImport("Netapi32.dll", EntryPoint = "NetRemoteTOD", SetLastError = true, CharSet = CharSet.Ansi)]
+		[DllImport("Netapi32.dll", EntryPoint = "NetRemoteTOD", SetLastError = true, CharSet = CharSet.Unicode)]
 		public static extern int NetRemoteTOD(string UncServerName, byte[] BufferPtr);
 
 		/// <summary>
@@ -89,21 +89,21 @@ namespace CYVADEX.CYVADEX_Phone
 			byte[] pbAPISysTime = new byte[16];
 
 			pbAPISysTime[0] = (byte)(dtNETDateTime.Year);
-			pbAPISysTime[1] = (byte)(dtNETDateTime.Month);
-			pbAPISysTime[2] = (byte)(dtNETDateTime.DayOfWeek);
-			pbAPISysTime[3] = (byte)(dtNETDateTime.Day);
-			pbAPISysTime[4] = (byte)(dtNETDateTime.Hour);
-			pbAPISysTime[5] = (byte)(dtNETDateTime.Minute);
-			pbAPISysTime[6] = (byte)(dtNETDateTime.Second);
-			pbAPISysTime[7] = (byte)(dtNETDateTime.Millisecond);
-			pbAPISysTime[8] = 0;
-			pbAPISysTime[9] = 0;
-			pbAPISysTime[10] = 0;
-			pbAPISysTime[11] = 0;
-			pbAPISysTime[12] = 0;
-			pbAPISysTime[13] = 0;
-			pbAPISysTime[14] = 0;
-			pbAPISysTime[15] = 0;
+			pbAPISysTime[1] = (byte)(dtNETDateTime.Year >> 8);
+			pbAPISysTime[2] = (byte)(dtNETDateTime.Month);
+			pbAPISysTime[3] = (byte)(dtNETDateTime.Month >> 8);
+			pbAPISysTime[4] = (byte)(dtNETDateTime.DayOfWeek);
+			pbAPISysTime[5] = 0;
+			pbAPISysTime[6] = (byte)(dtNETDateTime.Day);
+			pbAPISysTime[7] = (byte)(dtNETDateTime.Day >> 8);
+			pbAPISysTime[8] = (byte)(dtNETDateTime.Hour);
+			pbAPISysTime[9] = (byte)(dtNETDateTime.Hour >> 8);
+			pbAPISysTime[10] = (byte)(dtNETDateTime.Minute);
+			pbAPISysTime[11] = (byte)(dtNETDateTime.Minute >> 8);
+			pbAPISysTime[12] = (byte)(dtNETDateTime.Second);
+			pbAPISysTime[13] = (byte)(dtNETDateTime.Second >> 8);
+			pbAPISysTime[14] = (byte)(dtNETDateTime.Millisecond);
+			pbAPISysTime[15] = (byte)(dtNETDateTime.Millisecond >> 8);
 
 			return pbAPISysTime;
 		}
