@@ -169,7 +169,7 @@ namespace CYVADEX.CYVADEX_Phone
                     // are ignored while the account goes down.
                     unregistering = true;
                     // hang up all calls to avoid exception
-                    for (int i = resources.CallManager.CallList.Count; i > 0; --i)
+                    foreach (int i in resources.CallManager.CallList.Keys.ToList())
                     {
                         if (resources.CallManager.CallList[i].StateId == EStateId.CONFIRM
                             || resources.CallManager.CallList[i].StateId == EStateId.HOLD) {
@@ -397,7 +397,7 @@ namespace CYVADEX.CYVADEX_Phone
             {
                 // Returns the line of the first call found in Connecting state, or null when none
                 // is found or the lookup fails.
-                for (int i = resources.CallManager.CallList.Count - 1; i >= 0; i--){
+                foreach (int i in resources.CallManager.CallList.Keys.ToList()){
                     IStateMachine call = resources.CallManager.CallList[i];
                     if (call.StateId == EStateId.CONNECTING){
                         ret = getLine(call);
@@ -473,6 +473,7 @@ namespace CYVADEX.CYVADEX_Phone
                 IStateMachine call = GetICall(_line.callId);
                 if (call != null){
                     {
+                        if (_hold != (call.StateId == EStateId.HOLD))
                             resources.CallManager.OnUserHoldRetrieve(call.Session);
                         ret = true;
                     }
