@@ -633,5 +633,26 @@ namespace Tests.Server
             }
             finally { ListTradeZone.FindAll("1").ForEach(ListTradeZone.Remove); _List_Orders.RemoveAllSale(); }
         }
+
+        [Fact]
+        public void ATradeZoneLeftOutAtAnotherDesktopLeavesTheTradeZones()
+        {
+            try
+            {
+                ListTradeZone.SetTradeZone("1", "1", new System.Collections.Generic.List<string> { "1" });
+                ListTradeZone.GetTradeZone("1", "1");
+                Assert.Single(ListTradeZone.FindAll("1"));
+
+                // another dispatcher's FormTradeZone leaves Demo City out: the server deletes the zone (obj-del)
+                var other = new Net(new TcpSocket(new TcpClient("127.0.0.1", port)));
+                other.sendAndWaitAnswer(PacketDataType.Text, new PCSetTradeZone { OrganizationId = "1", IncludeSettlementIds = new string[0], ExcludeSettlementIds = new[] { "1" }, cid = 1 }.Serialize(), 10000);
+                other.socketClose();
+                var sw = Stopwatch.StartNew();
+                while (ListTradeZone.FindAll("1").Count != 0 && sw.ElapsedMilliseconds < 10000)
+                    Thread.Sleep(50);
+                Assert.Empty(ListTradeZone.FindAll("1")); // else the on-sale list still keeps orders of the zone left out
+            }
+            finally { ListTradeZone.FindAll("1").ForEach(ListTradeZone.Remove); }
+        }
     }
 }

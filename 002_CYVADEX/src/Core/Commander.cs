@@ -302,7 +302,7 @@ namespace CYVADEX.Core
             tSection.Start();
             try
             {
-                cyvadex.core.Utils.Global.Logger.MessageDebug("<<Команда " + ">> " + _cmdVal.Serialize());
+                cyvadex.core.Utils.Global.Logger.MessageDebug("<<Команда " + ">> " + (_cmdVal is cyvadex.core.Commands._JSON_PCLogin ? _cmdVal.GetType().ToString() : _cmdVal.Serialize()));
 
                 cmdRes = new cyvadex.core.Data.JsonCommandResult();
 
@@ -327,7 +327,7 @@ namespace CYVADEX.Core
                     _cmdVal.async = _iAsync;
                 }
 
-                Console.WriteLine(_cmdVal.Serialize());
+                Console.WriteLine(_cmdVal is cyvadex.core.Commands._JSON_PCLogin ? _cmdVal.GetType().ToString() : _cmdVal.Serialize());
 
                 if (_cmdVal is cyvadex.core.Commands.PCGetReference)
                 {
@@ -1086,6 +1086,7 @@ namespace CYVADEX.Core
                                                 cyvadex.core.Data.TradeZone tradeZone2 = new cyvadex.core.Data.TradeZone();
                                                 tradeZone2.OrganizationId = strId;
                                                 tradeZone2.SettlementId = strIds;
+                                                cyvadex.core.Data.ListTradeZone.Remove(tradeZone2);
                                                 break;
                                             }
                                         case "order":
@@ -4014,8 +4015,8 @@ namespace CYVADEX.Core
                                         List<object> resultObjTmp = new List<object>();
                                         resultObjTmp.Add(pobj.cmdVal);
                                         int _codeTmp = parseActionResult(pobj.cmdVal, ld, ref resultObjTmp, 
-                                                                            out result);
-                                        this.parseRefresh(pobj.cmdVal, ld, ref resultObjTmp, out result2);
+                                                                            out cyvadex.core.Data.JsonCommandResult resultTmp);
+                                        this.parseRefresh(pobj.cmdVal, ld, ref resultObjTmp, out resultTmp);
                                         if (result2 != null && !result2.Ok && result2.ErrOraCode != 0)
                                         {
                                             _code = -1;
@@ -4085,8 +4086,8 @@ namespace CYVADEX.Core
                                                 List<object> resultObjTmp = new List<object>();
                                                 resultObjTmp.Add(pobj.cmdVal);
                                                 int _codeTmp = parseActionResult(pobj.cmdVal, ldNext, ref resultObjTmp,
-                                                                                    out result);
-                                                this.parseRefresh(pobj.cmdVal, ldNext, ref resultObjTmp, out result2);
+                                                                                    out cyvadex.core.Data.JsonCommandResult resultTmp);
+                                                this.parseRefresh(pobj.cmdVal, ldNext, ref resultObjTmp, out resultTmp);
                                                 if (result2 != null && !result2.Ok && result2.ErrOraCode != 0)
                                                 {
                                                     _code = -1;
@@ -4237,14 +4238,18 @@ namespace CYVADEX.Core
                                                 ThreadActionArg pobj = this.listAsyncCallback.Values[i];
                                                 listOut = new List<object>();
                                                 listOut.Add(pobj.cmdVal);
-                                                parseActionResult(pobj.cmdVal, ld, ref listOut, out res);
+                                                int _codeTmp = parseActionResult(pobj.cmdVal, ld, ref listOut, out res);
                                                 parseRefresh(pobj.cmdVal, ld, ref listOut, out res);
-                                                if (pobj.fncCallback != null)
+                                                if (_codeTmp != 1)
                                                 {
-                                                    listTAACallback.Add(pobj);
-                                                    listAnswers.Add(listOut);
+                                                    // код 1 изменение, код 0 и < 0 все закончено
+                                                    if (pobj.fncCallback != null)
+                                                    {
+                                                        listTAACallback.Add(pobj);
+                                                        listAnswers.Add(listOut);
+                                                    }
+                                                    listAsyncCallback.RemoveAt(i);
                                                 }
-                                                listAsyncCallback.RemoveAt(i);
                                             }
                                         }
                                     }
