@@ -13,9 +13,9 @@ namespace CYVADEX.Core.Extentions
 
             foreach (var item in dropDownButton.DropDownItems)
             {
-                // Every item must be a ToolStripMenuItem. A separator or any other item type makes
-                // this cast throw.
-                if (((ToolStripMenuItem)item).Enabled)
+                // Only ToolStripMenuItem entries count. A separator or any other item type is
+                // skipped.
+                if (item is ToolStripMenuItem && ((ToolStripMenuItem)item).Enabled)
                 {
                     dropDownButton.Enabled = true;
                     break;
