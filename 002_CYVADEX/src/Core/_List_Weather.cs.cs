@@ -30,7 +30,7 @@ namespace CYVADEX.Core
         public override IEnumerator<EST_BASE> _GetEnumerator()
         {
             // This enumerates the live static list. A refresh callback that swaps the list during
-            // enumeration leaves the enumerator on the old list, which that callback then clears.
+            // enumeration leaves the enumerator on the old list, which stays intact.
             return list.Values.GetEnumerator();
         }
 
@@ -146,12 +146,13 @@ namespace CYVADEX.Core
         public static List<_ST_Weather> FindAll(DateTime? _dt, int _iWeatherTypeId, string _sCitytId)
         {
             List<_ST_Weather> _list = new List<_ST_Weather>();
+            SortedList<string, EST_BASE> _cache = list;
             // Order follows the sorted key order of the cache.
-            for (int _i = 0; _i < list.Values.Count; _i++)
-                if (!_dt.HasValue || ((_ST_Weather)list.Values[_i]).Date == _dt.Value)
-                    if (((_ST_Weather)list.Values[_i]).WeatherTypeId == _iWeatherTypeId)
-                        if (((_ST_Weather)list.Values[_i]).CityId == _sCitytId)
-                            _list.Add((_ST_Weather)list.Values[_i]);
+            for (int _i = 0; _i < _cache.Values.Count; _i++)
+                if (!_dt.HasValue || ((_ST_Weather)_cache.Values[_i]).Date == _dt.Value)
+                    if (((_ST_Weather)_cache.Values[_i]).WeatherTypeId == _iWeatherTypeId)
+                        if (((_ST_Weather)_cache.Values[_i]).CityId == _sCitytId)
+                            _list.Add((_ST_Weather)_cache.Values[_i]);
             return _list;
         }
 
@@ -428,13 +429,12 @@ namespace CYVADEX.Core
                 if (_st != null && _st.GetType() == typeof(_ST_Weather))
                     listJSON.Add(((_ST_Weather)_st).Id, (_ST_Weather)_st);
 
-            // The old list is kept so it can be cleared after the swap. Readers that already hold
-            // it will see it emptied.
-            listTemp = list;
+            // The old list is left untouched after the swap. Readers that already hold it keep
+            // seeing its data.
             // Readers are switched to a fresh copy in one reference assignment, instead of
             // clearing and refilling the live list.
-            list = new SortedList<string, EST_BASE>(listJSON);
-            listTemp.Clear();
+            listTemp = System.Threading.Interlocked.Exchange(ref list, new SortedList<string, EST_BASE>(listJSON));
+            listTemp = null;
         }
 
         public void _Refresh()
