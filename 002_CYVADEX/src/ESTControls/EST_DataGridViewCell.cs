@@ -121,6 +121,18 @@ namespace CYVADEX.ESTControls
     }
 
 
+    public override void DetachEditingControl()
+    {
+      EST_DGV_TextBoxEditingControl ctl = this.DataGridView == null ? null : this.DataGridView.EditingControl as EST_DGV_TextBoxEditingControl;
+      if (ctl != null)
+      {
+        ctl.PreviewKeyDown -= new PreviewKeyDownEventHandler(ctl_PreviewKeyDown);
+        ctl.KeyDown -= new KeyEventHandler(ctl_KeyDown);
+        ctl.Leave -= new EventHandler(ctl_Leave);
+      }
+      base.DetachEditingControl();
+    }
+
     private void ctl_PreviewKeyDown(Object sender, PreviewKeyDownEventArgs e)
     {
       // Return marks commit and clears any earlier cancel, so Leave then calls neither EndEdit nor
