@@ -33,13 +33,15 @@ namespace CYVADEX.ESTControls
             this.UpdateStyles();
         }
         /// <summary>
-        /// The system drop-down button is drawn over the clip rectangle first. The base paint then
-        /// runs on top of it.
+        /// The system drop-down button is drawn in the arrow area and the text beside it. The base
+        /// paint then runs on top of it.
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
             //画Combo按钮图。
-            ControlPaint.DrawComboButton(e.Graphics, e.ClipRectangle, ButtonState.Normal);
+            int arrowWidth = SystemInformation.VerticalScrollBarWidth;
+            ControlPaint.DrawComboButton(e.Graphics, new Rectangle(this.ClientSize.Width - arrowWidth, 0, arrowWidth, this.ClientSize.Height), ButtonState.Normal);
+            TextRenderer.DrawText(e.Graphics, this.Text, this.Font, new Rectangle(0, 0, this.ClientSize.Width - arrowWidth, this.ClientSize.Height), this.ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
             base.OnPaint(e);
         }
         protected override void OnPaintBackground(PaintEventArgs pevent)
