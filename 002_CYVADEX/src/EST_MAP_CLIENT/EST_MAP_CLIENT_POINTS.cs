@@ -27,9 +27,8 @@ namespace CYVADEX.CYVADEX_MAP_CLIENT
             Lat = dLat;
             Lon = dLon;
             TypeRoutePoint = bTypePoint;
-            // The length counts characters while the bytes use Encoding.Default, so the two may
-            // differ for multi-byte text.
-            LengthComment = (sComment == null) ? (short)0 : (short)sComment.Length;
+            // The length counts the bytes that Encoding.Default produces for the comment.
+            LengthComment = (sComment == null) ? (short)0 : (short)Encoding.Default.GetByteCount(sComment);
             Comment = sComment;
         }
 
@@ -96,7 +95,7 @@ namespace CYVADEX.CYVADEX_MAP_CLIENT
             // coordinates are left out of the packet.
             IsSetCoordinates = true;
             TypeRoutePoint = bTypePoint;
-            LengthAddress = (sAddress == null) ? (short)0 : (short)sAddress.Length;
+            LengthAddress = (sAddress == null) ? (short)0 : (short)Encoding.Default.GetByteCount(sAddress);
             Address = sAddress;
         }
 
@@ -112,7 +111,7 @@ namespace CYVADEX.CYVADEX_MAP_CLIENT
             Lon = 0.0;
             IsSetCoordinates = false;
             TypeRoutePoint = bTypePoint;
-            LengthAddress = (sAddress == null) ? (short)0 : (short)sAddress.Length;
+            LengthAddress = (sAddress == null) ? (short)0 : (short)Encoding.Default.GetByteCount(sAddress);
             Address = sAddress;
         }
 
@@ -183,7 +182,7 @@ namespace CYVADEX.CYVADEX_MAP_CLIENT
         {
             NameObject = sNameObject;
             // A null name throws here; pass an empty string instead.
-            LengthNameObject = (short)NameObject.Length;
+            LengthNameObject = (short)Encoding.Default.GetByteCount(NameObject);
             TypeRoutePoint = bTypeRoutePoint;
             Error = eError;
         }
@@ -195,8 +194,7 @@ namespace CYVADEX.CYVADEX_MAP_CLIENT
         {
             byte[] bError = new byte[] { (byte)Error };
             byte[] bTypePoint = BitConverter.GetBytes((short)TypeRoutePoint);
-            // This length counts characters while the name is encoded with Encoding.Default, so
-            // the byte count may differ.
+            // This length counts the bytes of the name encoded with Encoding.Default.
             byte[] bLengthName = BitConverter.GetBytes(LengthNameObject);
             byte[] bName = (NameObject != null) ? Encoding.Default.GetBytes(NameObject) : new byte[0];
 
