@@ -91,7 +91,7 @@ namespace CYVADEX.CYVADEX_MAP_Dispatcher
                 System.IO.MemoryStream pMemStrm = new System.IO.MemoryStream();
                 // The bitmap is written into the stream and its whole buffer is handed on to
                 // CreateRasterFromMemory.
-                img.Save(pMemStrm, System.Drawing.Imaging.ImageFormat.MemoryBmp);
+                img.Save(pMemStrm, System.Drawing.Imaging.ImageFormat.Bmp);
                 // GetBuffer returns the stream's internal array, which can be longer than the
                 // written data; the tail past the stream length is unused capacity.
                 byte[] pImgMemBytes = pMemStrm.GetBuffer();
