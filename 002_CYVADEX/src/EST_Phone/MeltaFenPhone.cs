@@ -158,6 +158,8 @@ namespace CYVADEX.CYVADEX_Phone
                      (client.Calls[c].Status == ECallStatus.ECS_OnHold))
                             client.Calls[c].Hangup();
                         else client.Calls[c].Reject(0);
+                        Line staleLine = getLine(client.Calls[c]);
+                        if (staleLine != null) lines.Remove(staleLine);
                         client.Calls.Delete(client.Calls[c]);
                     }
                     //-- удаляем аккаунт
@@ -230,7 +232,16 @@ namespace CYVADEX.CYVADEX_Phone
                     }
                     // The dialled string is the prefix followed by the number, for example "9*"
                     // and "1234" give "9*1234".
-                    _call.Dial(client.Accounts[1], _prefix + _number, EConnectivityMode.ECM_Bidirectional, EConnectivityMode.ECM_None);
+                    try
+                    {
+                        _call.Dial(client.Accounts[1], _prefix + _number, EConnectivityMode.ECM_Bidirectional, EConnectivityMode.ECM_None);
+                    }
+                    catch
+                    {
+                        lines.Remove(newLine);
+                        client.Calls.Delete(_call);
+                        throw;
+                    }
                     result = true;
                 }
             }
