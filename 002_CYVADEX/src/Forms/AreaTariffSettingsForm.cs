@@ -142,7 +142,7 @@ namespace CYVADEX.Forms
 
             // The vertical position is always centred on the primary screen's height. On the
             // primary screen the form is also centred horizontally, e.g. (1920 - 806) / 2 = 557.
-            Location = new Point(((currentScreen.Primary ? Screen.PrimaryScreen.Bounds.Width : (currentScreen.Bounds.Width + Screen.PrimaryScreen.Bounds.Width*2)) - Width)/2, (Screen.PrimaryScreen.Bounds.Height - Height)/2);
+            Location = new Point(currentScreen.Bounds.X + (currentScreen.Bounds.Width - Width)/2, (Screen.PrimaryScreen.Bounds.Height - Height)/2);
 
             _wpfAreaTariffControl = new AreaTariffView();
 
