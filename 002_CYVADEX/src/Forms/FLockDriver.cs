@@ -101,6 +101,7 @@ namespace CYVADEX.Forms
             stDriverLock.DriverLockTypeId = this.DriverLockType;
             stDriverLock.DriverLockTypeName = this.DriverLockTypeName;
             stDriverLock.LockDescription = this.DriverLockDescription;
+            if (this.LockDate.HasValue) stDriverLock.LockDate = this.LockDate.Value;
             stDriverLock.UnlockDate = this.UnlockDate;
             
             // Setting DialogResult closes a modally shown dialog with OK.
