@@ -101,7 +101,8 @@ namespace CYVADEX.Forms
                             var ipAddrBytes = ip.IPv4Mask.GetAddressBytes();
 
                             byte[] bytes = ip.Address.GetAddressBytes();
-                            bytes[3] = ((byte)(ipAddrBytes[3] ^ 0xff));
+                            for (int i = 0; i < bytes.Length; i++)
+                                bytes[i] = (byte)(bytes[i] | (ipAddrBytes[i] ^ 0xff));
 
                             broadcastAddrList.Add(new IPAddress(bytes));
                         }
@@ -112,8 +113,11 @@ namespace CYVADEX.Forms
           byte[] message = Encoding.ASCII.GetBytes("telterio " + Application.ProductVersion);
           foreach (var addr in broadcastAddrList)
           {
-              udp = new UdpClient();
-              udp.EnableBroadcast = true;
+              if (udp == null)
+              {
+                  udp = new UdpClient();
+                  udp.EnableBroadcast = true;
+              }
               udp.Send(message, message.Length,
                   new IPEndPoint(addr, (App.Settings.JSONPort == 0) ? 7600 : App.Settings.JSONPort));
           }
