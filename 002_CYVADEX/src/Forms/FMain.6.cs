@@ -36,14 +36,6 @@ namespace CYVADEX.Forms
         /// </summary>
         public bool SetMode(_ET_MainFormMode _etMode, object _object = null, PCZMQGetCallContext.Answer _callContext = null)
         {
-            // The order lock is stopped when leaving for any mode other than EditOrder. A lock
-            // held from editing therefore survives re-entering EditOrder, but nothing else.
-            if (_etMode != _ET_MainFormMode.EditOrder && ucOrderTake.Lock != null)
-            {
-                ucOrderTake.Lock.Stop();
-                ucOrderTake.Lock = null;
-            }
-
             Debug(5, "SetMode OldMode = " + Mode.ToString() + " NewMode = " + _etMode.ToString());
 
             // Without the PhoneLineExternal right, the order modes open only while
@@ -234,6 +226,14 @@ namespace CYVADEX.Forms
                     }
 
                     break;
+            }
+
+            // The order lock is stopped when leaving for any mode other than EditOrder. A lock
+            // held from editing therefore survives re-entering EditOrder, but nothing else.
+            if (_etMode != _ET_MainFormMode.EditOrder && ucOrderTake.Lock != null)
+            {
+                ucOrderTake.Lock.Stop();
+                ucOrderTake.Lock = null;
             }
 
             // The freeze flags are cleared for every transition, including ones the switch above
@@ -831,10 +831,13 @@ namespace CYVADEX.Forms
             // The mode fields are set only here, after both switches. That is why every read of
             // Mode above gives the previous mode. Moving this block earlier would break the focus
             // restore for ViewOrders and the selection for ViewFilterOrders.
-            etMainFormModePrev = etMainFormMode;
-            oMainFormObjectPrev = oMainFormObject;
-            etMainFormMode = _etMode;
-            oMainFormObject = _object;
+            if (etMainFormMode != _etMode || _etMode != _ET_MainFormMode.EditOrder)
+            {
+                etMainFormModePrev = etMainFormMode;
+                oMainFormObjectPrev = oMainFormObject;
+                etMainFormMode = _etMode;
+                oMainFormObject = _object;
+            }
 
             return true;
         }
