@@ -588,7 +588,7 @@ namespace CYVADEX.Forms
                     oParamOrder = null;
                 var oListOrders = _List_Orders.get_ListCurrentOrders(oParamOrder);
                 App._T_Log._MessageDebug(0, "FMain::phone_evCallAccept::<" +
-                    (_pline.line == null ? "null" : ("phone='" + _pline.line.Number + "' '" + _pline.line.Remote + "' prefix='" + _pline.line.Prefix + "' number='" + oParamOrder.sPhoneNumber + "' found=" + (oListOrders == null ? "?" : oListOrders.Count.ToString()))) + ">");
+                    (_pline.line == null ? "null" : ("phone='" + _pline.line.Number + "' '" + _pline.line.Remote + "' prefix='" + _pline.line.Prefix + "' number='" + (oParamOrder == null ? "" : oParamOrder.sPhoneNumber) + "' found=" + (oListOrders == null ? "?" : oListOrders.Count.ToString()))) + ">");
                 // Existing orders for the caller open the filtered view. Otherwise a take-order
                 // form opens with the client's phone record looked up by the converted number.
                 if (oListOrders != null && oListOrders.Count > 0)
@@ -598,7 +598,7 @@ namespace CYVADEX.Forms
                 else
                 {
                     var oParamOrders = new Order();
-                    oParamOrders.Phone.CopyOf(ListContractorPhone.get_OrderPhoneByNumber(oParamOrder.sPhoneNumber, office2 == null ? "" : office2.CityId, office2 == null ? "" : office2.OrganizationId));
+                    oParamOrders.Phone.CopyOf(ListContractorPhone.get_OrderPhoneByNumber(oParamOrder == null ? "" : oParamOrder.sPhoneNumber, office2 == null ? "" : office2.CityId, office2 == null ? "" : office2.OrganizationId));
                     oParamOrders.PhonePrefix = _pline.line.Prefix;
                     oParamOrders.XOfficePhoneNumber = _pline.line.XOfficePhoneNumber;
                     oParamOrders.ServiceType = EnumServiceType.Taxi;
