@@ -394,6 +394,17 @@ namespace Tests.Orders
                 .Invoke(_card, new object[] { _grid, new MouseEventArgs(_button, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0) });
         }
 
+        // Job 8: OK on the unset-driver dialog while no reason is chosen (none preselected) asks for one.
+        [Fact]
+        public void UnsettingADriverWithNoReasonChosenAsksForOne()
+        {
+            using (var unset = new FOrderUnsetDriver("101"))
+            {
+                typeof(FOrderUnsetDriver).GetMethod("b_OK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(unset, new object[] { null, EventArgs.Empty });
+                Assert.Equal(DialogResult.None, unset.DialogResult);
+            }
+        }
+
         // Job 8: set for sale puts an accepted order up for sale, and F5 on it opens the form that takes it off.
         [Fact]
         public void SetForSalePutsAnAcceptedOrderUpForSale()

@@ -74,6 +74,12 @@ namespace CYVADEX.Forms
 
         private void b_OK_Click(object sender, EventArgs e)
         {
+            if (this.cB_UnsetDriverType.SelectedItem == null)
+            {
+                this.cB_UnsetDriverType.Focus();
+                this.cB_UnsetDriverType.DroppedDown = true;
+                return;
+            }
             // A description of at least 3 non-blank characters is required only when the selected
             // type has Id "3"; other types accept an empty description.
             if (this.tB_UnsetDriverDescription.Text.Trim().Length < 3 && ((_ST_UnsetDriverType)this.cB_UnsetDriverType.SelectedItem).Id == "3")
