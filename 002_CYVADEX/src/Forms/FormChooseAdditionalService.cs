@@ -137,10 +137,10 @@ namespace CYVADEX.Forms
                     _nmbrUpDown.Name = serviceLevelElement.AddServiceAcronym;
                     _nmbrUpDown.Width = 30;
                     _nmbrUpDown.Location = new Point(check.Location.X + check.Width, check.Location.Y);
-                    // && binds before ||, so this reads as (not auto and required) or checked.
+                    // Enabled only for a checked row that is not automatic.
                     // Checked is still false here; setting it later runs the handler, which
                     // recomputes Enabled.
-                    _nmbrUpDown.Enabled = !serviceLevelElement.AdditionalService.IsAuto && serviceLevelElement.IsRequired || check.Checked;
+                    _nmbrUpDown.Enabled = check.Checked && !serviceLevelElement.AdditionalService.IsAuto;
                     _nmbrUpDown.Minimum = 1;
                     // Only SERVICE_ADDITIONAL_ADDRESS is unbounded. Every other count lies in
                     // 1..3.
