@@ -55,7 +55,7 @@ namespace CYVADEX.Forms
             {
                 // Hidden classes still get a box when the incoming mask already holds all their
                 // bits, so an existing selection is never silently lost.
-                if (!cc.IsHidden || (CarClassBitMask != null && long.TryParse(cc.Id, out id) && ((((long)CarClassBitMask) & id) == id)))
+                if (!cc.IsHidden || (CarClassBitMask != null && long.TryParse(cc.Id, out id) && ((((long)CarClassBitMask) & id) == id) && (id != 0 || CarClassBitMask == 0)))
                 {
                     CheckBoxX checkBox = new CheckBoxX();
 
@@ -69,7 +69,7 @@ namespace CYVADEX.Forms
                     checkBox.TabIndex = 1 + i;
                     checkBox.Text = cc.Name;
                     checkBox.Tag = cc;
-                    if (CarClassBitMask != null && long.TryParse(cc.Id, out id) && ((((long)CarClassBitMask) & id) == id))
+                    if (CarClassBitMask != null && long.TryParse(cc.Id, out id) && ((((long)CarClassBitMask) & id) == id) && (id != 0 || CarClassBitMask == 0))
                         checkBox.Checked = true;
                     else
                         checkBox.Checked = false;
