@@ -386,6 +386,25 @@ namespace Tests.Orders
             }
         }
 
+        // Job 13: the client card's total rows add up its pays' sums and counts (a pay of 200 in, one of 50 out).
+        [Fact]
+        public void TheClientCardsTotalRowsAddUpItsPays()
+        {
+            ListPayType.RefreshList(); // loaded once, on first use, in the program (another test may have loaded none)
+            using (var card = new FormClientCard(main))
+            {
+                card.Show();
+                Field<EST_TextBox>(card, "EST_tB_PhoneNum").Text = "84951112233";
+                var totals = Field<DataGridView>(card, "dGV_ClientPayTotal");
+                var total = totals.Rows.Cast<DataGridViewRow>().Single(x => x.Tag as string == global::LocalizationStrings.CommonStrings.TOTAL);
+                Assert.Equal(new object[] { 50d, 200d, 2 }, new[] { _T_Options.CN_ACCOUNT_PAY_PAY_SUM_DB, _T_Options.CN_ACCOUNT_PAY_PAY_SUM_CR, _T_Options.CN_ACCOUNT_PAY_COUNT }.Select(x => total.Cells[x.Name].Value));
+                Click(card, totals, total.Index, "dGV_PayTotal_MouseDoubleClick", MouseButtons.Left); // all the pays listed
+                var pays = Field<DataGridView>(card, "dGV_ClientPay");
+                total = pays.Rows.Cast<DataGridViewRow>().Single(x => x.Tag as string == global::LocalizationStrings.CommonStrings.TOTAL);
+                Assert.Equal(new object[] { 50d, 200d }, new[] { _T_Options.CN_ACCOUNT_PAY_PAY_SUM_DB, _T_Options.CN_ACCOUNT_PAY_PAY_SUM_CR }.Select(x => total.Cells[x.Name].Value));
+            }
+        }
+
         /// <summary>A click of the mouse on the middle of the grid's row, handed to the card's handler of it.</summary>
         private static void Click(Form _card, DataGridView _grid, int _row, string _handler, MouseButtons _button)
         {

@@ -1105,7 +1105,7 @@ namespace CYVADEX.Forms
 					dGV_ClientPay.Rows[0].Tag = LocalizationStrings.CommonStrings.TOTAL;
 
 				// Rebuilds row 0 as per-column sums over rows 1..n. A column is summed only when
-				// its Tag holds a value of TimeSpan, int, UInt32 or double. The first non-null
+				// its Tag holds the type TimeSpan, int, UInt32 or double. The first non-null
 				// cell seeds the total and later cells are added to it, so a column with no values
 				// stays null rather than showing 0.
 				for (int iCol = 0; iCol < dGV_ClientPay.Columns.Count; iCol++)
@@ -1114,11 +1114,9 @@ namespace CYVADEX.Forms
 					{
 						try
 						{
-							// "is TimeSpan" tests the Tag object itself. InitControls stores
-							// System.Type instances such as typeof(double) in the Tag, and those
-							// never match these tests, so summing happens only when a Tag holds a
-							// boxed value.
-							if (dGV_ClientPay.Columns[iCol].Tag is TimeSpan && dGV_ClientPay[iCol, iRow].Value != null)
+							// InitControls stores System.Type instances such as typeof(double) in
+							// the Tag, so each test compares the Tag against the column's type.
+							if ((dGV_ClientPay.Columns[iCol].Tag as Type) == typeof(TimeSpan) && dGV_ClientPay[iCol, iRow].Value != null)
 							{
 								if (dGV_ClientPay[iCol, 0].Value == null)
 									dGV_ClientPay[iCol, 0].Value = dGV_ClientPay[iCol, iRow].Value;
@@ -1126,7 +1124,7 @@ namespace CYVADEX.Forms
 									dGV_ClientPay[iCol, 0].Value = ((TimeSpan)dGV_ClientPay[iCol, 0].Value)
 									.Add((TimeSpan)dGV_ClientPay[iCol, iRow].Value);
 							}
-							else if (dGV_ClientPay.Columns[iCol].Tag is int && dGV_ClientPay[iCol, iRow].Value != null)
+							else if ((dGV_ClientPay.Columns[iCol].Tag as Type) == typeof(int) && dGV_ClientPay[iCol, iRow].Value != null)
 							{
 								if (dGV_ClientPay[iCol, 0].Value == null)
 									dGV_ClientPay[iCol, 0].Value = dGV_ClientPay[iCol, iRow].Value;
@@ -1134,7 +1132,7 @@ namespace CYVADEX.Forms
 									dGV_ClientPay[iCol, 0].Value = (int)dGV_ClientPay[iCol, 0].Value
 									+ (int)dGV_ClientPay[iCol, iRow].Value;
 							}
-							else if (dGV_ClientPay.Columns[iCol].Tag is UInt32 && dGV_ClientPay[iCol, iRow].Value != null)
+							else if ((dGV_ClientPay.Columns[iCol].Tag as Type) == typeof(UInt32) && dGV_ClientPay[iCol, iRow].Value != null)
 							{
 								if (dGV_ClientPay[iCol, 0].Value == null)
 									dGV_ClientPay[iCol, 0].Value = dGV_ClientPay[iCol, iRow].Value;
@@ -1142,7 +1140,7 @@ namespace CYVADEX.Forms
 									dGV_ClientPay[iCol, 0].Value = (UInt32)dGV_ClientPay[iCol, 0].Value
 									+ (UInt32)dGV_ClientPay[iCol, iRow].Value;
 							}
-							else if (dGV_ClientPay.Columns[iCol].Tag is double && dGV_ClientPay[iCol, iRow].Value != null)
+							else if ((dGV_ClientPay.Columns[iCol].Tag as Type) == typeof(double) && dGV_ClientPay[iCol, iRow].Value != null)
 							{
 								if (dGV_ClientPay[iCol, 0].Value == null)
 									dGV_ClientPay[iCol, 0].Value = dGV_ClientPay[iCol, iRow].Value;
@@ -1499,7 +1497,7 @@ namespace CYVADEX.Forms
 							bool isNull = (dGV_ClientPayTotal[iCol, 0].Value == null);
 							try
 							{
-								if (dGV_ClientPayTotal.Columns[iCol].Tag is TimeSpan)
+								if ((dGV_ClientPayTotal.Columns[iCol].Tag as Type) == typeof(TimeSpan))
 								{
 									if (isNull)
 										dGV_ClientPayTotal[iCol, 0].Value = dGV_ClientPayTotal[iCol, iRow].Value;
@@ -1507,7 +1505,7 @@ namespace CYVADEX.Forms
 										dGV_ClientPayTotal[iCol, 0].Value = ((TimeSpan)dGV_ClientPayTotal[iCol, 0].Value)
 										.Add((TimeSpan)dGV_ClientPayTotal[iCol, iRow].Value);
 								}
-								else if (dGV_ClientPayTotal.Columns[iCol].Tag is int)
+								else if ((dGV_ClientPayTotal.Columns[iCol].Tag as Type) == typeof(int))
 								{
 									if (isNull)
 										dGV_ClientPayTotal[iCol, 0].Value = dGV_ClientPayTotal[iCol, iRow].Value;
@@ -1515,7 +1513,7 @@ namespace CYVADEX.Forms
 										dGV_ClientPayTotal[iCol, 0].Value = (int)dGV_ClientPayTotal[iCol, 0].Value
 										+ (int)dGV_ClientPayTotal[iCol, iRow].Value;
 								}
-								else if (dGV_ClientPayTotal.Columns[iCol].Tag is UInt32)
+								else if ((dGV_ClientPayTotal.Columns[iCol].Tag as Type) == typeof(UInt32))
 								{
 									if (isNull)
 										dGV_ClientPayTotal[iCol, 0].Value = dGV_ClientPayTotal[iCol, iRow].Value;
@@ -1523,7 +1521,7 @@ namespace CYVADEX.Forms
 										dGV_ClientPayTotal[iCol, 0].Value = (UInt32)dGV_ClientPayTotal[iCol, 0].Value
 										+ (UInt32)dGV_ClientPayTotal[iCol, iRow].Value;
 								}
-								else if (dGV_ClientPayTotal.Columns[iCol].Tag is double)
+								else if ((dGV_ClientPayTotal.Columns[iCol].Tag as Type) == typeof(double))
 								{
 									if (isNull)
 										dGV_ClientPayTotal[iCol, 0].Value = dGV_ClientPayTotal[iCol, iRow].Value;
@@ -1644,9 +1642,9 @@ namespace CYVADEX.Forms
 
 			if (e.Button == MouseButtons.Right && VersionControl.CYVADEX_3870.IsValid())
 			{
-				// hit.RowIndex is -1 when the click lands outside the rows. The index is used here
-				// before the >= 0 check on the next line.
-				Pay pay = dGV.Rows[hit.RowIndex].Tag as Pay;
+				// hit.RowIndex is -1 when the click lands outside the rows, so it is checked
+				// before the index is used.
+				Pay pay = hit.RowIndex >= 0 ? dGV.Rows[hit.RowIndex].Tag as Pay : null;
 				if (hit.RowIndex >= 0 && pay != null && pay.PayType != null && pay.PayType.CanStorno)
 				{
 					cmenu.Items[0].Enabled = pay.PayStornoId.Length == 0;
