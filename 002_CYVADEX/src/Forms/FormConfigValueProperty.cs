@@ -275,9 +275,9 @@ namespace CYVADEX.Forms
                         cbCity.Items.Insert(0, "Все");
                 }
 
-                // Country-level configs start on the first item. Others start with nothing
-                // selected, so the user must pick.
-                cbCity.SelectedIndex = (_configValue.PayConfigByOrg.IsCountrySet) ? 0 : -1;
+                // Country-level configs, or a list with a single item, start on the first item.
+                // Others start with nothing selected, so the user must pick.
+                cbCity.SelectedIndex = (_configValue.PayConfigByOrg.IsCountrySet || cbCity.Items.Count == 1) ? 0 : -1;
                 cbCity.Enabled = cbCity.Items.Count > 1;
             }
             catch (Exception ex)
@@ -533,6 +533,11 @@ namespace CYVADEX.Forms
 
         private void buttonOk_Click(object sender, EventArgs e)
         {
+            // The snapshot is taken before any field is written, so either catch below can restore
+            // the object when saving throws.
+            var oldConfigValue = new ConfigValue();
+            oldConfigValue.CopyOf(_configValue);
+
             // This multiplicity check runs only for ids in AbsoluteDriverFeeConfigList, and only
             // when the text parses.
             if(ConfigValue.AbsoluteDriverFeeConfigList.Contains(_configValue.ConfigId) && Double.TryParse(tB_ConfigValue.Text, System.Globalization.NumberStyles.Number, Global.Provider, out double val))
@@ -547,16 +552,12 @@ namespace CYVADEX.Forms
                 //100 - на 100 копеек, т.е. 2 копейки
                 if (Math.Abs(val - valRounded) > 0.10 )
                 {
+                    _configValue.CopyOf(oldConfigValue);
                     System.Windows.Forms.MessageBox.Show(this, "Кратность суммы должна соответствовать настройкам валюты организации.");
                     tB_ConfigValue.Focus();
                     return;
                 }
             }
-
-            // The snapshot is taken before any field is written, so either catch below can restore
-            // the object when saving throws.
-            var oldConfigValue = new ConfigValue();
-            oldConfigValue.CopyOf(_configValue);
 
             try
             {
