@@ -603,6 +603,7 @@ namespace CYVADEX.Forms
                 this.CYVADEX_CB_StreetFrom.Enabled = true;
                 this.CYVADEX_CB_HouseFrom.Enabled = true;
             }
+            this.CheckProperies();
         }
 
         /// <summary>
@@ -624,6 +625,7 @@ namespace CYVADEX.Forms
                 this.CYVADEX_CB_StreetTo.Enabled = true;
                 this.CYVADEX_CB_HouseTo.Enabled = true;
             }
+            this.CheckProperies();
         }
 
         /// <summary>
@@ -724,6 +726,7 @@ namespace CYVADEX.Forms
             {
                 comboBox_Phone.Enabled = true;
             }
+            this.CheckProperies();
         }
 
         private void comboBox_Phone_SelectedIndexChanged(object sender, EventArgs e)
