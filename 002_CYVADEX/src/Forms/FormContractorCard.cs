@@ -109,6 +109,7 @@ namespace CYVADEX.Forms
 
                     try
                     {
+                        listPayById.Clear();
                         _JSON_PCGetPayById command = new _JSON_PCGetPayById();
                         // The lookup uses the PayStornoId of the clicked row, not its own id, so
                         // it loads the linked payment.
@@ -642,33 +643,44 @@ namespace CYVADEX.Forms
                         try
                         {
                             // The Tag holds a System.Type object, not a value. Because of that
-                            // these "is TimeSpan / int / uint / double" tests depend on what was
-                            // stored there. A failing cast for one cell is logged and the loop
+                            // these tests compare it with typeof(TimeSpan / int / uint / double).
+                            // A failing cast for one cell is logged and the loop
                             // moves on to the next cell.
-                            if (dGV_Pay.Columns[i].Tag is TimeSpan && dGV_Pay[i, j].Value != null)
+                            if ((dGV_Pay.Columns[i].Tag as Type) == typeof(TimeSpan) && dGV_Pay[i, j].Value != null)
                             {
                                 if (dGV_Pay[i, 0].Value == null)
                                     dGV_Pay[i, 0].Value = dGV_Pay[i, j].Value;
                                 else
                                     dGV_Pay[i, 0].Value = ((TimeSpan)dGV_Pay[i, 0].Value).Add((TimeSpan)dGV_Pay[i, j].Value);
                             }
-                            else if (dGV_Pay.Columns[i].Tag is int && dGV_Pay[i, j].Value != null)
+                            else if ((dGV_Pay.Columns[i].Tag as Type) == typeof(int) && dGV_Pay[i, j].Value != null)
                             {
                                 if (dGV_Pay[i, 0].Value == null)
                                     dGV_Pay[i, 0].Value = dGV_Pay[i, j].Value;
                                 else
                                     dGV_Pay[i, 0].Value = ((int)dGV_Pay[i, 0].Value) + ((int)dGV_Pay[i, j].Value);
                             }
-                            else if (dGV_Pay.Columns[i].Tag is uint && dGV_Pay[i, j].Value != null)
+                            else if ((dGV_Pay.Columns[i].Tag as Type) == typeof(uint) && dGV_Pay[i, j].Value != null)
                             {
                                 if (dGV_Pay[i, 0].Value == null)
                                     dGV_Pay[i, 0].Value = dGV_Pay[i, j].Value;
                                 else
                                     dGV_Pay[i, 0].Value = ((uint)dGV_Pay[i, 0].Value) + ((uint)dGV_Pay[i, j].Value);
                             }
-                            else if (dGV_Pay.Columns[i].Tag is double && dGV_Pay[i, j].Value != null)
+                            else if ((dGV_Pay.Columns[i].Tag as Type) == typeof(double) && dGV_Pay[i, j].Value != null)
                             {
-                                if (dGV_Pay[i, 0].Value == null)
+                                // The balance columns are not summed: as in the account statement,
+                                // the total row shows the first row's opening balance and the last
+                                // row's closing balance.
+                                if (dGV_Pay.Columns[i].Name == CYVADEX.App._T_Options.CN_ACCOUNT_PAY_SALDO_BEGIN.Name)
+                                {
+                                    if (j == 1) dGV_Pay[i, 0].Value = dGV_Pay[i, j].Value;
+                                }
+                                else if (dGV_Pay.Columns[i].Name == CYVADEX.App._T_Options.CN_ACCOUNT_PAY_SALDO_END.Name)
+                                {
+                                    if (j == dGV_Pay.Rows.Count - 1) dGV_Pay[i, 0].Value = dGV_Pay[i, j].Value;
+                                }
+                                else if (dGV_Pay[i, 0].Value == null)
                                     dGV_Pay[i, 0].Value = dGV_Pay[i, j].Value;
                                 else
                                     dGV_Pay[i, 0].Value = ((double)dGV_Pay[i, 0].Value) + ((double)dGV_Pay[i, j].Value);
@@ -969,28 +981,28 @@ namespace CYVADEX.Forms
                     {
                         try
                         {
-                            if (dGV_PayTotal.Columns[i].Tag is TimeSpan && dGV_PayTotal[i, j].Value != null)
+                            if ((dGV_PayTotal.Columns[i].Tag as Type) == typeof(TimeSpan) && dGV_PayTotal[i, j].Value != null)
                             {
                                 if (dGV_PayTotal[i, 0].Value == null)
                                     dGV_PayTotal[i, 0].Value = dGV_PayTotal[i, j].Value;
                                 else
                                     dGV_PayTotal[i, 0].Value = ((TimeSpan)dGV_PayTotal[i, 0].Value).Add((TimeSpan)dGV_PayTotal[i, j].Value);
                             }
-                            else if (dGV_PayTotal.Columns[i].Tag is int && dGV_PayTotal[i, j].Value != null)
+                            else if ((dGV_PayTotal.Columns[i].Tag as Type) == typeof(int) && dGV_PayTotal[i, j].Value != null)
                             {
                                 if (dGV_PayTotal[i, 0].Value == null)
                                     dGV_PayTotal[i, 0].Value = dGV_PayTotal[i, j].Value;
                                 else
                                     dGV_PayTotal[i, 0].Value = ((int)dGV_PayTotal[i, 0].Value) + ((int)dGV_PayTotal[i, j].Value);
                             }
-                            else if (dGV_PayTotal.Columns[i].Tag is uint && dGV_PayTotal[i, j].Value != null)
+                            else if ((dGV_PayTotal.Columns[i].Tag as Type) == typeof(uint) && dGV_PayTotal[i, j].Value != null)
                             {
                                 if (dGV_PayTotal[i, 0].Value == null)
                                     dGV_PayTotal[i, 0].Value = dGV_PayTotal[i, j].Value;
                                 else
                                     dGV_PayTotal[i, 0].Value = ((uint)dGV_PayTotal[i, 0].Value) + ((uint)dGV_PayTotal[i, j].Value);
                             }
-                            else if (dGV_PayTotal.Columns[i].Tag is double && dGV_PayTotal[i, j].Value != null)
+                            else if ((dGV_PayTotal.Columns[i].Tag as Type) == typeof(double) && dGV_PayTotal[i, j].Value != null)
                             {
                                 if (dGV_PayTotal[i, 0].Value == null)
                                     dGV_PayTotal[i, 0].Value = dGV_PayTotal[i, j].Value;
