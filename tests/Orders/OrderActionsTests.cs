@@ -537,5 +537,23 @@ namespace Tests.Orders
             Pump(() => TopInfo.CYVADEX_tb_Callsign.Focused);
             Assert.True(TopInfo.CYVADEX_tb_Callsign.Focused);
         }
+
+        // Job 9: a sum typed with a dot on correcting a cashless order is read as typed, also in a culture whose
+        // decimal separator is the dot (where a comma groups thousands).
+        [Fact]
+        public void ACorrectedSumTypedWithADotIsReadAsTyped()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try
+            {
+                using (var correct = new FormCorrectCashlessOrder(_List_Orders.Find("1")))
+                {
+                    Field<Control>(correct, "estTB_ContractorHandsSum").Text = "150.50";
+                    Assert.Equal(150.50m, correct.ContractorHandsSum);
+                }
+            }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
+        }
     }
 }

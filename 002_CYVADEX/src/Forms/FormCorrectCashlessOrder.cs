@@ -644,10 +644,9 @@ namespace CYVADEX.Forms
 			get
 			{
 				Decimal val;
-                // Dots become commas before parsing with the current culture and no provider,
-                // unlike Distance, which parses with Global.Provider; under a culture whose
-                // decimal separator is a dot, "150.50" may not parse as intended.
-                return Decimal.TryParse(estTB_ContractorHandsSum.Text.Trim().Replace(".", ","), out val) ? (Decimal?)val : null;
+                // Commas become dots before parsing with the invariant culture, so "150,50" and
+                // "150.50" give the same sum whatever the current culture is.
+                return Decimal.TryParse(estTB_ContractorHandsSum.Text.Trim().Replace(",", "."), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out val) ? (Decimal?)val : null;
 			}
 		}
 		public Decimal? DriverHandsSum
