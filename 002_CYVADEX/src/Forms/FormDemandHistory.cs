@@ -216,9 +216,8 @@ namespace CYVADEX.Forms
 						dGV_DemandInfo[_T_Options.CN_DEMAND_INFO_BEGIN_DT.Name, index].Value = listDemandInfo.BeginDate.Value;
 					}
 					dGV_DemandInfo[_T_Options.CN_DEMAND_INFO_STATE.Name, index].Value = ((_ST_Demand)listDemandInfo).DemandStateString;
-					// The direction cell always comes from the claim this form was opened for, not
-					// from the record, so every row shows the same direction as the header.
-					dGV_DemandInfo[_T_Options.CN_DEMAND_INFO_PAY_DIRECTION.Name, index].Value = stDemand.PayDirectionString;
+					// The direction cell comes from the record itself.
+					dGV_DemandInfo[_T_Options.CN_DEMAND_INFO_PAY_DIRECTION.Name, index].Value = ((_ST_Demand)listDemandInfo).PayDirectionString;
 					dGV_DemandInfo[_T_Options.CN_DEMAND_INFO_PAY_SUM.Name, index].Value = ((_ST_Demand)listDemandInfo).PaySum;
 					dGV_DemandInfo[_T_Options.CN_DEMAND_INFO_USER_INFO.Name, index].Value = listDemandInfo.UserInfo;
 					dGV_DemandInfo[_T_Options.CN_DEMAND_INFO_ORDER_INFO.Name, index].Value = ((_ST_Demand)listDemandInfo).OrderInfo;
