@@ -202,7 +202,8 @@ namespace CYVADEX.Forms
                         Photo = form.DocPhoto
                     };
                     SetDocPhoto(docThumbnail);
-                    CreateThumbnail(docThumbnail);
+                    if (!string.IsNullOrEmpty(docThumbnail.DocPhotoId))
+                        CreateThumbnail(docThumbnail);
                     break;
                 }
             } 
