@@ -311,6 +311,7 @@ namespace CYVADEX.Forms
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 Cursor iCursorOld = Cursor.Current;
+                ExcelApp iExcelApp = null;
                 try
                 {
                     Cursor.Current = Cursors.WaitCursor;
@@ -328,7 +329,7 @@ namespace CYVADEX.Forms
 
                     sError = "Ошибка инициализации объекта SWriter";
                     // == подключаем Excel == //
-                    ExcelApp iExcelApp = new ExcelApp();
+                    iExcelApp = new ExcelApp();
                     iExcelApp.Open(sFileTemp);
                     ExcelSheet iExcelSheet = iExcelApp.FirstExcelPage;
 
@@ -416,7 +417,9 @@ namespace CYVADEX.Forms
                                             if (iMatch.Success && iMatch.Groups.Count == 4 &&
                                                 Int32.TryParse(iMatch.Groups[1].Value, out iDD) &&
                                                 Int32.TryParse(iMatch.Groups[2].Value, out iMM) &&
-                                                Int32.TryParse(iMatch.Groups[3].Value, out iYY))
+                                                Int32.TryParse(iMatch.Groups[3].Value, out iYY) &&
+                                                iYY >= 1 && iMM >= 1 && iMM <= 12 &&
+                                                iDD >= 1 && iDD <= DateTime.DaysInMonth(iYY, iMM))
                                             {
                                                 DateTime iDateTime = new DateTime(iYY, iMM, iDD);
                                                 dGV_ImportOrders[i, iRowIndex].Value = iDateTime.ToString();
@@ -674,9 +677,10 @@ namespace CYVADEX.Forms
                         dGV_ImportOrders.Visible = true;
                     }
 
-                    // Excel is closed only on the normal path; when an exception is thrown this
-                    // line is skipped.
+                    // Excel is closed here on the normal path; when an exception is thrown the
+                    // finally block closes it.
                     iExcelApp.Close();
+                    iExcelApp = null;
                     // An empty sheet leaves the create button disabled even though nothing was
                     // marked red.
                     if (bGlobalChecked)
@@ -687,11 +691,15 @@ namespace CYVADEX.Forms
                 catch (Exception iEx)
                 {
                     Cursor.Current = iCursorOld;
+                    bGlobalChecked = false;
+                    CheckButtonMakeOrder();
                     MessageBox.Show(iEx.Message + "\r\n" + iEx.StackTrace, sError);
                 }
                 finally
                 {
                     Cursor.Current = iCursorOld;
+                    if (iExcelApp != null)
+                        iExcelApp.Close();
                 }
             }
         }
@@ -777,8 +785,13 @@ namespace CYVADEX.Forms
                             }
                         }
                     }
-                    catch
-                    {;}
+                    catch (Exception iEx)
+                    {
+                        Cursor.Current = iCursorOld;
+                        MessageBox.Show(this, CommonStrings.ERROR + @": " + iEx.Message, @"Ошибка добавления заказа"
+                          , MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        Cursor.Current = Cursors.WaitCursor;
+                    }
                 }
             }
             finally
