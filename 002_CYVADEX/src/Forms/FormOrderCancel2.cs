@@ -99,6 +99,7 @@ namespace CYVADEX.Forms
           this.bNo.Leave += new EventHandler( this._onLeave );
           this.textBoxFocus.Enter += new EventHandler( this.textBoxFocus_Enter );
           this.textBoxFocus.Leave += new EventHandler( this.buttonFocus_Leave );
+          this.textBoxFocus.KeyDown += new KeyEventHandler( this.textBoxFocus_KeyDown );
           
           this.Load += new EventHandler( this.from_OrderCancel_Load );
           this.Shown += new EventHandler( this.FormOrderCancel2_Shown );
