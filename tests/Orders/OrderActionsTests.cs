@@ -506,6 +506,28 @@ namespace Tests.Orders
             }
         }
 
+        // Job 6: an order of a city three hours ahead of the server, closed now, ends now also after a field is left;
+        // only its date boxes show the city's time.
+        [Fact]
+        public void AnOrderOfACityAheadClosedNowEndsNow()
+        {
+            var city = _List_Orders.Find("2").City;
+            var zone = city.TimeZoneName;
+            city.TimeZoneName = "+03:00";
+            try
+            {
+                using (var close = new FormOrderClose(_List_Orders.Find("2")))
+                {
+                    var distance = Field<Control>(close, "cyvadexTB_Distance");
+                    distance.Text = "12.1";
+                    typeof(FormOrderClose).GetMethod("_Validated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(close, new object[] { distance, EventArgs.Empty });
+                    Assert.InRange(close.TripEnd, Clock.DBDateTime.AddMinutes(-1), Clock.DBDateTime.AddMinutes(1)); // closed now
+                    Assert.Equal(close.TripEnd.AddHours(3), Field<EST_DatePicker>(close, "cyvadexDP_DateEnd").Value);
+                }
+            }
+            finally { city.TimeZoneName = zone; }
+        }
+
         [Fact]
         public void ASoldOrderShowsTheCarOfItsDriversShift()
         {

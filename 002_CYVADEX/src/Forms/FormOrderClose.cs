@@ -426,8 +426,8 @@ namespace CYVADEX.Forms
             if (_order.ChangeFlag.IsSetFlag((long)Order.ChangeFlagEnum.ChangeClosingOrder))
             {
                 // A previously closed order shows the detalization stored at closing.
-                TripDetails = _order.TripCostCalculationResult.TripDetailsClose;
-                ContractorTripDetails = _order.TripCostCalculationResult.ContractorTripDetailsClose;
+                TripDetails = _order.TripCostCalculationResult?.TripDetailsClose;
+                ContractorTripDetails = _order.TripCostCalculationResult?.ContractorTripDetailsClose;
                 
             }
             else
@@ -1590,7 +1590,8 @@ namespace CYVADEX.Forms
             try
             {
                 //#3039,#3616
-                bool flagChanged = (cyvadexDP_DateBegin.Value != TripBegin || cyvadexDP_DateEnd.Value != TripEnd);
+                bool flagChanged = (cyvadexDP_DateBegin.Value != RoundDateToMinutes(ApplyTimeZoneOffset(TripBegin, _order.City)) ||
+                                    cyvadexDP_DateEnd.Value != RoundDateToMinutes(ApplyTimeZoneOffset(TripEnd, _order.City)));
                 if (flagChanged) TimeUpdate();
                 decimal buffer;
                 if (!flagChanged)
@@ -1692,10 +1693,10 @@ namespace CYVADEX.Forms
 
         private void TimeUpdate()
         {
-            // Stores the picker values, so after this TripBegin and TripEnd hold the offset,
-            // rounded times.
-            _tripBegin = cyvadexDP_DateBegin.Value;
-            _tripEnd = cyvadexDP_DateEnd.Value;
+            // Stores the picker values with the city offset removed, so after this TripBegin and
+            // TripEnd hold rounded times without the offset.
+            _tripBegin = _order.City == null ? cyvadexDP_DateBegin.Value : cyvadexDP_DateBegin.Value.AddHours(-(double)_order.City.TimeZoneOffset);
+            _tripEnd = _order.City == null ? cyvadexDP_DateEnd.Value : cyvadexDP_DateEnd.Value.AddHours(-(double)_order.City.TimeZoneOffset);
             FormatPeriod();
         }
 
