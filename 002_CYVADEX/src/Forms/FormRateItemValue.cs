@@ -838,14 +838,19 @@ namespace CYVADEX.Forms
 					textBoxX.Tag = null;
 					textBoxX.Text = "";
 
-					// The combo's Tag is an EST_ObjectTag holding the IsActive flag, "0", and the
-					// text of the current value. It is created once and reset on every refresh.
+					// The combo's Tag is an EST_ObjectTag holding the IsActive flag, "0" (true while
+					// an extra first entry for a stored value is shown), and the text of the current
+					// value. It is created once and reset on every refresh.
 					if (comboBoxItemValue.Tag == null)
 					{
 						comboBoxItemValue.Tag = new EST_ObjectTag(false, "0", "");
 					}
 					else
 					{
+						if (true.Equals(((EST_ObjectTag)comboBoxItemValue.Tag).Tag2))
+						{
+							comboBoxItemValue.Items.RemoveAt(0);
+						}
 						((EST_ObjectTag)comboBoxItemValue.Tag).Tag1 = false;
 						((EST_ObjectTag)comboBoxItemValue.Tag).Tag2 = "0";
 						((EST_ObjectTag)comboBoxItemValue.Tag).Tag3 = "";
@@ -934,14 +939,15 @@ namespace CYVADEX.Forms
 									DevComponents.DotNetBar.Controls.TextBoxX textBoxCommentDt = (DevComponents.DotNetBar.Controls.TextBoxX)listRateItemComments[i].Tag2;
 									DevComponents.DotNetBar.Controls.TextBoxX textBoxComment = (DevComponents.DotNetBar.Controls.TextBoxX)listRateItemComments[i].Tag3;
 									// A record without a checkup date is the current stored value.
-									// It goes into the score combo, is added as a choice if the
-									// list lacks it, and no column is filled.
+									// It goes into the score combo, is added as the first choice
+									// if the list lacks it, and no column is filled.
 									if (!rt.CheckupDate.HasValue)
 									{
 										string sItem = rt.ItemValue.ToString();
 										if (!comboBoxItemValue.Items.Contains(sItem))
 										{
-											comboBoxItemValue.Items.Add(sItem);
+											comboBoxItemValue.Items.Insert(0, sItem);
+											((EST_ObjectTag)comboBoxItemValue.Tag).Tag2 = true;
 										}
 										comboBoxItemValue.Text = sItem;
 										((EST_ObjectTag)comboBoxItemValue.Tag).Tag1 = rt.IsActive;
