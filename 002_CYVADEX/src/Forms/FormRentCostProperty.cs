@@ -104,7 +104,7 @@ namespace CYVADEX.Forms
             // The five-digit limit matches MaxTextLength 5 in the designer, so at most 99999
             // units.
             tB_UnitCount.RxList = new List<_ST_Regex> { new _ST_Regex(@"^\d{1,5}$", false) };
-            tB_UnitCount.Text = stRentCost.UnitCount.ToString(@"N0");
+            tB_UnitCount.Text = stRentCost.UnitCount.ToString();
 
             label_EndDate.Text = "";
             switch (iRequest)
@@ -359,6 +359,7 @@ namespace CYVADEX.Forms
                 };
 
                 JsonCommandResult stUCR;
+                listRentCost.Clear();
                 int iRetVal = Global.Commander.action(command, true, _json_PCGetRentCost_CallBack, out stUCR);
                 if (iRetVal != Errors.NoErrors)
                     throw new InternalException(-iRetVal, stUCR);
