@@ -442,6 +442,7 @@ namespace CYVADEX.Forms
                               _cmd.OnlyCount = true;
 
                               iCount = null;
+                              jsonAutoResetEvent.Reset();
                               JsonCommandResult _res;
                               int _result = Commander.Instance.action(_cmd, false, new delegate_JSON_ActionResult(_json_PCSetDistribution_CallBack), out _res);
                               // Non-zero codes are negated into an InternalException, whose
@@ -501,6 +502,7 @@ namespace CYVADEX.Forms
                               _cmd.OnlyCount = false;
 
                               iCount = null;
+                              jsonAutoResetEvent.Reset();
                               _result = Commander.Instance.action(_cmd, false, new delegate_JSON_ActionResult(_json_PCSetDistribution_CallBack), out _res);
                               if (_result != 0) throw new InternalException(-_result, _res);
                               jsonAutoResetEvent.WaitOne(600 * 1000, false);
