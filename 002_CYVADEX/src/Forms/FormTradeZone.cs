@@ -533,7 +533,7 @@ namespace CYVADEX.Forms
                     }
                 }
                 // если выбраны все населенные пункты, то из списка удаляем все, так как доступ к выполнению заказов разрешен для всего города сразу
-                if ((count_set_town == lisSettlementId.Count)||(treeView_TradeZone.Nodes.Count == lisSettlementId.Count))
+                if ((count_set_town == lisSettlementId.Count)||treeView_TradeZone.Nodes.Cast<TreeNode>().All(n => n.Checked))
                     lisSettlementId.Clear();
                 ListTradeZone.SetTradeZone(Org.Id, City.Id, lisSettlementId);
                 // Drops this organization's local zone entries for every town and settlement in
