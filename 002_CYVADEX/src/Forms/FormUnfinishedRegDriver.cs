@@ -107,7 +107,8 @@ namespace CYVADEX.Forms
             
             // With one organisation or none to pick, the list is disabled. A selected item that is
             // not an Organization means no organisation filter.
-            cbOrg.SelectedIndex = 0;
+            if (cbOrg.Items.Count > 0)
+                cbOrg.SelectedIndex = 0;
             if (cbOrg.Items.Count <= 1)
                 cbOrg.Enabled = false;
         }
