@@ -330,7 +330,7 @@ namespace CYVADEX.Forms {
                     } else {
                         // With a fixed ratio the height comes from the scaled width, so the output
                         // keeps that ratio exactly after rounding.
-                        height = width / this.defaultRatio.Width * this.defaultRatio.Height;
+                        height = Math.Abs(width) / this.defaultRatio.Width * this.defaultRatio.Height * Math.Sign(this.selectedRect.Height);
                     }
 
                     float cropX = (float) this.image.Width / this.drawArea.Width  * this.selectedRect.X;
@@ -347,10 +347,10 @@ namespace CYVADEX.Forms {
 
                     Graphics selectionGraphic = Graphics.FromImage(selectionBitmap);
                     Rectangle dest = new Rectangle(0, 0, selectionBitmap.Width, selectionBitmap.Height);
-                    Rectangle source = new Rectangle((int) cropX , 
-                                                        (int) cropY, 
-                                                        (int) (width),
-                                                        (int) (height));
+                    Rectangle source = new Rectangle((int) (width < 0 ? cropX + width : cropX) , 
+                                                        (int) (height < 0 ? cropY + height : cropY), 
+                                                        (int) Math.Abs(width),
+                                                        (int) Math.Abs(height));
 
                     selectionGraphic.DrawImage(this.image, dest, source, GraphicsUnit.Pixel);
                     selectionGraphic.Dispose();
@@ -440,6 +440,7 @@ namespace CYVADEX.Forms {
                     // A new client size normally raises SizeChanged. That rebuilds drawArea and
                     // the picture box image from the rotated photo.
                     this.ClientSize = new Size((int)ratio, 750 + this.panelTools.Height);
+                    this.FormViewPicture_SizeChanged(this, EventArgs.Empty);
                 }
 
             } catch (Exception myEx) {
