@@ -46,8 +46,8 @@ namespace CYVADEX.Forms
 
             _selectedConfigLevel = selectedConfigLevel;
             _agentsList = agentsList;
-            _countries = countries;
-            _cities = cities;
+            _countries = countries ?? new List<Country>();
+            _cities = cities ?? new List<City>();
             _organizationsList = organizationsList;
             _selectedCityid = selectedCityid;
 
@@ -112,8 +112,8 @@ namespace CYVADEX.Forms
 
                             if (_configTypeList[i].IsCountryOrCitySet)
                             {
-                                // _countries and _cities are dereferenced here without a null
-                                // check, even though both are optional in the constructor.
+                                // _countries and _cities are optional in the constructor, which
+                                // stores empty lists in their place when they are omitted.
                                 foreach (Country country in _countries)
                                 {
                                     key = $"{_configTypeList[i].Id}:{country.Id}:{null}:{agentId}:{orgId}";
