@@ -97,7 +97,7 @@ namespace CYVADEX.Reports
 
             // A row whose first cell is empty compares equal to anything, which can leave such
             // rows anywhere.
-            if (rowX.Cells[0].Value == null)
+            if (rowX.Cells[0].Value == null || rowY.Cells[0].Value == null)
                 return 0;
 
             int result = Compare(rowX.Cells, rowY.Cells);
