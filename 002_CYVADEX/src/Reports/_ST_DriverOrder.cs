@@ -361,8 +361,8 @@ namespace CYVADEX.Reports
         {
             get
             {
-                // Throws if DriverId was set to null, because Length is read with no null check.
-                if (sDriverId.Length == 0)
+                // A null or empty DriverId gives an empty placeholder staff.
+                if (sDriverId == null || sDriverId.Length == 0)
                     stDriver = new Staff();
                 else if (stDriver == null || stDriver.Id != sDriverId)
                     stDriver = cyvadex.core.Storages.ListStaff.Get().Find(sDriverId, true);
