@@ -428,7 +428,7 @@ namespace CYVADEX.Reports
 
         /// <summary>
         /// These are sort weights for CompareBySort, shared by all instances. Zero excludes a key,
-        /// and larger weights give a key priority in the weighted sum.
+        /// and larger weights give a key priority in the comparison.
         /// </summary>
         public static int iSortByOfficeCall;
         public static int iSortByService;
@@ -510,17 +510,26 @@ namespace CYVADEX.Reports
                 return 1;
             }
 
-            // Each key is compared separately, then weighted and summed. With office-call weight 2
-            // and office weight 1, results of -1 and +1 give -1, so the office call decides the
-            // order.
+            // Each key is compared separately; the differing key with the largest weight decides.
+            // With office-call weight 2 and office weight 1, results of -1 and +1 give -1, so the
+            // office call decides the order.
             int iComp1 = stObj1.OfficeCallName.CompareTo(stObj2.OfficeCallName);
             int iComp2 = stObj1.OfficeName.CompareTo(stObj2.OfficeName);
             int iComp3 = stObj1.ServiceName.CompareTo(stObj2.ServiceName);
             int iComp4 = stObj1.PayTypeName.CompareTo(stObj2.PayTypeName);
 
-            // Differences can cancel each other out, for example 1*1 + (-1)*1 = 0, in which case
+            // Equal weights are ranked in the order listed below; when no weighted key differs,
             // the ordering falls through to the date.
-            int iComp = iComp1 * iSortByOfficeCall + iComp2 * iSortByOffice + iComp3 * iSortByService + iComp4 * iSortByPayType;
+            int[] aComp = { iComp1, iComp2, iComp3, iComp4 };
+            int[] aWeight = { iSortByOfficeCall, iSortByOffice, iSortByService, iSortByPayType };
+            int iComp = 0;
+            int iBestWeight = 0;
+            for (int i = 0; i < aComp.Length; i++)
+                if (aComp[i] != 0 && Math.Abs(aWeight[i]) > iBestWeight)
+                {
+                    iBestWeight = Math.Abs(aWeight[i]);
+                    iComp = Math.Sign(aComp[i]) * Math.Sign(aWeight[i]);
+                }
 
             // When either date is missing the records compare as equal, rather than a null date
             // sorting first as in CompareByPayDate.
@@ -530,7 +539,7 @@ namespace CYVADEX.Reports
                 else
                     iComp = ((DateTime)stObj1.PayDate).CompareTo(stObj2.PayDate);
 
-            // The weighted sum is clamped to -1, 0 or 1, so large weights never leak out as the
+            // The result is clamped to -1, 0 or 1, so large values never leak out as the
             // comparer result.
             if (iComp < 0)
                 return -1;
