@@ -303,7 +303,7 @@ namespace CYVADEX.Reports
             {
                 // The multicash organisation is cached and looked up again only when
                 // MulticashOrgId changes. An empty id gives null.
-                if (this.sMulticashOrgId.Length == 0)
+                if (String.IsNullOrEmpty(this.sMulticashOrgId))
                     this.stMulticashOrg = null;
                 else if (this.stMulticashOrg == null || this.stMulticashOrg.Id != this.sMulticashOrgId)
                     this.stMulticashOrg = _List_MulticashOrg.Find(this.sMulticashOrgId);
