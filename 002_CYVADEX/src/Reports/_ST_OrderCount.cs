@@ -304,9 +304,8 @@ namespace CYVADEX.Reports
         /// </returns>
         public static int CompareByServiceLevel(_ST_OrderCount stObj1, _ST_OrderCount stObj2)
         {
-            // A null record or a null level sorts first. The stObj2 null check only happens inside
-            // this branch, so a null stObj2 against a non-null stObj1 reaches CompareTo with a
-            // null argument, which sorts the non-null string after it.
+            // A null record or a null level sorts first. A null level in stObj2 against a non-null
+            // stObj1 reaches CompareTo with a null argument, which sorts the non-null string after it.
             if (stObj1 == null || stObj1.IdServiceLevel == null)
             {
                 if (stObj2 == null || stObj2.IdServiceLevel == null)
@@ -316,6 +315,9 @@ namespace CYVADEX.Reports
             }
 
             
+            if (stObj2 == null)
+                return 1;
+
             int ic = stObj1.IdServiceLevel.CompareTo(stObj2.IdServiceLevel);
             // Equal levels fall back to the date order.
             if(ic == 0)
