@@ -139,14 +139,20 @@ namespace CYVADEX.Reports
             iOrderCount = stObject.iOrderCount;
         }
 
+        private static string CityNameOf(_ST_SellOrderCount stRow)
+        {
+            if (string.IsNullOrEmpty(stRow.CityId)) return null;
+            cyvadex.core.Data.City stCity = stRow.City;
+            return (stCity != null) ? stCity.CityName : null;
+        }
+
         public int CompareTo(_ST_SellOrderCount other)
         {
             try
             {
-                // Two rows without a city tie on this key. If only one has a city, or a lookup
-                // returns null, the exception is swallowed and organization name decides.
-                int iComp = ( (string.IsNullOrEmpty(this.CityId)) && (string.IsNullOrEmpty(other.CityId)) )
-                    ? 0 : this.City.CityName.CompareTo(other.City.CityName);
+                // Rows without a city, or with an unknown city, tie on this key and sort before
+                // rows with a city; organization name then decides.
+                int iComp = string.Compare(CityNameOf(this), CityNameOf(other));
                 if (iComp != 0) return iComp;
             }
             catch (Exception) { }
