@@ -44,8 +44,8 @@ namespace CYVADEX.UserControls
             int rowNum, System.Drawing.Brush backBrush,
             System.Drawing.Brush foreBrush, bool alignToRight)
         {
-            // A new SolidBrush is made for every painted cell.
-            NeedBackgroundEventArgs e = new NeedBackgroundEventArgs(rowNum, new SolidBrush(Color.White));
+            // The shared stock white brush is the starting background for every painted cell.
+            NeedBackgroundEventArgs e = new NeedBackgroundEventArgs(rowNum, Brushes.White);
 
             if (NeedBackground != null)
             {
