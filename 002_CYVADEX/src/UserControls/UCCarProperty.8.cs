@@ -679,14 +679,14 @@ namespace CYVADEX.UserControls
         /// </param>
         private void PCGetCarFullsizePhoto_CallBack(object _obj)
         {
-            // Only a List<object> is accepted; its first element is taken as the buffered file id
-            // only when it is an int.
+            // Only a List<object> is accepted; its first int element is taken as the buffered
+            // file id.
             if (_obj == null || _obj.GetType() != typeof(List<object>))
                 return;
             foreach (object objResult in (List<object>)_obj)
             {
                 if (!(objResult is int))
-                    break;
+                    continue;
                 iBufferedFileId = (int)objResult;
                 return;
             }
@@ -694,7 +694,8 @@ namespace CYVADEX.UserControls
 
         private void button_DocPhoto_Click(object sender, EventArgs e)
         {
-            // No check for stCar here, unlike the other handlers.
+            if (stCar == null)
+                return;
             var form = new Forms.FormDocPhotos(stCar.Id, 1);
             form.ShowDialog();
         }
