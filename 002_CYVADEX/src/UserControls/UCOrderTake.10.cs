@@ -45,7 +45,8 @@ namespace CYVADEX.UserControls
                     if (EST_tB_Transfer_Summ.Text != "0," && EST_tB_Transfer_Summ.Text != "0" && EST_tB_Transfer_Summ.Text != "0,0" && isContains == false)
 
                     {
-                        EST_tB_Transfer_Summ.Text = EST_tB_Transfer_Summ.Text.Replace("0", "");
+                        if (EST_tB_Transfer_Summ.Text.Length > 1 && EST_tB_Transfer_Summ.Text[0] == '0' && char.IsDigit(EST_tB_Transfer_Summ.Text[1]))
+                            EST_tB_Transfer_Summ.Text = EST_tB_Transfer_Summ.Text.Substring(1);
                     }
                     if (!isContains)
                     {
