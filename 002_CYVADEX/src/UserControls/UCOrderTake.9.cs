@@ -822,7 +822,8 @@ namespace CYVADEX.UserControls
 
             button_transfer_sum_1.Enabled = true;
             button_transfer_sum_1.Visible = true;
-            button_transfer_sum_1.Text = "0";
+            if (stOrder.OrganizationSellerId.Length == 0 || ListOrganization.IsSupervised(stOrder.OrganizationSellerId))
+                button_transfer_sum_1.Text = "0";
 
             int toSumm = 0;
             int countButton = transferSumButtons.Count(x => x.Visible == true);
