@@ -220,6 +220,30 @@ namespace Tests.Orders
             Assert.True(Field<Control>(take, "EST_CB_Street").ContainsFocus);
         }
 
+        // Job 3: a district chosen while a stand of another district is chosen becomes the new order's area.
+        [Fact]
+        public void ADistrictChosenAfterAStandOfAnotherBecomesTheOrdersArea()
+        {
+            var stand = new Area { AreaId = "s1", AreaTypeId = EnumAreaType.Stand, ParentAreaId = "1", AreaName = "Rank", IdCity = "1" };
+            ListArea.Add(stand);
+            try
+            {
+                Settled(() => main.SetMode(_ET_MainFormMode.TakeOrder, null));
+                var take = Field<UCOrderTake>(main, "ucOrderTake");
+                Action<string, string> choose = (box, id) =>
+                {
+                    Field<ComboBox>(take, box).SelectedItem = Field<ComboBox>(take, box).Items.Cast<Area>().Single(a => a.Id == id);
+                    typeof(UCOrderTake).GetMethod(box + "_SelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(take, new object[] { Field<ComboBox>(take, box), EventArgs.Empty });
+                };
+                // the area chosen by hand, which the take sends as the pickup's area
+                choose("CB_Stand", "s1");
+                Assert.Equal("s1", take.get_Order().AddressFrom.AreaIdManual);
+                choose("CB_District", "2");
+                Assert.Equal("2", take.get_Order().AddressFrom.AreaIdManual);
+            }
+            finally { ListArea.Remove(stand); }
+        }
+
         // Job 5: the number of a caller with a current order, typed into a new order, opens the filter of the caller's orders.
         [Fact]
         public void ACallersNumberOpensTheFilterOfItsOrders()

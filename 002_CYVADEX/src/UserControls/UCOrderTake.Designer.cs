@@ -210,7 +210,6 @@ namespace CYVADEX.UserControls
       if( !bIsFind )
       {
         CB_Stand.SelectedIndex   = 0;
-        return;
       }
 
       // Записать ordersFrom (области) в Поле класса Order
