@@ -157,6 +157,19 @@ namespace Tests.Main
             }
         }
 
+        // Phone line (job 21): a phone line closed while the program runs stops its half-second timer,
+        // which would go on ringing through the closed line (its ring mutex gone).
+        [Fact]
+        public void AClosedPhoneLineStopsItsTimer()
+        {
+            typeof(cyvadex.core.Storages.ListPhoneNumberPattern).GetMethod("_Refresh", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new cyvadex.core.Storages.ListPhoneNumberPattern(), null);
+            var line = new UCPhoneLine();
+            var timer = Get<Timer>(line, "timer");
+            Assert.True(timer.Enabled);
+            line.Dispose();
+            Assert.False(timer.Enabled);
+        }
+
         private class WindowContext : System.Threading.SynchronizationContext
         {
             private readonly Control window;

@@ -3085,9 +3085,12 @@ namespace CYVADEX.UserControls
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
-            // Closes the ring mutex and detaches phone events before the controls are disposed.
+            // Stops the 500 ms timer, closes the ring mutex and detaches phone events before the
+            // controls are disposed.
             if (disposing)
             {
+                if (timer != null)
+                    timer.Dispose();
                 if (soundEvent != null)
                 {
                     soundEvent.Close();
