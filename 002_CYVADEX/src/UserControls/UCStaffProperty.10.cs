@@ -446,7 +446,7 @@ namespace CYVADEX.UserControls
 			while ( existsCallsigns.Count < 10 )
 			{
 				if ( ListStaff.Get().IsEmptyCallSignName( ((Staff)estObject).OfficeId,
-					i.ToString( CultureInfo.InvariantCulture ) ) )
+					filter + i.ToString( CultureInfo.InvariantCulture ) ) )
 					existsCallsigns.Add( filter + i.ToString( CultureInfo.InvariantCulture ) );
 
 				i++;
