@@ -766,7 +766,7 @@ namespace CYVADEX.UserControls
                         List<AdditionalServiceWithNumber> listCopy = new List<AdditionalServiceWithNumber>(staff.DriverAddService.AdditionalServices);
                         // The services are sorted by name on a copy, leaving the order in the
                         // staff object unchanged. Entries with no name are skipped below.
-                        listCopy.Sort(delegate (AdditionalServiceWithNumber left, AdditionalServiceWithNumber right) { return left.Name.CompareTo(right.Name); });
+                        listCopy.Sort(delegate (AdditionalServiceWithNumber left, AdditionalServiceWithNumber right) { return String.Compare(left.Name, right.Name); });
 
                         foreach (AdditionalServiceWithNumber ads in listCopy)
                         {
