@@ -833,6 +833,7 @@ namespace CYVADEX.UserControls
 
                                     ((Staff) estObject).bytePhoto = binaryReader;
 
+                                    stream.Position = 0;
                                     pB_StaffPhoto.Image = new Bitmap(stream);
                                     pB_StaffPhoto.BackgroundImage = null;
                                     _onPropertyChange(pB_StaffPhoto, EventArgs.Empty);
