@@ -214,8 +214,8 @@ namespace CYVADEX.UserControls
 								if (((OrderAddress)order).IsLocArea) iColor += 1000;
 
 								lstItems.Add(new _ST_BralaFenItem(
-										order.get_AddressFrendly(((Staff)estObject).Organization.SettlementId),
-										order.get_AddressFrendly(((Staff)estObject).Organization.SettlementId),
+										order.get_AddressFrendly(((Staff)estObject).Organization != null ? ((Staff)estObject).Organization.SettlementId : ((OrderAddress)order).MainSettlementId),
+										order.get_AddressFrendly(((Staff)estObject).Organization != null ? ((Staff)estObject).Organization.SettlementId : ((OrderAddress)order).MainSettlementId),
 										order,
 										Color.Silver, iColor, iOrder++));
 							}
