@@ -107,10 +107,10 @@ namespace CYVADEX.UserControls
 
 			Staff stStaff = (Staff)this.cyvadexObject;
 
-			// The grid is built in current-only mode to match the designer default of the
-			// OnlyCurrent button, which is checked.
-			InitDriverLockDataGridView(true);
-			RefreshDriverLock(null, true);
+			// The grid is built in the mode shown by the OnlyCurrent button, which is checked
+			// by default in the designer.
+			InitDriverLockDataGridView(toolStripButton_DriverLock_OnlyCurrent.Checked);
+			RefreshDriverLock(null, toolStripButton_DriverLock_OnlyCurrent.Checked);
 
 			Debug(5, "exec InitProperties end");
 		}
