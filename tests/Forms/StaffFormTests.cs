@@ -139,6 +139,31 @@ namespace Tests.Forms
             }
         }
 
+        // Staff (job 11): a new staff record opened after a driver lists none of that driver's
+        // devices on its PDA tab.
+        [Fact]
+        public void ANewStaffRecordListsNoDevicesOfTheDriverBefore()
+        {
+            var server = Tests.Screens.ReportTests.LogIn();
+            try
+            {
+                using (var uc = new CYVADEX.UserControls.UCStaffPropertyPDA())
+                {
+                    var grid = (DataGridView)uc.Controls.Find("dGV_PDAProfile", true).Single();
+                    uc.InitProperties(ListStaff.Get().Find("13"), false);
+                    Tests.Server.ServerTests.WaitFor(() => { Application.DoEvents(); return grid.RowCount > 0; });
+                    Assert.Equal(1, grid.RowCount);
+                    uc.InitProperties(new Staff { IsDriver = true }, false);
+                    Assert.Equal(0, grid.RowCount);
+                }
+            }
+            finally
+            {
+                Commander.Instance.close();
+                server.Stop();
+            }
+        }
+
         // Parking filter (job 10): the form's two boxes read the captions of the online-only and
         // free-only filters.
         [Fact]

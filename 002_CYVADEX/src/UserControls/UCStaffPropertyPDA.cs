@@ -154,8 +154,8 @@ namespace CYVADEX.UserControls
                     ucCarList = null;
                 }
             }
-            // Loading is skipped for a staff member with an empty Id, so a new record shows the
-            // rows left over from before.
+            // Loading is skipped for a staff member with an empty Id, so a new record shows an
+            // empty grid.
             LoadPDAProfileDrivers();
             if (ucPeriodPaymentInstanceList != null)
             {
@@ -309,7 +309,7 @@ namespace CYVADEX.UserControls
         private void LoadPDAProfileDrivers()
         {
             Staff st = (Staff)estObject;
-            if (st == null || st.Id.Length == 0)
+            if (st == null)
                 return;
 
             listPDAProfileDrivers.Clear();
