@@ -503,6 +503,23 @@ namespace Tests.Orders
             Assert.True(TopInfo.CYVADEX_tb_Callsign.Focused);
         }
 
+        // Job 10: the top panel's driver tab, opened on a driver without an account after one with an
+        // account, shows no account or balance of the driver before.
+        [Fact]
+        public void ADriverWithoutAnAccountShowsNoneOfTheDriverBefore()
+        {
+            ListDriverAccount.Get().Add(new DriverAccount("{\"driver-account\":{\"driver-account-id\":\"d13\",\"account-id\":\"A13\",\"staff-id\":\"13\",\"account-saldo\":500}}"));
+            try
+            {
+                Settled(() => TopInfo.RefreshDriverInfo("13", true));
+                Assert.Contains("A13", Field<Control>(TopInfo, "label_Account").Text);
+                Settled(() => TopInfo.RefreshDriverInfo("12", true));
+                Assert.DoesNotContain("A13", Field<Control>(TopInfo, "label_Account").Text);
+                Assert.DoesNotContain("500", Field<Control>(TopInfo, "label_Balance").Text);
+            }
+            finally { ListDriverAccount.Get().Remove("d13"); }
+        }
+
         // Job 6: a distance typed on closing an order prices the trip by the tariff (the sum's lock starts closed):
         // 12.1 km count as 13, Demo Taxi's 100 for 2 km and 20 a further km; the box holds only what the form reads.
         [Fact]

@@ -402,8 +402,8 @@ namespace CYVADEX.UserControls
 
                             // A single account, or any accounts when the currency is unknown, uses
                             // the first account. Otherwise the account in the city's currency is
-                            // used; if none matches, the account and balance labels keep their
-                            // previous text.
+                            // used; if none matches, the account and balance labels show only
+                            // their captions.
                             if ((st_Currency == null && l_DriverAccounts.Count > 0) || l_DriverAccounts.Count == 1)
                             {
                                 label_Account.Text = LocalizationStrings.CommonStrings.ACCOUNT + ": " + l_DriverAccounts[0].AccountId;
@@ -413,6 +413,9 @@ namespace CYVADEX.UserControls
                             }
                             else
                             {
+                                label_Account.Text = LocalizationStrings.CommonStrings.ACCOUNT + ": ";
+                                label_Balance.ForeColor = System.Drawing.SystemColors.ControlText;
+                                label_Balance.Text = LocalizationStrings.CommonStrings.BALANCE + ": ";
                                 foreach (DriverAccount oDriverAccount in l_DriverAccounts)
                                 {
                                     if (oDriverAccount.AccountCurrency == st_Currency.CurrencyCode)
