@@ -428,7 +428,7 @@ namespace CYVADEX.UserControls
                                     // second pass over the same group from adding it again.
                                     if (i.ShortName == null)
                                         i.ShortName = i.City?.ToString();
-                                    else if (!i.ShortName.Contains(i.City?.ToString()))
+                                    else if (!i.ShortName.Contains(i.City?.ToString() ?? ""))
                                         i.ShortName = i.ShortName + " - " + i.City;
                                 }
                             }
