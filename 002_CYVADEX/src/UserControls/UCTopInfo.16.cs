@@ -130,6 +130,9 @@ namespace CYVADEX.UserControls
             }
             catch (Exception e)
             {
+                sBadStoryPhone = null;
+                sBadStoryAddressId = null;
+                Global.Logger.MessageException(EnumLogType.Error, e);
             }
         }
 
