@@ -21,7 +21,7 @@ namespace CYVADEX.UserControls
             // Arrow keys step through the rank list and must keep the status icon and info label;
             // any other key clears them because the typed callsign no longer matches what they
             // showed.
-            if (((e.KeyCode & Keys.KeyCode) & (Keys.Left | Keys.Up | Keys.Right | Keys.Down)) == 0)
+            if (!new[] { Keys.Left, Keys.Up, Keys.Right, Keys.Down }.Contains(e.KeyCode & Keys.KeyCode))
             {
                 label_AutoInfo.Text = "";
 
@@ -781,10 +781,9 @@ namespace CYVADEX.UserControls
                     iCmHeight++;
                 }
                 ((ToolStripMenuItem) sender).Visible = false;
-                // The "All cars" item was counted among the hidden-then-shown items only if it was
-                // already hidden; it is hidden just above, so one row is taken back off the height
-                // count.
-                iCmHeight--;
+                // Every car item is now shown and the "All cars" item is hidden just above, so the
+                // height counts all items but that one.
+                iCmHeight = cm_Car.Items.Count - 1;
                 if (iCmHeight > 0)
                 {
                     cm_Car.Height = (22*iCmHeight) + 5;
