@@ -50,9 +50,8 @@ namespace CYVADEX.UserControls
 
             if (_stOrder != null &&  !string.IsNullOrEmpty(_stOrder.CityId))
             {
-                // Reads stOrder, not _stOrder, so the City object that is added may come from a
-                // different order than the CityId added next.
-                if (stOrder.City != null)cities.Add(stOrder.City);
+                // The City object and the CityId added next both come from the same order.
+                if (_stOrder.City != null)cities.Add(_stOrder.City);
                 cityIds.Add(_stOrder.CityId);
             }
 
@@ -101,11 +100,10 @@ namespace CYVADEX.UserControls
 
            
             cities.Sort(City.CompareByName);
-            // With more than one city, cbCitiesList is filled only while it is empty. Later calls
-            // reuse the first list built and ignore the cities found this time.
+            // With more than one city, cbCitiesList is rebuilt from the cities found this time.
             if (cities.Count > 1)
             {
-                if (cbCitiesList.Count == 0)
+                cbCitiesList.Clear();
                 {
                     foreach(var city in cities)
                     {
