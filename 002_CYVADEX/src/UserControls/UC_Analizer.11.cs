@@ -61,6 +61,7 @@ namespace CYVADEX.UserControls
                             }
                             e.Graphics.DrawImage(imgT, r.X + w, r.Y + h, imgT.Width, imgT.Height);
                             i = imgT.Width;
+                            imgT.Dispose();
                         }
                         // The text is shifted right by the image width plus 3 px so it does not
                         // overlap the icon. Without an image, i stays 0 and the text starts 3 px
@@ -85,6 +86,7 @@ namespace CYVADEX.UserControls
                                 e.Graphics.FillRectangle(new SolidBrush(cell.backColor), rTmp);
                             }
                             e.Graphics.DrawImage(imgTh, r.X + w, r.Y + h, imgTh.Width, imgTh.Height);
+                            imgTh.Dispose();
                         }
                         break;
                 }
