@@ -543,7 +543,7 @@ namespace CYVADEX.UserControls
 					{
 						// A row with a Tag returns here, before the final multiplication. The
 						// result is still flipped by sortOrderModifier.
-						return -sortOrderModifier;
+						return (rowX.Tag != null && rowY.Tag != null) ? 0 : (rowX.Tag != null ? -sortOrderModifier : sortOrderModifier);
 					}
 					string dateX = rowX.Cells[0].Value.ToString();
 					string dateY = rowY.Cells[0].Value.ToString();
