@@ -468,9 +468,11 @@ namespace CYVADEX.UserControls
                                 }
                             }
 
-                            // The grid is refreshed only when a new filter is added. When an
-                            // existing filter's value is replaced, RefreshDataGridView is not
-                            // called here.
+                            // The grid is refreshed both when an existing filter's value is
+                            // replaced and when a new filter is added.
+                            if (bMatchColumnName)
+                                RefreshDataGridView();//обновим грид с новым значением фильтра
+
                             if (!bMatchColumnName) //если фильтр не найден, то добавим новый
                             {
                                 var filter = new DataGridViewFilter();
