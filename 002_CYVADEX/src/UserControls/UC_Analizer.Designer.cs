@@ -72,7 +72,7 @@ namespace CYVADEX.UserControls
 
                     if (TimeSpan.TryParse(mTB_TimeBegin.Text, out ts))
                     {
-                        dtpBegin.Add(ts);
+                        dtpBegin = dtpBegin.Add(ts);
                     }
                     else
                     {
@@ -92,7 +92,7 @@ namespace CYVADEX.UserControls
 
                     if (TimeSpan.TryParse(mTB_TimeEnd.Text, out ts))
                     {
-                        dtpEnd.Add(ts);
+                        dtpEnd = dtpEnd.Add(ts);
                     }
                     else
                     {
