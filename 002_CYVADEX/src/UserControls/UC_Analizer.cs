@@ -461,11 +461,15 @@ namespace CYVADEX.UserControls
         /// <summary>
         /// Designer code must run first so that every control field above exists before Init works
         /// with them; swapping these two calls would leave those fields null while Init runs.
+        /// A mode the user may see is then opened through SetMode, which needs etMode to hold the
+        /// mode Init opened; None keeps the one Init opened.
         /// </summary>
         public UC_Analizer(_ET_AnalizerMode _etMode)
         {
             InitializeComponent();
             Init();
+            if (IsAllowedReport(_etMode))
+                SetMode(_etMode, null);
         }
     }
 }
