@@ -351,5 +351,24 @@ namespace Tests.Main
             enter(Field<UC_OrdersList>("ucOrder_Accepted"));
             Assert.False(bottom.Visible);
         }
+
+        // Drivers' shifts (F10, job 10): a shift's driver with no city of his own is listed with an
+        // empty city, and the shifts after him too (the lookup of his city found none, and reading
+        // its name stopped the list's rebuild at his row).
+        [Fact]
+        public void AShiftsDriverWithoutACityIsListedWithAnEmptyCity()
+        {
+            Access.Refresh();
+            main = new FMain();
+            main.Show();
+            Application.DoEvents();
+            var driver = cyvadex.core.Storages.ListStaff.Get().Find("12"); // 101, on shift 1
+            driver.CityId = "";
+            typeof(FMain).GetMethod("FMain_KeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, new KeyEventArgs(Keys.F10) });
+            Application.DoEvents();
+            var right = Get<UC_UserControlPW>(Field<T_DockManager>("oDockManager"), "_panelRight");
+            var grid = Get<DataGridView>(Get<UC_ObjectList>(right._UserControl, "oObjectList"), "my_dGV_ObjectList");
+            Assert.Equal(new[] { "1:", "2:Demo City" }, grid.Rows.Cast<DataGridViewRow>().Select(x => ((EST_BASE)x.Tag)?.Id + ":" + x.Cells[_T_Options.PW_DRIVER_CITY_STRING].Value).OrderBy(x => x));
+        }
     }
 }

@@ -2020,7 +2020,7 @@ namespace CYVADEX.UserControls
                                             if (my_dGV_ObjectList.Columns.Contains(App._T_Options.PW_DRIVER_SHIFT_ORDER_SUM_STRING))
                                                 rowCurrent.Cells[App._T_Options.PW_DRIVER_SHIFT_ORDER_SUM_STRING].Value = stDS.OrderSum;
                                             if (my_dGV_ObjectList.Columns.Contains(App._T_Options.PW_DRIVER_CITY_STRING))
-                                                rowCurrent.Cells[App._T_Options.PW_DRIVER_CITY_STRING].Value = string.IsNullOrEmpty(stDS.IdCity) ? "" : ListAllowableCity.Get().Find(driver.CityId).CityName;
+                                                rowCurrent.Cells[App._T_Options.PW_DRIVER_CITY_STRING].Value = string.IsNullOrEmpty(stDS.IdCity) ? "" : ListAllowableCity.Get().Find(driver.CityId)?.CityName ?? "";
                                         }
                                     }
                                     #endregion
@@ -2519,15 +2519,15 @@ namespace CYVADEX.UserControls
                         if (position == -1)
                         {
                             #region пытаемся выделить подходящий объект первым среди возможных
-                            // Auto-select takes row 0 in the current sort order and raises
-                            // _SelectionChanged with its object, or with null when the grid is
-                            // empty. With _AutoSelect off and no match, no event is raised and
+                            // Auto-select takes the first visible row in the current sort order and
+                            // raises _SelectionChanged with its object, or with null when no row is
+                            // visible. With _AutoSelect off and no match, no event is raised and
                             // stCurObject keeps its old value.
                             if (_AutoSelect)
                             {
-                                if (my_dGV_ObjectList.Rows.Count > 0)
+                                if (my_dGV_ObjectList.Rows.GetFirstRow(DataGridViewElementStates.Visible) >= 0)
                                 {
-                                    position = 0;
+                                    position = my_dGV_ObjectList.Rows.GetFirstRow(DataGridViewElementStates.Visible);
 
                                     this.stCurObject = (EST_BASE)my_dGV_ObjectList.Rows[position].Tag;
                                     Debug(5, "exec RefreshItem 1 stCurObject.GetHashCode() = " + ((EST_BASE)stCurObject).GetHashCode());
