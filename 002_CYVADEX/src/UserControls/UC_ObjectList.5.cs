@@ -430,14 +430,14 @@ namespace CYVADEX.UserControls {
                         // point never get the Id tiebreak.
                         if (e.CellValue1 == null || e.CellValue2 == null)
                         {
-                            e.SortResult = (e.CellValue1 == null ? -1 : 0) + (e.CellValue2 == null ? 1 : 0) * (my_dGV_ObjectList.SortOrder == SortOrder.Ascending ? -1 : 1);
+                            e.SortResult = ((e.CellValue1 == null ? -1 : 0) + (e.CellValue2 == null ? 1 : 0)) * (my_dGV_ObjectList.SortOrder == SortOrder.Ascending ? -1 : 1);
                             e.Handled = true;
                             return;
                         }
 
                         if (string.IsNullOrEmpty(e.CellValue1.ToString()) || string.IsNullOrEmpty(e.CellValue2.ToString()))
                         {
-                            e.SortResult = (string.IsNullOrEmpty(e.CellValue1.ToString()) ? -1 : 0) + (string.IsNullOrEmpty(e.CellValue2.ToString()) ? 1 : 0) * (my_dGV_ObjectList.SortOrder == SortOrder.Ascending ? -1 : 1);
+                            e.SortResult = ((string.IsNullOrEmpty(e.CellValue1.ToString()) ? -1 : 0) + (string.IsNullOrEmpty(e.CellValue2.ToString()) ? 1 : 0)) * (my_dGV_ObjectList.SortOrder == SortOrder.Ascending ? -1 : 1);
                             e.Handled = true;
                             return;
                         }
@@ -642,14 +642,15 @@ namespace CYVADEX.UserControls {
 
         private void копироватьToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (my_dGV_ObjectList.GetCellCount(DataGridViewElementStates.Selected) > 0)
+            if (my_dGV_ObjectList.GetCellCount(DataGridViewElementStates.Selected) > 3)
             {
                 try
                 {
                     // Copies the value at index 3 of SelectedCells. Its position in that
                     // collection is not the column order. ExternalException is raised when the
                     // clipboard cannot be opened.
-                    Clipboard.SetText(my_dGV_ObjectList.SelectedCells[3]?.Value?.ToString());
+                    var text = my_dGV_ObjectList.SelectedCells[3]?.Value?.ToString();
+                    if (!string.IsNullOrEmpty(text)) Clipboard.SetText(text);
                 }
                 catch (System.Runtime.InteropServices.ExternalException)
                 {
@@ -660,13 +661,14 @@ namespace CYVADEX.UserControls {
 
         private void CopyToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (my_dGV_ObjectList.GetCellCount(DataGridViewElementStates.Selected) > 0)
+            if (my_dGV_ObjectList.GetCellCount(DataGridViewElementStates.Selected) > 4)
             {
                 try
                 {
                     // Same as the other copy item, but copies the value at index 4 of
                     // SelectedCells.
-                    Clipboard.SetText(my_dGV_ObjectList.SelectedCells[4]?.Value?.ToString());
+                    var text = my_dGV_ObjectList.SelectedCells[4]?.Value?.ToString();
+                    if (!string.IsNullOrEmpty(text)) Clipboard.SetText(text);
                 }
                 catch (System.Runtime.InteropServices.ExternalException)
                 {
