@@ -98,18 +98,19 @@ namespace CYVADEX.UserControls
 
                                     // A null or empty filter code is handled as "0" and gets the
                                     // default layout.
-                                    if (oParam1 == null)
+                                    object oFilterCode = oParam1;
+                                    if (oFilterCode == null)
                                     {
-                                        oParam1 = "0";
+                                        oFilterCode = "0";
                                     }
-                                    if (oParam1.GetType() == "".GetType())
+                                    if (oFilterCode.GetType() == "".GetType())
                                     {
-                                        if (((String)oParam1).Length == 0)
+                                        if (((String)oFilterCode).Length == 0)
                                         {
-                                            oParam1 = "0";
+                                            oFilterCode = "0";
                                         }
 
-                                        switch ((string)oParam1)
+                                        switch ((string)oFilterCode)
                                         {
                                             // Водитель список
                                             case "1":
@@ -346,7 +347,7 @@ namespace CYVADEX.UserControls
 
                                     // The car filter also fills the crew columns; these writes
                                     // come after the string layouts and win over any overlap.
-                                    if (oParam1.GetType() == typeof(Car))
+                                    if (oFilterCode.GetType() == typeof(Car))
                                     {
                                         #region Вывод информации об Экипаже
 
@@ -651,7 +652,7 @@ namespace CYVADEX.UserControls
                 }
 
                 // With exactly one linked car, no menu is shown and its item is clicked directly.
-                if (lDriverCar.Count == 1)
+                if (lDriverCar.Count == 1 && cm.Items.Count == 1)
                 {
                     event_cm_CarItem_Click(cm.Items[0], EventArgs.Empty);
                     return;
