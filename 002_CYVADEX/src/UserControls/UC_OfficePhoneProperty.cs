@@ -186,7 +186,9 @@ namespace CYVADEX.UserControls {
             idCity = stOfficePhone.IdCity;
           
             // Only cities of the organization of the office found by OfficeId are offered.
-            List<City> cities= ListOrganizationCity.GetCityOrg(ListOffice.Get().Find(stOfficePhone.OfficeId).Organization.Id, null);
+            List<City> cities= ListOrganizationCity.GetCityOrg(stOfficePhone.Office == null
+                        ? ListOffice.CurrentOffice.Organization.Id
+                        : ListOffice.Get().Find(stOfficePhone.OfficeId).Organization.Id, null);
            
             cities.Sort(City.CompareByName);
             cbCityes.Items.Clear();
@@ -366,12 +368,14 @@ namespace CYVADEX.UserControls {
                         // office's city and organization. The box keeps the masked form.
                         stOfficePhone.Number = ListPhoneNumberPattern.convert_PatternToDB(
                             ((EST_TextBox)sender).Text,
-                            stOfficePhone.Office.CityId, stOfficePhone.Office.Organization);
+                            stOfficePhone.Office == null ? ListOffice.CurrentOffice.CityId : stOfficePhone.Office.CityId,
+                            stOfficePhone.Office == null ? ListOffice.CurrentOffice.Organization : stOfficePhone.Office.Organization);
                         break;
                     case EnumOfficePhoneProperties.ReferrerAccount:
                         stOfficePhone.ReferrerPhoneNumber = ListPhoneNumberPattern.convert_PatternToDB(
                             ((EST_TextBox)sender).Text,
-                            stOfficePhone.Office.CityId, stOfficePhone.Office.Organization);
+                            stOfficePhone.Office == null ? ListOffice.CurrentOffice.CityId : stOfficePhone.Office.CityId,
+                            stOfficePhone.Office == null ? ListOffice.CurrentOffice.Organization : stOfficePhone.Office.Organization);
                         break;
                 }
                 // Recolour at once instead of waiting for focus to leave the box.
@@ -502,7 +506,7 @@ namespace CYVADEX.UserControls {
                                 box.SelectionStart = i+1;
                                 break;
                             }
-                        if (addingLength == 0 || iLength+addingLength<0)
+                        if (addingLength == 0 || box.SelectionStart+addingLength<0)
                         {
                             break;
                         }
