@@ -25,14 +25,19 @@ namespace CYVADEX.UserControls
     {
         /// <summary>
         /// Full refresh of the grid for the current list type. It takes mutex_grid so that
-        /// refreshes do not overlap. The WaitOne result is ignored, so after 12 seconds the method
-        /// goes on even without the mutex, and the finally block then calls ReleaseMutex anyway.
+        /// refreshes do not overlap. If the mutex is not obtained within 12 seconds, the refresh
+        /// is skipped, and the finally block releases the mutex only when it was obtained.
         /// </summary>
         private void Refresh_Sync()
         {
+            bool bMutexTaken = false;
             try
             {
-                mutex_grid.WaitOne(12000);
+                bMutexTaken = mutex_grid.WaitOne(12000);
+                if (!bMutexTaken)
+                {
+                    return;
+                }
 
                 Debug(5, "_Refresh_Sync _etOrderListType = " + ((int) OrderListType));
 
@@ -245,7 +250,10 @@ namespace CYVADEX.UserControls
             }
             finally
             {
-                mutex_grid.ReleaseMutex();
+                if (bMutexTaken)
+                {
+                    mutex_grid.ReleaseMutex();
+                }
             }
         }
 
