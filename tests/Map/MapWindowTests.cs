@@ -103,6 +103,39 @@ namespace Tests.Map
             }
         }
 
+        // Map (job 19): an order double-clicked in its list draws its driver's track; the part he
+        // has travelled (the points with the order's status) too, not only the part still ahead.
+        [Fact]
+        public void ADoubleClickedOrderDrawsTheTrackItsDriverTravelled()
+        {
+            var server = Tests.Screens.ReportTests.LogIn();
+            var polylines = (Dictionary<string, RouteWrap>)typeof(CESTMapInterface).GetField("polylines", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            try
+            {
+                Assert.Equal(0, Commander.Instance.action(new cyvadex.core.Commands.PCGetReference(JsonReferenceType.Order), true));
+                using (var form = new Form())
+                {
+                    var list = new UC_OrdersList(_ET_OrderListType.DriverAssign) { Dock = DockStyle.Fill };
+                    form.Controls.Add(list);
+                    form.Show();
+                    var grid = (DataGridView)typeof(UC_OrdersList).GetField("dGV_Orders", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list);
+                    var row = grid.Rows.Cast<DataGridViewRow>().Single(x => ((Order)((EST_ObjectTag)x.Tag).Tag1).Id == "2"); // 101's order, two points on its way
+                    grid.ClearSelection();
+                    row.Selected = true;
+                    typeof(UC_OrdersList).GetMethod("dGV_Orders_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { grid, new DataGridViewCellEventArgs(0, row.Index) });
+                    Assert.Equal(new[] { 55.027, 55.031 }, polylines["0x01"].Points.Select(p => p.Lat));
+                }
+            }
+            finally
+            {
+                CESTMapInterface.RemovePolyline("0x01");
+                CESTMapInterface.RemovePolyline("0x02");
+                _List_Orders.RemoveAll();
+                Commander.Instance.close();
+                server.Stop();
+            }
+        }
+
         private static T Find<T>(Control _c) where T : Control
         {
             return _c as T ?? _c.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(x => x != null);

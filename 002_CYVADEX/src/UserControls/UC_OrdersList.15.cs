@@ -398,8 +398,8 @@ namespace CYVADEX.UserControls
 						if (_pcDriverTrack != null && _pcDriverTrack.PointsOfTrack != null)
 						{
 							// Points with a known status form the travelled part and the first
-							// pending point is appended so that part would join the pending part;
-							// only the pending list is drawn as polyline "0x02".
+							// pending point is appended so that part joins the pending part;
+							// the travelled list is drawn as polyline "0x01", the pending list as "0x02".
 							var pointsWithoutPendingOrders =
 								_pcDriverTrack.PointsOfTrack
 								.Where(p => p.OrderStatus != EnumOrderStatus.None)
@@ -417,6 +417,7 @@ namespace CYVADEX.UserControls
 								pointsWithoutPendingOrders.Add(pointsWithPendingOrders.First());
 							}
 
+							CESTMapInterface.AddPolyline("0x01", pointsWithoutPendingOrders, RouteType.Other);
 							CESTMapInterface.AddPolyline("0x02", pointsWithPendingOrders, RouteType.Other);
 						}
 					}
