@@ -119,10 +119,16 @@ namespace CYVADEX.UserControls
 				if (_iRet == 0)
 				{
 					// A null shift is only found out after the server has already accepted the
-					// command, so the success path still throws here.
+					// command, so the success path finishes here without a driver log line.
 					if (_stDriverShift == null)
 					{
-						throw new Exception(LocalizationStrings.CommonStrings.SET_DRIVER_SHIFT_ERROR_4 + " (" + _sDriverShiftId + ")");
+						if (_stOrder.Status == EnumOrderStatus.AcceptedAdvance)
+						{
+							_List_Orders.RemoveSale(_stOrder);
+						}
+						App.SplasherAction.Close();
+						_paramsForAction_SetDriver = null;
+						return;
 					}
 					Staff _stStaff2 = ListStaff.Get().Find(_stDriverShift.DriverId);
 					if (_stStaff2 == null)
