@@ -496,9 +496,8 @@ namespace CYVADEX.UserControls {
        stOfficeDelay);
 
        Cell cOrderStatusOld = (Cell)row.Cells[_T_Options.CN_ORDER_STATUS.Name].Value;
-       // The status cell is updated only when it already holds a Cell. While the cell is still
-       // empty, nothing is written to it on this call, and the new cell is neither stored nor
-       // disposed.
+       // The status cell is updated in place when it already holds a Cell. While the cell is still
+       // empty, the new cell is stored in it directly.
        if (cOrderStatusOld != null)
        {
         if (cOrderStatus.bBlink)
@@ -531,6 +530,10 @@ namespace CYVADEX.UserControls {
         {
          cOrderStatus.Dispose();
         }
+       }
+       else
+       {
+        row.Cells[_T_Options.CN_ORDER_STATUS.Name].Value = cOrderStatus;
        }
       }
       catch (Exception ex)
