@@ -625,6 +625,8 @@ namespace CYVADEX.UserControls
         /// </summary>
         private void _KeyPress(object sender, KeyPressEventArgs e)
         {
+            if ((sender as TextBox).ReadOnly)
+                return;
             if (e.KeyChar >= 'а' && e.KeyChar <= 'я' ||
                 e.KeyChar >= 'А' && e.KeyChar <= 'Я' ||
                 e.KeyChar >= 'a' && e.KeyChar <= 'z' ||
