@@ -2458,14 +2458,17 @@ namespace rentenix.Data.Connect
                                                 {
                                                     var tactAssync = listAsyncCallback.Values[i];
                                                     var listretA = new List<object> { tactAssync.cmdVal };
-                                                    parseActionResult(tactAssync.cmdVal, json, ref listretA, out var cmdRes);
+                                                    var iStatusA = parseActionResult(tactAssync.cmdVal, json, ref listretA, out var cmdRes);
                                                     parseRefresh(tactAssync.cmdVal, json, ref listretA, out cmdRefreshRes);
-                                                    if (tactAssync.fncCallback != null)
+                                                    if (iStatusA != 1)
                                                     {
-                                                        list.Add(tactAssync);
-                                                        listRetAsync.Add(listretA);
+                                                        if (tactAssync.fncCallback != null)
+                                                        {
+                                                            list.Add(tactAssync);
+                                                            listRetAsync.Add(listretA);
+                                                        }
+                                                        listAsyncCallback.RemoveAt(i);
                                                     }
-                                                    listAsyncCallback.RemoveAt(i);
                                                 }
                                             }
                                         }
