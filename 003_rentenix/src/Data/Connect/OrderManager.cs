@@ -367,11 +367,17 @@ namespace rentenix.Data.Connect
                         }
                     }
 
-                    // Only the first Count minus CountZero stops are sent, taken by index, so the
-                    // array matches the size set above. For example, with 4 stops of which 1 has
-                    // an empty address, the array has 3 slots and entries 0 to 2 are converted.
-                    for (int i = 0; i < savedOrder.OrderAddressList.Count - CountZero; i++)
-                        h_takeOrderRequest.AddressToExt[i] = savedOrder.OrderAddressList[i].ToPhoneAddress();
+                    // Only the non-empty stops are sent, in their order, so the array matches the
+                    // size set above. For example, with 4 stops of which 1 has an empty address,
+                    // the array has 3 slots and the 3 filled stops are converted.
+                    int j = 0;
+                    foreach (var address in savedOrder.OrderAddressList)
+                    {
+                        var fullAddress = address.FullAddress(savedOrder.AddressToSettlementId);
+                        var fullAddress2 = address.FullAddress2(savedOrder.AddressToSettlementId);
+                        if (!string.IsNullOrEmpty(fullAddress) || !string.IsNullOrEmpty(fullAddress2))
+                            h_takeOrderRequest.AddressToExt[j++] = address.ToPhoneAddress();
+                    }
                 }
 
                 if (!string.IsNullOrEmpty(savedOrder.PhoneNameId))
