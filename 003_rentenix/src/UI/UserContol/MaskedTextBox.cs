@@ -114,7 +114,7 @@ namespace rentenix.UI.UserContol
                     var change = e.Changes.FirstOrDefault();
                     if (change != null && change.RemovedLength > 0)
                     {
-                        var mask = _currentPattern.Mask.Substring(0, change.Offset + 1);
+                        var mask = _currentPattern?.Mask?.Substring(0, change.Offset + 1);
                         var sValue = textBox.Text.Substring(0, change.Offset + 1);
                         var v = ClearMaskSymbols(sValue.Trim());
                         v = v.Substring(0, v.Length - change.RemovedLength);
@@ -145,7 +145,8 @@ namespace rentenix.UI.UserContol
                 _hiddenTextBox.Value = validationText;
                 textBox.Text = _hiddenTextBox.Text;
                 textBox.CaretIndex = _hiddenTextBox.CaretIndex;
-                OnPropertyChanged(new DependencyPropertyChangedEventArgs(ValueProperty, validationText, Value));
+                OnPropertyChanged(new DependencyPropertyChangedEventArgs(ValueProperty, Value, validationText));
+                Value = validationText;
             }
             catch (Exception exp)
             {
