@@ -28,6 +28,8 @@ namespace cyvadex.core.Basics
             if (_map.ContainsKey(key))
             {
                 object obj = _map[key];
+                if (obj == null)
+                    return result;
                 if (!(obj is T))
                 {
                     string msg = string.Format("Map has value another type. Contained type: {0}", obj.GetType().FullName);
