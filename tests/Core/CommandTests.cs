@@ -32,5 +32,13 @@ namespace Tests.Core
             // only the members marked JsonProperty travel, whatever the class's MemberSerialization
             Assert.Empty(body.Properties().Select(p => p.Name).Intersect(new[] { "TimeOut", "Epsilon", "ObjectId", "ResultType", "AuthenticationRequired" }));
         }
+
+        [Fact]
+        public void ATripCostCommandReadFromItsJsonKeepsItsRoute()
+        {
+            var cmd = new PCCalculateTripCost("{\"pc-calculate-trip-cost\":{\"city-id\":\"1\",\"all-addresses\":[{\"addr-id\":\"1\"},{\"addr-id\":\"2\"}]}}");
+            Assert.Equal(new[] { "1", "2" }, cmd.AllAddresses.Select(a => a.AddressId));
+            Assert.Empty(new PCCalculateTripCost("{\"pc-calculate-trip-cost\":{\"city-id\":\"1\"}}").AllAddresses);
+        }
     }
 }

@@ -408,7 +408,7 @@ namespace cyvadex.core.Commands
         /// The json constructor must also create the list, because base(json) runs first, and if
         /// the JSON has no "all-addresses" key the property would otherwise stay null.
         /// </summary>
-        public PCCalculateTripCost(string json) : base(json) { AllAddresses = new List<PhoneAddress>(); }
+        public PCCalculateTripCost(string json) : base(json) { AllAddresses = AllAddresses ?? new List<PhoneAddress>(); }
         //Fields
         private string idClientTariff;
         private string idOrgOwner;
