@@ -41,13 +41,14 @@ namespace cyvadex.core.Data
             {
                 PCGetUserAction pcGetUserAction = new PCGetUserAction();
                 JsonCommandResult jsonCommandResult;
+                listUserAction.Clear();
                 // The callback fills listUserAction while the command runs, before the list is
                 // rebuilt below.
                 int result = Global.Commander.action(pcGetUserAction, true, new delegate_JSON_ActionResult(_json_PCGetUserAction_CallBack), out jsonCommandResult);
                 if (result != 0)
                     throw new InternalException(-result, jsonCommandResult);
                 list.Clear();
-                // listUserAction is never cleared, so repeated Refresh calls keep earlier actions;
+                // listUserAction is cleared before each command, so only current actions are kept;
                 // duplicates are skipped by the check below.
                 foreach (UserAction acc in listUserAction)
                 {
