@@ -129,7 +129,7 @@ namespace cyvadex.core.Data
         }
 
         /// <summary>
-        /// SMSSignature is not copied here, so a copy keeps its own signature.
+        /// SMSSignature is copied here as well, so a copy carries the source's signature.
         /// </summary>
         public AllowableOrganization CopyOf(AllowableOrganization _stOrganization)
         {
@@ -139,6 +139,7 @@ namespace cyvadex.core.Data
             sAccountID = _stOrganization.sAccountID;
             DriverPhonePrefix = _stOrganization.DriverPhonePrefix;
             ClientPhonePrefix = _stOrganization.ClientPhonePrefix;
+            SMSSignature = _stOrganization.SMSSignature;
             TownId = _stOrganization.TownId;
             CountryId = _stOrganization.CountryId;
             TownPhoneCode = _stOrganization.TownPhoneCode;
