@@ -107,6 +107,16 @@ namespace Tests.Core2
         }
 
         [Fact]
+        public void ACityKeepsItsTimeZonesSignAndItsOfficeFlags()
+        {
+            Assert.Equal(-5, City.TimeZone_("-05:00"));
+            Assert.Equal(3, City.TimeZone_("+03:00"));
+            var city = new City("{\"allowable-city\":{\"city-id\":\"9\",\"name\":\"Far Town\",\"is-office\":0,\"is-office-call\":0}}");
+            Assert.False(city.IsOffice);
+            Assert.False(city.IsOfficeCall);
+        }
+
+        [Fact]
         public void AnAddressIsReadyForAnOrderOnlyWhenItNamesAPlace()
         {
             var street = new OrderAddress { AddressType = EnumAddressType.Street, StreetId = "3" };

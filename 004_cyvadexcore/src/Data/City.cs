@@ -15,10 +15,10 @@ namespace cyvadex.core.Data {
     [JsonObject(Id = "allowable-city", MemberSerialization = MemberSerialization.OptIn)]
     public class City : EST_BASE, IComparable<City> {
         /// <summary>
-        /// Matches offsets such as "+03:00". Group 1 captures only the hour digits, so the sign and
+        /// Matches offsets such as "+03:00". Group 1 captures the sign and the hour digits, so only
         /// the minutes are dropped.
         /// </summary>
-        private static readonly Regex rgxTZ = new Regex(@"[\+\-]{1}(\d{2})\:\d{2}");
+        private static readonly Regex rgxTZ = new Regex(@"([\+\-]{1}\d{2})\:\d{2}");
         private string sCountryId = "";
         private Country stCountry;
         private bool _isOfficeCall = true;
@@ -46,8 +46,8 @@ namespace cyvadex.core.Data {
         }
 
         /// <summary>
-        /// Returns a whole-hour offset. A numeric match returns the hours without the sign, so
-        /// "-05:00" gives 5. Unknown names are logged and give 0.
+        /// Returns a whole-hour offset. A numeric match returns the hours with the sign, so
+        /// "-05:00" gives -5. Unknown names are logged and give 0.
         /// </summary>
         public static int TimeZone_(string _sTimeZoneName) {
             var m = rgxTZ.Match(_sTimeZoneName);
@@ -249,8 +249,8 @@ namespace cyvadex.core.Data {
         public bool IsOffice
         {
             get => _isOffice;
-            // The setter ignores its value, so the flag always stays true.
-            set => _isOffice = true;
+            // The setter stores the given value.
+            set => _isOffice = value;
         }
 
         /// <summary>
@@ -260,8 +260,8 @@ namespace cyvadex.core.Data {
         public bool IsOfficeCall
         {
             get => _isOfficeCall;
-            // The setter ignores its value, so the flag is always true.
-            set => _isOfficeCall = true;
+            // The setter stores the given value.
+            set => _isOfficeCall = value;
         }
 
         private bool _isOffice = true;
