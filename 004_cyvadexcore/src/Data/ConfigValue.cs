@@ -277,7 +277,7 @@ namespace cyvadex.core.Data
         public override void Refresh()
         {
             // Skips the reload for an object with an empty Id that has never been stored.
-            if (base.Id.Length == 0)
+            if (string.IsNullOrEmpty(Id))
                 return;
             base.Refresh();
             CopyOf(new ListConfigValue()[Id]);
