@@ -83,7 +83,7 @@ namespace cyvadex.core.Data
 
         /// <summary>
         /// Throws InvalidCastException when the argument is not a Country. The currency and
-        /// distance-unit fields are not copied.
+        /// distance-unit fields are copied as well.
         /// </summary>
         public override void CopyOf(BaseObject _country)
         {
@@ -93,6 +93,9 @@ namespace cyvadex.core.Data
             CountryName = stCountry.CountryName;
             TrunkCode = stCountry.TrunkCode;
             CountryCode = stCountry.CountryCode;
+            _currencyCode = stCountry._currencyCode;
+            DistUnitName = stCountry.DistUnitName;
+            DistUnitShortName = stCountry.DistUnitShortName;
         }
         public override BaseObject CopyOf()
         {
