@@ -101,7 +101,7 @@ namespace cyvadex.core.Data
 
         /// <summary>
         /// Copies onto this instance and returns it, so it can be chained after a constructor.
-        /// Delay and Id beyond what the base copy sets are not copied here.
+        /// Id beyond what the base copy sets is not copied here.
         /// </summary>
         public Distribution CopyOf(Distribution _distribution)
         {
@@ -115,6 +115,7 @@ namespace cyvadex.core.Data
             this.SMSSignature = _distribution.SMSSignature;
             this.CountAll = _distribution.CountAll;
             this.CountSuccessfuly = _distribution.CountSuccessfuly;
+            this.Delay = _distribution.Delay;
 
             return this;
         }
