@@ -185,7 +185,8 @@ namespace cyvadex.core.Data
 			TradeOrder = stObj.TradeOrder;
 			ClientTariffId = stObj.ClientTariffId;
 			// Goes through the setters, so copying raises change events on this instance; the city
-			// is not copied.
+			// is copied directly into the field.
+			_cityId = stObj._cityId;
 			MinCost = stObj.MinCost;
 			Percentage = stObj.Percentage;
 			OrderDiscount = stObj.OrderDiscount;
@@ -231,9 +232,18 @@ namespace cyvadex.core.Data
 
 		public override int GetHashCode()
 		{
-			// The hash does not follow the fields used in Equals, so equal tariffs may hash
-			// differently in dictionaries.
-			return base.GetHashCode();
+			// The hash uses only the exact-match fields from Equals; cost fields are left out
+			// because they compare within Epsilon.
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + (OrganizationId?.GetHashCode() ?? 0);
+				hash = hash * 31 + (OfficeId?.GetHashCode() ?? 0);
+				hash = hash * 31 + (ShiftId?.GetHashCode() ?? 0);
+				hash = hash * 31 + (ClientTariffId?.GetHashCode() ?? 0);
+				hash = hash * 31 + TradeOrder.GetHashCode();
+				return hash;
+			}
 		}
 	}
 }
