@@ -57,6 +57,7 @@ namespace cyvadex.core.Data
 
         //----------------------------------------------
         private static string cityId;
+        private static string requestedCityId;
         /// <summary>
         /// Declared but never locked here, so the static lists are not synchronized.
         /// </summary>
@@ -85,8 +86,9 @@ namespace cyvadex.core.Data
                     var command = new PCGetGlobalClientTariffs() {CityId = _cityId};
 
                     JsonCommandResult jsonResult;
-                    // cityId still holds the previous city during this call, which the callback
-                    // relies on.
+                    // cityId still holds the previous city during this call; the callback checks
+                    // the reply against requestedCityId.
+                    requestedCityId = _cityId;
                     int ret = Global.Commander.action( command, true, pcGetGlobalClientTariffs_Callback, out jsonResult );
                     if ( ret != 0 )
                     {
@@ -124,12 +126,11 @@ namespace cyvadex.core.Data
                 if ( v is _JSON_GlobalClientTariffs && ((_JSON_GlobalClientTariffs)v).ClientOldTariffs != null )
                     listTariff.AddRange( ( (_JSON_GlobalClientTariffs)v ).ClientOldTariffs );
 
-                // An echoed command in the reply is checked against cityId, which at this point is
-                // still the previously loaded city, so a reply for a new city is discarded and
-                // listTariff ends up empty.
+                // An echoed command in the reply is checked against the requested city; a reply
+                // for another city is discarded and listTariff ends up empty.
                 if ( v is PCGetGlobalClientTariffs )
                 {
-                    if ( ( (PCGetGlobalClientTariffs)v ).CityId == cityId )
+                    if ( ( (PCGetGlobalClientTariffs)v ).CityId == requestedCityId )
                         continue;
                     listTariff.Clear();
                     return;
