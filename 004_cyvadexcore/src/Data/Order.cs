@@ -134,6 +134,7 @@ namespace cyvadex.core.Data
 			OrganizationBuyerId = stOrder.OrganizationBuyerId;
 			Phone.CopyOf(stOrder.Phone);
 			PhoneReply.CopyOf(stOrder.PhoneReply);
+			PhoneReplyAlternative.CopyOf(stOrder.PhoneReplyAlternative);
 			NoSell = stOrder.NoSell;
 			StatusSMS = stOrder.StatusSMS;
 			DateOfLastSetDriver = stOrder.DateOfLastSetDriver;
