@@ -125,6 +125,7 @@ namespace cyvadex.core.Data
                 // Same as OrderId: keep base.Id in step with the composite key.
                 sDriverId = value;
                 base.Id = Id;
+                stStaff = null;
             }
         }
 
@@ -337,7 +338,7 @@ namespace cyvadex.core.Data
         {
             lock (thisLock)
             {
-                return list.Values.GetEnumerator();
+                return new List<EST_BASE>(list.Values).GetEnumerator();
             }
         }
 
@@ -398,7 +399,7 @@ namespace cyvadex.core.Data
             if (_sOrderAreaId.Length != 0
                 && _sDriverId.Length != 0)
             {
-                _ST_DriverParking stDriverParking = Find(_sOrderAreaId + "::" + _sDriverId);
+                _ST_DriverParking stDriverParking = Find(_sOrderAreaId + ":" + _sDriverId);
                 if (stDriverParking != null)
                     rt.Add(stDriverParking);
             }
