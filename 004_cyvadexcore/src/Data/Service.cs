@@ -28,6 +28,7 @@ namespace cyvadex.core.Data {
         /// </summary>
         public void CopyOf(Service _service) {
             base.CopyOf(_service);
+            Id = _service.Id;
             Name = _service.Name;
             ParentId = _service.ParentId;
             IsHidden = _service.IsHidden;
