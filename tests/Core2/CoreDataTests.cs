@@ -117,6 +117,24 @@ namespace Tests.Core2
         }
 
         [Fact]
+        public void SettlementsReloadedOrMovedLeaveNoStaleGroup()
+        {
+            try
+            {
+                ListSettlement.Add(new Settlement { Id = "901", MainSettlementId = "900" });
+                ListSettlement.Add(new Settlement { Id = "901", MainSettlementId = "902" }); // pushed again, under another main settlement
+                Assert.Empty(ListSettlement.FindAll("900"));
+                ListSettlement.Add(new Settlement { Id = "903" });
+                ListSettlement.Remove(ListSettlement.Find("903"));
+                Assert.Null(ListSettlement.Find("903"));
+                ListSettlement.RemoveAll(); // the "settlement" reference reloads
+                Assert.Empty(ListSettlement.FindAll("902"));
+
+            }
+            finally { ListSettlement.RemoveAll(); }
+        }
+
+        [Fact]
         public void AnAddressIsReadyForAnOrderOnlyWhenItNamesAPlace()
         {
             var street = new OrderAddress { AddressType = EnumAddressType.Street, StreetId = "3" };

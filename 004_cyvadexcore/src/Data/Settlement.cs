@@ -158,7 +158,7 @@ namespace cyvadex.core.Data {
 			// MainSettlementId, not from the group of the object passed in.
 			Settlement settlement = ListSettlement.Find(_stBase.Id);
 			System.Collections.Generic.SortedList<string, EST_BASE> listSett;
-			if (settlement != null && listByMainSettlementId.TryGetValue(settlement.MainSettlementId, out listSett))
+			if (settlement != null && !String.IsNullOrEmpty(settlement.MainSettlementId) && listByMainSettlementId.TryGetValue(settlement.MainSettlementId, out listSett))
 			{
 				listSett.Remove(settlement.Id);
 			}
@@ -171,6 +171,7 @@ namespace cyvadex.core.Data {
 				return;
 			// Replaces any entry with the same Id. Settlements without a MainSettlementId are left
 			// out of the group index.
+			ListSettlement.Remove(_stSettlement);
 			list[_stSettlement.Id] = _stSettlement;
 			if (String.IsNullOrEmpty(((Settlement)_stSettlement).MainSettlementId))
 				return;
@@ -218,8 +219,9 @@ namespace cyvadex.core.Data {
 
 		public static void RemoveAll()
 		{
-			// Only the main list is cleared. The group index keeps its entries.
+			// Both the main list and the group index are cleared.
 			ListSettlement.list.Clear();
+			ListSettlement.listByMainSettlementId.Clear();
 		}
 
 		new public void _RemoveAll()
