@@ -229,13 +229,20 @@ namespace cyvadex.core.Data {
         }
 
         /// <summary>
-        /// There is no separate edit path: the record is sent as a new rental through Create.
+        /// A record without an Id is sent as a new rental through Create; for a saved record only
+        /// an end date it has is sent (none would end the rental at once).
         /// </summary>
         private void _Update(_ST_StaffRent _stStaffRent) {
             Debug(5, "exec: Update");
 
             if (!Access.CheckAction(EnumDBAction.STAFF_RENT_SET))
                 return;
+
+            if (!string.IsNullOrEmpty(_stStaffRent.Id)) {
+                if (_stStaffRent.EndDate != null)
+                    SetEndDate(_stStaffRent, _stStaffRent.EndDate);
+                return;
+            }
 
             Create(_stStaffRent);
         }
