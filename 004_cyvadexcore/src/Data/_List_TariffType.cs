@@ -125,10 +125,10 @@ namespace cyvadex.core.Data
                 int ret = Global.Commander.action( pcGetTariffType, true, PCGetTariffType_CallBack, out json_result );
                 if ( ret != 0 )
                     throw new InternalException( -ret, json_result );
-                // After this assignment list and listJSON are the same object, so the next Refresh
-                // clears the live list at once, and readers can see it empty while the refresh
-                // runs.
+                // After this assignment listJSON gets a new staging list, so the next Refresh
+                // leaves the live list untouched until it succeeds.
                 list = listJSON;
+                listJSON = new List<EST_BASE>();
             }
             catch ( Exception e1 )
             {
