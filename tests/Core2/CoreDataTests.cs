@@ -116,6 +116,22 @@ namespace Tests.Core2
             Assert.False(city.IsOfficeCall);
         }
 
+        // An edit works on a copy that is then saved or compared with the stored object: what the copy
+        // drops is lost or sent as a change.
+        [Fact]
+        public void ACopyKeepsEveryValueItIsSavedWith()
+        {
+            var order = new Order("{\"order\":{\"order-id\":\"12\",\"phone-reply-alt-id\":\"4\",\"phone-number-reply-alt\":\"+79007654321\"}}");
+            Assert.Equal("+79007654321", order.Clone().PhoneReplyAlternativeNumber);
+            Assert.Equal(90, ((Distribution)new Distribution { Id = "3", Delay = 90 }.CopyOf()).Delay);
+            Assert.Equal("Demo Taxi", new AllowableOrganization { Id = "1", SMSSignature = "Demo Taxi" }.Clone().SMSSignature);
+            var country = (Country)new Country("{\"country\":{\"country-id\":\"1\",\"currency\":\"RUB\",\"dist-unit-name\":\"kilometre\"}}").CopyOf();
+            Assert.Equal("kilometre", country.DistUnitName);
+            Assert.Contains("\"currency\":\"RUB\"", country.Serialize());
+            Assert.Equal("1", ((DriverTariff)new DriverTariff { OrganizationId = "1", CityId = "1" }.CopyOf()).CityId);
+            Assert.True(new _ST_AddressFilter(new OrderAddress { IsOffice = true, IsTransfer = true }).IsOffice);
+        }
+
         [Fact]
         public void SettlementsReloadedOrMovedLeaveNoStaleGroup()
         {

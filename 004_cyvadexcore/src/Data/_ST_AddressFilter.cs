@@ -71,6 +71,8 @@ namespace cyvadex.core.Data {
 			AreaId = _stAddressPhone.AreaId;
 			IsLocArea = _stAddressPhone.IsLocArea;
 			IsInterCity = _stAddressPhone.IsInterCity;
+			IsOffice = _stAddressPhone.IsOffice;
+			IsTransfer = _stAddressPhone.IsTransfer;
 			Coords.CopyOf (_stAddressPhone.Coords);
 		}
 
