@@ -53,7 +53,7 @@ namespace cyvadex.core.Data {
             // The car is cached and fetched again only when CarId changes. An empty CarId clears
             // the cache and returns null.
             get {
-                if (sCarId.Length == 0)
+                if (string.IsNullOrEmpty(sCarId))
                     stCar = null;
                 else if (stCar == null || stCar.Id != sCarId)
                     stCar = ListCar.Get().Find(sCarId);
