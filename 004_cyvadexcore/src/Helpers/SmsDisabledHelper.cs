@@ -67,6 +67,7 @@ namespace cyvadex.core.Helpers
             }
             catch (Exception ex)
             {
+                iRetVal = -1;
                 Global.Logger.SetLastAction(EnumLogType.Error, "SmsDisabledHelper <" + ex.Message + ">");
             }
 
@@ -96,9 +97,10 @@ namespace cyvadex.core.Helpers
                 return null;
 
             var smsGroupSt = SmsGroupHelper.GetStorage();
-            SmsGroup smsGroup;
+            SmsGroup smsGroup = null;
             // Falls back to the raw group id in the text when the group is not in the group list.
-            smsGroupSt.TryGetValue(smsDisabled.SmsGroupId, out smsGroup);
+            if (smsGroupSt != null)
+                smsGroupSt.TryGetValue(smsDisabled.SmsGroupId, out smsGroup);
 
             string sText = string.Format("Отправка SMS-сообщений для группы \"{0}\" отключена.\r\nДля включения используйте интерфейс \"Управление SMS\"",
                         (smsGroup == null ? smsDisabled.SmsGroupId : smsGroup.Name));
