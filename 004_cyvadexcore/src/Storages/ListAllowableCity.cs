@@ -27,8 +27,7 @@ namespace cyvadex.core.Storages
         #region external methods
 
         /// <summary>
-        /// Per-country cache filled lazily and never cleared, so cities loaded after the first call
-        /// for a country are not seen.
+        /// Per-country cache filled lazily and cleared when the city list is reloaded.
         /// </summary>
         private static Dictionary<string, List<City>> countryCityDictionary = new Dictionary<string, List<City>>();
 
@@ -106,6 +105,7 @@ namespace cyvadex.core.Storages
             // Clears first, so the list stays empty if the request fails and the exception is
             // thrown.
             Get().RemoveAll();
+            countryCityDictionary.Clear();
             var resultCommand = new PCGetReference(JsonReferenceType.AllowableCity).Send();
             if (resultCommand.ResultStatusCode != 0)
                 throw new Exception(CommonStrings.ERROR_CONNECTION);
