@@ -69,13 +69,13 @@ namespace cyvadex.core.Storages
 
             PropertyInfo propertyInfo = typeof(CarHistory).GetProperty(_propName);
             if (propertyInfo == null) return false;
-            // A null on either side counts as unchanged, so a field cleared or newly set is not
+            // A null on one side only counts as modified, so a field cleared or newly set is
             // detected.
-            if (propertyInfo.GetValue(origin, null) == null) return false;
-            if (propertyInfo.GetValue(_stCarHistory, null) == null) return false;
-            // "==" on object compares references, so boxed values never match, and equal reference
-            // values return true, the reverse of a change check.
-            if (propertyInfo.GetValue(origin, null) == propertyInfo.GetValue(_stCarHistory, null)) return true;
+            if (propertyInfo.GetValue(origin, null) == null) return propertyInfo.GetValue(_stCarHistory, null) != null;
+            if (propertyInfo.GetValue(_stCarHistory, null) == null) return true;
+            // Values are compared with object.Equals, so boxed values match by value and only a
+            // differing value returns true.
+            if (!object.Equals(propertyInfo.GetValue(origin, null), propertyInfo.GetValue(_stCarHistory, null))) return true;
 
             return false;
         }
