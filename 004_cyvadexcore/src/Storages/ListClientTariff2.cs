@@ -250,11 +250,11 @@ namespace cyvadex.core.Storages
                     // provided the contractor tariff passed.
                     return clientTariff != null;
                 }
+
+                return true;
             }
 
-            // Reached when tariffs 2.0 are off or the client id is empty. A contractor id that was
-            // set and found still gives false here, because this line requires both ids to be
-            // empty.
+            // Reached only when tariffs 2.0 are off; this line requires both ids to be empty.
             return string.IsNullOrEmpty(_idContractorClientTariff) && string.IsNullOrEmpty(_idClientTariff);
         }
         #endregion
