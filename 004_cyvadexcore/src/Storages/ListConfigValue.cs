@@ -623,8 +623,11 @@ namespace cyvadex.core.Storages
 
         internal static bool IsModifyProperty(ConfigValue configValue)
         {
-            // Find returns null for an uncached Id, and the comparison then throws.
+            // An uncached Id, or the cached object itself, has nothing separate to compare with,
+            // so it counts as modified.
             ConfigValue sourceConfigValue = Find(configValue.Id);
+            if (sourceConfigValue == null || ReferenceEquals(sourceConfigValue, configValue))
+                return true;
 
             // The argument order puts the incoming value first as the original and the cached copy
             // second; the result is the same because each check is a symmetric inequality.
