@@ -12,16 +12,29 @@ namespace cyvadex.core.Storages
         private static List<ContractorCard> _listContactorCards;
 
         /// <summary>
-        /// The first access to the class makes a blocking server call and throws if it fails.
+        /// The first access to the class makes a blocking server call; if it fails, the load is tried again on later use.
         /// </summary>
         static ListContractorCard()
         {
-            Refresh();
+            try
+            {
+                Refresh();
+            }
+            catch (Exception)
+            {
+                _listContactorCards = null;
+            }
         }
 
         public static List<ContractorCard> Get()
         {
+            EnsureLoaded();
             return _listContactorCards;
+        }
+
+        private static void EnsureLoaded()
+        {
+            if (_listContactorCards == null) Refresh();
         }
 
         public static void Refresh()
@@ -36,6 +49,7 @@ namespace cyvadex.core.Storages
         {
             // A card with no Id has never been saved, so there is nothing to fetch.
             if (string.IsNullOrEmpty(stBase.Id)) return;
+            EnsureLoaded();
             var cmd = new PCGetContractorCard {CardId = ((ContractorCard) stBase).Id};
             JsonCommandResult cmdResult;
             var result = Global.Commander.action(cmd, true, PCGetContractorCardItem_Callback, out cmdResult);
@@ -44,6 +58,7 @@ namespace cyvadex.core.Storages
 
         public static void Update(EST_BASE stBase)
         {
+            EnsureLoaded();
             // An empty Id is sent as null so the server creates a new card. For an existing card,
             // CardNum is cleared so it is not sent.
             if(string.IsNullOrEmpty(stBase.Id))
@@ -59,6 +74,7 @@ namespace cyvadex.core.Storages
 
         public static void Delete(EST_BASE stBase)
         {
+            EnsureLoaded();
             var cmd = new PCDeleteContractorCard {ContractorId = stBase.Id};
             JsonCommandResult cmdResult;
             var result = Global.Commander.action(cmd, true, out cmdResult);
