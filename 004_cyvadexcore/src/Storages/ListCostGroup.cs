@@ -429,8 +429,8 @@ namespace cyvadex.core.Storages
 
         
         /// <summary>
-        /// Compares against the cached entry with the same id; the indexer returns null for an
-        /// uncached id, so callers must pass an item already in the cache.
+        /// Compares against the cached entry with the same id; an id that is not cached counts as
+        /// modified.
         /// </summary>
         public bool _IsModifyProperty(CostGroup _stCostGroup, EnumCostGroupProperties _etCostGroupProp)
         {
@@ -439,12 +439,12 @@ namespace cyvadex.core.Storages
             {
                 case EnumCostGroupProperties.Id:
                 {
-                    bRet = _stCostGroup.Id != this[_stCostGroup.Id].Id;
+                    bRet = this[_stCostGroup.Id] == null || _stCostGroup.Id != this[_stCostGroup.Id].Id;
                     break;
                 }
                 case EnumCostGroupProperties.Name:
                 {
-                    bRet = _stCostGroup.Name != this[_stCostGroup.Id].Name;
+                    bRet = this[_stCostGroup.Id] == null || _stCostGroup.Name != this[_stCostGroup.Id].Name;
                     break;
                 }
             }
