@@ -331,6 +331,22 @@ namespace Tests.Server
             finally { ListStaff.Get().RemoveAll(); }
         }
 
+        // Driver shifts (job 10): a shift whose driver the staff list lacks is ended with no error after the server
+        // ended it, and a reload of the shifts drops the ones listed before it.
+        [Fact]
+        public void AShiftOfADriverTheStaffListLacksEndsAndAReloadDropsTheShiftsListedBefore()
+        {
+            try
+            {
+                ListDriverShift.Get().Add(new DriverShift { Id = "99", DriverId = "98", CarId = "" });
+                ListDriverShift.end_DriverShift("99", false);
+                ListDriverShift.Get().Subscribe();
+                WaitFor(() => ListDriverShift.Get().Find("1") != null);
+                Assert.Null(ListDriverShift.Get().Find("99"));
+            }
+            finally { ListDriverShift.Get().RemoveAll(); }
+        }
+
         [Fact]
         public void TheShiftReportTellsAnOpenShiftFromAClosedOne()
         {

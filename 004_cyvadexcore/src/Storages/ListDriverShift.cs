@@ -130,8 +130,7 @@ namespace cyvadex.core.Storages
 
         public override void RemoveAll()
         {
-            // The static indexes are cleared here; clearing the base list is not done in this
-            // method.
+            // The static indexes are cleared here, and then the base list.
             foreach (KeyValuePair<String, List<String>> l in ListByDriver)
             {
                 l.Value.Clear();
@@ -152,6 +151,7 @@ namespace cyvadex.core.Storages
                 }
                 ListByCity.Clear();
             }
+            base.RemoveAll();
         }
 
         public override void Remove(String _id)
@@ -412,9 +412,9 @@ namespace cyvadex.core.Storages
                 Car car = null;
                 if (driverShift != null)
                     car = ListCar.Get().Find(driverShift.CarId);
-                // If the driver is missing from the staff list, Find returns null and building
-                // this message throws.
-                Utils.Global.Logger.SetLastAction(EnumLogType.Info, CommonStrings.DRIVER_CALLSIGN + " - " + ((driverShift == null) ? "" : ListStaff.Get().Find(driverShift.DriverId).prpCallsignName) + " " + CommonStrings.DRIVER_SHIFT_END_COMPLETE + " (" + CommonStrings.CAR + " - " + ((car == null) ? "" : car.RegnumFrendly) + ")");
+                // If the driver is missing from the staff list, Find returns null and the callsign
+                // is left empty.
+                Utils.Global.Logger.SetLastAction(EnumLogType.Info, CommonStrings.DRIVER_CALLSIGN + " - " + ((driverShift == null) ? "" : ListStaff.Get().Find(driverShift.DriverId)?.prpCallsignName) + " " + CommonStrings.DRIVER_SHIFT_END_COMPLETE + " (" + CommonStrings.CAR + " - " + ((car == null) ? "" : car.RegnumFrendly) + ")");
             }
             else
             {
