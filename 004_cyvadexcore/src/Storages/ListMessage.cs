@@ -56,14 +56,14 @@ namespace cyvadex.core.Storages
         #region override
 
         /// <summary>
-        /// The lock only covers creating the enumerator. Walking it later runs unlocked, so an Add
-        /// or Remove made meanwhile makes MoveNext throw InvalidOperationException.
+        /// The enumerator walks a snapshot copied under the lock, so an Add or Remove made
+        /// meanwhile does not affect it.
         /// </summary>
         public override IEnumerator<EST_BASE> _GetEnumerator()
         {
             lock (thisLock)
             {
-                return list.GetEnumerator();
+                return new List<EST_BASE>(list).GetEnumerator();
             }
         }
 
@@ -168,11 +168,10 @@ namespace cyvadex.core.Storages
                     for (int i = 0; i < list.Count; i++)
                     {
                         Message stMessage = list[i] as Message;
-                        // Order id "-1" asks for messages that have no order at all. Because "-1"
-                        // is non-empty, the first test also drops messages whose OrderId is not
-                        // "-1". The result is that "-1" matches only messages whose OrderId equals
-                        // "-1" and is also empty, so it matches nothing.
-                        if ((_sOrderId.Length != 0 && _sOrderId != stMessage.OrderId) || (_sOrderId == "-1" && stMessage.OrderId.Length != 0)) continue;
+                        // Order id "-1" asks for messages that have no order at all, so the
+                        // first test skips "-1" and the second keeps only messages with an
+                        // empty OrderId.
+                        if ((_sOrderId.Length != 0 && _sOrderId != "-1" && _sOrderId != stMessage.OrderId) || (_sOrderId == "-1" && stMessage.OrderId.Length != 0)) continue;
                         if (_sDriverId.Length != 0 && _sDriverId != stMessage.DriverFromId && _sDriverId != stMessage.DriverToId) continue;
                         if (_sUserFromId.Length != 0 && _sUserFromId != stMessage.UserFromId) continue;
                         if (_sUserToId.Length != 0 && _sUserToId != stMessage.UserToId) continue;
