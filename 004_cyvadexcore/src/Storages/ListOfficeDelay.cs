@@ -43,12 +43,11 @@ namespace cyvadex.core.Storages
         #region override
 
         /// <summary>
-        /// Enumerates the live values without the lock, so changing the list while iterating
-        /// throws.
+        /// Enumerates a snapshot of the values taken under the lock.
         /// </summary>
         public override IEnumerator<EST_BASE> _GetEnumerator()
         {
-            return list.Values.GetEnumerator();
+            return ListOfficeDelay.FindAll().GetEnumerator();
         }
 
         public List<EST_BASE> GetList015863()
