@@ -308,6 +308,8 @@ namespace cyvadex.core.Storages
             }
 
             string tmpId = _stOfficePhone.Id;
+            EST_BASE removedPhone = null;
+            int removedIndex = -1;
 
             try
             {
@@ -318,8 +320,10 @@ namespace cyvadex.core.Storages
                     int index = IndexOf(_stOfficePhone.Id);
                     if (index != -1)
                     {
-                        // The old entry is taken out before the backend call, so when the call
-                        // throws, the phone is gone from the list until it is reloaded.
+                        // The old entry is taken out before the backend call; when the call
+                        // throws, it is put back in the catch below.
+                        removedPhone = list[index];
+                        removedIndex = index;
                         list.RemoveAt(index);
                     }
                     else
@@ -400,6 +404,8 @@ namespace cyvadex.core.Storages
             catch (Exception e)
             {
                 Debug(5, "Update :" + e.Message);
+                if (removedPhone != null && IndexOf(removedPhone.Id) == -1)
+                    list.Insert(Math.Min(removedIndex, list.Count), removedPhone);
                 throw;
             }
         }
