@@ -34,7 +34,12 @@ namespace cyvadex.core.Storages
             OfficeServiceLevel officeServiceLevel = Find(_id);
 
             if (officeServiceLevel != null)
-                _listByOfficeAndClientTariff.Remove(string.Format("{0}:{1}", officeServiceLevel.OfficeId, officeServiceLevel.ClientTariffId));
+            {
+                string key = string.Format("{0}:{1}", officeServiceLevel.OfficeId, officeServiceLevel.ClientTariffId);
+                string indexedId;
+                if (_listByOfficeAndClientTariff.TryGetValue(key, out indexedId) && indexedId == officeServiceLevel.Id)
+                    _listByOfficeAndClientTariff.Remove(key);
+            }
 
             base.Remove(_id);
         }
@@ -149,7 +154,7 @@ namespace cyvadex.core.Storages
         }
 
         /// <summary>
-        /// Keeps only the first OfficeServiceLevel in the reply, because Set uses only that one.
+        /// Keeps every OfficeServiceLevel in the reply; Set stores all of them and returns the first Id.
         /// </summary>
         private static void pcSetOfficeServiceLevel_CallBack(object _obj)
         {
@@ -160,7 +165,6 @@ namespace cyvadex.core.Storages
                 if (item == null) continue;
                 if (!(item is OfficeServiceLevel)) continue;
                 listOfficeServiceLevel.Add(item as OfficeServiceLevel);
-                break;
             }
         }
 
