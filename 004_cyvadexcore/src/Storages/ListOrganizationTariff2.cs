@@ -43,9 +43,10 @@ namespace cyvadex.core.Storages
             var parent = ListLevels.Find(_tariff => _tariff.TariffId.Equals(item.TariffId) && _tariff.Level == item.Level && _tariff.CountryId == org.CountryId);
             item.Tariff = parent;
             item.DisplayOrder = parent.DisplayOrder;
-            // Unlike the preview, these levels are not filtered by country, so every country's
-            // rows for the tariff are offered, sorted by level.
-            item.AllowableLevels = ListLevels.FindAll(_level => _level.TariffId.Equals(item.TariffId)).OrderBy(q => q.Level).ToList();
+            // As in the preview, these levels are filtered by the organization's country and
+            // sorted by level.
+            item.AllowableLevels = ListLevels.FindAll(_level => _level.TariffId.Equals(item.TariffId)
+                && _level.CountryId.Equals(org.CountryId)).OrderBy(q => q.Level).ToList();
             ListOrgCurItems.Add(item);
         }
 
