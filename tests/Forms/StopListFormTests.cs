@@ -62,5 +62,32 @@ namespace Tests.Forms
                 Global.Commander = server;
             }
         }
+
+        // The same with a city pattern (algorithm 1) of no separator: the number typed is kept, with its country code.
+        [Fact]
+        public void ANumberTypedInACityPatternWithoutSeparatorCanBeAdded()
+        {
+            var server = Global.Commander;
+            PhoneNumberPattern pattern = null;
+            Global.Commander = new PhoneServer();
+            try
+            {
+                ListCountry.Get().Add("{\"country-id\":\"s16\",\"country-name\":\"Stopland\",\"trunk-code\":\"8\",\"country-phone-code\":\"7\"}");
+                ListAllowableCity.Get().Add(new City { Id = "s16", CountryId = "s16", CityName = "Stop Town" });
+                ListOrganization.Get().Add(new Organization { Id = "s16", CityId = "s16", TownId = "s16" });
+                pattern = new PhoneNumberPattern { Id = "s16", Name = "Town", CityId = "s16", PhoneType = EnumPhoneType.City, AlgorythmTypeId = "1",
+                    RegexStr = "^[0-9]{7}$", Filter = "[0-9]{0,7}", Mask = "0000000", MaskSeparator = "" };
+                new ListPhoneNumberPattern()._Add(pattern);
+                Assert.Equal("71112233", ListPhoneNumberPattern.convert_PatternToDB("1112233", "s16", ListOrganization.Get().Find("s16")));
+                var form = new FormStopListProperty(new _ST_StopList { OrganizationId = "s16" });
+                form.Controls.Find("CYVADEX_tB_PhoneNum", true).Single().Text = "1112233";
+                Assert.True(form.Controls.Find("buttonX_OK", true).Single().Enabled);
+            }
+            finally
+            {
+                if (pattern != null) ListPhoneNumberPattern.Remove(pattern);
+                Global.Commander = server;
+            }
+        }
     }
 }

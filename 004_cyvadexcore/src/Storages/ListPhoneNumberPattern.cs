@@ -416,14 +416,14 @@ namespace cyvadex.core.Storages
             switch (pattern.AlgorythmTypeId)
             {
                 case "1":
-                    // A city pattern with no separator gives an empty result, not the raw digits.
-                    if (String.IsNullOrEmpty(pattern.MaskSeparator))      return "";
+                    // A city pattern with no separator uses its mask as it is for the length test.
+                    string sMaskDigits = String.IsNullOrEmpty(pattern.MaskSeparator) ? pattern.Mask : convert_PatternToDigital(pattern.Mask, pattern.MaskSeparator);
 
                     // Type 1 is a city pattern. The city's own phone code is added when the
                     // organization's town is its city, when the number is full mask length, or
                     // when the pattern belongs to the organization's city. Otherwise the region
                     // code is added only if the pattern also has a country.
-                    if (_stOrganization.TownId.Equals(_stOrganization.CityId) || pattern.Mask.Replace(pattern.MaskSeparator, "").Length == sRawText.Length || pattern.CityId.Equals(_stOrganization.CityId))
+                    if (_stOrganization.TownId.Equals(_stOrganization.CityId) || sMaskDigits.Length == sRawText.Length || pattern.CityId.Equals(_stOrganization.CityId))
                         sRawText = city.Country.CountryCode + CityPrefix(pattern.CityId) + sRawText;
                     else
                         if (!String.IsNullOrEmpty(pattern.CountryId))
@@ -502,7 +502,7 @@ namespace cyvadex.core.Storages
                 if (rx == null || rx.ToString().Length == 0)        continue;
 
                 // Pokud je zaregistrovaný do jiného regionu.
-                if (c.CityId != _stOrganization.TownId && c.CountryId != city.CountryId && (!String.IsNullOrEmpty(c.CityId) || !String.IsNullOrEmpty(c.CountryId)))
+                if (c.CityId != _stOrganization.TownId && c.CityId != _sCityId && c.CountryId != city.CountryId && (!String.IsNullOrEmpty(c.CityId) || !String.IsNullOrEmpty(c.CountryId)))
                 {
                     continue;
                 }
