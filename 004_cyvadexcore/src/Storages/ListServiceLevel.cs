@@ -39,7 +39,8 @@ namespace cyvadex.core.Storages
             if (serviceLevel != null)
             {
                 SortedList<string, EST_BASE> serviceLevelsState;
-                if (ListByOrgId.TryGetValue(serviceLevel.OrganizationId, out serviceLevelsState))
+                if (!string.IsNullOrEmpty(serviceLevel.OrganizationId) &&
+                    ListByOrgId.TryGetValue(serviceLevel.OrganizationId, out serviceLevelsState))
                 {
                     // The index entry is removed before the base removal, because Find no longer
                     // returns the item afterwards.
