@@ -64,6 +64,20 @@ namespace Tests.Forms
             }
         }
 
+        // Staff directory (job 11): a staff member saved with one of his roles revoked keeps only the roles left
+        // (the save ends by adding the edited copy in place of the listed one).
+        [Fact]
+        public void AStaffMemberSavedWithARoleRevokedKeepsOnlyTheRolesLeft()
+        {
+            try
+            {
+                ListStaff.Get().Add(new Staff { Id = "s21", Roles = new List<string> { "1", "2" } });
+                ListStaff.Get().Add(new Staff { Id = "s21", Roles = new List<string> { "1" } });
+                Assert.Equal(new[] { "1" }, ListStaff.Get().Find("s21").Roles);
+            }
+            finally { ListStaff.Get().Remove("s21"); }
+        }
+
         // Staff directory (job 11): leaving the category combo rebuilds the list only when its
         // choice changed; rebuilding moves the focus, which validates the combo again.
         [Fact]

@@ -175,7 +175,7 @@ namespace cyvadex.core.Storages
                 item.bPhotoLoaded = true;
             }
 
-            if ((oldpit != null) && oldpit.Roles.Count > 0)
+            if ((oldpit != null) && oldpit.Roles.Count > 0 && item.Roles.Count == 0)
             {
                 item.Roles.AddRange(oldpit.Roles);
             }
@@ -1256,6 +1256,7 @@ namespace cyvadex.core.Storages
                                     return;
                                 }
                             }
+                            else throw;
                         }
                     }
                     else
