@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using cyvadex.core.Interfaces;
 using CYVADEX.Core;
 using cyvadex.core.Commands;
 using cyvadex.core.Data;
@@ -69,6 +71,38 @@ namespace Tests.Orders
             Assert.Equal(EnumOrderStatus.Accepted, taken.Status);
             Assert.Equal("4957778899", taken.Phone.Number);
             Assert.Equal("10", taken.AddressFrom.House);
+        }
+
+        /// <summary>Passes every command to the stand-in server and keeps the ones sent.</summary>
+        class Recording : ICommander
+        {
+            public readonly System.Collections.Generic.List<BaseCommand> Sent = new System.Collections.Generic.List<BaseCommand>();
+            public int action(BaseCommand _c, bool _f) { Sent.Add(_c); return Commander.Instance.action(_c, _f); }
+            public int action(BaseCommand _c, bool _f, out JsonCommandResult _r) { Sent.Add(_c); return Commander.Instance.action(_c, _f, out _r); }
+            public int action(BaseCommand _c, bool _f, delegate_JSON_ActionResult _cb) { Sent.Add(_c); return Commander.Instance.action(_c, _f, _cb); }
+            public int action(BaseCommand _c, bool _f, delegate_JSON_ActionResult _cb, out JsonCommandResult _r) { Sent.Add(_c); return Commander.Instance.action(_c, _f, _cb, out _r); }
+            public JavaServerInfo ServerInfo => Commander.Instance.ServerInfo;
+            public string LocalSchema { get { return Commander.Instance.LocalSchema; } set { Commander.Instance.LocalSchema = value; } }
+            public System.Threading.Tasks.Task<CommanderResult> AsyncAction(BaseCommand _c, delegate_JSON_ActionResult _cb = null) { return Commander.Instance.AsyncAction(_c, _cb); }
+        }
+
+        // Job 3: of the extra destinations, an empty one left before a filled one is not sent, and the filled one is.
+        [Fact]
+        public void AnExtraDestinationAfterAnEmptyOneIsTaken()
+        {
+            var order = new Order { CityId = "1", OfficeCallId = "1" };
+            order.Phone.Number = "4957778811";
+            order.AddressFrom.ParentId = "1";
+            order.AddressFrom.AddressType = EnumAddressType.Base;
+            order.OrderAddressList.Add(new OrderAddress { AddressType = EnumAddressType.Other });
+            order.OrderAddressList.Add(new OrderAddress { AddressType = EnumAddressType.Other, Street = "Park", House = "3" });
+            var recording = new Recording();
+            Global.Commander = recording;
+            try { Assert.True(_List_Orders.action_Take(order).IsEmpty); }
+            finally { Global.Commander = Commander.Instance; }
+            PhoneAddress sent = Assert.Single(recording.Sent.OfType<PCTakeOrder>().Single().AddressToExt);
+            Assert.Equal("Park", sent.StreetName);
+            Assert.Equal("3", sent.House);
         }
 
         [Fact]

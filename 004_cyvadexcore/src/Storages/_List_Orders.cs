@@ -1798,8 +1798,7 @@ namespace cyvadex.core.Storages
 
                     if (newOrder.OrderAddressList.Count - iCountEmpty > 0)
                     {
-                        // Assumes the empty extra addresses come last, because the first (count -
-                        // empty) entries are copied.
+                        // Only the non-empty extra addresses are copied, keeping their order.
                         PCTN.AddressToExt = new PhoneAddress[newOrder.OrderAddressList.Count - iCountEmpty];
                         if (newOrder.AdditionalServicesWithNumbers != null)
                         {
@@ -1836,9 +1835,13 @@ namespace cyvadex.core.Storages
                         }
                     }
 
-                    for (int iCount = 0; iCount < newOrder.OrderAddressList.Count - iCountEmpty; iCount++)
+                    int iExt = 0;
+                    for (int iCount = 0; iCount < newOrder.OrderAddressList.Count; iCount++)
                     {
-                        PCTN.AddressToExt[iCount] = newOrder.OrderAddressList[iCount].ToPhoneAddress();
+                        OrderAddress oaExt = newOrder.OrderAddressList[iCount];
+                        if (string.IsNullOrEmpty(oaExt.FullAddress(newOrder.AddressToSettlementId)) && string.IsNullOrEmpty(oaExt.FullAddress2(newOrder.AddressToSettlementId)))
+                            continue;
+                        PCTN.AddressToExt[iExt++] = oaExt.ToPhoneAddress();
                     }
                 }
 
