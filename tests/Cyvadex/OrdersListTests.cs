@@ -23,6 +23,21 @@ namespace Tests.Cyvadex
         static CYVADEX_DataGridView Grid(UC_OrdersList _list) =>
             (CYVADEX_DataGridView)typeof(UC_OrdersList).GetField("dGV_Orders", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_list);
 
+        // A list redraws a cell only when its image id changes: orders that show different status icons differ in id.
+        [Fact]
+        public void OrdersWithDifferentStatusIconsHaveDifferentIconIds()
+        {
+            var own = CellContent.get_OrderStatusImage(new Order { Status = cyvadex.core.Enums.EnumOrderStatus.SetDriver });
+            var bought = CellContent.get_OrderStatusImage(new Order { Status = cyvadex.core.Enums.EnumOrderStatus.SetDriver, OrganizationBuyerId = "3" });
+            Assert.NotSame(own.Image, bought.Image);
+            Assert.NotEqual(own.Id, bought.Id);
+
+            var failedCall = CellContent.get_OrderStatusImage(new Order { Status = cyvadex.core.Enums.EnumOrderStatus.Waiting, CallCountUnsuccess = 1 });
+            var call = CellContent.get_OrderStatusImage(new Order { Status = cyvadex.core.Enums.EnumOrderStatus.Waiting, CallCountSuccess = 1 });
+            Assert.NotSame(failedCall.Image, call.Image);
+            Assert.NotEqual(failedCall.Id, call.Id);
+        }
+
         [Fact]
         public void OrderGridShowsTheOrdersPushedIntoTheOrderListWithTheOptionsColumnsAndFollowsTheirState()
         {

@@ -79,7 +79,7 @@ namespace cyvadex.core.Utils
                         if (((_stOrder.OrganizationSellerId.Length == 0) || _stOrder.ReadOnly) && 
                              (_stOrder.OrganizationBuyerId.Length == 0))
                              stOrderStatusImage.Image = order_status_set_driver;  
-                        else stOrderStatusImage.Image = order_status_set_driver_buy; 
+                        else { stOrderStatusImage.Id += "Buy"; stOrderStatusImage.Image = order_status_set_driver_buy; }
                     }
                     break;
                 case EnumOrderStatus.NoticeSetDriver: { stOrderStatusImage.Image = order_status_call_set_driver; break; }
@@ -121,7 +121,7 @@ namespace cyvadex.core.Utils
                     }
                     else
                     {
-                        stOrderStatusImage.Id += _stOrder.CallCountSuccess.ToString();
+                        stOrderStatusImage.Id += "S" + _stOrder.CallCountSuccess.ToString();
                         switch (_stOrder.CallCountSuccess)
                         {
                             case 0:
