@@ -14,6 +14,7 @@ using System.Windows.Forms;
 using System.Globalization;
 using System.Drawing;
 using System.Drawing.Text;
+using System.Runtime.InteropServices;
 
 using cyvadex.core.Storages;
 
@@ -604,6 +605,9 @@ namespace cyvadex.core.Utils
                 return null;
             }
         }
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         /// <summary>
         /// Создание битмапа
         /// </summary>
@@ -617,8 +621,15 @@ namespace cyvadex.core.Utils
             {
                 IntPtr hBitmap = _source.GetHbitmap();
 
-                System.Windows.Media.Imaging.BitmapSource destination = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, System.Windows.Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
-                Storage.Put(_key, destination);
+                try
+                {
+                    System.Windows.Media.Imaging.BitmapSource destination = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, System.Windows.Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+                    Storage.Put(_key, destination);
+                }
+                finally
+                {
+                    DeleteObject(hBitmap);
+                }
 
             }
             catch { }
