@@ -74,7 +74,10 @@ namespace CacheHandling
 			{
 				using (MemoryStream memoryStream = new MemoryStream(this.tileBuffer.GetTile(provider.MapId, tileId).TileBytes))
 				{
-					resImg = Image.FromStream(memoryStream);
+					using (Image decodedImage = Image.FromStream(memoryStream))
+					{
+						resImg = new Bitmap(decodedImage);
+					}
 				}
 			}
 			return resImg;
