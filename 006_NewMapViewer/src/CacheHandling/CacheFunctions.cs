@@ -56,9 +56,9 @@ namespace CacheHandling
             Coordinates rec = null;
             Coordinates lastRow = null;
 
-            for (int y = (int)reqCoords.TopLeftY; y <= reqCoords.BottomRightY; y++)
+            for (int y = (int)reqCoords.TopLeftY; y < reqCoords.BottomRightY; y++)
             {
-                for (int x = (int)reqCoords.TopLeftX; x <= reqCoords.BottomRightX; x++)
+                for (int x = (int)reqCoords.TopLeftX; x < reqCoords.BottomRightX; x++)
                 {
                     // The buffer is keyed by map id and quadkey, so the key must be built at the
                     // same level as the stored tiles.
@@ -266,11 +266,10 @@ namespace CacheHandling
         {
             List<Tile> tileList = new List<Tile>();
             Coordinates tileRegionCoord = GetTileRegion(regionCoord, level, provider);
-            // The loop runs up to BottomRight inclusive, one row and one column past the exclusive
-            // end GetTileRegion reports.
-            for (int y = (int)tileRegionCoord.TopLeftY; y <= (int)(tileRegionCoord.BottomRightY + 0.02f); y++)
+            // The loop stops before BottomRight, the exclusive end GetTileRegion reports.
+            for (int y = (int)tileRegionCoord.TopLeftY; y < (int)(tileRegionCoord.BottomRightY + 0.02f); y++)
             {
-                for (int x = (int)tileRegionCoord.TopLeftX; x <= (int)(tileRegionCoord.BottomRightX + 0.02f); x++)
+                for (int x = (int)tileRegionCoord.TopLeftX; x < (int)(tileRegionCoord.BottomRightX + 0.02f); x++)
                 {
                     string quadkey = TileXYToQuadKey(x, y, level);
                     if (tileBuffer.Contains(provider.MapId, quadkey))
@@ -293,9 +292,9 @@ namespace CacheHandling
                 cacheFileStream.Position = headerSize;
                 List<TileData> tileList = new List<TileData>();
                 Coordinates tileRegionCoord = GetTileRegion(regionCoord, level, provider);
-                for (int y = (int)tileRegionCoord.TopLeftY; y <= (int)(tileRegionCoord.BottomRightY + 0.02f); y++)
+                for (int y = (int)tileRegionCoord.TopLeftY; y < (int)(tileRegionCoord.BottomRightY + 0.02f); y++)
                 {
-                    for (int x = (int)tileRegionCoord.TopLeftX; x <= (int)(tileRegionCoord.BottomRightX + 0.02f); x++)
+                    for (int x = (int)tileRegionCoord.TopLeftX; x < (int)(tileRegionCoord.BottomRightX + 0.02f); x++)
                     {
                         string quadkey = TileXYToQuadKey(x, y, level);
                         long nodePosition ;
