@@ -16,7 +16,7 @@ namespace CacheHandling
         private int zScale = -1;
         private int requestId = -1;
 
-        private static GeoRectangle imageGeoRect;
+        private GeoRectangle imageGeoRect;
         
         private IMapCache cache;
         private bool basicImageIsCreated;
@@ -71,8 +71,7 @@ namespace CacheHandling
             cache.Add(tileList);
             if (requestId == reqId)
             {
-                // imageGeoRect is static, so every observer instance shares the rectangle set by
-                // the latest NewRequest.
+                // imageGeoRect is the rectangle set by this observer's latest NewRequest.
                 List<Tile> tileListStored = cache.GetTiles(imageGeoRect, zScale);
                 ImageBuilder imageBuilder = ImageBuilder.Create(new OSMapProvider());
                 Image image = null;
