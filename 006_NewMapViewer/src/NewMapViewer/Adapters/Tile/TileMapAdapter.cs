@@ -29,6 +29,7 @@ namespace NewMapViewer.Adapters.Tile
 
         #region Variables
         private ControlController controlController;
+        private bool controllerInitialized;
 
         private IMapView _mapView;
         private object refreshLocker = new object();
@@ -298,6 +299,7 @@ namespace NewMapViewer.Adapters.Tile
             set
             {
                 SetView(value);
+                _mapView = value;
             }
         }
 
@@ -311,8 +313,8 @@ namespace NewMapViewer.Adapters.Tile
         }
 
         /// <summary>
-        /// The first call creates the controller and initialises it only when a view is given.
-        /// Later calls either swap the control or unset it.
+        /// The first call creates the controller, which is initialised once, when the first view is
+        /// given. Later calls either swap the control or unset it.
         /// </summary>
         private void SetView(IMapView view)
         {
@@ -326,8 +328,11 @@ namespace NewMapViewer.Adapters.Tile
             }
             if (view == null)
                 controlController.UnsetView();
-            if (view != null)
+            if (view != null){
                 controlController.ControlView = (Control)view.MapControl;
+                if (!controllerInitialized)
+                    InitControlController();
+            }
         }
 
         /// <summary>
@@ -336,6 +341,7 @@ namespace NewMapViewer.Adapters.Tile
         /// </summary>
         private void InitControlController()
         {
+            controllerInitialized = true;
             controlController.Bearing = 0;
             controlController.CanDragMap = true;
             controlController.EmptyTileColor = System.Drawing.Color.Navy;
