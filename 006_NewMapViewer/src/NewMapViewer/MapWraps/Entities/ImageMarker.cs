@@ -51,14 +51,12 @@ namespace NewMapViewer.MapWraps.Entities {
                 if ((this.isVisible != value)) {
                     this.isVisible = value;
                     if (((value == false) 
-                                && (this.tooltip != null))) {
-                        if (this.tooltip.IsVisible) {
-                            this.tooltip.IsVisible = false;
-                        }
-                        else {
-                            if ((this.ItemChanged != null)) {
-                                this.ItemChanged();
-                            }
+                                && (this.tooltip != null) && this.tooltip.IsVisible)) {
+                        this.tooltip.IsVisible = false;
+                    }
+                    else {
+                        if ((this.ItemChanged != null)) {
+                            this.ItemChanged();
                         }
                     }
                 }
@@ -86,9 +84,10 @@ namespace NewMapViewer.MapWraps.Entities {
                     this.tooltip.ItemChanged -= new System.Action(this.OnTooltipChanged);
                 }
                 this.tooltip = value;
-                // Assigning null throws here, because the handler is attached without a null
-                // check.
-                this.tooltip.ItemChanged += new System.Action(this.OnTooltipChanged);
+                // The handler is attached only when a tooltip is assigned.
+                if ((this.tooltip != null)) {
+                    this.tooltip.ItemChanged += new System.Action(this.OnTooltipChanged);
+                }
             }
         }
         
