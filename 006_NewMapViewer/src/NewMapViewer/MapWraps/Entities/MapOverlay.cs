@@ -41,10 +41,13 @@ namespace NewMapViewer.MapWraps.Entities
 
         public void Clear()
         {
-            // These clears run without overlayLocker, unlike ClearMarkers and ClearRoutes.
-            markers.Clear();
-            routes.Clear();
-            polygons.Clear();
+            // These clears run under overlayLocker, like ClearMarkers and ClearRoutes.
+            lock (overlayLocker)
+            {
+                markers.Clear();
+                routes.Clear();
+                polygons.Clear();
+            }
         }
 
         public void OnRender(Graphics g)
@@ -83,13 +86,20 @@ namespace NewMapViewer.MapWraps.Entities
             // here. Old items are detached first so a removed item no longer triggers redraws.
             if (e.OldItems != null)
                 foreach (INotifyItemChanged item in e.OldItems)
-                    item.ItemChanged -= OverlayChanged;
+                    item.ItemChanged -= OnItemChanged;
             if (e.NewItems != null)
                 foreach (INotifyItemChanged item in e.NewItems)
-                    item.ItemChanged += OverlayChanged;
+                    item.ItemChanged += OnItemChanged;
             // Raised once per collection change, after the subscriptions are updated.
             if (OverlayChanged != null)
                 OverlayChanged();
+        }
+
+        private void OnItemChanged()
+        {
+            Action handler = OverlayChanged;
+            if (handler != null)
+                handler();
         }
 
         #endregion private Members
