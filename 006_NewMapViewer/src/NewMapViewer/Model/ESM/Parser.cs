@@ -544,7 +544,7 @@ namespace NewMapViewer.Model.ESM
         {
             try
             {
-                using (FileStream fs = File.Open(esmFile, FileMode.Open))
+                using (FileStream fs = File.Open(esmFile, FileMode.Open, FileAccess.Read, FileShare.Read))
                 using (BinaryReader binReader = new BinaryReader(fs))
                 {
                     int length = (int)binReader.BaseStream.Length;
