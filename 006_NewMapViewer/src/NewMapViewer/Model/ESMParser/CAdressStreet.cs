@@ -100,7 +100,7 @@ namespace NewMapViewer.Model.ESMParser
 					// A settlement equal to the main city, ignoring case and surrounding spaces,
 					// is left out. A nameless street in the main city therefore gets an empty
 					// name.
-					if (sSettlement.ToLower().Trim() == sMainCity.ToLower().Trim())
+					if (sSettlement.ToLower().Trim() == (sMainCity ?? "").ToLower().Trim())
 					{
 						return "";
 					}
@@ -125,7 +125,7 @@ namespace NewMapViewer.Model.ESMParser
 						return sFullName;
 					}
 
-					if (sSettlement.ToLower().Trim() == sMainCity.ToLower().Trim())
+					if (sSettlement.ToLower().Trim() == (sMainCity ?? "").ToLower().Trim())
 					{
 						return sFullName;
 					}
