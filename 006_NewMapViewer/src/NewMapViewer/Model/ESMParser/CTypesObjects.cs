@@ -45,8 +45,8 @@ namespace NewMapViewer.Model.ESMParser {
         }
         
         /// <summary>
-        /// Exact, case-sensitive match. The road piece name is not recognised here and gives
-        /// Unknown, so GetNameObject and GetTypeObject do not round-trip for RoadPiece.
+        /// Exact, case-sensitive match. A name that is not recognised here gives
+        /// Unknown.
         /// </summary>
         public static _e_TypesObjectsMap GetTypeObject(string _sNameObject) {
             if ((_sNameObject != null)) {
@@ -68,6 +68,9 @@ namespace NewMapViewer.Model.ESMParser {
                             else {
                                 if ((_sNameObject == S_NAME_TEXT_LABEL)) {
                                     return _e_TypesObjectsMap.TextLabel;
+                                }
+                                if ((_sNameObject == S_NAME_ROAD_PIECE)) {
+                                    return _e_TypesObjectsMap.RoadPiece;
                                 }
                             }
                         }
