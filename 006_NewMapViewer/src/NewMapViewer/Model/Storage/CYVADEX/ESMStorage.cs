@@ -28,8 +28,8 @@ namespace NewMapViewer.Model.Storage.CYVADEX
 
         public ESMStorage(string mapFilePath)
         {
-            // Any failure is only written to the console, so a storage object can come back with
-            // null overlays, projection or bounding rectangle.
+            // Any failure is written to the console and then rethrown, so no storage object comes
+            // back with null overlays, projection or bounding rectangle.
             try
             {
                 var parser = new Model.ESM.Parser();
@@ -139,6 +139,7 @@ namespace NewMapViewer.Model.Storage.CYVADEX
             {
                 Console.WriteLine("ERROR: <ESMStorage:..ctr> " + e.Message);
                 Console.WriteLine(e.StackTrace);
+                throw;
             }
         }
 
