@@ -306,8 +306,8 @@ namespace NewMapViewer.Model.Storage.CYVADEX
 
         private void InitRoadColors()
         {
-            // The array has 16 slots, indexed 0..15.
-            roadColors = new Color[16];
+            // The array has 17 slots, indexed 0..16.
+            roadColors = new Color[17];
 
             roadColors[0] = Color.FromArgb(128, 155, 192);
             roadColors[1] = Color.FromArgb(128, 155, 192);
