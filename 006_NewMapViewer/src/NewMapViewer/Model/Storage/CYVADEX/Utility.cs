@@ -31,6 +31,8 @@ namespace NewMapViewer.Model.Storage.CYVADEX
             {
                 lastPoint--;
             }
+            if (lastPoint != Points.Length - 1 && lastPoint != firstPoint)
+                pointIndexsToKeep.Add(lastPoint);
 
             DouglasPeuckerReduction(Points, firstPoint, lastPoint,
             Tolerance, ref pointIndexsToKeep);
@@ -92,9 +94,9 @@ namespace NewMapViewer.Model.Storage.CYVADEX
             //Area = .5*Base*H                                        *Solve for height 
             //Height = Area/.5/Base 
 
-            Double area = Math.Abs(.5 * (Point1.X * Point2.Y + Point2.X *
-            Point.Y + Point.X * Point1.Y - Point2.X * Point1.Y - Point.X *
-            Point2.Y - Point1.X * Point.Y));
+            Double area = Math.Abs(.5 * ((Double)Point1.X * Point2.Y + (Double)Point2.X *
+            Point.Y + (Double)Point.X * Point1.Y - (Double)Point2.X * Point1.Y - (Double)Point.X *
+            Point2.Y - (Double)Point1.X * Point.Y));
             Double bottom = Math.Sqrt(Math.Pow(Point1.X - Point2.X, 2) +
             Math.Pow(Point1.Y - Point2.Y, 2));
             // Twice the area divided by the base. If the two line points are equal, this divides
