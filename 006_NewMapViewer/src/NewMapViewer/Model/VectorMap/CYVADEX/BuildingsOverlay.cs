@@ -134,7 +134,7 @@ namespace NewMapViewer.Model.VectorMap.CYVADEX
             {
                 if (!string.IsNullOrEmpty(building.Text))
                 {
-                    // A new Font is created for each labelled building and never disposed.
+                    // A new Font is created for each labelled building and disposed after use.
                     var font = new Font(
                         FontFamily.GenericSansSerif, (int) (scale*9), FontStyle.Regular);
                     var size = g.MeasureString(building.Text, font);
@@ -156,6 +156,7 @@ namespace NewMapViewer.Model.VectorMap.CYVADEX
                                 0.3f*building.Rect.Height + building.Rect.Y);
                         }
                     }
+                    font.Dispose();
                 }
             }
         }
