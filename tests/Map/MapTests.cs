@@ -118,6 +118,24 @@ namespace Tests.Map
             Assert.True(pixels.Where(p => p.C == caption).Max(p => p.X) < 398, "the caption is cut at the right edge");
         }
 
+        // Map (job 19): an order's route fitted to the view is drawn at least 10 px wide (its
+        // fill 6 px) however far out the view is, so its fill shows along it.
+        [Fact]
+        public void AFittedRouteIsDrawnWideEnoughToSee()
+        {
+            var view = new View();
+            view.MapControl.Size = new Size(400, 300);
+            var map = new MapAdapter { MapView = view };
+            map.RegisterMap(new MapFileInfo { Id = "55", Name = WriteSQLiteMap(), Key = "" });
+            var points = new List<GeoPoint> { new GeoPoint(54.805, 82.798), new GeoPoint(54.8, 82.79) };
+            map.UpdateMapData("55", MapType.VectorESM, null, null, new[] { new RouteWrap { Points = points, Type = RouteType.AllOptimalRoute } }, true);
+
+            var bitmap = new Bitmap(400, 300);
+            view.MapControl.DrawToBitmap(bitmap, new Rectangle(0, 0, 400, 300));
+            int fill = Color.FromArgb(116, 188, 87).ToArgb();
+            Assert.True(Enumerable.Range(0, 400 * 300).Count(i => bitmap.GetPixel(i % 400, i / 400).ToArgb() == fill) > 100, "the route is too thin to see");
+        }
+
         // Map (jobs 19, 23): a driver's caption shows on the vector map while the mouse is over his
         // pin (as on the tile maps), and goes when the mouse leaves it.
         [Fact]

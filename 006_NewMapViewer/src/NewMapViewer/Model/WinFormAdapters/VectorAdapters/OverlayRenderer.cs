@@ -19,11 +19,11 @@ namespace NewMapViewer.Model.WinFormAdapters.VectorAdapters
                 {
                     foreach (IRoute route in overlay.Routes)
                     {
-                        // The cast applies to scale before the multiply. For example, scale 1.7
-                        // gives 1*10 = 10, so the width is floored at 4000 (fill 2400). Widths are
+                        // The cast applies to the product. The width is the larger of 4000 map
+                        // units (fill 2400) and 10 pixels (fill 6). Widths are
                         // overwritten on each render.
-                        route.Stroke.Width = Math.Max(4000, (int)scale * 10);
-                        route.Fill.Width = Math.Max(2400, (int)scale * 6);
+                        route.Stroke.Width = Math.Max(4000, (int)(scale * 10));
+                        route.Fill.Width = Math.Max(2400, (int)(scale * 6));
                         route.OnRender(g);
                     }
                 }
