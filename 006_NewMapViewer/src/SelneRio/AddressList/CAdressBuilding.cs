@@ -140,7 +140,7 @@ namespace SelneRio.AddressList
         /// <summary>
         /// The flag is set before anything is disposed. The parent street disposes its buildings in
         /// turn, so when this building is reached again it returns at once. Disposing one building
-        /// also disposes its parent street and every sibling building.
+        /// releases its reference to the parent street and leaves the street and siblings intact.
         /// </summary>
         private void Dispose(bool _bDisposing)
         {
@@ -155,7 +155,7 @@ namespace SelneRio.AddressList
                     }
                     if (pStreetParent != null)
                     {
-                        pStreetParent.Dispose();
+                        pStreetParent = null;
                     }
                     if (pListBranches != null)
                     {

@@ -505,8 +505,7 @@ namespace SelneRio.AddressList
             GC.SuppressFinalize(this);
         }
         /// <summary>
-        /// The flag is set first because each building disposes this street in turn, and the second
-        /// entry must return at once.
+        /// The flag is set first, so that a second call returns at once.
         /// </summary>
         private void Dispose(bool _bDisposing)
         {
