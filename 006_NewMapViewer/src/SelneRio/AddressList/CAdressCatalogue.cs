@@ -120,8 +120,8 @@ namespace SelneRio.AddressList
         public string[] ToArray()
         {
             List<string> pL = new List<string>();
-            // Throws when pListStreets is null, which LoadFromBuffer leaves that way for a
-            // catalogue with zero streets.
+            // LoadFromBuffer leaves pListStreets null for a catalogue with zero streets.
+            if (pListStreets == null) return pL.ToArray();
             for (int i = 0; i < pListStreets.Count; i++)
             {
                 if (pListStreets[i].FullName != null) pL.Add(pListStreets[i].FullName);
@@ -170,9 +170,8 @@ namespace SelneRio.AddressList
         {
             if (pListStreets == null) return null;
             CAdressStreet pFAS = new CAdressStreet(_sStreet, _sCity, sMainCity);
-            // Binary search assumes that pListStreets is sorted in CAdressStreet order, but
-            // LoadFromBuffer adds streets in file order without sorting them.
-            int iInd = pListStreets.BinarySearch(pFAS);
+            // pListStreets is kept in file order, so it is scanned rather than binary searched.
+            int iInd = pListStreets.FindIndex(delegate(CAdressStreet s) { return s.City == _sCity && s.Name == _sStreet; });
             pFAS.Dispose();
             if (iInd < 0) return null;
             CAdressStreet pAS = pListStreets[iInd];
@@ -198,10 +197,9 @@ namespace SelneRio.AddressList
             if (_sTemplate.Trim().Length < 1) return null;
             if (pListStreets == null) return null;
             string[] sF = new string[1]{" "};
-            // The template is upper-cased before the ending suffixes are stripped, so lower-case
-            // suffixes such as "-ая" no longer match and stay in the words. Words are split on
-            // spaces.
-            string[] sWant = _sTemplate.ToUpper().Replace("-ая", "").Replace("-я", "").Replace("-ый", "").Replace("-й", "").Replace("-ое", "").Replace("-е", "").Replace("-ого", "").Replace("-го", "").Split(sF, StringSplitOptions.RemoveEmptyEntries);
+            // The ending suffixes are stripped before the template is upper-cased. Words are
+            // split on spaces.
+            string[] sWant = _sTemplate.Replace("-ая", "").Replace("-я", "").Replace("-ый", "").Replace("-й", "").Replace("-ое", "").Replace("-е", "").Replace("-ого", "").Replace("-го", "").ToUpper().Split(sF, StringSplitOptions.RemoveEmptyEntries);
             if (sWant == null) return null;
             if (sWant.Length < 1) return null;
 
