@@ -200,9 +200,9 @@ namespace SelneRio.Advertising
                 case _e_TypeBaner.PanelInstruments: pSize = new Size(150, 50); break;
                 default: { pSize = Size.Empty; pImage = null; break; }
             }
-            // Still runs after the default branch has set pImage to null, and the Bitmap
+            // Skipped when the default branch has set pImage to null, since the Bitmap
             // constructor cannot take a null image.
-            pImage = new Bitmap(pImage, pSize);
+            if (pImage != null) pImage = new Bitmap(pImage, pSize);
         }
         /// <summary>
         /// The layout is one type byte, a 4-byte JPEG length and the JPEG bytes. For a 1000-byte
