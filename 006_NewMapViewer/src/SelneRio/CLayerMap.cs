@@ -330,7 +330,14 @@ namespace SelneRio
             {
                 pObjects = new CListObjectsMap();
             }
-            return pObjects.AddObject(_pObject);
+            _e_OperationObjectsError eAddResult = pObjects.AddObject(_pObject);
+            if (_bIsRefreshTree)
+            {
+                pBounds = CMapRect.Empty;
+                GetBounds();
+                RefreshTree(_iCountLevels);
+            }
+            return eAddResult;
         }
 
         /// <summary>
@@ -347,6 +354,10 @@ namespace SelneRio
                 return _e_OperationObjectsError.ListObjectsIsEmpty;
             }
             _e_OperationObjectsError eOperationObjectsError = pObjects.DelObject(_pObject);
+            if (_bIsRefreshTree)
+            {
+                RefreshTree(_iCountLevels);
+            }
             return eOperationObjectsError;
         }
 
@@ -362,7 +373,12 @@ namespace SelneRio
             {
                 return _e_OperationObjectsError.ListObjectsIsEmpty;
             }
-            return pObjects.DelObject(_iIndex);
+            _e_OperationObjectsError eOperationObjectsError = pObjects.DelObject(_iIndex);
+            if (_bIsRefreshTree)
+            {
+                RefreshTree(_iCountLevels);
+            }
+            return eOperationObjectsError;
         }
 
         /// <summary>
