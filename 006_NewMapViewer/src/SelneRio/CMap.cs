@@ -574,7 +574,7 @@ namespace SelneRio
                         pLayers.ListLayers[i].Draw(_pGraphics, pOperationAboveCoords, false);
                 }
             }
-            if (!bIsDrawed)
+            if (!bIsDrawed && pTransportNet != null)
                 pTransportNet.Draw(_pGraphics, pOperationAboveCoords, _bIsShowDirection);
 
             //GPS объекты:
@@ -610,7 +610,7 @@ namespace SelneRio
                 }
             }
 
-            if (!bIsDrawed)
+            if (!bIsDrawed && pTransportNet != null)
                 pTransportNet.Draw(_pGraphics, pOperationAboveCoords, _pRectVisible);
 
             //GPS объекты:
@@ -646,7 +646,7 @@ namespace SelneRio
                 }
             }
 
-            if (!bIsDrawed)
+            if (!bIsDrawed && pTransportNet != null)
                 pTransportNet.DrawFromTree(_pGraphics, pOperationAboveCoords, _pRectVisible);
 
             //GPS объекты:
@@ -1112,7 +1112,7 @@ namespace SelneRio
             //Считывание файла карты в буфер
             try
             {
-                using (FileStream fsMapFileReader = File.Open(_sFileName, FileMode.Open))
+                using (FileStream fsMapFileReader = File.Open(_sFileName, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
                     using (BinaryReader pBinaryMapReader = new BinaryReader(fsMapFileReader))
                     {
