@@ -614,6 +614,8 @@ namespace Tests.Orders
                 {
                     Field<Control>(correct, "estTB_ContractorHandsSum").Text = "150.50";
                     Assert.Equal(150.50m, correct.ContractorHandsSum);
+                    Field<Control>(correct, "estTB_DriverHandsSum").Text = "150.50";
+                    Assert.Equal(150.50m, correct.DriverHandsSum);
                 }
             }
             finally { Thread.CurrentThread.CurrentCulture = culture; }

@@ -654,7 +654,7 @@ namespace CYVADEX.Forms
 			get
 			{
 				Decimal val;
-                return Decimal.TryParse(estTB_DriverHandsSum.Text.Trim().Replace(".", ","), out val) ? (Decimal?)val : null;
+                return Decimal.TryParse(estTB_DriverHandsSum.Text.Trim().Replace(",", "."), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out val) ? (Decimal?)val : null;
 			}
 		}
 		public Decimal IdleTime
@@ -664,7 +664,7 @@ namespace CYVADEX.Forms
 				Decimal val;
                 // Empty or unparsable idle time reads as 0, and callers turn 0 into a null idle
                 // time for the tariff calculation.
-                return Decimal.TryParse(estTB_IdleTime.Text.Trim().Replace(".", ","), out val) ? val : (Decimal)0;
+                return Decimal.TryParse(estTB_IdleTime.Text.Trim().Replace(",", "."), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out val) ? val : (Decimal)0;
 			}
 		}
 
@@ -675,7 +675,7 @@ namespace CYVADEX.Forms
                 Decimal val;
                 // Unlike IdleTime, empty or unparsable text yields null, so both the time shown
                 // and the tariff calculation treat the way downtime as absent.
-                return Decimal.TryParse(esT_TextBox_DownTimeWay.Text.Trim().Replace(".", ","), out val) ? (Decimal?)val : null;
+                return Decimal.TryParse(esT_TextBox_DownTimeWay.Text.Trim().Replace(",", "."), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out val) ? (Decimal?)val : null;
             }
         }
         
