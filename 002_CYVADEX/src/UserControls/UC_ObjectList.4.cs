@@ -535,7 +535,7 @@ namespace CYVADEX.UserControls
                                                     my_dGV_ObjectList.Rows[i].Cells[App._T_Options.PW_DRIVER_SHIFT_ORDER_SUM_STRING].Value = ((DriverShift)(object)oBase).OrderSum;
 
                                                 if (my_dGV_ObjectList.Columns.Contains(App._T_Options.PW_DRIVER_CITY_STRING))
-                                                    my_dGV_ObjectList.Rows[i].Cells[App._T_Options.PW_DRIVER_CITY_STRING].Value = string.IsNullOrEmpty(((DriverShift)(object)oBase).IdCity) ? "" : ListAllowableCity.Get().Find(stCS.CityId).CityName;
+                                                    my_dGV_ObjectList.Rows[i].Cells[App._T_Options.PW_DRIVER_CITY_STRING].Value = string.IsNullOrEmpty(((DriverShift)(object)oBase).IdCity) ? "" : ListAllowableCity.Get().Find(stCS.CityId)?.CityName ?? "";
                                             }
                                         }
                                         #endregion
