@@ -303,18 +303,21 @@ namespace CYVADEX.Reports
       this.sCallsignName = stObject.sCallsignName;
     }
 
+    private static String CityNameOf(_ST_BuyOrderCount stRow)
+    {
+      if (String.IsNullOrEmpty(stRow.CityId)) return null;
+      City stCity = stRow.City;
+      return (stCity != null) ? stCity.CityName : null;
+    }
+
     public int CompareTo(
       _ST_BuyOrderCount other)
     {
-      // A city that cannot be found makes City null and throws here; the catch then falls through
-      // to the organization name.
       try
       {
-        // Two rows that both lack a city count as equal on city; if only one lacks it, the lookup
-        // throws and the name decides.
-        int c_result = ((String.IsNullOrEmpty(CityId) &&
-          String.IsNullOrEmpty(other.CityId)) ? 0 :
-          this.City.CityName.CompareTo(other.City.CityName));
+        // Rows without a city, or with an unknown city, tie on this key and sort before rows
+        // with a city; the organization name then decides.
+        int c_result = String.Compare(CityNameOf(this), CityNameOf(other));
 
         if (c_result != 0)
         {
