@@ -507,7 +507,7 @@ namespace CYVADEX.Core
                 var veryLongTime = tSection.ElapsedMilliseconds > 1200;
                 if (veryLongTime)
                 {
-                    App.RemoteLogger.Log($"cmd {_cmdVal.Serialize()} working too slow:{elapsedTime} sec",
+                    App.RemoteLogger.Log($"cmd {(_cmdVal is cyvadex.core.Commands._JSON_PCLogin ? _cmdVal.GetType().ToString() : _cmdVal.Serialize())} working too slow:{elapsedTime} sec",
                         cyvadex.core.Enums.EnumLogType.Warn);
                     cyvadex.core.Utils.Global.Logger.MessageWarning("classJson:action_END "
                                                                 + _cmdVal.GetType() + " Total sec: " + elapsedTime +
@@ -4143,7 +4143,7 @@ namespace CYVADEX.Core
             catch (Exception ex)
             {
                 cyvadex.core.Utils.Global.Logger.MessageError(ex.Message + "\n" + ex.StackTrace);
-                CYVADEX.App._T_Log._MessageError("EST.Commander.threadAction::<" + strErr + "> " + ex.Message + "\n" + cyvadex.core.Utils.Clock.DBDateTimeLast.ToLongTimeString() + "\n" + ex.StackTrace);
+                CYVADEX.App._T_Log._MessageError("EST.Commander.threadAction::<" + (tah.cmdVal is cyvadex.core.Commands._JSON_PCLogin ? tah.cmdVal.GetType().ToString() : strErr) + "> " + ex.Message + "\n" + cyvadex.core.Utils.Clock.DBDateTimeLast.ToLongTimeString() + "\n" + ex.StackTrace);
             }
 
             if (_code < 0)
