@@ -531,7 +531,7 @@ namespace cyvadex.net {
 				b+="\nNet:SendRequest:[ERROR] <"+((Ticks-tt)/10000)+" msec, count = "+c+">\n";
 			}
 			Log.debug(0,b);
-			Log.debug(0,"sendAndWaitAnswer text="+_text+" time="+((Ticks-tt)/10000)+"msec, count = "+c);
+			Log.debug(0,"sendAndWaitAnswer text="+(_text.Contains("\"passwd-hash\"") ? "(not written: it carries a passwd-hash)" : _text)+" time="+((Ticks-tt)/10000)+"msec, count = "+c);
 			return(p);
 		}
 
