@@ -133,7 +133,7 @@ namespace Tests.Core2
         }
 
         [Fact]
-        public void SettlementsReloadedOrMovedLeaveNoStaleGroup()
+        public void SettlementsAndTradeZonesReloadedOrMovedLeaveNoStaleGroup()
         {
             try
             {
@@ -146,8 +146,14 @@ namespace Tests.Core2
                 ListSettlement.RemoveAll(); // the "settlement" reference reloads
                 Assert.Empty(ListSettlement.FindAll("902"));
 
+                ListTradeZone.Add(new TradeZone { SettlementId = "901", CityId = "1" }); // of no organization
+                ListTradeZone.Remove(ListTradeZone.Find(":901"));
+                Assert.Null(ListTradeZone.Find(":901"));
+                ListTradeZone.Add(new TradeZone { OrganizationId = "900", SettlementId = "901", CityId = "1" });
+                ListTradeZone.RemoveAll(); // the "trade-zone" reference reloads
+                Assert.Empty(ListTradeZone.FindAll("900"));
             }
-            finally { ListSettlement.RemoveAll(); }
+            finally { ListSettlement.RemoveAll(); ListTradeZone.RemoveAll(); }
         }
 
         [Fact]

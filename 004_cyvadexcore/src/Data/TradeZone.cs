@@ -113,7 +113,7 @@ namespace cyvadex.core.Data {
 			if (_stBase == null)
 				return;
 			TradeZone tradeZone = ListTradeZone.Find(_stBase.Id);
-			if (tradeZone != null) {
+			if (tradeZone != null && !String.IsNullOrEmpty(tradeZone.OrganizationId)) {
 				SortedList<string, EST_BASE> listTZ;
 				if (listByOrgId.TryGetValue(tradeZone.OrganizationId, out listTZ))
 				{
@@ -208,6 +208,8 @@ namespace cyvadex.core.Data {
 		public static void RemoveAll ()
 		{
 			ListTradeZone.list.Clear ();
+			ListTradeZone.listByOrgId.Clear ();
+			ListTradeZone.listByOrgIdEx.Clear ();
 		}
 
 		new public void _RemoveAll ()
