@@ -299,9 +299,12 @@ namespace wpf_project.core.mvvm.model
 
         #region Полезные функции
 
+        [System.Runtime.InteropServices.DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         /// <summary>
-        /// GetHbitmap creates a GDI handle. Failure to convert yields null, so callers must allow a
-        /// null image.
+        /// GetHbitmap creates a GDI handle, deleted once the pixels are copied. Failure to convert
+        /// yields null, so callers must allow a null image.
         /// </summary>
         protected BitmapSource ConvertBitmapToBitmapSource(Bitmap source)
         {
@@ -319,6 +322,10 @@ namespace wpf_project.core.mvvm.model
             catch (Exception)
             {
                 res = null;
+            }
+            finally
+            {
+                DeleteObject(intBit);
             }
 
             return res;
