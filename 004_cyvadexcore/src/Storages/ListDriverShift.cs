@@ -419,7 +419,7 @@ namespace cyvadex.core.Storages
             else
             {
                 EnumLogType logType = EnumLogType.Error;
-                string sMessage = CommonStrings.DRIVER_CALLSIGN + " - " + ((driverShift == null) ? "" : ListStaff.Get().Find(driverShift.DriverId).prpCallsignName) + " ";
+                string sMessage = CommonStrings.DRIVER_CALLSIGN + " - " + ((driverShift == null) ? "" : ListStaff.Get().Find(driverShift.DriverId)?.prpCallsignName) + " ";
                 switch (iEndDSResult)
                 {
                     case 20001:
@@ -497,7 +497,7 @@ namespace cyvadex.core.Storages
                 if (iResult != 0) throw new InternalException(-iResult, _jsonResult);
                 Car car = ListCar.Get().Find(driverShift.CarId);
                 Utils.Global.Logger.SetLastAction(EnumLogType.Info, CommonStrings.DRIVER_CALLSIGN + " - "
-                    + ListStaff.Get().Find(driverShift.DriverId).prpCallsignName + " ("
+                    + ListStaff.Get().Find(driverShift.DriverId)?.prpCallsignName + " ("
                     + CommonStrings.CAR + " - " + ((car == null) ? "" : car.RegnumFrendly) + "): "
                     +  CommonStrings.DRIVER_SHIFT_UNDO);
 
@@ -507,7 +507,7 @@ namespace cyvadex.core.Storages
                 if (driverShift != null)
                 {
                     Car car = ListCar.Get().Find(driverShift.CarId);
-                    Utils.Global.Logger.SetLastAction(EnumLogType.Error, CommonStrings.DRIVER_CALLSIGN + " - " + ListStaff.Get().Find(driverShift.DriverId).prpCallsignName + " (" + CommonStrings.CAR + " - " + ((car == null) ? "" : car.RegnumFrendly) + "): " + Global.get_OracleErrorText(ie));
+                    Utils.Global.Logger.SetLastAction(EnumLogType.Error, CommonStrings.DRIVER_CALLSIGN + " - " + ListStaff.Get().Find(driverShift.DriverId)?.prpCallsignName + " (" + CommonStrings.CAR + " - " + ((car == null) ? "" : car.RegnumFrendly) + "): " + Global.get_OracleErrorText(ie));
                 }
             }
             catch (Exception e)
@@ -515,7 +515,7 @@ namespace cyvadex.core.Storages
                 if (driverShift != null)
                 {
                     Car car = ListCar.Get().Find(driverShift.CarId);
-                    Utils.Global.Logger.SetLastAction(EnumLogType.Error, CommonStrings.DRIVER_CALLSIGN + " - " + ListStaff.Get().Find(driverShift.DriverId).prpCallsignName + " (" + CommonStrings.CAR + " - " + ((car == null) ? "" : car.RegnumFrendly) + "): " + e.Message);
+                    Utils.Global.Logger.SetLastAction(EnumLogType.Error, CommonStrings.DRIVER_CALLSIGN + " - " + ListStaff.Get().Find(driverShift.DriverId)?.prpCallsignName + " (" + CommonStrings.CAR + " - " + ((car == null) ? "" : car.RegnumFrendly) + "): " + e.Message);
                 }
             }
             return sDriverShiftId;
@@ -566,7 +566,7 @@ namespace cyvadex.core.Storages
                 if (iResult != 0) throw new InternalException(-iResult, _jsonResult);
                 Car car = ListCar.Get().Find(driverShift.CarId);
                 Utils.Global.Logger.SetLastAction(EnumLogType.Info, CommonStrings.DRIVER_CALLSIGN + " - "
-                    + ListStaff.Get().Find(driverShift.DriverId).prpCallsignName + " ("
+                    + ListStaff.Get().Find(driverShift.DriverId)?.prpCallsignName + " ("
                     + CommonStrings.CAR + " - " + ((car == null) ? "" : car.RegnumFrendly) + "): " 
                     + CommonStrings.DRIVER_SHIFT_SET_COMPLETED + " (" + ListStaffStatus.Find(_sStaffStatusId) + ").");
             }
