@@ -80,9 +80,9 @@ namespace cyvadex.core.Storages
         {
             lock (thisLock)
             {
-                // The lock covers only creating the enumerator; iterating it later while another
-                // thread adds or removes will throw.
-                return list.Values.GetEnumerator();
+                // The enumerator walks a copy taken under the lock, so another thread's add or
+                // remove does not affect it.
+                return new List<EST_BASE>(list.Values).GetEnumerator();
             }
         }
 
