@@ -41,9 +41,9 @@ namespace cyvadex.core.Storages
         /// <returns></returns>
         public override IEnumerator<EST_BASE> _GetEnumerator()
         {
-            // The lock covers only fetching the enumerator, not iterating it, so a concurrent Add
-            // or Remove will make the enumeration throw; use FindAll for a stable copy.
-            lock (thisLock) { return list.GetEnumerator(); }
+            // The enumerator walks a copy taken under the lock, so a concurrent Add or Remove
+            // does not affect it.
+            lock (thisLock) { return new List<EST_BASE>(list).GetEnumerator(); }
         }
 
         /// <summary>
