@@ -364,7 +364,7 @@ namespace SelneRio.OrganizationList
                     }
                     if( pParent != null)
                     {
-                        pParent.Dispose();
+                        pParent = null;
                     }
                 }                
                 this.bDisposed = true;
