@@ -99,6 +99,7 @@ namespace NewMapViewer.Model.VectorMap.CYVADEX
                             g.Transform = transormMatrix;
                     }
                 }
+                font.Dispose();
             }
         }
 
