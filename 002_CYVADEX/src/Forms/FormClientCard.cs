@@ -2293,6 +2293,7 @@ namespace CYVADEX.Forms
 									e.Graphics.FillRectangle(new SolidBrush(cell.backColor), tempRect.X + imagePositionX, tempRect.Y + imagePositionY, imageThumb.Width, imageThumb.Height);
 								e.Graphics.DrawImage(imageThumb, tempRect.X + imagePositionX, tempRect.Y + imagePositionY,
 									imageThumb.Width, imageThumb.Height);
+								imageThumb.Dispose();
 							}
 						}
 						break;
