@@ -2279,10 +2279,8 @@ namespace rentenix.Data.Connect
                                 {
                                     var tactAssync = listAsyncCallback.Values[i];
                                     var listretA = new List<object> { tactAssync.cmdVal };
-                                    var iStatusA = parseActionResult(tactAssync.cmdVal, json, ref listretA, out cmdRes);
-                                    parseRefresh(tactAssync.cmdVal, json, ref listretA, out cmdRefreshRes);
-                                    if (cmdRefreshRes != null && (!cmdRefreshRes.Ok && cmdRefreshRes.ErrOraCode != 0))
-                                        iStatus = -1;
+                                    var iStatusA = parseActionResult(tactAssync.cmdVal, json, ref listretA, out var cmdResA);
+                                    parseRefresh(tactAssync.cmdVal, json, ref listretA, out cmdResA);
 
                                     if (iStatusA != 1)
                                     {
@@ -2330,10 +2328,8 @@ namespace rentenix.Data.Connect
                                         {
                                             var tactAssync = listAsyncCallback.Values[i];
                                             var listretA = new List<object> { tactAssync.cmdVal };
-                                            var iStatusA = parseActionResult(tactAssync.cmdVal, json, ref listretA, out cmdRes);
-                                            parseRefresh(tactAssync.cmdVal, json, ref listretA, out cmdRefreshRes);
-                                            if (cmdRefreshRes != null && (!cmdRefreshRes.Ok && cmdRefreshRes.ErrOraCode != 0))
-                                                iStatus = -1;
+                                            var iStatusA = parseActionResult(tactAssync.cmdVal, json, ref listretA, out var cmdResA);
+                                            parseRefresh(tactAssync.cmdVal, json, ref listretA, out cmdResA);
 
                                             if (iStatusA != 1)
                                             {
