@@ -107,6 +107,56 @@ namespace Tests.Core2
         }
 
         [Fact]
+        public void ACityKeepsItsTimeZonesSignAndItsOfficeFlags()
+        {
+            Assert.Equal(-5, City.TimeZone_("-05:00"));
+            Assert.Equal(3, City.TimeZone_("+03:00"));
+            var city = new City("{\"allowable-city\":{\"city-id\":\"9\",\"name\":\"Far Town\",\"is-office\":0,\"is-office-call\":0}}");
+            Assert.False(city.IsOffice);
+            Assert.False(city.IsOfficeCall);
+        }
+
+        // An edit works on a copy that is then saved or compared with the stored object: what the copy
+        // drops is lost or sent as a change.
+        [Fact]
+        public void ACopyKeepsEveryValueItIsSavedWith()
+        {
+            var order = new Order("{\"order\":{\"order-id\":\"12\",\"phone-reply-alt-id\":\"4\",\"phone-number-reply-alt\":\"+79007654321\"}}");
+            Assert.Equal("+79007654321", order.Clone().PhoneReplyAlternativeNumber);
+            Assert.Equal(90, ((Distribution)new Distribution { Id = "3", Delay = 90 }.CopyOf()).Delay);
+            Assert.Equal("Demo Taxi", new AllowableOrganization { Id = "1", SMSSignature = "Demo Taxi" }.Clone().SMSSignature);
+            var country = (Country)new Country("{\"country\":{\"country-id\":\"1\",\"currency\":\"RUB\",\"dist-unit-name\":\"kilometre\"}}").CopyOf();
+            Assert.Equal("kilometre", country.DistUnitName);
+            Assert.Contains("\"currency\":\"RUB\"", country.Serialize());
+            Assert.Equal("1", ((DriverTariff)new DriverTariff { OrganizationId = "1", CityId = "1" }.CopyOf()).CityId);
+            Assert.True(new _ST_AddressFilter(new OrderAddress { IsOffice = true, IsTransfer = true }).IsOffice);
+        }
+
+        [Fact]
+        public void SettlementsAndTradeZonesReloadedOrMovedLeaveNoStaleGroup()
+        {
+            try
+            {
+                ListSettlement.Add(new Settlement { Id = "901", MainSettlementId = "900" });
+                ListSettlement.Add(new Settlement { Id = "901", MainSettlementId = "902" }); // pushed again, under another main settlement
+                Assert.Empty(ListSettlement.FindAll("900"));
+                ListSettlement.Add(new Settlement { Id = "903" });
+                ListSettlement.Remove(ListSettlement.Find("903"));
+                Assert.Null(ListSettlement.Find("903"));
+                ListSettlement.RemoveAll(); // the "settlement" reference reloads
+                Assert.Empty(ListSettlement.FindAll("902"));
+
+                ListTradeZone.Add(new TradeZone { SettlementId = "901", CityId = "1" }); // of no organization
+                ListTradeZone.Remove(ListTradeZone.Find(":901"));
+                Assert.Null(ListTradeZone.Find(":901"));
+                ListTradeZone.Add(new TradeZone { OrganizationId = "900", SettlementId = "901", CityId = "1" });
+                ListTradeZone.RemoveAll(); // the "trade-zone" reference reloads
+                Assert.Empty(ListTradeZone.FindAll("900"));
+            }
+            finally { ListSettlement.RemoveAll(); ListTradeZone.RemoveAll(); }
+        }
+
+        [Fact]
         public void AnAddressIsReadyForAnOrderOnlyWhenItNamesAPlace()
         {
             var street = new OrderAddress { AddressType = EnumAddressType.Street, StreetId = "3" };

@@ -64,6 +64,20 @@ namespace Tests.Forms
             }
         }
 
+        // Staff directory (job 11): a staff member saved with one of his roles revoked keeps only the roles left
+        // (the save ends by adding the edited copy in place of the listed one).
+        [Fact]
+        public void AStaffMemberSavedWithARoleRevokedKeepsOnlyTheRolesLeft()
+        {
+            try
+            {
+                ListStaff.Get().Add(new Staff { Id = "s21", Roles = new List<string> { "1", "2" } });
+                ListStaff.Get().Add(new Staff { Id = "s21", Roles = new List<string> { "1" } });
+                Assert.Equal(new[] { "1" }, ListStaff.Get().Find("s21").Roles);
+            }
+            finally { ListStaff.Get().Remove("s21"); }
+        }
+
         // Staff directory (job 11): leaving the category combo rebuilds the list only when its
         // choice changed; rebuilding moves the focus, which validates the combo again.
         [Fact]
@@ -136,6 +150,31 @@ namespace Tests.Forms
                 ListArea.RemoveAll();
                 ListStaff.Get().RemoveAll();
                 ListDriverShift.Get().RemoveAll();
+            }
+        }
+
+        // Staff (job 11): a new staff record opened after a driver lists none of that driver's
+        // devices on its PDA tab.
+        [Fact]
+        public void ANewStaffRecordListsNoDevicesOfTheDriverBefore()
+        {
+            var server = Tests.Screens.ReportTests.LogIn();
+            try
+            {
+                using (var uc = new CYVADEX.UserControls.UCStaffPropertyPDA())
+                {
+                    var grid = (DataGridView)uc.Controls.Find("dGV_PDAProfile", true).Single();
+                    uc.InitProperties(ListStaff.Get().Find("13"), false);
+                    Tests.Server.ServerTests.WaitFor(() => { Application.DoEvents(); return grid.RowCount > 0; });
+                    Assert.Equal(1, grid.RowCount);
+                    uc.InitProperties(new Staff { IsDriver = true }, false);
+                    Assert.Equal(0, grid.RowCount);
+                }
+            }
+            finally
+            {
+                Commander.Instance.close();
+                server.Stop();
             }
         }
 

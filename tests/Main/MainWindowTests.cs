@@ -157,6 +157,19 @@ namespace Tests.Main
             }
         }
 
+        // Phone line (job 21): a phone line closed while the program runs stops its half-second timer,
+        // which would go on ringing through the closed line (its ring mutex gone).
+        [Fact]
+        public void AClosedPhoneLineStopsItsTimer()
+        {
+            typeof(cyvadex.core.Storages.ListPhoneNumberPattern).GetMethod("_Refresh", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new cyvadex.core.Storages.ListPhoneNumberPattern(), null);
+            var line = new UCPhoneLine();
+            var timer = Get<Timer>(line, "timer");
+            Assert.True(timer.Enabled);
+            line.Dispose();
+            Assert.False(timer.Enabled);
+        }
+
         private class WindowContext : System.Threading.SynchronizationContext
         {
             private readonly Control window;
@@ -187,6 +200,21 @@ namespace Tests.Main
                 for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
                 Assert.True(box.Focused);
             }
+        }
+
+        // Start (job 1), a lost link: the startup splash closed as soon as its form is made (its
+        // window not yet) goes, and the program goes on.
+        [Fact]
+        public void TheStartupSplashClosedAsSoonAsItShowsGoes()
+        {
+            for (int i = 0; i < 5; i++)
+            {
+                SplasherStartup.Show();
+                while (!SplasherStartup.Shown) System.Threading.Thread.Sleep(0);
+                SplasherStartup.Close();
+            }
+            for (int i = 0; i < 200 && Application.OpenForms.OfType<FormSplash2>().Any(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
+            Assert.Empty(Application.OpenForms.OfType<FormSplash2>());
         }
 
         // Cars (job 11): a new car in the car directory puts the focus in its plate box (the new
@@ -224,6 +252,38 @@ namespace Tests.Main
                 var grid = (DataGridView)form.Controls.Find("dGV_OrganizationTariff", true).Single();
                 Assert.Equal("Base", grid[_T_Options.CN_ORGANIZATION_TARIFF_TARIFF_NAME.Name, 0].Value?.ToString());
                 Assert.Equal("Base", form.Controls.Find("cB_Tariff", true).OfType<ComboBox>().Single().Text);
+            }
+        }
+
+        // Trade zone (job 16): Demo Taxi's zone cut to Demo City's Suburb (not its Hamlet) and the town of Riverside,
+        // two places as the city has two towns, is saved as those two, not as the whole city.
+        [Fact]
+        public void ATradeZoneOfAsManyPlacesAsTownsIsSavedAsChosen()
+        {
+            Access.Refresh(); // the rights of this login (loaded once, on first use, in the program)
+            main = new FMain();
+            main.Show();
+            Application.DoEvents();
+            var hamlet = new Settlement { Id = "9", TownId = "1", CityId = "1", MainSettlementId = "1", CitySocr = "c.", CityName = "Demo City", SettlementSocr = "v.", SettlementName = "Hamlet" };
+            ListSettlement.Add(hamlet);
+            try
+            {
+                using (var form = new FormTradeZone()) // not shown: mono can wait for ever expanding a shown tree while the splash thread reads X events
+                {
+                    var tree = (TreeView)form.Controls.Find("treeView_TradeZone", true).Single();
+                    var demoCity = tree.Nodes["town_1"]; // the whole city is ticked at first: the organization has no zone
+                    demoCity.Checked = false;
+                    foreach (TreeNode settlement in demoCity.Nodes)
+                        settlement.Checked = settlement.Name == "settlement_2";
+                    Assert.True((bool)typeof(FormTradeZone).GetMethod("CheckButtonSetTradeZone", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null));
+                    typeof(FormTradeZone).GetMethod("btn_Save_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                    Assert.Equal(new[] { "2", "3" }, ListTradeZone.FindAll("1").Cast<TradeZone>().Select(x => x.SettlementId).OrderBy(x => x));
+                }
+            }
+            finally
+            {
+                ListTradeZone.FindAll("1").ForEach(ListTradeZone.Remove);
+                ListSettlement.Remove(hamlet);
             }
         }
 
@@ -290,6 +350,25 @@ namespace Tests.Main
             Assert.True(bottom.Visible);
             enter(Field<UC_OrdersList>("ucOrder_Accepted"));
             Assert.False(bottom.Visible);
+        }
+
+        // Drivers' shifts (F10, job 10): a shift's driver with no city of his own is listed with an
+        // empty city, and the shifts after him too (the lookup of his city found none, and reading
+        // its name stopped the list's rebuild at his row).
+        [Fact]
+        public void AShiftsDriverWithoutACityIsListedWithAnEmptyCity()
+        {
+            Access.Refresh();
+            main = new FMain();
+            main.Show();
+            Application.DoEvents();
+            var driver = cyvadex.core.Storages.ListStaff.Get().Find("12"); // 101, on shift 1
+            driver.CityId = "";
+            typeof(FMain).GetMethod("FMain_KeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, new KeyEventArgs(Keys.F10) });
+            Application.DoEvents();
+            var right = Get<UC_UserControlPW>(Field<T_DockManager>("oDockManager"), "_panelRight");
+            var grid = Get<DataGridView>(Get<UC_ObjectList>(right._UserControl, "oObjectList"), "my_dGV_ObjectList");
+            Assert.Equal(new[] { "1:", "2:Demo City" }, grid.Rows.Cast<DataGridViewRow>().Select(x => ((EST_BASE)x.Tag)?.Id + ":" + x.Cells[_T_Options.PW_DRIVER_CITY_STRING].Value).OrderBy(x => x));
         }
     }
 }

@@ -220,6 +220,30 @@ namespace Tests.Orders
             Assert.True(Field<Control>(take, "EST_CB_Street").ContainsFocus);
         }
 
+        // Job 3: a district chosen while a stand of another district is chosen becomes the new order's area.
+        [Fact]
+        public void ADistrictChosenAfterAStandOfAnotherBecomesTheOrdersArea()
+        {
+            var stand = new Area { AreaId = "s1", AreaTypeId = EnumAreaType.Stand, ParentAreaId = "1", AreaName = "Rank", IdCity = "1" };
+            ListArea.Add(stand);
+            try
+            {
+                Settled(() => main.SetMode(_ET_MainFormMode.TakeOrder, null));
+                var take = Field<UCOrderTake>(main, "ucOrderTake");
+                Action<string, string> choose = (box, id) =>
+                {
+                    Field<ComboBox>(take, box).SelectedItem = Field<ComboBox>(take, box).Items.Cast<Area>().Single(a => a.Id == id);
+                    typeof(UCOrderTake).GetMethod(box + "_SelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(take, new object[] { Field<ComboBox>(take, box), EventArgs.Empty });
+                };
+                // the area chosen by hand, which the take sends as the pickup's area
+                choose("CB_Stand", "s1");
+                Assert.Equal("s1", take.get_Order().AddressFrom.AreaIdManual);
+                choose("CB_District", "2");
+                Assert.Equal("2", take.get_Order().AddressFrom.AreaIdManual);
+            }
+            finally { ListArea.Remove(stand); }
+        }
+
         // Job 5: the number of a caller with a current order, typed into a new order, opens the filter of the caller's orders.
         [Fact]
         public void ACallersNumberOpensTheFilterOfItsOrders()
@@ -386,12 +410,42 @@ namespace Tests.Orders
             }
         }
 
+        // Job 13: the client card's total rows add up its pays' sums and counts (a pay of 200 in, one of 50 out).
+        [Fact]
+        public void TheClientCardsTotalRowsAddUpItsPays()
+        {
+            ListPayType.RefreshList(); // loaded once, on first use, in the program (another test may have loaded none)
+            using (var card = new FormClientCard(main))
+            {
+                card.Show();
+                Field<EST_TextBox>(card, "EST_tB_PhoneNum").Text = "84951112233";
+                var totals = Field<DataGridView>(card, "dGV_ClientPayTotal");
+                var total = totals.Rows.Cast<DataGridViewRow>().Single(x => x.Tag as string == global::LocalizationStrings.CommonStrings.TOTAL);
+                Assert.Equal(new object[] { 50d, 200d, 2 }, new[] { _T_Options.CN_ACCOUNT_PAY_PAY_SUM_DB, _T_Options.CN_ACCOUNT_PAY_PAY_SUM_CR, _T_Options.CN_ACCOUNT_PAY_COUNT }.Select(x => total.Cells[x.Name].Value));
+                Click(card, totals, total.Index, "dGV_PayTotal_MouseDoubleClick", MouseButtons.Left); // all the pays listed
+                var pays = Field<DataGridView>(card, "dGV_ClientPay");
+                total = pays.Rows.Cast<DataGridViewRow>().Single(x => x.Tag as string == global::LocalizationStrings.CommonStrings.TOTAL);
+                Assert.Equal(new object[] { 50d, 200d }, new[] { _T_Options.CN_ACCOUNT_PAY_PAY_SUM_DB, _T_Options.CN_ACCOUNT_PAY_PAY_SUM_CR }.Select(x => total.Cells[x.Name].Value));
+            }
+        }
+
         /// <summary>A click of the mouse on the middle of the grid's row, handed to the card's handler of it.</summary>
         private static void Click(Form _card, DataGridView _grid, int _row, string _handler, MouseButtons _button)
         {
             var cell = _grid.GetCellDisplayRectangle(_grid.Columns[_T_Options.CN_ACCOUNT_PAY_PAY_TYPE.Name].Index, _row, false);
             _card.GetType().GetMethod(_handler, BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(_card, new object[] { _grid, new MouseEventArgs(_button, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0) });
+        }
+
+        // Job 8: OK on the unset-driver dialog while no reason is chosen (none preselected) asks for one.
+        [Fact]
+        public void UnsettingADriverWithNoReasonChosenAsksForOne()
+        {
+            using (var unset = new FOrderUnsetDriver("101"))
+            {
+                typeof(FOrderUnsetDriver).GetMethod("b_OK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(unset, new object[] { null, EventArgs.Empty });
+                Assert.Equal(DialogResult.None, unset.DialogResult);
+            }
         }
 
         // Job 8: set for sale puts an accepted order up for sale, and F5 on it opens the form that takes it off.
@@ -449,6 +503,23 @@ namespace Tests.Orders
             Assert.True(TopInfo.CYVADEX_tb_Callsign.Focused);
         }
 
+        // Job 10: the top panel's driver tab, opened on a driver without an account after one with an
+        // account, shows no account or balance of the driver before.
+        [Fact]
+        public void ADriverWithoutAnAccountShowsNoneOfTheDriverBefore()
+        {
+            ListDriverAccount.Get().Add(new DriverAccount("{\"driver-account\":{\"driver-account-id\":\"d13\",\"account-id\":\"A13\",\"staff-id\":\"13\",\"account-saldo\":500}}"));
+            try
+            {
+                Settled(() => TopInfo.RefreshDriverInfo("13", true));
+                Assert.Contains("A13", Field<Control>(TopInfo, "label_Account").Text);
+                Settled(() => TopInfo.RefreshDriverInfo("12", true));
+                Assert.DoesNotContain("A13", Field<Control>(TopInfo, "label_Account").Text);
+                Assert.DoesNotContain("500", Field<Control>(TopInfo, "label_Balance").Text);
+            }
+            finally { ListDriverAccount.Get().Remove("d13"); }
+        }
+
         // Job 6: a distance typed on closing an order prices the trip by the tariff (the sum's lock starts closed):
         // 12.1 km count as 13, Demo Taxi's 100 for 2 km and 20 a further km; the box holds only what the form reads.
         [Fact]
@@ -474,6 +545,28 @@ namespace Tests.Orders
                 Typed(price, "350,5");
                 Assert.Equal("3505", price.Text);
             }
+        }
+
+        // Job 6: an order of a city three hours ahead of the server, closed now, ends now also after a field is left;
+        // only its date boxes show the city's time.
+        [Fact]
+        public void AnOrderOfACityAheadClosedNowEndsNow()
+        {
+            var city = _List_Orders.Find("2").City;
+            var zone = city.TimeZoneName;
+            city.TimeZoneName = "+03:00";
+            try
+            {
+                using (var close = new FormOrderClose(_List_Orders.Find("2")))
+                {
+                    var distance = Field<Control>(close, "cyvadexTB_Distance");
+                    distance.Text = "12.1";
+                    typeof(FormOrderClose).GetMethod("_Validated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(close, new object[] { distance, EventArgs.Empty });
+                    Assert.InRange(close.TripEnd, Clock.DBDateTime.AddMinutes(-1), Clock.DBDateTime.AddMinutes(1)); // closed now
+                    Assert.Equal(close.TripEnd.AddHours(3), Field<EST_DatePicker>(close, "cyvadexDP_DateEnd").Value);
+                }
+            }
+            finally { city.TimeZoneName = zone; }
         }
 
         [Fact]
@@ -506,6 +599,26 @@ namespace Tests.Orders
             Pump(() => splash.GetValue(null) == null);
             Pump(() => TopInfo.CYVADEX_tb_Callsign.Focused);
             Assert.True(TopInfo.CYVADEX_tb_Callsign.Focused);
+        }
+
+        // Job 9: a sum typed with a dot on correcting a cashless order is read as typed, also in a culture whose
+        // decimal separator is the dot (where a comma groups thousands).
+        [Fact]
+        public void ACorrectedSumTypedWithADotIsReadAsTyped()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try
+            {
+                using (var correct = new FormCorrectCashlessOrder(_List_Orders.Find("1")))
+                {
+                    Field<Control>(correct, "estTB_ContractorHandsSum").Text = "150.50";
+                    Assert.Equal(150.50m, correct.ContractorHandsSum);
+                    Field<Control>(correct, "estTB_DriverHandsSum").Text = "150.50";
+                    Assert.Equal(150.50m, correct.DriverHandsSum);
+                }
+            }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
         }
     }
 }

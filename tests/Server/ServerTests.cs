@@ -331,6 +331,22 @@ namespace Tests.Server
             finally { ListStaff.Get().RemoveAll(); }
         }
 
+        // Driver shifts (job 10): a shift whose driver the staff list lacks is ended with no error after the server
+        // ended it, and a reload of the shifts drops the ones listed before it.
+        [Fact]
+        public void AShiftOfADriverTheStaffListLacksEndsAndAReloadDropsTheShiftsListedBefore()
+        {
+            try
+            {
+                ListDriverShift.Get().Add(new DriverShift { Id = "99", DriverId = "98", CarId = "" });
+                ListDriverShift.end_DriverShift("99", false);
+                ListDriverShift.Get().Subscribe();
+                WaitFor(() => ListDriverShift.Get().Find("1") != null);
+                Assert.Null(ListDriverShift.Get().Find("99"));
+            }
+            finally { ListDriverShift.Get().RemoveAll(); }
+        }
+
         [Fact]
         public void TheShiftReportTellsAnOpenShiftFromAClosedOne()
         {
@@ -632,6 +648,27 @@ namespace Tests.Server
                 Assert.True(ListTradeZone.IsInTradeZone("1", sale.AddressFrom.SettlementId, sale.AddressFrom.MainSettlementId, sale.CityId));
             }
             finally { ListTradeZone.FindAll("1").ForEach(ListTradeZone.Remove); _List_Orders.RemoveAllSale(); }
+        }
+
+        [Fact]
+        public void ATradeZoneLeftOutAtAnotherDesktopLeavesTheTradeZones()
+        {
+            try
+            {
+                ListTradeZone.SetTradeZone("1", "1", new System.Collections.Generic.List<string> { "1" });
+                ListTradeZone.GetTradeZone("1", "1");
+                Assert.Single(ListTradeZone.FindAll("1"));
+
+                // another dispatcher's FormTradeZone leaves Demo City out: the server deletes the zone (obj-del)
+                var other = new Net(new TcpSocket(new TcpClient("127.0.0.1", port)));
+                other.sendAndWaitAnswer(PacketDataType.Text, new PCSetTradeZone { OrganizationId = "1", IncludeSettlementIds = new string[0], ExcludeSettlementIds = new[] { "1" }, cid = 1 }.Serialize(), 10000);
+                other.socketClose();
+                var sw = Stopwatch.StartNew();
+                while (ListTradeZone.FindAll("1").Count != 0 && sw.ElapsedMilliseconds < 10000)
+                    Thread.Sleep(50);
+                Assert.Empty(ListTradeZone.FindAll("1")); // else the on-sale list still keeps orders of the zone left out
+            }
+            finally { ListTradeZone.FindAll("1").ForEach(ListTradeZone.Remove); }
         }
     }
 }

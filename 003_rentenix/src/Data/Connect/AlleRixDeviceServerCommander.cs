@@ -2279,10 +2279,8 @@ namespace rentenix.Data.Connect
                                 {
                                     var tactAssync = listAsyncCallback.Values[i];
                                     var listretA = new List<object> { tactAssync.cmdVal };
-                                    var iStatusA = parseActionResult(tactAssync.cmdVal, json, ref listretA, out cmdRes);
-                                    parseRefresh(tactAssync.cmdVal, json, ref listretA, out cmdRefreshRes);
-                                    if (cmdRefreshRes != null && (!cmdRefreshRes.Ok && cmdRefreshRes.ErrOraCode != 0))
-                                        iStatus = -1;
+                                    var iStatusA = parseActionResult(tactAssync.cmdVal, json, ref listretA, out var cmdResA);
+                                    parseRefresh(tactAssync.cmdVal, json, ref listretA, out cmdResA);
 
                                     if (iStatusA != 1)
                                     {
@@ -2330,10 +2328,8 @@ namespace rentenix.Data.Connect
                                         {
                                             var tactAssync = listAsyncCallback.Values[i];
                                             var listretA = new List<object> { tactAssync.cmdVal };
-                                            var iStatusA = parseActionResult(tactAssync.cmdVal, json, ref listretA, out cmdRes);
-                                            parseRefresh(tactAssync.cmdVal, json, ref listretA, out cmdRefreshRes);
-                                            if (cmdRefreshRes != null && (!cmdRefreshRes.Ok && cmdRefreshRes.ErrOraCode != 0))
-                                                iStatus = -1;
+                                            var iStatusA = parseActionResult(tactAssync.cmdVal, json, ref listretA, out var cmdResA);
+                                            parseRefresh(tactAssync.cmdVal, json, ref listretA, out cmdResA);
 
                                             if (iStatusA != 1)
                                             {
@@ -2458,14 +2454,17 @@ namespace rentenix.Data.Connect
                                                 {
                                                     var tactAssync = listAsyncCallback.Values[i];
                                                     var listretA = new List<object> { tactAssync.cmdVal };
-                                                    parseActionResult(tactAssync.cmdVal, json, ref listretA, out var cmdRes);
+                                                    var iStatusA = parseActionResult(tactAssync.cmdVal, json, ref listretA, out var cmdRes);
                                                     parseRefresh(tactAssync.cmdVal, json, ref listretA, out cmdRefreshRes);
-                                                    if (tactAssync.fncCallback != null)
+                                                    if (iStatusA != 1)
                                                     {
-                                                        list.Add(tactAssync);
-                                                        listRetAsync.Add(listretA);
+                                                        if (tactAssync.fncCallback != null)
+                                                        {
+                                                            list.Add(tactAssync);
+                                                            listRetAsync.Add(listretA);
+                                                        }
+                                                        listAsyncCallback.RemoveAt(i);
                                                     }
-                                                    listAsyncCallback.RemoveAt(i);
                                                 }
                                             }
                                         }
