@@ -296,13 +296,19 @@ namespace CYVADEX.Core
             return action(_cmdVal, (_bForeground ? 0 : 1), _fnCallback, out cmdRes);
         }
 
+        /// <summary>The command as the logs write it: a login, which carries the password hash, by its type only.</summary>
+        private static string LogText(cyvadex.core.Data.BaseCommand _cmdVal)
+        {
+            return _cmdVal is cyvadex.core.Commands._JSON_PCLogin ? _cmdVal.GetType().ToString() : _cmdVal.Serialize();
+        }
+
         private int action(cyvadex.core.Data.BaseCommand _cmdVal, int _iAsync, cyvadex.core.Interfaces.delegate_JSON_ActionResult _fnCallback, out cyvadex.core.Data.JsonCommandResult cmdRes)
         {
             System.Diagnostics.Stopwatch tSection = new System.Diagnostics.Stopwatch();
             tSection.Start();
             try
             {
-                cyvadex.core.Utils.Global.Logger.MessageDebug("<<Команда " + ">> " + (_cmdVal is cyvadex.core.Commands._JSON_PCLogin ? _cmdVal.GetType().ToString() : _cmdVal.Serialize()));
+                cyvadex.core.Utils.Global.Logger.MessageDebug("<<Команда " + ">> " + LogText(_cmdVal));
 
                 cmdRes = new cyvadex.core.Data.JsonCommandResult();
 
@@ -327,7 +333,7 @@ namespace CYVADEX.Core
                     _cmdVal.async = _iAsync;
                 }
 
-                Console.WriteLine(_cmdVal is cyvadex.core.Commands._JSON_PCLogin ? _cmdVal.GetType().ToString() : _cmdVal.Serialize());
+                Console.WriteLine(LogText(_cmdVal));
 
                 if (_cmdVal is cyvadex.core.Commands.PCGetReference)
                 {
@@ -507,7 +513,7 @@ namespace CYVADEX.Core
                 var veryLongTime = tSection.ElapsedMilliseconds > 1200;
                 if (veryLongTime)
                 {
-                    App.RemoteLogger.Log($"cmd {(_cmdVal is cyvadex.core.Commands._JSON_PCLogin ? _cmdVal.GetType().ToString() : _cmdVal.Serialize())} working too slow:{elapsedTime} sec",
+                    App.RemoteLogger.Log($"cmd {LogText(_cmdVal)} working too slow:{elapsedTime} sec",
                         cyvadex.core.Enums.EnumLogType.Warn);
                     cyvadex.core.Utils.Global.Logger.MessageWarning("classJson:action_END "
                                                                 + _cmdVal.GetType() + " Total sec: " + elapsedTime +
