@@ -69,15 +69,9 @@ namespace cyvadex.core.Storages
 
             PropertyInfo propertyInfo = typeof(CarHistory).GetProperty(_propName);
             if (propertyInfo == null) return false;
-            // A null on one side only counts as modified, so a field cleared or newly set is
-            // detected.
-            if (propertyInfo.GetValue(origin, null) == null) return propertyInfo.GetValue(_stCarHistory, null) != null;
-            if (propertyInfo.GetValue(_stCarHistory, null) == null) return true;
-            // Values are compared with object.Equals, so boxed values match by value and only a
-            // differing value returns true.
-            if (!object.Equals(propertyInfo.GetValue(origin, null), propertyInfo.GetValue(_stCarHistory, null))) return true;
-
-            return false;
+            // Values are compared with object.Equals, so boxed values match by value, and a null on
+            // one side only (a field cleared or newly set) counts as modified.
+            return !object.Equals(propertyInfo.GetValue(origin, null), propertyInfo.GetValue(_stCarHistory, null));
         }
 
 
