@@ -186,9 +186,7 @@ namespace CYVADEX.UserControls {
             idCity = stOfficePhone.IdCity;
           
             // Only cities of the organization of the office found by OfficeId are offered.
-            List<City> cities= ListOrganizationCity.GetCityOrg(stOfficePhone.Office == null
-                        ? ListOffice.CurrentOffice.Organization.Id
-                        : ListOffice.Get().Find(stOfficePhone.OfficeId).Organization.Id, null);
+            List<City> cities= ListOrganizationCity.GetCityOrg((stOfficePhone.Office ?? ListOffice.CurrentOffice).Organization.Id, null);
            
             cities.Sort(City.CompareByName);
             cbCityes.Items.Clear();
@@ -362,20 +360,20 @@ namespace CYVADEX.UserControls {
             }
 
                 EnumOfficePhoneProperties tag = (EnumOfficePhoneProperties)((Control)sender).Tag;
+                // A phone of no office yet is numbered in the current office's city and organization.
+                Office office = stOfficePhone.Office ?? ListOffice.CurrentOffice;
                 switch (tag) {
                     case EnumOfficePhoneProperties.Number:
                         // The object keeps the database form of the number, built with the
                         // office's city and organization. The box keeps the masked form.
                         stOfficePhone.Number = ListPhoneNumberPattern.convert_PatternToDB(
                             ((EST_TextBox)sender).Text,
-                            stOfficePhone.Office == null ? ListOffice.CurrentOffice.CityId : stOfficePhone.Office.CityId,
-                            stOfficePhone.Office == null ? ListOffice.CurrentOffice.Organization : stOfficePhone.Office.Organization);
+                            office.CityId, office.Organization);
                         break;
                     case EnumOfficePhoneProperties.ReferrerAccount:
                         stOfficePhone.ReferrerPhoneNumber = ListPhoneNumberPattern.convert_PatternToDB(
                             ((EST_TextBox)sender).Text,
-                            stOfficePhone.Office == null ? ListOffice.CurrentOffice.CityId : stOfficePhone.Office.CityId,
-                            stOfficePhone.Office == null ? ListOffice.CurrentOffice.Organization : stOfficePhone.Office.Organization);
+                            office.CityId, office.Organization);
                         break;
                 }
                 // Recolour at once instead of waiting for focus to leave the box.
