@@ -2525,10 +2525,9 @@ namespace CYVADEX.UserControls
                             // stCurObject keeps its old value.
                             if (_AutoSelect)
                             {
-                                if (my_dGV_ObjectList.Rows.GetFirstRow(DataGridViewElementStates.Visible) >= 0)
+                                position = my_dGV_ObjectList.Rows.GetFirstRow(DataGridViewElementStates.Visible);
+                                if (position >= 0)
                                 {
-                                    position = my_dGV_ObjectList.Rows.GetFirstRow(DataGridViewElementStates.Visible);
-
                                     this.stCurObject = (EST_BASE)my_dGV_ObjectList.Rows[position].Tag;
                                     Debug(5, "exec RefreshItem 1 stCurObject.GetHashCode() = " + ((EST_BASE)stCurObject).GetHashCode());
                                     my_dGV_ObjectList.Rows[position].Cells[firstColumnVisible].Selected = true;
