@@ -213,9 +213,10 @@ namespace CYVADEX.UserControls
 								// are shown apart from ordinary streets.
 								if (((OrderAddress)order).IsLocArea) iColor += 1000;
 
+								string sSettlementId = ((Staff)estObject).Organization != null ? ((Staff)estObject).Organization.SettlementId : ((OrderAddress)order).MainSettlementId;
 								lstItems.Add(new _ST_BralaFenItem(
-										order.get_AddressFrendly(((Staff)estObject).Organization != null ? ((Staff)estObject).Organization.SettlementId : ((OrderAddress)order).MainSettlementId),
-										order.get_AddressFrendly(((Staff)estObject).Organization != null ? ((Staff)estObject).Organization.SettlementId : ((OrderAddress)order).MainSettlementId),
+										order.get_AddressFrendly(sSettlementId),
+										order.get_AddressFrendly(sSettlementId),
 										order,
 										Color.Silver, iColor, iOrder++));
 							}
