@@ -663,9 +663,7 @@ namespace Tests.Server
                 var other = new Net(new TcpSocket(new TcpClient("127.0.0.1", port)));
                 other.sendAndWaitAnswer(PacketDataType.Text, new PCSetTradeZone { OrganizationId = "1", IncludeSettlementIds = new string[0], ExcludeSettlementIds = new[] { "1" }, cid = 1 }.Serialize(), 10000);
                 other.socketClose();
-                var sw = Stopwatch.StartNew();
-                while (ListTradeZone.FindAll("1").Count != 0 && sw.ElapsedMilliseconds < 10000)
-                    Thread.Sleep(50);
+                WaitFor(() => ListTradeZone.FindAll("1").Count == 0);
                 Assert.Empty(ListTradeZone.FindAll("1")); // else the on-sale list still keeps orders of the zone left out
             }
             finally { ListTradeZone.FindAll("1").ForEach(ListTradeZone.Remove); }
