@@ -75,10 +75,11 @@ namespace CYVADEX.App
             try
             {
                 // The form belongs to the splash thread, so closing it from elsewhere must be
-                // marshalled.
-                if (!mySplashForm.IsHandleCreated)
-                    mySplashThread.Abort();
-                else if (mySplashForm.InvokeRequired)
+                // marshalled. A form whose window is not made yet is waited for while its thread
+                // runs (ShowDialog makes it): aborting the thread amid that can free its fonts twice.
+                while (!mySplashForm.IsHandleCreated && mySplashThread.IsAlive)
+                    Thread.Sleep(10);
+                if (mySplashForm.InvokeRequired)
                     mySplashForm.Invoke(new System.Windows.Forms.MethodInvoker(mySplashForm.Close));
                 else
                     mySplashForm.Close();
