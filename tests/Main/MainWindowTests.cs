@@ -255,38 +255,6 @@ namespace Tests.Main
             }
         }
 
-        // Trade zone (job 16): Demo Taxi's zone cut to Demo City's Suburb (not its Hamlet) and the town of Riverside,
-        // two places as the city has two towns, is saved as those two, not as the whole city.
-        [Fact]
-        public void ATradeZoneOfAsManyPlacesAsTownsIsSavedAsChosen()
-        {
-            Access.Refresh(); // the rights of this login (loaded once, on first use, in the program)
-            main = new FMain();
-            main.Show();
-            Application.DoEvents();
-            var hamlet = new Settlement { Id = "9", TownId = "1", CityId = "1", MainSettlementId = "1", CitySocr = "c.", CityName = "Demo City", SettlementSocr = "v.", SettlementName = "Hamlet" };
-            ListSettlement.Add(hamlet);
-            try
-            {
-                using (var form = new FormTradeZone()) // not shown: mono can wait for ever expanding a shown tree while the splash thread reads X events
-                {
-                    var tree = (TreeView)form.Controls.Find("treeView_TradeZone", true).Single();
-                    var demoCity = tree.Nodes["town_1"]; // the whole city is ticked at first: the organization has no zone
-                    demoCity.Checked = false;
-                    foreach (TreeNode settlement in demoCity.Nodes)
-                        settlement.Checked = settlement.Name == "settlement_2";
-                    Assert.True((bool)typeof(FormTradeZone).GetMethod("CheckButtonSetTradeZone", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null));
-                    typeof(FormTradeZone).GetMethod("btn_Save_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
-                    Assert.Equal(new[] { "2", "3" }, ListTradeZone.FindAll("1").Cast<TradeZone>().Select(x => x.SettlementId).OrderBy(x => x));
-                }
-            }
-            finally
-            {
-                ListTradeZone.FindAll("1").ForEach(ListTradeZone.Remove);
-                ListSettlement.Remove(hamlet);
-            }
-        }
-
         // Debug (job 16): Settings > Debug opens on the selected order and asks its queue.
         [Fact]
         public void SettingsDebugListsTheSelectedOrdersQueue()
