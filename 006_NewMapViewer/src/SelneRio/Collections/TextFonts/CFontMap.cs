@@ -54,11 +54,13 @@ namespace SelneRio.Collections.TextFonts
         }
         public int GetLengthTextLocal(string _sText, Graphics _pGraphic, CoordinateScale.COperationAboveCoords _pOAC)
         {
-            Font pFont = CreateFont(_pOAC);
-            // The measured screen width is multiplied back by the scale to return a length in
-            // local units.
-            int iLenPixel = (int)(_pGraphic.MeasureString(_sText, pFont).Width * _pOAC.ScaleLocal_Screen);
-            return iLenPixel;
+            using (Font pFont = CreateFont(_pOAC))
+            {
+                // The measured screen width is multiplied back by the scale to return a length in
+                // local units.
+                int iLenPixel = (int)(_pGraphic.MeasureString(_sText, pFont).Width * _pOAC.ScaleLocal_Screen);
+                return iLenPixel;
+            }
         }
 
 
