@@ -17,9 +17,8 @@ namespace SelneRio.ConvertLibrary
         {
             if (s == null) return new byte[1];
             if (s.Length <= 0) return new byte[1];
-            // The limit is checked on the character count, while the prefix holds the encoded byte
-            // count, so a multi-byte encoding can still overflow the prefix byte.
-            if (s.Length > byte.MaxValue) throw new Exception("Превышение длины строки");
+            // The limit is checked on the encoded byte count, which is what the prefix holds.
+            if (MapEncoding.GetByteCount(s) > byte.MaxValue) throw new Exception("Превышение длины строки");
             byte[] bytesString = MapEncoding.GetBytes(s);
             byte[] array = new byte[bytesString.Length + 1];
             array[0] = (byte)bytesString.Length;
