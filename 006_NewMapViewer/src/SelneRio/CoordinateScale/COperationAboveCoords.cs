@@ -621,7 +621,8 @@ namespace SelneRio.CoordinateScale
         {
             if(_bIsZScale)
             {
-                dScaleLocal_Screen = GetZScale((float)_dNewScale);
+                dScaleLocal_Screen = _dNewScale;
+                SetZScale(GetZScale((float)_dNewScale));
             }
             else
             {
@@ -685,8 +686,7 @@ namespace SelneRio.CoordinateScale
 
         /// <summary>
         /// Changes the scale while keeping the given local point at the same screen pixel, by
-        /// scaling its offset from the origin by dDelta. In zoom-level mode, dDelta becomes a ratio
-        /// of level numbers, not of scales.
+        /// scaling its offset from the origin by dDelta, the ratio of the new scale to the old one.
         /// </summary>
         public bool SetScaleWithUnmovingPoint(CLocalCoordinate _pUnmovingPoint, double _dScale, Size _pSizeControlDrawMap, bool _bIsZScale)
         {
@@ -696,8 +696,8 @@ namespace SelneRio.CoordinateScale
             double dDelta = _dScale / this.dScaleLocal_Screen;
             if (_bIsZScale)
             {
-                double scale = this.GetZScale((float)_dScale);
-                double scaleGeoLocal = this.GetZScale((float)this.dScaleGeo_Local);
+                double scale = _dScale;
+                double scaleGeoLocal = this.dScaleLocal_Screen;
                 dDelta = scale / scaleGeoLocal;
             }
 
