@@ -75,6 +75,8 @@ namespace SelneRio.GraphicImplementation {
 			}
 
 			pListGraphPrimitives.Add(_pObject);
+			pBoundsRect = null;
+			pMaxRectPolygon = null;
 
 			return true;
 		}
@@ -164,6 +166,8 @@ namespace SelneRio.GraphicImplementation {
       }
 
       pListGraphPrimitives.RemoveAt(_iIdxPrimitive);
+      pBoundsRect = null;
+      pMaxRectPolygon = null;
     }
     
     #endregion
@@ -256,7 +260,7 @@ namespace SelneRio.GraphicImplementation {
 		/// </summary>
 		/// <returns>Прямоугольник или null</returns>
 		public CMapRect GetBoundsRect() {
-			// Once built, the bounding rectangle is returned as is on every later call, without
+			// Once built, the bounding rectangle is returned as is until the primitives change, without
 			// scanning the list again.
 			if(pBoundsRect != null) {
 				return pBoundsRect;
@@ -320,7 +324,7 @@ namespace SelneRio.GraphicImplementation {
 		/// </summary>
 		/// <returns>Прямоугольник или null</returns>
 		public CMapRect GetMaxRectPolygon() {
-			// Once found, the same rectangle is returned on every later call.
+			// Once found, the same rectangle is returned until the primitives change.
 			if(pMaxRectPolygon != null) {
 				return pMaxRectPolygon;
 			}
@@ -455,6 +459,9 @@ namespace SelneRio.GraphicImplementation {
 			else {
 				pListGraphPrimitives = new List<CObjectDrawPrimitive>();
 			}
+
+			pBoundsRect = null;
+			pMaxRectPolygon = null;
 
 			// A null node counts as an empty set and succeeds.
 			if(_xmlNode == null) {
