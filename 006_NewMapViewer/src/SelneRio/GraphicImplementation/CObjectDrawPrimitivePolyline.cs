@@ -83,8 +83,8 @@ namespace SelneRio.GraphicImplementation
         }
 
         /// <summary>
-        /// Returns false and draws nothing when there is no default pen, when there are no points,
-        /// or when no vertex lies inside the view's visible rectangle.
+        /// Returns false and draws nothing when there is no default pen, when there are fewer than
+        /// two points, or when no vertex lies inside the view's visible rectangle.
         /// </summary>
         public override bool Draw(Graphics _pGraphics, COperationAboveCoords _pOperationAboveCoords)
         {
@@ -97,7 +97,7 @@ namespace SelneRio.GraphicImplementation
             {
                 return false;
             }
-            if (this.pListLines.Count <= 0)
+            if (this.pListLines.Count <= 1)
             {
                 return false;
             }
@@ -142,7 +142,7 @@ namespace SelneRio.GraphicImplementation
             {
                 return false;
             }
-            if (this.pListLines.Count <= 0)
+            if (this.pListLines.Count <= 1)
             {
                 return false;
             }
@@ -183,7 +183,7 @@ namespace SelneRio.GraphicImplementation
             {
                 return false;
             }
-            if (this.pListLines.Count <= 0)
+            if (this.pListLines.Count <= 1)
             {
                 return false;
             }
@@ -225,7 +225,7 @@ namespace SelneRio.GraphicImplementation
             {
                 return false;
             }
-            if (this.pListLines.Count <= 0)
+            if (this.pListLines.Count <= 1)
             {
                 return false;
             }
