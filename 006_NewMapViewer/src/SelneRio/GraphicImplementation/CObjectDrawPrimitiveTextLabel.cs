@@ -136,6 +136,11 @@ namespace SelneRio.GraphicImplementation
             // length-prefixed text, ARGB colour (4 bytes), font ID (4 bytes).
             int iCountPoints = BitConverter.ToInt32(_bBuffer, iCurrentOffset);
             iCurrentOffset += 4;
+            if (iCountPoints < 1)
+            {
+                _iLenAddBuffer = iCurrentOffset - _iOffset;
+                return Obj;
+            }
 
             for (int i = 0; i < iCountPoints; i++)
             {
@@ -173,7 +178,10 @@ namespace SelneRio.GraphicImplementation
             // Reports how many bytes this label used, so the caller can move to the next record;
             // for example 1 point and a 5-character text give 4 + 8 + 6 + 4 + 4 = 26.
             _iLenAddBuffer = iCurrentOffset - _iOffset;
-            Obj.RefreshBufferLines(_pGraphics, _pOAC);
+            if (pFontText != null || iCountPoints < 2)
+            {
+                Obj.RefreshBufferLines(_pGraphics, _pOAC);
+            }
             return Obj;
         }
 
@@ -696,10 +704,10 @@ namespace SelneRio.GraphicImplementation
         public void RefreshBufferLines(Graphics _pGraphics, COperationAboveCoords _pOAC)
         {
             string sText = this.sText;
-            // With empty text the old split text is kept.
+            // With empty text every entry of the split text is empty.
             if (string.IsNullOrEmpty(sText))
             {
-                return;
+                sText = string.Empty;
             }
 
             pLinesText = new List<string>();
