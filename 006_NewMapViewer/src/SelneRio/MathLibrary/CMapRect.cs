@@ -159,10 +159,35 @@ namespace SelneRio.MathLibrary
 
         public bool IsLineCrossingRect(CLocalCoordinate _pPoint1, CLocalCoordinate _pPoint2)
         {
-            // Reports true only when an endpoint lies in the rectangle.
+            // Reports true when an endpoint lies in the rectangle or the segment meets an edge.
             if (_pPoint1.IsPointInRect(this)) return true;
             if (_pPoint2.IsPointInRect(this)) return true;
+            if (IsSegmentsCrossing(_pPoint1, _pPoint2, MinX, MinY, MaxX, MinY)) return true;
+            if (IsSegmentsCrossing(_pPoint1, _pPoint2, MaxX, MinY, MaxX, MaxY)) return true;
+            if (IsSegmentsCrossing(_pPoint1, _pPoint2, MaxX, MaxY, MinX, MaxY)) return true;
+            if (IsSegmentsCrossing(_pPoint1, _pPoint2, MinX, MaxY, MinX, MinY)) return true;
             return false;
+        }
+
+        private static bool IsSegmentsCrossing(CLocalCoordinate _pA, CLocalCoordinate _pB, long _cx, long _cy, long _dx, long _dy)
+        {
+            long ax = _pA.X, ay = _pA.Y, bx = _pB.X, by = _pB.Y;
+            int d1 = Math.Sign((_dx - _cx) * (ay - _cy) - (_dy - _cy) * (ax - _cx));
+            int d2 = Math.Sign((_dx - _cx) * (by - _cy) - (_dy - _cy) * (bx - _cx));
+            int d3 = Math.Sign((bx - ax) * (_cy - ay) - (by - ay) * (_cx - ax));
+            int d4 = Math.Sign((bx - ax) * (_dy - ay) - (by - ay) * (_dx - ax));
+            if ((d1 * d2 < 0) && (d3 * d4 < 0)) return true;
+            if ((d1 == 0) && IsInBounds(ax, ay, _cx, _cy, _dx, _dy)) return true;
+            if ((d2 == 0) && IsInBounds(bx, by, _cx, _cy, _dx, _dy)) return true;
+            if ((d3 == 0) && IsInBounds(_cx, _cy, ax, ay, bx, by)) return true;
+            if ((d4 == 0) && IsInBounds(_dx, _dy, ax, ay, bx, by)) return true;
+            return false;
+        }
+
+        private static bool IsInBounds(long _px, long _py, long _x1, long _y1, long _x2, long _y2)
+        {
+            return (_px >= Math.Min(_x1, _x2)) && (_px <= Math.Max(_x1, _x2))
+                && (_py >= Math.Min(_y1, _y2)) && (_py <= Math.Max(_y1, _y2));
         }
 
         public bool IsCrossingWithRects(CMapRect _pRect)
