@@ -174,6 +174,7 @@ namespace SelneRio.ObjectImplementation {
 			iID              = _iID;
 			iNumFloors       = _iNumFloors;
 			sPurpose         = _sPurpose;
+			ePurposeType     = GetTypePurpose( _sPurpose );
 			sName            = null;
 		}
 
@@ -193,6 +194,7 @@ namespace SelneRio.ObjectImplementation {
       iID = _iID;
       iNumFloors = _iNumFloors;
       sPurpose = _sPurpose;
+      ePurposeType = GetTypePurpose( _sPurpose );
       sName = _sName;
     }
 
