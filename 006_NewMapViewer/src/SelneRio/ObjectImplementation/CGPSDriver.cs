@@ -414,7 +414,8 @@ namespace SelneRio.ObjectImplementation
                 try
                 {
                     MemoryStream PhotoStream = new MemoryStream(_bPhoto);
-                    pPhotoImage = Image.FromStream(PhotoStream);
+                    using (Image pDecoded = Image.FromStream(PhotoStream))
+                        pPhotoImage = new Bitmap(pDecoded);
                     PhotoStream.Close();
                 }
                 catch
