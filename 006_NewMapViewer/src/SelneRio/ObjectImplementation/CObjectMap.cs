@@ -155,6 +155,9 @@ namespace SelneRio.ObjectImplementation
 		/// <returns>Результат</returns>
 		public bool IsPointContains(CGeoCoordinate _pPoint)
 		{
+			if(this.pDrawImplementation == null)
+				return false;
+
 			return this.pDrawImplementation.IsPointContains(_pPoint);
 		}
 
