@@ -533,7 +533,7 @@ namespace SelneRio.OrganizationList
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return uiID.GetHashCode();
         }
         /// <summary>
         /// Оператор сравнения
