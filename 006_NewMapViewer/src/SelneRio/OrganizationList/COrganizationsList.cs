@@ -162,8 +162,8 @@ namespace SelneRio.OrganizationList
 
 			int iCurrentcountOrgs = BitConverter.ToInt32(_pBuffer, iOffsetTempBuffer);
 			iOffsetTempBuffer += 4;
-			// A zero or negative count returns null and reports only the 4 count bytes as read.
-			if (iCurrentcountOrgs < 1)
+			// A negative count returns null and reports only the 4 count bytes as read.
+			if (iCurrentcountOrgs < 0)
 			{
 				_iLengthBuffer = 4;
 				return null;
