@@ -107,11 +107,11 @@ namespace SelneRio.TransportNet
             }
             else
             {
-                if (_pPoint.LatitudeDec <= dMinY || _pPoint.LatitudeDec >= dMaxY)
+                if ((dMinY < dMaxY || dMinX == dMaxX) && (_pPoint.LatitudeDec <= dMinY || _pPoint.LatitudeDec >= dMaxY))
                 {
                     return false;
                 }
-                if (_pPoint.LongitudeDec <= dMinX || _pPoint.LongitudeDec >= dMaxX)
+                if ((dMinX < dMaxX || dMinY == dMaxY) && (_pPoint.LongitudeDec <= dMinX || _pPoint.LongitudeDec >= dMaxX))
                 {
                     return false;
                 }
