@@ -115,6 +115,7 @@ namespace SelneRio.TransportNet
             int iPos = FindPositionVertex(_iIDVert);
             // -1 comes only from an inverted range.
             if (iPos < 0) return null;
+            if (pListVerts.Count <= 0) return null;
             if (iPos >= pListVerts.Count)
             {
                 if (pListVerts[pListVerts.Count - 1].ID == _iIDVert) return pListVerts[pListVerts.Count - 1];
