@@ -114,15 +114,13 @@ namespace SelneRio.TransportNet
             return new SelneRio.MathLibrary.CMapRect(new CLocalCoordinate(iMinX, iMinY), new CLocalCoordinate(iMaxX, iMaxY));
         }
         /// <summary>
-        /// Visible area comes from the clip bounds. Width and Height are converted as if they were
-        /// the bottom-right point, so with a clip origin other than zero the area is taken from
-        /// origin to size.
+        /// Visible area comes from the clip bounds, from its top-left to its bottom-right point.
         /// </summary>
         public void Draw(System.Drawing.Graphics _pGraphics, COperationAboveCoords _pOperationAboveCoords, bool _bIsShowDirection)
         {
             Point pPointStartScreen = new Point((int)_pGraphics.VisibleClipBounds.X, (int)_pGraphics.VisibleClipBounds.Y);
             CLocalCoordinate pPointStart = _pOperationAboveCoords.ScreenToLocal(pPointStartScreen);
-            Point pPointFinishScreen = new Point((int)_pGraphics.VisibleClipBounds.Width, (int)_pGraphics.VisibleClipBounds.Height);
+            Point pPointFinishScreen = new Point((int)_pGraphics.VisibleClipBounds.Right, (int)_pGraphics.VisibleClipBounds.Bottom);
             CLocalCoordinate pPointFinish = _pOperationAboveCoords.ScreenToLocal(pPointFinishScreen);
             // Line width falls as the scale grows. Example: a scale of 250 gives 4 pixels, and a
             // scale above 2000 rounds to 0, which System.Drawing draws as a one-pixel line.
