@@ -276,7 +276,7 @@ namespace SysaZa.Controls.Containers
                     }
                 }
             }
-            if (pContacts != null)
+            if (bExpand == true)
             {
                 for (int i = 0; i < pListBranches.Count; i++)
                 {
