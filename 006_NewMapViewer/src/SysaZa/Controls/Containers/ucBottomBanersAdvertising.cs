@@ -40,6 +40,11 @@ namespace SysaZa.Controls.Containers
         private Timer pTimerRefreshBaners;
 
         /// <summary>
+        /// Признак того, что InitBaners был вызван без баннеров (контрол свернут до 1 пикселя).
+        /// </summary>
+        private bool bIsEmptyBaners = false;
+
+        /// <summary>
         /// Компоненты контрола.
         /// </summary>
         private IContainer components = null;
@@ -86,6 +91,7 @@ namespace SysaZa.Controls.Containers
             // call still come from the previous list. The RefreshBaners call at the end shows the
             // new one.
             pListBaners = _pListBaners;
+            bIsEmptyBaners = pListBaners == null || pListBaners.Count < 1;
             // The previous timer is stopped and released, so repeated calls never leave two timers
             // changing banners.
             if (pTimerRefreshBaners != null)
@@ -271,7 +277,7 @@ namespace SysaZa.Controls.Containers
             }
             else
             {
-                this.Height = 40;
+                this.Height = bIsEmptyBaners ? 1 : 40;
             }
             // Boxes are created the first time or when their count changes; otherwise they are
             // only moved.
@@ -336,6 +342,13 @@ namespace SysaZa.Controls.Containers
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+
+            if (disposing && pTimerRefreshBaners != null)
+            {
+                pTimerRefreshBaners.Stop();
+                pTimerRefreshBaners.Dispose();
+                pTimerRefreshBaners = null;
             }
 
             base.Dispose(disposing);
