@@ -99,6 +99,11 @@ namespace SysaZa.Controls.Containers
         private IContainer components = null;
 
         /// <summary>
+        /// Объект синхронизации шагов смещения.
+        /// </summary>
+        private readonly object pStepLock = new object();
+
+        /// <summary>
         /// Конструктор по умолчанию, инициализирует контрол пустым списком объявлений.
         /// </summary>
         public ucBottomStringAdvertising()
@@ -212,7 +217,8 @@ namespace SysaZa.Controls.Containers
 
                 // Each tick runs StepNext on a new thread. The timer restarts as soon as the
                 // thread is started, not when the step ends.
-                Thread pThread = new Thread(new ThreadStart(StepNext));
+                // If the previous step is still running, the new thread skips this step.
+                Thread pThread = new Thread(() => { if (Monitor.TryEnter(pStepLock)) { try { StepNext(); } finally { Monitor.Exit(pStepLock); } } });
                 pThread.Start();
 
                 if (pTimerOffset != null)
@@ -277,6 +283,8 @@ namespace SysaZa.Controls.Containers
                 // Drawing goes straight to the screen rather than through Paint, so a repaint of
                 // the control clears the text until the next step.
                 Graphics g = this.CreateGraphics();
+                // The width of the message now current decides when it wraps.
+                pSizeCurString = g.MeasureString(pListAdvertising[iIdxCurString], this.Font);
                 g.Clear(this.BackColor);
                 using (Brush aBrush = new SolidBrush(this.ForeColor))
                 {
@@ -302,6 +310,13 @@ namespace SysaZa.Controls.Containers
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+
+            if (disposing && pTimerOffset != null)
+            {
+                pTimerOffset.Stop();
+                pTimerOffset.Dispose();
+                pTimerOffset = null;
             }
 
             base.Dispose(disposing);
