@@ -471,8 +471,6 @@ namespace SysaZa.Controls.Containers
             // Более оптимальный вариант, не требующий постоянного клонирования.
             List<CElemDrawForDriver> lstListDriverCards = new List<CElemDrawForDriver>();
 
-            pListDriverCards.Clear();
-
             // Есть ли в новом списке водитель, за которым мы следим.
             bool bIsWatchDriverFound = false;
 
@@ -489,6 +487,13 @@ namespace SysaZa.Controls.Containers
 
                 // Контрол для объекта нашелся -> просто обновляем ему данные.
                 CElemDrawForDriver pElemToAdd = GetElemByDriverID(pLastDrivers[i], pListDriverCards);
+                if (pElemToAdd != null && pElemToAdd.Driver != pLastDrivers[i])
+                {
+                    // The new data gets a card of its own and keeps the old card's expanded state.
+                    pLastDrivers[i].ExpandCard = pElemToAdd.Expand;
+                    pElemToAdd.Dispose();
+                    pElemToAdd = null;
+                }
 
                 // Проверяем, какие объекты показывать.
                 if (bIsOnlyGPS &&
@@ -513,6 +518,7 @@ namespace SysaZa.Controls.Containers
             #endregion
 
             // Присваиваем новый список.
+            pListDriverCards.Clear();
             pListDriverCards = lstListDriverCards;
 
             // Водитель, за которым следили, пропал из списка.
@@ -742,6 +748,9 @@ namespace SysaZa.Controls.Containers
             this.AutoSize = true;
             this.Name = "ucPanelDrivers";
             this.Size = new Size(322, 287);
+            this.Resize += new EventHandler(ucPanelOrganizations_Resize);
+            this.MouseEnter += new EventHandler(ucPanelOrganizations_MouseEnter);
+            p_All.MouseEnter += new EventHandler(p_All_MouseEnter);
             this.ResumeLayout(false);
         }
     }
