@@ -409,10 +409,10 @@ namespace SysaZa.Controls.Containers
             if (this.pListElemsOrders == null) return -1;
             if (this.pListElemsOrders.Count < 1) return -1;
 
-            // Hit testing stacks the card heights from y = 0 in list order. For example, heights
-            // 40 and 60 with y = 70 give sums 40 and then 100, so the result is index 1 with an
-            // offset of 100 - 70 = 30 from the card's bottom edge.
-            Int32 iSumHeights = 0;
+            // Hit testing stacks the card heights from the same 5 pixel top margin used in painting,
+            // in list order. For example, heights 40 and 60 with y = 70 give sums 45 and then 105,
+            // so the result is index 1 with an offset of 105 - 70 = 35 from the card's bottom edge.
+            Int32 iSumHeights = 5;
             for (int i = 0; i < pListElemsOrders.Count; i++)
             {
                 iSumHeights += this.pListElemsOrders[i].HeightCard;
