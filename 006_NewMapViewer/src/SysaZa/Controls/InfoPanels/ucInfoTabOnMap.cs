@@ -326,6 +326,8 @@ namespace SysaZa.Controls.InfoPanels
 		public ucInfoTabOnMap(Point _pPosEndArrow, Size _pSizeControl, Control _pParent, CLocalCoordinate _pLocalEndArrow)
 		{
 			InitializeComponent();
+			this.MouseEnter += ucInfoTabOnMap_MouseEnter;
+			this.MouseLeave += ucInfoTabOnMap_MouseLeave;
 			pPosEndArrow = _pPosEndArrow;
 			pParent = _pParent;
 			pLocalEndArrow = _pLocalEndArrow.CreateCopy();
