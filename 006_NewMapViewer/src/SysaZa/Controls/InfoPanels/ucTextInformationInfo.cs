@@ -55,6 +55,10 @@ namespace SysaZa.Controls.InfoPanels
 			pPath.StartFigure();
 			pPath.AddLines(_pPoints);
 			pPath.CloseFigure();
+			using (Matrix pShift = new Matrix(1, 0, 0, 1, -_pPoints[3].X, -_pPoints[3].Y))
+			{
+				pPath.Transform(pShift);
+			}
 			pBorderPath = pPath;
 			this.Region = new Region(pPath);
 			
