@@ -48,6 +48,7 @@ namespace SysaZa.Controls
                 if (_bDisposing)
                 {
                     stImage.Dispose();
+                    stImageAlt.Dispose();
                 }
 
                 bDisposed = true;
