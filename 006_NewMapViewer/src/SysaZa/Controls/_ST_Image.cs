@@ -32,6 +32,7 @@ namespace SysaZa.Controls
             if (image != null)
             {
                 image.Dispose();
+                image = null;
             }
 
             if (_stImage.Image != null)
