@@ -116,7 +116,7 @@ namespace SysaZa.Controls
 				if (num + sizeF.Width > _iWidth)
 				{
 					list.Add(text2);
-					text2 = array[i];
+					text2 = array[i] + " ";
 					num = sizeF.Width;
 				}
 				else
