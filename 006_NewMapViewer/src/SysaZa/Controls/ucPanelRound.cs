@@ -240,6 +240,7 @@ namespace SysaZa.Controls
 			if (this.pCurToolTip != null && !string.IsNullOrEmpty(this.pCurToolTip.ToolTipTitle))
 			{
 				this.pCurToolTip.Active = true;
+				this.pCurToolTip.SetToolTip(this, this.pCurToolTip.ToolTipTitle);
 			}
 		}
 
