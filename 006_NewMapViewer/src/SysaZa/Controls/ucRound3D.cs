@@ -173,6 +173,11 @@ namespace SysaZa.Controls
             // outer ones. If the border width reaches half the round size, this goes to zero or
             // below.
             Size currSize = new Size(iRoundWidth - 2 * iBorderWidth, iRoundHeight - 2 * iBorderWidth);
+            if (currSize.Width <= 0 || currSize.Height <= 0)
+            {
+                pPathInternalBorder.AddRectangle(curRect);
+                return;
+            }
             pPathInternalBorder.AddArc(curRect.X, curRect.Y, currSize.Width, currSize.Height, 180, 90);
             // The right and bottom arcs subtract an extra 1 so the figure stays inside the last
             // pixel row and column.
@@ -261,11 +266,12 @@ namespace SysaZa.Controls
                 }
             }
             // The checked state toggles on every mouse-up, any button, whether or not the press
-            // started here or the cursor is still over the control. No repaint is requested here,
-            // so the new look appears on the next paint.
+            // started here or the cursor is still over the control. A repaint is requested so the
+            // new look appears at once.
             if (bCheckOnClick)
             {
                 bChecked = !bChecked;
+                this.Invalidate();
             }
         }
 
