@@ -175,6 +175,13 @@ namespace SysaZa.Forms
             }
         }
 
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            pTimerForClose.Stop();
+            pTimerForClose.Dispose();
+            base.OnFormClosed(e);
+        }
+
         private void FFinishForm_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Escape closes at once, like the final progress step.
