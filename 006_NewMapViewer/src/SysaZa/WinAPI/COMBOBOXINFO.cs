@@ -13,7 +13,7 @@ namespace SysaZa.WinAPI
         public Int32 cbSize;
         public RECT rcItem;
         public RECT rcButton;
-        public IntPtr stateButton;
+        public Int32 stateButton;
         public IntPtr hwndCombo;
         public IntPtr hwndEdit;
         public IntPtr hwndList;
