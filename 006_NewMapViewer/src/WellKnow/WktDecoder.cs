@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace WellKnow
@@ -39,7 +40,7 @@ namespace WellKnow
                 {
                     try
                     {
-                        points.Add(new PointD((double.Parse(strPoints[strPointIndex])), (double.Parse(strPoints[strPointIndex + 1]))));
+                        points.Add(new PointD((double.Parse(strPoints[strPointIndex], CultureInfo.InvariantCulture)), (double.Parse(strPoints[strPointIndex + 1], CultureInfo.InvariantCulture))));
                     }
                     catch
                     {
@@ -72,7 +73,7 @@ namespace WellKnow
                     {
                         try
                         {
-                            points.Add(new PointD((double.Parse(strPoints[strPointIndex])), (double.Parse(strPoints[strPointIndex + 1]))));
+                            points.Add(new PointD((double.Parse(strPoints[strPointIndex], CultureInfo.InvariantCulture)), (double.Parse(strPoints[strPointIndex + 1], CultureInfo.InvariantCulture))));
                         }
                         catch
                         {
