@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace WellKnow
 {
@@ -57,16 +58,15 @@ namespace WellKnow
         }
 
         /// <summary>
-        /// Writes "X Y" pairs separated by ", "; the numbers are formatted with the current
-        /// culture, so a culture that uses a comma as its decimal mark would yield text the decoder
-        /// splits wrongly.
+        /// Writes "X Y" pairs separated by ", "; the numbers are formatted with the invariant
+        /// culture, so the decimal mark is always a period.
         /// </summary>
         private static string BracketString(PointD[] points)
         {
-            string result = string.Format("{0} {1}", points[0].X, points[0].Y);
+            string result = string.Format(CultureInfo.InvariantCulture, "{0} {1}", points[0].X, points[0].Y);
             for (int i = 1; i < points.Length; i++)
             {
-                string point = string.Format("{0} {1}", points[i].X, points[i].Y);
+                string point = string.Format(CultureInfo.InvariantCulture, "{0} {1}", points[i].X, points[i].Y);
                 result = Comma(result, point);
             }
 
