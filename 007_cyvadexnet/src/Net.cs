@@ -221,6 +221,7 @@ namespace cyvadex.net {
 					int t = s.read(buf,pos,(_bytes-pos));
 					if(t>0) {
 						stime = Ticks;
+						c = 0;
 						Thread.Sleep(10);
 						c++;
 					}
