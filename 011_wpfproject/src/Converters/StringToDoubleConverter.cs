@@ -24,15 +24,15 @@ namespace wpf_project.Converters
 
             if (parameter != null)
             {
-                // Dots are turned into commas and extra digits cut off, e.g. "12.34567" becomes
-                // "12,345". Parsing uses the current culture, so this only reads as a decimal
-                // where the comma is the decimal separator.
+                // Extra digits are cut off and dots are turned into the current culture's decimal
+                // separator, e.g. "12.34567" becomes "12.345" (or "12,345"). Parsing uses the
+                // current culture.
                 if (stValue.IndexOf('.') > 0)
                 {
-                    stValue = stValue.Replace('.', ',');
+                    if (stValue.Length - stValue.IndexOf('.') > 3)
+                        stValue = stValue.Substring(0, stValue.IndexOf('.') + 4);
 
-                    if (stValue.Length - stValue.IndexOf(',') > 3)
-                        stValue = stValue.Substring(0, stValue.IndexOf(',') + 4);
+                    stValue = stValue.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                 }
 
                 if (double.TryParse(stValue, out doubleValue))
@@ -50,10 +50,10 @@ namespace wpf_project.Converters
 
             if (stValue.IndexOf('.') > 0)
             {
-                stValue = stValue.Replace('.', ',');
+                if (stValue.Length - stValue.IndexOf('.') > 2)
+                    stValue = stValue.Substring(0, stValue.IndexOf('.') + 3);
 
-                if (stValue.Length - stValue.IndexOf(',') > 2)
-                    stValue = stValue.Substring(0, stValue.IndexOf(',') + 3);
+                stValue = stValue.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
             }
 
             if (double.TryParse(stValue, out doubleValue))
