@@ -68,7 +68,7 @@ namespace wpf_project.Forms
             OpenF.RestoreDirectory = true;
             OpenF.Multiselect = false;
             // If the file dialog is cancelled, CurrentImage stays null and no DataContext is set.
-            // The rotate and crop handlers assume an image is present.
+            // The rotate handlers and the crop in Accept do nothing when no image is present.
             if (OpenF.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 CurrentImage = new CarPhotoViewModel(OpenF.FileName);
@@ -162,16 +162,17 @@ namespace wpf_project.Forms
                 // write.
                 Stream stream = SaveF.OpenFile();
 
-                // Write errors are swallowed. The stream is still closed and the window still
-                // closes.
+                // On a write error the message is shown, the stream is still closed and the
+                // window stays open.
                 try
                 {
                     byte[] arrImage = CurrentImage.ToArray();
                     stream.Write(arrImage, 0, arrImage.Length);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show(ex.Message);
+                    return;
                 }
                 finally
                 {
@@ -189,6 +190,8 @@ namespace wpf_project.Forms
         {
             // 270 is three quarter turns clockwise, which equals one quarter turn
             // counter-clockwise.
+            if (CurrentImage == null)
+                return;
             CurrentImage.RotateDown(270);
         }
 
@@ -198,6 +201,8 @@ namespace wpf_project.Forms
         ///
         private void RotateRight_PreviewMouseDown(object sender, MouseButtonEventArgs e)
         {
+            if (CurrentImage == null)
+                return;
             CurrentImage.RotateDown(90);
         }
 
@@ -237,7 +242,7 @@ namespace wpf_project.Forms
 
         private void Accept_PreviewMouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Crop)
+            if (Crop && CurrentImage != null)
             {
                 // The cropped result replaces the photo. The adorner is removed before
                 // DialogResult is set, because setting DialogResult closes the window.
