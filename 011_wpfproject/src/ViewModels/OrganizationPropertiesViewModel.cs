@@ -10,7 +10,7 @@ using wpf_project.Models;
 namespace wpf_project.ViewModels
 {
     /// <summary>
-    /// View model for one organization's property sheet; every setter except OrganizationOwnerId
+    /// View model for one organization's property sheet; every setter
     /// goes through ChangeProperty, so the first edit snapshots the original and enables Save and
     /// Clear.
     /// </summary>
@@ -159,10 +159,9 @@ namespace wpf_project.ViewModels
             get { return CurrentState.OrganizationOwnerId; }
             set
             {
-                // Written straight to CurrentState rather than through ChangeProperty, so no
-                // backup is taken and this edit does not turn on IsChanged or Save; on a view
-                // model with no snapshot yet, Rollback cannot undo it.
-                CurrentState.OrganizationOwnerId = value;
+                // Goes through ChangeProperty like the other setters, so the first edit takes a
+                // backup and turns on IsChanged and Save.
+                ChangeProperty( "OrganizationOwnerId", value );
                 NotifyPropertyChanged( "OrganizationOwnerId" );
             }
         }
