@@ -1,5 +1,6 @@
 using cyvadex.core.Data;
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.Reflection;
 using System.Windows;
@@ -225,9 +226,10 @@ namespace wpf_project.ViewModels
                     _CurrentState = new T();
                     _CurrentState.CopyOf( _OriginalState );
                 }
-                // Index-based SetValue, so listName must name an indexer-like property that
-                // accepts an int index. The backup is done inline in the same way Backup does it.
-                prop.SetValue( _CurrentState, value, new object[] { index } );
+                // listName must name a property holding an IList; value is inserted at index.
+                // The backup is done inline in the same way Backup does it.
+                IList list = (IList)prop.GetValue( _CurrentState, null );
+                list.Insert( index, value );
             }
         }
 
