@@ -122,10 +122,13 @@ namespace wpf_project.ViewModels
 				return;
 
 			// The new default is written to the entity first, and the row is flagged after that.
-			// Flags on other rows are not cleared here.
+			// Flags on the other rows are cleared before the new row is flagged.
 			ChangeProperty("DefaultCarId", SelectedCar.Car.Id);
+			foreach (var x in Cars)
+				x.IsDefault = false;
 			SelectedCar.IsDefault = true;
 			NotifyPropertyChanged("SelectedCar");
+			NotifyPropertyChanged("CarDefault");
 		}
 
 		public bool IsCarSelected { get { return SelectedCar != null; } }
