@@ -437,6 +437,18 @@ namespace wpf_project.core.mvvm.model
         {
             if (this.SmsGroupItems != null)
             {
+                // Unsaved edits on the shared storage models are undone before the snapshot is
+                // rebuilt.
+                if (smsGroupItemsOriginal != null)
+                {
+                    foreach (var item in this.SmsGroupItems)
+                    {
+                        bool bValue;
+                        if (smsGroupItemsOriginal.TryGetValue(item.Id, out bValue))
+                            item.IsDisabled = bValue;
+                    }
+                }
+
                 this.SmsGroupItems.Clear();
             }
             else 
