@@ -451,12 +451,12 @@ namespace wpf_project.core.mvvm.model
 			{
 				var orgModel = new OrganizationModel(org);
 				// The saved id applies only while no organization is selected yet. A selection
-				// that already exists is kept.
+				// that already exists is kept while the city's list contains it.
 				if (!string.IsNullOrEmpty(_idOrganization) && orgModel.Id == _idOrganization && Organization == null)
 					Organization = orgModel;
 				OrganizationItems.Add(orgModel);
 			}
-			if (Organization == null)
+			if (Organization == null || OrganizationItems.All(o => o.Id != Organization.Id))
 				Organization = OrganizationItems.First();
 			OnPropertyChanged("OrganizationItems");
 		}
