@@ -755,7 +755,7 @@ namespace wpf_project.gui.ViewModels
 
 		private double StrToDouble(string val)
 		{
-			val = val.Replace(".", ",");
+			val = val.Replace(",", ".").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 			val = val.Replace("\r", "");
 			val = val.Replace("\n", "");
 			val = val.Replace(" ", "");
