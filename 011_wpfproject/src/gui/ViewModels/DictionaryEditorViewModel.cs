@@ -149,6 +149,7 @@ namespace wpf_project.gui.ViewModels {
         }
 
         private void InitFilters() {
+            this._filters.Clear();
             if (this.model != null && this.model.DictionaryObject != null) {
                 IList<DictionaryFilterData> filtersData = this.model.DictionaryObject.GetFilters();
                 foreach (DictionaryFilterData data in filtersData) {
@@ -373,6 +374,7 @@ namespace wpf_project.gui.ViewModels {
         #region Actions
 
         private void InitActions() {
+            this._actions.Clear();
             if (this.model != null && this.model.DictionaryObject != null) {
                 IList<IDictionaryActionData> actionsData = this.model.DictionaryObject.GetActions();
                 foreach (IDictionaryActionData data in actionsData) {
