@@ -371,9 +371,9 @@ namespace CYVADEX.UserControls
                 case (EnumPeriodPaymentProperties.PaySum):
                     try
                     {
-                        var s = ((TextBoxBase)sender).Text.Replace('.', ',');
+                        var s = ((TextBoxBase)sender).Text.Replace(',', '.');
 
-                        stPeriodPayment.PaySum = Convert.ToDecimal(s);
+                        stPeriodPayment.PaySum = Convert.ToDecimal(s, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     catch (Exception exp1)
                     {
