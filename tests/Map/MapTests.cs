@@ -9,6 +9,7 @@ using NewMapViewer.Abstract;
 using NewMapViewer.Facade;
 using NewMapViewer.MapWraps.Entities;
 using SelneRio.CoordinateScale;
+using SelneRio.MathLibrary;
 using SelneRio.TransportNet;
 using WellKnow;
 using Xunit;
@@ -33,6 +34,21 @@ namespace Tests.Map
             Assert.Equal(20, route.LengthRoute);
             Assert.Equal(_e_TypeResultCalculateRoute._e_RouteNotFound, net.CalculateRoute(1, 5).ResultCalculateRoute);
             Assert.Equal(_e_TypeResultCalculateRoute._e_FinishNotFound, net.CalculateRoute(1, 9).ResultCalculateRoute);
+        }
+
+        [Fact]
+        public void AnEmptyLocalNetworkFindsNeitherEnd()
+        {
+            Assert.Equal(_e_TypeResultCalculateRoute._e_StartAndFinishNotFound, new CTransportNetLocal().CalculateRoute(1, 2).ResultCalculateRoute);
+        }
+
+        // A road drawn across the view, both of its ends outside it, is in the view.
+        [Fact]
+        public void ASegmentAcrossTheViewCrossesIt()
+        {
+            var view = new CMapRect(0, 0, 100, 100);
+            Assert.True(view.IsLineCrossingRect(new CLocalCoordinate(-50, 50), new CLocalCoordinate(150, 50)));
+            Assert.False(view.IsLineCrossingRect(new CLocalCoordinate(-50, 150), new CLocalCoordinate(150, 150)));
         }
 
         [Fact]
