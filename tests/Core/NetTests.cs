@@ -1,7 +1,11 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using cyvadex.net;
 using ICSharpCode.SharpZipLib.Zip.Compression.Streams;
@@ -62,6 +66,59 @@ namespace Tests.Core
                 net.socketClose();
                 server.Close();
                 listener.Stop();
+            }
+        }
+
+        /// <summary>A slow link: it answers each request with <see cref="Answer"/>, one byte a read.</summary>
+        class SlowSocket : ISocket
+        {
+            readonly Queue<byte> inbound = new Queue<byte>();
+            public byte[] Answer;
+            public void close() { }
+            public int available() { lock (inbound) return inbound.Count; }
+            public bool isClosed() { return false; }
+            public bool isBound() { return true; }
+            public void flushOutput() { }
+            public void setSoTimeout(int _timeout) { }
+            public int read(byte[] _buf, int _offset, int _size)
+            {
+                lock (inbound)
+                {
+                    if (inbound.Count == 0 && !Monitor.Wait(inbound, 100)) return 0;
+                    _buf[_offset] = inbound.Dequeue();
+                    return 1;
+                }
+            }
+            public void write(byte[] _buf, int _offset, int _size)
+            {
+                if (_buf[_offset] != (byte)PacketType.Request) return;
+                int n = Answer.Length;
+                lock (inbound)
+                {
+                    foreach (byte b in new byte[] { (byte)PacketType.Answer, (byte)PacketDataType.Text, _buf[_offset + 2], (byte)(n >> 24), (byte)(n >> 16), (byte)(n >> 8), (byte)n }.Concat(Answer))
+                        inbound.Enqueue(b);
+                    Monitor.PulseAll(inbound);
+                }
+            }
+        }
+
+        [Fact]
+        public void AnswerArrivingInMoreReadsThanTheTimeOutsTensOfMsecIsReadWhole()
+        {
+            string answer = "{\"user-name-salt\":{\"salt\":\"" + new string('a', 80) + "\",\"_CID_\":1}}";
+            var net = new Net(new SlowSocket { Answer = Encoding.UTF8.GetBytes(answer) });
+            // 500 msec, so the answer's 100-odd one-byte reads (10 msec apart, data never stalling) outnumber 500/10
+            typeof(Net).GetField("timeOutForRead_msec", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(net, 500);
+            try
+            {
+                Packet p = net.sendAndWaitAnswer(PacketDataType.Text, "{\"pc-get-salt\":{\"user-name\":\"ivanov\",\"_CID_\":1}}", 10000);
+
+                Assert.NotNull(p);
+                Assert.Equal(answer, p.getAsString());
+            }
+            finally
+            {
+                net.socketClose();
             }
         }
     }
