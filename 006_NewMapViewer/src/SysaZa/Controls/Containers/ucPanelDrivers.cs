@@ -326,10 +326,11 @@ namespace SysaZa.Controls.Containers
             }
 
             // Выполняем сравнения. Сравнивать будем с Y-точок карточек. И Y-точкой, по которой кликнули.
-            int iCurTick = 0;
-            // Card heights are summed from 0. With heights 40, 60, 40 and Y = 70 the sums are 40
-            // then 100, so index 1 is returned with offset 30, the distance from the cursor down
-            // to that card's lower edge. A Y below the last card returns -1.
+            int iCurTick = 5;
+            // Card heights are summed from the same 5 pixel top margin used in painting. With
+            // heights 40, 60, 40 and Y = 70 the sums are 45 then 105, so index 1 is returned with
+            // offset 35, the distance from the cursor down to that card's lower edge. A Y below
+            // the last card returns -1.
             for (int i = 0; i < pListDriverCards.Count; i++)
             {
                 // Смотрим, попала ли _iY в текущую карточку.
