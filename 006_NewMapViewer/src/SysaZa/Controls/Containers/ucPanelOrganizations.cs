@@ -149,9 +149,8 @@ namespace SysaZa.Controls.Containers
         }
 
         /// <summary>
-        /// Sums card heights from y=0, while painting starts at y=5, so a hit can be off by a few
-        /// pixels near a card boundary. The offset returned is measured from the card's bottom
-        /// edge, not its top.
+        /// Sums card heights from the same y=5 at which painting starts. The offset returned is
+        /// measured from the card's bottom edge, not its top.
         /// </summary>
         private int GetIndexCardUnderCursor(int _iYPosCursor, out int _iOffsetInCard)
         {
@@ -170,7 +169,7 @@ namespace SysaZa.Controls.Containers
                 return -1;
             }
 
-            int iDelta = 0;
+            int iDelta = 5;
             for (int i = 0; i < pListOrganizations.Count; i++)
             {
                 // HeightCard is only right after a paint; before the first paint every card is 0
