@@ -38,6 +38,9 @@ namespace SysaZa.Controls.Containers
             this.DoubleBuffered = true;
             this.Name = "ucPanelOrders";
             this.Size = new System.Drawing.Size(322, 287);
+            this.Resize += new System.EventHandler(this.ucPanelOrganizations_Resize);
+            this.MouseEnter += new System.EventHandler(this.ucPanelOrganizations_MouseEnter);
+            this.p_All.MouseEnter += new System.EventHandler(this.p_All_MouseEnter);
             this.ResumeLayout(false);
         }
 
