@@ -21,6 +21,7 @@ namespace SysaZa.Controls.Containers
             this.Size = new System.Drawing.Size(310, 287);
             this.Resize += new System.EventHandler(this.ucPanelOrganizations_Resize);
             this.MouseEnter += new System.EventHandler(this.ucPanelOrganizations_MouseEnter);
+            this.p_All.MouseEnter += new System.EventHandler(this.p_All_MouseEnter);
             this.ResumeLayout(false);
         }
     }
