@@ -17,7 +17,7 @@ namespace CYVADEX.App
         public int cbSize;
         public CYVADEX.App.RECT rcItem;
         public CYVADEX.App.RECT rcButton;
-        public IntPtr stateButton;
+        public int stateButton;
         public IntPtr hwndCombo;
         public IntPtr hwndEdit;
         public IntPtr hwndList;
