@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data.SQLite;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using NewMapViewer;
 using NewMapViewer.Abstract;
 using NewMapViewer.Facade;
@@ -58,6 +60,22 @@ namespace Tests.Map
             string multiPolygon = "MULTIPOLYGON(((0 0, 4 0, 4 4, 0 0), (1 1, 2 1, 1 1)), ((10 10, 11 10, 10 10)))";
             Assert.Equal(multiLine, WktEncoder.Encode(WktDecoder.Parse(multiLine)));
             Assert.Equal(multiPolygon, WktEncoder.Encode(WktDecoder.Parse(multiPolygon)));
+        }
+
+        [Fact]
+        public void WktFractionsRoundTripWhereTheCultureWritesADecimalComma()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE"); // decimal comma, period between thousands
+            try
+            {
+                string multiLine = "MULTILINESTRING((82.5 54.75, 82.625 54.8))";
+                Assert.Equal(multiLine, WktEncoder.Encode(WktDecoder.Parse(multiLine)));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         /// <summary>A SQLite map with its start info and a two-edge road network.</summary>

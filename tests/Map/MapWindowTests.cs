@@ -136,6 +136,24 @@ namespace Tests.Map
             }
         }
 
+        // Map (job 19): a driver's card opened in the window's list stays open when his data is
+        // pushed again, and shows the data pushed.
+        [Fact]
+        public void AnOpenedDriverCardStaysOpenAndShowsThePushedData()
+        {
+            using (var panel = new SysaZa.Controls.Containers.ucPanelDrivers())
+            {
+                FieldInfo cards = typeof(SysaZa.Controls.Containers.ucPanelDrivers).GetField("pListDriverCards", BindingFlags.NonPublic | BindingFlags.Instance);
+                panel.RefreshDrivers(new List<CGPSDriver> { new CGPSDriver("North", "101", "Ivanov", "B101BB", 101, false) });
+                ((List<SysaZa.Controls.Containers.CElemDrawForDriver>)cards.GetValue(panel)).Single().Expand = true;
+                var pushed = new CGPSDriver("North", "101", "Ivanov", "B102BB", 101, false);
+                panel.RefreshDrivers(new List<CGPSDriver> { pushed });
+                var card = ((List<SysaZa.Controls.Containers.CElemDrawForDriver>)cards.GetValue(panel)).Single();
+                Assert.Same(pushed, card.Driver);
+                Assert.True(card.Expand);
+            }
+        }
+
         private static T Find<T>(Control _c) where T : Control
         {
             return _c as T ?? _c.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(x => x != null);
