@@ -3,12 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data.SQLite;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using NewMapViewer;
 using NewMapViewer.Abstract;
 using NewMapViewer.Facade;
 using NewMapViewer.MapWraps.Entities;
 using SelneRio.CoordinateScale;
+using SelneRio.MathLibrary;
 using SelneRio.TransportNet;
 using WellKnow;
 using Xunit;
@@ -36,12 +39,43 @@ namespace Tests.Map
         }
 
         [Fact]
+        public void AnEmptyLocalNetworkFindsNeitherEnd()
+        {
+            Assert.Equal(_e_TypeResultCalculateRoute._e_StartAndFinishNotFound, new CTransportNetLocal().CalculateRoute(1, 2).ResultCalculateRoute);
+        }
+
+        // A road drawn across the view, both of its ends outside it, is in the view.
+        [Fact]
+        public void ASegmentAcrossTheViewCrossesIt()
+        {
+            var view = new CMapRect(0, 0, 100, 100);
+            Assert.True(view.IsLineCrossingRect(new CLocalCoordinate(-50, 50), new CLocalCoordinate(150, 50)));
+            Assert.False(view.IsLineCrossingRect(new CLocalCoordinate(-50, 150), new CLocalCoordinate(150, 150)));
+        }
+
+        [Fact]
         public void WktTextRoundTrips()
         {
             string multiLine = "MULTILINESTRING((1 2, 3 4), (5 6, 7 8))";
             string multiPolygon = "MULTIPOLYGON(((0 0, 4 0, 4 4, 0 0), (1 1, 2 1, 1 1)), ((10 10, 11 10, 10 10)))";
             Assert.Equal(multiLine, WktEncoder.Encode(WktDecoder.Parse(multiLine)));
             Assert.Equal(multiPolygon, WktEncoder.Encode(WktDecoder.Parse(multiPolygon)));
+        }
+
+        [Fact]
+        public void WktFractionsRoundTripWhereTheCultureWritesADecimalComma()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE"); // decimal comma, period between thousands
+            try
+            {
+                string multiLine = "MULTILINESTRING((82.5 54.75, 82.625 54.8))";
+                Assert.Equal(multiLine, WktEncoder.Encode(WktDecoder.Parse(multiLine)));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         /// <summary>A SQLite map with its start info and a two-edge road network.</summary>

@@ -326,10 +326,11 @@ namespace SysaZa.Controls.Containers
             }
 
             // Выполняем сравнения. Сравнивать будем с Y-точок карточек. И Y-точкой, по которой кликнули.
-            int iCurTick = 0;
-            // Card heights are summed from 0. With heights 40, 60, 40 and Y = 70 the sums are 40
-            // then 100, so index 1 is returned with offset 30, the distance from the cursor down
-            // to that card's lower edge. A Y below the last card returns -1.
+            int iCurTick = 5;
+            // Card heights are summed from the same 5 pixel top margin used in painting. With
+            // heights 40, 60, 40 and Y = 70 the sums are 45 then 105, so index 1 is returned with
+            // offset 35, the distance from the cursor down to that card's lower edge. A Y below
+            // the last card returns -1.
             for (int i = 0; i < pListDriverCards.Count; i++)
             {
                 // Смотрим, попала ли _iY в текущую карточку.
@@ -471,8 +472,6 @@ namespace SysaZa.Controls.Containers
             // Более оптимальный вариант, не требующий постоянного клонирования.
             List<CElemDrawForDriver> lstListDriverCards = new List<CElemDrawForDriver>();
 
-            pListDriverCards.Clear();
-
             // Есть ли в новом списке водитель, за которым мы следим.
             bool bIsWatchDriverFound = false;
 
@@ -489,6 +488,13 @@ namespace SysaZa.Controls.Containers
 
                 // Контрол для объекта нашелся -> просто обновляем ему данные.
                 CElemDrawForDriver pElemToAdd = GetElemByDriverID(pLastDrivers[i], pListDriverCards);
+                if (pElemToAdd != null && pElemToAdd.Driver != pLastDrivers[i])
+                {
+                    // The new data gets a card of its own and keeps the old card's expanded state.
+                    pLastDrivers[i].ExpandCard = pElemToAdd.Expand;
+                    pElemToAdd.Dispose();
+                    pElemToAdd = null;
+                }
 
                 // Проверяем, какие объекты показывать.
                 if (bIsOnlyGPS &&
@@ -513,6 +519,7 @@ namespace SysaZa.Controls.Containers
             #endregion
 
             // Присваиваем новый список.
+            pListDriverCards.Clear();
             pListDriverCards = lstListDriverCards;
 
             // Водитель, за которым следили, пропал из списка.
@@ -742,6 +749,9 @@ namespace SysaZa.Controls.Containers
             this.AutoSize = true;
             this.Name = "ucPanelDrivers";
             this.Size = new Size(322, 287);
+            this.Resize += new EventHandler(ucPanelOrganizations_Resize);
+            this.MouseEnter += new EventHandler(ucPanelOrganizations_MouseEnter);
+            p_All.MouseEnter += new EventHandler(p_All_MouseEnter);
             this.ResumeLayout(false);
         }
     }
