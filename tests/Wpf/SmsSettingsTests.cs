@@ -10,21 +10,25 @@ namespace Tests.Wpf
 {
     public class SmsSettingsTests
     {
-        [Fact]
-        public void ToggledSmsGroupCountsAsChangeUntilCancelled()
+        // What SmsDisabledForm puts into Global.Storage before it opens the view: organization 1, its office
+        // and city, package "p" and the SMS groups given.
+        static void PutInStorage(params SmsGroupModel[] _groups)
         {
-            // What SmsDisabledForm puts into Global.Storage before it opens the view.
             ListOffice.Get().Add("{\"office-id\":\"1\",\"city-id\":\"1\",\"organization-id\":\"1\"}");
             ListOrganization.Get().Add("{\"organization-id\":\"1\",\"city-id\":\"1\",\"name\":\"Taxi\"}");
             ListOrganization.AddAllowableOrganization(new AllowableOrganization { Id = "1", CityId = "1" });
             Global.OfficeId = "1";
             Global.Storage.Put("CityModels", new List<CityModel> { new CityModel(new City { Id = "1", CityName = "Town" }) });
             Global.Storage.Put("SmsPackageModels", new List<SmsPackageModel> { new SmsPackageModel(new SmsPackage { Id = "p", Name = "Base" }) });
-            Global.Storage.Put("SmsGroupModels", new List<SmsGroupModel>
-            {
+            Global.Storage.Put("SmsGroupModels", new List<SmsGroupModel>(_groups));
+        }
+
+        [Fact]
+        public void ToggledSmsGroupCountsAsChangeUntilCancelled()
+        {
+            PutInStorage(
                 new SmsGroupModel(new SmsGroup { Id = "g1", Name = "Arrival", SmsPackageId = "p" }, new SmsDisabled { OrganizationId = "1", SmsGroupId = "g1", IsDisabled = false }),
-                new SmsGroupModel(new SmsGroup { Id = "g2", Name = "Car set", SmsPackageId = "p" }, new SmsDisabled { OrganizationId = "1", SmsGroupId = "g2", IsDisabled = false })
-            });
+                new SmsGroupModel(new SmsGroup { Id = "g2", Name = "Car set", SmsPackageId = "p" }, new SmsDisabled { OrganizationId = "1", SmsGroupId = "g2", IsDisabled = false }));
 
             var model = new SmsSettingsModel();
             Assert.Equal("1", model.Organization.Id);
@@ -45,19 +49,11 @@ namespace Tests.Wpf
         [Fact]
         public void UnsavedToggleIsUndoneWhenAnotherOrganizationIsSelected()
         {
-            ListOffice.Get().Add("{\"office-id\":\"1\",\"city-id\":\"1\",\"organization-id\":\"1\"}");
-            ListOrganization.Get().Add("{\"organization-id\":\"1\",\"city-id\":\"1\",\"name\":\"Taxi\"}");
-            ListOrganization.Get().Add("{\"organization-id\":\"2\",\"city-id\":\"1\",\"name\":\"Cab\"}");
-            ListOrganization.AddAllowableOrganization(new AllowableOrganization { Id = "1", CityId = "1" });
-            ListOrganization.AddAllowableOrganization(new AllowableOrganization { Id = "2", CityId = "1" });
-            Global.OfficeId = "1";
-            Global.Storage.Put("CityModels", new List<CityModel> { new CityModel(new City { Id = "1", CityName = "Town" }) });
-            Global.Storage.Put("SmsPackageModels", new List<SmsPackageModel> { new SmsPackageModel(new SmsPackage { Id = "p", Name = "Base" }) });
-            Global.Storage.Put("SmsGroupModels", new List<SmsGroupModel>
-            {
+            PutInStorage(
                 new SmsGroupModel(new SmsGroup { Id = "g1", Name = "Arrival", SmsPackageId = "p" }, new SmsDisabled { OrganizationId = "1", SmsGroupId = "g1", IsDisabled = false }),
-                new SmsGroupModel(new SmsGroup { Id = "g1", Name = "Arrival", SmsPackageId = "p" }, new SmsDisabled { OrganizationId = "2", SmsGroupId = "g1", IsDisabled = false })
-            });
+                new SmsGroupModel(new SmsGroup { Id = "g1", Name = "Arrival", SmsPackageId = "p" }, new SmsDisabled { OrganizationId = "2", SmsGroupId = "g1", IsDisabled = false }));
+            ListOrganization.Get().Add("{\"organization-id\":\"2\",\"city-id\":\"1\",\"name\":\"Cab\"}");
+            ListOrganization.AddAllowableOrganization(new AllowableOrganization { Id = "2", CityId = "1" });
             try
             {
                 var model = new SmsSettingsModel();
