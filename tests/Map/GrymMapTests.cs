@@ -10,9 +10,9 @@ using CysaVel;
 using Microsoft.Win32;
 using Xunit;
 
-namespace Tests.Map2
+namespace Tests.Map
 {
-    public class Map2Tests
+    public class GrymMapTests
     {
         static CalloutClass WaitForCallout(BaseReference city)
         {

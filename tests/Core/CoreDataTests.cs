@@ -4,7 +4,7 @@ using cyvadex.core.Enums;
 using cyvadex.core.Storages;
 using Xunit;
 
-namespace Tests.Core2
+namespace Tests.Core
 {
     public class CoreDataTests
     {

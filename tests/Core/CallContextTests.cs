@@ -5,7 +5,7 @@ using NetMQ;
 using NetMQ.Sockets;
 using Xunit;
 
-namespace Tests.Core2
+namespace Tests.Core
 {
     public class CallContextTests
     {
