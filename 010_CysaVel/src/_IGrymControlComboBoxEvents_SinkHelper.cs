@@ -56,12 +56,12 @@ namespace CysaVel
             }
         }
 
-        public void OnKeyDown(int a, IStatusFeedback b)
+        public void OnKeyDown(int keyCode, IStatusFeedback feedback)
         {
             // The key code and the feedback object go to the handler unchanged.
             if (this.m_OnKeyDownDelegate != null)
             {
-                this.m_OnKeyDownDelegate(a, b);
+                this.m_OnKeyDownDelegate(keyCode, feedback);
                 return;
             }
         }

@@ -25,11 +25,11 @@ namespace CysaVel
             }
         }
 
-        public void OnKeyDown(int a, IStatusFeedback b)
+        public void OnKeyDown(int keyCode, IStatusFeedback feedback)
         {
             if (this.m_OnKeyDownDelegate != null)
             {
-                this.m_OnKeyDownDelegate(a, b);
+                this.m_OnKeyDownDelegate(keyCode, feedback);
                 return;
             }
         }

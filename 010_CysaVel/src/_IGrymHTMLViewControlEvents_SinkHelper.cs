@@ -18,51 +18,51 @@ namespace CysaVel
         public _IGrymHTMLViewControlEvents_OnRightMouseButtonClickEventHandler m_OnRightMouseButtonClickDelegate;
         public _IGrymHTMLViewControlEvents_OnHitTestEventHandler m_OnHitTestDelegate;
 
-        public void OnLink(string a)
+        public void OnLink(string link)
         {
             // Unhandled notifications return with no effect; a handler's exception reaches the
             // native caller as a failing HRESULT.
             if (this.m_OnLinkDelegate != null)
             {
-                this.m_OnLinkDelegate(a);
+                this.m_OnLinkDelegate(link);
                 return;
             }
         }
 
-        public void OnButton(string a)
+        public void OnButton(string button)
         {
             if (this.m_OnButtonDelegate != null)
             {
-                this.m_OnButtonDelegate(a);
+                this.m_OnButtonDelegate(button);
                 return;
             }
         }
 
-        public void OnLeftMouseButtonClick(IDevPoint a, string b)
+        public void OnLeftMouseButtonClick(IDevPoint position, string link)
         {
             if (this.m_OnLeftMouseButtonClickDelegate != null)
             {
-                this.m_OnLeftMouseButtonClickDelegate(a, b);
+                this.m_OnLeftMouseButtonClickDelegate(position, link);
                 return;
             }
         }
 
-        public void OnRightMouseButtonClick(IDevPoint a, string b)
+        public void OnRightMouseButtonClick(IDevPoint position, string link)
         {
             if (this.m_OnRightMouseButtonClickDelegate != null)
             {
-                this.m_OnRightMouseButtonClickDelegate(a, b);
+                this.m_OnRightMouseButtonClickDelegate(position, link);
                 return;
             }
         }
 
-        public void OnHitTest(IDevPoint a, string b, IHitTestFill c)
+        public void OnHitTest(IDevPoint position, string link, IHitTestFill fill)
         {
             // The three arguments pass through unchanged, and nothing is returned to the native
             // side.
             if (this.m_OnHitTestDelegate != null)
             {
-                this.m_OnHitTestDelegate(a, b, c);
+                this.m_OnHitTestDelegate(position, link, fill);
                 return;
             }
         }
