@@ -47,7 +47,7 @@ namespace VellaNix {
                         152,
                         89});
             this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pCP));
+            this.m_ConnectionPoint = pCP;
             // A fresh list on every Init, so a provider that was torn down starts again with no
             // stale helpers and no old cookies.
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
