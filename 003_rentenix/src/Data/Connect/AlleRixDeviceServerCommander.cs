@@ -603,7 +603,7 @@ namespace rentenix.Data.Connect
             cmdRes = new JsonCommandResult();
             // Отрабатываем приходящие данные
             int iCount = 0;
-            foreach (ListDataItem item in _ld.getValues((int) _action.cid_()))
+            foreach (ListDataItem item in _ld.getValues(_action.cid_()))
             {
                 iCount++;
                 try
@@ -2412,7 +2412,7 @@ namespace rentenix.Data.Connect
                                 {
                                     for (int i = listAsyncCallback.Count - 1; i >= 0; i--)
                                     {
-                                        tact = (ThreadActionArg)listAsyncCallback.Values[i];
+                                        tact = listAsyncCallback.Values[i];
                                         if (p.header.id == tact.pid && typeof(PCGetMapFile) == tact.cmdVal.GetType())
                                         {
                                             if ((p.header.dataType & cyvadex.net.PacketDataType.UnknownError) == 0)

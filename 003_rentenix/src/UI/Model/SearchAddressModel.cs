@@ -365,7 +365,7 @@ namespace rentenix.UI.Model
 
                     // Each item is cast to FindAddress. Any other type throws, the failure is
                     // logged, and the list is left unchanged.
-                    foreach (object item in (List<object>)commanderResult.ObjectAsList)
+                    foreach (object item in commanderResult.ObjectAsList)
                     {
                         _ST_AddressFilter itemToQueue = new _ST_AddressFilter((FindAddress)item)
                         {
@@ -387,7 +387,7 @@ namespace rentenix.UI.Model
                 {
                     SearchAddressHouseCollection.Clear();
                     foreach (_ST_AddressFilter address in newList)
-                        SearchAddressHouseCollection.Add((_ST_AddressFilter)address);
+                        SearchAddressHouseCollection.Add(address);
                 }));
             }
             catch (Exception ex)
