@@ -2007,8 +2007,8 @@ namespace rentenix.Data.Connect
                             break;
                         case "allowable-office-city":
                             {
-                                var orgTariffClient = new AllowableOfficeCity(item.val);
-                                listOut?.Add(orgTariffClient);
+                                var allowableOfficeCity = new AllowableOfficeCity(item.val);
+                                listOut?.Add(allowableOfficeCity);
                             }
                             break;
                         case "settlement-border":
@@ -2052,18 +2052,18 @@ namespace rentenix.Data.Connect
                             break;
 #endregion
                         case "quick-address-ban":
-                            var orgStatus = new QuickAddressBan(item.val);
-                            if (orgStatus.Id.Length == 0) break;
-                            if (orgStatus.IsDeleted_())
+                            var quickAddressBan = new QuickAddressBan(item.val);
+                            if (quickAddressBan.Id.Length == 0) break;
+                            if (quickAddressBan.IsDeleted_())
                             {
-                                ListQuickAddressBan.Remove(orgStatus);
+                                ListQuickAddressBan.Remove(quickAddressBan);
                                 break;
                             }
                             {
-                                QuickAddressBan cyvaDexBase = ListQuickAddressBan.Find(orgStatus.Id);
+                                QuickAddressBan cyvaDexBase = ListQuickAddressBan.Find(quickAddressBan.Id);
                                 if (cyvaDexBase == null)
                                 {
-                                    ListQuickAddressBan.Add(orgStatus);
+                                    ListQuickAddressBan.Add(quickAddressBan);
                                     break;
                                 }
                                 cyvaDexBase.CopyOf(new QuickAddressBan());
@@ -2589,8 +2589,8 @@ namespace rentenix.Data.Connect
                             var str = (string)subDirectory.GetValue("Version");
                             if (str != null)
                             {
-                                var errVal = str.Split(new[] { ',' });
-                                if (errVal.Length == 4)
+                                var versionParts = str.Split(new[] { ',' });
+                                if (versionParts.Length == 4)
                                 {
                                     Version tmpVersion = new Version(str.Replace(',', '.'));
                                     if (version == null || version < tmpVersion)

@@ -256,10 +256,10 @@ namespace rentenix.Data.Connect
 
                         try
                         {
-                            var reference2 = reference as ISubscribedReference;
-                            if (reference2 != null)
+                            var subscribedReference = reference as ISubscribedReference;
+                            if (subscribedReference != null)
                             {
-                                reference2.Subscribe();
+                                subscribedReference.Subscribe();
                             }
                             else if (reference is ILoadedReference)
                             {

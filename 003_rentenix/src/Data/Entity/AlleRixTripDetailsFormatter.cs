@@ -129,10 +129,10 @@ namespace rentenix.Data.Entity
 
                     // Lookup can miss; the null-conditional then leaves the service name blank
                     // instead of throwing.
-                    AdditionalService t = rentenix.Data.Connect.ConnectManager.AdditionalServiceReference.Find(item.Code);
+                    AdditionalService additionalService = rentenix.Data.Connect.ConnectManager.AdditionalServiceReference.Find(item.Code);
 
                     // 'Формируем сроку
-                    retValue += string.Format("{0} {1} {2}{3}\r\n", t?.ServiceName, (item.Units == NUMERIC_ONE ? "" : String.Format("x{0}", ((int)item.Units).ToString())), (item.Sum != (int)item.Sum) ? item.Sum : (int)item.Sum, strCurrency);
+                    retValue += string.Format("{0} {1} {2}{3}\r\n", additionalService?.ServiceName, (item.Units == NUMERIC_ONE ? "" : String.Format("x{0}", ((int)item.Units).ToString())), (item.Sum != (int)item.Sum) ? item.Sum : (int)item.Sum, strCurrency);
 
                     // 'Фиксируем сумму
                     additionalTariffsSum += (decimal)item.Sum;

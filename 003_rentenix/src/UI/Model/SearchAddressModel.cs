@@ -46,17 +46,17 @@ namespace rentenix.UI.Model
 
     public string SettlementId { get; set; }
 
-    private string _searchAddressToStreetText;
+    private string _searchAddressStreetText;
     public string SearchAddressStreetText
     {
-        get { return _searchAddressToStreetText; }
+        get { return _searchAddressStreetText; }
         set
         {
-            _searchAddressToStreetText = value;
+            _searchAddressStreetText = value;
             // Punctuation is stripped before comparing, so "Main St." and "Main St" give the same
             // search text. Text that is empty after stripping starts no search and keeps the
             // current selection.
-            string searchText = _searchAddressToStreetText.Replace(",", "").Replace(".", "").Replace("-", "").Replace("/", "").Trim();
+            string searchText = _searchAddressStreetText.Replace(",", "").Replace(".", "").Replace("-", "").Replace("/", "").Trim();
             if (string.IsNullOrEmpty(searchText))
                 return;
 
@@ -75,31 +75,31 @@ namespace rentenix.UI.Model
         }
     }
 
-    private string _searchAddressToHouseText;
+    private string _searchAddressHouseText;
         public string SearchAddressHouseText
     {
-        get { return _searchAddressToHouseText; }
+        get { return _searchAddressHouseText; }
         set
         {
-            if (value == _searchAddressToHouseText)					    // В списке выбрали новое значение
+            if (value == _searchAddressHouseText)					    // В списке выбрали новое значение
                 return;
 
-            if (!string.IsNullOrEmpty(_searchAddressToHouseText) && _searchAddressToHouseText == SelectedHouse?.House)	// В списке уже выбрано новое значение
+            if (!string.IsNullOrEmpty(_searchAddressHouseText) && _searchAddressHouseText == SelectedHouse?.House)	// В списке уже выбрано новое значение
                 return;
 
-            _searchAddressToHouseText = value;
+            _searchAddressHouseText = value;
             // Raised before searching so the box shows the new text even when no street is
             // selected and no search runs.
             OnPropertyChanged("SearchAddressHouseText");
 
-            if (_searchAddressToHouseText != SelectedHouse?.House)
+            if (_searchAddressHouseText != SelectedHouse?.House)
             {
                 SelectedHouse = null;
 
                 // FindHouse returns null without searching when no street is selected. The pushed
                 // text then stays on the stack until a later search pops the newest entry and
                 // clears the rest.
-                _searchHouseRequest.Push(_searchAddressToHouseText);
+                _searchHouseRequest.Push(_searchAddressHouseText);
                 FindHouse();
             }
         }
@@ -121,7 +121,7 @@ namespace rentenix.UI.Model
             selectedStreet = value;
             // Sets the backing field, not the property, so picking a suggestion does not start
             // another search.
-            _searchAddressToStreetText = selectedStreet?.DisplayText;
+            _searchAddressStreetText = selectedStreet?.DisplayText;
 
             // Also fires when the selection is cleared. The event args are always null.
             OnAddressChanged?.Invoke(this, null);
@@ -142,7 +142,7 @@ namespace rentenix.UI.Model
             selectedHouse = value;
             // Sets the backing field, not the property, so picking a house does not start another
             // house search.
-            _searchAddressToHouseText = selectedHouse?.DisplayText;
+            _searchAddressHouseText = selectedHouse?.DisplayText;
             
             OnAddressChanged?.Invoke(this, null);
             
@@ -251,24 +251,24 @@ namespace rentenix.UI.Model
                     if (item.GetType() != typeof(QuickAddress))
                         continue;
 
-                    QuickAddress itemToQueue = (QuickAddress)item;
+                    QuickAddress quickAddress = (QuickAddress)item;
 
                     // Entries with a null OrganizationId apply to every office and are kept.
-                    if (itemToQueue.OrganizationId != null && itemToQueue.OrganizationId != ConnectManager.CurrentDispatcherOffice.IdOrg)	// Запись для другой подстанции и не для "подстанции для всей области"
+                    if (quickAddress.OrganizationId != null && quickAddress.OrganizationId != ConnectManager.CurrentDispatcherOffice.IdOrg)	// Запись для другой подстанции и не для "подстанции для всей области"
                         continue;
 
                     // && binds tighter than ||. Outside eTo, this drops entries that have no
                     // street, no settlement and no correct coordinates, and also drops entries of
                     // type "1". For eTo, every entry is kept.
-                    if (_etPhoneAddrType != EnumPhoneAddressType.To && (String.IsNullOrEmpty(itemToQueue.Street) && String.IsNullOrEmpty(itemToQueue.SettlementName) && itemToQueue.IsCorrectCoords == false || itemToQueue.QuickAddressTypeId == "1"))
+                    if (_etPhoneAddrType != EnumPhoneAddressType.To && (String.IsNullOrEmpty(quickAddress.Street) && String.IsNullOrEmpty(quickAddress.SettlementName) && quickAddress.IsCorrectCoords == false || quickAddress.QuickAddressTypeId == "1"))
                         continue;
 
-                    _ST_AddressFilter itemToQueue2 = new _ST_AddressFilter(itemToQueue)
+                    _ST_AddressFilter itemToQueue = new _ST_AddressFilter(quickAddress)
                     {
                         FilterType = _ET_AddressFilterType.Quick,
                     };
 
-                    newList.Add(itemToQueue2);
+                    newList.Add(itemToQueue);
                 }
 
                 //улица
