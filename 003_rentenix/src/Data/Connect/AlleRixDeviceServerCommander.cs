@@ -616,8 +616,7 @@ namespace rentenix.Data.Connect
                             var allowableReference = _referenceList?.FirstOrDefault(x => x.ReferenceType.ObjectName == item.key);
                             if (allowableReference != null)
                             {
-                                var refObj = allowableReference.TryAdd(item.val, out var refObjVal);
-                                if (refObj)
+                                if (allowableReference.TryAdd(item.val, out var refObjVal))
                                 {
                                     if (listOut != null && (item.cid == _action.cid_()))
                                         listOut.Add(refObjVal);
@@ -1421,8 +1420,7 @@ namespace rentenix.Data.Connect
                                 }
 
                                 // добавляем к контрактору
-                                string findId = address.ContractorId;
-                                var contractor = ListContractor.Get().Find(findId);
+                                var contractor = ListContractor.Get().Find(address.ContractorId);
                                 if (contractor != null && contractor.Id == address.ContractorId)
                                 {
                                     var ls = contractor.ListPhone;

@@ -102,8 +102,7 @@ namespace rentenix.UI.Model
             // A null or empty name saves back to the file the settings were loaded from.
             if (string.IsNullOrEmpty(filename))
                 filename = _filename;
-            string fileSettingsCalls = JsonConvert.SerializeObject(this, Formatting.Indented);
-            File.WriteAllText(filename, fileSettingsCalls);
+            File.WriteAllText(filename, JsonConvert.SerializeObject(this, Formatting.Indented));
         }
 
 		public int I { get; set; }
