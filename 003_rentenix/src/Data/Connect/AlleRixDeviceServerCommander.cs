@@ -603,7 +603,7 @@ namespace rentenix.Data.Connect
             cmdRes = new JsonCommandResult();
             // Отрабатываем приходящие данные
             int iCount = 0;
-            foreach (ListDataItem item in _ld.getValues((int) _action.cid_()))
+            foreach (ListDataItem item in _ld.getValues(_action.cid_()))
             {
                 iCount++;
                 try
@@ -616,8 +616,7 @@ namespace rentenix.Data.Connect
                             var allowableReference = _referenceList?.FirstOrDefault(x => x.ReferenceType.ObjectName == item.key);
                             if (allowableReference != null)
                             {
-                                var refObj = allowableReference.TryAdd(item.val, out var refObjVal);
-                                if (refObj)
+                                if (allowableReference.TryAdd(item.val, out var refObjVal))
                                 {
                                     if (listOut != null && (item.cid == _action.cid_()))
                                         listOut.Add(refObjVal);
@@ -1421,8 +1420,7 @@ namespace rentenix.Data.Connect
                                 }
 
                                 // добавляем к контрактору
-                                string findId = address.ContractorId;
-                                var contractor = ListContractor.Get().Find(findId);
+                                var contractor = ListContractor.Get().Find(address.ContractorId);
                                 if (contractor != null && contractor.Id == address.ContractorId)
                                 {
                                     var ls = contractor.ListPhone;
@@ -2007,8 +2005,8 @@ namespace rentenix.Data.Connect
                             break;
                         case "allowable-office-city":
                             {
-                                var orgTariffClient = new AllowableOfficeCity(item.val);
-                                listOut?.Add(orgTariffClient);
+                                var allowableOfficeCity = new AllowableOfficeCity(item.val);
+                                listOut?.Add(allowableOfficeCity);
                             }
                             break;
                         case "settlement-border":
@@ -2052,18 +2050,18 @@ namespace rentenix.Data.Connect
                             break;
 #endregion
                         case "quick-address-ban":
-                            var orgStatus = new QuickAddressBan(item.val);
-                            if (orgStatus.Id.Length == 0) break;
-                            if (orgStatus.IsDeleted_())
+                            var quickAddressBan = new QuickAddressBan(item.val);
+                            if (quickAddressBan.Id.Length == 0) break;
+                            if (quickAddressBan.IsDeleted_())
                             {
-                                ListQuickAddressBan.Remove(orgStatus);
+                                ListQuickAddressBan.Remove(quickAddressBan);
                                 break;
                             }
                             {
-                                QuickAddressBan cyvaDexBase = ListQuickAddressBan.Find(orgStatus.Id);
+                                QuickAddressBan cyvaDexBase = ListQuickAddressBan.Find(quickAddressBan.Id);
                                 if (cyvaDexBase == null)
                                 {
-                                    ListQuickAddressBan.Add(orgStatus);
+                                    ListQuickAddressBan.Add(quickAddressBan);
                                     break;
                                 }
                                 cyvaDexBase.CopyOf(new QuickAddressBan());
@@ -2412,7 +2410,7 @@ namespace rentenix.Data.Connect
                                 {
                                     for (int i = listAsyncCallback.Count - 1; i >= 0; i--)
                                     {
-                                        tact = (ThreadActionArg)listAsyncCallback.Values[i];
+                                        tact = listAsyncCallback.Values[i];
                                         if (p.header.id == tact.pid && typeof(PCGetMapFile) == tact.cmdVal.GetType())
                                         {
                                             if ((p.header.dataType & cyvadex.net.PacketDataType.UnknownError) == 0)
@@ -2589,8 +2587,8 @@ namespace rentenix.Data.Connect
                             var str = (string)subDirectory.GetValue("Version");
                             if (str != null)
                             {
-                                var errVal = str.Split(new[] { ',' });
-                                if (errVal.Length == 4)
+                                var versionParts = str.Split(new[] { ',' });
+                                if (versionParts.Length == 4)
                                 {
                                     Version tmpVersion = new Version(str.Replace(',', '.'));
                                     if (version == null || version < tmpVersion)
