@@ -309,7 +309,7 @@ namespace CacheHandling
 				DateTime b = DateTime.Now;
 				// Zooming out rounds the source down to whole tiles and halves it. For example, a
 				// width of 700 becomes 512, then 256.
-				Size assumedImageSize = new Size(((int)((imageToStretch.Width)/256)*256)/2, ((int)((imageToStretch.Height)/256)*256)/2);
+				Size assumedImageSize = new Size((((imageToStretch.Width)/256)*256)/2, (((imageToStretch.Height)/256)*256)/2);
 				using (Graphics newGraph = Graphics.FromImage(newImage))
 				{
 					newGraph.InterpolationMode = InterpolationMode.Low;

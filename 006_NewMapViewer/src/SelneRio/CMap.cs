@@ -492,7 +492,7 @@ namespace SelneRio
 
                 //Центрируем по экрану
                 CGeoCoordinate left_upGeo = OperationAboveCoords.LocalToGeo(pCurRectVisibleLocal.LeftUp);
-                CGeoCoordinate right_downGeo = OperationAboveCoords.GetOSGeoPoint(new System.Drawing.Point((int)ControlDrawMap.Width, (int)ControlDrawMap.Height), left_upGeo);
+                CGeoCoordinate right_downGeo = OperationAboveCoords.GetOSGeoPoint(new System.Drawing.Point(ControlDrawMap.Width, ControlDrawMap.Height), left_upGeo);
 
                 double width = right_downGeo.LongitudeDec - left_upGeo.LongitudeDec;
                 double height = left_upGeo.LatitudeDec - right_downGeo.LatitudeDec;
@@ -798,14 +798,14 @@ namespace SelneRio
 
                 CGeoCoordinate locationGeo = OperationAboveCoords.LocalToGeo(_pCenter);
                 CGeoCoordinate topLeftGeo = OperationAboveCoords.LocalToGeo(ScreenToLocal(new System.Drawing.Point(0, 0)));
-                CGeoCoordinate bottomRightGeo = OperationAboveCoords.GetOSGeoPoint(new System.Drawing.Point((int)ControlDrawMap.Width, (int)ControlDrawMap.Height), topLeftGeo);
+                CGeoCoordinate bottomRightGeo = OperationAboveCoords.GetOSGeoPoint(new System.Drawing.Point(ControlDrawMap.Width, ControlDrawMap.Height), topLeftGeo);
 
                 openstreetVisibleRect = new GeoRectangle((float)topLeftGeo.LongitudeDec, (float)topLeftGeo.LatitudeDec, (float)bottomRightGeo.LongitudeDec, (float)bottomRightGeo.LatitudeDec);
 
                 float width = openstreetVisibleRect.BottomRightLongitude - openstreetVisibleRect.TopLeftLongitude;
                 float height = OpenstreetVisibleGeoRect.TopLeftLatitude - openstreetVisibleRect.BottomRightLatitude;
 
-                CGeoCoordinate b_rGeo = OperationAboveCoords.GetOSGeoPoint(new System.Drawing.Point((int)ControlDrawMap.Width, (int)ControlDrawMap.Height), new CGeoCoordinate(openstreetVisibleRect.TopLeftLatitude, openstreetVisibleRect.TopLeftLongitude));
+                CGeoCoordinate b_rGeo = OperationAboveCoords.GetOSGeoPoint(new System.Drawing.Point(ControlDrawMap.Width, ControlDrawMap.Height), new CGeoCoordinate(openstreetVisibleRect.TopLeftLatitude, openstreetVisibleRect.TopLeftLongitude));
 
                 openstreetVisibleRect.TopLeftLongitude = (float)locationGeo.LongitudeDec - (float)(b_rGeo.LongitudeDec - openstreetVisibleRect.TopLeftLongitude) / 2 - width;
                 openstreetVisibleRect.TopLeftLatitude = (float)locationGeo.LatitudeDec + (float)(openstreetVisibleRect.TopLeftLatitude - b_rGeo.LatitudeDec) / 2 + height;

@@ -155,7 +155,7 @@ namespace SysaZa
                 return;
             }
 
-            CAdressBuilding pBuilding = (CAdressBuilding)pSelectedStreet.ListBuildings[cB_FindBuilding.SelectedIndex];
+            CAdressBuilding pBuilding = pSelectedStreet.ListBuildings[cB_FindBuilding.SelectedIndex];
             OnEnterAdress(pBuilding);
         }
 

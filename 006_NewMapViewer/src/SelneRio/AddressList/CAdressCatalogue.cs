@@ -31,7 +31,7 @@ namespace SelneRio.AddressList
         /// </summary>
         public static CAdressCatalogue LoadFromBuffer(CMap _pMap, byte[] _bBuffer, int _iOffset, Version _pVersionFileData, out int _iLengthBufferData)
         {
-            int iOffBufferData = (int)_iOffset;
+            int iOffBufferData = _iOffset;
             byte bSize;
             string sCityName = ConvertLibrary.CBufferConvert.GetStringFromBuffer(_bBuffer, _iOffset, out bSize);
             iOffBufferData += bSize + 1;
@@ -60,7 +60,7 @@ namespace SelneRio.AddressList
                     }
                 }
             }
-            _iLengthBufferData = iOffBufferData - (int)_iOffset;
+            _iLengthBufferData = iOffBufferData - _iOffset;
             return pAC;
         }
         public byte[] GetBytes()

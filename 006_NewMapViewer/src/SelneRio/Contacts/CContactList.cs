@@ -95,7 +95,7 @@ namespace SelneRio.Contacts
         /// </summary>
         public static CContactList LoadFromBuffer(byte[] _bBuffer, int _iOffset, out int _iLengthBuffer)
         {
-            int iOffs = (int)_iOffset;
+            int iOffs = _iOffset;
             int iCount = BitConverter.ToInt32(_bBuffer, iOffs);
             iOffs += 4;
             CContactList pList = new CContactList();

@@ -464,7 +464,7 @@ namespace SelneRio.CoordinateScale
         {
             get
             {
-                return pNorthWestPoint as CGeoCoordinate;
+                return pNorthWestPoint;
             }
             set
             {
@@ -477,7 +477,7 @@ namespace SelneRio.CoordinateScale
         {
             get
             {
-                return pSouthOstPoint as CGeoCoordinate;
+                return pSouthOstPoint;
             }
             set
             {

@@ -297,8 +297,8 @@ namespace SelneRio.CoordinateScale
 
             try
             {
-                int nLocalX = (int)(OffsetLocalX + Convert.ToInt32(east * 100f));
-                int nLocalY = (int)(OffsetLocalY - Convert.ToInt32(nor * 100f));
+                int nLocalX = OffsetLocalX + Convert.ToInt32(east * 100f);
+                int nLocalY = OffsetLocalY - Convert.ToInt32(nor * 100f);
 
                 return new CLocalCoordinate(nLocalX, nLocalY);
             }

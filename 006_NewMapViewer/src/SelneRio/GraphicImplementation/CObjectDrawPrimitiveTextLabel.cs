@@ -309,7 +309,7 @@ namespace SelneRio.GraphicImplementation
                 if (pPointTarget.X >= pPointScreen.X - 2 && pPointTarget.X <= pPointScreen.X + 2 &&
                     pPointTarget.Y >= pPointScreen.Y - 2 && pPointTarget.Y <= pPointScreen.Y + 2)
                 {
-                    return pListLines[i] as CLocalCoordinate;
+                    return pListLines[i];
                 }
             }
 
@@ -361,7 +361,7 @@ namespace SelneRio.GraphicImplementation
                 return null;
             }
 
-            CLocalCoordinate[] sLocalCoordinates = this.GetPoints() as CLocalCoordinate[];
+            CLocalCoordinate[] sLocalCoordinates = this.GetPoints();
 
             int MinX = sLocalCoordinates[0].X;
             int MinY = sLocalCoordinates[0].Y;

@@ -347,7 +347,7 @@ namespace SelneRio.TransportNet
                 iCurrentPos += 4;
                 int iLength = BitConverter.ToInt32(_bBuffer, iCurrentPos);
                 iCurrentPos += 4;
-                byte bTypeEdge = (byte)_bBuffer[iCurrentPos];
+                byte bTypeEdge = _bBuffer[iCurrentPos];
                 // The byte after the type byte is skipped, which makes each edge 4+4+4+2 = 14
                 // bytes.
                 iCurrentPos += 2;
