@@ -151,13 +151,13 @@ namespace SysaZa.Controls.Containers
             }
             
             // Текущее сообщение.
-            string strSuperTest = pListAdvertising[iIdxCurString];
+            string strCurString = pListAdvertising[iIdxCurString];
 
             // Длиннна строки, в пикселях.
             Graphics g = this.CreateGraphics();
             // Only the message at the current index is measured. This stored width decides when
             // StepNext wraps to the next message.
-            pSizeCurString = g.MeasureString(strSuperTest, this.Font);
+            pSizeCurString = g.MeasureString(strCurString, this.Font);
             
             // Вычислись высоты строки.
 
