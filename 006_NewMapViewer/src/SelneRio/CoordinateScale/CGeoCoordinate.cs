@@ -295,7 +295,7 @@ namespace SelneRio.CoordinateScale
 
             // Haversine formula on a sphere of radius 6372795 m; it throws NullReferenceException
             // if _pPoint is null.
-            return 2.0 * Math.Asin(Math.Sqrt(Math.Sin((lat2 - lat1) / 2.0) * Math.Sin((lat2 - lat1) / 2.0) + Math.Cos(lat1) * Math.Cos(lat2) * Math.Sin((lon2 - lon1) / 2.0) * Math.Sin((lon2 - lon1) / 2.0))) * 6372795;
+            return 2.0 * Math.Asin(Math.Sqrt(Math.Sin((lat2 - lat1) / 2.0) * Math.Sin((lat2 - lat1) / 2.0) + Math.Cos(lat1) * Math.Cos(lat2) * Math.Sin((lon2 - lon1) / 2.0) * Math.Sin((lon2 - lon1) / 2.0))) * COperationAboveCoords.I_R_EARTH;
         }
 
         /// <summary>
