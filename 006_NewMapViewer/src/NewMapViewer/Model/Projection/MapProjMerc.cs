@@ -260,6 +260,6 @@ namespace NewMapViewer.Model.Projection
         /// <summary>
         /// Zone used when the parameterless constructor is chosen.
         /// </summary>
-        private int utmZone = 37;
+        private int utmZone = utmZoneMoskow;
     }
 }
