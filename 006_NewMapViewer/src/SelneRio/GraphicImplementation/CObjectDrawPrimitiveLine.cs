@@ -70,8 +70,7 @@ namespace SelneRio.GraphicImplementation
             // Only the two coordinates are counted; the parent header bytes written by
             // GetParentBytes are read and skipped by the caller, not here.
             _iLengthBuffer = 16;
-            CObjectDrawPrimitiveLine lPrimitive = new CObjectDrawPrimitiveLine(_iID, pStartLine, pFinishLine);
-            return lPrimitive;
+            return new CObjectDrawPrimitiveLine(_iID, pStartLine, pFinishLine);
         }
 
         /// <summary>

@@ -530,9 +530,7 @@ namespace SelneRio.GraphicImplementation
         /// <returns>XML-узел</returns>
         public override XmlNode ConvertDataToXml(XmlDocument _xmlDoc)
         {
-            XmlNode nodeThisStruct = CreateCommonNode(_xmlDoc);
-
-            return nodeThisStruct;
+            return CreateCommonNode(_xmlDoc);
         }
 
         /// <summary>

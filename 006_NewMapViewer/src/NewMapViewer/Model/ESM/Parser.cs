@@ -449,8 +449,7 @@ namespace NewMapViewer.Model.ESM
                 prevOffset += iFontBufferDataSize;
             }
 
-            int lsize = prevOffset - offset;
-            return lsize;
+            return prevOffset - offset;
         }
 
         #endregion Layers
@@ -605,9 +604,7 @@ namespace NewMapViewer.Model.ESM
             if (stringSize == 0)
                 return ""; //без имени
 
-            String mapNameRes = mapEncoding.GetString(buffer, (offset + sizeof(byte)), stringSize);
-
-            return mapNameRes;
+            return mapEncoding.GetString(buffer, (offset + sizeof(byte)), stringSize);
         }
 
         private void Error(string msg)

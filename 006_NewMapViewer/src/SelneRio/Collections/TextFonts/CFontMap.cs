@@ -58,8 +58,7 @@ namespace SelneRio.Collections.TextFonts
             {
                 // The measured screen width is multiplied back by the scale to return a length in
                 // local units.
-                int iLenPixel = (int)(_pGraphic.MeasureString(_sText, pFont).Width * _pOAC.ScaleLocal_Screen);
-                return iLenPixel;
+                return (int)(_pGraphic.MeasureString(_sText, pFont).Width * _pOAC.ScaleLocal_Screen);
             }
         }
 
