@@ -3,13 +3,11 @@ using System.Drawing;
 namespace NewMapViewer.Model.QTree
 {
     /// <summary>
-    /// Представляет объект, который может храниться в дереве QuadTree
+    /// Rect places the item in the tree; Id identifies it.
     /// </summary>
     public interface IQuadTreeItem
     {
-        /// <summary>
-        /// Прямоугольник, охватывающий объект
-        /// </summary>
         Rectangle Rect { get; }
+        int Id { get; }
     }
 }
