@@ -367,7 +367,7 @@ namespace wpf_project.core.mvvm.model
         /// </summary>
         protected virtual List<City> GetCities()
         {
-            var allowableOrganizations = new List<string>();
+            var allowableCityIds = new List<string>();
             foreach (var allowOrg in ListOrganization.GetAllowableOrganization())
             {
                 if (ListOrganization.IsSupervised(allowOrg.Id))
@@ -382,9 +382,9 @@ namespace wpf_project.core.mvvm.model
                             {
                                 foreach (var serviceOffice in serviceOffices.Value)
                                 {
-                                    if (!allowableOrganizations.Contains(serviceOffice.CityId))
+                                    if (!allowableCityIds.Contains(serviceOffice.CityId))
                                     {
-                                        allowableOrganizations.Add(serviceOffice.CityId);
+                                        allowableCityIds.Add(serviceOffice.CityId);
                                     }
                                 }
                             }
@@ -392,12 +392,12 @@ namespace wpf_project.core.mvvm.model
                     }
                     else
                     {
-                        if (allowableOrganizations.Contains(allowOrg.CityId))
+                        if (allowableCityIds.Contains(allowOrg.CityId))
                         {
                             continue;
                         }
 
-                        allowableOrganizations.Add(allowOrg.CityId);
+                        allowableCityIds.Add(allowOrg.CityId);
                     }
                 }
             }
@@ -406,7 +406,7 @@ namespace wpf_project.core.mvvm.model
 
             foreach (City city in ListAllowableCity.FindAll(false, true))
             {
-                if (!allowableOrganizations.Contains(city.Id))
+                if (!allowableCityIds.Contains(city.Id))
                 {
                     continue;
                 }

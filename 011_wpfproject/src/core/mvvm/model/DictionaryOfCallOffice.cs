@@ -82,10 +82,10 @@ namespace wpf_project.core.mvvm.model
             return result;
         }
 
-        private ObservableCollection<DictionaryEditorItem> GetRowsFromObjects(IList<Office> cars)
+        private ObservableCollection<DictionaryEditorItem> GetRowsFromObjects(IList<Office> offices)
         {
             ObservableCollection<DictionaryEditorItem> result = new ObservableCollection<DictionaryEditorItem>();
-            foreach (Office o in cars)
+            foreach (Office o in offices)
                 result.Add(GenerateNewRow(o));
             return result;
         }
@@ -128,8 +128,8 @@ namespace wpf_project.core.mvvm.model
         /// </summary>
         public override void FilteringRows(IList<DictionaryFilterParam> filterParams)
         {
-            IList<Office> cars = GetObjectsByFilter(filterParams);
-            _rows = GetRowsFromObjects(cars);
+            IList<Office> offices = GetObjectsByFilter(filterParams);
+            _rows = GetRowsFromObjects(offices);
         }
 
         protected override void InitFilters()
