@@ -119,7 +119,7 @@ namespace wpf_project.core.utils
                 r = 0;
 
                 _columns.RemoveAt(0);
-                int cztmp = _columns.Count();
+                int columnCount = _columns.Count();
                 string col_field = String.Empty;
 
                 foreach (var row in _rows)
@@ -129,7 +129,7 @@ namespace wpf_project.core.utils
                     c = -1;
 
                     //Не тащим в экспорт одиночные ячейки
-                    while (++c < cztmp)
+                    while (++c < columnCount)
                     {
                         // Columns beyond the row's value count are left blank.
                         if (c < row.Values.Count)

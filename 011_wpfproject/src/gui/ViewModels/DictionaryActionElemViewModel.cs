@@ -20,9 +20,9 @@ namespace wpf_project.gui.ViewModels
         private bool _dockIsFill;
         private bool _buttonIsShow;
         private bool _emptyIsShow;
-        private bool _textBlockIsShowIsShow;
+        private bool _textBlockIsShow;
         private string _textBlockText;
-        private bool _buttonSimpleIsShowIsShow;
+        private bool _buttonSimpleIsShow;
         private string _buttonSimpleText;
         private bool _isDependencyEnabled;
         private string _name;
@@ -131,10 +131,10 @@ namespace wpf_project.gui.ViewModels
         }
         public bool TextBlockIsShow
         {
-            get { return _textBlockIsShowIsShow; }
+            get { return _textBlockIsShow; }
             set
             {
-                _textBlockIsShowIsShow = value;
+                _textBlockIsShow = value;
                 this.RaisePropertyChanged("TextBlockIsShow");
             }
         }
@@ -149,10 +149,10 @@ namespace wpf_project.gui.ViewModels
         }
         public bool ButtonSimpleIsShow
         {
-            get { return _buttonSimpleIsShowIsShow; }
+            get { return _buttonSimpleIsShow; }
             set
             {
-                _buttonSimpleIsShowIsShow = value;
+                _buttonSimpleIsShow = value;
                 this.RaisePropertyChanged("ButtonSimpleIsShow");
             }
         }
