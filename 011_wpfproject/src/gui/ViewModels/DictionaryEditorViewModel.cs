@@ -271,7 +271,7 @@ namespace wpf_project.gui.ViewModels {
                 System.Windows.Controls.UserControl userControl = null;
                 if (model.DictionaryObject != null)
                 {
-                    userControl = (System.Windows.Controls.UserControl)model.DictionaryObject.ControlViewObject;                    
+                    userControl = model.DictionaryObject.ControlViewObject;                    
                 }
                 return userControl;                
             }
