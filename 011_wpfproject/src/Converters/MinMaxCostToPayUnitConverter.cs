@@ -25,14 +25,12 @@ namespace wpf_project.Converters
 			if (minCost == null && maxCost == null || minCost == 0 || maxCost == 0)
 				return string.Empty;
 
-			var conditionStr = maxCost == null
+			return maxCost == null
 				? $"но не менее {minCost} {payUnit}"
 				: minCost == null
 					? $"но не более {maxCost} {payUnit}"
 					: $"но не менее {minCost} {payUnit} " +
 					  $"и не более {maxCost} {payUnit}";
-
-			return conditionStr;
 		}
 
 		public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)

@@ -248,8 +248,7 @@ namespace wpf_project.gui.ViewModels
         /// </summary>
         private bool CanAbstract()
         {
-            bool ret = true;
-            return ret;
+            return true;
         }
         public void AbstractExecute()
         {

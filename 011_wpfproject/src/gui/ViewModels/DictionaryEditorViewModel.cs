@@ -322,8 +322,7 @@ namespace wpf_project.gui.ViewModels {
             return this.model.DictionaryObject.IsCorrect();
         }
         private bool CanCancel() {
-            bool ret = true;
-            return ret;
+            return true;
         }
 
         public void Save() {

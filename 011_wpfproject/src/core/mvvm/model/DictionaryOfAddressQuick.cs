@@ -150,9 +150,7 @@ namespace wpf_project.core.mvvm.model
         /// </summary>
         public override bool IsNewItem()
         {
-            bool res = string.IsNullOrEmpty(_model.Id);
-
-            return res;
+            return string.IsNullOrEmpty(_model.Id);
         }
 
         /// <summary>
