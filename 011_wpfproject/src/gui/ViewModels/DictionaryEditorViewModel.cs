@@ -271,7 +271,7 @@ namespace wpf_project.gui.ViewModels {
                 System.Windows.Controls.UserControl userControl = null;
                 if (model.DictionaryObject != null)
                 {
-                    userControl = (System.Windows.Controls.UserControl)model.DictionaryObject.ControlViewObject;                    
+                    userControl = model.DictionaryObject.ControlViewObject;                    
                 }
                 return userControl;                
             }
@@ -322,8 +322,7 @@ namespace wpf_project.gui.ViewModels {
             return this.model.DictionaryObject.IsCorrect();
         }
         private bool CanCancel() {
-            bool ret = true;
-            return ret;
+            return true;
         }
 
         public void Save() {
