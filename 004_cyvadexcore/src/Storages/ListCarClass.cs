@@ -274,7 +274,7 @@ namespace cyvadex.core.Storages
                 {
                     // Each class id is a bit flag; a class is listed when all its bits are set in
                     // the mask. For example, mask 5 lists classes with ids 1 and 4 but not 2.
-                    if ((iCarClassId.Value & (long)st.CarClassId_()) == (long)st.CarClassId_())
+                    if ((iCarClassId.Value & st.CarClassId_()) == st.CarClassId_())
                         sCarClass = sCarClass + st.Name + ", ";
                 }
                 if (sCarClass.Length > 0)

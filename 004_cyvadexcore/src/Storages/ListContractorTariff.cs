@@ -663,7 +663,7 @@ namespace cyvadex.core.Storages
                 // 0.1 minute (6 seconds), otherwise down. For example, 7.05 min becomes 7 and 7.10
                 // min becomes 8. Hundredths are truncated first, so 7.099 counts as 7.09 and goes
                 // down.
-                if ((((decimal)(Math.Truncate(dTime * 100))) % (dRoundAlg * 100)) / 100 < (dRoundAlg / 10))
+                if ((Math.Truncate(dTime * 100) % (dRoundAlg * 100)) / 100 < (dRoundAlg / 10))
                     dTime = Math.Truncate(dTime / dRoundAlg) * dRoundAlg;
                 else
                     dTime = (Math.Truncate(dTime / dRoundAlg) * dRoundAlg) + dRoundAlg;
@@ -714,7 +714,7 @@ namespace cyvadex.core.Storages
                 decimal dRoundAlg = 1.0m; // Увеличиваем до следующей минуты, если сверх 6 сек. 
                 // Uses the same 6-second rule as the trip time: the idle and on-the-way downtime
                 // minutes are summed first, then rounded as one total.
-                if ((((decimal)(Math.Truncate(dMinutes * 100))) % (dRoundAlg * 100)) / 100 < (dRoundAlg / 10))
+                if ((Math.Truncate(dMinutes * 100) % (dRoundAlg * 100)) / 100 < (dRoundAlg / 10))
                     dMinutes = Math.Truncate(dMinutes / dRoundAlg) * dRoundAlg;
                 else
                     dMinutes = (Math.Truncate(dMinutes / dRoundAlg) * dRoundAlg) + dRoundAlg;

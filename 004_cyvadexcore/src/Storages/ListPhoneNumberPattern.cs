@@ -154,7 +154,7 @@ namespace cyvadex.core.Storages
             // callers build prefixes from it.
             if (string.IsNullOrEmpty(_stOrganization.TownPhoneCode) && !string.IsNullOrEmpty(_stOrganization.CityId))
             {
-                Global.Logger.MessageDebug(0, (string)LocalizationStrings.CommonStrings.REGION_PREFIX_ERROR + " " + _stOrganization.Id);
+                Global.Logger.MessageDebug(0, LocalizationStrings.CommonStrings.REGION_PREFIX_ERROR + " " + _stOrganization.Id);
             }
 
             return _stOrganization.TownPhoneCode;
@@ -223,7 +223,7 @@ namespace cyvadex.core.Storages
                 JsonCommandResult result;
 				int error = Global.Commander.action(cmd, true, _json_PCGetPhoneNumberPattern_CallBack, out result);
 				// A nonzero error code is negated and thrown with the command result.
-				if (error != 0)     throw new InternalException((int)-error, result);
+				if (error != 0)     throw new InternalException(-error, result);
 			}
 			catch (InternalException)
 			{

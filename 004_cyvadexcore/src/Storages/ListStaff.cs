@@ -180,7 +180,7 @@ namespace cyvadex.core.Storages
                 item.Roles.AddRange(oldpit.Roles);
             }
          
-            Staff pitTemp = (Staff)base.Add(item);
+            Staff pitTemp = base.Add(item);
             if (pitTemp == null)
                 return null;      
             

@@ -63,7 +63,7 @@ namespace cyvadex.core.Utils
         /// </summary>
         public static JiraTask Tariff_2_0 = new JiraTask(DBVersion_1_11_0, (string _idOrganziation) => 
             {
-                if (String.IsNullOrEmpty(_idOrganziation)) return false;    return ((Organization)ListOrganization.Get().Find(_idOrganziation) is Organization s) ? !s.TariffTwoZeroTurnOnDisabled : false;
+                if (String.IsNullOrEmpty(_idOrganziation)) return false;    return (ListOrganization.Get().Find(_idOrganziation) is Organization s) ? !s.TariffTwoZeroTurnOnDisabled : false;
             });
         public static JiraTask DEV_OMSK_MAX = new JiraTask(DevEvironmentOnly);
         public static JiraTask RD_47 = new JiraTask(DevEvironmentOnly);
