@@ -538,9 +538,7 @@ namespace cyvadex.core.Data
 	/// </summary>
 	public uint get_Distance_km()
 	{
-		uint dist = (uint)Math.Ceiling(Distance/(Decimal)1000);
-		
-		return dist;
+		return (uint)Math.Ceiling(Distance/(Decimal)1000);
 	}
 	
 	/// <summary>
@@ -1032,9 +1030,7 @@ namespace cyvadex.core.Data
 		if(string.IsNullOrEmpty(_sOrganizationId))
 			_sOrganizationId = ListOrganization.getOrganizationIdForOrderDelay(this.CityId);
 
-		DateTime dtTo = TimeToEndSeller(_sOrganizationId);
-
-		return dtTo;
+		return TimeToEndSeller(_sOrganizationId);
 	}
 
 	/// <summary>

@@ -374,8 +374,7 @@ namespace cyvadex.core.Data
             {
                 // Snapshot under the lock, so callers can iterate the copy without holding it or
                 // seeing later changes.
-                List<EST_BASE> rt = new List<EST_BASE>(list.Values);
-                return rt;
+                return new List<EST_BASE>(list.Values);
             }
         }
 

@@ -202,8 +202,7 @@ namespace cyvadex.core.Data
         {
             // Returns a copy so callers can change their list without touching the cache; the
             // entries themselves are shared.
-            List<EST_BASE> listR = new List<EST_BASE>(list);
-            return listR;
+            return new List<EST_BASE>(list);
         }
         static void Sort()
         {
@@ -352,8 +351,7 @@ namespace cyvadex.core.Data
         /// </summary>
         public bool _IsNeedUpdate(_ST_DriverLockType _stDriverLockType)
         {
-            bool bResult = IsModifyProperty(_stDriverLockType);
-            return bResult;
+            return IsModifyProperty(_stDriverLockType);
         }
     }
 }

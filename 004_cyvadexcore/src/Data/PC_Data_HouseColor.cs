@@ -198,8 +198,7 @@ namespace cyvadex.core.Data
         static public List<EST_BASE> FindAll()
         {
             // Returns a copy of the list; the entries themselves are shared with the cache.
-            List<EST_BASE> listR = new List<EST_BASE>(list);
-            return listR;
+            return new List<EST_BASE>(list);
         }
         static void Sort()
         {
@@ -348,8 +347,7 @@ namespace cyvadex.core.Data
         /// </summary>
         public bool _IsNeedUpdate(_ST_HouseColor _stHouseColor)
         {
-            bool bResult = IsModifyProperty(_stHouseColor);
-            return bResult;
+            return IsModifyProperty(_stHouseColor);
         }
     }
 }

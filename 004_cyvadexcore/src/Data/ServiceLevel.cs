@@ -137,8 +137,7 @@ namespace cyvadex.core.Data {
             if (_obj == null || _obj is DBNull) return false;
             ServiceLevel level = _obj as ServiceLevel;
             // Id is not part of the comparison.
-            bool retVal = (level != null) && (ServiceLevelName == level.ServiceLevelName) && (OrganizationId == level.OrganizationId) && (Color == level.Color) && (CarClassId == level.CarClassId);
-            return retVal;
+            return (level != null) && (ServiceLevelName == level.ServiceLevelName) && (OrganizationId == level.OrganizationId) && (Color == level.Color) && (CarClassId == level.CarClassId);
         }
 
         public override int GetHashCode() {

@@ -75,8 +75,7 @@ namespace cyvadex.core.Data
         }
         static public List<EST_BASE> FindAll()
         {
-            List<EST_BASE> listR = new List<EST_BASE>(list);
-            return listR;
+            return new List<EST_BASE>(list);
         }
         protected int IndexOf(string _sDriverTariffId)
         {

@@ -119,8 +119,7 @@ namespace cyvadex.core.Data
         public static List<EST_BASE> FindAll()
         {
             // Returns a copy so callers can change the result without touching the shared cache.
-            List<EST_BASE> result = new List<EST_BASE>(list);
-            return result;
+            return new List<EST_BASE>(list);
         }
 
         private static void Sort()
@@ -277,9 +276,7 @@ namespace cyvadex.core.Data
 
         public bool _IsNeedUpdate(_ST_HouseUseType _stHouseUseType)
         {
-            bool bRes = IsModifyProperty(_stHouseUseType);
-
-            return bRes;
+            return IsModifyProperty(_stHouseUseType);
         }
     }
 }

@@ -25,8 +25,7 @@ namespace cyvadex.core.Data
         public static List<OrderHistory> FindAll()
         {
             // Returns a copy of the shared list.
-            List<OrderHistory> result = new List<OrderHistory>(list);
-            return result;
+            return new List<OrderHistory>(list);
         }
     }
 }

@@ -25,8 +25,7 @@ namespace cyvadex.core.Data
         public static List<OrderPay> FindAll()
         {
             // Returns a copy of the shared list.
-            List<OrderPay> result = new List<OrderPay>(list);
-            return result;
+            return new List<OrderPay>(list);
         }
     }
 }

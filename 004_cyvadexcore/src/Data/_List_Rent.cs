@@ -43,8 +43,7 @@ namespace cyvadex.core.Data {
         public static List<EST_BASE> FindAll() {
             // Shallow copy: the list object is new, but it holds the same record objects as the
             // shared list.
-            List<EST_BASE> returnList = new List<EST_BASE>(list);
-            return returnList;
+            return new List<EST_BASE>(list);
         }
 
         public override void _Add(EST_BASE _stBase) {

@@ -113,8 +113,7 @@ namespace cyvadex.core.Data
         public static List<EST_BASE> FindAll()
         {
             // Returns a copy so callers can iterate or change it while the cache is refreshed.
-            List<EST_BASE> result = new List<EST_BASE>( list );
-            return result;
+            return new List<EST_BASE>( list );
         }
         //----------------------------------------------
         private static void Sort()
@@ -282,9 +281,7 @@ namespace cyvadex.core.Data
         public bool _IsNeedUpdate(
             _ST_StaffDismissType _stStaffDismissType )
         {
-            bool ret = IsModifyProperty( _stStaffDismissType );
-
-            return ret;
+            return IsModifyProperty( _stStaffDismissType );
         }
         #endregion Работа с данными
     }

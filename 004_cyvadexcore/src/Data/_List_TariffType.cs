@@ -78,8 +78,7 @@ namespace cyvadex.core.Data
         //------------------------------------------------------
         public static List<EST_BASE> FindAll()
         {
-            List<EST_BASE> result = new List<EST_BASE>( list );
-            return result;
+            return new List<EST_BASE>( list );
         }
         //----------------------------------------------
         public static List<EST_BASE> FindAll(int _iTariffClass)

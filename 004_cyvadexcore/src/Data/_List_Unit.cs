@@ -79,8 +79,7 @@ namespace cyvadex.core.Data
 
 		public static List<_ST_Unit> FindAll()
 		{
-			List<_ST_Unit> result = new List<_ST_Unit>(list);
-			return result;
+			return new List<_ST_Unit>(list);
 		}
 
 		public static void Refresh()

@@ -190,8 +190,7 @@ namespace cyvadex.core.Data
         // ===============================
         public static List<EST_BASE> FindAll()
         {
-            List<EST_BASE> c = new List<EST_BASE>(list);
-            return c;
+            return new List<EST_BASE>(list);
         }
 
 
@@ -385,9 +384,7 @@ namespace cyvadex.core.Data
         /// </summary>
         public bool _IsNeedUpdate(_ST_User _stUser)
         {
-            bool iReturn = _List_User.IsModifyProperty(_stUser);            
-
-            return iReturn;
+            return _List_User.IsModifyProperty(_stUser);
         }
     }
 }

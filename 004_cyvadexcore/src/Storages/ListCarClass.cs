@@ -236,8 +236,7 @@ namespace cyvadex.core.Storages
         /// <returns></returns>
         public static List<EST_BASE> FindAll()
         {
-            List<EST_BASE> list1 = new List<EST_BASE>(list);
-            return list1;
+            return new List<EST_BASE>(list);
         }
 
 
@@ -456,8 +455,7 @@ namespace cyvadex.core.Storages
         /// <returns></returns>
         public bool _IsNeedUpdate(CarClass _stCarClass)
         {
-            bool bModify = IsModifyProperty(_stCarClass);
-            return bModify;
+            return IsModifyProperty(_stCarClass);
         }
 
 

@@ -350,8 +350,7 @@ namespace cyvadex.core.Storages
 
         public bool _IsNeedUpdate(CarRegnumMask _stCarRegnumMask)
         {
-            bool bRet = IsModifyProperty(_stCarRegnumMask);
-            return bRet;
+            return IsModifyProperty(_stCarRegnumMask);
         }
 
     }//class

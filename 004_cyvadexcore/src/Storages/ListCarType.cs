@@ -285,8 +285,7 @@ namespace cyvadex.core.Storages
 
         public bool _IsNeedUpdate(CarType _stCarType)
         {
-            bool bRet = IsModifyProperty(_stCarType);
-            return bRet;
+            return IsModifyProperty(_stCarType);
         }
 
     }//class

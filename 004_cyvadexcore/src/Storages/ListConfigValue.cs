@@ -188,9 +188,7 @@ namespace cyvadex.core.Storages
         {
             // Returns a shallow copy, so callers may add or remove entries without touching the
             // cache, but the items themselves are shared.
-            List<EST_BASE> list1 = new List<EST_BASE>(list);
-
-            return list1;
+            return new List<EST_BASE>(list);
         }
 
 
@@ -482,9 +480,7 @@ namespace cyvadex.core.Storages
 
         public bool _IsNeedUpdate(ConfigValue configValue)
         {
-            bool needUpdate = IsModifyProperty(configValue);
-
-            return needUpdate;
+            return IsModifyProperty(configValue);
         }
 
         public static bool IsCorrectProperty(ConfigValue configValue)

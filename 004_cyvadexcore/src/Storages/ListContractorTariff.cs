@@ -90,8 +90,7 @@ namespace cyvadex.core.Storages
 
         public static List<EST_BASE> FindAll()
         {
-            List<EST_BASE> result = new List<EST_BASE>(list.Values);
-            return result;
+            return new List<EST_BASE>(list.Values);
         }
 
         public static ContractorTariff get_TariffById(string _sTariffId)

@@ -197,8 +197,7 @@ namespace cyvadex.core.Storages
         public static List<EST_BASE> FindAll()
         {
             // Returns a snapshot copy, so callers may iterate it while the cache changes.
-            List<EST_BASE> ret = new List<EST_BASE>(list);
-            return ret;
+            return new List<EST_BASE>(list);
         }
 
         private static void Sort()
@@ -464,8 +463,7 @@ namespace cyvadex.core.Storages
         }
         public bool _IsNeedUpdate(CostGroup _stCostGroup)
         {
-            bool bRet = IsModifyProperty(_stCostGroup);           
-            return bRet;
+            return IsModifyProperty(_stCostGroup);
         }
 
         

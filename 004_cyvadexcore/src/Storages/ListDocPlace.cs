@@ -88,8 +88,7 @@ namespace cyvadex.core.Storages
 
         public static List<DocPlace> FindAll()
         {
-            List<DocPlace> ret = new List<DocPlace>(list);
-            return ret;
+            return new List<DocPlace>(list);
         }
 
         /// <summary>

@@ -205,8 +205,7 @@ namespace cyvadex.core.Storages
             {
                 // The snapshot is taken under the lock, so callers can iterate it without holding
                 // thisLock.
-                List<EST_BASE> ret = new List<EST_BASE>(list.Values); 
-                return ret;
+                return new List<EST_BASE>(list.Values);
             }
         }
 

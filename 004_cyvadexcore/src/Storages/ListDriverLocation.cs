@@ -92,8 +92,7 @@ namespace cyvadex.core.Storages
 
         public static List<EST_BASE> FindAll()
         {
-            List<EST_BASE> ret = new List<EST_BASE>(list);
-                return ret;
+            return new List<EST_BASE>(list);
         }
 
         /// <summary>

@@ -108,8 +108,7 @@ namespace cyvadex.core.Storages
         {
             lock (thisLock)
             {
-                List<EST_BASE> findResult = new List<EST_BASE>(list.Values);
-                return findResult;
+                return new List<EST_BASE>(list.Values);
             }
         }
 

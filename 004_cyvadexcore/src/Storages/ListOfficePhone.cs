@@ -195,8 +195,7 @@ namespace cyvadex.core.Storages
         /// </summary>
         public static List<EST_BASE> FindAll()
         {
-            List<EST_BASE> res = new List<EST_BASE>(list);
-            return res;
+            return new List<EST_BASE>(list);
         }
 
         public static List<OfficePhone> GetOfficePhoneByOfficeId(String _sOfficeId)

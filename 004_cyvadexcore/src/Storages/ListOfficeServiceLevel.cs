@@ -73,9 +73,7 @@ namespace cyvadex.core.Storages
             if (!_listByOfficeAndClientTariff.TryGetValue(string.Format("{0}:{1}", _idOfficeId, _idClientTariff2), out officeServiceLevelId) || string.IsNullOrEmpty(officeServiceLevelId))
                 return null;
 
-            OfficeServiceLevel result = Find(officeServiceLevelId);
-
-            return result;
+            return Find(officeServiceLevelId);
         }
 
         #region Работа со списком с сервера

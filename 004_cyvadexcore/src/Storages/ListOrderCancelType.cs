@@ -125,8 +125,7 @@ namespace cyvadex.core.Storages
 
         public static List<EST_BASE> FindAll()
         {
-            List<EST_BASE> res = new List<EST_BASE>(list);
-            return res;
+            return new List<EST_BASE>(list);
         }
 
         private static void Sort()

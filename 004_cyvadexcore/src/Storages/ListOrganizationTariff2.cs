@@ -86,8 +86,7 @@ namespace cyvadex.core.Storages
             }
             // OrderBy is stable, so tariffs with equal DisplayOrder keep their order in the cache.
             var orderedEnumerable = ret.OrderBy(tariff => tariff.DisplayOrder);
-            var query = orderedEnumerable.ToList();
-            return query;
+            return orderedEnumerable.ToList();
         }
 
         /// <summary>

@@ -728,8 +728,7 @@ namespace cyvadex.core.Storages
         /// </summary>
         public bool _IsModifyProperty(PhoneNumberPattern _pattern, EnumPhoneNumberPatternProperties _enumPatternProp)
         {
-            bool result = false;
-            return result;
+            return false;
         }
 
         public static bool IsModifyProperty(PhoneNumberPattern _pattern)
@@ -762,8 +761,7 @@ namespace cyvadex.core.Storages
 
         public bool _IsNeedUpdate(PhoneNumberPattern _pattern)
         {
-            bool result = IsModifyProperty(_pattern);
-            return result;
+            return IsModifyProperty(_pattern);
         }
 
 		#endregion

@@ -187,8 +187,7 @@ namespace cyvadex.core.Storages
         public bool _IsNeedUpdate(QuickAddressType _stQuickAddressType)
         {
             // An update is needed exactly when Name or Class differs from the cached copy.
-            bool flag = IsModifyProperty(_stQuickAddressType);
-            return flag;
+            return IsModifyProperty(_stQuickAddressType);
         }
     }
 }

@@ -68,8 +68,7 @@ namespace cyvadex.core.Storages
         }
         public static List<RentUnit> FindAll()
         {
-            List<RentUnit> ret = new List<RentUnit>(list);
-            return ret;
+            return new List<RentUnit>(list);
         }
         public static void Refresh()
         {

@@ -124,8 +124,7 @@ namespace cyvadex.core.Storages
         }
         public static List<EST_BASE> FindAll()
         {
-            List<EST_BASE> ret = new List<EST_BASE>(list);
-            return ret;
+            return new List<EST_BASE>(list);
         }
         private static void Sort()
         {
@@ -227,8 +226,7 @@ namespace cyvadex.core.Storages
         }
         public bool _IsNeedUpdate(UserRole _stRole)
         {
-            bool ret = IsModifyProperty(_stRole);
-            return ret;
+            return IsModifyProperty(_stRole);
         }
     }
 }

@@ -492,8 +492,7 @@ namespace cyvadex.core.Storages
 
         public Staff GetStafByUserPhoneNumber(String _sPhoneNumber, string _sOrganizationId)
         {         
-            var stRes = Get().FirstOrDefault(_staff => _staff.UserPhoneNumber == _sPhoneNumber && (string.IsNullOrEmpty(_sOrganizationId) || _staff.OrganizationId == _sOrganizationId));
-            return stRes;
+            return Get().FirstOrDefault(_staff => _staff.UserPhoneNumber == _sPhoneNumber && (string.IsNullOrEmpty(_sOrganizationId) || _staff.OrganizationId == _sOrganizationId));
         }
 
         private void _json_PCGetStaffFired_CallBack(Object _obj)
@@ -2758,9 +2757,7 @@ int pos, posDot;
         // Проверка надо ли обновлять
         public bool IsNeedUpdate(Staff _stStaff)
         {
-            bool bRet = IsModifyProperty(_stStaff);
-
-            return bRet;
+            return IsModifyProperty(_stStaff);
         }
 
         public bool IsNeedUpdate_Common(Staff _stStaff)
