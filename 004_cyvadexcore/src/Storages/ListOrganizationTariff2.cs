@@ -194,20 +194,20 @@ namespace cyvadex.core.Storages
 
                 // Order matters: tariffs must arrive before levels, which copy fields from them,
                 // and levels before organization tariffs, which look up their level.
-                PCGetOrganizationTariff2Items cmd1 = new PCGetOrganizationTariff2Items();
-                actionResult = Global.Commander.action(cmd1, true, PCGetOrganizationTariff2Items_CallBack, out jResult);
+                PCGetOrganizationTariff2Items cmdItems = new PCGetOrganizationTariff2Items();
+                actionResult = Global.Commander.action(cmdItems, true, PCGetOrganizationTariff2Items_CallBack, out jResult);
                 if (actionResult != EST_ERROR.OK)
                     throw new InternalException(-actionResult, jResult);
 
-                PCGetOrganizationTariff2ItemsCost cmd4 = new PCGetOrganizationTariff2ItemsCost();
-                actionResult = Global.Commander.action(cmd4, true, out jResult);
+                PCGetOrganizationTariff2ItemsCost cmdItemsCost = new PCGetOrganizationTariff2ItemsCost();
+                actionResult = Global.Commander.action(cmdItemsCost, true, out jResult);
                 if (actionResult != EST_ERROR.OK)
                     throw new InternalException(-actionResult, jResult);
 
                 foreach (string orgId in orgIds)
                 {
-                    PCGetOrganizationTariff2 cmd5 = new PCGetOrganizationTariff2 { OrganizationId = orgId };
-                    actionResult = Global.Commander.action(cmd5, true, out jResult);
+                    PCGetOrganizationTariff2 cmdOrgTariff = new PCGetOrganizationTariff2 { OrganizationId = orgId };
+                    actionResult = Global.Commander.action(cmdOrgTariff, true, out jResult);
                     if (actionResult != EST_ERROR.OK)
                         throw new InternalException(-actionResult, jResult);
                 }

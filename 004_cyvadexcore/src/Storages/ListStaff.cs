@@ -1957,35 +1957,35 @@ int pos, posDot;
                     // проверка контрольной суммы ОГРН
                     if ((_stStaff.OGRN != null) && (_stStaff.OGRN.Trim().Length == 13))
                     {
-                        long j;
-                        if (!long.TryParse(_stStaff.OGRN.Trim(), out j))
+                        long lOGRN;
+                        if (!long.TryParse(_stStaff.OGRN.Trim(), out lOGRN))
                             bRet = false;
                         else
                         {
-                            long j1;
-                            long j2 = Math.DivRem(j, Convert.ToInt64(10), out j1);
-                            long j3;
+                            long lCheckDigit;
+                            long lWithoutCheckDigit = Math.DivRem(lOGRN, Convert.ToInt64(10), out lCheckDigit);
+                            long lRemainder;
 
-                            long j4 = Math.DivRem(j2, Convert.ToInt64(11), out j3);
+                            long lQuotient = Math.DivRem(lWithoutCheckDigit, Convert.ToInt64(11), out lRemainder);
 
-                            bRet = ((j1 == (j2 - j4 * 11)) || ((j1 + 10) == (j2 - j4 * 11)));
+                            bRet = ((lCheckDigit == (lWithoutCheckDigit - lQuotient * 11)) || ((lCheckDigit + 10) == (lWithoutCheckDigit - lQuotient * 11)));
                         }      
                     }
                     // проверка контрольной суммы ОГРНИП
                     if ((_stStaff.OGRN != null) && (_stStaff.OGRN.Trim().Length == 15))
                     {
-                        long j;
-                        if (!long.TryParse(_stStaff.OGRN.Trim(), out j))
+                        long lOGRN;
+                        if (!long.TryParse(_stStaff.OGRN.Trim(), out lOGRN))
                             bRet = false;
                         else
                         {
-                            long j1;
-                            long j2 = Math.DivRem(j, Convert.ToInt64(10), out j1);
-                            long j3;
+                            long lCheckDigit;
+                            long lWithoutCheckDigit = Math.DivRem(lOGRN, Convert.ToInt64(10), out lCheckDigit);
+                            long lRemainder;
 
-                            long j4 = Math.DivRem(j2, Convert.ToInt64(13), out j3);
+                            long lQuotient = Math.DivRem(lWithoutCheckDigit, Convert.ToInt64(13), out lRemainder);
 
-                            bRet = ((j1 == (j2 - j4 * 13)) || ((j1 + 10) == (j2 - j4 * 13)));
+                            bRet = ((lCheckDigit == (lWithoutCheckDigit - lQuotient * 13)) || ((lCheckDigit + 10) == (lWithoutCheckDigit - lQuotient * 13)));
                         }
                     }
 

@@ -1409,8 +1409,8 @@ namespace cyvadex.core.Storages
                     // Giving an order id makes the server leave that order out of the balance.
                     // _sOrderId must not be null.
                     if (_sOrderId.Length > 0) PCGCAWO.Orderid = _sOrderId;
-                    int iErrorCode1 = Global.Commander.action(PCGCAWO, true, _json_PCGetClientAccountsWithOrder_CallBack, out resJR);
-                    if (iErrorCode1 == 0)
+                    int iErrorCode = Global.Commander.action(PCGCAWO, true, _json_PCGetClientAccountsWithOrder_CallBack, out resJR);
+                    if (iErrorCode == 0)
                     {
                         // Only the account marked current counts. If none is marked, the balance
                         // is 0.
