@@ -342,7 +342,7 @@ namespace cyvadex.core.Data
             }
         }
 
-        public System.Collections.Generic.List<EST_BASE> GetList015863()
+        public System.Collections.Generic.List<EST_BASE> GetList()
         {
             return FindAll();
         }

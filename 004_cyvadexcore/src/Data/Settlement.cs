@@ -139,7 +139,7 @@ namespace cyvadex.core.Data {
 			return list.Values.GetEnumerator();
 		}
 
-		public System.Collections.Generic.List<EST_BASE> GetList015863()
+		public System.Collections.Generic.List<EST_BASE> GetList()
 		{
 			return FindAll();
 		}

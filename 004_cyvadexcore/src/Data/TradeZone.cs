@@ -98,7 +98,7 @@ namespace cyvadex.core.Data {
 			return list.Values.GetEnumerator();
 		}
 
-		public List<EST_BASE> GetList015863()
+		public List<EST_BASE> GetList()
 		{
 			return FindAll ();
 		}

@@ -117,7 +117,7 @@ namespace cyvadex.core.Data
         }
 
 
-        public List<EST_BASE> GetList015863()
+        public List<EST_BASE> GetList()
         {
             // Passing nulls for both filters returns every entry.
             return FindAll(null, null);

@@ -47,7 +47,7 @@ namespace cyvadex.core.Data
         /// Получить список
         /// </summary>
         /// <returns></returns>
-        public List<EST_BASE> GetList015863()
+        public List<EST_BASE> GetList()
         {
             return FindAll();
         }

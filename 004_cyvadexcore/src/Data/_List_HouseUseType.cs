@@ -66,7 +66,7 @@ namespace cyvadex.core.Data
         {
             return (IEnumerator<EST_BASE>)list.GetEnumerator();
         }
-        public List<EST_BASE> GetList015863()
+        public List<EST_BASE> GetList()
         {
             return FindAll();
         }

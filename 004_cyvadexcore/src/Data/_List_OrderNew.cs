@@ -15,10 +15,10 @@ namespace cyvadex.core.Data
         // Реализации методов ListBase
         public override IEnumerator<EST_BASE> _GetEnumerator()
         {
-            return (IEnumerator<EST_BASE>)GetList015863().GetEnumerator();
+            return (IEnumerator<EST_BASE>)GetList().GetEnumerator();
         }
 
-        public List<EST_BASE> GetList015863()
+        public List<EST_BASE> GetList()
         {
             return FindAll();
         }

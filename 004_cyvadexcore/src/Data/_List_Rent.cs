@@ -34,7 +34,7 @@ namespace cyvadex.core.Data {
         /// <summary>
         /// Returns a copy, so callers may change the result without touching the shared list.
         /// </summary>
-        public List<EST_BASE> GetList015863() {
+        public List<EST_BASE> GetList() {
             return FindAll();
         }
 

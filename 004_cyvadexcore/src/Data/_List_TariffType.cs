@@ -34,7 +34,7 @@ namespace cyvadex.core.Data
             return list.GetEnumerator();
         }
         //----------------------------------------------
-        public List<EST_BASE> GetList015863()
+        public List<EST_BASE> GetList()
         {
             return FindAll();
         }

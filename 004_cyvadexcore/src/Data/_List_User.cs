@@ -120,7 +120,7 @@ namespace cyvadex.core.Data
         }
 
 
-        public List<EST_BASE> GetList015863()
+        public List<EST_BASE> GetList()
         {
             return FindAll();
         }

@@ -168,7 +168,7 @@ namespace cyvadex.core.Storages
         /// 
         /// </summary>
         /// <returns></returns>
-        public List<EST_BASE> GetList015863()
+        public List<EST_BASE> GetList()
         {
             return FindAll();
         }

@@ -91,7 +91,7 @@ namespace cyvadex.core.Storages
             return list.GetEnumerator();
         }
 
-        public List<EST_BASE> GetList015863() // convert
+        public List<EST_BASE> GetList() // convert
         {
             return FindAll();
         }

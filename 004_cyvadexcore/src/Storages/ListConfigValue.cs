@@ -36,7 +36,7 @@ namespace cyvadex.core.Storages
         }
 
         // Список всех объектов   
-        public List<EST_BASE> GetList015863()   // 06.12.2013
+        public List<EST_BASE> GetList()   // 06.12.2013
         {
             return FindAll();
         }

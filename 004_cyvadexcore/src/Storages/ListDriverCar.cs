@@ -50,7 +50,7 @@ namespace cyvadex.core.Storages
             return (IEnumerator<EST_BASE>)list.Values.GetEnumerator();
         }
 
-        public List<EST_BASE> GetList015863()
+        public List<EST_BASE> GetList()
         {
             return FindAll();
         }

@@ -26,7 +26,7 @@ namespace cyvadex.core.Storages
             return (IEnumerator<EST_BASE>)list.GetEnumerator();
         }
 
-        public List<EST_BASE> GetList015863()
+        public List<EST_BASE> GetList()
         {
             return FindAll();
         }

@@ -152,7 +152,7 @@ namespace cyvadex.core.Storages
         }
 
 
-        public List<EST_BASE> GetList015863()
+        public List<EST_BASE> GetList()
         {
             return FindAll();
         }

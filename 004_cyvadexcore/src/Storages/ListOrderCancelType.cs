@@ -73,7 +73,7 @@ namespace cyvadex.core.Storages
         {
             return list.GetEnumerator();
         }
-        public List<EST_BASE> GetList015863()
+        public List<EST_BASE> GetList()
         {
             return ListOrderCancelType.FindAll();
         }

@@ -36,7 +36,7 @@ namespace cyvadex.core.Storages
 			return list.Values.GetEnumerator();
 		}
 
-        public List<EST_BASE> GetList015863()
+        public List<EST_BASE> GetList()
         {
             return FindAll();
         }

@@ -86,7 +86,7 @@ namespace cyvadex.core.Storages
             }
         }
 
-        public List<EST_BASE> GetList015863()
+        public List<EST_BASE> GetList()
         {
             return FindAll();
         }

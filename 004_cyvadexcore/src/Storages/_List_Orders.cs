@@ -279,9 +279,9 @@ namespace cyvadex.core.Storages
         public override System.Collections.Generic.IEnumerator<EST_BASE> _GetEnumerator()
         {
             // Enumerates a snapshot copy, so the lock is not held while the caller iterates.
-            return this.GetList015863().GetEnumerator();
+            return this.GetList().GetEnumerator();
         }
-        public System.Collections.Generic.List<EST_BASE> GetList015863()
+        public System.Collections.Generic.List<EST_BASE> GetList()
         {
             // FindAll copies under the lock, so later list changes do not affect the result.
             return FindAll();
