@@ -34,7 +34,7 @@ namespace cyvadex.core.Data
             return list.GetEnumerator();
         }
         //----------------------------------------------
-        public List<EST_BASE> GetList015863()
+        public List<EST_BASE> GetList()
         {
             return FindAll();
         }
@@ -78,8 +78,7 @@ namespace cyvadex.core.Data
         //------------------------------------------------------
         public static List<EST_BASE> FindAll()
         {
-            List<EST_BASE> result = new List<EST_BASE>( list );
-            return result;
+            return new List<EST_BASE>( list );
         }
         //----------------------------------------------
         public static List<EST_BASE> FindAll(int _iTariffClass)

@@ -168,7 +168,7 @@ namespace cyvadex.core.Storages
         /// 
         /// </summary>
         /// <returns></returns>
-        public List<EST_BASE> GetList015863()
+        public List<EST_BASE> GetList()
         {
             return FindAll();
         }
@@ -236,8 +236,7 @@ namespace cyvadex.core.Storages
         /// <returns></returns>
         public static List<EST_BASE> FindAll()
         {
-            List<EST_BASE> list1 = new List<EST_BASE>(list);
-            return list1;
+            return new List<EST_BASE>(list);
         }
 
 
@@ -274,7 +273,7 @@ namespace cyvadex.core.Storages
                 {
                     // Each class id is a bit flag; a class is listed when all its bits are set in
                     // the mask. For example, mask 5 lists classes with ids 1 and 4 but not 2.
-                    if ((iCarClassId.Value & (long)st.CarClassId_()) == (long)st.CarClassId_())
+                    if ((iCarClassId.Value & st.CarClassId_()) == st.CarClassId_())
                         sCarClass = sCarClass + st.Name + ", ";
                 }
                 if (sCarClass.Length > 0)
@@ -456,8 +455,7 @@ namespace cyvadex.core.Storages
         /// <returns></returns>
         public bool _IsNeedUpdate(CarClass _stCarClass)
         {
-            bool bModify = IsModifyProperty(_stCarClass);
-            return bModify;
+            return IsModifyProperty(_stCarClass);
         }
 
 

@@ -86,7 +86,7 @@ namespace cyvadex.core.Storages
             return list.Values.GetEnumerator();
         }
 
-        public List<EST_BASE> GetList015863()
+        public List<EST_BASE> GetList()
         {
             return FindAll();
         }
@@ -350,8 +350,7 @@ namespace cyvadex.core.Storages
 
         public bool _IsNeedUpdate(CarRegnumMask _stCarRegnumMask)
         {
-            bool bRet = IsModifyProperty(_stCarRegnumMask);
-            return bRet;
+            return IsModifyProperty(_stCarRegnumMask);
         }
 
     }//class

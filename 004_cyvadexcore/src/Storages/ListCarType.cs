@@ -91,7 +91,7 @@ namespace cyvadex.core.Storages
             return list.GetEnumerator();
         }
 
-        public List<EST_BASE> GetList015863() // convert
+        public List<EST_BASE> GetList() // convert
         {
             return FindAll();
         }
@@ -285,8 +285,7 @@ namespace cyvadex.core.Storages
 
         public bool _IsNeedUpdate(CarType _stCarType)
         {
-            bool bRet = IsModifyProperty(_stCarType);
-            return bRet;
+            return IsModifyProperty(_stCarType);
         }
 
     }//class

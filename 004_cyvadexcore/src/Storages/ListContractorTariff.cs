@@ -40,7 +40,7 @@ namespace cyvadex.core.Storages
             return list.Values.GetEnumerator();
         }
 
-        public List<EST_BASE> GetList015863()
+        public List<EST_BASE> GetList()
         {
             return FindAll();
         }
@@ -90,8 +90,7 @@ namespace cyvadex.core.Storages
 
         public static List<EST_BASE> FindAll()
         {
-            List<EST_BASE> result = new List<EST_BASE>(list.Values);
-            return result;
+            return new List<EST_BASE>(list.Values);
         }
 
         public static ContractorTariff get_TariffById(string _sTariffId)
@@ -663,7 +662,7 @@ namespace cyvadex.core.Storages
                 // 0.1 minute (6 seconds), otherwise down. For example, 7.05 min becomes 7 and 7.10
                 // min becomes 8. Hundredths are truncated first, so 7.099 counts as 7.09 and goes
                 // down.
-                if ((((decimal)(Math.Truncate(dTime * 100))) % (dRoundAlg * 100)) / 100 < (dRoundAlg / 10))
+                if ((Math.Truncate(dTime * 100) % (dRoundAlg * 100)) / 100 < (dRoundAlg / 10))
                     dTime = Math.Truncate(dTime / dRoundAlg) * dRoundAlg;
                 else
                     dTime = (Math.Truncate(dTime / dRoundAlg) * dRoundAlg) + dRoundAlg;
@@ -714,7 +713,7 @@ namespace cyvadex.core.Storages
                 decimal dRoundAlg = 1.0m; // Увеличиваем до следующей минуты, если сверх 6 сек. 
                 // Uses the same 6-second rule as the trip time: the idle and on-the-way downtime
                 // minutes are summed first, then rounded as one total.
-                if ((((decimal)(Math.Truncate(dMinutes * 100))) % (dRoundAlg * 100)) / 100 < (dRoundAlg / 10))
+                if ((Math.Truncate(dMinutes * 100) % (dRoundAlg * 100)) / 100 < (dRoundAlg / 10))
                     dMinutes = Math.Truncate(dMinutes / dRoundAlg) * dRoundAlg;
                 else
                     dMinutes = (Math.Truncate(dMinutes / dRoundAlg) * dRoundAlg) + dRoundAlg;

@@ -50,7 +50,7 @@ namespace cyvadex.core.Storages
             return (IEnumerator<EST_BASE>)list.Values.GetEnumerator();
         }
 
-        public List<EST_BASE> GetList015863()
+        public List<EST_BASE> GetList()
         {
             return FindAll();
         }
@@ -205,8 +205,7 @@ namespace cyvadex.core.Storages
             {
                 // The snapshot is taken under the lock, so callers can iterate it without holding
                 // thisLock.
-                List<EST_BASE> ret = new List<EST_BASE>(list.Values); 
-                return ret;
+                return new List<EST_BASE>(list.Values);
             }
         }
 

@@ -26,7 +26,7 @@ namespace cyvadex.core.Storages
             return (IEnumerator<EST_BASE>)list.GetEnumerator();
         }
 
-        public List<EST_BASE> GetList015863()
+        public List<EST_BASE> GetList()
         {
             return FindAll();
         }
@@ -92,8 +92,7 @@ namespace cyvadex.core.Storages
 
         public static List<EST_BASE> FindAll()
         {
-            List<EST_BASE> ret = new List<EST_BASE>(list);
-                return ret;
+            return new List<EST_BASE>(list);
         }
 
         /// <summary>

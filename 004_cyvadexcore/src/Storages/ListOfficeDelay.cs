@@ -50,7 +50,7 @@ namespace cyvadex.core.Storages
             return ListOfficeDelay.FindAll().GetEnumerator();
         }
 
-        public List<EST_BASE> GetList015863()
+        public List<EST_BASE> GetList()
         {
             return ListOfficeDelay.FindAll();
         }
@@ -108,8 +108,7 @@ namespace cyvadex.core.Storages
         {
             lock (thisLock)
             {
-                List<EST_BASE> findResult = new List<EST_BASE>(list.Values);
-                return findResult;
+                return new List<EST_BASE>(list.Values);
             }
         }
 

@@ -36,7 +36,7 @@ namespace cyvadex.core.Storages
 			return list.Values.GetEnumerator();
 		}
 
-        public List<EST_BASE> GetList015863()
+        public List<EST_BASE> GetList()
         {
             return FindAll();
         }
@@ -154,7 +154,7 @@ namespace cyvadex.core.Storages
             // callers build prefixes from it.
             if (string.IsNullOrEmpty(_stOrganization.TownPhoneCode) && !string.IsNullOrEmpty(_stOrganization.CityId))
             {
-                Global.Logger.MessageDebug(0, (string)LocalizationStrings.CommonStrings.REGION_PREFIX_ERROR + " " + _stOrganization.Id);
+                Global.Logger.MessageDebug(0, LocalizationStrings.CommonStrings.REGION_PREFIX_ERROR + " " + _stOrganization.Id);
             }
 
             return _stOrganization.TownPhoneCode;
@@ -223,7 +223,7 @@ namespace cyvadex.core.Storages
                 JsonCommandResult result;
 				int error = Global.Commander.action(cmd, true, _json_PCGetPhoneNumberPattern_CallBack, out result);
 				// A nonzero error code is negated and thrown with the command result.
-				if (error != 0)     throw new InternalException((int)-error, result);
+				if (error != 0)     throw new InternalException(-error, result);
 			}
 			catch (InternalException)
 			{
@@ -728,8 +728,7 @@ namespace cyvadex.core.Storages
         /// </summary>
         public bool _IsModifyProperty(PhoneNumberPattern _pattern, EnumPhoneNumberPatternProperties _enumPatternProp)
         {
-            bool result = false;
-            return result;
+            return false;
         }
 
         public static bool IsModifyProperty(PhoneNumberPattern _pattern)
@@ -762,8 +761,7 @@ namespace cyvadex.core.Storages
 
         public bool _IsNeedUpdate(PhoneNumberPattern _pattern)
         {
-            bool result = IsModifyProperty(_pattern);
-            return result;
+            return IsModifyProperty(_pattern);
         }
 
 		#endregion

@@ -180,7 +180,7 @@ namespace cyvadex.core.Storages
                 item.Roles.AddRange(oldpit.Roles);
             }
          
-            Staff pitTemp = (Staff)base.Add(item);
+            Staff pitTemp = base.Add(item);
             if (pitTemp == null)
                 return null;      
             
@@ -492,8 +492,7 @@ namespace cyvadex.core.Storages
 
         public Staff GetStafByUserPhoneNumber(String _sPhoneNumber, string _sOrganizationId)
         {         
-            var stRes = Get().FirstOrDefault(_staff => _staff.UserPhoneNumber == _sPhoneNumber && (string.IsNullOrEmpty(_sOrganizationId) || _staff.OrganizationId == _sOrganizationId));
-            return stRes;
+            return Get().FirstOrDefault(_staff => _staff.UserPhoneNumber == _sPhoneNumber && (string.IsNullOrEmpty(_sOrganizationId) || _staff.OrganizationId == _sOrganizationId));
         }
 
         private void _json_PCGetStaffFired_CallBack(Object _obj)
@@ -1958,35 +1957,35 @@ int pos, posDot;
                     // проверка контрольной суммы ОГРН
                     if ((_stStaff.OGRN != null) && (_stStaff.OGRN.Trim().Length == 13))
                     {
-                        long j;
-                        if (!long.TryParse(_stStaff.OGRN.Trim(), out j))
+                        long lOGRN;
+                        if (!long.TryParse(_stStaff.OGRN.Trim(), out lOGRN))
                             bRet = false;
                         else
                         {
-                            long j1;
-                            long j2 = Math.DivRem(j, Convert.ToInt64(10), out j1);
-                            long j3;
+                            long lCheckDigit;
+                            long lWithoutCheckDigit = Math.DivRem(lOGRN, Convert.ToInt64(10), out lCheckDigit);
+                            long lRemainder;
 
-                            long j4 = Math.DivRem(j2, Convert.ToInt64(11), out j3);
+                            long lQuotient = Math.DivRem(lWithoutCheckDigit, Convert.ToInt64(11), out lRemainder);
 
-                            bRet = ((j1 == (j2 - j4 * 11)) || ((j1 + 10) == (j2 - j4 * 11)));
+                            bRet = ((lCheckDigit == (lWithoutCheckDigit - lQuotient * 11)) || ((lCheckDigit + 10) == (lWithoutCheckDigit - lQuotient * 11)));
                         }      
                     }
                     // проверка контрольной суммы ОГРНИП
                     if ((_stStaff.OGRN != null) && (_stStaff.OGRN.Trim().Length == 15))
                     {
-                        long j;
-                        if (!long.TryParse(_stStaff.OGRN.Trim(), out j))
+                        long lOGRN;
+                        if (!long.TryParse(_stStaff.OGRN.Trim(), out lOGRN))
                             bRet = false;
                         else
                         {
-                            long j1;
-                            long j2 = Math.DivRem(j, Convert.ToInt64(10), out j1);
-                            long j3;
+                            long lCheckDigit;
+                            long lWithoutCheckDigit = Math.DivRem(lOGRN, Convert.ToInt64(10), out lCheckDigit);
+                            long lRemainder;
 
-                            long j4 = Math.DivRem(j2, Convert.ToInt64(13), out j3);
+                            long lQuotient = Math.DivRem(lWithoutCheckDigit, Convert.ToInt64(13), out lRemainder);
 
-                            bRet = ((j1 == (j2 - j4 * 13)) || ((j1 + 10) == (j2 - j4 * 13)));
+                            bRet = ((lCheckDigit == (lWithoutCheckDigit - lQuotient * 13)) || ((lCheckDigit + 10) == (lWithoutCheckDigit - lQuotient * 13)));
                         }
                     }
 
@@ -2758,9 +2757,7 @@ int pos, posDot;
         // Проверка надо ли обновлять
         public bool IsNeedUpdate(Staff _stStaff)
         {
-            bool bRet = IsModifyProperty(_stStaff);
-
-            return bRet;
+            return IsModifyProperty(_stStaff);
         }
 
         public bool IsNeedUpdate_Common(Staff _stStaff)
