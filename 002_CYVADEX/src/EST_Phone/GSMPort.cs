@@ -1,7 +1,7 @@
 using System.IO.Ports;
 using CYVADEX;
 
-namespace CYVADEX.EST_Phone
+namespace CYVADEX.CYVADEX_Phone
 {
     /// <summary>
     /// Direction of calls a port handles; Both covers incoming and outgoing.
