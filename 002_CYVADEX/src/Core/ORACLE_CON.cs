@@ -382,7 +382,6 @@ namespace CYVADEX.Core
                 //導致訂閱裡的指定項目會馬上刷新
                 stData.dtNextRefresh = (Clock.DBDateTime).Subtract(new TimeSpan(1, 0, 0));
             else
-                //Task7773
                 stData.dtNextRefresh = (Clock.DBDateTime) + stData.period;
             stData.bForceRefresh = _bForce;
             // tsPeriod tracks the smallest subscribed period, which sets how often the handler

@@ -213,7 +213,6 @@ namespace CYVADEX.Forms
             cyvadexTB_Price.MaxTextLength = App.LocalizedValues.MaxSumLength(this._order.Organization);
             cyvadexTB_Price.RxList = App.LocalizedValues.SumRegex(this._order.Organization);
 
-            // #2053
             cyvadexTB_Distance.LostFocus += cyvadexTB_Distance_LostFocus;
             cyvadexTB_IdleTime.LostFocus += cyvadexTB_IdleTime_LostFocus;
             cyvadexTB_DownTimeDuringTheWay.LostFocus += cyvadexTB_DownTimeDuringTheWay_LostFocus;
@@ -334,7 +333,6 @@ namespace CYVADEX.Forms
             TotalCostContractor = _paySumContractor;
         }
 
-        //#3450
         /// <summary> Инициализация баланса клиента с учетом затрат по заказу.</summary>
         private void InitClientBalance()
         {
@@ -345,7 +343,6 @@ namespace CYVADEX.Forms
                 // Otherwise null is passed.
                 zoneStarts = _order.TimeTo > _order.IdleTime ? _order.TimeTo : _order.IdleTime;
             }
-            //#3452
             Office office = null;
             if (_order.OfficeCallId.Length != 0)
             {
@@ -359,14 +356,13 @@ namespace CYVADEX.Forms
             label_ClientBalanceWithOrder.Text += " " + balance.ToString("#.##", Global.Provider);
         }
 
-        //#2857
         /// <summary> Инициализация панели выбора суммы с лицевого счета клиента.</summary>
         private void InitClientTransferSum()
         {
             //Если заказы оплачиваются клиентом, то проинициализировать выбор дополнительной суммы за заказ
             if (_order.ClientTransferSum != null)
             {
-                //#3138 мигание заметнее
+                //мигание заметнее
                 _timerClientUsesTransferSum.Interval = 500;
                 // The tick handler is attached only here, so the blinking exists only for orders
                 // that carry a client transfer sum.
@@ -399,7 +395,6 @@ namespace CYVADEX.Forms
                     textBox_ClientTransferSum.Visible = true;
                 }
 
-                //#2979
                 //Пользовательские события.
                 textBox_ClientTransferSum.KeyDown += textBox_ClientTransferSum_KeyDown;
                 textBox_ClientTransferSum.Enter += textBox_ClientTransferSum_Enter;
@@ -465,7 +460,7 @@ namespace CYVADEX.Forms
                     ContractorTripDetails = res3.Item2;
                 }
             }
-            //#5367 применение скидки от клиента для форма закрытия
+            //применение скидки от клиента для форма закрытия
             if (_order.ClientTransferSum != null)   
             {
                 // Amounts at or below 0.001 count as no discount. A discount row is added only
@@ -567,7 +562,7 @@ namespace CYVADEX.Forms
             {
                 priceCurrency = currency.CurrencyShortName;
             }
-            // #2640 Всплывающая подсказка со стоимостью заказа TripDetails
+            // Всплывающая подсказка со стоимостью заказа TripDetails
 
             IList<ListViewItem> listView = new List<ListViewItem>();
             //40114 
@@ -630,7 +625,6 @@ namespace CYVADEX.Forms
                 string str2 = string.Format("{0} {2} ({1} мин)", detalization.DowntimeSum, detalization.DowntimeUnits, priceCurrency);
                 listView.Add(new ListViewItem(str2));
             }
-            // #2896
             if (detalization.DiscountSum > 0)
             {
                 string str1 = string.Format("•Скидка:");
@@ -660,7 +654,7 @@ namespace CYVADEX.Forms
                             detalization.DowntimeSum + addItems;
             decimal i = detalization.TotalCost.GetValueOrDefault();
 
-            //#5324 если есть скидка вычитаем ее из  i
+            //если есть скидка вычитаем ее из  i
             if (_order.ClientTransferSum != null)
             {
                 //скидка?
@@ -702,10 +696,9 @@ namespace CYVADEX.Forms
             WriteDetalization(detalizationContractorRichBox, details);
         }
         //-------------------------------------------------------------
-        // #2640 Всплывающая подсказка со стоимостью заказа
+        // Всплывающая подсказка со стоимостью заказа
         private Tuple<TripDetails, TripDetails> CalculateOrderCost(Order order, DateTime orderTimeStart, DateTime orderTimeEnd, decimal _distance, decimal _downtime, decimal _downtimeaway)
         {
-            //---#2561
             
             TripCostCalculationResult PreviewResultDriver = null;
             // Item1 is calculated with IdClientTariff and Item2 with IdContractorClientTariff.
@@ -723,7 +716,6 @@ namespace CYVADEX.Forms
             return new Tuple<TripDetails, TripDetails>(PreviewResultDriver?.TripDetails, PreviewResultContractor?.TripDetails);
         }
 
-        //****#1846
         private void UpdateOrderCost(bool requestForDriver = true, bool requestForContractor = true)
         {
             if (_order.IsTariffTwoZero)
@@ -816,7 +808,6 @@ namespace CYVADEX.Forms
             return offsetCity == null ? original : original.AddHours((double)offsetCity.TimeZoneOffset);
         }
 
-        //#3472
         /// <summary> Обработчик события взятия фокуса клиентом списания.</summary>
         private void textBox_ClientTransferSum_Enter(object sender, EventArgs e)
         {
@@ -867,7 +858,6 @@ namespace CYVADEX.Forms
             }
         }
 
-        //#2979
         /// <summary> Обработчик события клавишы в поле "списания с ДС".</summary>
         private void textBox_ClientTransferSum_KeyDown(object sender, KeyEventArgs e)
         {
@@ -922,7 +912,7 @@ namespace CYVADEX.Forms
                 // Reached unless this very button is already the chosen one. The button text is
                 // the integer from InitClientTransferSum, or "0" for button_zero.
                 _order.ClientTransferSum = Convert.ToInt32(button.Text);
-                //#5152  если уже есть детелизация - покажем детализацию со скидкой в любом случае
+                //если уже есть детелизация - покажем детализацию со скидкой в любом случае
                 if (TripDetails != null)
                 {
                     TripDetails.Discount = (decimal) _order.ClientTransferSum.Value;
@@ -988,7 +978,6 @@ namespace CYVADEX.Forms
 
         #region Автомобиль водителя
 
-        //#2534
         /// <summary> Задание иконки на основе переданных данных о водителе.</summary>
         /// <param name="_stDriver">Водитель, информацию о котором нужно отобразить.</param>
         private void SetDriverStatusImage(Staff _stDriver)
@@ -1035,7 +1024,6 @@ namespace CYVADEX.Forms
                     if(ActiveControl == textBox_ClientTransferSum &&
                        button_zero.ForeColor != Color.ForestGreen &&
                        button_sum.ForeColor != Color.ForestGreen) break;
-                    //#2979
                     if ((ActiveControl == cyvadexTB_Distance && cyvadexTB_Distance.Text == "" && !_order.ClientTransferSum.HasValue) ||
                         ActiveControl == button_sum || ActiveControl == button_zero)
                     {
@@ -1095,7 +1083,6 @@ namespace CYVADEX.Forms
             DriverEndShift,
             Distance,
             Price,
-            //#2803
             // -выбор суммы для списания с ДС клиента.
             ClientTransferSum
         }
@@ -1134,7 +1121,7 @@ namespace CYVADEX.Forms
 
         private void bYes_Click(object sender, EventArgs e)
         {
-            //#3646 сошлемся на подтвержденное значение
+            //сошлемся на подтвержденное значение
             if (_order.ClientTransferSum != null &&
                 button_zero.ForeColor != Color.ForestGreen &&
                 button_sum.ForeColor != Color.ForestGreen)
@@ -1152,7 +1139,6 @@ namespace CYVADEX.Forms
                 _order.OfficeCall.Refresh();
             }
 
-            //--- #2106 #2053
 
             //поля введены
             if (((int)_order.OrderFlag & ((int)EnumOrderFlag.MandatoryDistance)) == (int)EnumOrderFlag.MandatoryDistance &&
@@ -1176,10 +1162,8 @@ namespace CYVADEX.Forms
             //---
             try
             {
-                //#5071 #2946
                 if (ListOrgConfParam.IsEnableConfig("1151") || _order.IsTradeOrder)
                 {
-                    // #2946
                     OrgConfParam conf1148 = ListOrgConfParam.Get()
                         .GetByConfig(null, "1148", Global.CurrentOrganizationId)
                         .FirstOrDefault();
@@ -1202,7 +1186,6 @@ namespace CYVADEX.Forms
                         decimal.TryParse(conf1150.ConfigValue.Replace(".", ","), out maxPrice)
                         && maxPrice > 0)
                     {
-                        // #3206
                         //нет стоимости -выводим информацию о стоимости
                         if (get_Price() == null || get_Price() > maxPrice &&
                                 MessageBox.Show("Указанная стоимость завершения заказа является подозрительно большой\nВсе равно продолжить?", "Внимание",
@@ -1345,7 +1328,6 @@ namespace CYVADEX.Forms
             TripCostCalculationResult PreviewResult = null;
             try
             {
-                //#2595
                 if (!TariffTwoZeroHelper.IsEnabled(order.OrganizationId) && _tariffId != "1")
                 {
                     PreviewResult = ListContractorTariff.CalculateOldTripCost(order, tripBegin, tripEnd, dDist, dDownTime, dDownTimeDuringTheWay) ??
@@ -1589,7 +1571,6 @@ namespace CYVADEX.Forms
         {
             try
             {
-                //#3039,#3616
                 bool flagChanged = (cyvadexDP_DateBegin.Value != RoundDateToMinutes(ApplyTimeZoneOffset(TripBegin, _order.City)) ||
                                     cyvadexDP_DateEnd.Value != RoundDateToMinutes(ApplyTimeZoneOffset(TripEnd, _order.City)));
                 if (flagChanged) TimeUpdate();
@@ -1656,7 +1637,6 @@ namespace CYVADEX.Forms
                     decimal tota;
                     decimal.TryParse(cyvadexTB_Price.Text, NumberStyles.AllowDecimalPoint, Global.Provider, out tota);
                     var detailsList = new List<TripDetail> { new TripDetail(tota, null, "dispatcher-specified") };
-                    //#3646
                     if (_order.ClientTransferSum != null)   //40341
                     {
                         if (_order.ClientTransferSum > 0.00001)
@@ -1701,14 +1681,12 @@ namespace CYVADEX.Forms
         }
 
 
-        //#2797
         /// <summary> Свойство, возвращающее информацию о сумме списания с ДС клиента.</summary>
         public float? ClientTransferSum
         {
             get { return _order.ClientTransferSum; }
         }
 
-        //******#2886
         private void buttonSumLock_Click(object sender, EventArgs e)
         {
             // Closing the lock recalculates only the client price from the tariff and overwrites
@@ -1727,7 +1705,6 @@ namespace CYVADEX.Forms
                 decimal price;
                 decimal.TryParse(cyvadexTB_Price.Text, NumberStyles.Number, Global.Provider, out price);
                 var detailsList = new List<TripDetail> { new TripDetail(price, null, "dispatcher-specified") };
-                //#3646
                 if (_order.ClientTransferSum != null)   //40341
                 {
                     if (_order.ClientTransferSum > 0.00001)
