@@ -265,7 +265,7 @@ namespace CYVADEX.CYVADEX_Phone
             bool ret = false;
             for (int i = this.lines.Count - 1; i >= 0; i--)
             {
-                Line line = (Line)this.lines[i];
+                Line line = this.lines[i];
                 if (line.State == LineState.Connected || line.State == LineState.HoldOff)
                 {                   
                     this.hold(line, true);
@@ -364,7 +364,7 @@ namespace CYVADEX.CYVADEX_Phone
                 // A call cannot be answered while one of our outgoing calls is still ringing.
                 for (int i = this.lines.Count - 1; i >= 0; i--)
                 {
-                    Line line = (Line)this.lines[i];
+                    Line line = this.lines[i];
                     if (line.Direction == CallDirection.Outgoing && line.State == LineState.Ringing)
                     {
                         return false;

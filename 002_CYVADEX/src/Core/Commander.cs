@@ -850,10 +850,10 @@ namespace CYVADEX.Core
                                     id = car0.Id;
                                     break;
                                 case "car-model":
-                                    id = ((cyvadex.core.Data.CarModel)new cyvadex.core.Data.CarModel(item.val)).Id;
+                                    id = new cyvadex.core.Data.CarModel(item.val).Id;
                                     break;
                                 case "driver-shift":
-                                    id = ((cyvadex.core.Data.DriverShift)new cyvadex.core.Data.DriverShift(item.val)).Id;
+                                    id = new cyvadex.core.Data.DriverShift(item.val).Id;
                                     break;
                                 case "staff":
                                     cyvadex.core.Data.Staff staff = new cyvadex.core.Data.Staff(item.val);
@@ -867,20 +867,20 @@ namespace CYVADEX.Core
                                     }
                                     break;
                                 case "car-kind":
-                                    id = ((cyvadex.core.Data.CarKind)new cyvadex.core.Data.CarKind(item.val)).Id;
+                                    id = new cyvadex.core.Data.CarKind(item.val).Id;
                                     break;
                                 case "order":
                                     cyvadex.core.Data.Order order = new cyvadex.core.Data.Order(item.val);
                                     id = order.Id;
                                     break;
                                 case "config-level":
-                                    id = ((cyvadex.core.Data.ConfigLevel)new cyvadex.core.Data.ConfigLevel(item.val)).Id;
+                                    id = new cyvadex.core.Data.ConfigLevel(item.val).Id;
                                     break;
                                 case "org-city":
-                                    id = ((cyvadex.core.Data.OrgCity)new cyvadex.core.Data.OrgCity(item.val)).Id;
+                                    id = new cyvadex.core.Data.OrgCity(item.val).Id;
                                     break;
                                 case "area-tariff":
-                                    id = ((cyvadex.core.Data.AreaTariff)new cyvadex.core.Data.AreaTariff(item.val)).Id;
+                                    id = new cyvadex.core.Data.AreaTariff(item.val).Id;
                                     break;
                                 case "allowable-city":
                                     cyvadex.core.Data.City allowableCity = new cyvadex.core.Data.City(item.val);
@@ -896,25 +896,25 @@ namespace CYVADEX.Core
                                     }
                                     break;
                                 case "service-level":
-                                    id = ((cyvadex.core.Data.ServiceLevel)new cyvadex.core.Data.ServiceLevel(item.val)).Id;
+                                    id = new cyvadex.core.Data.ServiceLevel(item.val).Id;
                                     break;
                                 case "office-service-level":
-                                    id = ((cyvadex.core.Data.OfficeServiceLevel)new cyvadex.core.Data.OfficeServiceLevel(item.val)).Id;
+                                    id = new cyvadex.core.Data.OfficeServiceLevel(item.val).Id;
                                     break;
                                 case "client-tariff-2.0":
-                                    id = ((cyvadex.core.Data.ClientTariff2)new cyvadex.core.Data.ClientTariff2(item.val)).Id;
+                                    id = new cyvadex.core.Data.ClientTariff2(item.val).Id;
                                     break;
                                 case "driver-tariff":
-                                    id = ((cyvadex.core.Data.DriverTariff)new cyvadex.core.Data.DriverTariff(item.val)).Id;
+                                    id = new cyvadex.core.Data.DriverTariff(item.val).Id;
                                     break;
                                 case "quick-address":
-                                    id = ((cyvadex.core.Data.QuickAddress)new cyvadex.core.Data.QuickAddress(item.val)).Id;
+                                    id = new cyvadex.core.Data.QuickAddress(item.val).Id;
                                     break;
                                 case "driver-account":
-                                    id = ((cyvadex.core.Data.DriverAccount)new cyvadex.core.Data.DriverAccount(item.val)).Id;
+                                    id = new cyvadex.core.Data.DriverAccount(item.val).Id;
                                     break;
                                 case "staff-account":
-                                    id = ((cyvadex.core.Data.StaffAccount)new cyvadex.core.Data.StaffAccount(item.val)).Id;
+                                    id = new cyvadex.core.Data.StaffAccount(item.val).Id;
                                     break;
                                 case "driver-add-service":
                                     cyvadex.core.Data.DriverAddService driverAddService2 = new cyvadex.core.Data.DriverAddService(item.val);

@@ -88,7 +88,7 @@ namespace CYVADEX.Forms
 
                             int iError = Global.Commander.action(command, true, out _res);
                             if (iError != (int)EnumCommandError.COMMERR_OK) {
-                                throw new InternalException((int)iError, _res);
+                                throw new InternalException(iError, _res);
                             }
 
                             // After a reversal both grids and the balances are reloaded.
@@ -119,7 +119,7 @@ namespace CYVADEX.Forms
                         // The callback appends to listPayById and the first entry is shown.
                         int iError = Global.Commander.action(command, true, new delegate_JSON_ActionResult(_json_PCGetPayById_CallBack), out _res);
                         if (iError != (int)EnumCommandError.COMMERR_OK) {
-                            throw new InternalException((int)iError, _res);
+                            throw new InternalException(iError, _res);
                         }
                         else {
                             if (listPayById.Count > 0)
@@ -286,7 +286,7 @@ namespace CYVADEX.Forms
             foreach (City c in buf) {
                 cB_City.Items.Add(c);
                 if (cB_City.SelectedItem == null && c.Id == ListOffice.CurrentOffice.CityId)
-                    cB_City.SelectedItem = (City)c;
+                    cB_City.SelectedItem = c;
             }
 
             // With a single allowed city the choice is fixed. With several, changing it requires
@@ -442,7 +442,7 @@ namespace CYVADEX.Forms
 
                 int iError = Global.Commander.action(command, true, out _res);
                 if (iError != (int)EnumCommandError.COMMERR_OK) {
-                    throw new InternalException((int)iError, _res);
+                    throw new InternalException(iError, _res);
                 }
                 
                 // The refresh runs before the success message is written, because the refresh
@@ -553,7 +553,7 @@ namespace CYVADEX.Forms
                 // are exactly of type Pay.
                 int iError = Global.Commander.action(pCommand, true, new delegate_JSON_ActionResult(_json_PCGetPay_CallBack), out _res);
                 if (iError != (int)EnumCommandError.COMMERR_OK) {
-                    throw new InternalException((int)iError, _res);
+                    throw new InternalException(iError, _res);
                 }
             }
             catch (InternalException ie)
@@ -927,7 +927,7 @@ namespace CYVADEX.Forms
 
                 int iError = Global.Commander.action(pCommand, true, new delegate_JSON_ActionResult(_json_PCGetPayTotal_CallBack), out _res);
                 if (iError != (int)EnumCommandError.COMMERR_OK) {
-                    throw new InternalException((int)iError, _res);
+                    throw new InternalException(iError, _res);
                 }
             }
             catch (InternalException ie)
@@ -1284,7 +1284,7 @@ namespace CYVADEX.Forms
 
                         int iError = Global.Commander.action(command, true, out _res);
                         if (iError != (int)EnumCommandError.COMMERR_OK) {
-                            throw new InternalException((int)iError, _res);
+                            throw new InternalException(iError, _res);
                         }
                     }
                     catch (InternalException ie)
@@ -1325,7 +1325,7 @@ namespace CYVADEX.Forms
                 if (ListOrganization.IsSupervised(l.Id)) {
                     cB_Organization.Items.Add(l.Organization);
                     if (cB_Organization.SelectedItem == null && l.Id == ListOffice.CurrentOffice.OrganizationId)
-                        cB_Organization.SelectedItem = (Organization)l.Organization;
+                        cB_Organization.SelectedItem = l.Organization;
                 }
             }
 

@@ -46,11 +46,11 @@ namespace CYVADEX.Forms
             iDocType = _iDocType;
             switch (iDocType)
             {
-                case (int)ListDocType.enWokerDocs:
+                case ListDocType.enWokerDocs:
                     objOwner = ListStaff.Get().Find(sOwnerId);
                     this.Text = "Документы для сотрудника " + (objOwner == null ? "" : (objOwner as Staff).prpFullName);
                     break;
-                case (int)ListDocType.enCarDocs:
+                case ListDocType.enCarDocs:
                     objOwner = ListCar.Get().Find(sOwnerId);
                     this.Text = "Документы для автомобиля " + (objOwner == null ? "" : (objOwner as Car).ToString());
                     break;

@@ -2906,11 +2906,11 @@ namespace CYVADEX.Forms
                         dGV_PayTotal.Rows[iRow].Tag = _staffPayTotal;
                         // _ST_StaffPayTotal rows are read through _ST_PayTotal, the type that
                         // dGV_PayTotal_MouseDoubleClick casts the tag to.
-                        dGV_PayTotal[App._T_Options.CN_ACCOUNT_PAY_PAY_TYPE.Name, iRow].Value = (((_ST_PayTotal)_staffPayTotal).PayType == null) ? "id_pay_type=" + ((_ST_PayTotal)_staffPayTotal).PayTypeId : ((_ST_PayTotal)_staffPayTotal).PayType.Name;
-                        dGV_PayTotal[App._T_Options.CN_ACCOUNT_PAY_PAY_SUM_DB.Name, iRow].Value = ((_ST_PayTotal)_staffPayTotal).SumDb;
-                        dGV_PayTotal[App._T_Options.CN_ACCOUNT_PAY_PAY_SUM_CR.Name, iRow].Value = ((_ST_PayTotal)_staffPayTotal).SumCr;
-                        dGV_PayTotal[App._T_Options.CN_ACCOUNT_PAY_PAY_SUM_DIF.Name, iRow].Value = ((_ST_PayTotal)_staffPayTotal).SumCr - ((_ST_PayTotal)_staffPayTotal).SumDb;
-                        dGV_PayTotal[App._T_Options.CN_ACCOUNT_PAY_COUNT.Name, iRow].Value = ((_ST_PayTotal)_staffPayTotal).Count;
+                        dGV_PayTotal[App._T_Options.CN_ACCOUNT_PAY_PAY_TYPE.Name, iRow].Value = (_staffPayTotal.PayType == null) ? "id_pay_type=" + _staffPayTotal.PayTypeId : _staffPayTotal.PayType.Name;
+                        dGV_PayTotal[App._T_Options.CN_ACCOUNT_PAY_PAY_SUM_DB.Name, iRow].Value = _staffPayTotal.SumDb;
+                        dGV_PayTotal[App._T_Options.CN_ACCOUNT_PAY_PAY_SUM_CR.Name, iRow].Value = _staffPayTotal.SumCr;
+                        dGV_PayTotal[App._T_Options.CN_ACCOUNT_PAY_PAY_SUM_DIF.Name, iRow].Value = _staffPayTotal.SumCr - _staffPayTotal.SumDb;
+                        dGV_PayTotal[App._T_Options.CN_ACCOUNT_PAY_COUNT.Name, iRow].Value = _staffPayTotal.Count;
                     }
                 }
 

@@ -138,7 +138,7 @@ namespace CYVADEX.Forms
 			{
 				foreach (string carId in stStaff.listCar)
 				{
-					est.Data.Car car = (est.Data.Car)est.Storages.ListCar.Get().Find(carId);
+					est.Data.Car car = est.Storages.ListCar.Get().Find(carId);
 					if (car == null) continue;
 					// Find may return a car whose Id is not exactly carId, so such a result is
 					// dropped.

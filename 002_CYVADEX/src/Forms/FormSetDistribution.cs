@@ -422,7 +422,7 @@ namespace CYVADEX.Forms
                                     case 2:
                                           if (((Office)comboBoxEx_OfficeCall.SelectedItem).Id.Length > 0)
                                                 _cmd.OfficeCallId = ((Office)comboBoxEx_OfficeCall.SelectedItem).Id;
-                                          _cmd.WithoutContractor = (checkBoxX_WithoutContractor.Checked ? (int)1 : (int)0);
+                                          _cmd.WithoutContractor = (checkBoxX_WithoutContractor.Checked ? 1 : 0);
                                           if (integerInput_OrderCount.ValueObject != null)
                                                 _cmd.OrderCount = integerInput_OrderCount.Value;
                                           if (integerInput_Period.ValueObject != null)
@@ -485,7 +485,7 @@ namespace CYVADEX.Forms
                                     case 2:
                                           if (((Office)comboBoxEx_OfficeCall.SelectedItem).Id.Length > 0)
                                                 _cmd.OfficeCallId = ((Office)comboBoxEx_OfficeCall.SelectedItem).Id;
-                                          _cmd.WithoutContractor = (checkBoxX_WithoutContractor.Checked ? (int)1 : (int)0);
+                                          _cmd.WithoutContractor = (checkBoxX_WithoutContractor.Checked ? 1 : 0);
                                           if (integerInput_OrderCount.ValueObject != null)
                                                 _cmd.OrderCount = integerInput_OrderCount.Value;
                                           if (integerInput_Period.ValueObject != null)

@@ -219,7 +219,7 @@ namespace CYVADEX.Forms
         private int MouseHookProc(int nCode, int wParam, IntPtr lParam)
         {
             MouseHookStruct MyMouseHookStruct = (MouseHookStruct)Marshal.PtrToStructure(
-                (IntPtr)lParam, typeof(MouseHookStruct));
+                lParam, typeof(MouseHookStruct));
             // Negative codes must be passed on untouched, as the hook contract requires.
             if (nCode < 0)
             {
@@ -227,7 +227,7 @@ namespace CYVADEX.Forms
             }
             else
             {
-                if (wParam == (int)api.WM_NCMOUSEMOVE || wParam == (int)api.WM_MOUSEMOVE)
+                if (wParam == api.WM_NCMOUSEMOVE || wParam == api.WM_MOUSEMOVE)
                 {
                     if ((MyMouseHookStruct.pt.x != pMouse.x) || 
                         MyMouseHookStruct.pt.y != pMouse.y)

@@ -1014,7 +1014,7 @@ namespace CYVADEX.UserControls
                             newOS.OfficeId = office.Id.Length == 0 ? null : office.Id;
                             newOS.ServiceId = ((cyvadex.core.Data.Service)dGV_Service[CYVADEX.App._T_Options.CN_GLOBAL_CLIENT_TARIFF_SERVICE.Name, iIndexRow].Value).Id;
                             newOS.CityId = AllowableCity.Id;
-                            newOS.CarClassId = (carClass == null ? null : (Int64?)carClass.CarClassId);
+                            newOS.CarClassId = (carClass == null ? null : carClass.CarClassId);
                             listAllowableService.Add(newOS);
                         }
                         else if (listAllowableService[iIndex]?.CarClass?.Name != carClass?.Name)

@@ -1325,7 +1325,7 @@ namespace CYVADEX.UserControls {
 				_ST_OrganizationPhone stPhone = null;
 
 				try {
-					stPhone = (_ST_OrganizationPhone)ListOrganizationPhone.Find(sId);
+					stPhone = ListOrganizationPhone.Find(sId);
 					if(stPhone != null) {
 						ListOrganizationPhone.Delete(stPhone);
 					}
