@@ -208,8 +208,8 @@ namespace CYVADEX.Forms
             get
             {
                 CreateParams c = base.CreateParams;
-                // 0x80000 is WS_EX_LAYERED, so the window is created as a layered window.
-                c.ExStyle = c.ExStyle | 0x80000;
+                // The window is created as a layered window.
+                c.ExStyle = c.ExStyle | App.api.WS_EX_LAYERED;
                 return c;
             }
         }

@@ -26,8 +26,8 @@ namespace CYVADEX.Forms
             get
             {
                 CreateParams cParams = base.CreateParams;
-                if ((cParams.ExStyle & 0x80000) != 0x80000)
-                    cParams.ExStyle |= 0x80000;
+                if ((cParams.ExStyle & api.WS_EX_LAYERED) != api.WS_EX_LAYERED)
+                    cParams.ExStyle |= api.WS_EX_LAYERED;
                 
                 return cParams;
             }
