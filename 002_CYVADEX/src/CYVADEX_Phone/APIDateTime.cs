@@ -75,8 +75,7 @@ namespace CYVADEX.CYVADEX_Phone
 
 			// Fields out of range, such as month 0 from a zeroed buffer, make this constructor
 			// throw ArgumentOutOfRangeException.
-			DateTime i = new DateTime(iYear, iMonth, iDay, iHours, iMinutes, iSeconds, iMilliseconds);
-			return i;
+			return new DateTime(iYear, iMonth, iDay, iHours, iMinutes, iSeconds, iMilliseconds);
 		}
 
 		/// <summary>

@@ -117,8 +117,7 @@ namespace CYVADEX.Core
         public static List<EST_BASE> FindAll()
         {
             // This copies the values, so later refreshes do not change the list already returned.
-            List<EST_BASE> _lRes = new List<EST_BASE>(list.Values);
-            return _lRes;
+            return new List<EST_BASE>(list.Values);
         }
 
         /// <summary>

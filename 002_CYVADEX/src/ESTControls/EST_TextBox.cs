@@ -236,8 +236,7 @@ namespace CYVADEX.ESTControls
             get
             {
                 SizeF sf = CreateGraphics().MeasureString(base.Text, this.Font);
-                bool bDis = (this.Width >= sf.Width );
-                return bDis;
+                return this.Width >= sf.Width;
             }
         }
 

@@ -100,8 +100,7 @@ namespace CYVADEX.Reports
             if (rowX.Cells[0].Value == null || rowY.Cells[0].Value == null)
                 return 0;
 
-            int result = Compare(rowX.Cells, rowY.Cells);
-            return result;
+            return Compare(rowX.Cells, rowY.Cells);
         }
         #endregion
 
