@@ -38,7 +38,7 @@ namespace CYVADEX.Core
         /// Представить данный объект в виде обобщенного списка
         /// </summary>
         /// <returns></returns>
-        public List<EST_BASE> GetList015863()
+        public List<EST_BASE> GetList()
         {
             // This returns a snapshot copy. Callers can change the returned list without touching
             // the cache.

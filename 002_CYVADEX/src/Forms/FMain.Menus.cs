@@ -622,7 +622,7 @@ namespace CYVADEX.Forms
         {
             string cityId = sCityId.Length != 0 ? sCityId : (ListOffice.CurrentOffice == null ? "" : ListOffice.CurrentOffice.CityId);
             DateTime today = Clock.DBDateTime.Date;
-            _ST_Weather weather = new _List_Weather().GetList015863().OfType<_ST_Weather>()
+            _ST_Weather weather = new _List_Weather().GetList().OfType<_ST_Weather>()
                 .Where(w => w.CityId == cityId && w.Date.Date == today).OrderBy(w => w.Date).FirstOrDefault();
             if (weather == null)
                 return;
