@@ -74,7 +74,7 @@ namespace Tests.Main
                 Assert.True(screen.Visible);
         }
 
-        // Phone line (job 21): a client's call is listed as a row, and its number with the caller's office;
+        // Phone line: a client's call is listed as a row, and its number with the caller's office;
         // its cancel (x) pressed, the row leaves.
         [Fact]
         public void AClientsCallShowsTheCallersNumberAndLeavesOnItsCancel()
@@ -111,7 +111,7 @@ namespace Tests.Main
             Assert.Equal(0, grid.Rows.Count);
         }
 
-        // Phone line (job 21): on an answered call, a typed internal number enables Basic Transfer, which
+        // Phone line: on an answered call, a typed internal number enables Basic Transfer, which
         // transfers the call to that number.
         [Fact]
         public void ANumberTypedOnAnAnsweredCallEnablesBasicTransfer()
@@ -157,7 +157,7 @@ namespace Tests.Main
             }
         }
 
-        // Phone line (job 21): a phone line closed while the program runs stops its half-second timer,
+        // Phone line: a phone line closed while the program runs stops its half-second timer,
         // which would go on ringing through the closed line (its ring mutex gone).
         [Fact]
         public void AClosedPhoneLineStopsItsTimer()
@@ -177,7 +177,7 @@ namespace Tests.Main
             public override void Post(System.Threading.SendOrPostCallback _callback, object _state) { window.BeginInvoke(_callback, _state); }
         }
 
-        // Keys (jobs 11, 12): a window that takes the focus while the splash shows (a directory
+        // Keys: a window that takes the focus while the splash shows (a directory
         // opening while its list loads) keeps it when the splash goes; only when nothing has
         // the focus does the control the splash took it from get it back.
         [Fact]
@@ -191,18 +191,18 @@ namespace Tests.Main
                 var box = new TextBox();
                 window.Controls.Add(box);
                 SplasherAction.Show();
-                for (int i = 0; i < 200 && !Application.OpenForms.OfType<FormSplashAction>().Any(f => f.Visible); i++) System.Threading.Thread.Sleep(25);
+                for (int i = 0; i < 200 && !SplashOpen<FormSplashAction>(f => f.Visible); i++) System.Threading.Thread.Sleep(25);
                 window.Show();
                 box.Focus();
                 SplasherAction.Close();
                 // the splash goes on its own thread, then hands the focus on through the main window's queue
-                for (int i = 0; i < 200 && Application.OpenForms.OfType<FormSplashAction>().Any(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
+                for (int i = 0; i < 200 && SplashOpen<FormSplashAction>(f => true); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
                 for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
                 Assert.True(box.Focused);
             }
         }
 
-        // Start (job 1), a lost link: the startup splash closed as soon as its form is made (its
+        // Start, a lost link: the startup splash closed as soon as its form is made (its
         // window not yet) goes, and the program goes on.
         [Fact]
         public void TheStartupSplashClosedAsSoonAsItShowsGoes()
@@ -213,11 +213,11 @@ namespace Tests.Main
                 while (!SplasherStartup.Shown) System.Threading.Thread.Sleep(0);
                 SplasherStartup.Close();
             }
-            for (int i = 0; i < 200 && Application.OpenForms.OfType<FormSplash2>().Any(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
+            for (int i = 0; i < 200 && SplashOpen<FormSplash2>(f => true); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
             Assert.Empty(Application.OpenForms.OfType<FormSplash2>());
         }
 
-        // Cars (job 11): a new car in the car directory puts the focus in its plate box (the new
+        // Cars: a new car in the car directory puts the focus in its plate box (the new
         // row's lists load under the splash), and the box keeps it when the splash goes.
         [Fact]
         public void ANewCarHasTheFocusInItsPlateBox()
@@ -231,13 +231,13 @@ namespace Tests.Main
             {
                 var strip = (ToolStrip)cars.Controls.Find("tS_Control", true).Single();
                 strip.Items[_T_Options.PR_CN_CAR_NEW_STRING].PerformClick();
-                for (int i = 0; i < 200 && Application.OpenForms.OfType<FormSplashAction>().Any(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
+                for (int i = 0; i < 200 && SplashOpen<FormSplashAction>(f => true); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
                 for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
                 Assert.True(cars.Controls.Find("EST_TB_Regnum", true).Single().Focused);
             }
         }
 
-        // Organization tariff (job 16): the form lists Demo Taxi's tariff row with its tariff,
+        // Organization tariff: the form lists Demo Taxi's tariff row with its tariff,
         // one of the tariffs the server sends (pc-get-tariff), and chooses it in the tariff box.
         [Fact]
         public void TheOrganizationTariffRowShowsItsTariff()
@@ -255,7 +255,7 @@ namespace Tests.Main
             }
         }
 
-        // Debug (job 16): Settings > Debug opens on the selected order and asks its queue.
+        // Debug: Settings > Debug opens on the selected order and asks its queue.
         [Fact]
         public void SettingsDebugListsTheSelectedOrdersQueue()
         {
@@ -278,6 +278,17 @@ namespace Tests.Main
         private static T Get<T>(object _o, string _name)
         {
             return (T)_o.GetType().GetField(_name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_o);
+        }
+
+        // A splash's own thread adds its form to the open forms and takes it off while the test reads
+        // them: a read that meets the change reads them again.
+        private static bool SplashOpen<T>(Func<T, bool> _match)
+        {
+            while (true)
+            {
+                try { return Application.OpenForms.OfType<T>().Any(_match); }
+                catch (InvalidOperationException) { }
+            }
         }
 
         [Fact]
@@ -320,7 +331,7 @@ namespace Tests.Main
             Assert.False(bottom.Visible);
         }
 
-        // Drivers' shifts (F10, job 10): a shift's driver with no city of his own is listed with an
+        // Drivers' shifts (F10): a shift's driver with no city of his own is listed with an
         // empty city, and the shifts after him too (the lookup of his city found none, and reading
         // its name stopped the list's rebuild at his row).
         [Fact]
