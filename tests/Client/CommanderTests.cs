@@ -61,7 +61,7 @@ namespace Tests.Client
             Assert.Equal(before + 1, _List_Orders.FindAll().Count);
         }
 
-        // Action cost (job 16): the pay settings the server sends are kept, so a config value
+        // Action cost: the pay settings the server sends are kept, so a config value
         // is named by its setting.
         [Fact]
         public void PayConfigsTheServerSendsNameTheConfigValues()
@@ -105,7 +105,7 @@ namespace Tests.Client
             Assert.Equal(0, Commander.Instance.action_Login("dispatcher", _T_ORACLE_CON.sPasswordHash, "1", out r));
         }
 
-        // Contractor address (job 13): a new address is answered with the id the server gave it,
+        // Contractor address: a new address is answered with the id the server gave it,
         // which the address screen reads from the answer.
         [Fact]
         public void ANewContractorAddressIsAnsweredWithItsId()
@@ -117,7 +117,7 @@ namespace Tests.Client
             Assert.False(string.IsNullOrEmpty(answer.OfType<string>().Single()));
         }
 
-        // Action cost (job 16): the edit screen gets a copy of the stored value (FormConfigValue),
+        // Action cost: the edit screen gets a copy of the stored value (FormConfigValue),
         // whose change is sent and kept by the server.
         [Fact]
         public void AnActionCostChangedInItsCopyIsSent()

@@ -32,7 +32,7 @@ namespace Tests.Core
             Assert.True(copy.ChangeFlag.IsSetFlag(ChangeOrderFlag.ALERT_FLAG_ACTIVE_FOR_CLIENT));
         }
 
-        // Quick-address tariffs (job 16): a quick address the search finds, of no organization,
+        // Quick-address tariffs: a quick address the search finds, of no organization,
         // is offered under its name and saved by its id.
         [Fact]
         public void AFoundQuickAddressIsOfferedByItsName()
@@ -45,7 +45,7 @@ namespace Tests.Core
             Assert.Equal("5", offered.Id);
         }
 
-        // Contractor addresses (job 13): a street the address form's search finds (tagged as found
+        // Contractor addresses: a street the address form's search finds (tagged as found
         // in the organization's area) is offered under its name.
         [Fact]
         public void AStreetFoundForAContractorAddressIsOfferedByItsName()

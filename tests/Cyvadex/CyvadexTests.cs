@@ -65,7 +65,7 @@ namespace Tests.Cyvadex
             }
         }
 
-        // Self-update (job 2): the restore after a copy that failed at its second file puts the
+        // Self-update: the restore after a copy that failed at its second file puts the
         // program's files back as they were: the one replaced from its backup, the one not reached kept.
         [Fact]
         public void AFailedUpdateCopyIsRestoredToTheOldFiles()

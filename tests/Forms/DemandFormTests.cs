@@ -9,7 +9,7 @@ namespace Tests.Forms
     [Collection("Global")]
     public class DemandFormTests
     {
-        // Demands (job 13): confirming a demand with fines is refused while the fines together
+        // Demands: confirming a demand with fines is refused while the fines together
         // exceed the demand's sum.
         [Fact]
         public void ConfirmRefusesFinesOverTheSum()
@@ -23,7 +23,7 @@ namespace Tests.Forms
             Assert.False(ok.Enabled);
         }
 
-        // Demands (job 13): a delivered demand without an order, opened to be declined, shows
+        // Demands: a delivered demand without an order, opened to be declined, shows
         // its comment and its OK below it, within the window.
         [Fact]
         public void ADemandWithoutAnOrderShowsItsCommentAndOk()
@@ -37,7 +37,7 @@ namespace Tests.Forms
             }
         }
 
-        // Driver card's photos (job 13): a picture is viewed in the whole window under its tool
+        // Driver card's photos: a picture is viewed in the whole window under its tool
         // bar, whose tools are all on the bar.
         [Fact]
         public void APictureFillsTheViewerUnderItsTools()
@@ -54,7 +54,7 @@ namespace Tests.Forms
             }
         }
 
-        // Client card (job 13): a client is saved without an e-mail (none given is not a wrong
+        // Client card: a client is saved without an e-mail (none given is not a wrong
         // one); a wrong one is refused.
         [Fact]
         public void ClientCardSavesWithoutAnEmail()

@@ -33,7 +33,7 @@ namespace Tests.Forms
             public Task<CommanderResult> AsyncAction(BaseCommand _cmdVal, delegate_JSON_ActionResult _fnCallback = null) { throw new NotSupportedException(); }
         }
 
-        // Dismiss staff (job 10): OK sends one dismissal, with the reason, the text typed and the
+        // Dismiss staff: OK sends one dismissal, with the reason, the text typed and the
         // "With Car" box of a driver who has a car.
         [Fact]
         public void DismissSendsTheReasonTextAndCarBox()
@@ -64,7 +64,7 @@ namespace Tests.Forms
             }
         }
 
-        // Staff directory (job 11): a staff member saved with one of his roles revoked keeps only the roles left
+        // Staff directory: a staff member saved with one of his roles revoked keeps only the roles left
         // (the save ends by adding the edited copy in place of the listed one).
         [Fact]
         public void AStaffMemberSavedWithARoleRevokedKeepsOnlyTheRolesLeft()
@@ -78,7 +78,7 @@ namespace Tests.Forms
             finally { ListStaff.Get().Remove("s21"); }
         }
 
-        // Staff directory (job 11): leaving the category combo rebuilds the list only when its
+        // Staff directory: leaving the category combo rebuilds the list only when its
         // choice changed; rebuilding moves the focus, which validates the combo again.
         [Fact]
         public void LeavingTheCategoryComboRebuildsTheListOnce()
@@ -109,7 +109,7 @@ namespace Tests.Forms
             }
         }
 
-        // Set status / parking (job 10): the F10/F11 driver menu's "set status" submenu opens, and a
+        // Set status / parking: the F10/F11 driver menu's "set status" submenu opens, and a
         // status chosen there becomes the status of the driver's shift, a station its parking.
         [Fact]
         public void TheDriverMenusStatusSubmenuOpensAndSetsTheStatus()
@@ -153,7 +153,7 @@ namespace Tests.Forms
             }
         }
 
-        // Staff (job 11): a new staff record opened after a driver lists none of that driver's
+        // Staff: a new staff record opened after a driver lists none of that driver's
         // devices on its PDA tab.
         [Fact]
         public void ANewStaffRecordListsNoDevicesOfTheDriverBefore()
@@ -178,7 +178,7 @@ namespace Tests.Forms
             }
         }
 
-        // Parking filter (job 10): the form's two boxes read the captions of the online-only and
+        // Parking filter: the form's two boxes read the captions of the online-only and
         // free-only filters.
         [Fact]
         public void TheParkingFiltersBoxesReadTheirCaptions()
@@ -187,7 +187,7 @@ namespace Tests.Forms
                 Assert.Equal(new[] { "Only online drivers", "Only free drivers" }, new[] { "checkBoxX_1", "checkBoxX_2" }.Select(n => form.Controls[n].Text));
         }
 
-        // Lock driver (job 10): the lock opens with neither date given, so OK is allowed; a
+        // Lock driver: the lock opens with neither date given, so OK is allowed; a
         // ticked unlock date starts a week ahead.
         [Fact]
         public void LockDriverOpensWithoutDates()
@@ -208,7 +208,7 @@ namespace Tests.Forms
             finally { new _List_DriverLockType()._Remove(type); }
         }
 
-        // Staff rent end (job 16, as the order's date, job 3): FormChooseDate's box, a custom
+        // Staff rent end (as the order's date): FormChooseDate's box, a custom
         // format without a pattern, shows the date it holds.
         [Fact]
         public void TheDateToChooseIsShown()

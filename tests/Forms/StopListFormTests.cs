@@ -33,7 +33,7 @@ namespace Tests.Forms
             public Task<CommanderResult> AsyncAction(BaseCommand _cmdVal, delegate_JSON_ActionResult _fnCallback = null) { throw new NotSupportedException(); }
         }
 
-        // SMS stop list (job 15): a city number typed in a country pattern (stored with the country
+        // SMS stop list: a city number typed in a country pattern (stored with the country
         // code in place of the trunk code) is found by the server and can be added.
         [Fact]
         public void ATypedCityNumberCanBeAdded()

@@ -127,7 +127,7 @@ namespace Tests.Map
             Assert.Contains(pin, Enumerable.Range(0, 200 * 200).Select(i => bitmap.GetPixel(i % 200, i / 200).ToArgb()));
         }
 
-        // Map (job 19): a route fitted to the view leaves room for its pins and their captions:
+        // Map: a route fitted to the view leaves room for its pins and their captions:
         // the start pin of a short route from north-east to south-west (the map's grid is turned
         // against the meridians), standing on the route's top right corner, is drawn whole with
         // its caption, which stands right of it.
@@ -152,7 +152,7 @@ namespace Tests.Map
             Assert.True(pixels.Where(p => p.C == caption).Max(p => p.X) < 398, "the caption is cut at the right edge");
         }
 
-        // Map (job 19): an order's route fitted to the view is drawn at least 10 px wide (its
+        // Map: an order's route fitted to the view is drawn at least 10 px wide (its
         // fill 6 px) however far out the view is, so its fill shows along it.
         [Fact]
         public void AFittedRouteIsDrawnWideEnoughToSee()
@@ -170,7 +170,7 @@ namespace Tests.Map
             Assert.True(Enumerable.Range(0, 400 * 300).Count(i => bitmap.GetPixel(i % 400, i / 400).ToArgb() == fill) > 100, "the route is too thin to see");
         }
 
-        // Map (jobs 19, 23): a driver's caption shows on the vector map while the mouse is over his
+        // Map: a driver's caption shows on the vector map while the mouse is over his
         // pin (as on the tile maps), and goes when the mouse leaves it.
         [Fact]
         public void ADriversCaptionShowsWhileTheMouseIsOverHisPin()

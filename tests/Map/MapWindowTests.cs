@@ -26,7 +26,7 @@ namespace Tests.Map
     [Collection("Global")]
     public class MapWindowTests
     {
-        // Map (job 19): a free driver (his shift has no order) the top panel shows is marked on the
+        // Map: a free driver (his shift has no order) the top panel shows is marked on the
         // map window where his position is, the map centred on him; the window lists him and the
         // city's open order, and his last address as his pushed shift brings it.
         [Fact]
@@ -79,7 +79,7 @@ namespace Tests.Map
             }
         }
 
-        // Map (job 19): a busy driver's track, as "Show driver" draws it, leaves the map when a
+        // Map: a busy driver's track, as "Show driver" draws it, leaves the map when a
         // new order's pickup is shown.
         [Fact]
         public void ANewOrdersPickupTakesTheDriversTrackOff()
@@ -103,7 +103,7 @@ namespace Tests.Map
             }
         }
 
-        // Map (job 19): an order double-clicked in its list draws its driver's track; the part he
+        // Map: an order double-clicked in its list draws its driver's track; the part he
         // has travelled (the points with the order's status) too, not only the part still ahead.
         [Fact]
         public void ADoubleClickedOrderDrawsTheTrackItsDriverTravelled()
@@ -136,7 +136,7 @@ namespace Tests.Map
             }
         }
 
-        // Map (job 19): a driver's card opened in the window's list stays open when his data is
+        // Map: a driver's card opened in the window's list stays open when his data is
         // pushed again, and shows the data pushed.
         [Fact]
         public void AnOpenedDriverCardStaysOpenAndShowsThePushedData()

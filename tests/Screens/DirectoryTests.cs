@@ -18,7 +18,7 @@ namespace Tests.Screens
     [Collection("Global")]
     public class DirectoryTests
     {
-        // Period payments (jobs 11, 16): a new payment saved (the Save button's Enter, then its
+        // Period payments: a new payment saved (the Save button's Enter, then its
         // Click) is created once, and a second change in the same window is saved too.
         [Fact]
         public void APeriodPaymentIsCreatedOnceAndChangedAgain()
@@ -54,7 +54,7 @@ namespace Tests.Screens
             }
         }
 
-        // Staff (job 11): a last name emptied in a staff member's panel, then discarded (Cancel, No), is the stored
+        // Staff: a last name emptied in a staff member's panel, then discarded (Cancel, No), is the stored
         // one again: the directory's rollback refreshes the object its row and panel show (UC_ObjectList._Rollback).
         [Fact]
         public void AStaffEditDiscardedIsTheStoredOneAgain()
@@ -74,7 +74,7 @@ namespace Tests.Screens
             }
         }
 
-        // Contractors, offices, call offices, quick addresses, organizations, car models, period payments (job 11): a
+        // Contractors, offices, call offices, quick addresses, organizations, car models, period payments: a
         // name emptied in the panel, then discarded (Cancel, No), is the stored one again: the directory's rollback
         // refreshes the copy its row and panel show (UC_ObjectList._Rollback), as it does a staff member's and a car's.
         [Fact]
@@ -114,7 +114,7 @@ namespace Tests.Screens
             }
         }
 
-        // Call offices (jobs 5, 11): the saved office the server sends back keeps the services it
+        // Call offices: the saved office the server sends back keeps the services it
         // allows, by which the order lists choose their orders (they dropped to 0 rows).
         [Fact]
         public void ASavedOfficeKeepsItsServices()
@@ -135,7 +135,7 @@ namespace Tests.Screens
             }
         }
 
-        // Cars (job 11): a saved car the server sends back still lists its driver (a car without
+        // Cars: a saved car the server sends back still lists its driver (a car without
         // drivers is drawn red in the directory).
         [Fact]
         public void ASavedCarKeepsItsDriver()
@@ -158,7 +158,7 @@ namespace Tests.Screens
             }
         }
 
-        // Quick addresses (job 11): a new quick address is made on this desktop, so its panel
+        // Quick addresses: a new quick address is made on this desktop, so its panel
         // opens editable: its name can be typed; saved, it is created once and listed.
         [Fact]
         public void ANewQuickAddressOpensEditable()

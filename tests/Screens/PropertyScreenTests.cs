@@ -29,7 +29,7 @@ namespace Tests.Screens
             public Task<CommanderResult> AsyncAction(BaseCommand _cmdVal, delegate_JSON_ActionResult _fnCallback = null) { throw new NotSupportedException(); }
         }
 
-        // Car models (job 11): a model without a name is reported incorrect to the directory
+        // Car models: a model without a name is reported incorrect to the directory
         // form, which then does not save it; a name makes it correct again.
         [Fact]
         public void CarModelNameIsRequired()
@@ -51,7 +51,7 @@ namespace Tests.Screens
             Assert.True(correct);
         }
 
-        // Staff (job 11): a driver saved without a PIN is correct (an empty PIN is none); a PIN
+        // Staff: a driver saved without a PIN is correct (an empty PIN is none); a PIN
         // has four digits.
         [Fact]
         public void DriverWithoutPinIsCorrect()
@@ -63,7 +63,7 @@ namespace Tests.Screens
             Assert.False(ListStaff.Get().IsCorrectProperty(driver, EnumStaffProperties.pin));
         }
 
-        // Period payments (job 11): the sum a driver paid is turned into the end of the paid
+        // Period payments: the sum a driver paid is turned into the end of the paid
         // period, counting the start day: 250 at 100 a day covers three days.
         [Fact]
         public void PaidSumGivesTheEndOfThePeriodPayment()
@@ -79,7 +79,7 @@ namespace Tests.Screens
 
             Assert.Equal("12.01.2026", uc.Controls.Find("cyvadexMDP_EndDate", true).Single().Text);
         }
-        // Rent cost (job 16): OK enables once the edited copy's values differ from the original
+        // Rent cost: OK enables once the edited copy's values differ from the original
         // and the group, unit, count and value are given.
         [Fact]
         public void RentCostOkFollowsTheTypedValues()
@@ -100,7 +100,7 @@ namespace Tests.Screens
             Assert.True(ok.Enabled);
         }
 
-        // Office phones (job 11): a new phone's row keeps it in the office phones, so the phone
+        // Office phones: a new phone's row keeps it in the office phones, so the phone
         // being typed is compared with it (not refused as missing) and counts as changed.
         [Fact]
         public void NewOfficePhoneIsComparedWithItsNewEntry()
@@ -134,7 +134,7 @@ namespace Tests.Screens
             public Task<CommanderResult> AsyncAction(BaseCommand _cmdVal, delegate_JSON_ActionResult _fnCallback = null) { throw new NotSupportedException(); }
         }
 
-        // Contractor phones (job 11): the row a new phone was added in shows it once it is saved
+        // Contractor phones: the row a new phone was added in shows it once it is saved
         // (UC_ContractorProperty updates the row of the saved phone by its new id).
         [Fact]
         public void ASavedContractorPhoneFillsItsNewRow()

@@ -16,7 +16,7 @@ namespace Tests.Screens
     [Collection("Global")]
     public class ReportTests
     {
-        // Reports (job 14): Make asks the server for the dispatchers' actions over the period
+        // Reports: Make asks the server for the dispatchers' actions over the period
         // shown, and the grid counts the orders the dispatcher has taken, the next one included.
         [Fact]
         public void DispatcherActionsCountTheTakenOrders()
@@ -71,7 +71,7 @@ namespace Tests.Screens
             return server;
         }
 
-        // Reports (job 14): Top Activity Client lists each caller's order count and phone, Partner
+        // Reports: Top Activity Client lists each caller's order count and phone, Partner
         // Program a period's invitations with the call office's city, as the server sends them;
         // Staff Rent captions the rented car by its plate.
         [Fact]
@@ -109,7 +109,7 @@ namespace Tests.Screens
             }
         }
 
-        // Driver rating (job 14): FormRateItemValue finds the driver by office and callsign (North
+        // Driver rating: FormRateItemValue finds the driver by office and callsign (North
         // office's 201), and captions him with the office's short name.
         [Fact]
         public void ADriverIsFoundByOfficeAndCallsign()
@@ -128,7 +128,7 @@ namespace Tests.Screens
             }
         }
 
-        // Driver rating (job 14): the form shows what it places: each item's older-score boxes
+        // Driver rating: the form shows what it places: each item's older-score boxes
         // (to x 830) within its tab, and the photo panel (from y 408) within the form.
         [Fact]
         public void TheRatingFormShowsTheScoreBoxesAndThePhotos()
@@ -154,7 +154,7 @@ namespace Tests.Screens
             }
         }
 
-        // Reports (job 14): Order count's organization, call office and office rows stand under
+        // Reports: Order count's organization, call office and office rows stand under
         // their groups' captions, in each group's display area.
         [Fact]
         public void OrderCountRowsStandUnderTheirGroupsCaptions()
@@ -180,7 +180,7 @@ namespace Tests.Screens
             }
         }
 
-        // Reports (job 14): Count Active Driver lists per office the drivers who had orders in the
+        // Reports: Count Active Driver lists per office the drivers who had orders in the
         // period, from the driver order count it asks for: the demo driver's order of today.
         [Fact]
         public void CountActiveDriverListsTheOfficesDrivers()
@@ -204,7 +204,7 @@ namespace Tests.Screens
             }
         }
 
-        // Reports (job 14): Inter Param Values lists the trade parameters an organization set for another.
+        // Reports: Inter Param Values lists the trade parameters an organization set for another.
         [Fact]
         public void InterParamValuesListTheTradeParameters()
         {

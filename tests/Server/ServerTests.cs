@@ -155,7 +155,7 @@ namespace Tests.Server
         [Fact]
         public void ARouteComesInTheMetresAnOrdersDistanceHolds()
         {
-            // Main 10 to Station 1, as the take panel asks it (jobs 3, 6)
+            // Main 10 to Station 1, as the take panel asks it
             var route = Answer(new PCGetDistance { CityId = "1", NeedRoute = 1, Coords = new[] { new GeoCoordinate { Latitude = 55.025, Longitude = 82.908 }, new GeoCoordinate { Latitude = 55.045, Longitude = 82.94 } } })
                 .OfType<PCRoute>().Single();
             var order = new Order { Distance = route.Length, OrganizationId = "3", OfficeCallId = "3", CityId = "1" };
@@ -175,17 +175,17 @@ namespace Tests.Server
         [Fact]
         public void ATakenOrdersHistoryListsItsTakeAndSetDriverAndItsCallersCardListsIt()
         {
-            // the top panel's History tab (jobs 4, 5) reads what pc-get-order-history answers (UCTopInfo.RefreshOrderHistory)
+            // the top panel's History tab reads what pc-get-order-history answers (UCTopInfo.RefreshOrderHistory)
             var order = Answer(new PCTakeOrder { CityId = "1", ServiceId = "1", OfficeCallId = "1", Phone = new PhoneNumber { Number = "74951112233" }, AddressFrom = new PhoneAddress { AddressId = "1" } })
                 .OfType<Order>().Single();
             Assert.Equal(0, Commander.Instance.action(new _JSON_PCSetDriver { OrderId = order.Id, DriverId = "12" }, true));
             Assert.Equal(0, Commander.Instance.action(new _JSON_PCGetOrderHistory { OrderId = order.Id }, true));
             Assert.Equal(new[] { "ORDER_TAKE 0>1 Dispatcher Demo", "ORDER_SET_DRIVER 1>2 Dispatcher Demo" },
                 _List_OrderHistory.FindAll().Select(h => h.Action + " " + (int)h.StatusBegin + ">" + (int)h.StatusEnd + " " + h.StaffName));
-            // the close form (job 6) takes the driver's arrival as the trip's start (FormOrderClose.GetStartTimeOrder), now only without one
+            // the close form takes the driver's arrival as the trip's start (FormOrderClose.GetStartTimeOrder), now only without one
             Assert.Equal(0, Commander.Instance.action(new _JSON_PCDriverArrive { OrderId = order.Id }, true));
             Assert.InRange(_List_Orders.get_OrderStartTime(order), DateTime.Now.AddMinutes(-1), DateTime.Now);
-            // the client card (job 13) lists 74951112233's orders at the call office today and counts those done (demo order 1 closed)
+            // the client card lists 74951112233's orders at the call office today and counts those done (demo order 1 closed)
             Assert.Equal(0, Commander.Instance.action(new PCCloseOrder { OrderId = "1", PaySum = 350 }, true));
             Assert.Equal(new[] { "1", order.Id }, Answer(new _JSON_PCGetPhoneOrder { PhoneId = "1", OfficeCallId = "1", BeginDate = DateTime.Today, EndDate = DateTime.Today.AddDays(1) })
                 .OfType<Order>().Select(o => o.Id));
@@ -219,7 +219,7 @@ namespace Tests.Server
                 Assert.True(ListStaff.Get().Find("13").IsDismissed);
                 Assert.Contains(Answer(new PCGetReference(JsonReferenceType.Staff)).OfType<Staff>(), s => s.Id == "12");
                 Assert.DoesNotContain(Answer(new PCGetReference(JsonReferenceType.Staff)).OfType<Staff>(), s => s.Id == "13");
-                // taken back, his Staff History (UCStaffProperty, job 10) lists the dismissal, which FormDismissStaff changes, and the new acceptance
+                // taken back, his Staff History (UCStaffProperty) lists the dismissal, which FormDismissStaff changes, and the new acceptance
                 ListStaff.Accept(new Staff { Id = "13" }, DateTime.Today, "1", "102");
                 Func<string, System.Collections.Generic.List<_ST_StaffHistory>> history = id => Answer(new _JSON_PCGetStaffHistory { StaffId = id }).OfType<_ST_StaffHistory>().ToList();
                 var dismissal = history("13").Single(h => h.DismissDate != null);
@@ -235,7 +235,7 @@ namespace Tests.Server
         [Fact]
         public void TheClientTariffsScreenListsEveryOrganizationsTariffsAndTheOrganizationsOwn()
         {
-            // Settings > Client tariffs 2.0 (FormClientTariffs, job 16): the city's tariffs of every organization, Demo Taxi's with its demo orders 1 and 2
+            // Settings > Client tariffs 2.0 (FormClientTariffs): the city's tariffs of every organization, Demo Taxi's with its demo orders 1 and 2
             var all = Answer(new PCGetGlobalClientTariffs { CityId = "1" }).OfType<_JSON_GlobalClientTariffs>().Single().ClientOldTariffs;
             Assert.Equal(new[] { 2m, 0m }, new[] { "1", "3" }.Select(o => all.Single(t => t.OrganizationId == o).OrderCount));
             // Comfort Taxi's own, which Save All sends back: its 150 alone, with its downtime on the way
@@ -331,7 +331,7 @@ namespace Tests.Server
             finally { ListStaff.Get().RemoveAll(); }
         }
 
-        // Driver shifts (job 10): a shift whose driver the staff list lacks is ended with no error after the server
+        // Driver shifts: a shift whose driver the staff list lacks is ended with no error after the server
         // ended it, and a reload of the shifts drops the ones listed before it.
         [Fact]
         public void AShiftOfADriverTheStaffListLacksEndsAndAReloadDropsTheShiftsListedBefore()
@@ -369,7 +369,7 @@ namespace Tests.Server
                 Assert.Equal(EnumOrderStatus.SetDriver, ListDriverShift.get_DriverShiftInfoByDriverId("13").OrderStatus); // "Show driver" shows the order and its track
                 var track = Answer(new _JSON_PCGetDriverTrack { OrderId = "1" }).OfType<_ST_PCDriverTrack>().Single();
                 Assert.Equal(55.027, track.PointsOfTrack.Single().Latitude); // where the driver was when set
-                // + on the driver-set order (job 8) may set another driver: the demo's order actions allow it, and pc-reset-driver
+                // + on the driver-set order may set another driver: the demo's order actions allow it, and pc-reset-driver
                 // (UC_OrdersList.action_SetDriver, FOrderUnsetDriver's reason) gives the order 101's shift and leaves 102's
                 Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.OrderAction), true));
                 Assert.True(_List_OrderAction.check_Action(EnumOrderStatus.SetDriver, EnumDBAction.ORDER_SET_DRIVER));
@@ -489,9 +489,9 @@ namespace Tests.Server
         [Fact]
         public void ATripIsRecalculatedByTheTariffTheStandInPricesTripsWith()
         {
-            // FormOrderClose and FormCorrectCashlessOrder (jobs 6, 9): 12.1 km count as 13, Demo Taxi's tariff: 100 for 2 km, 20 a further km, 5 a minute's downtime
+            // FormOrderClose and FormCorrectCashlessOrder: 12.1 km count as 13, Demo Taxi's tariff: 100 for 2 km, 20 a further km, 5 a minute's downtime
             Assert.Equal(335m, ListContractorTariff.get_TariffPaySum("", 30, 12.1m, 2, 1));
-            // FormOrderClose (job 6) names each part that is no trip sum by its additional service: Comfort's third address costs 40
+            // FormOrderClose names each part that is no trip sum by its additional service: Comfort's third address costs 40
             Assert.Equal(0, Commander.Instance.action(new PCGetReference(JsonReferenceType.AdditionalService), true));
             var details = Answer(new PCCalculateTripCost { IdOrganization = "3", CityId = "1", IdClientTariff = "3", Distance = 7,
                 AllAddresses = { new PhoneAddress(), new PhoneAddress(), new PhoneAddress() } }).OfType<TripCostCalculationResult>().Single().TripDetails;
@@ -504,7 +504,7 @@ namespace Tests.Server
         [Fact]
         public void TheStatementsSaldoIsTheAccountsBalanceAtTheDateAskedAndFollowsABonusAndItsReversal()
         {
-            // FormAccountPay (job 13): the demo client's pays were made today
+            // FormAccountPay: the demo client's pays were made today
             Assert.Equal(new decimal?[] { 0, 150 }, new[] { DateTime.Today, DateTime.Today.AddDays(1) }.Select(d => _List_PayClass.get_AccountBalance(2, "1", "", "1", d)));
             // the client card's Bonus (pay type 54) of 30 on the account moves the balance it shows (the account's saldo)
             Func<decimal> saldo = () => Answer(new PCGetClientAccounts { PhoneId = "1", ClientOfficeId = "1" }).OfType<ClientAccount>().Single().Saldo;
@@ -522,7 +522,7 @@ namespace Tests.Server
         [Fact]
         public void ARatingKeepsItsScoreAndThePartnerProgramCountsTheInvitedDriversOrders()
         {
-            // job 14: FormRateItemValue saves Clean car 5 for car B102BB and reads it back as its last checkup
+            // FormRateItemValue saves Clean car 5 for car B102BB and reads it back as its last checkup
             Assert.Equal(0, Commander.Instance.action(new _JSON_PCSetRate { CarId = "2", RateItemIdArray = new[] { "2" }, ItemValueArray = new[] { "5" }, ValueCommentsArray = new[] { "" } }, true));
             var rate = Answer(new _JSON_PCGetRate { CarId = "2", CheckupNumber = 2 }).OfType<_ST_Rate>().Single();
             Assert.Equal(5, rate.ItemValue);
@@ -544,7 +544,7 @@ namespace Tests.Server
         [Fact]
         public void TheDebugQueueListsTheDriversOnShiftByTheirDistanceToThePickup()
         {
-            // FormDebug (job 16), demo order 2 at Park 3: 101 is 0.46 km away in the Centre, 102 and 301 farther
+            // FormDebug, demo order 2 at Park 3: 101 is 0.46 km away in the Centre, 102 and 301 farther
             var queue = Answer(new _JSON_PCDebugGetOrderQueue { OrderId = "2" }).OfType<_ST_DebugOrderQueueItem>().ToList();
             Assert.Equal(new[] { "101", "102", "301" }, queue.Select(q => q.Callsign));
             Assert.Equal(new int?[] { 1, 2, 3 }, queue.Select(q => q.QueueNumber));
@@ -555,7 +555,7 @@ namespace Tests.Server
         [Fact]
         public void AnOrdersDriverQueueIsItsOrganizationsDriversNearestFirstAndFollowsTheirShifts()
         {
-            // the top panel's drivers (jobs 5, 10): demo order 1 at Main 10 has 102, then 101 (not Comfort's 301); order 3, on sale, has its queue too
+            // the top panel's drivers: demo order 1 at Main 10 has 102, then 101 (not Comfort's 301); order 3, on sale, has its queue too
             var queues = ListDriverQueueForOrders.Get();
             try
             {
@@ -583,7 +583,7 @@ namespace Tests.Server
         {
             try
             {
-                // job 11: a new contractor is created, then renamed, and is listed when the contractors are read again
+                // A new contractor is created, then renamed, and is listed when the contractors are read again
                 var contractor = new Contractor { Name = "Acme", OrganizationId = "1" };
                 ListContractor.Update(contractor);
                 Assert.NotEqual("", contractor.Id);
@@ -613,7 +613,7 @@ namespace Tests.Server
         [Fact]
         public void ADriverWhoCantProvideAnOrdersServiceIsRefusedUntilItIsDropped()
         {
-            // job 25: a Comfort Taxi (tariff 2.0) order with a child seat; Comfort's driver 301 has none
+            // A Comfort Taxi (tariff 2.0) order with a child seat; Comfort's driver 301 has none
             foreach (var reference in new[] { JsonReferenceType.Organization, JsonReferenceType.AdditionalService })
                 Assert.Equal(0, Commander.Instance.action(new PCGetReference(reference), true));
             var order = Answer(new PCTakeOrder { CityId = "1", ServiceId = "1", OfficeCallId = "3", ClientTariffId = "3",

@@ -10,7 +10,7 @@ namespace Tests.Wpf
 {
     public class AreaTariffTests
     {
-        // Area tariffs (job 25, AreaTariffSettingsForm's view): the pairs follow the tariffs the
+        // Area tariffs (AreaTariffSettingsForm's view): the pairs follow the tariffs the
         // server pushes (as it answers a Save, or another desktop saves): a pushed tariff shows its
         // pair as set, a removed one as unset; a tick not saved yet stays.
         [Fact]
