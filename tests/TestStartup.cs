@@ -17,6 +17,11 @@ namespace Tests
             {
                 try { Global.Logger.ToString(); }
                 catch (System.Exception) { Global.Logger = new _T_Log(); }
+                // Under mono each control made sets a WinForms context as the thread's current one. After a
+                // test, xunit awaits the async void work the test started under xunit's own context; that await
+                // then went on through the WinForms context, whose window's queue nothing pumps once the test
+                // is over, and the run hung. The tests keep xunit's context.
+                System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
             }
         }
     }
