@@ -68,7 +68,7 @@ namespace Tests.Orders
         private UCTopInfo TopInfo => Field<UCTopInfo>(main, "ucTopInfo");
 
         /// <summary>Counts the async void operations the program starts (a mode change sends the user shift status so),
-        /// whose ends come back through the window's messages.</summary>
+        /// whose ends come back through the context the test runs in.</summary>
         class Operations : SynchronizationContext
         {
             public readonly SynchronizationContext inner = Current;
