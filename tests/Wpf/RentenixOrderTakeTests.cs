@@ -8,6 +8,7 @@ using cyvadex.core.Data;
 using cyvadex.core.Enums;
 using cyvadex.core.Storages;
 using cyvadex.core.Utils;
+using Newtonsoft.Json.Linq;
 using rentenix.Data.Connect;
 using rentenix.Data.Entity;
 using rentenix.UI.ViewModel;
@@ -64,6 +65,41 @@ namespace Tests.Wpf
             Assert.Equal("89161112233", stored.Phone.Number);
             Assert.Equal("10", stored.AddressFrom.House);
             Assert.Equal("3", stored.AddressTo.House);
+        }
+
+        /// <summary>A reference list the server fails every time is asked again after a pause (the background load after TryConnect).</summary>
+        [Fact]
+        public void AListTheServerFailsIsAskedAgainAfterAPause()
+        {
+            // the services hold an entry the server cannot read: it fails their request (pc-get-service) each time
+            var demo = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo.json")));
+            ((JArray)demo["references"]["service"]).Add(new JObject());
+            var own = new TelteRioServer.Server(new TelteRioServer.Dispatcher(demo.ToString()));
+            var office = ConnectManager.CurrentDispatcherOffice;
+            var text = new StringWriter();
+            var printed = TextWriter.Synchronized(text);
+            int Printed(Func<string, bool> _which) { lock (printed) return text.ToString().Split('\n').Count(_which); }
+            var console = Console.Out;
+            int asked;
+            try
+            {
+                // the servers print each command they receive
+                Console.SetOut(printed);
+                Assert.True(ConnectManager.TryConnect(new AlleRixDispatcherOffice { Id = "1", IdOrg = "1", IdCity = "1", Server = new rentenix.Data.Entity.Server { Ip = "127.0.0.1", Port = own.Start(0) } }));
+                Thread.Sleep(2500);
+                asked = Printed(l => l.StartsWith("<< pc-get-service "));
+                // back on the demo server the list loads: both loads (that one and this login's) go on to the last list and end
+                Assert.True(ConnectManager.TryConnect(office));
+                var sw = Stopwatch.StartNew();
+                while (Printed(l => l.StartsWith("<< get-reference") && l.Contains("\"allowable-service\"")) < 2 && sw.ElapsedMilliseconds < 10000)
+                    Thread.Sleep(50);
+            }
+            finally
+            {
+                Console.SetOut(console);
+                own.Stop();
+            }
+            Assert.InRange(asked, 2, 3);
         }
     }
 }

@@ -275,6 +275,7 @@ namespace rentenix.Data.Connect
                             AlleRixLogger.Instance.MessageException(EnumLogType.Error, ex);
 
                             //не удалось загрузить - повторно грузим справочник
+                            System.Threading.Thread.Sleep(1000);
                             i--;
                             continue;
                         }
