@@ -212,13 +212,15 @@ namespace cyvadex.net {
 			if(_bytes == 0) return(new Byte[0]);
 			mSleepRead.WaitOne();
 			int pos = 0;
-			byte[] buf = new Byte[_bytes];
+			// grown as the bytes arrive, not taken at once at the size the header announces
+			byte[] buf = new Byte[System.Math.Min(_bytes,1024*1)];
 			Int64 stime = this.Ticks;
 			int c = 0;
 			try {
 				s.setSoTimeout(_timeout_msec);
 				while(pos<_bytes && (( Ticks-stime)<(_timeout_msec*10000)) && (c*10)< _timeout_msec) {
-					int t = s.read(buf,pos,(_bytes-pos));
+					if(pos == buf.Length) Array.Resize(ref buf,(int)System.Math.Min(2L*buf.Length,_bytes));
+					int t = s.read(buf,pos,(buf.Length-pos));
 					if(t>0) {
 						stime = Ticks;
 						c = 0;

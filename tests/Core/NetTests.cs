@@ -69,6 +69,46 @@ namespace Tests.Core
             }
         }
 
+        /// <summary>A link that brings one packet header and then closes; it notes the largest buffer it is asked to read into.</summary>
+        class HeaderThenClosedSocket : ISocket
+        {
+            public byte[] Header;
+            public int LargestBuffer;
+            public readonly ManualResetEventSlim ReadAfterClose = new ManualResetEventSlim(false);
+            public void close() { }
+            public int available() { return 0; }
+            public bool isClosed() { return false; }
+            public bool isBound() { return true; }
+            public void flushOutput() { }
+            public void setSoTimeout(int _timeout) { }
+            public int read(byte[] _buf, int _offset, int _size)
+            {
+                LargestBuffer = System.Math.Max(LargestBuffer, _buf.Length);
+                if (Header == null) { ReadAfterClose.Set(); return 0; }
+                System.Array.Copy(Header, 0, _buf, _offset, Header.Length);
+                Header = null;
+                return 7;
+            }
+            public void write(byte[] _buf, int _offset, int _size) { }
+        }
+
+        [Fact]
+        public void HeaderAnnouncingAPayloadThatNeverComesTakesNoBufferOfThatSize()
+        {
+            int n = 64 * 1024 * 1024;
+            var socket = new HeaderThenClosedSocket { Header = new byte[] { (byte)PacketType.Answer, (byte)PacketDataType.Text, 1, (byte)(n >> 24), (byte)(n >> 16), (byte)(n >> 8), (byte)n } };
+            var net = new Net(socket);
+            try
+            {
+                Assert.True(socket.ReadAfterClose.Wait(10000));
+                Assert.True(socket.LargestBuffer < n, "the reader took a buffer of " + socket.LargestBuffer + " bytes for a payload of which none came");
+            }
+            finally
+            {
+                net.socketClose();
+            }
+        }
+
         /// <summary>A slow link: it answers each request with <see cref="Answer"/>, one byte a read.</summary>
         class SlowSocket : ISocket
         {
