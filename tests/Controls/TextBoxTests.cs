@@ -87,5 +87,14 @@ namespace Tests.Controls
             box.SelectAll();
             Assert.Equal("450", box.Type("450"));
         }
+
+        // A drop-down list opened under a box, released, leaves the box to its own form.
+        [Fact]
+        public void ADropDownReleasedLeavesItsBox()
+        {
+            var box = new Box(null);
+            new CYVADEX.CYVADEXControls.CYVADEX_DropDown_DataGrid(box).Dispose();
+            Assert.False(box.IsDisposed);
+        }
     }
 }

@@ -121,10 +121,9 @@ namespace CYVADEX.CYVADEXControls
                     dgvLines.Dispose();
                     dgvLines = null;
                 }
-                // Disposing the drop-down also disposes the control it was opened under.
+                // The control it was opened under belongs to its own form: the drop-down only lets it go.
                 if (cParent != null)
                 {
-                    cParent.Dispose();
                     cParent = null;
                 }
             }
