@@ -53,6 +53,59 @@ namespace Tests.Orders
             finally { end = true; handler.Join(); subscriptions.RemoveAll(r => r.obj == list); }
         }
 
+        // Job 3: a list made due (ObjectRefreshNow) while the scheduler's handler refreshes another, and then a
+        // subscription (which sorts the lists): the list made due is refreshed next, not put off by its period.
+        [Fact]
+        public void AListMadeDueWhileAnotherRefreshesIsRefreshedNext()
+        {
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
+            var type = typeof(_T_ORACLE_CON);
+            var field = type.GetField("listObj", flags);
+            object lists = field.GetValue(null), period = type.GetField("tsPeriod", flags).GetValue(null);
+            field.SetValue(null, new System.Collections.Generic.List<_ST_RefreshObject>()); // these lists alone
+            // the handler as the program starts it (a test before may have ended it, as the program's end does)
+            System.Threading.Thread handler = null;
+            if (!((System.Threading.Thread)type.GetField("thHandler", flags).GetValue(null)).IsAlive)
+            {
+                type.GetField("bStopNow", flags).SetValue(null, false);
+                handler = new System.Threading.Thread((System.Threading.ThreadStart)Delegate.CreateDelegate(typeof(System.Threading.ThreadStart), type.GetMethod("thread_Handler", flags)));
+                type.GetField("thHandler", flags).SetValue(null, handler);
+                handler.Start();
+            }
+            Refreshed refreshing = new Refreshed(true), due = new Refreshed(false), later = new Refreshed(false);
+            try
+            {
+                _T_ORACLE_CON.Subscribe(due, TimeSpan.FromHours(1), false);
+                _T_ORACLE_CON.Subscribe(refreshing, TimeSpan.FromHours(1));
+                Assert.True(refreshing.Started.WaitOne(10000));
+                _T_ORACLE_CON.ObjectRefreshNow(due);
+                _T_ORACLE_CON.Subscribe(later, TimeSpan.FromHours(1), false);
+                refreshing.Go.Set();
+                Assert.True(due.Started.WaitOne(5000));
+            }
+            finally
+            {
+                refreshing.Go.Set();
+                if (handler != null)
+                {
+                    type.GetField("bStopNow", flags).SetValue(null, true);
+                    ((System.Threading.AutoResetEvent)type.GetField("aeQuery", flags).GetValue(null)).Set();
+                    handler.Join(5000);
+                }
+                field.SetValue(null, lists);
+                type.GetField("tsPeriod", flags).SetValue(null, period);
+            }
+        }
+
+        /// <summary>A list the scheduler refreshes: a refresh is told, and waits for Go when asked to.</summary>
+        class Refreshed : IRefreshObject
+        {
+            public readonly System.Threading.ManualResetEvent Started = new System.Threading.ManualResetEvent(false);
+            public readonly System.Threading.ManualResetEvent Go;
+            public Refreshed(bool _wait) { Go = new System.Threading.ManualResetEvent(!_wait); }
+            public void _Refresh() { Started.Set(); Go.WaitOne(10000); }
+        }
+
         [Fact]
         public void ANewOrderIsTakenWithItsPhoneAndChosenHouseAndListed()
         {

@@ -394,29 +394,37 @@ namespace CYVADEX.Core
             {
                 tsPeriod = _period;
             }
-            listObj.Add(stData);
-            // The list is kept sorted by next refresh time because the handler only looks at the
-            // first entry.
-            listObj.Sort(Sort_RefreshObjects);
+            // The list is held while it changes: thread_Handler sorts it under the same lock.
+            lock (listObj)
+            {
+                listObj.Add(stData);
+                // The list is kept sorted by next refresh time because the handler only looks at the
+                // first entry.
+                listObj.Sort(Sort_RefreshObjects);
+            }
             // the handler may be waiting out a longer period: it looks again now
             aeQuery.Set();
         }
 
         public static void ObjectRefreshNow(object _obj)
         {
-            // A copy is walked: aeQuery wakes thread_Handler, which sorts listObj meanwhile.
-            foreach (_ST_RefreshObject rofData in listObj.ToArray())
+            // A copy is walked, with the list held: aeQuery wakes thread_Handler, which sorts
+            // listObj by the times set here under the same lock.
+            lock (listObj)
             {
-                // The match is by reference; every subscription of the same object is made due.
-                if (rofData.obj == _obj)
+                foreach (_ST_RefreshObject rofData in listObj.ToArray())
                 {
-                    // Setting the time 23 hours back puts this entry ahead of any entry that was
-                    // scheduled earlier in the usual way.
-                    rofData.dtNextRefresh = ((Clock.DBDateTime).Subtract(new TimeSpan(23, 0, 0)));
-                    rofData.bForceRefresh = true;
-                    aeQuery.Set();
-                }
+                    // The match is by reference; every subscription of the same object is made due.
+                    if (rofData.obj == _obj)
+                    {
+                        // Setting the time 23 hours back puts this entry ahead of any entry that was
+                        // scheduled earlier in the usual way.
+                        rofData.dtNextRefresh = ((Clock.DBDateTime).Subtract(new TimeSpan(23, 0, 0)));
+                        rofData.bForceRefresh = true;
+                        aeQuery.Set();
+                    }
 
+                }
             }
         }
 
@@ -427,12 +435,15 @@ namespace CYVADEX.Core
 
         public static void SubscribeLog()
         {
-            listObj.Sort(Sort_RefreshObjects);
-
-            for (int i = 0; i < listObj.Count; i++)
+            lock (listObj)
             {
-                cyvadex.core.Utils.Global.Logger.MessageDebug(0, "SubscribeList[" + i + "] <" + listObj[i].obj +
-                                          "> dtNextRefresh=" + listObj[i].dtNextRefresh.ToLongTimeString() + " period=" + listObj[i].period);
+                listObj.Sort(Sort_RefreshObjects);
+
+                for (int i = 0; i < listObj.Count; i++)
+                {
+                    cyvadex.core.Utils.Global.Logger.MessageDebug(0, "SubscribeList[" + i + "] <" + listObj[i].obj +
+                                              "> dtNextRefresh=" + listObj[i].dtNextRefresh.ToLongTimeString() + " period=" + listObj[i].period);
+                }
             }
         }
 
@@ -454,13 +465,20 @@ namespace CYVADEX.Core
                         break;
                     }
 
-                    listObj.Sort(Sort_RefreshObjects);
+                    // The head entry is taken with the list held; a subscription made while it is
+                    // refreshed may sort another entry to the head.
+                    _ST_RefreshObject head;
+                    lock (listObj)
+                    {
+                        listObj.Sort(Sort_RefreshObjects);
+                        head = listObj.Count > 0 ? listObj[0] : null;
+                    }
                     FMain frm = parent != null && parent.GetType() == typeof(FMain) ? (FMain)parent : null;
 
                     // The list is sorted by dtNextRefresh, so only the head entry is checked; one
                     // due entry is handled per pass and the loop continues at once to check the
                     // next.
-                    if (listObj.Count > 0 && listObj[0].dtNextRefresh <= (Clock.DBDateTime).Subtract(tsDelay))
+                    if (head != null && head.dtNextRefresh <= (Clock.DBDateTime).Subtract(tsDelay))
                     {
                         //如果winform初始化完了 或者 是立即执行
                         //1.winform 緩存
@@ -470,7 +488,7 @@ namespace CYVADEX.Core
                         if (frm != null)
                         {
                             //立即执行
-                            if (listObj[0].bForceRefresh == true)
+                            if (head.bForceRefresh == true)
                                 bDoInvoke = true;
                             //winform 緩存
                             if (frm.Initialized == true)
@@ -481,22 +499,25 @@ namespace CYVADEX.Core
                         {
                             DateTime dtTemp = (Clock.DBDateTime);
 
-                            if (listObj[0].type == _ET_RefreshObjectType.Object)
+                            if (head.type == _ET_RefreshObjectType.Object)
                             {
                                 delegate_RefreshObject delegate_invoker = new delegate_RefreshObject(invoke_Refresh_Object);
                                 // BeginInvoke followed straight by EndInvoke blocks this thread
                                 // until _Refresh returns, so refreshes run one at a time and an
                                 // exception from _Refresh comes back here and is logged by the
                                 // catch below.
-                                IAsyncResult iar = delegate_invoker.BeginInvoke(listObj[0].obj, null, null);
+                                IAsyncResult iar = delegate_invoker.BeginInvoke(head.obj, null, null);
                                 System.Threading.Thread.Sleep(0);
                                 delegate_invoker.EndInvoke(iar);
 
                                 // The period is measured from after the refresh and pulled back by
                                 // the accumulated delay, so slow refreshes do not push the
                                 // schedule later and later.
-                                listObj[0].dtNextRefresh = (Clock.DBDateTime + listObj[0].period).Subtract(tsDelay);
-                                listObj[0].bForceRefresh = false;
+                                lock (listObj)
+                                {
+                                    head.dtNextRefresh = (Clock.DBDateTime + head.period).Subtract(tsDelay);
+                                    head.bForceRefresh = false;
+                                }
                             }
 
                             // tsDelay grows by the time each dispatch takes and is never reset, so
@@ -507,18 +528,19 @@ namespace CYVADEX.Core
                             // This runs for every dispatched entry, including non-Object types
                             // that were never refreshed, so they are rescheduled one period ahead
                             // and keep their force flag.
-                            listObj[0].dtNextRefresh = (Clock.DBDateTime + listObj[0].period).Subtract(tsDelay);
+                            lock (listObj)
+                                head.dtNextRefresh = (Clock.DBDateTime + head.period).Subtract(tsDelay);
 
-                            Debug(2, ":thread_Handler::<" + listObj[0].obj + "> tsDelay=" + tsDelay.ToString() +
-                                       " dtNextRefresh=" + listObj[0].dtNextRefresh.ToLongTimeString() +
-                                  " dtNextRefreshRly=" + listObj[0].dtNextRefresh.Add(tsDelay).ToLongTimeString());
+                            Debug(2, ":thread_Handler::<" + head.obj + "> tsDelay=" + tsDelay.ToString() +
+                                       " dtNextRefresh=" + head.dtNextRefresh.ToLongTimeString() +
+                                  " dtNextRefreshRly=" + head.dtNextRefresh.Add(tsDelay).ToLongTimeString());
                             continue;
-                        }//if (frm == null || frm.Initialized ||listObj[0].bForceRefresh == true)
-                    }//if (listObj.Count > 0 && listObj[0].dtNextRefresh <= (DBDateTime).Subtract(tsDelay) )
+                        }//if (frm == null || frm.Initialized ||head.bForceRefresh == true)
+                    }//if (head != null && head.dtNextRefresh <= (DBDateTime).Subtract(tsDelay) )
 
 
                     Debug(2, "_T_ORACLE_CON::thread_Handler::<aeQuery.WaitOne> " + listObj.Count +
-                                       (listObj.Count > 0 ? (" " + listObj[0].dtNextRefresh.ToString()) : "") +
+                                       (head != null ? (" " + head.dtNextRefresh.ToString()) : "") +
                                         " " + (Clock.DBDateTime) +
                                         (frm == null ? "" : (" " + frm.IsSleep + " " + frm.Mode + " " + frm.WindowState))
                     );
