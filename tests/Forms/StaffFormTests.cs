@@ -109,6 +109,36 @@ namespace Tests.Forms
             }
         }
 
+        // Staff directory: keypad plus in the list (its category Drivers, as it opens) makes a new driver there.
+        [Fact]
+        public void KeypadPlusInTheStaffListMakesANewDriver()
+        {
+            var old = Global.Commander;
+            Global.Commander = new RecordingServer();
+            try
+            {
+                ListOffice.Get().Add("{\"office-id\":\"1\",\"city-id\":\"1\",\"organization-id\":\"1\"}");
+                ListAllowableCity.Get().Add(new City { Id = "1", CityName = "Town" });
+                ListOrganization.Get().Add(new Organization { Id = "1", CityId = "1" });
+                Global.OfficeId = "1";
+                using (var form = new FObjectProperty(EnumDBObjectType.Staff))
+                {
+                    form.Show();
+                    var list = (CYVADEX.UserControls.UC_ObjectList)typeof(FObjectProperty).GetField("ucObjectList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    list._SetFocus();
+                    Application.DoEvents();
+                    // the key as the list hands it on to the form
+                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new KeyEventArgs(Keys.Add) });
+                    var made = list._prpCurrentObject as Staff;
+                    Assert.True(made != null && made.Id.Length == 0 && made.IsDriver);
+                }
+            }
+            finally
+            {
+                Global.Commander = old;
+            }
+        }
+
         // Set status / parking: the F10/F11 driver menu's "set status" submenu opens, and a
         // status chosen there becomes the status of the driver's shift, a station its parking.
         [Fact]

@@ -3044,13 +3044,13 @@ namespace CYVADEX.Forms
                                         // new-staff button (4) and the new-driver button (5).
                                         // Adding or moving an item there shifts every index used
                                         // here.
-                                        switch (((ToolStripComboBox)tS_Control.Items[2]).SelectedIndex)
+                                        switch (((ToolStripComboBox)tS_Control.Items[3]).SelectedIndex)
                                         {
                                             case 0:
-                                                tSB_Control_Click(tS_Control.Items[3], EventArgs.Empty);
+                                                tSB_Control_Click(tS_Control.Items[4], EventArgs.Empty);
                                                 break;
                                             case 1:
-                                                tSB_Control_Click(tS_Control.Items[4], EventArgs.Empty);
+                                                tSB_Control_Click(tS_Control.Items[5], EventArgs.Empty);
                                                 break;
                                         }
                                         break;
@@ -3059,13 +3059,13 @@ namespace CYVADEX.Forms
                                         tSB_Control_Click(tS_Control.Items[2], EventArgs.Empty);
                                         break;
                                     case EnumDBObjectType.Car:
-                                        tSB_Control_Click(tS_Control.Items[2], EventArgs.Empty);
+                                        tSB_Control_Click(tS_Control.Items[3], EventArgs.Empty);
                                         break;
                                     case EnumDBObjectType.AddressQuick:
-                                        tSB_Control_Click(tS_Control.Items[2], EventArgs.Empty);
+                                        tSB_Control_Click(tS_Control.Items[3], EventArgs.Empty);
                                         break;
                                     case EnumDBObjectType.Organization:
-                                        tSB_Control_Click(tS_Control.Items[2], EventArgs.Empty);
+                                        tSB_Control_Click(tS_Control.Items[3], EventArgs.Empty);
                                         break;
                                     case EnumDBObjectType.OrganizationPhone:
                                         // Organization phones get no filter combos, so their
@@ -3076,7 +3076,7 @@ namespace CYVADEX.Forms
                                         tSB_Control_Click(tS_Control.Items[2], EventArgs.Empty);
                                         break;
                                     case EnumDBObjectType.PeriodPayment:
-                                        tSB_Control_Click(tS_Control.Items[2], EventArgs.Empty);
+                                        tSB_Control_Click(tS_Control.Items[3], EventArgs.Empty);
                                         break;
                                 }
                                 break;
