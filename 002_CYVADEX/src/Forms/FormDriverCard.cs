@@ -76,8 +76,8 @@ namespace CYVADEX.Forms
       
         /// <summary>
         /// Opens the card directly on one staff and period and, if _sPayTypeId is given, on that
-        /// pay type's history. ucStaffList is null in this constructor until _InitList runs below,
-        /// because InitControls does not create it.
+        /// pay type's history. InitControls has made ucStaffList already when a city is selected
+        /// (its city filter runs _InitList); _InitList below makes it again for this staff's kind.
         /// </summary>
         public FormDriverCard(
             DateTime? _start,
