@@ -2,8 +2,8 @@ using System;
 
 namespace cyvadex.core.Data {
     /// <summary>
-    /// Message and StackTrace hide the base members, so code that reads the object as an Exception
-    /// sees the base values, not these.
+    /// Message and StackTrace override the base members, so code that reads the object as an
+    /// Exception sees these values too.
     /// </summary>
     public class InternalException : Exception {
         public int Number = 0;
@@ -14,26 +14,24 @@ namespace cyvadex.core.Data {
         }
 
         public InternalException(string _sMessage) {
-            Message = _sMessage;
+            sMessage = _sMessage;
         }
 
         public InternalException(int iNumber, JsonCommandResult cmdResult) {
             Number = iNumber;
-            StackTrace = cmdResult.ErrStack;
+            sStackTrace = cmdResult.ErrStack;
             // The Oracle error text is used only when the Oracle code is nonzero.
-            Message = cmdResult.ErrOraCode == 0 ? cmdResult.Error : cmdResult.ErrOraText;
+            sMessage = cmdResult.ErrOraCode == 0 ? cmdResult.Error : cmdResult.ErrOraText;
         }
 
         private string sStackTrace = "";
-        public new string StackTrace {
+        public override string StackTrace {
             get { return sStackTrace; }
-            set { sStackTrace = value; }
         }
 
         private string sMessage = "";
-        public new string Message {
+        public override string Message {
             get { return sMessage; }
-            set { sMessage = value; }
         }
     
         /// <summary>The operator's text for the server's error number.</summary>

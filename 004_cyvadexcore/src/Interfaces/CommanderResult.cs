@@ -31,7 +31,7 @@ namespace cyvadex.core.Interfaces
         {
             if (ResultStatusCode == 0) return;
             if (JsonCommandResult != null) throw new InternalException(-ResultStatusCode, JsonCommandResult);
-            throw new InternalException(-ResultStatusCode) { Message = (Object as Exception)?.Message ?? "" };
+            throw new InternalException((Object as Exception)?.Message ?? "") { Number = -ResultStatusCode };
         }
     }
 
