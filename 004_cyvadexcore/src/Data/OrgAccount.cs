@@ -179,7 +179,7 @@ namespace cyvadex.core.Data
                 DateTime _result;
                 try
                 {
-                    _result = DateTime.Parse( _openDate );
+                    _result = DateTime.Parse( _openDate, System.Globalization.CultureInfo.InvariantCulture );
                 }
                 catch ( Exception _e )
                 {
@@ -191,8 +191,8 @@ namespace cyvadex.core.Data
             }
             set
             {
-                // Written with invariant culture; the getter parses with the current culture, so a
-                // round trip can fail where the two differ.
+                // Written and parsed with the invariant culture, which also reads the server's
+                // "yyyy-MM-dd HH:mm:ss".
                 _openDate = value.ToString( System.Globalization.CultureInfo.InvariantCulture );
             }
         }
@@ -208,11 +208,11 @@ namespace cyvadex.core.Data
                 float _result = 0;
                 try
                 {
-                    // Swaps "." for "," and then parses with the current culture, so it only reads
-                    // correctly where the comma is the decimal separator. It also overwrites the
-                    // stored string, so the saldo serialized afterwards carries the comma.
-                    _saldo = _saldo.Replace( ".", "," );
-                    _result = float.Parse( _saldo );
+                    // Swaps "," for "." and then parses with the invariant culture, as the setter
+                    // writes it, so it reads the same whatever the current culture. It also
+                    // overwrites the stored string, so the saldo serialized afterwards carries the dot.
+                    _saldo = _saldo.Replace( ",", "." );
+                    _result = float.Parse( _saldo, System.Globalization.CultureInfo.InvariantCulture );
                 }
                 catch ( Exception _e )
                 {
