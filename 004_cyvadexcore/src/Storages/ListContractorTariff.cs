@@ -467,11 +467,11 @@ namespace cyvadex.core.Storages
             else
                 stTariffClientOld = ListTariffClient.Find(_stOrder.OrganizationId, _stOrder.ServiceType, _stOrder.CityId);
 
-            if (stTariffClientOld != null
+            if (stTariffClientOld == null
                 && !isTariffTwoZeroEnabled)
             {
                 ListTariffClient.RefreshList();
-                stTariffClientOld = ListTariffClient.Find(_stOrder.OfficeCall == null ? "" : _stOrder.OrganizationId, _stOrder.ServiceType, _stOrder.CityId);
+                stTariffClientOld = ListTariffClient.Find(_stOrder.OfficeCall == null ? "" : _stOrder.OrganizationId, _stOrder.ServiceType, _stOrder.OfficeCall == null ? "" : _stOrder.CityId);
             }
 
             // Рассчет по прямой дистанции
