@@ -258,13 +258,12 @@ namespace cyvadex.core.Storages
         public static event EventHandlerListOnChange OnChange;
 
         /// <summary>
-        /// This calls _Refresh on a fresh instance, which calls it again with no end. The recursion
-        /// ends only in a StackOverflowException.
+        /// Only the thread culture is set: the messages come into the list as the server pushes
+        /// them.
         /// </summary>
         public void _Refresh()
         {
             CultureManager.SetCurrentThreadCulture();
-            new ListMessage()._Refresh();
         }
 
         public static void ClearSCN()
