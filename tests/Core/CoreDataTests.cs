@@ -81,6 +81,64 @@ namespace Tests.Core
             Assert.Equal("1", ListTariffClient.Find("10", EnumServiceType.Taxi, "6").Id);
         }
 
+        // An old-engine order of no call office is priced by distance with the client tariff its
+        // other fares take: the one of no city.
+        [Fact]
+        public void AnOldEngineDistanceFareTakesTheTariffTheOrdersOtherFaresTake()
+        {
+            var old = cyvadex.core.Utils.Global.Commander;
+            cyvadex.core.Utils.Global.Commander = new Tests.Screens.PropertyScreenTests.EmptyServer();
+            var everyCity = new TariffClient_old { Id = "31", ServiceType = EnumServiceType.Taxi, MinimumKM = 2, MinimumSum = 100, CostKM = 10 };
+            var ofCity = new TariffClient_old { Id = "32", ServiceType = EnumServiceType.Taxi, CityId = "5", MinimumKM = 1, MinimumSum = 500, CostKM = 50 };
+            try
+            {
+                ListOrganization.Get().Add(new Organization { Id = "31" });
+                ListTariffClient.Add(everyCity);
+                ListTariffClient.Add(ofCity);
+                var order = new Order { OrganizationId = "31", CityId = "5", ServiceType = EnumServiceType.Taxi };
+                Assert.Equal(2m, ListContractorTariff.get_PrepaidDistance(order));
+                string description;
+                Assert.Equal(120m, ListContractorTariff.get_CostByDistance(order, 4000, out description));
+            }
+            finally
+            {
+                ListTariffClient.Remove(everyCity);
+                ListTariffClient.Remove(ofCity);
+                ListOrganization.Get().Remove("31");
+                cyvadex.core.Utils.Global.Commander = old;
+            }
+        }
+
+        // A server error read through Exception, as the screens' catch blocks read it, keeps the server's text and stack.
+        [Fact]
+        public void AServerErrorKeepsItsTextAndStackAsAnException()
+        {
+            System.Exception error = new InternalException(1, new JsonCommandResult { Error = "Order is closed", ErrStack = "at order.close" });
+            Assert.Equal("Order is closed", error.Message);
+            Assert.Equal("at order.close", error.StackTrace);
+            Assert.Equal("No account", ((System.Exception)new InternalException("No account")).Message);
+        }
+
+        // An organization account's open date and saldo, as the server sends them and as a copy holds
+        // them, read back the same in a day-first culture and in a dot-decimal one.
+        [Fact]
+        public void AnOrgAccountsDateAndSaldoReadBackInAnyCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                foreach (var name in new[] { "ru-RU", "en-US" })
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(name);
+                    var account = new OrgAccount("{\"organization-account\":{\"organization-account-id\":\"1\",\"organization-account-saldo\":\"1000.5\",\"organization-account-open-dt\":\"2024-01-13 00:00:00\"}}");
+                    var copy = (OrgAccount)account.CopyOf();
+                    Assert.Equal(new System.DateTime(2024, 1, 13), copy.OpenDate);
+                    Assert.Equal(1000.5f, copy.Saldo);
+                }
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+        }
+
         [Fact]
         public void AnEditedCopyIsChangedOnlyWhereItsFieldsDiffer()
         {
