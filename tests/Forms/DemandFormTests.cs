@@ -54,6 +54,39 @@ namespace Tests.Forms
             }
         }
 
+        // Staff photo: a part cut from a photo shown in a low window starts at the row
+        // chosen (a band across the photo at that row is the top of the part).
+        [Fact]
+        public void ACutPartStartsAtTheRowChosen()
+        {
+            var photo = new System.Drawing.Bitmap(999, 1000);
+            using (var g = System.Drawing.Graphics.FromImage(photo))
+            {
+                g.Clear(System.Drawing.Color.White);
+                g.FillRectangle(System.Drawing.Brushes.Black, 0, 750, 999, 10);
+            }
+            var png = new System.IO.MemoryStream();
+            photo.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+            using (var form = new FormViewPicture(png.ToArray(), new System.Drawing.Size(3, 4), "Photo", 1))
+            {
+                form.Show();
+                var tools = form.Controls.Find("panelTools", true).Single();
+                form.ClientSize = new System.Drawing.Size(form.ClientSize.Width, tools.Height + 40); // the photo is shown 40 high
+                Application.DoEvents();
+                var picture = form.Controls.Find("pictureBox1", true).Single();
+                Assert.Equal(40, picture.Height);
+                ((ToolStripButton)((ToolStrip)form.Controls.Find("toolStrip1", true).Single()).Items["toolStripButton_SelectComplete"]).Checked = true;
+                System.Action<string, int, int> mouse = (name, x, y) => typeof(FormViewPicture).GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(form, new object[] { picture, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+                mouse("pictureBox1_MouseDown", 0, 30); // the band's row, 750 of 1000
+                mouse("pictureBox1_MouseMove", 3, 34);
+                mouse("pictureBox1_MouseUp", 3, 34);
+
+                using (var part = new System.Drawing.Bitmap(new System.IO.MemoryStream(form.SelectedPicture)))
+                    Assert.True(part.GetPixel(part.Width / 2, 2).GetBrightness() < 0.5f);
+            }
+        }
+
         // Client card: a client is saved without an e-mail (none given is not a wrong
         // one); a wrong one is refused.
         [Fact]

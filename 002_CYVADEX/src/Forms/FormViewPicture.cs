@@ -334,7 +334,7 @@ namespace CYVADEX.Forms {
                     }
 
                     float cropX = (float) this.image.Width / this.drawArea.Width  * this.selectedRect.X;
-                    float cropY = (float) this.image.Width / this.drawArea.Width * this.selectedRect.Y;
+                    float cropY = (float) this.image.Height / this.drawArea.Height * this.selectedRect.Y;
 
                     width = (float)Math.Round(width);
                     height = (float)Math.Round(height);
