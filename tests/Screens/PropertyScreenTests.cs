@@ -116,6 +116,23 @@ namespace Tests.Screens
             ListOfficePhone.Remove(phone);
         }
 
+        // Organizations: one whose invite text is the default one, shown after one with its own
+        // text, is shown unchanged (its invite text is not emptied).
+        [Fact]
+        public void AnOrganizationWithTheDefaultInviteIsShownUnchanged()
+        {
+            if (Global.Commander == null) Global.Commander = new EmptyServer();
+            ListOrganization.Get().Add(new Organization { Id = "o9", Name = "Own", CityId = "1", InviteText = "Our invite", DefaultInviteText = "Welcome" });
+            ListOrganization.Get().Add(new Organization { Id = "o10", Name = "Plain", CityId = "1", InviteText = "Welcome", DefaultInviteText = "Welcome" });
+            var uc = new UC_OrganizationProperty();
+            uc.InitProperties(ListOrganization.Get().Find("o9").Clone(), false);
+            var plain = ListOrganization.Get().Find("o10").Clone();
+            uc.InitProperties(plain, false);
+
+            Assert.Equal("Welcome", plain.InviteText);
+            Assert.False(ListOrganization.IsModifyProperty(plain));
+        }
+
         /// <summary>Stores a contractor phone sent to it under new ids, as the server answers.</summary>
         class PhoneSavingServer : ICommander
         {

@@ -516,8 +516,10 @@ namespace CYVADEX.UserControls {
 			ucPhoneList._Init();
 
             // The template box stays empty when the text equals the default, and the default is
-            // shown as a watermark instead.
+            // shown as a watermark instead. Filling it is no edit, so _onPropertyChange ignores it.
+            bSmartChange = true;
             textBoxX_InviteTemplate.Text = stOrganization.InviteText == stOrganization.DefaultInviteText ? null : stOrganization.InviteText;
+            bSmartChange = false;
             SetControlColors(textBoxX_InviteTemplate, ListOrganization.IsCorrectProperty(stOrganization, (EnumOrganizationProperties)textBoxX_InviteTemplate.Tag), false);
 
             textBoxX_InviteTemplate.WatermarkText = stOrganization.DefaultInviteText;
