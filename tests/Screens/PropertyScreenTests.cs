@@ -133,6 +133,34 @@ namespace Tests.Screens
             Assert.False(ListOrganization.IsModifyProperty(plain));
         }
 
+        // Contractors: each shows the tariff tab of its organization's scheme, whichever
+        // contractor was shown before (one on the new scheme, one whose organization has none).
+        [Fact]
+        public void EachContractorShowsTheTariffTabOfItsScheme()
+        {
+            if (Global.Commander == null) Global.Commander = new EmptyServer();
+            var version = typeof(VersionControl).GetField("version", BindingFlags.NonPublic | BindingFlags.Static);
+            var read = version.GetValue(null);
+            version.SetValue(null, new Version(1, 11, 0, 0)); // the server's version, which has the new scheme
+            try
+            {
+                ListOrganization.Get().Add(new Organization { Id = "o11", CityId = "1", TariffTwoZeroTurnOnDisabled = true });
+                ListOrganization.Get().Add(new Organization { Id = "o12", CityId = "1", TariffTwoZeroEnabled = true });
+                var uc = new UC_ContractorProperty();
+                var tabs = uc.Controls.Find("tabControl1", true).OfType<TabControl>().Single();
+                uc.InitProperties(new Contractor { Id = "c11", OrganizationId = "o11" }, false);
+                uc.InitProperties(new Contractor { Id = "c12", OrganizationId = "o12" }, false);
+                Assert.Contains(tabs.TabPages.Cast<TabPage>(), p => p.Name == "tabPageTariff_2_0");
+
+                uc.InitProperties(new Contractor { Id = "c11", OrganizationId = "o11" }, false);
+                Assert.Contains(tabs.TabPages.Cast<TabPage>(), p => p.Name == "tabPageTariff_1_0");
+            }
+            finally
+            {
+                version.SetValue(null, read);
+            }
+        }
+
         /// <summary>Stores a contractor phone sent to it under new ids, as the server answers.</summary>
         class PhoneSavingServer : ICommander
         {

@@ -691,10 +691,22 @@ namespace CYVADEX.UserControls
             if (VersionControl.Tariff_2_0.IsNotValid(stContractor?.OrganizationId))
             {
                 tabPageTariff_2_0.Parent = null;
+                if (tabPageTariff_1_0.Parent == null)
+                {
+                    tabControl1.TabPages.Insert(1, tabPageTariff_1_0);
+                }
+                label23.Visible = true;
+                comboBox_Service.Visible = true;
+                button_CarClass.Visible = true;
+                label_CarClass.Visible = true;
             }
             else if (stContractor != null && stContractor.Organization != null && stContractor.Organization.TariffTwoZeroEnabled)
             {
                 tabPageTariff_1_0.Parent = null;
+                if (tabPageTariff_2_0.Parent == null)
+                {
+                    tabControl1.TabPages.Insert(1, tabPageTariff_2_0);
+                }
                 tabPageTariff_2_0.Text = tabPageTariff_1_0.Text;
                 label23.Visible = false;
                 comboBox_Service.Visible = false;
@@ -707,6 +719,10 @@ namespace CYVADEX.UserControls
                 if (tabPageTariff_1_0.Parent == null)
                 {
                     tabControl1.TabPages.Insert(1, tabPageTariff_1_0);
+                }
+                if (tabPageTariff_2_0.Parent == null)
+                {
+                    tabControl1.TabPages.Insert(2, tabPageTariff_2_0);
                 }
                 tabPageTariff_2_0.Text = tabPageTariff_1_0.Text + " (новая схема)";
                 label23.Visible = true;
