@@ -255,6 +255,18 @@ namespace Tests.Orders
             Assert.Equal(_ET_MainFormMode.ViewFilterOrders, main.Mode);
         }
 
+        // Job 3: the look-up of a caller's bad story that the server cannot answer (the connection is
+        // down) ends; it is not sent again and again (on the window's thread, which it held).
+        [Fact]
+        public void ABadStoryLookUpTheServerCannotAnswerEnds()
+        {
+            typeof(Commander).GetField("stop", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Commander.Instance, true); // each command fails at once, as with the connection down
+            var lookUp = new Thread(() => typeof(UCTopInfo).GetMethod("RefreshBadStory", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(TopInfo, new object[] { new OrderPhone { Number = "74951234567" }, "", false })) { IsBackground = true };
+            lookUp.Start();
+            Assert.True(lookUp.Join(5000));
+        }
+
         // Job 5: the extended filter's period reads from left to right: the begin's date and time
         // under their label, then the end's.
         [Fact]

@@ -64,8 +64,8 @@ namespace CYVADEX.UserControls
 
         private async void RefreshBadStory(OrderPhone _stOrderPhone, string _sAddressId, bool bForce = false)
         {
-            // Retries until the command returns status 0; a persistent non-zero status keeps this
-            // loop running without pause.
+            // The look-up is sent once: a non-zero status (the server down, say) leaves the loop
+            // without a retry.
             for (;;)
             {
                 try
@@ -82,7 +82,7 @@ namespace CYVADEX.UserControls
 
                     if (nStatus != 0)
                     {
-                        continue;
+                        break;
                     }
 
                     if (tabControl_Left.InvokeRequired)
