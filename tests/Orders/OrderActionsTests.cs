@@ -267,6 +267,18 @@ namespace Tests.Orders
             Assert.True(lookUp.Join(5000));
         }
 
+        // Job 3: a caller's number with a bad story, typed into a new order, shows the story in the top panel.
+        [Fact]
+        public void ACallersBadStoryIsShownInTheTopPanel()
+        {
+            Assert.Equal(0, Commander.Instance.action(new _JSON_PCSetBadStory { PhoneNumber = "74951234567", CancelDescription = "Did not pay" }, true));
+            Settled(() => main.SetMode(_ET_MainFormMode.TakeOrder, null));
+            var phone = Field<EST_TextBox>(TopInfo, "CYVADEX_tb_PhoneNum");
+            phone.Text = "4951234567";
+            Settled(() => TopInfo.GetType().GetMethod("cyvadex_Control_ChoiceComplete", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(TopInfo, new object[] { phone, true }));
+            Assert.Equal(1, Field<DataGridView>(TopInfo, "dGV_BadStory").RowCount);
+        }
+
         // Job 5: the extended filter's period reads from left to right: the begin's date and time
         // under their label, then the end's.
         [Fact]

@@ -78,7 +78,7 @@ namespace CYVADEX.UserControls
                     pcGetPhoneBadStory.CityId = _stOrderPhone.CityId;
 
                     JsonCommandResult stRetValue;
-                    int nStatus = Core.Commander.Instance.action(pcGetPhoneBadStory, true, out stRetValue);
+                    int nStatus = Core.Commander.Instance.action(pcGetPhoneBadStory, true, _json_PCGetPhoneBadStory_Callback, out stRetValue);
 
                     if (nStatus != 0)
                     {
