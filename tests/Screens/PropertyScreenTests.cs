@@ -116,6 +116,51 @@ namespace Tests.Screens
             ListOfficePhone.Remove(phone);
         }
 
+        // Organizations: one whose invite text is the default one, shown after one with its own
+        // text, is shown unchanged (its invite text is not emptied).
+        [Fact]
+        public void AnOrganizationWithTheDefaultInviteIsShownUnchanged()
+        {
+            if (Global.Commander == null) Global.Commander = new EmptyServer();
+            ListOrganization.Get().Add(new Organization { Id = "o9", Name = "Own", CityId = "1", InviteText = "Our invite", DefaultInviteText = "Welcome" });
+            ListOrganization.Get().Add(new Organization { Id = "o10", Name = "Plain", CityId = "1", InviteText = "Welcome", DefaultInviteText = "Welcome" });
+            var uc = new UC_OrganizationProperty();
+            uc.InitProperties(ListOrganization.Get().Find("o9").Clone(), false);
+            var plain = ListOrganization.Get().Find("o10").Clone();
+            uc.InitProperties(plain, false);
+
+            Assert.Equal("Welcome", plain.InviteText);
+            Assert.False(ListOrganization.IsModifyProperty(plain));
+        }
+
+        // Contractors: each shows the tariff tab of its organization's scheme, whichever
+        // contractor was shown before (one on the new scheme, one whose organization has none).
+        [Fact]
+        public void EachContractorShowsTheTariffTabOfItsScheme()
+        {
+            if (Global.Commander == null) Global.Commander = new EmptyServer();
+            var version = typeof(VersionControl).GetField("version", BindingFlags.NonPublic | BindingFlags.Static);
+            var read = version.GetValue(null);
+            version.SetValue(null, new Version(1, 11, 0, 0)); // the server's version, which has the new scheme
+            try
+            {
+                ListOrganization.Get().Add(new Organization { Id = "o11", CityId = "1", TariffTwoZeroTurnOnDisabled = true });
+                ListOrganization.Get().Add(new Organization { Id = "o12", CityId = "1", TariffTwoZeroEnabled = true });
+                var uc = new UC_ContractorProperty();
+                var tabs = uc.Controls.Find("tabControl1", true).OfType<TabControl>().Single();
+                uc.InitProperties(new Contractor { Id = "c11", OrganizationId = "o11" }, false);
+                uc.InitProperties(new Contractor { Id = "c12", OrganizationId = "o12" }, false);
+                Assert.Contains(tabs.TabPages.Cast<TabPage>(), p => p.Name == "tabPageTariff_2_0");
+
+                uc.InitProperties(new Contractor { Id = "c11", OrganizationId = "o11" }, false);
+                Assert.Contains(tabs.TabPages.Cast<TabPage>(), p => p.Name == "tabPageTariff_1_0");
+            }
+            finally
+            {
+                version.SetValue(null, read);
+            }
+        }
+
         /// <summary>Stores a contractor phone sent to it under new ids, as the server answers.</summary>
         class PhoneSavingServer : ICommander
         {
