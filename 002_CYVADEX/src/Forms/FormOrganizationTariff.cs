@@ -367,10 +367,9 @@ namespace CYVADEX.Forms
             }
             else return;
 
-            // This overwrites the Enabled state set from access rights in Init. From here on, the
-            // Tariff_2_0 check and the organization's TariffTwoZeroEnabled flag decide it for each
-            // current row.
-            button_ChangeDoubleTariff.Enabled = !VersionControl.Tariff_2_0.IsValid(orgTariff.OrganizationId) || !orgTariff.Organization.TariffTwoZeroEnabled;
+            // The access right checked in Init, the Tariff_2_0 check and the organization's
+            // TariffTwoZeroEnabled flag decide it for each current row.
+            button_ChangeDoubleTariff.Enabled = (!VersionControl.Tariff_2_0.IsValid(orgTariff.OrganizationId) || !orgTariff.Organization.TariffTwoZeroEnabled) && Access.CheckAction(EnumDBAction.TARIFF_ORGANIZATION_TARIFF_CHANGE);
 
             // The text names the action the click will take: from double back to base, or from
             // base to double.
