@@ -408,11 +408,11 @@ namespace CYVADEX.Core
 
         public static void ObjectRefreshNow(object _obj)
         {
-            // The list is held while it is walked: aeQuery wakes thread_Handler, which sorts
+            // A copy is walked, with the list held: aeQuery wakes thread_Handler, which sorts
             // listObj by the times set here under the same lock.
             lock (listObj)
             {
-                foreach (_ST_RefreshObject rofData in listObj)
+                foreach (_ST_RefreshObject rofData in listObj.ToArray())
                 {
                     // The match is by reference; every subscription of the same object is made due.
                     if (rofData.obj == _obj)
