@@ -32,8 +32,9 @@ namespace wpf_project.Models
 
 		public StaffDictionaryModel()
 		{
-			// _listStaff is checked before anything is loaded, so construction stops with this
-			// exception whenever that field is null.
+			// The store's staff list is taken first; construction stops with this exception only
+			// while the store holds none.
+			_listStaff = cyvadex.core.Storages.ListStaff.Get();
 			if (_listStaff == null) throw new Exception("Источник данных не инициализирован");
 			StaffCollection = new ObservableCollection<ViewModels.StaffPropertiesViewModel>();
 			foreach (cyvadex.core.Data.Staff staff in cyvadex.core.Storages.ListStaff.FindAll())
