@@ -8,7 +8,7 @@ namespace NewMapViewer.Model.ESMParser
     /// A building address under a street. The building name is kept trimmed; an empty or
     /// whitespace-only name becomes null, which makes IsEmpty true.
     /// </summary>
-    public class CAdressBuilding
+    public class CAdressBuilding : IComparable
     {
         public int iIDFromBase = -1;
         string sBuilding = null;
@@ -127,6 +127,14 @@ namespace NewMapViewer.Model.ESMParser
 			this.pStreetParent = _pStreetParent;
 			this.iID = _iID;
 		}
+
+        /// <summary>
+        /// Buildings are ordered by ID, as the street's binary search and GetMaxIDBuilding need.
+        /// </summary>
+        public int CompareTo(object value)
+        {
+            return iID.CompareTo(((CAdressBuilding)value).iID);
+        }
 
         /// <summary>
         /// Parses only the leading digits, so "12A" gives 12. Input that is empty, has no leading
