@@ -14,10 +14,10 @@ namespace SelneRio.GraphicImplementation
     public class CObjectDrawPrimitivePolyline : CObjectDrawPrimitive
     {
         /// <summary>
-        /// Tolerance in screen pixels for the distance from the cursor to a segment; this small a
-        /// value means the cursor must lie almost exactly on the line.
+        /// Tolerance in screen pixels for the distance from the cursor to a segment; as for a
+        /// line, a point one pixel off it still hits.
         /// </summary>
-        private const double ACCURACY_POINT_IN_OBJECT = 0.001;
+        private const double ACCURACY_POINT_IN_OBJECT = 1.001;
 
         private const string S_POINT = "Point";
 
@@ -53,7 +53,8 @@ namespace SelneRio.GraphicImplementation
 
         /// <summary>
         /// A hit means the cursor falls within ACCURACY_POINT_IN_OBJECT of some segment after both
-        /// are mapped to screen pixels. With fewer than two points there is no segment, so the
+        /// are mapped to screen pixels, and within a pixel of the segment's bounds, not on the
+        /// line's run past its ends. With fewer than two points there is no segment, so the
         /// result is false.
         /// </summary>
         public override bool IsPointInObject(CLocalCoordinate _pPoint, COperationAboveCoords _pOperationAboveCoords)
@@ -74,7 +75,9 @@ namespace SelneRio.GraphicImplementation
                 Point lineEnd = _pOperationAboveCoords.LocalToScreen(this.pListLines[index + 1]);
                 Point lineStart = _pOperationAboveCoords.LocalToScreen(this.pListLines[index]);
                 Point screenPoint = _pOperationAboveCoords.LocalToScreen(_pPoint);
-                if (Math.Abs(CGeometry2D.GetDistanceFromPointToLine(lineEnd, lineStart, screenPoint)) < ACCURACY_POINT_IN_OBJECT)
+                if (Math.Abs(CGeometry2D.GetDistanceFromPointToLine(lineEnd, lineStart, screenPoint)) < ACCURACY_POINT_IN_OBJECT
+                    && screenPoint.X >= Math.Min(lineStart.X, lineEnd.X) - 1 && screenPoint.X <= Math.Max(lineStart.X, lineEnd.X) + 1
+                    && screenPoint.Y >= Math.Min(lineStart.Y, lineEnd.Y) - 1 && screenPoint.Y <= Math.Max(lineStart.Y, lineEnd.Y) + 1)
                 {
                     return true;
                 }
