@@ -217,5 +217,27 @@ namespace Tests.Map
             Assert.NotEqual(pin, bitmap.GetPixel(100, 105).ToArgb());
             Assert.NotEqual(pin, bitmap.GetPixel(130, 95).ToArgb());
         }
+
+        // A street takes a second named building, and holds its buildings by id.
+        [Fact]
+        public void AStreetTakesASecondBuilding()
+        {
+            var street = new NewMapViewer.Model.ESMParser.CAdressStreet("1", "Lenina", "pr", "", "", "Testcity");
+            street.AddBuildingAdressInStreet(2, "12A", null);
+            street.AddBuildingAdressInStreet(1, "3", null);
+            Assert.Equal(new[] { "3", "12A" }, street.ToArray());
+        }
+
+        // A click a pixel off a drawn polyline picks it; one on its line's run past its end does not.
+        [Fact]
+        public void AClickNextToAPolylinePicksIt()
+        {
+            var line = new SelneRio.GraphicImplementation.CObjectDrawPrimitivePolyline(1);
+            line.AddPointInPolyline(new CLocalCoordinate(0, 0));
+            line.AddPointInPolyline(new CLocalCoordinate(100, 30));
+            var coords = new COperationAboveCoords(new CLocalCoordinate(0, 0), 1);
+            Assert.True(line.IsPointInObject(new CLocalCoordinate(50, 16), coords));
+            Assert.False(line.IsPointInObject(new CLocalCoordinate(200, 60), coords));
+        }
     }
 }
