@@ -644,5 +644,17 @@ namespace Tests.Orders
             }
             finally { Thread.CurrentThread.CurrentCulture = culture; }
         }
+
+        // Job 4: a copy of an order with no organization shows the pickup it copies.
+        [Fact]
+        public void ACopyOfAnOrderWithoutAnOrganizationShowsThePickup()
+        {
+            var order = TakeAndSelect("5551113333");
+            order.AddressFrom.Id = "7";
+            order.OrganizationId = "";
+            main.SetMode(_ET_MainFormMode.CopyOrder, order);
+            Assert.Contains("Main", Field<BralaFen>(Field<UCOrderTake>(main, "ucOrderTake"), "EST_CB_Street").Text);
+        }
+
     }
 }

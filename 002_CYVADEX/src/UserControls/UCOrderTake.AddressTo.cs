@@ -318,7 +318,7 @@ namespace CYVADEX.UserControls
                     if (stAdr.AddressType == EnumAddressType.Street)
                     {
                         if (stOrder != null)
-                            labelHintOne.Text = stAdr.FullAddress2(stOrder.Organization.SettlementId);
+                            labelHintOne.Text = stAdr.FullAddress2(stOrder.Organization?.SettlementId);
                         QuickAddressType quickOne = null;
                         if (stAdr.QuickAddressTypeId != null)
                         {
@@ -340,7 +340,7 @@ namespace CYVADEX.UserControls
                 customControlStreet.Items.Clear();
                 // A single pre-completed green item is selected and marked complete, so the stored
                 // address counts as chosen without a lookup.
-                var itemOne = new _ST_BralaFenItem(stAdr.get_AddressFrendly(stOrder.Organization.SettlementId), stAdr.FullStreetWithSufix(stOrder.Organization.SettlementId), stAdr, Color.LightGreen)
+                var itemOne = new _ST_BralaFenItem(stAdr.get_AddressFrendly(stOrder.Organization?.SettlementId), stAdr.FullStreetWithSufix(stOrder.Organization?.SettlementId), stAdr, Color.LightGreen)
                 {
                     bComplete = true
                 };
@@ -538,7 +538,7 @@ namespace CYVADEX.UserControls
                 stAdr.FilterType = cyvadex.core.Data._ET_AddressFilterType.Department;
                 if (stAdr.AddressType == EnumAddressType.Street)
                 {
-                    label_HintFrom.Text = stAdr.FullAddress2(stOrder.Organization.SettlementId);
+                    label_HintFrom.Text = stAdr.FullAddress2(stOrder.Organization?.SettlementId);
 
                     QuickAddressType quickOne = null;
                     if (stAdr.QuickAddressTypeId != null)
@@ -556,7 +556,7 @@ namespace CYVADEX.UserControls
             }
 
             EST_CB_Street.Items.Clear();
-            itemOne = new _ST_BralaFenItem(stAdr.get_AddressFrendly(stOrder.Organization.SettlementId), stAdr.FullStreetWithSufix(stOrder.Organization.SettlementId), stAdr, Color.LightGreen);
+            itemOne = new _ST_BralaFenItem(stAdr.get_AddressFrendly(stOrder.Organization?.SettlementId), stAdr.FullStreetWithSufix(stOrder.Organization?.SettlementId), stAdr, Color.LightGreen);
             EST_CB_Street.Items.Add(itemOne);
             EST_CB_Street.SelectedIndex = firstIndex;
             EST_CB_Street.IsCompleted = true;
@@ -670,7 +670,7 @@ namespace CYVADEX.UserControls
                 stAdrTo.FilterType = cyvadex.core.Data._ET_AddressFilterType.Department;
                 if (stAdrTo.AddressType == EnumAddressType.Street)
                 {
-                    label_HintTo.Text = stAdrTo.FullAddress2(stOrder.Organization.SettlementId);
+                    label_HintTo.Text = stAdrTo.FullAddress2(stOrder.Organization?.SettlementId);
 
                     QuickAddressType quickOne = null;
                     if (stAdrTo.QuickAddressTypeId != null)
@@ -689,7 +689,7 @@ namespace CYVADEX.UserControls
             }
 
             EST_CB_Street_to.Items.Clear();
-            itemOne = new _ST_BralaFenItem(stAdrTo.get_AddressFrendly(stOrder.Organization.SettlementId), stAdrTo.FullStreetWithSufix(stOrder.Organization.SettlementId), stAdrTo, Color.LightGreen);
+            itemOne = new _ST_BralaFenItem(stAdrTo.get_AddressFrendly(stOrder.Organization?.SettlementId), stAdrTo.FullStreetWithSufix(stOrder.Organization?.SettlementId), stAdrTo, Color.LightGreen);
             EST_CB_Street_to.Items.Add(itemOne);
             EST_CB_Street_to.SelectedIndex = 0;
             EST_CB_Street_to.IsCompleted = true;

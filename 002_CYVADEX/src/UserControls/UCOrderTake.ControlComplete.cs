@@ -482,9 +482,9 @@ namespace CYVADEX.UserControls
 							{
 								_ST_AddressFilter _d = (_ST_AddressFilter)((_T_List<App._ST_BralaFenItem>)_cb.DataSource)[i].oTag;
 
-								if (_d.get_AddressFrendly(stOrder.Organization.SettlementId).ToUpper() == _cb.Text.ToUpper()
+								if (_d.get_AddressFrendly(stOrder.Organization?.SettlementId).ToUpper() == _cb.Text.ToUpper()
 									|| _d.Street2.ToUpper() == _cb.Text.ToUpper()
-									|| _d.FullAddress2(stOrder.Organization.SettlementId).ToUpper() == _cb.Text.ToUpper())
+									|| _d.FullAddress2(stOrder.Organization?.SettlementId).ToUpper() == _cb.Text.ToUpper())
 								{
 									_filter = _d;
 									break;
@@ -634,7 +634,7 @@ namespace CYVADEX.UserControls
 							{
 								_ST_AddressFilter _address = (_ST_AddressFilter)((_T_List<App._ST_BralaFenItem>)_cb.DataSource)[i].oTag;
 
-								if (_address.get_AddressFrendly(stOrder.Organization.SettlementId).ToUpper() == _cb.Text.ToUpper()
+								if (_address.get_AddressFrendly(stOrder.Organization?.SettlementId).ToUpper() == _cb.Text.ToUpper()
 									|| _address.Street2.ToUpper() == _cb.Text.ToUpper())
 								{
 									_filter = _address;
@@ -812,10 +812,10 @@ namespace CYVADEX.UserControls
 								EST_tB_AddressInfo.Text = "";
 								EST_tB_Porch.Text = "";
 								EST_tB_Flat.Text = "";
-								label_HintFrom.Text = _filter.FullAddress2(stOrder.Organization.SettlementId);
+								label_HintFrom.Text = _filter.FullAddress2(stOrder.Organization?.SettlementId);
 								// The street box shows the full street with suffix, or the
 								// quick-address name when there is no street, or nothing.
-								EST_CB_Street.Text = stOrder.AddressFrom.Street != null && stOrder.AddressFrom.Street.Trim().Length > 0 ? stOrder.AddressFrom.FullStreetWithSufix(stOrder.Organization.SettlementId) : stOrder.AddressFrom.QuickName == null ? "" : stOrder.AddressFrom.QuickName;
+								EST_CB_Street.Text = stOrder.AddressFrom.Street != null && stOrder.AddressFrom.Street.Trim().Length > 0 ? stOrder.AddressFrom.FullStreetWithSufix(stOrder.Organization?.SettlementId) : stOrder.AddressFrom.QuickName == null ? "" : stOrder.AddressFrom.QuickName;
 								EST_CB_House.Text = stOrder.AddressFrom.HouseFull;
 								if (EST_CB_House.DataSource != null)
 									EST_CB_House.Items.Clear();
@@ -878,7 +878,7 @@ namespace CYVADEX.UserControls
 										// may be left partly filled.
 										try
 										{
-											EST_CB_Street.Text = _filter.FullStreetWithSufix(stOrder.Organization.SettlementId);
+											EST_CB_Street.Text = _filter.FullStreetWithSufix(stOrder.Organization?.SettlementId);
 											EST_CB_House.Text = _filter.HouseFull;
 											EST_tB_Flat.Text = _filter.Flat;
 											EST_tB_Porch.Text = _filter.Porch;
@@ -890,8 +890,8 @@ namespace CYVADEX.UserControls
 										break;
 
 									case cyvadex.core.Enums.EnumAddressType.InterCity:
-										label_HintFrom.Text = _filter.FullAddress2(stOrder.Organization.SettlementId);
-										EST_CB_Street.Text = stOrder.AddressFrom.Street != null && stOrder.AddressFrom.Street.Trim().Length > 0 ? stOrder.AddressFrom.FullStreetWithSufix(stOrder.Organization.SettlementId) : stOrder.AddressFrom.QuickName == null ? "" : stOrder.AddressFrom.QuickName;
+										label_HintFrom.Text = _filter.FullAddress2(stOrder.Organization?.SettlementId);
+										EST_CB_Street.Text = stOrder.AddressFrom.Street != null && stOrder.AddressFrom.Street.Trim().Length > 0 ? stOrder.AddressFrom.FullStreetWithSufix(stOrder.Organization?.SettlementId) : stOrder.AddressFrom.QuickName == null ? "" : stOrder.AddressFrom.QuickName;
 										EST_CB_House.Text = _filter.HouseFull;
 										EST_tB_Flat.Text = _filter.Flat;
 										EST_tB_Porch.Text = _filter.Porch;
@@ -943,7 +943,7 @@ namespace CYVADEX.UserControls
 									stOrder.AddressFrom.House = EST_CB_House.Text;
 									stOrder.AddressFrom.Flat = EST_tB_Flat.Text;
 									stOrder.AddressFrom.Porch = EST_tB_Porch.Text;
-									EST_CB_Street.Text = _filter.get_AddressFrendly(stOrder.Organization.SettlementId);
+									EST_CB_Street.Text = _filter.get_AddressFrendly(stOrder.Organization?.SettlementId);
 									if (EST_CB_House.Text.Trim().Length > 0)
 										setESTControlColor_warning(EST_CB_House);
 									if (EST_tB_Flat.Text.Trim().Length > 0)
@@ -1116,7 +1116,7 @@ namespace CYVADEX.UserControls
 									// on tab and marked completed.
 									CB_HOUSE.TabStop = false;
 									oAddress.CopyOf(_filter);
-									lb_hint.Text = oAddress.FullAddress2(stOrder.Organization.SettlementId);
+									lb_hint.Text = oAddress.FullAddress2(stOrder.Organization?.SettlementId);
 									QuickAddressType quickAddressType = null;
 									if (oAddress.QuickAddressTypeId != null)
 										quickAddressType = ListQuickAddressType.Find(oAddress.QuickAddressTypeId);
@@ -1143,7 +1143,7 @@ namespace CYVADEX.UserControls
 							// not needed for it.
 							case _ET_AddressFilterType.Area:
 								lb_hint.Text = LocalizationStrings.CommonStrings.AREA;
-								CB_STREET.Text = (_filter).get_AddressFrendly(stOrder.Organization.SettlementId);
+								CB_STREET.Text = (_filter).get_AddressFrendly(stOrder.Organization?.SettlementId);
 								oAddress.CopyOf(_filter);
 								CB_HOUSE.Text = "";
 								if (CB_HOUSE.DataSource != null)
@@ -1166,11 +1166,11 @@ namespace CYVADEX.UserControls
 									case cyvadex.core.Enums.EnumAddressType.StreetBound:
 									case cyvadex.core.Enums.EnumAddressType.Quick:
 									case cyvadex.core.Enums.EnumAddressType.Other:
-										CB_STREET.Text = (_filter).FullStreetWithSufix(stOrder.Organization.SettlementId);
+										CB_STREET.Text = (_filter).FullStreetWithSufix(stOrder.Organization?.SettlementId);
 										break;
 
 									case cyvadex.core.Enums.EnumAddressType.InterCity:
-										CB_STREET.Text = _filter.Street != null && _filter.Street.Trim().Length > 0 ? _filter.FullStreetWithSufix(stOrder.Organization.SettlementId) : _filter.QuickName == null ? "" : _filter.QuickName;
+										CB_STREET.Text = _filter.Street != null && _filter.Street.Trim().Length > 0 ? _filter.FullStreetWithSufix(stOrder.Organization?.SettlementId) : _filter.QuickName == null ? "" : _filter.QuickName;
 										break;
 								}
 								CB_HOUSE.Text = (_filter).HouseFull;
@@ -1183,7 +1183,7 @@ namespace CYVADEX.UserControls
 
 							case _ET_AddressFilterType.Street:
 								lb_hint.Text = "";
-								CB_STREET.Text = (_filter).get_AddressFrendly(stOrder.Organization.SettlementId);
+								CB_STREET.Text = (_filter).get_AddressFrendly(stOrder.Organization?.SettlementId);
 								oAddress.CopyOf(_filter);
 								oAddress.House = CB_HOUSE.Text;
 								// This is the same re-run as for the pickup address: a house

@@ -428,7 +428,7 @@ namespace CYVADEX.UserControls
                     // else clears it.
                     if (stAddressFilter != null && stAddressFilter.AddressType == EnumAddressType.TOaddress)
                     {
-                        label_HintFrom.Text = stAddressFilter.FullAddress2(stOrder.Organization.SettlementId);
+                        label_HintFrom.Text = stAddressFilter.FullAddress2(stOrder.Organization?.SettlementId);
                     }
                     else
                     {
@@ -455,7 +455,7 @@ namespace CYVADEX.UserControls
                     _ST_AddressFilter stAddressFilter_To = (_ST_AddressFilter)escb.SelectedItemTag;
                     if (stAddressFilter_To != null && stAddressFilter_To.AddressType == EnumAddressType.TOaddress)
                     {
-                        _label_HintTo.Text = stAddressFilter_To.FullAddress2(stOrder.Organization.SettlementId);
+                        _label_HintTo.Text = stAddressFilter_To.FullAddress2(stOrder.Organization?.SettlementId);
 
                         QuickAddressType stQuickAddressType = null;
                         if (stAddressFilter_To.QuickAddressTypeId != null) { stQuickAddressType = ListQuickAddressType.Find(stAddressFilter_To.QuickAddressTypeId); }

@@ -376,12 +376,12 @@ namespace CYVADEX.UserControls
                                 FilterType = _ET_AddressFilterType.TOSETFORHOUSE
                             };
                             this.EST_CB_Street.Items.Clear();
-                            var cb = new _ST_BralaFenItem(addr.get_AddressFrendly(stOrder.Organization.SettlementId), addr.FullStreetWithSufix(stOrder.Organization.SettlementId), addr, Color.LightGreen);
+                            var cb = new _ST_BralaFenItem(addr.get_AddressFrendly(stOrder.Organization?.SettlementId), addr.FullStreetWithSufix(stOrder.Organization?.SettlementId), addr, Color.LightGreen);
                             this.EST_CB_Street.Items.Add(cb);
                             this.EST_CB_Street.SelectedIndex = 0;
                             this.EST_CB_Street.IsCompleted = true;
                             // The full-address hint is shown only for point-type addresses.
-                            this.label_HintFrom.Text = addr.AddressType == EnumAddressType.Base ? addr.FullAddress2(stOrder.Organization.SettlementId) : "";
+                            this.label_HintFrom.Text = addr.AddressType == EnumAddressType.Base ? addr.FullAddress2(stOrder.Organization?.SettlementId) : "";
 
                             // Дом
                             this.EST_CB_House.Text = stOrder.AddressFrom.HouseFull;

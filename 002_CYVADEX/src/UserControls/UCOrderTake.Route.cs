@@ -640,14 +640,14 @@ namespace CYVADEX.UserControls
 						if ((_stAf.Area != null) && (_stAf.Area.CityId != stOrder.CityId))
 							continue;
 
-						string sAddrFrendly = _stAf.FullAddress2(stOrder.Organization.SettlementId);
+						string sAddrFrendly = _stAf.FullAddress2(stOrder.Organization?.SettlementId);
 						if (string.IsNullOrEmpty(sAddrFrendly))
 						{
-							var stAddress = _stAf.FullStreetWithSufix(stOrder.Organization.SettlementId);
-							sAddrFrendly = (_stAf.get_AddressFrendly(stOrder.Organization.SettlementId)) + (string.IsNullOrEmpty(stAddress) ? "" : " (" + stAddress + ")");
+							var stAddress = _stAf.FullStreetWithSufix(stOrder.Organization?.SettlementId);
+							sAddrFrendly = (_stAf.get_AddressFrendly(stOrder.Organization?.SettlementId)) + (string.IsNullOrEmpty(stAddress) ? "" : " (" + stAddress + ")");
 						}
 
-						var datasourceItem = new _ST_BralaFenItem(sAddrFrendly, _stAf.get_AddressFrendly(stOrder.Organization.SettlementId), _stAf, Color.LightGreen, Convert.ToInt32(_stAf.FilterType) + 1000 * (_stAf.IsLocArea ? 1 : 0), iNo++);
+						var datasourceItem = new _ST_BralaFenItem(sAddrFrendly, _stAf.get_AddressFrendly(stOrder.Organization?.SettlementId), _stAf, Color.LightGreen, Convert.ToInt32(_stAf.FilterType) + 1000 * (_stAf.IsLocArea ? 1 : 0), iNo++);
 						arrItems.Add(datasourceItem);
 					}
 				}
@@ -674,8 +674,8 @@ namespace CYVADEX.UserControls
 						}
 
 						var datasourceItem = new _ST_BralaFenItem(
-							_stAf.get_AddressFrendly(stOrder.Organization.SettlementId),
-							_stAf.get_AddressFrendly(stOrder.Organization.SettlementId),
+							_stAf.get_AddressFrendly(stOrder.Organization?.SettlementId),
+							_stAf.get_AddressFrendly(stOrder.Organization?.SettlementId),
 							_stAf,
 							Color.Silver,
 							Convert.ToInt32(_stAf.FilterType) + 1000 * (_stAf.IsLocArea ? 1 : 0),
@@ -716,16 +716,16 @@ namespace CYVADEX.UserControls
 						if ((ListQuickAddressType.Find(_stAf.QuickAddressTypeId) == null) || (ListQuickAddressType.Find(_stAf.QuickAddressTypeId).NoSearch))
 							iListNo += 1000;
 
-						string sAddrFrendly = _stAf.FullAddress2(stOrder.Organization.SettlementId);
+						string sAddrFrendly = _stAf.FullAddress2(stOrder.Organization?.SettlementId);
 						if (string.IsNullOrEmpty(sAddrFrendly))
 						{
-							var stAddress = _stAf.FullStreetWithSufix(stOrder.Organization.SettlementId);
-							sAddrFrendly = (_stAf.get_AddressFrendly(stOrder.Organization.SettlementId)) + (string.IsNullOrEmpty(stAddress) ? "" : " (" + stAddress + ")");
+							var stAddress = _stAf.FullStreetWithSufix(stOrder.Organization?.SettlementId);
+							sAddrFrendly = (_stAf.get_AddressFrendly(stOrder.Organization?.SettlementId)) + (string.IsNullOrEmpty(stAddress) ? "" : " (" + stAddress + ")");
 						}
 
 						var datasourceItem = new _ST_BralaFenItem(
 							sAddrFrendly,
-							_stAf.get_AddressFrendly(stOrder.Organization.SettlementId),
+							_stAf.get_AddressFrendly(stOrder.Organization?.SettlementId),
 							_stAf,
 							Color.Orange,
 							Convert.ToInt32(_stAf.FilterType),
@@ -742,9 +742,9 @@ namespace CYVADEX.UserControls
 					_stAf.FilterType = _ET_AddressFilterType.Phone;
 
 					var datasourceItem = new _ST_BralaFenItem(
-						_stAf.get_AddressFrendly(stOrder.Organization.SettlementId),
-						_stAf.get_AddressFrendly(stOrder.Organization.SettlementId),
-						_stAf.FullStreetWithSufix(stOrder.Organization.SettlementId),
+						_stAf.get_AddressFrendly(stOrder.Organization?.SettlementId),
+						_stAf.get_AddressFrendly(stOrder.Organization?.SettlementId),
+						_stAf.FullStreetWithSufix(stOrder.Organization?.SettlementId),
 						_stAf,
 						Color.Tomato,
 						Convert.ToInt32(_stAf.FilterType) + 1000 * (_stAf.IsLocArea ? 1 : 0)
