@@ -656,5 +656,16 @@ namespace Tests.Orders
             Assert.Contains("Main", Field<BralaFen>(Field<UCOrderTake>(main, "ucOrderTake"), "EST_CB_Street").Text);
         }
 
+        // Job 4: an edited order whose idle time box holds text that is no number is read, its idle time kept.
+        [Fact]
+        public void AnEditWithAnIdleTimeThatIsNoNumberIsRead()
+        {
+            var order = _List_Orders.Find("1");
+            Settled(() => main.SetMode(_ET_MainFormMode.EditOrder, order));
+            var take = Field<UCOrderTake>(main, "ucOrderTake");
+            Field<Control>(take, "EST_tB_IdleTime").Text = "ab";
+            Assert.Equal(order.IdleTime, take.get_Order().IdleTime);
+        }
+
     }
 }

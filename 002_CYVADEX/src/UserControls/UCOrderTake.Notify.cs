@@ -38,24 +38,25 @@ namespace CYVADEX.UserControls
             {
                 case _ET_UC_TakeOrderMode.Edit:
                     {
+                        int iMinutes;
                         if (stOrder.IsCurrent)
                         {
                             // When the time type differs from the one stored on the original
                             // order, the entered minutes go into TimeTo; otherwise they go into
                             // IdleTime. For example, DBDateTimeLast 10:00 and a field value of
-                            // "15" give 10:15.
+                            // "15" give 10:15. A blank or non-numeric field changes neither.
                             if (stOrderOrig.TimeType != stOrder.TimeType)
                             {
-                                if (EST_tB_IdleTime.Text.Trim().Length > 0)
+                                if (Int32.TryParse(EST_tB_IdleTime.Text, out iMinutes))
                                 {
-                                    stOrder.TimeTo = Clock.DBDateTimeLast.Add(new TimeSpan(0, Convert.ToInt32(EST_tB_IdleTime.Text), 0));
+                                    stOrder.TimeTo = Clock.DBDateTimeLast.Add(new TimeSpan(0, iMinutes, 0));
                                 }
                             }
                             else
                             {
-                                if (EST_tB_IdleTime.Text.Trim().Length > 0)
+                                if (Int32.TryParse(EST_tB_IdleTime.Text, out iMinutes))
                                 {
-                                    stOrder.IdleTime = Clock.DBDateTimeLast.Add(new TimeSpan(0, Convert.ToInt32(EST_tB_IdleTime.Text), 0));
+                                    stOrder.IdleTime = Clock.DBDateTimeLast.Add(new TimeSpan(0, iMinutes, 0));
                                 }
                             }
                         }
