@@ -667,5 +667,15 @@ namespace Tests.Orders
             Assert.Equal(order.IdleTime, take.get_Order().IdleTime);
         }
 
+        // Job 3: a contractor card the card list does not hold leaves the client's names empty.
+        [Fact]
+        public void AContractorCardNotInTheListLeavesTheNamesEmpty()
+        {
+            Settled(() => main.SetMode(_ET_MainFormMode.TakeOrder, null));
+            TopInfo.get_Order().ContractorCardId = "c404";
+            TopInfo.notify_ChangeOrder(ChangeOrderFlag.FromInt64(137438953472L));
+            Assert.Equal("", Field<Control>(TopInfo, "CYVADEX_tb_CustomerLastName").Text);
+        }
+
     }
 }

@@ -221,12 +221,12 @@ namespace CYVADEX.UserControls
 								CYVADEX_cb_Organization.SelectedIndex = index;
 								this.SetClientPropsLayoutLimited();
 								this.CYVADEX_cb_Organization.Enabled = false;
-								// Find returns null when no card matches. The name fields below
-								// read the result without checking for null.
+								// Find returns null when no card matches; the name fields are
+								// then emptied.
 								ContractorCard contractorCard = ListContractorCard.Get().Find((Predicate<ContractorCard>)(card => card.Id.Equals(stOrder.ContractorCardId)));
-								this.CYVADEX_tb_CustomerFirstName.Text = contractorCard.OwnerFirstName ?? "";
-								this.CYVADEX_tb_CustomerMiddleName.Text = contractorCard.OwnerMiddleName ?? "";
-								this.CYVADEX_tb_CustomerLastName.Text = contractorCard.OwnerLastName ?? "";
+								this.CYVADEX_tb_CustomerFirstName.Text = contractorCard?.OwnerFirstName ?? "";
+								this.CYVADEX_tb_CustomerMiddleName.Text = contractorCard?.OwnerMiddleName ?? "";
+								this.CYVADEX_tb_CustomerLastName.Text = contractorCard?.OwnerLastName ?? "";
 								break;
 							}
 						}
@@ -251,9 +251,9 @@ namespace CYVADEX.UserControls
 						CYVADEX_cb_Organization.DataSource = t_Item;
 						CYVADEX_cb_Organization.SelectByObjectId(stContractorTariff2.ContractorId);
 						ContractorCard contractorCard = ListContractorCard.Get().Find((Predicate<ContractorCard>)(card => card.Id.Equals(stOrder.ContractorCardId)));
-						CYVADEX_tb_CustomerFirstName.Text = contractorCard.OwnerFirstName ?? "";
-						CYVADEX_tb_CustomerMiddleName.Text = contractorCard.OwnerMiddleName ?? "";
-						CYVADEX_tb_CustomerLastName.Text = contractorCard.OwnerLastName ?? "";
+						CYVADEX_tb_CustomerFirstName.Text = contractorCard?.OwnerFirstName ?? "";
+						CYVADEX_tb_CustomerMiddleName.Text = contractorCard?.OwnerMiddleName ?? "";
+						CYVADEX_tb_CustomerLastName.Text = contractorCard?.OwnerLastName ?? "";
 					}
 				}
 				else
