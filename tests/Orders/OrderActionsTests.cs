@@ -677,5 +677,24 @@ namespace Tests.Orders
             Assert.Equal("", Field<Control>(TopInfo, "CYVADEX_tb_CustomerLastName").Text);
         }
 
+        // Job 5: the payment tab left and chosen again on the same order reads its payments again (leaving cleared them).
+        [Fact]
+        public void ThePaymentTabChosenAgainReadsThePaymentsAgain()
+        {
+            var order = TakeAndSelect("5551115555");
+            var tabs = Field<TabControl>(TopInfo, "tabControl_Right");
+            var pay = Field<TabPage>(TopInfo, "tp_Payment");
+            if (pay.Parent == null) tabs.TabPages.Insert(1, pay);
+            tabs.SelectedTab = pay;
+            tabs.SelectedIndex = 0;
+            typeof(UCTopInfo).GetMethod("RefreshOrderPay", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(TopInfo, new object[] { null }); // as a new order's panel clears it
+            var said = new StringWriter();
+            var console = Console.Out;
+            Console.SetOut(said);
+            try { tabs.SelectedTab = pay; }
+            finally { Console.SetOut(console); }
+            Assert.Contains("pc-get-order-pay", said.ToString());
+        }
+
     }
 }

@@ -366,11 +366,12 @@ namespace CYVADEX.UserControls
                 return;
             }
 
-            // Leaving the payment tab, clearing the order or cancelling it empties the grid;
-            // sPayOrderId is kept, so returning to the same order will not reload it.
+            // Leaving the payment tab, clearing the order or cancelling it empties the grid and
+            // sPayOrderId, so returning to the same order reloads it.
             if (tabControl_Right.SelectedTab != tp_Payment || _stOrder == null || _stOrder.Status == Enums.EnumOrderStatus.Cancel)
             {
                 dGV_OrderPay.Rows.Clear();
+                sPayOrderId = "";
                 return;
             }
 
