@@ -207,5 +207,17 @@ namespace Tests.Screens
                 Global.Commander = old;
             }
         }
+
+        // Contractors: one opened read-only has its pay type, cost types and car class locked.
+        [Fact]
+        public void AContractorOpenedReadOnlyHasItsTariffBoxesLocked()
+        {
+            if (Global.Commander == null) Global.Commander = new EmptyServer();
+            ListOrganization.Get().Add(new Organization { Id = "o13", CityId = "1" });
+            var uc = new UC_ContractorProperty();
+            uc.InitProperties(new Contractor { Id = "c13", OrganizationId = "o13" }, true);
+            foreach (var name in new[] { "cbTariffPayType", "cbTariffCostType", "cbDriverTariffCostType", "comboBox_DefaultCarClass" })
+                Assert.False(uc.Controls.Find(name, true).Single().Enabled, name);
+        }
     }
 }

@@ -648,6 +648,11 @@ namespace CYVADEX.UserControls
             checkBox_MandatorySum.Enabled = !_isReadOnly;
             checkBox_MandatoryDispatcherClose.Enabled = !_isReadOnly;
             comboBox_Service.Enabled = !_isReadOnly;
+            cbTariffPayType.Enabled = !_isReadOnly;
+            cbTariffCostType.Enabled = !_isReadOnly;
+            cbDriverTariffCostType.Enabled = !_isReadOnly;
+            // The car class stays locked while no service is chosen.
+            comboBox_DefaultCarClass.Enabled = !_isReadOnly && comboBox_Service.SelectedIndex != 0;
 
             comboBox_RoundTime.Enabled = !_isReadOnly;
             comboBox_RoundSum.Enabled = !_isReadOnly;
