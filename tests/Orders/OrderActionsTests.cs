@@ -696,5 +696,19 @@ namespace Tests.Orders
             Assert.Contains("pc-get-order-pay", said.ToString());
         }
 
+        // Job 6: the online button of the drivers panel keeps only the drivers online.
+        [Fact]
+        public void TheDriversPanelsOnlineButtonKeepsTheOnlineDrivers()
+        {
+            var panels = Field<System.Collections.IEnumerable>(Field<object>(Field<object>(main, "oDockManager"), "_panelRight"), "listUC");
+            var panel = panels.OfType<UCOnlineObject>().First(x => x.DbObjectType == EnumDBObjectType.Driver);
+            panel._Refresh(); // as its tab shown does
+            var grid = Field<DataGridView>(Field<UC_ObjectList>(panel, "oObjectList"), "my_dGV_ObjectList");
+            Pump(() => grid.RowCount > 0);
+            int before = grid.RowCount;
+            ((ToolStripButton)Field<ToolStrip>(panel, "tS_Control").Items[_T_Options.DB_ACTION_DRIVER_SHIFT_ONLINE.sCaption]).Checked = true;
+            Pump(() => grid.RowCount < before);
+            Assert.True(grid.RowCount < before);
+        }
     }
 }

@@ -772,6 +772,7 @@ namespace CYVADEX.UserControls
 				switch (oParam.DbObjectType)
 				{
 					case EnumDBObjectType.Staff:
+					case EnumDBObjectType.Driver:
 					case EnumDBObjectType.DriverShift:
                         // "1" turns the online-only filter on, and null turns it off.
                         // _Init_Buttons reads the same string back to restore the check state.
