@@ -644,5 +644,71 @@ namespace Tests.Orders
             }
             finally { Thread.CurrentThread.CurrentCulture = culture; }
         }
+
+        // Job 4: a copy of an order with no organization shows the pickup it copies.
+        [Fact]
+        public void ACopyOfAnOrderWithoutAnOrganizationShowsThePickup()
+        {
+            var order = TakeAndSelect("5551113333");
+            order.AddressFrom.Id = "7";
+            order.OrganizationId = "";
+            main.SetMode(_ET_MainFormMode.CopyOrder, order);
+            Assert.Contains("Main", Field<BralaFen>(Field<UCOrderTake>(main, "ucOrderTake"), "EST_CB_Street").Text);
+        }
+
+        // Job 4: an edited order whose idle time box holds text that is no number is read, its idle time kept.
+        [Fact]
+        public void AnEditWithAnIdleTimeThatIsNoNumberIsRead()
+        {
+            var order = _List_Orders.Find("1");
+            Settled(() => main.SetMode(_ET_MainFormMode.EditOrder, order));
+            var take = Field<UCOrderTake>(main, "ucOrderTake");
+            Field<Control>(take, "EST_tB_IdleTime").Text = "ab";
+            Assert.Equal(order.IdleTime, take.get_Order().IdleTime);
+        }
+
+        // Job 3: a contractor card the card list does not hold leaves the client's names empty.
+        [Fact]
+        public void AContractorCardNotInTheListLeavesTheNamesEmpty()
+        {
+            Settled(() => main.SetMode(_ET_MainFormMode.TakeOrder, null));
+            TopInfo.get_Order().ContractorCardId = "c404";
+            TopInfo.notify_ChangeOrder(ChangeOrderFlag.FromInt64(137438953472L));
+            Assert.Equal("", Field<Control>(TopInfo, "CYVADEX_tb_CustomerLastName").Text);
+        }
+
+        // Job 5: the payment tab left and chosen again on the same order reads its payments again (leaving cleared them).
+        [Fact]
+        public void ThePaymentTabChosenAgainReadsThePaymentsAgain()
+        {
+            var order = TakeAndSelect("5551115555");
+            var tabs = Field<TabControl>(TopInfo, "tabControl_Right");
+            var pay = Field<TabPage>(TopInfo, "tp_Payment");
+            if (pay.Parent == null) tabs.TabPages.Insert(1, pay);
+            tabs.SelectedTab = pay;
+            tabs.SelectedIndex = 0;
+            typeof(UCTopInfo).GetMethod("RefreshOrderPay", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(TopInfo, new object[] { null }); // as a new order's panel clears it
+            var said = new StringWriter();
+            var console = Console.Out;
+            Console.SetOut(said);
+            try { tabs.SelectedTab = pay; }
+            finally { Console.SetOut(console); }
+            Assert.Contains("pc-get-order-pay", said.ToString());
+        }
+
+        // Job 6: the online button of the drivers panel keeps only the drivers online.
+        [Fact]
+        public void TheDriversPanelsOnlineButtonKeepsTheOnlineDrivers()
+        {
+            var panels = Field<System.Collections.IEnumerable>(Field<object>(Field<object>(main, "oDockManager"), "_panelRight"), "listUC");
+            var panel = panels.OfType<UCOnlineObject>().First(x => x.DbObjectType == EnumDBObjectType.Driver);
+            panel._Refresh(); // as its tab shown does
+            var grid = Field<DataGridView>(Field<UC_ObjectList>(panel, "oObjectList"), "my_dGV_ObjectList");
+            Pump(() => grid.RowCount > 0);
+            int before = grid.RowCount;
+            ((ToolStripButton)Field<ToolStrip>(panel, "tS_Control").Items[_T_Options.DB_ACTION_DRIVER_SHIFT_ONLINE.sCaption]).Checked = true;
+            Pump(() => grid.RowCount < before);
+            Assert.True(grid.RowCount < before);
+        }
     }
 }
