@@ -226,5 +226,26 @@ namespace Tests.Core
             Assert.True(ListQuickAddress.check_IsReadyToCreate(new OrderAddress(), EnumPhoneAddressType.To));
             Assert.False(ListQuickAddress.check_IsReadyToCreate(new OrderAddress(), EnumPhoneAddressType.From));
         }
+
+        [Fact]
+        public void UserShiftsAddedAndRemovedOnFourThreadsAtOnceAllGo()
+        {
+            var errors = new System.Collections.Concurrent.ConcurrentQueue<System.Exception>();
+            var threads = new System.Threading.Thread[4];
+            for (int n = 0; n < threads.Length; n++)
+            {
+                var shift = new _ST_UserShift { Id = "90" + n };
+                threads[n] = new System.Threading.Thread(() =>
+                {
+                    try { for (int i = 0; i < 20000; i++) { _List_UserShift.Add(shift); _List_UserShift.Remove(shift); } }
+                    catch (System.Exception e) { errors.Enqueue(e); }
+                });
+                threads[n].Start();
+            }
+            foreach (var thread in threads) thread.Join();
+
+            Assert.Empty(errors);
+            Assert.DoesNotContain(_List_UserShift.FindAll(), s => s.Id.StartsWith("90")); // the demo shift may be loaded
+        }
     }
 }

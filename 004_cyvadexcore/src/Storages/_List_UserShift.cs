@@ -107,12 +107,11 @@ namespace cyvadex.core.Storages
         /// <param name="_stBase"></param>
         public override void _Remove(EST_BASE _stBase)
         {
-            // The index is looked up under one lock and used under another, so a removal by
-            // another thread in between can shift the list and RemoveAt may drop the wrong entry
-            // or throw.
-            int iIndex = IndexOf(_stBase.Id);
+            // The index is looked up and used under the same lock, so no other thread can shift
+            // the list in between.
             lock (thisLock)
             {
+                int iIndex = IndexOf(_stBase.Id);
                 if (iIndex != -1)
                     list.RemoveAt(iIndex);
             }
@@ -168,11 +167,10 @@ namespace cyvadex.core.Storages
         {
             get
             {
-                // As in removal, the index is taken before this lock; a concurrent change can make
-                // the cast below hit a different entry or go out of range.
-                int iIndex = IndexOf(_sId);
+                // As in removal, the index is taken under the lock it is used under.
                 lock (thisLock)
                 {
+                    int iIndex = IndexOf(_sId);
                     if (iIndex == -1)
                     {
                         return null;
@@ -184,9 +182,9 @@ namespace cyvadex.core.Storages
             {
                 // Acts as an upsert: an unknown Id appends the value, a known Id replaces the
                 // entry in place.
-                int iIndex = IndexOf(_sId);
                 lock (thisLock)
                 {
+                    int iIndex = IndexOf(_sId);
                     if (iIndex == -1)
                     {
                         list.Add(value);
@@ -225,7 +223,7 @@ namespace cyvadex.core.Storages
         /// <returns></returns>
         public static _ST_UserShift Find(string _sId)
         {
-            // Any exception, including a failed cast or a race on the index, is turned into null,
+            // Any exception, including a failed cast, is turned into null,
             // so null means both "not found" and "lookup failed".
             try
             {
