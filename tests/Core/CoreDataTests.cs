@@ -228,6 +228,18 @@ namespace Tests.Core
         }
 
         [Fact]
+        public void DriverParkingsFoundByAreaAreOnlyThatAreas()
+        {
+            try
+            {
+                _List_DriverParking.Add(new _ST_DriverParking { OrderId = "901", DriverId = "7" });
+                _List_DriverParking.Add(new _ST_DriverParking { OrderId = "902", DriverId = "8" });
+                Assert.Equal("901:7", Assert.Single(_List_DriverParking.FindAll("901", "", "")).Id);
+            }
+            finally { _List_DriverParking.RemoveAll(); }
+        }
+
+        [Fact]
         public void UserShiftsAddedAndRemovedOnFourThreadsAtOnceAllGo()
         {
             var errors = new System.Collections.Concurrent.ConcurrentQueue<System.Exception>();

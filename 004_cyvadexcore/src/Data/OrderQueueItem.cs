@@ -409,8 +409,15 @@ namespace cyvadex.core.Data
                     foreach (_ST_DriverParking stDriverParking in list.Values)
                     {
 
-                        // An empty driver id matches every record, so the scan then returns the
-                        // whole list.
+                        // An empty id matches every record; each given one narrows the scan.
+                        if (_sOrderAreaId.Length != 0
+                            && stDriverParking.OrderId != _sOrderAreaId)
+                            continue;
+
+                        if (_sDriverShiftId.Length != 0
+                            && stDriverParking.DriverShiftId != _sDriverShiftId)
+                            continue;
+
                         if (_sDriverId.Length != 0
                             && stDriverParking.DriverId != _sDriverId)
                             continue;
