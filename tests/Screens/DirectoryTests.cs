@@ -187,5 +187,47 @@ namespace Tests.Screens
                 server.Stop();
             }
         }
+
+        // Cars: a car after car chosen in the directory shows one driver list, the chosen car's.
+        [Fact]
+        public void EachCarChosenShowsOneDriverList()
+        {
+            var server = ReportTests.LogIn();
+            try
+            {
+                new PCGetReference(JsonReferenceType.Car).Send();
+                new PCGetReference(JsonReferenceType.DriverCar).Send();
+                var uc = new UCCarProperty();
+                uc.InitProperties(ListCar.Get().Find("1"), false);
+                uc.InitProperties(ListCar.Get().Find("2"), false);
+                Assert.Single(uc.Controls.Find("gB_Drivers", true).Single().Controls.OfType<UC_ObjectList>());
+            }
+            finally
+            {
+                Commander.Instance.close();
+                server.Stop();
+            }
+        }
+
+        // PDA profiles: refreshed with no organization left to choose (a city without one), the
+        // list shows no profile of the organization before.
+        [Fact]
+        public void PdaProfilesRefreshedWithoutAnOrganizationAreNone()
+        {
+            using (var form = new FormPDAProfileList())
+            {
+                var orgs = (ToolStripComboBox)typeof(FormPDAProfileList).GetField("toolStripComboBox_Org", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                orgs.SelectedIndex = orgs.Items.Add(new Organization { Id = "1", CityId = "1" });
+                var profiles = (System.Collections.Generic.List<PDAProfile>)typeof(FormPDAProfileList).GetField("listPDAProfileList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                profiles.Add(new PDAProfile { Id = "p1", PhoneId = "1", IMEI = "351234" });
+                Action<string> call = m => typeof(FormPDAProfileList).GetMethod(m, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                call("PDAProfileListRefresh");
+                var grid = (DataGridView)form.Controls.Find("dGV_PDAProfileList", true).Single();
+                Assert.Equal(1, grid.Rows.Count);
+                orgs.Items.Clear();
+                call("LoadPDAProfileList");
+                Assert.Equal(0, grid.Rows.Count);
+            }
+        }
     }
 }

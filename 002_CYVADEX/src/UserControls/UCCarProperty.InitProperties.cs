@@ -356,7 +356,10 @@ namespace CYVADEX.UserControls
 				}
 			}
 
-			// A new staff list control is created on each call and placed over the drivers group.
+			// A new staff list control is created on each call and placed over the drivers group;
+			// the previous call's one is disposed, which takes it out of the group.
+			if (ucStaffList != null)
+				ucStaffList.Dispose();
 			ucStaffList = new UC_ObjectList(EnumDBObjectType.Staff, ListStaff.Get(), stCar);
 			ucStaffList.Tag = EnumCarProperties.DriverId;
 			ucStaffList._ObjectListChanged += new EventHandler(_onPropertyChange);
