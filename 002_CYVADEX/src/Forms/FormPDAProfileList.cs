@@ -270,7 +270,9 @@ namespace CYVADEX.Forms
 			this.listPDAProfileList.Clear();
 
 			// Не пускаем к работе с объектами, если нет разрешения
-			if (!cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PDA_PROFILE_GET) || this.Org == null) return;
+			// Leaving here, the grid is redrawn from the emptied list, so no profile of an earlier
+			// organization stays shown.
+			if (!cyvadex.core.Data.Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PDA_PROFILE_GET) || this.Org == null) { this.PDAProfileListRefresh(); return; }
 
 			// The filters and buttons are disabled while a load is in flight.
 			// PDAProfileListRefresh turns them back on.
