@@ -73,9 +73,9 @@ namespace CYVADEX.Forms
                     var countryId = confValue.PayConfigByOrg.IsCountrySet ? confValue.IdCountry : null;
                     var cityId = confValue.PayConfigByOrg.IsCitySet ? confValue.IdCity : null;
                     key = $"{confValue.ConfigId}:{countryId}:{cityId}:{confValue.AgentId}:{confValue.OrganizationId}";
-                    // Add throws on a duplicate key; the catch then logs that key and stops
-                    // filling, leaving the storage partly built.
-                    _contextParamsStorage.Add(key, true);
+                    // Two values can give one key (their country or city is not part of it); the
+                    // key is then marked set once.
+                    _contextParamsStorage[key] = true;
                 }
 
                 switch (_selectedConfigLevel)
