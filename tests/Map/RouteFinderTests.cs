@@ -40,5 +40,32 @@ namespace Tests.Map
                 server.Stop();
             }
         }
+
+        // A route asked again once the server is gone is no route: the earlier one is not shown again.
+        [Fact]
+        public void ARouteThatFailsIsNotTheRouteBefore()
+        {
+            var server = new TelteRioServer.Server(new Dispatcher(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo.json"))));
+            try
+            {
+                try { Global.Logger.ToString(); } catch { Global.Logger = new _T_Log(); }
+                Assert.True(Commander.Instance.Connect("127.0.0.1", server.Start(0)));
+                Global.Commander = Commander.Instance;
+                _T_ORACLE_CON.sLogin = "dispatcher";
+                _T_ORACLE_CON.sPassword = "demo";
+                Assert.Equal(0, Commander.Instance.action(new PCGetSalt { Login = "dispatcher" }, true));
+                Assert.Equal(0, Commander.Instance.action_Login("dispatcher", _T_ORACLE_CON.sPasswordHash, "1", out JsonCommandResult r));
+                var finder = new DSRouteFinder();
+                var points = new[] { new GeoPoint(55.025, 82.908), new GeoPoint(55.045, 82.94) }.Select(p => new RoutePoint { Location = p }).ToList();
+                Assert.NotEmpty(finder.FindRoute(points, "1"));
+                Commander.Instance.close();
+                Assert.Empty(finder.FindRoute(points, "1"));
+            }
+            finally
+            {
+                Commander.Instance.close();
+                server.Stop();
+            }
+        }
     }
 }

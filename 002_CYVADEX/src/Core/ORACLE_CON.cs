@@ -36,6 +36,8 @@ namespace CYVADEX.Core
                 pcGetDistance.NeedRoute = 1;
 
                 cyvadex.core.Data.JsonCommandResult jcrResult;
+                // An earlier call's route is dropped: a request that fails never reaches the callback.
+                jsonPCRoute = null;
                 int iRet = cyvadex.core.Utils.Global.Commander.action(pcGetDistance, true,
                                                                   new delegate_JSON_ActionResult(_json_PCGetDistance_CallBack),
                                                                   out jcrResult);
