@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using cyvadex.core.Data;
+using CYVADEX;
 using CYVADEX.ESTControls;
 using Xunit;
 
@@ -95,6 +96,17 @@ namespace Tests.Controls
             var box = new Box(null);
             new CYVADEX.CYVADEXControls.CYVADEX_DropDown_DataGrid(box).Dispose();
             Assert.False(box.IsDisposed);
+        }
+
+        // A grid's idle-time edit gives its editor the cell's pattern list on each edit: the same
+        // list given again keeps its patterns, and a digit is taken.
+        [Fact]
+        public void ThePatternListGivenAgainKeepsItsPatterns()
+        {
+            var patterns = new List<_ST_Regex> { new _ST_Regex(@"^\d{1,2}$", false) };
+            var box = new Box(null, false) { RxList = patterns };
+            box.RxList = patterns;
+            Assert.Equal("5", box.Type("5"));
         }
     }
 }

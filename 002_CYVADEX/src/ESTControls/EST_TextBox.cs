@@ -221,8 +221,8 @@ namespace CYVADEX.ESTControls
             set
             {
                 // The previous list is cleared before being replaced, which also empties it for
-                // any other holder of the same list instance.
-                if (this.listRX != null)
+                // any other holder of the same list instance; the same list given again is kept.
+                if (this.listRX != null && this.listRX != value)
                 {
                     this.listRX.Clear();
 
