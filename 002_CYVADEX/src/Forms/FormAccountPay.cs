@@ -777,13 +777,14 @@ namespace CYVADEX.Forms
                 }
             }
             // Balance rights differ by query type: type 3 needs ORG_ACCOUNT_TOTAL and the others
-            // need ACCOUNT_PAY_LIST. Without the right, all three balances show "???".
-            if (
+            // need ACCOUNT_PAY_LIST. Without the right, or with no account in the box (an
+            // organization without accounts), all three balances show "???".
+            if (this.cB_Account.SelectedItem != null && (
                 (account_query_type == 1 && Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PAY_READ))
                     || (account_query_type == 2 && Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PAY_READ))
                     || (account_query_type == 3 && Access.CheckAction(cyvadex.core.Enums.EnumDBAction.ACCOUNT_ORG_ACCOUNT_GET))
                     || (account_query_type == 4 && Access.CheckAction(cyvadex.core.Enums.EnumDBAction.PAY_READ))
-                )
+                ))
             {
                 Nullable<decimal> decB = _List_PayClass.get_AccountBalance(account_query_type
                     , OrganizationId
