@@ -153,5 +153,29 @@ namespace Tests.Client
             Assert.True(Within(20, () => Commander.Instance.ConnectionState == System.Data.ConnectionState.Open && Login("demo") == 0));
             Assert.False(Global.IsOffline);
         }
+
+        // Change password (job 1's menu) of a user the staff list does not hold: the error is
+        // shown in the status bar, nothing is sent and the session's password stays.
+        [Fact]
+        public void APasswordChangeOfAUserNotInTheStaffListKeepsThePassword()
+        {
+            Assert.Equal(0, Login("demo"));
+            string user = Global.UserId;
+            Global.UserId = "no-such-user";
+            try
+            {
+                using (var form = new CYVADEX.Forms.FormChangePassword())
+                {
+                    foreach (var box in new[] { "textBoxX_Password:demo", "textBoxX_PasswordNew:new1", "textBoxX_PasswordNewReplay:new1" })
+                        ((System.Windows.Forms.Control)form.GetType().GetField(box.Split(':')[0], BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text = box.Split(':')[1];
+                    form.GetType().GetMethod("bOk_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                }
+                Assert.Equal("demo", _T_ORACLE_CON.sPassword);
+            }
+            finally
+            {
+                Global.UserId = user;
+            }
+        }
     }
 }

@@ -53,7 +53,7 @@ namespace CYVADEX.Forms
 
                 var staff = ListStaff.Get().Find(Global.UserId);
                 if (staff == null)
-                    throw new Exception("такой пользователь не найден");
+                    throw new InternalException("такой пользователь не найден");
 
                 var salt = Core._T_ORACLE_CON.sSalt;
                 var password_hash = Security.getMd5Hash(textBoxX_PasswordNew.Text + salt, Encoding.UTF8).ToUpper();
