@@ -199,5 +199,29 @@ namespace Tests.Orders
                 Assert.False(form.Controls["l_Text2"].Visible);
             }
         }
+
+        // Job 3: a multiple service unchecked and checked again in the additional services dialog is
+        // chosen at the count its box still shows.
+        [Fact]
+        public void AServiceCheckedAgainKeepsTheCountItShows()
+        {
+            ListAdditionalService.Get().Add(new AdditionalService { Id = "porter", ServiceName = "Porter", IsMultiple = true });
+            ListServiceLevelElement.Get().Add(new ServiceLevelElement { Id = "9", AddServiceAcronym = "porter", IdServiceLevel = "9" });
+            try
+            {
+                using (var form = new CYVADEX.Forms.FormChooseAdditionalService("9", false, new[] { new AdditionalServiceWithNumber { AddServiceAcronym = "porter", Nmbr = 2, Name = "Porter" } }))
+                {
+                    var check = form.Controls.OfType<DevComponents.DotNetBar.Controls.CheckBoxX>().Single();
+                    check.Checked = false;
+                    check.Checked = true;
+                    Assert.Equal(2, form.AdditionalServicesWithNumbers.Single().Nmbr);
+                }
+            }
+            finally
+            {
+                ListServiceLevelElement.Get().Remove("9");
+                ListAdditionalService.Get().Remove("porter");
+            }
+        }
     }
 }

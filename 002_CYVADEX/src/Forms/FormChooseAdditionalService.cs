@@ -162,8 +162,8 @@ namespace CYVADEX.Forms
                 }
 
                 // Attached before Checked is set, so a row that starts checked runs the handler.
-                // The handler adds the row to the selection at count 1 if it is absent and enables
-                // its up-down.
+                // The handler adds the row to the selection at its up-down's count if it is absent
+                // and enables its up-down.
                 check.CheckedChanged += checkBoxX_CheckedChanged;
                 check.KeyUp += _KeyUp;
                 // While the selection is empty, a row starts checked only if it is required. Once
@@ -230,6 +230,7 @@ namespace CYVADEX.Forms
             if (checkBox == null) return;
             // Enables only the up-down named by this row's acronym, and never for automatic
             // services.
+            int nmbr = 1;
             foreach (Control Control in Controls)
             {
                 if (Control is NumericUpDown)
@@ -238,13 +239,14 @@ namespace CYVADEX.Forms
                     if (serLevElement.AddServiceAcronym.Equals(((NumericUpDown) Control).Name))
                     {
                         ((NumericUpDown) Control).Enabled = checkBox.Checked && !serLevElement.AdditionalService.IsAuto;
+                        nmbr = (int)((NumericUpDown) Control).Value;
                     }
                 }
             }
 
             {
-                // A newly checked element enters at count 1 whatever its up-down shows. An entry
-                // already present by acronym keeps its count.
+                // A newly checked element enters at the count its up-down shows (1 without one).
+                // An entry already present by acronym keeps its count.
                 if (checkBox.Checked &&
                     _selectedServiceLevelElement.Keys.Count(
                                                             selSer =>
@@ -253,7 +255,7 @@ namespace CYVADEX.Forms
                                                                                              checkBox.Tag)
                                                                                                 .AddServiceAcronym)) ==
                     0)
-                    _selectedServiceLevelElement.Add(((ServiceLevelElement) checkBox.Tag), 1);
+                    _selectedServiceLevelElement.Add(((ServiceLevelElement) checkBox.Tag), nmbr);
 
                 if (!checkBox.Checked)
                 {
