@@ -239,5 +239,84 @@ namespace Tests.Map
             Assert.True(line.IsPointInObject(new CLocalCoordinate(50, 16), coords));
             Assert.False(line.IsPointInObject(new CLocalCoordinate(200, 60), coords));
         }
+
+        // The centre of a drawing skips a primitive that has no points yet; with no points at all it is not defined.
+        [Fact]
+        public void ADrawingsCentreSkipsAPrimitiveWithoutPoints()
+        {
+            var drawing = new SelneRio.GraphicImplementation.CDrawImplementation();
+            drawing.AddObjectDrawImpl(new SelneRio.GraphicImplementation.CObjectDrawPrimitivePolyline(1));
+            Assert.Null(drawing.GetCenter());
+            var line = new SelneRio.GraphicImplementation.CObjectDrawPrimitivePolyline(2);
+            line.AddPointInPolyline(new CLocalCoordinate(10, 20));
+            line.AddPointInPolyline(new CLocalCoordinate(30, 40));
+            drawing.AddObjectDrawImpl(line);
+            CLocalCoordinate centre = drawing.GetCenter();
+            Assert.Equal(new[] { 20, 30 }, new[] { centre.X, centre.Y });
+        }
+
+        // A label drawn on a segment that runs right to left stands on that segment.
+        [Fact]
+        public void ALabelOnASegmentRunningLeftIsDrawnAlongIt()
+        {
+            var bitmap = new Bitmap(300, 100);
+            using (var g = Graphics.FromImage(bitmap))
+            {
+                g.Clear(Color.White);
+                var coords = new COperationAboveCoords(new CLocalCoordinate(0, 0), 1);
+                var label = new SelneRio.GraphicImplementation.CObjectDrawPrimitiveTextLabel(1, new CLocalCoordinate(200, 50), "Lenina",
+                    new SelneRio.Collections.TextFonts.CFontMap(1, 14, "Arial", FontStyle.Regular), Color.Black, g, coords);
+                label.AddPointInPolyline(new CLocalCoordinate(60, 50), g, coords);
+                label.Draw(g, coords, Brushes.Black, Pens.Black, new CMapRect(0, 0, 300, 100));
+            }
+            Func<int, int, bool> inked = (from, to) => Enumerable.Range(from, to - from).Any(x => Enumerable.Range(0, 100).Any(y => bitmap.GetPixel(x, y).R < 128));
+            Assert.True(inked(60, 200), "no text on the segment");
+            Assert.False(inked(205, 300), "text right of the segment");
+        }
+
+        // So is a two-point label of the vector map whose second point lies left of its first.
+        [Fact]
+        public void AVectorMapLabelRunningLeftIsDrawnAlongIt()
+        {
+            var assembly = typeof(MapAdapter).Assembly;
+            Type labelType = assembly.GetType("NewMapViewer.Model.Storage.CYVADEX.TextLabel");
+            var labels = Array.CreateInstance(labelType, 1);
+            labels.SetValue(Activator.CreateInstance(labelType, 1, "Lenina", 3000, new[] { new Point(200, 50), new Point(60, 50) }), 0);
+            object overlay = Activator.CreateInstance(assembly.GetType("NewMapViewer.Model.VectorMap.CYVADEX.TextLabelOverlay"), labels);
+            var bitmap = new Bitmap(300, 100);
+            using (var g = Graphics.FromImage(bitmap))
+            {
+                g.Clear(Color.White);
+                overlay.GetType().GetMethod("Render").Invoke(overlay, new object[] { g, new Rectangle(0, 0, 300, 100), 1.0 });
+            }
+            Func<int, int, bool> inked = (from, to) => Enumerable.Range(from, to - from).Any(x => Enumerable.Range(0, 100).Any(y => bitmap.GetPixel(x, y).R < 128));
+            Assert.True(inked(60, 200), "no text on the segment");
+            Assert.False(inked(205, 300), "text right of the segment");
+        }
+
+        // A branch whose stored address the map's catalogue no longer holds loads without it, and is written again.
+        [Fact]
+        public void ABranchLoadsWithoutAnAddressTheCatalogueNoLongerHolds()
+        {
+            var map = new SelneRio.CMap(new System.Windows.Forms.Panel(), new CLocalCoordinate(0, 0), 1, "Testcity", "Test", "1.0");
+            typeof(SelneRio.CMap).GetField("pAdressCatalogue", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .SetValue(map, new SelneRio.AddressList.CAdressCatalogue("Testcity", map));
+            var branch = new SelneRio.OrganizationList.CBranch(null, "", null);
+            branch.AddAdress(new SelneRio.AddressList.CAdressBuilding(5, "3", null, null));
+
+            var loaded = SelneRio.OrganizationList.CBranch.LoadFromBuffer(null, map, branch.GetBytes(), 0, out int length);
+            Assert.Equal("", loaded.GetAdressesLine());
+            Assert.Equal(length - 4, loaded.GetBytes().Length); // the same record less the address's ID
+        }
+
+        // An organization in two sections names both.
+        [Fact]
+        public void AnOrganizationNamesEachOfItsSections()
+        {
+            var organization = new SelneRio.OrganizationList.COrganization(1, "Cafe Luna");
+            organization.AddParent(new SelneRio.OrganizationList.CLevelHeading(1, "Cafes", null));
+            organization.AddParent(new SelneRio.OrganizationList.CLevelHeading(2, "Restaurants", null));
+            Assert.Equal("Cafes, Restaurants", organization.GetParentLevelsString());
+        }
     }
 }

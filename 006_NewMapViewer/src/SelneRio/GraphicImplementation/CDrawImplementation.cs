@@ -388,15 +388,23 @@ namespace SelneRio.GraphicImplementation {
 				return null;
 			}
 
-			// Every primitive must be non-null and return a rectangle here; nothing is skipped.
-			CMapRect pRectTemp = pListGraphPrimitives[0].GetRect();
+			// Primitives without a rectangle are skipped; if none has one, the centre is not defined.
+			Int32 iArrayFirstNotNull = pListGraphPrimitives.FindIndex(pPrimitive => pPrimitive.GetRect() != null);
+			if(iArrayFirstNotNull < 0) {
+				return null;
+			}
+
+			CMapRect pRectTemp = pListGraphPrimitives[iArrayFirstNotNull].GetRect();
 			Int32 iMinX = pRectTemp.LeftUp.X;
 			Int32 iMinY = pRectTemp.LeftUp.Y;
 			Int32 iMaxX = pRectTemp.RightDown.X;
 			Int32 iMaxY = pRectTemp.RightDown.Y;
 			CMapRect pRectMax;
-			for(Int32 i = 1; i < pListGraphPrimitives.Count; i++) {
+			for(Int32 i = iArrayFirstNotNull + 1; i < pListGraphPrimitives.Count; i++) {
 				pRectMax = pListGraphPrimitives[i].GetRect();
+				if(pRectMax == null) {
+					continue;
+				}
 				if(iMinX > pRectMax.LeftUp.X) {
 					iMinX = pRectMax.LeftUp.X;
 				}

@@ -614,9 +614,9 @@ namespace SelneRio.GraphicImplementation
             }
             else
             {
-                // Atan gives only -90 to 90 degrees, so text on a segment that runs right to left
-                // is drawn in the direction left to right.
-                fAngleForWrite = (float)Math.Atan((float)iDY / (float)iDX);
+                // Atan2 keeps the quadrant, so text on a segment that runs right to left is drawn
+                // from the start point towards the end point too, along the segment.
+                fAngleForWrite = (float)Math.Atan2(iDY, iDX);
                 // Перевод в градусы
                 fAngleForWrite = fAngleForWrite * 180 / (float)Math.PI;
             }

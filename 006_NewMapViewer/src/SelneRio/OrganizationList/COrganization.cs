@@ -320,13 +320,14 @@ namespace SelneRio.OrganizationList
             {
                 int iID = BitConverter.ToInt32(_bBuffer, intPos);
                 intPos += 4;
-                // Each address is added even when the catalogue returns null for its ID, so the
-                // list keeps one entry per stored ID; only addresses that were found get a back
-                // link to this branch.
+                // An ID the catalogue no longer holds is skipped; each address found is added
+                // and gets a back link to this branch.
                 AddressList.CAdressBuilding pAdr = _pMap.AdressCatalogue.GetAdressByID(iID);
-                pTemporary.AddAdress(pAdr);
                 if(pAdr != null)
+                {
+                    pTemporary.AddAdress(pAdr);
                     pAdr.AddBranch(pTemporary);
+                }
             }
             int iLengthContacts = 0;
             SelneRio.Contacts.CContactList pContact = SelneRio.Contacts.CContactList.LoadFromBuffer(_bBuffer, intPos, out iLengthContacts);
@@ -677,7 +678,7 @@ namespace SelneRio.OrganizationList
             string sRes = pParents[0].Caption;
             for(int i = 1;i < pParents.Count; i++)
             {
-                sRes += ", " + pParents[i];
+                sRes += ", " + pParents[i].Caption;
             }
             return sRes;
         }

@@ -140,10 +140,10 @@ namespace NewMapViewer.Model.VectorMap.CYVADEX
         }
 
         /// <summary>
-        /// Angle in degrees, in the range (-90, 90]. Atan ignores direction, so a segment pointing
-        /// left gives the same angle as one pointing right, and the text is never upside down. For
-        /// example, (0,0)→(10,10) gives 45. A vertical segment gives ±90, and identical points give
-        /// -90.
+        /// Angle in degrees, in the range (-180, 180]. Atan2 keeps the direction, so the text drawn
+        /// from the first point runs along the segment also when the second point lies left of it. For
+        /// example, (0,0)→(10,10) gives 45 and (0,0)→(-10,0) gives 180. A vertical segment gives ±90,
+        /// and identical points give -90.
         /// </summary>
         private float GetAngle(Point point1, Point point2)
         {
@@ -165,8 +165,7 @@ namespace NewMapViewer.Model.VectorMap.CYVADEX
             }
             else
             {
-                var t = ((float) heigth)/((float) width);
-                a = Math.Atan(t);
+                a = Math.Atan2(heigth, width);
                 a = a*180/Math.PI;
             }
 
