@@ -139,6 +139,16 @@ namespace Tests.Core
             finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
         }
 
+        // The account box lists accounts in their sort order; an account whose currency the list does not
+        // hold is shown by its currency code, and sorted by it.
+        [Fact]
+        public void AccountsOfOneTypeSortByTheCurrencyTheyShow()
+        {
+            var accounts = new System.Collections.Generic.List<OrgAccount> { new OrgAccount { Type = "CASH", CurrencyCode = "ZZZ" }, new OrgAccount { Type = "CASH", CurrencyCode = "YYY" } };
+            accounts.Sort();
+            Assert.Equal("YYY", accounts[0].CurrencyCode);
+        }
+
         [Fact]
         public void AnEditedCopyIsChangedOnlyWhereItsFieldsDiffer()
         {

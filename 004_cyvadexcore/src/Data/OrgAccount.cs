@@ -104,9 +104,9 @@ namespace cyvadex.core.Data
             }
             if ( iN1 == iN2 )
             {
-                // Same type rank: sorted by currency full name; throws if either currency can't be
-                // resolved.
-                return String.Compare( (Currency.FullName), (other.Currency.FullName), StringComparison.Ordinal );
+                // Same type rank: sorted by currency full name, or by the code of a currency that
+                // can't be resolved, as ToString shows it.
+                return String.Compare( ( Currency == null ) ? CurrencyCode : Currency.FullName, ( other.Currency == null ) ? other.CurrencyCode : other.Currency.FullName, StringComparison.Ordinal );
             }
 
             // Lower rank sorts first, e.g. SYSTEM (1) before CREDIT (5); unknown types rank 10,
