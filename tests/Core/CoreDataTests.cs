@@ -198,6 +198,9 @@ namespace Tests.Core
             Assert.Contains("\"currency\":\"RUB\"", country.Serialize());
             Assert.Equal("1", ((DriverTariff)new DriverTariff { OrganizationId = "1", CityId = "1" }.CopyOf()).CityId);
             Assert.True(new _ST_AddressFilter(new OrderAddress { IsOffice = true, IsTransfer = true }).IsOffice);
+            var queueItem = new _ST_OrderQueueItem();
+            queueItem.CopyOf(new _ST_OrderQueueItem { DriverOrdinal = 3 });
+            Assert.Equal(3, queueItem.DriverOrdinal);
         }
 
         [Fact]

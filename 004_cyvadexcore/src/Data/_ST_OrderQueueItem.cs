@@ -62,7 +62,7 @@ namespace cyvadex.core.Data
         /// </summary>
         public bool IsFree{ get { if (Staff!=null && (Staff.prpState & EnumDriverState.Shift) ==EnumDriverState.Shift && (Staff.prpState & EnumDriverState.Working) != EnumDriverState.Working && DriverShift != null && DriverShift.DriverStatusId=="0") return true; else return false; } }
         [JsonProperty("driver-ordinal")]
-        public int DriverOrdinal { get; set; }
+        public int DriverOrdinal { get { return iDriverOrdinal; } set { iDriverOrdinal = value; } }
         public DriverShift DriverShift { get { if (Staff != null) return Staff.DriverShift; return null; } }
         /// <summary>
         /// Cached after the first lookup and not refreshed when DriverId changes to another
