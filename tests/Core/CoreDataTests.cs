@@ -1,6 +1,7 @@
 using cyvadex.core.Commands;
 using cyvadex.core.Data;
 using cyvadex.core.Enums;
+using cyvadex.core.Interfaces;
 using cyvadex.core.Storages;
 using Xunit;
 
@@ -201,6 +202,58 @@ namespace Tests.Core
             var queueItem = new _ST_OrderQueueItem();
             queueItem.CopyOf(new _ST_OrderQueueItem { DriverOrdinal = 3 });
             Assert.Equal(3, queueItem.DriverOrdinal);
+        }
+
+        /// <summary>Grants the contractor rights, lists the contractor tariffs of the contractor asked (all without one)
+        /// and finds one customer of tariff "1" (the default tariff) for a phone.</summary>
+        class TariffServer : ICommander
+        {
+            public int action(BaseCommand _cmdVal, bool _bForeground, delegate_JSON_ActionResult _fnCallback, out JsonCommandResult cmdRes)
+            {
+                cmdRes = null;
+                var answer = new System.Collections.Generic.List<object>();
+                if (_cmdVal is PCGetUserAction)
+                    answer.Add(new UserAction { Id = ((int)EnumDBAction.CONTRACTOR_GET).ToString() });
+                var get = _cmdVal as PCGetContractorTariff;
+                if (get != null && (get.ContractorId == null || get.ContractorId == "70"))
+                    answer.Add(new ContractorTariff { Id = "77", ContractorId = "70", Name = "Corporate" });
+                if (_cmdVal is PCGetPhoneCustomer)
+                    answer.Add(new PhoneCustomer { TariffId = "1", CustomerLastName = "Petrov" });
+                _fnCallback?.Invoke(answer);
+                return 0;
+            }
+            public int action(BaseCommand _cmdVal, bool _bForeground) { return 0; }
+            public int action(BaseCommand _cmdVal, bool _bForeground, out JsonCommandResult cmdRes) { cmdRes = null; return 0; }
+            public int action(BaseCommand _cmdVal, bool _bForeground, delegate_JSON_ActionResult _fnCallback) { JsonCommandResult r; return action(_cmdVal, _bForeground, _fnCallback, out r); }
+            public JavaServerInfo ServerInfo => null;
+            public string LocalSchema { get; set; }
+            public System.Threading.Tasks.Task<CommanderResult> AsyncAction(BaseCommand _cmdVal, delegate_JSON_ActionResult _fnCallback = null) { throw new System.NotSupportedException(); }
+        }
+
+        // A contractor tariff not yet loaded is read from the server by its contractor; the customer a phone's
+        // tariff is found for stays with that phone's list, off the stored tariff.
+        [Fact]
+        public void ATariffIsLoadedByItsContractorAndKeepsNoCustomerOfAPhone()
+        {
+            var old = cyvadex.core.Utils.Global.Commander;
+            cyvadex.core.Utils.Global.Commander = new TariffServer();
+            try
+            {
+                Access.Refresh();
+                ListContractor.Get().Add(new Contractor { Id = "70", TariffId = "77", OrganizationId = "70" });
+                Assert.Equal("Corporate", ListContractorTariff.get_TariffById("77").Name);
+
+                var found = Assert.Single(ListContractorTariff.get_list_TariffByPhoneId("5", "71", new Order()));
+                Assert.Equal("Petrov", found.CustomerLastName);
+                Assert.Equal("", ListContractorTariff.get_TariffById("1").CustomerLastName);
+            }
+            finally
+            {
+                ListContractor.Get().Remove("70");
+                new ListContractorTariff()._Remove(new ContractorTariff { Id = "77" });
+                cyvadex.core.Utils.Global.Commander = old;
+                Access.Refresh();
+            }
         }
 
         [Fact]

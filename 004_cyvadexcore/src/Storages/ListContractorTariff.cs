@@ -76,9 +76,9 @@ namespace cyvadex.core.Storages
                     return null;
                 else
                 {
-                    // A refresh for one contractor id is made with the tariff id as the argument,
-                    // and the cache is then checked again.
-                    Refresh(_sTariffId);
+                    // A refresh for the contractor of this tariff (all contractors when the tariff's
+                    // contractor is not known), and the cache is then checked again.
+                    Refresh(ListContractor.get_ContractorByTariffId(_sTariffId)?.Id ?? "");
 
                     if (list.TryGetValue(_sTariffId, out value))
                         return (ContractorTariff)value;
@@ -176,10 +176,11 @@ namespace cyvadex.core.Storages
                                 if (stTariff == null)
                                     continue;
                             }
+                            stTariff = stTariff.Clone();
                         }
 
-                        // Customer and lock fields are written straight onto the cached tariff
-                        // object, so they stay on it for later callers.
+                        // Customer and lock fields are written onto this phone's own tariff object
+                        // (a copy of the cached one), so they stay off the cache.
                         stTariff.CustomerLastName = pc.CustomerLastName;
                         stTariff.CustomerFirstName = pc.CustomerFirstName;
                         stTariff.CustomerMiddleName = pc.CustomerMiddleName;
