@@ -65,6 +65,18 @@ namespace Tests.Cyvadex
             }
         }
 
+        // Versions: of two with the same leading parts, the one with more parts is the greater.
+        [Fact]
+        public void AVersionWithMorePartsIsGreaterThanItsLeadingParts()
+        {
+            var longer = new _T_Version("1.2.5");
+            var shorter = new _T_Version("1.2");
+            Assert.True(longer > shorter);
+            Assert.True(shorter < longer);
+            Assert.True(longer >= shorter);
+            Assert.False(longer <= shorter);
+        }
+
         // Self-update: the restore after a copy that failed at its second file puts the
         // program's files back as they were: the one replaced from its backup, the one not reached kept.
         [Fact]

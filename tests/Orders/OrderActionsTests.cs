@@ -656,6 +656,17 @@ namespace Tests.Orders
             Assert.Contains("Main", Field<BralaFen>(Field<UCOrderTake>(main, "ucOrderTake"), "EST_CB_Street").Text);
         }
 
+        // Job 4: a copy of an order whose tariff's contractor is in the list shows the client's gender.
+        [Fact]
+        public void ACopyShowsTheClientsGender()
+        {
+            var order = TakeAndSelect("5551116666");
+            order.Tariff.ContractorId = "1"; // the cash tariff, first in the list
+            order.Phone.ClientGender = 1;
+            main.SetMode(_ET_MainFormMode.CopyOrder, order);
+            Assert.Equal(2, Field<BralaFen>(TopInfo, "CYVADEX_cb_Gender").SelectedIndex); // the combo's first item is no gender
+        }
+
         // Job 4: an edited order whose idle time box holds text that is no number is read, its idle time kept.
         [Fact]
         public void AnEditWithAnIdleTimeThatIsNoNumberIsRead()

@@ -209,6 +209,65 @@ namespace Tests.Screens
             }
         }
 
+        // Cars: the car panel left with no car chosen shows no year of the car before.
+        [Fact]
+        public void ACarPanelWithNoCarShowsNoYear()
+        {
+            var server = ReportTests.LogIn();
+            try
+            {
+                new PCGetReference(JsonReferenceType.Car).Send();
+                var car = ListCar.Get().Find("1");
+                car.Year = 2015;
+                var uc = new UCCarProperty();
+                uc.InitProperties(car, false);
+                var year = uc.Controls.Find("EST_TB_Year", true).Single();
+                Assert.Equal("2015", year.Text);
+                uc.InitProperties(null, false);
+                Assert.Equal("", year.Text);
+            }
+            finally
+            {
+                Commander.Instance.close();
+                server.Stop();
+            }
+        }
+
+        // Cars: a car with unconfirmed changes saved in the directory, with the alerts' refresh
+        // subscribed, is saved without an error and its alerts are refreshed.
+        [Fact]
+        public void ACarWithUnconfirmedChangesIsSavedWithoutAnError()
+        {
+            var server = ReportTests.LogIn();
+            new PCGetReference(JsonReferenceType.Car).Send();
+            new PCGetReference(JsonReferenceType.DriverCar).Send();
+            ListCar.Get().Find("1").IsHasUnconfirmedChanges = true; // the car the directory opens on
+            var form = new FObjectProperty(EnumDBObjectType.Car);
+            string error = null;
+            var close = new System.Windows.Forms.Timer { Interval = 200 };
+            close.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList().ForEach(f => { error = f.Text; f.Close(); });
+            try
+            {
+                form.Show();
+                var refreshed = false;
+                form.CheckUnconfirmChangesRefEvent += () => refreshed = true;
+                Assert.True(form.Controls.Find("bConfirmChanges", true).Single().Visible);
+                form.Controls.Find("tB_BodyNumber", true).Single().Text = "B79";
+                close.Start();
+                typeof(FObjectProperty).GetMethod("bSave_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                Assert.True(refreshed);
+                Assert.Null(error);
+            }
+            finally
+            {
+                close.Dispose();
+                form.Dispose();
+                ListCar.Get().Find("1").IsHasUnconfirmedChanges = false;
+                Commander.Instance.close();
+                server.Stop();
+            }
+        }
+
         // PDA profiles: refreshed with no organization left to choose (a city without one), the
         // list shows no profile of the organization before.
         [Fact]
@@ -227,6 +286,49 @@ namespace Tests.Screens
                 orgs.Items.Clear();
                 call("LoadPDAProfileList");
                 Assert.Equal(0, grid.Rows.Count);
+            }
+        }
+
+        // PDA profiles: another city chosen, none of whose organizations is the office's, leaves no
+        // organization chosen and no profile of the organization before, to which a driver or a car
+        // would be added (the add buttons threw on the organization not chosen).
+        [Fact]
+        public void PdaProfilesOfAnotherCityWithNoOrganizationChosenAreNone()
+        {
+            foreach (var id in new[] { "o58", "o67" })
+            {
+                ListOrganization.Get().Add(new Organization { Id = id, Name = id, CityId = "c58" });
+                ListOrganization.AddAllowableOrganization(new AllowableOrganization { Id = id, CityId = "c58" });
+            }
+            try
+            {
+                using (var form = new FormPDAProfileList())
+                {
+                    Func<string, object> field = f => typeof(FormPDAProfileList).GetField(f, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    Action<string> click = m => typeof(FormPDAProfileList).GetMethod(m, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                    var orgs = (ToolStripComboBox)field("toolStripComboBox_Org");
+                    orgs.SelectedIndex = orgs.Items.Add(new Organization { Id = "1", CityId = "1" });
+                    ((System.Collections.Generic.List<PDAProfile>)field("listPDAProfileList")).Add(new PDAProfile { Id = "p1", PhoneId = "1", IMEI = "351234" });
+                    typeof(FormPDAProfileList).GetMethod("PDAProfileListRefresh", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                    var grid = (DataGridView)form.Controls.Find("dGV_PDAProfileList", true).Single();
+                    grid.Rows[0].Selected = true;
+
+                    var cities = (ToolStripComboBox)field("toolStripComboBox_City");
+                    cities.SelectedIndex = cities.Items.Add(new City { Id = "c58", CityName = "Other" });
+                    Assert.Equal(2, orgs.Items.Count);
+                    Assert.Equal(-1, orgs.SelectedIndex);
+                    Assert.Equal(0, grid.Rows.Count);
+                    click("cButton_AddProfileOwner_Click");
+                    click("cButton_AddPDAProfileCar_Click");
+                }
+            }
+            finally
+            {
+                foreach (var id in new[] { "o58", "o67" })
+                {
+                    ListOrganization.RemoveAllowableOrganization(id);
+                    ListOrganization.Get().Remove(id);
+                }
             }
         }
     }

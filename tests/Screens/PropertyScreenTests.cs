@@ -133,6 +133,17 @@ namespace Tests.Screens
             Assert.False(ListOrganization.IsModifyProperty(plain));
         }
 
+        // Organizations: one shown after another shows one phone list, its own.
+        [Fact]
+        public void EachOrganizationShownShowsOnePhoneList()
+        {
+            if (Global.Commander == null) Global.Commander = new EmptyServer();
+            var uc = new UC_OrganizationProperty();
+            uc.InitProperties(new Organization { Id = "o13", Name = "First", CityId = "1" }, false);
+            uc.InitProperties(new Organization { Id = "o14", Name = "Second", CityId = "1" }, false);
+            Assert.Single(uc.Controls.Find("gB_PhoneList", true).Single().Controls.OfType<UC_ObjectList>());
+        }
+
         // Contractors: each shows the tariff tab of its organization's scheme, whichever
         // contractor was shown before (one on the new scheme, one whose organization has none).
         [Fact]

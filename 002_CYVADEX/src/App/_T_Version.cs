@@ -114,9 +114,9 @@ public class _T_Version {
             if(_obj1.iVersion[i] < _obj2.iVersion[i]) return false;
           }
         }
-        // Only the parts both versions share are compared, so extra trailing parts never make a
-        // version greater; 1.2.5 > 1.2 is false too.
-        return false; // obj1[3, 7, 9] obj2[3, 7, 9, 0]
+        // With the shared parts equal, the version with more parts is the greater, as Equals
+        // tells them apart: 1.2.5 > 1.2, and 3.7.9.0 > 3.7.9.
+        return _obj1.iDimension > _obj2.iDimension; // obj1[3, 7, 9] obj2[3, 7, 9, 0]
       }
       /*******************************************************************************
       * Operator <

@@ -2440,7 +2440,9 @@ namespace CYVADEX.Forms
                 if (wasUpdateBeforeSave && CheckUnconfirmChangesRefEvent != null)
                 {
                     CheckUnconfirmChangesRefEvent();
-                    tsiCB.Invalidate();
+                    // The main combo is made for staff and car models only.
+                    if (tsiCB != null)
+                        tsiCB.Invalidate();
                     tsiCB_city.Invalidate();
                     tsiCB_organization.Invalidate();
                     tsiCB_country.Invalidate();

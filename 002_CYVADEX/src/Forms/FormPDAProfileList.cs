@@ -464,6 +464,9 @@ namespace CYVADEX.Forms
 					this.toolStripComboBox_Org.SelectedIndex = 0;
 				}
 			}
+			// Clearing the list raises no change of the organization: left with none chosen, the
+			// profiles of the organization before are dropped as on any change.
+			if (this.toolStripComboBox_Org.SelectedIndex == -1) this.comboBox_Org_SelectionChangeCommitted(sender, e);
 		}
 		private void comboBox_Org_SelectionChangeCommitted(object sender, EventArgs e)
 		{

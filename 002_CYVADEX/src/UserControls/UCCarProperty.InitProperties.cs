@@ -48,6 +48,7 @@ namespace CYVADEX.UserControls
 				tB_ChassisNumber.Text = "";
 				tB_EngineNumber.Text = "";
 				mTB_VIN.Text = "";
+				EST_TB_Year.Text = "";
 				est_cB_Brand.Text = "";
 				est_cB_Color.Text = "";
 				est_cB_CarKind.Text = "";

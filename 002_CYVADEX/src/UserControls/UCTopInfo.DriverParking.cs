@@ -616,8 +616,8 @@ namespace CYVADEX.UserControls
             CYVADEX_cb_Organization.AutoShow = true;
             bool bPhoneNameOk = false;
             // For a copied order, the contractor of the copied tariff is reselected and the client
-            // fields are restored. Gender is used as stored here, while the fallback branch adds 1
-            // to it.
+            // fields are restored. Gender is stored one below its combo index, as in the fallback
+            // branch.
             if (_etMode == CYVADEX.Forms._ET_MainFormMode.CopyOrder)
             {
                 for (int i = 0; i < CYVADEX_cb_Organization.Items.Count; i++)
@@ -637,7 +637,7 @@ namespace CYVADEX.UserControls
                             CYVADEX_dp_ClientBirthDate.Value = DateTime.MinValue;
                         }
                         CYVADEX_tb_Email.Text = stOrder.Phone.ClientEmail;
-                        CYVADEX_cb_Gender.SelectedIndex = stOrder.Phone.ClientGender;
+                        CYVADEX_cb_Gender.SelectedIndex = stOrder.Phone.ClientGender + 1;
                         stOrder.IsCashless = stOrder.Tariff.PayType == EnumTariffPayType.Cashless || stOrder.Tariff.PayType == EnumTariffPayType.CASHLESS_PREPAID;
                         bPhoneNameOk = true;
                         break;

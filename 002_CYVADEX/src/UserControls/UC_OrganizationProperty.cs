@@ -505,6 +505,9 @@ namespace CYVADEX.UserControls {
 			// From here on, text and selection changes reach _onPropertyChange again.
 			bSmartChange = false;
 
+			// The phone list of the organization shown before is disposed, which takes it out of the group.
+			if (ucPhoneList != null)
+				ucPhoneList.Dispose();
 			ucPhoneList = new UC_ObjectList(EnumDBObjectType.OrganizationPhone, new ListOrganizationPhone(), stOrganization);
 			ucPhoneList._SelectionChanged += new ST_ObjectEventHandler(event_SelectionChanged);
 			ucPhoneList._MouseDoubleClick += new MouseEventHandler(ucPhoneList_MouseDoubleClick);
