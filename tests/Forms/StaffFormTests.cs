@@ -183,6 +183,38 @@ namespace Tests.Forms
             }
         }
 
+        // Begin shift (the drivers panel's hotkey): a driver whose one car is not among the cars is offered
+        // no car to begin on, and the menu shows only Cancel.
+        [Fact]
+        public void ADriversOneCarNotAmongTheCarsOffersNoCar()
+        {
+            var car = new DriverCar { DriverId = "s68", CarId = "c68" };
+            ListStaff.Get().Add(new Staff { Id = "s68", IsDriver = true });
+            ListDriverCar.Add(car);
+            try
+            {
+                using (var form = new Form())
+                {
+                    var panel = new CYVADEX.UserControls.UCOnlineObject(EnumDBObjectType.Driver);
+                    form.Controls.Add(panel);
+                    form.Show();
+                    panel._Refresh(); // as its tab shown does
+                    typeof(CYVADEX.UserControls.UCOnlineObject).GetMethod("event_cm_DriverItem_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(panel, new object[] { new ToolStripMenuItem { Name = "s68" }, EventArgs.Empty });
+                    // the menu shown, as mono keeps it among its tool strips
+                    var menu = ((List<WeakReference>)typeof(ToolStripManager).GetField("toolstrips", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))
+                        .Select(w => w.Target).OfType<ContextMenuStrip>().Last(m => m.Visible);
+                    Assert.Equal(new[] { global::LocalizationStrings.CommonStrings.CANCEL }, menu.Items.Cast<ToolStripItem>().Select(i => i.Name));
+                    menu.Close();
+                }
+            }
+            finally
+            {
+                ListDriverCar.Remove(car);
+                ListStaff.Get().Remove("s68");
+            }
+        }
+
         // Staff: a new staff record opened after a driver lists none of that driver's
         // devices on its PDA tab.
         [Fact]

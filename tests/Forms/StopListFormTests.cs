@@ -33,6 +33,44 @@ namespace Tests.Forms
             public Task<CommanderResult> AsyncAction(BaseCommand _cmdVal, delegate_JSON_ActionResult _fnCallback = null) { throw new NotSupportedException(); }
         }
 
+        /// <summary>A server link that fails on every command (not a server error).</summary>
+        class BrokenLink : ICommander
+        {
+            public int action(BaseCommand _cmdVal, bool _bForeground, delegate_JSON_ActionResult _fnCallback, out JsonCommandResult cmdRes) { throw new System.IO.IOException("link lost"); }
+            public int action(BaseCommand _cmdVal, bool _bForeground) { throw new System.IO.IOException("link lost"); }
+            public int action(BaseCommand _cmdVal, bool _bForeground, out JsonCommandResult cmdRes) { throw new System.IO.IOException("link lost"); }
+            public int action(BaseCommand _cmdVal, bool _bForeground, delegate_JSON_ActionResult _fnCallback) { throw new System.IO.IOException("link lost"); }
+            public JavaServerInfo ServerInfo => null;
+            public string LocalSchema { get; set; }
+            public Task<CommanderResult> AsyncAction(BaseCommand _cmdVal, delegate_JSON_ActionResult _fnCallback = null) { throw new NotSupportedException(); }
+        }
+
+        // SMS distributions: a refresh whose request fails on the link leaves the form's tool bar and
+        // buttons usable, as a refused one does.
+        [Fact]
+        public void ADistributionsRefreshThatFailsLeavesTheFormUsable()
+        {
+            var server = Tests.Screens.ReportTests.LogIn();
+            try
+            {
+                Assert.Equal(0, CYVADEX.Core.Commander.Instance.action(new cyvadex.core.Commands.PCGetReference(JsonReferenceType.AllowableCity), true));
+                using (var form = new FormDistribution())
+                {
+                    var refresh = (ToolStripButton)form.Controls.Find("cToolStrip1", true).OfType<ToolStrip>().Single().Items["toolStripButton_Refresh"];
+                    Assert.True(refresh.Enabled); // the demo organization's list read
+                    Global.Commander = new BrokenLink();
+                    refresh.PerformClick();
+                    Assert.True(refresh.Enabled && form.Controls.Find("cPanel2", true).Single().Enabled);
+                }
+            }
+            finally
+            {
+                Global.Commander = CYVADEX.Core.Commander.Instance;
+                CYVADEX.Core.Commander.Instance.close();
+                server.Stop();
+            }
+        }
+
         // SMS stop list: a city number typed in a country pattern (stored with the country
         // code in place of the trunk code) is found by the server and can be added.
         [Fact]

@@ -97,6 +97,58 @@ namespace Tests.Orders
             }
         }
 
+        // Job 3: a list subscribed (not forced) after many refreshes that each took a while is refreshed one period
+        // on, not put off by the time all the refreshes before it took.
+        [Fact]
+        public void AListSubscribedAfterManyRefreshesIsRefreshedAfterItsPeriod()
+        {
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
+            var type = typeof(_T_ORACLE_CON);
+            var field = type.GetField("listObj", flags);
+            object lists = field.GetValue(null), period = type.GetField("tsPeriod", flags).GetValue(null);
+            var parent = _T_ORACLE_CON.parent;
+            field.SetValue(null, new System.Collections.Generic.List<_ST_RefreshObject>()); // these lists alone
+            _T_ORACLE_CON.parent = null; // no main window: every due list is refreshed
+            System.Threading.Thread handler = null;
+            if (!((System.Threading.Thread)type.GetField("thHandler", flags).GetValue(null)).IsAlive)
+            {
+                type.GetField("bStopNow", flags).SetValue(null, false);
+                handler = new System.Threading.Thread((System.Threading.ThreadStart)Delegate.CreateDelegate(typeof(System.Threading.ThreadStart), type.GetMethod("thread_Handler", flags)));
+                type.GetField("thHandler", flags).SetValue(null, handler);
+                handler.Start();
+            }
+            var slow = new Slow();
+            var later = new Refreshed(false);
+            try
+            {
+                for (int i = 0; i < 10; i++)
+                    _T_ORACLE_CON.Subscribe(slow, TimeSpan.FromHours(1)); // each refreshed at once, 3 s in all
+                Tests.Server.ServerTests.WaitFor(() => slow.Count == 10);
+                Assert.Equal(10, slow.Count);
+                _T_ORACLE_CON.Subscribe(later, TimeSpan.FromSeconds(1), false);
+                Assert.True(later.Started.WaitOne(3000));
+            }
+            finally
+            {
+                if (handler != null)
+                {
+                    type.GetField("bStopNow", flags).SetValue(null, true);
+                    ((System.Threading.AutoResetEvent)type.GetField("aeQuery", flags).GetValue(null)).Set();
+                    handler.Join(5000);
+                }
+                field.SetValue(null, lists);
+                type.GetField("tsPeriod", flags).SetValue(null, period);
+                _T_ORACLE_CON.parent = parent;
+            }
+        }
+
+        /// <summary>A list whose refresh takes 300 ms; its refreshes are counted.</summary>
+        class Slow : IRefreshObject
+        {
+            public int Count;
+            public void _Refresh() { System.Threading.Thread.Sleep(300); System.Threading.Interlocked.Increment(ref Count); }
+        }
+
         /// <summary>A list the scheduler refreshes: a refresh is told, and waits for Go when asked to.</summary>
         class Refreshed : IRefreshObject
         {

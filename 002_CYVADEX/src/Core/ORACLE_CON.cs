@@ -513,7 +513,7 @@ namespace CYVADEX.Core
                                 delegate_invoker.EndInvoke(iar);
 
                                 // The period is measured from after the refresh and pulled back by
-                                // the accumulated delay, so slow refreshes do not push the
+                                // the last dispatch's delay, so slow refreshes do not push the
                                 // schedule later and later.
                                 lock (listObj)
                                 {
@@ -522,10 +522,9 @@ namespace CYVADEX.Core
                                 }
                             }
 
-                            // tsDelay grows by the time each dispatch takes and is never reset, so
-                            // it keeps growing for the life of the thread; every due check and
-                            // next-refresh time is shifted earlier by it.
-                            tsDelay += (Clock.DBDateTime - dtTemp);
+                            // tsDelay is the time this dispatch took; the next due check and this
+                            // entry's next-refresh time are shifted earlier by it.
+                            tsDelay = (Clock.DBDateTime - dtTemp);
 
                             // This runs for every dispatched entry, including non-Object types
                             // that were never refreshed, so they are rescheduled one period ahead

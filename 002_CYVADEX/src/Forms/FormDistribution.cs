@@ -287,6 +287,9 @@ namespace CYVADEX.Forms
 			}
 			catch (Exception ex)
 			{
+				toolStripButton_Refresh.Enabled = true;
+				cToolStrip1.Enabled = true;
+				cPanel2.Enabled = true;
 				_T_Log._SetLastAction(EnumLogType.Error, "FormDistribution::LoadDistribution::[" + ex.Message + "]::<Internal program error>");
 			}
 			finally

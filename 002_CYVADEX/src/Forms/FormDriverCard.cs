@@ -373,9 +373,10 @@ namespace CYVADEX.Forms
         /// </summary>
         private void InitControls()
         {
-            // The loader thread is not a background thread, so it keeps running until the process
-            // ends or it is aborted.
+            // The loader thread is a background thread, so it does not keep the process alive after
+            // the card and the application close.
             loadingDriver = new System.Threading.Thread(LoadingDriverInfo);
+            loadingDriver.IsBackground = true;
             loadingDriver.Start();
 
             RefreshBalance();
@@ -1986,10 +1987,10 @@ namespace CYVADEX.Forms
             {
                 staff = stStaff;
             }
-            // Runs only with the DriverPayCash right and account mode on, and only while a staff
-            // is selected on the form. This check uses stStaff even when another staff was passed
-            // in.
-            if (!Access.CheckAction(EnumDBAction.PAY_DRIVER_CASH) || VersionControl.CYVADEX_3870.IsNotValid() || stStaff == null) return;
+            // Runs only with the DriverPayCash or StaffPayCash right and account mode on, and only
+            // while a staff is selected on the form. This check uses stStaff even when another staff
+            // was passed in.
+            if (!Access.CheckAction(EnumDBAction.PAY_DRIVER_CASH) && !Access.CheckAction(EnumDBAction.PAY_STAFF_CASH) || VersionControl.CYVADEX_3870.IsNotValid() || stStaff == null) return;
             // _init suppresses cbAccounts_SelectedIndexChanged while items are replaced. Otherwise
             // every Items.Clear and SelectedIndex change would trigger a full refresh, which calls
             // back into this method.
@@ -3680,9 +3681,9 @@ namespace CYVADEX.Forms
                     // TOTAL tag that the sort comparer and the double-click handler look for.
                     if (dGV_PayTotal.InvokeRequired)
                     {
-                        // BeginInvoke only queues this work, so the clear-and-add may run after
-                        // the summation loop below has already read the grid from this thread.
-                        dGV_PayTotal.BeginInvoke(new Action(() =>
+                        // Invoke waits for the clear-and-add, so the summation loop below reads
+                        // the rebuilt grid from this thread.
+                        dGV_PayTotal.Invoke(new Action(() =>
                         {
                             dGV_PayTotal.Rows.Clear();
 
@@ -3708,7 +3709,7 @@ namespace CYVADEX.Forms
                     {
                         if (dGV_PayTotal.InvokeRequired)
                         {
-                            dGV_PayTotal.BeginInvoke(new Action(() =>
+                            dGV_PayTotal.Invoke(new Action(() =>
                             {
                                 foreach (_ST_PayTotal _staffPayTotal in listPayTotal)
                                 {

@@ -1636,7 +1636,7 @@ namespace CYVADEX.UserControls
 			}
 
 			// When only one car is possible, the shift starts on it at once and no menu is shown.
-			if (_lDriverCar.Count == 1)
+			if (_lDriverCar.Count == 1 && contextMenuStrip.Items.Count == 1)
 			{
 				event_cm_CarItem_Click(contextMenuStrip.Items[0], EventArgs.Empty);
 				return;
