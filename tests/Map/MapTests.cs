@@ -269,6 +269,12 @@ namespace Tests.Map
                 label.AddPointInPolyline(new CLocalCoordinate(60, 50), g, coords);
                 label.Draw(g, coords, Brushes.Black, Pens.Black, new CMapRect(0, 0, 300, 100));
             }
+            AssertTextOnlyOnTheSegment(bitmap);
+        }
+
+        /// <summary>The text of a label drawn on the segment from (200, 50) to (60, 50) inks that segment and nothing right of it.</summary>
+        static void AssertTextOnlyOnTheSegment(Bitmap bitmap)
+        {
             Func<int, int, bool> inked = (from, to) => Enumerable.Range(from, to - from).Any(x => Enumerable.Range(0, 100).Any(y => bitmap.GetPixel(x, y).R < 128));
             Assert.True(inked(60, 200), "no text on the segment");
             Assert.False(inked(205, 300), "text right of the segment");
@@ -289,9 +295,7 @@ namespace Tests.Map
                 g.Clear(Color.White);
                 overlay.GetType().GetMethod("Render").Invoke(overlay, new object[] { g, new Rectangle(0, 0, 300, 100), 1.0 });
             }
-            Func<int, int, bool> inked = (from, to) => Enumerable.Range(from, to - from).Any(x => Enumerable.Range(0, 100).Any(y => bitmap.GetPixel(x, y).R < 128));
-            Assert.True(inked(60, 200), "no text on the segment");
-            Assert.False(inked(205, 300), "text right of the segment");
+            AssertTextOnlyOnTheSegment(bitmap);
         }
 
         // A branch whose stored address the map's catalogue no longer holds loads without it, and is written again.

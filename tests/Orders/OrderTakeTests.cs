@@ -58,12 +58,32 @@ namespace Tests.Orders
         [Fact]
         public void AListMadeDueWhileAnotherRefreshesIsRefreshedNext()
         {
+            Refreshed refreshing = new Refreshed(true), due = new Refreshed(false), later = new Refreshed(false);
+            WithTheseListsAlone(() =>
+            {
+                try
+                {
+                    _T_ORACLE_CON.Subscribe(due, TimeSpan.FromHours(1), false);
+                    _T_ORACLE_CON.Subscribe(refreshing, TimeSpan.FromHours(1));
+                    Assert.True(refreshing.Started.WaitOne(10000));
+                    _T_ORACLE_CON.ObjectRefreshNow(due);
+                    _T_ORACLE_CON.Subscribe(later, TimeSpan.FromHours(1), false);
+                    refreshing.Go.Set();
+                    Assert.True(due.Started.WaitOne(5000));
+                }
+                finally { refreshing.Go.Set(); }
+            });
+        }
+
+        /// <summary>Runs _body with the scheduler holding only the lists it subscribes, its handler running as the
+        /// program starts it (a test before may have ended it, as the program's end does); the scheduler is put back after.</summary>
+        static void WithTheseListsAlone(Action _body)
+        {
             var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
             var type = typeof(_T_ORACLE_CON);
             var field = type.GetField("listObj", flags);
             object lists = field.GetValue(null), period = type.GetField("tsPeriod", flags).GetValue(null);
-            field.SetValue(null, new System.Collections.Generic.List<_ST_RefreshObject>()); // these lists alone
-            // the handler as the program starts it (a test before may have ended it, as the program's end does)
+            field.SetValue(null, new System.Collections.Generic.List<_ST_RefreshObject>());
             System.Threading.Thread handler = null;
             if (!((System.Threading.Thread)type.GetField("thHandler", flags).GetValue(null)).IsAlive)
             {
@@ -72,20 +92,9 @@ namespace Tests.Orders
                 type.GetField("thHandler", flags).SetValue(null, handler);
                 handler.Start();
             }
-            Refreshed refreshing = new Refreshed(true), due = new Refreshed(false), later = new Refreshed(false);
-            try
-            {
-                _T_ORACLE_CON.Subscribe(due, TimeSpan.FromHours(1), false);
-                _T_ORACLE_CON.Subscribe(refreshing, TimeSpan.FromHours(1));
-                Assert.True(refreshing.Started.WaitOne(10000));
-                _T_ORACLE_CON.ObjectRefreshNow(due);
-                _T_ORACLE_CON.Subscribe(later, TimeSpan.FromHours(1), false);
-                refreshing.Go.Set();
-                Assert.True(due.Started.WaitOne(5000));
-            }
+            try { _body(); }
             finally
             {
-                refreshing.Go.Set();
                 if (handler != null)
                 {
                     type.GetField("bStopNow", flags).SetValue(null, true);
@@ -102,44 +111,23 @@ namespace Tests.Orders
         [Fact]
         public void AListSubscribedAfterManyRefreshesIsRefreshedAfterItsPeriod()
         {
-            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
-            var type = typeof(_T_ORACLE_CON);
-            var field = type.GetField("listObj", flags);
-            object lists = field.GetValue(null), period = type.GetField("tsPeriod", flags).GetValue(null);
             var parent = _T_ORACLE_CON.parent;
-            field.SetValue(null, new System.Collections.Generic.List<_ST_RefreshObject>()); // these lists alone
             _T_ORACLE_CON.parent = null; // no main window: every due list is refreshed
-            System.Threading.Thread handler = null;
-            if (!((System.Threading.Thread)type.GetField("thHandler", flags).GetValue(null)).IsAlive)
-            {
-                type.GetField("bStopNow", flags).SetValue(null, false);
-                handler = new System.Threading.Thread((System.Threading.ThreadStart)Delegate.CreateDelegate(typeof(System.Threading.ThreadStart), type.GetMethod("thread_Handler", flags)));
-                type.GetField("thHandler", flags).SetValue(null, handler);
-                handler.Start();
-            }
             var slow = new Slow();
             var later = new Refreshed(false);
             try
             {
-                for (int i = 0; i < 10; i++)
-                    _T_ORACLE_CON.Subscribe(slow, TimeSpan.FromHours(1)); // each refreshed at once, 3 s in all
-                Tests.Server.ServerTests.WaitFor(() => slow.Count == 10);
-                Assert.Equal(10, slow.Count);
-                _T_ORACLE_CON.Subscribe(later, TimeSpan.FromSeconds(1), false);
-                Assert.True(later.Started.WaitOne(3000));
-            }
-            finally
-            {
-                if (handler != null)
+                WithTheseListsAlone(() =>
                 {
-                    type.GetField("bStopNow", flags).SetValue(null, true);
-                    ((System.Threading.AutoResetEvent)type.GetField("aeQuery", flags).GetValue(null)).Set();
-                    handler.Join(5000);
-                }
-                field.SetValue(null, lists);
-                type.GetField("tsPeriod", flags).SetValue(null, period);
-                _T_ORACLE_CON.parent = parent;
+                    for (int i = 0; i < 10; i++)
+                        _T_ORACLE_CON.Subscribe(slow, TimeSpan.FromHours(1)); // each refreshed at once, 3 s in all
+                    Tests.Server.ServerTests.WaitFor(() => slow.Count == 10);
+                    Assert.Equal(10, slow.Count);
+                    _T_ORACLE_CON.Subscribe(later, TimeSpan.FromSeconds(1), false);
+                    Assert.True(later.Started.WaitOne(3000));
+                });
             }
+            finally { _T_ORACLE_CON.parent = parent; }
         }
 
         /// <summary>A list whose refresh takes 300 ms; its refreshes are counted.</summary>
